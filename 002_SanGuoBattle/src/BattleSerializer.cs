@@ -1,0 +1,5111 @@
+/*
+ * Converts battle records and their enums between objects and protobuf bytes. Each type gets a
+ * numeric key and its own Write and Read methods, so no reflection is used. GetKeyImpl looks the
+ * key up in the static knownTypes table, and Serialize or Deserialize then switches on that key to
+ * reach the matching overload. Message writers emit fields in ascending field-number order, nest
+ * child messages inside length-prefixed sub-items, and append any kept unknown fields last.
+ * Readers loop over field headers, create the target object when the first field arrives, and
+ * store unrecognised field numbers as extension data. Enum values are checked against a fixed
+ * accepted set in both directions, and the key numbers in knownTypes and in both switches must
+ * stay in step.
+ */
+using ProtoBuf.Meta;
+
+namespace SanGuo.Battle
+{
+    /// <summary>
+    /// A sealed TypeModel whose only state is the static knownTypes table. Instances hold no fields
+    /// of their own, so all per-call state lives in the ProtoWriter or ProtoReader that each method
+    /// receives.
+    /// </summary>
+    public sealed class BattleSerializer : TypeModel
+    {
+        /// <summary>
+        /// Maps every supported type to a dense dispatch key from 0 to 30. The static constructor
+        /// fills it once, and every later access only reads it. Example: typeof(Report) maps to 23,
+        /// so Serialize receives key 23 and calls Write(Report). A type that is not listed gets -1
+        /// from GetKeyImpl and never reaches either switch.
+        /// </summary>
+        private static readonly System.Collections.Generic.Dictionary<System.Type, int> knownTypes;
+
+        /// <summary>
+        /// Returns the dispatch key for a type. The lookup matches the exact Type object, so a
+        /// subclass of a listed message gets -1 rather than its base class's key.
+        /// </summary>
+        protected override int GetKeyImpl(System.Type type)
+        {
+            int num;
+            if (knownTypes.TryGetValue(type, out num))
+                return num;
+            // -1 tells TypeModel that this model has no entry for the type, so values of that type
+            // are not routed to Serialize or Deserialize in this class.
+            return -1;
+        }
+
+        /// <summary>
+        /// Routes a keyed object to its typed writer. The key comes from GetKeyImpl, so each case
+        /// number must equal the number the static constructor assigns to the cast type; if they
+        /// drift apart, the cast below throws InvalidCastException. For enum keys, value must be a
+        /// boxed value of that exact enum type.
+        /// </summary>
+        protected override void Serialize(int key, object value, global::ProtoBuf.ProtoWriter dest)
+        {
+            switch (key)
+            {
+                // An unrecognised key writes nothing and raises no error, so a type added to
+                // knownTypes without a matching case here produces empty output.
+                default: break;
+                case 0:
+                    // For message keys the cast succeeds because the key was derived from this
+                    // object's own Type. The typed writer then repeats an exact-type check before
+                    // writing any bytes.
+                    BattleSerializer.Write((Action)value, dest);
+                    break;
+                case 1:
+                    // For enum keys the typed writer wraps the bare value as field 1, so the
+                    // output is still a well-formed message. Example: Action.eType 2 becomes the
+                    // bytes 08 02.
+                    BattleSerializer.Write((Action.eType)value, dest);
+                    break;
+                case 2:
+                    BattleSerializer.Write((Attack)value, dest);
+                    break;
+                case 3:
+                    BattleSerializer.Write((Attack.eType)value, dest);
+                    break;
+                case 4:
+                    BattleSerializer.Write((BuffAttach)value, dest);
+                    break;
+                case 5:
+                    BattleSerializer.Write((BuffChange)value, dest);
+                    break;
+                case 6:
+                    BattleSerializer.Write((BuffChange.eType)value, dest);
+                    break;
+                case 7:
+                    BattleSerializer.Write((BuffDetach)value, dest);
+                    break;
+                case 8:
+                    BattleSerializer.Write((BuffEffect)value, dest);
+                    break;
+                case 9:
+                    BattleSerializer.Write((Check)value, dest);
+                    break;
+                case 10:
+                    // Key 10 is only used when a Damage is the root object. Damage values nested
+                    // inside an Attack, or inside another Damage's damageother list, are written
+                    // by direct static calls from the parent writer and never return through this
+                    // switch.
+                    BattleSerializer.Write((Damage)value, dest);
+                    break;
+                case 11:
+                    BattleSerializer.Write((Damage.eType)value, dest);
+                    break;
+                case 12:
+                    BattleSerializer.Write((FightEnd)value, dest);
+                    break;
+                case 13:
+                    BattleSerializer.Write((Form)value, dest);
+                    break;
+                case 14:
+                    BattleSerializer.Write((GroundInfo)value, dest);
+                    break;
+                case 15:
+                    BattleSerializer.Write((Guard)value, dest);
+                    break;
+                case 16:
+                    BattleSerializer.Write((Health)value, dest);
+                    break;
+                case 17:
+                    BattleSerializer.Write((Match)value, dest);
+                    break;
+                case 18:
+                    BattleSerializer.Write((OtherChange)value, dest);
+                    break;
+                case 19:
+                    BattleSerializer.Write((PassiveEffect)value, dest);
+                    break;
+                case 20:
+                    BattleSerializer.Write((Property)value, dest);
+                    break;
+                case 21:
+                    BattleSerializer.Write((Property.eType)value, dest);
+                    break;
+                case 22:
+                    BattleSerializer.Write((Rebirth)value, dest);
+                    break;
+                case 23:
+                    // A root Report writes its whole tree of matches, actions, attacks and damages
+                    // in this single call. The nested writers call each other directly rather than
+                    // going back through Serialize.
+                    BattleSerializer.Write((Report)value, dest);
+                    break;
+                case 24:
+                    BattleSerializer.Write((Result)value, dest);
+                    break;
+                case 25:
+                    BattleSerializer.Write((Stats)value, dest);
+                    break;
+                case 26:
+                    BattleSerializer.Write((Status)value, dest);
+                    break;
+                case 27:
+                    BattleSerializer.Write((Unit)value, dest);
+                    break;
+                case 28:
+                    BattleSerializer.Write((Unit.eType)value, dest);
+                    break;
+                case 29:
+                    BattleSerializer.Write((UnitStat)value, dest);
+                    break;
+                case 30:
+                    BattleSerializer.Write((WaitSkill)value, dest);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// The inverse of Serialize: forwards to the matching Read overload and returns the result
+        /// boxed. For message keys a null value makes the reader create a fresh instance. A
+        /// non-null value is filled in place, so fields absent from the stream keep their previous
+        /// contents. Enum keys go through the Read…Type wrappers, because unboxing a null object
+        /// straight to an enum would throw NullReferenceException.
+        /// </summary>
+        protected override object Deserialize(int key, object value, global::ProtoBuf.ProtoReader source)
+        {
+            switch (key)
+            {
+                // An unknown key returns null without reading any input.
+                default: return null;
+                case 0:
+                    // The cast accepts null. A non-null value that is not an Action throws
+                    // InvalidCastException here, before any bytes are read.
+                    return BattleSerializer.Read((Action)value, source);
+                case 1:
+                    // Enum keys call a wrapper instead of casting value directly, because value
+                    // may be null for a root enum.
+                    return BattleSerializer.ReadActionType(value, source);
+                case 2:
+                    return BattleSerializer.Read((Attack)value, source);
+                case 3:
+                    return BattleSerializer.ReadAttackType(value, source);
+                case 4:
+                    return BattleSerializer.Read((BuffAttach)value, source);
+                case 5:
+                    return BattleSerializer.Read((BuffChange)value, source);
+                case 6:
+                    return BattleSerializer.ReadBuffChangeType(value, source);
+                case 7:
+                    return BattleSerializer.Read((BuffDetach)value, source);
+                case 8:
+                    return BattleSerializer.Read((BuffEffect)value, source);
+                case 9:
+                    return BattleSerializer.Read((Check)value, source);
+                case 10:
+                    return BattleSerializer.Read((Damage)value, source);
+                case 11:
+                    return BattleSerializer.ReadDamageType(value, source);
+                case 12:
+                    return BattleSerializer.Read((FightEnd)value, source);
+                case 13:
+                    return BattleSerializer.Read((Form)value, source);
+                case 14:
+                    return BattleSerializer.Read((GroundInfo)value, source);
+                case 15:
+                    return BattleSerializer.Read((Guard)value, source);
+                case 16:
+                    return BattleSerializer.Read((Health)value, source);
+                case 17:
+                    return BattleSerializer.Read((Match)value, source);
+                case 18:
+                    return BattleSerializer.Read((OtherChange)value, source);
+                case 19:
+                    return BattleSerializer.Read((PassiveEffect)value, source);
+                case 20:
+                    return BattleSerializer.Read((Property)value, source);
+                case 21:
+                    return BattleSerializer.ReadPropertyType(value, source);
+                case 22:
+                    return BattleSerializer.Read((Rebirth)value, source);
+                case 23:
+                    // A Report key decodes the entire tree beneath it. Each nested level reads
+                    // inside its own length-bounded sub-item.
+                    return BattleSerializer.Read((Report)value, source);
+                case 24:
+                    // Result and Status are top-level enums rather than nested eType types, so
+                    // their wrappers are named without the Type suffix. They work the same way as
+                    // the others.
+                    return BattleSerializer.ReadResult(value, source);
+                case 25:
+                    return BattleSerializer.Read((Stats)value, source);
+                case 26:
+                    return BattleSerializer.ReadStatus(value, source);
+                case 27:
+                    return BattleSerializer.Read((Unit)value, source);
+                case 28:
+                    return BattleSerializer.ReadUnitType(value, source);
+                case 29:
+                    return BattleSerializer.Read((UnitStat)value, source);
+                case 30:
+                    return BattleSerializer.Read((WaitSkill)value, source);
+            }
+        }
+
+        /// <summary>
+        /// Unboxes value only when it is non-null; otherwise it passes the enum default. The Read
+        /// overload it calls never looks at that argument and returns whatever the stream holds, so
+        /// this branch only prevents unboxing null.
+        /// </summary>
+        internal static object ReadActionType(object value, global::ProtoBuf.ProtoReader source)
+        {
+            if (value != null)
+                return BattleSerializer.Read((SanGuo.Battle.Action.eType)value, source);
+            return BattleSerializer.Read(default(SanGuo.Battle.Action.eType), source);
+        }
+
+        /// <summary>
+        /// The same null guard for Attack.eType. The default passed here is 0, which lies outside
+        /// the accepted 1 to 10 range, but no exception follows from that because the reader
+        /// ignores the argument and checks only the decoded stream value.
+        /// </summary>
+        internal static object ReadAttackType(object value, global::ProtoBuf.ProtoReader source)
+        {
+            if (value != null)
+                return BattleSerializer.Read((Attack.eType)value, source);
+            return BattleSerializer.Read(default(Attack.eType), source);
+        }
+
+        /// <summary>
+        /// Wrapper for BuffChange.eType. The decoded value must be 0, 1 or 2, otherwise the reader
+        /// throws.
+        /// </summary>
+        internal static object ReadBuffChangeType(object value, global::ProtoBuf.ProtoReader source)
+        {
+            if (value != null)
+                return BattleSerializer.Read((BuffChange.eType)value, source);
+            return BattleSerializer.Read(default(BuffChange.eType), source);
+        }
+
+        /// <summary>
+        /// Wrapper for Damage.eType. Only 0, 2 and 1000 are accepted from the stream.
+        /// </summary>
+        internal static object ReadDamageType(object value, global::ProtoBuf.ProtoReader source)
+        {
+            if (value != null)
+                return BattleSerializer.Read((Damage.eType)value, source);
+            return BattleSerializer.Read(default(Damage.eType), source);
+        }
+
+        /// <summary>
+        /// Wrapper for Property.eType. The accepted set is the grouped list of values checked in
+        /// Read(Property.eType), so a value such as 13 throws even though it sits between accepted
+        /// neighbours.
+        /// </summary>
+        internal static object ReadPropertyType(object value, global::ProtoBuf.ProtoReader source)
+        {
+            if (value != null)
+                return BattleSerializer.Read((Property.eType)value, source);
+            return BattleSerializer.Read(default(Property.eType), source);
+        }
+
+        /// <summary>
+        /// Wrapper for Result. The stream value must be 0, 1 or 2.
+        /// </summary>
+        internal static object ReadResult(object value, global::ProtoBuf.ProtoReader source)
+        {
+            if (value != null)
+                return BattleSerializer.Read((Result)value, source);
+            return BattleSerializer.Read(default(Result), source);
+        }
+
+        /// <summary>
+        /// Wrapper for Status. Only 0 and 2 pass, so a stream value of 1 throws.
+        /// </summary>
+        internal static object ReadStatus(object value, global::ProtoBuf.ProtoReader source)
+        {
+            if (value != null)
+                return BattleSerializer.Read((Status)value, source);
+            return BattleSerializer.Read(default(Status), source);
+        }
+
+        /// <summary>
+        /// Wrapper for Unit.eType. The accepted range is 1 to 4, so a stream value of 0 throws,
+        /// even though 0 is the default passed when value is null.
+        /// </summary>
+        internal static object ReadUnitType(object value, global::ProtoBuf.ProtoReader source)
+        {
+            if (value != null)
+                return BattleSerializer.Read((Unit.eType)value, source);
+            return BattleSerializer.Read(default(Unit.eType), source);
+        }
+
+        /// <summary>
+        /// Writes an Action as field 1 and fields 4 to 10; fields 2 and 3 are never produced. type
+        /// is always emitted, even when it is 0. The five lists are written with one header per
+        /// element. The two speeds are skipped when they are 0. A null list and an empty list both
+        /// produce no bytes, so a reader cannot tell them apart.
+        /// </summary>
+        private static void Write(SanGuo.Battle.Action value, global::ProtoBuf.ProtoWriter dest)
+        {
+            // Exact-type check: any subclass of Action is rejected with ThrowUnexpectedSubtype,
+            // because this writer knows only the Action fields listed below.
+            if (value.GetType() != typeof(SanGuo.Battle.Action))
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(SanGuo.Battle.Action), value.GetType());
+            SanGuo.Battle.Action.eType eType = value.type;
+            // The header is written before the range check, so an out-of-range type throws after
+            // bytes have gone out, leaving dest holding a partial message.
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+            // Valid Action.eType values are 0 to 4. Example: type 3 writes tag 08, which is (1 <<
+            // 3) | 0, then varint 03. Type 7 throws.
+            switch ((int)eType)
+            {
+                case 0:
+                case 1:
+                case 2:
+                case 3:
+                case 4:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)eType, dest);
+                    break;
+                default:
+                    global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, eType);
+                    break;
+            }
+            // Each Attack becomes a length-delimited sub-item under field 4. StartSubItem reserves
+            // space for the length, the nested Write fills in the body, and EndSubItem writes back
+            // the real length.
+            System.Collections.Generic.List<Attack> attacks = value.attacks;
+            if (attacks != null)
+            {
+                // The list enumerator is disposed in finally, as foreach would do. If the list is
+                // changed while it is being written, MoveNext throws InvalidOperationException.
+                System.Collections.Generic.List<SanGuo.Battle.Attack>.Enumerator enumerator = attacks.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        SanGuo.Battle.Attack attack = enumerator.Current;
+                        // WireType.String is protobuf's length-delimited type 2, so this tag is (4
+                        // << 3) | 2 = 34, byte 22.
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, dest);
+                        // The token returned here must be passed to the matching EndSubItem.
+                        // Nested sub-items must close in reverse order of opening, which the
+                        // straight-line code here preserves.
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(attack, dest);
+                        BattleSerializer.Write(attack, dest);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            // Buff effects use field 5 with the same sub-item framing as attacks, so each element
+            // is tag 2A, then a length, then the BuffEffect body.
+            System.Collections.Generic.List<BuffEffect> effects = value.effects;
+            if (effects != null)
+            {
+                System.Collections.Generic.List<SanGuo.Battle.BuffEffect>.Enumerator enumerator = effects.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        SanGuo.Battle.BuffEffect buffEffect = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, dest);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(buffEffect, dest);
+                        BattleSerializer.Write(buffEffect, dest);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            // Checks use field 6. Each Check always carries three fields, so even an all-zero
+            // Check is six bytes plus its tag and length.
+            System.Collections.Generic.List<Check> checks = value.checks;
+            if (checks != null)
+            {
+                System.Collections.Generic.List<SanGuo.Battle.Check>.Enumerator enumerator = checks.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        SanGuo.Battle.Check check = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, dest);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(check, dest);
+                        BattleSerializer.Write(check, dest);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            // randnum is written unpacked, with tag 38, which is (7 << 3) | 0, before every value.
+            // Example: [5, 300] becomes 38 05 38 AC 02, because 300 needs two varint bytes.
+            System.Collections.Generic.List<uint> randnums = value.randnum;
+            if (randnums != null)
+            {
+                System.Collections.Generic.List<uint>.Enumerator enumerator = randnums.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        uint num = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            // Passive effects use field 8 as nested messages, tag 42.
+            System.Collections.Generic.List<PassiveEffect> passives = value.passives;
+            if (passives != null)
+            {
+                System.Collections.Generic.List<SanGuo.Battle.PassiveEffect>.Enumerator enumerator = passives.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        SanGuo.Battle.PassiveEffect passiveEffect = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, dest);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(passiveEffect, dest);
+                        BattleSerializer.Write(passiveEffect, dest);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            // A zero attack_speed is omitted entirely. A reader then sees no field 9 and does not
+            // assign the property.
+            uint attackSpeed = value.attack_speed;
+            if (attackSpeed != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(attackSpeed, dest);
+            }
+            // defend_speed follows the same rule under field 10. The numbers 9 and 10 are specific
+            // to Action; GroundInfo and Report carry fields with the same names under different
+            // numbers.
+            uint defendSpeed = value.defend_speed;
+            if (defendSpeed != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(defendSpeed, dest);
+            }
+            // Unknown fields kept when this object was read are written after all known fields.
+            // Their bytes survive a read-then-write cycle, but they now come after field 10 rather
+            // than in their original position.
+            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        }
+
+        /// <summary>
+        /// Decodes an Action from the current message or sub-item. It loops until ReadFieldHeader
+        /// returns 0, which marks the end of the enclosing item. When value is null the object is
+        /// created on the first field seen, and each created instance is passed to NoteObject so
+        /// the reader records it. If no field arrives at all, a new empty Action is still created,
+        /// so the result is never null.
+        /// </summary>
+        private static SanGuo.Battle.Action Read(SanGuo.Battle.Action value, global::ProtoBuf.ProtoReader source)
+        {
+            int num1;
+            // The field number picks a case; the wire type is not checked here. Each case reads
+            // its payload in the encoding the writer uses, except the repeated uint cases, which
+            // branch on the wire type.
+            while ((num1 = source.ReadFieldHeader()) > 0)
+            {
+                switch (num1)
+                {
+                    case 1:
+                        if (value == null)
+                        {
+                            SanGuo.Battle.Action action2 = new SanGuo.Battle.Action();
+                            // NoteObject registers the instance with the reader as soon as it
+                            // exists, before any of its fields are filled.
+                            global::ProtoBuf.ProtoReader.NoteObject(action2, source);
+                            value = action2;
+                        }
+                        // The raw int is range-checked before the cast, so a value outside 0 to 4
+                        // throws rather than being stored as an undefined enum member.
+                        int num2 = source.ReadInt32();
+                        switch (num2)
+                        {
+                            case 0:
+                            case 1:
+                            case 2:
+                            case 3:
+                            case 4:
+                                break;
+                            default:
+                                source.ThrowEnumException(typeof(SanGuo.Battle.Action.eType), num2);
+                                break;
+                        }
+                        // The cast happens only after the check has passed; ThrowEnumException
+                        // does not return for invalid values.
+                        value.type = (SanGuo.Battle.Action.eType)num2;
+                        continue;
+                    case 4:
+                        if (value == null)
+                        {
+                            SanGuo.Battle.Action action1 = new SanGuo.Battle.Action();
+                            global::ProtoBuf.ProtoReader.NoteObject(action1, source);
+                            value = action1;
+                        }
+                        System.Collections.Generic.List<SanGuo.Battle.Attack> attacks = value.attacks;
+                        if (attacks == null)
+                            attacks = new System.Collections.Generic.List<SanGuo.Battle.Attack>();
+                        // The field number is saved so TryReadFieldHeader consumes the next header
+                        // only while it repeats field 4. Example: headers 4, 4, 9 read two attacks
+                        // in this loop, and field 9 is then handled on the next pass of the outer
+                        // loop.
+                        int num3 = source.FieldNumber;
+                        do
+                        {
+                            System.Collections.Generic.List<SanGuo.Battle.Attack> attackList = attacks;
+                            // StartSubItem reads the length prefix and limits the nested Read to
+                            // that many bytes, so the child's loop stops at its own boundary
+                            // instead of consuming the parent's remaining fields.
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            // null is passed so each repeated element is decoded into a brand-new
+                            // Attack and never merged with an earlier one.
+                            SanGuo.Battle.Attack attack = BattleSerializer.Read((SanGuo.Battle.Attack)null, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            attackList.Add(attack);
+                        }
+                        while (source.TryReadFieldHeader(num3));
+                        continue;
+                    case 5:
+                        if (value == null)
+                        {
+                            SanGuo.Battle.Action action1 = new SanGuo.Battle.Action();
+                            global::ProtoBuf.ProtoReader.NoteObject(action1, source);
+                            value = action1;
+                        }
+                        System.Collections.Generic.List<SanGuo.Battle.BuffEffect> buffEffects1 = value.effects;
+                        if (buffEffects1 == null)
+                            buffEffects1 = new System.Collections.Generic.List<SanGuo.Battle.BuffEffect>();
+                        int num4 = source.FieldNumber;
+                        do
+                        {
+                            System.Collections.Generic.List<SanGuo.Battle.BuffEffect> buffEffectList = buffEffects1;
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            SanGuo.Battle.BuffEffect buffEffect = BattleSerializer.Read((SanGuo.Battle.BuffEffect)null, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            buffEffectList.Add(buffEffect);
+                        }
+                        while (source.TryReadFieldHeader(num4));
+                        continue;
+                    case 6:
+                        if (value == null)
+                        {
+                            SanGuo.Battle.Action action1 = new SanGuo.Battle.Action();
+                            global::ProtoBuf.ProtoReader.NoteObject(action1, source);
+                            value = action1;
+                        }
+                        System.Collections.Generic.List<SanGuo.Battle.Check> checks = value.checks;
+                        if (checks == null)
+                            checks = new System.Collections.Generic.List<SanGuo.Battle.Check>();
+                        int num5 = source.FieldNumber;
+                        do
+                        {
+                            System.Collections.Generic.List<SanGuo.Battle.Check> checkList = checks;
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            SanGuo.Battle.Check check = BattleSerializer.Read((SanGuo.Battle.Check)null, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            checkList.Add(check);
+                        }
+                        while (source.TryReadFieldHeader(num5));
+                        continue;
+                    case 7:
+                        if (value == null)
+                        {
+                            value = new SanGuo.Battle.Action();
+                            global::ProtoBuf.ProtoReader.NoteObject(value, source);
+                        }
+                        System.Collections.Generic.List<uint> uintList = value.randnum;
+                        if (uintList == null)
+                            uintList = new System.Collections.Generic.List<uint>();
+                        // Accepts both encodings of a repeated uint. Packed input is one
+                        // length-delimited block of varints; for example, [5, 300] packed is 3A 03
+                        // 05 AC 02 and is read until HasSubValue reports the end of the block.
+                        // Unpacked input has one header per value, which is the only form the
+                        // writer produces.
+                        if (source.WireType == global::ProtoBuf.WireType.String)
+                        {
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
+                                uintList.Add(source.ReadUInt32());
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            // After the packed block this case is finished. A later packed block
+                            // or unpacked entry for field 7 enters the case again from the outer
+                            // loop.
+                            continue;
+                        }
+                        // Unpacked path: this varint's header was already consumed by the outer
+                        // loop, and TryReadFieldHeader then pulls in any directly following
+                        // field-7 values.
+                        int num6 = source.FieldNumber;
+                        do
+                        {
+                            uintList.Add(source.ReadUInt32());
+                        }
+                        while (source.TryReadFieldHeader(num6));
+                        continue;
+                    case 8:
+                        if (value == null)
+                        {
+                            value = new SanGuo.Battle.Action();
+                            global::ProtoBuf.ProtoReader.NoteObject(value, source);
+                        }
+                        System.Collections.Generic.List<PassiveEffect> passiveEffects1 = value.passives;
+                        if (passiveEffects1 == null)
+                            passiveEffects1 = new System.Collections.Generic.List<SanGuo.Battle.PassiveEffect>();
+                        int num7 = source.FieldNumber;
+                        do
+                        {
+                            System.Collections.Generic.List<SanGuo.Battle.PassiveEffect> passiveEffectList = passiveEffects1;
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            SanGuo.Battle.PassiveEffect passiveEffect = BattleSerializer.Read((SanGuo.Battle.PassiveEffect)null, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            passiveEffectList.Add(passiveEffect);
+                        }
+                        while (source.TryReadFieldHeader(num7));
+                        continue;
+                    case 9:
+                        if (value == null)
+                        {
+                            value = new SanGuo.Battle.Action();
+                            global::ProtoBuf.ProtoReader.NoteObject(value, source);
+                        }
+                        // A plain unsigned varint. If field 9 occurs more than once, the last
+                        // occurrence wins.
+                        uint num8 = source.ReadUInt32();
+                        value.attack_speed = num8;
+                        continue;
+                    case 10:
+                        if (value == null)
+                        {
+                            value = new SanGuo.Battle.Action();
+                            global::ProtoBuf.ProtoReader.NoteObject(value, source);
+                        }
+                        uint num9 = source.ReadUInt32();
+                        value.defend_speed = num9;
+                        continue;
+                    default:
+                        if (value == null)
+                        {
+                            SanGuo.Battle.Action action1 = new SanGuo.Battle.Action();
+                            global::ProtoBuf.ProtoReader.NoteObject(action1, source);
+                            value = action1;
+                        }
+                        // Field numbers 2 and 3, and anything above 10, land here. The whole raw
+                        // field is copied into the object's extension storage so that
+                        // Write(Action) can replay it.
+                        source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                        continue;
+                }
+            }
+            // Reached with a non-null value whenever at least one field was read; otherwise the
+            // sub-item was empty, which cannot come from Write(Action) because type is always
+            // written.
+            if (value != null)
+                return value;
+            SanGuo.Battle.Action action = new SanGuo.Battle.Action();
+            global::ProtoBuf.ProtoReader.NoteObject(action, source);
+            return action;
+        }
+
+        /// <summary>
+        /// The root-level form of the enum: it wraps the value as field 1 so that a bare enum still
+        /// forms a valid message. The 0 to 4 check is the same as for the type field inside Action.
+        /// </summary>
+        private static void Write(SanGuo.Battle.Action.eType value, global::ProtoBuf.ProtoWriter dest)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+            switch ((int)value)
+            {
+                case 0:
+                case 1:
+                case 2:
+                case 3:
+                case 4:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)value, dest);
+                    break;
+                default:
+                    global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Reads one varint int and validates it against 0 to 4; the incoming value argument is
+        /// never consulted. It reads no field header itself.
+        /// </summary>
+        private static SanGuo.Battle.Action.eType Read(SanGuo.Battle.Action.eType value, global::ProtoBuf.ProtoReader source)
+        {
+            int num = source.ReadInt32();
+            switch (num)
+            {
+                case 0:
+                case 1:
+                case 2:
+                case 3:
+                case 4:
+                    break;
+                default:
+                    source.ThrowEnumException(typeof(SanGuo.Battle.Action.eType), num);
+                    break;
+            }
+            return (SanGuo.Battle.Action.eType)num;
+        }
+
+        /// <summary>
+        /// Writes an Attack as fields 1 to 5 and 8 to 13; fields 6 and 7 are never produced. type
+        /// and attacker are always emitted. skill, hp and anger are omitted when 0. cooperators,
+        /// damages, targets, stateBuffs, guards and passiveEffects are repeated entries.
+        /// </summary>
+        private static void Write(Attack value, global::ProtoBuf.ProtoWriter dest)
+        {
+            if (value.GetType() != typeof(Attack))
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Attack), value.GetType());
+            // Attack.eType accepts only 1 to 10, so an Attack whose type is 0 throws here. type
+            // must be set before the Attack is written.
+            Attack.eType eType = value.type;
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+            switch ((int)eType)
+            {
+                case 1:
+                case 2:
+                case 3:
+                case 4:
+                case 5:
+                case 6:
+                case 7:
+                case 8:
+                case 9:
+                case 10:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)eType, dest);
+                    break;
+                default:
+                    global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, eType);
+                    break;
+            }
+            // attacker is written unconditionally, so an attacker id of 0 still costs two bytes:
+            // tag 10, which is (2 << 3) | 0, then 00.
+            uint attacker = value.attacker;
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
+            global::ProtoBuf.ProtoWriter.WriteUInt32(attacker, dest);
+            // cooperators go under field 3, one tag 18 per id. An empty list writes nothing.
+            System.Collections.Generic.List<uint> cooperators = value.cooperators;
+            if (cooperators != null)
+            {
+                System.Collections.Generic.List<uint>.Enumerator enumerator = cooperators.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        uint num = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            // A skill of 0 is omitted. On read, a missing field 4 leaves skill unassigned.
+            uint skill = value.skill;
+            if (skill != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(skill, dest);
+            }
+
+            // Damages are nested under field 5. A Damage can hold further Damage entries in its
+            // damageother list, so this call can recurse through several levels.
+            System.Collections.Generic.List<Damage> damages = value.damages;
+            if (damages != null)
+            {
+                System.Collections.Generic.List<SanGuo.Battle.Damage>.Enumerator enumerator = damages.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        SanGuo.Battle.Damage damage = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, dest);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(damage, dest);
+                        BattleSerializer.Write(damage, dest);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+
+            // targets use field 8, one tag 40 per id. Because this writer never produces 6 or 7,
+            // any field 6 or 7 in the input ends up in extension data when read.
+            System.Collections.Generic.List<uint> targets = value.targets;
+            if (targets != null)
+            {
+                System.Collections.Generic.List<uint>.Enumerator enumerator = targets.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        uint num = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            // hp is a signed int written as SignedVariant (ZigZag), which keeps small negatives
+            // short. -5 maps to 9 and takes one byte, whereas a plain varint of -5 would take ten
+            // bytes.
+            int hp = value.hp;
+            if (hp != 0)
+            {
+                // On the wire the tag still carries wire type 0 (byte 48 for field 9).
+                // SignedVariant only selects the ZigZag transform, which the reader must undo with
+                // Hint. Example: hp -5 writes 48 09.
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.SignedVariant, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(hp, dest);
+            }
+
+            // stateBuffs go under field 10, one tag 50 per id, unpacked.
+            System.Collections.Generic.List<uint> stateBuffs = value.stateBuffs;
+            if (stateBuffs != null)
+            {
+                System.Collections.Generic.List<uint>.Enumerator enumerator = stateBuffs.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        uint num = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            // guards are nested messages under field 11, tag (11 << 3) | 2 = 90, byte 5A.
+            System.Collections.Generic.List<Guard> guards = value.guards;
+            if (guards != null)
+            {
+                System.Collections.Generic.List<SanGuo.Battle.Guard>.Enumerator enumerator = guards.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        SanGuo.Battle.Guard guard = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.String, dest);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(guard, dest);
+                        BattleSerializer.Write(guard, dest);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            // anger is ZigZag-encoded like hp, under field 12. -1 becomes 1 and 1 becomes 2, so
+            // both take one byte.
+            int anger = value.anger;
+            if (anger != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.SignedVariant, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(anger, dest);
+            }
+            // passiveEffects go under field 13, tag 6A, each as a nested sub-item.
+            System.Collections.Generic.List<PassiveEffect> passiveEffects = value.passiveEffects;
+            if (passiveEffects != null)
+            {
+                System.Collections.Generic.List<SanGuo.Battle.PassiveEffect>.Enumerator enumerator = passiveEffects.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        SanGuo.Battle.PassiveEffect passiveEffect = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.String, dest);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(passiveEffect, dest);
+                        BattleSerializer.Write(passiveEffect, dest);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            // An Attack's extension data follows its field-13 entries.
+            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        }
+
+        /// <summary>
+        /// The mirror of Write(Attack). Fields 6 and 7, and any number above 13, fall into the
+        /// default branch and are kept as extension data. Fields are handled in the order they
+        /// arrive, so their order in the stream does not matter, and a repeated scalar field keeps
+        /// its last value.
+        /// </summary>
+        private static Attack Read(Attack value, global::ProtoBuf.ProtoReader source)
+        {
+            int num1;
+            while ((num1 = source.ReadFieldHeader()) > 0)
+            {
+                switch (num1)
+                {
+                    case 1:
+                        if (value == null)
+                        {
+                            Attack attack2 = new Attack();
+                            global::ProtoBuf.ProtoReader.NoteObject(attack2, source);
+                            value = attack2;
+                        }
+                        // Same 1 to 10 check as the writer, so a stream value of 0 throws here
+                        // rather than being stored.
+                        int num2 = source.ReadInt32();
+                        switch (num2)
+                        {
+                            case 1:
+                            case 2:
+                            case 3:
+                            case 4:
+                            case 5:
+                            case 6:
+                            case 7:
+                            case 8:
+                            case 9:
+                            case 10:
+                                break;
+                            default:
+                                source.ThrowEnumException(typeof(SanGuo.Battle.Attack.eType), num2);
+                                break;
+                        }
+                        value.type = (SanGuo.Battle.Attack.eType)num2;
+                        continue;
+                    case 2:
+                        if (value == null)
+                        {
+                            SanGuo.Battle.Attack attack1 = new SanGuo.Battle.Attack();
+                            global::ProtoBuf.ProtoReader.NoteObject(attack1, source);
+                            value = attack1;
+                        }
+                        // attacker is an unsigned varint; a negative-looking value cannot occur
+                        // because uint has no sign.
+                        uint num3 = source.ReadUInt32();
+                        value.attacker = num3;
+                        continue;
+                    case 3:
+                        if (value == null)
+                        {
+                            Attack attack1 = new Attack();
+                            global::ProtoBuf.ProtoReader.NoteObject(attack1, source);
+                            value = attack1;
+                        }
+                        System.Collections.Generic.List<uint> cooperators = value.cooperators;
+                        if (cooperators == null)
+                            cooperators = new System.Collections.Generic.List<uint>();
+                        // cooperators accept packed or unpacked input, as the repeated uint fields
+                        // of Action do.
+                        if (source.WireType == global::ProtoBuf.WireType.String)
+                        {
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
+                                cooperators.Add(source.ReadUInt32());
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            continue;
+                        }
+                        int num4 = source.FieldNumber;
+                        do
+                        {
+                            cooperators.Add(source.ReadUInt32());
+                        }
+                        while (source.TryReadFieldHeader(num4));
+                        continue;
+                    case 4:
+                        if (value == null)
+                        {
+                            Attack attack1 = new Attack();
+                            global::ProtoBuf.ProtoReader.NoteObject(attack1, source);
+                            value = attack1;
+                        }
+                        uint num5 = source.ReadUInt32();
+                        value.skill = num5;
+                        continue;
+                    case 5:
+                        if (value == null)
+                        {
+                            SanGuo.Battle.Attack attack1 = new SanGuo.Battle.Attack();
+                            global::ProtoBuf.ProtoReader.NoteObject(attack1, source);
+                            value = attack1;
+                        }
+                        System.Collections.Generic.List<Damage> damages1 = value.damages;
+                        if (damages1 == null)
+                            damages1 = new System.Collections.Generic.List<SanGuo.Battle.Damage>();
+                        int num6 = source.FieldNumber;
+                        do
+                        {
+                            System.Collections.Generic.List<SanGuo.Battle.Damage> damageList = damages1;
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            // Each damage is decoded fresh from null inside its own sub-item. Its
+                            // own nested damageother entries recurse back into this same
+                            // Read(Damage).
+                            SanGuo.Battle.Damage damage = BattleSerializer.Read((SanGuo.Battle.Damage)null, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            damageList.Add(damage);
+                        }
+                        while (source.TryReadFieldHeader(num6));
+                        continue;
+                    case 8:
+                        if (value == null)
+                        {
+                            Attack attack1 = new Attack();
+                            global::ProtoBuf.ProtoReader.NoteObject(attack1, source);
+                            value = attack1;
+                        }
+                        System.Collections.Generic.List<uint> uintList1 = value.targets;
+                        if (uintList1 == null)
+                            uintList1 = new System.Collections.Generic.List<uint>();
+                        // targets handle both encodings: WireType.String means a packed block,
+                        // anything else is a single unpacked value.
+                        if (source.WireType == global::ProtoBuf.WireType.String)
+                        {
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
+                                uintList1.Add(source.ReadUInt32());
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            continue;
+                        }
+                        int num7 = source.FieldNumber;
+                        do
+                        {
+                            uintList1.Add(source.ReadUInt32());
+                        }
+                        while (source.TryReadFieldHeader(num7));
+                        continue;
+                    case 9:
+                        if (value == null)
+                        {
+                            Attack attack1 = new Attack();
+                            global::ProtoBuf.ProtoReader.NoteObject(attack1, source);
+                            value = attack1;
+                        }
+                        // Hint tells the reader that this varint was ZigZag-encoded, so ReadInt32
+                        // decodes it back. Without it, a written -5 (stored as 9) would read as 9.
+                        source.Hint(global::ProtoBuf.WireType.SignedVariant);
+                        int num8 = source.ReadInt32();
+                        value.hp = num8;
+                        continue;
+                    case 10:
+                        if (value == null)
+                        {
+                            value = new Attack();
+                            global::ProtoBuf.ProtoReader.NoteObject(value, source);
+                        }
+                        System.Collections.Generic.List<uint> uintList2 = value.stateBuffs;
+                        if (uintList2 == null)
+                            uintList2 = new System.Collections.Generic.List<uint>();
+                        if (source.WireType == global::ProtoBuf.WireType.String)
+                        {
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
+                                uintList2.Add(source.ReadUInt32());
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            continue;
+                        }
+                        int num9 = source.FieldNumber;
+                        do
+                        {
+                            uintList2.Add(source.ReadUInt32());
+                        }
+                        while (source.TryReadFieldHeader(num9));
+                        continue;
+                    case 11:
+                        if (value == null)
+                        {
+                            Attack attack2 = new Attack();
+                            global::ProtoBuf.ProtoReader.NoteObject(attack2, source);
+                            value = attack2;
+                        }
+                        System.Collections.Generic.List<Guard> guards1 = value.guards;
+                        if (guards1 == null)
+                            guards1 = new System.Collections.Generic.List<SanGuo.Battle.Guard>();
+                        int num10 = source.FieldNumber;
+                        do
+                        {
+                            System.Collections.Generic.List<SanGuo.Battle.Guard> guardList = guards1;
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            // Each guard is decoded from null, so repeated guards never merge.
+                            SanGuo.Battle.Guard guard = BattleSerializer.Read((SanGuo.Battle.Guard)null, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            guardList.Add(guard);
+                        }
+                        while (source.TryReadFieldHeader(num10));
+                        continue;
+                    case 12:
+                        if (value == null)
+                        {
+                            Attack attack1 = new Attack();
+                            global::ProtoBuf.ProtoReader.NoteObject(attack1, source);
+                            value = attack1;
+                        }
+                        // The same hint for anger. Writer and reader must agree on SignedVariant
+                        // for fields 9 and 12, or the signs are lost.
+                        source.Hint(global::ProtoBuf.WireType.SignedVariant);
+                        int num11 = source.ReadInt32();
+                        value.anger = num11;
+                        continue;
+                    case 13:
+                        if (value == null)
+                        {
+                            Attack attack1 = new Attack();
+                            global::ProtoBuf.ProtoReader.NoteObject(attack1, source);
+                            value = attack1;
+                        }
+                        System.Collections.Generic.List<PassiveEffect> passiveEffects1 = value.passiveEffects;
+                        if (passiveEffects1 == null)
+                            passiveEffects1 = new System.Collections.Generic.List<SanGuo.Battle.PassiveEffect>();
+                        int num12 = source.FieldNumber;
+                        do
+                        {
+                            System.Collections.Generic.List<SanGuo.Battle.PassiveEffect> passiveEffectList = passiveEffects1;
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            SanGuo.Battle.PassiveEffect passiveEffect = BattleSerializer.Read((SanGuo.Battle.PassiveEffect)null, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            passiveEffectList.Add(passiveEffect);
+                        }
+                        while (source.TryReadFieldHeader(num12));
+                        continue;
+                    default:
+                        if (value == null)
+                        {
+                            Attack attack1 = new Attack();
+                            global::ProtoBuf.ProtoReader.NoteObject(attack1, source);
+                            value = attack1;
+                        }
+                        // Unknown fields are copied intact, including their wire type, so the
+                        // length-delimited data of a field 6 or 7 is preserved byte for byte.
+                        source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                        continue;
+                }
+            }
+            if (value != null)
+                return value;
+            Attack attack = new Attack();
+            global::ProtoBuf.ProtoReader.NoteObject(attack, source);
+            return attack;
+        }
+
+        /// <summary>
+        /// Root form of Attack.eType as field 1. Unlike Action.eType, 0 is rejected here too.
+        /// </summary>
+        private static void Write(Attack.eType value, global::ProtoBuf.ProtoWriter dest)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+            switch ((int)value)
+            {
+                case 1:
+                case 2:
+                case 3:
+                case 4:
+                case 5:
+                case 6:
+                case 7:
+                case 8:
+                case 9:
+                case 10:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)value, dest);
+                    break;
+                default:
+                    global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Validates 1 to 10 and casts; the value parameter plays no part.
+        /// </summary>
+        private static Attack.eType Read(Attack.eType value, global::ProtoBuf.ProtoReader source)
+        {
+            int num = source.ReadInt32();
+            switch (num)
+            {
+                case 1:
+                case 2:
+                case 3:
+                case 4:
+                case 5:
+                case 6:
+                case 7:
+                case 8:
+                case 9:
+                case 10:
+                    break;
+                default:
+                    source.ThrowEnumException(typeof(SanGuo.Battle.Attack.eType), num);
+                    break;
+            }
+            return (SanGuo.Battle.Attack.eType)num;
+        }
+
+        /// <summary>
+        /// buff (field 1) is always written, even when 0. change (field 2) is a nested Property,
+        /// written only when non-null.
+        /// </summary>
+        private static void Write(BuffAttach value, global::ProtoBuf.ProtoWriter dest)
+        {
+            if (value.GetType() != typeof(BuffAttach))
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(BuffAttach), value.GetType());
+            uint buff = value.buff;
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+            global::ProtoBuf.ProtoWriter.WriteUInt32(buff, dest);
+            Property change = value.change;
+            if (change != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(change, dest);
+                BattleSerializer.Write(change, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+            }
+            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        }
+
+        /// <summary>
+        /// For field 2 the current change object is passed to Read(Property), so it is filled in
+        /// place. Two field-2 entries in one stream therefore combine into one Property, with later
+        /// scalar fields overwriting earlier ones.
+        /// </summary>
+        private static BuffAttach Read(BuffAttach value, global::ProtoBuf.ProtoReader source)
+        {
+            int num;
+            while ((num = source.ReadFieldHeader()) > 0)
+            {
+                switch (num)
+                {
+                    case 1:
+                        if (value == null)
+                        {
+                            BuffAttach buffAttach2 = new BuffAttach();
+                            global::ProtoBuf.ProtoReader.NoteObject(buffAttach2, source);
+                            value = buffAttach2;
+                        }
+                        // A later field 1 overwrites an earlier buff value.
+                        uint num1 = source.ReadUInt32();
+                        value.buff = num1;
+                        continue;
+                    case 2:
+                        if (value == null)
+                        {
+                            BuffAttach buffAttach1 = new BuffAttach();
+                            global::ProtoBuf.ProtoReader.NoteObject(buffAttach1, source);
+                            value = buffAttach1;
+                        }
+                        Property property1 = value.change;
+                        global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        Property property2 = BattleSerializer.Read(property1, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
+                        Property property3 = property2;
+                        if (property3 != null)
+                        {
+                            // The result is stored back, so a Property created because change was
+                            // null becomes the field's value.
+                            value.change = property3;
+                            continue;
+                        }
+                        continue;
+                    default:
+                        if (value == null)
+                        {
+                            BuffAttach buffAttach1 = new BuffAttach();
+                            global::ProtoBuf.ProtoReader.NoteObject(buffAttach1, source);
+                            value = buffAttach1;
+                        }
+                        // Any field other than 1 or 2 is kept as extension data on the BuffAttach.
+                        source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                        continue;
+                }
+            }
+            if (value != null)
+                return value;
+            BuffAttach buffAttach = new BuffAttach();
+            global::ProtoBuf.ProtoReader.NoteObject(buffAttach, source);
+            return buffAttach;
+        }
+
+        /// <summary>
+        /// type (field 1) is omitted when 0; any other value outside 0 to 2 throws. attach (field
+        /// 2) and detach (field 3) are single nested messages written when non-null. effects (field
+        /// 4) are repeated nested BuffEffect messages.
+        /// </summary>
+        private static void Write(BuffChange value, global::ProtoBuf.ProtoWriter dest)
+        {
+            if (value.GetType() != typeof(BuffChange))
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(BuffChange), value.GetType());
+            BuffChange.eType eType1 = value.type;
+            // Comparing the enum with the literal 0 is allowed in C# without a cast, and skips the
+            // header for the default value.
+            if (eType1 != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+                // Only values 1 and 2 reach this switch in practice because 0 was filtered above.
+                // Any other non-zero value throws after the header is written.
+                switch ((int)eType1)
+                {
+                    case 0:
+                    case 1:
+                    case 2:
+                        global::ProtoBuf.ProtoWriter.WriteInt32((int)eType1, dest);
+                        break;
+                    default:
+                        global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, eType1);
+                        break;
+                }
+            }
+            BuffAttach attach = value.attach;
+            if (attach != null)
+            {
+                // attach is framed as tag 12, which is (2 << 3) | 2, then the length, then the
+                // BuffAttach body.
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(attach, dest);
+                BattleSerializer.Write(attach, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+            }
+            BuffDetach detach = value.detach;
+            if (detach != null)
+            {
+                // detach uses tag 1A under field 3.
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(detach, dest);
+                BattleSerializer.Write(detach, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+            }
+            System.Collections.Generic.List<BuffEffect> effects = value.effects;
+            if (effects != null)
+            {
+                System.Collections.Generic.List<SanGuo.Battle.BuffEffect>.Enumerator enumerator = effects.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        SanGuo.Battle.BuffEffect buffEffect = enumerator.Current;
+                        // Each effect is tag 22 under field 4.
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, dest);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(buffEffect, dest);
+                        BattleSerializer.Write(buffEffect, dest);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        }
+
+        /// <summary>
+        /// attach and detach are filled in place, as BuffAttach.change is, so repeated field-2 or
+        /// field-3 entries combine. effects get a new BuffEffect per entry. Any other field number
+        /// is kept as extension data.
+        /// </summary>
+        private static BuffChange Read(BuffChange value, global::ProtoBuf.ProtoReader source)
+        {
+            int num1;
+            while ((num1 = source.ReadFieldHeader()) > 0)
+            {
+                switch (num1)
+                {
+                    case 1:
+                        if (value == null)
+                        {
+                            BuffChange buffChange2 = new BuffChange();
+                            global::ProtoBuf.ProtoReader.NoteObject(buffChange2, source);
+                            value = buffChange2;
+                        }
+                        // Enum check 0 to 2. Write(BuffChange) never emits 0, but an explicit 0 in
+                        // the input is still accepted and stored.
+                        int num2 = source.ReadInt32();
+                        switch (num2)
+                        {
+                            case 0:
+                            case 1:
+                            case 2:
+                                break;
+                            default:
+                                source.ThrowEnumException(typeof(SanGuo.Battle.BuffChange.eType), num2);
+                                break;
+                        }
+                        value.type = (SanGuo.Battle.BuffChange.eType)num2;
+                        continue;
+                    case 2:
+                        if (value == null)
+                        {
+                            BuffChange buffChange1 = new BuffChange();
+                            global::ProtoBuf.ProtoReader.NoteObject(buffChange1, source);
+                            value = buffChange1;
+                        }
+                        BuffAttach buffAttach1 = value.attach;
+                        global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        // The existing attach object, or null, is filled from the sub-item bounded
+                        // by token1.
+                        BuffAttach buffAttach2 = BattleSerializer.Read(buffAttach1, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
+                        BuffAttach buffAttach3 = buffAttach2;
+                        if (buffAttach3 != null)
+                        {
+                            value.attach = buffAttach3;
+                            continue;
+                        }
+                        continue;
+                    case 3:
+                        if (value == null)
+                        {
+                            BuffChange buffChange1 = new BuffChange();
+                            global::ProtoBuf.ProtoReader.NoteObject(buffChange1, source);
+                            value = buffChange1;
+                        }
+                        BuffDetach buffDetach1 = value.detach;
+                        global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        // Same fill-in-place rule for detach.
+                        BuffDetach buffDetach2 = BattleSerializer.Read(buffDetach1, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
+                        BuffDetach buffDetach3 = buffDetach2;
+                        if (buffDetach3 != null)
+                        {
+                            value.detach = buffDetach3;
+                            continue;
+                        }
+                        continue;
+                    case 4:
+                        if (value == null)
+                        {
+                            BuffChange buffChange1 = new BuffChange();
+                            global::ProtoBuf.ProtoReader.NoteObject(buffChange1, source);
+                            value = buffChange1;
+                        }
+                        System.Collections.Generic.List<BuffEffect> buffEffects1 = value.effects;
+                        if (buffEffects1 == null)
+                            buffEffects1 = new System.Collections.Generic.List<SanGuo.Battle.BuffEffect>();
+                        int num4 = source.FieldNumber;
+                        do
+                        {
+                            System.Collections.Generic.List<SanGuo.Battle.BuffEffect> buffEffectList = buffEffects1;
+                            global::ProtoBuf.SubItemToken token3 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            // Each effect starts from null inside its own sub-item.
+                            SanGuo.Battle.BuffEffect buffEffect = BattleSerializer.Read((SanGuo.Battle.BuffEffect)null, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token3, source);
+                            buffEffectList.Add(buffEffect);
+                        }
+                        while (source.TryReadFieldHeader(num4));
+                        continue;
+                    default:
+                        if (value == null)
+                        {
+                            BuffChange buffChange1 = new BuffChange();
+                            global::ProtoBuf.ProtoReader.NoteObject(buffChange1, source);
+                            value = buffChange1;
+                        }
+                        source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                        continue;
+                }
+            }
+            if (value != null)
+                return value;
+            BuffChange buffChange = new BuffChange();
+            global::ProtoBuf.ProtoReader.NoteObject(buffChange, source);
+            return buffChange;
+        }
+
+        /// <summary>
+        /// Root form of BuffChange.eType, always written as field 1, including the value 0, unlike
+        /// the field inside BuffChange.
+        /// </summary>
+        private static void Write(BuffChange.eType value, global::ProtoBuf.ProtoWriter dest)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+            switch ((int)value)
+            {
+                case 0:
+                case 1:
+                case 2:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)value, dest);
+                    break;
+                default:
+                    global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Reads and validates 0 to 2; the parameter is not used.
+        /// </summary>
+        private static BuffChange.eType Read(BuffChange.eType value, global::ProtoBuf.ProtoReader source)
+        {
+            int num = source.ReadInt32();
+            switch (num)
+            {
+                case 0:
+                case 1:
+                case 2:
+                    break;
+                default:
+                    source.ThrowEnumException(typeof(SanGuo.Battle.BuffChange.eType), num);
+                    break;
+            }
+            return (SanGuo.Battle.BuffChange.eType)num;
+        }
+
+        /// <summary>
+        /// elem is omitted when 0. buffs is a repeated uint under field 2, one tag 10 per id.
+        /// </summary>
+        private static void Write(BuffDetach value, global::ProtoBuf.ProtoWriter dest)
+        {
+            if (value.GetType() != typeof(BuffDetach))
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(BuffDetach), value.GetType());
+            uint elem = value.elem;
+            if (elem != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(elem, dest);
+            }
+            System.Collections.Generic.List<uint> buffs = value.buffs;
+            if (buffs != null)
+            {
+                System.Collections.Generic.List<uint>.Enumerator enumerator = buffs.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        uint num = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        }
+
+        /// <summary>
+        /// elem is a single varint, and buffs accepts packed or unpacked input. All other field
+        /// numbers are stored as extension data.
+        /// </summary>
+        private static BuffDetach Read(BuffDetach value, global::ProtoBuf.ProtoReader source)
+        {
+            int num1;
+            while ((num1 = source.ReadFieldHeader()) > 0)
+            {
+                switch (num1)
+                {
+                    case 1:
+                        if (value == null)
+                        {
+                            BuffDetach buffDetach2 = new BuffDetach();
+                            global::ProtoBuf.ProtoReader.NoteObject(buffDetach2, source);
+                            value = buffDetach2;
+                        }
+                        uint num2 = source.ReadUInt32();
+                        value.elem = num2;
+                        continue;
+                    case 2:
+                        if (value == null)
+                        {
+                            BuffDetach buffDetach1 = new BuffDetach();
+                            global::ProtoBuf.ProtoReader.NoteObject(buffDetach1, source);
+                            value = buffDetach1;
+                        }
+                        System.Collections.Generic.List<uint> uintList = value.buffs;
+                        if (uintList == null)
+                            uintList = new System.Collections.Generic.List<uint>();
+                        // A packed block is tag 12 with a byte length followed by varints, e.g. 12
+                        // 02 07 08 for ids 7 and 8.
+                        if (source.WireType == global::ProtoBuf.WireType.String)
+                        {
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
+                                uintList.Add(source.ReadUInt32());
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            continue;
+                        }
+                        int num3 = source.FieldNumber;
+                        do
+                        {
+                            uintList.Add(source.ReadUInt32());
+                        }
+                        while (source.TryReadFieldHeader(num3));
+                        continue;
+                    default:
+                        if (value == null)
+                        {
+                            BuffDetach buffDetach1 = new BuffDetach();
+                            global::ProtoBuf.ProtoReader.NoteObject(buffDetach1, source);
+                            value = buffDetach1;
+                        }
+                        source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                        continue;
+                }
+            }
+            if (value != null)
+                return value;
+            BuffDetach buffDetach = new BuffDetach();
+            global::ProtoBuf.ProtoReader.NoteObject(buffDetach, source);
+            return buffDetach;
+        }
+
+        /// <summary>
+        /// unit (field 1) and buff (field 2) are always written. change (4), status (5), detach
+        /// (6), rebirth (7) and OtherChanges (8) are written only when set. Field 3 is never
+        /// produced.
+        /// </summary>
+        private static void Write(BuffEffect value, global::ProtoBuf.ProtoWriter dest)
+        {
+            if (value.GetType() != typeof(BuffEffect))
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(BuffEffect), value.GetType());
+            uint unit = value.unit;
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+            global::ProtoBuf.ProtoWriter.WriteUInt32(unit, dest);
+            uint buff = value.buff;
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
+            global::ProtoBuf.ProtoWriter.WriteUInt32(buff, dest);
+            Property change = value.change;
+            if (change != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(change, dest);
+                BattleSerializer.Write(change, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+            }
+            // status is omitted when 0. The accepted Status set is 0 and 2, so a non-zero status
+            // must be 2; a status of 1 throws.
+            Status status = value.status;
+            if (status != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
+                switch ((int)status)
+                {
+                    case 0:
+                    case 2:
+                        global::ProtoBuf.ProtoWriter.WriteInt32((int)status, dest);
+                        break;
+                    default:
+                        global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, status);
+                        break;
+                }
+            }
+            // detach is written only when true, as tag 30 followed by 01. false and absent decode
+            // the same way.
+            bool detach = value.detach;
+            if (detach)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteBoolean(detach, dest);
+            }
+            // rebirth is a single nested message under field 7, tag 3A.
+            Rebirth rebirth = value.rebirth;
+            if (rebirth != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(rebirth, dest);
+                BattleSerializer.Write(rebirth, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+            }
+            // OtherChanges go under field 8. Each entry holds a unit and a list of Property
+            // changes.
+            System.Collections.Generic.List<OtherChange> otherChanges = value.OtherChanges;
+            if (otherChanges != null)
+            {
+                System.Collections.Generic.List<SanGuo.Battle.OtherChange>.Enumerator enumerator = otherChanges.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        SanGuo.Battle.OtherChange otherChange = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, dest);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(otherChange, dest);
+                        BattleSerializer.Write(otherChange, dest);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        }
+
+        /// <summary>
+        /// The mirror of Write(BuffEffect). Field 3, and numbers above 8, fall to the default case
+        /// and are kept as extension data.
+        /// </summary>
+        private static BuffEffect Read(BuffEffect value, global::ProtoBuf.ProtoReader source)
+        {
+            int num1;
+            while ((num1 = source.ReadFieldHeader()) > 0)
+            {
+                switch (num1)
+                {
+                    case 1:
+                        if (value == null)
+                        {
+                            BuffEffect buffEffect2 = new BuffEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(buffEffect2, source);
+                            value = buffEffect2;
+                        }
+                        uint num2 = source.ReadUInt32();
+                        value.unit = num2;
+                        continue;
+                    case 2:
+                        if (value == null)
+                        {
+                            BuffEffect buffEffect1 = new BuffEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(buffEffect1, source);
+                            value = buffEffect1;
+                        }
+                        uint num3 = source.ReadUInt32();
+                        value.buff = num3;
+                        continue;
+                    case 4:
+                        if (value == null)
+                        {
+                            BuffEffect buffEffect1 = new BuffEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(buffEffect1, source);
+                            value = buffEffect1;
+                        }
+                        Property property1 = value.change;
+                        global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        // change is filled in place, so two field-4 entries combine into one
+                        // Property.
+                        Property property2 = BattleSerializer.Read(property1, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
+                        Property property3 = property2;
+                        if (property3 != null)
+                        {
+                            value.change = property3;
+                            continue;
+                        }
+                        continue;
+                    case 5:
+                        if (value == null)
+                        {
+                            BuffEffect buffEffect1 = new BuffEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(buffEffect1, source);
+                            value = buffEffect1;
+                        }
+                        // Same 0-or-2 check as the writer. A stream value of 1 throws here.
+                        int num4 = source.ReadInt32();
+                        switch (num4)
+                        {
+                            case 0:
+                            case 2:
+                                break;
+                            default:
+                                source.ThrowEnumException(typeof(SanGuo.Battle.Status), num4);
+                                break;
+                        }
+                        value.status = (SanGuo.Battle.Status)num4;
+                        continue;
+                    case 6:
+                        if (value == null)
+                        {
+                            BuffEffect buffEffect1 = new BuffEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(buffEffect1, source);
+                            value = buffEffect1;
+                        }
+                        bool flag = source.ReadBoolean();
+                        value.detach = flag;
+                        continue;
+                    case 7:
+                        if (value == null)
+                        {
+                            BuffEffect buffEffect1 = new BuffEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(buffEffect1, source);
+                            value = buffEffect1;
+                        }
+                        Rebirth rebirth1 = value.rebirth;
+                        global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        // rebirth is filled in place from the existing value, or created when it
+                        // is null.
+                        Rebirth rebirth2 = BattleSerializer.Read(rebirth1, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
+                        Rebirth rebirth3 = rebirth2;
+                        if (rebirth3 != null)
+                        {
+                            value.rebirth = rebirth3;
+                            continue;
+                        }
+                        continue;
+                    case 8:
+                        if (value == null)
+                        {
+                            BuffEffect buffEffect1 = new BuffEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(buffEffect1, source);
+                            value = buffEffect1;
+                        }
+                        System.Collections.Generic.List<OtherChange> otherChanges1 = value.OtherChanges;
+                        if (otherChanges1 == null)
+                            otherChanges1 = new System.Collections.Generic.List<SanGuo.Battle.OtherChange>();
+                        int num6 = source.FieldNumber;
+                        do
+                        {
+                            System.Collections.Generic.List<SanGuo.Battle.OtherChange> otherChangeList = otherChanges1;
+                            global::ProtoBuf.SubItemToken token3 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            // Each OtherChange is decoded from null inside its own sub-item.
+                            SanGuo.Battle.OtherChange otherChange = BattleSerializer.Read((SanGuo.Battle.OtherChange)null, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token3, source);
+                            otherChangeList.Add(otherChange);
+                        }
+                        while (source.TryReadFieldHeader(num6));
+                        continue;
+                    default:
+                        if (value == null)
+                        {
+                            BuffEffect buffEffect1 = new BuffEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(buffEffect1, source);
+                            value = buffEffect1;
+                        }
+                        source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                        continue;
+                }
+            }
+            if (value != null)
+                return value;
+            BuffEffect buffEffect = new BuffEffect();
+            global::ProtoBuf.ProtoReader.NoteObject(buffEffect, source);
+            return buffEffect;
+        }
+
+        /// <summary>
+        /// All three fields are always written, even when 0, so a Check is never empty. Example:
+        /// unit 1, hp 0, anger 0 encodes as 08 01 10 00 18 00. hp and anger are unsigned here,
+        /// unlike the signed hp and anger on Attack.
+        /// </summary>
+        private static void Write(Check value, global::ProtoBuf.ProtoWriter dest)
+        {
+            if (value.GetType() != typeof(Check))
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Check), value.GetType());
+            uint unit = value.unit;
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+            global::ProtoBuf.ProtoWriter.WriteUInt32(unit, dest);
+            uint hp = value.hp;
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
+            global::ProtoBuf.ProtoWriter.WriteUInt32(hp, dest);
+            uint anger = value.anger;
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
+            global::ProtoBuf.ProtoWriter.WriteUInt32(anger, dest);
+            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        }
+
+        /// <summary>
+        /// Reads unit, hp and anger as unsigned varints. Any other field number is kept as
+        /// extension data.
+        /// </summary>
+        private static Check Read(Check value, global::ProtoBuf.ProtoReader source)
+        {
+            int num;
+            while ((num = source.ReadFieldHeader()) > 0)
+            {
+                switch (num)
+                {
+                    case 1:
+                        if (value == null)
+                        {
+                            Check check2 = new Check();
+                            global::ProtoBuf.ProtoReader.NoteObject(check2, source);
+                            value = check2;
+                        }
+                        uint num1 = source.ReadUInt32();
+                        value.unit = num1;
+                        continue;
+                    case 2:
+                        if (value == null)
+                        {
+                            Check check1 = new Check();
+                            global::ProtoBuf.ProtoReader.NoteObject(check1, source);
+                            value = check1;
+                        }
+                        uint num2 = source.ReadUInt32();
+                        value.hp = num2;
+                        continue;
+                    case 3:
+                        if (value == null)
+                        {
+                            Check check1 = new Check();
+                            global::ProtoBuf.ProtoReader.NoteObject(check1, source);
+                            value = check1;
+                        }
+                        uint num3 = source.ReadUInt32();
+                        value.anger = num3;
+                        continue;
+                    default:
+                        if (value == null)
+                        {
+                            Check check1 = new Check();
+                            global::ProtoBuf.ProtoReader.NoteObject(check1, source);
+                            value = check1;
+                        }
+                        source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                        continue;
+                }
+            }
+            if (value != null)
+                return value;
+            Check check = new Check();
+            global::ProtoBuf.ProtoReader.NoteObject(check, source);
+            return check;
+        }
+
+        /// <summary>
+        /// unit (field 1) is always written. props (2) is a repeated Property. status (3) and type
+        /// (5) are written only when non-zero, and crit (6) and parry (10) only when true. buffs
+        /// (7) is a repeated BuffChange, rebirth (8) a single message, stateBuffs (9) a repeated
+        /// uint, and damageother (11) a repeated nested Damage. Field 4 is never produced.
+        /// </summary>
+        private static void Write(Damage value, global::ProtoBuf.ProtoWriter dest)
+        {
+            if (value.GetType() != typeof(Damage))
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Damage), value.GetType());
+            uint unit = value.unit;
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+            global::ProtoBuf.ProtoWriter.WriteUInt32(unit, dest);
+            System.Collections.Generic.List<Property> props = value.props;
+            if (props != null)
+            {
+                System.Collections.Generic.List<SanGuo.Battle.Property>.Enumerator enumerator = props.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        SanGuo.Battle.Property property = enumerator.Current;
+                        // Each Property is framed as tag 12 under field 2.
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(property, dest);
+                        BattleSerializer.Write(property, dest);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            Status status = value.status;
+            // Same status rule as BuffEffect: omitted at 0, must be 2 otherwise.
+            if (status != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
+                switch ((int)status)
+                {
+                    case 0:
+                    case 2:
+                        global::ProtoBuf.ProtoWriter.WriteInt32((int)status, dest);
+                        break;
+                    default:
+                        global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, status);
+                        break;
+                }
+            }
+            // Damage.eType accepts 0, 2 and 1000. 0 is omitted, and 1000 takes a two-byte varint,
+            // E8 07.
+            Damage.eType eType1 = value.type;
+            if (eType1 != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
+                switch ((int)eType1)
+                {
+                    case 0:
+                    case 2:
+                    case 1000:
+                        global::ProtoBuf.ProtoWriter.WriteInt32((int)eType1, dest);
+                        break;
+                    default:
+                        global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, eType1);
+                        break;
+                }
+            }
+            // crit is written only when true, as tag 30 01.
+            bool crit = value.crit;
+            if (crit)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteBoolean(crit, dest);
+            }
+            System.Collections.Generic.List<BuffChange> buffs = value.buffs;
+            if (buffs != null)
+            {
+                System.Collections.Generic.List<SanGuo.Battle.BuffChange>.Enumerator enumerator = buffs.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        SanGuo.Battle.BuffChange buffChange = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, dest);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(buffChange, dest);
+                        BattleSerializer.Write(buffChange, dest);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            Rebirth rebirth = value.rebirth;
+            if (rebirth != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(rebirth, dest);
+                BattleSerializer.Write(rebirth, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+            }
+            // stateBuffs go under field 9, tag 48 per id.
+            System.Collections.Generic.List<uint> stateBuffs = value.stateBuffs;
+            if (stateBuffs != null)
+            {
+                System.Collections.Generic.List<uint>.Enumerator enumerator = stateBuffs.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        uint num = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            // parry is written only when true, as tag 50 01.
+            bool parry = value.parry;
+            if (parry)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteBoolean(parry, dest);
+            }
+            // damageother recurses: each entry is a full Damage with its own damageother list, so
+            // the depth is bounded only by the data.
+            System.Collections.Generic.List<Damage> damageother = value.damageother;
+            if (damageother != null)
+            {
+                System.Collections.Generic.List<SanGuo.Battle.Damage>.Enumerator enumerator = damageother.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        SanGuo.Battle.Damage damage = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.String, dest);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(damage, dest);
+                        BattleSerializer.Write(damage, dest);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        }
+
+        /// <summary>
+        /// The mirror of Write(Damage). Field 4, and numbers above 11, go to extension data.
+        /// </summary>
+        private static Damage Read(Damage value, global::ProtoBuf.ProtoReader source)
+        {
+            int num1;
+            while ((num1 = source.ReadFieldHeader()) > 0)
+            {
+                switch (num1)
+                {
+                    case 1:
+                        if (value == null)
+                        {
+                            Damage damage2 = new Damage();
+                            global::ProtoBuf.ProtoReader.NoteObject(damage2, source);
+                            value = damage2;
+                        }
+                        uint num2 = source.ReadUInt32();
+                        value.unit = num2;
+                        continue;
+                    case 2:
+                        if (value == null)
+                        {
+                            Damage damage1 = new Damage();
+                            global::ProtoBuf.ProtoReader.NoteObject(damage1, source);
+                            value = damage1;
+                        }
+                        System.Collections.Generic.List<Property> props1 = value.props;
+                        if (props1 == null)
+                            props1 = new System.Collections.Generic.List<SanGuo.Battle.Property>();
+                        int num3 = source.FieldNumber;
+                        do
+                        {
+                            System.Collections.Generic.List<SanGuo.Battle.Property> propertyList = props1;
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            // Each Property is decoded from null inside its own sub-item.
+                            SanGuo.Battle.Property property = BattleSerializer.Read((SanGuo.Battle.Property)null, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            propertyList.Add(property);
+                        }
+                        while (source.TryReadFieldHeader(num3));
+                        continue;
+                    case 3:
+                        if (value == null)
+                        {
+                            Damage damage1 = new Damage();
+                            global::ProtoBuf.ProtoReader.NoteObject(damage1, source);
+                            value = damage1;
+                        }
+                        // Status check 0 or 2, as for BuffEffect.
+                        int num4 = source.ReadInt32();
+                        switch (num4)
+                        {
+                            case 0:
+                            case 2:
+                                break;
+                            default:
+                                source.ThrowEnumException(typeof(SanGuo.Battle.Status), num4);
+                                break;
+                        }
+                        value.status = (SanGuo.Battle.Status)num4;
+                        continue;
+                    case 5:
+                        if (value == null)
+                        {
+                            Damage damage1 = new Damage();
+                            global::ProtoBuf.ProtoReader.NoteObject(damage1, source);
+                            value = damage1;
+                        }
+                        // Damage.eType check: 0, 2 or 1000. Values such as 1 or 999 throw.
+                        int num5 = source.ReadInt32();
+                        switch (num5)
+                        {
+                            case 0:
+                            case 2:
+                            case 1000:
+                                break;
+                            default:
+                                source.ThrowEnumException(typeof(SanGuo.Battle.Damage.eType), num5);
+                                break;
+                        }
+                        value.type = (SanGuo.Battle.Damage.eType)num5;
+                        continue;
+                    case 6:
+                        if (value == null)
+                        {
+                            Damage damage1 = new Damage();
+                            global::ProtoBuf.ProtoReader.NoteObject(damage1, source);
+                            value = damage1;
+                        }
+                        // A later field 6 overwrites an earlier crit value.
+                        bool flag1 = source.ReadBoolean();
+                        value.crit = flag1;
+                        continue;
+                    case 7:
+                        if (value == null)
+                        {
+                            Damage damage1 = new Damage();
+                            global::ProtoBuf.ProtoReader.NoteObject(damage1, source);
+                            value = damage1;
+                        }
+                        System.Collections.Generic.List<BuffChange> buffChanges1 = value.buffs;
+                        if (buffChanges1 == null)
+                            buffChanges1 = new System.Collections.Generic.List<SanGuo.Battle.BuffChange>();
+                        int num7 = source.FieldNumber;
+                        do
+                        {
+                            System.Collections.Generic.List<SanGuo.Battle.BuffChange> buffChangeList = buffChanges1;
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            SanGuo.Battle.BuffChange buffChange = BattleSerializer.Read((SanGuo.Battle.BuffChange)null, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            buffChangeList.Add(buffChange);
+                        }
+                        while (source.TryReadFieldHeader(num7));
+                        continue;
+                    case 8:
+                        if (value == null)
+                        {
+                            Damage damage1 = new Damage();
+                            global::ProtoBuf.ProtoReader.NoteObject(damage1, source);
+                            value = damage1;
+                        }
+                        Rebirth rebirth1 = value.rebirth;
+                        global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        // rebirth is filled in place, as in BuffEffect.
+                        Rebirth rebirth2 = BattleSerializer.Read(rebirth1, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
+                        Rebirth rebirth3 = rebirth2;
+                        if (rebirth3 != null)
+                        {
+                            value.rebirth = rebirth3;
+                            continue;
+                        }
+                        continue;
+                    case 9:
+                        if (value == null)
+                        {
+                            Damage damage1 = new Damage();
+                            global::ProtoBuf.ProtoReader.NoteObject(damage1, source);
+                            value = damage1;
+                        }
+                        System.Collections.Generic.List<uint> uintList = value.stateBuffs;
+                        if (uintList == null)
+                            uintList = new System.Collections.Generic.List<uint>();
+                        // stateBuffs accept packed or unpacked input.
+                        if (source.WireType == global::ProtoBuf.WireType.String)
+                        {
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
+                                uintList.Add(source.ReadUInt32());
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            continue;
+                        }
+                        int num8 = source.FieldNumber;
+                        do
+                        {
+                            uintList.Add(source.ReadUInt32());
+                        }
+                        while (source.TryReadFieldHeader(num8));
+                        continue;
+                    case 10:
+                        if (value == null)
+                        {
+                            Damage damage1 = new Damage();
+                            global::ProtoBuf.ProtoReader.NoteObject(damage1, source);
+                            value = damage1;
+                        }
+                        bool flag2 = source.ReadBoolean();
+                        value.parry = flag2;
+                        continue;
+                    case 11:
+                        if (value == null)
+                        {
+                            Damage damage1 = new Damage();
+                            global::ProtoBuf.ProtoReader.NoteObject(damage1, source);
+                            value = damage1;
+                        }
+                        System.Collections.Generic.List<Damage> damages1 = value.damageother;
+                        if (damages1 == null)
+                            damages1 = new System.Collections.Generic.List<SanGuo.Battle.Damage>();
+                        int num10 = source.FieldNumber;
+                        do
+                        {
+                            System.Collections.Generic.List<SanGuo.Battle.Damage> damageList = damages1;
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            // Each nested Damage starts from null, so it is a new object distinct
+                            // from its parent even though both have the same type.
+                            SanGuo.Battle.Damage otherDamage = BattleSerializer.Read((SanGuo.Battle.Damage)null, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            damageList.Add(otherDamage);
+                        }
+                        while (source.TryReadFieldHeader(num10));
+                        continue;
+                    default:
+                        if (value == null)
+                        {
+                            Damage damage1 = new Damage();
+                            global::ProtoBuf.ProtoReader.NoteObject(damage1, source);
+                            value = damage1;
+                        }
+                        source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                        continue;
+                }
+            }
+            if (value != null)
+                return value;
+            Damage damage = new Damage();
+            global::ProtoBuf.ProtoReader.NoteObject(damage, source);
+            return damage;
+        }
+
+        /// <summary>
+        /// Root form of Damage.eType as field 1. 1000 is written as the two varint bytes E8 07.
+        /// </summary>
+        private static void Write(Damage.eType value, global::ProtoBuf.ProtoWriter dest)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+            switch ((int)value)
+            {
+                case 0:
+                case 2:
+                case 1000:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)value, dest);
+                    break;
+                default:
+                    global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Validates against 0, 2 and 1000; the parameter is not used.
+        /// </summary>
+        private static Damage.eType Read(Damage.eType value, global::ProtoBuf.ProtoReader source)
+        {
+            int num = source.ReadInt32();
+            switch (num)
+            {
+                case 0:
+                case 2:
+                case 1000:
+                    break;
+                default:
+                    source.ThrowEnumException(typeof(SanGuo.Battle.Damage.eType), num);
+                    break;
+            }
+            return (SanGuo.Battle.Damage.eType)num;
+        }
+
+        /// <summary>
+        /// Carries only result (field 1), which is omitted when 0. A FightEnd with result 0 and no
+        /// extension data encodes to zero bytes.
+        /// </summary>
+        private static void Write(FightEnd value, global::ProtoBuf.ProtoWriter dest)
+        {
+            if (value.GetType() != typeof(FightEnd))
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FightEnd), value.GetType());
+            Result result = value.result;
+            if (result != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+                // Valid results are 0 to 2. A non-zero value outside that range throws after the
+                // header has been written.
+                switch ((int)result)
+                {
+                    case 0:
+                    case 1:
+                    case 2:
+                        global::ProtoBuf.ProtoWriter.WriteInt32((int)result, dest);
+                        break;
+                    default:
+                        global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, result);
+                        break;
+                }
+            }
+            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        }
+
+        /// <summary>
+        /// An empty input reaches the fallback at the end and yields a new FightEnd. That is how a
+        /// zero-byte FightEnd comes back after a round trip.
+        /// </summary>
+        private static FightEnd Read(FightEnd value, global::ProtoBuf.ProtoReader source)
+        {
+            int num1;
+            while ((num1 = source.ReadFieldHeader()) > 0)
+            {
+                switch (num1)
+                {
+                    case 1:
+                        if (value == null)
+                        {
+                            FightEnd fightEnd2 = new FightEnd();
+                            global::ProtoBuf.ProtoReader.NoteObject(fightEnd2, source);
+                            value = fightEnd2;
+                        }
+                        // Result check 0 to 2 before the cast.
+                        int num2 = source.ReadInt32();
+                        switch (num2)
+                        {
+                            case 0:
+                            case 1:
+                            case 2:
+                                break;
+                            default:
+                                source.ThrowEnumException(typeof(SanGuo.Battle.Result), num2);
+                                break;
+                        }
+                        value.result = (SanGuo.Battle.Result)num2;
+                        continue;
+                    default:
+                        if (value == null)
+                        {
+                            FightEnd fightEnd1 = new FightEnd();
+                            global::ProtoBuf.ProtoReader.NoteObject(fightEnd1, source);
+                            value = fightEnd1;
+                        }
+                        source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                        continue;
+                }
+            }
+            if (value != null)
+                return value;
+            FightEnd fightEnd = new FightEnd();
+            global::ProtoBuf.ProtoReader.NoteObject(fightEnd, source);
+            return fightEnd;
+        }
+
+        /// <summary>
+        /// Form is a list of unit ids under field 1, one tag 08 per id. Example: [1, 2] encodes as
+        /// 08 01 08 02. A null or empty list yields an empty message.
+        /// </summary>
+        private static void Write(Form value, global::ProtoBuf.ProtoWriter dest)
+        {
+            if (value.GetType() != typeof(Form))
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Form), value.GetType());
+            System.Collections.Generic.List<uint> units = value.units;
+            if (units != null)
+            {
+                System.Collections.Generic.List<uint>.Enumerator enumerator = units.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        uint num = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        }
+
+        /// <summary>
+        /// Reads field 1 ids in either encoding. Any other field number is kept as extension data.
+        /// </summary>
+        private static Form Read(Form value, global::ProtoBuf.ProtoReader source)
+        {
+            int num1;
+            while ((num1 = source.ReadFieldHeader()) > 0)
+            {
+                switch (num1)
+                {
+                    case 1:
+                        if (value == null)
+                        {
+                            Form form2 = new Form();
+                            global::ProtoBuf.ProtoReader.NoteObject(form2, source);
+                            value = form2;
+                        }
+                        System.Collections.Generic.List<uint> uintList = value.units;
+                        if (uintList == null)
+                            uintList = new System.Collections.Generic.List<uint>();
+                        // Packed ids arrive as tag 0A, a length, then varints.
+                        if (source.WireType == global::ProtoBuf.WireType.String)
+                        {
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
+                                uintList.Add(source.ReadUInt32());
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            continue;
+                        }
+                        int num2 = source.FieldNumber;
+                        do
+                        {
+                            uintList.Add(source.ReadUInt32());
+                        }
+                        while (source.TryReadFieldHeader(num2));
+                        continue;
+                    default:
+                        if (value == null)
+                        {
+                            Form form1 = new Form();
+                            global::ProtoBuf.ProtoReader.NoteObject(form1, source);
+                            value = form1;
+                        }
+                        source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                        continue;
+                }
+            }
+            if (value != null)
+                return value;
+            Form form = new Form();
+            global::ProtoBuf.ProtoReader.NoteObject(form, source);
+            return form;
+        }
+
+        /// <summary>
+        /// Fields in order: scene_id (1), units (2), skills (3), skill_elements (4),
+        /// firstReportSelfForm (5), enemyForms (6), attack_speed (7), defend_speed (8), MaxRound
+        /// (9). The speed and MaxRound fields use different numbers here than in Report (8, 9, 10)
+        /// and Action (9, 10), so code for them cannot be copied between writers without
+        /// renumbering.
+        /// </summary>
+        private static void Write(GroundInfo value, global::ProtoBuf.ProtoWriter dest)
+        {
+            if (value.GetType() != typeof(GroundInfo))
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(GroundInfo), value.GetType());
+            uint sceneId = value.scene_id;
+            if (sceneId != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(sceneId, dest);
+            }
+            System.Collections.Generic.List<Unit> units = value.units;
+            if (units != null)
+            {
+                System.Collections.Generic.List<SanGuo.Battle.Unit>.Enumerator enumerator = units.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        SanGuo.Battle.Unit unit = enumerator.Current;
+                        // Each unit is framed as tag 12 under field 2.
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(unit, dest);
+                        BattleSerializer.Write(unit, dest);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            // skills use field 3 and skill_elements field 4, both unpacked repeated uints.
+            System.Collections.Generic.List<uint> skills = value.skills;
+            if (skills != null)
+            {
+                System.Collections.Generic.List<uint>.Enumerator enumerator = skills.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        uint num = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            System.Collections.Generic.List<uint> skillElements = value.skill_elements;
+            if (skillElements != null)
+            {
+                System.Collections.Generic.List<uint>.Enumerator enumerator = skillElements.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        uint num = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            // A single nested Form, written only when non-null. An empty Form still produces tag
+            // 2A and length 00.
+            Form reportSelfForm = value.firstReportSelfForm;
+            if (reportSelfForm != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(reportSelfForm, dest);
+                BattleSerializer.Write(reportSelfForm, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+            }
+            // enemyForms go under field 6, one sub-item per Form.
+            System.Collections.Generic.List<Form> enemyForms = value.enemyForms;
+            if (enemyForms != null)
+            {
+                System.Collections.Generic.List<SanGuo.Battle.Form>.Enumerator enumerator = enemyForms.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        SanGuo.Battle.Form form = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, dest);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(form, dest);
+                        BattleSerializer.Write(form, dest);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            uint attackSpeed = value.attack_speed;
+            if (attackSpeed != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(attackSpeed, dest);
+            }
+            uint defendSpeed = value.defend_speed;
+            if (defendSpeed != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(defendSpeed, dest);
+            }
+            // A MaxRound of 0 is omitted, so on read it stays unassigned rather than being set to
+            // 0.
+            uint maxRound = value.MaxRound;
+            if (maxRound != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(maxRound, dest);
+            }
+            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        }
+
+        /// <summary>
+        /// The mirror of Write(GroundInfo). Numbers above 9 become extension data.
+        /// </summary>
+        private static GroundInfo Read(GroundInfo value, global::ProtoBuf.ProtoReader source)
+        {
+            int num1;
+            while ((num1 = source.ReadFieldHeader()) > 0)
+            {
+                switch (num1)
+                {
+                    case 1:
+                        if (value == null)
+                        {
+                            GroundInfo groundInfo2 = new GroundInfo();
+                            global::ProtoBuf.ProtoReader.NoteObject(groundInfo2, source);
+                            value = groundInfo2;
+                        }
+                        uint num2 = source.ReadUInt32();
+                        value.scene_id = num2;
+                        continue;
+                    case 2:
+                        if (value == null)
+                        {
+                            GroundInfo groundInfo1 = new GroundInfo();
+                            global::ProtoBuf.ProtoReader.NoteObject(groundInfo1, source);
+                            value = groundInfo1;
+                        }
+                        System.Collections.Generic.List<SanGuo.Battle.Unit> battleUnitList1 = value.units;
+                        if (battleUnitList1 == null)
+                            battleUnitList1 = new System.Collections.Generic.List<SanGuo.Battle.Unit>();
+                        int num3 = source.FieldNumber;
+                        do
+                        {
+                            System.Collections.Generic.List<SanGuo.Battle.Unit> battleUnitList2 = battleUnitList1;
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            // Each Unit is decoded from null within its own sub-item.
+                            SanGuo.Battle.Unit battleUnit = BattleSerializer.Read((SanGuo.Battle.Unit)null, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            battleUnitList2.Add(battleUnit);
+                        }
+                        while (source.TryReadFieldHeader(num3));
+                        continue;
+                    case 3:
+                        if (value == null)
+                        {
+                            GroundInfo groundInfo1 = new GroundInfo();
+                            global::ProtoBuf.ProtoReader.NoteObject(groundInfo1, source);
+                            value = groundInfo1;
+                        }
+                        System.Collections.Generic.List<uint> uintList1 = value.skills;
+                        if (uintList1 == null)
+                            uintList1 = new System.Collections.Generic.List<uint>();
+                        // skills accept packed or unpacked input.
+                        if (source.WireType == global::ProtoBuf.WireType.String)
+                        {
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
+                                uintList1.Add(source.ReadUInt32());
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            continue;
+                        }
+                        int num4 = source.FieldNumber;
+                        do
+                        {
+                            uintList1.Add(source.ReadUInt32());
+                        }
+                        while (source.TryReadFieldHeader(num4));
+                        continue;
+                    case 4:
+                        if (value == null)
+                        {
+                            GroundInfo groundInfo1 = new GroundInfo();
+                            global::ProtoBuf.ProtoReader.NoteObject(groundInfo1, source);
+                            value = groundInfo1;
+                        }
+                        System.Collections.Generic.List<uint> uintList2 = value.skill_elements;
+                        if (uintList2 == null)
+                            uintList2 = new System.Collections.Generic.List<uint>();
+                        // skill_elements likewise.
+                        if (source.WireType == global::ProtoBuf.WireType.String)
+                        {
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
+                                uintList2.Add(source.ReadUInt32());
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            continue;
+                        }
+                        int num5 = source.FieldNumber;
+                        do
+                        {
+                            uintList2.Add(source.ReadUInt32());
+                        }
+                        while (source.TryReadFieldHeader(num5));
+                        continue;
+                    case 5:
+                        if (value == null)
+                        {
+                            GroundInfo groundInfo1 = new GroundInfo();
+                            global::ProtoBuf.ProtoReader.NoteObject(groundInfo1, source);
+                            value = groundInfo1;
+                        }
+                        Form form1 = value.firstReportSelfForm;
+                        global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        // firstReportSelfForm is filled in place, so two field-5 entries combine
+                        // their id lists.
+                        Form form2 = BattleSerializer.Read(form1, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
+                        Form form3 = form2;
+                        if (form3 != null)
+                        {
+                            value.firstReportSelfForm = form3;
+                            continue;
+                        }
+                        continue;
+                    case 6:
+                        if (value == null)
+                        {
+                            GroundInfo groundInfo1 = new GroundInfo();
+                            global::ProtoBuf.ProtoReader.NoteObject(groundInfo1, source);
+                            value = groundInfo1;
+                        }
+                        System.Collections.Generic.List<Form> forms1 = value.enemyForms;
+                        if (forms1 == null)
+                            forms1 = new System.Collections.Generic.List<SanGuo.Battle.Form>();
+                        int num7 = source.FieldNumber;
+                        do
+                        {
+                            System.Collections.Generic.List<SanGuo.Battle.Form> formList = forms1;
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            // Each enemy Form is decoded from null.
+                            SanGuo.Battle.Form form = BattleSerializer.Read((SanGuo.Battle.Form)null, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            formList.Add(form);
+                        }
+                        while (source.TryReadFieldHeader(num7));
+                        continue;
+                    case 7:
+                        if (value == null)
+                        {
+                            GroundInfo groundInfo1 = new GroundInfo();
+                            global::ProtoBuf.ProtoReader.NoteObject(groundInfo1, source);
+                            value = groundInfo1;
+                        }
+                        uint num8 = source.ReadUInt32();
+                        value.attack_speed = num8;
+                        continue;
+                    case 8:
+                        if (value == null)
+                        {
+                            GroundInfo groundInfo1 = new GroundInfo();
+                            global::ProtoBuf.ProtoReader.NoteObject(groundInfo1, source);
+                            value = groundInfo1;
+                        }
+                        uint num9 = source.ReadUInt32();
+                        value.defend_speed = num9;
+                        continue;
+                    case 9:
+                        if (value == null)
+                        {
+                            GroundInfo groundInfo1 = new GroundInfo();
+                            global::ProtoBuf.ProtoReader.NoteObject(groundInfo1, source);
+                            value = groundInfo1;
+                        }
+                        uint num10 = source.ReadUInt32();
+                        value.MaxRound = num10;
+                        continue;
+                    default:
+                        if (value == null)
+                        {
+                            GroundInfo groundInfo1 = new GroundInfo();
+                            global::ProtoBuf.ProtoReader.NoteObject(groundInfo1, source);
+                            value = groundInfo1;
+                        }
+                        source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                        continue;
+                }
+            }
+            if (value != null)
+                return value;
+            GroundInfo groundInfo = new GroundInfo();
+            global::ProtoBuf.ProtoReader.NoteObject(groundInfo, source);
+            return groundInfo;
+        }
+
+        /// <summary>
+        /// unit (field 1) and guarder (field 3) are always written; elem (field 2) only when
+        /// non-zero. Example: unit 4, elem 0, guarder 6 encodes as 08 04 18 06.
+        /// </summary>
+        private static void Write(Guard value, global::ProtoBuf.ProtoWriter dest)
+        {
+            if (value.GetType() != typeof(Guard))
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Guard), value.GetType());
+            uint unit = value.unit;
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+            global::ProtoBuf.ProtoWriter.WriteUInt32(unit, dest);
+            uint elem = value.elem;
+            if (elem != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(elem, dest);
+            }
+            uint guarder = value.guarder;
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
+            global::ProtoBuf.ProtoWriter.WriteUInt32(guarder, dest);
+            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        }
+
+        /// <summary>
+        /// Reads the three unsigned fields. Any other field number goes to extension data.
+        /// </summary>
+        private static Guard Read(Guard value, global::ProtoBuf.ProtoReader source)
+        {
+            int num;
+            while ((num = source.ReadFieldHeader()) > 0)
+            {
+                switch (num)
+                {
+                    case 1:
+                        if (value == null)
+                        {
+                            Guard guard2 = new Guard();
+                            global::ProtoBuf.ProtoReader.NoteObject(guard2, source);
+                            value = guard2;
+                        }
+                        uint num1 = source.ReadUInt32();
+                        value.unit = num1;
+                        continue;
+                    case 2:
+                        if (value == null)
+                        {
+                            Guard guard1 = new Guard();
+                            global::ProtoBuf.ProtoReader.NoteObject(guard1, source);
+                            value = guard1;
+                        }
+                        uint num2 = source.ReadUInt32();
+                        value.elem = num2;
+                        continue;
+                    case 3:
+                        if (value == null)
+                        {
+                            Guard guard1 = new Guard();
+                            global::ProtoBuf.ProtoReader.NoteObject(guard1, source);
+                            value = guard1;
+                        }
+                        uint num3 = source.ReadUInt32();
+                        value.guarder = num3;
+                        continue;
+                    default:
+                        if (value == null)
+                        {
+                            Guard guard1 = new Guard();
+                            global::ProtoBuf.ProtoReader.NoteObject(guard1, source);
+                            value = guard1;
+                        }
+                        source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                        continue;
+                }
+            }
+            if (value != null)
+                return value;
+            Guard guard = new Guard();
+            global::ProtoBuf.ProtoReader.NoteObject(guard, source);
+            return guard;
+        }
+
+        /// <summary>
+        /// Both fields are omitted when 0, so a Health with zero hp and zero anger writes an empty
+        /// body. Inside Unit it still appears as tag 72 followed by length 00.
+        /// </summary>
+        private static void Write(Health value, global::ProtoBuf.ProtoWriter dest)
+        {
+            if (value.GetType() != typeof(Health))
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Health), value.GetType());
+            uint hp = value.hp;
+            if (hp != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(hp, dest);
+            }
+            uint anger = value.anger;
+            if (anger != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(anger, dest);
+            }
+            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        }
+
+        /// <summary>
+        /// An empty sub-item yields a new Health through the fallback, so Unit.health is restored
+        /// as a non-null object.
+        /// </summary>
+        private static Health Read(Health value, global::ProtoBuf.ProtoReader source)
+        {
+            int num;
+            while ((num = source.ReadFieldHeader()) > 0)
+            {
+                switch (num)
+                {
+                    case 1:
+                        if (value == null)
+                        {
+                            Health health2 = new Health();
+                            global::ProtoBuf.ProtoReader.NoteObject(health2, source);
+                            value = health2;
+                        }
+                        uint num1 = source.ReadUInt32();
+                        value.hp = num1;
+                        continue;
+                    case 2:
+                        if (value == null)
+                        {
+                            Health health1 = new Health();
+                            global::ProtoBuf.ProtoReader.NoteObject(health1, source);
+                            value = health1;
+                        }
+                        uint num2 = source.ReadUInt32();
+                        value.anger = num2;
+                        continue;
+                    default:
+                        if (value == null)
+                        {
+                            Health health1 = new Health();
+                            global::ProtoBuf.ProtoReader.NoteObject(health1, source);
+                            value = health1;
+                        }
+                        source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                        continue;
+                }
+            }
+            if (value != null)
+                return value;
+            Health health = new Health();
+            global::ProtoBuf.ProtoReader.NoteObject(health, source);
+            return health;
+        }
+
+        /// <summary>
+        /// No field 1 is produced. The fields are forms (2), nround (3), actions (4), result (5,
+        /// omitted when 0) and isBoss (6, omitted when 0).
+        /// </summary>
+        private static void Write(Match value, global::ProtoBuf.ProtoWriter dest)
+        {
+            if (value.GetType() != typeof(Match))
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Match), value.GetType());
+            System.Collections.Generic.List<Form> forms = value.forms;
+            if (forms != null)
+            {
+                System.Collections.Generic.List<SanGuo.Battle.Form>.Enumerator enumerator = forms.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        SanGuo.Battle.Form form = enumerator.Current;
+                        // Each Form is framed as tag 12.
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(form, dest);
+                        BattleSerializer.Write(form, dest);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            uint nround = value.nround;
+            if (nround != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(nround, dest);
+            }
+            System.Collections.Generic.List<Action> actions = value.actions;
+            if (actions != null)
+            {
+                System.Collections.Generic.List<SanGuo.Battle.Action>.Enumerator enumerator = actions.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        SanGuo.Battle.Action action = enumerator.Current;
+                        // Each Action is framed as tag 22 under field 4, and contains the full
+                        // nested attack tree.
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, dest);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(action, dest);
+                        BattleSerializer.Write(action, dest);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            Result result = value.result;
+            if (result != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
+                // Result check 0 to 2, reached only for non-zero values.
+                switch ((int)result)
+                {
+                    case 0:
+                    case 1:
+                    case 2:
+                        global::ProtoBuf.ProtoWriter.WriteInt32((int)result, dest);
+                        break;
+                    default:
+                        global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, result);
+                        break;
+                }
+            }
+            uint isBoss = value.isBoss;
+            if (isBoss != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(isBoss, dest);
+            }
+            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        }
+
+        /// <summary>
+        /// An incoming field 1 is not decoded; it goes to extension data like any other unknown
+        /// number.
+        /// </summary>
+        private static Match Read(Match value, global::ProtoBuf.ProtoReader source)
+        {
+            int num1;
+            while ((num1 = source.ReadFieldHeader()) > 0)
+            {
+                switch (num1)
+                {
+                    case 2:
+                        if (value == null)
+                        {
+                            Match match2 = new Match();
+                            global::ProtoBuf.ProtoReader.NoteObject(match2, source);
+                            value = match2;
+                        }
+                        System.Collections.Generic.List<Form> forms1 = value.forms;
+                        if (forms1 == null)
+                            forms1 = new System.Collections.Generic.List<SanGuo.Battle.Form>();
+                        int num3 = source.FieldNumber;
+                        do
+                        {
+                            System.Collections.Generic.List<SanGuo.Battle.Form> formList = forms1;
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            SanGuo.Battle.Form form = BattleSerializer.Read((SanGuo.Battle.Form)null, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            formList.Add(form);
+                        }
+                        while (source.TryReadFieldHeader(num3));
+                        continue;
+                    case 3:
+                        if (value == null)
+                        {
+                            Match match1 = new Match();
+                            global::ProtoBuf.ProtoReader.NoteObject(match1, source);
+                            value = match1;
+                        }
+                        uint num4 = source.ReadUInt32();
+                        value.nround = num4;
+                        continue;
+                    case 4:
+                        if (value == null)
+                        {
+                            Match match1 = new Match();
+                            global::ProtoBuf.ProtoReader.NoteObject(match1, source);
+                            value = match1;
+                        }
+                        System.Collections.Generic.List<SanGuo.Battle.Action> battleActionList1 = value.actions;
+                        if (battleActionList1 == null)
+                            battleActionList1 = new System.Collections.Generic.List<SanGuo.Battle.Action>();
+                        int num6 = source.FieldNumber;
+                        do
+                        {
+                            System.Collections.Generic.List<SanGuo.Battle.Action> battleActionList2 = battleActionList1;
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            // Each Action is decoded from null within its sub-item.
+                            SanGuo.Battle.Action action = BattleSerializer.Read((SanGuo.Battle.Action)null, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            battleActionList2.Add(action);
+                        }
+                        while (source.TryReadFieldHeader(num6));
+                        continue;
+                    case 5:
+                        if (value == null)
+                        {
+                            Match match1 = new Match();
+                            global::ProtoBuf.ProtoReader.NoteObject(match1, source);
+                            value = match1;
+                        }
+                        // Result check before the cast, as in FightEnd.
+                        int num7 = source.ReadInt32();
+                        switch (num7)
+                        {
+                            case 0:
+                            case 1:
+                            case 2:
+                                break;
+                            default:
+                                source.ThrowEnumException(typeof(SanGuo.Battle.Result), num7);
+                                break;
+                        }
+                        value.result = (SanGuo.Battle.Result)num7;
+                        continue;
+                    case 6:
+                        if (value == null)
+                        {
+                            Match match1 = new Match();
+                            global::ProtoBuf.ProtoReader.NoteObject(match1, source);
+                            value = match1;
+                        }
+                        uint num8 = source.ReadUInt32();
+                        value.isBoss = num8;
+                        continue;
+                    default:
+                        if (value == null)
+                        {
+                            Match match1 = new Match();
+                            global::ProtoBuf.ProtoReader.NoteObject(match1, source);
+                            value = match1;
+                        }
+                        source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                        continue;
+                }
+            }
+            if (value != null)
+                return value;
+            Match match = new Match();
+            global::ProtoBuf.ProtoReader.NoteObject(match, source);
+            return match;
+        }
+
+        /// <summary>
+        /// unit is omitted when 0. change is a repeated Property under field 2, so an OtherChange
+        /// can carry several property changes for one unit.
+        /// </summary>
+        private static void Write(OtherChange value, global::ProtoBuf.ProtoWriter dest)
+        {
+            if (value.GetType() != typeof(OtherChange))
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(OtherChange), value.GetType());
+            uint unit = value.unit;
+            if (unit != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(unit, dest);
+            }
+            System.Collections.Generic.List<Property> change = value.change;
+            if (change != null)
+            {
+                System.Collections.Generic.List<SanGuo.Battle.Property>.Enumerator enumerator = change.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        SanGuo.Battle.Property property = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(property, dest);
+                        BattleSerializer.Write(property, dest);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        }
+
+        /// <summary>
+        /// Reads unit and the Property list. Any other field number is kept as extension data.
+        /// </summary>
+        private static OtherChange Read(OtherChange value, global::ProtoBuf.ProtoReader source)
+        {
+            int num1;
+            while ((num1 = source.ReadFieldHeader()) > 0)
+            {
+                switch (num1)
+                {
+                    case 1:
+                        if (value == null)
+                        {
+                            OtherChange otherChange2 = new OtherChange();
+                            global::ProtoBuf.ProtoReader.NoteObject(otherChange2, source);
+                            value = otherChange2;
+                        }
+                        uint num2 = source.ReadUInt32();
+                        value.unit = num2;
+                        continue;
+                    case 2:
+                        if (value == null)
+                        {
+                            OtherChange otherChange1 = new OtherChange();
+                            global::ProtoBuf.ProtoReader.NoteObject(otherChange1, source);
+                            value = otherChange1;
+                        }
+                        System.Collections.Generic.List<Property> change1 = value.change;
+                        if (change1 == null)
+                            change1 = new System.Collections.Generic.List<SanGuo.Battle.Property>();
+                        int num3 = source.FieldNumber;
+                        do
+                        {
+                            System.Collections.Generic.List<SanGuo.Battle.Property> propertyList = change1;
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            // Each Property is decoded from null.
+                            SanGuo.Battle.Property property = BattleSerializer.Read((SanGuo.Battle.Property)null, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            propertyList.Add(property);
+                        }
+                        while (source.TryReadFieldHeader(num3));
+                        continue;
+                    default:
+                        if (value == null)
+                        {
+                            OtherChange otherChange1 = new OtherChange();
+                            global::ProtoBuf.ProtoReader.NoteObject(otherChange1, source);
+                            value = otherChange1;
+                        }
+                        source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                        continue;
+                }
+            }
+            if (value != null)
+                return value;
+            OtherChange otherChange = new OtherChange();
+            global::ProtoBuf.ProtoReader.NoteObject(otherChange, source);
+            return otherChange;
+        }
+
+        /// <summary>
+        /// Every field is optional: unit (1), elem (2), change (3), type (4), isAttacker (5) and
+        /// buffChange (6). type here is a plain uint rather than an enum, so it has no range check.
+        /// </summary>
+        private static void Write(PassiveEffect value, global::ProtoBuf.ProtoWriter dest)
+        {
+            if (value.GetType() != typeof(PassiveEffect))
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PassiveEffect), value.GetType());
+            uint unit = value.unit;
+            if (unit != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(unit, dest);
+            }
+            uint elem = value.elem;
+            if (elem != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(elem, dest);
+            }
+            Property change = value.change;
+            if (change != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(change, dest);
+                BattleSerializer.Write(change, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+            }
+            uint type = value.type;
+            if (type != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(type, dest);
+            }
+            uint isAttacker = value.isAttacker;
+            if (isAttacker != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(isAttacker, dest);
+            }
+            // buffChange is a single nested BuffChange under field 6, tag 32.
+            BuffChange buffChange = value.buffChange;
+            if (buffChange != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(buffChange, dest);
+                BattleSerializer.Write(buffChange, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+            }
+            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        }
+
+        /// <summary>
+        /// The mirror of Write(PassiveEffect). Numbers above 6 go to extension data.
+        /// </summary>
+        private static PassiveEffect Read(PassiveEffect value, global::ProtoBuf.ProtoReader source)
+        {
+            int num1;
+            while ((num1 = source.ReadFieldHeader()) > 0)
+            {
+                switch (num1)
+                {
+                    case 1:
+                        if (value == null)
+                        {
+                            PassiveEffect passiveEffect2 = new PassiveEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(passiveEffect2, source);
+                            value = passiveEffect2;
+                        }
+                        uint num2 = source.ReadUInt32();
+                        value.unit = num2;
+                        continue;
+                    case 2:
+                        if (value == null)
+                        {
+                            PassiveEffect passiveEffect1 = new PassiveEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(passiveEffect1, source);
+                            value = passiveEffect1;
+                        }
+                        uint num3 = source.ReadUInt32();
+                        value.elem = num3;
+                        continue;
+                    case 3:
+                        if (value == null)
+                        {
+                            PassiveEffect passiveEffect1 = new PassiveEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(passiveEffect1, source);
+                            value = passiveEffect1;
+                        }
+                        Property property1 = value.change;
+                        global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        // change is filled in place.
+                        Property property2 = BattleSerializer.Read(property1, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
+                        Property property3 = property2;
+                        if (property3 != null)
+                        {
+                            value.change = property3;
+                            continue;
+                        }
+                        continue;
+                    case 4:
+                        if (value == null)
+                        {
+                            PassiveEffect passiveEffect1 = new PassiveEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(passiveEffect1, source);
+                            value = passiveEffect1;
+                        }
+                        uint num4 = source.ReadUInt32();
+                        value.type = num4;
+                        continue;
+                    case 5:
+                        if (value == null)
+                        {
+                            PassiveEffect passiveEffect1 = new PassiveEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(passiveEffect1, source);
+                            value = passiveEffect1;
+                        }
+                        uint num5 = source.ReadUInt32();
+                        value.isAttacker = num5;
+                        continue;
+                    case 6:
+                        if (value == null)
+                        {
+                            PassiveEffect passiveEffect1 = new PassiveEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(passiveEffect1, source);
+                            value = passiveEffect1;
+                        }
+                        BuffChange buffChange1 = value.buffChange;
+                        global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        // buffChange is filled in place, so its effects list and its attach or
+                        // detach children are decoded by Read(BuffChange).
+                        BuffChange buffChange2 = BattleSerializer.Read(buffChange1, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
+                        BuffChange buffChange3 = buffChange2;
+                        if (buffChange3 != null)
+                        {
+                            value.buffChange = buffChange3;
+                            continue;
+                        }
+                        continue;
+                    default:
+                        if (value == null)
+                        {
+                            PassiveEffect passiveEffect1 = new PassiveEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(passiveEffect1, source);
+                            value = passiveEffect1;
+                        }
+                        source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                        continue;
+                }
+            }
+            if (value != null)
+                return value;
+            PassiveEffect passiveEffect = new PassiveEffect();
+            global::ProtoBuf.ProtoReader.NoteObject(passiveEffect, source);
+            return passiveEffect;
+        }
+
+        /// <summary>
+        /// prop (field 1) and value (field 4) are always written; hurt (field 3) only when true.
+        /// Field 2 is never produced. value is ZigZag-encoded: -100 maps to 199, which takes two
+        /// bytes, C7 01.
+        /// </summary>
+        private static void Write(Property value, global::ProtoBuf.ProtoWriter dest)
+        {
+            if (value.GetType() != typeof(Property))
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Property), value.GetType());
+            uint prop = value.prop;
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+            global::ProtoBuf.ProtoWriter.WriteUInt32(prop, dest);
+            bool hurt = value.hurt;
+            if (hurt)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteBoolean(hurt, dest);
+            }
+            int val = value.value;
+            // The tag for field 4 is byte 20, and the ZigZag transform applies only to the int
+            // that follows.
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.SignedVariant, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
+            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        }
+
+        /// <summary>
+        /// The mirror of Write(Property). Field 2, and numbers above 4, go to extension data.
+        /// </summary>
+        private static Property Read(Property value, global::ProtoBuf.ProtoReader source)
+        {
+            int num1;
+            while ((num1 = source.ReadFieldHeader()) > 0)
+            {
+                switch (num1)
+                {
+                    case 1:
+                        if (value == null)
+                        {
+                            Property property2 = new Property();
+                            global::ProtoBuf.ProtoReader.NoteObject(property2, source);
+                            value = property2;
+                        }
+                        uint num2 = source.ReadUInt32();
+                        value.prop = num2;
+                        continue;
+                    case 3:
+                        if (value == null)
+                        {
+                            Property property1 = new Property();
+                            global::ProtoBuf.ProtoReader.NoteObject(property1, source);
+                            value = property1;
+                        }
+                        bool flag = source.ReadBoolean();
+                        value.hurt = flag;
+                        continue;
+                    case 4:
+                        if (value == null)
+                        {
+                            Property property1 = new Property();
+                            global::ProtoBuf.ProtoReader.NoteObject(property1, source);
+                            value = property1;
+                        }
+                        // Without this hint, a written -100 would read back as 199.
+                        source.Hint(global::ProtoBuf.WireType.SignedVariant);
+                        int num3 = source.ReadInt32();
+                        value.value = num3;
+                        continue;
+                    default:
+                        if (value == null)
+                        {
+                            Property property1 = new Property();
+                            global::ProtoBuf.ProtoReader.NoteObject(property1, source);
+                            value = property1;
+                        }
+                        source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                        continue;
+                }
+            }
+            if (value != null)
+                return value;
+            Property property = new Property();
+            global::ProtoBuf.ProtoReader.NoteObject(property, source);
+            return property;
+        }
+
+        /// <summary>
+        /// Accepted values are 0, 6–12, 20–27, 50–59, 82–86 and 500–507. Every value between these
+        /// groups throws. Values of 500 and above take two varint bytes.
+        /// </summary>
+        private static void Write(Property.eType value, global::ProtoBuf.ProtoWriter dest)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+            switch ((int)value)
+            {
+                case 0:
+                case 6: case 7: case 8: case 9: case 10: case 11: case 12:
+                case 20: case 21: case 22: case 23: case 24: case 25: case 26: case 27:
+                case 50: case 51: case 52: case 53: case 54: case 55: case 56: case 57: case 58: case 59:
+                case 82: case 83: case 84: case 85: case 86:
+                case 500: case 501: case 502: case 503: case 504: case 505: case 506: case 507:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)value, dest);
+                    break;
+                default:
+                    global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// The same grouped set is checked on read. Example: 85 passes, 87 throws.
+        /// </summary>
+        private static Property.eType Read(Property.eType value, global::ProtoBuf.ProtoReader source)
+        {
+            int num = source.ReadInt32();
+            switch (num)
+            {
+                case 0:
+                case 6: case 7: case 8: case 9: case 10: case 11: case 12:
+                case 20: case 21: case 22: case 23: case 24: case 25: case 26: case 27:
+                case 50: case 51: case 52: case 53: case 54: case 55: case 56: case 57: case 58: case 59:
+                case 82: case 83: case 84: case 85: case 86:
+                case 500: case 501: case 502: case 503: case 504: case 505: case 506: case 507:
+                    break;
+                default:
+                    source.ThrowEnumException(typeof(SanGuo.Battle.Property.eType), num);
+                    break;
+            }
+            return (SanGuo.Battle.Property.eType)num;
+        }
+
+        /// <summary>
+        /// Both fields are optional and omitted at 0, so a Rebirth with elem 0 and hp 0 writes an
+        /// empty body.
+        /// </summary>
+        private static void Write(Rebirth value, global::ProtoBuf.ProtoWriter dest)
+        {
+            if (value.GetType() != typeof(Rebirth))
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Rebirth), value.GetType());
+            uint elem = value.elem;
+            if (elem != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(elem, dest);
+            }
+            uint hp = value.hp;
+            if (hp != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(hp, dest);
+            }
+            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        }
+
+        /// <summary>
+        /// Reads elem and hp. Any other field number is kept as extension data.
+        /// </summary>
+        private static Rebirth Read(Rebirth value, global::ProtoBuf.ProtoReader source)
+        {
+            int num1;
+            while ((num1 = source.ReadFieldHeader()) > 0)
+            {
+                switch (num1)
+                {
+                    case 1:
+                        if (value == null)
+                        {
+                            Rebirth rebirth2 = new Rebirth();
+                            global::ProtoBuf.ProtoReader.NoteObject(rebirth2, source);
+                            value = rebirth2;
+                        }
+                        uint num2 = source.ReadUInt32();
+                        value.elem = num2;
+                        continue;
+                    case 2:
+                        if (value == null)
+                        {
+                            Rebirth rebirth1 = new Rebirth();
+                            global::ProtoBuf.ProtoReader.NoteObject(rebirth1, source);
+                            value = rebirth1;
+                        }
+                        uint num3 = source.ReadUInt32();
+                        value.hp = num3;
+                        continue;
+                    default:
+                        if (value == null)
+                        {
+                            Rebirth rebirth1 = new Rebirth();
+                            global::ProtoBuf.ProtoReader.NoteObject(rebirth1, source);
+                            value = rebirth1;
+                        }
+                        source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                        continue;
+                }
+            }
+            if (value != null)
+                return value;
+            Rebirth rebirth = new Rebirth();
+            global::ProtoBuf.ProtoReader.NoteObject(rebirth, source);
+            return rebirth;
+        }
+
+        /// <summary>
+        /// The top-level record. Fields are matchs (1), scene_id (2), scene_name (3), id (4,
+        /// 64-bit), units (5), star (6), stats (7), attack_speed (8), defend_speed (9) and MaxRound
+        /// (10). Nested Match, Unit and Stats trees are written depth-first, each inside its own
+        /// length-prefixed sub-item.
+        /// </summary>
+        private static void Write(Report value, global::ProtoBuf.ProtoWriter dest)
+        {
+            if (value.GetType() != typeof(Report))
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Report), value.GetType());
+            System.Collections.Generic.List<Match> matchs = value.matchs;
+            if (matchs != null)
+            {
+                System.Collections.Generic.List<SanGuo.Battle.Match>.Enumerator enumerator = matchs.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        SanGuo.Battle.Match match = enumerator.Current;
+                        // Each Match is tag 0A followed by its length. A large match makes its
+                        // length prefix several bytes long, which the sub-item framing accounts
+                        // for.
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(match, dest);
+                        BattleSerializer.Write(match, dest);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            uint scene_id = value.scene_id;
+            if (scene_id != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(scene_id, dest);
+            }
+            string scene_name = value.scene_name;
+            // scene_name is skipped when null or empty. Both cases decode the same way, because
+            // the reader never assigns it.
+            if (scene_name != null && scene_name != "")
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
+                // The string is written as UTF-8 bytes with a varint length. Example: "ab" becomes
+                // 1A 02 61 62.
+                global::ProtoBuf.ProtoWriter.WriteString(scene_name, dest);
+            }
+            ulong id = value.id;
+            if (id != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
+                // id is a ulong varint. Values of 2^63 and above take the full ten bytes.
+                global::ProtoBuf.ProtoWriter.WriteUInt64(id, dest);
+            }
+            System.Collections.Generic.List<Unit> units = value.units;
+            if (units != null)
+            {
+                System.Collections.Generic.List<SanGuo.Battle.Unit>.Enumerator enumerator = units.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        SanGuo.Battle.Unit unit = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, dest);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(unit, dest);
+                        BattleSerializer.Write(unit, dest);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            uint star = value.star;
+            if (star != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(star, dest);
+            }
+            // stats is a single nested message under field 7, tag 3A.
+            Stats stats = value.stats;
+            if (stats != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(stats, dest);
+                BattleSerializer.Write(stats, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+            }
+            uint attackSpeed = value.attack_speed;
+            if (attackSpeed != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(attackSpeed, dest);
+            }
+            uint defendSpeed = value.defend_speed;
+            if (defendSpeed != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(defendSpeed, dest);
+            }
+            uint maxRound = value.MaxRound;
+            if (maxRound != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(maxRound, dest);
+            }
+            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        }
+
+        /// <summary>
+        /// The mirror of Write(Report). Field numbers above 10 go to extension data.
+        /// </summary>
+        private static Report Read(Report value, global::ProtoBuf.ProtoReader source)
+        {
+            int num1;
+            while ((num1 = source.ReadFieldHeader()) > 0)
+            {
+                switch (num1)
+                {
+                    case 1:
+                        if (value == null)
+                        {
+                            Report report2 = new Report();
+                            global::ProtoBuf.ProtoReader.NoteObject(report2, source);
+                            value = report2;
+                        }
+                        System.Collections.Generic.List<Match> matchs1 = value.matchs;
+                        if (matchs1 == null)
+                            matchs1 = new System.Collections.Generic.List<SanGuo.Battle.Match>();
+                        int num3 = source.FieldNumber;
+                        do
+                        {
+                            System.Collections.Generic.List<SanGuo.Battle.Match> matchList = matchs1;
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            // Each Match is decoded from null and carries its own forms and
+                            // actions.
+                            SanGuo.Battle.Match match = BattleSerializer.Read((SanGuo.Battle.Match)null, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            matchList.Add(match);
+                        }
+                        while (source.TryReadFieldHeader(num3));
+                        continue;
+                    case 2:
+                        if (value == null)
+                        {
+                            Report report1 = new Report();
+                            global::ProtoBuf.ProtoReader.NoteObject(report1, source);
+                            value = report1;
+                        }
+                        uint num4 = source.ReadUInt32();
+                        value.scene_id = num4;
+                        continue;
+                    case 3:
+                        if (value == null)
+                        {
+                            Report report1 = new Report();
+                            global::ProtoBuf.ProtoReader.NoteObject(report1, source);
+                            value = report1;
+                        }
+                        // A null string is not stored, so scene_name keeps its prior value.
+                        string str = source.ReadString();
+                        if (str != null)
+                        {
+                            value.scene_name = str;
+                            continue;
+                        }
+                        continue;
+                    case 4:
+                        if (value == null)
+                        {
+                            Report report1 = new Report();
+                            global::ProtoBuf.ProtoReader.NoteObject(report1, source);
+                            value = report1;
+                        }
+                        // ReadUInt64 pairs with WriteUInt64, so the full 64-bit range is
+                        // preserved.
+                        ulong num5 = source.ReadUInt64();
+                        value.id = num5;
+                        continue;
+                    case 5:
+                        if (value == null)
+                        {
+                            Report report1 = new Report();
+                            global::ProtoBuf.ProtoReader.NoteObject(report1, source);
+                            value = report1;
+                        }
+                        System.Collections.Generic.List<SanGuo.Battle.Unit> battleUnitList1 = value.units;
+                        if (battleUnitList1 == null)
+                            battleUnitList1 = new System.Collections.Generic.List<SanGuo.Battle.Unit>();
+                        int num7 = source.FieldNumber;
+                        do
+                        {
+                            System.Collections.Generic.List<SanGuo.Battle.Unit> battleUnitList2 = battleUnitList1;
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            // Report units are decoded exactly like GroundInfo units, by
+                            // Read(Unit).
+                            SanGuo.Battle.Unit battleUnit = BattleSerializer.Read((SanGuo.Battle.Unit)null, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            battleUnitList2.Add(battleUnit);
+                        }
+                        while (source.TryReadFieldHeader(num7));
+                        continue;
+                    case 6:
+                        if (value == null)
+                        {
+                            Report report1 = new Report();
+                            global::ProtoBuf.ProtoReader.NoteObject(report1, source);
+                            value = report1;
+                        }
+                        uint num8 = source.ReadUInt32();
+                        value.star = num8;
+                        continue;
+                    case 7:
+                        if (value == null)
+                        {
+                            Report report1 = new Report();
+                            global::ProtoBuf.ProtoReader.NoteObject(report1, source);
+                            value = report1;
+                        }
+                        Stats stats1 = value.stats;
+                        global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        // stats is filled in place, so two field-7 entries combine their UnitStat
+                        // lists.
+                        Stats stats2 = BattleSerializer.Read(stats1, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
+                        Stats stats3 = stats2;
+                        if (stats3 != null)
+                        {
+                            value.stats = stats3;
+                            continue;
+                        }
+                        continue;
+                    case 8:
+                        if (value == null)
+                        {
+                            Report report1 = new Report();
+                            global::ProtoBuf.ProtoReader.NoteObject(report1, source);
+                            value = report1;
+                        }
+                        uint num9 = source.ReadUInt32();
+                        value.attack_speed = num9;
+                        continue;
+                    case 9:
+                        if (value == null)
+                        {
+                            Report report1 = new Report();
+                            global::ProtoBuf.ProtoReader.NoteObject(report1, source);
+                            value = report1;
+                        }
+                        uint num10 = source.ReadUInt32();
+                        value.defend_speed = num10;
+                        continue;
+                    case 10:
+                        if (value == null)
+                        {
+                            Report report1 = new Report();
+                            global::ProtoBuf.ProtoReader.NoteObject(report1, source);
+                            value = report1;
+                        }
+                        uint num11 = source.ReadUInt32();
+                        value.MaxRound = num11;
+                        continue;
+                    default:
+                        if (value == null)
+                        {
+                            Report report1 = new Report();
+                            global::ProtoBuf.ProtoReader.NoteObject(report1, source);
+                            value = report1;
+                        }
+                        source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                        continue;
+                }
+            }
+            if (value != null)
+                return value;
+            Report report = new Report();
+            global::ProtoBuf.ProtoReader.NoteObject(report, source);
+            return report;
+        }
+
+        /// <summary>
+        /// Root form of Result, always written as field 1, including the value 0.
+        /// </summary>
+        private static void Write(Result value, global::ProtoBuf.ProtoWriter dest)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+            switch ((int)value)
+            {
+                case 0:
+                case 1:
+                case 2:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)value, dest);
+                    break;
+                default:
+                    global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Validates 0 to 2; the parameter is not used.
+        /// </summary>
+        private static Result Read(Result value, global::ProtoBuf.ProtoReader source)
+        {
+            int num = source.ReadInt32();
+            switch (num)
+            {
+                case 0:
+                case 1:
+                case 2:
+                    break;
+                default:
+                    source.ThrowEnumException(typeof(SanGuo.Battle.Result), num);
+                    break;
+            }
+            return (SanGuo.Battle.Result)num;
+        }
+
+        /// <summary>
+        /// Only the UnitStat list under field 1 is written, one sub-item per unit.
+        /// </summary>
+        private static void Write(Stats value, global::ProtoBuf.ProtoWriter dest)
+        {
+            if (value.GetType() != typeof(Stats))
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Stats), value.GetType());
+            System.Collections.Generic.List<UnitStat> stats = value.stats;
+            if (stats != null)
+            {
+                System.Collections.Generic.List<SanGuo.Battle.UnitStat>.Enumerator enumerator = stats.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        SanGuo.Battle.UnitStat unitStat = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(unitStat, dest);
+                        BattleSerializer.Write(unitStat, dest);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        }
+
+        /// <summary>
+        /// Reads the field 1 list. Any other field number goes to extension data.
+        /// </summary>
+        private static Stats Read(Stats value, global::ProtoBuf.ProtoReader source)
+        {
+            int num1;
+            while ((num1 = source.ReadFieldHeader()) > 0)
+            {
+                switch (num1)
+                {
+                    case 1:
+                        if (value == null)
+                        {
+                            Stats stats2 = new Stats();
+                            global::ProtoBuf.ProtoReader.NoteObject(stats2, source);
+                            value = stats2;
+                        }
+                        System.Collections.Generic.List<SanGuo.Battle.UnitStat> unitStatList1 = value.stats;
+                        if (unitStatList1 == null)
+                            unitStatList1 = new System.Collections.Generic.List<SanGuo.Battle.UnitStat>();
+                        int num3 = source.FieldNumber;
+                        do
+                        {
+                            System.Collections.Generic.List<SanGuo.Battle.UnitStat> unitStatList2 = unitStatList1;
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            // Each UnitStat is decoded from null.
+                            SanGuo.Battle.UnitStat unitStat = BattleSerializer.Read((SanGuo.Battle.UnitStat)null, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            unitStatList2.Add(unitStat);
+                        }
+                        while (source.TryReadFieldHeader(num3));
+                        continue;
+                    default:
+                        if (value == null)
+                        {
+                            Stats stats1 = new Stats();
+                            global::ProtoBuf.ProtoReader.NoteObject(stats1, source);
+                            value = stats1;
+                        }
+                        source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                        continue;
+                }
+            }
+            if (value != null)
+                return value;
+            Stats stats = new Stats();
+            global::ProtoBuf.ProtoReader.NoteObject(stats, source);
+            return stats;
+        }
+
+        /// <summary>
+        /// Root form of Status, accepting only 0 and 2.
+        /// </summary>
+        private static void Write(Status value, global::ProtoBuf.ProtoWriter dest)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+            switch ((int)value)
+            {
+                case 0:
+                case 2:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)value, dest);
+                    break;
+                default:
+                    global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Validates 0 and 2; a stream value of 1 throws.
+        /// </summary>
+        private static Status Read(Status value, global::ProtoBuf.ProtoReader source)
+        {
+            int num = source.ReadInt32();
+            switch (num)
+            {
+                case 0:
+                case 2:
+                    break;
+                default:
+                    source.ThrowEnumException(typeof(SanGuo.Battle.Status), num);
+                    break;
+            }
+            return (SanGuo.Battle.Status)num;
+        }
+
+        /// <summary>
+        /// The largest record. uid (1), type (2) and tid (3) are always written; every other field
+        /// up to cimelia_skills (28) is optional or repeated. Tags for fields 16 and above need two
+        /// bytes. Example: field 28 as a varint uses tag E0 01.
+        /// </summary>
+        private static void Write(Unit value, global::ProtoBuf.ProtoWriter dest)
+        {
+            if (value.GetType() != typeof(Unit))
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Unit), value.GetType());
+            uint uid = value.uid;
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+            global::ProtoBuf.ProtoWriter.WriteUInt32(uid, dest);
+            // Unit.eType accepts 1 to 4, so a Unit with type 0 throws here.
+            Unit.eType eType1 = value.type;
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
+            switch ((int)eType1)
+            {
+                case 1:
+                case 2:
+                case 3:
+                case 4:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)eType1, dest);
+                    break;
+                default:
+                    global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, eType1);
+                    break;
+            }
+            uint tid = value.tid;
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
+            global::ProtoBuf.ProtoWriter.WriteUInt32(tid, dest);
+            // name is skipped when null or empty, as scene_name is in Report.
+            string name = value.name;
+            if (name != null && name != "")
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.ProtoWriter.WriteString(name, dest);
+            }
+            // props are repeated Property sub-items under field 5.
+            System.Collections.Generic.List<Property> props = value.props;
+            if (props != null)
+            {
+                System.Collections.Generic.List<SanGuo.Battle.Property>.Enumerator enumerator = props.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        SanGuo.Battle.Property property = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, dest);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(property, dest);
+                        BattleSerializer.Write(property, dest);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            // anger_skills go under field 6, unpacked, tag 30 per id.
+            System.Collections.Generic.List<uint> angerSkills = value.anger_skills;
+            if (angerSkills != null)
+            {
+                System.Collections.Generic.List<uint>.Enumerator enumerator = angerSkills.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        uint num = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            uint campTitle = value.campTitle;
+            if (campTitle != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(campTitle, dest);
+            }
+            uint mountId = value.mountId;
+            if (mountId != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(mountId, dest);
+            }
+            uint maxHp = value.max_hp;
+            if (maxHp != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(maxHp, dest);
+            }
+            uint maxAnger = value.max_anger;
+            if (maxAnger != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(maxAnger, dest);
+            }
+            uint normalSkill = value.normal_skill;
+            if (normalSkill != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(normalSkill, dest);
+            }
+            uint counterSkill = value.counter_skill;
+            if (counterSkill != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(counterSkill, dest);
+            }
+            System.Collections.Generic.List<uint> passiveElements = value.passive_elements;
+            if (passiveElements != null)
+            {
+                System.Collections.Generic.List<uint>.Enumerator enumerator = passiveElements.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        uint num = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Variant, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            // health is a single nested message under field 14, written when non-null even if both
+            // of its fields are 0.
+            Health health = value.health;
+            if (health != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(health, dest);
+                BattleSerializer.Write(health, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+            }
+            // manual is written only when true, as tag 78 01.
+            bool manual = value.manual;
+            if (manual)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteBoolean(manual, dest);
+            }
+            // level uses field 16, whose tag is 80 01, two bytes.
+            uint level = value.level;
+            if (level != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(level, dest);
+            }
+            // open_skills (17), dead_skills (18), figthsoul_skills (19) and labels (20) are all
+            // unpacked repeated uints with two-byte tags.
+            System.Collections.Generic.List<uint> openSkills = value.open_skills;
+            if (openSkills != null)
+            {
+                System.Collections.Generic.List<uint>.Enumerator enumerator = openSkills.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        uint num = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.Variant, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            System.Collections.Generic.List<uint> deadSkills = value.dead_skills;
+            if (deadSkills != null)
+            {
+                System.Collections.Generic.List<uint>.Enumerator enumerator = deadSkills.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        uint num = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(18, global::ProtoBuf.WireType.Variant, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            System.Collections.Generic.List<uint> figthsoulSkills = value.figthsoul_skills;
+            if (figthsoulSkills != null)
+            {
+                System.Collections.Generic.List<uint>.Enumerator enumerator = figthsoulSkills.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        uint num = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.Variant, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            System.Collections.Generic.List<uint> labels = value.labels;
+            if (labels != null)
+            {
+                System.Collections.Generic.List<uint>.Enumerator enumerator = labels.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        uint num = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(20, global::ProtoBuf.WireType.Variant, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            uint fashionid = value.fashionid;
+            if (fashionid != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(21, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(fashionid, dest);
+            }
+            // artifactskill goes under field 22, and the small_* fields under 23 to 25.
+            System.Collections.Generic.List<uint> artifactskills = value.artifactskill;
+            if (artifactskills != null)
+            {
+                System.Collections.Generic.List<uint>.Enumerator enumerator = artifactskills.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        uint num = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(22, global::ProtoBuf.WireType.Variant, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            uint smallAnger = value.small_anger;
+            if (smallAnger != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(23, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(smallAnger, dest);
+            }
+            uint smallStartRate = value.small_startrate;
+            if (smallStartRate != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(24, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(smallStartRate, dest);
+            }
+            uint smallAddRate = value.small_addrate;
+            if (smallAddRate != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(25, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(smallAddRate, dest);
+            }
+            // armsid (26) and armslv (27) are omitted when 0.
+            uint armsid = value.armsid;
+            if (armsid != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(26, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(armsid, dest);
+            }
+            uint armslv = value.armslv;
+            if (armslv != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(27, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(armslv, dest);
+            }
+            // cimelia_skills go under field 28, one two-byte tag E0 01 per id.
+            System.Collections.Generic.List<uint> cimeliaSkills = value.cimelia_skills;
+            if (cimeliaSkills != null)
+            {
+                System.Collections.Generic.List<uint>.Enumerator enumerator = cimeliaSkills.GetEnumerator();
+                try
+                {
+                    while (enumerator.MoveNext())
+                    {
+                        uint num = enumerator.Current;
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(28, global::ProtoBuf.WireType.Variant, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+            }
+            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        }
+
+        /// <summary>
+        /// The mirror of Write(Unit). Numbers above 28 become extension data. The repeated uint
+        /// fields accept packed or unpacked input independently of one another.
+        /// </summary>
+        private static Unit Read(Unit value, global::ProtoBuf.ProtoReader source)
+        {
+            int num1;
+            while ((num1 = source.ReadFieldHeader()) > 0)
+            {
+                switch (num1)
+                {
+                    case 1:
+                        if (value == null)
+                        {
+                            Unit unit2 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit2, source);
+                            value = unit2;
+                        }
+                        uint num2 = source.ReadUInt32();
+                        value.uid = num2;
+                        continue;
+                    case 2:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        // Unit.eType check 1 to 4, so a stream value of 0 throws.
+                        int num3 = source.ReadInt32();
+                        switch (num3)
+                        {
+                            case 1:
+                            case 2:
+                            case 3:
+                            case 4:
+                                break;
+                            default:
+                                source.ThrowEnumException(typeof(SanGuo.Battle.Unit.eType), num3);
+                                break;
+                        }
+                        value.type = (SanGuo.Battle.Unit.eType)num3;
+                        continue;
+                    case 3:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        uint num4 = source.ReadUInt32();
+                        value.tid = num4;
+                        continue;
+                    case 4:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        // A null string is not stored, so name keeps its prior value.
+                        string str = source.ReadString();
+                        if (str != null)
+                        {
+                            value.name = str;
+                            continue;
+                        }
+                        continue;
+                    case 5:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        System.Collections.Generic.List<Property> battlePropertyList1 = value.props;
+                        if (battlePropertyList1 == null)
+                            battlePropertyList1 = new System.Collections.Generic.List<SanGuo.Battle.Property>();
+                        int num6 = source.FieldNumber;
+                        do
+                        {
+                            System.Collections.Generic.List<SanGuo.Battle.Property> battlePropertyList2 = battlePropertyList1;
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            // Each Property is decoded from null within its sub-item.
+                            SanGuo.Battle.Property battleProperty = BattleSerializer.Read((SanGuo.Battle.Property)null, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            battlePropertyList2.Add(battleProperty);
+                        }
+                        while (source.TryReadFieldHeader(num6));
+                        continue;
+                    case 6:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        System.Collections.Generic.List<uint> uintList1 = value.anger_skills;
+                        if (uintList1 == null)
+                            uintList1 = new System.Collections.Generic.List<uint>();
+                        // anger_skills accept packed or unpacked input.
+                        if (source.WireType == global::ProtoBuf.WireType.String)
+                        {
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
+                                uintList1.Add(source.ReadUInt32());
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            continue;
+                        }
+                        int num7 = source.FieldNumber;
+                        do
+                        {
+                            uintList1.Add(source.ReadUInt32());
+                        }
+                        while (source.TryReadFieldHeader(num7));
+                        continue;
+                    case 7:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        uint num8 = source.ReadUInt32();
+                        value.campTitle = num8;
+                        continue;
+                    case 8:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        uint num9 = source.ReadUInt32();
+                        value.mountId = num9;
+                        continue;
+                    case 9:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        uint num10 = source.ReadUInt32();
+                        value.max_hp = num10;
+                        continue;
+                    case 10:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        uint num11 = source.ReadUInt32();
+                        value.max_anger = num11;
+                        continue;
+                    case 11:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        uint num12 = source.ReadUInt32();
+                        value.normal_skill = num12;
+                        continue;
+                    case 12:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        uint num13 = source.ReadUInt32();
+                        value.counter_skill = num13;
+                        continue;
+                    case 13:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        System.Collections.Generic.List<uint> uintList2 = value.passive_elements;
+                        if (uintList2 == null)
+                            uintList2 = new System.Collections.Generic.List<uint>();
+                        if (source.WireType == global::ProtoBuf.WireType.String)
+                        {
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
+                                uintList2.Add(source.ReadUInt32());
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            continue;
+                        }
+                        int num14 = source.FieldNumber;
+                        do
+                        {
+                            uintList2.Add(source.ReadUInt32());
+                        }
+                        while (source.TryReadFieldHeader(num14));
+                        continue;
+                    case 14:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        Health health1 = value.health;
+                        global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        // health is filled in place, so an empty field-14 sub-item leaves an
+                        // existing Health unchanged, or creates one if health was null.
+                        Health health2 = BattleSerializer.Read(health1, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
+                        Health health3 = health2;
+                        if (health3 != null)
+                        {
+                            value.health = health3;
+                            continue;
+                        }
+                        continue;
+                    case 15:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        bool flag = source.ReadBoolean();
+                        value.manual = flag;
+                        continue;
+                    case 16:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        uint num17 = source.ReadUInt32();
+                        value.level = num17;
+                        continue;
+                    case 17:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        System.Collections.Generic.List<uint> uintList3 = value.open_skills;
+                        if (uintList3 == null)
+                            uintList3 = new System.Collections.Generic.List<uint>();
+                        // open_skills accept both encodings; the other repeated uint cases below
+                        // follow the same pattern with their own field numbers.
+                        if (source.WireType == global::ProtoBuf.WireType.String)
+                        {
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
+                                uintList3.Add(source.ReadUInt32());
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            continue;
+                        }
+                        int num18 = source.FieldNumber;
+                        do
+                        {
+                            uintList3.Add(source.ReadUInt32());
+                        }
+                        while (source.TryReadFieldHeader(num18));
+                        continue;
+                    case 18:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        System.Collections.Generic.List<uint> uintList4 = value.dead_skills;
+                        if (uintList4 == null)
+                            uintList4 = new System.Collections.Generic.List<uint>();
+                        if (source.WireType == global::ProtoBuf.WireType.String)
+                        {
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
+                                uintList4.Add(source.ReadUInt32());
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            continue;
+                        }
+                        int num19 = source.FieldNumber;
+                        do
+                        {
+                            uintList4.Add(source.ReadUInt32());
+                        }
+                        while (source.TryReadFieldHeader(num19));
+                        continue;
+                    case 19:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        System.Collections.Generic.List<uint> uintList5 = value.figthsoul_skills;
+                        if (uintList5 == null)
+                            uintList5 = new System.Collections.Generic.List<uint>();
+                        if (source.WireType == global::ProtoBuf.WireType.String)
+                        {
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
+                                uintList5.Add(source.ReadUInt32());
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            continue;
+                        }
+                        int num20 = source.FieldNumber;
+                        do
+                        {
+                            uintList5.Add(source.ReadUInt32());
+                        }
+                        while (source.TryReadFieldHeader(num20));
+                        continue;
+                    case 20:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        System.Collections.Generic.List<uint> uintList6 = value.labels;
+                        if (uintList6 == null)
+                            uintList6 = new System.Collections.Generic.List<uint>();
+                        if (source.WireType == global::ProtoBuf.WireType.String)
+                        {
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
+                                uintList6.Add(source.ReadUInt32());
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            continue;
+                        }
+                        int num21 = source.FieldNumber;
+                        do
+                        {
+                            uintList6.Add(source.ReadUInt32());
+                        }
+                        while (source.TryReadFieldHeader(num21));
+                        continue;
+                    case 21:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        uint num22 = source.ReadUInt32();
+                        value.fashionid = num22;
+                        continue;
+                    case 22:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        System.Collections.Generic.List<uint> uintList7 = value.artifactskill;
+                        if (uintList7 == null)
+                            uintList7 = new System.Collections.Generic.List<uint>();
+                        if (source.WireType == global::ProtoBuf.WireType.String)
+                        {
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
+                                uintList7.Add(source.ReadUInt32());
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            continue;
+                        }
+                        int num23 = source.FieldNumber;
+                        do
+                        {
+                            uintList7.Add(source.ReadUInt32());
+                        }
+                        while (source.TryReadFieldHeader(num23));
+                        continue;
+                    case 23:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        uint num24 = source.ReadUInt32();
+                        value.small_anger = num24;
+                        continue;
+                    case 24:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        uint num25 = source.ReadUInt32();
+                        value.small_startrate = num25;
+                        continue;
+                    case 25:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        uint num26 = source.ReadUInt32();
+                        value.small_addrate = num26;
+                        continue;
+                    case 26:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        uint num27 = source.ReadUInt32();
+                        value.armsid = num27;
+                        continue;
+                    case 27:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        uint num28 = source.ReadUInt32();
+                        value.armslv = num28;
+                        continue;
+                    case 28:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        System.Collections.Generic.List<uint> uintList8 = value.cimelia_skills;
+                        if (uintList8 == null)
+                            uintList8 = new System.Collections.Generic.List<uint>();
+                        // cimelia_skills accept both encodings too.
+                        if (source.WireType == global::ProtoBuf.WireType.String)
+                        {
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
+                                uintList8.Add(source.ReadUInt32());
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            continue;
+                        }
+                        int num29 = source.FieldNumber;
+                        do
+                        {
+                            uintList8.Add(source.ReadUInt32());
+                        }
+                        while (source.TryReadFieldHeader(num29));
+                        continue;
+                    default:
+                        if (value == null)
+                        {
+                            Unit unit1 = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
+                            value = unit1;
+                        }
+                        source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                        continue;
+                }
+            }
+            if (value != null)
+                return value;
+            Unit unit = new Unit();
+            global::ProtoBuf.ProtoReader.NoteObject(unit, source);
+            return unit;
+        }
+
+        /// <summary>
+        /// Root form of Unit.eType as field 1, with the same 1 to 4 check.
+        /// </summary>
+        private static void Write(Unit.eType value, global::ProtoBuf.ProtoWriter dest)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+            switch ((int)value)
+            {
+                case 1:
+                case 2:
+                case 3:
+                case 4:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)value, dest);
+                    break;
+                default:
+                    global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Validates 1 to 4; the parameter is not used.
+        /// </summary>
+        private static Unit.eType Read(Unit.eType value, global::ProtoBuf.ProtoReader source)
+        {
+            int num = source.ReadInt32();
+            switch (num)
+            {
+                case 1:
+                case 2:
+                case 3:
+                case 4:
+                    break;
+                default:
+                    source.ThrowEnumException(typeof(SanGuo.Battle.Unit.eType), num);
+                    break;
+            }
+            return (SanGuo.Battle.Unit.eType)num;
+        }
+
+        /// <summary>
+        /// All three fields are optional and omitted at 0. Example: unit 2, hurt_hp 0, heal_hp 50
+        /// encodes as 08 02 18 32.
+        /// </summary>
+        private static void Write(UnitStat value, global::ProtoBuf.ProtoWriter dest)
+        {
+            if (value.GetType() != typeof(UnitStat))
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(UnitStat), value.GetType());
+            uint unit = value.unit;
+            if (unit != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(unit, dest);
+            }
+            uint hurtHp = value.hurt_hp;
+            if (hurtHp != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(hurtHp, dest);
+            }
+            uint healHp = value.heal_hp;
+            if (healHp != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(healHp, dest);
+            }
+            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        }
+
+        /// <summary>
+        /// Reads the three unsigned fields. Any other field number goes to extension data.
+        /// </summary>
+        private static UnitStat Read(UnitStat value, global::ProtoBuf.ProtoReader source)
+        {
+            int num1;
+            while ((num1 = source.ReadFieldHeader()) > 0)
+            {
+                switch (num1)
+                {
+                    case 1:
+                        if (value == null)
+                        {
+                            UnitStat unitStat2 = new UnitStat();
+                            global::ProtoBuf.ProtoReader.NoteObject(unitStat2, source);
+                            value = unitStat2;
+                        }
+                        uint num2 = source.ReadUInt32();
+                        value.unit = num2;
+                        continue;
+                    case 2:
+                        if (value == null)
+                        {
+                            UnitStat unitStat1 = new UnitStat();
+                            global::ProtoBuf.ProtoReader.NoteObject(unitStat1, source);
+                            value = unitStat1;
+                        }
+                        uint num3 = source.ReadUInt32();
+                        value.hurt_hp = num3;
+                        continue;
+                    case 3:
+                        if (value == null)
+                        {
+                            UnitStat unitStat1 = new UnitStat();
+                            global::ProtoBuf.ProtoReader.NoteObject(unitStat1, source);
+                            value = unitStat1;
+                        }
+                        uint num4 = source.ReadUInt32();
+                        value.heal_hp = num4;
+                        continue;
+                    default:
+                        if (value == null)
+                        {
+                            UnitStat unitStat1 = new UnitStat();
+                            global::ProtoBuf.ProtoReader.NoteObject(unitStat1, source);
+                            value = unitStat1;
+                        }
+                        source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                        continue;
+                }
+            }
+            if (value != null)
+                return value;
+            UnitStat unitStat = new UnitStat();
+            global::ProtoBuf.ProtoReader.NoteObject(unitStat, source);
+            return unitStat;
+        }
+
+        /// <summary>
+        /// Only unit (field 1), omitted when 0, so a WaitSkill with unit 0 writes zero bytes.
+        /// </summary>
+        private static void Write(WaitSkill value, global::ProtoBuf.ProtoWriter dest)
+        {
+            if (value.GetType() != typeof(WaitSkill))
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WaitSkill), value.GetType());
+            uint unit = value.unit;
+            if (unit != 0)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteUInt32(unit, dest);
+            }
+            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, dest);
+        }
+
+        /// <summary>
+        /// An empty input still yields a new WaitSkill through the fallback.
+        /// </summary>
+        private static WaitSkill Read(WaitSkill value, global::ProtoBuf.ProtoReader source)
+        {
+            int num1;
+            while ((num1 = source.ReadFieldHeader()) > 0)
+            {
+                switch (num1)
+                {
+                    case 1:
+                        if (value == null)
+                        {
+                            WaitSkill waitSkill2 = new WaitSkill();
+                            global::ProtoBuf.ProtoReader.NoteObject(waitSkill2, source);
+                            value = waitSkill2;
+                        }
+                        uint num2 = source.ReadUInt32();
+                        value.unit = num2;
+                        continue;
+                    default:
+                        if (value == null)
+                        {
+                            WaitSkill waitSkill1 = new WaitSkill();
+                            global::ProtoBuf.ProtoReader.NoteObject(waitSkill1, source);
+                            value = waitSkill1;
+                        }
+                        source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
+                        continue;
+                }
+            }
+            if (value != null)
+                return value;
+            WaitSkill waitSkill = new WaitSkill();
+            global::ProtoBuf.ProtoReader.NoteObject(waitSkill, source);
+            return waitSkill;
+        }
+
+        /// <summary>
+        /// Fills knownTypes before any use. The capacity of 31 matches the 31 entries, and the keys
+        /// are dense from 0 to 30, equal to the case labels in Serialize and Deserialize. Adding a
+        /// type needs a new key here, a case in both switches, and its own Write and Read
+        /// overloads. Dictionary.Add throws on a duplicate Type, so listing a type twice fails at
+        /// type initialisation with TypeInitializationException.
+        /// </summary>
+        static BattleSerializer()
+        {
+            knownTypes = new System.Collections.Generic.Dictionary<System.Type, int>(31);
+            // Inside namespace SanGuo.Battle the bare names resolve to this namespace's types
+            // first, so Action is SanGuo.Battle.Action, the same type the file also spells out in
+            // full.
+            knownTypes.Add(typeof(Action), 0);
+            // Enum types get keys too, so a bare enum passed to Serialize or Deserialize reaches
+            // the field-1 writers and the Read…Type wrappers.
+            knownTypes.Add(typeof(Action.eType), 1);
+            knownTypes.Add(typeof(Attack), 2);
+            knownTypes.Add(typeof(Attack.eType), 3);
+            knownTypes.Add(typeof(BuffAttach), 4);
+            knownTypes.Add(typeof(BuffChange), 5);
+            knownTypes.Add(typeof(BuffChange.eType), 6);
+            knownTypes.Add(typeof(BuffDetach), 7);
+            knownTypes.Add(typeof(BuffEffect), 8);
+            knownTypes.Add(typeof(Check), 9);
+            knownTypes.Add(typeof(Damage), 10);
+            knownTypes.Add(typeof(Damage.eType), 11);
+            knownTypes.Add(typeof(FightEnd), 12);
+            knownTypes.Add(typeof(Form), 13);
+            knownTypes.Add(typeof(GroundInfo), 14);
+            knownTypes.Add(typeof(Guard), 15);
+            knownTypes.Add(typeof(Health), 16);
+            knownTypes.Add(typeof(Match), 17);
+            knownTypes.Add(typeof(OtherChange), 18);
+            knownTypes.Add(typeof(PassiveEffect), 19);
+            knownTypes.Add(typeof(Property), 20);
+            knownTypes.Add(typeof(Property.eType), 21);
+            knownTypes.Add(typeof(Rebirth), 22);
+            knownTypes.Add(typeof(Report), 23);
+            knownTypes.Add(typeof(Result), 24);
+            knownTypes.Add(typeof(Stats), 25);
+            knownTypes.Add(typeof(Status), 26);
+            knownTypes.Add(typeof(Unit), 27);
+            knownTypes.Add(typeof(Unit.eType), 28);
+            knownTypes.Add(typeof(UnitStat), 29);
+            knownTypes.Add(typeof(WaitSkill), 30);
+        }
+    }
+}

@@ -1,0 +1,66 @@
+/*
+ * Sends three notification IDs to refreshes of the window's component, and acts only while the
+ * root object exists. Opening looks up that component and activates it, which the handler relies
+ * on.
+ */
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using CALNEREN.Interfaces;
+using CALNEREN.Patterns.Command.Base;
+
+
+public class AppointWnd : BaseWnd
+{
+	public static string NAME =  "AppointWnd";
+	public AppointWndComponent mAppointWndComponent;
+	public static int curType = 1;
+	public static bool isUpGrade = false;
+	public static bool isActivate = false;
+	public static bool isRefresh = false;
+
+
+	private List<int> mListNotification = null;
+	public override IList<int> ListNotificationInterests()
+	{
+			return mListNotification;
+	}
+	public override void HandleNotification (INotification notification)
+	{
+		base.HandleNotification (notification);
+		if (WndRootGameobject != null) {
+			if (notification.ID == 63748){
+				isRefresh = false;
+				mAppointWndComponent.RefreshMainPanel ();
+				mAppointWndComponent.refreshDetailPanel ();
+				// The promotion view refreshes once for each time the flag is set. Clearing the
+				// flag here means a later 63748 notice skips that view until isUpGrade is set
+				// again.
+				if(isUpGrade){
+					mAppointWndComponent.RefreshPrestigeUpGradePanel();
+					isUpGrade = false;
+				}
+			}else if(notification.ID == 63750){
+				mAppointWndComponent.RefreshMainPanel();
+				mAppointWndComponent.refreshDetailPanel();
+			}else if(notification.ID == 1114119){
+				mAppointWndComponent.RefreshVochers();
+			}
+		}
+	}
+
+	protected override void OnOpen (object transData)
+	{
+			base.OnOpen (transData);
+		// Looked up on every open, replacing any component already assigned to the field.
+		mAppointWndComponent = WndRootGameobject.GetComponent<AppointWndComponent> ();
+		if (mAppointWndComponent != null) {
+			mAppointWndComponent.gameObject.SetActive (true);   
+		}
+	}
+	protected override void OnClose ()
+	{
+			base.OnClose ();
+	}
+	
+}

@@ -1,0 +1,50 @@
+/*
+ * Connects the guild flag window to the game's notification flow. OnOpen caches the
+ * ArmyFlagWndComponent from the window root, and HandleNotification sends two notification IDs to
+ * it, reading the current data from ArmyFlagProxy. OnOpen must run first, because both branches do
+ * nothing while the component reference is null.
+ */
+using UnityEngine;
+using System.Collections.Generic;
+using CALNEREN.Interfaces;
+using Protocol;
+
+/// <summary>
+/// 军团旗帜界面
+/// </summary>
+public class ArmyFlagWnd : BaseWnd {
+    public static string NAME = "ArmyFlagWnd";
+    private ArmyFlagWndComponent mArmyFlagWndComp;
+    private List<int> mListNotification;
+    protected override void OnOpen(object transData) {
+        base.OnOpen(transData);
+        mArmyFlagWndComp = WndRootGameobject.GetComponent<ArmyFlagWndComponent>();
+        if (mArmyFlagWndComp != null) {
+        }
+    }
+
+    public override IList<int> ListNotificationInterests() {
+        return mListNotification;
+    }
+
+    public override void HandleNotification(INotification notification) {
+
+        base.HandleNotification(notification);
+        ArmyFlagProxy afp = Facade.RetrieveProxy(ArmyFlagProxy.NAME) as ArmyFlagProxy;
+        if (notification.ID == 52015) {
+            if (mArmyFlagWndComp != null) {
+                GuildProxy gp = Facade.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
+                if (gp != null) {
+                    // The flag view needs both the lobby guild info and the proxy's flag info, so
+                    // nothing is shown if the GuildProxy lookup fails.
+                    mArmyFlagWndComp.ShowFlagWndInfo(gp.lobbyGuildInfo, afp.FlagInfo);
+                }
+            }
+        } else if (notification.ID == 51995) {
+            //大家一起升级提示
+            if (mArmyFlagWndComp != null) {
+                mArmyFlagWndComp.ShowFlagUP(afp.FlagUpInfo);
+            }
+        }
+    }
+}

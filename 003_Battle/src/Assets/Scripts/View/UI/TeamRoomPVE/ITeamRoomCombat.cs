@@ -1,0 +1,8 @@
+namespace Assets.Scripts.View.UI.TeamRoomPVE
+{
+    internal interface ITeamRoomCombat
+    {
+
+        void PlayerCombat();
+    }
+}

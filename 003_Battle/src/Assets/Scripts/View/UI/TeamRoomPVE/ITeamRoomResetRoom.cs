@@ -1,0 +1,7 @@
+namespace Assets.Scripts.View.UI.TeamRoomPVE
+{
+    internal interface ITeamRoomResetRoom
+    {
+        void PlayerResetRoom();
+    }
+}

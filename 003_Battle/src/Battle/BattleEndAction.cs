@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+
+using CALNEREN.Const;
+using CALNEREN.Patterns;
+using CALNEREN.Interfaces;
+using SanGuo.Battle;
+
+namespace Battle
+{
+public class BattleEndAction : Action
+{
+  public bool win;
+
+  protected override bool IsImmediateEnd()
+  {
+    return true;
+  }
+
+  protected override void onDoAction(BattleSceneSys battleSceneSys, BattleHudSys battleHudSys)
+  {
+    Game.GetUIManager().OpenWnd(PVEResultWnd.NAME, true, true);
+    PVEResultWnd wnd = (Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd);
+
+    wnd.ShowResultWnd(win);
+  }
+}
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+using SanGuo.Battle.Attack;
+using SanGuo.Battle.Buff;
+using SanGuo.Battle;
+
+namespace Battle
+{
+    public class NotifyHeroStartSkill : HudAction
+    {
+        public uint  mUID {get; set;}
+        public eType mType { get; set; }
+        protected override bool IsImmediateEnd()
+        {
+            return true;
+        }
+
+        protected override void onDoAction(BattleSceneSys battleSceneSys, BattleHudSys battleHudSys)
+        {
+            HeroSkillMgr.Instance.NotifyHeroStartSkill(mUID,mType);
+        }
+    }
+}

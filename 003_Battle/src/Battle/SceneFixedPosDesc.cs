@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace Battle
+{
+public class SceneFixedPosDesc  {
+}
+}

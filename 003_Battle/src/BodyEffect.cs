@@ -1,0 +1,8 @@
+/*
+ * Declares BodyEffect, an empty MonoBehaviour component with no fields or methods.
+ */
+using UnityEngine;
+
+public class BodyEffect : MonoBehaviour
+{
+}

@@ -1,0 +1,194 @@
+using CALNEREN.Interfaces;
+using CALNEREN.Patterns;
+using SanGuo.DB;
+using SanGuo.Protocol;
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class CampThroughRewardComponent : MonoBehaviour
+{
+private bool isGetReward;
+private NewCampThroughWndComponent mNewCampThroughWndComp;
+public UILabel descConentLabel;
+public GameObject rewardAttachObj;
+public UIButton rewardButton;
+public UISprite bgSprite;
+public GameObject mainObj;
+public GameObject rewardItemObj;
+
+private void Start()
+{
+}
+
+public void Show(NewCampThroughWndComponent comp, NGAckCampThroughInfo msg, bool getRewardBack = false)
+{
+this.mainObj.SetActive(true);
+this.mNewCampThroughWndComp = comp;
+this.isGetReward = false;
+if (this.descConentLabel != null)
+{
+Rules rules = DBStore.instance.getRules(305u);
+string[] array = rules.Des.Split(new char[]
+{
+','
+});
+string text = string.Empty;
+for (int i = 0; i < array.Length; i++)
+{
+text = text + Game.GetLanguageByKey(array[i]) + "\n";
+}
+this.descConentLabel.text = Game.GetLanguageByKey(text);
+}
+this.rewardButton.gameObject.SetActive(true);
+if (this.bgSprite != null)
+{
+UIEventListener.Get(this.bgSprite.gameObject).onClick = null;
+}
+UIEventListener.Get(this.rewardButton.gameObject).onClick = new UIEventListener.VoidDelegate(this.OnClickRewardBtn);
+this.ShowRewardItems(getRewardBack);
+}
+
+public void ShowRewardBtn(NewCampThroughWndComponent comp)
+{
+CampInstructionWnd.isFirstOpen = true;
+this.mNewCampThroughWndComp = comp;
+base.gameObject.SetActive(true);
+this.mainObj.SetActive(false);
+this.rewardButton.gameObject.SetActive(true);
+UIEventListener.Get(this.rewardButton.gameObject).onClick = new UIEventListener.VoidDelegate(this.OnClickRewardBtn);
+}
+
+public void ShowInfo(NewCampThroughWndComponent comp, NGAckCampThroughInfo msg)
+{
+this.mainObj.SetActive(true);
+this.mNewCampThroughWndComp = comp;
+this.isGetReward = false;
+if (this.descConentLabel != null)
+{
+Rules rules = DBStore.instance.getRules(305u);
+string[] array = rules.Des.Split(new char[]
+{
+','
+});
+string text = string.Empty;
+for (int i = 0; i < array.Length; i++)
+{
+text = text + Game.GetLanguageByKey(array[i]) + "\n";
+}
+this.descConentLabel.text = Game.GetLanguageByKey(text);
+}
+this.ShowRewardItems(false);
+this.rewardButton.gameObject.SetActive(false);
+if (this.bgSprite != null)
+{
+UIEventListener.Get(this.bgSprite.gameObject).onClick = delegate(GameObject go)
+{
+comp.cardWnd.gameObject.SetActive(true);
+base.gameObject.SetActive(false);
+};
+}
+}
+
+public void CollectBack()
+{
+CampThroughProxy campThroughProxy = Facade.Instance.RetrieveProxy(CampThroughProxy.NAME) as CampThroughProxy;
+this.mNewCampThroughWndComp.ShowCampThrough(true, null);
+}
+
+private void ShowRewardItems(bool getRewardBack = false)
+{
+ErrorCodeWnd.ItemCoinCollect itemCoinCollect = new ErrorCodeWnd.ItemCoinCollect();
+itemCoinCollect.collects = new List<ErrorCodeWnd.ItemCoinCollectInfo>();
+itemCoinCollect.useItemPos = true;
+itemCoinCollect.bagAnchor = ErrorCodeWnd.POSANCHOR.LEFT;
+itemCoinCollect.playItemScale = false;
+itemCoinCollect.playEndCallBack = new ErrorCodeWnd.ItemCoinCollect.PlayEndCallBack(this.CollectBack);
+PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+int level = playerProxy.level;
+for (int i = CampThroughProxy.startThroughID; i <= CampThroughProxy.endThroughID; i++)
+{
+CampThroughItem campThroughItembyLevelAndThrough = DBStore.instance.getCampThroughItembyLevelAndThrough(level, i);
+List<IDCount> itemGet = campThroughItembyLevelAndThrough.ItemGet;
+GameObject gameObject = UnityEngine.Object.Instantiate(this.rewardItemObj) as GameObject;
+gameObject.transform.parent = this.rewardAttachObj.transform;
+gameObject.transform.localScale = Vector3.one;
+gameObject.transform.localPosition = new Vector3(0f, (float)(-37 * (i - 1)), 0f);
+gameObject.gameObject.SetActive(true);
+if (i % 2 == 0)
+{
+gameObject.transform.Find("Sprite").gameObject.SetActive(false);
+}
+int num = 0;
+using (List<IDCount>.Enumerator enumerator = itemGet.GetEnumerator())
+{
+while (enumerator.MoveNext())
+{
+IDCount current = enumerator.Current;
+GameObject component = gameObject.transform.Find("Icons").gameObject;
+UILabel component2 = gameObject.transform.Find("title").gameObject.GetComponent<UILabel>();
+component2.text = Game.GetLanguageByKeyValue("CampThroughUI00000019", new object[]
+{
+i
+});
+GameObject iconByKey = Game.GetResourceManager().GetIconByKey(null, current.id, IconType.ItemIcon, 10, IconSize.Fine);
+iconByKey.GetComponent<UIIconManager>().SetIconCount(current.count);
+iconByKey.GetComponent<UIIconManager>().quantity.transform.localPosition = new Vector3(-330f, 0f, 0f);
+iconByKey.GetComponent<UIIconManager>().quantity.text = string.Format("[b]{0}x[-]", current.count);
+iconByKey.GetComponent<UIIconManager>().quantity.transform.localScale = new Vector3(4f, 4f, 4f);
+iconByKey.GetComponent<UIIconManager>().ActiveIconName(false);
+iconByKey.transform.parent = component.transform;
+iconByKey.transform.localScale = new Vector3(0.25f, 0.25f, 0.25f);
+iconByKey.transform.localPosition = new Vector3((float)(num * -150), 0f, 0f);
+iconByKey.name = current.id.ToString();
+ErrorCodeWnd.ItemCoinCollectInfo itemCoinCollectInfo = new ErrorCodeWnd.ItemCoinCollectInfo();
+itemCoinCollectInfo.type = 0;
+itemCoinCollectInfo.tid = (uint)current.id;
+itemCoinCollectInfo.count = current.count;
+itemCoinCollectInfo.pos = iconByKey.transform.position;
+itemCoinCollect.collects.Add(itemCoinCollectInfo);
+num++;
+}
+}
+}
+if (getRewardBack)
+{
+Facade.Instance.SendNotification(1114119u, itemCoinCollect, null);
+base.gameObject.SetActive(false);
+}
+}
+
+public void OnClickRewardIcon(GameObject go)
+{
+int num = 0;
+int.TryParse(go.name, out num);
+if (num > 0)
+{
+VIPProxy vIPProxy = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
+if (vIPProxy != null)
+{
+vIPProxy.OpenTipById(num);
+}
+}
+}
+
+public void OnClickRewardBtn(GameObject go)
+{
+PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+if (this.isGetReward)
+{
+PlayerPrefs.DeleteKey(CampThroughProxy.START_CAMPTHROUGH_KEY);
+CampThroughProxy campThroughProxy = Facade.Instance.RetrieveProxy(CampThroughProxy.NAME) as CampThroughProxy;
+campThroughProxy.SendReqGetClearanceReward();
+}
+else
+{
+base.gameObject.SetActive(false);
+CampInstructionWnd.isFirstOpen = false;
+Game.GetUIManager().CloseWnd(CampInstructionWnd.NAME, false);
+Resources.UnloadUnusedAssets();
+PlayerPrefs.SetInt(CampThroughProxy.START_CAMPTHROUGH_KEY, 0);
+this.mNewCampThroughWndComp.StartCampThrough();
+}
+}
+}

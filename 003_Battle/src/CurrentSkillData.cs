@@ -1,0 +1,26 @@
+/*
+ * Plain mutable holder with public fields and no logic; callers assign and read each field
+ * directly.
+ */
+using SanGuo.DB;
+
+public class CurrentSkillData
+{
+    public SkillTree stree;
+
+    public int level;
+
+    public SkillTreeProxy.RoleSkill.OpenSate openstate;
+
+    public Skill curskill;
+    public Skill nextskill;
+
+    public int leveLimitRole;
+    public int leveLimitSkillPOS;
+    public int preLevelLimit;
+
+    /// <summary>
+    /// Defaults to zero until a caller assigns it.
+    /// </summary>
+    public int curUsePoint;
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class DBManager
+{
+    public static readonly DBManager instance = new DBManager();
+
+    private DBManager()
+    {
+    }
+}

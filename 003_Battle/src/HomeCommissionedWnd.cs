@@ -1,0 +1,46 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using CALNEREN.Patterns;
+using CALNEREN.Interfaces;
+using Protocol.Code.Home;
+
+public class HomeCommissionedWnd : BaseWnd
+{
+    #region BaseWnd
+    public static string NAME = "HomeCommissionedWnd";
+    List<int> mListNotification;
+    public override IList<int> ListNotificationInterests()
+    {
+        return mListNotification;
+    }
+
+    public override void HandleNotification(INotification notification)
+    {
+        base.HandleNotification(notification);
+        //断线了
+        if (notification.ID == 64787)
+        {
+            Game.GetUIManager().CloseWnd( NAME);
+        }
+    }
+
+    protected override void OnOpen(object transData)
+    {
+        base.OnOpen(transData);
+        mCommission = WndRootGameobject.GetComponent<HomeCommissionedHero>();
+        if (mCommission != null && transData!=null)
+        {
+            int curbuildid = 0;
+            int.TryParse(transData.ToString(), out curbuildid);
+            mCommission.Init((uint)curbuildid);
+        }
+    }
+    protected override void OnClose()
+    {
+        base.OnClose();
+
+    }
+    public HomeCommissionedHero mCommission;
+    #endregion
+}

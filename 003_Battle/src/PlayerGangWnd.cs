@@ -1,0 +1,79 @@
+using System.Collections.Generic;
+using UnityEngine;
+using CALNEREN.Patterns.Facade.Interfaces;
+using CALNEREN.Interfaces;
+using CALNEREN.Patterns.Facade.Classes;
+using CALNEREN;
+using SanGuo.DB;
+using SanGuo.Protocol;
+
+public class PlayerGangWnd :BaseWnd
+{
+    public static string NAME = "PlayerGangWnd";
+
+    public class ShopDatas
+    {
+        public TPackItem serverInfo = null;
+        /// <summary>
+        /// 此处为通用道具表
+        /// </summary>
+        public Shopitem clientInfo = null;
+    }
+
+    public bool mLogSign = false;
+
+    #region WndBase
+
+    private HRSceneGangWndComponent mMainSceneWndComp = null;
+
+    private List<int> mListNotification =  new List<int>();
+    public override IList<int> ListNotificationInterests()
+    {
+        return mListNotification;   
+    }
+
+    public override void HandleNotification(INotification notification)
+    {
+        base.HandleNotification(notification);
+        switch (notification.ID)
+        {
+            case 51997:
+                {
+                    mMainSceneWndComp.InitPropsList( false );
+                }
+                break;
+            case 51999:
+            case 52000:
+                {
+                    mMainSceneWndComp.InitPropsList( false );
+                }
+                break;
+            case 25118:
+                {
+                    mMainSceneWndComp.RefreshGolds();
+                }
+                break;
+        }
+    }
+    //Open Close
+    #region
+    protected override void OnOpen(object transData)
+    {
+        base.OnOpen(transData);
+        mMainSceneWndComp = WndRootGameobject.GetComponent<HRSceneGangWndComponent>();
+    }
+
+    protected override void OnClose()
+    {
+        base.OnClose();
+
+    }
+
+    #endregion
+
+    #endregion
+
+    private void AddEventListener()
+    {
+    }
+}

@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using UnityEngine;
+using CALNEREN.Patterns.Facade.Interfaces;
+using CALNEREN.Interfaces;
+using CALNEREN.Patterns.Facade.Classes;
+using CALNEREN;
+using SanGuo.DB;
+using SanGuo.Protocol;
+/// <summary>
+/// 摘星
+/// </summary>
+public class PlayerGetStarWnd : BaseWnd
+{
+    public static string NAME = "PlayerGetStarWnd";
+    public bool mLogSign = false;
+    private HRSceneGetStarWndComponent mMainSceneWndComp = null;
+    private List<int> mListNotification = new List<int>();
+    public override IList<int> ListNotificationInterests()
+    {
+        return mListNotification;
+    }
+
+    public override void HandleNotification( INotification notification )
+    {
+        base.HandleNotification( notification );
+        
+        switch ( notification.ID )
+        {
+            case 61442:
+                //更新页面奖励
+                if (   mMainSceneWndComp != null )
+                {
+                    mMainSceneWndComp.InitGetStarData();
+                }
+                break;
+            case 61454:
+                if (mMainSceneWndComp != null)
+                {
+                    mMainSceneWndComp.InitGetStarGift();
+                }
+                break;
+            case 61444:
+                if (mMainSceneWndComp != null)
+                {
+                    mMainSceneWndComp.SendAckGetStarSweetBack();
+                }
+                break;
+        }
+    }
+
+    protected override void OnOpen(object transData)
+    {
+        base.OnOpen( transData );
+        mMainSceneWndComp = WndRootGameobject.GetComponent<HRSceneGetStarWndComponent>();
+    }
+
+    protected override void OnClose()
+    {
+        base.OnClose();
+    }
+
+    private void AddEventListener() { }
+}

@@ -1,0 +1,78 @@
+/*
+ * Links a ranking window to its scene component by forwarding notifications. OnOpen looks up the
+ * HRSceneRankingWndComponent on the window root, and HandleNotification then calls one of its
+ * refresh methods based on the notification ID.
+ */
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using CALNEREN.Interfaces;
+using BestHTTP.SocketIO;
+using SanGuo.DB;
+using proto.common;
+
+public class PlayerRankingWnd : BaseWnd
+{
+    public static string NAME = "PlayerRankingWnd";
+    public bool mLogSign = false;
+    
+
+    private HRSceneRankingWndComponent mMainSceneWndComp;
+
+    private List<int> mListNotification;
+
+    public override IList<int> ListNotificationInterests()
+    {
+        return this.mListNotification;
+    }
+
+    public override void HandleNotification(INotification notification)
+    {
+        base.HandleNotification(notification);
+        // IDs 45574 and 1179653 call InitData, 58114 and 48652 call StarInitData, and 51970 calls
+        // InitDataMine. Any other ID only reaches the base handler.
+        if (notification.ID == 45574)
+        {
+            mMainSceneWndComp.InitData();
+        }
+        if (notification.ID == 58114)
+        {
+            mMainSceneWndComp.StarInitData();
+        }
+        else if (notification.ID == 48652)
+        {
+            mMainSceneWndComp.StarInitData();
+        }
+        else if (notification.ID == 1179653)
+        {
+            mMainSceneWndComp.InitData();
+        }
+        else if (notification.ID == 51970)
+        {
+            mMainSceneWndComp.InitDataMine();
+        }
+    }
+
+    protected override void OnOpen(object transData)
+    {
+        base.OnOpen(transData);
+        // mMainSceneWndComp is assigned only here, so the refresh calls above depend on OnOpen
+        // having run.
+        mMainSceneWndComp = WndRootGameobject.GetComponent<HRSceneRankingWndComponent>();
+    }
+
+    protected override void OnClose()
+    {
+        base.OnClose();
+    }
+
+   
+
+    #region Event
+    private void AddEventListener()
+    {
+    }
+
+
+    #endregion
+}

@@ -1,0 +1,67 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using CALNEREN.Interfaces;
+using SanGuoDB;
+using SanGuo.DB;
+
+using DropEntryDef = SanGuo.DB.Def.DropEntryDef;
+using TDropItem = SanGuo.Protocol.TDropItem;
+using TLoot = SanGuo.Protocol.TLoot;
+using TPackItem = SanGuo.Protocol.TPackItem;
+using TPlayerBag = SanGuo.Protocol.TPlayerBag;
+
+public class PlayerShowGetGiftAllWnd : BaseWnd
+{
+    public static string NAME = "PlayerShowGetGiftAllWnd";
+
+    public bool mLogSign = false;
+
+    HRSceneShowGetGiftAllWndComponent mMainSceneWndComp = null;
+
+    List<int> mListNotification;
+
+    public override System.Collections.Generic.IList<int> ListNotificationInterests()
+    {
+        return mListNotification;
+    }
+
+    public override void HandleNotification(INotification notification)
+    {
+        base.HandleNotification(notification);
+
+        if (mMainSceneWndComp == null)
+        {
+            Debug.LogWarning("没有找到HRSceneShowGetGiftAllWndComponent物体，正在尝试重新查找");
+
+            mMainSceneWndComp = WndRootGameobject.GetComponent<HRSceneShowGetGiftAllWndComponent>();
+        }
+
+        if (notification.ID == 56590)
+        {
+        }
+    }
+
+    protected override void OnOpen(System.Object transData)
+    {
+        base.OnOpen(transData);
+
+        mMainSceneWndComp = WndRootGameobject.GetComponent<HRSceneShowGetGiftAllWndComponent>();
+    }
+
+    protected override void OnClose()
+    {
+        base.OnClose();
+    }
+
+    void AddEventListener()
+    {
+
+    }
+
+    public class ShopDatas
+    {
+        public TPackItem serverInfo;
+        public Shopitem clientInfo;
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class PrintRenderQueue : MonoBehaviour 
+{
+	void Start () 
+	{
+	}
+	
+	void Update () 
+	{
+	}
+}

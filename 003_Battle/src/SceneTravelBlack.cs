@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class SceneTravelBlack : MonoBehaviour {
+ public SceneTravelBlack()
+	{
+		
+	}
+
+	void Start () {
+	
+	}
+	
+
+	void Update () {
+	
+	}
+}
