@@ -12,7 +12,6 @@ using SanGuo.DB;
 using SanGuo.Protocol;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using CALNEREN.Model.Impl;
 
 /// <summary>
 /// 物品商店购买界面

@@ -58,9 +58,9 @@ public class CampGrainRanking : MonoBehaviour
             // Config entry 15 is a comma-separated list of reward texts in rank order. arr[i]
             // needs at least as many entries as there are faction rankings.
             string[] arr = cb.Value.Split(',');
-            PlayerProxy playerProxy = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+            PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
             PlayerBaseInfo info = playerProxy.playerBaseInfo;
-            CampGrainProxy campGrainProxy = Facade.RetrieveProxy(CampGrainProxy.NAME) as CampGrainProxy;
+            CampGrainProxy campGrainProxy = Facade.Instance.RetrieveProxy(CampGrainProxy.NAME) as CampGrainProxy;
             if (campGrainProxy != null)
             {
                 for (int i = 0; i < campGrainProxy.CampRankings.Count; ++i)
@@ -105,8 +105,8 @@ public class CampGrainRanking : MonoBehaviour
         isPlayerDataReached = true;
         if (isPlayerDataReached && isCampDataReached)
         {
-            CampGrainProxy campGrainProxy = Facade.RetrieveProxy(CampGrainProxy.NAME) as CampGrainProxy;
-            PlayerProxy playerProxy = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+            CampGrainProxy campGrainProxy = Facade.Instance.RetrieveProxy(CampGrainProxy.NAME) as CampGrainProxy;
+            PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
             PlayerBaseInfo info = playerProxy.playerBaseInfo;
             bool flag = false;
             m_allCampAllScore = 0;
@@ -158,7 +158,7 @@ public class CampGrainRanking : MonoBehaviour
     
     private void initRankingItemData(GameObject obj, int index)
     {
-        CampGrainProxy campGrainProxy = Facade.RetrieveProxy(CampGrainProxy.NAME) as CampGrainProxy;
+        CampGrainProxy campGrainProxy = Facade.Instance.RetrieveProxy(CampGrainProxy.NAME) as CampGrainProxy;
         NGRoleScore roleScore = campGrainProxy.RoleRankings[index];
         float percent = (Mathf.RoundToInt(roleScore.score / ((float)m_myCampAllScore) * 1000)) * 0.001f;
         
@@ -182,14 +182,14 @@ public class CampGrainRanking : MonoBehaviour
 
     public void SetSelfMsg()
     {
-        CampProxy campProxy = Facade.RetrieveProxy(CampProxy.NAME) as CampProxy;
+        CampProxy campProxy = Facade.Instance.RetrieveProxy(CampProxy.NAME) as CampProxy;
         if (campProxy != null)
         {
             // Only a self-rank reply whose actId is 4 fills the row. Other replies are ignored
             // here.
             if (campProxy.mCampActSelfRank.actId == 4)
             {
-                PlayerProxy playerProxy = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+                PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
                 PlayerBaseInfo info = playerProxy.playerBaseInfo;
 
                 // This repeats the zero guard, because m_myCampAllScore is still 0 if no player
@@ -213,7 +213,7 @@ public class CampGrainRanking : MonoBehaviour
         // Both flags are cleared so that reopening waits for fresh faction and player data again.
         isCampDataReached = false;
         isPlayerDataReached = false;
-        CampGrainProxy campGrainProxy = Facade.RetrieveProxy(CampGrainProxy.NAME) as CampGrainProxy;
+        CampGrainProxy campGrainProxy = Facade.Instance.RetrieveProxy(CampGrainProxy.NAME) as CampGrainProxy;
         if (campGrainProxy != null)
         {
             campGrainProxy.IsCampDataReached = false;

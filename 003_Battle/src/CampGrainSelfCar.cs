@@ -29,8 +29,8 @@ public class CampGrainSelfCar : MonoBehaviour
 
     public void InitLegionName()
     {
-        CampProxy camp = Facade.RetrieveProxy(CampProxy.NAME) as CampProxy;
-        PlayerProxy playerProxy = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+        CampProxy camp = Facade.Instance.RetrieveProxy(CampProxy.NAME) as CampProxy;
+        PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         PlayerBaseInfo info = playerProxy.playerBaseInfo;
         // If there is no non-null entry for the player, the legion label is left unchanged.
         if (camp.mNewRoleShowInfoDic.ContainsKey((int)info.userID) && camp.mNewRoleShowInfoDic[(int)info.userID] != null)
@@ -51,16 +51,16 @@ public class CampGrainSelfCar : MonoBehaviour
     public void Init()
     {
         clearInfoList();
-        CampGrainProxy campGrainProxy = Facade.RetrieveProxy(CampGrainProxy.NAME) as CampGrainProxy;
+        CampGrainProxy campGrainProxy = Facade.Instance.RetrieveProxy(CampGrainProxy.NAME) as CampGrainProxy;
         if (campGrainProxy != null)
         {
-            PlayerProxy playerProxy = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+            PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
             PlayerBaseInfo info = playerProxy.playerBaseInfo;
             // The icon is created only on the first Init that gets one. Later calls keep it and
             // refresh only the labels and the event list.
             if (m_icon == null)
             {
-                CampGrainProxy ggm = Facade.RetrieveProxy(CampGrainProxy.NAME) as CampGrainProxy;
+                CampGrainProxy ggm = Facade.Instance.RetrieveProxy(CampGrainProxy.NAME) as CampGrainProxy;
                 m_icon = Game.GetResourceManager().GetIconByKey(null, (int)info.playerPicID, IconType.HeroIcon, 10, IconSize.Thick);
                 if (m_icon != null)
                 {

@@ -1,6 +1,7 @@
 using System;
 using SanGuo.DB;
 using UnityEngine;
+using CALNEREN.Patterns;
 
 public class CampInstructionItem : MonoBehaviour
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using CALNEREN.Interfaces;
-using CALNEREN.Patterns.Proxy;
 using SanGuo.DB;
 using SanGuo.Front;
 using SanGuo.Front.Battle.View;

@@ -1,6 +1,7 @@
 using UnityEngine;
 using SanGuo.Protocol;
 using SanGuo.DB;
+using CALNEREN.Patterns;
 public class CampRankItem : MonoBehaviour
 {
     public UILabel m_rank;

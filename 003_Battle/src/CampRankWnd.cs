@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using SanGuo.Protocol;
+using CALNEREN.Patterns;
 public class CampRankWnd : BaseWnd
 {
     public static string NAME = "CampRankWnd";

@@ -7,7 +7,6 @@ using System.Collections;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using CALNEREN.View.Impl;
 using UnityEngine;
 using SanGuo.DB;
 using SanGuo.Protocol;

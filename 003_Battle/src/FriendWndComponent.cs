@@ -141,10 +141,10 @@ public class FriendWndComponent : MonoBehaviour{
             m_applyComp.Init(m_friendProxy);
             RefreshSpot(false);
             m_friendProxy.notReadNtyCount = 0;
-            AppFacade.GetInstance().SendNotification(MessageID.UpdateTipsUIEntryNty);
+            Facade.Instance.SendNotification(MessageID.UpdateTipsUIEntryNty);
         }
 
-        PlayerProxy mPlayerProxy = AppFacade.GetInstance().RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+        PlayerProxy mPlayerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
 
         // Checked after the tab switch, so pending applications turn the spot back on even on the
         // request tab; the server tip flag is reported back with OverServerSytemType once it has
@@ -381,7 +381,7 @@ public class FriendWndComponent : MonoBehaviour{
 
             if (iconObj!=null)
             {
-                HeroProxy proxy = AppFacade.GetInstance().RetrieveProxy(HeroProxy.NAME) as HeroProxy;
+                HeroProxy proxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
                 // Frame, awakening, arms, star and level on the icon all come from this HeroProxy
                 // record for the same hero id.
                 RecruitHero recHero = proxy.GetRecruitHero(m_friendProxy.EmpolyData.heroid);

@@ -5,6 +5,7 @@ using CALNEREN.Interfaces;
 using SanGuo.Protocol;
 using System.IO;
 using ProtoBuf;
+using CALNEREN.Patterns;
 
 /**
  * @file GuildProxy

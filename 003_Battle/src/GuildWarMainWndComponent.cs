@@ -20,6 +20,7 @@ using Welrovo.RPC;
 using SanGuo.Protocol;
 using Welrovo.Game;
 using Welrovo.Task;
+using CALNEREN.Patterns;
 
 public class GuildWarMainWndComponent : MonoBehaviour
 {

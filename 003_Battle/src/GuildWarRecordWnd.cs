@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using DataSamples;
 using CALNEREN;
-using CALNEREN.Notifications;
 using Protocol;
 
 /// <summary>

@@ -13,7 +13,6 @@ using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
 using SanGuo.DB;
 using SanGuo.Protocol;
-using CALNEREN.CommonClass;
 using System.Collections.Generic;
 using System;
 

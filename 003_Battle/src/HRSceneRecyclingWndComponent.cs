@@ -12,7 +12,6 @@
  */
 using System.Collections.Generic;
 using UnityEngine;
-using CALNEREN.Events;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
 using SanGuo.DB;

@@ -3,10 +3,7 @@ using SanGuo.DB;
 using System.Collections.Generic;
 using ProtoBuf;
 using SanGuo.Protocol;
-using CALNEREN.Patterns.Facade;
-using CALNEREN.Patterns.Command.Macro;
-using CALNEREN.Patterns.Proxy;
-using CALNEREN.Patterns.Mediator;
+using CALNEREN.Patterns;
 
 public class HRSceneWorldBossWndComponent : MonoBehaviour
 {

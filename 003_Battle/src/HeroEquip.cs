@@ -96,7 +96,7 @@ using Assets.Scripts.View.UI.Hero;
                                    }
                                    else
                                    {
-                                       equipRecycleItemDic.Add(equipMaterialGroup.Items[j].id, equipMaterialGroup.Items[j].Clone<IDCount>());
+                                       equipRecycleItemDic.Add(equipMaterialGroup.Items[j].id, PublicFunction.Clone<IDCount>(equipMaterialGroup.Items[j]));
                                    }
 
                                }

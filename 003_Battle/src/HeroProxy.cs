@@ -18,7 +18,6 @@ using SanGuo.Protocol;
 using SanGuo.DB;
 using BattleProtocol;
 using BattleSerializer;
-using CALNEREN.Proxy;
 using SanGuo.Protocol.TFieldDataRes;
 using SanGuo.Protocol.TFieldDataReq;
 using SanGuo.Protocol.SCSProtocol;

@@ -14,7 +14,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using CALNEREN.Interfaces;
 using System.IO;
-public class LegionCheckpointProxy : CALNEREN.NetProxy
+public class LegionCheckpointProxy : NetProxy
 {
     public static string NAME = "LegionCheckpointProxy";
 

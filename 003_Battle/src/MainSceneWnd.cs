@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using CALNEREN.Interfaces;
 using UnityEngine;
-using CALNEREN.Implements;
-using CALNEREN.Extensions;
-using CALNEREN.Commands;
 using SanGuo.DB;
 using SanGuo.Protocol;
 

@@ -9,6 +9,7 @@
  */
 using UnityEngine;
 using SanGuo.DB;
+using CALNEREN.Patterns;
 
 public class NCPAction : MonoBehaviour
 {

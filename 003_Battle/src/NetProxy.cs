@@ -8,7 +8,7 @@ public class NetProxy : Proxy, INetProxy
 {
     public const string NAME = "NetProxy";
     public NetProxy()
-        : this(NAME)
+        : this(null)
     {
     }
 
@@ -23,6 +23,7 @@ public class NetProxy : Proxy, INetProxy
         base.OnRegister();
         lock (mSyncRoot)
         {
+            InitMSGInterests();
             IList<int> MSGInterest = ListMSGInterests();
             if (MSGInterest.Count > 0)
             {
@@ -51,6 +52,10 @@ public class NetProxy : Proxy, INetProxy
     public virtual IList<int> ListMSGInterests()
     {
         return new List<int>();
+    }
+
+    public virtual void InitMSGInterests()
+    {
     }
 
     public virtual void HandleMSG(INotification notification)

@@ -1,4 +1,3 @@
-using CALNEREN.Proxy;
 using UnityEngine;
 using CALNEREN.Patterns;
 

@@ -4,7 +4,6 @@
  * notification 60174 arrives.
  */
 using System.Collections.Generic;
-using CALNEREN.Helper.TimeHelper;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
 using SanGuo.DB;

@@ -3,7 +3,6 @@
  * Init, and any of notifications 60178, 60180, 60182 or 60242 makes it reload through
  * InitBetdData.
  */
-using CALNEREN.Helper.TimeHelper;
 using CALNEREN.Patterns;
 using System.Collections.Generic;
 

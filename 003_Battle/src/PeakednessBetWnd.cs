@@ -3,7 +3,6 @@
  * GetDoType and GetOrHeroID to PeakednessBetWndComponent.Init. Notification 60170 reloads its
  * data, while 60178 or 60182 close this window.
  */
-using CALNEREN.Helper.TimeHelper;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@
  * PeakednessEmbattleWndComponent on the root, activates the root, and has the component load its
  * data.
  */
-using CALNEREN.Helper.TimeHelper;
 using CALNEREN.Interfaces;
 using SanGuo.DB;
 

@@ -1,6 +1,5 @@
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using CALNEREN.Proxy;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;

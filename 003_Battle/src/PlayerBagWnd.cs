@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using CALNEREN.Interfaces;
-using CALNEREN.Proxy;
 using CALNEREN.Patterns;
 using System.Collections.Generic;
 using SanGuo.Protocol;

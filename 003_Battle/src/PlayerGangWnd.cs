@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using CALNEREN.Patterns.Facade.Interfaces;
 using CALNEREN.Interfaces;
-using CALNEREN.Patterns.Facade.Classes;
 using CALNEREN;
 using SanGuo.DB;
 using SanGuo.Protocol;

@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using PEC;
 using SanGuo.Protocol;
-using CALNEREN.CommandPatterns;
 
 public class PlayerLegionCityBattleWnd : BaseWnd
 {

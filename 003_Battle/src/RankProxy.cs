@@ -12,7 +12,6 @@
 using System.Collections.Generic;
 using System.Collections;
 using System.IO;
-using CALNEREN.Implements;
 using CALNEREN.Interfaces;
 using SanGuo.Protocol;
 using SanGuo.DB;

@@ -11,7 +11,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using System.IO;
-using CALNEREN.Implements;
 using CALNEREN.Interfaces;
 using SanGuo.Protocol;
 using SanGuo.Core;

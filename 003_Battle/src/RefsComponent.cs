@@ -167,7 +167,7 @@ public class RefsComponent : MonoBehaviour {
         }
         else
         {
-            AppFacade.GetInstance().SendNotification(MessageID.SHOW_FLOAT_TIPS, Game.GetLanguageByKey("TelmeLio1015080"));
+            Facade.Instance.SendNotification(MessageID.SHOW_FLOAT_TIPS, Game.GetLanguageByKey("TelmeLio1015080"));
         }
 
     }
@@ -177,7 +177,7 @@ public class RefsComponent : MonoBehaviour {
         Game.GetAudioManager().PlayUIAudio(1001, 0.0f);
 
 		int needVcoin = 0;
-        FriendProxy proxy = AppFacade.GetInstance().RetrieveProxy(FriendProxy.NAME) as FriendProxy;
+        FriendProxy proxy = Facade.Instance.RetrieveProxy(FriendProxy.NAME) as FriendProxy;
 		// useRefsTimes picks the price step, and past the end of the table the last price repeats.
 		if((uint)priceList.Count > proxy.useRefsTimes)
 		{

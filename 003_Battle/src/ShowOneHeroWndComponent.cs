@@ -18,6 +18,7 @@ using SanGuo.DB;
 using SanGuo.Protocol;
 using AnimType = AnimationOrTween.Direction;
 using SanGuo.Core;
+using CALNEREN.Patterns;
 /// <summary>
 /// 单抽页面具体功能
 /// </summary>

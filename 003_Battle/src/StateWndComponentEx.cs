@@ -11,7 +11,6 @@ using ProtoBuf;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using CALNEREN.Helper.TimeHelper;
 using SanGuo.DB;
 using CALNEREN.Patterns;
 

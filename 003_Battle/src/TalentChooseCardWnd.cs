@@ -9,7 +9,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using CALNEREN.Interfaces;
-using CALNEREN.Implements;
 using Config;
 using SanGuo.Protocol;
 

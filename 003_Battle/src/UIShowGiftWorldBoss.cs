@@ -11,6 +11,7 @@ using UnityEngine;
 using SanGuo.DB;
 using System.Collections.Generic;
 using SanGuo.Protocol;
+using CALNEREN.Patterns;
 public class UIShowGiftWorldBoss : MonoBehaviour
 {
     private HRSceneWorldBossWndComponent mHRSceneWorldBossWndComponent;

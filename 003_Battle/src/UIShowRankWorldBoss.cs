@@ -10,6 +10,7 @@
 using UnityEngine;
 using SanGuo.Protocol;
 using System.Collections.Generic;
+using CALNEREN.Patterns;
 public class UIShowRankWorldBoss : MonoBehaviour
 {
     private HRSceneWorldBossWndComponent mHRSceneWorldBossWndComponent;

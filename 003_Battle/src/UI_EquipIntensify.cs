@@ -9,7 +9,6 @@
  * active.
  */
 using UnityEngine;
-using CALNEREN.Messages;
 using CALNEREN.Patterns;
 using CommandType;
 

@@ -9,7 +9,6 @@
  * cleared through QuenchCrit.
  */
 using UnityEngine;
-using CALNEREN.Messages;
 using CALNEREN.Patterns;
 using CommandType;
 using SanGuoNotification;

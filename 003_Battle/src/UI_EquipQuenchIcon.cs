@@ -4,7 +4,6 @@
  * and the quench percentage.
  */
 using UnityEngine;
-using CALNEREN.Messages;
 using CALNEREN.Patterns;
 using CommandType;
 

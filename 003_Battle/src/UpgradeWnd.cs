@@ -6,7 +6,6 @@
 using UnityEngine;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using CALNEREN.Commands;
 public class UpgradeWnd: BaseWnd
 {
     public static string NAME = "UpgradeWnd";

@@ -12,8 +12,6 @@ using System.Collections;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using CALNEREN.Commands;
-using CALNEREN.Views;
 
 public class WareFareWnd : BaseWnd
 {

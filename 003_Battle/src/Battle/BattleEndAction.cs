@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 
-using CALNEREN.Const;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
 using SanGuo.Battle;
