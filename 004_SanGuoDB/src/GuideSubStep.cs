@@ -100,6 +100,22 @@ namespace SanGuo.DB
             get { return _Sound; }
             set { _Sound = value; }
         }
+
+        private int _GuideID;
+        [global::ProtoBuf.ProtoMember(13, IsRequired = true, Name=@"GuideID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int GuideID
+        {
+            get { return _GuideID; }
+            set { _GuideID = value; }
+        }
+
+        private long _SubGuideStep;
+        [global::ProtoBuf.ProtoMember(14, IsRequired = true, Name=@"SubGuideStep", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public long SubGuideStep
+        {
+            get { return _SubGuideStep; }
+            set { _SubGuideStep = value; }
+        }
         ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             => ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
         [global::ProtoBuf.ProtoContract(Name=@"EnumKeys")]

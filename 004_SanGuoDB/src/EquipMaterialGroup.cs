@@ -1,0 +1,34 @@
+/*
+ * One row of the EquipMaterialGroup table as a protobuf-net contract.
+ * DBStore keys the rows by ID, the member with tag 1; tags not declared here are kept
+ * in the extension object.
+ */
+namespace SanGuo.DB
+{
+  using ProtoBuf;
+  using System;
+  using System.Collections.Generic;
+  
+  [Serializable, ProtoContract(Name=@"EquipMaterialGroup")]
+  public class EquipMaterialGroup : IExtensible
+  {
+    private int _ID;
+    [ProtoMember(1, IsRequired = true, Name=@"ID", DataFormat = DataFormat.TwosComplement)]
+    public int ID
+    {
+      get { return _ID; }
+      set { _ID = value; }
+    }
+    private readonly List<IDCount> _Items = new List<IDCount>();
+    [ProtoMember(2, Name=@"Items", DataFormat = DataFormat.Default)]
+    public List<IDCount> Items
+    {
+      get { return _Items; }
+    }
+  
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+}

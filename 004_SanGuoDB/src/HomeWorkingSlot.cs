@@ -1,0 +1,34 @@
+/*
+ * One row of the HomeWorkingSlot table as a protobuf-net contract.
+ * DBStore keys the rows by ID, the member with tag 1; tags not declared here are kept
+ * in the extension object.
+ */
+namespace SanGuo.DB
+{
+  using ProtoBuf;
+  using System;
+  using System.Collections.Generic;
+  
+  [Serializable, ProtoContract(Name=@"HomeWorkingSlot")]
+  public class HomeWorkingSlot : IExtensible
+  {
+    private int _ID;
+    [ProtoMember(1, IsRequired = true, Name=@"ID", DataFormat = DataFormat.TwosComplement)]
+    public int ID
+    {
+      get { return _ID; }
+      set { _ID = value; }
+    }
+    private int _Price;
+    [ProtoMember(2, IsRequired = true, Name=@"Price", DataFormat = DataFormat.TwosComplement)]
+    public int Price
+    {
+      get { return _Price; }
+      set { _Price = value; }
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+}

@@ -1,0 +1,34 @@
+/*
+ * One row of the KickOutReason table as a protobuf-net contract.
+ * DBStore keys the rows by ID, the member with tag 1; tags not declared here are kept
+ * in the extension object.
+ */
+namespace SanGuo.DB
+{
+  using ProtoBuf;
+  using System;
+  using System.Collections.Generic;
+  
+  [Serializable, ProtoContract(Name=@"KickOutReason")]
+  public class KickOutReason : IExtensible
+  {
+    private int _ID;
+    [ProtoMember(1, IsRequired = true, Name=@"ID", DataFormat = DataFormat.TwosComplement)]
+    public int ID
+    {
+      get { return _ID; }
+      set { _ID = value; }
+    }
+    private string _Language;
+    [ProtoMember(2, IsRequired = true, Name=@"Language", DataFormat = DataFormat.Default)]
+    public string Language
+    {
+      get { return _Language; }
+      set { _Language = value; }
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+}

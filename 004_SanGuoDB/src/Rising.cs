@@ -1,0 +1,48 @@
+/*
+ * One row of the Rising table as a protobuf-net contract.
+ * DBStore keys the rows by ID, the member with tag 1; tags not declared here are kept
+ * in the extension object.
+ */
+namespace SanGuo.DB
+{
+  using ProtoBuf;
+  using System;
+  using System.Collections.Generic;
+  
+  [Serializable, ProtoContract(Name=@"Rising")]
+  public class Rising : IExtensible
+  {
+    private int _ID;
+    [ProtoMember(1, IsRequired = true, Name=@"ID", DataFormat = DataFormat.TwosComplement)]
+    public int ID
+    {
+      get { return _ID; }
+      set { _ID = value; }
+    }
+    private readonly List<IDCount> _State = new List<IDCount>();
+    [ProtoMember(2, Name=@"State", DataFormat = DataFormat.Default)]
+    public List<IDCount> State
+    {
+      get { return _State; }
+    }
+  
+    private int _Time;
+    [ProtoMember(3, IsRequired = true, Name=@"Time", DataFormat = DataFormat.TwosComplement)]
+    public int Time
+    {
+      get { return _Time; }
+      set { _Time = value; }
+    }
+    private readonly List<IDCount> _Weather = new List<IDCount>();
+    [ProtoMember(4, Name=@"Weather", DataFormat = DataFormat.Default)]
+    public List<IDCount> Weather
+    {
+      get { return _Weather; }
+    }
+  
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+}

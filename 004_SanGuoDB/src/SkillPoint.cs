@@ -1,0 +1,27 @@
+/*
+ * One row of the SkillPoint table as a protobuf-net contract.
+ * DBStore keys the rows by ID, the member with tag 1; tags not declared here are kept
+ * in the extension object.
+ */
+namespace SanGuo.DB
+{
+  using ProtoBuf;
+  using System;
+  using System.Collections.Generic;
+  
+  [Serializable, ProtoContract(Name=@"SkillPoint")]
+  public class SkillPoint : IExtensible
+  {
+    private int _ID;
+    [ProtoMember(1, IsRequired = true, Name=@"ID", DataFormat = DataFormat.TwosComplement)]
+    public int ID
+    {
+      get { return _ID; }
+      set { _ID = value; }
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+}
