@@ -5,7 +5,6 @@ using CALNEREN.Interfaces;
 using SanGuoDB;
 using SanGuo.DB;
 
-using DropEntryDef = SanGuo.DB.Def.DropEntryDef;
 using TDropItem = SanGuo.Protocol.TDropItem;
 using TLoot = SanGuo.Protocol.TLoot;
 using TPackItem = SanGuo.Protocol.TPackItem;

@@ -7,7 +7,6 @@ using SanGuoDB;
 using SanGuo.Info;
 using SanGuo.DB;
 using SanGuo.Protocol;
-using SanGuo.DB.Def;
 
 public class PlayerTIPWnd : BaseWnd
 {

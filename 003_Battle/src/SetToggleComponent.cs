@@ -14,6 +14,7 @@ using CALNEREN.Patterns;
 using UnityEngine;
 using UConst;
 using SanGuo.Protocol;
+using SanGuo.DB;
 
 public class SetToggleComponent : MonoBehaviour {
     public UILabel togname;

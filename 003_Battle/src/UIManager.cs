@@ -5,7 +5,6 @@ using SanGuo.DB;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
 using SanGuo.UIElements;
-using SanGuo.DB.proto;
 using SanGuo.UnitControl;
 using SanGuo.UnitSkill;
 

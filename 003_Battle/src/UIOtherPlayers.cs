@@ -13,7 +13,6 @@ using UnityEngine.AI;
 using CALNEREN.Patterns;
 using SanGuo.DB;
 using SanGuo.Model;
-using SanGuo.DB.Backup;
 using SanGuo.Protocol;
 public class UIOtherPlayers : MonoBehaviour {
 	public bool startsign;

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.IO;
 using ProtoBuf ;
-using CnSanGuoSharp;
-using SanGuo.Network;
 using SanGuo.DB;
 //管理多种数据库的存储。。
 namespace SanGuo.DB

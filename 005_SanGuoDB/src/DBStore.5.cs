@@ -9,7 +9,6 @@
  */
 using System;
 using System.Xml.Serialization;
-using Hydra.Entity;
 
 namespace SanGuo.DB
 {

@@ -7,11 +7,8 @@
  * then builds the dictionary from the list with GenDicFromList. Each method returns the helper's
  * bool unchanged, and none of them reads another table's dictionary.
  */
-using JsonFx.Json;
-using SanGuo.Common;
 using SanGuo.DB;
 using UnityEngine;
-using OBuffNet;
 namespace SanGuo.DB
 {
     public partial class DBStore

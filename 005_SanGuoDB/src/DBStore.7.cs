@@ -8,8 +8,6 @@
  * ran last. Every table is keyed by int except SkillSound, which is keyed by string.
  */
 using ProtoBuf;
-using SanGuoFBNS;
-using SanGuoLOG;
 using UnityEngine;
 
 

@@ -8,13 +8,9 @@
  * that holds the instance. Nothing in this declaration fills, clears or cross-checks them, so
  * keeping related tables in step is up to the code that writes them.
  */
-using PBForServer;
 using System.Collections.Generic;
 using UnityEngine;
-using Pathfinding.Ionic.Zip.Reduced;
-using Pathfinding.Serialization.JsonFx;
 using ProtoBuf;
-using SanGuoData;
 
 namespace SanGuo.DB
 {

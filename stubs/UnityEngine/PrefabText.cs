@@ -1,0 +1,171 @@
+// Stand-in for the game engine: prefabs kept as text, since the engine's own prefab files cannot be read here.
+// A ".prefab" file under the resources folder (or in an asset bundle folder) lists a tree of game objects,
+// one per line, indented by two spaces (or a tab) per level, each followed by its components:
+//
+//   # comment
+//   UIRoot layer=5
+//     + UIRoot manualHeight=640
+//     Camera
+//       + Camera orthographic=true
+//       Anchor active=false
+//
+// A scene file (see SceneManager) is the same with several unindented trees.
+// A game object line is its name then optional active=, tag= and layer= settings. A component line starts
+// with "+", then the component's class name, then field or property settings name=value (numbers, true/false,
+// enum names, text, and vectors or colors written as 1,2,3). A value with spaces is written in double quotes.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Text;
+
+namespace UnityEngine
+{
+	internal static class PrefabText
+	{
+		internal static GameObject Read(string file)
+		{
+			List<GameObject> roots = ReadAll(file);
+			return roots.Count > 0 ? roots[0] : null;
+		}
+
+		/// <summary>Every top-level tree of the file (a scene file may hold several; a prefab holds one).</summary>
+		internal static List<GameObject> ReadAll(string file)
+		{
+			List<GameObject> roots = new List<GameObject>();
+			GameObject root = null;
+			List<GameObject> stack = new List<GameObject>();
+			GameObject current = null;
+			int lineNo = 0;
+			foreach (string raw in File.ReadAllLines(file, Encoding.UTF8))
+			{
+				lineNo++;
+				string line = raw.TrimEnd();
+				string trimmed = line.TrimStart();
+				if (trimmed.Length == 0 || trimmed.StartsWith("#")) continue;
+				List<string> words = Split(trimmed);
+				if (words[0] == "+")
+				{
+					if (current == null || words.Count < 2) { Debug.LogWarning(file + ":" + lineNo + ": component outside a game object"); continue; }
+					AddComponent(current, words, file, lineNo);
+					continue;
+				}
+				int depth = Depth(line);
+				if (depth == 0) root = null;
+				if (root == null)
+				{
+					if (depth != 0) { Debug.LogWarning(file + ":" + lineNo + ": the first game object must not be indented"); depth = 0; }
+				}
+				else if (depth > stack.Count)
+				{
+					Debug.LogWarning(file + ":" + lineNo + ": bad indentation");
+					depth = Mathf.Clamp(depth, 1, stack.Count);
+				}
+				GameObject go = GameObject.CreateAsset(words[0]);
+				for (int i = 1; i < words.Count; i++)
+				{
+					int eq = words[i].IndexOf('=');
+					if (eq <= 0) continue;
+					string key = words[i].Substring(0, eq), value = words[i].Substring(eq + 1);
+					if (key == "active") go.m_ActiveSelf = value != "false" && value != "0";
+					else if (key == "tag") go.tag = value;
+					else if (key == "layer") go.layer = int.TryParse(value, out int l) ? l : LayerMask.NameToLayer(value);
+				}
+				if (root == null) { root = go; roots.Add(go); }
+				else
+				{
+					Transform parent = stack[depth - 1].transform;
+					go.transform.m_Parent = parent;
+					parent.m_Children.Add(go.transform);
+				}
+				if (stack.Count > depth) stack.RemoveRange(depth, stack.Count - depth);
+				stack.Add(go);
+				current = go;
+			}
+			return roots;
+		}
+
+		static int Depth(string line)
+		{
+			int spaces = 0;
+			foreach (char c in line)
+			{
+				if (c == ' ') spaces++;
+				else if (c == '\t') spaces += 2;
+				else break;
+			}
+			return spaces / 2;
+		}
+
+		static List<string> Split(string s)
+		{
+			List<string> r = new List<string>();
+			StringBuilder cur = new StringBuilder();
+			bool quoted = false;
+			foreach (char c in s)
+			{
+				if (c == '"') { quoted = !quoted; continue; }
+				if (char.IsWhiteSpace(c) && !quoted)
+				{
+					if (cur.Length > 0) { r.Add(cur.ToString()); cur.Clear(); }
+					continue;
+				}
+				cur.Append(c);
+			}
+			if (cur.Length > 0) r.Add(cur.ToString());
+			return r;
+		}
+
+		static void AddComponent(GameObject go, List<string> words, string file, int lineNo)
+		{
+			Type type = Messages.FindType(words[1]);
+			if (type == null) { Debug.LogWarning(file + ":" + lineNo + ": no component class " + words[1]); return; }
+			Component c = type == typeof(Transform) ? go.transform : go.GetComponent(type) ?? go.AddComponent(type);
+			if (c == null) return;
+			for (int i = 2; i < words.Count; i++)
+			{
+				int eq = words[i].IndexOf('=');
+				if (eq <= 0) continue;
+				string name = words[i].Substring(0, eq), value = words[i].Substring(eq + 1);
+				if (!Set(c, name, value)) Debug.LogWarning(file + ":" + lineNo + ": cannot set " + type.Name + "." + name);
+			}
+		}
+
+		static bool Set(object target, string name, string value)
+		{
+			const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+			for (Type t = target.GetType(); t != null; t = t.BaseType)
+			{
+				PropertyInfo p = t.GetProperty(name, flags | BindingFlags.DeclaredOnly);
+				if (p != null && p.CanWrite && p.GetIndexParameters().Length == 0)
+				{
+					p.SetValue(target, Convert(value, p.PropertyType));
+					return true;
+				}
+				FieldInfo f = t.GetField(name, flags | BindingFlags.DeclaredOnly);
+				if (f != null)
+				{
+					f.SetValue(target, Convert(value, f.FieldType));
+					return true;
+				}
+			}
+			return false;
+		}
+
+		static float F(string s) { return float.Parse(s, NumberStyles.Float, CultureInfo.InvariantCulture); }
+
+		static object Convert(string value, Type type)
+		{
+			if (type == typeof(string)) return value;
+			if (type.IsEnum) return Enum.Parse(type, value, true);
+			string[] parts = value.Split(',');
+			if (type == typeof(Vector2)) return new Vector2(F(parts[0]), F(parts[1]));
+			if (type == typeof(Vector3)) return new Vector3(F(parts[0]), F(parts[1]), parts.Length > 2 ? F(parts[2]) : 0f);
+			if (type == typeof(Vector4)) return new Vector4(F(parts[0]), F(parts[1]), F(parts[2]), F(parts[3]));
+			if (type == typeof(Quaternion)) return Quaternion.Euler(F(parts[0]), F(parts[1]), F(parts[2]));
+			if (type == typeof(Color)) return new Color(F(parts[0]), F(parts[1]), F(parts[2]), parts.Length > 3 ? F(parts[3]) : 1f);
+			return System.Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+		}
+	}
+}
