@@ -416,7 +416,9 @@ namespace UnityEngine
 				Object cached;
 				if (sLoaded.TryGetValue(key, out cached) && cached) return cached;
 			}
-			string file = AssetFiles.FindFile(EngineLoop.ResourcesPath, path);
+			string file = null;
+			foreach (string folder in EngineLoop.ResourcesPath.Split(System.IO.Path.PathSeparator))
+				if ((file = AssetFiles.FindFile(folder, path)) != null) break;
 			Object asset = file != null ? AssetFiles.FromFile(file, systemTypeInstance) : null;
 			if (asset == null) asset = AssetFiles.Placeholder(path, systemTypeInstance);
 			if (asset != null) lock (sLoaded) sLoaded[key] = asset;
@@ -441,9 +443,10 @@ namespace UnityEngine
 		public static Object[] LoadAll(string path, Type systemTypeInstance)
 		{
 			List<Object> r = new List<Object>();
-			string dir = Path.Combine(EngineLoop.ResourcesPath, path ?? string.Empty);
-			if (Directory.Exists(dir))
+			foreach (string folder in EngineLoop.ResourcesPath.Split(Path.PathSeparator))
 			{
+				string dir = Path.Combine(folder, path ?? string.Empty);
+				if (!Directory.Exists(dir)) continue;
 				foreach (string f in Directory.GetFiles(dir))
 				{
 					if (f.EndsWith(".meta")) continue;

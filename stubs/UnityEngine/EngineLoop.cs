@@ -6,7 +6,7 @@
 //   ENGINE_DATA_PATH            Application.dataPath            (default ./Data)
 //   ENGINE_STREAMING_ASSETS     Application.streamingAssetsPath (default <dataPath>/StreamingAssets)
 //   ENGINE_PERSISTENT_DATA_PATH Application.persistentDataPath  (default ./PersistentData)
-//   ENGINE_RESOURCES_PATH       folder Resources.Load reads     (default <dataPath>/Resources)
+//   ENGINE_RESOURCES_PATH       folders Resources.Load reads, separated by the path separator (default <dataPath>/Resources)
 //   ENGINE_SCENES_PATH          folder of scene files for SceneManager (default <dataPath>/Scenes)
 //   ENGINE_PLATFORM             Application.platform, a RuntimePlatform name (default WindowsPlayer)
 //   ENGINE_LOG                  console log level: none, error, warning, log (default log)
@@ -53,8 +53,8 @@ namespace UnityEngine
 
 		public static string ResourcesPath
 		{
-			get { return sResourcesPath ?? (sResourcesPath = Full(Env("ENGINE_RESOURCES_PATH") ?? Path.Combine(DataPath, "Resources"))); }
-			set { sResourcesPath = Full(value); }
+			get { return sResourcesPath ?? (sResourcesPath = FullList(Env("ENGINE_RESOURCES_PATH") ?? Path.Combine(DataPath, "Resources"))); }
+			set { sResourcesPath = FullList(value); }
 		}
 
 		public static string ScenesPath
@@ -85,6 +85,9 @@ namespace UnityEngine
 		}
 
 		static string Full(string path) { return Path.GetFullPath(path).Replace('\\', '/').TrimEnd('/'); }
+
+		// Several resources folders, separated by the path separator, are searched in turn, as the engine merges its Resources folders.
+		static string FullList(string paths) { return string.Join(Path.PathSeparator.ToString(), Array.ConvertAll(paths.Split(Path.PathSeparator), Full)); }
 
 		/// <summary>Creates a root game object holding a new T whose fields the setup sets before the engine
 		/// calls its Awake and OnEnable (as the engine loads a scene object's saved fields before Awake).</summary>
