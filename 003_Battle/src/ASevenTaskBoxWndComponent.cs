@@ -14,11 +14,10 @@ using UnityEngine;
 
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using SanGuo.UI;
 using System.Security.Cryptography;
 using SanGuo.Protocol;
 using SanGuo.DB;
-using ErrorCodeWnd;
+using static ErrorCodeWnd;
 
 public class ASevenTaskBoxWndComponent : MonoBehaviour {
 

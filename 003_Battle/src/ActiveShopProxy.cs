@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using SanGuo.DB;
 using SanGuo.Protocol;
-using SanGuoProtocols;
-using SanGuo.Utils;
 
 public class ActiveShopProxy : NetProxy
 {

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using SanGuo.DB;
-using SanGuo.Common;
 using CALNEREN.Patterns;
-using Protocol;
 using SanGuo.Protocol;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;

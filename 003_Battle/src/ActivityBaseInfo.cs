@@ -7,7 +7,6 @@
 using System.Collections.Generic;
 using SanGuo.DB;
 using SanGuo.Protocol;
-using com.game;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
 public class ActivityBaseInfo

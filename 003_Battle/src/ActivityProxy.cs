@@ -3,8 +3,6 @@ using UnityEngine;
 using CALNEREN.Interfaces;
 using SanGuo.DB;
 using SanGuo.Protocol;
-using SanGuoProtocols;
-using SanGuo.Utils;
 
 public class ActivityProxy : NetProxy
 {

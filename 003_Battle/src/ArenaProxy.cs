@@ -14,10 +14,6 @@ using System.IO;
 using SanGuo.Protocol;
 using SanGuo.DB;
 using CALNEREN.Interfaces;
-using com.game;
-using com.game.manager;
-using com.game.basic;
-using com.u3d.bases.display.vfx;
 
 /// <summary>
 /// Plain fields filled from the match list reply; remainderCount and payTimes also each rise by one

@@ -14,7 +14,6 @@ using SanGuo.DB;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
 using System;
-using SanGuo.Common.Algorithm;
 
 
 public class ArenaWndComponent : MonoBehaviour 

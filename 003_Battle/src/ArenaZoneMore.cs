@@ -10,7 +10,6 @@ using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
 using SanGuo.DB;
 using SanGuo.Protocol;
-using SanGuo.Common.Algorithm;
 
 public class ArenaZoneMore : MonoBehaviour
 {

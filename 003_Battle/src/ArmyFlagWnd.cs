@@ -7,7 +7,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
-using Protocol;
 
 /// <summary>
 /// 军团旗帜界面

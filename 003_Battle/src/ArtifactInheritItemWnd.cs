@@ -1,7 +1,6 @@
 using UnityEngine;
 using SanGuo.DB;
 using Assets.Scripts.View.UI.Hero;
-using Assets.Scripts.Common;
 using System.Collections.Generic;
 using System;
 using CALNEREN.Patterns;

@@ -15,8 +15,6 @@ using System.Collections;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using System.IO;
-using Protocol;
-using SanGuo.Core;
 using SanGuo.DB;
 using SanGuo.Protocol;
 using ProtoBuf;

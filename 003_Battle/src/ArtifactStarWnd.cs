@@ -186,7 +186,7 @@ public class ArtifactStarWnd : MonoBehaviour
                 iconPar1.gameObject.SetActive(true);
                 // Clicking the icon opens the source window for the clicked icon's item id.
                 UIEventListener.Get(go).onClick = go=> {
-                    Game.GetAudioManager().PlayUIAudio(AudioEffectType.Button_Click_Below);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.Button_Click_Below);
                     int id = go.GetComponent<UIIconManager>().tid;
                     ErrorCodeWnd.ItemAndHeroFragGet(id, 0);
                 };
@@ -430,7 +430,7 @@ public class ArtifactStarWnd : MonoBehaviour
     /// </summary>
     private void MSGUpgradeStar(GameObject go)
     {
-        Game.GetAudioManager().PlayUIAudio(AudioEffectType.Button_Lvup);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.Button_Lvup);
         PlayerBagProxy mPBProxy = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
         ArtifactStar artityStar = (DBStore.instance as DBStore).getArtifactStarbyTypeAndStar(mEquipBase.Artifact.StarId, (int)mEquipBase.ServerEquipInfo.dwStar + 1);
 
@@ -528,7 +528,7 @@ public class ArtifactStarWnd : MonoBehaviour
     /// </summary>
     private void MSGAutoUpgradeStar(GameObject go)
     {
-        Game.GetAudioManager().PlayUIAudio(AudioEffectType.Button_Lvup);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.Button_Lvup);
         PlayerBagProxy mPBProxy = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
         ArtifactStar artityStar = (DBStore.instance as DBStore).getArtifactStarbyTypeAndStar(mEquipBase.Artifact.StarId, (int)mEquipBase.ServerEquipInfo.dwStar + 1);
 
@@ -576,7 +576,7 @@ public class ArtifactStarWnd : MonoBehaviour
     /// </summary>
     private void SendAutoUpgradeStar()
     {
-        Game.GetAudioManager().PlayUIAudio(AudioEffectType.Button_Lvup);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.Button_Lvup);
         ArtifactProxy.SendReqEquipStar(new NGReqEquipStar
         {
             qwEquipId = mEquipBase.ServerEquipInfo.qwEquipId,

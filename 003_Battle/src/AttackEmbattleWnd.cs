@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using SanGuo.Protocol;
-using Newbie;
 
 public class AttackEmbattleWnd : BaseWnd
 {

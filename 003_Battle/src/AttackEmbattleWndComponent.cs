@@ -13,7 +13,6 @@ using System.Collections;
 using System.Collections.Generic;
 using SanGuo.Protocol;
 using SanGuo.DB;
-using Protocol;
 /// <summary>
 /// Slot index i (0 to 5) always refers to child Hero_{i+1}. Server and saved data carry 1-based
 /// positions (npos, pos, MainEmbattlePos), so they are reduced by one before indexing efp or the

@@ -4,10 +4,7 @@
  */
 using UnityEngine;
 
-using battle;
 using UnityEngine.SocialPlatforms;
-using UI;
-using Extend.LuaEngine;
 
 
 public class BattlePlayer : MonoBehaviour

@@ -3,8 +3,6 @@
  * writes its public fields directly.
  */
 using UnityEngine;
-using SanGuoDB;
-using Protocol;
 
 /// <summary>
 /// Every field, status included, is an unsigned uint.

@@ -4,7 +4,6 @@ using UnityEngine;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
 using SanGuo.Protocol;
-using SanGuo.Model;
 using System.IO;
 using SanGuo.DB; 
 /// <summary>

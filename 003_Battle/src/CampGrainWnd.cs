@@ -12,7 +12,6 @@ using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
 using SanGuo.Protocol;
 using UnityEngine;
-using MVCFramework;
 
 public class CampGrainWnd : BaseWnd
 {

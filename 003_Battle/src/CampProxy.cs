@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using CALNEREN.Interfaces;
 using SanGuo.DB;
-using SanGuo.Front;
-using SanGuo.Front.Battle.View;
 using SanGuo.Protocol;
 using UnityEngine;
 

@@ -138,7 +138,7 @@ public class ChangeIconWndComponent : MonoBehaviour
     /// </summary>
     private void OnClickWnd(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio(AudioConstant.UI_STANDARD_CLICK);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_STANDARD_CLICK);
         this.gameObject.SetActive(false);
     }
 

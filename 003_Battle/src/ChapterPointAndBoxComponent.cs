@@ -3,7 +3,6 @@
  * highlight sprite, and the box gets the reward window.
  */
 using UnityEngine;
-using PVEProxy;
 
 public class ChapterPointAndBoxComponent : MonoBehaviour {
 

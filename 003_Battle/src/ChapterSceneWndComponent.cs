@@ -10,7 +10,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using SanGuo.DB;
-using Protocol;
 using CALNEREN.Patterns;
 using SanGuo.Protocol;
 

@@ -11,9 +11,7 @@ using System.Collections;
 using SanGuo.DB;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
-using SanGuo.Proxy;
 using SanGuo.Protocol;
-using Shared;
 
 public class CoinBuyUseTipsWnd : BaseWnd {
     public static string NAME = "CoinBuyUseTipsWnd";

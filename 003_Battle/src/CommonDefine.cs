@@ -15,11 +15,9 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using SanGuo.DB;
-using BattleSerializer;
 using SanGuo.Protocol;
 using System.Text;
 using System.Linq;
-using Protocol;
 using CALNEREN.Patterns;
 /// <summary>
 ///设计来保存一些游戏通用的叫的变量

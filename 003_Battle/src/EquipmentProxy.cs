@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using SanGuo.Protocol;
-using SanGuo.DataBase;
 
 /// <summary>
 /// 装备代理\

@@ -1,7 +1,6 @@
 using UnityEngine;
 using CALNEREN.Patterns;
 using SanGuo.DB;
-using SanGuo.ResourceManager;
 using CALNEREN.Interfaces;
 
 public class ExpChangeBuyWnd : MonoBehaviour

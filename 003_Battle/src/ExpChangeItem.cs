@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using CALNEREN.Patterns;
 using SanGuo.DB;
-using SanGuo.ResourceManager;
 using CALNEREN.Interfaces;
 
 public class ExpChangeItem : MonoBehaviour

@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
 using SanGuo.DB;
-using SanGuo.Common;
 using CALNEREN.Patterns;
-using Protocol;
 using SanGuo.Protocol;
 using CALNEREN.Interfaces;
 

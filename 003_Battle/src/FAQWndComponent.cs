@@ -49,12 +49,12 @@ public class FAQWndComponent : MonoBehaviour
 	}
 	private void OnclickMemcenterBtn(GameObject obj)
 	{
-		Game.GetAudioManager().PlayUIAudio(AudioConstant.UI_STANDARD_CLICK);
+		Game.GetAudioManager().PlayUIAudio(AudioConst.UI_STANDARD_CLICK);
 		Game.GetSDKProxy().OpenCenter();
 	}
 	private void OnclickCuscenterBtn(GameObject obj)
 	{
-		Game.GetAudioManager().PlayUIAudio(AudioConstant.UI_STANDARD_CLICK);
+		Game.GetAudioManager().PlayUIAudio(AudioConst.UI_STANDARD_CLICK);
 		Game.GetSDKProxy().EnterFeedback();
 	}
     private void ContactCustomerService()

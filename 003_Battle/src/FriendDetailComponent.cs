@@ -9,7 +9,6 @@ using UnityEngine;
 using SanGuo.DB;
 using CALNEREN.Patterns;
 using SanGuo.Protocol;
-using IconLoaderManager;
 
 public class FriendDetailComponent : MonoBehaviour
 {

@@ -10,7 +10,6 @@ using UnityEngine;
 using SanGuo.DB;
 using SanGuo.Protocol;
 using CALNEREN.Patterns;
-using IconLoaderManager;
 
 
 public class FriendItem : MonoBehaviour

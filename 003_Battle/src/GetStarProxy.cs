@@ -10,7 +10,6 @@
  */
 using SanGuo.DB;
 using SanGuo.Protocol;
-using SanGuoDB;
 using System.Collections.Generic;
 using System.IO;
 using CALNEREN.Interfaces;

@@ -9,7 +9,6 @@
  */
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using Protocol;
 using SanGuo;
 using SanGuo.DB;
 using SanGuo.Protocol;

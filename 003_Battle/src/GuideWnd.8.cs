@@ -1,7 +1,6 @@
 using System.Runtime;
 
 using CALNEREN.Patterns;
-using AgentLocomotion;
 using SanGuo.DB;
 using UnityEngine;
 

@@ -7,13 +7,9 @@
  */
 using UnityEngine;
 using System.Collections.Generic;
-using CommonLib;
 using SanGuo.DB;
 using CALNEREN.Interfaces;
 using SanGuo.Protocol;
-using AssetAsync;
-using Resource;
-using CommonAtlas;
 using CALNEREN.Patterns;
 
 public class GuildBeastPreFight : MonoBehaviour {
@@ -103,13 +99,13 @@ public class GuildBeastPreFight : MonoBehaviour {
 
 	public void OnClickClose()
 	{
-		Game.GetAudioManager().PlayUIAudio((uint)AUDIO_SOUND_DEFINE.kButtonCancel);
+		Game.GetAudioManager().PlayUIAudio((uint)AudioConst.kButtonCancel);
 		gameObject.SetActive(false);
 	}
 
 	public void OnClickEmbattle()
 	{
-		Game.GetAudioManager().PlayUIAudio((uint)AUDIO_SOUND_DEFINE.kPanelPop);
+		Game.GetAudioManager().PlayUIAudio((uint)AudioConst.kPanelPop);
 
 		// The static embattle type is set before the window opens so the formation scene reads the
 		// main formation.

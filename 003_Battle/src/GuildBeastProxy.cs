@@ -8,7 +8,6 @@
  */
 using System;
 using CALNEREN.Interfaces;
-using Protocol;
 using System.IO;
 using SanGuo.Protocol;
 using System.Collections.Generic;

@@ -6,7 +6,6 @@
  */
 using UnityEngine;
 using System.Collections.Generic;
-using CommonLib;
 using SanGuo.DB;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
@@ -117,7 +116,7 @@ public class GuildBeastReward : MonoBehaviour {
 
 	void OnclickDropBox(GameObject go)
 	{
-		Game.GetAudioManager().PlayUIAudio((uint)AUDIO_SOUND_DEFINE.kPanelPop);
+		Game.GetAudioManager().PlayUIAudio((uint)AudioConst.kPanelPop);
 
 		// The index is the number after the first three characters of the box name, minus one, so
 		// a trailing 2 gives index 1.
@@ -167,7 +166,7 @@ public class GuildBeastReward : MonoBehaviour {
 
 	public void OnClickClose()
 	{
-		Game.GetAudioManager().PlayUIAudio((uint)AUDIO_SOUND_DEFINE.kButtonCancel);
+		Game.GetAudioManager().PlayUIAudio((uint)AudioConst.kButtonCancel);
 		gameObject.SetActive(false);
 	}
 }

@@ -4,7 +4,6 @@
  * that step.
  */
 using UnityEngine;
-using CommonLib;
 using SanGuo.DB;
 
 public class GuildConditionInstall : MonoBehaviour {

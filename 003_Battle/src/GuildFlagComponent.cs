@@ -8,11 +8,7 @@
  */
 using UnityEngine;
 using System.Collections.Generic;
-using CommonLib;
 using SanGuo.DB;
-using AssetAsync;
-using Resource;
-using CommonAtlas;
 
 public class GuildFlagComponent : MonoBehaviour {
 

@@ -7,11 +7,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using CALNEREN.Patterns;
 using SanGuo.DB;
-using AssetAsync;
-using Resource;
-using CommonAtlas;
 using CALNEREN.Interfaces;
-using CommonLib;
 
 public class GuildFlagCreateComponent : MonoBehaviour {
 
@@ -64,7 +60,7 @@ public class GuildFlagCreateComponent : MonoBehaviour {
 
     void OnClickSelect(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio((uint)AUDIO_SOUND_DEFINE.kSelectFormationLocation);
+        Game.GetAudioManager().PlayUIAudio((uint)AudioConst.kSelectFormationLocation);
 
         // A name that does not parse sets shapeSelect to 0.
         int.TryParse(obj.name, out shapeSelect);

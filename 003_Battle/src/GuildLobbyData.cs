@@ -6,7 +6,6 @@
  */
 using System;
 using System.Collections.Generic;
-using Protocol;
 using SanGuo.DB;
 using CALNEREN.Patterns;
 

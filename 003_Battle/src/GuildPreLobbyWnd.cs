@@ -10,8 +10,6 @@ using System.Collections;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using SanGuo.Protocol;
-using AssetAsync;
-using Resource;
 
 public class GuildPreLobbyWnd : BaseWnd
 {

@@ -10,8 +10,6 @@ using System.Collections.Generic;
 using System.Collections;
 using CALNEREN.Interfaces;
 using SanGuo.Protocol;
-using AssetAsync;
-using Resource;
 
 public class GuildPreWnd : BaseWnd
 {

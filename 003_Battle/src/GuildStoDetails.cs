@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using CALNEREN.Patterns;
-using Protocol;
 using SanGuo.DB;
 using UnityEngine;
 
@@ -42,7 +41,7 @@ public class GuildStoDetails : MonoBehaviour
         Item data = DBStore.instance.getItem( (int)id );
         ShowIcon( m_icon,(int)id ,IconType.ItemIcon ,(int)count );
         m_name.text = CommonDefine.NameColor( data.ItemColor,Game.GetLanguageByKey(data.ItemName));
-        if(data.ItemType == (int)ChuanqiPackType.HeroFragSect)
+        if(data.ItemType == (int)PlayerBagProxy.BagItemType.HERO_FRAG)
         {
             Hero hero = DBStore.instance.getHero((int)id);
             m_describe.text = String.Format("[b]"+Game.GetLanguageByKey("BagUIName00000018"),data.CombineCount,Game.GetLanguageByKey(data.ItemName));

@@ -1,6 +1,5 @@
 using UnityEngine;
 using SanGuo.DB;
-using SanGuo.UI.UIManagerSys;
 
 public class GuildStoItem : MonoBehaviour {
 

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
-using Protocol;
 using SanGuo.DB;
-using SanGuo.UI.UIManagerSys;
 using UnityEngine;
 
 public class GuildStorageWnd : BaseWnd

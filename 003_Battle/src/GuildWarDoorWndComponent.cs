@@ -4,7 +4,6 @@
  * the buttons, and m_resurgenceBtn is not bound there. Every handler, InitWnd and refresh have
  * empty bodies, so the panel does nothing beyond showing what the scene sets up.
  */
-using SanGuo.Common;
 using SanGuo.DB;
 using SanGuo.Protocol;
 using UnityEngine;

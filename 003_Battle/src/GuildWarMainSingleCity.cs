@@ -2,7 +2,6 @@
  * Shows one city entry: Init writes a fixed bold name, and Start binds the entry's own click to a
  * handler with an empty body.
  */
-using SanGuo.Common;
 using SanGuo.Protocol;
 using UnityEngine;
 

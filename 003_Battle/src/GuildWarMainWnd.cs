@@ -6,7 +6,6 @@
  */
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
-using SanGuo.Common;
 using SanGuo.DB;
 using SanGuo.Protocol;
 using UnityEngine;

@@ -10,16 +10,8 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Welrovo.Util;
 using SanGuo.DB;
-using SanGuo.Data;
-using San.Guo;
-using SanGuo.GameLogic;
-using Welrovo.Ngui;
-using Welrovo.RPC;
 using SanGuo.Protocol;
-using Welrovo.Game;
-using Welrovo.Task;
 using CALNEREN.Patterns;
 
 public class GuildWarMainWndComponent : MonoBehaviour

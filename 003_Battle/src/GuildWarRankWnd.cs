@@ -9,19 +9,10 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 
-using SanGuo.Data;
 using SanGuo.DB;
 using UnityEngine;
-using Welrovo.Util;
-using Welrovo.RPC;
 using SanGuo.Protocol;
 
-using Welrovo.Utils;
-using San.Guo;
-using SanGuo.GameLogic;
-using Welrovo.Ngui;
-using Welrovo.Game;
-using Welrovo.Task;
 
 public class GuildWarRankWnd : BaseWnd
 {

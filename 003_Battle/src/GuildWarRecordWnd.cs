@@ -1,9 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using DataSamples;
 using CALNEREN;
-using Protocol;
 
 /// <summary>
 /// 公会战记录界面

@@ -1,7 +1,6 @@
 using SanGuo.DB;
 using System.Collections.Generic;
 using UnityEngine;
-using Mogo.Util;
 
 public class HRSceneBagTipWndComponent : MonoBehaviour
 {

@@ -9,7 +9,6 @@
  */
 using UnityEngine;
 using System;
-using Protocol;
 using SanGuo.DB;
 using CALNEREN.Patterns;
 

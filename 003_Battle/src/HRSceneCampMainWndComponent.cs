@@ -12,17 +12,11 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using BattlePlayBack;
 using CALNEREN.Patterns;
 using UnityEngine;
 using CALNEREN.Interfaces;
-using SanGuo.Common;
 using SanGuo.DB;
-using SanGuo.Logic;
-using SanGuo.Misc;
-using SanGuo.Model;
 using SanGuo.Protocol;
-using SanGuo.Views;
 
 
 /// <summary>

@@ -327,7 +327,7 @@ public class HRSceneCampTurntableWndComponent :MonoBehaviour
             for (int i = 0; i < proxy.mNGReqActGetGiftitems.Count; i++)
             {
                 ErrorCodeWnd.ItemCoinCollectInfo mItemCoin = new ErrorCodeWnd.ItemCoinCollectInfo();
-                mItemCoin.tid = (int)proxy.mNGReqActGetGiftitems[i].id;
+                mItemCoin.tid = (uint)proxy.mNGReqActGetGiftitems[i].id;
                 mItemCoin.count = (int)proxy.mNGReqActGetGiftitems[i].count;
                 mItemCoin.type = 0;
                 mItemCoinCollect.collects.Add(mItemCoin);
@@ -337,7 +337,7 @@ public class HRSceneCampTurntableWndComponent :MonoBehaviour
         else if (proxy.mNGReqActGetGiftitems.Count == 1)//如果玩家转动的转盘上面的礼物只有一个
         {
             ErrorCodeWnd.ItemCoinCollectInfo mItemCoin = new ErrorCodeWnd.ItemCoinCollectInfo();
-            mItemCoin.tid = (int)proxy.mNGReqActGetGiftitems[0].id;
+            mItemCoin.tid = (uint)proxy.mNGReqActGetGiftitems[0].id;
             mItemCoin.type = 0;
             mItemCoin.pos = ComponentObjFly;
             mItemCoin.localScale = new Vector3(0.68f, 0.68f, 1f);

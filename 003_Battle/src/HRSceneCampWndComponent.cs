@@ -11,7 +11,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using SanGuo.Protocol;
-using SanGuo.Common;
 using SanGuo.DB;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;

@@ -6,7 +6,6 @@
  */
 using System;
 using UnityEngine;
-using SanGuo.Common;
 using CALNEREN.Patterns;
 
 public class HRSceneExplanationWndComponent : MonoBehaviour

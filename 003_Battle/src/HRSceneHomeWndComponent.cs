@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using DataTable;
 
-using SG2TRPG.Common;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
 using SanGuo.DB;

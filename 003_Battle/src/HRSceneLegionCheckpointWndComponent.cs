@@ -10,19 +10,15 @@
 using UnityEngine;
 using System;
 
-using SanGuo.Core.UI;
 using Game.UI;
 
-using SanGuo.Core;
 using SanGuo.DB;
 
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
 
-using Protocol;
 using SanGuo.Protocol;
 
-using GameData;
 
 public class HRSceneLegionCheckpointWndComponent : MonoBehaviour
 {

@@ -8,10 +8,8 @@
  */
 using UnityEngine;
 using SanGuo.DB;
-using BestHTTP.SocketIO;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
-using com.killer.log;
 using System.Collections.Generic;
 
 public class HRSceneRPGWndComponent : MonoBehaviour

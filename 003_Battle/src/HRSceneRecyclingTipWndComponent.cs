@@ -1,4 +1,3 @@
-using Game;
 using UnityEngine;
 using CALNEREN.Patterns;
 using System.Collections.Generic;

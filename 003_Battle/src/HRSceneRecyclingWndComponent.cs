@@ -2196,7 +2196,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         RecyclingProxy mRecyclingProxy = Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
         if (mRecyclingProxy != null)
         {
-            Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_YES);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_YES);
             mRecyclingProxy.SendRecyclingDatas(mListRecycling);
             mBigBlackBand.SetActive(true);
         }
@@ -2401,7 +2401,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
     /// </summary>
     void SendRecyclingWithTest()
     {
-        Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_CHOOSE);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
         SanGuo.DB.Shopitem mSanGuoBagMessage = new SanGuo.DB.Shopitem();
         mSanGuoBagMessage.ID = mListRecycling[SendRecyclingWithTestSign].ID;
         mSanGuoBagMessage.ShopID = mListRecycling[SendRecyclingWithTestSign].ShopID;
@@ -2434,7 +2434,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                 PackageWndComponent.buttonState = PackageWndComponent.ButtonState.ARTIFACT_ITEMS;
                 Game.GetUIManager().OpenWnd(PlayerBagWnd.NAME, true, true);
             }
-            Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.EUIAudioEvent_CloseWnd);//关闭音效
+            Game.GetAudioManager().PlayUIAudio(AudioConst.EUIAudioEvent_CloseWnd);//关闭音效
             Game.GetUIManager().CloseWnd(PlayerRecyclingWnd.NAME);
         }
         else if (clickBtn.name.Equals("BtnIcon"))//详细信息
@@ -2480,7 +2480,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                 }
                 if (mShopXML != null)
                 {
-                    Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_CHOOSE);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
                     mShopXML.OpenTipById(mId);
                 }
             }
@@ -2501,13 +2501,13 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                 {
                     if (mListRecycling[clickinde].PayValue.Count > 0)
                     {
-                        Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_PACKAGE_SORT);
+                        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_PACKAGE_SORT);
                         Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("ItemRecycle0000010"));//"主将不可炼化"
                         return;
                     }
                     else
                     {
-                        Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_CHOOSE);
+                        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
                         // A copy is selected rather than the list entry, so editing its Count
                         // leaves the held amount alone. Count starts at the full held amount and
                         // Show takes the next free slot.
@@ -2523,7 +2523,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                 }
                 else
                 {
-                    Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_PACKAGE_SORT);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_PACKAGE_SORT);
                     Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("ItemRecycle0000009"));//"一次性只能选择六个炼化道具"
                 }
             }
@@ -2531,7 +2531,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
             {
                 if (mListChooseRecycling.Count < 6)
                 {
-                    Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_CHOOSE);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
                     SanGuo.DB.Shopitem mSanGuoBagMessage = new SanGuo.DB.Shopitem();
                     mSanGuoBagMessage.ID = mListRecycling[clickinde].ID;
                     mSanGuoBagMessage.ShopID = mListRecycling[clickinde].ShopID;
@@ -2543,7 +2543,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                 }
                 else
                 {
-                    Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_PACKAGE_SORT);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_PACKAGE_SORT);
                     Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("ItemRecycle0000009"));//"一次性只能选择六个炼化道具"
                 }
             }
@@ -2551,7 +2551,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
             {
                 if (mListChooseRecycling1.Count < 6)
                 {
-                    Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_CHOOSE);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
                     SanGuo.DB.Shopitem mSanGuoBagMessage = new SanGuo.DB.Shopitem();
                     mSanGuoBagMessage.ID = mListRecycling[clickinde].ID;
                     mSanGuoBagMessage.ShopID = mListRecycling[clickinde].ShopID;
@@ -2563,21 +2563,21 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                 }
                 else
                 {
-                    Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_PACKAGE_SORT);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_PACKAGE_SORT);
                     Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("ItemRecycle0000009"));//"一次性只能选择六个炼化道具"
                 }
             }
         }
         else if (clickBtn.name.Equals("No"))
         {
-            Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.EUIAudioEvent_CloseWnd);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.EUIAudioEvent_CloseWnd);
             // The popup is hidden by moving it to y 5000 and shown by moving it to the origin,
             // rather than by deactivating it.
             mObjRecyclingFly.transform.localPosition = new Vector3(0f, 5000f, 0f);
         }
         else if (clickBtn.name.Equals("Yes"))
         {
-            Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_CHOOSE);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
             mObjRecyclingFly.transform.localPosition = new Vector3(0f, 5000f, 0f);
             if (RecyclingType == 2)
             {
@@ -2601,7 +2601,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         }
         else if (clickBtn.name.Equals("Add"))//加
         {
-            Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_CHOOSE);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
             if (RecyclingType == 2)
             {
                 // Increments, clamps to the held amount, updates the popup text, and lets addvo
@@ -2631,7 +2631,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         }
         else if (clickBtn.name.Equals("Add5"))//加5
         {
-            Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_CHOOSE);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
             if (RecyclingType == 2)
             {
                 int maxNum = ChooseUseNumMax;
@@ -2661,7 +2661,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         }
         else if (clickBtn.name.Equals("App"))//减
         {
-            Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_CHOOSE);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
             if (RecyclingType == 2)
             {
                 // Decrements with a floor of 0; pressing Yes at 0 then removes the selection.
@@ -2688,7 +2688,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         }
         else if (clickBtn.name.Equals("App5"))//减5
         {
-            Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_CHOOSE);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
             if (RecyclingType == 2)
             {
                 ChooseUseNum -= 5;
@@ -2716,7 +2716,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         }
         else if (clickBtn.name.Equals("BtnGotoShop"))//go to shop
         {
-            Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_CHOOSE);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
             Game.GetUIManager().OpenWnd(PlayerShopWnd.NAME, true, true);
             MallProxy mShopXML = Facade.Instance.RetrieveProxy(MallProxy.NAME) as MallProxy;
             if (mShopXML != null)
@@ -2730,7 +2730,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         }
         else if (clickBtn.name.Equals("BtnIconNoD"))//精华炼化
         {
-            Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_CHOOSE);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
             // On tab 1 the central icon acts only when something is selected. It resets
             // RecyclingProxy.mRecyclingGoodsList, sets the tips text and opens
             // PlayerRecyclingTIPWnd.
@@ -2764,7 +2764,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
             PublicFunction.GetComponentByLocalPath<UISprite>(this.gameObject, "PanelBg/WindegetBg/BtnType3/spr").color = new Color(1f, 1f, 1f);
             PublicFunction.GetComponentByLocalPath<UISprite>(this.gameObject, "PanelBg/WindegetBg/BtnType4/spr").color = new Color(1f, 1f, 1f);
             PublicFunction.GetComponentByLocalPath<UISprite>(clickBtn.gameObject, "spr").color = new Color(79f / 255f, 57f / 255f, 44f / 255f);
-            Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_CHOOSE);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
             RecyclingType = 1;
             BtnTypeCase.transform.localPosition = clickBtn.transform.localPosition;
             RecyclingProxy mRecyclingProxy = Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
@@ -2790,7 +2790,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
             PublicFunction.GetComponentByLocalPath<UISprite>(this.gameObject, "PanelBg/WindegetBg/BtnType3/spr").color = new Color(1f, 1f, 1f);
             PublicFunction.GetComponentByLocalPath<UISprite>(this.gameObject, "PanelBg/WindegetBg/BtnType4/spr").color = new Color(1f, 1f, 1f);
             PublicFunction.GetComponentByLocalPath<UISprite>(clickBtn.gameObject, "spr").color = new Color(79f / 255f, 57f / 255f, 44f / 255f);
-            Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_CHOOSE);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
             RecyclingType = 2;
             BtnTypeCase.transform.localPosition = clickBtn.transform.localPosition;
             RecyclingProxy mRecyclingProxy = Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
@@ -2846,7 +2846,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
             PublicFunction.GetComponentByLocalPath<UISprite>(this.gameObject, "PanelBg/WindegetBg/BtnType3/spr").color = new Color(1f, 1f, 1f);
             PublicFunction.GetComponentByLocalPath<UISprite>(this.gameObject, "PanelBg/WindegetBg/BtnType4/spr").color = new Color(1f, 1f, 1f);
             PublicFunction.GetComponentByLocalPath<UISprite>(clickBtn.gameObject, "spr").color = new Color(79f / 255f, 57f / 255f, 44f / 255f);
-            Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_CHOOSE);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
             RecyclingType = 3;
             BtnTypeCase.transform.localPosition = clickBtn.transform.localPosition;
             RecyclingProxy mRecyclingProxy = Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
@@ -2883,7 +2883,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
             PublicFunction.GetComponentByLocalPath<UISprite>(this.gameObject, "PanelBg/WindegetBg/BtnType3/spr").color = new Color(1f, 1f, 1f);
             PublicFunction.GetComponentByLocalPath<UISprite>(this.gameObject, "PanelBg/WindegetBg/BtnType4/spr").color = new Color(1f, 1f, 1f);
             PublicFunction.GetComponentByLocalPath<UISprite>(clickBtn.gameObject, "spr").color = new Color(79f / 255f, 57f / 255f, 44f / 255f);
-            Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_CHOOSE);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
             RecyclingType = 4;
             BtnTypeCase.transform.localPosition = clickBtn.transform.localPosition;
 
@@ -2943,11 +2943,11 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                     {
                         Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("ItemRecycle0000025"));//"主将与进阶英雄不可炼化"
 
-                        Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_PACKAGE_SORT);
+                        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_PACKAGE_SORT);
                     }
                     else
                     {
-                        Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_CHOOSE);
+                        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
                     }
                 }
                 else if (RecyclingType == 2)
@@ -2978,11 +2978,11 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                     }
                     if (mListChooseRecycling.Count <= 0)
                     {
-                        Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_PACKAGE_SORT);
+                        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_PACKAGE_SORT);
                     }
                     else
                     {
-                        Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_CHOOSE);
+                        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
                     }
                 }
                 else if (RecyclingType == 3)
@@ -3013,11 +3013,11 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                     }
                     if (mListChooseRecycling1.Count <= 0)
                     {
-                        Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_PACKAGE_SORT);
+                        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_PACKAGE_SORT);
                     }
                     else
                     {
-                        Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_CHOOSE);
+                        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
                     }
                 }
                 // The slots and cells are redrawn once after the whole fill, not after each
@@ -3044,12 +3044,12 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                         }
                     }
                     OpenSendSlcik();
-                    Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_YES);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_YES);
                 }
                 else
                 {
                     Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("ItemRecycle0000021"));
-                    Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_PACKAGE_SORT);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_PACKAGE_SORT);
                 }
             }
             else if (RecyclingType == 2)
@@ -3081,12 +3081,12 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                         mRecyclingProxy.SendGetDayRecyclingDatas(mListRecycling);
                         mBigBlackBand.SetActive(true);
                     }
-                    Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_YES);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_YES);
                 }
                 else
                 {
                     Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("ItemRecycle0000008"));//"没有选择溶解道具"
-                    Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_PACKAGE_SORT);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_PACKAGE_SORT);
                 }
             }
             else if (RecyclingType == 3)
@@ -3115,12 +3115,12 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                         mRecyclingProxy.SendGetDayRecyclingDatas(mListRecycling);
                         mBigBlackBand.SetActive(true);
                     }
-                    Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_YES);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_YES);
                 }
                 else
                 {
                     Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("ItemRecycle0000008"));//"没有选择溶解道具"
-                    Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_PACKAGE_SORT);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_PACKAGE_SORT);
                 }
 
             }
@@ -3132,7 +3132,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         {
             if (clickBtn.name.Equals("BtnGift" + i))//重置
             {
-                Game.GetAudioManager().PlayUIAudio(GameCommon.EUIAudioEvents.UI_CHOOSE);
+                Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
                 if (RecyclingType == 1)
                 {
                     if (clickBtn.GetComponent<UIButton>().tweenTarget.transform.GetChild(0).gameObject.activeSelf)

@@ -628,11 +628,11 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
                 {
                     mBuyText2.text = null;
                 }
-                if (mShopXml[(int)itd.unItemID].ItemType == (int)ShopType.ST_CARD)
+                if (mShopXml[(int)itd.unItemID].ItemType == (int)PlayerBagProxy.BagItemType.HERO_FRAG)
                 {
                     mBuyText3.text = string.Format("[b]" + Game.GetLanguageByKey("BagUIName00000018"), DBStore.instance.getItem((int)itd.unItemID).CombineCount, Game.GetLanguageByKey(DBStore.instance.getHero(DBStore.instance.getItem((int)itd.unItemID).CombineResult).NameID));
                 }
-                else if (mShopXml[(int)itd.unItemID].ItemType == (int)ShopType.ST_GEM_3)
+                else if (mShopXml[(int)itd.unItemID].ItemType == (int)PlayerBagProxy.BagItemType.GEM)
                 {
                     Gem gemItemInfo = DBStore.instance.getGem((int)itd.unItemID);
                     if (gemItemInfo != null)
@@ -641,7 +641,7 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
                         mBuyText3.text = string.Format(Game.GetLanguageByKey(mShopXml[(int)itd.unItemID].ItemDes), Game.GetLanguageByKey(gemItemInfo.Des, gemItemInfo.Effect.ToArray()));
                     }
                 }
-                else if (mShopXml[(int)itd.unItemID].ItemType == (int)ShopType.ST_TOOL_4)
+                else if (mShopXml[(int)itd.unItemID].ItemType == (int)PlayerBagProxy.BagItemType.HORSE_EQUIP)
                 {
                     MountsEquip EquipItemInfo = DBStore.instance.getMountsEquip((int)itd.unItemID);
                     if (EquipItemInfo != null)

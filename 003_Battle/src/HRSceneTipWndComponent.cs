@@ -2,12 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using SanGuo.DB;
-using ClientAndServerCommon;
 using CALNEREN.Patterns;
-using SanGuoProtocol;
-using Channel;
-using Game1;
-using Game1.Env;
 
 public class HRSceneTipWndComponent:MonoBehaviour {
 

@@ -14,8 +14,6 @@ using System;
 using CALNEREN.Patterns;
 using SanGuo.DB;
 using System.Security.Cryptography;
-using Address;
-using Protocols;
 
 /// <summary>
 /// VIP界面

@@ -528,7 +528,7 @@ public class HeroBaseInfo
                         switch (DBStore.instance.getItem(hs.GiftItemClient[i].id).ItemType)
                         {
                             //武将碎片
-                            case (int)PackType.HeroFragment:
+                            case (int)PlayerBagProxy.BagItemType.HERO_FRAG:
                                 if (pbp.heroFragmentItems.ContainsKey((uint)hs.GiftItemClient[i].id))
                                 {
                                     foreach (KeyValuePair<uint, PlayerBagProxy.HeroPackItem> kv in pbp.heroFragmentItems)

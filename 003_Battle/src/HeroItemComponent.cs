@@ -1,4 +1,3 @@
-using SanGuo.Data;
 using UnityEngine;
 using SanGuo.DB;
 using CALNEREN.Patterns;

@@ -17,8 +17,6 @@ using SanGuo.Protocol;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
 using SanGuo.DB;
-using SanGuo.BL.Config;
-using SanGuo.Sound;
 
 /// <summary>
 /// 

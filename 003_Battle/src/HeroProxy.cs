@@ -12,15 +12,9 @@ using System;
 using System.IO;
 using UnityEngine;
 using System.Collections.Generic;
-using SanGuo.Common;
 using CALNEREN.Interfaces;
 using SanGuo.Protocol;
 using SanGuo.DB;
-using BattleProtocol;
-using BattleSerializer;
-using SanGuo.Protocol.TFieldDataRes;
-using SanGuo.Protocol.TFieldDataReq;
-using SanGuo.Protocol.SCSProtocol;
 
 /// <summary>
 /// A NetProxy: it declares its message interests through ListMSGInterests and receives matching

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using SanGuoDB;
 using Battle;
-using Protocol;
 using SanGuo.DB;
 
 public class HeroSkillUI : MonoBehaviour

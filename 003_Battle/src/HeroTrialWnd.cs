@@ -102,7 +102,7 @@ public class HeroTrialWnd : BaseWnd
     
     private void OnCloseWnd(GameObject go)
     {
-        Game.GetAudioManager().PlayUIAudio(UI_AudioRes.BUTTON_CLOSE);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.BUTTON_CLOSE);
         Facade.SendNotification(MessageDefine.TopLoadingWndShow, new TopLoadingWnd.SceneLoadingFadeInEnd(FadeInSceneLoadingEnd));
     }
     protected override void OnClose()

@@ -97,7 +97,7 @@ public class HomeChallengeComp : MonoBehaviour
         {
             UIEventListener.Get(closeObj).onClick = (GameObject go) =>
             {
-                Game.GetAudioManager().PlayUIAudio(UI_AudioRes.BUTTON_CLOSE);
+                Game.GetAudioManager().PlayUIAudio(AudioConst.BUTTON_CLOSE);
                 Game.GetUIManager().CloseWnd(HomeChallengeWnd.NAME);
             };
         }
@@ -226,7 +226,7 @@ public class HomeChallengeComp : MonoBehaviour
         // 关闭按钮
         UIEventListener.Get(closeBgObj).onClick = (GameObject go) =>
         {
-            Game.GetAudioManager().PlayUIAudio(UI_AudioRes.BUTTON_CLOSE);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.BUTTON_CLOSE);
             Game.GetUIManager().CloseWnd(HomeChallengeWnd.NAME);
         };
 
@@ -234,14 +234,14 @@ public class HomeChallengeComp : MonoBehaviour
         {
             if (sweepChallenge != null)
             {
-                Game.GetAudioManager().PlayUIAudio(UI_AudioRes.BUTTON_CLICK_DEFAULT);
+                Game.GetAudioManager().PlayUIAudio(AudioConst.BUTTON_CLICK_DEFAULT);
                 rewardPanel.SetActive(true);
                 showChallenge(sweepChallenge);
             }
         };
         UIEventListener.Get(curUnLockBtn).onClick = (GameObject go) =>
         {
-            Game.GetAudioManager().PlayUIAudio(UI_AudioRes.BUTTON_CLICK_DEFAULT);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.BUTTON_CLICK_DEFAULT);
             rewardPanel.SetActive(true);
             showChallenge(curChallenge);
         };
@@ -250,7 +250,7 @@ public class HomeChallengeComp : MonoBehaviour
         {
             if (lock1Challenge != null)
             {
-                Game.GetAudioManager().PlayUIAudio(UI_AudioRes.BUTTON_CLICK_DEFAULT);
+                Game.GetAudioManager().PlayUIAudio(AudioConst.BUTTON_CLICK_DEFAULT);
                 rewardPanel.SetActive(true);
                 showChallenge(lock1Challenge);
             }
@@ -260,7 +260,7 @@ public class HomeChallengeComp : MonoBehaviour
         {
             if (curChallenge != null)
             {
-                Game.GetAudioManager().PlayUIAudio(UI_AudioRes.BUTTON_CLICK);
+                Game.GetAudioManager().PlayUIAudio(AudioConst.BUTTON_CLICK);
                 EmbattleSceneWnd.OpenEmbattleData emDatas = new EmbattleSceneWnd.OpenEmbattleData();
                 emDatas.embattleType = EmbattleProxy.EmbattleType.HomeBattleForm;
                 emDatas.value1 = curBattleID;
@@ -271,18 +271,18 @@ public class HomeChallengeComp : MonoBehaviour
         // 关闭副本奖励展示面板
         UIEventListener.Get(closeRewardBtn).onClick = (GameObject go) =>
         {
-            Game.GetAudioManager().PlayUIAudio(UI_AudioRes.BUTTON_CLOSE);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.BUTTON_CLOSE);
             rewardPanel.SetActive(false);
         };
         // 关闭副本奖励展示面板灰色部分
         UIEventListener.Get(closeRewardBgBtn).onClick = (GameObject go) =>
         {
-            Game.GetAudioManager().PlayUIAudio(UI_AudioRes.BUTTON_CLOSE);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.BUTTON_CLOSE);
             rewardPanel.SetActive(false);
         };
         UIEventListener.Get(getSweepRewardBtn).onClick = (GameObject go) =>
         {
-            Game.GetAudioManager().PlayUIAudio(UI_AudioRes.BUTTON_CLICK_DEFAULT);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.BUTTON_CLICK_DEFAULT);
 
             homeProxy.ReqFamilySweep();
         };
@@ -290,14 +290,14 @@ public class HomeChallengeComp : MonoBehaviour
         //掠夺
         UIEventListener.Get(rakedBtn).onClick = (GameObject go) =>
         {
-            Game.GetAudioManager().PlayUIAudio(UI_AudioRes.BUTTON_CLICK_DEFAULT);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.BUTTON_CLICK_DEFAULT);
             RefreshRaked(homeProxy); 
         };
         UIEventListener.Get(getRakedBtn.gameObject).onClick = (GameObject go) =>
         {
             if (isCanRaked)
             {
-                Game.GetAudioManager().PlayUIAudio(UI_AudioRes.BUTTON_CLICK_DEFAULT);
+                Game.GetAudioManager().PlayUIAudio(AudioConst.BUTTON_CLICK_DEFAULT);
                 homeProxy.ReqFamilyExtort();
                 isCanRaked = false;
                 StartCoroutine(Reset());
@@ -306,13 +306,13 @@ public class HomeChallengeComp : MonoBehaviour
 
         UIEventListener.Get(rakedCloseBtn).onClick = (GameObject go) =>
         {
-            Game.GetAudioManager().PlayUIAudio(UI_AudioRes.BUTTON_CLOSE);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.BUTTON_CLOSE);
             rakedPannel.SetActive(false);
         };
 
         UIEventListener.Get(rakedCloseBgBtn).onClick = (GameObject go) =>
         {
-            Game.GetAudioManager().PlayUIAudio(UI_AudioRes.BUTTON_CLOSE);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.BUTTON_CLOSE);
             rakedPannel.SetActive(false);
         };
     }
@@ -554,7 +554,7 @@ public class HomeChallengeComp : MonoBehaviour
             VIPProxy vip = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
             if (vip != null)
             {
-                Game.GetAudioManager().PlayUIAudio(UI_AudioRes.BUTTON_CLICK_DEFAULT);
+                Game.GetAudioManager().PlayUIAudio(AudioConst.BUTTON_CLICK_DEFAULT);
                 vip.OpenTipById(goodsID);
             }
         }

@@ -2,8 +2,6 @@ using UnityEngine;
 using System;
 using CALNEREN.Patterns;
 using System.Collections.Generic;
-using Protocol;
-using Protocol.Code.Home;
 using SanGuo.DB;
 
 public class HomeCommissionedHero : MonoBehaviour {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
-using Protocol.Code.Home;
 
 public class HomeCommissionedWnd : BaseWnd
 {

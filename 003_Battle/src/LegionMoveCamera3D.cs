@@ -10,7 +10,6 @@
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
 using SanGuo.DB;
-using BattleSerializer;
 using System;
 using Battle;
 using UnityEngine;

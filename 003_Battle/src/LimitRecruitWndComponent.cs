@@ -14,7 +14,6 @@ using System.Collections.Generic;
 using System;
 using System.Linq;
 
-using SanGuo.Modules.DataContract;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
 using SanGuo.DB;

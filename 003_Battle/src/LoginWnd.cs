@@ -5,8 +5,6 @@ using UnityEngine;
 using CALNEREN.Patterns;
 using SanGuo.Protocol;
 using ProtoBuf;
-using BattleSerializer;
-using DBMap;
 using ProtoBuf.Meta;
 
 public class LoginWnd : BaseWnd

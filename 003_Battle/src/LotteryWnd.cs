@@ -10,8 +10,6 @@ using System.Collections;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using Holoville.HOTween;
-using SanGuo.Core.Artifact;
 using SanGuo.DB;
 using SanGuo.Protocol;
 using UnityEngine;

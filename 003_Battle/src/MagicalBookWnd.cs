@@ -6,7 +6,6 @@
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using SanGuo.Core.Artifact;
 using SanGuo.DB;
 using SanGuo.Protocol;
 

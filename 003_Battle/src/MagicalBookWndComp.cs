@@ -10,7 +10,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using SanGuo.DB;
-using Protocol;
 using SanGuo;
 using CALNEREN.Patterns;
 using System;
@@ -150,7 +149,7 @@ public class MagicalBookWndComp : MonoBehaviour {
 	
 	public void OnClickPackItem( GameObject obj ) 
 	{
-        Game.GetAudioManager().PlayUIAudio((int)AUDIO_UI.UI_OPENING);
+        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_OPENING);
         GuildStoItem item = obj.GetComponent<GuildStoItem>();
         if (item != null)
         {

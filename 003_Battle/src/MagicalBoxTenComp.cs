@@ -1,10 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
 using CALNEREN.Patterns;
-using SanGuo.Core;
 using SanGuo.Protocol;
 using UnityEngine;
-using AssemblyCSharp;
 using System;
 
 /*
@@ -190,7 +188,7 @@ public class MagicalBoxTenComp : MonoBehaviour
     #region 点击监听
     void onClickAgain(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio(Audio.SFX_UI_button_click);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.SFX_UI_button_click);
         if (magicalBoxComp.sendNews)
         {
             return;
@@ -211,7 +209,7 @@ public class MagicalBoxTenComp : MonoBehaviour
         if (isNomal)
         {
 			if(magicalBoxComp.recruitProxy.SilverTotal < 10) {
-				Game.GetAudioManager().PlayUIAudio(Audio.SFX_UI_button_null);
+				Game.GetAudioManager().PlayUIAudio(AudioConst.SFX_UI_button_null);
 				Facade.Instance.SendNotification(NotificationName.DIALOG_NEW, Game.GetLanguageByKey("Artifact00112"));
 			}
 		    else if (playerProxy.silver >= magicalBoxComp.tenUseN)
@@ -222,7 +220,7 @@ public class MagicalBoxTenComp : MonoBehaviour
 		    }
 		    else
 		    {
-		        Game.GetAudioManager().PlayUIAudio(Audio.SFX_UI_button_null);
+		        Game.GetAudioManager().PlayUIAudio(AudioConst.SFX_UI_button_null);
 		       
 				ErrorCodeWnd.OpenSecondaryConfirmation(Game.GetLanguageByKey("Artifact00113"),magicalBoxComp.HandleTwoSureNomal,null);
 		    }
@@ -245,7 +243,7 @@ public class MagicalBoxTenComp : MonoBehaviour
             }
             else
             {
-				Game.GetAudioManager().PlayUIAudio(Audio.SFX_UI_button_null);
+				Game.GetAudioManager().PlayUIAudio(AudioConst.SFX_UI_button_null);
 				magicalBoxComp.HandleTwoSure(magicalBoxComp.tenUseR);
             }            
         }
@@ -255,7 +253,7 @@ public class MagicalBoxTenComp : MonoBehaviour
 
     void onClickReturn(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio(Audio.SFX_UI_button_click);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.SFX_UI_button_click);
         StartCoroutine(ShowItem(false, true));
         HeroRecruitProxy.SendReqMagicalBoxInfo();
         magicalBoxComp.magicalSceneComp.HideBox(5);

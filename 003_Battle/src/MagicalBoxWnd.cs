@@ -9,10 +9,7 @@
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using SanGuo.Core.Artifact;
 using UnityEngine;
-using LoadingUI;
-using SanGuo.Core.Campaign;
 
 public class MagicalBoxWnd : BaseWnd
 {

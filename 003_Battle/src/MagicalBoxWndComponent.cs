@@ -9,8 +9,6 @@
  */
 using System.Collections;
 using System.Collections.Generic;
-using SanGuo.Common;
-using SanGuo.Common.Base;
 using SanGuo.DB;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
@@ -575,7 +573,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
     //商城
     void onClickShop(GameObject go)
     {
-        Game.GetAudioManager().PlayUIAudio((int)UIAudioType.UAT_NORMAL_CLICK);
+        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UAT_NORMAL_CLICK);
         Game.GetUIManager().OpenWnd(PlayerShopActivityWnd.NAME, true, true, null, EUILayer.MaxLayer);
 
         // The shop is set to the magic box tab and fresh shop data is requested; isRecvData is
@@ -591,13 +589,13 @@ public class MagicalBoxWndComponent : MonoBehaviour
 
     void onClickBag(GameObject go)
     {
-        Game.GetAudioManager().PlayUIAudio((int)UIAudioType.UAT_NORMAL_CLICK);
+        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UAT_NORMAL_CLICK);
         Game.GetUIManager().OpenWnd(MagicalBookWnd.NAME, true, true, null, EUILayer.MaxLayer);
     }
 
     void onClickCombine(GameObject go)
     {
-        Game.GetAudioManager().PlayUIAudio((int)UIAudioType.UAT_NORMAL_CLICK);
+        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UAT_NORMAL_CLICK);
         // The bag window opens on the artifact item tab; this static state must be set before
         // OpenWnd.
         PackageWndComponent.buttonState = PackageWndComponent.ButtonState.ARTIFACT_ITEMS;
@@ -622,7 +620,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
     //免费招募单抽英雄
     void OnClickNomalOne(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio((int)UIAudioType.UAT_NORMAL_CLICK);
+        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UAT_NORMAL_CLICK);
         // Refused while a request is pending or when fewer than 1 free artifact slot remains.
         if (sendNews || IsBagFull(1))
         {
@@ -633,7 +631,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
         // HandleTwoSureNomal.
         if (recruitProxy.SilverTotal < 1)
         {
-            Game.GetAudioManager().PlayUIAudio((int)UIAudioType.UAT_ERROR_WARNNING);
+            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UAT_ERROR_WARNNING);
             Facade.Instance.SendNotification((int)ViewID.ID_WND_GENERAL_BUTTON_WND, Game.GetLanguageByKey("Artifact00112"));
             return;
         }
@@ -646,7 +644,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
         }
         else
         {
-            Game.GetAudioManager().PlayUIAudio((int)UIAudioType.UAT_ERROR_WARNNING);
+            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UAT_ERROR_WARNNING);
             ErrorCodeWnd.OpenSecondaryConfirmation(Game.GetLanguageByKey("Artifact00113"), HandleTwoSureNomal);
         }
     }
@@ -654,7 +652,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
     //免费招募十连奖英雄
     void OnClickNomalTen(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio((int)UIAudioType.UAT_NORMAL_CLICK);
+        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UAT_NORMAL_CLICK);
         if (sendNews || IsBagFull(10))
         {
             return;
@@ -665,7 +663,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
         System.GC.Collect();
         if (recruitProxy.SilverTotal < 10)
         {
-            Game.GetAudioManager().PlayUIAudio((int)UIAudioType.UAT_ERROR_WARNNING);
+            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UAT_ERROR_WARNNING);
             Facade.Instance.SendNotification((int)ViewID.ID_WND_GENERAL_BUTTON_WND, Game.GetLanguageByKey("Artifact00112"));
             return;
         }
@@ -677,7 +675,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
         }
         else
         {
-            Game.GetAudioManager().PlayUIAudio((int)UIAudioType.UAT_ERROR_WARNNING);
+            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UAT_ERROR_WARNNING);
             ErrorCodeWnd.OpenSecondaryConfirmation(Game.GetLanguageByKey("Artifact00113"), HandleTwoSureNomal);
         }
     }
@@ -685,7 +683,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
     //钻石招募单抽英雄
     void OnClickRareOne(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio((int)UIAudioType.UAT_NORMAL_CLICK);
+        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UAT_NORMAL_CLICK);
         if (sendNews || IsBagFull(1))
         {
             return;
@@ -719,7 +717,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
                 }
                 else
                 {
-                    Game.GetAudioManager().PlayUIAudio((int)UIAudioType.UAT_ERROR_WARNNING);
+                    Game.GetAudioManager().PlayUIAudio((int)AudioConst.UAT_ERROR_WARNNING);
                     HandleTwoSure(oneUseR);
                 }
 
@@ -735,7 +733,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
     //钻石招募十连奖英雄
     public void OnClickRareTen(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio((int)UIAudioType.UAT_NORMAL_CLICK);
+        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UAT_NORMAL_CLICK);
         if (sendNews || IsBagFull(10))
         {
             return;
@@ -764,7 +762,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
             }
             else
             {
-                Game.GetAudioManager().PlayUIAudio((int)UIAudioType.UAT_ERROR_WARNNING);
+                Game.GetAudioManager().PlayUIAudio((int)AudioConst.UAT_ERROR_WARNNING);
                 HandleTwoSure(tenUseR);
             }
         }

@@ -38,7 +38,7 @@ public class MailAwardItem : MonoBehaviour
 						if (gobj.name == "IconPrefab(Clone)") {
 							//在item_icon里 tag入口的item才有null
 							if (dbItem != null) {
-									if (dbItem.ItemType == (int)ItemType.DEBRIS) {
+									if (dbItem.ItemType == (int)PlayerBagProxy.BagItemType.HERO_FRAG) {
 										objIcon = Game.GetResourceManager().GetIconByKey (gobj, itemData.clientInfo.ItemID, IconType.HeroDebrisIcon, 8, IconSize.Fine);
 								
 									} else {
@@ -56,7 +56,7 @@ public class MailAwardItem : MonoBehaviour
 				}
 				if (!isHasIcon) {
 						if (dbItem != null) {
-							if (dbItem.ItemType == (int)ItemType.DEBRIS) {
+							if (dbItem.ItemType == (int)PlayerBagProxy.BagItemType.HERO_FRAG) {
 								// A null parent asks for a fresh icon object, which is placed
 								// below.
 								objIcon = Game.GetResourceManager ().GetIconByKey (null, itemData.clientInfo.ItemID, IconType.HeroDebrisIcon, 8, IconSize.Fine);

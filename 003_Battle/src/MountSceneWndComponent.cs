@@ -192,7 +192,7 @@ public class MountSceneWndComponent : MonoBehaviour {
 		PlayerBagProxy bag = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
         foreach (var pair in bag.packItems)
         {
-            if (pair.Value.clientInfo.ItemType == (int)ItemType.EquipMentType)
+            if (pair.Value.clientInfo.ItemType == (int)PlayerBagProxy.BagItemType.HORSE_EQUIP)
             {
                
                 // The loop keeps scanning after a match, so every item in the bag is checked on

@@ -3,13 +3,8 @@
 //******************************************************************************
 using UnityEngine;
 using System;
-using Module.Log;
-using Module.UI.Raw;
-using Prefab.UI.Mount;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using SanGuo.Model;
-using SanGuo.Common;
 public class MountUpgradeWnd : BaseWnd {
 	static public string Name = "MountUpgradeWnd";
 

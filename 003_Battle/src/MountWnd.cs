@@ -5,13 +5,8 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Module.Log;
-using Module.UI.Raw;
-using Prefab.UI.Mount;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using SanGuo.Model;
-using SanGuo.Common;
 using SanGuo.DB;
 
 public class MountWnd : BaseWnd 

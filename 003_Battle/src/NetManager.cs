@@ -8,8 +8,6 @@ using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using SanGuo.Protocol;
 using CALNEREN.Patterns;
-using Protocol;
-using BattleProtocol;
 
 public class NetManager : MonoBehaviour
 {

@@ -1,11 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
-using SanGuo.Core;
 using SanGuo.DB;
-using SanGuo.UI;
-using SanGuo.Interface.Util;
 using CALNEREN.Interfaces;
-using SanGuo.Interface;
 using PMVC = CALNEREN.Patterns;
 using Protocol = SanGuo.Protocol;
 

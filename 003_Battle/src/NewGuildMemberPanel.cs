@@ -1,9 +1,6 @@
 using UnityEngine;
-using SanGuo.UI;
-using SanGuo.Core;
 using SanGuo.DB;
 using CALNEREN.Interfaces;
-using SanGuo.Interface;
 using PMVC = CALNEREN.Patterns;
 
 /// <summary>

@@ -13,9 +13,7 @@ using CALNEREN.Patterns;
 using System.Collections.Generic;
 using SanGuo;
 using SanGuo.DB;
-using SanGuo.Data;
 using SanGuo.Protocol;
-using SanGuo.Data.Spine;
 
 public class NewGuildPreLobbyComponent : MonoBehaviour
 {
@@ -546,7 +544,7 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
 	//军团仓库
 	void MSGLeagueStorage(GameObject go)
 	{
-		Game.GetAudioManager().PlayUIAudio(SoundConst.SOUND_DIALOG_OPEN);
+		Game.GetAudioManager().PlayUIAudio(AudioConst.SOUND_DIALOG_OPEN);
 		PlayerProxy proxy = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
 		// The player's level is checked against guild base row 68 first, then the guild's level
 		// against row 87; each failure shows an error that includes the required value and stops.
@@ -582,7 +580,7 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
 			Facade.Instance.SendNotification(NotificationList.USER_ERROR_CODE, Game.GetLanguageByKey("GuildBattleDes00005", DBStore.instance.getGuildBase(87).Value));
 			return;
 		}
-        Game.GetAudioManager().PlayUIAudio(SoundConst.SOUND_GUILD_WAR);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.SOUND_GUILD_WAR);
         LeagueFightProxy.SendReqSelfInfo();
     }
 
@@ -590,14 +588,14 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
 	//军团说明
 	void GuildDexplain(GameObject go)
 	{
-		Game.GetAudioManager().PlayUIAudio(SoundConst.SOUND_DIALOG_OPEN);
+		Game.GetAudioManager().PlayUIAudio(AudioConst.SOUND_DIALOG_OPEN);
 		Game.GetUIManager().OpenWnd(CampInstructionWnd.NAME, false,true,CampSys.Guild,EUILayer.MaxLayer);
 	}
 
 	//关闭
 	void MSGClose(GameObject go)
 	{
-        Game.GetAudioManager().PlayUIAudio(SoundConst.SOUND_DIALOG_CLOSE);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.SOUND_DIALOG_CLOSE);
 		Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
 	}
 
@@ -606,14 +604,14 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
 	//退出
 	void MSGGuildExit(GameObject go)
 	{
-        Game.GetAudioManager().PlayUIAudio(SoundConst.SOUND_GUILD_WAR);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.SOUND_GUILD_WAR);
         // A colonel may leave only when they are the last member; otherwise an error sound and
         // message are shown instead of the confirmation.
         if (mdata.colonel)
         {
             if (mdata.serverInfo.memberCount > 1)
             {
-                Game.GetAudioManager().PlayUIAudio(SoundConst.SOUND_DIALOG_ERROR);
+                Game.GetAudioManager().PlayUIAudio(AudioConst.SOUND_DIALOG_ERROR);
                 Facade.Instance.SendNotification(NotificationList.USER_ERROR_CODE, Game.GetLanguageByKey("GuildHallUI0054"));
             }
             else
@@ -628,7 +626,7 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
         }
         else
         {
-            Game.GetAudioManager().PlayUIAudio(SoundConst.SOUND_DIALOG_OPEN);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.SOUND_DIALOG_OPEN);
             var guildProxy = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
             ErrorCodeWnd.OpenSecondaryConfirmation(Game.GetLanguageByKey("GuildHallUI0022"), SendExit);
         }
@@ -647,7 +645,7 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
 	//日志
 	void MSGGuildLog(GameObject go)
 	{
-        Game.GetAudioManager().PlayUIAudio(SoundConst.SOUND_DIALOG_OPEN);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.SOUND_DIALOG_OPEN);
 		GuildProxy guildProxy = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
 		guildProxy.SendReqLeagueLogList();
 	}
@@ -655,7 +653,7 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
 	//成员管理
 	void MSGGuildMemberManage(GameObject go)
 	{
-		Game.GetAudioManager().PlayUIAudio(SoundConst.SOUND_DIALOG_OPEN);
+		Game.GetAudioManager().PlayUIAudio(AudioConst.SOUND_DIALOG_OPEN);
         memberManage.gameObject.SetActive(true);
         mainWnd.SetActive(false);
 
@@ -688,7 +686,7 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
 	//公会设置
 	void MSGGuildSetting(GameObject go)
 	{
-		Game.GetAudioManager().PlayUIAudio(SoundConst.SOUND_DIALOG_OPEN);
+		Game.GetAudioManager().PlayUIAudio(AudioConst.SOUND_DIALOG_OPEN);
 		// Reuses the cached mdata without a new request, so the settings window shows the last
 		// lobby reply.
 		ServerGuildSetting(mdata);
@@ -710,7 +708,7 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
             Facade.Instance.SendNotification(NotificationList.USER_ERROR_CODE, Game.GetLanguageByKey("SystemLockCode1000001", DBStore.instance.getGuildBase(52).Value, Game.GetLanguageByKey("GuildHallUI0032")));
             return;
         }
-        Game.GetAudioManager().PlayUIAudio(SoundConst.SOUND_DIALOG_OPEN);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.SOUND_DIALOG_OPEN);
         Game.GetUIManager().OpenWnd(PlayerLegionCheckpointWnd.NAME, true, true, null, EUILayer.MaxLayer);
     }
 
@@ -726,7 +724,7 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
             return;
         }
 
-        Game.GetAudioManager().PlayUIAudio(SoundConst.SOUND_DIALOG_OPEN);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.SOUND_DIALOG_OPEN);
         donateWnd.gameObject.SetActive(true);
         mainWnd.SetActive(false);
 
@@ -737,7 +735,7 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
 
     void MSGGuildShop(GameObject go)
     {
-        Game.GetAudioManager().PlayUIAudio(SoundConst.SOUND_DIALOG_OPEN);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.SOUND_DIALOG_OPEN);
 		Game.GetUIManager().OpenWnd(PlayerShopWnd.NAME, true,true,null,EUILayer.MaxLayer);
 		MallProxy mProxy = Facade.Instance.RetrieveProxy(MallProxy.NAME) as MallProxy;
 		if (mProxy != null)

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using CALNEREN.Patterns;
-using Protocol;
 using SanGuo.DB;
 using SanGuo.Protocol;
 using UnityEngine;

@@ -11,9 +11,7 @@ using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
 using System.Collections.Generic;
 
-using SanGuoDB.Core;
 using SanGuo.Protocol;
-using GameHotKey;
 public class PVESceneWnd : BaseWnd
 {
     private PVEProxy proxy;

@@ -5,7 +5,6 @@
  * the proxy first, or showing and refreshing do nothing.
  */
 using UnityEngine;
-using Protocol;
 using CALNEREN.Patterns;
 using SanGuo.DB;
 using SanGuo.Protocol;

@@ -12,7 +12,6 @@ using System.Collections;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using Skill;
 using UnityEngine;
 using SanGuo.DB;
 
@@ -555,7 +554,7 @@ public class PVEUIResultWndComponent : MonoBehaviour
         canClickBtn = false;
         if (obj != null)
         {
-            Game.GetAudioManager().PlayUIAudio(AudioID.Audio_UI_1001);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.Audio_UI_1001);
 
         }
         PVEProxy pveProxy = Facade.Instance.RetrieveProxy(PVEProxy.NAME) as PVEProxy;
@@ -580,7 +579,7 @@ public class PVEUIResultWndComponent : MonoBehaviour
             {
                 ErrorCodeWnd.OpenSecondaryConfirmation(Game.GetLanguageByKey("LeagueMovedOut"), delegate ()
                 {
-                    Game.GetAudioManager().PlayUIAudio(AudioID.Audio_UI_1001);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.Audio_UI_1001);
                     _toNextCoustom();
                 }, false);
             }
@@ -619,7 +618,7 @@ public class PVEUIResultWndComponent : MonoBehaviour
         if (!canClickBtn)
             return;
         canClickBtn = false;
-        Game.GetAudioManager().PlayUIAudio(AudioID.Audio_UI_1001);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.Audio_UI_1001);
         if (Battle.BattleDataTable.Instance.replayDelegate != null)
         {
             Game.GetUIManager().CloseWnd(PVEResultWnd.NAME);
@@ -689,7 +688,7 @@ public class PVEUIResultWndComponent : MonoBehaviour
         if (!canClickBtn)
             return;
         canClickBtn = false;
-        Game.GetAudioManager().PlayUIAudio(AudioID.Audio_UI_1001);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.Audio_UI_1001);
         if (Battle.BattleDataTable.Instance.destoryDelegate != null)
         {
             Battle.BattleDataTable.Instance.destoryDelegate();
@@ -955,8 +954,8 @@ public class PVEUIResultWndComponent : MonoBehaviour
                                 winLoseTitleObj = UnityEngine.Object.Instantiate(obj) as GameObject;
                                 winLoseTitleObj.SetActive(true);                              
                                 winLoseTitleObj.GetComponent<BattleResultLoseComponent>().Show(new BattleResultLoseComponent.ShowAnimEndCallBack(this.AnimEnd));
-                                Game.GetAudioManager().PlayUIAudio(AudioID.Audio_UI_1011);
-                                Game.GetAudioManager().PlayUIAudio(AudioID.Audio_UI_700006);
+                                Game.GetAudioManager().PlayUIAudio(AudioConst.Audio_UI_1011);
+                                Game.GetAudioManager().PlayUIAudio(AudioConst.Audio_UI_700006);
                             }
 
                         }, null);
@@ -971,8 +970,8 @@ public class PVEUIResultWndComponent : MonoBehaviour
                              winLoseTitleObj = UnityEngine.Object.Instantiate(obj) as GameObject;
                              winLoseTitleObj.SetActive(true);                           
                              winLoseTitleObj.GetComponent<BattleResultWinComponent>().Show(mBattleResultInfo.star, false, new BattleResultWinComponent.ShowAnimEndCallBack(this.AnimEnd));
-                             Game.GetAudioManager().PlayUIAudio(AudioID.Audio_UI_1009);
-                             Game.GetAudioManager().PlayUIAudio(AudioID.Audio_UI_700003);
+                             Game.GetAudioManager().PlayUIAudio(AudioConst.Audio_UI_1009);
+                             Game.GetAudioManager().PlayUIAudio(AudioConst.Audio_UI_700003);
                          }
                      }, null);
                     }
@@ -1010,8 +1009,8 @@ public class PVEUIResultWndComponent : MonoBehaviour
             winLoseTitleObj = UnityEngine.Object.Instantiate(obj) as GameObject;
             winLoseTitleObj.SetActive(true);
             winLoseTitleObj.GetComponent<BattleResultLoseComponent>().Show(new BattleResultLoseComponent.ShowAnimEndCallBack(this.AnimEnd));
-            Game.GetAudioManager().PlayUIAudio(AudioID.Audio_UI_1011);
-            Game.GetAudioManager().PlayUIAudio(AudioID.Audio_UI_700006);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.Audio_UI_1011);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.Audio_UI_700006);
         }
     }
 
@@ -1332,7 +1331,7 @@ public class PVEUIResultWndComponent : MonoBehaviour
             VIPProxy vipProxy = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
             if (vipProxy != null)
             {
-                Game.GetAudioManager().PlayUIAudio(AudioID.Audio_UI_1001);
+                Game.GetAudioManager().PlayUIAudio(AudioConst.Audio_UI_1001);
                 vipProxy.OpenTipById(id);
             }
         }

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Text;
 using SanGuo.Protocol;
-using Common.Tween;
 using SanGuo.DB;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;

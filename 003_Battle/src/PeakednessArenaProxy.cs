@@ -13,7 +13,6 @@ using System;
 using System.IO;
 using System.Collections;
 using System.Collections.Generic;
-using DataTable;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
 using SanGuo.Protocol;

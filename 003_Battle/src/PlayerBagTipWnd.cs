@@ -4,7 +4,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using SanGuo.DB;
-using MogoEngine.RPC;
 using SanGuo.Protocol;
 
 public class PlayerBagTipWnd : BaseWnd

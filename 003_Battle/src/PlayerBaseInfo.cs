@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Library.Entities;
 using SanGuo.Protocol;
 using SanGuo.DB;
 

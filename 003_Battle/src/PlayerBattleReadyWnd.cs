@@ -3,16 +3,11 @@
  * everything to BaseWnd and caches the screen's component each time the window opens.
  */
 using System.Collections.Generic;
-using HighlightingSystem;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using SanGuo.Core;
 using UnityEngine;
 using System.Collections;
 using SanGuo.Protocol;
-using SanGuo.ClientProtocol;
-using SanGuo.Log;
-using SanGuo.Resource;
 
 
 /// <summary>

@@ -4,15 +4,11 @@
  * InitData on those two notifications.
  */
 using System.Collections.Generic;
-using HighlightingSystem;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using SanGuo.Core;
 using UnityEngine;
 using System.Collections;
 using SanGuo.Protocol;
-using SanGuo.Log;
-using SanGuo.Resource;
 
 /// <summary>
 /// 黑名单界面中介者

@@ -7,16 +7,11 @@
  * the component is null, which happens before the first open.
  */
 using System.Collections.Generic;
-using HighlightingSystem;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using SanGuo.Core;
 using UnityEngine;
 using System.Collections;
 using SanGuo.Protocol;
-using SanGuo.ClientProtocol;
-using SanGuo.Log;
-using SanGuo.Resource;
 
 
 public class PlayerBreakoutWnd : BaseWnd

@@ -2,10 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using CALNEREN.Interfaces;
-using SanGuo.Core;
 using SanGuo.Protocol;
 using SanGuo.DB;
-using Holoville.HOTween;
 using UnityEngine.SceneManagement;
 using CALNEREN.Patterns;
 

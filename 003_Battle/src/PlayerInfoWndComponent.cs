@@ -160,7 +160,7 @@ public class PlayerInfoWndComponent : MonoBehaviour
 
     void OnclickPlayerInfoBtn(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio(AudioConstant.UI_STANDARD_CLICK);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_STANDARD_CLICK);
         SelectedplayerInfoBtnShow();
 		// The settings panel's OnClose is called whenever the profile or help tab is chosen.
 		setWnd.GetComponent<AudioSetWndComponent>().OnClose();
@@ -168,7 +168,7 @@ public class PlayerInfoWndComponent : MonoBehaviour
 	
 	void OnclickFAQBtn(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio(AudioConstant.UI_STANDARD_CLICK);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_STANDARD_CLICK);
         SelectedFAQBtnShow();
         FAQWnd.GetComponent<FAQWndComponent>().init();
 		setWnd.GetComponent<AudioSetWndComponent>().OnClose();
@@ -176,7 +176,7 @@ public class PlayerInfoWndComponent : MonoBehaviour
 
     void OnclickSystemSettingBtn(GameObject go)
     {
-        Game.GetAudioManager().PlayUIAudio(AudioConstant.UI_STANDARD_CLICK);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_STANDARD_CLICK);
         PlayerProxy proxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         // Requests the push list from the player proxy each time the settings tab is opened,
         // before the panel is shown.
@@ -186,7 +186,7 @@ public class PlayerInfoWndComponent : MonoBehaviour
 
     void OnclickCloseBtn(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio(AudioConstant.UI_CLOSE_CLCIK);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CLOSE_CLCIK);
 		// After closing, the world NPC's model is set from playerPicID. If neither table has that
 		// ID, or there is no CameraWay, only a warning is logged.
 		Game.GetUIManager().CloseWnd(PlayerInfoWnd.NAME,false);
@@ -230,7 +230,7 @@ public class PlayerInfoWndComponent : MonoBehaviour
     }
     void OnClickExpShop(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio(AudioConstant.UI_STANDARD_CLICK);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_STANDARD_CLICK);
         Game.GetUIManager().OpenWnd(ExpChangeWnd.NAME);
     }
 }

@@ -7,7 +7,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
-using SanGuo.Net;
 using SanGuo.Protocol;
 
 

@@ -9,7 +9,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
-using PEC;
 using SanGuo.Protocol;
 
 public class PlayerLegionCityBattleWnd : BaseWnd

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using SanGuo.Protocol;
 using SanGuo.DB;
-using Library.Entities;
 using UnityEngine;
 using CALNEREN.Patterns;
 

@@ -46,11 +46,11 @@ public class PlayerMailItemComponent : MonoBehaviour
            this.themeSpr.width = 54;
         }
         mailInfo = item;
-        if (item.type == (int)MailType.MailServer)
+        if (item.type == (int)MailProxy.MailType.eSystem)
         {
             // Template mails are marked by the Mailtag_Template bit in tag; other bits play no
             // part here.
-            if ((item.tag & (uint)Mailtag.Mailtag_Template) != 0)
+            if ((item.tag & (uint)MailProxy.MailTag.eTemplate) != 0)
             {
                 NGTMailTemplate TemplatInfo = new NGTMailTemplate();
                 CommonFunc.ReadMSGByStream(TemplatInfo, item.info);

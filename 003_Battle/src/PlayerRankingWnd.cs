@@ -7,9 +7,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
-using BestHTTP.SocketIO;
 using SanGuo.DB;
-using proto.common;
 
 public class PlayerRankingWnd : BaseWnd
 {

@@ -9,10 +9,6 @@ using CALNEREN;
 using System;
 
 
-using BattleLib;
-using com.norrivia.battle.config;
-using Protocol;
-using BattleSerializer;
 
 public class PlayerRecyclingTIPWnd1 : BaseWnd
 {

@@ -7,10 +7,6 @@ using CALNEREN.Patterns;
 using CALNEREN;
 
 
-using BattleLib;
-using com.norrivia.battle.config;
-using Protocol;
-using BattleSerializer;
 
 using System;
 

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using CALNEREN.Interfaces;
-using SanGuoDB;
 using SanGuo.DB;
 
 using TDropItem = SanGuo.Protocol.TDropItem;

@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections;
 using CALNEREN.Interfaces;
 using SanGuo.Protocol;
-using SanGuo.Core;
-using SanGuo.Util;
 
 public class PlayerTIPConfirmationWnd : BaseWnd
 {

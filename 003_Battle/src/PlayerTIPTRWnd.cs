@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using CALNEREN.Interfaces;
 using SanGuo.Protocol;
-using SanGuo.Core;
-using SanGuo.Util;
 
 public class PlayerTIPTRWnd : BaseWnd
 {

@@ -3,8 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
-using SanGuoDB;
-using SanGuo.Info;
 using SanGuo.DB;
 using SanGuo.Protocol;
 

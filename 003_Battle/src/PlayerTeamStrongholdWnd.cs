@@ -2,11 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using CALNEREN.Interfaces;
-using SanGuoDB;
 using SanGuo.DB;
-using SanGuo.Core;
 using SanGuo.Protocol;
-using SanGuo.Info;
 
 public class PlayerTeamStrongholdWnd : BaseWnd
 {

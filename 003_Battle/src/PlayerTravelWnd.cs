@@ -7,8 +7,6 @@
  */
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
-using HedgehogTeam.EasyTouch;
-using HighlightingSystem;
 using UnityEngine;
 
 

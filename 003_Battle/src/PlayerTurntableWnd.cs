@@ -6,8 +6,6 @@
  */
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
-using HedgehogTeam.EasyTouch;
-using HighlightingSystem;
 using UnityEngine;
 
 

@@ -15,7 +15,6 @@ using System.IO;
 using CALNEREN.Interfaces;
 using SanGuo.Protocol;
 using SanGuo.DB;
-using SanGuo.Core;
 
 #endregion
 

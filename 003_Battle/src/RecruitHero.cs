@@ -14,7 +14,6 @@ using SanGuo.Protocol;
 using Assets.Scripts.View.UI.Hero;
 using SanGuo.DB;
 using CALNEREN.Patterns;
-using Assets.Scripts.View.UI.HeroList;
 
 /// <summary>
 /// Both data constructors set IsRecruit to true. The combined table allProperty is replaced only

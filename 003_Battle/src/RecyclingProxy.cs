@@ -13,7 +13,6 @@ using System.Collections;
 using System.IO;
 using CALNEREN.Interfaces;
 using SanGuo.Protocol;
-using SanGuo.Core;
 using SanGuo.DB;
 
 public class RecyclingProxy : NetProxy

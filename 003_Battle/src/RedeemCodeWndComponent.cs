@@ -5,7 +5,6 @@
 using System;
 using CALNEREN.Patterns;
 using UnityEngine;
-using Protocol;
 using UnityEngine.UI;
 using SanGuo.DB;
 using UnityEngine.EventSystems;
@@ -35,12 +34,12 @@ public class RedeemCodeWndComponent : MonoBehaviour
         {
             if (code.value.Contains(" "))
             {
-                Game.GetAudioManager().PlayUIAudio(AudioConstant.UI_STANDARD_ERROR);
+                Game.GetAudioManager().PlayUIAudio(AudioConst.UI_STANDARD_ERROR);
                 Facade.Instance.SendNotification(NotifyTips.SHOW_TIPS, Game.GetLanguageByKey("RoleInformCode0007"));
             }
             else
             {
-                Game.GetAudioManager().PlayUIAudio(AudioConstant.UI_STANDARD_CLICK);
+                Game.GetAudioManager().PlayUIAudio(AudioConst.UI_STANDARD_CLICK);
                 proxy.ReqActCode(code.value);
                 // The dialog hides right after the request is sent, without waiting for a reply.
                 this.gameObject.SetActive(false);
@@ -48,13 +47,13 @@ public class RedeemCodeWndComponent : MonoBehaviour
         }
         else
         {
-            Game.GetAudioManager().PlayUIAudio(AudioConstant.UI_STANDARD_ERROR);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_STANDARD_ERROR);
         }
     }
 
     void OnClickCancleBtn(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio(AudioConstant.UI_STANDARD_CLICK);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_STANDARD_CLICK);
         code.value = string.Empty;
         this.gameObject.SetActive(false);
     }

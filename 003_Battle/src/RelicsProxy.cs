@@ -17,7 +17,6 @@ using SanGuo.Protocol;
 using System.IO;
 using System.Collections.Generic;
 using Assets.Scripts.View.UI.Hero;
-using Assets.Scripts.Logic.FunctionRelated;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
 

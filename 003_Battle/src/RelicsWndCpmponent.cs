@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using com.game.vo;
 using SanGuo.DB;
 
 public class RelicsWndCpmponent : MonoBehaviour {

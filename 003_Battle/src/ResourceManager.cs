@@ -7,7 +7,6 @@ using UnityEngine.SceneManagement;
 using UnityEngine;
 using SanGuo.DB;
 using SanGuo.Protocol;
-using SanGuo.Core;
 using CALNEREN.Patterns;
 using Battle;
 using Object = UnityEngine.Object;

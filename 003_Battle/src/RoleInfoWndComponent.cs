@@ -7,11 +7,9 @@
  * other windows through the UI manager, or reset static flags on other windows when the player
  * goes back to login.
  */
-using SanGuo.Net;
 using CALNEREN.Patterns;
 using UnityEngine;
 using SanGuo.DB;
-using Protocol;
 using SanGuo.Protocol;
 using Battle;
 

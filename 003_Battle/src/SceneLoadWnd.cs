@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Protocol;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
 public class SceneLoadWnd : BaseWnd

@@ -9,10 +9,8 @@
  * exclusive through its yyChatList. Click handling reads the GameObject's name as the row ID, so
  * the object name must match the switch ID.
  */
-using SanGuo.Net;
 using CALNEREN.Patterns;
 using UnityEngine;
-using UConst;
 using SanGuo.Protocol;
 using SanGuo.DB;
 

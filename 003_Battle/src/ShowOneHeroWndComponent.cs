@@ -17,7 +17,6 @@ using UnityEngine;
 using SanGuo.DB;
 using SanGuo.Protocol;
 using AnimType = AnimationOrTween.Direction;
-using SanGuo.Core;
 using CALNEREN.Patterns;
 /// <summary>
 /// 单抽页面具体功能

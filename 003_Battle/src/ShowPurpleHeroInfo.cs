@@ -11,7 +11,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using SanGuo.DB;
-using SanGuo.Core;
 using CALNEREN.Patterns;
 using SanGuo.Protocol;
 

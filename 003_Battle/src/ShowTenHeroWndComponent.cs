@@ -1,6 +1,5 @@
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using SanGuo.Core;
 using SanGuo.Protocol;
 using System;
 using System.Collections;

@@ -9,7 +9,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using CALNEREN.Interfaces;
-using Config;
 using SanGuo.Protocol;
 
 public class TalentChooseCardWnd : BaseWnd

@@ -9,7 +9,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using DataSource;
 using CALNEREN.Patterns;
 using SanGuo.Protocol;
 using SanGuo.DB;
@@ -281,7 +280,7 @@ public class TaskSingleTask: MonoBehaviour
 			
 			if(vipProxy != null)
 			{
-				Game.GetAudioManager().PlayUIAudio((int) AudioType.SOUND_TYPE_NORMAL);
+				Game.GetAudioManager().PlayUIAudio((int) AudioConst.SOUND_TYPE_NORMAL);
 				vipProxy.OpenTipById(itemTempId);
 			}
 		}

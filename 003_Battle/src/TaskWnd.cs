@@ -10,10 +10,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using SanGuo.UI;
 using SanGuo.Protocol;
 using SanGuo.DB;
-using ErrorCodeWnd;
 
 public class TaskWnd : BaseWnd {
 

@@ -4,13 +4,9 @@
  */
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using DataCenter;
-using DataSource;
 using SanGuo.Protocol;
 using SanGuo.DB;
 using UnityEngine;
-using Message;
-using BattleSerializer;
 
 public class TeamEstablishRoomWnd : BaseWnd
 {

@@ -6,8 +6,6 @@
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using DataCenter;
-using DataSource;
 using SanGuo.Protocol;
 using SanGuo.DB;
 using UnityEngine;

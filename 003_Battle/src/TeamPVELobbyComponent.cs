@@ -4,7 +4,6 @@ using UnityEngine;
 using SanGuo.DB;
 using Assets.Scripts.View.UI.TeamRoomPVE;
 using System;
-using Assets.Scripts.View.UI.TeamRoomPVP;
 using CALNEREN.Patterns;
 public class TeamPVELobbyComponent : MonoBehaviour
 {

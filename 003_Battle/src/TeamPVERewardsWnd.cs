@@ -6,12 +6,8 @@
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using DataCenter;
-using DataSource;
 using SanGuo.Protocol;
 using SanGuo.DB;
-using BattleSerializer;
-using Message;
 
 public class TeamPVERewardsWnd : BaseWnd
 {
@@ -56,7 +52,7 @@ public class TeamPVERewardsWnd : BaseWnd
             tmpTPProxy.TeamChallenge.SetNoFirstAward();
 
             ///播放获胜语音
-            Game.GetAudioManager().PlayUIAudio(UIAudioType.SOUND_PVPWin);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.SOUND_PVPWin);
 
 			mTeamPVERewardsWndComponent.gameObject.SetActive(true);
 			mTeamPVERewardsWndComponent.refreshRewardsPanel();

@@ -12,14 +12,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using SanGuo.Core;
 using CALNEREN.Patterns;
 using SanGuo.Protocol;
 using SanGuo.DB;
-using SanGuo.Notify;
 using UnityEngine;
-using SanGuo.ShowUI;
-using Protocol;
 
 
 public class TopArenaEmbattleWndComponent : MonoBehaviour

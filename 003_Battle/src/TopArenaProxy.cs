@@ -12,10 +12,7 @@ using SEffect = BattleProtocol.SEffect;
 using SplitSkill = BattleProtocol.SplitSkill;
 using SpecialEffect = BattleProtocol.SpecialEffect;
 using SplitSkillData = BattleProtocol.SplitSkillData;
-using AdvProtocol;
-using BattleProtocol;
 using SanGuo.Protocol;
-using Protocol;
 using UnityEngine.SocialPlatforms;
 
 public class TopArenaProxy : NetProxy 

@@ -64,7 +64,7 @@ public class TopBattleOneEndWndComponent : MonoBehaviour
         canClickBtn = false;
         if (obj != null)
         {
-            Game.GetAudioManager().PlayUIAudio(AudioTAG.UITAG_BTNCONFIRM);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.UITAG_BTNCONFIRM);
         }
 
         // The title lives outside the window, so closing the window alone would leave it on
@@ -104,7 +104,7 @@ public class TopBattleOneEndWndComponent : MonoBehaviour
                     // AnimEnd is passed as the animation's end callback, and that is what later
                     // enables the buttons and the hero rows.
                     winLoseTitleObj.GetComponent<BattleResultWinComponent>().Show(0, false, AnimEnd);
-                    Game.GetAudioManager().PlayUIAudio(AudioTAG.UITAG_PVP_BATTLE_WIN);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UITAG_PVP_BATTLE_WIN);
                     Game.GetAudioManager().PlayUIAudio(GameConst.AUDIO_UI_WIN);
                 }
             });
@@ -119,7 +119,7 @@ public class TopBattleOneEndWndComponent : MonoBehaviour
                     winLoseTitleObj = GameObject.Instantiate(obj) as GameObject;
                     winLoseTitleObj.SetActive(true);
                     winLoseTitleObj.GetComponent<BattleResultLoseComponent>().Show(AnimEnd);
-                    Game.GetAudioManager().PlayUIAudio(AudioTAG.UITAG_PVP_BATTLE_LOSE);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UITAG_PVP_BATTLE_LOSE);
                     Game.GetAudioManager().PlayUIAudio(GameConst.AUDIO_UI_LOSE);
                 }
             });

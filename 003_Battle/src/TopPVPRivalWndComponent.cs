@@ -9,7 +9,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using SanGuo.Protocol;
-using DataTable;
 using CALNEREN.Patterns;
 
 

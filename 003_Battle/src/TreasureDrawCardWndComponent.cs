@@ -70,7 +70,7 @@ public class TreasureDrawCardWndComponent : MonoBehaviour {
         for (int i = 0; i < treasureAwardsList.Count; i++)
         {
             IdCount idCount = new IdCount();
-            if (DBStore.instance.ItemDic().ContainsKey((int)treasureAwardsList[i].id) && DBStore.instance.getItem((int)treasureAwardsList[i].id).ItemType == (int)EquipPart.TYPE_TREASURE)
+            if (DBStore.instance.ItemDic().ContainsKey((int)treasureAwardsList[i].id) && DBStore.instance.getItem((int)treasureAwardsList[i].id).ItemType == (int)PlayerBagProxy.BagItemType.ARTIFACT)
             {
                 idCount.id = treasureAwardsList[i].id;
                 idCount.count = treasureAwardsList[i].count;

@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using CommonDefine;
 using Assets.Scripts.View.UI.Hero;
 using System.IO;
 using ProtoBuf;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-using DJLoader;
 
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;

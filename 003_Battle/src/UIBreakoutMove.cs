@@ -9,7 +9,6 @@
 using UnityEngine;
 using SanGuo.DB;
 using System;
-using Holoville.HOTween;
 public class UIBreakoutMove : MonoBehaviour {
 
 	public HRSceneBreakoutWndComponent mHRSceneBreakoutWndComponent;

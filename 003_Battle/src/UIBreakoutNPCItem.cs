@@ -8,7 +8,6 @@ using UnityEngine;
 using System;
 using CALNEREN.Patterns;
 using SanGuo.DB;
-using P517;
 public class UIBreakoutNPCItem : MonoBehaviour {
 	InvadeProxy mInvadeProxy;
 	int HaveTime;

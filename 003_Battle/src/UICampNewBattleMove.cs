@@ -10,7 +10,6 @@
  */
 using UnityEngine;
 using System.Collections.Generic;
-using SerializableTypes;
 using System;
 
 public class UICampNewBattleMove : MonoBehaviour

@@ -11,8 +11,6 @@ using CALNEREN.Core;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
 using SanGuo.Protocol;
-using SanGuo.ClientProtocol;
-using SanGuo.Core;
 using SanGuo.DB;
 
 public class UIItemOpenChoose : MonoBehaviour

@@ -9,7 +9,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using SanGuo.DB;
 using SanGuo.Protocol;
-using PEC;
 using CALNEREN.Patterns;
 
 public class UILegionCheckpointSavePanel : MonoBehaviour

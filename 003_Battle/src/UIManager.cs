@@ -4,9 +4,6 @@ using UnityEngine;
 using SanGuo.DB;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
-using SanGuo.UIElements;
-using SanGuo.UnitControl;
-using SanGuo.UnitSkill;
 
 public class UIManager : MonoBehaviour, IMediator {
 

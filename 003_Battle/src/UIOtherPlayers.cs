@@ -12,7 +12,6 @@ using UnityEngine;
 using UnityEngine.AI;
 using CALNEREN.Patterns;
 using SanGuo.DB;
-using SanGuo.Model;
 using SanGuo.Protocol;
 public class UIOtherPlayers : MonoBehaviour {
 	public bool startsign;

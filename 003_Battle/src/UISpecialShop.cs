@@ -5,7 +5,6 @@
  * hides NPC15 and plays a copy of the Fly effect, and the window hides itself.
  */
 using UnityEngine;
-using SanGuo.Model;
 using SanGuo.Protocol;
 using CALNEREN.Patterns;
 using SanGuo.DB;

@@ -359,19 +359,19 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
         {
             switch (info[i].HeroDB.Job)
             {
-                case (int)(HeroJobType.HeroJobAssist):
+                case (int)(CommonDefine.HeroJob.Assist):
                     assistList.Add(info[i]);
                     break;
-                case (int)(HeroJobType.HeroJobAtk):
+                case (int)(CommonDefine.HeroJob.Atk):
                     atkList.Add(info[i]);
                     break;
-                case (int)(HeroJobType.HeroJobDefense):
+                case (int)(CommonDefine.HeroJob.Defense):
                     defenseList.Add(info[i]);
                     break;
-                case (int)(HeroJobType.HeroJobMAtk):
+                case (int)(CommonDefine.HeroJob.MAtk):
                     mAtkList.Add(info[i]);
                     break;
-                case (int)(HeroJobType.HeroJobSnipe):
+                case (int)(CommonDefine.HeroJob.Snipe):
                     snipeList.Add(info[i]);
                     break;
             }
@@ -989,8 +989,8 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
         {
             switch (hero.Job)
             {
-                case (int)HeroJobType.HeroJobDefense:
-                case (int)HeroJobType.HeroJobAtk:
+                case (int)CommonDefine.HeroJob.Defense:
+                case (int)CommonDefine.HeroJob.Atk:
                     // Defense and attack heroes take the first empty slot from 0 to 5.
                     for (int i = 0; i < 6; ++i)
                     {
@@ -1023,9 +1023,9 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
                         }
                     }
                     break;
-                case (int)HeroJobType.HeroJobMAtk:
-                case (int)HeroJobType.HeroJobSnipe:
-                case (int)HeroJobType.HeroJobAssist:
+                case (int)CommonDefine.HeroJob.MAtk:
+                case (int)CommonDefine.HeroJob.Snipe:
+                case (int)CommonDefine.HeroJob.Assist:
 
                     // Magic attack, snipe and assist heroes prefer slots 3 to 5 and fall back to 0
                     // to 2: with 3 and 4 filled they go to 5; with 3 to 5 full and slot 1 empty

@@ -13,7 +13,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
-using SanGuo.UtilNet;
 using SanGuo.Protocol;
 using SanGuo.DB;
 using CALNEREN.Patterns;

@@ -10,7 +10,6 @@
  */
 using UnityEngine;
 using CALNEREN.Patterns;
-using CommandType;
 
 
 public class UI_EquipIntensify : MonoBehaviour {

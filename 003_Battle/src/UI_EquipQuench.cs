@@ -10,8 +10,6 @@
  */
 using UnityEngine;
 using CALNEREN.Patterns;
-using CommandType;
-using SanGuoNotification;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using System;

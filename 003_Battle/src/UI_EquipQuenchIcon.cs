@@ -5,7 +5,6 @@
  */
 using UnityEngine;
 using CALNEREN.Patterns;
-using CommandType;
 
 public class UI_EquipQuenchIcon :MonoBehaviour{
 	/// <summary>

@@ -14,7 +14,6 @@ using UnityEngine;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
 using SanGuo.DB;
-using NetMessage;
 
 public class UI_GemCompoundWndComponent : MonoBehaviour {
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using CALNEREN.Patterns;
-using AgentLocomotion;
 using SanGuo.DB;
 using UnityEngine;
 

@@ -79,7 +79,7 @@ public class UI_HeroEquip : MonoBehaviour
         // and given back when a choice is replaced, so one stored gem is never used twice.
         foreach (PlayerBagProxy.PackItem prop in pbp.packItems.Values)
         {
-            if (prop.clientInfo.ItemType == ItemTypeID.GEM_BOX)      //宝石
+            if (prop.clientInfo.ItemType == (int)PlayerBagProxy.BagItemType.GEM)      //宝石
             {
                 gemIDAndCount.Add((int)prop.serverInfo.tid, (int)prop.serverInfo.count);
             }

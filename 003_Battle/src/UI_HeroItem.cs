@@ -5,7 +5,6 @@
  */
 using UnityEngine;
 using SanGuo.DB;
-using SanGuo.Model;
 using CALNEREN.Interfaces;
 
 public class UI_HeroItem : MonoBehaviour {

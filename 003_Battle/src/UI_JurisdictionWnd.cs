@@ -2,7 +2,6 @@ using CALNEREN.Patterns;
 using SanGuo.DB;
 using UnityEngine;
 using System.Collections.Generic;
-using SanGuo.Common.Base;
 
 public class UI_JurisdictionWnd : MonoBehaviour
 {

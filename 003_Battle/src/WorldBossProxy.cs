@@ -3,7 +3,6 @@ using SanGuo.DB;
 using SanGuo.Protocol;
 using UnityEngine;
 using System.Collections.Generic;
-using BaseCommonLibrary;
 using System;
 #pragma warning disable 219
 public class WorldBossProxy : NetProxy

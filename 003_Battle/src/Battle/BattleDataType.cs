@@ -11,8 +11,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using UnityEngine;
-using BattleProtocol;
-using Protocol;
 using SanGuo.DB;
 using BattlePlayer = BattleProtocol.Player;
 

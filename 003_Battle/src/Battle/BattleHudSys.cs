@@ -11,7 +11,6 @@
  */
 namespace Battle
 {
-    using BattleProtocol;
     using CALNEREN.Patterns;
     using SanGuo.Battle;
     using SanGuo.DB;

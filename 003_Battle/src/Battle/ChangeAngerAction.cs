@@ -1,4 +1,5 @@
 using UnityEngine;
+using SanGuo.Battle;
 
 
 namespace Battle

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SanGuo.DataType;
 using UnityEngine;
 
 namespace Battle

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SanGuo.DataType;
 
 namespace Battle
 {

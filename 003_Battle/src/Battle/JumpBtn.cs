@@ -1,6 +1,5 @@
 using UnityEngine;
 using CALNEREN.Patterns;
-using SanGuoDB;
 using SanGuo.DB;
 
 namespace Battle

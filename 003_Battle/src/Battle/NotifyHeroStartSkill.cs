@@ -1,6 +1,4 @@
 using UnityEngine;
-using SanGuo.Battle.Attack;
-using SanGuo.Battle.Buff;
 using SanGuo.Battle;
 
 namespace Battle

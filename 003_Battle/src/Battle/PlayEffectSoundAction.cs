@@ -1,5 +1,4 @@
 using UnityEngine;
-using SanGuo.DataType;
 using SanGuo.DB;
 
 namespace Battle

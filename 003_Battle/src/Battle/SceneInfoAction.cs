@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using SanGuo.DB;
-using SanGuo.Proto;
-using SanGuo.DataType;
 
 namespace Battle
 {

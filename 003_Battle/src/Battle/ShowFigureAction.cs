@@ -1,6 +1,5 @@
 using UnityEngine;
 using SanGuo.DB;
-using SanGuo.Core;
 
 namespace Battle
 {

@@ -10,7 +10,6 @@
  */
 using System;
 using System.Collections.Generic;
-using SanGuo.Plot;
 using UnityEngine;
 
 namespace Battle

@@ -127,6 +127,20 @@ namespace SanGuo.Protocol {
       { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
   
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGReqSellItem")]
+  public class NGReqSellItem : pb::IExtensible {
+    private readonly scg::List<NGAckShopItems> _len = new scg::List<NGAckShopItems>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"len", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public scg::List<NGAckShopItems> len
+    {
+      get { return _len; }
+    }
+      
+    private pb::IExtension extensionObject;
+    pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
+      { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGReqSendMail")]
   public class NGReqSendMail : pb::IExtensible {
     private string _title = "";
@@ -989,6 +1003,28 @@ namespace SanGuo.Protocol {
       get { return _byWearFlag; }
       set { _byWearFlag = value; }
     }
+    private pb::IExtension extensionObject;
+    pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
+      { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGReqWearHeroAllEquip")]
+  public class NGReqWearHeroAllEquip : pb::IExtensible {
+    private uint _heroID = default(uint);
+    private readonly scg::List<NGWearEquipAI> _wearEquips = new scg::List<NGWearEquipAI>();
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"heroID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint heroID
+    {
+      get { return _heroID; }
+      set { _heroID = value; }
+    }
+    [global::ProtoBuf.ProtoMember(2, Name=@"wearEquips", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public scg::List<NGWearEquipAI> wearEquips
+    {
+      get { return _wearEquips; }
+    }
+      
     private pb::IExtension extensionObject;
     pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
       { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

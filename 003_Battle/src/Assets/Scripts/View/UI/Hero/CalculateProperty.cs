@@ -1,14 +1,7 @@
 using System.Collections.Generic;
-using SanGuo.Core;
 using SanGuo.Protocol;
-using protocol.Game.Message;
 using System;
-using RelicsProxy;
-using ArtifactProxy;
 using SanGuo.DB;
-using TalentBasis;
-using CommonDefine;
-using HeroOfficeProxy;
 
 namespace Assets.Scripts.View.UI.Hero
 {

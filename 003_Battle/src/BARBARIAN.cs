@@ -1,0 +1,7 @@
+/*
+ * Rows of the BarbarianBase table.
+ */
+public enum BARBARIAN
+{
+    OPEN_LEVEL = 1,
+}

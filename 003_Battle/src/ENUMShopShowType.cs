@@ -1,0 +1,7 @@
+/*
+ * Show column of a shop row: listed.
+ */
+public enum ENUMShopShowType
+{
+    Show = 1,
+}

@@ -1,0 +1,7 @@
+/*
+ * Rows of the TreasureBase table.
+ */
+public enum EnumTreasureBase
+{
+    Capacity = 1,
+}

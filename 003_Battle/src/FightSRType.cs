@@ -1,0 +1,7 @@
+/*
+ * Kinds of guild share text.
+ */
+public enum FightSRType
+{
+    BUILDING_UPGRADE = 1,
+}

@@ -1,0 +1,7 @@
+/*
+ * Rows of the FunctionOpen table.
+ */
+public enum FunctionOpenLevel
+{
+    MagicalBox = 1,
+}

@@ -1,0 +1,8 @@
+/*
+ * Guild permissions (PowerSet ids) as GuildLobbyData.tleaderPermissionDic keys them.
+ */
+public enum GuildSubUI
+{
+    AddNew = 1,
+    Give = 2,
+}

@@ -1,0 +1,21 @@
+/*
+ * Notification ids under the names these files use: HeroTrialWnd, HeroUpgradeWnd, HomeChallengeWnd.
+ * A member naming a server message takes that message's NET_ID_DEFINE.ID value: NetManager hands
+ * the message to the proxies under that id and they pass it on to the windows under the same one.
+ * A tip text goes to ErrorCodeWnd (1114117), an item fly-in to 1114119, a scene-loading fade to
+ * TopLoadingWnd (1245186). The rest are raised by the client itself and take ids from 0x7E0001 up,
+ * clear of the message ids.
+ */
+public static class MessageDefine
+{
+    public const int SC_HANDLE_HERO_STENGTH = 0x7E004A;
+    public const int SC_HANDLE_HERO_STRENGTH_DEFENSER = 0x7E004B;
+    public const int SC_HANDLE_HERO_STRENGTH_BATTLE_END = 0x7E004C;
+    public const int SC_HANDLE_HERO_STENGTH_INFO = 0x7E004D;
+    public const int SC_HANDLE_HERO_STRENGTH_SCAN_SUCCESS = 0x7E004E;
+    public const int TopLoadingWndShow = 1245186;
+    public const int SC_HANDLE_HERO_LEVEL_UP = 0x7E004F;
+    public const int SC_FAMILIES_FAMILYSWEEP = 0x7E0050;
+    public const int SC_FAMILIES_FAMILYEXTORT = 0x7E0051;
+    public const int SC_PLAYER_HOME_FAMILIES = 0x7E0052;
+}

@@ -1,0 +1,7 @@
+/*
+ * Star counts of a PVE scene.
+ */
+public enum PVESceneStarType
+{
+    STAR_3 = 3,
+}

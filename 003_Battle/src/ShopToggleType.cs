@@ -1,0 +1,7 @@
+/*
+ * Shop tabs PlayerShopWnd opens on.
+ */
+public enum ShopToggleType
+{
+    MAGICAL = 1,
+}

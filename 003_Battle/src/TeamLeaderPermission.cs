@@ -1,0 +1,7 @@
+/*
+ * Guild permissions (PowerSet ids) as GuildLobbyData.tleaderPermissionDic keys them.
+ */
+public enum TeamLeaderPermission
+{
+    manage_declaration = 1,
+}
