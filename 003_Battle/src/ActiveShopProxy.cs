@@ -9,7 +9,7 @@ public class ActiveShopProxy : NetProxy
 
     public NGAckActiveShopInfo mShopInfo;
 
-    private List<int> mListMSGInterests;
+    private List<int> mListMSGInterests = new List<int> { ProtocolIdentifier.CMD_ActiveShopInfo, ProtocolIdentifier.CMD_ActiveShopping };
     public override IList<int> ListMSGInterests()
     {
         return mListMSGInterests;

@@ -12,7 +12,7 @@ public class ActiveShopWnd :BaseWnd
     public static string NAME = "ActiveShopWnd";
     private ActiveShopWndComponent activeShopWndComp;
 
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { 55074, 55072 };
 
     protected override void OnOpen(object transData)
     {

@@ -159,7 +159,7 @@ public class ActivityProxy : NetProxy
 
 
     #region HandleMSG
-    List<int> mListMSGInitersts;
+    List<int> mListMSGInitersts = new List<int> { ProtocolIdentifier.CMD_GetActivityList, ProtocolIdentifier.CMD_GetActiveFightStartList };
     public override IList<int> ListMSGInterests()
     {
         return mListMSGInitersts;

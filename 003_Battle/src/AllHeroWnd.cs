@@ -20,7 +20,7 @@ public class AllHeroWnd : BaseWnd
     /// </summary>
     private int index;
 
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { 46088, 56578 };
     public override IList<int> ListNotificationInterests()
     {
         return this.mListNotification;

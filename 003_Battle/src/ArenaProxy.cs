@@ -115,7 +115,7 @@ public class ArenaProxy : NetProxy
     {
         PlayerProxy pp = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         pp.ShowMainPrompt[UpdateSytemType.UP_PVP] = ArenaProxyPrompt();
-        SendNotification(UpdateSytemType.CHANGE_SHOW_PROMPT, UpdateSytemType.UP_PVP);
+        SendNotification(PlayerCommand.GetModulePrompt, UpdateSytemType.UP_PVP);
     }
 
     /// <summary>
@@ -237,7 +237,7 @@ public class ArenaProxy : NetProxy
     }
     #endregion
 
-    List<int> mListMSGInitersts;
+    List<int> mListMSGInitersts = new List<int> { GSCmdDefine.ACK_ARENA_INFO, GSCmdDefine.ACK_ARENA_REPORTS, GSCmdDefine.ACK_ARENA_RANKS, GSCmdDefine.ACK_ARENA_BATTLE, GSCmdDefine.ACK_ARENA_SIGLE_RECORD_REPORT, GSCmdDefine.ACK_ROLES_FORM_INFO, GSCmdDefine.Nty_TopRank_Reward, GSCmdDefine.ACK_ARENA_FIGHT_HIGHER, GSCmdDefine.ACK_REQ_PAY_FIGHT };
 
     public override IList<int> ListMSGInterests()
     {

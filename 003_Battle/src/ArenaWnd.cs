@@ -14,7 +14,7 @@ public class ArenaWnd : BaseWnd
 {
     public static string NAME = "ArenaWnd";
     public ArenaWndComponent mArenaWndCmp;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { (int)NotificationType.ArenaMatchList, (int)NotificationType.ArenaReports, (int)NotificationType.ArenaRanks, (int)NotificationType.ArenaBattle, (int)NotificationType.ArenaRobotBattle, (int)NotificationType.ArenaResult, (int)NotificationType.ArenaPromptSpr, (int)NotificationType.ArenaPayTimes, (int)NotificationType.AddArmsPowerGold, (int)NotificationType.SetArenaDefend };
 
     protected override void OnOpen(object transData)
     {

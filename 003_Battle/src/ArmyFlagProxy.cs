@@ -38,7 +38,7 @@ public class ArmyFlagProxy : NetProxy
     /// which operation went through.
     /// </summary>
     private NGAckUpLeagueFlag flagUpInfo;
-    private List<int> mListMSGInterests;
+    private List<int> mListMSGInterests = new List<int> { 52015, 51995 };
     /// <summary>
     /// 军团战玩家信息结构体
     /// </summary>

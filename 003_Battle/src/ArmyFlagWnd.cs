@@ -14,7 +14,7 @@ using CALNEREN.Interfaces;
 public class ArmyFlagWnd : BaseWnd {
     public static string NAME = "ArmyFlagWnd";
     private ArmyFlagWndComponent mArmyFlagWndComp;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { 52015, 51995 };
     protected override void OnOpen(object transData) {
         base.OnOpen(transData);
         mArmyFlagWndComp = WndRootGameobject.GetComponent<ArmyFlagWndComponent>();

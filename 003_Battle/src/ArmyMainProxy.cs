@@ -24,7 +24,7 @@ public class ArmyMainProxy : NetProxy {
     /// </summary>
     public bool isRecvData = false;
     public static string NAME = "ArmyMainProxy";
-    private List<int> mListMSGInterests;
+    private List<int> mListMSGInterests = new List<int> { 52021, 52019 };
     /// <summary>
     /// Returns 2 if the player already has a legion (leagueID is not 0). Otherwise it returns 1 at
     /// or above the OpenLevel of function-open entry 7, and 0 below it. For example, with OpenLevel

@@ -11,7 +11,7 @@ using CALNEREN.Interfaces;
 public class ArtifactAutoWashWnd : BaseWnd {
     public static string NAME = "ArtifactAutoWashWnd";
     private ArtifactAutoWashWndComp artifactAutoWashWndComp;
-    private List<int> mlistNotification;
+    private List<int> mlistNotification = new List<int> { 56599, 25118 };
     protected override void OnOpen(object transData) {
         base.OnOpen(transData);
         if (WndRootGameobject != null) {

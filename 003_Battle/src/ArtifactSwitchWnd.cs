@@ -33,7 +33,7 @@ public class ArtifactSwitchWnd : BaseWnd
     /// </summary>
     public ArtifactSwitchWndComponent mSwitchWndComp ;
 
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { (int)NotificationIDEnum.ID0x0000DD13_56595 };
 
     public override IList<int> ListNotificationInterests()
     {

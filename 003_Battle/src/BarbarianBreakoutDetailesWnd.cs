@@ -23,7 +23,7 @@ public class BarbarianBreakoutDetailesWnd : BaseWnd
 
     #region 系统函数
 
-    List<int> mListNotification;
+    List<int> mListNotification = new List<int> { 64272, 45578 };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;

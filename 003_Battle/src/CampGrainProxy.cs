@@ -159,7 +159,7 @@ public class CampGrainProxy : NetProxy
     /// 感兴趣的消息
     /// </summary>
     /// <returns></returns>
-    List<int> mListMSGInitersts;
+    List<int> mListMSGInitersts = new List<int> { NetServiceDefine.NGAckCampGrainInfo, NetServiceDefine.NGAckCampGrainStart, NetServiceDefine.NGAckCampGrainSelfCar, NetServiceDefine.NGAckBuyCampGrainRobCount, NetServiceDefine.NGAckCampGrainRob, NetServiceDefine.NGAckRolesFormInfo, NetServiceDefine.NGAckCampActCampRank, NetServiceDefine.NGAckCampActRoleRank, NetServiceDefine.NGAckRolesShowInfo };
     public override IList<int> ListMSGInterests()
     {
         return mListMSGInitersts;

@@ -18,7 +18,7 @@ public class CampGrainWnd : BaseWnd
     public static string NAME = "CampGrainWnd";
 
     private CampGrainWndComponent mCampGrainWndCmp;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { NotificationConsts.SHOW_BATTLE_RESULT, NotificationNames.CAMP_GRAIN_PLAYER_LEGION, NotificationNames.CAMP_GRAIN_TRANS, NotificationNames.CAMP_GRAIN_ALL_PROP, NotificationNames.CAMP_GRAIN_SELF_PROP, NotificationNames.CAMP_GRAIN_START_ROB_FIGHT, NotificationNames.CAMP_RANKING, NotificationNames.CAMP_PLAYER_RANKING, NotificationNames.CAMP_GRAIN_SELF_SCORE, NotificationConsts.OPEN_NEXTWND, NotificationNames.CAMP_GRAIN_ROB_LIMITCAR, NotificationNames.CAMP_GRAIN_SYNCPROPSTATUS };
 
     protected override void OnOpen(object transData)
     {

@@ -128,7 +128,7 @@ public class CampProxy : NetProxy
     #region Camp Roles
 
     //阵营玩家属性
-    public List<CampScore> CampRolesNumData;
+    public List<NGCampScore> CampRolesNumData;
     public void SendAckCampRolesNum()
     {
         NGReqCampRolesNum msgBody = new NGReqCampRolesNum()

@@ -11,7 +11,7 @@ public class CampRankWnd : BaseWnd
     public bool mSelfRankBack;
     public static int actID;
     public static int campID;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { (int)MessageTypeId.MSG_RES_CAMP_RANK, (int)MsgType.MSG_RP_GET_CAMP_RANK, (int)MsgType.MSG_RP_GET_CAMP_ACTIVITY_ROLE_RANK, (int)MsgType.MSG_RP_GET_CAMP_RANK_SOCRE };
 
 
     protected override void OnOpen(object transData)

@@ -91,7 +91,7 @@ public class CampResProxy : NetProxy
 
 	private bool logbol;
 
-	private List<int> mListMSGInitersts;
+	private List<int> mListMSGInitersts = new List<int> { (int)ProtoIndexs.NGAckMineList, (int)ProtoIndexs.NGAckMineUnlock, (int)ProtoIndexs.NGAckMineHarvest, (int)ProtoIndexs.NGAckMineLevelUp, (int)ProtoIndexs.NGAckMineSpeedUp };
 
 	public override IList<int> ListMSGInterests ()
 	{

@@ -12,7 +12,7 @@ public class ChangeNameWnd : BaseWnd
 {
     public static string NAME = "ChangeNameWnd";
     public ChangeNameWndComponent mChangeNameWndComp;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { NotifyID.ChangeNameSucceed };
 
     public override void HandleNotification(INotification notification)
     {

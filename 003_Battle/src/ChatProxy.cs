@@ -1110,7 +1110,7 @@ public class ChatProxy : NetProxy
                 ct.Type = (ushort)ChatProxy.HeroState.Private;
                 ct.bol = true;
 
-                long timeLong = Game.GetTimeManager().serverTime;
+                long timeLong = (long)Game.GetTimeManager().serverTime;
 
                 ct.data.stime = (uint)timeLong;
 

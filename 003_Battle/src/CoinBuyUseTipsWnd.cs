@@ -15,7 +15,7 @@ using SanGuo.Protocol;
 
 public class CoinBuyUseTipsWnd : BaseWnd {
     public static string NAME = "CoinBuyUseTipsWnd";
-    List<int> mListNotification;
+    List<int> mListNotification = new List<int> { 46082, 46084, 53250, 25121, 25118, 25119 };
     CoinBuyUseTipsWndComponent mItemCoinGetWndComp;
     CoinBuyUseTipsWndComponent mGoldBuyWndComp;
     public override IList<int> ListNotificationInterests()

@@ -379,6 +379,22 @@ public class CommonDefine
         return data;
     }
     #endregion
+
+    /// <summary>UI sound ids (Sound table rows, see AudioConst) under the names the screens use.</summary>
+    public enum DELEGATE_AUDIO
+    {
+        ClickResourceBar = AudioConst.UI_STANDARD_CLICK,
+        FengDieZhuDiao_Btn = AudioConst.UI_STANDARD_CLICK,
+        ClickQuite_Btn = AudioConst.UI_CLOSE_CLCIK,
+    }
+
+    public enum GameAduioDefine
+    {
+        MUSIC_BUTTON_CLICK = AudioConst.UI_STANDARD_CLICK,
+    }
+
+    /// <summary>Longest guild notice, in the mixed length CommonFunc.GetMixStringLength counts.</summary>
+    public const int g_AffectNumber_100 = 100;
     
     /// <summary>
     /// Quality grades in declaration order, from White at 0 to Black at 7. Every colour and frame
@@ -1057,8 +1073,8 @@ public class CommonDefine
         {
             // Both evolution rows are fetched only when the ids differ, because equal ids need no
             // lookup.
-            HeroEvolution aEvolutionLv = DBStore.instance.getHeroEvolution((int)a.evolveid);
-            HeroEvolution bEvolutionLv = DBStore.instance.getHeroEvolution((int)b.evolveid);
+            SanGuo.DB.HeroEvolution aEvolutionLv = DBStore.instance.getHeroEvolution((int)a.evolveid);
+            SanGuo.DB.HeroEvolution bEvolutionLv = DBStore.instance.getHeroEvolution((int)b.evolveid);
             return bEvolutionLv.EvolutionLv - aEvolutionLv.EvolutionLv;
         }
 
@@ -2273,7 +2289,7 @@ public class CommonDefine
     {
         // The uint id is cast to int before the lookup. When no evolution row exists, the method
         // returns 0.
-        HeroEvolution heroEvolution = DBStore.instance.getHeroEvolution((int)evolutionID);
+        SanGuo.DB.HeroEvolution heroEvolution = DBStore.instance.getHeroEvolution((int)evolutionID);
         if (heroEvolution != null)
         {
             return heroEvolution.EvolutionLv;

@@ -209,7 +209,7 @@ public class EmbattleProxy : NetProxy
 		set { asEmbattle = value; }
 	}
 
-	private List<int> mListMSGInterests = null;
+	private List<int> mListMSGInterests = new List<int> { 45320, 51474, 45318, 45334, 51476 };
 	public override IList<int> ListMSGInterests()
 	{
 		return mListMSGInterests;

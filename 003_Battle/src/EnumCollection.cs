@@ -57,6 +57,7 @@ public enum ServerSytemType
     MODULE_TIPS_GRAIN = 0xCB0A,
     MODULE_TIPS_CHARGE = 0xCB0B,
     MODULE_TIPS_TASK = 0xCB0C,
+    MODULE_TIPS_MAIL = 0xCB0D,
     MODULE_TIPS_ARENA = 0xCB0E,
     MODULE_TIPS_SIGNUP = 0xCB0F,
     MODULE_TIPS_FIRSTCHARGE_UI = 0xCB10,
@@ -67,15 +68,6 @@ public enum ServerSytemType
     MODULE_TIPS_DAYSECONDCHARGE = 0xCB15,
     MODULE_TIPS_GIFT_UI = 0xCB16,
     MODULE_TIPS_GIFT = 0xCB17,
-}
-public enum WebRequestState
-{
-    NONE = 0,
-    WAITING = 1,
-    RESPONSING,
-    LOADING,
-    COMPLETED,
-    EXCEPTION,
 }
 public enum UIGemItemType
 {

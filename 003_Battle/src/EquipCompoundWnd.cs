@@ -16,7 +16,7 @@ public class EquipCompoundWnd : BaseWnd
 
     public UI_EquipCompoundWndComponent m_EquipWndCmp;
 
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { NotifyDef.EquipCompound_Click, NotifyDef.UPgradeEquipGemSuccess };
 
     public override IList<int> ListNotificationInterests()
     {

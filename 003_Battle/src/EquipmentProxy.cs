@@ -38,7 +38,7 @@ public class EquipmentProxy : NetProxy
 
     public static bool autoEquipGem = false;//是否自动镶嵌宝石
 
-    private List<int> mListMSGInterests;
+    private List<int> mListMSGInterests = new List<int> { MsgID.MsgIDAckEquipUpLevelSC, MsgID.MsgIDAckEquipUpgradeSC, MsgID.MsgIDAckEquipQuenchSC, MsgID.MsgIDAckEquipGemInsertSC, MsgID.MsgIDAckEquipGemUpgradeSC, MsgID.MsgIDReqGetBuffByKeySC };
 
     /// <summary>
     /// 改变装备等级

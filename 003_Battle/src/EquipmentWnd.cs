@@ -17,7 +17,7 @@ public class EquipmentWnd : BaseWnd
 
     public EquipmentSceneWndComponent mEquipWndComp;
 
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { NotifyDef.SeverSelectHeroData, NotifyDef.SeverUpgradeEquipSuccess, NotifyDef.SeverSelectIntensifyLevel, NotifyDef.Sever_OnePressed_Quench, NotifyDef.SeverAutoSell_Success, NotifyDef.EquipCompound_Click };
 
     public override IList<int> ListNotificationInterests()
     {

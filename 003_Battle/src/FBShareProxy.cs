@@ -11,7 +11,7 @@ public class FBShareProxy : NetProxy
 
     public NGAckShareInfo ackShareInfo;
 
-    private List<int> mListMSGInterests;
+    private List<int> mListMSGInterests = new List<int> { MsgID.MsgIDReqShareInfoSC, MsgID.MsgIDReqShareReportSC, MsgID.MsgIDReqShareRewardSC };
 
     public override IList<int> ListMSGInterests()
     {

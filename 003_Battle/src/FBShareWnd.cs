@@ -9,7 +9,7 @@ public class FBShareWnd : BaseWnd
 	public static string NAME = "FBShareWnd";
 	private FBShareWndComponent wndComponent = null;
 
-	private List<int> mListNotification;
+	private List<int> mListNotification = new List<int> { 55080, 55078 };
 	
 	public override IList<int> ListNotificationInterests()
 	{

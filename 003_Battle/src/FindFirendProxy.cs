@@ -7,7 +7,7 @@ public class FindFirendProxy : NetProxy
 
     public bool isRecvData;
 
-    private List<int> mListMSGInitersts;
+    private List<int> mListMSGInitersts = new List<int>();
     public override IList<int> ListMSGInterests()
     {
         return mListMSGInitersts;

@@ -7,6 +7,17 @@ public class Game
 {
 	private static Game instance;
 
+	/// <summary>Message type of an ordinary request (eMsgType.NETMSG_COMMON).</summary>
+	public enum UDPNT
+	{
+		DEFAULT = 4,
+	}
+
+	/// <summary>Message type the trial requests pass to SendProtocolToGS: an ordinary request.</summary>
+	public const ushort MAX_MSG_BODY_LEN = (ushort)UDPNT.DEFAULT;
+
+	public static bool isNewServerTrun;
+
 	private GameObject mObjGameApp;
 	private ScenesManager mScenesManager;
 	private ResourceManager mResourceMgr;
@@ -276,6 +287,16 @@ public class Game
 		return Instance().mModuleJumpMgr;
 	}
 
+	public static DBStore GetDBManager()
+	{
+		return DBStore.instance;
+	}
+
+	public static DBStore GetDBDataLoader()
+	{
+		return DBStore.instance;
+	}
+
 	public static SGLocalization GetLocalization()
 	{
 		return Instance().localization;
@@ -324,7 +345,7 @@ public class Game
 		return "Key Null";
 	}
 
-	public static string GetLanguageByKeyValue(string key, object[] objs)
+	public static string GetLanguageByKeyValue(string key, params object[] objs)
 	{
 		Language language = ((DBStore)DBStore.instance).getLanguage(key);
 		if (language != null && !string.IsNullOrEmpty(language.Value))
@@ -339,7 +360,7 @@ public class Game
 		return key;
 	}
 
-	public static string GetLanguageByKey(string key, object[] objs)
+	public static string GetLanguageByKey(string key, params object[] objs)
 	{
 		Language language = ((DBStore)DBStore.instance).getLanguage(key);
 		if (language != null && !string.IsNullOrEmpty(language.Value))

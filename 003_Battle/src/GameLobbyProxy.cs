@@ -29,6 +29,15 @@ public class GameLobbyProxy : NetProxy
     #endregion
 
     private List<int> mListMSGInterests;
+    public override void InitMSGInterests()
+    {
+        mListMSGInterests = new List<int>()
+        {
+            LobbyServerSendProtocol.CLLOBBY_SENDPROTECOL_LOGIN_ID,
+            LobbyServerSendProtocol.CLLOBBY_SENDPROTECOL_REGIST_ID,
+        };
+    }
+
     public override IList<int> ListMSGInterests()
     {
         return mListMSGInterests;

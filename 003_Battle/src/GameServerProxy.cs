@@ -25,6 +25,18 @@ public class GameServerProxy : NetProxy
     public uint SessionID { get; set; }
     public uint UserKey { get; set; }
 
+    public override void InitMSGInterests()
+    {
+        mListMSGInterests = new List<int>()
+        {
+            MsgID.MsgIDReqForceLogin,
+            MsgID.MsgIDReLoginGameSC,
+            MsgID.MsgIDLogoutGame,
+            MsgID.MsgIDNotifyKeepAlive,
+            GameClientSendProtecalEnums.MSGHEAD_CREATEAVATOR_ID,
+        };
+    }
+
     public override IList<int> ListMSGInterests()
     {
         return mListMSGInterests;

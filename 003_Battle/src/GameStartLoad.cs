@@ -29,7 +29,14 @@ public class GameStartLoad :Mediator
     /// </summary>
     private int mBattleResLoadCount = 0;
 
-    private List<int> mListNotification = null;
+    private List<int> mListNotification = new List<int>()
+    {
+        MessageID.STARTGAME_LOAD_RESOURCE,
+        MessageID.STARTGAME_LOAD_ALLATLAS,
+        MessageID.DELAY_LOAD_DATA_END,
+        MessageID.STARTLOAD_VERSIONUPDATE_COM,
+        MessageID.STARTGAME_LOADBATTLEDATA,
+    };
 
     public void Start()
     {
@@ -63,7 +70,7 @@ public class GameStartLoad :Mediator
         // Local play replays the report file beside the data path, while normal play arms the
         // login step for the next Update; the method returns true in both cases.
         if (Game.Instance().playLocal)
-            PostLoad(@Application.dataPath + @"\FightReportData.bytes");
+            PostLoad(Application.dataPath + "/FightReportData.bytes");
 		else
 			mEnableLogin = true;
 
@@ -117,9 +124,9 @@ public class GameStartLoad :Mediator
                     // Reset before the loads so a repeated notification counts from zero; adding a
                     // fourth Load also means changing the 3 below.
                     mBattleResLoadCount = 0;
-                    Battle.ActorEffectCfgMgr.Instance.Load(onBattleResLoadFinish);
-                    Battle.FlyWordCfgMgr.Instance.Load(onBattleResLoadFinish);
-                    Battle.BattleCameraCfgMgr.Instance.Load(onBattleResLoadFinish);
+                    Battle.ActorEffectCfgMgr.Instance.Load(onBattleResLoadFinish, null);
+                    Battle.FlyWordCfgMgr.Instance.Load(onBattleResLoadFinish, null);
+                    Battle.BattleCameraCfgMgr.Instance.Load(onBattleResLoadFinish, null);
                 }
                 break;
         }

@@ -91,7 +91,7 @@ public class Gem : GemBasis
 			{
 				// A bag entry counts when it is a gem item, its PropID fits this cell and at least
 				// one is held.
-				if (packList[i].clientInfo.ItemType == (uint)HeroDB.ItemType.GEM
+				if (packList[i].clientInfo.ItemType == (uint)PlayerBagProxy.BagItemType.GEM
 				    && CellTypeDB != null && CellTypeDB.AvailableGem.Contains(DBStore.instance.getGem(packList[i].clientInfo.ItemID).PropID)
 				    && packList[i].serverInfo.count > 0)
 				{

@@ -18,7 +18,7 @@ public class GemCompoundWnd : BaseWnd
     /// Static, so a refresh uses whatever value was last assigned to GemCompoundWnd.gemID.
     /// </summary>
     public static uint gemID;
-    List<int> mListNotification;
+    List<int> mListNotification = new List<int> { MessageID.GEMOPEALLSUCCESS };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;

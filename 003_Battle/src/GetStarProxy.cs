@@ -128,7 +128,7 @@ public class GetStarProxy : NetProxy
 
     uint giftID = 0;
 
-    List<int> mListMSGInitersts = new List<int>();
+    List<int> mListMSGInitersts = new List<int> { 61442, 61444, 61446, 61454, 61450, 61456, 61452, 61458, 61460, 45578 };
     public override IList<int> ListMSGInterests()
     {
         return mListMSGInitersts;

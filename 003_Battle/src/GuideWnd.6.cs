@@ -489,7 +489,7 @@ public partial class GuideWnd : BaseWnd
 					TaskProxy taskProxy = Facade.RetrieveProxy(TaskProxy.NAME) as TaskProxy;
 					if(taskProxy != null)
 					{
-						Debuger.Log("gameServerProxy   +++   "+1);
+						Debug.Log("gameServerProxy   +++   "+1);
 					}
 
 					ToNextGuide(true);

@@ -12,7 +12,7 @@ public partial class GuideWnd : BaseWnd
     /// </summary>
     Dictionary<Int32, HandleSubGuideStep> mHandleSubGuideStepDic;
 
-    List<Int32> mListNotification;
+    List<Int32> mListNotification = new List<int> { 1310729 };
 
     int lastSubGuideID;
     /// <summary>

@@ -99,13 +99,13 @@ public class GuildBeastPreFight : MonoBehaviour {
 
 	public void OnClickClose()
 	{
-		Game.GetAudioManager().PlayUIAudio((uint)AudioConst.kButtonCancel);
+		Game.GetAudioManager().PlayUIAudio((int)AudioConst.kButtonCancel);
 		gameObject.SetActive(false);
 	}
 
 	public void OnClickEmbattle()
 	{
-		Game.GetAudioManager().PlayUIAudio((uint)AudioConst.kPanelPop);
+		Game.GetAudioManager().PlayUIAudio((int)AudioConst.kPanelPop);
 
 		// The static embattle type is set before the window opens so the formation scene reads the
 		// main formation.

@@ -41,7 +41,7 @@ public class GuildBeastProxy : NetProxy
 
     #region handle msg
 
-    private List<int> mListMSGInitersts;
+    private List<int> mListMSGInitersts = new List<int> { 52005, 52007, 52009, 52011, 51978, 51980 };
     public override IList<int> ListMSGInterests()
     {
         return mListMSGInitersts;

@@ -47,7 +47,7 @@ public class GuildBeastReward : MonoBehaviour {
 		GuildProxy gd = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
 		if (gd != null && gd.lobbyGuildInfo != null)
 		{
-			showVitality(bm.nEnergy, (int)gd.lobbyGuildInfo.serverInfo.level);
+			showVitality((uint)bm.nEnergy, (int)gd.lobbyGuildInfo.serverInfo.level);
 			showDrops((int)gd.lobbyGuildInfo.serverInfo.level, (int)bm.nEnergy);
 		}
 	}
@@ -116,7 +116,7 @@ public class GuildBeastReward : MonoBehaviour {
 
 	void OnclickDropBox(GameObject go)
 	{
-		Game.GetAudioManager().PlayUIAudio((uint)AudioConst.kPanelPop);
+		Game.GetAudioManager().PlayUIAudio((int)AudioConst.kPanelPop);
 
 		// The index is the number after the first three characters of the box name, minus one, so
 		// a trailing 2 gives index 1.
@@ -166,7 +166,7 @@ public class GuildBeastReward : MonoBehaviour {
 
 	public void OnClickClose()
 	{
-		Game.GetAudioManager().PlayUIAudio((uint)AudioConst.kButtonCancel);
+		Game.GetAudioManager().PlayUIAudio((int)AudioConst.kButtonCancel);
 		gameObject.SetActive(false);
 	}
 }

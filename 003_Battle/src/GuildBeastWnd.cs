@@ -16,7 +16,7 @@ public class GuildBeastWnd : BaseWnd {
 	public static string NAME = "GuildBeastWnd";
 
 	private GuildBeastComponent mGuildBeastWndCmp;
-	private List<int> mListNotification;
+	private List<int> mListNotification = new List<int> { 52005, 52007, 52009, 52011 };
 
 	#region open&close
 	protected override void OnOpen(object transData) {

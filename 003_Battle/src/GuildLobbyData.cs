@@ -6,6 +6,7 @@
  */
 using System;
 using System.Collections.Generic;
+using SanGuo.Protocol;
 using SanGuo.DB;
 using CALNEREN.Patterns;
 

@@ -20,7 +20,7 @@ public class GuildPreLobbyWnd : BaseWnd
     /// <summary>
     /// Not assigned in this class, so the interest list comes from elsewhere.
     /// </summary>
-    public List<int> mListNotification;
+    public List<int> mListNotification = new List<int> { NtfType.kLobbyGuildData, NtfType.kApplyOpList, NtfType.kMemberPages, NtfType.kSendDonate, NtfType.KReqChangeLeagueLeader, NtfType.kLeagueLog, NtfType.kLeagueMemberOP, NtfType.kChangeLeagueFlag, NtfType.kPlayerMoney, 52033, NtfType.kChangeLeagueName, NtfType.kEditLeagueInfo, NtfType.kDelRelieveJobs, NtfType.kLeagueMainlist, NtfType.kLegionCheckPromptNty, NtfType.kLeaguePropPromptNty, NtfType.kLeagueBossPromptNty, NtfType.kLeagueInvasionPromptNty, NtfType.kPrompt };
     public override System.Collections.Generic.IList<int> ListNotificationInterests()
     {
         return mListNotification;

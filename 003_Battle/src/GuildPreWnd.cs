@@ -20,7 +20,7 @@ public class GuildPreWnd : BaseWnd
     /// <summary>
     /// Not assigned in this class, so the interest list comes from elsewhere.
     /// </summary>
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { NtfType.kLeagueRankNty, NtfType.kGuildDataUpdate, NtfType.kSendcreateLegion, NtfType.kProGuildList, NtfType.kFindGuildList, NtfType.kChangeLeagueFlag, NtfType.kLeagueMemberOP, NtfType.kRefuseJoinLeague, NtfType.KMovedOutlLeague };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;

@@ -73,6 +73,26 @@ public class GuildProxy : NetProxy
 		tleadermain,		//核心长老
 	}
 
+	// Kinds of a legion log entry: each is the GuildLog row that holds its text.
+	public static class EnumGuildLog
+	{
+		public const uint LOG_TYPE1 = 1;
+		public const uint LOG_TYPE2 = 2;
+		public const uint LOG_TYPE3 = 3;
+		public const uint LOG_TYPE4 = 4;
+		public const uint LOG_TYPE5 = 5;
+		public const uint LOG_TYPE6 = 6;
+		public const uint LOG_TYPE7 = 7;
+		public const uint LOG_TYPE8 = 8;
+		public const uint LOG_TYPE9 = 9;
+		public const uint LOG_TYPE10 = 10;
+		public const uint LOG_TYPE11 = 11;
+		public const uint LOG_TYPE12 = 12;
+		public const uint LOG_TYPE13 = 13;
+		public const uint LOG_TYPE14 = 14;
+		public const uint LOG_TYPE15 = 15;
+	}
+
 	NGReqChangeLeagueFlag flag;
 
 	public class LeagueLog
@@ -111,7 +131,7 @@ public class GuildProxy : NetProxy
 	 * @return 消息兴趣列表
 	 * @note   派生类具体实现
 	 */
-	List<int> mListMSGInitersts;
+	List<int> mListMSGInitersts = new List<int> { (int)PROTOCAL.SMSG_LEAGUE_LIST_ACK, (int)PROTOCAL.SMSG_CREATE_LEAGUE_ACK, (int)PROTOCAL.SMSG_PROLEAGUE_LIST_ACK, (int)PROTOCAL.SMSG_FIND_LEAGUE_ACK, (int)PROTOCAL.SMSG_LEAGUE_INFO_ACK, (int)PROTOCAL.SMSG_LOBBYINFO_ACK, (int)PROTOCAL.SMSG_MEMBER_LIST_ACK, (int)PROTOCAL.SMSG_APPLY_LIST_ACK, (int)PROTOCAL.SMSG_LOG_LIST_ACK, (int)PROTOCAL.SMSG_APPLY_ACK, (int)PROTOCAL.SMSG_MEMBER_OP_ACK, (int)PROTOCAL.SMSG_LEADER_OP_ACK, (int)PROTOCAL.SMSG_LEAGUE_DONATE_ACK, (int)PROTOCAL.SMSG_SET_FLAG_ACK, (int)PROTOCAL.SMSG_LEAGUE_CHANGE_NAME_ACK, (int)PROTOCAL.SMSG_LEAGUE_SETBROAD_ACK, (int)PROTOCAL.SMSG_RECV_ACK_ROLES_FORM_INFO, (int)PROTOCAL.SNTY_LEGAUE_ON_STATUS_NTY, (int)PROTOCAL.SNTY_LEGAUE_HAS_REWARD_NTY, (int)PROTOCAL.SMSG_LEAGUE_CLEARMGST_ACK, (int)PROTOCAL.SMSG_LGUE_HASAWARD_ACK };
 	override public IList<int> ListMSGInterests()
 	{
 		

@@ -9,7 +9,7 @@ public class GuildStorageWnd : BaseWnd
 
     PlayerBagProxy proxy;
     GuildStorageWndComponent mGuildStorageWnsComp = null;
-    private List<int> mlistNotification;
+    private List<int> mlistNotification = new List<int> { NotifyName.NotifyStorageOpenSucceed, NotifyName.NotifyStorageAllcationSuccceed, NotifyName.NotifyStorageMemberListSuccceed };
 
     protected override void OnOpen( object transData )
     {

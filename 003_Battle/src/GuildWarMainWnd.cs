@@ -16,7 +16,7 @@ public class GuildWarMainWnd : BaseWnd
 
 	public GuildWarMainWndComponent mGuildWarMainWndCmp;
 
-	private List<int> mNotifacation;
+	private List<int> mNotifacation = new List<int> { 53514, 53518, 53509, 53515, 45574, 56066 };
 
 	protected override void OnOpen(object transData)
 	{

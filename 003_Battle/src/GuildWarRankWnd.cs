@@ -23,7 +23,7 @@ public class GuildWarRankWnd : BaseWnd
     /// <summary>
     /// Returned as this window's notification interests.
     /// </summary>
-    private List<int> mListNotification;   //this wnd care about which notifications
+    private List<int> mListNotification = new List<int> { 56105, 61458, 61706, 61970 };   //this wnd care about which notifications
 
     /// <summary>
     /// Static, so it is shared by every instance; -1 means no ranking kind was passed in.

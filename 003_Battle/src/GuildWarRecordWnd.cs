@@ -12,7 +12,7 @@ public class GuildWarRecordWnd : BaseWnd
 
     private GuildWarRecordWndComponent mGuildWarRecordComp;
 
-    private List<int> mNotification;
+    private List<int> mNotification = new List<int> { 56099 };
 
     protected override void OnOpen(object transData)
     {

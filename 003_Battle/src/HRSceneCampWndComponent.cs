@@ -159,7 +159,7 @@ public class HRSceneCampWndComponent : MonoBehaviour
     /// <summary>
     /// 阵营数据
     /// </summary>
-    private List<CampScore> list = new List<CampScore>();
+    private List<NGCampScore> list = new List<NGCampScore>();
     /// <summary>
     /// 初始化数据
     /// </summary>

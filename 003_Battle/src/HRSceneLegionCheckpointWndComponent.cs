@@ -10,7 +10,6 @@
 using UnityEngine;
 using System;
 
-using Game.UI;
 
 using SanGuo.DB;
 
@@ -263,8 +262,8 @@ public class HRSceneLegionCheckpointWndComponent : MonoBehaviour
         // With the committed battle data cleared, the next base-info reply skips the save panel.
         proxy.CommitCommPveBattleData = null;
         Game.GetUIManager().CloseWnd(PlayerLegionCheckpointWnd.NAME, false);
-        Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, SanGuo.Core.UI.EUILayer.MaxLayer);
-        Game.GetUIManager().OpenWnd(GuildPreLobbyWnd.NAME, true, true, null, SanGuo.Core.UI.EUILayer.MaxLayer);
+        Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
+        Game.GetUIManager().OpenWnd(GuildPreLobbyWnd.NAME, true, true, null, EUILayer.MaxLayer);
 
         Facade.Instance.SendNotification(NotifyTypes.AddMessageTips, Game.GetLanguageByKey("GuildDungeonTitle00013"));
     }

@@ -35,7 +35,7 @@ public class HeroOfficeProxy : NetProxy
     /// </summary>
     private OfficeData myOfficeData;
 
-    private List<int> mListMSGInitersts;
+    private List<int> mListMSGInitersts = new List<int> { (int)Protocol.CommandID.ACK_OFFICE_INFO, (int)Protocol.CommandID.ACK_OFFICE_OPEN, (int)Protocol.CommandID.ACK_OFFICE_POSITION };
 
     #region 玩家离线数据
 

@@ -27,6 +27,13 @@ public class HeroProxy : NetProxy
     /// Proxy的名字
     /// </summary>
     public static new string NAME = "HeroProxy";
+    // Notification ids the hero windows listen on: the answers this proxy and TreasureProxy pass on,
+    // and two the client raises itself (ids clear of the message ids).
+    public const int HERO_AWAKE_TALENT = UIEvent.NGAckTalentLevelUp;
+    public const int HERO_FIGHTSOUL_UP = UIEvent.NGAckFightSoulLevelUp;
+    public const int HERO_TREASURE_UP = MSG.MSG_HERO_CIMELIA_UP_ACK;
+    public const int HERO_TREASURE_CLICK = 0x7E0A01;
+    public const int HERO_TREASURE_UNONPEN = 0x7E0A02;
 
     // var
     private bool mIsInfoUpdata = false;                                         // 信息是否更新
@@ -246,7 +253,7 @@ public class HeroProxy : NetProxy
             }
         }
 
-        card.is_leader = (byte)hero.ServerInfo.is_leader;
+        card.is_leader = hero.ServerInfo.is_leader;
         // Level and position are narrowed to byte, so the values are sent unchanged only while
         // they are 255 or below.
         card.level = (byte)hero.Level;

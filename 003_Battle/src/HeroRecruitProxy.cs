@@ -105,7 +105,7 @@ public class HeroRecruitProxy : NetProxy
         get { return mMagicalRareRemainTime; }
     }
 
-    List<int> mListMSGInterests = null;
+    List<int> mListMSGInterests = new List<int> { MSG.HERO_RECRUIT_INFO, MSG.HERO_RECRUIT, MSG.HERO_RECRUIT_EVENT, 55084, MSG.GT_RECRUIT_GETBOX_RESP, MSG.GT_RECRUIT_INFO, MSG.GS_ROLE_SHOW_INFO, MSG.TEQUIP_MAGICALBOX_INFO, MSG.TEQUIP_MAGICALBOX };
     public override IList<int> ListMSGInterests()
     {
         return mListMSGInterests;

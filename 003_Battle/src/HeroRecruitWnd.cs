@@ -132,5 +132,5 @@ public class HeroRecruitWnd : BaseWnd
 
     private LimitRecruitWndComponent limitRcruitComp;
 
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { 51716, 51714, 55082, 45574, 55086, 55084, 25118 };
 }

@@ -45,7 +45,7 @@ public class HeroSceneWnd : BaseWnd
 
     public HeroSceneWndComponent mHeroSceneWndComp;
 
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { (int)NotifConst.HERO_INIT_NTY, (int)NotifConst.Hero_Upgrade, (int)NotifConst.Hero_HeroEvoluation, (int)NotifConst.HERO_TRAIN_ACK, (int)NotifConst.HERO_INFO_UPSOUL_ACK, (int)NotifConst.Hero_HeroDespawn, (int)NotifConst.SKIN_FOSHION_ACK, (int)NotifConst.SKIN_LEVEL_UP_ACK, (int)NotifConst.SKIN_TO_HERO_ACK, (int)NotifConst.NTY_NTYPLAYERARTIFACT, (int)NotifConst.SRV_RESPPLAYERARTIFACTRECOMMEND, (int)NotifConst.SRV_RESPPLAYERARTIFACTUPGRADE, (int)NotifConst.NTY_NTYPLAYERRESNORMALATTR, (int)NotifConst.SRV_RESPSTONEPETLEVELUP, (int)NotifConst.SRV_RESPASSISTANTSKILLLEVELUP, (int)NotifConst.SRV_RESPHEROREMOVEASSISTSKILL, (int)NotifConst.SRV_RESPASSISTANTSKILLSETTLEUP, (int)NotifConst.HERO_INFO_NTY, (int)NotifConst.HERO_INFO_UPSOUL_NTY, (int)NotifConst.HEROSKILL_INFO_NTY, (int)NotifConst.HEROLIST_INFO_NTY, (int)NotifConst.HEROSKILL_UPGRADE_ACK, (int)NotifConst.HERO_LEVELUP, (int)NotifConst.SRV_RESPCOMPOSEHERO, (int)NotifConst.SRV_RESPHEROUPLEVELUP, (int)NotifConst.SRV_RESPHEROSUPERSKILLLEVELUP, (int)NotifConst.SRV_RESPARRAYUNLOCK, (int)NotifConst.SRV_RESPPLAYERCONTSUMEHEROARRAY, (int)NotifConst.SRV_RESPSWITCHHEROASSIST };
     /// <summary>
     /// Hands back the stored list itself, not a copy.
     /// </summary>

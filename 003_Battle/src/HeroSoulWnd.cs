@@ -9,7 +9,7 @@ public class HeroSoulWnd : BaseWnd
     public static string NAME = "HeroSoulWnd";
     private HeroSoulWndComponent mHeroSoulWnd;
 
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { HeroProxy.HERO_FIGHTSOUL_UP, ConstInGame.TYPE_ON_BUY_OR_USE_COIN, ConstInGame.TYPE_ON_BUY_OR_USE_ITEM };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;

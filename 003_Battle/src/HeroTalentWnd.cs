@@ -7,7 +7,7 @@ public class HeroTalentWnd : BaseWnd
 {
     public static string NAME = "HeroTalentWnd";
     public HeroTalentWndComponent mTalentCpm;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { HeroProxy.HERO_AWAKE_TALENT, ConstInGame.TYPE_ON_BUY_OR_USE_ITEM };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;

@@ -9,7 +9,7 @@ public class HeroTreasureUpgradeWnd : BaseWnd
 {
     public static string NAME = "HeroTreasureUpgradeWnd";
     public TreasureUpgradeWndComponent mTreasureUpWnd;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { HeroProxy.HERO_TREASURE_UP, ConstInGame.TYPE_ON_BUY_USE_SERVER_COIN };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;

@@ -9,7 +9,7 @@ public class HeroTreasureWnd : BaseWnd
 {
     public static string NAME = "HeroTreasureWnd";
     public HeroTreasureWndComponent mHeroTreasureWnd;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { HeroProxy.HERO_TREASURE_UNONPEN, HeroProxy.HERO_TREASURE_CLICK, HeroProxy.HERO_TREASURE_UP };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;

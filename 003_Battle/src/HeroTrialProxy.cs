@@ -52,7 +52,7 @@ public class HeroTrialProxy : NetProxy
         public OpenSate openSate = OpenSate.CLOSE;
     }
     #region Protocol应答
-    List<int> mListMSGInitersts = null;
+    List<int> mListMSGInitersts = new List<int> { (int)EnumNotifyID.NG_ACK_TRIALS, (int)EnumNotifyID.NG_ACK_TRIALS_ITEM_DETAIL, (int)EnumNotifyID.NG_ACK_TRIALS_STORE_DATA, (int)EnumNotifyID.NG_ACK_GET_TRIALS_CAMP_HISTORY_LIST, (int)EnumNotifyID.NG_ACK_TRIAL_SET_CAMP, (int)EnumNotifyID.NG_ACK_TRIAL_OPEN_BOX, (int)EnumNotifyID.NG_ACK_TRIALS_BATTLE_GROUND, (int)EnumNotifyID.NG_ACK_TRIALS_BATTLE_SUBMIT, (int)EnumNotifyID.NG_ACK_TRIALS_BATTLE_RESULT, (int)EnumNotifyID.NG_ACK_ROLES_FORM_INFO, (int)EnumNotifyID.NG_ACK_TRIALS_RELIVE_HERO, (int)EnumNotifyID.NG_ACK_TRIALS_SWEET };
 
 
     public override IList<int> ListMSGInterests()

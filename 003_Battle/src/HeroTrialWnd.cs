@@ -13,7 +13,7 @@ public class HeroTrialWnd : BaseWnd
     public static string NAME = "HeroTrialWnd";
 
     public UI_HeroTrailWndComponent mHeroTrailWndComp;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { MessageDefine.SC_HANDLE_HERO_STENGTH, MessageDefine.SC_HANDLE_HERO_STRENGTH_DEFENSER, MessageDefine.SC_HANDLE_HERO_STRENGTH_BATTLE_END, MessageDefine.SC_HANDLE_HERO_STENGTH_INFO, MessageDefine.SC_HANDLE_HERO_STRENGTH_SCAN_SUCCESS };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;

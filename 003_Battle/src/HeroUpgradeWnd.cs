@@ -11,7 +11,7 @@ public class HeroUpgradeWnd : BaseWnd
     public static string NAME = "HeroUpgradeWnd";
 
     public UI_HeroUpgradeWnd mHeroUpgrade;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { MessageDefine.SC_HANDLE_HERO_LEVEL_UP };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;

@@ -12,7 +12,7 @@ public class HomeChallengeWnd : BaseWnd
 
     public HomeChallengeComp mHomeChallengeComp;
 
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { MessageDefine.SC_FAMILIES_FAMILYSWEEP, MessageDefine.SC_FAMILIES_FAMILYEXTORT, MessageDefine.SC_PLAYER_HOME_FAMILIES };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;

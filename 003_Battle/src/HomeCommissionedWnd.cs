@@ -8,7 +8,7 @@ public class HomeCommissionedWnd : BaseWnd
 {
     #region BaseWnd
     public static string NAME = "HomeCommissionedWnd";
-    List<int> mListNotification;
+    List<int> mListNotification = new List<int> { 64787 };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;

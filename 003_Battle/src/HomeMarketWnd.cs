@@ -7,7 +7,7 @@ public class HomeMarketWnd : BaseWnd
 	public HomeMarketWndComponent mHomeMarketWndComponent;
 
 	//监听notification
-	private List<int> mListNotification;
+	private List<int> mListNotification = new List<int> { 64789 };
 	public override IList<int> ListNotificationInterests() {
 		return mListNotification;
 	}

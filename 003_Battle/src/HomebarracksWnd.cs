@@ -12,7 +12,7 @@ public class HomebarracksWnd : BaseWnd
 	public HomebarracksWndcomComponent mHomebarracksWndcomComponent;
 
 	//监听notification
-	private List<int> mListNotification;
+	private List<int> mListNotification = new List<int> { 64791 };
 	public override IList<int> ListNotificationInterests() {
 		return mListNotification;
 	}

@@ -33,7 +33,7 @@ public class InvadeProxy : NetProxy
 	private InvadeData invadeData = new InvadeData ();
     public InvadeData GetInvadeData { get { return invadeData; } }
 	private bool isBattle = false;
-    List<int> mListMSGInitersts = new List<int>();
+    List<int> mListMSGInitersts = new List<int> { InvadeProto.ACK_INVADE_STATUS, InvadeProto.ACK_INVADE_OPEN, InvadeProto.ACK_INVADE_BASIC_INFO, InvadeProto.ACK_INVADE_WAVE_INFO, InvadeProto.ACK_INVADE_BATTLE_PREBATTLE, InvadeProto.ACK_INVADE_BATTLE_GET_GROUND, InvadeProto.ACK_INVADE_BATTLE_COMMIT_GROUND, InvadeProto.ACK_INVADE_BATTLE_BUY_ALIVE, InvadeProto.ACK_INVADE_FRIEND_AND_RANK, InvadeProto.ACK_INVADE_LEAVE, RoleFormsInfoProto.ACK_ROLE_FORMS_INFO_LIST, InvadeProto.ACK_INVADE_ENEMY_EVENT_INFO, InvadeProto.ACK_INVADE_WAVE_BOOM, InvadeProto.ACK_INVADE_FINISH, InvadeProto.ACK_INVADE_HERER_DEAD, InvadeProto.ACK_INVADE_GET_FIGHT_AWARD, InvadeProto.ACK_INVADE_GET_FIGHT_AWARD_STATUS };
 	#endregion    
     #region 重载函数
 

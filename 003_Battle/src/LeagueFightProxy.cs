@@ -1015,7 +1015,7 @@ public class LeagueFightProxy : NetProxy
             // mBol set to 1, and point 0, page 0 of this city's user list is requested. If it is
             // open, only the notification below refreshes it.
             LegionWarScene.mBol = 1;
-            ((INotifier)Facade).SendNotification((int)SceneManager.EMessageID.WND_ID_CHANGE_SCENE, new TopLoadingWnd.SceneLoadingFadeInEnd(ToCampResSceneFadeInSceneLoadingEnd));
+            ((INotifier)Facade).SendNotification(Notifacation.UI_SCENE_LOADING_PANEL_FADE_IN_END, new TopLoadingWnd.SceneLoadingFadeInEnd(ToCampResSceneFadeInSceneLoadingEnd));
             SendReqUserList(info.byCityId, 0, 0);
         }
         
@@ -1122,7 +1122,7 @@ public class LeagueFightProxy : NetProxy
             // Enters the legion war scene with mBol set to 3, but only when the inner battle
             // window is not open yet.
             LegionWarScene.mBol = 3;
-            ((INotifier)Facade).SendNotification((int)SceneManager.EMessageID.WND_ID_CHANGE_SCENE, new TopLoadingWnd.SceneLoadingFadeInEnd(ToCampResSceneFadeInSceneLoadingEnd));
+            ((INotifier)Facade).SendNotification(Notifacation.UI_SCENE_LOADING_PANEL_FADE_IN_END, new TopLoadingWnd.SceneLoadingFadeInEnd(ToCampResSceneFadeInSceneLoadingEnd));
         }
         
        
@@ -1537,7 +1537,7 @@ public class LeagueFightProxy : NetProxy
         // Passed as the gate prompt's confirm action. It sets mBol to 2, then asks for a scene
         // change whose fade-in end enters LegionWarScene.
         LegionWarScene.mBol = 2;
-        ((INotifier)Facade).SendNotification((int)SceneManager.EMessageID.WND_ID_CHANGE_SCENE, new TopLoadingWnd.SceneLoadingFadeInEnd(ToCampResSceneFadeInSceneLoadingEnd));
+        ((INotifier)Facade).SendNotification(Notifacation.UI_SCENE_LOADING_PANEL_FADE_IN_END, new TopLoadingWnd.SceneLoadingFadeInEnd(ToCampResSceneFadeInSceneLoadingEnd));
     }
 
     /// <summary>

@@ -1015,7 +1015,7 @@ public class LegionCheckpointProxy : NetProxy
     /// <summary>
     /// Message ids this proxy accepts, returned as they are by ListMSGInterests.
     /// </summary>
-    private List<int> mListMSGInitersts;
+    private List<int> mListMSGInitersts = new List<int> { 61954, 61956, 61962, 61968, 61970, 61958, 61960, 61964, 61966, 62722, 62727, 62725, 62723, 45578, 61972, 61973, 61974, 61976, 53267, 53269 };
     public override IList<int> ListMSGInterests()
     {
         return mListMSGInitersts;

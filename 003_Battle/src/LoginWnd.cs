@@ -23,7 +23,31 @@ public class LoginWnd : BaseWnd
 	
 	public enum ELoginWnds { ELW_LOGIN, ELW_ACCOUNT, ELW_SERVER_SELECT };
 	public ELoginWnds currentLoginWnd = ELoginWnds.ELW_LOGIN;
-	private List<int> mListNotification;
+	private List<int> mListNotification = new List<int>()
+	{
+		(int)GameClientSendProtecalEnums.CLSENDPROTOCAL_REQ_CHECKROLENAME_ID,
+		(int)LobbyServerSendProtocol.CLLOBBY_SENDPROTECOL_LOGIN_ID,
+		(int)LobbyServerSendProtocol.CLLOBBY_SENDPROTECOL_REGIST_ID,
+		(int)LobbyClientSendProtecalEnums.MSGHEAD_ANTI,
+		(int)LobbyClientSendProtecalEnums.LOGINGAME,
+		(int)GameClientSendProtecalEnums.MSGHEAD_CREATEAVATOR_ID,
+		(int)ProtocolIdentifiers.REQ_SERVERLIST,
+		(int)ProtocolIdentifiers.REQ_SERVERLIST_FAILD,
+		(int)ProtocolIdentifiers.REQ_LOGIN_NOTICE,
+		NotifyTypes.SDKLogin,
+		NotifyTypes.LoginCallBack,
+		NotifyTypes.SDKLogout,
+		NotifyTypes.SDKTimeout,
+		NotifyTypes.SDKTimeoutSpecial,
+		NotifyTypes.UpdateBegin,
+		NotifyTypes.UpdateProgress,
+		NotifyTypes.UpdateUnZip,
+		NotifyTypes.UpdateComplete,
+		NotifyTypes.NoUpdate,
+		NotifyTypes.CheckUpdateFail,
+		NotifyTypes.UpdateFail,
+		2097189,
+	};
 
 	public static string serverSaveKey = "lastLoginServerId";
 

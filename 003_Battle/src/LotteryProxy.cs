@@ -63,7 +63,7 @@ public class LotteryProxy : NetProxy
 			return false;
 		}
 	}
-	private List<int> mListMSGInterests;
+	private List<int> mListMSGInterests = new List<int> { MSG_ID.Lottery_Info_RESP, MSG_ID.Lottery_Get_RESP, MSG_ID.LoginLottery_Info_RESP, MSG_ID.LoginLottery_Get_RESP };
 
 	#region override
 

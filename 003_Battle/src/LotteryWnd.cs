@@ -22,7 +22,7 @@ public class LotteryWnd : BaseWnd
 
     public bool isLogin;
 
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { ArtifactProent.GET_LOTTERYINFR, ArtifactProent.REQ_LOTTERYINFR, ArtifactProent.GET_LOGINLOTTERYINFR, ArtifactProent.REQ_LOGINLOTTERYINFR };
 
     protected override void OnOpen(object transData)
     {

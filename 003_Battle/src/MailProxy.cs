@@ -79,7 +79,10 @@ public class MailProxy : NetProxy
     }
 
 	#region override
-	private List<int> mListMSGInterests;
+	private List<int> mListMSGInterests = new List<int>()
+	{
+		MSG_ID.MldMail_IDList_RESP, MSG_ID.MldMail_Info_RESP, MSG_ID.MldMail_Send_RESP, MSG_ID.MldMail_NtfUpdate_RESP, MSG_ID.MldMail_Operate_RESP
+	};
 
 	public override IList<int> ListMSGInterests()
 	{

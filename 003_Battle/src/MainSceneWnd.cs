@@ -24,7 +24,43 @@ public class MainSceneWnd : BaseWnd
 
     public MainSceneWndComponent mMainSceneWndComp = null;
 
-    private List<int> mListNotification = null;
+    private List<int> mListNotification = new List<int>()
+    {
+        (int)NotificationDefine.GSNtyLoginInitInfo,
+        (int)NotificationDefine.GSOtherInfoSync,
+        (int)PlayerCommand.CheckNavUpdate,
+        (int)PlayerCommand.CheckNotNavUpdate,
+        (int)PlayerCommand.GetModulePrompt,
+        (int)ChatCommand.OpenChat,
+        (int)ChatCommand.GetMinorGameDir,
+        (int)ChatCommand.GetBigRPGDir,
+        (int)VIPCommand.NtyRewardStatus,
+        (int)VIPCommand.NtyRewardRecord,
+        (int)ChatCommand.AckHPGroupSimpleInfo,
+        (int)ChatCommand.SendChat,
+        (int)PlayerCommand.GetPlayerVIP,
+        (int)PlayerCommand.AckLevelUp,
+        (int)PlayerCommand.AckLevelUpUseExp,
+        (int)PlayerCommand.NtySyncPower,
+        (int)HeroRecruitCommand.AckRecruitHero,
+        (int)HeroRecruitCommand.AckHeroRecruitCallBack,
+        (int)PlayerCommand.CheckModuleIconChange,
+        (int)PlayerCommand.AckRoleModuleEntry,
+        (int)RolandCommand.AckPowerAdd,
+        (int)VIPCommand.AckGetBun,
+        (int)VIPCommand.AckBunState,
+        (int)ActivityCommand.OpenUnder7Active,
+        (int)ActivityCommand.OpenLoginLottery,
+        (int)ActivityCommand.OpenActiveTable,
+        (int)ActivityCommand.OpenHaveAGoodSnowman,
+        (int)ActivityCommand.OpenSevenActive,
+        (int)ActivityCommand.OpenASevenDayTask,
+        (int)ActivityCommand.OpenActiveShop,
+        (int)VIPCommand.NtyRewardRecord1,
+        (int)FriendsCommand.AckGetFriendsActive,
+        (int)StatueCommand.PlayerKingStatue,
+        (int)PeakednessArenaCommand.GetPeakednessProgress,
+    };
 
     #endregion
 
@@ -654,7 +690,7 @@ public class MainSceneWnd : BaseWnd
         }
     }
 
-    private void HandleNtyLoginInitInfo(SanGuo.Protocol.PlayerBaseInfo data)
+    private void HandleNtyLoginInitInfo(PlayerBaseInfo data)
     {
         if (WndRootGameobject != null && mMainSceneWndComp != null)
         {
@@ -1110,7 +1146,7 @@ public class MainSceneWnd : BaseWnd
 
         Game.GetAudioManager().PlayUIAudio(1001, 0);
         Game.GetUIManager().OpenWnd(WareFareWnd.NAME, true, false, null, EUILayer.MaxLayer);
-        playProxy.OverServerSytemType((uint)ServerSytemType.GUIDE_CHARGE);
+        playProxy.OverServerSytemType((uint)ServerSytemType.MODULE_TIPS_CHARGE);
     }
     #endregion
 
@@ -1595,7 +1631,7 @@ public class MainSceneWnd : BaseWnd
 
         Game.GetUIManager().OpenWnd(TaskWnd.NAME, true, true, null, EUILayer.MaxLayer);
         PlayerProxy playerProxy = (PlayerProxy)Facade.RetrieveProxy(PlayerProxy.NAME);
-        playerProxy.OverServerSytemType((uint)ServerSytemType.GUIDE_PLAYERQUESTS);
+        playerProxy.OverServerSytemType((uint)ServerSytemType.MODULE_TIPS_TASK);
     }
 
     private void OpenSign(GameObject go)

@@ -854,7 +854,7 @@ public class ModuleJumpManager : MonoBehaviour
 		    if (bCanGo)
 		    {
                 PVEProxy.ChapterScene sceneInfo = proxy.GetSceneBySceneID(sceneId);
-                if (sceneInfo.openSate != PVEProxy.ESceneOpenState.NOT_OPEN)
+                if (sceneInfo.openSate != PVEProxy.ChapterScene.OpenSate.CLOSE)
                 {
                     if (Game.GetUIManager().IsWndOpen(PVESceneWnd.NAME))
                     {

@@ -76,7 +76,12 @@ public class MountProxy : NetProxy
         }
     }
     // 消息列表
-    private List<int> mListMSGInterests;
+    private List<int> mListMSGInterests = new List<int>()
+    {
+        (int)MessageID.IDGGetMount, (int)MessageID.IDGPlayerUpMountEquip, (int)MessageID.IDGPlayerFeedMount,
+        (int)MessageID.IDGPlayerUnMount, (int)MessageID.IDGPlayerUpMount, (int)MessageID.IDGPlayerChangeSkin,
+        (int)MessageID.IDGPlayerUpgradeStar, (int)MessageID.IDGPlayerUpgradeGrade
+    };
     public override IList<int> ListMSGInterests()
     {
         return mListMSGInterests;

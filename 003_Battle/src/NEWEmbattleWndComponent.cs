@@ -1009,11 +1009,11 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                 if (isPlot)
                 {
                     SetPlotEmbattleList();
-                    SetPlotEmbattlePos((int)ZhanYiSet.type.pve);
+                    SetPlotEmbattlePos((int)EmbattleProxy.EmbattleType.kMainFormId);
                 }
                 else
                 {
-                    SetEmbattleHeroPos((int)ZhanYiSet.type.pve);
+                    SetEmbattleHeroPos((int)EmbattleProxy.EmbattleType.kMainFormId);
                 }
 
                 //设置战斗按钮
@@ -1470,7 +1470,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
             { }
             else
             {
-                SaveEmbattle((int)ZhanYiSet.type.pve, mineEmbattleHeros);
+                SaveEmbattle((int)EmbattleProxy.EmbattleType.kMainFormId, mineEmbattleHeros);
             }
             isRefresh = true;
             EmbattleProxy.SendNewSaveFrom(mineEmbattleHeros.ToArray(), (uint)skill, EmbattleProxy.EmbattleType.kTempFormId);
@@ -1624,7 +1624,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
 
         if (datas == string.Empty)
         {
-            saveID = string.Format("{0}{1}", playerPorxy.playerBaseInfo.userID, (int)ZhanYiSet.type.pve);
+            saveID = string.Format("{0}{1}", playerPorxy.playerBaseInfo.userID, (int)EmbattleProxy.EmbattleType.kMainFormId);
             datas = PlayerPrefs.GetString(saveID);
         }
 

@@ -599,7 +599,7 @@ public class NetManager : MonoBehaviour
     private Queue<MessageItem> failMsgQueue = new Queue<MessageItem>();
     private Dictionary<ushort, MessageItem> reqMsgDic = new Dictionary<ushort, MessageItem>();
     public NetworkReachability GSUseNetWork = NetworkReachability.NotReachable;
-    public void SendProtocolToGS(System.IO.MemoryStream protoMS, ushort msgID, ushort msgType)
+    public void SendProtocolToGS(System.IO.MemoryStream protoMS, ushort msgID, ushort msgType = (ushort)SanGuo.Protocol.eMsgType.NETMSG_COMMON)
     {
         if (mNetSocket != null)
         {

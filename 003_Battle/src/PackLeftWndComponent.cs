@@ -351,7 +351,7 @@ public class PackLeftWndComponent : MonoBehaviour {
         // and "+count" fill ItemDes. If the lookup fails, the description keeps its earlier text.
         if ((int)item.clientInfo.ItemType == 5)
         {
-            Gem gem = DBStore.instance.getGem((int)packItem.serverInfo.tid);
+            SanGuo.DB.Gem gem = DBStore.instance.getGem((int)packItem.serverInfo.tid);
             if ((object)gem != null)
             {
                 string propName = CommonDefine.PropertyType(gem.PropID).name;

@@ -28,7 +28,13 @@ public class PeakednessArenaProxy : NetProxy
     /// NAME, as this file does for PVEProxy and PlayerProxy.
     /// </summary>
     public static string NAME = "PeakednessArenaProxy";
-    private List<int> mListMSGInitersts;
+    private List<int> mListMSGInitersts = new List<int>()
+    {
+        ProtocolVar.PROTOCOL_ID_CLT2PK_REQ_FORMS_INIT, ProtocolVar.PROTOCOL_ID_W2S_CLT2PK_ACK_PROGRESS, ProtocolVar.PROTOCOL_ID_W2S_CLT2PK_ACK_SIGNUP,
+        ProtocolVar.PROTOCOL_ID_W2S_CLT2PK_ACK_RACE1_SUMMARY, ProtocolVar.PROTOCOL_ID_W2S_CLT2PK_ACK_RACE1_RANK, ProtocolVar.PROTOCOL_ID_W2S_CLT2PK_ACK_GROUP_INFO,
+        ProtocolVar.PROTOCOL_ID_W2S_CLT2PK_ACK_GROUP_USER_LOG, ProtocolVar.PROTOCOL_ID_W2S_CLT2PK_ACK_FIGHT_REPORT, ProtocolVar.PROTOCOL_ID_W2S_CLT2PK_ACK_HEROBET,
+        ProtocolVar.PROTOCOL_ID_W2S_CLT2PK_ACK_BETINFO, ProtocolVar.PROTOCOL_ID_W2S_CLT2PK_ACK_BETCHANGE, ProtocolVar.PROTOCOL_ID_W2S_CLT2PK_ACK_LASTINFO
+    };
     public override IList<int> ListMSGInterests() { return mListMSGInitersts; }
 
     /// <summary>

@@ -144,7 +144,13 @@ public class PlayerBagProxy : NetProxy
 
 	public Callback mShowCallback;
 
-	private List<int> mListMSGInterests;
+	private List<int> mListMSGInterests = new List<int>()
+	{
+		46082, 46090, 46084,
+		63752, 46086, 46088,
+		56601, 63754, 63756,
+		63240
+	};
 
 	public override IList<int> ListMSGInterests()
 	{

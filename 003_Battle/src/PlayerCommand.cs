@@ -11,8 +11,8 @@ public static class PlayerCommand
     public const int CheckNavUpdate = 0x7E00F8;
     public const int CheckNotNavUpdate = 0x7E00F9;
     public const int GetModulePrompt = 0x7E00FA;
-    public const int GetPlayerVIP = 0x7E00FB;
-    public const int AckLevelUp = 0x7E00FC;
+    public const int GetPlayerVIP = 0x7E0F02; // PlayerProxy.PLAYER_VIP_LEVEL_UP
+    public const int AckLevelUp = 0x7E0F01; // PlayerProxy.PLAYER_LEVEL_UP
     public const int AckLevelUpUseExp = 0x7E00FD;
     public const int NtySyncPower = 0x7E00FE;
     public const int CheckModuleIconChange = 0x7E00FF;

@@ -91,7 +91,7 @@ public class PlayerLvUpProxy : NetProxy
                         ArmsProp opH = DBStore.instance.getArmsPropbyPropIDAndLevel(HList[i].HeroDB.ArmProp, 1);
                         if (opH != null && opH.ArmsSkill.Count > 0)
                         {
-                            HList[i].GetHeroArms.Init((uint)HList[i].Uid,1, (uint)opH.ArmsSkill[0], HList[i].Level);
+                            HList[i].GetHeroArms.Init((uint)HList[i].Uid,1, (uint)opH.ArmsSkill[0], (int)HList[i].Level);
                             HList[i].CalculateAllHeroProperty();
                         }
                     }

@@ -203,7 +203,19 @@ public class PromotionsProxy : NetProxy
     /// Returned as-is by ListMSGInterests, so this list alone decides which notification ids reach
     /// HandleMSG.
     /// </summary>
-    private List<int> mListMSGInitersts;
+    private List<int> mListMSGInitersts = new List<int>()
+    {
+        GlobalSendNotification.MsgReqGMTActiveList, GlobalSendNotification.MsgAckGetDailyLogin, GlobalSendNotification.MsgAckGetDailyLoginGift,
+        GlobalSendNotification.MsgReqGetAccLogin, GlobalSendNotification.MsgReqActDailyRecharge, GlobalSendNotification.MsgReqActDailyRewardAward,
+        GlobalSendNotification.MsgReqActAccGift, GlobalSendNotification.MsgReqGetPackageCharge, GlobalSendNotification.MsgReqGetChargeAward,
+        GlobalSendNotification.MsgAckGetCostSum, GlobalSendNotification.MsgReqGetCostSumGift, GlobalSendNotification.MsgReqGetRecruit,
+        GlobalSendNotification.MsgReqGetRecruitGift, GlobalSendNotification.MsgReqGetSingleRechargeData, GlobalSendNotification.MsgReqGetSingleRechargeAward,
+        GlobalSendNotification.MsgReqExChangeRecord, GlobalSendNotification.MsgReqExChangeItem, GlobalSendNotification.MsgEquipBuyBaseInfo,
+        GlobalSendNotification.MsgEquipAward, GlobalSendNotification.MsgEquipBuyRankInfo, GlobalSendNotification.MsgEquipBuyRankAward,
+        GlobalSendNotification.MsgRoleFormsInfo, GlobalSendNotification.MsgCharRankInfo, GlobalSendNotification.MsgConsumeRankInfo,
+        GlobalSendNotification.MsgAckPaySumDaysInfo, GlobalSendNotification.MsgAckGetPaySumDaysReward, GlobalSendNotification.MsgAckPraiseCommentInfo,
+        GlobalSendNotification.MsgAckPraiseCommentReport, GlobalSendNotification.MsgAckPraiseCommentReward
+    };
 
     /// <summary>
     /// Running spend total that ClientDiamondUse compares with the CostSum tiers. It is seeded from

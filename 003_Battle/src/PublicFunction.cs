@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography;
 using System.Runtime.Serialization;
-using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -14,14 +13,8 @@ public static class PublicFunction
 {
     public static T Clone<T>(T RealObject)
     {
-        using (Stream objectStream = new MemoryStream())
-        {
-            //利用 System.Runtime.Serialization序列化与反序列化完成引用对象的复制   
-            IFormatter formatter = new BinaryFormatter();
-            formatter.Serialize(objectStream, RealObject);
-            objectStream.Seek(0, SeekOrigin.Begin);
-            return (T)formatter.Deserialize(objectStream);
-        }
+        //deep copy of the whole object graph
+        return (T)ObjectCopier.Copy(RealObject);
     }
 
     /// <summary>
@@ -167,12 +160,17 @@ public static class PublicFunction
         }
     }
 
-    public static T GetComponentByLocalPath<T>(GameObject go, string localPath) where T : Component
+    public static T GetComponentByLocalPath<T>(this GameObject go, string localPath) where T : Component
     {
         return GetComponentByLocalPath<T>(go, localPath, true);
     }
 
-    public static T GetComponentByLocalPath<T>(GameObject go, string localPath, bool needWarming) where T:Component
+    public static T GetComponentByLocalPath<T>(this Transform trans, string localPath) where T : Component
+    {
+        return GetComponentByLocalPath<T>(trans.gameObject, localPath, true);
+    }
+
+    public static T GetComponentByLocalPath<T>(this GameObject go, string localPath, bool needWarming) where T:Component
     {
         GameObject findGo = null;
         if (go == null)
@@ -1107,7 +1105,7 @@ public static class PublicFunction
     /// 摧毁目标下属的所有子节点。
     /// </summary>
     /// <param name="targe"></param>
-    public static void DestoryTargeAllChildren(GameObject targe)
+    public static void DestoryTargeAllChildren(this GameObject targe)
     {
         if (targe == null)
         {
@@ -1136,7 +1134,7 @@ public static class PublicFunction
     /// </summary>
     /// <param name="targe"></param>
     /// <param name="go"></param>
-    public static void DestoryTargeAllChildren(GameObject targe, GameObject go)
+    public static void DestoryTargeAllChildren(this GameObject targe, GameObject go)
     {
         Transform tran = targe.transform;
         if (tran == null)
@@ -1158,7 +1156,7 @@ public static class PublicFunction
         }
     }
 
-    public static void DestoryTargeAllChildren(GameObject targe, GameObject go,GameObject go2)
+    public static void DestoryTargeAllChildren(this GameObject targe, GameObject go,GameObject go2)
     {
         Transform tran = targe.transform;
         if (tran == null)
@@ -1466,7 +1464,7 @@ public static class PublicFunction
     /// <param name="objs"></param>
     /// <param name="id"></param>
     /// <returns></returns>
-    public static GameObject SetPic(GameObject objs, int id)
+    public static GameObject SetPic(this GameObject objs, int id)
     {
         return SetPic(objs, id, 20, 0, 0, IconType.ItemIcon);
     }
@@ -1479,7 +1477,7 @@ public static class PublicFunction
     /// <param name="ph">扩展品质，用于内功品质之类的。</param>
     /// <param name="count"></param>
     /// <returns></returns>
-    public static GameObject SetPic(GameObject objs, int id, int ph, int count, int star, IconType type)
+    public static GameObject SetPic(this GameObject objs, int id, int ph, int count, int star, IconType type)
     {
         bool isExist = false;
         GameObject go = null;

@@ -97,7 +97,11 @@ public class RankProxy : NetProxy
 
     #region Core
 
-    private List<int> mListMSGInitersts = null;
+    private List<int> mListMSGInitersts = new List<int>()
+    {
+        ProtoIDs.SC_RANK_LIST, ProtoIDs.SC_RANK_USER, ProtoIDs.SC_ARENA_RANKS,
+        ProtoIDs.SC_REAP_LIST
+    };
 
     public override IList<int> ListMSGInterests()
     {

@@ -493,7 +493,7 @@ public class RecruitHero : HeroData
         {
             for (int i = 0; i < HeroDB.HeroFetters.Count; i++)
             {
-                HeroFetters fetters1 = DBStore.instance.getHeroFettersbyFettersIDAndFettersStar(HeroDB.HeroFetters[i], 1);
+                SanGuo.DB.HeroFetters fetters1 = DBStore.instance.getHeroFettersbyFettersIDAndFettersStar(HeroDB.HeroFetters[i], 1);
                 if (fetters1 != null)
                 {
                     if (fetters1.HeroMain.Contains((int)Uid))
@@ -584,7 +584,7 @@ public class RecruitHero : HeroData
         {
             for (int i = 0; i < HeroDB.HeroFetters.Count; i++)
             {
-                HeroFetters fetters1 = DBStore.instance.getHeroFettersbyFettersIDAndFettersStar(HeroDB.HeroFetters[i], 1);
+                SanGuo.DB.HeroFetters fetters1 = DBStore.instance.getHeroFettersbyFettersIDAndFettersStar(HeroDB.HeroFetters[i], 1);
                 if (fetters1 != null && fetters1.HeroMain.Count > 0)
                 {
                     for (int j = 0; j < fetters1.HeroMain.Count; j++)
@@ -617,7 +617,7 @@ public class RecruitHero : HeroData
         {
             for (int i = 0; i < HeroDB.HeroFetters.Count; i++)
             {
-                HeroFetters fetters1 = DBStore.instance.getHeroFettersbyFettersIDAndFettersStar(HeroDB.HeroFetters[i], 1);
+                SanGuo.DB.HeroFetters fetters1 = DBStore.instance.getHeroFettersbyFettersIDAndFettersStar(HeroDB.HeroFetters[i], 1);
                 if (fetters1 != null && fetters1.HeroMain.Count > 0)
                 {
                     if (fetters1.HeroMain.Contains((int)Uid))
@@ -1108,7 +1108,7 @@ public class RecruitHero : HeroData
     {
         // Returns the flag that SetArmsUpgradeBool maintains, which UpHeroLevel and
         // RefreshHeroConsume keep up to date.
-        if (CommonDefine.ShowModuleHeroLevelISOpen(UpdateSytemType.UI_HERO_ARMS))
+        if (CommonDefine.ShowModuleHeroLevelISOpen(UpdateSytemType.UI_HERO_ARMS, (int)Level))
         {
             return heroArms.GetIsArmsUpgrade;
         }

@@ -217,7 +217,10 @@ public class RecyclingProxy : NetProxy
     #endregion
     #region Core
 
-    private List<int> mListMSGInitersts = null;
+    private List<int> mListMSGInitersts = new List<int>()
+    {
+        ProtoIDs.SC_SHOP_SELL, ProtoIDs.SELL_HEROS, ProtoIDs.SC_EQUIP_RECYCLE
+    };
 
     public override IList<int> ListMSGInterests()
     {

@@ -765,7 +765,11 @@ public class RelicsProxy : NetProxy
     #endregion
     #region 添加RelicsProxy规定的数据处理方法
 
-    private List<int> mListMSGInitersts;
+    private List<int> mListMSGInitersts = new List<int>()
+    {
+        62978, 62980, 62982,
+        62984
+    };
     public override IList<int> ListMSGInterests()
     {
          

@@ -23,6 +23,17 @@ public class SnowManProxy : NetProxy
     public static string NAME = "SnowManProxy";
 
     /// <summary>
+    /// 活动状态: not joined, joined but not started, answering, all answered
+    /// </summary>
+    public enum snowStatus : uint
+    {
+        UNJOINED = 0,
+        NOTSTART = 1,
+        ONGOING = 2,
+        FINISH = 3,
+    }
+
+    /// <summary>
     /// Last decoded base info. HandleMSG overwrites its status after deriving it, and the start
     /// reply replaces its question list, so a base-info reply must have set it before a start reply
     /// arrives.
@@ -114,7 +125,12 @@ public class SnowManProxy : NetProxy
     /// <summary>
     /// 消息监听
     /// </summary>
-    private List<int> mListMSGInterests;
+    private List<int> mListMSGInterests = new List<int>()
+    {
+        (ushort)GMsgID.NG_ACK_SNOW_BASE_INFO, (ushort)GMsgID.NG_ACK_SNOW_START, (ushort)GMsgID.NG_ACK_SNOW_START_QUESTION,
+        (ushort)GMsgID.NG_ACK_SNOW_ANW_QUESTION, (ushort)GMsgID.NG_ACK_SNOW_GET_RANK, (ushort)GMsgID.NG_ACK_REQ_FORMS_INFO,
+        (ushort)GMsgID.NG_ACK_SNOW_EXPSHOP_INFO, (ushort)GMsgID.NG_ACK_EXPSHOPING
+    };
 
     /// <summary>
     /// 消息监听列表

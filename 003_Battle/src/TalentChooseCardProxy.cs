@@ -39,7 +39,10 @@ public class TalentChooseCardProxy : NetProxy
     /// <summary>
     /// 消息监听
     /// </summary>
-    private List<int> mListMSGInterests;
+    private List<int> mListMSGInterests = new List<int>()
+    {
+        (ushort)GMsgID.GMSG_SA_EXTGiftINFO, (ushort)GMsgID.GMSG_SA_REQEXTGIFTSEL, (ushort)GMsgID.GMSG_SA_REQEXTGIFTRESET
+    };
 
     /// <summary>
     ///消息监听列表

@@ -15,7 +15,16 @@ public class TeamPVEProxy : NetProxy
         get{ return teamChallenge; }
     }
     //抓取服务器向客户端发送的服务号
-    private List<int> mListMSGInitersts;
+    private List<int> mListMSGInitersts = new List<int>()
+    {
+        (int)RES.RES_GS_PVE_ROOM_CREATE, (int)RES.RES_GS_PVE_ROOM_LIST, (int)RES.RES_GS_PVE_ROOM_JOIN,
+        (int)RES.RES_GS_PVE_ROOM_READY, (int)RES.RES_GS_PVE_ROOM_KICK, (int)RES.RES_GS_PVE_ROOM_INFO,
+        (int)RES.RES_GS_PVE_ROOM_LEAVE, (int)RES.RES_GS_PVE_BASEINFO_INFO, (int)RES.RES_GS_PVE_GET_GROUND,
+        (int)RES.RES_GS_PVE_COMMIT_GROUND, (int)RES.RES_GS_PVE_MATCH_INFO, (int)RES.RES_GS_PVE_RESET,
+        (int)RES.RES_GS_PVE_LOCK_TARGET, (int)RES.RES_GS_PVE_RELEASE_TARGET, (int)RES.RES_GS_PVE_ROOM_SUMMARY,
+        (int)RES.RES_GS_PVE_MONSTER_DETAIL, (int)RES.RES_GS_PVE_AWARD, (int)RES.RES_GS_PVE_POSS_BOSS,
+        (int)RES.RES_GS_PVE_FIRST_AWARD, (int)RES.RES_GS_PVE_GIVEUP_AWARD, (int)RES.RES_GS_PVE_CHALLENGE_DEL
+    };
     public override IList<int> ListMSGInterests()
     {
         return mListMSGInitersts;

@@ -333,7 +333,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
 
                     // Star, level, frame, awakening, arms and skin all come from the player's own
                     // hero data for this id.
-                    HeroProperty heroPro = heroProxy.GetRecruitHero(item.Value[k]);
+                    RecruitHero heroPro = heroProxy.GetRecruitHero(item.Value[k]);
                     IconPrefab.GetComponent<UIIconManager>().SetStar((int)heroPro.Star, false);
                     IconPrefab.GetComponent<UIIconManager>().SetNewHeroLv((int)heroPro.Level);
                     IconPrefab.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroPro.EvolutionID);
@@ -738,7 +738,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
 
                     IconPrefab.GetComponent<BoxCollider>().enabled = false;
 
-                    HeroProperty heroPro = heroproxy.GetRecruitHero(forms[i]);
+                    RecruitHero heroPro = heroproxy.GetRecruitHero(forms[i]);
                     IconPrefab.GetComponent<UIIconManager>().SetStar((int)heroPro.Star, false);
                     IconPrefab.GetComponent<UIIconManager>().SetNewHeroLv((int)heroPro.Level);
                     IconPrefab.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroPro.EvolutionID);
@@ -779,7 +779,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
 
                     IconPrefab.GetComponent<BoxCollider>().enabled = false;
 
-                    HeroProperty heroPro = heroproxy.GetRecruitHero(forms[i]);
+                    RecruitHero heroPro = heroproxy.GetRecruitHero(forms[i]);
                     IconPrefab.GetComponent<UIIconManager>().SetStar((int)heroPro.Star, false);
                     IconPrefab.GetComponent<UIIconManager>().SetNewHeroLv((int)heroPro.Level);
                     IconPrefab.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroPro.EvolutionID);
@@ -818,7 +818,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
 
                     IconPrefab.GetComponent<BoxCollider>().enabled = false;
 
-                    HeroProperty heroPro = heroproxy.GetRecruitHero(forms[i]);
+                    RecruitHero heroPro = heroproxy.GetRecruitHero(forms[i]);
                     IconPrefab.GetComponent<UIIconManager>().SetStar((int)heroPro.Star, false);
                     IconPrefab.GetComponent<UIIconManager>().SetNewHeroLv((int)heroPro.Level);
                     IconPrefab.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroPro.EvolutionID);
@@ -859,7 +859,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
 
                     IconPrefab.GetComponent<BoxCollider>().enabled = false;
 
-                    HeroProperty heroPro = heroproxy.GetRecruitHero(forms[i]);
+                    RecruitHero heroPro = heroproxy.GetRecruitHero(forms[i]);
                     IconPrefab.GetComponent<UIIconManager>().SetStar((int)heroPro.Star, false);
                     IconPrefab.GetComponent<UIIconManager>().SetNewHeroLv((int)heroPro.Level);
                     IconPrefab.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroPro.EvolutionID);
@@ -898,7 +898,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
 
                     IconPrefab.GetComponent<BoxCollider>().enabled = false;
 
-                    HeroProperty heroPro = heroproxy.GetRecruitHero(forms[i]);
+                    RecruitHero heroPro = heroproxy.GetRecruitHero(forms[i]);
                     IconPrefab.GetComponent<UIIconManager>().SetStar((int)heroPro.Star, false);
                     IconPrefab.GetComponent<UIIconManager>().SetNewHeroLv((int)heroPro.Level);
                     IconPrefab.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroPro.EvolutionID);
@@ -937,7 +937,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
 
                     IconPrefab.GetComponent<BoxCollider>().enabled = false;
 
-                    HeroProperty heroPro = heroproxy.GetRecruitHero(forms[i]);
+                    RecruitHero heroPro = heroproxy.GetRecruitHero(forms[i]);
                     IconPrefab.GetComponent<UIIconManager>().SetStar((int)heroPro.Star, false);
                     IconPrefab.GetComponent<UIIconManager>().SetNewHeroLv((int)heroPro.Level);
                     IconPrefab.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroPro.EvolutionID);

@@ -7,11 +7,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using Random = System.Random;
-using CharacterData = BattleProtocol.CharacterData;
-using SEffect = BattleProtocol.SEffect;
-using SplitSkill = BattleProtocol.SplitSkill;
-using SpecialEffect = BattleProtocol.SpecialEffect;
-using SplitSkillData = BattleProtocol.SplitSkillData;
 using SanGuo.Protocol;
 using UnityEngine.SocialPlatforms;
 
@@ -30,6 +25,12 @@ public class TopArenaProxy : NetProxy
         NoPromotion = 1, //否
         Promotion = 2, //是
 
+    }
+    public enum TopArenaHero : int
+    {
+        one = 31, two = 32, three = 33, four = 34, five = 35, // 1v1 form ids
+        six = 36, seven = 37, eight = 38, // 3v3
+        nine = 39, ten = 40, eleven = 41, // 5v5
     }
     public enum DivisionType : int
     {
@@ -672,7 +673,7 @@ public class TopArenaProxy : NetProxy
                 }
             }
             
-            Game.GetUIManager().OpenWnd(TopArenaBattleEmbattleWnd.NAME, true, true, msgData.vecShowInfoWithForms[0].dwUserId, SanGuo.UI.EUILayer.MaxLayer);
+            Game.GetUIManager().OpenWnd(TopArenaBattleEmbattleWnd.NAME, true, true, msgData.vecShowInfoWithForms[0].dwUserId, EUILayer.MaxLayer);
         }
 
     }

@@ -76,7 +76,13 @@ public class TravelProxy : NetProxy
     /// </summary>
     private ErrorCodeWnd.ItemCoinCollect itemCoinCollect;
 
-    private List<int> mListMSGInitersts;
+    private List<int> mListMSGInitersts = new List<int>()
+    {
+        64514, 64516, 64518,
+        64520, 64522, 64524,
+        64526, 64528, 64530,
+        64532, 64534, 45578
+    };
     public override IList<int> ListMSGInterests()
     {
         return mListMSGInitersts;

@@ -8,6 +8,8 @@ using Assets.Scripts.View.UI.Hero;
 using System.IO;
 using ProtoBuf;
 using SanGuo.DB;
+using NameGrade = CommonDefine.NameGrade;
+using HeroProperty = CommonDefine.HeroProperty;
 public class TreasureProxy : NetProxy{
     public static string NAME = "TreasureProxy";
     private List<TreasureData> newTreasureList;
@@ -83,7 +85,12 @@ public class TreasureProxy : NetProxy{
     {
         get { return fusion; }
     }
-    List<int> mListMSGInitersts;
+    List<int> mListMSGInitersts = new List<int>()
+    {
+        SanGuo.Protocol.MSG.MSG_HERO_GET_CIMELIA_LIST_ACK, SanGuo.Protocol.MSG.MSG_HERO_WEAR_CIMELIA_ACK, SanGuo.Protocol.MSG.MSG_HERO_CIMELIA_UP_ACK,
+        SanGuo.Protocol.MSG.MSG_HERO_CIMELIA_FUSION_ACK, SanGuo.Protocol.MSG.MSG_HERO_CIMELIA_OPENBOOK_ACK, SanGuo.Protocol.MSG.MSG_HERO_GET_CIMELIA_NTY,
+        SanGuo.Protocol.MSG.MSG_HERO_CIMELIA_REPLACE_ACK
+    };
     public override IList<int> ListMSGInterests()
     {
         return mListMSGInitersts;

@@ -216,7 +216,7 @@ public class UIIconManager : MonoBehaviour
 	/// </summary>
 	public void ShowIconHeroFrameSprite(int evolutionID)
 	{
-		HeroEvolution heroEvolution = DBStore.instance.getHeroEvolution(evolutionID);
+		SanGuo.DB.HeroEvolution heroEvolution = DBStore.instance.getHeroEvolution(evolutionID);
 		if(IconFrame != null && heroEvolution != null && IconFrame.GetComponent<UISprite>() != null)
 		{
 			HeroEvolutionColor heroColor = DBStore.instance.getHeroEvolutionColor(heroEvolution.EvolutionLv);

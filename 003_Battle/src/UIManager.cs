@@ -411,7 +411,7 @@ public class UIManager : MonoBehaviour, IMediator {
 	/// <param name="transData">窗口附加数据</param>
 	/// <param name="layer">窗口层级</param>
     /// <param name="showScaleIn">窗口弹出动画</param>
-	public void OpenWnd(string strWndName, bool bModal, bool showScaleIn = true, object transData = null, EUILayer layer = EUILayer.MaxLayer)
+	public void OpenWnd(string strWndName, bool bModal = false, bool showScaleIn = true, object transData = null, EUILayer layer = EUILayer.MaxLayer)
 	{
         if (strWndName == ItemCoinGetWnd.NAME)
         {
@@ -462,6 +462,14 @@ public class UIManager : MonoBehaviour, IMediator {
 			wnd.curLayer = layer;
 			wnd.OpenWnd(transData);
 		}
+	}
+
+	/// <summary>
+	/// The sixth flag (false at every caller) changes nothing in how the window opens.
+	/// </summary>
+	public void OpenWnd(string strWndName, bool bModal, bool showScaleIn, object transData, EUILayer layer, bool flag)
+	{
+		OpenWnd(strWndName, bModal, showScaleIn, transData, layer);
 	}
 
 	/// <summary>

@@ -28,7 +28,7 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 	/// gem, which the selection code uses to mean that nothing matched.
 	/// </summary>
 	private struct GemItemData{
-		public Gem gem;
+		public SanGuo.DB.Gem gem;
 		public int sum;
 	}
 	private struct MountEquipData{
@@ -186,7 +186,7 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 		switch(item.ItemType)
 		{
 			case 5:{
-				Gem gem = DBStore.instance.getGem(tid);
+				SanGuo.DB.Gem gem = DBStore.instance.getGem(tid);
 
 				maxObj =  Game.GetResourceManager().GetIconByKey(maxObj, tid, IconType.GemIcon, 10, IconSize.Fine);
 				maxObj.transform.parent = maxObjPar;
@@ -311,13 +311,13 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 		gemList.Clear();
 		GemItemData tmpGem = new GemItemData();
 		PlayerBagProxy bagProxy = (PlayerBagProxy)Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME);
-		Gem currentGem = DBStore.instance.getGem(tid);
+		SanGuo.DB.Gem currentGem = DBStore.instance.getGem(tid);
 		Item currentItem = DBStore.instance.getItem(tid);
 		foreach(KeyValuePair<uint, PlayerBagProxy.PackItem> item in bagProxy.packItems)
 		{
 			if(item.Value.clientInfo.ItemType == currentItem.ItemType)
 			{
-				Gem gem = DBStore.instance.getGem(item.Value.clientInfo.ItemID);
+				SanGuo.DB.Gem gem = DBStore.instance.getGem(item.Value.clientInfo.ItemID);
 				if(gem != null && gem.PropID == currentGem.PropID)
 				{
 					GemItemData gemData = new GemItemData();
@@ -879,7 +879,7 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 	/// </summary>
 	void ShowGemMainData(int tid, UILabel name, UILabel value, UILabel lv, UILabel valueName)
 	{
-		Gem gem = DBStore.instance.getGem(tid);
+		SanGuo.DB.Gem gem = DBStore.instance.getGem(tid);
 		Item item = DBStore.instance.getItem(tid);
 
 		valueName.text = Game.GetLanguageByKey(CommonDefine.PropertyType(gem.PropID).name);

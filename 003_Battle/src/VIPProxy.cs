@@ -13,7 +13,17 @@ public class VIPProxy : NetProxy
 {
     public new static string NAME = "VIPProxy";
 
-    private List<int> mListMSGInitersts;
+    private List<int> mListMSGInitersts = new List<int>()
+    {
+        NotifyDefine.GET_VIP_GIT, NotifyDefine.GET_VIP_DAYGIT, NotifyDefine.GET_VIP_DATA_LIST,
+        NotifyDefine.VIP_SHOP_ITEM_BUY, NotifyDefine.NG_ACK_ACT_GETGIFT, NotifyDefine.NG_ACK_ACT_GIFTRECORD,
+        NotifyDefine.NG_ACK_PAY_OPEN, NotifyDefine.NG_ACK_PAY_STATUS, NotifyDefine.NG_ACK_ACT_PRESIGN,
+        NotifyDefine.SDK_CONCLUSIONPROCESSORDER_SUCCESS, NotifyDefine.SDK_CONCLUSIONPROCESSORDER_FAIL, (int)ENUM_STD_ACTION_ID.STD_ACTION_ID_QUERY_ORDER_SUCCESS,
+        (int)ENUM_STD_ACTION_ID.STD_ACTION_ID_QUERY_ORDER_FAIL, NotifyDefine.NG_ACK_ACT_LevelGiftRecord, NotifyDefine.NG_ACK_ACT_GET_LEVEL_GIF,
+        NotifyDefine.NG_ACK_ACT_LOGIN_PAY_SUM, NotifyDefine.NG_ACK_GET_LOGIN_PAY_SUM_REWARD, NotifyDefine.NG_ACK_ACT_FUND_STATUS,
+        NotifyDefine.NG_ACK_ACT_BUY_FUND, NotifyDefine.NG_ACK_ACT_FUND_REWARD, NotifyDefine.NG_ACK_ACT_ONLINE_REWARD_BASE_INFO,
+        NotifyDefine.NG_ACK_GET_ONLINE_REWARD, NotifyDefine.NG_ACK_WARFAREBUYITEM
+    };
 
     public override IList<int> ListMSGInterests()
     {

@@ -32,7 +32,12 @@ public class WorldBossProxy : NetProxy
 	public long NextOpenTime = 0;
 
 	#region 消息相关
-	private List<int> mListMSGInitersts;
+	private List<int> mListMSGInitersts = new List<int>()
+	{
+		64002, 64003, 64005,
+		64007, 64009, 64011,
+		64015, 45578
+	};
 	public override IList<int> ListMSGInterests()
 	{
 		return mListMSGInitersts;
@@ -160,7 +165,7 @@ public class WorldBossProxy : NetProxy
 				NGAckWBossBaseInfo value = new NGAckWBossBaseInfo();
 				CommonFunc.ReadMSGByStream<NGAckWBossBaseInfo>(value,data.buf);
 				mNGAckWBossBaseInfo= value;
-				NextOpenTime = Game.GetTimeManager().serverTime + mNGAckWBossBaseInfo.remainTimeSec;
+				NextOpenTime = (long)(Game.GetTimeManager().serverTime + mNGAckWBossBaseInfo.remainTimeSec);
 				mAckWBSSRewardInfoDic.Clear();
 				value.GifList.ForEach(x=>
 				                      {

@@ -12,7 +12,6 @@ using System.IO;
 using System.Collections.Generic;
 using UnityEngine;
 using SanGuo.DB;
-using BattlePlayer = BattleProtocol.Player;
 
 namespace Battle
 {
@@ -438,7 +437,7 @@ namespace Battle
         public string atkAnim;
 
         // 到达目的点后的移动模式
-        public PointActorMoveTo pointActorMoveTo = PointActorMoveTo.None;
+        public PointActorMoveTo pointActorMoveTo = PointActorMoveTo.NONE;
 
         // 指定移动方式
         public ActorMoveMode actorMoveMode = ActorMoveMode.Fast;

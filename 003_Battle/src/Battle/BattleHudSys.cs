@@ -662,7 +662,7 @@ namespace Battle
             this.roundCountUI.SetActive(false);
             this.mProgressForTopArena.SetActive(true);
             Transform transform = this.mProgressForTopArena.transform.Find("Turns");
-            UILabel component = transform.gameObject.GetComponent<UILabel>();
+            UILabel roundLabel = transform.gameObject.GetComponent<UILabel>();
             string str = null;
             // A curReportIdx outside 0 to 4 leaves str null, and that null is assigned to the
             // label text.
@@ -686,7 +686,7 @@ namespace Battle
             {
                 str = Game.GetLanguageByKey("BattleHud0004");
             }
-            component.text = str;
+            roundLabel.text = str;
             TopArenaProxy proxy = Facade.Instance.RetrieveProxy(TopArenaProxy.NAME) as TopArenaProxy;
             // Without arena player data, both info panels, cups included, stay hidden.
             if ((proxy != null) && (proxy.CurrentPlayerData != null))

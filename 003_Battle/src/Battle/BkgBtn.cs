@@ -9,7 +9,7 @@ namespace Battle
     public class BkgBtn : MonoBehaviour
     {
         public delegate void BkgBtnClickDelegate();
-        public event BkgBtnClickDelegate bkgBtnClickEvt;
+        public BkgBtnClickDelegate bkgBtnClickEvt;
 
         UIEventListener mBkgBtnClickListener;
 

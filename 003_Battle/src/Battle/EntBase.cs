@@ -9,6 +9,43 @@ namespace Battle
     /// </summary>
     public abstract class EntBase : MonoBehaviour
     {
+        private static int msId = 0;
+        private int mId = msId++;
+        private GameObject mCachedGameobject;
+        private Transform mCachedTransform;
+
+        /// <summary>
+        /// Unique per entity, given at creation; the HUD keys its active fly words by it.
+        /// </summary>
+        public int Id
+        {
+            get { return mId; }
+        }
+
+        public GameObject cachedGameobject
+        {
+            get
+            {
+                if (mCachedGameobject == null)
+                {
+                    mCachedGameobject = gameObject;
+                }
+                return mCachedGameobject;
+            }
+        }
+
+        public Transform cachedTransform
+        {
+            get
+            {
+                if (mCachedTransform == null)
+                {
+                    mCachedTransform = transform;
+                }
+                return mCachedTransform;
+            }
+        }
+
         public void Init()
         {
             onInit();

@@ -294,6 +294,7 @@ namespace Battle
     public enum FlyWorldGradientType
     {
         None = -1,
+        Auto = None,
         Buff = 0,
         Attack = 1,
         Max,
@@ -453,7 +454,10 @@ namespace Battle
         EffectSound,
         ModelSound,
         BkgMusic,
-        _COUNT
+        _COUNT,
+        eAST_BGM = BkgMusic,
+        eAST_Causal = EffectSound,
+        eAST_Force = ModelSound,
     }
 
     public enum BattleGuideType

@@ -5,7 +5,7 @@ namespace Battle
     public class NotifyHeroFinishSkill : HudAction
     {
         public uint mUID  {get; set;}
-        public eType mType { get; set; }
+        public SanGuo.Battle.Attack.eType mType { get; set; }
 
         protected override bool IsImmediateEnd()
         {

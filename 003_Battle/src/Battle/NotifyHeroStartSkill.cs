@@ -6,7 +6,7 @@ namespace Battle
     public class NotifyHeroStartSkill : HudAction
     {
         public uint  mUID {get; set;}
-        public eType mType { get; set; }
+        public Attack.eType mType { get; set; }
         protected override bool IsImmediateEnd()
         {
             return true;

@@ -601,11 +601,11 @@ namespace SanGuo.Protocol {
   
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGAckPeakednessFightReport")]
   public class NGAckPeakednessFightReport : pb::IExtensible {
-    private string _report = "";
+    private byte[] _report = null;
     private uint _defuid = default(uint);
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"report", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue("")]
-    public string report
+    [global::System.ComponentModel.DefaultValue(null)]
+    public byte[] report
     {
       get { return _report; }
       set { _report = value; }

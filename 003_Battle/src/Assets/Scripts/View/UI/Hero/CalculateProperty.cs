@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using SanGuo.Protocol;
 using System;
 using SanGuo.DB;
+using HeroProperty = CommonDefine.HeroProperty;
 
 namespace Assets.Scripts.View.UI.Hero
 {
@@ -900,7 +901,7 @@ namespace Assets.Scripts.View.UI.Hero
 			Dictionary<HeroProperty, HeroPropertyData> evo = new Dictionary<HeroProperty, HeroPropertyData>();
 			if(DBStore.instance.HeroEvolutionDic().ContainsKey(evolutionID))
 			{
-				HeroEvolution dbEvolution = DBStore.instance.getHeroEvolution(evolutionID);
+				SanGuo.DB.HeroEvolution dbEvolution = DBStore.instance.getHeroEvolution(evolutionID);
 				if(dbEvolution != null)
 				{
 					if(dbEvolution.EvolutionPropId.Count > 0)
@@ -2043,7 +2044,7 @@ namespace Assets.Scripts.View.UI.Hero
 			return relicsProperty;
 		}
 
-		private Dictionary<HeroProperty, HeroPropertyData> CalculateRelicsUpgradeProperty(List<RelicsData.StrengthProperty> strengthProList)
+		private Dictionary<HeroProperty, HeroPropertyData> CalculateRelicsUpgradeProperty(List<RelicsProxy.RelicsData.StrengthProperty> strengthProList)
 		{
 			Dictionary<HeroProperty, HeroPropertyData> relicsProperty = new Dictionary<HeroProperty, HeroPropertyData>();
 			
@@ -2142,7 +2143,7 @@ namespace Assets.Scripts.View.UI.Hero
 			return showProerty;
 		}
 
-		public Dictionary<HeroProperty, HeroPropertyData> CalculateAllRelicsProperty(RelicsUpgrade relicsUpgrade, List<RelicsData.StrengthProperty> strengthProList)
+		public Dictionary<HeroProperty, HeroPropertyData> CalculateAllRelicsProperty(RelicsUpgrade relicsUpgrade, List<RelicsProxy.RelicsData.StrengthProperty> strengthProList)
 		{
 			return CalculateRelicsProperty(CalculateRelicsGradeProperty(relicsUpgrade),CalculateRelicsUpgradeProperty(strengthProList));
 		}
@@ -2152,7 +2153,7 @@ namespace Assets.Scripts.View.UI.Hero
 		/// 所有神器加成属性
 		/// </summary>
 		/// <param name="relicsList">Relics list.</param>
-		public Dictionary<HeroProperty ,HeroPropertyData> AllRelicsProperty(List<RelicsData> relicsList)
+		public Dictionary<HeroProperty ,HeroPropertyData> AllRelicsProperty(List<RelicsProxy.RelicsData> relicsList)
 		{
 			Dictionary<HeroProperty ,HeroPropertyData> relicP = new Dictionary<HeroProperty, HeroPropertyData>();
 			if(relicsList.Count > 0)
