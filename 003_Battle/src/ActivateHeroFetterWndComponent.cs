@@ -60,7 +60,7 @@ public class ActivateHeroFetterWndComponent : MonoBehaviour {
                 {
                     bool isEq = true;
                     
-                    HeroFetters heroFetter = DBStore.instance.getHeroFettersbyFettersIDAndFettersStar(recruitHero.HeroDB.HeroFetters[i], (int)recruitHero.Star);
+                    SanGuo.DB.HeroFetters heroFetter = DBStore.instance.getHeroFettersbyFettersIDAndFettersStar(recruitHero.HeroDB.HeroFetters[i], (int)recruitHero.Star);
 
                     if (heroFetter != null)
                     {
@@ -108,7 +108,7 @@ public class ActivateHeroFetterWndComponent : MonoBehaviour {
         {
             if (fetterIndex < heroFetterList.Count)
             {
-                HeroFetters heroEqpie = DBStore.instance.getHeroFetters(heroFetterList[fetterIndex]);
+                SanGuo.DB.HeroFetters heroEqpie = DBStore.instance.getHeroFetters(heroFetterList[fetterIndex]);
                 if (heroEqpie.HeroMain.Count > 0)
                 {
                     if (heroProxy.GetRecruitHero((ulong)heroEqpie.HeroMain[heroIndex]) != null)
@@ -162,7 +162,7 @@ public class ActivateHeroFetterWndComponent : MonoBehaviour {
 
     void ShowFetterItem(int heroFettersID,int heroID)
     {
-        HeroFetters heroFetter = DBStore.instance.getHeroFetters(heroFettersID);
+        SanGuo.DB.HeroFetters heroFetter = DBStore.instance.getHeroFetters(heroFettersID);
         if (heroFetter != null)
         {
             GameObject fetterItemTrans = (GameObject)GameObject.Instantiate(fetterItem.gameObject);

@@ -103,7 +103,7 @@ public class ActiveShopBuyWnd : MonoBehaviour {
 			}
 			else if(iteminfo.ItemType == 5)
 			{
-				Gem gem = DBStore.instance.getGem(iteminfo.ItemID);
+				SanGuo.DB.Gem gem = DBStore.instance.getGem(iteminfo.ItemID);
 				
 				if(gem != null)
 				{

@@ -8,15 +8,15 @@ public class BarbarianBreakoutDetailesWndComponent : MonoBehaviour
     public GameObject closeBtn_G;
     public GameObject mySelfInfo;
 
-    private SanGuo.PlayerProxy proxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(SanGuo.PlayerProxy.NAME) as SanGuo.PlayerProxy;
+    private PlayerProxy proxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
 
-    private SanGuo.InvadeProxy invadeProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(SanGuo.InvadeProxy.NAME) as SanGuo.InvadeProxy;
+    private InvadeProxy invadeProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(InvadeProxy.NAME) as InvadeProxy;
 
     private int maxCount;
     public PUIWrapContent killWrap;
     public PUIWrapContent garrisonWrap;
     
-    private SanGuo.Protocol.PlayerBaseInfo info;
+    private PlayerBaseInfo info;
 
     private int killmax = 50;
 
@@ -41,7 +41,7 @@ public class BarbarianBreakoutDetailesWndComponent : MonoBehaviour
     public void Init(BarbarianBreakoutDetailesWnd.Type type)
     {
         info = proxy.playerBaseInfo;
-        if (type == BarbarianBreakoutDetailesWnd.Type.KILL)
+        if (type == BarbarianBreakoutDetailesWnd.Type.KILLLIST)
         {
             mySelfInfo.SetActive(true);
             killListObj.SetActive(true);

@@ -28,7 +28,7 @@ this.mNewCampThroughWndComp = comp;
 this.isGetReward = false;
 if (this.descConentLabel != null)
 {
-Rules rules = DBStore.instance.getRules(305u);
+Rules rules = DBStore.instance.getRules(305);
 string[] array = rules.Des.Split(new char[]
 {
 ','
@@ -66,7 +66,7 @@ this.mNewCampThroughWndComp = comp;
 this.isGetReward = false;
 if (this.descConentLabel != null)
 {
-Rules rules = DBStore.instance.getRules(305u);
+Rules rules = DBStore.instance.getRules(305);
 string[] array = rules.Des.Split(new char[]
 {
 ','
@@ -153,7 +153,7 @@ num++;
 }
 if (getRewardBack)
 {
-Facade.Instance.SendNotification(1114119u, itemCoinCollect, null);
+Facade.Instance.SendNotification(1114119, itemCoinCollect, null);
 base.gameObject.SetActive(false);
 }
 }

@@ -359,7 +359,7 @@ guoGongID = (int)current.type;
 }
 if (guoGongID == 0)
 {
-CampBase campBase = DBStore.instance.getCampBase(31u);
+CampBase campBase = DBStore.instance.getCampBase(31);
 if (campBase != null)
 {
 guoGongID = int.Parse(campBase.Value);

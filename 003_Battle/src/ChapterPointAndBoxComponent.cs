@@ -10,7 +10,7 @@ public class ChapterPointAndBoxComponent : MonoBehaviour {
 
     public ChapterPointBoxComponent pointBoxComp;
 	
-	public void ShowPointInfo(ChapterScene sceneInfo, int chapterId, UISprite pointLightSprite, GameObject boxRewardWnd)
+	public void ShowPointInfo(PVEProxy.ChapterScene sceneInfo, int chapterId, UISprite pointLightSprite, GameObject boxRewardWnd)
     {
         // Each part is null-checked on its own, so either may stay unassigned while the other
         // still shows.

@@ -132,7 +132,7 @@ public class GetStarSweepWndComponent : MonoBehaviour
 			for(int i=0; i<proxy.mGetStarBaseInfo.vecMonster.Count; ++i)
 			{
 				//判断第四层是否打过
-				if(proxy.mGetStarBaseInfo.vecMonster[i].unMosterStatus != (uint)Protocol.MonterStatus.MONSTERSTATUSDEFEATED)
+				if(proxy.mGetStarBaseInfo.vecMonster[i].unMosterStatus != (uint)SanGuo.Protocol.Protocol.MonterStatus.MONSTERSTATUSDEFEATED)
 				{
 					isLast = false;
 				}

@@ -21,6 +21,9 @@ using UnityEngine;
 public class GuideProxy : NetProxy
 {
 	public new const string NAME = "GuideProxy";
+	// Sent to start the guide once its window can show it: the same notification the proxy sends
+	// when a guide step arrives.
+	public const int LodingGuide = 1310729;
 
 	/// <summary>
 	/// When the compulsory step with this ID is recorded as progress, the "ForceGuideEnd" flag is

@@ -30,7 +30,7 @@ public class GuildPreCorpsmemberItem : MonoBehaviour {
 	public  void   SetNewApprovalItem(GuildProxy.GuildMemberInfo.GuildMemberData info)
 	{
 		uid = info.serverInfo.uid;
-		official = info.serverInfo.oposition;
+		official = (uint)info.serverInfo.oposition;
 		SetName(info.serverInfo.name, info.serverInfo.status );
 		SetVip((int)info.serverInfo.vipLevel);
 		SetFight( (int)info.serverInfo.battlePower);

@@ -245,7 +245,7 @@ public class GuildPreWndComponent : MonoBehaviour
         // A fresh guildPages drops every cached and pending row, so the rows fetch their pages
         // again after the list is rebuilt.
         proxy.guildPages = new Dictionary<uint, NGTLeagueSummary>();
-        proxy.SendReqRankList((uint)PROXY_RANK_TYPE.RANK_TYPE_GUILD, 0, 0);
+        proxy.SendReqRankList((int)PROXY_RANK_TYPE.RANK_TYPE_GUILD, 0, 0);
 
     }
 
@@ -257,7 +257,7 @@ public class GuildPreWndComponent : MonoBehaviour
             NGUITools.SetActive(rankGuildWnd, true);
             // The wrap content gets maxnum rows from the guild rank data, with InitItemData as its
             // per-row fill callback.
-            PublicFunction.SetPUIWrapContent(Wrap, true, (int)proxy.mRankDatas[(uint)PROXY_RANK_TYPE.RANK_TYPE_GUILD].maxnum, 5, DealClickUIButton, InitItemData, 0);
+            PublicFunction.SetPUIWrapContent(Wrap, true, (int)proxy.mRankDatas[(int)PROXY_RANK_TYPE.RANK_TYPE_GUILD].maxnum, 5, DealClickUIButton, InitItemData, 0);
         }
     }
 

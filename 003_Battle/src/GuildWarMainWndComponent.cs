@@ -82,7 +82,7 @@ public class GuildWarMainWndComponent : MonoBehaviour
         FindCityModel();
         ShowDiirplateUpdate();
         GameObject labelTitle = PublicFunction.GetComponentByLocalPath<Transform>(mUILegionWarCommonPart.gameObject, "Top/Title/Label").gameObject;
-        labelTitle.GetComponent<UILabel>().text = Welrovo.Game.Game.GetLanguageByKey("GuildBattleTitle00018");
+        labelTitle.GetComponent<UILabel>().text = Game.GetLanguageByKey("GuildBattleTitle00018");
         labelTitle.SetActive(false);
 
 
@@ -190,7 +190,7 @@ public class GuildWarMainWndComponent : MonoBehaviour
         m_mainCamera = PublicFunction.GetComponentByLocalPath<Camera>(cameraAll, "MajorMoveCamera3/Main Camera").GetComponent<Camera>();
         for (int i = 0; i < cityLabelS.Length; i++)
         {
-            Vector2 pos = Util.CaculateNguiPos(m_mainCamera, cityModelList[i].transform, modelPos, Welrovo.Game.Game.GetUIRootSize().y);
+            Vector2 pos = Util.CaculateNguiPos(m_mainCamera, cityModelList[i].transform, modelPos, Game.GetUIRootSize().y);
             // Only x and y come from the projection; z is held at 0 on the UI plane.
             Vector3 dir = new Vector3(pos.x, pos.y, 0);
             cityLabelS[i].transform.localPosition = dir;
@@ -335,13 +335,13 @@ public class GuildWarMainWndComponent : MonoBehaviour
             // A city with no league name shows a localized placeholder instead.
             if(CommonDefine.StringNull(info.wLeagueName))
             {
-                legionLa.GetComponent<UILabel>().text = Welrovo.Game.Game.GetLanguageByKey("GuildBattleTitle00001");
+                legionLa.GetComponent<UILabel>().text = Game.GetLanguageByKey("GuildBattleTitle00001");
             }
             else
             {
                 legionLa.GetComponent<UILabel>().text = String.Format("[b]{0}", info.wLeagueName);
             }
-            cityLa.GetComponent<UILabel>().text = Welrovo.Game.Game.GetLanguageByKey(serverInfo.CityNameLangId);
+            cityLa.GetComponent<UILabel>().text = Game.GetLanguageByKey(serverInfo.CityNameLangId);
 
             // City types 3, 2 and 1 map to map1, map2 and map3 in that reversed order. Any other
             // type leaves the sprite as it was.
@@ -370,7 +370,7 @@ public class GuildWarMainWndComponent : MonoBehaviour
             battleIcon.SetActive(false);
             boxIcon.SetActive(false);
 
-            cityLa.GetComponent<UILabel>().text = Welrovo.Game.Game.GetLanguageByKey("GuildBattleTitle00053");
+            cityLa.GetComponent<UILabel>().text = Game.GetLanguageByKey("GuildBattleTitle00053");
         }
     }
 
@@ -384,19 +384,19 @@ public class GuildWarMainWndComponent : MonoBehaviour
         switch (type)
         {
             case 0:
-                temp = Welrovo.Game.Game.GetLanguageByKey("GuildBattleTitle00005");
+                temp = Game.GetLanguageByKey("GuildBattleTitle00005");
                 break;
             case 1:
-                temp = Welrovo.Game.Game.GetLanguageByKey("GuildBattleTitle00003");
+                temp = Game.GetLanguageByKey("GuildBattleTitle00003");
                 break;
             case 3:
-                temp = Welrovo.Game.Game.GetLanguageByKey("GuildBattleTitle00004");
+                temp = Game.GetLanguageByKey("GuildBattleTitle00004");
                 break;
             case 4:
-                temp = Welrovo.Game.Game.GetLanguageByKey("GuildBattleTitle00005");
+                temp = Game.GetLanguageByKey("GuildBattleTitle00005");
                 break;
             case 2:
-                temp = Welrovo.Game.Game.GetLanguageByKey("GuildBattleTitle00004");
+                temp = Game.GetLanguageByKey("GuildBattleTitle00004");
                 break;
             default:
                 break;
@@ -528,7 +528,7 @@ public class GuildWarMainWndComponent : MonoBehaviour
             }
             else
             {
-                ((CALNEREN.Interfaces.INotifier)Facade.Instance).SendNotification(1114117, Welrovo.Game.Game.GetLanguageByKey("GuildBattleDes00002", this.dwUserCountDown));
+                ((CALNEREN.Interfaces.INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("GuildBattleDes00002", this.dwUserCountDown));
             }
         }
         else
@@ -548,7 +548,7 @@ public class GuildWarMainWndComponent : MonoBehaviour
             }
             else
             {
-                ((CALNEREN.Interfaces.INotifier)Facade.Instance).SendNotification(1114117, Welrovo.Game.Game.GetLanguageByKey("GuildBattleDes00008"));
+                ((CALNEREN.Interfaces.INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("GuildBattleDes00008"));
             }            
         }
     }
@@ -594,7 +594,7 @@ public class GuildWarMainWndComponent : MonoBehaviour
         {
             boxObj.SetActive(true);
 
-            boxObj.GetComponent<ChapterPointBoxWndComponent>().titleLabel.text = Welrovo.Game.Game.GetLanguageByKey("GuildBattleTitle00071");
+            boxObj.GetComponent<ChapterPointBoxWndComponent>().titleLabel.text = Game.GetLanguageByKey("GuildBattleTitle00071");
             
             
             // The awards are copied before the wrap list is built, because InitAwardItem indexes
@@ -629,7 +629,7 @@ public class GuildWarMainWndComponent : MonoBehaviour
             }
         }
 
-        awardItem = Welrovo.Game.Game.GetResourceManager().GetIconByKey(
+        awardItem = Game.GetResourceManager().GetIconByKey(
                         awardItem, info.id, IconType.ItemIcon, 10, IconSize.Thick);
         awardItem.GetComponent<UIIconManager>().SetIconCount(info.count);
         awardItem.name = "Btn";
@@ -828,7 +828,7 @@ public class GuildWarMainWndComponent : MonoBehaviour
 
             UILabel name = PublicFunction.GetComponentByLocalPath<UILabel>(
                 guildBattleItem[index], "Name");
-            name.text = Welrovo.Game.Game.GetLanguageByKey(serverInfo.CityNameLangId);
+            name.text = Game.GetLanguageByKey(serverInfo.CityNameLangId);
 
             UILabel type = PublicFunction.GetComponentByLocalPath<UILabel>(
                 guildBattleItem[index], "Type");

@@ -348,7 +348,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
             // end is midnight at the start of that day.
             string t = proxy.mNGAckActLevelGiftRecord.endtoday.ToString();
             System.DateTime end = new System.DateTime(int.Parse(t.Substring(0, 4)), int.Parse(t.Substring(4, 2)), int.Parse(t.Substring(6, 2)), 0, 0, 0);
-            System.DateTime now = CommonDefine.SeverTimeCDate(Game.GetTimeManager().serverTime);
+            System.DateTime now = CommonDefine.SeverTimeCDate((long)Game.GetTimeManager().serverTime);
             // Time left from server "now" to the end midnight. Only its whole Days count is used.
             System.TimeSpan sp1 = end.Subtract(now);
 
@@ -2135,7 +2135,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
                     }
                     else if (itemDic[id].ItemType == 5)
                     {
-                        Gem mGemData = DBStore.instance.getGem(itemDic[id].ItemID);
+                        SanGuo.DB.Gem mGemData = DBStore.instance.getGem(itemDic[id].ItemID);
                         if (mGemData != null)
                         {
                             string mName = CommonDefine.PropertyType(mGemData.PropID).name;

@@ -1584,7 +1584,7 @@ public class HRSceneShopActivityWndComponent : MonoBehaviour
                     mBuyText3.text = string.Format("[b]" + Game.GetLanguageByKey("BagUIName00000018"), DBStore.instance.getItem(itd.ShopItemID).CombineCount, Game.GetLanguageByKey(DBStore.instance.getHero(DBStore.instance.getItem(itd.ShopItemID).CombineResult).NameID));
                 else if (mShopXml[itd.ShopItemID].ItemType == 5)
                 {
-                    Gem tempGem = DBStore.instance.getGem(itd.ShopItemID);
+                    SanGuo.DB.Gem tempGem = DBStore.instance.getGem(itd.ShopItemID);
                     if (tempGem != null)
                     {
                         string Cn = CommonDefine.PropertyType(tempGem.PropID).name;

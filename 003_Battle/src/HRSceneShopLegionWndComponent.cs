@@ -1890,7 +1890,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
             }
             else if (mShopXml[itd.ShopItemID].ItemType == 5)
             {
-                Gem go = DBStore.instance.getGem(itd.ShopItemID);
+                SanGuo.DB.Gem go = DBStore.instance.getGem(itd.ShopItemID);
                 if (go != null)
                 {
                     string xis = CommonDefine.PropertyType(go.PropID).name;

@@ -634,7 +634,7 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
                 }
                 else if (mShopXml[(int)itd.unItemID].ItemType == (int)PlayerBagProxy.BagItemType.GEM)
                 {
-                    Gem gemItemInfo = DBStore.instance.getGem((int)itd.unItemID);
+                    SanGuo.DB.Gem gemItemInfo = DBStore.instance.getGem((int)itd.unItemID);
                     if (gemItemInfo != null)
                     {
                         string str1 = CommonDefine.PropertyType(gemItemInfo.PropID).name;

@@ -1358,7 +1358,7 @@ public class HRSceneShopWndComponent : MonoBehaviour
         }
         else if(mShopXml[itd.ShopItemID].ItemType==5)
         {
-            Gem kiang=  DBStore.instance.getGem(itd.ShopItemID);
+            SanGuo.DB.Gem kiang=  DBStore.instance.getGem(itd.ShopItemID);
             if (kiang != null)
             {
                 string kiang1 = CommonDefine.PropertyType(kiang.PropID).name;

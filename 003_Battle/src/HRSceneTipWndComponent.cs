@@ -144,7 +144,7 @@ public class HRSceneTipWndComponent:MonoBehaviour {
                     }
                     else if (itemlsit[vipProxy.mMainShowId].ItemType == 5)
                     {
-                        Gem meGem = DBStore.instance.getGem(itemlsit[vipProxy.mMainShowId].ItemID);
+                        SanGuo.DB.Gem meGem = DBStore.instance.getGem(itemlsit[vipProxy.mMainShowId].ItemID);
                         if (null != meGem)
                         {
                             object[] go1 = meGem.Effect.ToArray();

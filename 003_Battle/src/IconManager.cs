@@ -130,7 +130,7 @@ public class IconManager
                     obj2 = this.SetitemIconObj(obj, item.ItemIcon, DBStore.instance.getItem(tid).ItemColor, depth, first, tid, Game.GetLanguageByKey(DBStore.instance.getItem(tid).ItemName));
                     if (item.ItemType == 5)
                     {
-                        Gem gem = DBStore.instance.getGem(tid);
+                        SanGuo.DB.Gem gem = DBStore.instance.getGem(tid);
                         if (gem != null)
                         {
                             color = new UnityEngine.Color(((float) gem.H) / 360f, ((float) gem.S) / 100f, 0f);

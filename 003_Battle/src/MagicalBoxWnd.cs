@@ -20,7 +20,10 @@ public class MagicalBoxWnd : BaseWnd
     private MagicalBoxSceneComp mMagicalBoxSceneComp;
     public static string NAME = "MagicalBoxWnd";
     public MagicalBoxWndComponent mMagicalBoxWndComp;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        ArtifactProent.REQ_MAGICALBOX, ArtifactProent.USE_MAGICALBOX, ArtifactProent.UPDATE_ROLE_ATTR
+    };
 
     public override IList<int> ListNotificationInterests()
     {

@@ -893,6 +893,24 @@ public class MainSceneWnd : BaseWnd
         }
     }
 
+    /// <summary>Opens the second menu (activities and fights), as the guide asks.</summary>
+    public void ClickMenuActivity()
+    {
+        if (mMainSceneWndComp != null)
+        {
+            mMainSceneWndComp.OnClickMenuBtn2(null, true);
+        }
+    }
+
+    /// <summary>The main screen holds no event of its own for a new server: the guide goes on at once.</summary>
+    public void EnterNewServerEvent(System.Action onEnd)
+    {
+        if (onEnd != null)
+        {
+            onEnd();
+        }
+    }
+
     public void ClickMenuInterior()
     {
         if (mMainSceneWndComp != null)

@@ -383,7 +383,7 @@ public class ModuleJumpManager : MonoBehaviour
                 if (skillProxy != null)
                 {
                     skillProxy.isRecvData = false;
-                    skillProxy.SendReqRoleSkills();
+                    skillProxy.SendReqRoleSkills(0);
                 }
                 Game.GetUIManager().OpenWnd(SkillTreeWnd.NAME);
                 break;

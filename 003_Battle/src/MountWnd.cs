@@ -16,7 +16,12 @@ public class MountWnd : BaseWnd
 	public MountSceneWndComponent mMountWndComp = null;
 
 	// 通知处理
-	List<int>		mListNotification;
+	List<int>		mListNotification = new List<int>()
+	{
+		(int)SanGuo.Common.EMessengerType.ON_MOUNT_SWITCH_GET, (int)SanGuo.Common.EMessengerType.ON_MOUNT_UPGRADE, (int)SanGuo.Common.EMessengerType.ON_MOUNT_EQUIP_UPGRADE,
+		(int)SanGuo.Common.EMessengerType.ON_MOUNT_CHANGESKIN_LVUP, (int)SanGuo.Common.EMessengerType.ON_MOUNT_CHANGESKIN_UPGRADE, (int)SanGuo.Common.EMessengerType.ON_PLAYERBAG_ITEM_CHANGE,
+		(int)SanGuo.Common.EMessengerType.ON_MOUNT_SWITCH_SHOW, (int)SanGuo.Common.EMessengerType.ON_MOUNT_STALL, (int)SanGuo.Common.EMessengerType.ON_MOUNT_BINDPOINT
+	};
 	public override System.Collections.Generic.IList<int> ListNotificationInterests ()
 	{
 		return mListNotification;

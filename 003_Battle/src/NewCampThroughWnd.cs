@@ -14,7 +14,11 @@ public class NewCampThroughWnd : BaseWnd {
     public static string NAME = "NewCampThroughWnd";
     private CampThroughSceneComp mCampThroughSceneComp = null;
     public NewCampThroughWndComponent mCampThroughWndComp = null;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        (int)PacketDefine.NtfCampThrough, (int)PacketDefine.NtfResetCampThrough, (int)PacketDefine.NtfSweepCampThrough,
+        (int)PacketDefine.NtfRefreshPlayerInfo
+    };
 
     /// <summary>
     /// 获得消息列表

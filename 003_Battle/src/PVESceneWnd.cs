@@ -16,7 +16,11 @@ public class PVESceneWnd : BaseWnd
 {
     private PVEProxy proxy;
     public PVESceneWndComponent pveSceneWndComp;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        (int)NotificationObject.NG_ACK_PVE_SWEEP, (int)NotificationObject.NTY_VERIFY_REFRESH_ONE, (int)NotificationObject.NTY_VERIFY_REFRESH_ALL,
+        (int)NotificationObject.NG_ACK_UPDATE_ROLEINFO
+    };
 
     public override IList<int> ListNotificationInterests()
     {

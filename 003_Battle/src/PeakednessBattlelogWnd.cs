@@ -16,7 +16,10 @@ public class PeakednessBattlelogWnd : BaseWnd
     public static string NAME = "PeakednessBattlelogWnd";
 
     PeakednessBattleLogWndComponent mPeakednessWndComp;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        60174
+    };
 
     public override IList<int> ListNotificationInterests()
     {

@@ -16,7 +16,11 @@ public class PeakednessBetInfoWnd : BaseWnd
     public static string NAME = "PeakednessBetInfoWnd";
 
     PeakednessBetInfoComponent mBetInfo;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        60178, 60180, 60182,
+        60242
+    };
 
     public override IList<int> ListNotificationInterests()
     {

@@ -16,7 +16,10 @@ public class PeakednessBetWnd : BaseWnd
     public static string NAME = "PeakednessBetWnd";
 
     PeakednessBetWndComponent mBetInfo;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        60170, 60178, 60182
+    };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;

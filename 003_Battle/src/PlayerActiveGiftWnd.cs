@@ -11,7 +11,10 @@ public class PlayerActiveGiftWnd : BaseWnd {
     public static string NAME = "PlayerActiveGiftWnd";
     public bool mLogSign;
     private HRSceneActiveGiftWndComponent mMainSceneWndComp;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        62210
+    };
 
     public override IList<int> ListNotificationInterests() {
         return mListNotification;

@@ -12,7 +12,10 @@ public class PlayerBackGiftWnd : BaseWnd {
     public static string NAME = "PlayerBackGiftWnd";
     public bool mLogSign;
     private HRSceneBackGiftWndComponent mMainSceneWndComp;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        53267, 53269, 1179651
+    };
 
     public override IList<int> ListNotificationInterests() {
         return mListNotification;

@@ -803,7 +803,7 @@ public class PlayerBagProxy : NetProxy
 	/// set when the reward window opens on the top UI layer. A later call overwrites them,
 	/// including the callback.
 	/// </summary>
-	public void OpenShowGiftWnd(List<IdCount> sShowGiftList, bool sIsShowBgShine, bool sIsShowBgShineMove, string sShowBgTip1, string sShowBgTip2, string sShowBgText, Callback sShowCallback)
+	public void OpenShowGiftWnd(List<IdCount> sShowGiftList, bool sIsShowBgShine, bool sIsShowBgShineMove, string sShowBgTip1, string sShowBgTip2 = null, string sShowBgText = null, Callback sShowCallback = null)
 	{
 		mShowGiftList = sShowGiftList;
 		mIsShowBgShine = sIsShowBgShine;

@@ -11,7 +11,12 @@ public class PlayerBagWnd : BaseWnd
 
     private PlayerBagProxy proxy;
 
-    List<int> mListNotification = new List<int>();
+    List<int> mListNotification = new List<int>()
+    {
+        46082, 46084, 63752,
+        46088, 25118, 46086,
+        56601
+    };
 
     public override IList<int> ListNotificationInterests()
     {

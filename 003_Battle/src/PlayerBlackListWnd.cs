@@ -24,7 +24,10 @@ public class PlayerBlackListWnd : BaseWnd
 
     private HRSceneBlackListWndComponent mMainSceneWndComp;
 
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        MessageId.SPACE_AFFIRM_DELETE_BLACKLIST.GetMessageId(), MessageId.SPACE_AFFIRM_ADD_BLACKLIST.GetMessageId()
+    };
  
     public override IList<int> ListNotificationInterests()
     {

@@ -25,7 +25,16 @@ public class PlayerBreakoutWnd : BaseWnd
 
     private HRSceneBreakoutWndComponent mMainSceneWndComp;
 
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        MessageId.CHAT_CHANGE.GetMessageId(), MessageId.CHAT_CHANGE4.GetMessageId(), MessageId.CHAT_CHANGE2.GetMessageId(),
+        MessageId.CHAT_CHANGE3.GetMessageId(), MessageId.CHAT_GET_BREAKOUT_BARBIAN.GetMessageId(), MessageId.BARBARIAN_NPC_BUILD.GetMessageId(),
+        MessageId.BARBARIAN_NPC_INIT.GetMessageId(), MessageId.BARBARIAN_NPC_DIE.GetMessageId(), MessageId.BARBARIAN_BOSS_HP_CHANGE.GetMessageId(),
+        MessageId.BARBARIAN_WIN.GetMessageId(), MessageId.BARBARIAN_LOST.GetMessageId(), MessageId.BARBARIAN_LUMBER_IN.GetMessageId(),
+        MessageId.BARBARIAN_BUILD_TIMES_CHANGE.GetMessageId(), MessageId.BARBARIAN_WAVE_CHANGE.GetMessageId(), MessageId.BARBARIAN_NPC_NUM.GetMessageId(),
+        ID.ACK_INVADE_WAVE_INFO.GetMessageId(), ID.ACK_INVADE_EVENT_INFO.GetMessageId(), ID.ACK_INVADE_BASIC_INFO.GetMessageId(),
+        ID.ACK_INVADE_GET_FIGHT_AWARD.GetMessageId(), ID.ACK_INVADE_FIGHT_AWARD_STATUS.GetMessageId()
+    };
 
     public override IList<int> ListNotificationInterests()
     {

@@ -28,7 +28,11 @@ public class PlayerFuseWnd :BaseWnd
 
     public HRSceneFuseWndComponent mMainSceneWndComp = null;
 
-    private List<int> mListNotification =  new List<int>();
+    private List<int> mListNotification = new List<int>()
+    {
+        56590, 42504, 63754,
+        63756, 56595
+    };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;   

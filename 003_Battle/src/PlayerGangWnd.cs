@@ -24,7 +24,11 @@ public class PlayerGangWnd :BaseWnd
 
     private HRSceneGangWndComponent mMainSceneWndComp = null;
 
-    private List<int> mListNotification =  new List<int>();
+    private List<int> mListNotification = new List<int>()
+    {
+        51997, 51999, 52000,
+        25118
+    };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;   

@@ -12,7 +12,10 @@ public class PlayerGetStarWnd : BaseWnd
     public static string NAME = "PlayerGetStarWnd";
     public bool mLogSign = false;
     private HRSceneGetStarWndComponent mMainSceneWndComp = null;
-    private List<int> mListNotification = new List<int>();
+    private List<int> mListNotification = new List<int>()
+    {
+        61442, 61454, 61444
+    };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;

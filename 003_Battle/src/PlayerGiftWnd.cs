@@ -16,7 +16,11 @@ public class PlayerGiftWnd : BaseWnd
         public TPackItem serverInfo; //道具信息
         public Shopitem clientInfo;  //静态配置信息
     }
-    List<int> mListNotification;
+    List<int> mListNotification = new List<int>()
+    {
+        53766, 53764, 53770,
+        53772, 53273
+    };
 
     public override IList<int> ListNotificationInterests()
     {

@@ -18,7 +18,14 @@ public class PlayerHomeWnd : BaseWnd
         public TPackItem serverInfo; //道具信息
         public Shopitem clientInfo;  //静态配置信息
     }
-    List<int> mListNotification;
+    List<int> mListNotification = new List<int>()
+    {
+        64770, 64779, 64781,
+        64783, 64785, 64787,
+        25118, 64771, 53514,
+        53518, 53509, 53515,
+        45574
+    };
 
     public override IList<int> ListNotificationInterests()
     {

@@ -12,7 +12,12 @@ public class PlayerInfoWnd : BaseWnd
     public static string NAME = "PlayerInfoWnd";
 
     public PlayerInfoWndComponent mPlayerInfoWndComp;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        (int)ENotify.TID_SC_GET_MY_GUILD, (int)ENotify.TID_SC_ADD_GOLD, (int)ENotify.TID_SC_ADD_DIAMOND,
+        (int)ENotify.TID_SC_RECYCLING_ITEM_LIST, (int)ENotify.TID_SC_GET_PUSH_LIST, (int)ENotify.TID_SC_ENABLE_PUSH,
+        (int)ENotify.SC_SNOW_MAN, (int)ENotify.LOBBY_PLAYERINFOWND_CHANGEICON, (int)ENotify.SC_CHANGE_NAME_SUCSEE
+    };
 
     public override void HandleNotification(INotification notification)
     {

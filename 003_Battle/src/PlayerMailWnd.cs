@@ -18,7 +18,7 @@ public class PlayerMailWnd : BaseWnd
 	
 	private PlayerMailWndComponent mMailWndComp;
 	
-	private List<int>mListNotification  ;
+	private List<int>mListNotification = new List<int>() { 47364, 47368 };
 	
 	public override IList<int> ListNotificationInterests()
 	{

@@ -22,7 +22,10 @@ public class PlayerRPGWnd : BaseWnd
     /// Not assigned in this class, so ListNotificationInterests returns whatever it holds, which is
     /// null here.
     /// </summary>
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        NotificationDefine.NOTE_MESSAGE_LOGIN_ROLEATTRUPDATE
+    };
 
     public override IList<int> ListNotificationInterests()
     {

@@ -17,7 +17,11 @@ public class PlayerRankingWnd : BaseWnd
 
     private HRSceneRankingWndComponent mMainSceneWndComp;
 
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        45574, 58114, 48652,
+        1179653, 51970
+    };
 
     public override IList<int> ListNotificationInterests()
     {

@@ -22,7 +22,11 @@ public class PlayerShopActivityWnd : BaseWnd
 
     private HRSceneShopActivityWndComponent mMainSceneWndComp;
 
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        48388, 48386, 48390,
+        25118
+    };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;

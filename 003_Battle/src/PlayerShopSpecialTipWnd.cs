@@ -23,7 +23,10 @@ public class PlayerShopSpecialTipWnd : BaseWnd
 
     private HRSceneShopSpecialTipWndComponent mMainSceneWndComp;
 
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        48396
+    };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;

@@ -23,7 +23,11 @@ public class PlayerShopSpecialWnd : BaseWnd
 
     private HRSceneShopSpecialWndComponent mMainSceneWndComp;
 
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        48396, 48398, 48400,
+        25118
+    };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;

@@ -23,7 +23,11 @@ public class PlayerShopWnd : BaseWnd
 
     private HRSceneShopWndComponent mMainSceneWndComp;
 
-    List<int> mListNotification;
+    List<int> mListNotification = new List<int>()
+    {
+        48388, 48386, 48390,
+        25118
+    };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;

@@ -17,7 +17,10 @@ public class PlayerShowGetGiftAllWnd : BaseWnd
 
     HRSceneShowGetGiftAllWndComponent mMainSceneWndComp = null;
 
-    List<int> mListNotification;
+    List<int> mListNotification = new List<int>()
+    {
+        56590
+    };
 
     public override System.Collections.Generic.IList<int> ListNotificationInterests()
     {

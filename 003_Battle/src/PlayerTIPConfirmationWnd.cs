@@ -11,7 +11,10 @@ public class PlayerTIPConfirmationWnd : BaseWnd
 
     HRSceneTipConfirmationWndComponent mMainSceneWndComp = null;
 
-    System.Collections.Generic.List<int> mListNotification;
+    System.Collections.Generic.List<int> mListNotification = new System.Collections.Generic.List<int>()
+    {
+        2097201
+    };
 
 
     public override System.Collections.Generic.IList<int> ListNotificationInterests()

@@ -13,7 +13,13 @@ public class PlayerTeamStrongholdWnd : BaseWnd
     TeamPVEProxy mTeamPVEProxy = null;
     HRSceneTeamStrongholdWndComponent mMainSceneWndComp = null;
 
-    System.Collections.Generic.List<int> mListNotification;
+    System.Collections.Generic.List<int> mListNotification = new List<int>()
+    {
+        53514, 53518, 53509,
+        53515, 45574, 2097190,
+        2097191, 2097192, 2097193,
+        2097200
+    };
 
 
     public override System.Collections.Generic.IList<int> ListNotificationInterests()

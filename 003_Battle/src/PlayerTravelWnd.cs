@@ -20,7 +20,15 @@ public class PlayerTravelWnd : BaseWnd
 
     public static string NAME = "PlayerTravelWnd";
     public bool mLogSign = false;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        53514, 53518, 53509,
+        53515, 45574, 64514,
+        64516, 64518, 64520,
+        64522, 64524, 64526,
+        64528, 64530, 64532,
+        64534
+    };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;

@@ -16,7 +16,11 @@ public class PlayerTurntableWnd : BaseWnd
 
     public static string NAME = "PlayerTurntableWnd";
     public bool mLogSign = false;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        62722, 62727, 62725,
+        62723
+    };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;

@@ -120,5 +120,10 @@ public class PlayerVIPWnd : BaseWnd
 
     private int i = 0;
     private HRSceneVIPWndComponent mMainSceneWndComp;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        (int)GameCmd._48418AckWhoSendWhoVipEmailInfo, (int)GameCmd._48420AckViewWhoVipEmailInfo, (int)GameCmd._48422AckRobGift,
+        (int)GameCmd._48386ACKVIPEMailinfo, 25118, (int)GameCmd._48423AckGetVIPRedPackageTimes,
+        (int)GameCmd._48435ACKVIPbuyGift
+    };
 }

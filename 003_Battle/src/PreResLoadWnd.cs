@@ -26,7 +26,10 @@ public class PreResLoadWnd : BaseWnd
     private PreResLoadWndComponent mPreResLoadWndComp;
 
     // logic property
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        NotificationNames.NTF_RES_UPDATE_BEGIN, NotificationNames.NTF_ATLAS_UPDATE_BEGIN
+    };
     //override
     public override void HandleNotification(INotification notification)
     {

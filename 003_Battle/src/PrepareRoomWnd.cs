@@ -17,7 +17,12 @@ public class PrepareRoomWnd : BaseWnd
     public PrepareRoomWndComponent poWndComp;
 
     // logic property
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        NotificationNames.NTF_UPDATE_PREPRARE_ROOM_DATA, NotificationNames.NTF_RERFESH_PREPARE_WNS, NotificationNames.NTF_PUBLIC_CHAT_INFO,
+        NotificationNames.NTF_PUBLIC_RPG_INFO, NotificationNames.NTF_PREPARE_RPG_INFO, NotificationNames.NTF_PUBLIC_SYS_INFO,
+        NotificationNames.NTF_ACK_ROLES_SHOW_INFO
+    };
 
     override public IList<int> ListNotificationInterests()
     {

@@ -17,7 +17,10 @@ public class PromotionsWnd : BaseWnd
     public PromotionsWndComponent mPromtionsWndComp;
 
     // logic property
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        NotificationNames.NTF_ACK_PROMOTIONSWND_INFO, NotificationNames.NTF_PROMOTIONS_NGACKPROMOTIONINFO
+    };
 
     override public IList<int> ListNotificationInterests()
     {

@@ -165,11 +165,6 @@ public static class PublicFunction
         return GetComponentByLocalPath<T>(go, localPath, true);
     }
 
-    public static T GetComponentByLocalPath<T>(this Transform trans, string localPath) where T : Component
-    {
-        return GetComponentByLocalPath<T>(trans.gameObject, localPath, true);
-    }
-
     public static T GetComponentByLocalPath<T>(this GameObject go, string localPath, bool needWarming) where T:Component
     {
         GameObject findGo = null;
@@ -1337,7 +1332,7 @@ public static class PublicFunction
     }
 
 
-    public static void SetPUIWrapContent(PUIWrapContent wrap, bool bol, int nums, int maxnum, UIEventListener.VoidDelegate DealClick, PUIWrapContent.Callback callback, float first)
+    public static void SetPUIWrapContent(PUIWrapContent wrap, bool bol, int nums, int maxnum, UIEventListener.VoidDelegate DealClick, PUIWrapContent.Callback callback, float first = 0f)
     {
         Transform wraptran = wrap.transform;
         for (int k = 0; k < wraptran.childCount; k++)

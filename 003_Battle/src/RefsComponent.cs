@@ -7,6 +7,7 @@
  * Search and refresh only send requests, and this component redraws only through Init.
  */
 using UnityEngine;
+using System;
 using SanGuo.DB;
 using System.Collections.Generic;
 using SanGuo.Protocol;

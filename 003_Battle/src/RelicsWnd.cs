@@ -8,7 +8,11 @@ public class RelicsWnd : BaseWnd
     public static string NAME = "RelicsWnd";
 
     public RelicsWndCpmponent mRelicsCpm;
-    List<int> mListNotification;
+    List<int> mListNotification = new List<int>()
+    {
+        62978, 62980, 62982,
+        62984, 2097187
+    };
 
     public override IList<int> ListNotificationInterests()
     {

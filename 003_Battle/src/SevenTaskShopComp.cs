@@ -278,7 +278,7 @@ public class SevenTaskShopComp : MonoBehaviour
                 {
 
                     ErrorCodeWnd.ItemCoinCollectInfo c = new ErrorCodeWnd.ItemCoinCollectInfo();
-                    c.type = (uint)0;
+                    c.type = 0;
                     c.tid = (uint)seven.Item[i].id;
                     c.count = seven.Item[i].count;
                     c.pos = m_grid.GetChild(i).transform.position;

@@ -14,7 +14,10 @@ public class SnowManWnd : BaseWnd
 {
 	private SnowManWndComponent snowManWndComp;
 
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        MessageID.OpenSnowManWnd, MessageID.ResetSnowMan, MessageID.OpenQues, MessageID.OpenResult
+    };
 
 	protected override void OnOpen(object transData)
 	{

@@ -43,7 +43,11 @@ public class TalentChooseCardWnd : BaseWnd
     public static bool IsShowDot;
     public static bool IsHaveOpenTalentChooseCard;
     public TalentChooseCardWndComponent mTalentChooseCardWndComp;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        63234, 63236, 63238,
+        (int)GameCmd.CmdPlayerFightingChangedRet_25118
+    };
 
     public override IList<int> ListNotificationInterests()
     {

@@ -18,7 +18,10 @@ public class TeamPVERewardsWnd : BaseWnd
 	/// <summary>
 	/// Returned by ListNotificationInterests and never filled in this class.
 	/// </summary>
-	private List<int> mListNotification = new List<int>();
+	private List<int> mListNotification = new List<int>()
+	{
+		63518
+	};
     
     public override IList<int> ListNotificationInterests()
     {

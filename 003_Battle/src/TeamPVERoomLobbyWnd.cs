@@ -16,7 +16,11 @@ public class TeamPVERoomLobbyWnd : BaseWnd
 
     public TeamPVELobbyComponent tPVECom;
 
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        63522, 63490, 63524,
+        63518, 63492
+    };
 
     public override IList<int> ListNotificationInterests()
     {

@@ -16,7 +16,10 @@ public class TopArenaBattleEmbattleWnd : BaseWnd
 {
     public static string NAME = "TopArenaBattleEmbattleWnd";
     public TopArenaBattlePrepareWndComponent mTopArenaMainWnd;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        56324, GameNotify.NTF_TOP_ARENA_UPDATE_EMBATTLE
+    };
     /// <summary>
     /// Static, so it outlives the instance and is shared by every instance; HandleNotification
     /// reads whatever value the latest OnOpen stored.

@@ -166,7 +166,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
 
         // FightType.one uses the 1v1 panel, while three and six share the three-row panel. Any
         // other value draws nothing and leaves both panels as they were.
-        switch (selfInfo.byFightType)
+        switch ((uint)selfInfo.byFightType)
         {
             case (uint)TopArenaProxy.FightType.one:
                 SetOneHeroIcon();
@@ -205,7 +205,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
         // Restores the slot at pos: every direct child that has a UIWidget is made fully opaque,
         // and the Exchange marker is shown again. pos indexes the panel array of the current mode,
         // so it must be in range for that array.
-        switch (selfInfo.byFightType)
+        switch ((uint)selfInfo.byFightType)
         {
             case (uint)TopArenaProxy.FightType.one:
                 for (var k = 0; k < oneEmbattleS[pos].transform.childCount; k++)
@@ -996,7 +996,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
         attackEmbattle[tFormId] = tid;
 
         // Redraws the current mode so the icons and totals follow the swapped arrays.
-        switch (selfInfo.byFightType)
+        switch ((uint)selfInfo.byFightType)
         {
             case (uint)TopArenaProxy.FightType.one:
                 SetOneHeroIcon();

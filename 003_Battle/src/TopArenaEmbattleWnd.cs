@@ -16,7 +16,10 @@ public class TopArenaEmbattleWnd : BaseWnd
 {
     public static string NAME = "TopArenaEmbattleWnd";
     public TopArenaEmbattleWndComponent mTopArenaMainWnd;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        56324, GameNotify.NTF_TOP_ARENA_UPDATE_EMBATTLE
+    };
     /// <summary>
     /// Static and shared across instances; the update notification uses whatever id the most recent
     /// OnOpen wrote here.

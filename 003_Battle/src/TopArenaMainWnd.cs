@@ -13,7 +13,11 @@ public class TopArenaMainWnd : BaseWnd
 {
     public static string NAME = "TopArenaMainWnd";
     public TopArenaMainWndComponent mTopArenaMainWnd;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        GameNotify.NTF_TOP_ARENA_MAIN_WND_SHOW, GameNotify.NTF_TOP_ARENA_UPDATE_EMBATTLE, GameNotify.NTF_HERO_COIN_INFO,
+        GameNotify.NTF_HERO_COIN_NUM_CHANGE
+    };
     
  
     public override IList<int> ListNotificationInterests()

@@ -18,7 +18,10 @@ public class TopLoadingWnd : BaseWnd
 
     public delegate void SceneLoadingFadeInEnd();
     
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        GameNotify.NTF_TOP_NET_LOADING_SHOW, GameNotify.NTF_TOP_SCENE_LOADING_SHOW, GameNotify.NTF_TOP_SCENE_LOADING_CLOSE
+    };
     private TopLoadingWndComponent mTopLoadingWndComp;
 
     public override IList<int> ListNotificationInterests()

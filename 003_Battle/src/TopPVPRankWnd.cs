@@ -14,7 +14,10 @@ public class TopPVPRankWnd : BaseWnd
     /// Static, so the last opened zone stays set between openings; it is -1 until the first open.
     /// </summary>
     public static int zoneID = -1;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        GameNotify.NTF_TOP_ARENA_RANK_WND_SHOW, GameNotify.NTF_TOP_ARENA_DETAIL, GameNotify.NTF_TOP_ARENA_WEEK_RANK
+    };
     protected override void OnOpen(object transData)
     {
         base.OnOpen(transData);

@@ -16,7 +16,10 @@ public class TopPVPRecordWnd : BaseWnd {
 
     private TopPVPRecordWndComponent topPVPRecordWndComponent;
 
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        56334, 61452, 61968
+    };
 
     protected override void OnOpen(object transData)
     {

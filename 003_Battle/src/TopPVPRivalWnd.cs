@@ -24,7 +24,10 @@ public class TopPVPRivalWnd :BaseWnd
 	}
 	
 	public TopPVPRivalWndComponent topPVPRivalWndWndComp;
-	private List<int> mListNotification; 
+	private List<int> mListNotification = new List<int>()
+	{
+		56328, 56323
+	};
 	
 	protected override void OnOpen(object transData)
 	{

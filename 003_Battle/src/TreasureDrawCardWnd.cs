@@ -15,7 +15,10 @@ public class TreasureDrawCardWnd:BaseWnd
     /// </summary>
     public TreasureDrawCardWndComponent mTreasureDrawCardWndComp;
 
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        42506, 42504
+    };
 
     public override IList<int> ListNotificationInterests()
     {

@@ -175,7 +175,7 @@ public class UI_GuideHandTips : MonoBehaviour
             Vector2 vecAnchor = Vector2.zero;
             vecPosAndSize = new Vector2(listHandPosAndSize[0] , listHandPosAndSize[1]);
             Vector2 uiRootSize = Game.GetUIManager().GetUIRootSize();
-            switch (subStep.HandAnchor)
+            switch ((long)subStep.HandAnchor)
             {
                 case (long)POSANCHOR.LEFT_TOP:
                     vecAnchor = new Vector2(-uiRootSize.x / 2, uiRootSize.y / 2);
@@ -306,7 +306,7 @@ public class UI_GuideHandTips : MonoBehaviour
             vecPosAndSize = new Vector2(listHandPosAndSize[0] , listHandPosAndSize[1]);
             mHandPos = new Vector3(listHandPosAndSize[0], listHandPosAndSize[1], 0);
             Vector2 uiRootSize = Game.GetUIManager().GetUIRootSize();
-            switch (subStep.HandAnchor)
+            switch ((long)subStep.HandAnchor)
             {
                 case (long)POSANCHOR.LEFT_TOP:
                     vecAnchor = new Vector2(-uiRootSize.x / 2, uiRootSize.y / 2);

@@ -17,7 +17,10 @@ public class WareFareWnd : BaseWnd
 {
     public static string NAME = "WareFareWnd";
     private WareFareWndComponent wndComponent = null;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>()
+    {
+        55383, 55385
+    };
 
     public override IList<int> ListNotificationInterests()
     {

@@ -193,7 +193,7 @@ namespace Battle
             DoDestroy(true);
         }
 
-        public void DoDestroy(bool callBackDestroyDelegate)
+        public void DoDestroy(bool callBackDestroyDelegate = true)
         {
             if (this == null) 
             {

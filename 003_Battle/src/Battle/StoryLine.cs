@@ -10,6 +10,7 @@
  */
 using System;
 using System.Collections.Generic;
+using SanGuo.Plot;
 using UnityEngine;
 
 namespace Battle
