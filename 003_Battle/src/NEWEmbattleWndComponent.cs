@@ -844,7 +844,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         if (!clickLock)
                         {
                             clickLock = true;
-                            SaveEmbattle((int)LegionCheckpointProxy.EmbattleType.LegionCheckpoint, mineEmbattleHeros);
+                            SaveEmbattle((int)EmbattleProxy.EmbattleType.LegionCheckpoint, mineEmbattleHeros);
 
                             LegionCheckpointProxy lcpp = Facade.Instance.RetrieveProxy(LegionCheckpointProxy.NAME) as LegionCheckpointProxy;
                             BattleScene sc = Game.GetScenesManager().GetBattleScene();
@@ -859,7 +859,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                             if (!clickLock)
                             {
                                 clickLock = true;
-                                SaveEmbattle((int)LegionCheckpointProxy.EmbattleType.LegionCheckpoint, mineEmbattleHeros);
+                                SaveEmbattle((int)EmbattleProxy.EmbattleType.LegionCheckpoint, mineEmbattleHeros);
 
                                 LegionCheckpointProxy lcpp = Facade.Instance.RetrieveProxy(LegionCheckpointProxy.NAME) as LegionCheckpointProxy;
                                 BattleScene sc = Game.GetScenesManager().GetBattleScene();
@@ -904,7 +904,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         if (!clickLock)
                         {
                             clickLock = true;
-                            SaveEmbattle((int)LegionCheckpointProxy.EmbattleType.LegionCheckpointBOSS, mineEmbattleHeros);
+                            SaveEmbattle((int)EmbattleProxy.EmbattleType.LegionCheckpointBOSS, mineEmbattleHeros);
 
                             LegionCheckpointProxy lcpp = Facade.Instance.RetrieveProxy(LegionCheckpointProxy.NAME) as LegionCheckpointProxy;
                             BattleScene sc = Game.GetScenesManager().GetBattleScene();
@@ -919,7 +919,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                             if (!clickLock)
                             {
                                 clickLock = true;
-                                SaveEmbattle((int)LegionCheckpointProxy.EmbattleType.LegionCheckpointBOSS, mineEmbattleHeros);
+                                SaveEmbattle((int)EmbattleProxy.EmbattleType.LegionCheckpointBOSS, mineEmbattleHeros);
 
                                 LegionCheckpointProxy lcpp = Facade.Instance.RetrieveProxy(LegionCheckpointProxy.NAME) as LegionCheckpointProxy;
                                 BattleScene sc = Game.GetScenesManager().GetBattleScene();
@@ -935,7 +935,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
             case EmbattleProxy.EmbattleType.WorldBoss:
                 #region WorldBoss
                 //世界BOSS战  Begin
-                SetEmbattleHeroPos((int)WorldBossProxy.EmbattleType.WorldBoss + mData.index);
+                SetEmbattleHeroPos((int)EmbattleProxy.EmbattleType.WorldBoss + mData.index);
                 //设置战斗按钮
                 combatBtn.SetActive(true);
                 UIEventListener.Get(combatBtn).onClick = (GameObject go) =>
@@ -965,7 +965,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         if (!clickLock)
                         {
                             clickLock = true;
-                            SaveEmbattle((int)WorldBossProxy.EmbattleType.WorldBoss + mData.index, mineEmbattleHeros);
+                            SaveEmbattle((int)EmbattleProxy.EmbattleType.WorldBoss + mData.index, mineEmbattleHeros);
 
                             LegionCheckpointProxy lcpp = Facade.Instance.RetrieveProxy(LegionCheckpointProxy.NAME) as LegionCheckpointProxy;
                             BattleScene sc = Game.GetScenesManager().GetBattleScene();
@@ -985,7 +985,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                             if (!clickLock)
                             {
                                 clickLock = true;
-                                SaveEmbattle((int)WorldBossProxy.EmbattleType.WorldBoss + mData.index, mineEmbattleHeros);
+                                SaveEmbattle((int)EmbattleProxy.EmbattleType.WorldBoss + mData.index, mineEmbattleHeros);
 
                                 LegionCheckpointProxy lcpp = Facade.Instance.RetrieveProxy(LegionCheckpointProxy.NAME) as LegionCheckpointProxy;
                                 BattleScene sc = Game.GetScenesManager().GetBattleScene();
@@ -4390,12 +4390,12 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         {
             if (embattleType == EmbattleProxy.EmbattleType.PVE)
             {
-                FriendProxy.SendReqEmployForm(herosNetData, FriendProxy.SourceType.PVE);
+                FriendProxy.SendReqEmployForm(herosNetData, (byte)EmbattleProxy.FriendType.PVE);
                 return true;
             }
             if (embattleType == EmbattleProxy.EmbattleType.Activity)
             {
-                FriendProxy.SendReqEmployForm(herosNetData, FriendProxy.SourceType.ACTIVITY);
+                FriendProxy.SendReqEmployForm(herosNetData, (byte)EmbattleProxy.FriendType.Activity);
                 return true;
             }
         }
