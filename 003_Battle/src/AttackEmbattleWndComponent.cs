@@ -1392,7 +1392,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			item.GetComponent<TrialHeroItem>().uid = (ulong)heroID;
 			if (type==EmbattleProxy.HeroType.Friend)
 			{
-				item.GetComponent<TrialHeroItem>().playerID=(ulong)playerID;
+				item.GetComponent<TrialHeroItem>().playerID=(uint)playerID;
 			}
 			else
 			{

@@ -124,7 +124,7 @@ public class BarbarianBreakoutDetailesWndComponent : MonoBehaviour
         {
             if (invadeProxy.GetInvadeData.GetRankInfo[i].uid == uid)
             {
-                killCount = invadeProxy.GetInvadeData.GetRankInfo[i].killnum; 
+                killCount = (uint)invadeProxy.GetInvadeData.GetRankInfo[i].killnum; 
                 index = i + 1;
 
             }
@@ -208,7 +208,7 @@ public class BarbarianBreakoutDetailesWndComponent : MonoBehaviour
         SanGuo.Protocol.RoleShowInfo RShowInfo = null;
 
         uint uid = invadeProxy.GetInvadeData.GetRankInfo[index].uid;
-        uint kill_num = invadeProxy.GetInvadeData.GetRankInfo[index].killnum;
+        uint kill_num = (uint)invadeProxy.GetInvadeData.GetRankInfo[index].killnum;
 
         if (invadeProxy.GetInvadeData.GetRaceRankPlayer.Count == 0)
         {
@@ -236,7 +236,7 @@ public class BarbarianBreakoutDetailesWndComponent : MonoBehaviour
         SanGuo.Protocol.RoleShowInfo RShowInfo = null;
 
         uint uid = invadeProxy.GetInvadeData.GetRankInfo[index].uid;
-        uint kill_num = invadeProxy.GetInvadeData.GetRankInfo[index].killnum;
+        uint kill_num = (uint)invadeProxy.GetInvadeData.GetRankInfo[index].killnum;
         
          if (invadeProxy.GetInvadeData.GetRaceRankPlayer.Count == 0)
         {

@@ -13,6 +13,15 @@ public class BaseWnd : Mediator
         WS_OPEN
     }
 
+    /// <summary>
+    /// Notifications about windows as a whole; raised by the client, ids clear of the message ids.
+    /// BASE_WND_SHOW: a guide has finished and the windows it covered are shown again.
+    /// </summary>
+    public enum WndCommands
+    {
+        BASE_WND_SHOW = 0x7E0B01,
+    }
+
     public GameObject WndRootGameobject = null;
     
 

@@ -1175,6 +1175,7 @@ public class CampProxy : NetProxy
                                             , (int)SERVER_MODULE_ID.SC_NGAckCampStreakReward //连胜奖励
                                             , (int)SERVER_MODULE_ID.NGAckCampScores //联盟积分排行数据
                                             , (int)SERVER_MODULE_ID.NGAckCampTitles //联盟官职排行数据
+                                            , (int)PRO.NGAckCampTurnItems, (int)PRO.NGAckCampTurnEvent, (int)PRO.NGAckOpenLeaguePve
         };
     }
 

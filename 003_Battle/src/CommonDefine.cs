@@ -158,6 +158,12 @@ public class CommonDefine
         MatkBase = 125,//法攻
         MdefBase = 126,//法防
         PdefBase = 127,//物防
+        /// <summary>
+        /// The soul growth pair that HeroSoulWndComponent shows under one combined label. No table
+        /// names their ids; these are kept clear of the other property ids.
+        /// </summary>
+        ATTACK_SPEED = 1201,
+        CRIT_ATTACK = 1202,
     }
 
     /// <summary>
@@ -1218,7 +1224,7 @@ public class CommonDefine
     /// 通用模块用于删除物体
     /// </summary>
     /// <param name="list"></param>
-    public static void ClearList(List<GameObject> list)
+    public static void ClearList<T>(List<T> list) where T : UnityEngine.Object
     {
         // Destroys every object at once from the last index down, nulls each slot, then empties
         // the list. The list object itself stays with the caller, and a null list throws.

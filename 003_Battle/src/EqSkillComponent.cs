@@ -51,7 +51,7 @@ public class EqSkillComponent : MonoBehaviour
                 this.icon.height = 88;
                 this.icon.width = 88;
                 SkillTreeProxy.RoleSkill selSkill = new SkillTreeProxy.RoleSkill();
-                SkillTreeProxy skillTreeProxy = Game.Instance().GetCurScene().Facade.RetrieveProxy(SkillTreeProxy.NAME) as SkillTreeProxy;
+                SkillTreeProxy skillTreeProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(SkillTreeProxy.NAME) as SkillTreeProxy;
                 if (skillTreeProxy.roleSkillDic.ContainsKey(eqskill.skillPos))
                 {
                     selSkill = skillTreeProxy.roleSkillDic[eqskill.skillPos];

@@ -32,6 +32,7 @@ public class Game
 	private APNComponent mAPNComponet;
 	private BattlePlayer mBattlePlayer;
 	private GameStartLoad mGameStartLoad;
+	private ModelAssembly mModelAssembly = new ModelAssembly();
 
 	public bool saveBattleReport;
 	public bool propertyDebug;
@@ -325,6 +326,11 @@ public class Game
 	public static APNComponent GetAPNComponent()
 	{
 		return Instance().mAPNComponet;
+	}
+
+	public static ModelAssembly GetModelAssembly()
+	{
+		return Instance().mModelAssembly;
 	}
 
 	public static string GetLanguageByKey(string key)

@@ -677,6 +677,26 @@ public class GuideProxy : NetProxy
 	}
 
     /// <summary>
+    /// Guide milestones the guide window reports through GameServerProxy.SendRecordGuidePoint; their
+    /// ids are ones the other record calls leave free.
+    /// </summary>
+    public enum ERecordStepPoint
+    {
+        ERSP_CONFIRM_NAME = 3,
+        ERSP_MAXHERO_LEVEL = 11,
+        ERSP_FINISH_ARMS_GUIDE = 43,
+    }
+
+    /// <summary>
+    /// Sub-step ids (GuideSubStep.ID) that screens outside the guide window test the current step
+    /// against: GUID_CHANGE_NAME is the rename guide's first sub-step, while the rename window is up.
+    /// </summary>
+    public enum GUID_STEPS
+    {
+        GUID_CHANGE_NAME = 1,
+    }
+
+    /// <summary>
     /// Cursor into a compulsory GuideStep: which step it is, and which sub-step by index and by ID.
     /// Clone copies the fields, but the copy shares the same guideStep object.
     /// </summary>

@@ -511,7 +511,7 @@ public partial class GuideWnd : BaseWnd
 				ShowBottomTips (subGuideStep, delegate() {
 					ToNextGuide (true);
 					guideProxy.ReadyForGuide();
-					SendNotification((uint)BaseWnd.WndCommands.BASE_WND_SHOW);
+					SendNotification((int)BaseWnd.WndCommands.BASE_WND_SHOW);
 				},subGuideStep.ShowBG == 1 ? true : false);
 			}
 		}
@@ -562,7 +562,7 @@ public partial class GuideWnd : BaseWnd
 						}
 						ToNextGuide(true);
 						guideProxy.ReadyForGuide();
-						SendNotification((uint)BaseWnd.WndCommands.BASE_WND_SHOW);
+						SendNotification((int)BaseWnd.WndCommands.BASE_WND_SHOW);
 					}
 				});
 			}

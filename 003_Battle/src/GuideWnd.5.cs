@@ -35,7 +35,7 @@ public partial class GuideWnd : BaseWnd
 						lastSubGuideID = guideProxy.topForceGuideStep.curSubGuideID;
 						// The boxed true is passed to the window as its open argument, and the
 						// window is placed on the topmost UI layer.
-						Game.GetUIManager().OpenWnd(ChangeNameWnd.NAME, true, true , (object)true , (int)EUILayer.MaxLayer);
+						Game.GetUIManager().OpenWnd(ChangeNameWnd.NAME, true, true , (object)true , EUILayer.MaxLayer);
 						GameServerProxy gameServerProxy = Facade.RetrieveProxy(GameServerProxy.NAME) as GameServerProxy;
 						if (gameServerProxy != null)
 						{
@@ -119,7 +119,7 @@ public partial class GuideWnd : BaseWnd
                         {
                             heroProxy.SendReqHeroList () ;
                         }
-                        Game.GetUIManager().OpenWnd(AllHeroWnd.NAME, true, true ,  ""+heroIndex , (int)EUILayer.MaxLayer);
+                        Game.GetUIManager().OpenWnd(AllHeroWnd.NAME, true, true ,  ""+heroIndex , EUILayer.MaxLayer);
 					}
 					ToNextGuide(true);
 				});				
@@ -261,7 +261,7 @@ public partial class GuideWnd : BaseWnd
                         {
                             heroProxy.SendReqHeroList();
                         }
-                        Game.GetUIManager().OpenWnd(AllHeroWnd.NAME, true, true, "" + heroIndex, (int)EUILayer.MaxLayer);
+                        Game.GetUIManager().OpenWnd(AllHeroWnd.NAME, true, true, "" + heroIndex, EUILayer.MaxLayer);
                     }
                     ToNextGuide(true);
                 });

@@ -642,6 +642,18 @@ public partial class GuideWnd : BaseWnd
 		}
 	}
 
+	/// <summary>
+	/// 处理关卡9的引导 (101126): each sub-step shows its tip and goes on when it is tapped.
+	/// </summary>
+	private void HandleGuidePVE09(GuideProxy guideProxy, GuideSubStep subGuideStep)
+	{
+		if (subGuideStep != null)
+		{
+			lastSubGuideID = guideProxy.topForceGuideStep.curSubGuideID;
+			ShowBottomTips(subGuideStep, () => { ToNextGuide(true); }, subGuideStep.ShowBG == 1 ? true : false);
+		}
+	}
+
 	#endregion
 	/// <summary>
 	/// 任务提示

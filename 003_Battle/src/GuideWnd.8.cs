@@ -161,7 +161,7 @@ public partial class GuideWnd : BaseWnd
                 {
                     mGuideScreenCollider.SetActive(true);
                     guideProxy.guidePath = true;
-                    mMainSceneWnd.ClickMenuSpr(EnumNPCChoose.NPC1.ToString());
+                    mMainSceneWnd.ClickMenuSpr(AgentLocomotion.EnumNPCChoose.NPC1.ToString());
                 }
                 break;
             case (long)SD6001_GUIDE_STEP.FIRST_COMMONLINK:
@@ -300,7 +300,7 @@ public partial class GuideWnd : BaseWnd
                 {
                     mGuideScreenCollider.SetActive(true);
                     guideProxy.guidePath = true;
-                    mMainSceneWnd.ClickMenuSpr(EnumNPCChoose.NPC1.ToString());
+                    mMainSceneWnd.ClickMenuSpr(AgentLocomotion.EnumNPCChoose.NPC1.ToString());
                 }
                 break;
             case (long)SD6001_GUIDE_STEP.FIRST_COMMONLINK:
@@ -391,7 +391,7 @@ public partial class GuideWnd : BaseWnd
                 {
                     mGuideScreenCollider.SetActive(true);
                     guideProxy.guidePath = true;
-                    mMainSceneWnd.ClickMenuSpr(EnumNPCChoose.NPC1.ToString());
+                    mMainSceneWnd.ClickMenuSpr(AgentLocomotion.EnumNPCChoose.NPC1.ToString());
                 }
                 break;
             case (long)SD6001_GUIDE_STEP.FIRST_COMMONLINK:
@@ -476,7 +476,7 @@ public partial class GuideWnd : BaseWnd
                 {
                     mGuideScreenCollider.SetActive(true);
                     guideProxy.guidePath = true;
-                    mMainSceneWnd.ClickMenuSpr(EnumNPCChoose.NPC1.ToString());
+                    mMainSceneWnd.ClickMenuSpr(AgentLocomotion.EnumNPCChoose.NPC1.ToString());
                 }
                 break;
             case (long)SD6001_GUIDE_STEP.FIRST_COMMONLINK:
@@ -552,7 +552,7 @@ public partial class GuideWnd : BaseWnd
                     mGuideScreenCollider.SetActive(true);
                     guideProxy.guidePath = true;
                     pveProxy.SendReqChapterList(true);
-                    mMainSceneWnd.ClickMenuSpr(EnumNPCChoose.NPC1.ToString());
+                    mMainSceneWnd.ClickMenuSpr(AgentLocomotion.EnumNPCChoose.NPC1.ToString());
                 }
                 break;
             case (long)SD6001_GUIDE_STEP.FIRST_COMMONLINK:

@@ -31,6 +31,22 @@ public partial class GuideWnd : BaseWnd
     /// 场景特效引导界面对象
     /// </summary>
     public GameObject mGuidePVE = null;
+    /// <summary>
+    /// 当前场景的点击引导 (ClickGuide)
+    /// </summary>
+    SceneSubGuide subGuideBySceneID;
+    GuideSubStep subGuideStep;
+    GuideProxy guideProxy;
+    /// <summary>
+    /// 关卡引导处理函数词典, keyed by GuideSubStep.GuideID (HandleGUIDE_STEP)
+    /// </summary>
+    Dictionary<long, HandleSubGuideStep> SubStepHandlers = new Dictionary<long, HandleSubGuideStep>();
+
+    public GuideWnd()
+    {
+        InitSubGuideStepDic();
+    }
+
     public override IList<int> ListNotificationInterests()
     {
         return this.mListNotification;

@@ -929,6 +929,22 @@ public class MainSceneWnd : BaseWnd
         }
     }
 
+    /// <summary>
+    /// The camp guide's choice: opens the camp window, handing it the entry index.
+    /// </summary>
+    public void SeleCamp(int index)
+    {
+        Game.GetUIManager().OpenWnd(PlayerCampWnd.NAME, true, true, index, EUILayer.MaxLayer);
+    }
+
+    /// <summary>
+    /// The team battle guide's choice: opens the team battle lobby, as its menu button does.
+    /// </summary>
+    public void SeleTeamBattle(int index)
+    {
+        ShowTeamPVEWnd(null);
+    }
+
     public void ShowRoleInfo()
     {
         if (!PlayerProxy.allInitDataLoaded)

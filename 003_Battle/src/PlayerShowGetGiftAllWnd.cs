@@ -4,10 +4,7 @@ using UnityEngine;
 using CALNEREN.Interfaces;
 using SanGuo.DB;
 
-using TDropItem = SanGuo.Protocol.TDropItem;
-using TLoot = SanGuo.Protocol.TLoot;
 using TPackItem = SanGuo.Protocol.TPackItem;
-using TPlayerBag = SanGuo.Protocol.TPlayerBag;
 
 public class PlayerShowGetGiftAllWnd : BaseWnd
 {

@@ -72,12 +72,12 @@ public class PrizeMailItemComponent : MonoBehaviour
     {
 
         prizeMailItem = item;
-        if (item.type == (uint)eMailMouldType.FIXED)
+        if (item.type == (uint)MailProxy.MailType.eSystem)
         {
             // A TemplateText bit in the tag means the info bytes hold a template ID plus
             // parameters, and the text comes from the Email table. Otherwise the info bytes hold
             // literal sender, title and body.
-            if ((item.tag & (uint)eMailTag.TemplateText) != 0)
+            if ((item.tag & (uint)MailProxy.MailTag.eTemplate) != 0)
             {
                 NGTMailTemplate template = new NGTMailTemplate();
                 CommonFunc.ReadMSGByStream<NGTMailTemplate>(template, item.info);
@@ -148,7 +148,7 @@ public class PrizeMailItemComponent : MonoBehaviour
         MailProxy proxy = Facade.Instance.RetrieveProxy(MailProxy.NAME) as MailProxy;
 
         MailProxy.MailOperateType type = MailProxy.MailOperateType.kDelete;
-        if (prizeMailItem.tag == (uint)eMailTag.ReadReward)
+        if (prizeMailItem.tag == (uint)MailProxy.MailTag.eDeleteOnRead)
         {
             type = MailProxy.MailOperateType.kRead;
         }

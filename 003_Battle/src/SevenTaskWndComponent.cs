@@ -302,7 +302,7 @@ public class SevenTaskWndComponent : MonoBehaviour
 
         taskProxy.sevenBaseInfo.haveBuyDay.ForEach(x =>
         {
-            sdic[x.taskID] = x;
+            sdic[(uint)x.taskID] = x;
         });
 
 

@@ -16,7 +16,6 @@ using UnityEngine;
 
 using SanGuo.DB;
 using SanGuo.Protocol;
-using AnimType = AnimationOrTween.Direction;
 using CALNEREN.Patterns;
 /// <summary>
 /// 单抽页面具体功能

@@ -137,7 +137,7 @@ public class ShowPurpleHeroInfo : MonoBehaviour
         yield return new WaitForSeconds((float)0.50f);
         effects.GetComponent<PFixParticle>().mInitFlag = false;
     }
-    public void ShowPurPleInfo(NGTRecruitHero info,bool iscombine,int oneTen)
+    public void ShowPurPleInfo(NGTRecruitHero info,bool iscombine = false,int oneTen = 1)
     {
         Game.GetAudioManager().PlayUIAudio(1006, 0);
         Game.GetUIManager().OpenWnd(ActivateHeroFetterWnd.NAME, false, false, (object)info.tid, EUILayer.MaxLayer);

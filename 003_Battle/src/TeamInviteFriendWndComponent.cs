@@ -122,7 +122,7 @@ public class TeamInviteFriendWndComponent : MonoBehaviour
         }
         else
         {
-            PublicFunction.SetPUIWrapContent(Wrap, false, count, cellForRowHeight: 5, callback: ClickUIButton, init: InitItemData);
+            PublicFunction.SetPUIWrapContent(Wrap, false, count, 5, ClickUIButton, InitItemData);
         }
     }
 

@@ -8,6 +8,24 @@ public class UI_GuideHandTips : MonoBehaviour
 {
 
     public delegate void VoidClickCallBack();
+
+    /// <summary>
+    /// A part of a window the hand points at for one guide step (the window's GetGuideComponent).
+    /// </summary>
+    public interface IGuideComponent
+    {
+        GameObject gameObject { get; }
+    }
+
+    private IGuideComponent mGuideComponent;
+
+    /// <summary>
+    /// The hand follows the given part while it stays set; null stops following.
+    /// </summary>
+    public void SetGuideComponent(IGuideComponent component)
+    {
+        mGuideComponent = component;
+    }
     /// <summary>
     /// 背景精灵
     /// </summary>
@@ -79,6 +97,10 @@ public class UI_GuideHandTips : MonoBehaviour
             go.transform.localPosition = Vector3.zero;
             go.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
             go.SetActive(showCircle);
+        }
+        if (mGuideComponent != null && mGuideComponent.gameObject != null)
+        {
+            handCircleObj.transform.position = mGuideComponent.gameObject.transform.position;
         }
         if(!string.IsNullOrEmpty(mBuildName) && Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME))
         {

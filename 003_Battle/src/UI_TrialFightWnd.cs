@@ -367,7 +367,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 			gameObject.GetComponent<UIIconManager>().ShowIfBattle(false);
 		}
 		gameObject.GetComponent<UIIconManager>().SetStar((int)nGTEmployHero.star, false);
-		gameObject.GetComponent<UIIconManager>().SetNewHeroLv((int)nGTEmployHero.herolv, null);
+		gameObject.GetComponent<UIIconManager>().SetNewHeroLv((int)nGTEmployHero.herolv);
 		gameObject.GetComponent<BoxCollider>().enabled = false;
 		item.GetComponent<TrialHeroItem>().uid = nGTEmployHero.heroid;
 		item.GetComponent<TrialHeroItem>().tid = (int)nGTEmployHero.heroid;
@@ -533,7 +533,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 		gameObject.transform.localScale = Vector3.one;
 		UIIconManager component2 = gameObject.GetComponent<UIIconManager>();
 		component2.ShowCheckedFrame(false);
-		component2.SetNewHeroLv((int)trialOneselfHero.heroData.Level, null);
+		component2.SetNewHeroLv((int)trialOneselfHero.heroData.Level);
 		component2.ShowIconHeroFrameSprite((int)trialOneselfHero.heroData.EvolutionID);
 		component2.SetHeroAwake(trialOneselfHero.heroData.HeroTalentData.AwakeLevel);
 		component2.SetArmsIcon((int)trialOneselfHero.heroData.Uid, trialOneselfHero.heroData.GetHeroArms.GetLevel);
@@ -607,7 +607,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 		gameObject2.transform.parent = gameObject.transform;
 		gameObject2.transform.localScale = Vector3.one;
 		UIIconManager component2 = gameObject2.GetComponent<UIIconManager>();
-		component2.SetNewHeroLv((int)info.heroData.Level, null);
+		component2.SetNewHeroLv((int)info.heroData.Level);
 		component2.ShowIconHeroFrameSprite((int)info.heroData.EvolutionID);
 		component2.SetHeroAwake(info.heroData.HeroTalentData.AwakeLevel);
 		component2.SetArmsIcon((int)info.heroData.Uid, info.heroData.GetHeroArms.GetLevel);
@@ -1008,7 +1008,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 		gameObject2.transform.parent = gameObject.transform;
 		gameObject2.transform.localScale = Vector3.one;
 		UIIconManager component2 = gameObject2.GetComponent<UIIconManager>();
-		component2.SetNewHeroLv((int)info.heroData.Level, null);
+		component2.SetNewHeroLv((int)info.heroData.Level);
 		component2.ShowIconHeroFrameSprite((int)info.heroData.EvolutionID);
 		component2.SetHeroAwake(info.heroData.HeroTalentData.AwakeLevel);
 		component2.SetArmsIcon((int)info.heroData.Uid, info.heroData.GetHeroArms.GetLevel);
@@ -1092,7 +1092,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 		gameObject2.transform.localScale = Vector3.one;
 		gameObject2.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
 		UIIconManager component2 = gameObject2.GetComponent<UIIconManager>();
-		component2.SetNewHeroLv((int)info.heroData.Level, null);
+		component2.SetNewHeroLv((int)info.heroData.Level);
 		component2.ShowIconHeroFrameSprite((int)info.heroData.EvolutionID);
 		component2.SetHeroAwake(info.heroData.HeroTalentData.AwakeLevel);
 		component2.SetArmsIcon((int)info.heroData.Uid, info.heroData.GetHeroArms.GetLevel);
@@ -1167,7 +1167,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 		gameObject2.transform.localScale = Vector3.one;
 		gameObject2.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
 		UIIconManager component2 = gameObject2.GetComponent<UIIconManager>();
-		component2.SetNewHeroLv((int)info.herolv, null);
+		component2.SetNewHeroLv((int)info.herolv);
 		component2.ShowIconHeroFrameSprite((int)info.evolveid);
 		component2.SetHeroAwake((int)info.awakeLv);
 		component2.SetArmsIcon((int)info.uid, (int)info.armsLv);
@@ -1211,7 +1211,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 		gameObject2.transform.parent = gameObject.transform;
 		gameObject2.transform.localScale = Vector3.one;
 		UIIconManager component2 = gameObject2.GetComponent<UIIconManager>();
-		component2.SetNewHeroLv((int)info.herolv, null);
+		component2.SetNewHeroLv((int)info.herolv);
 		component2.ShowIconHeroFrameSprite((int)info.evolveid);
 		component2.SetHeroAwake((int)info.awakeLv);
 		component2.SetArmsIcon((int)info.uid, (int)info.armsLv);
@@ -1265,7 +1265,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 		gameObject2.transform.parent = gameObject.transform;
 		gameObject2.transform.localScale = Vector3.one;
 		UIIconManager component2 = gameObject2.GetComponent<UIIconManager>();
-		component2.SetNewHeroLv((int)info.herolv, null);
+		component2.SetNewHeroLv((int)info.herolv);
 		component2.ShowIconHeroFrameSprite((int)info.evolveid);
 		component2.SetHeroAwake((int)info.awakeLv);
 		component2.SetArmsIcon((int)info.uid, (int)info.armsLv);
@@ -1484,7 +1484,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 		gameObject2.GetComponent<UIIconManager>().SetPlayerIcon((int)info.unHeroTid, (int)heroTrialProxy.trialTollgate.campTitle);
 		gameObject2.gameObject.transform.parent = gameObject.transform;
 		gameObject2.GetComponent<BoxCollider>().enabled = false;
-		gameObject2.GetComponent<UIIconManager>().SetNewHeroLv((int)info.nLevel, null);
+		gameObject2.GetComponent<UIIconManager>().SetNewHeroLv((int)info.nLevel);
 		// Every role's heroes are scanned. When several share the tid, the last match sets the
 		// star, and with no match the star is left as the icon had it.
 		for (int j = 0; j < heroTrialProxy.trialEnemyHero.campHeroList.roles.Count; j++)

@@ -1009,7 +1009,7 @@ namespace SanGuo.Protocol {
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGAckCampScores")]
   public class NGAckCampScores : pb::IExtensible {
     private uint _version = default(uint);
-    private uint _scores = default(uint);
+    private readonly scg::List<RoleAndScore> _scores = new scg::List<RoleAndScore>();
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"version", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint version
@@ -1017,13 +1017,12 @@ namespace SanGuo.Protocol {
       get { return _version; }
       set { _version = value; }
     }
-    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"scores", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint scores
+    [global::ProtoBuf.ProtoMember(2, Name=@"scores", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public scg::List<RoleAndScore> scores
     {
       get { return _scores; }
-      set { _scores = value; }
     }
+      
     private pb::IExtension extensionObject;
     pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
       { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1094,7 +1093,7 @@ namespace SanGuo.Protocol {
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGAckCampTitles")]
   public class NGAckCampTitles : pb::IExtensible {
     private uint _version = default(uint);
-    private uint _titles = default(uint);
+    private readonly scg::List<RoleTitle> _titles = new scg::List<RoleTitle>();
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"version", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint version
@@ -1102,13 +1101,12 @@ namespace SanGuo.Protocol {
       get { return _version; }
       set { _version = value; }
     }
-    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"titles", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint titles
+    [global::ProtoBuf.ProtoMember(2, Name=@"titles", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public scg::List<RoleTitle> titles
     {
       get { return _titles; }
-      set { _titles = value; }
     }
+      
     private pb::IExtension extensionObject;
     pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
       { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1139,7 +1137,7 @@ namespace SanGuo.Protocol {
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGAckCampTurnItems")]
   public class NGAckCampTurnItems : pb::IExtensible {
     private uint _version = default(uint);
-    private uint _showItems = default(uint);
+    private readonly scg::List<CampTurnItem> _showItems = new scg::List<CampTurnItem>();
     private uint _closeTimeout = default(uint);
     private uint _turnCount = default(uint);
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"version", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
@@ -1149,13 +1147,12 @@ namespace SanGuo.Protocol {
       get { return _version; }
       set { _version = value; }
     }
-    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"showItems", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint showItems
+    [global::ProtoBuf.ProtoMember(2, Name=@"showItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public scg::List<CampTurnItem> showItems
     {
       get { return _showItems; }
-      set { _showItems = value; }
     }
+      
     [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"closeTimeout", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint closeTimeout

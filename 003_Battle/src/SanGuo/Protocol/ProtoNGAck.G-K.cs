@@ -292,10 +292,10 @@ namespace SanGuo.Protocol {
   
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGAckGetStarBattleReport")]
   public class NGAckGetStarBattleReport : pb::IExtensible {
-    private uint _buf = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"buf", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint buf
+    private byte[] _buf = null;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"buf", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public byte[] buf
     {
       get { return _buf; }
       set { _buf = value; }
