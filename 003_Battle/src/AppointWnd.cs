@@ -19,7 +19,7 @@ public class AppointWnd : BaseWnd
 	public static bool isRefresh = false;
 
 
-	private List<int> mListNotification = null;
+	private List<int> mListNotification = new List<int> { 63748, 63750, 1114119 };
 	public override IList<int> ListNotificationInterests()
 	{
 			return mListNotification;

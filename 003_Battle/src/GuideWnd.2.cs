@@ -605,7 +605,7 @@ public partial class GuideWnd : BaseWnd
                     HeroSceneWnd heroSceneWnd = Facade.RetrieveMediator(HeroSceneWnd.NAME) as HeroSceneWnd;
                     if (heroSceneWnd != null)
                     {
-                        heroSceneWnd.mHeroSceneWndComp.heroEquip.GuideEquip();
+                        heroSceneWnd.mHeroSceneWndComp.heroEquip.GuideEquip((int)HeroEquip.EquipPos.QL);
                     }
                     ToNextGuide();
 

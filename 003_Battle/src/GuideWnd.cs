@@ -41,6 +41,11 @@ public partial class GuideWnd : BaseWnd
     /// 关卡引导处理函数词典, keyed by GuideSubStep.GuideID (HandleGUIDE_STEP)
     /// </summary>
     Dictionary<long, HandleSubGuideStep> SubStepHandlers = new Dictionary<long, HandleSubGuideStep>();
+    /// <summary>
+    /// 主界面战斗菜单 / 招募界面 as the guides click them
+    /// </summary>
+    StarFightWnd starFightWnd = new StarFightWnd();
+    RecruitGuideWnd recuritWnd = new RecruitGuideWnd();
 
     public GuideWnd()
     {

@@ -390,7 +390,7 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
         UIEventListener l = UIEventListener.Get(btnicon);
         l.onClick = DealClickUIButton;
 
-        switch (lis.nCostType)
+        switch ((uint)lis.nCostType)
         {
             case (uint)ShopMoneyType.SMT_DIAMOND:
                 mPingSprite.spriteName = "SG_UI_AIngame_gold";

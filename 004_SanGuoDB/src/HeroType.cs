@@ -23,6 +23,9 @@ namespace SanGuo.DB
             
     [ProtoEnum(Name=@"JavelEers", Value=5)]
     JavelEers = 5,
+            
+    [ProtoEnum(Name=@"Spearman", Value=6)]
+    Spearman = 6,
   }
   
 }

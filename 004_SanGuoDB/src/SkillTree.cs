@@ -61,6 +61,13 @@ namespace SanGuo.DB
       get { return _SkillType; }
       set { _SkillType = value; }
     }
+    private readonly List<int> _PostPositionID = new List<int>();
+    [ProtoMember(8, Name=@"PostPositionID", DataFormat = DataFormat.TwosComplement)]
+    public List<int> PostPositionID
+    {
+      get { return _PostPositionID; }
+    }
+  
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)
       { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

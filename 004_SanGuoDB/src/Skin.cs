@@ -19,13 +19,13 @@ namespace SanGuo.DB
       get { return _ID; }
       set { _ID = value; }
     }
-    private readonly List<float> _Delay = new List<float>();
-    [ProtoMember(2, Name=@"Delay", DataFormat = DataFormat.FixedSize)]
-    public List<float> Delay
+    private float _Delay;
+    [ProtoMember(2, IsRequired = true, Name=@"Delay", DataFormat = DataFormat.FixedSize)]
+    public float Delay
     {
       get { return _Delay; }
+      set { _Delay = value; }
     }
-  
     private string _Icon;
     [ProtoMember(3, IsRequired = true, Name=@"Icon", DataFormat = DataFormat.Default)]
     public string Icon

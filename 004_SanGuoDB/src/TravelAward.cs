@@ -26,6 +26,13 @@ namespace SanGuo.DB
       get { return _Award; }
     }
   
+    private int _TowerId;
+    [ProtoMember(3, IsRequired = true, Name=@"TowerId", DataFormat = DataFormat.TwosComplement)]
+    public int TowerId
+    {
+      get { return _TowerId; }
+      set { _TowerId = value; }
+    }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)
       { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

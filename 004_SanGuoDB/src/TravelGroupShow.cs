@@ -26,6 +26,13 @@ namespace SanGuo.DB
       get { return _NameLang; }
       set { _NameLang = value; }
     }
+    private string _SceneId;
+    [ProtoMember(3, IsRequired = true, Name=@"SceneId", DataFormat = DataFormat.Default)]
+    public string SceneId
+    {
+      get { return _SceneId; }
+      set { _SceneId = value; }
+    }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)
       { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -14,6 +14,7 @@ public class UIPanel : UIRect
 	/// <summary>Clip area as centre x, centre y, width, height; zero size when not clipping.</summary>
 	public Vector4 baseClipRegion = Vector4.zero;
 	public Vector2 clipOffset = Vector2.zero;
+	public Vector2 clipSoftness = Vector2.zero;
 
 	public override float alpha
 	{

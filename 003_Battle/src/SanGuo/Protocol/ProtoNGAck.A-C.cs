@@ -119,25 +119,21 @@ namespace SanGuo.Protocol {
   
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGAckActLevelGiftRecord")]
   public class NGAckActLevelGiftRecord : pb::IExtensible {
-    private uint _lgrecord = default(uint);
-    private uint _lgrecord1 = default(uint);
+    private readonly scg::List<levelgift> _lgrecord = new scg::List<levelgift>();
+    private readonly scg::List<levelgift> _lgrecord1 = new scg::List<levelgift>();
     private uint _nowday = default(uint);
     private uint _paynum = default(uint);
     private uint _endtoday = default(uint);
     private uint _endtoday1 = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"lgrecord", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint lgrecord
+    [global::ProtoBuf.ProtoMember(1, Name=@"lgrecord", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public scg::List<levelgift> lgrecord
     {
       get { return _lgrecord; }
-      set { _lgrecord = value; }
     }
-    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"lgrecord1", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint lgrecord1
+    [global::ProtoBuf.ProtoMember(2, Name=@"lgrecord1", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public scg::List<levelgift> lgrecord1
     {
       get { return _lgrecord1; }
-      set { _lgrecord1 = value; }
     }
     [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"nowday", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]

@@ -565,10 +565,10 @@ namespace SanGuo.Protocol {
   
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGAckTravelReport")]
   public class NGAckTravelReport : pb::IExtensible {
-    private uint _reportBuff = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"reportBuff", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint reportBuff
+    private byte[] _reportBuff = null;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"reportBuff", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public byte[] reportBuff
     {
       get { return _reportBuff; }
       set { _reportBuff = value; }
@@ -580,13 +580,11 @@ namespace SanGuo.Protocol {
   
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGAckTravelReportSummary")]
   public class NGAckTravelReportSummary : pb::IExtensible {
-    private uint _monster = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"monster", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint monster
+    private readonly scg::List<TravelReportSummary> _monster = new scg::List<TravelReportSummary>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"monster", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public scg::List<TravelReportSummary> monster
     {
       get { return _monster; }
-      set { _monster = value; }
     }
     private pb::IExtension extensionObject;
     pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
