@@ -11,6 +11,9 @@ public static class NotifyName
     public const int NotifyStorageOpenSucceed = 0x7E0099;
     public const int NotifyStorageAllcationSuccceed = 0x7E009A;
     public const int NotifyStorageMemberListSuccceed = 0x7E009B;
-    public const int ShowUIWnd = 0x7E009C;
+    public static class ShowUIWnd
+    {
+        public const int TipWnd = 1114117;
+    }
     public const int ShowTip = 1114117;
 }

@@ -72,6 +72,12 @@ public class PlayerBagProxy : NetProxy
 		ARTIFACT = 11
 	}
 
+	// Item.ItemType of a gift chest whose reward the player picks (UIItemOpenChoose)
+	public enum ItemType
+	{
+		GIFT = 3
+	}
+
 	public delegate void Callback();
 
 	public new static string NAME = "PlayerBagProxy";

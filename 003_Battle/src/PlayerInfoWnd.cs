@@ -391,7 +391,7 @@ public class AudioSetWndComponent : MonoBehaviour
         musicTog.GetComponent<SetToggleComponent>().InitItemData(true, Game.GetAudioManager().isPlayMusic, 1, comp);
         effTog.GetComponent<SetToggleComponent>().InitItemData(true, Game.GetAudioManager().isPlayEffectAudio, 2, comp);
         bool defaultPerfomance = false;
-        if (GameConfig.Instance.graphicPerformanceMode == GameConfig.EGraphicPerformanceMode.default_mode)
+        if (GameConfig.Instance.graphicPerformanceMode == GameConfig.GraphicPerformanceMode.Perfect)
             defaultPerfomance = true;
         battleeffTog.GetComponent<SetToggleComponent>().InitItemData(true, defaultPerfomance, 3, comp);
 

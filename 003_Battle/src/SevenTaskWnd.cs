@@ -8,6 +8,8 @@ using SanGuo.DB;
 public class SevenTaskWnd : BaseWnd
 {
     public static string NAME = "SevenTaskWnd";
+    // raised by the component when the seven-day countdown runs out
+    public const int SETTIMEOVER = 0x7E0200;
 
     private SevenTaskWndComponent mTaskWndCmp;
     private List<int> mListNotification = new List<int>()

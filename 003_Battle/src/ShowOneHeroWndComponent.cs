@@ -192,7 +192,7 @@ public class ShowOneHeroWndComponent : MonoBehaviour
             else
             {
                 // Otherwise the record is displayed on the cloned avatar built in ShowOne.
-                cItem.GetComponent<HeroInfo>().ShowHeroInfo(oneInfo);
+                cItem.GetComponent<HeroInfo>().ShowHeroInfo(oneInfo, false);
             }
         }
     }
@@ -237,7 +237,7 @@ public class ShowOneHeroWndComponent : MonoBehaviour
     public void ShowDetail()
     {
         // Shows the record again on the clone; cItem must exist, so this works only after ShowOne.
-        cItem.GetComponent<HeroInfo>().ShowHeroInfo(oneInfo);
+        cItem.GetComponent<HeroInfo>().ShowHeroInfo(oneInfo, false);
     }
     /// <summary>
     /// 重制单抽页面

@@ -532,7 +532,7 @@ public class UIHomeBuildType : MonoBehaviour {
 			Debug.LogWarning("hero Error " + hero);
 			return 0;
 		}
-		int HomeSlotNode = (int)mHRSceneHomeWndComponent.mHomeProxy.mHeroWithHomeDic[hero].count;
+		int HomeSlotNode = (int)mHRSceneHomeWndComponent.mHomeProxy.mHeroWithHomeDic[hero];
 		HomeBuildingType homeBuildingType = DBStore.instance.getHomeBuildingType(HomeBuildingSlotDic[HomeSlotNode].BuildingTypeId);
 		RecruitHero mRecruitHeroInfo = mHRSceneHomeWndComponent.mHeroProxy.GetRecruitHero(hero);
 		
@@ -555,7 +555,7 @@ public class UIHomeBuildType : MonoBehaviour {
 			Debug.LogWarning("hero Error " + hero);
 			return false;
 		}
-		int HomeSlotNode = (int)mHRSceneHomeWndComponent.mHomeProxy.mHeroWithHomeDic[hero].count;
+		int HomeSlotNode = (int)mHRSceneHomeWndComponent.mHomeProxy.mHeroWithHomeDic[hero];
 		HomeBuildingType homeBuildingType = DBStore.instance.getHomeBuildingType(HomeBuildingSlotDic[HomeSlotNode].BuildingTypeId);
 		for(int i = 0;i<homeBuildingType.SpeHeroList.Count;i++)
 		{

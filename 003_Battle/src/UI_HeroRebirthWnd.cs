@@ -92,13 +92,13 @@ public class UI_HeroRebirthWnd : MonoBehaviour
         UIEventListener.Get(close.gameObject).onClick = (GameObject go) =>
         {
             Game.GetAudioManager().PlayUIAudio((int)AudioConst.ButtonCanc);
-            Game.GetUIManager().CloseWnd(HeroRebirthWnd.NAME,precondition: false);
+            Game.GetUIManager().CloseWnd(HeroRebirthWnd.NAME,force: false);
         };
 
         UIEventListener.Get(bg.gameObject).onClick = (GameObject go) =>
         {
             Game.GetAudioManager().PlayUIAudio((int)AudioConst.ButtonCanc);
-            Game.GetUIManager().CloseWnd(HeroRebirthWnd.NAME,precondition: false);
+            Game.GetUIManager().CloseWnd(HeroRebirthWnd.NAME,force: false);
         };
     }
 

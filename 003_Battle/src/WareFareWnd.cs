@@ -167,7 +167,7 @@ public class WareFareWndComponent : MonoBehaviour
 
                 // Integer division of unsigned values truncates: current 3 and need 8 give 37
                 // percent.
-                buyProgressBar.SetProgress(pp.wareFareStatus.current * 100 / pp.wareFareStatus.need);
+                buyProgressBar.SetProgress((uint)(pp.wareFareStatus.current * 100 / pp.wareFareStatus.need));
                 buyProgressBar.progressLabel.text = string.Format("[b]{0}/{1}", pp.wareFareStatus.current, pp.wareFareStatus.need);
 
 
@@ -206,7 +206,7 @@ public class WareFareWndComponent : MonoBehaviour
                 rewardDaimondLabel.text = rewarDiamond.ToString();
 
                 rewardProgressBar.gameObject.SetActive(true);
-                rewardProgressBar.SetProgress(pp.wareFareStatus.current * 100 / pp.wareFareStatus.need);
+                rewardProgressBar.SetProgress((uint)(pp.wareFareStatus.current * 100 / pp.wareFareStatus.need));
                 rewardProgressBar.progressLabel.text = string.Format("[b]{0}/{1}", pp.wareFareStatus.current, pp.wareFareStatus.need);
                 // With no progress at all, the reward bar is hidden again after being filled.
                 if (pp.wareFareStatus.current == 0)

@@ -40,9 +40,9 @@ namespace SanGuo.DB
       get { return _PrePositionID; }
       set { _PrePositionID = value; }
     }
-    private readonly List<int> _SkillId = new List<int>();
-    [ProtoMember(5, Name=@"SkillId", DataFormat = DataFormat.TwosComplement)]
-    public List<int> SkillId
+    private readonly List<IDCount> _SkillId = new List<IDCount>();
+    [ProtoMember(5, Name=@"SkillId", DataFormat = DataFormat.Default)]
+    public List<IDCount> SkillId
     {
       get { return _SkillId; }
     }

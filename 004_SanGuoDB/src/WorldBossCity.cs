@@ -40,16 +40,16 @@ namespace SanGuo.DB
       get { return _HitEffect; }
       set { _HitEffect = value; }
     }
-    private string _Sound1;
-    [ProtoMember(5, IsRequired = true, Name=@"Sound1", DataFormat = DataFormat.Default)]
-    public string Sound1
+    private int _Sound1;
+    [ProtoMember(5, IsRequired = true, Name=@"Sound1", DataFormat = DataFormat.TwosComplement)]
+    public int Sound1
     {
       get { return _Sound1; }
       set { _Sound1 = value; }
     }
-    private string _Sound2;
-    [ProtoMember(6, IsRequired = true, Name=@"Sound2", DataFormat = DataFormat.Default)]
-    public string Sound2
+    private int _Sound2;
+    [ProtoMember(6, IsRequired = true, Name=@"Sound2", DataFormat = DataFormat.TwosComplement)]
+    public int Sound2
     {
       get { return _Sound2; }
       set { _Sound2 = value; }
