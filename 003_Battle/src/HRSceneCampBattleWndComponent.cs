@@ -492,7 +492,7 @@ public class HRSceneCampBattleWndComponent : MonoBehaviour
 			Game.GetAudioManager().PlayUIAudio(1001);
 			EmbattleSceneWnd.OpenEmbattleData p = new EmbattleSceneWnd.OpenEmbattleData ();
 			p.embattleType = EmbattleProxy.EmbattleType.kMainFormId;
-			Game.GetUIManager ().OpenWnd (EmbattleSceneWnd.NAME, true, p);
+			Game.GetUIManager ().OpenWnd (EmbattleSceneWnd.NAME, true, true, p);
 		}
 			
 		else if (clickBtn.name.Equals ("Btn2"))
@@ -536,7 +536,7 @@ public class HRSceneCampBattleWndComponent : MonoBehaviour
 			mProxy.SendReqCampActSelfRank(5);
 			mProxy.SendActRoleRank(5,(uint)tempPlayerProxy.playerBaseInfo.campID);
 			mProxy.SendActCampRank(5,(uint)tempPlayerProxy.playerBaseInfo.campID);
-			Game.GetUIManager().OpenWnd(CampRankWnd.NAME, false, 5);
+			Game.GetUIManager().OpenWnd(CampRankWnd.NAME, false, true, 5);
 		
 		}else if (clickBtn.name.Equals ("CloseFBI1"))
 		{
@@ -545,7 +545,7 @@ public class HRSceneCampBattleWndComponent : MonoBehaviour
 		}else if (clickBtn.name.Equals ("BtnAsk"))
 		{
 			Game.GetAudioManager().PlayUIAudio(1001);
-			Game.GetUIManager().OpenWnd(CampInstructionWnd.NAME, false, CampSys.CampBattle);
+			Game.GetUIManager().OpenWnd(CampInstructionWnd.NAME, false, true, CampSys.CampBattle);
 		}
 	}
 	private void SendFightByGold()

@@ -8,7 +8,7 @@ public class LeagueCityWnd: BaseWnd
 {
     public static string NAME = "LeagueCityWnd";
     public UI_LeagueCityWnd m_league;
-    List<int> mListNotification = new List<int> { NotifyDef.NG_ACK_LF_DATA, NotifyDef.NG_ACK_LFPLAYINFO, NotifyDef.UPDATE_LIFE, DJNotify.NET_TIMEOUT, DJNotify.NG_LFROBVICTORY, NotifyDef.UPDATE_OCCUPY_CITY, DJNotify.LNT_ADD, DJNotify.LCT_ADD, DJNotify.RPG_CHAT_INFO_SC, DJNotify.NG_ACK_CHAT_SHOW_ROLE_INFO, SanGuo.Protocol.NotifyDef.LF_MESSAGE_SC_MOVE, DJNotify.GOLDEN_ADD_SKY_GL };
+    List<int> mListNotification = new List<int> { NotifyDef.NG_ACK_LF_DATA, NotifyDef.NG_ACK_LFPLAYINFO, NotifyDef.UPDATE_LIFE, DJNotify.NET_TIMEOUT, DJNotify.NG_LFROBVICTORY, NotifyDef.UPDATE_OCCUPY_CITY, DJNotify.LNT_ADD, DJNotify.LCT_ADD, DJNotify.RPG_CHAT_INFO_SC, DJNotify.NG_ACK_CHAT_SHOW_ROLE_INFO, NotifyDef.LF_MESSAGE_SC_MOVE, DJNotify.GOLDEN_ADD_SKY_GL };
 
     // 添加关注的消息通知
     public override IList<int> ListNotificationInterests()
@@ -90,7 +90,7 @@ public class LeagueCityWnd: BaseWnd
                     m_league.mUILegionWarCommonPart.ChatWndComponent.AckRolesShowInfo();
                 }
                 break;
-            case SanGuo.Protocol.NotifyDef.LF_MESSAGE_SC_MOVE:
+            case NotifyDef.LF_MESSAGE_SC_MOVE:
                 if (m_league != null)
                 {
                     m_league.mUILegionWarCommonPart.ChatWndComponent.ClearAllData1(true);

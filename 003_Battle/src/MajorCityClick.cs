@@ -3,7 +3,7 @@
  * camera along an iTween path, the first time only, or snaps it into place. It then raises
  * adjustCompleteEvent through adjustComplete, picks a scenery variant from the Rising table,
  * switches sun, moon, sky and lightmaps, and calls ShowSpecialShop, which starts a once-a-second
- * check of the discount NPC. Hover calls pass straight to MajorSelectObject. Clicks go through
+ * check of the discount NPC. Hover calls pass straight to MajorSelectObjectEx. Clicks go through
  * OnClickModelByName to handleByModelName, which checks data loading, open modal windows and the
  * function's open level before it opens a window or sends a request. The static isRunOnce flag is
  * shared by all instances.
@@ -24,7 +24,7 @@ public class MajorCityClick : MonoBehaviour
 	public MajorDoorplate m_majorDoopplate;
 
 	//鼠标滑过模型时触发事件
-	public MajorSelectObject m_majorSelectObject;
+	public MajorSelectObjectEx m_majorSelectObject;
 
 	public Vector3 m_cameraInitAngle;
 	/// <summary>

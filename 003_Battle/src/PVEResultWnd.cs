@@ -9,7 +9,10 @@ public class PVEResultWnd : BaseWnd {
     public static string NAME = "PVEResultWnd";
 
     private PVEProxy proxy = null;
-    private List<int> mListNotification = null;
+    private List<int> mListNotification = new List<int>()
+    {
+        (int)PacketDefine.NtfBattleDrop,
+    };
     private int mShowType;
     public PVEUIResultWndComponent pveUIResultWndComp;
 

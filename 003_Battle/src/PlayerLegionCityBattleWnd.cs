@@ -2,8 +2,8 @@
  * Window class that lets the city-battle screen react to notifications. HandleNotification
  * dispatches on the notification ID: it refreshes chat lists, rebuilds the battle scene, stops
  * repeating calls, or refreshes gold and self info. OnOpen fetches the scene component from the
- * window root. Most handlers skip work while that component is still null. The interest list is
- * whatever mListNotification holds.
+ * window root. Most handlers skip work while that component is still null. The interest list
+ * holds exactly the IDs HandleNotification handles.
  */
 using UnityEngine;
 using System.Collections;
@@ -21,7 +21,24 @@ public class PlayerLegionCityBattleWnd : BaseWnd
 	/// </summary>
 	HRSceneLegionCityBattleWndComponent mMainSceneWndComp;
 
-	private List<int> mListNotification = null;
+	private List<int> mListNotification = new List<int>()
+	{
+		(int)EngineNotificationEnum.ET_Lobby_Facebook_Invite,
+		(int)EngineNotificationEnum.ET_Fill_SELFPK_CHAT,
+		(int)EngineNotificationEnum.ET_Fill_GENERAL_CHAT,
+		(int)EngineNotificationEnum.ET_Fill_RPG_CHAT,
+		(int)EngineNotificationEnum.ET_Fill_SYSTEM_CHAT,
+		(int)EngineNotificationEnum.ET_Push_NGAckRolesShowInfo,
+		(int)EngineNotificationEnum.ET_Push_TPVPYouPoxyUpdStatus,
+		(int)EngineNotificationEnum.ET_Push_TPVPYouPoxyUpd,
+		(int)EngineNotificationEnum.ET_Push_TPVPYouPoxyFunRetiremnet,
+		(int)EngineNotificationEnum.ET_Push_TPVPYouProxy_King_DEAD,
+		(int)EngineNotificationEnum.ET_Push_TPVPYouPoxyFunSkill,
+		(int)EngineNotificationEnum.ET_Push_TPVPYouPoxyFunMapData,
+		(int)EngineNotificationEnum.ET_Push_TPVPYouPoxyFunMyDpsPush,
+		(int)EngineNotificationEnum.ET_Push_UPD_RP_SELF,
+		(int)EngineNotificationEnum.ET_Push_NGAckTPVPYouProxyFunSelfPush,
+	};
 
 	public static string NAME = "PlayerLegionCityBattleWnd";
 
@@ -49,7 +66,7 @@ public class PlayerLegionCityBattleWnd : BaseWnd
 				// The self chat notification clears the ClearAllData10 list and then the shared
 				// data.
 				mMainSceneWndComp.mUILegionWarCommonPart.ChatWndComponent.ClearAllData10();
-				mMainSceneWndComp.mUILegionWarCommonPart.ChatWndComponent.ClearAllData();
+				mMainSceneWndComp.mUILegionWarCommonPart.ChatWndComponent.ClearAllData(false);
 			}
 		}
 		else if (notification.ID == (int)EngineNotificationEnum.ET_Fill_GENERAL_CHAT)//军团界面内, 刷聊天信息
@@ -67,7 +84,7 @@ public class PlayerLegionCityBattleWnd : BaseWnd
 				{
 					mMainSceneWndComp.mUILegionWarCommonPart.ChatWndComponent.ClearAllData11();
 				}
-				mMainSceneWndComp.mUILegionWarCommonPart.ChatWndComponent.ClearAllData();
+				mMainSceneWndComp.mUILegionWarCommonPart.ChatWndComponent.ClearAllData(false);
 			}
 		}
 		else if (notification.ID == (int)EngineNotificationEnum.ET_Fill_RPG_CHAT)//军团界面内, 刷聊天信息

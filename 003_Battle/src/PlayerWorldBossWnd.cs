@@ -29,7 +29,10 @@ public class PlayerWorldBossWnd : BaseWnd
 	/// </summary>
 	private HRSceneWorldBossWndComponent mMainSceneWndComp;
 
-	private List<int> mListNotification;
+	private List<int> mListNotification = new List<int>()
+	{
+		64002, 64003, 64005, 64007, 64009, 64011, 64015
+	};
 	
 	/// <summary>
 	/// 通知拦截器

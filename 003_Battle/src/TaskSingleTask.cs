@@ -34,7 +34,7 @@ public class TaskSingleTask: MonoBehaviour
 	/// <summary>
 	/// The owning list manager. ClickGoto and both end callbacks do nothing while it is null.
 	/// </summary>
-	TaskListMgrComp m_mgr = null;
+	TaskComponent m_mgr = null;
 	/// <summary>
 	/// The entry passed to Init. showGetReward reads it again, so that method needs Init to have
 	/// run first.
@@ -46,7 +46,7 @@ public class TaskSingleTask: MonoBehaviour
 	/// </summary>
 	List<GameObject> m_rewardList = new List<GameObject>();
 	
-	public void Init(TaskListMgrComp mgr, NGTTaskItem theTask, UIScrollView sv)
+	public void Init(TaskComponent mgr, NGTTaskItem theTask, UIScrollView sv)
 	{
 		m_mgr = mgr;
 		m_task = theTask;

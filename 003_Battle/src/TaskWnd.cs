@@ -24,7 +24,14 @@ public class TaskWnd : BaseWnd {
     public static bool s_levelUpdate = false;
         
     private TaskComponent mTaskWndCmp = null;
-    private List<int> mListNotification = null;
+    private List<int> mListNotification = new List<int>()
+    {
+        (int)TaskWindowNotify.CloseForRefresh,
+        (int)TaskWindowNotify.RES_TASK_AWARD,
+        (int)TaskWindowNotify.RES_DAILY_TASK_DATA,
+        (int)TaskWindowNotify.RES_CHANGE_DAILY_TASK_DATA,
+        (int)(PlayerProxy.NotifyID.LevelUp),
+    };
 
     protected override void OnOpen(object transData)
     {

@@ -19,9 +19,9 @@ namespace SanGuo.DB
       get { return _ID; }
       set { _ID = value; }
     }
-    private readonly List<IDCount> _Award = new List<IDCount>();
-    [ProtoMember(2, Name=@"Award", DataFormat = DataFormat.Default)]
-    public List<IDCount> Award
+    private readonly List<int> _Award = new List<int>();
+    [ProtoMember(2, Name=@"Award", DataFormat = DataFormat.TwosComplement)]
+    public List<int> Award
     {
       get { return _Award; }
     }

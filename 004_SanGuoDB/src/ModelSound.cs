@@ -19,9 +19,9 @@ namespace SanGuo.DB
       get { return _Key; }
       set { _Key = value; }
     }
-    private readonly List<int> _ActionList = new List<int>();
-    [ProtoMember(2, Name=@"ActionList", DataFormat = DataFormat.TwosComplement)]
-    public List<int> ActionList
+    private readonly List<string> _ActionList = new List<string>();
+    [ProtoMember(2, Name=@"ActionList", DataFormat = DataFormat.Default)]
+    public List<string> ActionList
     {
       get { return _ActionList; }
     }
