@@ -6,6 +6,9 @@ using SanGuo.DB;
 
 public class CurrentSkillData
 {
+    // Skill types of the skill-tree rows; type 2 is the active skill throughout the skill files.
+    public enum SkillType { SKILL = 2 }
+
     public SkillTree stree;
 
     public int level;

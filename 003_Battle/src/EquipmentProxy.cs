@@ -12,6 +12,9 @@ public class EquipmentProxy : NetProxy
 
     public static string NAME = "EquipmentProxy";
 
+    // The tabs of the equipment window's open data (ModuleJumpManager); only mode 1 of EquipmentWnd reads more fields.
+    public enum EquipContainerTab { E_EQUIPED = 0 }
+
     private bool mIsInfoUpdata = false;
 
     /// <summary>

@@ -27,6 +27,9 @@ public class HeroProxy : NetProxy
     /// Proxy的名字
     /// </summary>
     public static new string NAME = "HeroProxy";
+
+    // The hero lists that ModuleJumpManager opens the hero windows on.
+    public enum HeroListContaienrType { E_ALL_HERO = 0, E_USED_HERO = 1 }
     // Notification ids the hero windows listen on: the answers this proxy and TreasureProxy pass on,
     // and two the client raises itself (ids clear of the message ids).
     public const int HERO_AWAKE_TALENT = UIEvent.NGAckTalentLevelUp;

@@ -251,7 +251,7 @@ public class LegionCheckpointProxy : NetProxy
     /// Static, so it can be called without the proxy instance. Reply 61968 stores the whole page in
     /// m_fightSpotLog.
     /// </summary>
-    public static void SendReqFigthSpotLog(uint pageindex)
+    public static void SendReqFigthSpotLog(uint pageindex = 0)
     {
         NGReqFigthSpotLog msg = new NGReqFigthSpotLog();
         msg.pageindex = pageindex;
@@ -283,7 +283,7 @@ public class LegionCheckpointProxy : NetProxy
     /// Requests one page of the damage ranking. Its reply, 61970, starts a second request for the
     /// ranked players' lineups.
     /// </summary>
-    public static void SendReqDamangeRank(uint pageindex)
+    public static void SendReqDamangeRank(uint pageindex = 0)
     {
         NGReqDamangeRank msg = new NGReqDamangeRank();
         msg.pageindex = pageindex;

@@ -461,7 +461,7 @@ public class LimitRecruitWndComponent : MonoBehaviour
 
         PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
 
-        RoleBase isOpenArm = DBStore.instance.getRoleBase((int)RoleBase.FunctionIDType.FIDT_9ARM_SYSTEM);
+        RoleBase isOpenArm = DBStore.instance.getRoleBase((int)RoleBaseID.FIDT_9ARM_SYSTEM);
 
         int armOpenLevel = 0;
         // The unlock level is parsed from the role-base value. If parsing fails, armOpenLevel

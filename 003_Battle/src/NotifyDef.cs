@@ -9,6 +9,7 @@
 public static class NotifyDef
 {
     public const int EquipCompound_Click = 0x7E0076;
+    public const int LF_MESSAGE_SC_MOVE = 0x7E0301; // client-side notification; nothing sends it yet
     public const int UPgradeEquipGemSuccess = 0x7E0077;
     public const int SeverSelectHeroData = 0x7E0078;
     public const int SeverUpgradeEquipSuccess = 0x7E0079;
