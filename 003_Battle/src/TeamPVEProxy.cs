@@ -9,7 +9,7 @@ using System.IO;
 public class TeamPVEProxy : NetProxy
 {
     public static string NAME = "TeamPVEProxy";
-    private PlayerTeamChallenge teamChallenge;
+    private PlayerTeamChallenge teamChallenge = new PlayerTeamChallenge();
     public PlayerTeamChallenge TeamChallenge
     {
         get{ return teamChallenge; }

@@ -294,6 +294,44 @@ namespace SanGuo.Protocol {
   
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGAckBasicInfo")]
   public class NGAckBasicInfo : pb::IExtensible {
+    private uint _surplusNum = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"surplusNum", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint surplusNum
+    {
+      get { return _surplusNum; }
+      set { _surplusNum = value; }
+    }
+    private uint _refreshTime = default(uint);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"refreshTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint refreshTime
+    {
+      get { return _refreshTime; }
+      set { _refreshTime = value; }
+    }
+    private uint _roomId = default(uint);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"roomId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint roomId
+    {
+      get { return _roomId; }
+      set { _roomId = value; }
+    }
+    private uint _advance = default(uint);
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"advance", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint advance
+    {
+      get { return _advance; }
+      set { _advance = value; }
+    }
+    private readonly scg::List<NGTDrop> _rewards = new scg::List<NGTDrop>();
+    [global::ProtoBuf.ProtoMember(5, Name=@"rewards", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public scg::List<NGTDrop> rewards
+    {
+      get { return _rewards; }
+    }
     private pb::IExtension extensionObject;
     pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
       { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

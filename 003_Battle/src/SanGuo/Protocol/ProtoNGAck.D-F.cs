@@ -817,13 +817,11 @@ namespace SanGuo.Protocol {
   
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGAckFirstAward")]
   public class NGAckFirstAward : pb::IExtensible {
-    private uint _awards = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"awards", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint awards
+    private readonly scg::List<NGTDrop> _awards = new scg::List<NGTDrop>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"awards", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public scg::List<NGTDrop> awards
     {
       get { return _awards; }
-      set { _awards = value; }
     }
     private pb::IExtension extensionObject;
     pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)

@@ -111,6 +111,22 @@ namespace SanGuo.Protocol {
   
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGAckMatchInfo")]
   public class NGAckMatchInfo : pb::IExtensible {
+    private uint _roomId = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"roomId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint roomId
+    {
+      get { return _roomId; }
+      set { _roomId = value; }
+    }
+    private uint _bossid = default(uint);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"bossid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint bossid
+    {
+      get { return _bossid; }
+      set { _bossid = value; }
+    }
     private pb::IExtension extensionObject;
     pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
       { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -255,6 +271,36 @@ namespace SanGuo.Protocol {
   
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGAckMonsterDetail")]
   public class NGAckMonsterDetail : pb::IExtensible {
+    private uint _monsterID = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"monsterID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint monsterID
+    {
+      get { return _monsterID; }
+      set { _monsterID = value; }
+    }
+    private readonly scg::List<HeroHP> _heros = new scg::List<HeroHP>();
+    [global::ProtoBuf.ProtoMember(2, Name=@"heros", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public scg::List<HeroHP> heros
+    {
+      get { return _heros; }
+    }
+    private uint _power = default(uint);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"power", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint power
+    {
+      get { return _power; }
+      set { _power = value; }
+    }
+    private uint _speed = default(uint);
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"speed", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint speed
+    {
+      get { return _speed; }
+      set { _speed = value; }
+    }
     private pb::IExtension extensionObject;
     pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
       { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -543,6 +589,20 @@ namespace SanGuo.Protocol {
   
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGAckPassBoss")]
   public class NGAckPassBoss : pb::IExtensible {
+    private uint _bossid = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"bossid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint bossid
+    {
+      get { return _bossid; }
+      set { _bossid = value; }
+    }
+    private readonly scg::List<NGTDrop> _rewards = new scg::List<NGTDrop>();
+    [global::ProtoBuf.ProtoMember(2, Name=@"rewards", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public scg::List<NGTDrop> rewards
+    {
+      get { return _rewards; }
+    }
     private pb::IExtension extensionObject;
     pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
       { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1157,6 +1217,78 @@ namespace SanGuo.Protocol {
   
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGAckRoomInfo")]
   public class NGAckRoomInfo : pb::IExtensible {
+    private uint _roomId = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"roomId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint roomId
+    {
+      get { return _roomId; }
+      set { _roomId = value; }
+    }
+    private uint _bossid = default(uint);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"bossid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint bossid
+    {
+      get { return _bossid; }
+      set { _bossid = value; }
+    }
+    private uint _leaderid = default(uint);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"leaderid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint leaderid
+    {
+      get { return _leaderid; }
+      set { _leaderid = value; }
+    }
+    private uint _status = default(uint);
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"status", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint status
+    {
+      get { return _status; }
+      set { _status = value; }
+    }
+    private uint _advanceID = default(uint);
+    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"advanceID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint advanceID
+    {
+      get { return _advanceID; }
+      set { _advanceID = value; }
+    }
+    private uint _limitlv = default(uint);
+    [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"limitlv", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint limitlv
+    {
+      get { return _limitlv; }
+      set { _limitlv = value; }
+    }
+    private readonly scg::List<TeamRoomMember> _members = new scg::List<TeamRoomMember>();
+    [global::ProtoBuf.ProtoMember(7, Name=@"members", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public scg::List<TeamRoomMember> members
+    {
+      get { return _members; }
+    }
+    private readonly scg::List<MonsterLock> _locks = new scg::List<MonsterLock>();
+    [global::ProtoBuf.ProtoMember(8, Name=@"locks", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public scg::List<MonsterLock> locks
+    {
+      get { return _locks; }
+    }
+    private readonly scg::List<MonsterDead> _deads = new scg::List<MonsterDead>();
+    [global::ProtoBuf.ProtoMember(9, Name=@"deads", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public scg::List<MonsterDead> deads
+    {
+      get { return _deads; }
+    }
+    private readonly scg::List<MonsterHP> _hps = new scg::List<MonsterHP>();
+    [global::ProtoBuf.ProtoMember(10, Name=@"hps", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public scg::List<MonsterHP> hps
+    {
+      get { return _hps; }
+    }
     private pb::IExtension extensionObject;
     pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
       { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1164,10 +1296,10 @@ namespace SanGuo.Protocol {
   
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGAckRoomJoin")]
   public class NGAckRoomJoin : pb::IExtensible {
-    private uint _member = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"member", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint member
+    private TeamRoomMember _member = null;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"member", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public TeamRoomMember member
     {
       get { return _member; }
       set { _member = value; }
@@ -1194,6 +1326,14 @@ namespace SanGuo.Protocol {
   
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGAckRoomLeave")]
   public class NGAckRoomLeave : pb::IExtensible {
+    private uint _uid = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"uid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint uid
+    {
+      get { return _uid; }
+      set { _uid = value; }
+    }
     private pb::IExtension extensionObject;
     pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
       { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1201,13 +1341,11 @@ namespace SanGuo.Protocol {
   
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGAckRoomList")]
   public class NGAckRoomList : pb::IExtensible {
-    private uint _roomlist = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"roomlist", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint roomlist
+    private readonly scg::List<TeamRoomSummary> _roomlist = new scg::List<TeamRoomSummary>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"roomlist", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public scg::List<TeamRoomSummary> roomlist
     {
       get { return _roomlist; }
-      set { _roomlist = value; }
     }
     private pb::IExtension extensionObject;
     pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
@@ -1216,6 +1354,22 @@ namespace SanGuo.Protocol {
   
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGAckRoomReady")]
   public class NGAckRoomReady : pb::IExtensible {
+    private uint _uid = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"uid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint uid
+    {
+      get { return _uid; }
+      set { _uid = value; }
+    }
+    private byte _status = default(byte);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"status", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(byte))]
+    public byte status
+    {
+      get { return _status; }
+      set { _status = value; }
+    }
     private pb::IExtension extensionObject;
     pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
       { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1223,13 +1377,11 @@ namespace SanGuo.Protocol {
   
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGAckRoomSummary")]
   public class NGAckRoomSummary : pb::IExtensible {
-    private uint _roomlist = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"roomlist", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint roomlist
+    private readonly scg::List<TeamRoomSummary> _roomlist = new scg::List<TeamRoomSummary>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"roomlist", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public scg::List<TeamRoomSummary> roomlist
     {
       get { return _roomlist; }
-      set { _roomlist = value; }
     }
     private pb::IExtension extensionObject;
     pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)

@@ -1188,6 +1188,38 @@ namespace SanGuo.Protocol {
   
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGReqRoomCreate")]
   public class NGReqRoomCreate : pb::IExtensible {
+    private uint _bossid = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"bossid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint bossid
+    {
+      get { return _bossid; }
+      set { _bossid = value; }
+    }
+    private uint _limitlv = default(uint);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"limitlv", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint limitlv
+    {
+      get { return _limitlv; }
+      set { _limitlv = value; }
+    }
+    private byte _showinLobby = default(byte);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"showinLobby", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(byte))]
+    public byte showinLobby
+    {
+      get { return _showinLobby; }
+      set { _showinLobby = value; }
+    }
+    private uint _advanceID = default(uint);
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"advanceID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint advanceID
+    {
+      get { return _advanceID; }
+      set { _advanceID = value; }
+    }
     private pb::IExtension extensionObject;
     pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
       { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -1,0 +1,288 @@
+/*
+ * The battle scene as ScenesManager switches it. The Enter… fight methods send the fight's
+ * request (its battle ground) through the feature's proxy, marking the fight on PVEProxy where
+ * the result handling needs it. The report methods (EnterPVP, EnterCampRes, the …Report ones and
+ * RePlayWithLoaclData) keep the finished battle reports and switch to this scene to show them.
+ * Once the scene is entered, the kept reports play one after another: each becomes a battle
+ * source (BattleSourceImpl over the report) that InterCmdCtrl plays on the battle scene until all
+ * its fights end. A report file holds one report as BattleSerializer writes it; SaveFightReport
+ * writes the report in play to a file under the persistent data path, the form
+ * RePlayWithLoaclData reads back.
+ */
+using System.Collections.Generic;
+using System.IO;
+using Battle;
+using CALNEREN.Patterns;
+using UnityEngine;
+
+public class BattleScene : SceneBase
+{
+    public static string NAME = "BattleScene";
+
+    private List<byte[]> mReports = new List<byte[]>();
+    private bool mSelfIsAttacker = true;
+    private GameObject mBattleRoot;
+    private InterCmdCtrl mInterCmdCtrl;
+    private List<bool> mReportResults = new List<bool>();
+    private bool mAllReportsPlayed;
+
+    /// <summary>
+    /// The battle playing the current report.
+    /// </summary>
+    public InterCmdCtrl interCmdCtrl
+    {
+        get { return mInterCmdCtrl; }
+    }
+
+    /// <summary>
+    /// Win or loss of each report played so far.
+    /// </summary>
+    public List<bool> ReportResults
+    {
+        get { return mReportResults; }
+    }
+
+    /// <summary>
+    /// Set once the last report has played to its end.
+    /// </summary>
+    public bool AllReportsPlayed
+    {
+        get { return mAllReportsPlayed; }
+    }
+
+    /// <summary>
+    /// Reports of the battle being shown, one per fight.
+    /// </summary>
+    public List<byte[]> Reports
+    {
+        get { return mReports; }
+    }
+
+    /// <summary>
+    /// Whether the local player is the attacker of the reports.
+    /// </summary>
+    public bool SelfIsAttacker
+    {
+        get { return mSelfIsAttacker; }
+    }
+
+    private static PVEProxy GetPVEProxy()
+    {
+        return Facade.Instance.RetrieveProxy(PVEProxy.NAME) as PVEProxy;
+    }
+
+    public void EnterPVE(uint chapterID, uint sceneID)
+    {
+        PVEProxy pveProxy = GetPVEProxy();
+        if (pveProxy == null)
+        {
+            return;
+        }
+        pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_CARBON;
+        pveProxy.PVEFightScene(chapterID, sceneID);
+        pveProxy.SendReqCarbonBattleGround(0, 0, chapterID, sceneID);
+    }
+
+    public void EnterAcitivityBattle(uint activityID, uint fightID, List<uint> form, int star)
+    {
+        PVEProxy pveProxy = GetPVEProxy();
+        if (pveProxy != null)
+        {
+            pveProxy.SendReqAcitivityBattleGround(activityID, fightID, form);
+        }
+    }
+
+    public void EnterLeaguePveBattle(uint pveID)
+    {
+        PVEProxy pveProxy = GetPVEProxy();
+        if (pveProxy != null)
+        {
+            pveProxy.SendReqOnLeaguePveBattleGround(pveID);
+        }
+    }
+
+    public void EnterCampResBattle(uint mineID, List<ulong> heros)
+    {
+        CampResProxy campResProxy = Facade.Instance.RetrieveProxy(CampResProxy.NAME) as CampResProxy;
+        if (campResProxy != null)
+        {
+            campResProxy.SendReqBattle(mineID, heros);
+        }
+    }
+
+    public void EnterStarFight(uint layer, uint monsterID, uint giftID, List<uint> heros, uint monsterNum)
+    {
+        GetStarProxy getStarProxy = Facade.Instance.RetrieveProxy(GetStarProxy.NAME) as GetStarProxy;
+        if (getStarProxy != null)
+        {
+            getStarProxy.SendAckGetStarFight(layer, monsterID, giftID, heros, monsterNum);
+        }
+    }
+
+    public void EnterTravelFight(uint monsterID, List<uint> heros, uint monsterNum)
+    {
+        TravelProxy travelProxy = Facade.Instance.RetrieveProxy(TravelProxy.NAME) as TravelProxy;
+        if (travelProxy != null)
+        {
+            travelProxy.ReqTravelGetGround(monsterID, heros, monsterNum);
+        }
+    }
+
+    public void EnterWorldBoss(List<uint> heros)
+    {
+        WorldBossProxy worldBossProxy = Facade.Instance.RetrieveProxy(WorldBossProxy.NAME) as WorldBossProxy;
+        if (worldBossProxy != null)
+        {
+            worldBossProxy.ReqFightwbossBattleGround(heros);
+        }
+    }
+
+    /// <summary>
+    /// Home challenge fight. Its request (ReqFamilyFight) has no message in the protocol yet, so
+    /// nothing is sent.
+    /// </summary>
+    public void EnterHomeBattleFight(uint battleID, List<uint> heros)
+    {
+        Debug.LogError("EnterHomeBattleFight: no request message for the home challenge fight, battle " + battleID);
+    }
+
+    public void EnterLegionCommBattle(uint spotID, ulong[] heros)
+    {
+        LegionCheckpointProxy.SendReqGetCommPveBattleGround(spotID, heros);
+    }
+
+    public void EnterLegionBossBattle(uint bossID, ulong[] heros)
+    {
+        LegionCheckpointProxy.SendReqFightPvebossBattleGround(bossID, heros);
+    }
+
+    public void EnterPVP(List<byte[]> reports, bool selfIsAttacker)
+    {
+        PlayReports(reports, selfIsAttacker);
+    }
+
+    public void EnterPVP(byte[] report, bool selfIsAttacker, bool isReplay)
+    {
+        PlayReports(new List<byte[]> { report }, selfIsAttacker);
+    }
+
+    public void EnterCampRes(byte[] report)
+    {
+        PlayReports(new List<byte[]> { report }, true);
+    }
+
+    public void EnterStarFightReport(byte[] report)
+    {
+        PlayReports(new List<byte[]> { report }, true);
+    }
+
+    public void EnterTravelFightReport(byte[] report)
+    {
+        PlayReports(new List<byte[]> { report }, true);
+    }
+
+    /// <summary>
+    /// Shows the report kept in a file written by SaveFightReport (or given as a full path).
+    /// </summary>
+    public void RePlayWithLoaclData(string path)
+    {
+        string file = File.Exists(path) ? path : Path.Combine(Application.persistentDataPath, path);
+        if (!File.Exists(file))
+        {
+            Debug.LogError("Fight report not found: " + path);
+            return;
+        }
+        PlayReports(new List<byte[]> { File.ReadAllBytes(file) }, true);
+    }
+
+    /// <summary>
+    /// Writes the report in play (the last one when all have played) to name under the
+    /// persistent data path.
+    /// </summary>
+    public void SaveFightReport(string name)
+    {
+        if (mReports.Count == 0)
+        {
+            return;
+        }
+        int idx = Mathf.Clamp(BattleGlobal.curReportIdx, 0, mReports.Count - 1);
+        File.WriteAllBytes(Path.Combine(Application.persistentDataPath, name), mReports[idx]);
+    }
+
+    public override void OnEnterScene(object param)
+    {
+        base.OnEnterScene(param);
+        mReportResults.Clear();
+        mAllReportsPlayed = false;
+        BattleGlobal.reportCount = mReports.Count;
+        BattleGlobal.isInReplayMode = true;
+        HeroSkillMgr.Instance.SkillOperatorMode = SkillOperatorMode.RePlay;
+        PlayReport(0);
+    }
+
+    public override void OnLeaveScene()
+    {
+        if (mBattleRoot != null)
+        {
+            Destroy(mBattleRoot);
+            mBattleRoot = null;
+            mInterCmdCtrl = null;
+        }
+        BattleGlobal.isInReplayMode = false;
+        base.OnLeaveScene();
+    }
+
+    private void PlayReport(int idx)
+    {
+        if (idx >= mReports.Count)
+        {
+            mAllReportsPlayed = true;
+            Battle.BattleDataTable.Instance.fightReportExist = false;
+            return;
+        }
+        BattleGlobal.curReportIdx = idx;
+        if (mBattleRoot != null)
+        {
+            Destroy(mBattleRoot);
+        }
+        mBattleRoot = new GameObject("Battle");
+        mBattleRoot.transform.parent = transform;
+        BattleSceneSys sceneSys = mBattleRoot.AddComponent<BattleSceneSys>();
+        mInterCmdCtrl = mBattleRoot.AddComponent<InterCmdCtrl>();
+        BattleHudSys hudSys = null;
+        foreach (GameObject root in LevelRoots)
+        {
+            if (root != null && (hudSys = root.GetComponentInChildren<BattleHudSys>()) != null)
+            {
+                break;
+            }
+        }
+        BattleDataCollection battleData = new BattleDataCollection();
+        battleData.selfIsAttacker = mSelfIsAttacker;
+        battleData.allFightEndDel = delegate (bool win)
+        {
+            mReportResults.Add(win);
+            PlayReport(idx + 1);
+        };
+        BattleSourceImpl source = new BattleSourceImpl((uint)BattleSourceDataType.kBattleSourceDataType_Report, mReports[idx]);
+        mInterCmdCtrl.StartBattle(source, battleData, sceneSys, hudSys);
+    }
+
+    private void PlayReports(List<byte[]> reports, bool selfIsAttacker)
+    {
+        mReports = new List<byte[]>();
+        if (reports != null)
+        {
+            for (int i = 0; i < reports.Count; i++)
+            {
+                if (reports[i] != null)
+                {
+                    mReports.Add(reports[i]);
+                }
+            }
+        }
+        mSelfIsAttacker = selfIsAttacker;
+        Battle.BattleDataTable.Instance.fightReportExist = mReports.Count > 0;
+        Game.GetScenesManager().ChangeScene(NAME);
+    }
+}

@@ -1,0 +1,7 @@
+/*
+ * The CampResScene scene as ScenesManager switches it.
+ */
+public class CampResScene : SceneBase
+{
+	public static string NAME = "CampResScene";
+}

@@ -1,0 +1,7 @@
+/*
+ * The GetStarScene scene as ScenesManager switches it.
+ */
+public class GetStarScene : SceneBase
+{
+	public static string NAME = "GetStarScene";
+}

@@ -1,0 +1,7 @@
+/*
+ * The Lobby scene as ScenesManager switches it.
+ */
+public class LoginScene : SceneBase
+{
+	public static string NAME = "Lobby";
+}

@@ -1,0 +1,7 @@
+/*
+ * The MagicalBoxScene scene as ScenesManager switches it.
+ */
+public class MagicalBoxScene : SceneBase
+{
+	public static string NAME = "MagicalBoxScene";
+}

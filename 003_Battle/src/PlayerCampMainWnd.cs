@@ -1,0 +1,54 @@
+/*
+ * Faction main window: the activity list comes from CampProxy's activity answers, the office
+ * summary from the title notice, the coin labels from the player's coin update.
+ */
+using System.Collections.Generic;
+using CALNEREN.Interfaces;
+using UnityEngine;
+
+public class PlayerCampMainWnd : BaseWnd
+{
+    public static string NAME = "PlayerCampMainWnd";
+
+    private HRSceneCampMainWndComponent mMainSceneWndComp;
+    private List<int> mListNotification = new List<int>()
+    {
+        (int)NoticeType.NGAckCampActs,
+        (int)NoticeType.NGAckCampCloseActs,
+        (int)NoticeType.NGNtySelfTitle,
+        25118,
+    };
+
+    public override IList<int> ListNotificationInterests()
+    {
+        return mListNotification;
+    }
+
+    public override void HandleNotification(INotification notification)
+    {
+        base.HandleNotification(notification);
+        if (mMainSceneWndComp == null)
+        {
+            return;
+        }
+        if (notification.ID == (int)NoticeType.NGAckCampActs || notification.ID == (int)NoticeType.NGAckCampCloseActs)
+        {
+            mMainSceneWndComp.InitData();
+        }
+        else if (notification.ID == (int)NoticeType.NGNtySelfTitle || notification.ID == 25118)
+        {
+            mMainSceneWndComp.RefreshGolds();
+        }
+    }
+
+    protected override void OnOpen(object transData)
+    {
+        base.OnOpen(transData);
+        mMainSceneWndComp = WndRootGameobject.GetComponent<HRSceneCampMainWndComponent>();
+    }
+
+    protected override void OnClose()
+    {
+        base.OnClose();
+    }
+}

@@ -1,0 +1,17 @@
+/*
+ * The travel scene as ScenesManager switches it. Its level changes with the travel group reached:
+ * SceneNameMain holds the level of the current group and SetScene makes it the level to load.
+ */
+public class TravelScene : SceneBase
+{
+	public static string NAME = "TravelScene";
+	public static string SceneNameMain = string.Empty;
+
+	public void SetScene(string levelName)
+	{
+		if (!string.IsNullOrEmpty(levelName))
+		{
+			LevelName = levelName;
+		}
+	}
+}
