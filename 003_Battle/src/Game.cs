@@ -256,6 +256,8 @@ public class Game
 		{
 			localization = new SGLocalization();
 		}
+		mUIManager.Init();
+		mUIManager.InitDBWnd();
 	}
 
 	public static SDKProxy GetSDKProxy()
