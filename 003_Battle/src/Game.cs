@@ -169,6 +169,13 @@ public class Game
 		mObjGameApp = new GameObject("Game");
 		mSDKProxy = mObjGameApp.AddComponent<SDKProxy>();
 		mSDKProxy.InitProxy();
+		SDKProxy.SDKEvent += delegate(string evt)
+		{
+			// The platform SDK's answers reach the windows as the notifications named after them.
+			if (evt == SDKProxy.EVENT_INIT) Facade.Instance.SendNotification(NotifyTypes.SDKLogin);
+			else if (evt == SDKProxy.EVENT_LOGIN) Facade.Instance.SendNotification(NotifyTypes.LoginCallBack);
+			else if (evt == SDKProxy.EVENT_LOGOUT) Facade.Instance.SendNotification(NotifyTypes.SDKLogout);
+		};
 		mObjGameApp.AddComponent<GameAppComponent>();
 		if (mShowFPS && Application.platform != RuntimePlatform.Android && Application.platform != RuntimePlatform.IPhonePlayer)
 		{

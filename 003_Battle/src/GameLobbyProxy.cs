@@ -17,7 +17,7 @@ public class GameLobbyProxy : NetProxy
 
     private string mRegistUserName;
     private string mRegistPassword;
-    public LobbyCountInfo PropLobbyCountInfo;
+    public LobbyCountInfo PropLobbyCountInfo = new LobbyCountInfo();
     #region [MSG MSG_NTF_LOGIN_LOBBY : MSG_ACK_LOGIN_LOBBY : MSG_REQ_LOGIN_LOBBY]
 
     public class LobbyCountInfo

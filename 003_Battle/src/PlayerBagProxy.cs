@@ -694,6 +694,12 @@ public class PlayerBagProxy : NetProxy
 	/// Creates both bag dictionaries; every method that reads packItems or heroFragmentItems needs
 	/// them to exist.
 	/// </summary>
+	public override void OnRegister()
+	{
+		InitMsgData();
+		base.OnRegister();
+	}
+
 	private void InitMsgData()
 	{
 		packItems = new Dictionary<uint, PackItem>();

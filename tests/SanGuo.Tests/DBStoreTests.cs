@@ -26,10 +26,12 @@ namespace SanGuo.Tests
         public void ProFileWrittenBySelfSerializeReadsBackAndLoadsIntoLookups()
         {
             DBStoreEx writer = new DBStoreEx();
+            DBStoreEx game = DBStore.instance;
             DBStore.instance = writer;
             writer.dbStoreList.listArms.Add(NewArms(1, 2, 3, "spear", 1001, 5));
             writer.dbStoreList.listArms.Add(NewArms(2, 2, 4, "pike", 1002, 7));
             writer.SelfSerializeArms();
+            DBStore.instance = game;
 
             byte[] pro = File.ReadAllBytes(writer.CheckDBTempDir() + "/Arms.pro");
             List<Arms> back = Serializer.Deserialize<List<Arms>>(new MemoryStream(pro));
