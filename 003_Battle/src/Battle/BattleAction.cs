@@ -196,6 +196,7 @@ namespace Battle
             ShowFigureAction figureAc = new ShowFigureAction();
             figureAc.actorId = param.actorId;
             figureAc.figure = Mathf.Abs(param.hurtVal);
+            figureAc.figurePrefix = (param.isHurt ? "Hurt" : "Cure") + (param.isCrit ? "Crit" : string.Empty);
             figureAc.sgnBeforeZero = param.isHurt ? SgnBeforeZero.Negetive : SgnBeforeZero.Positive;
             figureAc.flyWordStyle = param.isCrit ? (param.isHurt ? BattleGlobal.flyWordStyle_critHurtHp : BattleGlobal.flyWordStyle_critBloodHp)
                                                  : (param.isHurt ? BattleGlobal.flyWordStyle_normalHurtHp : BattleGlobal.flyWordStyle_normalBloodHp);
