@@ -40,6 +40,14 @@ namespace SanGuo.Tests
     [Collection("EngineLoop")]
     public class StartTests
     {
+        class TipListener : CALNEREN.Patterns.Mediator
+        {
+            public object Tip;
+            public TipListener() : base("StartTests.TipListener") { }
+            public override System.Collections.Generic.IList<int> ListNotificationInterests() { return new[] { NotifyTypes.TipsMessage }; }
+            public override void HandleNotification(CALNEREN.Interfaces.INotification notification) { Tip = notification.Body; }
+        }
+
         [Fact]
         public void StartRunsThroughPreloadToLoginWnd()
         {
@@ -48,16 +56,25 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void AccountRegistersLogsInCreatesRoleAndReachesMainScene()
+        public void WrongPasswordIsRefusedThenLoginCreatesRoleAndReachesMainScene()
         {
             LoginWnd login = (LoginWnd)Game.GetUIManager().GetWnd(LoginWnd.NAME);
             // As the account window does on its login button: the account to the SDK, then the login goes on.
             Game.GetSDKProxy().userID = "tester";
-            Game.GetSDKProxy().password = "secret";
+            Game.GetSDKProxy().password = "wrong";
             CALNEREN.Patterns.Facade.Instance.SendNotification(NotifyTypes.LoginCallBack);
             Assert.True(EngineLoop.RunUntil(() => LoginWnd.selectedServer > 0, 10f));
+
+            // The account is registered with another password; the login that follows registering uses the SDK's.
+            TipListener tips = new TipListener();
+            CALNEREN.Patterns.Facade.Instance.RegisterMediator(tips);
             login.SendRegistAccountLobby("tester", "secret", "");
-            EngineLoop.RunSeconds(2f);
+            Assert.True(EngineLoop.RunUntil(() => tips.Tip != null, 10f));
+            CALNEREN.Patterns.Facade.Instance.RemoveMediator(tips.MediatorName);
+            Assert.Equal(Game.GetLanguageByKey("LoginUI0002"), tips.Tip);
+            Assert.False(Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME));
+
+            Game.GetSDKProxy().password = "secret";
             login.SendLoginLobby((uint)LoginWnd.selectedServer, "tester", "secret");
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME), 30f));
         }
