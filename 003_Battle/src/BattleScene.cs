@@ -217,6 +217,7 @@ public class BattleScene : SceneBase
         BattleGlobal.reportCount = mReports.Count;
         BattleGlobal.isInReplayMode = true;
         HeroSkillMgr.Instance.SkillOperatorMode = SkillOperatorMode.RePlay;
+        BattleHudSys.LoadAsset();
         PlayReport(0);
     }
 
@@ -229,6 +230,7 @@ public class BattleScene : SceneBase
             mInterCmdCtrl = null;
         }
         BattleGlobal.isInReplayMode = false;
+        BattleHudSys.UnloadAsset();
         base.OnLeaveScene();
     }
 

@@ -13,6 +13,9 @@
 // A game object line is its name then optional active=, tag= and layer= settings. A component line starts
 // with "+", then the component's class name, then field or property settings name=value (numbers, true/false,
 // enum names, text, and vectors or colors written as 1,2,3). A value with spaces is written in double quotes.
+// A value "@Path/To/Child" refers to another game object of the same tree, by its path from the tree's root
+// ("@" alone is the root): the field gets that game object, or its component of the field's type; an array
+// field takes several, "@A,@B". References are resolved once the whole file is built.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -38,6 +41,7 @@ namespace UnityEngine
 			List<GameObject> stack = new List<GameObject>();
 			GameObject current = null;
 			int lineNo = 0;
+			List<Action> links = new List<Action>();
 			foreach (string raw in File.ReadAllLines(file, Encoding.UTF8))
 			{
 				lineNo++;
@@ -48,7 +52,7 @@ namespace UnityEngine
 				if (words[0] == "+")
 				{
 					if (current == null || words.Count < 2) { Debug.LogWarning(file + ":" + lineNo + ": component outside a game object"); continue; }
-					AddComponent(current, words, file, lineNo);
+					AddComponent(current, root, words, file, lineNo, links);
 					continue;
 				}
 				int depth = Depth(line);
@@ -83,6 +87,7 @@ namespace UnityEngine
 				stack.Add(go);
 				current = go;
 			}
+			foreach (Action link in links) link();
 			return roots;
 		}
 
@@ -117,7 +122,7 @@ namespace UnityEngine
 			return r;
 		}
 
-		static void AddComponent(GameObject go, List<string> words, string file, int lineNo)
+		static void AddComponent(GameObject go, GameObject root, List<string> words, string file, int lineNo, List<Action> links)
 		{
 			Type type = Messages.FindType(words[1]);
 			if (type == null) { Debug.LogWarning(file + ":" + lineNo + ": no component class " + words[1]); return; }
@@ -128,11 +133,26 @@ namespace UnityEngine
 				int eq = words[i].IndexOf('=');
 				if (eq <= 0) continue;
 				string name = words[i].Substring(0, eq), value = words[i].Substring(eq + 1);
+				if (value.StartsWith("@"))
+				{
+					links.Add(delegate
+					{
+						string[] paths = value.Split(',');
+						GameObject[] linked = new GameObject[paths.Length];
+						for (int k = 0; k < paths.Length; k++)
+						{
+							Transform t = paths[k] == "@" ? root.transform : root.transform.Find(paths[k].Substring(1));
+							if (t != null) linked[k] = t.gameObject;
+						}
+						if (Array.IndexOf(linked, null) >= 0 || !Set(c, name, linked)) Debug.LogWarning(file + ":" + lineNo + ": cannot link " + type.Name + "." + name + " to " + value);
+					});
+					continue;
+				}
 				if (!Set(c, name, value)) Debug.LogWarning(file + ":" + lineNo + ": cannot set " + type.Name + "." + name);
 			}
 		}
 
-		static bool Set(object target, string name, string value)
+		static bool Set(object target, string name, object value)
 		{
 			const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 			for (Type t = target.GetType(); t != null; t = t.BaseType)
@@ -155,8 +175,17 @@ namespace UnityEngine
 
 		static float F(string s) { return float.Parse(s, NumberStyles.Float, CultureInfo.InvariantCulture); }
 
-		static object Convert(string value, Type type)
+		static object Convert(object given, Type type)
 		{
+			GameObject[] linked = given as GameObject[];
+			if (linked != null && type.IsArray)
+			{
+				Array arr = Array.CreateInstance(type.GetElementType(), linked.Length);
+				for (int i = 0; i < linked.Length; i++) arr.SetValue(Convert(new[] { linked[i] }, type.GetElementType()), i);
+				return arr;
+			}
+			if (linked != null) return type == typeof(GameObject) ? linked[0] : (object)linked[0].GetComponent(type);
+			string value = (string)given;
 			if (type == typeof(string)) return value;
 			if (type.IsEnum) return Enum.Parse(type, value, true);
 			string[] parts = value.Split(',');

@@ -32,10 +32,10 @@ namespace Battle
         private bool mInUse;
         private GameObject mCachedGameobj;
         /// <summary>
-        /// Static, so the chosen speed carries over between battles and button instances. It is
-        /// written only by LoadStoredSpeed, SetSpeed and the click handler.
+        /// Static, so the chosen speed carries over between battles and button instances. It
+        /// starts at speed1 and is written only by LoadStoredSpeed, SetSpeed and the click handler.
         /// </summary>
-        private static float msStoredSpeed;
+        private static float msStoredSpeed = speed1;
         /// <summary>
         /// Tolerance used when matching the stored speed to a level. A saved value of 1.75 is 0.15
         /// from both 1.6 and 1.9, so it matches no level and the label falls back to "x1".
