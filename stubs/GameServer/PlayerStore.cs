@@ -19,7 +19,7 @@ namespace GameServerStandIn
         public uint Speed { get; set; }
     }
 
-    public class Role
+    public partial class Role
     {
         public string Name { get; set; }
         public uint SelectID { get; set; }
@@ -34,7 +34,7 @@ namespace GameServerStandIn
         public List<FormationUnit> Formation { get; set; } = new List<FormationUnit>();
     }
 
-    public class Account
+    public partial class Account
     {
         public string Name { get; set; }
         public string Password { get; set; }

@@ -25,39 +25,48 @@ namespace SanGuo.Tests
             EngineLoop.ResourcesPath = Path.Combine(root, "003_Battle/data/Resources") + Path.PathSeparator + Path.Combine(root, "005_SanGuoDB/data");
             EngineLoop.PersistentDataPath = Path.Combine(Path.GetTempPath(), "SanGuoTests-" + Guid.NewGuid().ToString("N"));
             EngineLoop.RealTime = true;
-            // The server stand-in on the port that the shipped Config.xml names.
-            GameServer server = new GameServer(new ServerSettings(), new PlayerStore(null));
+            // The server stand-in on the port that the shipped Config.xml names, or on SANGUO_SERVER_PORT
+            // with a copy of StreamingAssets whose addresses name that port.
+            ServerSettings settings = ServerSettings.FromArgs(new string[0]);
+            if (settings.Port != ServerSettings.DefaultPort)
+            {
+                string assets = Path.Combine(EngineLoop.PersistentDataPath, "StreamingAssets");
+                foreach (string file in Directory.GetFiles(EngineLoop.StreamingAssetsPath, "*", SearchOption.AllDirectories))
+                {
+                    string to = Path.Combine(assets, Path.GetRelativePath(EngineLoop.StreamingAssetsPath, file));
+                    Directory.CreateDirectory(Path.GetDirectoryName(to));
+                    File.WriteAllText(to, File.ReadAllText(file).Replace(":" + ServerSettings.DefaultPort + "/", ":" + settings.Port + "/"));
+                }
+                EngineLoop.StreamingAssetsPath = assets;
+            }
+            GameServer server = new GameServer(settings, new PlayerStore(null));
             server.Start();
             new Thread(server.Serve) { IsBackground = true }.Start();
             EngineLoop.Spawn<GameEntry>("GameEntry", g => { });
-            EngineLoop.RunUntil(() => Game.GetUIManager() != null && Game.GetUIManager().IsWndOpen(LoginWnd.NAME), 30f);
+            LoginWndOpened = EngineLoop.RunUntil(() => Game.GetUIManager() != null && Game.GetUIManager().IsWndOpen(LoginWnd.NAME), 30f);
         }
-    }
 
-    [CollectionDefinition("EngineLoop")]
-    public class EngineLoopCollection : ICollectionFixture<GameFixture> { }
+        public static bool LoginWndOpened;
 
-    [Collection("EngineLoop")]
-    public class StartTests
-    {
         class TipListener : CALNEREN.Patterns.Mediator
         {
             public object Tip;
-            public TipListener() : base("StartTests.TipListener") { }
+            public TipListener() : base("GameFixture.TipListener") { }
             public override System.Collections.Generic.IList<int> ListNotificationInterests() { return new[] { NotifyTypes.TipsMessage }; }
             public override void HandleNotification(CALNEREN.Interfaces.INotification notification) { Tip = notification.Body; }
         }
 
-        [Fact]
-        public void StartRunsThroughPreloadToLoginWnd()
-        {
-            Assert.NotNull(SanGuo.DB.DBStore.instance);
-            Assert.True(Game.GetUIManager().IsWndOpen(LoginWnd.NAME));
-        }
+        static bool sLoggedIn;
+        public static object WrongPasswordTip;
 
-        [Fact]
-        public void WrongPasswordIsRefusedThenLoginCreatesRoleAndReachesMainScene()
+        /// <summary>
+        /// Job 4, run once for every test that needs a role in the main scene: a wrong password is
+        /// refused with its tip, then the login goes through role creation and init info to MainSceneWnd.
+        /// </summary>
+        public static void LogIn()
         {
+            if (sLoggedIn) return;
+            sLoggedIn = true;
             LoginWnd login = (LoginWnd)Game.GetUIManager().GetWnd(LoginWnd.NAME);
             // As the account window does on its login button: the account to the SDK, then the login goes on.
             Game.GetSDKProxy().userID = "tester";
@@ -71,12 +80,34 @@ namespace SanGuo.Tests
             login.SendRegistAccountLobby("tester", "secret", "");
             Assert.True(EngineLoop.RunUntil(() => tips.Tip != null, 10f));
             CALNEREN.Patterns.Facade.Instance.RemoveMediator(tips.MediatorName);
-            Assert.Equal(Game.GetLanguageByKey("LoginUI0002"), tips.Tip);
+            WrongPasswordTip = tips.Tip;
             Assert.False(Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME));
 
             Game.GetSDKProxy().password = "secret";
             login.SendLoginLobby((uint)LoginWnd.selectedServer, "tester", "secret");
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME), 30f));
+        }
+    }
+
+    [CollectionDefinition("EngineLoop")]
+    public class EngineLoopCollection : ICollectionFixture<GameFixture> { }
+
+    [Collection("EngineLoop")]
+    public class StartTests
+    {
+        [Fact]
+        public void StartRunsThroughPreloadToLoginWnd()
+        {
+            Assert.NotNull(SanGuo.DB.DBStore.instance);
+            Assert.True(GameFixture.LoginWndOpened);
+        }
+
+        [Fact]
+        public void WrongPasswordIsRefusedThenLoginCreatesRoleAndReachesMainScene()
+        {
+            GameFixture.LogIn();
+            Assert.Equal(Game.GetLanguageByKey("LoginUI0002"), GameFixture.WrongPasswordTip);
+            Assert.True(Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME));
         }
     }
 }
