@@ -179,6 +179,15 @@ public class ArtifactProxy : NetProxy
     /// it.
     /// </summary>
     private static uint NowChooseColor;
+
+    public override void OnRegister()
+    {
+        allArtifactDic = new Dictionary<int, EquipBase>();
+        heroArtifactDic = new Dictionary<ulong, EquipBase>();
+        bagArtufactDic = new Dictionary<ulong, EquipBase>();
+        base.OnRegister();
+    }
+
     /// <summary>
     /// Returns the reply-id list declared below; callers receive the list instance itself.
     /// </summary>

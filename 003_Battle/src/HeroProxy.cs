@@ -446,6 +446,12 @@ public class HeroProxy : NetProxy
 
     public override void OnRegister()
     {
+        mHeroDataDic = new Dictionary<ulong, RecruitHero>();
+        mDRecruitHeroDic = new Dictionary<uint, DRecruitHero>();
+        mHeroBaseInfo = new Dictionary<ulong, HeroBaseInfo>();
+        mHeroFragmentItem = new Dictionary<uint, PlayerBagProxy.HeroPackItem>();
+        fetterList = new List<int>();
+        mHeroSkillList = new List<IDCount>();
         base.OnRegister();
     }
 

@@ -14,7 +14,7 @@ public static class MessageDefine
     public const int SC_HANDLE_HERO_STENGTH_INFO = 0x7E004D;
     public const int SC_HANDLE_HERO_STRENGTH_SCAN_SUCCESS = 0x7E004E;
     public const int TopLoadingWndShow = 1245186;
-    public const int SC_HANDLE_HERO_LEVEL_UP = 0x7E004F;
+    public const int SC_HANDLE_HERO_LEVEL_UP = (int)NET_ID_DEFINE.ID.AckHeroLevelUp;
     public const int SC_FAMILIES_FAMILYSWEEP = 0x7E0050;
     public const int SC_FAMILIES_FAMILYEXTORT = 0x7E0051;
     public const int SC_PLAYER_HOME_FAMILIES = 0x7E0052;

@@ -91,6 +91,13 @@ public class TreasureProxy : NetProxy{
         SanGuo.Protocol.MSG.MSG_HERO_CIMELIA_FUSION_ACK, SanGuo.Protocol.MSG.MSG_HERO_CIMELIA_OPENBOOK_ACK, SanGuo.Protocol.MSG.MSG_HERO_GET_CIMELIA_NTY,
         SanGuo.Protocol.MSG.MSG_HERO_CIMELIA_REPLACE_ACK
     };
+    public override void OnRegister()
+    {
+        treasureDataParticularDic = new Dictionary<uint, TreasureData>();
+        heroTreasureDataDic = new Dictionary<NameGrade, List<uint>>();
+        bagTreasureDataDic = new Dictionary<NameGrade, List<uint>>();
+        base.OnRegister();
+    }
     public override IList<int> ListMSGInterests()
     {
         return mListMSGInitersts;

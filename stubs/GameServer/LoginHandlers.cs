@@ -25,6 +25,7 @@ namespace GameServerStandIn
         public const uint CreateRoleNameEmpty = 1;
         public const uint CreateRoleNameTaken = 2;
         public const uint CreateRoleNotLoggedIn = 3;
+        public const uint CreateRoleExists = 4;
 
         const uint RecoverGap = 360;
         const uint PowerMax = 60;
@@ -151,16 +152,19 @@ namespace GameServerStandIn
             {
                 result = CreateRoleNameTaken;
             }
+            else if (account.Role != null)
+            {
+                // One role an account. The client sends its creation twice: GameServerProxy hands the
+                // login answer to LoginWnd, which sends ReqCreateRole, and then resends every request
+                // still waiting for its answer (NetManager.ReSendFailMsgQueue).
+                result = CreateRoleExists;
+            }
             if (result != PkgHelper.RESULT_OK)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckCreateRole, result, null);
                 return;
             }
-            // A second creation for the same account keeps the role it has.
-            if (account.Role == null)
-            {
-                d.Store.CreateRole(account, roleName, req.selectID);
-            }
+            d.Store.CreateRole(account, roleName, req.selectID);
             conn.Send((int)NET_ID_DEFINE.ID.AckCreateRole, (uint)CreateError.ERROR_CREATEAVATOR_RESID_SUCCESS, null);
             SendInitInfo(conn, account);
         }
@@ -185,6 +189,7 @@ namespace GameServerStandIn
             info.staminaMax = PowerMax;
             info.silver = role.Silver;
             info.diamond = role.Diamond;
+            info.soul = role.Soul;
             info.heroCount = role.Formation.Count;
             info.stRecoverTime = new TRecoverTime();
             info.stRecoverTime.recoverStartTime = PlayerStore.Now();

@@ -39,7 +39,8 @@ namespace SanGuo.Tests
                 }
                 EngineLoop.StreamingAssetsPath = assets;
             }
-            GameServer server = new GameServer(settings, new PlayerStore(null));
+            Store = new PlayerStore(null);
+            GameServer server = new GameServer(settings, Store);
             server.Start();
             new Thread(server.Serve) { IsBackground = true }.Start();
             EngineLoop.Spawn<GameEntry>("GameEntry", g => { });
@@ -47,6 +48,8 @@ namespace SanGuo.Tests
         }
 
         public static bool LoginWndOpened;
+        // The server stand-in's player state, for tests that set a role up the way play would.
+        public static PlayerStore Store;
 
         class TipListener : CALNEREN.Patterns.Mediator
         {

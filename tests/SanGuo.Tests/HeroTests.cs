@@ -1,0 +1,294 @@
+using System.Collections.Generic;
+using Assets.Scripts.View.UI.Hero;
+using CALNEREN.Interfaces;
+using CALNEREN.Patterns;
+using GameServerStandIn;
+using SanGuo.DB;
+using SanGuo.Protocol;
+using UnityEngine;
+using Xunit;
+using HeroProperty = CommonDefine.HeroProperty;
+using PropertyData = Assets.Scripts.View.UI.Hero.CalculateProperty.HeroPropertyData;
+
+namespace SanGuo.Tests
+{
+    // Job 6: heroes. The hero list the login asks for, a level-up round trip, and the property and
+    // fight-power sums the hero screens show. Job 9: the main formation read and saved.
+    [Collection("EngineLoop")]
+    public class HeroTests
+    {
+        class Listener : Mediator
+        {
+            readonly int[] mIds;
+            public readonly List<INotification> Got = new List<INotification>();
+            public Listener(params int[] ids) : base("HeroTests.Listener") { mIds = ids; }
+            public override IList<int> ListNotificationInterests() { return mIds; }
+            public override void HandleNotification(INotification notification) { Got.Add(notification); }
+        }
+
+        static HeroProxy Proxy()
+        {
+            GameFixture.LogIn();
+            HeroProxy proxy = (HeroProxy)Facade.Instance.RetrieveProxy(HeroProxy.NAME);
+            // The login's first-load requests answered, so no other answer's error code mixes in.
+            Assert.True(EngineLoop.RunUntil(() => proxy.HasAckHeroList && PlayerProxy.allInitDataLoaded, 10f));
+            return proxy;
+        }
+
+        static Account Tester()
+        {
+            return GameFixture.Store.Find("tester");
+        }
+
+        /// <summary>
+        /// The hero's level-up answer (or its error code) after the button's request, with the
+        /// role's level set for the request and put back to 1 after it.
+        /// </summary>
+        static Listener LevelUp(ulong uid, int maxLv, int roleLevel)
+        {
+            Account account = Tester();
+            Listener listener = new Listener(UIEvent.NGAckHeroLevelUp, NotifyTypes.ErrorCodeHandle);
+            Facade.Instance.RegisterMediator(listener);
+            GameFixture.Store.Change(() => account.Role.Level = roleLevel);
+            try
+            {
+                HeroProxy.SendReqHeroLevelUp(uid, maxLv);
+                Assert.True(EngineLoop.RunUntil(() => listener.Got.Count > 0, 10f));
+            }
+            finally
+            {
+                GameFixture.Store.Change(() => account.Role.Level = 1);
+                Facade.Instance.RemoveMediator(listener.MediatorName);
+            }
+            return listener;
+        }
+
+        [Fact]
+        public void HeroListArrivesWithTheRoleHeroesInTheFormation()
+        {
+            HeroProxy proxy = Proxy();
+            Role role = Tester().Role;
+            Assert.Equal(new ulong[] { 101, 102, 103 }, new List<ulong>(proxy.HeroDataDic.Keys).ToArray());
+            foreach (FormationUnit unit in role.Formation)
+            {
+                RecruitHero hero = proxy.GetRecruitHero(unit.Tid);
+                Assert.Equal(unit.Level, hero.Level);
+                Assert.Equal((int)unit.Hp, hero.HeroDB.HP);
+                Assert.True(hero.MainEmbattleBL);
+            }
+            Assert.Equal(3, proxy.EmbattleHero.Count);
+        }
+
+        [Fact]
+        public void LevelUpRaisesTheHeroOneLevelForItsCrystals()
+        {
+            HeroProxy proxy = Proxy();
+            Role role = Tester().Role;
+            RecruitHero hero = proxy.GetRecruitHero(102);
+            uint level = hero.Level;
+            uint soul = role.Soul;
+            int hp = hero.HeroProperty[HeroProperty.HP].AllProperty;
+
+            Listener answer = LevelUp(102, 0, (int)level + 5);
+
+            Assert.Equal(UIEvent.NGAckHeroLevelUp, answer.Got[0].ID);
+            Assert.Equal(level + 1, proxy.GetRecruitHero(102).Level);
+            // The crystals the client counts for the step: the level's exp need over the exp a crystal gives.
+            int need = DBStore.instance.getHeroExpbyExpIndexAndLevel(hero.HeroDB.ExpIndex, (int)level).Exp;
+            int crystal = int.Parse(DBStore.instance.getRoleBase(62).Value);
+            Assert.Equal(soul - (uint)((need + crystal - 1) / crystal), role.Soul);
+            // Hit points grow by the star's growth times the growth factor for each level.
+            HeroStar star = DBStore.instance.getHeroStarbyHeroIDAndStar(102, hero.Star);
+            Assert.Equal(hp + star.HpGrowth * DBStore.instance.getHeroBase(1).Value, proxy.GetRecruitHero(102).HeroProperty[HeroProperty.HP].AllProperty);
+            Assert.Equal(role.Formation.Find(u => u.Tid == 102).Level, proxy.GetRecruitHero(102).Level);
+        }
+
+        [Fact]
+        public void LevelUpIsRefusedAtTheRoleLevelOrWithoutCrystals()
+        {
+            HeroProxy proxy = Proxy();
+            Role role = Tester().Role;
+            uint level = proxy.GetRecruitHero(103).Level;
+            uint soul = role.Soul;
+
+            Listener capped = LevelUp(103, 1, (int)level);
+            Assert.Equal(NotifyTypes.ErrorCodeHandle, capped.Got[0].ID);
+            Assert.Equal((int)HeroHandlers.ErrHeroLevelCap, capped.Got[0].Body);
+
+            GameFixture.Store.Change(() => role.Soul = 0);
+            try
+            {
+                Listener poor = LevelUp(103, 0, (int)level + 1);
+                Assert.Equal((int)HeroHandlers.ErrSoulShort, poor.Got[0].Body);
+            }
+            finally
+            {
+                GameFixture.Store.Change(() => role.Soul = soul);
+            }
+            Assert.Equal(level, proxy.GetRecruitHero(103).Level);
+        }
+
+        [Fact]
+        public void PropertyAndFightPowerAreSummedFromTheTables()
+        {
+            HeroProxy proxy = Proxy();
+            RecruitHero hero = proxy.GetRecruitHero(101);
+            Hero row = DBStore.instance.getHero(101);
+            HeroStar star = DBStore.instance.getHeroStarbyHeroIDAndStar(101, hero.Star);
+            int level = (int)hero.Level;
+
+            // Base value of the hero row plus star growth times the growth factor per level.
+            Dictionary<HeroProperty, PropertyData> property = CalculateProperty.GetInstance().HeroProperty(101, hero.Star, level);
+            Assert.Equal(row.HP + star.HpGrowth * DBStore.instance.getHeroBase(1).Value * level, property[HeroProperty.HP].AllProperty);
+            Assert.Equal(row.Atk + star.PatkGrowth * DBStore.instance.getHeroBase(2).Value * level, property[HeroProperty.Atk].AllProperty);
+            Assert.Equal(row.DEF + star.PdefGrowth * DBStore.instance.getHeroBase(3).Value * level, property[HeroProperty.DEF].AllProperty);
+            Assert.Equal(row.Speed, property[HeroProperty.Speed].AllProperty);
+
+            // Fight power: each property times its factor in the hero base table; no other system adds.
+            Dictionary<HeroProperty, PropertyData> none = new Dictionary<HeroProperty, PropertyData>();
+            Dictionary<HeroProperty, int> all = CalculateProperty.GetInstance().NewCalculateAllProperty(101, hero.HeroProperty, none,
+                none, none, none, none, none, none, none, none, none, none, none);
+            int fight = hero.HeroProperty[HeroProperty.HP].ABSProperty * DBStore.instance.getHeroBase(6).Value
+                + hero.HeroProperty[HeroProperty.Atk].ABSProperty * DBStore.instance.getHeroBase(7).Value
+                + hero.HeroProperty[HeroProperty.DEF].ABSProperty * DBStore.instance.getHeroBase(8).Value
+                + hero.HeroProperty[HeroProperty.Matk].ABSProperty * DBStore.instance.getHeroBase(9).Value
+                + hero.HeroProperty[HeroProperty.MDEF].ABSProperty * DBStore.instance.getHeroBase(10).Value
+                + hero.HeroProperty[HeroProperty.Speed].ABSProperty * DBStore.instance.getHeroBase(11).Value;
+            Assert.Equal(fight, all[HeroProperty.Fight]);
+            Assert.Equal(hero.HeroProperty[HeroProperty.HP].AllProperty, all[HeroProperty.HP]);
+        }
+        /// <summary>
+        /// The formation answer (or the error code) after saving the six places as the embattle
+        /// windows do.
+        /// </summary>
+        static Listener SaveMainForm(params ulong[] ids)
+        {
+            Listener listener = new Listener((int)NET_ID_DEFINE.ID.AckHeroSaveCamp, NotifyTypes.ErrorCodeHandle);
+            Facade.Instance.RegisterMediator(listener);
+            try
+            {
+                EmbattleProxy.SendNewSaveFrom(ids, 0, EmbattleProxy.EmbattleType.kMainFormId);
+                Assert.True(EngineLoop.RunUntil(() => listener.Got.Count > 0, 10f));
+            }
+            finally
+            {
+                Facade.Instance.RemoveMediator(listener.MediatorName);
+            }
+            return listener;
+        }
+
+        [Fact]
+        public void FormationIsReadAndSavedWithTheHeroPlaces()
+        {
+            HeroProxy heroes = Proxy();
+            EmbattleProxy embattle = (EmbattleProxy)Facade.Instance.RetrieveProxy(EmbattleProxy.NAME);
+            Role role = Tester().Role;
+
+            Listener read = new Listener((int)NET_ID_DEFINE.ID.AckMatrixForm);
+            Facade.Instance.RegisterMediator(read);
+            EmbattleProxy.SendHeroMatrixForm(EmbattleProxy.EmbattleType.kMainFormId);
+            Assert.True(EngineLoop.RunUntil(() => read.Got.Count > 0, 10f));
+            Facade.Instance.RemoveMediator(read.MediatorName);
+            Assert.Equal(101ul, embattle.MainEmbattle.heros.id1);
+            Assert.Equal(102ul, embattle.MainEmbattle.heros.id2);
+            Assert.Equal(103ul, embattle.MainEmbattle.heros.id3);
+
+            try
+            {
+                Listener saved = SaveMainForm(0, 103, 0, 101, 0, 0);
+                Assert.Equal((int)NET_ID_DEFINE.ID.AckHeroSaveCamp, saved.Got[0].ID);
+                Assert.Equal(103ul, embattle.MainEmbattle.heros.id2);
+                Assert.Equal(2, heroes.GetRecruitHero(103).ServerInfo.pos);
+                Assert.Equal(4, heroes.GetRecruitHero(101).ServerInfo.pos);
+                Assert.False(heroes.GetRecruitHero(102).MainEmbattleBL);
+                Assert.Equal(2, heroes.EmbattleHero.Count);
+                // The fight reads the saved order.
+                Assert.Equal(new uint[] { 103, 101 }, role.Formation.ConvertAll(u => u.Tid).ToArray());
+
+                Listener twice = SaveMainForm(101, 101, 0, 0, 0, 0);
+                Assert.Equal((int)HeroHandlers.ErrFormHero, twice.Got[0].Body);
+                Listener unknown = SaveMainForm(101, 999, 0, 0, 0, 0);
+                Assert.Equal((int)HeroHandlers.ErrFormHero, unknown.Got[0].Body);
+                Assert.Equal(2, heroes.EmbattleHero.Count);
+            }
+            finally
+            {
+                SaveMainForm(101, 102, 103, 0, 0, 0);
+            }
+            Assert.Equal(new uint[] { 101, 102, 103 }, role.Formation.ConvertAll(u => u.Tid).ToArray());
+            Assert.Equal(3, heroes.EmbattleHero.Count);
+        }
+        /// <summary>
+        /// The skill tree after a request, as the skill window's calls send them.
+        /// </summary>
+        static Listener SkillTreeAnswer(System.Action send)
+        {
+            Listener listener = new Listener(WndMsgID.WND_MSG_GET_CURSKILL_COMPLETE, NotifyTypes.ErrorCodeHandle);
+            Facade.Instance.RegisterMediator(listener);
+            try
+            {
+                send();
+                Assert.True(EngineLoop.RunUntil(() => listener.Got.Count > 0, 10f));
+            }
+            finally
+            {
+                Facade.Instance.RemoveMediator(listener.MediatorName);
+            }
+            return listener;
+        }
+
+        [Fact]
+        public void SkillTreeArrivesAndALearntPositionOpensTheNext()
+        {
+            Proxy();
+            SkillTreeProxy tree = (SkillTreeProxy)Facade.Instance.RetrieveProxy(SkillTreeProxy.NAME);
+            Role role = Tester().Role;
+            SkillTreeAnswer(() => SkillTreeProxy.SendResetRoleSkills());
+            SkillTreeAnswer(() => tree.SendReqRoleSkills(0));
+            Assert.True(tree.isRecvData);
+            int points = tree.giftPointCount;
+            Assert.Equal((int)role.SkillPoints, points);
+            Assert.Equal(SkillTreeProxy.RoleSkill.OpenSate.OPEN, tree.roleSkillDic[1].openSate);
+            Assert.Equal(SkillTreeProxy.RoleSkill.OpenSate.CLOSE, tree.roleSkillDic[2].openSate);
+            // Slots open by the role's level (1 here).
+            Assert.Equal(SkillTreeProxy.RoleEqSkill.OpenSate.OPEN, tree.roleEqSkillDic[1].openSate);
+            Assert.Equal(SkillTreeProxy.RoleEqSkill.OpenSate.CLOSE, tree.roleEqSkillDic[2].openSate);
+            try
+            {
+                List<NGTRoleSkill> learnt = new List<NGTRoleSkill> { new NGTRoleSkill { pos = 1, level = 1 } };
+                Listener wrong = SkillTreeAnswer(() => SkillTreeProxy.SendUpdateRoleSkills(learnt, new List<byte> { 1, 0, 0, 0 }, points));
+                Assert.Equal((int)HeroHandlers.ErrSkillPoints, wrong.Got[0].Body);
+
+                SkillTreeAnswer(() => SkillTreeProxy.SendUpdateRoleSkills(learnt, new List<byte> { 1, 0, 0, 0 }, points - 1));
+                Assert.Equal(points - 1, tree.giftPointCount);
+                Assert.Equal(SkillTreeProxy.RoleSkill.OpenSate.ACTIVE, tree.roleSkillDic[1].openSate);
+                Assert.Equal(SkillTreeProxy.RoleSkill.OpenSate.OPEN, tree.roleSkillDic[2].openSate);
+                Assert.Equal(SkillTreeProxy.RoleEqSkill.OpenSate.FILL, tree.roleEqSkillDic[1].openSate);
+            }
+            finally
+            {
+                SkillTreeAnswer(() => SkillTreeProxy.SendResetRoleSkills());
+            }
+            Assert.Equal(points, tree.giftPointCount);
+        }
+        [Fact]
+        public void HeroButtonOpensTheHeroListAndAHeroOpensTheHeroScreen()
+        {
+            HeroProxy proxy = Proxy();
+            UIManager ui = Game.GetUIManager();
+            MainSceneWnd main = (MainSceneWnd)ui.GetWnd(MainSceneWnd.NAME);
+            main.ShowHeroWnd(null);
+            Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(AllHeroWnd.NAME), 10f));
+
+            // A hero's icon in the list (UI_AllHeroWnd.MSGHeroIcon).
+            HeroSceneWnd.HeroWndData data = new HeroSceneWnd.HeroWndData();
+            data.index = 101;
+            data.type = HeroSceneWnd.HeroWndType.Hero;
+            ui.OpenWnd(HeroSceneWnd.NAME, false, false, data);
+            ui.CloseWnd(AllHeroWnd.NAME, false);
+            Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(HeroSceneWnd.NAME), 10f));
+            ui.CloseWnd(HeroSceneWnd.NAME, false);
+            Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(HeroSceneWnd.NAME) && !ui.IsWndOpen(AllHeroWnd.NAME), 10f));
+        }
+    }
+}
