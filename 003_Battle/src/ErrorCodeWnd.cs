@@ -1,6 +1,7 @@
 /*
- * The top window for short messages: float tips (ErrorCodeWndCmd, SHOW) and the flight of gained
- * items and coins into the bag (ITEMCOINCOLLCET) are forwarded to its component. Its static
+ * The top window for short messages: float tips (ErrorCodeWndCmd, SHOW), the server's refusals
+ * (NotifyTypes.ErrorCodeHandle) and the flight of gained items and coins into the bag
+ * (ITEMCOINCOLLCET) are forwarded to its component. Its static
  * helpers are what the other windows call before spending: the player's attribute, coin and bag
  * checks (a failed check tells the player unless asked to stay silent) and the yes/no
  * confirmation, which VIPProxy holds and PlayerTIPConfirmationWnd shows.
@@ -96,6 +97,7 @@ public class ErrorCodeWnd : BaseWnd
     {
         ErrorCodeWndCmd,
         ITEMCOINCOLLCET,
+        NotifyTypes.ErrorCodeHandle,
     };
 
     public override IList<int> ListNotificationInterests()
@@ -114,6 +116,16 @@ public class ErrorCodeWnd : BaseWnd
             if (notification.Body != null)
             {
                 mErrorCodeWndComp.ShowPopText(notification.Body.ToString());
+            }
+        }
+        else if (notification.ID == NotifyTypes.ErrorCodeHandle)
+        {
+            // A server refusal (NetManager sends every nonzero result code): a code the Errorcode
+            // table lists shows its description, language key "Des0x" and the code in hex.
+            int code = (int)notification.Body;
+            if (DBStore.instance.ErrorcodeDic().ContainsKey(code))
+            {
+                mErrorCodeWndComp.ShowPopText(Game.GetLanguageByKey(string.Format("Des0x{0:X}", code)));
             }
         }
         else if (notification.ID == ITEMCOINCOLLCET)

@@ -10,7 +10,8 @@ public static class PlayerCommand
 {
     public const int CheckNavUpdate = 0x7E00F8;
     public const int CheckNotNavUpdate = 0x7E00F9;
-    public const int GetModulePrompt = 0x7E00FA;
+    // A module's prompt changed (the body is its UpdateSytemType); PromotionsProxy and RelicsProxy send it as 1179655.
+    public const int GetModulePrompt = 1179655;
     public const int GetPlayerVIP = 0x7E0F02; // PlayerProxy.PLAYER_VIP_LEVEL_UP
     public const int AckLevelUp = 0x7E0F01; // PlayerProxy.PLAYER_LEVEL_UP
     public const int AckLevelUpUseExp = 0x7E00FD;

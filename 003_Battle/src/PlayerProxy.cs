@@ -392,7 +392,8 @@ public class PlayerProxy : NetProxy
 
 	/// <summary>
 	/// Builds the base info from the login push, asks ResourceManager for the first-load data (which
-	/// fills netInitMSGs) and tells the main screen, with whether the role was just created.
+	/// fills netInitMSGs) and GuideProxy for the guide progress, and tells the main screen, with
+	/// whether the role was just created.
 	/// NetManager strikes this push itself off netInitMSGs right after.
 	/// </summary>
 	private void HandleLoginInitInfo(NetEventData data)
@@ -407,6 +408,11 @@ public class PlayerProxy : NetProxy
 		if (Game.GetResourceManager() != null)
 		{
 			Game.GetResourceManager().DealBaseCacheData();
+		}
+		GuideProxy guideProxy = Facade.RetrieveProxy(GuideProxy.NAME) as GuideProxy;
+		if (guideProxy != null)
+		{
+			guideProxy.SendReqGetGuideBuffByKey();
 		}
 		SendNotification(NotificationDefine.GSNtyLoginInitInfo, isNewUser);
 	}

@@ -20,9 +20,11 @@ namespace GameServerStandIn
 
         /// <summary>
         /// Role creation refused (the client's CreateError names only success; a refusal reaches the
-        /// error-code notification NetManager sends for every nonzero result).
+        /// error-code notification NetManager sends for every nonzero result, which ErrorCodeWnd
+        /// shows for the codes its Errorcode table lists). An empty name takes the code whose
+        /// description (Des0xB117) the client shows for an empty name.
         /// </summary>
-        public const uint CreateRoleNameEmpty = 1;
+        public const uint CreateRoleNameEmpty = 0xB117;
         public const uint CreateRoleNameTaken = 2;
         public const uint CreateRoleNotLoggedIn = 3;
 

@@ -61,7 +61,8 @@ namespace SanGuo.Tests
 
         /// <summary>
         /// Job 4, run once for every test that needs a role in the main scene: a wrong password is
-        /// refused with its tip, then the login goes through role creation and init info to MainSceneWnd.
+        /// refused with its tip, then the login goes through role creation and init info to MainSceneWnd;
+        /// an empty role name is then refused with its tip in the error window.
         /// </summary>
         public static void LogIn()
         {
@@ -86,7 +87,17 @@ namespace SanGuo.Tests
             Game.GetSDKProxy().password = "secret";
             login.SendLoginLobby((uint)LoginWnd.selectedServer, "tester", "secret");
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME), 30f));
+
+            // An empty role name, sent as LoginWnd sends the name on role creation, is refused with
+            // its error code, which ErrorCodeWnd shows as a tip.
+            ErrorCodeWndComponent errors = Game.GetUIManager().GetWnd(ErrorCodeWnd.NAME).WndRootGameobject.GetComponent<ErrorCodeWndComponent>();
+            errors.ClearTipsText();
+            ((GameServerProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy(GameServerProxy.NAME)).SendReqCreateRole(1, "");
+            Assert.True(EngineLoop.RunUntil(() => errors.tempTextTipsObj != null, 10f));
+            EmptyNameTip = errors.tempTextTipsObj.GetComponent<TextTipsComponent>().contentLabel.text;
         }
+
+        public static string EmptyNameTip;
     }
 
     [CollectionDefinition("EngineLoop")]
@@ -108,6 +119,13 @@ namespace SanGuo.Tests
             GameFixture.LogIn();
             Assert.Equal(Game.GetLanguageByKey("LoginUI0002"), GameFixture.WrongPasswordTip);
             Assert.True(Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME));
+        }
+
+        [Fact]
+        public void EmptyRoleNameIsRefusedWithItsErrorTip()
+        {
+            GameFixture.LogIn();
+            Assert.Equal(Game.GetLanguageByKey("Des0xB117"), GameFixture.EmptyNameTip);
         }
     }
 }

@@ -1,0 +1,172 @@
+using System.Collections.Generic;
+using CALNEREN.Interfaces;
+using CALNEREN.Patterns;
+using SanGuo.Protocol;
+using UnityEngine;
+using Xunit;
+
+namespace SanGuo.Tests
+{
+    // Job 21: the guide; job 22: the player's settings, from the windows that send them.
+    [Collection("EngineLoop")]
+    public class PlayerTests
+    {
+        class Listener : Mediator
+        {
+            readonly int[] mIds;
+            public List<object> Bodies = new List<object>();
+            public Listener(params int[] ids) : base("PlayerTests.Listener") { mIds = ids; }
+            public override IList<int> ListNotificationInterests() { return mIds; }
+            public override void HandleNotification(INotification notification) { Bodies.Add(notification.Body); }
+        }
+
+        static PlayerProxy Player()
+        {
+            return (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+        }
+
+        /// <summary>
+        /// ChangeNameWnd as the role info panel opens it (not from the guide), ready for clicks.
+        /// </summary>
+        static ChangeNameWndComponent OpenChangeName()
+        {
+            Game.GetUIManager().OpenWnd(ChangeNameWnd.NAME, true, false, false, EUILayer.MaxLayer);
+            ChangeNameWnd wnd = (ChangeNameWnd)Facade.Instance.RetrieveMediator(ChangeNameWnd.NAME);
+            Assert.True(EngineLoop.RunUntil(() => wnd.mChangeNameWndComp != null && UIEventListener.Get(wnd.mChangeNameWndComp.sureBtn.gameObject).onClick != null, 10f));
+            return wnd.mChangeNameWndComp;
+        }
+
+        static void Click(UIButton button)
+        {
+            UIEventListener.Get(button.gameObject).onClick(button.gameObject);
+        }
+
+        [Fact]
+        public void RenameFromTheWindowRoundTripsAndClosesIt()
+        {
+            GameFixture.LogIn();
+            ChangeNameWndComponent comp = OpenChangeName();
+            string name = Player().name == "LiuBei" ? "GuanYu" : "LiuBei";
+            comp.name.value = name;
+            Click(comp.sureBtn);
+            Assert.True(EngineLoop.RunUntil(() => Player().name == name, 10f));
+            Assert.False(Player().playerBaseInfo.isOrgimalName);
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(ChangeNameWnd.NAME), 10f));
+        }
+
+        [Fact]
+        public void EmptyShortOrLongNameIsRefusedWithItsTip()
+        {
+            GameFixture.LogIn();
+            ChangeNameWndComponent comp = OpenChangeName();
+            string before = Player().name;
+            Listener tips = new Listener(NotifyTypes.TipsMessage);
+            Facade.Instance.RegisterMediator(tips);
+            try
+            {
+                // RoleNameBase: at least 2 and at most 7 characters.
+                foreach (string name in new[] { "", "A", "Abcdefgh" })
+                {
+                    comp.name.value = name;
+                    Click(comp.sureBtn);
+                }
+                EngineLoop.RunSeconds(0.5f);
+                Assert.Equal(new object[]
+                {
+                    Game.GetLanguageByKey("Des0xB117"),
+                    string.Format(Game.GetLanguageByKey("RoleInformCode0001"), 2),
+                    string.Format(Game.GetLanguageByKey("RoleInformCode0002"), 7),
+                }, tips.Bodies);
+                Assert.Equal(before, Player().name);
+                Assert.True(Game.GetUIManager().IsWndOpen(ChangeNameWnd.NAME));
+            }
+            finally
+            {
+                Facade.Instance.RemoveMediator(tips.MediatorName);
+                Game.GetUIManager().CloseWnd(ChangeNameWnd.NAME, false);
+            }
+        }
+
+        /// <summary>
+        /// The guide progress asked for at login leaves GuideProxy on the level's compulsory step
+        /// (GuideStep 101126, two sub-steps); moving on as GuideWnd does when a tip is tapped takes
+        /// the next sub-step and sends the guide notification that shows it; past the last one the
+        /// step ends.
+        /// </summary>
+        [Fact]
+        public void GuideStepStartsAndAdvancesOnItsNotification()
+        {
+            GameFixture.LogIn();
+            GuideProxy guide = (GuideProxy)Facade.Instance.RetrieveProxy(GuideProxy.NAME);
+            Assert.True(EngineLoop.RunUntil(() => guide.topForceGuideStep != null, 10f));
+            Assert.Equal(101126, guide.topForceGuideStep.guideID);
+            Assert.Equal(1261, guide.topForceGuideStep.curSubGuideID);
+
+            Listener shown = new Listener(GuideRequest.RESPONSE_GUIDE);
+            Facade.Instance.RegisterMediator(shown);
+            try
+            {
+                guide.ToNextForceSubGuide(true);
+                Assert.Equal(1262, guide.topForceGuideStep.curSubGuideID);
+                Assert.Single(shown.Bodies);
+
+                guide.ToNextForceSubGuide(true);
+                Assert.Null(guide.topForceGuideStep);
+                guide.ReadyForGuide();
+                Assert.Null(guide.topForceGuideStep);
+            }
+            finally
+            {
+                Facade.Instance.RemoveMediator(shown.MediatorName);
+            }
+        }
+
+        [Fact]
+        public void PortraitChangeRoundTripsToThePlayerInfoPanel()
+        {
+            GameFixture.LogIn();
+            PlayerProxy player = Player();
+            uint before = player.playerPicID;
+            uint pic = before == 2 ? 3u : 2u;
+            Listener changed = new Listener(ENotify.LOBBY_PLAYERINFOWND_CHANGEICON);
+            Facade.Instance.RegisterMediator(changed);
+            try
+            {
+                // As ChangeIconItem does when a portrait is clicked.
+                player.ReqModPic(pic);
+                Assert.True(EngineLoop.RunUntil(() => player.playerPicID == pic, 10f));
+                Assert.Single(changed.Bodies);
+            }
+            finally
+            {
+                Facade.Instance.RemoveMediator(changed.MediatorName);
+                player.ReqModPic(before);
+                EngineLoop.RunUntil(() => player.playerPicID == before, 10f);
+            }
+        }
+
+        [Fact]
+        public void PushSwitchSetInTheSettingsPanelComesBackInItsList()
+        {
+            GameFixture.LogIn();
+            PlayerProxy player = Player();
+            NGTCodeBackItem old;
+            uint on = player.pushDic.TryGetValue(4, out old) && old.count == 1 ? 0u : 1u;
+            // As the settings panel sends its changed switches on closing, then lists them when its tab opens.
+            Listener listed = new Listener(ENotify.TID_SC_GET_PUSH_LIST);
+            Facade.Instance.RegisterMediator(listed);
+            try
+            {
+                player.SengReqEnablePush(new List<NGTCodeBackItem> { new NGTCodeBackItem { tid = 4, count = on } });
+                player.SendReqPushList();
+                Assert.True(EngineLoop.RunUntil(() => listed.Bodies.Count > 0, 10f));
+                Assert.Equal(on, player.pushList.Find(i => i.tid == 4).count);
+                Assert.Equal(on, player.pushDic[4].count);
+            }
+            finally
+            {
+                Facade.Instance.RemoveMediator(listed.MediatorName);
+            }
+        }
+    }
+}
