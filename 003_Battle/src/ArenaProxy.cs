@@ -61,14 +61,14 @@ public class ArenaProxy : NetProxy
     /// </summary>
     uint m_sendReqMatchList_version;
     uint m_sendReqArenaResultList_version;
-    Dictionary<uint, uint> m_sendReqArenaZoneRanking_versions;
+    Dictionary<uint, uint> m_sendReqArenaZoneRanking_versions = new Dictionary<uint, uint>();
 
-    List<NGTArenaRankUid> m_targets;
-    List<NGTRoleFormInfo> m_arenaApponents;
-    Dictionary<uint, List<NGTRoleFormInfo>> m_arenaZoneRanks;
-    List<NGTArenaResult> m_arenaResults;
+    List<NGTArenaRankUid> m_targets = new List<NGTArenaRankUid>();
+    List<NGTRoleFormInfo> m_arenaApponents = new List<NGTRoleFormInfo>();
+    Dictionary<uint, List<NGTRoleFormInfo>> m_arenaZoneRanks = new Dictionary<uint, List<NGTRoleFormInfo>>();
+    List<NGTArenaResult> m_arenaResults = new List<NGTArenaResult>();
 
-    ArenaBaseInfo m_arenaBaseInfo;
+    ArenaBaseInfo m_arenaBaseInfo = new ArenaBaseInfo();
     NGAckArenaBattle m_arenaBattleInfo;
     NGAckSingleRecordReport m_arenaSingleRecordReport;
     /// <summary>

@@ -5,9 +5,11 @@
  * RePlayWithLoaclData) keep the finished battle reports and switch to this scene to show them.
  * Once the scene is entered, the kept reports play one after another: each becomes a battle
  * source (BattleSourceImpl over the report) that InterCmdCtrl plays on the battle scene until all
- * its fights end. A report file holds one report as BattleSerializer writes it; SaveFightReport
- * writes the report in play to a file under the persistent data path, the form
- * RePlayWithLoaclData reads back.
+ * its fights end; after the last one the battle's end action opens the result window, whose
+ * buttons leave the battle through BattleDataTable's delegates (destroy, clear, replay), which
+ * the scene hands on when entered. The level's camera is handed to the HUD. A report file holds
+ * one report as BattleSerializer writes it; SaveFightReport writes the report in play to a file
+ * under the persistent data path, the form RePlayWithLoaclData reads back.
  */
 using System.Collections.Generic;
 using System.IO;
@@ -192,6 +194,12 @@ public class BattleScene : SceneBase
             Debug.LogError("Fight report not found: " + path);
             return;
         }
+        // A replayed file is no feature's fight: its result window goes back as a battle's does.
+        PVEProxy pveProxy = GetPVEProxy();
+        if (pveProxy != null)
+        {
+            pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_BATTLE;
+        }
         PlayReports(new List<byte[]> { File.ReadAllBytes(file) }, true);
     }
 
@@ -218,17 +226,67 @@ public class BattleScene : SceneBase
         BattleGlobal.isInReplayMode = true;
         HeroSkillMgr.Instance.SkillOperatorMode = SkillOperatorMode.RePlay;
         BattleHudSys.LoadAsset();
+        Battle.BattleDataTable.Instance.destoryDelegate = DestroyBattle;
+        Battle.BattleDataTable.Instance.clearDelegate = ClearBattle;
+        Battle.BattleDataTable.Instance.replayDelegate = Replay;
         PlayReport(0);
     }
 
-    public override void OnLeaveScene()
+    /// <summary>
+    /// Removes the battle being shown (its actors and HUD state) when the result window leaves it.
+    /// </summary>
+    private void DestroyBattle()
     {
+        // Flying words still queued for its units go with it.
+        Timer.Instance.StopAll();
+        FlyWordQueueMgr.Instance.UnInit();
         if (mBattleRoot != null)
         {
             Destroy(mBattleRoot);
             mBattleRoot = null;
             mInterCmdCtrl = null;
         }
+    }
+
+    /// <summary>
+    /// Hides the battle's HUD under the result window.
+    /// </summary>
+    private void ClearBattle()
+    {
+        BattleHudSys hudSys = FindInLevel<BattleHudSys>();
+        if (hudSys != null)
+        {
+            hudSys.SetUIPanelVisible(false);
+        }
+    }
+
+    /// <summary>
+    /// Plays the kept reports again from the first.
+    /// </summary>
+    private void Replay()
+    {
+        mReportResults.Clear();
+        mAllReportsPlayed = false;
+        Battle.BattleDataTable.Instance.fightReportExist = mReports.Count > 0;
+        PlayReport(0);
+    }
+
+    private T FindInLevel<T>() where T : Component
+    {
+        foreach (GameObject root in LevelRoots)
+        {
+            T found = root != null ? root.GetComponentInChildren<T>() : null;
+            if (found != null)
+            {
+                return found;
+            }
+        }
+        return null;
+    }
+
+    public override void OnLeaveScene()
+    {
+        DestroyBattle();
         BattleGlobal.isInReplayMode = false;
         BattleHudSys.UnloadAsset();
         base.OnLeaveScene();
@@ -240,6 +298,10 @@ public class BattleScene : SceneBase
         {
             mAllReportsPlayed = true;
             Battle.BattleDataTable.Instance.fightReportExist = false;
+            if (mInterCmdCtrl != null)
+            {
+                mInterCmdCtrl.PlayBattleEnd(mReportResults.Count > 0 && mReportResults[mReportResults.Count - 1]);
+            }
             return;
         }
         BattleGlobal.curReportIdx = idx;
@@ -251,13 +313,13 @@ public class BattleScene : SceneBase
         mBattleRoot.transform.parent = transform;
         BattleSceneSys sceneSys = mBattleRoot.AddComponent<BattleSceneSys>();
         mInterCmdCtrl = mBattleRoot.AddComponent<InterCmdCtrl>();
-        BattleHudSys hudSys = null;
-        foreach (GameObject root in LevelRoots)
+        BattleHudSys hudSys = FindInLevel<BattleHudSys>();
+        Camera battleCamera = FindInLevel<Camera>();
+        if (hudSys != null && battleCamera != null)
         {
-            if (root != null && (hudSys = root.GetComponentInChildren<BattleHudSys>()) != null)
-            {
-                break;
-            }
+            // The HUD puts bars and flying words where the battle camera sees their units.
+            hudSys.SetInitCamera(battleCamera);
+            hudSys.camera = battleCamera;
         }
         BattleDataCollection battleData = new BattleDataCollection();
         battleData.selfIsAttacker = mSelfIsAttacker;

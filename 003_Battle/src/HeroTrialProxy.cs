@@ -188,6 +188,11 @@ public class HeroTrialProxy : NetProxy
             }
             NGAckRolesFormInfo ack = new NGAckRolesFormInfo();
             CommonFunc.ReadMSGByStream<NGAckRolesFormInfo>(ack, netData.buf);
+            // The arena's formation requests are answered under this id too, with their own session.
+            if (ack.sessionId != 1)
+            {
+                return;
+            }
             HandleTrialEnemyDataHeroList(ack);
    
             SendNotification((int)EnumNotifyID.NG_ACK_TRIALS_ITEM_DETAIL);

@@ -356,7 +356,7 @@ public class PVEProxy : NetProxy
     /// Best star count per scene id; a missing key means the scene has no recorded result. Local
     /// updates only raise a value and never lower it.
     /// </summary>
-    public Dictionary<uint, byte> sceneStarDic;
+    public Dictionary<uint, byte> sceneStarDic = new Dictionary<uint, byte>();
     /// <summary>
     /// Cleared whenever openFightModule is assigned or PVEFightScene runs, so a stale result never
     /// carries into the next battle.

@@ -1,8 +1,15 @@
 /*
- * Stand-in for the game's servers: fights. The arena challenge (ArenaProxy.SendReqArenaBattle,
- * answered by NGAckArenaBattle whose reports ArenaWndComponent hands to the battle scene) is
- * resolved here from the player's formation against the opponent's and answered with the battle
- * report (SanGuo.Battle.Report written by BattleSerializer).
+ * Stand-in for the game's servers: fights. The arena: the match list (ArenaProxy.SendReqMatchList:
+ * the player's zone, rank, fights left and the ranks just above, as role ids) and the formations
+ * of those roles (ReqRolesFormInfo), and the challenge (ArenaProxy.SendReqArenaBattle, answered by
+ * NGAckArenaBattle whose reports ArenaWndComponent hands to the battle scene), resolved here from
+ * the player's formation against the opponent's and answered with the battle report
+ * (SanGuo.Battle.Report written by BattleSerializer). A won challenge against a better rank takes
+ * that rank. Ranks no player holds are kept by defenders whose role id is the rank itself. The
+ * campaign's chapter list (PVEProxy.SendReqChapterList): the role's open chapters with their
+ * frontier scenes (no campaign fight is answered yet, so none is passed or starred). The star tower
+ * (GetStarProxy): its base info (layer, monsters beaten, sweeps made) and the sweep of a layer.
+ * The top arena's self info (TopArenaProxy.SendReqTopArenaSelfInfo): rank and challenges left.
  */
 using System;
 using System.Collections.Generic;
@@ -12,11 +19,287 @@ using SanGuo.Protocol;
 
 namespace GameServerStandIn
 {
+    public partial class Role
+    {
+        /// <summary>
+        /// Arena zone and rank (0 until the role first asks for its match list), and the
+        /// challenges left.
+        /// </summary>
+        public uint ArenaZone { get; set; }
+        public uint ArenaRank { get; set; }
+        public uint ArenaFightsLeft { get; set; }
+
+        /// <summary>
+        /// Campaign: the open chapters, each with its frontier scene.
+        /// </summary>
+        public List<PveChapter> PveChapters { get; set; } = new List<PveChapter>();
+
+        /// <summary>
+        /// Star tower: the layer reached (0 until the role first looks), the monsters of that layer
+        /// beaten, and the sweeps made.
+        /// </summary>
+        public uint StarLayer { get; set; }
+        public List<uint> StarBeaten { get; set; } = new List<uint>();
+        public uint StarSweeps { get; set; }
+
+        /// <summary>
+        /// Top arena: rank (0 until the role first looks) and challenges left.
+        /// </summary>
+        public uint TopArenaRank { get; set; }
+        public uint TopArenaFightsLeft { get; set; }
+    }
+
+    public class PveChapter
+    {
+        public uint ChapterID { get; set; }
+        public uint SceneID { get; set; }
+        public int Plot { get; set; }
+    }
+
     public static class FightHandlers
     {
+        public const uint ArenaFirstZone = 1;
+        /// <summary>
+        /// Rank of the first role to enter the arena; each later one comes in below the last.
+        /// </summary>
+        public const uint ArenaFirstRank = 100;
+        public const uint ArenaFights = 5;
+        /// <summary>
+        /// How many ranks just above the player's the match list offers.
+        /// </summary>
+        public const uint ArenaTargets = 4;
+
+        /// <summary>
+        /// The campaign's first chapter and its first scene (row 1 of the Chapter table), open to a
+        /// new role.
+        /// </summary>
+        public const uint FirstChapter = 1;
+        public const uint FirstScene = 101;
+
+        /// <summary>
+        /// Monsters on each star tower layer, with ids layer * 10 + 1 on; a beaten one has status 2.
+        /// </summary>
+        public const uint StarMonstersPerLayer = 3;
+        public const int StarMonsterBeaten = 2;
+
+        /// <summary>
+        /// Top arena: the fight type a new role starts in (1v1, TopArenaProxy.FightType.one), its
+        /// first rank as in the arena, and the challenges of a day.
+        /// </summary>
+        public const int TopArenaFirstFightType = 3;
+        public const uint TopArenaFights = 5;
+
         public static void Register(Dispatcher d)
         {
+            d.Add(NET_ID_DEFINE.ID.TopArenaReqSelfInfo, (conn, head, body) => TopArenaSelfInfo(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqGetStarBaseInfo, (conn, head, body) => StarBaseInfo(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqGetStarSweet, (conn, head, body) => StarSweep(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqChapterList, (conn, head, body) => ChapterList(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqArenaInfo, (conn, head, body) => ArenaInfo(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqRolesFormInfo, (conn, head, body) => RolesFormInfo(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqArenaBattle, (conn, head, body) => ArenaBattle(d, conn, body));
+        }
+
+        static void ChapterList(Dispatcher d, Connection conn)
+        {
+            Account account = conn.Account;
+            if (account == null || account.Role == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckChapterList, (uint)ERR_NO.ErrBattleListMiss, null);
+                return;
+            }
+            Role role = account.Role;
+            if (role.PveChapters.Count == 0)
+            {
+                d.Store.Change(() => role.PveChapters.Add(new PveChapter { ChapterID = FirstChapter, SceneID = FirstScene }));
+            }
+            NGAckChapterList ack = new NGAckChapterList();
+            foreach (PveChapter c in role.PveChapters)
+            {
+                ack.curChapters.Add(new NGTChapRecord { chapterID = c.ChapterID, sceneID = c.SceneID, plot = c.Plot });
+            }
+            Log.Line(conn.Name, "   " + ack.curChapters.Count + " open chapters");
+            conn.Send((int)NET_ID_DEFINE.ID.AckChapterList, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void TopArenaSelfInfo(Dispatcher d, Connection conn)
+        {
+            Account account = conn.Account;
+            if (account == null || account.Role == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.TopArenaAckSelfInfo, (uint)ERR_NO.ErrBattleListMiss, null);
+                return;
+            }
+            Role role = account.Role;
+            if (role.TopArenaRank == 0)
+            {
+                int ranked = d.Store.FindAll(a => a.Role != null && a.Role.TopArenaRank != 0).Count;
+                d.Store.Change(() =>
+                {
+                    role.TopArenaRank = ArenaFirstRank + (uint)ranked;
+                    role.TopArenaFightsLeft = TopArenaFights;
+                });
+            }
+            NGTopArenaAckSelfInfo ack = new NGTopArenaAckSelfInfo();
+            ack.byFightType = TopArenaFirstFightType;
+            ack.byZoneId = (byte)ArenaFirstZone;
+            ack.dwUserRank = role.TopArenaRank;
+            ack.canUseCount = role.TopArenaFightsLeft;
+            Log.Line(conn.Name, "   top arena rank " + ack.dwUserRank + ", " + ack.canUseCount + " fights left");
+            conn.Send((int)NET_ID_DEFINE.ID.TopArenaAckSelfInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        static Role StarRole(Dispatcher d, Connection conn, int ackId)
+        {
+            Account account = conn.Account;
+            if (account == null || account.Role == null)
+            {
+                conn.Send(ackId, (uint)ERR_NO.ErrBattleListMiss, null);
+                return null;
+            }
+            Role role = account.Role;
+            if (role.StarLayer == 0)
+            {
+                d.Store.Change(() => role.StarLayer = 1);
+            }
+            return role;
+        }
+
+        static void StarBaseInfo(Dispatcher d, Connection conn)
+        {
+            Role role = StarRole(d, conn, (int)NET_ID_DEFINE.ID.AckGetStarBaseInfo);
+            if (role == null)
+            {
+                return;
+            }
+            NGAckGetStarBaseInfo ack = new NGAckGetStarBaseInfo();
+            ack.unCurLayer = role.StarLayer;
+            ack.unRemainSweetCount = role.StarSweeps;
+            for (uint i = 1; i <= StarMonstersPerLayer; i++)
+            {
+                uint id = role.StarLayer * 10 + i;
+                ack.vecMonster.Add(new TCurMonsterList { unMosterID = id, unMosterStatus = role.StarBeaten.Contains(id) ? StarMonsterBeaten : 0 });
+            }
+            Log.Line(conn.Name, "   star tower layer " + ack.unCurLayer + ", " + role.StarBeaten.Count + " beaten, " + role.StarSweeps + " sweeps");
+            conn.Send((int)NET_ID_DEFINE.ID.AckGetStarBaseInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// A sweep beats every monster left on the current layer.
+        /// </summary>
+        static void StarSweep(Dispatcher d, Connection conn)
+        {
+            Role role = StarRole(d, conn, (int)NET_ID_DEFINE.ID.AckGetStarSweet);
+            if (role == null)
+            {
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                for (uint i = 1; i <= StarMonstersPerLayer; i++)
+                {
+                    uint id = role.StarLayer * 10 + i;
+                    if (!role.StarBeaten.Contains(id))
+                    {
+                        role.StarBeaten.Add(id);
+                    }
+                }
+                role.StarSweeps++;
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckGetStarSweet, PkgHelper.RESULT_OK, new NGAckGetStarSweet());
+        }
+
+        /// <summary>
+        /// The role's place in the arena, given on its first visit.
+        /// </summary>
+        static void EnterArena(Dispatcher d, Account account)
+        {
+            Role role = account.Role;
+            if (role.ArenaRank != 0)
+            {
+                return;
+            }
+            int ranked = d.Store.FindAll(a => a.Role != null && a.Role.ArenaRank != 0).Count;
+            d.Store.Change(() =>
+            {
+                role.ArenaZone = ArenaFirstZone;
+                role.ArenaRank = ArenaFirstRank + (uint)ranked;
+                role.ArenaFightsLeft = ArenaFights;
+            });
+        }
+
+        static Account RankHolder(Dispatcher d, uint zone, uint rank)
+        {
+            List<Account> holders = d.Store.FindAll(a => a.Role != null && a.Role.ArenaZone == zone && a.Role.ArenaRank == rank);
+            return holders.Count > 0 ? holders[0] : null;
+        }
+
+        static void ArenaInfo(Dispatcher d, Connection conn)
+        {
+            Account account = conn.Account;
+            if (account == null || account.Role == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckArenaInfo, (uint)ERR_NO.ErrBattleListMiss, null);
+                return;
+            }
+            EnterArena(d, account);
+            Role role = account.Role;
+            NGAckNewArenaMatchList ack = new NGAckNewArenaMatchList();
+            ack.version = 1;
+            ack.zone = role.ArenaZone;
+            ack.rank = role.ArenaRank;
+            ack.leftFightTimes = role.ArenaFightsLeft;
+            for (uint rank = role.ArenaRank > ArenaTargets ? role.ArenaRank - ArenaTargets : 1; rank < role.ArenaRank; rank++)
+            {
+                Account holder = RankHolder(d, role.ArenaZone, rank);
+                ack.targets.Add(new NGTArenaRankUid { roleId = holder != null ? holder.UserID : rank });
+            }
+            Log.Line(conn.Name, "   arena zone " + ack.zone + " rank " + ack.rank + ", " + ack.targets.Count + " targets");
+            conn.Send((int)NET_ID_DEFINE.ID.AckArenaInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// Show info and formation of each asked role: a player's role, or the defenders of the
+        /// rank a role id below the first user id stands for.
+        /// </summary>
+        static void RolesFormInfo(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqRolesFormInfo req = Dispatcher.Read<NGReqRolesFormInfo>(body);
+            NGAckRolesFormInfo ack = new NGAckRolesFormInfo();
+            ack.sessionId = req.sessionId;
+            foreach (uint roleId in req.roleIds)
+            {
+                NGTRoleFormInfo info = new NGTRoleFormInfo();
+                info.showInfo = new RoleShowInfo();
+                info.showInfo.roleId = roleId;
+                List<FormationUnit> units;
+                Account account = d.Store.FindByUserID(roleId);
+                if (account != null && account.Role != null)
+                {
+                    info.showInfo.roleName = account.Role.Name;
+                    info.showInfo.level = account.Role.Level;
+                    info.showInfo.arenaZoneId = account.Role.ArenaZone;
+                    info.showInfo.arenaZoneRank = account.Role.ArenaRank;
+                    units = account.Role.Formation;
+                }
+                else if (roleId < PlayerStore.FirstUserID)
+                {
+                    info.showInfo.level = 1;
+                    info.showInfo.arenaZoneId = ArenaFirstZone;
+                    info.showInfo.arenaZoneRank = roleId;
+                    units = ArenaDefenders(roleId);
+                }
+                else
+                {
+                    continue;
+                }
+                foreach (FormationUnit u in units)
+                {
+                    info.heros.Add(new HeroShowInfo { tid = u.Tid, level = (int)u.Level });
+                }
+                ack.roles.Add(info);
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckRolesFormInfo, PkgHelper.RESULT_OK, ack);
         }
 
         static void ArenaBattle(Dispatcher d, Connection conn, byte[] body)
@@ -24,6 +307,13 @@ namespace GameServerStandIn
             NGReqArenaBattle req = Dispatcher.Read<NGReqArenaBattle>(body);
             Account account = conn.Account;
             if (account == null || account.Role == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckArenaBattle, (uint)ERR_NO.ErrBattleListMiss, null);
+                return;
+            }
+            EnterArena(d, account);
+            Role role = account.Role;
+            if (role.ArenaFightsLeft == 0)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckArenaBattle, (uint)ERR_NO.ErrBattleListMiss, null);
                 return;
@@ -44,6 +334,20 @@ namespace GameServerStandIn
             Report report = BattleResolver.Resolve(account.Role.Formation, enemy, enemyIsPlayer);
             Match match = report.matchs[0];
             Log.Line(conn.Name, "   fight: " + match.nround + " rounds, " + match.actions.Count + " actions, " + match.result);
+
+            d.Store.Change(() =>
+            {
+                role.ArenaFightsLeft--;
+                uint theirRank = enemyIsPlayer ? opponent.Role.ArenaRank : req.rank;
+                if (match.result == Result.kWin && theirRank != 0 && theirRank < role.ArenaRank)
+                {
+                    if (enemyIsPlayer)
+                    {
+                        opponent.Role.ArenaRank = role.ArenaRank;
+                    }
+                    role.ArenaRank = theirRank;
+                }
+            });
 
             NGAckArenaBattle ack = new NGAckArenaBattle();
             ack.result = (uint)match.result;
@@ -74,6 +378,10 @@ namespace GameServerStandIn
     {
         public const uint MaxRound = 15;
         const uint EnemyUidBase = 101;
+        /// <summary>
+        /// The skill every unit strikes with (row 1 of the Skill table).
+        /// </summary>
+        const uint StrikeSkill = 1;
 
         // Unit property ids of the report (the client's PropertyTypeEnum).
         const uint PropCurHp = 6;
@@ -196,6 +504,7 @@ namespace GameServerStandIn
             Attack attack = new Attack();
             attack.type = Attack.eType.MainAttack;
             attack.attacker = attacker.unit.uid;
+            attack.skill = StrikeSkill;
             attack.targets.Add(target.unit.uid);
             attack.damages.Add(dmg);
 

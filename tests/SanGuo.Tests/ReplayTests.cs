@@ -1,4 +1,5 @@
 using System.IO;
+using CALNEREN.Patterns;
 using UnityEngine;
 using Xunit;
 
@@ -10,12 +11,23 @@ namespace SanGuo.Tests
         [Fact]
         public void ShippedReportReplaysThroughTheBattleHudToAWin()
         {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(MainScene.NAME), 10f));
             // The path playLocal takes (GameStartLoad.PostLoad): the report file to the battle scene, which
-            // loads the battle level with its HUD and plays the report action by action.
+            // loads the battle level with its HUD and plays the report action by action, then its end
+            // action opens the result window.
             BattleScene battle = Game.GetScenesManager().GetBattleScene();
             battle.RePlayWithLoaclData(Path.Combine(GameFixture.Root(), "003_Battle/data/FightReportData.bytes"));
             Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().GetBattleScene().AllReportsPlayed, 30f));
             Assert.Equal(new[] { true }, battle.ReportResults);
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME), 10f));
+
+            // Its continue leaves the battle for the main scene with the campaign window open.
+            PVEResultWnd result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd;
+            result.onClickNextCoustomBtn();
+            Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(MainScene.NAME) && Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME), 10f));
+            Assert.False(Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME));
+            Game.GetUIManager().CloseWnd(PVEUIWnd.NAME);
         }
     }
 }

@@ -18,7 +18,7 @@ public class BattleEndAction : Action
 
   protected override void onDoAction(BattleSceneSys battleSceneSys, BattleHudSys battleHudSys)
   {
-    Game.GetUIManager().OpenWnd(PVEResultWnd.NAME, true, true);
+    Game.GetUIManager().OpenWnd(PVEResultWnd.NAME, true, true, win);
     PVEResultWnd wnd = (Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd);
 
     wnd.ShowResultWnd(win);

@@ -369,6 +369,19 @@ namespace Battle
             mLaunchNext = true;
         }
 
+        /// <summary>
+        /// Plays the battle's end action after all its fights: the result window for win.
+        /// </summary>
+        public void PlayBattleEnd(bool win)
+        {
+            EmptyAction rootAc = new EmptyAction();
+            BattleEndAction endAc = new BattleEndAction();
+            endAc.win = win;
+            rootAc.GetEndEvent().AddTriggeredAction(endAc);
+            mNextTree = new ActionTree(rootAc.GetEndEvent());
+            mLaunchNext = true;
+        }
+
         public ActionTree GetNextActionTree()
         {
             ActionTree tree = mNextTree;

@@ -69,6 +69,14 @@ namespace Battle
             }
         }
 
+        /// <summary>
+        /// Drops every pending delay, as when the battle they belong to is left.
+        /// </summary>
+        public void StopAll()
+        {
+            mDelays.Clear();
+        }
+
         void Update()
         {
             if (mDelays.Count == 0)

@@ -1,0 +1,105 @@
+using System.Collections.Generic;
+using CALNEREN.Patterns;
+using SanGuo.Protocol;
+using UnityEngine;
+using Xunit;
+
+namespace SanGuo.Tests
+{
+    [Collection("EngineLoop")]
+    public class FightTests
+    {
+        static bool InMainScene()
+        {
+            return Game.GetScenesManager().IsSceneLoaded(MainScene.NAME) && Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME);
+        }
+
+        [Fact]
+        public void ChapterListOpensTheFirstChapterAtItsFirstScene()
+        {
+            GameFixture.LogIn();
+            PVEProxy pve = Facade.Instance.RetrieveProxy(PVEProxy.NAME) as PVEProxy;
+            // As the result window's continue does after a campaign fight: the list is asked for again.
+            pve.SendReqChapterList(true);
+            Assert.True(pve.shouldRefresh);
+            Assert.True(EngineLoop.RunUntil(() => !pve.shouldRefresh, 10f));
+            NGAckChapterList list = pve.GetPVEData();
+            Assert.Single(list.curChapters);
+            Assert.Equal(1u, list.curChapters[0].chapterID);
+            Assert.Equal(101u, list.curChapters[0].sceneID);
+            Assert.Equal(1, pve.OpenMaxMapID());
+        }
+
+        [Fact]
+        public void StarTowerSweepBeatsTheLayerAndUsesTheVipAllowance()
+        {
+            GameFixture.LogIn();
+            GetStarProxy star = Facade.Instance.RetrieveProxy(GetStarProxy.NAME) as GetStarProxy;
+            // As the star tower window does on opening, then on its three-star sweep button.
+            star.SendAckGetStarBaseInfo();
+            Assert.True(EngineLoop.RunUntil(() => star.mGetStarBaseInfo != null, 10f));
+            Assert.Equal(1, star.mGetStarNowFloor);
+            Assert.Equal(3, star.mGetStarBaseInfo.vecMonster.Count);
+            // VIP level 0 allows one sweep (VipCount 0, privilege GetStarSweepingTimes).
+            Assert.Equal(1, star.GetSweepGetStarLessTime());
+            Assert.True(star.CanSweepGetStar());
+
+            star.SendAckGetStarSweet();
+            Assert.True(EngineLoop.RunUntil(() => star.mGetStarSweet != null, 10f));
+            Assert.Equal(0, star.GetSweepGetStarLessTime());
+            Assert.False(star.CanSweepGetStar());
+
+            star.SendAckGetStarBaseInfo();
+            Assert.True(EngineLoop.RunUntil(() => star.mGetStarBaseInfo.vecMonster.TrueForAll(m => m.unMosterStatus == 2), 10f));
+            Assert.Equal(1u, star.mGetStarBaseInfo.unRemainSweetCount);
+        }
+
+        [Fact]
+        public void TopArenaSelfInfoGivesRankAndChallengesLeft()
+        {
+            GameFixture.LogIn();
+            TopArenaProxy top = Facade.Instance.RetrieveProxy(TopArenaProxy.NAME) as TopArenaProxy;
+            // As the main city's top arena building does when it opens the top arena window.
+            TopArenaProxy.SendReqTopArenaSelfInfo();
+            Assert.True(EngineLoop.RunUntil(() => top.TopArenaSelfInfo != null && top.TopArenaSelfInfo.dwUserRank != 0, 10f));
+            Assert.Equal(5u, top.CanCount);
+        }
+
+        [Fact]
+        public void ArenaMatchListComesWithFormationsAndAChallengePlaysToTheResultAndBack()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
+            ArenaProxy arena = Facade.Instance.RetrieveProxy(ArenaProxy.NAME) as ArenaProxy;
+
+            // As a task's jump does: the arena window opens and asks for its match list; the role ids
+            // of the list come back with their formations.
+            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_ARENA);
+            Assert.True(EngineLoop.RunUntil(() => arena.ArenaApponents.Count == 4, 10f));
+            Assert.True(Game.GetUIManager().IsWndOpen(ArenaWnd.NAME));
+            uint rank = arena.PropArenaBaseInfo.rank;
+            uint fights = arena.PropArenaBaseInfo.remainderCount;
+            Assert.True(fights > 0);
+            List<uint> ranks = arena.ArenaApponents.ConvertAll(r => r.showInfo.arenaZoneRank);
+            Assert.Equal(new List<uint> { rank - 4, rank - 3, rank - 2, rank - 1 }, ranks);
+            Assert.All(arena.ArenaApponents, r => Assert.NotEmpty(r.heros));
+
+            // The first challenge button: the fight's report plays in the battle scene, the result
+            // window leaves it, and the game goes back to the main scene with the arena open again.
+            ArenaWnd wnd = Facade.Instance.RetrieveMediator(ArenaWnd.NAME) as ArenaWnd;
+            wnd.ClickFristPK();
+            BattleScene battle = Game.GetScenesManager().GetBattleScene();
+            Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
+            Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 10f));
+            Assert.Equal(new[] { true }, battle.ReportResults);
+            Assert.Equal(1u, arena.PropArenaBattleInfo.result);
+            Assert.True(EngineLoop.RunUntil(() => InMainScene() && Game.GetUIManager().IsWndOpen(ArenaWnd.NAME) && arena.PropArenaBaseInfo.remainderCount == fights - 1, 10f));
+            // The win took the first opponent's rank.
+            Assert.Equal(rank - 4, arena.PropArenaBaseInfo.rank);
+
+            wnd = Facade.Instance.RetrieveMediator(ArenaWnd.NAME) as ArenaWnd;
+            UIEventListener.Get(wnd.mArenaWndCmp.m_close).onClick(wnd.mArenaWndCmp.m_close);
+            Assert.False(Game.GetUIManager().IsWndOpen(ArenaWnd.NAME));
+        }
+    }
+}
