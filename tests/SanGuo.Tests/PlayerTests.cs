@@ -88,37 +88,16 @@ namespace SanGuo.Tests
         }
 
         /// <summary>
-        /// The guide progress asked for at login leaves GuideProxy on the level's compulsory step
-        /// (GuideStep 101126, two sub-steps); moving on as GuideWnd does when a tip is tapped takes
-        /// the next sub-step and sends the guide notification that shows it; past the last one the
-        /// step ends.
+        /// The guide, run by the login (GameFixture.LogIn): the level's compulsory step (GuideStep
+        /// 101126, two sub-steps) opens, each move on shows the next sub-step, and past the last the
+        /// step ends and is not picked again.
         /// </summary>
         [Fact]
         public void GuideStepStartsAndAdvancesOnItsNotification()
         {
             GameFixture.LogIn();
-            GuideProxy guide = (GuideProxy)Facade.Instance.RetrieveProxy(GuideProxy.NAME);
-            Assert.True(EngineLoop.RunUntil(() => guide.topForceGuideStep != null, 10f));
-            Assert.Equal(101126, guide.topForceGuideStep.guideID);
-            Assert.Equal(1261, guide.topForceGuideStep.curSubGuideID);
-
-            Listener shown = new Listener(GuideRequest.RESPONSE_GUIDE);
-            Facade.Instance.RegisterMediator(shown);
-            try
-            {
-                guide.ToNextForceSubGuide(true);
-                Assert.Equal(1262, guide.topForceGuideStep.curSubGuideID);
-                Assert.Single(shown.Bodies);
-
-                guide.ToNextForceSubGuide(true);
-                Assert.Null(guide.topForceGuideStep);
-                guide.ReadyForGuide();
-                Assert.Null(guide.topForceGuideStep);
-            }
-            finally
-            {
-                Facade.Instance.RemoveMediator(shown.MediatorName);
-            }
+            Assert.Equal(new[] { "101126/1261", "101126/1262", "ended" }, GameFixture.GuideTrace);
+            Assert.Equal(1, GameFixture.GuideShown);
         }
 
         [Fact]

@@ -53,10 +53,12 @@ namespace SanGuo.Tests
 
         class TipListener : CALNEREN.Patterns.Mediator
         {
+            readonly int mId;
             public object Tip;
-            public TipListener() : base("GameFixture.TipListener") { }
-            public override System.Collections.Generic.IList<int> ListNotificationInterests() { return new[] { NotifyTypes.TipsMessage }; }
-            public override void HandleNotification(CALNEREN.Interfaces.INotification notification) { Tip = notification.Body; }
+            public int Count;
+            public TipListener(int id = NotifyTypes.TipsMessage) : base("GameFixture.TipListener") { mId = id; }
+            public override System.Collections.Generic.IList<int> ListNotificationInterests() { return new[] { mId }; }
+            public override void HandleNotification(CALNEREN.Interfaces.INotification notification) { Tip = notification.Body; Count++; }
         }
 
         static bool sLoggedIn;
@@ -98,9 +100,28 @@ namespace SanGuo.Tests
             ((GameServerProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy(GameServerProxy.NAME)).SendReqCreateRole(1, "");
             Assert.True(EngineLoop.RunUntil(() => errors.tempTextTipsObj != null, 10f));
             EmptyNameTip = errors.tempTextTipsObj.GetComponent<TextTipsComponent>().contentLabel.text;
+
+            // Job 21, here because an open compulsory step turns other flows (the fight result) to the
+            // guide: the progress asked for at login opens the level's step; moving on as GuideWnd does
+            // on a tapped tip shows the next sub-step; past the last one the step ends.
+            GuideProxy guide = (GuideProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy(GuideProxy.NAME);
+            Assert.True(EngineLoop.RunUntil(() => guide.topForceGuideStep != null, 10f));
+            TipListener shown = new TipListener(GuideRequest.RESPONSE_GUIDE);
+            CALNEREN.Patterns.Facade.Instance.RegisterMediator(shown);
+            while (guide.topForceGuideStep != null)
+            {
+                GuideTrace.Add(guide.topForceGuideStep.guideID + "/" + guide.topForceGuideStep.curSubGuideID);
+                guide.ToNextForceSubGuide(true);
+            }
+            guide.ReadyForGuide();
+            GuideTrace.Add(guide.topForceGuideStep == null ? "ended" : "again");
+            GuideShown = shown.Count;
+            CALNEREN.Patterns.Facade.Instance.RemoveMediator(shown.MediatorName);
         }
 
         public static string EmptyNameTip;
+        public static System.Collections.Generic.List<string> GuideTrace = new System.Collections.Generic.List<string>();
+        public static int GuideShown;
     }
 
     [CollectionDefinition("EngineLoop")]
