@@ -52,8 +52,8 @@ public class ActivityProxy : NetProxy
     /// <summary>
     /// 活动界面相关
     /// </summary>
-    List<ActivityBaseInfo> activityResourceBaseDic;
-    List<ActivityBaseInfo> activityMaterialBaseDic;
+    List<ActivityBaseInfo> activityResourceBaseDic = new List<ActivityBaseInfo>();
+    List<ActivityBaseInfo> activityMaterialBaseDic = new List<ActivityBaseInfo>();
 
     /// <summary>
     /// 当前活动类型_资源类、材料类
@@ -62,7 +62,7 @@ public class ActivityProxy : NetProxy
 
 
 
-    List<ActivityBaseInfo> activityCurrentBaseDic;
+    List<ActivityBaseInfo> activityCurrentBaseDic = new List<ActivityBaseInfo>();
 
 
     /// <summary>

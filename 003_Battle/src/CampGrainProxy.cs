@@ -35,15 +35,15 @@ public class CampGrainProxy : NetProxy
     /// <summary>
     /// 阵营粮草信息
     /// </summary>
-    private CampGrainInfo m_campGrainInfo;
+    private CampGrainInfo m_campGrainInfo = new CampGrainInfo();
     /// <summary>
     /// 粮草车(key: roleId)
     /// </summary>
-    private Dictionary<uint, NGTCampGrainCar> m_campGrainCars;
+    private Dictionary<uint, NGTCampGrainCar> m_campGrainCars = new Dictionary<uint, NGTCampGrainCar>();
     /// <summary>
     /// 被抢及抢人记录
     /// </summary>
-    private List<NGTCampRobbedEvent> m_campRobbedEvents;
+    private List<NGTCampRobbedEvent> m_campRobbedEvents = new List<NGTCampRobbedEvent>();
     /// <summary>
     /// 界面显示
     /// </summary>
@@ -55,7 +55,7 @@ public class CampGrainProxy : NetProxy
     /// <summary>
     /// 开始押送粮草结果
     /// </summary>
-    private NGAckCampGrainStart m_campGrainStart;
+    private NGAckCampGrainStart m_campGrainStart = new NGAckCampGrainStart();
     /// <summary>
     /// 是否已获取阵营排行
     /// </summary>
@@ -68,11 +68,11 @@ public class CampGrainProxy : NetProxy
     /// <summary>
     /// 阵营排行榜
     /// </summary>
-    private List<NGCampScore> m_campRankings;
+    private List<NGCampScore> m_campRankings = new List<NGCampScore>();
     /// <summary>
     /// 个人排行榜
     /// </summary>
-    private List<NGRoleScore> m_roleRankings;
+    private List<NGRoleScore> m_roleRankings = new List<NGRoleScore>();
     /// <summary>
     /// 抢粮草结果
     /// </summary>

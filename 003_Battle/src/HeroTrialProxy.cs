@@ -8,7 +8,7 @@ public class HeroTrialProxy : NetProxy
     public static string NAME = "HeroTrialProxy";
     bool mIsInfoUpdata = false;
     bool mIsCombating = false;
-    Dictionary<ulong, TrialOneselfHero> mTrialOneselfHeroList = null;
+    Dictionary<ulong, TrialOneselfHero> mTrialOneselfHeroList = new Dictionary<ulong, TrialOneselfHero>();
     TrialEnemyHero mTrialEnemyHero = null;
     Dictionary<ulong, TTrialsAttr> trialEnemyHeroList = null;
     public TrialTollgate trialTollgate;

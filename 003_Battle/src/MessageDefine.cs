@@ -8,10 +8,10 @@
  */
 public static class MessageDefine
 {
-    public const int SC_HANDLE_HERO_STENGTH = 0x7E004A;
-    public const int SC_HANDLE_HERO_STRENGTH_DEFENSER = 0x7E004B;
-    public const int SC_HANDLE_HERO_STRENGTH_BATTLE_END = 0x7E004C;
-    public const int SC_HANDLE_HERO_STENGTH_INFO = 0x7E004D;
+    public const int SC_HANDLE_HERO_STENGTH = (int)NET_ID_DEFINE.ID.AckTrials;
+    public const int SC_HANDLE_HERO_STRENGTH_DEFENSER = (int)NET_ID_DEFINE.ID.AckTrialsItemDetail;
+    public const int SC_HANDLE_HERO_STRENGTH_BATTLE_END = (int)NET_ID_DEFINE.ID.AckOpenBox;
+    public const int SC_HANDLE_HERO_STENGTH_INFO = (int)NET_ID_DEFINE.ID.AckTrialsStoreData;
     public const int SC_HANDLE_HERO_STRENGTH_SCAN_SUCCESS = 0x7E004E;
     public const int TopLoadingWndShow = 1245186;
     public const int SC_HANDLE_HERO_LEVEL_UP = 0x7E004F;

@@ -25,9 +25,9 @@ public static class MessageID
     public const int DELAY_LOAD_DATA_END = 0x100020; // the number ResourceManager.MergeResInfo sends
     public const int GEMOPEALLSUCCESS = 0x7F001D; // client-side notification
     public const int OpenGuideUI = 0x7F001E; // client-side notification
-    public const int OpenQues = 0x7F001F; // client-side notification
-    public const int OpenResult = 0x7F0020; // client-side notification
-    public const int OpenSnowManWnd = 0x7F0021; // client-side notification
+    public const int OpenQues = (int)NET_ID_DEFINE.ID.AckSnowStartQuestion;
+    public const int OpenResult = (int)NET_ID_DEFINE.ID.AckSnowAwsQuestion;
+    public const int OpenSnowManWnd = (int)NET_ID_DEFINE.ID.AckSnowBaseInfo;
     public const int ResetSnowMan = 0x7F0022; // client-side notification
     public const int SHOW_FLOAT_TIPS = 0x7F0023; // client-side notification
     public const int STARTGAME_LOADBATTLEDATA = 0x100021; // the number ResourceManager.AfterLoad sends

@@ -8,6 +8,6 @@
  */
 public static class NotificationConsts
 {
-    public const int SHOW_BATTLE_RESULT = 0x7E0054;
+    public const int SHOW_BATTLE_RESULT = (int)NET_ID_DEFINE.ID.AckRolesShowInfo;
     public const int OPEN_NEXTWND = 0x7E0055;
 }

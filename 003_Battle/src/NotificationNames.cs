@@ -9,14 +9,14 @@
 public static class NotificationNames
 {
     public const int SCENE_LOADING_FADE_OUT_START = 1245186;
-    public const int CAMP_GRAIN_PLAYER_LEGION = 0x7E005A;
+    public const int CAMP_GRAIN_PLAYER_LEGION = 50688; // the number CampGrainProxy raises the own cart's legion under
     public const int CAMP_GRAIN_TRANS = 0x7E005B;
-    public const int CAMP_GRAIN_ALL_PROP = 0x7E005C;
-    public const int CAMP_GRAIN_SELF_PROP = 0x7E005D;
-    public const int CAMP_GRAIN_START_ROB_FIGHT = 0x7E005E;
-    public const int CAMP_RANKING = 0x7E005F;
-    public const int CAMP_PLAYER_RANKING = 0x7E0060;
-    public const int CAMP_GRAIN_SELF_SCORE = 0x7E0061;
+    public const int CAMP_GRAIN_ALL_PROP = (int)NET_ID_DEFINE.ID.AckCampGrainInfo;
+    public const int CAMP_GRAIN_SELF_PROP = (int)NET_ID_DEFINE.ID.AckCampGrainSelfCar;
+    public const int CAMP_GRAIN_START_ROB_FIGHT = (int)NET_ID_DEFINE.ID.AckCampGrainRob;
+    public const int CAMP_RANKING = (int)NET_ID_DEFINE.ID.AckCampActCampRank;
+    public const int CAMP_PLAYER_RANKING = (int)NET_ID_DEFINE.ID.AckCampActRoleRank;
+    public const int CAMP_GRAIN_SELF_SCORE = (int)NET_ID_DEFINE.ID.AckCampActSelfRank;
     public const int CAMP_GRAIN_ROB_LIMITCAR = 0x7E0062;
     public const int SYSTEM_FLOAT_TIP = 1114117;
     public const int CAMP_GRAIN_SYNCPROPSTATUS = 0x7E0063;

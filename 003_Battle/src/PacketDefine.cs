@@ -8,7 +8,7 @@
  */
 public static class PacketDefine
 {
-    public const int NtfCampThrough = 0x7E00C7;
+    public const int NtfCampThrough = (int)NET_ID_DEFINE.ID.AckStartCampThrough;
     public const int NtfResetCampThrough = (int)NET_ID_DEFINE.ID.AckResetCampThrough;
     public const int NtfSweepCampThrough = 0x7E00C8;
     public const int NtfRefreshPlayerInfo = 0x7E00C9;

@@ -46,7 +46,7 @@ public class SnowManProxy : NetProxy
     }
 
     //要回答的题目
-    List<uint> msnowQuesList;
+    List<uint> msnowQuesList = new List<uint>();
     //是否开启
     public bool IsOpen()
     {

@@ -162,6 +162,17 @@ namespace GameServerStandIn
             }
         }
 
+        /// <summary>
+        /// How many roles match.
+        /// </summary>
+        public int CountRoles(Predicate<Role> match)
+        {
+            lock (mLock)
+            {
+                return mState.Accounts.FindAll(a => a.Role != null && match(a.Role)).Count;
+            }
+        }
+
         public static uint Now()
         {
             return (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();

@@ -1,0 +1,281 @@
+/*
+ * Stand-in for the game's servers: the timed features. Daily activity fights (their list with the
+ * fights left today), the hero trial (stages of enemies beaten one by one), the world boss, the
+ * barbarian invasion, the snowman quiz and the camp (faction head counts, campaign, grain convoy).
+ * Each answer is built from the role's state kept below.
+ */
+using System;
+using System.Collections.Generic;
+using SanGuo.Protocol;
+
+namespace GameServerStandIn
+{
+    public class ActivityFights
+    {
+        public uint ActID { get; set; }
+        public uint Remain { get; set; }
+    }
+
+    public partial class Role
+    {
+        public List<ActivityFights> ActivityFights { get; set; } = new List<ActivityFights>();
+        public uint TrialPoint { get; set; }
+        public uint WorldBossFights { get; set; } = ActivityHandlers.WorldBossFightsPerDay;
+        public uint InvadeFights { get; set; }
+        public List<uint> SnowQuestions { get; set; } = new List<uint>();
+        public int CampID { get; set; }
+        public uint CampThroughStage { get; set; } = 1;
+        public uint GrainRobs { get; set; }
+        public List<CampMine> CampMines { get; set; } = new List<CampMine>();
+    }
+
+    public class CampMine
+    {
+        public uint ID { get; set; }
+        public uint Level { get; set; }
+        public uint HarvestTime { get; set; }
+    }
+
+    public static class ActivityHandlers
+    {
+        // Activities by type (ActivityProxy.ActType: 1 resources, 2 materials), open every day.
+        static readonly uint[][] ActivitiesByType = { new uint[0], new uint[] { 1, 2 }, new uint[] { 3 } };
+        public const uint FightsPerActivity = 3;
+        // Enemies of one trial stage (RoleBase 56 in the tables) and their user ids.
+        public const uint TrialEnemiesPerStage = 3;
+        const uint TrialEnemyBase = 900001;
+        public const uint WorldBossFightsPerDay = 5;
+        const uint WorldBossHp = 1000000;
+        const uint CampCount = 3;
+        public const uint CampThroughTries = 5;
+        // The errno of a refused request.
+        const uint Refused = 1;
+
+        public static void Register(Dispatcher d)
+        {
+            d.Add(NET_ID_DEFINE.ID.ReqGetActivityList, (conn, head, body) => ActivityList(conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqGetActiveFightStarList, (conn, head, body) =>
+                conn.Send((int)NET_ID_DEFINE.ID.AckGetActiveFightStarList, PkgHelper.RESULT_OK,
+                    new NGAckGetActiveFightStartList { unActID = Dispatcher.Read<NGReqGetActiveFightStarList>(body).unActID }));
+            d.Add(NET_ID_DEFINE.ID.ReqTrials, (conn, head, body) => Trials(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqTrialsStoreData, (conn, head, body) =>
+                conn.Send((int)NET_ID_DEFINE.ID.AckTrialsStoreData, PkgHelper.RESULT_OK, new NGAckTrialsStoreData()));
+            d.Add(NET_ID_DEFINE.ID.ReqWBossBaseInfo, (conn, head, body) => WorldBoss(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqInvadeStatus, (conn, head, body) => InvadeStatus(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqSnowBaseInfo, (conn, head, body) => SnowBaseInfo(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqSnowReportQues, (conn, head, body) => SnowReportQues(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqCampRolesNum, (conn, head, body) => CampRolesNum(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqCampThroughInfo, (conn, head, body) => CampThroughInfo(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqCampGrainInfo, (conn, head, body) => CampGrainInfo(conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqMineList, (conn, head, body) => MineList(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqMineUnlock, (conn, head, body) => MineUnlock(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleInitData, (conn, head, body) => CampNewBattleInitData(conn));
+        }
+
+        static Role RoleOf(Connection conn)
+        {
+            return conn.Account != null ? conn.Account.Role : null;
+        }
+
+        static uint SecondsLeftToday()
+        {
+            DateTime now = DateTime.Now;
+            return (uint)(now.Date.AddDays(1) - now).TotalSeconds;
+        }
+
+        static void ActivityList(Connection conn, byte[] body)
+        {
+            NGReqGetActivityList req = Dispatcher.Read<NGReqGetActivityList>(body);
+            Role role = RoleOf(conn);
+            if (role == null || req.nActType == 0 || req.nActType >= ActivitiesByType.Length)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckGetActivityList, Refused, null);
+                return;
+            }
+            NGAckGetActivityList ack = new NGAckGetActivityList { nActType = req.nActType };
+            foreach (uint id in ActivitiesByType[req.nActType])
+            {
+                ActivityFights fights = role.ActivityFights.Find(f => f.ActID == id);
+                ack.ActArray.Add(new tActivity
+                {
+                    unActID = id,
+                    unState = 1,
+                    unTimeOutSec = SecondsLeftToday(),
+                    unRemainFightNum = fights != null ? fights.Remain : FightsPerActivity,
+                    unWeedDay = (uint)DateTime.Now.DayOfWeek,
+                });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckGetActivityList, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// The trial: TrialPoint enemies beaten so far, TrialEnemiesPerStage a stage; the records are
+        /// the current stage's enemies, beaten ones with state 1.
+        /// </summary>
+        static void Trials(Connection conn)
+        {
+            Role role = RoleOf(conn);
+            NGAckTrials ack = new NGAckTrials();
+            ack.nHistoryCount = (int)role.TrialPoint;
+            ack.lasttpoint = role.TrialPoint;
+            uint stage = role.TrialPoint / TrialEnemiesPerStage;
+            ack.unDropBoxID = stage + 1;
+            for (uint i = 0; i < TrialEnemiesPerStage; i++)
+            {
+                ack.TrialsRecordList.Add(new TTrialsRecod
+                {
+                    unUserID = TrialEnemyBase + stage * TrialEnemiesPerStage + i,
+                    nState = i < role.TrialPoint % TrialEnemiesPerStage ? 1u : 0u,
+                });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckTrials, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void WorldBoss(Connection conn)
+        {
+            Role role = RoleOf(conn);
+            NGAckWBossBaseInfo ack = new NGAckWBossBaseInfo
+            {
+                bossid = 1,
+                lv = 1,
+                hp = WorldBossHp,
+                orihp = WorldBossHp,
+                remainfightcount = role.WorldBossFights,
+                remainTimeSec = 0,
+            };
+            conn.Send((int)NET_ID_DEFINE.ID.AckWBossBaseInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// The invasion is not under way: closed, with the fights the role has made in it.
+        /// </summary>
+        static void InvadeStatus(Connection conn)
+        {
+            Role role = RoleOf(conn);
+            NGAckInvadeStatus ack = new NGAckInvadeStatus
+            {
+                open = 0,
+                closetime = PlayerStore.Now(),
+                fightnum = role.InvadeFights,
+            };
+            conn.Send((int)NET_ID_DEFINE.ID.AckInvadeStatus, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void SnowBaseInfo(Connection conn)
+        {
+            Role role = RoleOf(conn);
+            NGAckSnowBaseInfo ack = new NGAckSnowBaseInfo();
+            ack.ques.AddRange(role.SnowQuestions);
+            if (role.SnowQuestions.Count > 0)
+            {
+                ack.curquestid = role.SnowQuestions[0];
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckSnowBaseInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// The questions the client drew for the quiz are kept; a role that has them already keeps its own.
+        /// </summary>
+        static void SnowReportQues(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqSnowReportQues req = Dispatcher.Read<NGReqSnowReportQues>(body);
+            Role role = RoleOf(conn);
+            if (role.SnowQuestions.Count > 0 || req.ques.Count == 0)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckSnowReportQues, Refused, null);
+                return;
+            }
+            d.Store.Change(() => role.SnowQuestions.AddRange(req.ques));
+            conn.Send((int)NET_ID_DEFINE.ID.AckSnowReportQues, PkgHelper.RESULT_OK, null);
+        }
+
+        /// <summary>
+        /// Head count of each camp over all roles.
+        /// </summary>
+        static void CampRolesNum(Dispatcher d, Connection conn)
+        {
+            NGAckCampRolesNum ack = new NGAckCampRolesNum();
+            for (int camp = 1; camp <= CampCount; camp++)
+            {
+                ack.data.Add(new NGCampScore { campId = camp, score = (uint)d.Store.CountRoles(r => r.CampID == camp) });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckCampRolesNum, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void CampThroughInfo(Connection conn)
+        {
+            Role role = RoleOf(conn);
+            NGAckCampThroughInfo ack = new NGAckCampThroughInfo
+            {
+                curTollgateID = role.CampThroughStage,
+                remainTimeofNums = CampThroughTries,
+            };
+            conn.Send((int)NET_ID_DEFINE.ID.AckCampThroughInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void CampGrainInfo(Connection conn, byte[] body)
+        {
+            NGReqCampGrainInfo req = Dispatcher.Read<NGReqCampGrainInfo>(body);
+            Role role = RoleOf(conn);
+            NGAckCampGrainInfo ack = new NGAckCampGrainInfo
+            {
+                version = (uint)req.version + 1,
+                robCount = role.GrainRobs,
+                refresh = req.refresh,
+            };
+            conn.Send((int)NET_ID_DEFINE.ID.AckCampGrainInfo, PkgHelper.RESULT_OK, ack);
+        }
+    
+        /// <summary>
+        /// The role's camp mines.
+        /// </summary>
+        static void MineList(Connection conn)
+        {
+            Role role = RoleOf(conn);
+            NGAckMineList ack = new NGAckMineList();
+            foreach (CampMine mine in role.CampMines)
+            {
+                ack.list.Add(new NewCampResData { id = mine.ID, leve = mine.Level, harvesttime = mine.HarvestTime });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckMineList, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// A mine the role does not hold yet becomes its own at level 1, harvested from now on.
+        /// </summary>
+        static void MineUnlock(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqMineUnlock req = Dispatcher.Read<NGReqMineUnlock>(body);
+            Role role = RoleOf(conn);
+            if (req.mineid == 0 || role.CampMines.Exists(m => m.ID == req.mineid))
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckMineUnlock, Refused, null);
+                return;
+            }
+            CampMine mine = new CampMine { ID = req.mineid, Level = 1, HarvestTime = PlayerStore.Now() };
+            d.Store.Change(() => role.CampMines.Add(mine));
+            conn.Send((int)NET_ID_DEFINE.ID.AckMineUnlock, PkgHelper.RESULT_OK, new NGAckMineUnlock { mineid = mine.ID, harvesttime = mine.HarvestTime });
+        }
+
+        /// <summary>
+        /// The camp battle map: each camp holds its capital (city id = camp id); the role's one team
+        /// stands in its camp's capital.
+        /// </summary>
+        static void CampNewBattleInitData(Connection conn)
+        {
+            Role role = RoleOf(conn);
+            NGAckCampNewBattleInitData ack = new NGAckCampNewBattleInitData();
+            for (uint camp = 1; camp <= CampCount; camp++)
+            {
+                ack.city.Add(new CityStatus { id = camp, camp = camp });
+            }
+            if (role.CampID != 0)
+            {
+                Teamstatus team = new Teamstatus { formid = 1 };
+                team.path.Add((uint)role.CampID);
+                ack.team.Add(team);
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleInitData, PkgHelper.RESULT_OK, ack);
+        }
+    }
+}

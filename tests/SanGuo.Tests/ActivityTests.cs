@@ -1,0 +1,329 @@
+using System.Collections.Generic;
+using CALNEREN.Interfaces;
+using CALNEREN.Patterns;
+using SanGuo.Protocol;
+using UnityEngine;
+using Xunit;
+
+namespace SanGuo.Tests
+{
+    // Jobs 12, 13 and 15: activities and the trial, world boss, invasion and snowman, and the camp,
+    // each through its proxy as the program registers it, against the server stand-in.
+    [Collection("EngineLoop")]
+    public class ActivityTests
+    {
+        class Listener : Mediator
+        {
+            readonly int[] mIds;
+            public readonly List<int> Heard = new List<int>();
+            static int sCount;
+            public Listener(params int[] ids) : base("ActivityTests.Listener" + ++sCount) { mIds = ids; }
+            public override IList<int> ListNotificationInterests() { return mIds; }
+            public override void HandleNotification(INotification notification) { Heard.Add(notification.ID); }
+        }
+
+        static Listener Listen(params int[] ids)
+        {
+            Listener listener = new Listener(ids);
+            Facade.Instance.RegisterMediator(listener);
+            return listener;
+        }
+
+        static T Proxy<T>(string name) where T : class
+        {
+            return Facade.Instance.RetrieveProxy(name) as T;
+        }
+
+        [Fact]
+        public void ActivityWndOpensOnTheActivityListWithTodaysFightsAndLevelGatedStages()
+        {
+            GameFixture.LogIn();
+            ActivityProxy proxy = Proxy<ActivityProxy>(ActivityProxy.NAME);
+            Listener listener = Listen(ProtocolIdentifier.CMD_GetActivityList);
+            // As the main scene's battle button does; the window asks once more when it opens.
+            Game.GetUIManager().OpenWnd(ActivityWnd.NAME, true, false, null, EUILayer.MaxLayer);
+            ActivityProxy.SendReqActivityList(ActivityProxy.ActType._ACTIVITY);
+            Assert.True(EngineLoop.RunUntil(() => listener.Heard.Count >= 2 && Game.GetUIManager().IsWndOpen(ActivityWnd.NAME), 10f));
+            Facade.Instance.RemoveMediator(listener.MediatorName);
+
+            Assert.Equal(ActivityProxy.ActType._ACTIVITY, proxy.nActType);
+            Assert.Equal(new[] { 1, 2 }, proxy.ActivityCurrentBaseDic.ConvertAll(a => a.tollgateID));
+            Assert.Same(proxy.ActivityCurrentBaseDic[0], proxy.ActivityResourceBaseDic[0]);
+            ActivityBaseInfo first = proxy.ActivityCurrentBaseDic[0];
+            Assert.True(first.openBl);
+            Assert.Equal(3, first.fightNum);
+            // Stage 101 opens at level 1, stage 102 at level 10: the new role has the first only.
+            Assert.Equal(new[] { 101, 102 }, first.littleTollgate);
+            Assert.Equal(new[] { true, false }, first.littleTollgateBl);
+            // Fights left today light the main scene's activity prompt.
+            PlayerProxy player = Proxy<PlayerProxy>(PlayerProxy.NAME);
+            Assert.True(player.ShowMainPrompt[UpdateSytemType.UI_ACTIVITY]);
+
+            // The guide's first step opens the first activity: its stage stars are asked for and its stages shown.
+            Listener stars = Listen(ProtocolIdentifier.CMD_GetActiveFightStartList);
+            ActivityWnd wnd = (ActivityWnd)Facade.Instance.RetrieveMediator(ActivityWnd.NAME);
+            wnd.GuideActivity();
+            Assert.True(EngineLoop.RunUntil(() => stars.Heard.Count > 0, 10f));
+            Facade.Instance.RemoveMediator(stars.MediatorName);
+            Assert.Equal(1u, first.fightStartList.unActID);
+            Assert.True(wnd.WndRootGameobject.GetComponent<UI_ActivityWndComponent>().fightPanel.activeSelf);
+
+            Game.GetUIManager().CloseWnd(ActivityWnd.NAME);
+            EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(ActivityWnd.NAME), 2f);
+        }
+
+        [Fact]
+        public void HeroTrialSceneOpensHeroTrialWndOnTheStageWithItsCurrentEnemyAndLeavesForTheMainScene()
+        {
+            GameFixture.LogIn();
+            HeroTrialProxy proxy = Proxy<HeroTrialProxy>(HeroTrialProxy.NAME);
+            Listener window = Listen(MessageDefine.SC_HANDLE_HERO_STENGTH);
+            // The end of the fade that the main scene's trial button starts.
+            MainSceneWnd main = (MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME);
+            main.ToTrialSceneFadeInSceneLoadingEnd();
+            HeroTrialWnd wnd = null;
+            Assert.True(EngineLoop.RunUntil(() =>
+            {
+                wnd = Facade.Instance.RetrieveMediator(HeroTrialWnd.NAME) as HeroTrialWnd;
+                return window.Heard.Count > 0 && wnd != null && wnd.mHeroTrailWndComp != null && wnd.mHeroTrailWndComp.mTollgateCount.text != "";
+            }, 10f));
+            Facade.Instance.RemoveMediator(window.MediatorName);
+            Assert.True(Game.GetScenesManager().IsSceneLoaded(HeroTrialScene.NAME));
+
+            HeroTrialProxy.TrialTollgate stage = proxy.trialTollgate;
+            // No enemy beaten: stage 0 of history/RoleBase 56, the first record is the one to fight.
+            Assert.Equal(0, stage.tollgateCount);
+            Assert.Equal("0", wnd.mHeroTrailWndComp.mTollgateCount.text);
+            Assert.Equal(stage.trialsRecordList[0].unUserID, (uint)stage.currentEmeny);
+            Assert.False(stage.accomplish);
+            Assert.True(wnd.mHeroTrailWndComp.mEnemyBtn.activeSelf);
+            Assert.Equal(HeroTrialProxy.DropPrizeBox.OpenSate.CLOSE, stage.box.openSate);
+            Assert.False(stage.ISSweep());
+
+            // Its close button fades back to the main scene.
+            GameObject close = wnd.mHeroTrailWndComp.closeBtn.gameObject;
+            UIEventListener.Get(close).onClick(close);
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(HeroTrialWnd.NAME) && Game.GetScenesManager().IsSceneLoaded(MainScene.NAME), 10f));
+            Assert.True(Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME));
+        }
+
+        [Fact]
+        public void TrialStageCountsFinishedStagesAndOpensItsBoxWhenAllEnemiesAreBeaten()
+        {
+            GameFixture.LogIn();
+            NGAckTrials info = new NGAckTrials { nHistoryCount = 6, lasttpoint = 9, sweetcount = 1 };
+            info.TrialsRecordList.Add(new TTrialsRecod { unUserID = 7, nState = 1 });
+            HeroTrialProxy.TrialTollgate done = new HeroTrialProxy.TrialTollgate(info);
+            Assert.Equal(2, done.tollgateCount);
+            Assert.True(done.accomplish);
+            Assert.Equal(HeroTrialProxy.DropPrizeBox.OpenSate.OPEN, done.box.openSate);
+            // Record 9 is past stage 2 and at least two stages: a sweep is offered.
+            Assert.True(done.ISSweep());
+
+            info.nBoxState = 1;
+            Assert.Equal(HeroTrialProxy.DropPrizeBox.OpenSate.PASS, new HeroTrialProxy.TrialTollgate(info).box.openSate);
+            // The last stage (TrialBase 22 / TrialBase 7) with its box taken is cleared.
+            info.nHistoryCount = 30;
+            Assert.Equal(HeroTrialProxy.DropPrizeBox.OpenSate.Cleared, new HeroTrialProxy.TrialTollgate(info).box.openSate);
+        }
+
+        [Fact]
+        public void WorldBossInfoArrivesWithFightsLeftAndTheNextOpening()
+        {
+            GameFixture.LogIn();
+            WorldBossProxy proxy = Proxy<WorldBossProxy>(WorldBossProxy.NAME);
+            Listener window = Listen((int)NET_ID_DEFINE.ID.AckWBossBaseInfo);
+            // As HRSceneWorldBossWndComponent does on start.
+            WorldBossProxy.ReqWBossBaseInfo();
+            Assert.True(EngineLoop.RunUntil(() => window.Heard.Count > 0, 10f));
+            Facade.Instance.RemoveMediator(window.MediatorName);
+
+            NGAckWBossBaseInfo info = proxy.GetNGAckWBossBaseInfo();
+            Assert.Equal(GameServerStandIn.ActivityHandlers.WorldBossFightsPerDay, info.remainfightcount);
+            Assert.Equal(info.orihp, info.hp);
+            Assert.Empty(proxy.GetRewardInfoDic());
+            Assert.False(proxy.GetWorldBossHasGift());
+        }
+
+        [Fact]
+        public void InvadeStatusOfAClosedInvasionSetsItsNextOpening()
+        {
+            GameFixture.LogIn();
+            InvadeProxy proxy = Proxy<InvadeProxy>(InvadeProxy.NAME);
+            Listener window = Listen(InvadeProto.ACK_INVADE_STATUS);
+            proxy.SendInvadeStatus(false);
+            Assert.True(EngineLoop.RunUntil(() => window.Heard.Count > 0, 10f));
+            Facade.Instance.RemoveMediator(window.MediatorName);
+
+            InvadeProxy.InvadeData data = proxy.GetInvadeData;
+            Assert.Equal(InvadeProxy.InvadeData.InvadeState.close, data.GetInvadeState);
+            // Closed today: it opens again at BarbarianBase 22 (20:00) of a later open weekday (21).
+            double wait = data.NextOpenTime - Game.GetTimeManager().serverTime;
+            Assert.InRange(wait, 20 * 3600 - 60, 44 * 3600 + 60);
+            // PlayerBreakoutWnd listens for the invasion answers under the ids the proxy raises them with.
+            Assert.Equal(InvadeProto.ACK_INVADE_BASIC_INFO, ID.ACK_INVADE_BASIC_INFO.GetMessageId());
+            Assert.Equal(InvadeProto.ACK_INVADE_ENEMY_EVENT_INFO, ID.ACK_INVADE_EVENT_INFO.GetMessageId());
+            Assert.Equal(InvadeProto.ACK_INVADE_GET_FIGHT_AWARD_STATUS, ID.ACK_INVADE_FIGHT_AWARD_STATUS.GetMessageId());
+        }
+
+        [Fact]
+        public void SnowManWndShowsTheQuizWhoseQuestionsAreDrawnOnceAndKeptByTheServer()
+        {
+            GameFixture.LogIn();
+            SnowManProxy proxy = Proxy<SnowManProxy>(SnowManProxy.NAME);
+            Listener window = Listen(MessageID.OpenSnowManWnd);
+            // As the main city's snowman does; a role without questions draws and reports them first.
+            SnowManProxy.SendReqSnowBaseInfo();
+            Game.GetUIManager().OpenWnd(SnowManWnd.NAME, true, true, null, EUILayer.MaxLayer);
+            Assert.True(EngineLoop.RunUntil(() => window.Heard.Count > 0 && Game.GetUIManager().IsWndOpen(SnowManWnd.NAME), 10f));
+            List<uint> drawn = new List<uint>(proxy.SnowBaseInfo.ques);
+            Assert.NotEmpty(drawn);
+            Assert.True(drawn.Count <= 10);
+            Assert.All(drawn, q => Assert.True(q > 11000000));
+            SnowManWnd wnd = (SnowManWnd)Facade.Instance.RetrieveMediator(SnowManWnd.NAME);
+            UILabel tips = wnd.WndRootGameobject.GetComponent<SnowManWndComponent>().m_tips;
+
+            window.Heard.Clear();
+            SnowManProxy.SendReqSnowBaseInfo();
+            Assert.True(EngineLoop.RunUntil(() => window.Heard.Count > 0, 10f));
+            Facade.Instance.RemoveMediator(window.MediatorName);
+            Assert.Equal(drawn, proxy.SnowBaseInfo.ques);
+            // Standing on the first question of a quiz not yet begun: not started, nothing answered,
+            // the window offers question 1 with the full answer time (SnowmanBase 7).
+            Assert.Equal((uint)SnowManProxy.snowStatus.NOTSTART, proxy.SnowBaseInfo.status);
+            Assert.False(SnowManProxy.haveAns);
+            Assert.Equal(string.Format(Game.GetLanguageByKey("Snowman10000002"), 1), tips.text);
+            Assert.Equal(30u, proxy.SnowBaseInfo.curremaintime);
+
+            Game.GetUIManager().CloseWnd(SnowManWnd.NAME);
+            EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(SnowManWnd.NAME), 2f);
+        }
+
+        [Fact]
+        public void CampDatasGiveHeadCountsAndTheCampaignStageWithItsTableBounds()
+        {
+            GameFixture.LogIn();
+            CampProxy camp = Proxy<CampProxy>(CampProxy.NAME);
+            CampThroughProxy through = Proxy<CampThroughProxy>(CampThroughProxy.NAME);
+            Listener window = Listen((int)NoticeType.NGAckCampRolesNum, (int)ProtoCode.MSG_ACK_CAMP_THROUGH_INFO);
+            // As the camp NPC does for a role in no camp yet: the camp datas, then the camp choice.
+            camp.SendGetCampDatas();
+            Game.GetUIManager().OpenWnd(PlayerCampWnd.NAME, true, true);
+            Assert.True(EngineLoop.RunUntil(() => window.Heard.Count >= 2 && Game.GetUIManager().IsWndOpen(PlayerCampWnd.NAME), 10f));
+            Facade.Instance.RemoveMediator(window.MediatorName);
+            Game.GetUIManager().CloseWnd(PlayerCampWnd.NAME);
+            EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerCampWnd.NAME), 2f);
+
+            Assert.Equal(new[] { 1, 2, 3 }, camp.CampRolesNumData.ConvertAll(c => c.campId));
+            Assert.Equal(1u, through.campThroughInfo.curTollgateID);
+            Assert.Equal(GameServerStandIn.ActivityHandlers.CampThroughTries, through.campThroughInfo.remainTimeofNums);
+            Assert.True(through.ShowCampThroughHit());
+            // CampBase 27, 28 and 4: first and last stage, cost cap of one more try.
+            Assert.Equal(1, CampThroughProxy.startThroughID);
+            Assert.Equal(8, CampThroughProxy.endThroughID);
+            Assert.Equal(100, through.maxOneMoreCost);
+            Assert.Equal(8, through.TotalCampThrough());
+        }
+
+        [Fact]
+        public void CampaignPassesToTheNextStageOnceItsCardIsAmongFiveDraws()
+        {
+            GameFixture.LogIn();
+            CampThroughProxy through = Proxy<CampThroughProxy>(CampThroughProxy.NAME);
+            NGAckCampThroughInfo msg = new NGAckCampThroughInfo { curTollgateID = 3 };
+            for (uint i = 0; i < 4; i++) msg.records.Add(new NGTRunalotteryRecord { type = 3 });
+            through.CheckAndDealPass(msg);
+            Assert.Equal(3u, msg.curTollgateID);
+
+            msg.records.Add(new NGTRunalotteryRecord { type = 1 });
+            through.CheckAndDealPass(msg);
+            Assert.Equal(4u, msg.curTollgateID);
+            Assert.Empty(msg.records);
+
+            // The last stage has no next one: back to the first.
+            msg.curTollgateID = 8;
+            for (uint i = 0; i < 5; i++) msg.records.Add(new NGTRunalotteryRecord { type = 8 });
+            through.CheckAndDealPass(msg);
+            Assert.Equal((uint)CampThroughProxy.startThroughID, msg.curTollgateID);
+        }
+
+        [Fact]
+        public void CampGrainSceneOpensCampGrainWndOnTheCartsAndLeavesForTheCampChoice()
+        {
+            GameFixture.LogIn();
+            CampGrainProxy proxy = Proxy<CampGrainProxy>(CampGrainProxy.NAME);
+            Listener window = Listen(NotificationNames.CAMP_GRAIN_ALL_PROP);
+            // As the camp main window's convoy button does once its fade has run.
+            CampGrainScene scene = Game.GetScenesManager().GetCampGrainScene();
+            scene.EnterScene(CampGrainScene.NAME);
+            CampGrainWnd wnd = null;
+            Assert.True(EngineLoop.RunUntil(() =>
+            {
+                wnd = Facade.Instance.RetrieveMediator(CampGrainWnd.NAME) as CampGrainWnd;
+                return window.Heard.Count > 0 && wnd != null && wnd.WndRootGameobject != null;
+            }, 10f));
+            Facade.Instance.RemoveMediator(window.MediatorName);
+            CampGrainWndComponent view = wnd.WndRootGameobject.GetComponent<CampGrainWndComponent>();
+            // No own cart on the road: the rob count shows and a convoy can be started.
+            Assert.Empty(proxy.CampGrainCars);
+            Assert.Equal(proxy.PropCampGrainInfo.robCount.ToString(), view.m_robCount.text);
+            Assert.True(view.m_transButton.activeSelf);
+
+            // Its close button fades back to the main scene and, for a role in no camp, the camp choice.
+            UIEventListener.Get(view.m_close).onClick(view.m_close);
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(CampGrainWnd.NAME)
+                && Game.GetScenesManager().IsSceneLoaded(MainScene.NAME) && Game.GetUIManager().IsWndOpen(PlayerCampWnd.NAME), 10f));
+            Game.GetUIManager().CloseWnd(PlayerCampWnd.NAME);
+            EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerCampWnd.NAME), 2f);
+        }
+
+        [Fact]
+        public void CampResWndListsTheMinesAndTheGuidesUnlockAddsTheKindsFirstMineAtLevelOne()
+        {
+            GameFixture.LogIn();
+            CampResProxy proxy = Proxy<CampResProxy>(CampResProxy.NAME);
+            Listener window = Listen((int)ProtoIndexs.NGAckMineList, (int)ProtoIndexs.NGAckMineUnlock);
+            Game.GetUIManager().OpenWnd(CampResWnd.NAME, true, false);
+            Assert.True(EngineLoop.RunUntil(() => window.Heard.Contains((int)ProtoIndexs.NGAckMineList), 10f));
+            Assert.False(proxy.mNewCampResDataDic.ContainsKey(201));
+
+            // As the guide's step does: the first mine of the kind in MineUnlock (201 for MINEAIR).
+            CampResWnd wnd = (CampResWnd)Facade.Instance.RetrieveMediator(CampResWnd.NAME);
+            wnd.mCampResWndCmp.NewHandUnlock(LivingResType.MINEAIR);
+            Assert.True(EngineLoop.RunUntil(() => window.Heard.Contains((int)ProtoIndexs.NGAckMineUnlock), 10f));
+            Assert.Equal(1u, proxy.mNewCampResDataDic[201].leve);
+            Game.GetUIManager().CloseWnd(CampResWnd.NAME);
+            EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(CampResWnd.NAME), 2f);
+
+            // The server keeps it: the next list has it.
+            proxy.mNewCampResDataDic.Clear();
+            window.Heard.Clear();
+            proxy.ReqMineList();
+            Assert.True(EngineLoop.RunUntil(() => window.Heard.Contains((int)ProtoIndexs.NGAckMineList), 10f));
+            Facade.Instance.RemoveMediator(window.MediatorName);
+            Assert.Equal(new uint[] { 201 }, new List<uint>(proxy.mNewCampResDataDic.Keys));
+        }
+
+        [Fact]
+        public void PlayerCampNewBattleWndAsksForTheMapAndDrawsTheCampsCities()
+        {
+            GameFixture.LogIn();
+            PlayerCampNewBattleProxy proxy = Proxy<PlayerCampNewBattleProxy>(PlayerCampNewBattleProxy.NAME);
+            Listener window = Listen((int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_INIT_DATA_RESULT);
+            // As the PVE result does after a camp battle fight.
+            Game.GetUIManager().OpenWnd(PlayerCampNewBattleWnd.NAME, false, false, null, EUILayer.MaxLayer);
+            Assert.True(EngineLoop.RunUntil(() => window.Heard.Count > 0, 10f));
+            Facade.Instance.RemoveMediator(window.MediatorName);
+
+            Assert.Equal(3, proxy.mNGAckCampNewBattleInitData.city.Count);
+            Assert.Equal(2u, proxy.mMapPoinDic[2].camp);
+            // A role in no camp has no team on the map.
+            PlayerCampNewBattleWnd wnd = (PlayerCampNewBattleWnd)Facade.Instance.RetrieveMediator(PlayerCampNewBattleWnd.NAME);
+            Assert.Empty(proxy.mTeamstatusDic);
+            Assert.Empty(wnd.WndRootGameobject.GetComponent<HRSceneCampNewBattleWndComponent>().mSelfPointDic);
+
+            Game.GetUIManager().CloseWnd(PlayerCampNewBattleWnd.NAME);
+            EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerCampNewBattleWnd.NAME), 2f);
+        }
+    }
+}
