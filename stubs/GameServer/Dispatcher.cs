@@ -43,6 +43,7 @@ namespace GameServerStandIn
             FightHandlers.Register(this);
             HeroHandlers.Register(this);
             PlayerHandlers.Register(this);
+            ActivityHandlers.Register(this);
         }
 
         public void Add(NET_ID_DEFINE.ID request, RequestHandler handler)
