@@ -47,6 +47,6 @@ public class ArtifactIntensifyWnd : MonoBehaviour
         if (mEquipBase == null)
             return;
         Game.GetAudioManager().PlayUIAudio(1001);
-        ArtifactProxy.SendReqEquipStrength(new NGReqEquipStrength());
+        ArtifactProxy.SendReqEquipStrength(new NGReqEquipStrength { qwEquipId = mEquipBase.ServerEquipInfo.qwEquipId });
     }
 }

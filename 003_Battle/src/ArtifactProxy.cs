@@ -111,7 +111,7 @@ public class ArtifactProxy : NetProxy
     //全部器装信息列表
     private Dictionary<int, EquipBase> allArtifactDic;
     //角色身上器装信息列表
-    private Dictionary<ulong, EquipBase> heroArtifactDic;
+    private Dictionary<ulong, EquipBase> heroArtifactDic = new Dictionary<ulong, EquipBase>();
     //角色包裹器装信息列表
     private Dictionary<ulong, EquipBase> bagArtufactDic;
     //器装增加的属性
@@ -167,7 +167,7 @@ public class ArtifactProxy : NetProxy
     public string autoWashSet;
 
     //器装表新基础属性
-    private Dictionary<string, Dictionary<int, Dictionary<HeroProperty, HeroPropertyData>>> propertyTemplateDic;
+    private Dictionary<string, Dictionary<int, Dictionary<HeroProperty, HeroPropertyData>>> propertyTemplateDic = new Dictionary<string, Dictionary<int, Dictionary<HeroProperty, HeroPropertyData>>>();
     /// <summary>
     /// Set by the first list reply, including one that carries an error code. It is never reset in
     /// this class, so SendReqEquipList sends at most one request per proxy instance.

@@ -89,6 +89,6 @@ public class ArtifactSwitchWndComponent : MonoBehaviour
     {
         if (mFrom == null || mTo == null)
             return;
-        ArtifactProxy.SendReqInherit(new NGReqEquipInherit());
+        ArtifactProxy.SendReqInherit(new NGReqEquipInherit { qwEquipIdInHeritBefore = mFrom.ServerEquipInfo.qwEquipId, qwEquipIdInheritAfter = mTo.ServerEquipInfo.qwEquipId });
     }
 }

@@ -9,5 +9,5 @@
 public static class EventID
 {
     public const int EVENT_REFRASH_HEROEXACTINFOML = 0x7E0039;
-    public const int EVENT_UPDATE_MAINPROMPT = 0x7E003A;
+    public const int EVENT_UPDATE_MAINPROMPT = PlayerCommand.GetModulePrompt; // the main scene's module prompt, which MainSceneWnd hears
 }

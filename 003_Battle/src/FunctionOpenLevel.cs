@@ -1,7 +1,7 @@
 /*
- * Rows of the FunctionOpen table.
+ * Rows of the FunctionOpen table (the magic box is row 15, as MainSceneWndComponent reads it).
  */
 public enum FunctionOpenLevel
 {
-    MagicalBox = 1,
+    MagicalBox = 15,
 }

@@ -26,8 +26,8 @@ public class TalentChooseCardProxy : NetProxy
     /// <summary>
     /// Merged across replies by id: entries are overwritten, never removed.
     /// </summary>
-    public Dictionary<uint, TExtractGiftItem> mTalentChooseCardBaseList;
-    public List<TExtGiftRwd> mChooseCardAwardList;
+    public Dictionary<uint, TExtractGiftItem> mTalentChooseCardBaseList = new Dictionary<uint, TExtractGiftItem>();
+    public List<TExtGiftRwd> mChooseCardAwardList = new List<TExtGiftRwd>();
 
     /// <summary>
     /// Draw type echoed by the last successful choose reply.

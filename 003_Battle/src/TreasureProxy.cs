@@ -12,9 +12,9 @@ using NameGrade = CommonDefine.NameGrade;
 using HeroProperty = CommonDefine.HeroProperty;
 public class TreasureProxy : NetProxy{
     public static string NAME = "TreasureProxy";
-    private List<TreasureData> newTreasureList;
-    Dictionary<NameGrade, List<uint>> heroTreasureDataDic;
-    Dictionary<NameGrade, List<uint>> bagTreasureDataDic;
+    private List<TreasureData> newTreasureList = new List<TreasureData>();
+    Dictionary<NameGrade, List<uint>> heroTreasureDataDic = new Dictionary<NameGrade, List<uint>>();
+    Dictionary<NameGrade, List<uint>> bagTreasureDataDic = new Dictionary<NameGrade, List<uint>>();
     public List<TreasureData> GetAllTreasureList()
     {
         List<TreasureData> sAllTreasureList = new List<TreasureData>();
@@ -32,9 +32,9 @@ public class TreasureProxy : NetProxy{
         return GetAllTreasureList().Count >= (DBStore.instance as DBStore).getTreasureBase(
             (int)EnumTreasureBase.Capacity).Value[0];
     }
-    Dictionary<uint, TreasureData> treasureDataParticularDic;
+    Dictionary<uint, TreasureData> treasureDataParticularDic = new Dictionary<uint, TreasureData>();
     int fusion;
-    List<uint> consumeItem;
+    List<uint> consumeItem = new List<uint>();
     object current;
     public TreasureData GetTreasureDataInUID(uint uid)
     {

@@ -162,6 +162,22 @@ namespace SanGuo.Protocol {
   
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGReqEquipInherit")]
   public class NGReqEquipInherit : pb::IExtensible {
+    private ulong _qwEquipIdInHeritBefore = default(ulong);
+    private ulong _qwEquipIdInheritAfter = default(ulong);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"qwEquipIdInHeritBefore", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(ulong))]
+    public ulong qwEquipIdInHeritBefore
+    {
+      get { return _qwEquipIdInHeritBefore; }
+      set { _qwEquipIdInHeritBefore = value; }
+    }
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"qwEquipIdInheritAfter", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(ulong))]
+    public ulong qwEquipIdInheritAfter
+    {
+      get { return _qwEquipIdInheritAfter; }
+      set { _qwEquipIdInheritAfter = value; }
+    }
     private pb::IExtension extensionObject;
     pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
       { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -310,6 +326,14 @@ namespace SanGuo.Protocol {
   
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGReqEquipStrength")]
   public class NGReqEquipStrength : pb::IExtensible {
+    private ulong _qwEquipId = default(ulong);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"qwEquipId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(ulong))]
+    public ulong qwEquipId
+    {
+      get { return _qwEquipId; }
+      set { _qwEquipId = value; }
+    }
     private pb::IExtension extensionObject;
     pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
       { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -1,0 +1,291 @@
+using System.Collections.Generic;
+using System.Linq;
+using CALNEREN.Interfaces;
+using CALNEREN.Patterns;
+using SanGuo.Protocol;
+using UnityEngine;
+using Xunit;
+using HeroProperty = CommonDefine.HeroProperty;
+
+namespace SanGuo.Tests
+{
+    // Job 7: artifacts (ArtifactProxy, ArtifactSwitchWnd) and relics (RelicsProxy); job 8: the hero recruit draw
+    // (HeroRecruitProxy, HeroRecruitWnd), the magic box, the lottery (LotteryProxy, LotteryWnd) and the talent card draw.
+    [Collection("EngineLoop")]
+    public class EquipTests
+    {
+        class Heard : Mediator
+        {
+            readonly int mId;
+            public int Count;
+            public readonly List<object> Bodies = new List<object>();
+            public Heard(int id) : base("EquipTests.Heard" + id) { mId = id; }
+            public override IList<int> ListNotificationInterests() { return new[] { mId }; }
+            public override void HandleNotification(INotification notification) { Count++; Bodies.Add(notification.Body); }
+        }
+
+        static ArtifactProxy Artifacts()
+        {
+            return (ArtifactProxy)Facade.Instance.RetrieveProxy(ArtifactProxy.NAME);
+        }
+
+        [Fact]
+        public void ArtifactListArrivesAtLoginAndStrengthenRoundTrips()
+        {
+            GameFixture.LogIn();
+            // The login asks for the artifact list (ResourceManager.DealBaseCacheData); the role's piece is in the bag.
+            ArtifactProxy proxy = Artifacts();
+            Assert.True(EngineLoop.RunUntil(() => proxy.BagArtufactDic != null && proxy.BagArtufactDic.Count > 0, 10f));
+            ArtifactProxy.EquipBase piece = proxy.BagArtufactDic.Values.First(p => p.ItemID == 30001);
+            Assert.Contains(piece.ServerEquipInfo.qwEquipId, proxy.AllArtifactDic[30001].QwEquipIdList);
+            uint level = piece.ServerEquipInfo.dwStrength;
+            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+            int silver = player.silver;
+
+            // As ArtifactIntensifyWnd's button sends it, then the piece read again (ArtifactProxy.SendReqChangeEquip).
+            Heard strengthened = new Heard(ProtoConstant.MSG_ACK_EQUIPSTRENGTH);
+            Heard changed = new Heard(ProtoConstant.MSG_ACK_CHANGEEQUIP);
+            Facade.Instance.RegisterMediator(strengthened);
+            Facade.Instance.RegisterMediator(changed);
+            try
+            {
+                ArtifactProxy.SendReqEquipStrength(new NGReqEquipStrength { qwEquipId = piece.ServerEquipInfo.qwEquipId });
+                Assert.True(EngineLoop.RunUntil(() => strengthened.Count > 0, 10f));
+                ArtifactProxy.SendReqChangeEquip(new List<ulong> { piece.ServerEquipInfo.qwEquipId });
+                Assert.True(EngineLoop.RunUntil(() => changed.Count > 0, 10f));
+            }
+            finally
+            {
+                Facade.Instance.RemoveMediator(strengthened.MediatorName);
+                Facade.Instance.RemoveMediator(changed.MediatorName);
+            }
+            Assert.Equal(level + 1, proxy.BagArtufactDic[piece.ServerEquipInfo.qwEquipId].ServerEquipInfo.dwStrength);
+            // The ArtifactStrengthen row of the new level names its silver (coin 2) cost.
+            SanGuo.DB.ArtifactStrengthen row = SanGuo.DB.DBStore.instance.getArtifactStrengthenbyTypeAndLevel(piece.Artifact.StrengthenId, (int)level + 1);
+            Assert.Equal(silver - row.CostResourse[0].count, player.silver);
+        }
+
+        [Fact]
+        public void ArtifactSwitchWindowSendsBothPiecesAndTheirStrengthSwaps()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+            ArtifactProxy proxy = Artifacts();
+            if (proxy.BagArtufactDic.Count < 2)
+            {
+                // A second piece from a silver box (MagicalBoxWndComponent's single box).
+                HeroRecruitProxy.SendReqMagicalBox(1, 0);
+                Assert.True(EngineLoop.RunUntil(() => proxy.BagArtufactDic.Count >= 2, 10f));
+            }
+            List<ArtifactProxy.EquipBase> pieces = proxy.BagArtufactDic.Values.OrderBy(p => p.ServerEquipInfo.dwStrength).ToList();
+            ArtifactProxy.EquipBase from = pieces[pieces.Count - 1], to = pieces[0];
+            uint fromStrength = from.ServerEquipInfo.dwStrength, toStrength = to.ServerEquipInfo.dwStrength;
+
+            // As ArtifactMainWnd opens it on a piece, and ArtifactSelectWnd hands it the other side.
+            Game.GetUIManager().OpenWnd(ArtifactSwitchWnd.NAME, true, false, from.ServerEquipInfo.qwEquipId);
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(ArtifactSwitchWnd.NAME), 10f));
+            ArtifactSwitchWnd wnd = (ArtifactSwitchWnd)BaseWnd.GetWndByName(ArtifactSwitchWnd.NAME);
+            Assert.Same(from, wnd.fromEquip);
+            wnd.lastSelectSide = 2;
+            wnd.SetSelectEquipInfo(to);
+            EngineLoop.RunFrames(2);
+
+            UIEventListener.Get(wnd.mSwitchWndComp.mSwitchBtn).OnClick();
+            Assert.True(EngineLoop.RunUntil(() => wnd.mSwitchWndComp.mSuccessObj.activeSelf, 10f));
+            Assert.Equal(toStrength, from.ServerEquipInfo.dwStrength);
+            Assert.Equal(fromStrength, to.ServerEquipInfo.dwStrength);
+            Assert.Equal(toStrength.ToString(), wnd.mSwitchWndComp.mFromStrength.text);
+            Game.GetUIManager().CloseWnd(ArtifactSwitchWnd.NAME);
+        }
+
+        [Fact]
+        public void ArtifactPropertyAddsStrengthenToBornAndStrengthenStopsAtLastRow()
+        {
+            GameFixture.LogIn();
+            // Born attack 50, strengthen rows of type 1 give 10 attack a level, star 0 keeps it whole.
+            ArtifactProxy.EquipBase one = new ArtifactProxy.EquipBase(new StEquipInfo { qwEquipId = 900001, dwItemId = 30001, dwStrength = 1 });
+            ArtifactProxy.EquipBase three = new ArtifactProxy.EquipBase(new StEquipInfo { qwEquipId = 900002, dwItemId = 30001, dwStrength = 3 });
+            Assert.Equal(60, one.InitialProperty[HeroProperty.Atk]);
+            Assert.Equal(80, three.InitialProperty[HeroProperty.Atk]);
+            // A next row within the player's silver allows strengthening; level 3 is the last row.
+            Assert.True(one.ISIntensifyBool);
+            Assert.False(three.ISIntensifyBool);
+            Assert.Equal(three.InitialProperty[HeroProperty.Atk], one.MaxProperty[HeroProperty.Atk]);
+        }
+
+        [Fact]
+        public void RelicsListArrivesAtLoginAndStrengthenRaisesSlotsAndMainScenePrompt()
+        {
+            GameFixture.LogIn();
+            // The login asks for the relics (ResourceManager.DealBaseCacheData); relic 1 is open with slots 1 and 2.
+            RelicsProxy proxy = (RelicsProxy)Facade.Instance.RetrieveProxy(RelicsProxy.NAME);
+            Assert.True(EngineLoop.RunUntil(() => proxy.RelicsList.Count > 0, 10f));
+            RelicsProxy.RelicsData relics = proxy.RelicsList.First(r => r.RelicsID == 1);
+            Assert.True(relics.IsOpen);
+            List<uint> before = relics.StrengthProList.Select(p => p.level * 100 + p.need).ToList();
+            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+            int silver = player.silver;
+
+            // As RelicsWndCpmponent's strengthen button sends it; MainSceneWnd hears the relic prompt.
+            MainSceneWnd main = (MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME);
+            Assert.Contains(PlayerCommand.GetModulePrompt, main.ListNotificationInterests());
+            Heard strengthened = new Heard(62980);
+            Heard prompt = new Heard(PlayerCommand.GetModulePrompt);
+            Facade.Instance.RegisterMediator(strengthened);
+            Facade.Instance.RegisterMediator(prompt);
+            try
+            {
+                RelicsProxy.SendReqRelicsStrong((uint)relics.RelicsID, 1);
+                Assert.True(EngineLoop.RunUntil(() => strengthened.Count > 0, 10f));
+            }
+            finally
+            {
+                Facade.Instance.RemoveMediator(strengthened.MediatorName);
+                Facade.Instance.RemoveMediator(prompt.MediatorName);
+            }
+            Assert.Contains(UpdateSytemType.UI_RELICS, prompt.Bodies.OfType<UpdateSytemType>());
+            // One step: every slot below the relic's LevelMax gains its GetExp (5); 10 exp (ExpNeed) make a level.
+            List<uint> after = relics.StrengthProList.Select(p => p.level * 100 + p.need).ToList();
+            Assert.Equal(before.Select(v => v % 100 + 5 >= 10 ? (v / 100 + 1) * 100 : v + 5), after);
+            Assert.Equal(silver - 50, player.silver);
+        }
+
+        [Fact]
+        public void LotteryDrawIsShownInLotteryWindow()
+        {
+            GameFixture.LogIn();
+            LotteryProxy proxy = (LotteryProxy)Facade.Instance.RetrieveProxy(LotteryProxy.NAME);
+            // As MainSceneWnd's lottery button opens it.
+            proxy.SendReqGetRecruitInfo();
+            Game.GetUIManager().OpenWnd(LotteryWnd.NAME, true, false, false, EUILayer.MaxLayer);
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(LotteryWnd.NAME) && proxy.lotteryInfo != null, 10f));
+            EngineLoop.RunFrames(2);
+            LotteryWnd wnd = (LotteryWnd)Facade.Instance.RetrieveMediator(LotteryWnd.NAME);
+            LotteryWndComponent comp = wnd.WndRootGameobject.GetComponent<LotteryWndComponent>();
+            // The window shows the next tier's cost (Lottery row unCurLottery + 1) against the player's diamonds.
+            uint tier = proxy.lotteryInfo.unCurLottery + 1;
+            SanGuo.DB.Lottery row = SanGuo.DB.DBStore.instance.getLottery((int)tier);
+            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+            int diamonds = player.diamond;
+            Assert.Equal((diamonds < row.Cost[0].count ? "[b][ff0000]" : "[b][FFFFFF]") + row.Cost[0].count, comp.m_needDiam.text);
+            Assert.Equal("[b]" + row.Largest, comp.m_maygetDiam.text);
+
+            Heard won = new Heard(ArtifactProent.REQ_LOTTERYINFR);
+            Facade.Instance.RegisterMediator(won);
+            try
+            {
+                UIEventListener.Get(comp.m_lotteryBtn).OnClick();
+                Assert.True(EngineLoop.RunUntil(() => won.Count > 0 && comp.m_effectWnd.activeSelf, 10f));
+            }
+            finally
+            {
+                Facade.Instance.RemoveMediator(won.MediatorName);
+            }
+            int got = (int)proxy.lotteryGet.unDiamondCount;
+            Assert.InRange(got, row.Cost[0].count, row.Largest);
+            Assert.True(EngineLoop.RunUntil(() => player.diamond == diamonds - row.Cost[0].count + got, 10f));
+
+            UIEventListener.Get(comp.m_close).OnClick();
+            Assert.False(Game.GetUIManager().IsWndOpen(LotteryWnd.NAME));
+        }
+
+        [Fact]
+        public void TalentCardDrawRoundTrips()
+        {
+            GameFixture.LogIn();
+            TalentChooseCardProxy proxy = (TalentChooseCardProxy)Facade.Instance.RetrieveProxy(TalentChooseCardProxy.NAME);
+            Heard info = new Heard((int)NET_ID_DEFINE.ID.ID_GSTAckExtractGiftBaseInfo);
+            Heard drawn = new Heard((int)NET_ID_DEFINE.ID.ID_GSTAckExtractGift);
+            Facade.Instance.RegisterMediator(info);
+            Facade.Instance.RegisterMediator(drawn);
+            try
+            {
+                // As TalentChooseCardWndComponent asks on start and draws on its draw button.
+                proxy.SendReqTalentChooseCardBaseInfo(false);
+                Assert.True(EngineLoop.RunUntil(() => info.Count > 0, 10f));
+                Assert.NotEmpty(proxy.mTalentChooseCardBaseList);
+                proxy.SendReqChooseCard(1, TalentChooseCardWnd.specialitemID);
+                Assert.True(EngineLoop.RunUntil(() => drawn.Count > 0, 10f));
+            }
+            finally
+            {
+                Facade.Instance.RemoveMediator(info.MediatorName);
+                Facade.Instance.RemoveMediator(drawn.MediatorName);
+            }
+            Assert.Equal(1, proxy.curType);
+            TExtGiftRwd card = Assert.Single(proxy.mChooseCardAwardList);
+            Assert.InRange(card.slotid, 0, proxy.mTalentChooseCardBaseList.Count - 1);
+        }
+
+        [Fact]
+        public void MagicalBoxSilverDrawRoundTripsAndCountsAgainstTheDailyPool()
+        {
+            GameFixture.LogIn();
+            // The main scene opens the box once the first-load data is in (MainSceneWnd.OpenMagicalBoxAndTalentChooseCardPanel).
+            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+            HeroRecruitProxy proxy = (HeroRecruitProxy)Facade.Instance.RetrieveProxy(HeroRecruitProxy.NAME);
+            // MagicalBoxWnd hears the box info and the draw answer under the ids the proxy sends them.
+            BaseWnd wnd = BaseWnd.GetWndByName(MagicalBoxWnd.NAME);
+            Assert.Contains(MSG.TEQUIP_MAGICALBOX_INFO, wnd.ListNotificationInterests());
+            Assert.Contains(MSG.TEQUIP_MAGICALBOX, wnd.ListNotificationInterests());
+            Heard info = new Heard(MSG.TEQUIP_MAGICALBOX_INFO);
+            Heard used = new Heard(MSG.TEQUIP_MAGICALBOX);
+            Facade.Instance.RegisterMediator(info);
+            Facade.Instance.RegisterMediator(used);
+            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+            int silver, bag, pool, cycle;
+            try
+            {
+                // As the box panels ask after a draw, then the silver single box as MagicalBoxWndComponent sends it.
+                HeroRecruitProxy.SendReqMagicalBoxInfo();
+                Assert.True(EngineLoop.RunUntil(() => info.Count > 0, 10f));
+                silver = player.silver;
+                bag = Artifacts().BagArtufactDic.Count;
+                pool = proxy.SilverTotal;
+                cycle = proxy.MagicalNomalRemainTime;
+                HeroRecruitProxy.SendReqMagicalBox(1, 0);
+                Assert.True(EngineLoop.RunUntil(() => used.Count > 0, 10f));
+            }
+            finally
+            {
+                Facade.Instance.RemoveMediator(info.MediatorName);
+                Facade.Instance.RemoveMediator(used.MediatorName);
+            }
+            Assert.Equal(1, proxy.magicalBox.type);
+            Assert.Equal(1, Assert.Single(proxy.magicalBox.vecItemInfo).count);
+            // The box's artifact reaches the artifact bag before the answer.
+            Assert.Equal(bag + 1, Artifacts().BagArtufactDic.Count);
+            // The day's silver boxes (RoleBase 901) go down by one; the guarantee counter steps 10 down to 1, then wraps.
+            Assert.Equal(pool - 1, proxy.SilverTotal);
+            Assert.Equal(cycle == 1 ? 10 : cycle - 1, proxy.MagicalNomalRemainTime);
+            int cost = int.Parse(SanGuo.DB.DBStore.instance.getRoleBase(183).Value);
+            Assert.True(EngineLoop.RunUntil(() => player.silver == silver - cost, 10f));
+        }
+
+        [Fact]
+        public void RecruitDrawIsShownInRecruitWindow()
+        {
+            GameFixture.LogIn();
+            HeroRecruitProxy proxy = (HeroRecruitProxy)Facade.Instance.RetrieveProxy(HeroRecruitProxy.NAME);
+            // As the recruit NPC opens it (AgentLocomotion.OpenNPCWnd).
+            HeroRecruitProxy.SendReqGetRecruitInfo();
+            Game.GetUIManager().OpenWnd(HeroRecruitWnd.NAME, true, false, null);
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(HeroRecruitWnd.NAME) && proxy.heroRecInfo != null, 10f));
+            HeroRecruitWnd wnd = (HeroRecruitWnd)Facade.Instance.RetrieveMediator(HeroRecruitWnd.NAME);
+            HeroRecruitWndComponent comp = wnd.heroRecruitWndComp;
+            EngineLoop.RunFrames(2);
+
+            UIEventListener.Get(comp.oneBtn).OnClick();
+            Assert.True(EngineLoop.RunUntil(() => comp.one.activeSelf, 10f));
+            Assert.Single(proxy.heroRec);
+            Assert.False(comp.main.activeSelf);
+            // The reveal panel prices the next draw against the player's diamonds.
+            ShowOneHeroWndComponent one = comp.one.GetComponent<ShowOneHeroWndComponent>();
+            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+            Assert.Equal((player.diamond >= comp.m_oneUse ? "[b][FFFFFF]" : "[b][ff0000]") + comp.m_oneUse, one.diaUSE.text);
+
+            UIEventListener.Get(comp.closeBtn).OnClick();
+            Assert.False(Game.GetUIManager().IsWndOpen(HeroRecruitWnd.NAME));
+        }
+    }
+}
