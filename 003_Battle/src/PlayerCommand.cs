@@ -4,7 +4,7 @@
  * the message to the proxies under that id and they pass it on to the windows under the same one.
  * A tip text goes to ErrorCodeWnd (1114117), an item fly-in to 1114119, a scene-loading fade to
  * TopLoadingWnd (1245186). The rest are raised by the client itself and take ids from 0x7E0001 up,
- * clear of the message ids.
+ * clear of the message ids; GetModulePrompt takes the id that RelicsProxy and PromotionsProxy send.
  */
 public static class PlayerCommand
 {

@@ -44,6 +44,7 @@ namespace GameServerStandIn
             HeroHandlers.Register(this);
             PlayerHandlers.Register(this);
             ActivityHandlers.Register(this);
+            EquipHandlers.Register(this);
         }
 
         public void Add(NET_ID_DEFINE.ID request, RequestHandler handler)
