@@ -12,5 +12,5 @@ public static class ChatCommand
     public const int GetMinorGameDir = 0x7E00F1;
     public const int GetBigRPGDir = 0x7E00F2;
     public const int AckHPGroupSimpleInfo = 0x7E00F3;
-    public const int SendChat = (int)NET_ID_DEFINE.ID.ReqChat;
+    public const int SendChat = (int)NET_ID_DEFINE.ID.AckChat;
 }

@@ -8,7 +8,7 @@
  */
 public static class GameCommand
 {
-    public const int SystemPrompt = 0x7E003B;
+    public const int SystemPrompt = PlayerCommand.GetModulePrompt;
     public const int OPERATIONSUCESS = 1114117;
     public const int EQUIP_NOTICE = 1114117;
 }

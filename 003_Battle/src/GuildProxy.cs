@@ -16,13 +16,13 @@ public class GuildProxy : NetProxy
 {
 	public static string NAME = "GuildProxy";
 
-	public Dictionary<uint,NGAckLeagueList> guildPages;
+	public Dictionary<uint,NGAckLeagueList> guildPages = new Dictionary<uint,NGAckLeagueList>();
 	public uint totalPage;
 	public uint mHasAward;			//当前主军团军团战有无领奖
 	public uint mStore;				//当前商店的状态 
 	public uint dwOpenCountDown;	//军团活动距离结束剩余多少秒
 
-	public Dictionary<uint,GuildMemberInfo> guildMemberPagesDic;//所有人员的信息
+	public Dictionary<uint,GuildMemberInfo> guildMemberPagesDic = new Dictionary<uint,GuildMemberInfo>();//所有人员的信息
 	public GuildMemberInfo guildMemberPages;//当前页人员信息
 	Operation OPID;
 	public NGAckProLeagueList proGuildList; // 我自己可选军团变化不做缓存

@@ -675,6 +675,7 @@ public class LeagueFightProxy : NetProxy
         (int)MESSAGE_ID.NTF_ID_LF_CITY_CHANGE,        //战场状态改变
         (int)MESSAGE_ID.NNTF_ID_LF_FIGHT_HISTORY,     //战报信息
         (int)MESSAGE_ID.NTF_ID_LEAGUE_STORE,          //军团积分商城
+        (int)MESSAGE_ID.NTF_ID_LEAGUE_STORE_DISTRIBUTE,
         (int)MESSAGE_ID.NTF_ID_LEAGUE_FIGHT_RANK,     //军团战排名
         (int)MESSAGE_ID.NTF_ID_ROLES_SHOW_INFO,       //展示信息
         (int)MESSAGE_ID.NTF_ID_LF_REVIVE,             //复活

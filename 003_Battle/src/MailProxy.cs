@@ -5,8 +5,7 @@
  * HandleMailsInfo stores those bodies and drops their IDs from newMailIDs. Update notices add new
  * IDs, and operate replies mark or remove mails according to each mail's tag bits. The indicator
  * is opened or closed through MajorPostManHandle and its static isOpen, and
- * MajorPostStateChange_REQ tells listeners to refresh. The handlers use mails and newMailIDs
- * without null checks, so both must exist before any reply is handled.
+ * MajorPostStateChange_REQ tells listeners to refresh.
  */
 using System;
 using System.Collections.Generic;
@@ -25,10 +24,10 @@ public class MailProxy : NetProxy
 	public bool isRecvData;
 
 	// 未读的新邮件
-	public List<ulong> newMailIDs;
+	public List<ulong> newMailIDs = new List<ulong>();
 
 	// 所有的邮件
-	public Dictionary<ulong, NGTMailEntity> mails;
+	public Dictionary<ulong, NGTMailEntity> mails = new Dictionary<ulong, NGTMailEntity>();
 
     public enum MailType
     {

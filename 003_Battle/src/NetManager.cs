@@ -504,6 +504,7 @@ public class NetManager : MonoBehaviour
         Facade.Instance.RegisterProxy(new FBShareProxy());
         Facade.Instance.RegisterProxy(new TreasureProxy());
         Facade.Instance.RegisterProxy(new HomeProxy());
+        Facade.Instance.RegisterProxy(new FindFirendProxy());
     }
 
     public void ClearProxys()

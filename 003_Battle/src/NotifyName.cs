@@ -8,9 +8,9 @@
  */
 public static class NotifyName
 {
-    public const int NotifyStorageOpenSucceed = 0x7E0099;
+    public const int NotifyStorageOpenSucceed = (int)NET_ID_DEFINE.ID.LFAckLeagueStore;
     public const int NotifyStorageAllcationSuccceed = 0x7E009A;
-    public const int NotifyStorageMemberListSuccceed = 0x7E009B;
+    public const int NotifyStorageMemberListSuccceed = (int)NET_ID_DEFINE.ID.LFAckLeagueFightRank;
     public static class ShowUIWnd
     {
         public const int TipWnd = 1114117;

@@ -9,16 +9,16 @@
 public static class NtfType
 {
     public const int kChangeLeagueFlag = 0x7E00AA;
-    public const int kLobbyGuildData = 0x7E00AB;
-    public const int kApplyOpList = 0x7E00AC;
-    public const int kMemberPages = 0x7E00AD;
-    public const int kSendDonate = 0x7E00AE;
-    public const int KReqChangeLeagueLeader = 0x7E00AF;
-    public const int kLeagueLog = 0x7E00B0;
-    public const int kLeagueMemberOP = 0x7E00B1;
+    public const int kLobbyGuildData = (int)NET_ID_DEFINE.ID.AckLeagueLobbyInfo;
+    public const int kApplyOpList = (int)NET_ID_DEFINE.ID.AckLeagueApplyList;
+    public const int kMemberPages = (int)NET_ID_DEFINE.ID.AckLeagueMemberList;
+    public const int kSendDonate = (int)NET_ID_DEFINE.ID.AckLeagueDonate;
+    public const int KReqChangeLeagueLeader = (int)NET_ID_DEFINE.ID.AckLeagueLeaderOP;
+    public const int kLeagueLog = (int)NET_ID_DEFINE.ID.AckLeagueLogList;
+    public const int kLeagueMemberOP = (int)NET_ID_DEFINE.ID.AckLeagueMemberOP;
     public const int kPlayerMoney = 0x7E00B2;
-    public const int kChangeLeagueName = 0x7E00B3;
-    public const int kEditLeagueInfo = 0x7E00B4;
+    public const int kChangeLeagueName = (int)NET_ID_DEFINE.ID.AckChangeLeagueName;
+    public const int kEditLeagueInfo = (int)NET_ID_DEFINE.ID.AckLeagueSetBroad;
     public const int kDelRelieveJobs = 0x7E00B5;
     public const int kLeagueMainlist = 0x7E00B6;
     public const int kLegionCheckPromptNty = 0x7E00B7;
@@ -28,10 +28,10 @@ public static class NtfType
     public const int kPrompt = 0x7E00BB;
     public const int kLeagueRankNty = 0x7E00BC;
     public const int kGuildDataUpdate = 0x7E00BD;
-    public const int kSendcreateLegion = 0x7E00BE;
+    public const int kSendcreateLegion = (int)NET_ID_DEFINE.ID.AckCreateLeague;
     public const int kSendPromptMsg = 1114117;
-    public const int kProGuildList = 0x7E00BF;
-    public const int kFindGuildList = 0x7E00C0;
+    public const int kProGuildList = (int)NET_ID_DEFINE.ID.AckProLeagueList;
+    public const int kFindGuildList = (int)NET_ID_DEFINE.ID.AckFindLeague;
     public const int kRefuseJoinLeague = 0x7E00C1;
     public const int KMovedOutlLeague = 0x7E00C2;
     public const int kTopLoadingSceneFadeInEndAcquired = 1245186;

@@ -10,7 +10,7 @@ public static class PlayerCommand
 {
     public const int CheckNavUpdate = 0x7E00F8;
     public const int CheckNotNavUpdate = 0x7E00F9;
-    public const int GetModulePrompt = 0x7E00FA;
+    public const int GetModulePrompt = 1179655; // as PromotionsProxy and RelicsProxy send it
     public const int GetPlayerVIP = 0x7E0F02; // PlayerProxy.PLAYER_VIP_LEVEL_UP
     public const int AckLevelUp = 0x7E0F01; // PlayerProxy.PLAYER_LEVEL_UP
     public const int AckLevelUpUseExp = 0x7E00FD;

@@ -1,0 +1,660 @@
+/*
+ * Stand-in for the game's servers: guilds (leagues) and the social features. A role founds a guild
+ * (ReqCreateLeague) whose state the founder's role keeps; lobby info, the member pages, the day's
+ * donation counts and donations (silver or diamonds for the guild's fund and exp and the member's
+ * contribution) are answered from it. Mail: a sent mail lands in each receiver's mail box, which is
+ * listed by id, read for its bodies, and marked read, received or deleted. Friends: the friend
+ * list, the requests received, a search by user id, an invite and its reply. Chat: a private line
+ * is kept for its receiver, and the chat log answers with those lines. Share: the share status the
+ * role has reached.
+ */
+using System;
+using System.Collections.Generic;
+using SanGuo.Protocol;
+
+namespace GameServerStandIn
+{
+    public class LeagueState
+    {
+        public uint Id { get; set; }
+        public string Name { get; set; }
+        public int Level { get; set; } = 1;
+        public uint Exp { get; set; }
+        public uint Money { get; set; }
+        public byte Shape { get; set; }
+        public string Broad { get; set; } = "";
+        public uint LeaderID { get; set; }
+        public uint AutoAgree { get; set; }
+        public List<uint> Members { get; set; } = new List<uint>();
+    }
+
+    public class MailState
+    {
+        public ulong Id { get; set; }
+        public int Type { get; set; }
+        public long Time { get; set; }
+        public string SenderName { get; set; }
+        public string Title { get; set; }
+        public string Body { get; set; }
+        public uint Status { get; set; }
+    }
+
+    public class ChatLine
+    {
+        public uint FromID { get; set; }
+        public string FromName { get; set; }
+        public int FromLevel { get; set; }
+        public uint FromPic { get; set; }
+        public string Text { get; set; }
+        public uint Time { get; set; }
+    }
+
+    public partial class Role
+    {
+        /// <summary>The guild the role belongs to: its founder's user id, 0 for none.</summary>
+        public uint LeagueID { get; set; }
+        /// <summary>The guild this role founded, kept with the founder.</summary>
+        public LeagueState League { get; set; }
+        public int LeaguePosition { get; set; }
+        public uint LeagueContrib { get; set; }
+        public uint DonateDay { get; set; }
+        public uint DonateCoinNum { get; set; }
+        public uint DonateGoldNum { get; set; }
+        public List<MailState> Mails { get; set; } = new List<MailState>();
+        public ulong LastMailID { get; set; }
+        public List<uint> Friends { get; set; } = new List<uint>();
+        public List<uint> FriendInvites { get; set; } = new List<uint>();
+        public List<ChatLine> ChatLines { get; set; } = new List<ChatLine>();
+        public uint ShareStatus { get; set; }
+    }
+
+    public static class SocialHandlers
+    {
+        public const uint Refused = 1;
+        public const uint MemberPageSize = 10;
+        public const uint LevelExp = 1000;
+        // Diamonds a role pays to found a guild (GuildBase 3).
+        public const uint FoundCost = 50;
+
+        // Position in the guild of its founder (the GuildMember row of the member's office).
+        public const int PositionLeader = 1;
+
+        // Donations: type 0 pays silver, type 1 diamonds; each gives the guild fund and exp and the
+        // member contribution, a limited number of times a day (the terms of the shipped GuildLv and
+        // GuildMember rows; a level takes LevelExp times the level in exp).
+        public class DonateTerms
+        {
+            public uint Cost;
+            public uint Fund;
+            public uint Exp;
+            public uint Contrib;
+            public uint PerDay;
+        }
+        public static readonly DonateTerms CoinDonate = new DonateTerms { Cost = 1000, Fund = 100, Exp = 100, Contrib = 100, PerDay = 1 };
+        public static readonly DonateTerms GoldDonate = new DonateTerms { Cost = 20, Fund = 300, Exp = 300, Contrib = 300, PerDay = 1 };
+
+        // Mail operations (MailProxy.MailOperateType) and the user mail type.
+        const uint MailRead = 1;
+        const uint MailRecv = 2;
+        const uint MailDelete = 4;
+        const int MailTypeSystem = 0;
+        const int MailTypeUser = 1;
+
+        const ushort ChatPrivate = 2;
+        // A chat log record of a line received (0 is one the player sent).
+        const uint ChatReceived = 1;
+        const byte FriendAgree = 1;
+
+        public static void Register(Dispatcher d)
+        {
+            d.Add(NET_ID_DEFINE.ID.ReqCreateLeague, (conn, head, body) => CreateLeague(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqLeagueLobbyInfo, (conn, head, body) => LobbyInfo(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqLeagueMemberList, (conn, head, body) => MemberList(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqLeagueInfo, (conn, head, body) => LeagueInfo(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqLeagueDonate, (conn, head, body) => Donate(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqMailList, (conn, head, body) => MailList(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqMailInfo, (conn, head, body) => MailInfo(conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqSendMail, (conn, head, body) => SendMail(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqOperateMail, (conn, head, body) => OperateMail(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqFriendData, (conn, head, body) => FriendData(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqFriendRecvs, (conn, head, body) => FriendRecvs(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqFriendSearch, (conn, head, body) => FriendSearch(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqFriendInvite, (conn, head, body) => FriendInvite(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqFriendReply, (conn, head, body) => FriendReply(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqChat, (conn, head, body) => Chat(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqChatLog, (conn, head, body) => ChatLog(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqShareInfo, (conn, head, body) => ShareInfo(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqShareReport, (conn, head, body) => ShareStep(d, conn, 0, 1, NET_ID_DEFINE.ID.AckShareReport));
+            d.Add(NET_ID_DEFINE.ID.ReqShareReward, (conn, head, body) => ShareStep(d, conn, 1, 2, NET_ID_DEFINE.ID.AckShareReward));
+        }
+
+        static Role RoleOf(Connection conn)
+        {
+            return conn.Account != null ? conn.Account.Role : null;
+        }
+
+        static LeagueState LeagueOf(Dispatcher d, Role role)
+        {
+            if (role == null || role.LeagueID == 0)
+            {
+                return null;
+            }
+            Account founder = d.Store.FindByUserID(role.LeagueID);
+            return founder != null && founder.Role != null ? founder.Role.League : null;
+        }
+
+        /// <summary>A currency of the role after a change, as the game server pushes it.</summary>
+        static void SendAttr(Connection conn, PlayerProxy.RoleAttrType type, uint value)
+        {
+            NGNtyUpdateRoleInfo nty = new NGNtyUpdateRoleInfo();
+            nty.attrs.Add(new NGTRoleAttrValue { type = (uint)type, value = (int)value });
+            conn.Send((int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo, PkgHelper.RESULT_OK, nty);
+        }
+
+        #region guild
+
+        static void CreateLeague(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqCreateLeague req = Dispatcher.Read<NGReqCreateLeague>(body);
+            Role role = RoleOf(conn);
+            if (role == null || role.LeagueID != 0 || string.IsNullOrEmpty(req.name) || role.Diamond < FoundCost)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckCreateLeague, Refused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                LeagueState league = new LeagueState();
+                league.Id = conn.Account.UserID;
+                league.Name = req.name;
+                league.Shape = req.flag != null ? req.flag.shape : (byte)0;
+                league.AutoAgree = req.autoAgree;
+                league.LeaderID = conn.Account.UserID;
+                league.Members.Add(conn.Account.UserID);
+                role.League = league;
+                role.LeagueID = league.Id;
+                role.LeaguePosition = PositionLeader;
+                role.Diamond -= FoundCost;
+            });
+            Log.Line(conn.Name, "   guild " + req.name + " founded");
+            SendAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
+            conn.Send((int)NET_ID_DEFINE.ID.AckCreateLeague, PkgHelper.RESULT_OK, null);
+        }
+
+        static void LobbyInfo(Dispatcher d, Connection conn)
+        {
+            Role role = RoleOf(conn);
+            LeagueState league = LeagueOf(d, role);
+            if (league == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckLeagueLobbyInfo, Refused, null);
+                return;
+            }
+            NGAckLeagueLobbyInfo ack = new NGAckLeagueLobbyInfo();
+            ack.id = league.Id;
+            ack.name = league.Name;
+            ack.level = league.Level;
+            ack.exp = league.Exp;
+            ack.money = league.Money;
+            ack.broad = league.Broad;
+            ack.leagueFlag = new NGTLeagueFlag { shape = league.Shape };
+            ack.condition = new NGTCondition();
+            ack.leaderID = league.LeaderID;
+            Account leader = d.Store.FindByUserID(league.LeaderID);
+            ack.leaderName = leader != null && leader.Role != null ? leader.Role.Name : "";
+            ack.memberCount = league.Members.Count;
+            ack.autoAgree = league.AutoAgree;
+            ack.oposition = role.LeaguePosition;
+            ack.gongExp = role.LeagueContrib;
+            conn.Send((int)NET_ID_DEFINE.ID.AckLeagueLobbyInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void MemberList(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqLeagueMemberList req = Dispatcher.Read<NGReqLeagueMemberList>(body);
+            LeagueState league = LeagueOf(d, RoleOf(conn));
+            if (league == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckLeagueMemberList, Refused, null);
+                return;
+            }
+            NGAckLeagueMemberList ack = new NGAckLeagueMemberList();
+            ack.page = req.page;
+            ack.totalPage = ((uint)league.Members.Count + MemberPageSize - 1) / MemberPageSize;
+            for (int i = (int)(req.page * MemberPageSize); i < league.Members.Count && i < (req.page + 1) * MemberPageSize; i++)
+            {
+                Account member = d.Store.FindByUserID(league.Members[i]);
+                if (member == null || member.Role == null)
+                {
+                    continue;
+                }
+                NGTLeagueMember m = new NGTLeagueMember();
+                m.uid = member.UserID;
+                m.name = member.Role.Name;
+                m.iconID = (int)member.Role.PicID;
+                m.level = member.Role.Level;
+                m.oposition = member.Role.LeaguePosition;
+                m.battlePower = (int)member.Role.Power;
+                m.contrib = member.Role.LeagueContrib;
+                ack.members.Add(m);
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckLeagueMemberList, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>The day's donation counts start again each day.</summary>
+        static void NewDonateDay(Role role)
+        {
+            uint today = PlayerStore.Now() / 86400;
+            if (role.DonateDay != today)
+            {
+                role.DonateDay = today;
+                role.DonateCoinNum = 0;
+                role.DonateGoldNum = 0;
+            }
+        }
+
+        static void LeagueInfo(Dispatcher d, Connection conn)
+        {
+            Role role = RoleOf(conn);
+            if (LeagueOf(d, role) == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckLeagueInfo, Refused, null);
+                return;
+            }
+            d.Store.Change(() => NewDonateDay(role));
+            NGAckLeagueInfo ack = new NGAckLeagueInfo();
+            ack.donateCoinNum = role.DonateCoinNum;
+            ack.donateGoldNum = role.DonateGoldNum;
+            conn.Send((int)NET_ID_DEFINE.ID.AckLeagueInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void Donate(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqLeagueDonate req = Dispatcher.Read<NGReqLeagueDonate>(body);
+            Role role = RoleOf(conn);
+            LeagueState league = LeagueOf(d, role);
+            if (league == null || req.type > 1)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckLeagueDonate, Refused, null);
+                return;
+            }
+            bool gold = req.type == 1;
+            DonateTerms terms = gold ? GoldDonate : CoinDonate;
+            bool done = false;
+            d.Store.Change(() =>
+            {
+                NewDonateDay(role);
+                uint count = gold ? role.DonateGoldNum : role.DonateCoinNum;
+                uint have = gold ? role.Diamond : role.Silver;
+                if (count >= terms.PerDay || have < terms.Cost)
+                {
+                    return;
+                }
+                if (gold)
+                {
+                    role.Diamond -= terms.Cost;
+                    role.DonateGoldNum++;
+                }
+                else
+                {
+                    role.Silver -= terms.Cost;
+                    role.DonateCoinNum++;
+                }
+                league.Money += terms.Fund;
+                league.Exp += terms.Exp;
+                while (league.Exp >= LevelExp * (uint)league.Level)
+                {
+                    league.Exp -= LevelExp * (uint)league.Level;
+                    league.Level++;
+                }
+                role.LeagueContrib += terms.Contrib;
+                done = true;
+            });
+            if (!done)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckLeagueDonate, Refused, null);
+                return;
+            }
+            Log.Line(conn.Name, "   donated " + terms.Cost + (gold ? " diamonds" : " silver") + " to guild " + league.Name);
+            SendAttr(conn, gold ? PlayerProxy.RoleAttrType.RA_DIAMOND : PlayerProxy.RoleAttrType.RA_GOLD, gold ? role.Diamond : role.Silver);
+
+            NGAckLeagueDonate ack = new NGAckLeagueDonate();
+            ack.oposition = role.LeaguePosition;
+            ack.money = league.Money;
+            ack.exp = league.Exp;
+            ack.level = league.Level;
+            ack.gong_Exp = role.LeagueContrib;
+            ack.goldSum = role.DonateGoldNum;
+            ack.coinSum = role.DonateCoinNum;
+            conn.Send((int)NET_ID_DEFINE.ID.AckLeagueDonate, PkgHelper.RESULT_OK, ack);
+        }
+
+        #endregion
+
+        #region mail
+
+        static void MailList(Connection conn)
+        {
+            Role role = RoleOf(conn);
+            NGAckMailList ack = new NGAckMailList();
+            if (role != null)
+            {
+                foreach (MailState mail in role.Mails)
+                {
+                    ack.mailsID.Add(mail.Id);
+                }
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckMailList, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void MailInfo(Connection conn, byte[] body)
+        {
+            NGReqMailInfo req = Dispatcher.Read<NGReqMailInfo>(body);
+            Role role = RoleOf(conn);
+            NGAckMailInfo ack = new NGAckMailInfo();
+            if (role != null)
+            {
+                foreach (MailState mail in role.Mails)
+                {
+                    if (!req.mailsID.Contains(mail.Id))
+                    {
+                        continue;
+                    }
+                    NGTMailEntity e = new NGTMailEntity();
+                    e.id = mail.Id;
+                    e.type = mail.Type;
+                    e.time = mail.Time;
+                    e.status = mail.Status;
+                    NGTMailText text = new NGTMailText { senderName = mail.SenderName, title = mail.Title, body = mail.Body };
+                    using (System.IO.MemoryStream ms = CommonFunc.GetMSGStream(text))
+                    {
+                        e.info = ms.ToArray();
+                    }
+                    ack.mails.Add(e);
+                }
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckMailInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void SendMail(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqSendMail req = Dispatcher.Read<NGReqSendMail>(body);
+            Role role = RoleOf(conn);
+            List<Account> receivers = new List<Account>();
+            foreach (ulong id in req.recversID)
+            {
+                Account to = d.Store.FindByUserID((uint)id);
+                if (to != null && to.Role != null)
+                {
+                    receivers.Add(to);
+                }
+            }
+            if (role == null || receivers.Count == 0)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckSendMail, Refused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                foreach (Account to in receivers)
+                {
+                    to.Role.LastMailID++;
+                    to.Role.Mails.Add(new MailState
+                    {
+                        Id = to.Role.LastMailID,
+                        Type = MailTypeUser,
+                        Time = PlayerStore.Now(),
+                        SenderName = role.Name,
+                        Title = req.title,
+                        Body = req.detail,
+                    });
+                }
+            });
+            Log.Line(conn.Name, "   mail \"" + req.title + "\" to " + receivers.Count + " receiver(s)");
+            conn.Send((int)NET_ID_DEFINE.ID.AckSendMail, PkgHelper.RESULT_OK, new NGAckSendMail());
+        }
+
+        static void OperateMail(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqOperateMail req = Dispatcher.Read<NGReqOperateMail>(body);
+            Role role = RoleOf(conn);
+            if (role == null || (req.operation != MailRead && req.operation != MailRecv && req.operation != MailDelete))
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckOperateMail, Refused, null);
+                return;
+            }
+            NGAckOperateMail ack = new NGAckOperateMail();
+            ack.operation = req.operation;
+            d.Store.Change(() =>
+            {
+                foreach (ulong id in req.mails)
+                {
+                    MailState mail = role.Mails.Find(m => m.Id == id);
+                    if (mail == null)
+                    {
+                        continue;
+                    }
+                    if (req.operation == MailDelete)
+                    {
+                        role.Mails.Remove(mail);
+                    }
+                    else
+                    {
+                        mail.Status = req.operation;
+                    }
+                    ack.mails.Add(id);
+                }
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckOperateMail, PkgHelper.RESULT_OK, ack);
+        }
+
+        #endregion
+
+        #region friends
+
+        /// <summary>A friend entry as the viewer sees it: flagged when the viewer has invited that role.</summary>
+        static NGTFriend FriendOf(Dispatcher d, Account account, uint viewerID)
+        {
+            NGTFriend f = new NGTFriend();
+            f.idnm = new NGTFriendIDName { uid = account.UserID, name = account.Role.Name };
+            f.avatar = account.Role.PicID;
+            f.userLv = account.Role.Level;
+            f.power = account.Role.Power;
+            LeagueState league = LeagueOf(d, account.Role);
+            f.leagueName = league != null ? league.Name : "";
+            f.flag = account.Role.FriendInvites.Contains(viewerID) ? (int)FriendFlag.InviteTo : (int)FriendFlag.None;
+            return f;
+        }
+
+        static void FriendData(Dispatcher d, Connection conn)
+        {
+            Role role = RoleOf(conn);
+            NGAckFriendData ack = new NGAckFriendData();
+            if (role != null)
+            {
+                foreach (uint uid in role.Friends)
+                {
+                    Account friend = d.Store.FindByUserID(uid);
+                    if (friend != null && friend.Role != null)
+                    {
+                        ack.friendsList.Add(FriendOf(d, friend, conn.Account.UserID));
+                    }
+                }
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckFriendData, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void FriendRecvs(Dispatcher d, Connection conn)
+        {
+            Role role = RoleOf(conn);
+            NGAckFriendRecvs ack = new NGAckFriendRecvs();
+            if (role != null)
+            {
+                foreach (uint uid in role.FriendInvites)
+                {
+                    Account inviter = d.Store.FindByUserID(uid);
+                    if (inviter != null && inviter.Role != null)
+                    {
+                        ack.recvsList.Add(new NGTInviter { inviter = FriendOf(d, inviter, conn.Account.UserID) });
+                    }
+                }
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckFriendRecvs, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void FriendSearch(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqAckFriendInvite req = Dispatcher.Read<NGReqAckFriendInvite>(body);
+            Account found = d.Store.FindByUserID(req.uid);
+            if (RoleOf(conn) == null || found == null || found.Role == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckFriendSearch, Refused, null);
+                return;
+            }
+            NGReqAckFriendSearch ack = new NGReqAckFriendSearch();
+            ack.friend = FriendOf(d, found, conn.Account.UserID);
+            conn.Send((int)NET_ID_DEFINE.ID.AckFriendSearch, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void FriendInvite(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqAckFriendInvite req = Dispatcher.Read<NGReqAckFriendInvite>(body);
+            Role role = RoleOf(conn);
+            Account to = d.Store.FindByUserID(req.uid);
+            if (role == null || to == null || to.Role == null || to == conn.Account || role.Friends.Contains(req.uid))
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckFriendInvite, Refused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                if (!to.Role.FriendInvites.Contains(conn.Account.UserID))
+                {
+                    to.Role.FriendInvites.Add(conn.Account.UserID);
+                }
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckFriendInvite, PkgHelper.RESULT_OK, new NGReqAckFriendInvite { uid = req.uid });
+        }
+
+        static void FriendReply(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqAckFriendReply req = Dispatcher.Read<NGReqAckFriendReply>(body);
+            Role role = RoleOf(conn);
+            if (role == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckFriendReply, Refused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                List<uint> answered = new List<uint>();
+                foreach (uint uid in role.FriendInvites)
+                {
+                    if (uid == req.uid || req.cmd == (byte)global::FriendReply.AllRefuse)
+                    {
+                        answered.Add(uid);
+                    }
+                }
+                foreach (uint uid in answered)
+                {
+                    role.FriendInvites.Remove(uid);
+                    Account inviter = d.Store.FindByUserID(uid);
+                    if (req.cmd == FriendAgree && inviter != null && inviter.Role != null && !role.Friends.Contains(uid))
+                    {
+                        role.Friends.Add(uid);
+                        inviter.Role.Friends.Add(conn.Account.UserID);
+                    }
+                }
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckFriendReply, PkgHelper.RESULT_OK, new NGReqAckFriendReply { uid = req.uid, cmd = req.cmd });
+        }
+
+        #endregion
+
+        #region chat and share
+
+        static void Chat(Dispatcher d, Connection conn, byte[] body)
+        {
+            GSTReqChat req = Dispatcher.Read<GSTReqChat>(body);
+            Role role = RoleOf(conn);
+            if (role == null || string.IsNullOrEmpty(req.text))
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckChat, Refused, null);
+                return;
+            }
+            if (req.channel == ChatPrivate)
+            {
+                Account to = d.Store.FindByUserID(req.uid);
+                if (to == null || to.Role == null)
+                {
+                    conn.Send((int)NET_ID_DEFINE.ID.AckChat, Refused, null);
+                    return;
+                }
+                d.Store.Change(() => to.Role.ChatLines.Add(new ChatLine
+                {
+                    FromID = conn.Account.UserID,
+                    FromName = role.Name,
+                    FromLevel = role.Level,
+                    FromPic = role.PicID,
+                    Text = req.text,
+                    Time = PlayerStore.Now(),
+                }));
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckChat, PkgHelper.RESULT_OK, null);
+        }
+
+        static void ChatLog(Connection conn)
+        {
+            Role role = RoleOf(conn);
+            GSTAckGetChatPrivate ack = new GSTAckGetChatPrivate();
+            if (role != null)
+            {
+                foreach (ChatLine line in role.ChatLines)
+                {
+                    TChatMsg msg = new TChatMsg();
+                    msg.user = new TChatUser { id = line.FromID, name = line.FromName, level = (ushort)line.FromLevel, tid = line.FromPic };
+                    msg.text = line.Text;
+                    msg.stime = line.Time;
+                    msg.type = ChatReceived;
+                    ack.msg.Add(msg);
+                }
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckChatLog, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void ShareInfo(Connection conn)
+        {
+            Role role = RoleOf(conn);
+            NGAckShareInfo ack = new NGAckShareInfo();
+            ack.shareOpen = 1;
+            ack.shareStatus = role != null ? role.ShareStatus : 0;
+            conn.Send((int)NET_ID_DEFINE.ID.AckShareInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// The share is reported once (status 0 to 1), which sends the role a system mail about it,
+        /// then its reward taken once (1 to 2).
+        /// </summary>
+        static void ShareStep(Dispatcher d, Connection conn, uint from, uint to, NET_ID_DEFINE.ID ackId)
+        {
+            Role role = RoleOf(conn);
+            if (role == null || role.ShareStatus != from)
+            {
+                conn.Send((int)ackId, Refused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.ShareStatus = to;
+                if (ackId == NET_ID_DEFINE.ID.AckShareReport)
+                {
+                    role.LastMailID++;
+                    role.Mails.Add(new MailState { Id = role.LastMailID, Type = MailTypeSystem, Time = PlayerStore.Now(), SenderName = "System", Title = "Share", Body = "Thanks for sharing." });
+                }
+            });
+            conn.Send((int)ackId, PkgHelper.RESULT_OK, null);
+        }
+
+        #endregion
+    }
+}
