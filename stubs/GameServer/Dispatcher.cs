@@ -45,6 +45,7 @@ namespace GameServerStandIn
             PlayerHandlers.Register(this);
             ActivityHandlers.Register(this);
             EquipHandlers.Register(this);
+            SocialHandlers.Register(this);
         }
 
         public void Add(NET_ID_DEFINE.ID request, RequestHandler handler)
