@@ -92,9 +92,15 @@ public class TaskProxy : NetProxy
 			{
 				NGAckTaskReward ack = new NGAckTaskReward();
 				CommonFunc.ReadMSGByStream(ack, data.buf);
+				// The window plays the collect effect of the row while its task still reads finished.
+				SendNotification(TaskWindowNotify.RES_TASK_AWARD, ack.items);
 				SetRewarded(taskList, ack.taskID);
 				SetRewarded(dailyTaskList, ack.taskID);
-				SendNotification(TaskWindowNotify.RES_TASK_AWARD, ack.items);
+				SetRewarded(aSevenBaseInfo.tasks, ack.taskID);
+				if (SetRewarded(sevenBaseInfo.tasks, ack.taskID))
+				{
+					SendNotification(WndMsgID.WND_MSG_SEVENTASK_REFRESH_TROPHY);
+				}
 			}
 			break;
 		case NET_ID_DEFINE.ID.AckDailyTasks:
@@ -172,15 +178,18 @@ public class TaskProxy : NetProxy
 		}
 	}
 
-	private static void SetRewarded(List<NGTTaskItem> list, uint taskId)
+	private static bool SetRewarded(List<NGTTaskItem> list, uint taskId)
 	{
+		bool found = false;
 		for (int i = 0; i < list.Count; i++)
 		{
 			if (list[i].taskID == taskId)
 			{
 				list[i].status = TASK_REWARDED;
+				found = true;
 			}
 		}
+		return found;
 	}
 
 	private static int CountDone(List<NGTTaskItem> list)

@@ -22,7 +22,7 @@ public class TeamEstablishRoomComponent : MonoBehaviour
     private void OnClickConfirm(GameObject go)
     {
         Game.GetAudioManager().PlayUIAudio(1001);
-        TeamPVEProxy.SendRoomCreate(new NGReqRoomCreate());
+        TeamPVEProxy.SendRoomCreate(new NGReqRoomCreate { bossid = (uint)mLobbyType });
     }
 
     private void OnClickClose(GameObject go)

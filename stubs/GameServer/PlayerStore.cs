@@ -85,6 +85,14 @@ namespace GameServerStandIn
             }
         }
 
+        public List<Account> FindAll(Predicate<Account> match)
+        {
+            lock (mLock)
+            {
+                return mState.Accounts.FindAll(match);
+            }
+        }
+
         public bool RoleNameTaken(string roleName, Account except)
         {
             lock (mLock)

@@ -1,0 +1,539 @@
+/*
+ * Stand-in for the game's servers: tasks and the role's level (TaskProxy, PlayerLvUpProxy), travel,
+ * team PVE rooms, the home, the offices and the rank board (TravelProxy, TeamPVEProxy, HomeProxy,
+ * HeroOfficeProxy, RankProxy). The role's tasks are kept with it: main tasks in a chain, daily tasks
+ * renewed each day, seven-day tasks of the days since the role was made. A task counts from the
+ * role's state (its level, a login); a finished task's reward goes to the role, whose level rises
+ * with the experience it gets.
+ */
+using System;
+using System.Collections.Generic;
+using SanGuo.Protocol;
+
+namespace GameServerStandIn
+{
+    public class RoleTask
+    {
+        public uint TaskID { get; set; }
+        public int Count { get; set; }
+        public int Status { get; set; }
+    }
+
+    public partial class Role
+    {
+        public List<RoleTask> Tasks { get; set; } = new List<RoleTask>();
+        /// <summary>Day number (days since 1970) the daily tasks were handed out.</summary>
+        public uint TaskDay { get; set; }
+        /// <summary>Travel: the tower level reached, the heroes fallen on it, whether its award is taken.</summary>
+        public uint TravelLevel { get; set; } = 1;
+        public List<uint> TravelDeadHeroes { get; set; } = new List<uint>();
+        public uint TravelGotAward { get; set; }
+        /// <summary>Team PVE: the team awards left today and the room the role is in (0: none).</summary>
+        public uint TeamAwardsLeft { get; set; } = TaskHandlers.TeamAwardsPerDay;
+        public uint TeamRoomId { get; set; }
+        /// <summary>Home: building levels by building id, and the stored resources.</summary>
+        public Dictionary<uint, uint> HomeBuilds { get; set; } = new Dictionary<uint, uint> { { 1, 1 }, { 2, 1 }, { 3, 1 } };
+        public long Wood { get; set; }
+        public long Stone { get; set; }
+        public long Iron { get; set; }
+        public long Food { get; set; }
+        /// <summary>Offices: prestige level and experience, and the opened offices by office id.</summary>
+        public uint PrestigeLevel { get; set; } = 1;
+        public uint PrestigeExp { get; set; }
+        public List<RoleOffice> Offices { get; set; } = new List<RoleOffice>();
+    }
+
+    public class RoleOffice
+    {
+        public uint Id { get; set; }
+        public uint Level { get; set; }
+        public uint HeroId { get; set; }
+    }
+
+    /// <summary>A team PVE room: the boss it fights, its leader and its members' user ids.</summary>
+    public class TeamRoom
+    {
+        public uint Id;
+        public uint BossId;
+        public uint LeaderId;
+        public List<uint> Members = new List<uint>();
+    }
+
+    public static class TaskHandlers
+    {
+        /// <summary>The reward of a task that is not finished, already taken or not the role's.</summary>
+        public const uint TaskNotDone = 1;
+        /// <summary>A request before the connection's account has a role.</summary>
+        public const uint NoRole = 2;
+
+        public const int Doing = 0;
+        public const int Done = 1;
+        public const int Rewarded = 2;
+
+        public const int SevenDays = 7;
+        const uint DaySeconds = 86400;
+
+        // Coin ids of the rewards (the client's PlayerProxy.CoinType).
+        public const uint CoinDiamond = 1;
+        public const uint CoinExp = 4;
+
+        public enum Kind { Main, Daily, Seven }
+        public enum Goal { Level, Login }
+
+        public class TaskDef
+        {
+            public uint Id;
+            public Kind Kind;
+            public Goal Goal;
+            public int Target;
+            public uint Next;
+            public uint[] Rewards; // coin id, count, coin id, count ...
+        }
+
+        /// <summary>The tasks handed out, as the Task table rows of the client name them.</summary>
+        public static readonly TaskDef[] Defs =
+        {
+            new TaskDef { Id = 100001, Kind = Kind.Main, Goal = Goal.Level, Target = 1, Next = 100002, Rewards = new uint[] { CoinDiamond, 20, CoinExp, 150 } },
+            new TaskDef { Id = 100002, Kind = Kind.Main, Goal = Goal.Level, Target = 3, Rewards = new uint[] { CoinDiamond, 30 } },
+            new TaskDef { Id = 200001, Kind = Kind.Daily, Goal = Goal.Login, Target = 1, Rewards = new uint[] { CoinDiamond, 5 } },
+            new TaskDef { Id = 300001, Kind = Kind.Seven, Goal = Goal.Level, Target = 1, Rewards = new uint[] { CoinDiamond, 10 } },
+        };
+
+        /// <summary>Experience a level needs to reach the next (the RoleExp table's ExpNeed).</summary>
+        public static uint ExpNeed(int level)
+        {
+            return (uint)(100 * level);
+        }
+
+        public static void Register(Dispatcher d)
+        {
+            d.Add(NET_ID_DEFINE.ID.ReqTaskList, (conn, head, body) => SendTasks(d, conn, Kind.Main, (int)NET_ID_DEFINE.ID.AckTaskList));
+            d.Add(NET_ID_DEFINE.ID.ReqDailyTasks, (conn, head, body) => SendTasks(d, conn, Kind.Daily, (int)NET_ID_DEFINE.ID.AckDailyTasks));
+            d.Add(NET_ID_DEFINE.ID.ReqSevenDayTasks, (conn, head, body) => SevenDayTasks(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqTaskReward, (conn, head, body) => TaskReward(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqTravelBasicInfo, (conn, head, body) => TravelBasicInfo(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqBasicInfo, (conn, head, body) => TeamBasicInfo(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqRoomList, (conn, head, body) => RoomList(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqRoomCreate, (conn, head, body) => RoomCreate(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqRoomInfo, (conn, head, body) => RoomInfo(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqRoomLeave, (conn, head, body) => RoomLeave(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqFamilyInfo, (conn, head, body) => FamilyInfo(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqOfficeInfo, (conn, head, body) => OfficeInfo(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqRankList, (conn, head, body) => RankList(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqRolesShowInfo, (conn, head, body) => RolesShowInfo(d, conn, body));
+        }
+
+        static Role RoleOf(Connection conn)
+        {
+            return conn.Account == null ? null : conn.Account.Role;
+        }
+
+        static TaskDef Def(uint id)
+        {
+            return Array.Find(Defs, t => t.Id == id);
+        }
+
+        /// <summary>
+        /// Hands out the tasks the role has not had (the first of the main chain, the day's daily
+        /// tasks, the seven-day tasks) and counts each from the role's state.
+        /// </summary>
+        static void Refresh(Role role)
+        {
+            uint today = PlayerStore.Now() / DaySeconds;
+            if (role.TaskDay != today)
+            {
+                role.Tasks.RemoveAll(t => Def(t.TaskID) == null || Def(t.TaskID).Kind == Kind.Daily);
+                role.TaskDay = today;
+            }
+            foreach (TaskDef def in Defs)
+            {
+                bool chained = Array.Exists(Defs, t => t.Next == def.Id);
+                if (def.Kind == Kind.Main && chained)
+                {
+                    continue;
+                }
+                if (!role.Tasks.Exists(t => t.TaskID == def.Id) && !(def.Kind == Kind.Main && role.Tasks.Exists(t => Def(t.TaskID) != null && Def(t.TaskID).Kind == Kind.Main)))
+                {
+                    role.Tasks.Add(new RoleTask { TaskID = def.Id });
+                }
+            }
+            foreach (RoleTask task in role.Tasks)
+            {
+                TaskDef def = Def(task.TaskID);
+                if (def == null || task.Status != Doing)
+                {
+                    continue;
+                }
+                task.Count = def.Goal == Goal.Level ? role.Level : 1;
+                if (task.Count >= def.Target)
+                {
+                    task.Status = Done;
+                }
+            }
+        }
+
+        static List<NGTTaskItem> Items(Role role, Kind kind)
+        {
+            List<NGTTaskItem> items = new List<NGTTaskItem>();
+            foreach (RoleTask task in role.Tasks)
+            {
+                TaskDef def = Def(task.TaskID);
+                if (def != null && def.Kind == kind)
+                {
+                    items.Add(new NGTTaskItem { taskID = task.TaskID, status = task.Status, count = task.Count });
+                }
+            }
+            return items;
+        }
+
+        static void SendTasks(Dispatcher d, Connection conn, Kind kind, int ackId)
+        {
+            Role role = conn.Account == null ? null : conn.Account.Role;
+            if (role == null)
+            {
+                conn.Send(ackId, NoRole, null);
+                return;
+            }
+            List<NGTTaskItem> items = null;
+            d.Store.Change(() => { Refresh(role); items = Items(role, kind); });
+            if (kind == Kind.Daily)
+            {
+                NGAckDailyTasks ack = new NGAckDailyTasks();
+                ack.tasks.AddRange(items);
+                conn.Send(ackId, PkgHelper.RESULT_OK, ack);
+            }
+            else
+            {
+                NGAckTaskList ack = new NGAckTaskList();
+                ack.tasks.AddRange(items);
+                conn.Send(ackId, PkgHelper.RESULT_OK, ack);
+            }
+        }
+
+        static void SevenDayTasks(Dispatcher d, Connection conn)
+        {
+            Role role = conn.Account == null ? null : conn.Account.Role;
+            if (role == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckSevenDayTasks, NoRole, null);
+                return;
+            }
+            NGAckSevenDayTasks ack = new NGAckSevenDayTasks();
+            d.Store.Change(() => { Refresh(role); ack.tasks.AddRange(Items(role, Kind.Seven)); });
+            uint passed = PlayerStore.Now() - role.CreateTime;
+            uint total = SevenDays * DaySeconds;
+            ack.left_time = passed < total ? total - passed : 0;
+            ack.today = Math.Min(passed / DaySeconds + 1, SevenDays);
+            conn.Send((int)NET_ID_DEFINE.ID.AckSevenDayTasks, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void TaskReward(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqTaskReward req = Dispatcher.Read<NGReqTaskReward>(body);
+            Role role = conn.Account == null ? null : conn.Account.Role;
+            RoleTask task = role == null ? null : role.Tasks.Find(t => t.TaskID == req.taskID);
+            TaskDef def = Def(req.taskID);
+            if (task == null || def == null || task.Status != Done)
+            {
+                Log.Line(conn.Name, "   task " + req.taskID + " has no reward to take");
+                conn.Send((int)NET_ID_DEFINE.ID.AckTaskReward, TaskNotDone, null);
+                return;
+            }
+            NGAckTaskReward ack = new NGAckTaskReward();
+            ack.taskID = req.taskID;
+            int oldLevel = role.Level;
+            d.Store.Change(() =>
+            {
+                task.Status = Rewarded;
+                for (int i = 0; i + 1 < def.Rewards.Length; i += 2)
+                {
+                    ack.items.Add(new IdCount { id = def.Rewards[i], count = def.Rewards[i + 1] });
+                    Give(role, def.Rewards[i], def.Rewards[i + 1]);
+                }
+                if (def.Kind == Kind.Main && def.Next != 0)
+                {
+                    role.Tasks.Remove(task);
+                    role.Tasks.Add(new RoleTask { TaskID = def.Next });
+                }
+                Refresh(role);
+            });
+            Log.Line(conn.Name, "   task " + req.taskID + " rewarded, level " + oldLevel + " -> " + role.Level);
+            conn.Send((int)NET_ID_DEFINE.ID.AckTaskReward, PkgHelper.RESULT_OK, ack);
+            SendRoleAttrs(conn, role, oldLevel);
+            if (def.Kind == Kind.Main)
+            {
+                NGAckTaskList list = new NGAckTaskList();
+                list.tasks.AddRange(Items(role, Kind.Main));
+                conn.Send((int)NET_ID_DEFINE.ID.NtyTaskList, PkgHelper.RESULT_OK, list);
+            }
+        }
+
+        /// <summary>A coin reward to the role; experience raises its level while it covers ExpNeed.</summary>
+        public static void Give(Role role, uint coin, uint count)
+        {
+            if (coin == CoinDiamond)
+            {
+                role.Diamond += count;
+            }
+            else if (coin == CoinExp)
+            {
+                role.Exp += count;
+                while (role.Exp >= ExpNeed(role.Level))
+                {
+                    role.Exp -= ExpNeed(role.Level);
+                    role.Level++;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The role's changed values (PlayerProxy reads diamond and level from GSNtyUpdateRoleInfo)
+        /// and, when the level rose, the level-up push PlayerLvUpProxy keeps.
+        /// </summary>
+        public static void SendRoleAttrs(Connection conn, Role role, int oldLevel)
+        {
+            NGNtyUpdateRoleInfo info = new NGNtyUpdateRoleInfo();
+            info.attrs.Add(new NGTRoleAttrValue { type = 1, value = (int)role.Diamond });
+            info.attrs.Add(new NGTRoleAttrValue { type = 100, value = role.Level });
+            conn.Send((int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo, PkgHelper.RESULT_OK, info);
+            if (role.Level > oldLevel)
+            {
+                NGNtyLevelUp up = new NGNtyLevelUp();
+                up.oLevel = (uint)oldLevel;
+                up.nLevel = (uint)role.Level;
+                up.oAp = role.Power;
+                up.nAp = role.Power;
+                up.oStamina = role.Stamina;
+                up.nStamina = role.Stamina;
+                conn.Send((int)NET_ID_DEFINE.ID.GSNtyUpdateRoleLevel, PkgHelper.RESULT_OK, up);
+            }
+        }
+            // Travel (TravelProxy.ReqTravelBasicInfo): the tower level the role stands on.
+
+        static void TravelBasicInfo(Connection conn)
+        {
+            Role role = RoleOf(conn);
+            if (role == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckTravelBasicInfo, NoRole, null);
+                return;
+            }
+            NGAckTravelBasicInfo ack = new NGAckTravelBasicInfo();
+            ack.towerlevel = role.TravelLevel;
+            ack.heros.AddRange(role.TravelDeadHeroes);
+            ack.gotaward = role.TravelGotAward;
+            conn.Send((int)NET_ID_DEFINE.ID.AckTravelBasicInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        // Team PVE (TeamPVEProxy): rooms are the server's, shared by all roles.
+
+        public const uint TeamAwardsPerDay = 3;
+        /// <summary>A room asked for without a boss, or a role already in a room. (The dispatcher
+        /// runs one request at a time, so the room list needs no lock of its own.)</summary>
+        public const uint RoomRefused = 1;
+        static readonly List<TeamRoom> sRooms = new List<TeamRoom>();
+        static uint sNextRoomId = 1;
+
+        static void TeamBasicInfo(Connection conn)
+        {
+            Role role = RoleOf(conn);
+            if (role == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckBasicInfo, NoRole, null);
+                return;
+            }
+            NGAckBasicInfo ack = new NGAckBasicInfo();
+            ack.surplusNum = role.TeamAwardsLeft;
+            ack.refreshTime = DaySeconds - PlayerStore.Now() % DaySeconds;
+            ack.roomId = sRooms.Exists(r => r.Id == role.TeamRoomId) ? role.TeamRoomId : 0;
+            conn.Send((int)NET_ID_DEFINE.ID.AckBasicInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        static TeamRoomSummary Summary(Dispatcher d, TeamRoom room)
+        {
+            TeamRoomSummary s = new TeamRoomSummary();
+            s.roomId = room.Id;
+            s.bossid = room.BossId;
+            s.leaderid = room.LeaderId;
+            Account leader = d.Store.FindByUserID(room.LeaderId);
+            s.Leadername = leader != null && leader.Role != null ? leader.Role.Name : string.Empty;
+            foreach (uint uid in room.Members)
+            {
+                AddMember(d, s.members, uid);
+            }
+            return s;
+        }
+
+        static void AddMember(Dispatcher d, List<TeamRoomMember> members, uint uid)
+        {
+            Account a = d.Store.FindByUserID(uid);
+            if (a != null && a.Role != null)
+            {
+                members.Add(new TeamRoomMember { uid = uid, name = a.Role.Name, level = (uint)a.Role.Level, pic = a.Role.PicID });
+            }
+        }
+
+        static void RoomList(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqRoomList req = Dispatcher.Read<NGReqRoomList>(body);
+            NGAckRoomList ack = new NGAckRoomList();
+            foreach (TeamRoom room in sRooms)
+            {
+                if (req.bossid == 0 || room.BossId == req.bossid)
+                {
+                    ack.roomlist.Add(Summary(d, room));
+                }
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckRoomList, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void RoomCreate(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqRoomCreate req = Dispatcher.Read<NGReqRoomCreate>(body);
+            Role role = RoleOf(conn);
+            if (role == null || req.bossid == 0 || sRooms.Exists(r => r.Id == role.TeamRoomId))
+            {
+                Log.Line(conn.Name, "   room for boss " + req.bossid + " refused");
+                conn.Send((int)NET_ID_DEFINE.ID.AckRoomCreate, RoomRefused, null);
+                return;
+            }
+            TeamRoom room = new TeamRoom { Id = sNextRoomId++, BossId = req.bossid, LeaderId = conn.Account.UserID };
+            room.Members.Add(conn.Account.UserID);
+            sRooms.Add(room);
+            d.Store.Change(() => role.TeamRoomId = room.Id);
+            Log.Line(conn.Name, "   room " + room.Id + " for boss " + room.BossId);
+            conn.Send((int)NET_ID_DEFINE.ID.AckRoomCreate, PkgHelper.RESULT_OK, new NGAckRoomCreate { roomId = room.Id });
+        }
+
+        static void RoomInfo(Dispatcher d, Connection conn)
+        {
+            Role role = RoleOf(conn);
+            TeamRoom room = role == null ? null : sRooms.Find(r => r.Id == role.TeamRoomId);
+            if (room == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckRoomInfo, RoomRefused, null);
+                return;
+            }
+            NGAckRoomInfo ack = new NGAckRoomInfo();
+            ack.roomId = room.Id;
+            ack.bossid = room.BossId;
+            ack.leaderid = room.LeaderId;
+            foreach (uint uid in room.Members)
+            {
+                AddMember(d, ack.members, uid);
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckRoomInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void RoomLeave(Dispatcher d, Connection conn)
+        {
+            Role role = RoleOf(conn);
+            TeamRoom room = role == null ? null : sRooms.Find(r => r.Id == role.TeamRoomId);
+            if (room == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckRoomLeave, RoomRefused, null);
+                return;
+            }
+            room.Members.Remove(conn.Account.UserID);
+            if (room.Members.Count == 0)
+            {
+                sRooms.Remove(room);
+            }
+            else if (room.LeaderId == conn.Account.UserID)
+            {
+                room.LeaderId = room.Members[0];
+            }
+            d.Store.Change(() => role.TeamRoomId = 0);
+            conn.Send((int)NET_ID_DEFINE.ID.AckRoomLeave, PkgHelper.RESULT_OK, new NGAckRoomLeave { uid = conn.Account.UserID });
+        }
+
+        // Home (HomeProxy.ReqFamilyInfo): the role's buildings and stores.
+
+        static void FamilyInfo(Connection conn)
+        {
+            Role role = RoleOf(conn);
+            if (role == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckFamilyInfo, NoRole, null);
+                return;
+            }
+            NGAckFamilyInfo ack = new NGAckFamilyInfo();
+            foreach (KeyValuePair<uint, uint> build in role.HomeBuilds)
+            {
+                ack.builds.Add(new TFamilyBuild { id = build.Key, level = (int)build.Value });
+            }
+            ack.wood = role.Wood;
+            ack.stone = role.Stone;
+            ack.iron = role.Iron;
+            ack.food = role.Food;
+            conn.Send((int)NET_ID_DEFINE.ID.AckFamilyInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        // Offices (HeroOfficeProxy.SendReqOfficInfo, one of the first loads after login).
+
+        static void OfficeInfo(Connection conn)
+        {
+            Role role = RoleOf(conn);
+            if (role == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckOfficeInfo, NoRole, null);
+                return;
+            }
+            NGAckOfficeInfo ack = new NGAckOfficeInfo();
+            ack.prestigelv = role.PrestigeLevel;
+            ack.prestigeexp = role.PrestigeExp;
+            foreach (RoleOffice office in role.Offices)
+            {
+                ack.officiallist.Add(new officelist { id = office.Id, lv = office.Level, heroId = office.HeroId });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckOfficeInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        // Rank (RankProxy.SendReqRankList, then the ranked roles' profiles): the level board ranks
+        // every role by level; the other boards have no entries here.
+
+        static List<Account> LevelBoard(Dispatcher d)
+        {
+            List<Account> board = d.Store.FindAll(a => a.Role != null);
+            board.Sort((a, b) => a.Role.Level != b.Role.Level ? b.Role.Level.CompareTo(a.Role.Level) : a.UserID.CompareTo(b.UserID));
+            return board;
+        }
+
+        static void RankList(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqRankList req = Dispatcher.Read<NGReqRankList>(body);
+            NGAckRankList ack = new NGAckRankList();
+            ack.type = req.type;
+            if (req.type == NGReqRankList.Ranktype_summaryLEVEL)
+            {
+                List<Account> board = LevelBoard(d);
+                ack.total = (uint)board.Count;
+                Role self = RoleOf(conn);
+                ack.selfscore = self == null ? 0 : (uint)self.Level;
+                uint from = Math.Max(req.from, 1);
+                for (uint rank = from; rank <= req.to && rank <= board.Count; rank++)
+                {
+                    Account a = board[(int)rank - 1];
+                    ack.listdata.Add(new TRankListData { rank = rank, uid = a.UserID, score = (uint)a.Role.Level });
+                }
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckRankList, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void RolesShowInfo(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqRolesShowInfo req = Dispatcher.Read<NGReqRolesShowInfo>(body);
+            NGAckRolesShowInfo ack = new NGAckRolesShowInfo();
+            ack.sessionId = req.sessionId;
+            foreach (uint id in req.roleIds)
+            {
+                Account a = d.Store.FindByUserID(id);
+                if (a != null && a.Role != null)
+                {
+                    ack.roles.Add(new RoleShowInfo { roleId = id, roleName = a.Role.Name, level = a.Role.Level, avatarId = a.Role.PicID });
+                }
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckRolesShowInfo, PkgHelper.RESULT_OK, ack);
+        }
+    }
+}

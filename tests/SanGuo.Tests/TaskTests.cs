@@ -1,0 +1,309 @@
+using System.Collections.Generic;
+using CALNEREN.Patterns;
+using SanGuo.Protocol;
+using UnityEngine;
+using Xunit;
+
+namespace SanGuo.Tests
+{
+    // Job 19: tasks, seven-day tasks and the level-up; job 20: travel, team PVE, home, offices, rank.
+    [Collection("EngineLoop")]
+    public class TaskTests
+    {
+        static TaskProxy Tasks()
+        {
+            return (TaskProxy)Facade.Instance.RetrieveProxy(TaskProxy.NAME);
+        }
+
+        static PlayerProxy Player()
+        {
+            return (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+        }
+
+        static TaskComponent OpenTaskWnd(TaskProxy.TaskType type)
+        {
+            // As the main scene's task button does (MainSceneWnd.OpenTask): the lists asked for,
+            // then the window opened.
+            TaskWnd.s_taskType = type;
+            Tasks().SendReqDailyTaskList();
+            Tasks().SendReqTaskList();
+            Game.GetUIManager().OpenWnd(TaskWnd.NAME, true, true, null, EUILayer.MaxLayer);
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(TaskWnd.NAME), 10f));
+            return Game.GetUIManager().GetWnd(TaskWnd.NAME).WndRootGameobject.GetComponent<TaskComponent>();
+        }
+
+        static void CloseTaskWnd(TaskComponent comp)
+        {
+            comp.m_close.GetComponent<UIEventListener>().OnClick();
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(TaskWnd.NAME), 10f));
+            TaskWnd.s_taskType = TaskProxy.TaskType.None;
+        }
+
+        static TaskSingleTask Row(TaskComponent comp, uint taskId)
+        {
+            foreach (TaskSingleTask row in comp.m_grid.GetComponentsInChildren<TaskSingleTask>())
+            {
+                if (row.m_taskName.text == Game.GetLanguageByKey("Task" + taskId))
+                {
+                    return row;
+                }
+            }
+            return null;
+        }
+
+        static NGTTaskItem Find(List<NGTTaskItem> list, uint taskId)
+        {
+            return list.Find(t => t.taskID == taskId);
+        }
+
+        [Fact]
+        public void DailyTaskListShowsInTaskWndAndItsRewardRoundTrips()
+        {
+            GameFixture.LogIn();
+            TaskComponent comp = OpenTaskWnd(TaskProxy.TaskType.DailyTask);
+            try
+            {
+                Assert.True(EngineLoop.RunUntil(() => Tasks().isRecvDaliyData && Row(comp, 200001) != null, 10f));
+                TaskSingleTask row = Row(comp, 200001);
+                NGTTaskItem daily = Find(Tasks().dailyTaskList, 200001);
+                if (daily.status == TaskProxy.TASK_DONE)
+                {
+                    // A finished task shows its claim button; the click asks for the reward.
+                    Assert.True(row.m_getRewardBtn.activeSelf);
+                    Assert.False(row.m_goBtn.activeSelf);
+                    int diamond = Player().diamond;
+                    row.m_getRewardBtn.GetComponent<UIEventListener>().OnClick();
+                    Assert.True(EngineLoop.RunUntil(() => Find(Tasks().dailyTaskList, 200001).status == TaskProxy.TASK_REWARDED, 10f));
+                    Assert.True(EngineLoop.RunUntil(() => Player().diamond == diamond + 5, 10f));
+                }
+                // Taken: the server keeps it taken.
+                Tasks().SendReqDailyTaskList();
+                Assert.True(EngineLoop.RunUntil(() => Find(Tasks().dailyTaskList, 200001) != daily, 10f));
+                Assert.Equal(TaskProxy.TASK_REWARDED, Find(Tasks().dailyTaskList, 200001).status);
+                Assert.Equal(0, Tasks().CheckDailyTaskUpdata());
+            }
+            finally
+            {
+                CloseTaskWnd(comp);
+            }
+        }
+
+        [Fact]
+        public void MainTaskRewardGivesExperienceAndTheLevelUpArrives()
+        {
+            GameFixture.LogIn();
+            TaskComponent comp = OpenTaskWnd(TaskProxy.TaskType.Task);
+            try
+            {
+                Assert.True(EngineLoop.RunUntil(() => Tasks().taskList.Count > 0 && comp.m_grid.transform.childCount > 0, 10f));
+                if (Find(Tasks().taskList, 100001) != null)
+                {
+                    TaskSingleTask row = Row(comp, 100001);
+                    Assert.True(row.m_getRewardBtn.activeSelf);
+                    int level = Player().level;
+                    row.m_getRewardBtn.GetComponent<UIEventListener>().OnClick();
+                    // 150 experience at level 1 (100 needed) gives level 2; the chain goes on to 100002.
+                    Assert.True(EngineLoop.RunUntil(() => Player().level == level + 1, 10f));
+                    PlayerLvUpProxy lvUp = (PlayerLvUpProxy)Facade.Instance.RetrieveProxy(PlayerLvUpProxy.NAME);
+                    Assert.True(EngineLoop.RunUntil(() => lvUp.playerLvUpData != null && lvUp.playerLvUpData.nLevel == level + 1, 10f));
+                    Assert.Equal((uint)level, lvUp.playerLvUpData.oLevel);
+                    Assert.True(TaskWnd.s_levelUpdate);
+                    Assert.True(EngineLoop.RunUntil(() => Find(Tasks().taskList, 100002) != null && Row(comp, 100002) != null, 10f));
+                }
+                // The next task counts the level against its goal of 3 and is not claimable yet.
+                TaskSingleTask next = Row(comp, 100002);
+                Assert.Equal(TaskProxy.TASK_DOING, Find(Tasks().taskList, 100002).status);
+                Assert.False(next.m_getRewardBtn.activeSelf);
+                // Its go button (a jump to the hero screen) shows from level 6 only.
+                Assert.Equal(Player().level >= 6, next.m_goBtn.activeSelf);
+                Assert.Equal("[b]" + Player().level + "/3", next.m_finishStateLabel.text);
+                Assert.Equal(0, Tasks().CheckTaskUpdata());
+            }
+            finally
+            {
+                CloseTaskWnd(comp);
+            }
+        }
+
+        [Fact]
+        public void RewardOfAnUnfinishedTaskIsRefused()
+        {
+            GameFixture.LogIn();
+            TaskComponent comp = OpenTaskWnd(TaskProxy.TaskType.Task);
+            try
+            {
+                Assert.True(EngineLoop.RunUntil(() => Tasks().taskList.Count > 0, 10f));
+                int diamond = Player().diamond;
+                // A row the client takes for finished while the server counts it unfinished.
+                NGTTaskItem task = new NGTTaskItem { taskID = 100002, status = TaskProxy.TASK_DONE };
+                comp.ClickGogoTask(task, null);
+                EngineLoop.RunSeconds(1f);
+                Assert.Equal(TaskProxy.TASK_DONE, task.status);
+                Assert.Equal(diamond, Player().diamond);
+            }
+            finally
+            {
+                CloseTaskWnd(comp);
+            }
+        }
+
+        [Fact]
+        public void SevenDayTasksShowInTheirWindowAndARewardRoundTrips()
+        {
+            GameFixture.LogIn();
+            // As the main scene's seven-day button does (MainSceneWnd.OnClickFiveOpenBtn).
+            TaskWnd.s_taskType = TaskProxy.TaskType.SevenOpenTask;
+            Game.GetUIManager().OpenWnd(SevenTaskWnd.NAME, true, false, null, EUILayer.MaxLayer);
+            Tasks().SendReqSevenDayTasks();
+            SevenTaskWndComponent wnd = null;
+            try
+            {
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(SevenTaskWnd.NAME), 10f));
+                wnd = Game.GetUIManager().GetWnd(SevenTaskWnd.NAME).WndRootGameobject.GetComponent<SevenTaskWndComponent>();
+                Assert.True(EngineLoop.RunUntil(() => Tasks().isRecvSevenData && Row(wnd.taskComp, 300001) != null, 10f));
+                Assert.Equal(1u, Tasks().sevenBaseInfo.today);
+                Assert.InRange(Tasks().mSevenLessTimeOver(), 6 * 86400.0, 7 * 86400.0);
+                Assert.Equal("[b]6", wnd.m_day.text);
+                if (Find(Tasks().sevenBaseInfo.tasks, 300001).status == TaskProxy.TASK_DONE)
+                {
+                    // Task 300001 (day 1, title 1) is finished: its reward waits, day 1's dot shows.
+                    Assert.Equal(1, Tasks().GetHotDot(false, 1, true, 1));
+                    Assert.True(wnd.m_hotDotList.transform.Find("1").gameObject.activeSelf);
+                    int diamond = Player().diamond;
+                    Row(wnd.taskComp, 300001).m_getRewardBtn.GetComponent<UIEventListener>().OnClick();
+                    Assert.True(EngineLoop.RunUntil(() => Find(Tasks().sevenBaseInfo.tasks, 300001).status == TaskProxy.TASK_REWARDED, 10f));
+                    Assert.True(EngineLoop.RunUntil(() => Player().diamond == diamond + 10, 10f));
+                }
+                // Taken: the list is rebuilt without the claim button and the day's dot is off.
+                Assert.True(EngineLoop.RunUntil(() => Row(wnd.taskComp, 300001) != null && !Row(wnd.taskComp, 300001).m_getRewardBtn.activeSelf, 10f));
+                Assert.Equal(0, Tasks().GetHotDot(true, 0, false, 0));
+                Assert.False(wnd.m_hotDotList.transform.Find("1").gameObject.activeSelf);
+            }
+            finally
+            {
+                if (wnd != null) wnd.m_close.GetComponent<UIEventListener>().OnClick();
+                else Game.GetUIManager().CloseWnd(SevenTaskWnd.NAME);
+                EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(SevenTaskWnd.NAME), 10f);
+                TaskWnd.s_taskType = TaskProxy.TaskType.None;
+            }
+        }
+
+        [Fact]
+        public void TravelInfoGivesTheTowerLevelAndItsScene()
+        {
+            GameFixture.LogIn();
+            TravelProxy travel = (TravelProxy)Facade.Instance.RetrieveProxy(TravelProxy.NAME);
+            NGAckTravelBasicInfo before = travel.mNGAckTravelBasicInfo;
+            // As the travel screen asks on opening (HRSceneTravelWndComponent).
+            travel.ReqTravelBasicInfo();
+            Assert.True(EngineLoop.RunUntil(() => travel.mNGAckTravelBasicInfo != null && travel.mNGAckTravelBasicInfo != before, 10f));
+            Assert.Equal(1u, travel.mNGAckTravelBasicInfo.towerlevel);
+            Assert.Empty(travel.GetDieHeroList());
+            Assert.Equal("TravelScene1", TravelScene.SceneNameMain);
+        }
+
+        [Fact]
+        public void TeamPVEInfoThenARoomMadeInTheCreationWindowForItsBoss()
+        {
+            GameFixture.LogIn();
+            TeamPVEProxy team = (TeamPVEProxy)Facade.Instance.RetrieveProxy(TeamPVEProxy.NAME);
+            bool listed = false;
+            Listener lobby = new Listener((int)RES.RES_GS_PVE_ROOM_LIST, () => listed = true);
+            Facade.Instance.RegisterMediator(lobby);
+            try
+            {
+                // As the main scene's team button does: the basic info, which asks for the room list.
+                team.TeamChallenge.SendBasicInfo();
+                Assert.True(EngineLoop.RunUntil(() => listed, 10f));
+                Assert.Equal((int)GameServerStandIn.TaskHandlers.TeamAwardsPerDay, team.TeamChallenge.SurplusNum);
+
+                // The lobby's add button opens the creation window for its boss; confirm makes the room.
+                Game.GetUIManager().OpenWnd(TeamEstablishRoomWnd.NAME, false, false, 7);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(TeamEstablishRoomWnd.NAME), 10f));
+                TeamEstablishRoomComponent comp = Game.GetUIManager().GetWnd(TeamEstablishRoomWnd.NAME).WndRootGameobject.GetComponent<TeamEstablishRoomComponent>();
+                comp.confirmBtn.GetComponent<UIEventListener>().OnClick();
+                Assert.True(EngineLoop.RunUntil(() => team.TeamChallenge.Room.RoomID != 0 && Game.GetUIManager().IsWndOpen(PlayerTeamStrongholdWnd.NAME), 10f));
+                Assert.False(Game.GetUIManager().IsWndOpen(TeamEstablishRoomWnd.NAME));
+                Assert.Equal(7u, team.TeamChallenge.Room.RoomSummary.bossid);
+                Assert.Equal(Player().playerBaseInfo.userID, team.TeamChallenge.Room.Leaberid);
+            }
+            finally
+            {
+                Facade.Instance.RemoveMediator(lobby.MediatorName);
+                TeamPVEProxy.SendRoomLeave();
+                EngineLoop.RunUntil(() => team.TeamChallenge.Room.RoomID == 0, 10f);
+                Game.GetUIManager().CloseWnd(PlayerTeamStrongholdWnd.NAME);
+                Game.GetUIManager().CloseWnd(TeamEstablishRoomWnd.NAME);
+                EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerTeamStrongholdWnd.NAME), 10f);
+            }
+        }
+
+        [Fact]
+        public void HomeInfoGivesTheBuildingsAndStores()
+        {
+            GameFixture.LogIn();
+            HomeProxy home = (HomeProxy)Facade.Instance.RetrieveProxy(HomeProxy.NAME);
+            bool arrived = false;
+            Listener listener = new Listener(MessageDefine.SC_PLAYER_HOME_FAMILIES, () => arrived = true);
+            Facade.Instance.RegisterMediator(listener);
+            try
+            {
+                home.ReqFamilyInfo();
+                Assert.True(EngineLoop.RunUntil(() => arrived, 10f));
+            }
+            finally
+            {
+                Facade.Instance.RemoveMediator(listener.MediatorName);
+            }
+            Assert.Equal(3, home.mHomeDataDic.Count);
+            Assert.Equal(1, home.mHomeDataDic[(uint)HomeProxy.BuildEnum.Military].level);
+            Assert.Equal(0L, home.wood);
+        }
+
+        [Fact]
+        public void OfficeInfoGivesPrestigeAndEveryOfficeOfTheTable()
+        {
+            GameFixture.LogIn();
+            HeroOfficeProxy office = (HeroOfficeProxy)Facade.Instance.RetrieveProxy(HeroOfficeProxy.NAME);
+            HeroOfficeProxy.OfficeData before = office.MyOfficeData;
+            HeroOfficeProxy.SendReqOfficInfo();
+            Assert.True(EngineLoop.RunUntil(() => office.MyOfficeData != null && office.MyOfficeData != before, 10f));
+            Assert.Equal(1, office.MyOfficeData.GetProstigeLv);
+            // No office opened: one level-0 entry per office of the table.
+            Assert.Equal(2, office.MyOfficeData.OfficBasicList.Count);
+            Assert.Empty(office.MyOfficeData.GetOpenOffice());
+        }
+
+        [Fact]
+        public void LevelRankListThenTheRankedRolesProfiles()
+        {
+            GameFixture.LogIn();
+            RankProxy rank = (RankProxy)Facade.Instance.RetrieveProxy(RankProxy.NAME);
+            rank.mRankDatas.Remove(NGReqRankList.Ranktype_summaryLEVEL);
+            rank.SendReqRankList(NGReqRankList.Ranktype_summaryLEVEL, 1, 10);
+            Assert.True(EngineLoop.RunUntil(() => rank.mRankDatas.ContainsKey(NGReqRankList.Ranktype_summaryLEVEL), 10f));
+            RankProxy.MainRankDatas board = rank.mRankDatas[NGReqRankList.Ranktype_summaryLEVEL];
+            Assert.Equal((uint)Player().level, board.mSelfScore);
+            RankProxy.RankDatas self = null;
+            foreach (RankProxy.RankDatas entry in board.Dic.Values)
+            {
+                if (entry.rankid == Player().playerBaseInfo.userID) self = entry;
+            }
+            Assert.NotNull(self);
+            Assert.Equal((uint)Player().level, self.rankscord);
+            // The second round trip attaches each ranked role's profile.
+            Assert.True(EngineLoop.RunUntil(() => self.data != null, 10f));
+            Assert.Equal(Player().playerBaseInfo.userID, self.data.roleId);
+            Assert.Equal(Player().level, self.data.level);
+        }
+
+        class Listener : CALNEREN.Patterns.Mediator
+        {
+            readonly int mId;
+            readonly System.Action mOnNotify;
+            public Listener(int id, System.Action onNotify) : base("TaskTests.Listener" + id) { mId = id; mOnNotify = onNotify; }
+            public override IList<int> ListNotificationInterests() { return new[] { mId }; }
+            public override void HandleNotification(CALNEREN.Interfaces.INotification notification) { mOnNotify(); }
+        }
+    }
+}
