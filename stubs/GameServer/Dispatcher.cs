@@ -46,6 +46,7 @@ namespace GameServerStandIn
             ActivityHandlers.Register(this);
             EquipHandlers.Register(this);
             SocialHandlers.Register(this);
+            TaskHandlers.Register(this);
         }
 
         public void Add(NET_ID_DEFINE.ID request, RequestHandler handler)
