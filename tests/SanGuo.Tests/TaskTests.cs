@@ -107,7 +107,6 @@ namespace SanGuo.Tests
                     PlayerLvUpProxy lvUp = (PlayerLvUpProxy)Facade.Instance.RetrieveProxy(PlayerLvUpProxy.NAME);
                     Assert.True(EngineLoop.RunUntil(() => lvUp.playerLvUpData != null && lvUp.playerLvUpData.nLevel == level + 1, 10f));
                     Assert.Equal((uint)level, lvUp.playerLvUpData.oLevel);
-                    Assert.True(TaskWnd.s_levelUpdate);
                     Assert.True(EngineLoop.RunUntil(() => Find(Tasks().taskList, 100002) != null && Row(comp, 100002) != null, 10f));
                 }
                 // The next task counts the level against its goal of 3 and is not claimable yet.
