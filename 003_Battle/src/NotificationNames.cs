@@ -31,5 +31,5 @@ public static class NotificationNames
     public const int NTF_PUBLIC_SYS_INFO = 0x7E006C;
     public const int NTF_ACK_ROLES_SHOW_INFO = (int)NET_ID_DEFINE.ID.AckRolesShowInfo;
     public const int NTF_ACK_PROMOTIONSWND_INFO = 0x7E006D;
-    public const int NTF_PROMOTIONS_NGACKPROMOTIONINFO = 0x7E006E;
+    public const int NTF_PROMOTIONS_NGACKPROMOTIONINFO = 2097220; // as PromotionsProxy sends it after promotion data
 }

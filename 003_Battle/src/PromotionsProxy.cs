@@ -131,27 +131,27 @@ public class PromotionsProxy : NetProxy
     private NGAckGetDailyLogin dailyLogin;
 
     // 花费总计信息
-    public NGAckGetCostSum accDiamondUse;
+    public NGAckGetCostSum accDiamondUse = new NGAckGetCostSum();
 
     // 累计登录
-    private List<AckGetAccLogin> accLogin;
+    private List<AckGetAccLogin> accLogin = new List<AckGetAccLogin>();
     // 每日充值
-    private List<AckGetAccLogin> dailyPay;
+    private List<AckGetAccLogin> dailyPay = new List<AckGetAccLogin>();
     // 每日登录
-    AckGetDailyLogin mDailyLogin;
+    AckGetDailyLogin mDailyLogin = new AckGetDailyLogin();
 
     // 单日花费
-    private NGAckGetCostSum singleDay;
+    private NGAckGetCostSum singleDay = new NGAckGetCostSum();
 
-    private NGAckGetExChangeRecord exchangeRecord;
+    private NGAckGetExChangeRecord exchangeRecord = new NGAckGetExChangeRecord();
 
-    private NGAckLimitChargeList mChargeList;
+    private NGAckLimitChargeList mChargeList = new NGAckLimitChargeList();
 
-    private NGAckGetRecruit mRecruit;
+    private NGAckGetRecruit mRecruit = new NGAckGetRecruit();
 
-    private NGAckEquipBuyBaseInfo mEquipBuyBaseInfo;
+    private NGAckEquipBuyBaseInfo mEquipBuyBaseInfo = new NGAckEquipBuyBaseInfo();
 
-    private NGAckEquipBuyRankInfo mEquipBuyRankInfo;
+    private NGAckEquipBuyRankInfo mEquipBuyRankInfo = new NGAckEquipBuyRankInfo();
 
     private NGAckGetConsumeRankInfo mGetConsumeRankInfo;
 
@@ -163,13 +163,13 @@ public class PromotionsProxy : NetProxy
     /// Holds the info reply with reporttype 1. Its status is later moved to 1 by a successful
     /// report reply and to 2 by a successful reward reply.
     /// </summary>
-    private NGAckPraiseCommentInfo mPraiseInfo;
+    private NGAckPraiseCommentInfo mPraiseInfo = new NGAckPraiseCommentInfo();
 
     /// <summary>
     /// Same role as mPraiseInfo for reporttype 2. PraiseUrlHint and CommentUrlHint read these two
-    /// fields without a null check.
+    /// fields; before the info reply they hold empty records.
     /// </summary>
-    private NGAckPraiseCommentInfo mCommentInfo;
+    private NGAckPraiseCommentInfo mCommentInfo = new NGAckPraiseCommentInfo();
 
     public NGAckPraiseCommentInfo GetPraiseInfo{get { return mPraiseInfo; }}
 
@@ -191,7 +191,7 @@ public class PromotionsProxy : NetProxy
     /// <summary>
     /// Event ids that MessageMainPromotionState walks after each event-list refresh.
     /// </summary>
-    private List<int> MianPromotion;
+    private List<int> MianPromotion = new List<int>();
 
     /// <summary>
     /// Role display info keyed by roleId, filled by HandleEquipBuyRankUserInfo. Entries are only
@@ -273,8 +273,8 @@ public class PromotionsProxy : NetProxy
 
     /// <summary>
     /// Raises the promotions prompt as soon as one CostSum tier is reached but not yet marked. Only
-    /// the key's presence in mPromotionISOpenDic gates this, not its true or false value, and
-    /// nothing happens before the cost-sum reply has arrived.
+    /// the key's presence in mPromotionISOpenDic gates this, not its true or false value; before
+    /// the cost-sum reply there are no tiers.
     /// </summary>
     void ClientDiamondUse()
     {
@@ -475,7 +475,7 @@ public class PromotionsProxy : NetProxy
 
     /// <summary>
     /// Short-circuit form of the count: returns true at the first KLQ row and false for an empty
-    /// list. SetPromotionHint calls it unconditionally, so mDailyLogin must be set.
+    /// list. SetPromotionHint calls it unconditionally; before the reply mDailyLogin is empty.
     /// </summary>
     public bool DailyLoginHint()
     {
@@ -517,8 +517,7 @@ public class PromotionsProxy : NetProxy
     }
 
     /// <summary>
-    /// Reads accLogin without a null check, so the accumulated-login reply must have been handled
-    /// before SetPromotionHint reaches this test.
+    /// Reads accLogin, which is empty until the accumulated-login reply has been handled.
     /// </summary>
     public bool AccHint()
     {
@@ -648,8 +647,7 @@ public class PromotionsProxy : NetProxy
     }
 
     /// <summary>
-    /// Reads mRecruit without a null check, so the recruit reply must be in before SetPromotionHint
-    /// reaches this test.
+    /// Reads mRecruit, which is empty until the recruit reply is in.
     /// </summary>
     public bool RecruitSumHint()
     {
@@ -705,7 +703,7 @@ public class PromotionsProxy : NetProxy
     /// <summary>
     /// Returns true as soon as one cost item of one entry is covered by the bag, whatever the
     /// entry's other cost items are. With the example above, 5 A against 3 needed gives true. It
-    /// reads ExchangeRecord, so the exchange-record reply must be in.
+    /// reads ExchangeRecord, which is empty until the exchange-record reply is in.
     /// </summary>
     public bool ExchangeHint()
     {
@@ -731,13 +729,13 @@ public class PromotionsProxy : NetProxy
     /// <summary>
     /// 活动开启状态
     /// </summary>
-    private Dictionary<int, bool> mPromotionISOpenDic;
+    private Dictionary<int, bool> mPromotionISOpenDic = new Dictionary<int, bool>();
 
     /// <summary>
     /// Per-event flags read by ShowNewPrompt and written through SetNewPromotionDic. Any true value
     /// is enough to turn the prompt on there.
     /// </summary>
-    private Dictionary<int, bool> mNewPromotionDic;
+    private Dictionary<int, bool> mNewPromotionDic = new Dictionary<int, bool>();
 
     /// <summary>
     /// True when at least one event id maps to true. Ids kept with false, such as events that have
@@ -791,8 +789,7 @@ public class PromotionsProxy : NetProxy
             return true;
         }
         // The checks run in this fixed order and stop at the first true. Each one reads its own
-        // event's data field, so a field that is still null at the point the chain reaches it
-        // stops the whole computation.
+        // event's data field, empty until that event's reply is in.
         if (ExchangeHint())
         {
             return true;
@@ -897,8 +894,7 @@ public class PromotionsProxy : NetProxy
     /// <returns></returns>
     public bool SingleDayCostHint()
     {
-        // Reads singleDay without a null check, so the single-day reply must be in before this
-        // runs.
+        // Reads singleDay, which is empty until the single-day reply is in.
         if (singleDay.costSumInfo.Count > 0)
         {
             for (int i = 0; i < singleDay.costSumInfo.Count; i++)
@@ -1438,8 +1434,7 @@ public class PromotionsProxy : NetProxy
     /// <param name="data"></param>
     private void HandlePraiseCommentReport(NetEventData data)
     {
-        // Marks the stored record as reported (status 1). If the info reply has not arrived yet,
-        // the record is null and the report changes nothing.
+        // Marks the stored record as reported (status 1).
         if (data.head.uMsgErrno == 0)
         {
             NGAckPraiseCommentReport ack = new NGAckPraiseCommentReport();

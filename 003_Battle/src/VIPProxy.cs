@@ -641,7 +641,7 @@ public class VIPProxy : NetProxy
     public static bool VipGiftHaveSign = false; //领取vip礼包
     private int mSendGetVIPShopDatas;
     public byte mDayGift;
-    public List<NGTGift> mVIPDataList;
+    public List<NGTGift> mVIPDataList = new List<NGTGift>();
     public int mSendGetVIPDatas;
     public GameObject mSendGetVIPObj;
     /// <summary>

@@ -41,6 +41,7 @@ namespace GameServerStandIn
             }
             LoginHandlers.Register(this);
             FightHandlers.Register(this);
+            ShopHandlers.Register(this);
         }
 
         public void Add(NET_ID_DEFINE.ID request, RequestHandler handler)

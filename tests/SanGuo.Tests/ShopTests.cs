@@ -1,0 +1,206 @@
+using System.Collections.Generic;
+using CALNEREN.Interfaces;
+using CALNEREN.Patterns;
+using SanGuo.DB;
+using SanGuo.Protocol;
+using UnityEngine;
+using Xunit;
+
+namespace SanGuo.Tests
+{
+    // Jobs 17 (shops, VIP, recharge, promotions) and 18 (bag and recycling) against the server stand-in.
+    [Collection("EngineLoop")]
+    public class ShopTests
+    {
+        const int SilverPouch = 30001;   // shop 1: 200 silver, 5 per role; use: +100 silver; sells for 50
+        const int StaminaFlask = 30002;  // shop 1: 20 diamonds, 2 per role
+
+        class Listener : Mediator
+        {
+            readonly IList<int> mIds;
+            public readonly List<INotification> Heard = new List<INotification>();
+            public Listener(string name, IList<int> ids) : base("ShopTests." + name) { mIds = ids; Facade.Instance.RegisterMediator(this); }
+            public override IList<int> ListNotificationInterests() { return mIds; }
+            public override void HandleNotification(INotification notification) { Heard.Add(notification); }
+            public bool Has(int id) { return Heard.Exists(n => n.ID == id); }
+            public void Remove() { Facade.Instance.RemoveMediator(MediatorName); }
+        }
+
+        static PlayerBaseInfo Player { get { return ((PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME)).playerBaseInfo; } }
+        static MallProxy Mall { get { return (MallProxy)Facade.Instance.RetrieveProxy(MallProxy.NAME); } }
+        static PlayerBagProxy Bag { get { return (PlayerBagProxy)Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME); } }
+
+        /// <summary>The shop as the main city's shop jump opens it (ModuleJumpManager, MODULE.ID_MODULE_SHOP1).</summary>
+        static Shopitem OpenShop(int itemId)
+        {
+            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_SHOP1);
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerShopWnd.NAME), 10f));
+            Assert.True(EngineLoop.RunUntil(() => Mall.isRecvData, 10f));
+            return MallProxy.GetShopItemDataById(itemId, 1);
+        }
+
+        /// <summary>A purchase as the shop window's buy button sends it; returns whether it went through.</summary>
+        static bool Buy(int itemId, int count)
+        {
+            Listener l = new Listener("buy", new[] { (int)NET_ID_DEFINE.ID.AckShopDataGet, NotifyTypes.ErrorCodeHandle });
+            MallProxy.SendShopingFrag(itemId, count, new GameObject("BuyBtn"), ErrorCodeWnd.POSANCHOR.RIGHT);
+            Assert.True(EngineLoop.RunUntil(() => l.Heard.Count > 0, 10f));
+            l.Remove();
+            Game.GetUIManager().CloseWnd(PlayerShopWnd.NAME);
+            return l.Has((int)NET_ID_DEFINE.ID.AckShopDataGet);
+        }
+
+        /// <summary>
+        /// Buys one pouch; the bag (listed at login through ResourceManager's SendReqBagItems) takes
+        /// it from the pushed bag change. Returns the count held.
+        /// </summary>
+        static int BuyPouchIntoBag()
+        {
+            Assert.True(Bag.isRecvData);
+            int before = Bag.GetItemCountByID(SilverPouch);
+            OpenShop(SilverPouch);
+            Assert.True(Buy(SilverPouch, 1));
+            Assert.True(EngineLoop.RunUntil(() => Bag.GetItemCountByID(SilverPouch) == before + 1, 10f));
+            return before + 1;
+        }
+
+        [Fact]
+        public void ShopListArrivesAndPurchaseCostsPriceTimesCountWithinLimit()
+        {
+            GameFixture.LogIn();
+            Shopitem pouch = OpenShop(SilverPouch);
+            Assert.NotNull(pouch);
+            int left = pouch.Count;
+            int silver = Player.silver;
+
+            Assert.True(Buy(SilverPouch, 1));
+            Assert.Equal(SilverPouch, Mall.BuyIDRet);
+            Assert.True(EngineLoop.RunUntil(() => Player.silver == silver - 200, 10f));
+            Assert.Equal(left - 1, MallProxy.GetShopItemDataById(SilverPouch, 1).Count);
+
+            // The shop list read again tells the same count left.
+            Assert.Equal(left - 1, OpenShop(SilverPouch).Count);
+            Game.GetUIManager().CloseWnd(PlayerShopWnd.NAME);
+        }
+
+        [Fact]
+        public void PurchaseBeyondWhatIsLeftIsRefusedAndCostsNothing()
+        {
+            GameFixture.LogIn();
+            Shopitem flask = OpenShop(StaminaFlask);
+            int diamond = Player.diamond;
+            Assert.False(Buy(StaminaFlask, flask.Count + 1));
+            EngineLoop.RunSeconds(0.3f);
+            Assert.Equal(diamond, Player.diamond);
+        }
+
+        [Fact]
+        public void RechargeIsRefusedWhilePayIsNotOpenAndAFailedOrderLeavesDiamonds()
+        {
+            GameFixture.LogIn();
+            int diamond = Player.diamond;
+            Listener tips = new Listener("tips", new[] { NotifyDefine.Tooltip, CALNEREN.NotifierID.SHOW_DISCONNECT_TIPS });
+
+            // The main scene's add-diamond button opens the recharge panel only while the server says pay is open.
+            VIPProxy.mPanelRechargeSign = true;
+            Game.GetUIManager().OpenWnd(PlayerVIPWnd.NAME, true, true, null, EUILayer.MaxLayer);
+            Assert.False(Game.GetUIManager().IsWndOpen(PlayerVIPWnd.NAME));
+            Assert.Contains(tips.Heard, n => (string)n.Body == Game.GetLanguageByKey("ErrorTestcode000001"));
+
+            // A pay item's order as the recharge panel posts it: no order is made, so nothing is paid.
+            WWWForm form = new WWWForm();
+            form.AddField("itemid", 1);
+            Game.GetNetManager().ReqPostHttpURL(ClientConfig.instance.payNoIDAddress, form.data, 2097159, 2097160);
+            Assert.True(EngineLoop.RunUntil(() => tips.Heard.Exists(n => (string)n.Body == Game.GetLanguageByKey("TelmeLio1015034")), 10f));
+            tips.Remove();
+            Assert.Equal(diamond, Player.diamond);
+        }
+
+        [Fact]
+        public void ActivityShopInfoRoundTrips()
+        {
+            GameFixture.LogIn();
+            ActiveShopProxy proxy = (ActiveShopProxy)Facade.Instance.RetrieveProxy(ActiveShopProxy.NAME);
+            Listener l = new Listener("activeshop", new[] { ProtocolIdentifier.CMD_ActiveShopInfo });
+            // As the main scene's activity shop button does.
+            Game.GetUIManager().OpenWnd(ActiveShopWnd.NAME, true, true, null, EUILayer.MaxLayer);
+            ActiveShopProxy.SendReqShopInfo();
+            Assert.True(EngineLoop.RunUntil(() => l.Heard.Count > 0, 10f));
+            l.Remove();
+            Assert.NotNull(proxy.mShopInfo);
+            Game.GetUIManager().CloseWnd(ActiveShopWnd.NAME);
+        }
+
+        [Fact]
+        public void VipGiftListRoundTrips()
+        {
+            GameFixture.LogIn();
+            Listener l = new Listener("vip", new[] { NotifyDefine.GET_VIP_DATA_LIST });
+            // As the main scene's VIP button opens the window; its view asks for the gift list on start.
+            VIPProxy.mPanelRechargeSign = false;
+            Game.GetUIManager().OpenWnd(PlayerVIPWnd.NAME, true, true, null, EUILayer.MaxLayer);
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerVIPWnd.NAME), 10f));
+            ((VIPProxy)Facade.Instance.RetrieveProxy(VIPProxy.NAME)).SendVIPDatas();
+            Assert.True(EngineLoop.RunUntil(() => l.Heard.Count > 0, 10f));
+            l.Remove();
+            Game.GetUIManager().CloseWnd(PlayerVIPWnd.NAME);
+        }
+
+        [Fact]
+        public void PromotionListRoundTripsAndItsPromptReachesTheMainScene()
+        {
+            GameFixture.LogIn();
+            MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
+            Listener mainIds = new Listener("main", main.ListNotificationInterests());
+            Listener list = new Listener("promotions", new[] { GlobalSendNotification.MsgReqGMTActiveList });
+
+            // As the main scene's promotions button does.
+            PromotionsProxy.SendReqGMTActiveList();
+            Assert.True(EngineLoop.RunUntil(() => list.Heard.Count > 0, 10f));
+            list.Remove();
+            mainIds.Remove();
+            Assert.Contains(mainIds.Heard, n => n.ID == PlayerCommand.GetModulePrompt && (UpdateSytemType)n.Body == UpdateSytemType.UP_PROMOTIONS);
+        }
+
+        [Fact]
+        public void BagTakesWhatWasBoughtAndUsingAnItemGivesItsEffect()
+        {
+            GameFixture.LogIn();
+            int count = BuyPouchIntoBag();
+            int silver = Player.silver;
+
+            Listener used = new Listener("use", new[] { (int)NET_ID_DEFINE.ID.AckBagUseItem });
+            PlayerBagProxy.SendUseItem(SilverPouch, 1);
+            Assert.True(EngineLoop.RunUntil(() => used.Heard.Count > 0 && Bag.GetItemCountByID(SilverPouch) == count - 1, 10f));
+            used.Remove();
+            NGAckUseItem ack = (NGAckUseItem)used.Heard[0].Body;
+            Assert.Equal(100u, ack.coinDrops[0].count);
+            Assert.True(EngineLoop.RunUntil(() => Player.silver == silver + 100, 10f));
+        }
+
+        [Fact]
+        public void SellingGivesTheRecyclePriceAndMoreThanHeldIsRefused()
+        {
+            GameFixture.LogIn();
+            int count = BuyPouchIntoBag();
+            int silver = Player.silver;
+
+            // The recycling window's item list: the pouch at its recycle price.
+            Game.GetUIManager().OpenWnd(PlayerRecyclingWnd.NAME, true, true, null, EUILayer.MaxLayer);
+            RecyclingProxy recycling = (RecyclingProxy)Facade.Instance.RetrieveProxy(RecyclingProxy.NAME);
+            Shopitem row = recycling.GetRecyclingListData(3).Find(x => x.ID == SilverPouch);
+            Assert.Equal(50, row.ShopID);
+            Assert.Equal(count, row.Count);
+
+            Listener sold = new Listener("sell", new[] { ProtoIDs.SC_SHOP_SELL, NotifyID.RECYCLING_FAIL });
+            recycling.SendGetDayRecyclingDatas(new List<NGAckShopItems> { new NGAckShopItems { unItemID = SilverPouch, nBuyCount = (uint)count + 1 } });
+            Assert.True(EngineLoop.RunUntil(() => sold.Has(NotifyID.RECYCLING_FAIL), 10f));
+
+            recycling.SendGetDayRecyclingDatas(new List<NGAckShopItems> { new NGAckShopItems { unItemID = SilverPouch, nBuyCount = 1 } });
+            Assert.True(EngineLoop.RunUntil(() => sold.Has(ProtoIDs.SC_SHOP_SELL) && Bag.GetItemCountByID(SilverPouch) == count - 1, 10f));
+            sold.Remove();
+            Game.GetUIManager().CloseWnd(PlayerRecyclingWnd.NAME);
+            Assert.True(EngineLoop.RunUntil(() => Player.silver == silver + 50, 10f));
+        }
+    }
+}
