@@ -47,6 +47,7 @@ namespace GameServerStandIn
             EquipHandlers.Register(this);
             SocialHandlers.Register(this);
             TaskHandlers.Register(this);
+            ShopHandlers.Register(this);
         }
 
         public void Add(NET_ID_DEFINE.ID request, RequestHandler handler)
