@@ -47,7 +47,7 @@ public class PeakednessArenaProxy : NetProxy
 	/// Single lobby store that every reply handler below writes into; screens read it through
 	/// PeakednessLobbyData.
 	/// </summary>
-	private PeakednessArenaProxy.PeakednessLobby peakednessLobby;
+	private PeakednessArenaProxy.PeakednessLobby peakednessLobby = new PeakednessArenaProxy.PeakednessLobby();
 
 	public PeakednessArenaProxy.PeakednessLobby PeakednessLobbyData { get { return peakednessLobby; } }
 

@@ -147,6 +147,22 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void PromotionListRoundTripsAndItsPromptReachesTheMainScene()
+        {
+            GameFixture.LogIn();
+            MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
+            Listener mainIds = new Listener("main", main.ListNotificationInterests());
+            Listener list = new Listener("promotions", new[] { GlobalSendNotification.MsgReqGMTActiveList });
+
+            // As the main scene's promotions button does.
+            PromotionsProxy.SendReqGMTActiveList();
+            Assert.True(EngineLoop.RunUntil(() => list.Heard.Count > 0, 10f));
+            list.Remove();
+            mainIds.Remove();
+            Assert.Contains(mainIds.Heard, n => n.ID == PlayerCommand.GetModulePrompt && (UpdateSytemType)n.Body == UpdateSytemType.UP_PROMOTIONS);
+        }
+
+        [Fact]
         public void BagTakesWhatWasBoughtAndUsingAnItemGivesItsEffect()
         {
             GameFixture.LogIn();
