@@ -85,6 +85,16 @@ namespace GameServerStandIn
         }
 
         /// <summary>
+        /// A value of the role after a change (a currency, the level), pushed as the game server does.
+        /// </summary>
+        public static void SendRoleAttr(Connection conn, PlayerProxy.RoleAttrType type, uint value)
+        {
+            NGNtyUpdateRoleInfo nty = new NGNtyUpdateRoleInfo();
+            nty.attrs.Add(new NGTRoleAttrValue { type = (uint)type, value = (int)value });
+            conn.Send((int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo, PkgHelper.RESULT_OK, nty);
+        }
+
+        /// <summary>
         /// The body merged into a new T, as the client reads its answers.
         /// </summary>
         public static T Read<T>(byte[] body) where T : new()

@@ -239,7 +239,7 @@ namespace GameServerStandIn
                 p.Strength++;
                 role.Silver -= StrengthCost(p.Strength);
             });
-            SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_GOLD, role.Silver);
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_GOLD, role.Silver);
             conn.Send((int)NET_ID_DEFINE.ID.AckEquipStrength, PkgHelper.RESULT_OK, new NGAckEquipStrength { qwEquipId = p.EquipId, dwCurrentLevel = p.Strength });
         }
 
@@ -359,7 +359,7 @@ namespace GameServerStandIn
             });
             NGAckRelicsStrong ack = new NGAckRelicsStrong { relicsid = relics.RelicsID };
             ack.relicsSubList.AddRange(RelicsSubs(relics));
-            SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_GOLD, role.Silver);
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_GOLD, role.Silver);
             conn.Send((int)NET_ID_DEFINE.ID.AckRelicsStrong, PkgHelper.RESULT_OK, ack);
         }
 
@@ -425,7 +425,7 @@ namespace GameServerStandIn
                 role.LotteryWins.Add(won);
             });
             Log.Line(conn.Name, "   lottery tier " + req.unCurLottery + ": " + cost + " diamonds for " + won);
-            SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
             conn.Send((int)NET_ID_DEFINE.ID.AckRequestLottery, PkgHelper.RESULT_OK, new NGAckRequestLottery { unDiamondCount = won });
         }
 
@@ -482,7 +482,7 @@ namespace GameServerStandIn
                 role.DrawnCardSlots.Add(drawn);
             });
             Log.Line(conn.Name, "   talent card draw: slot " + drawn);
-            SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
             GSTAckExtractGift ack = new GSTAckExtractGift { type = req.type };
             ack.rewardlist.Add(new TExtGiftRwd { slotid = drawn });
             conn.Send((int)NET_ID_DEFINE.ID.ID_GSTAckExtractGift, PkgHelper.RESULT_OK, ack);
@@ -609,7 +609,7 @@ namespace GameServerStandIn
             });
             if (cost > 0)
             {
-                SendRoleAttr(conn, silver ? PlayerProxy.RoleAttrType.RA_GOLD : PlayerProxy.RoleAttrType.RA_DIAMOND, silver ? role.Silver : role.Diamond);
+                Dispatcher.SendRoleAttr(conn, silver ? PlayerProxy.RoleAttrType.RA_GOLD : PlayerProxy.RoleAttrType.RA_DIAMOND, silver ? role.Silver : role.Diamond);
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckEquipListOneOrMore, PkgHelper.RESULT_OK, pieces);
             NGAckMagicalBox ack = new NGAckMagicalBox { type = req.type };
@@ -684,16 +684,9 @@ namespace GameServerStandIn
             Log.Line(conn.Name, "   recruit " + draws + (free ? " free" : " for " + cost + " diamonds") + ": " + string.Join(",", ack.len.ConvertAll(h => h.tid + (h.type == 0 ? "" : "x" + h.count))));
             if (cost > 0)
             {
-                SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
+                Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckRecruit, PkgHelper.RESULT_OK, ack);
-        }
-
-        static void SendRoleAttr(Connection conn, PlayerProxy.RoleAttrType type, uint value)
-        {
-            NGNtyUpdateRoleInfo nty = new NGNtyUpdateRoleInfo();
-            nty.attrs.Add(new NGTRoleAttrValue { type = (uint)type, value = (int)value });
-            conn.Send((int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo, PkgHelper.RESULT_OK, nty);
         }
     }
 }

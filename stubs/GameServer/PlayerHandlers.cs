@@ -38,11 +38,6 @@ namespace GameServerStandIn
         /// </summary>
         public const uint RenameDiamond = 50;
 
-        /// <summary>
-        /// The diamond attribute in NGNtyUpdateRoleInfo (PlayerProxy.RoleAttrType.RA_DIAMOND).
-        /// </summary>
-        const uint AttrDiamond = 1;
-
         public static void Register(Dispatcher d)
         {
             d.Add(NET_ID_DEFINE.ID.ReqModNick, (conn, head, body) => ModNick(d, conn, body));
@@ -94,9 +89,7 @@ namespace GameServerStandIn
             });
             if (!first)
             {
-                NGNtyUpdateRoleInfo nty = new NGNtyUpdateRoleInfo();
-                nty.attrs.Add(new NGTRoleAttrValue { type = AttrDiamond, value = (int)role.Diamond });
-                conn.Send((int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo, PkgHelper.RESULT_OK, nty);
+                Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckModNick, PkgHelper.RESULT_OK, new NGAckModNick { name = name });
         }

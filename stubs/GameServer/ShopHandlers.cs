@@ -289,9 +289,7 @@ namespace GameServerStandIn
 
         static void SendCoins(Connection conn, Role role, uint coin)
         {
-            NGNtyUpdateRoleInfo nty = new NGNtyUpdateRoleInfo();
-            nty.attrs.Add(new NGTRoleAttrValue { type = coin, value = (int)Coin(role, coin) });
-            conn.Send((int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo, PkgHelper.RESULT_OK, nty);
+            Dispatcher.SendRoleAttr(conn, (PlayerProxy.RoleAttrType)coin, Coin(role, coin));
         }
 
         static void SendBagChange(Connection conn, Role role, uint tid)

@@ -143,14 +143,6 @@ namespace GameServerStandIn
             return founder != null && founder.Role != null ? founder.Role.League : null;
         }
 
-        /// <summary>A currency of the role after a change, as the game server pushes it.</summary>
-        static void SendAttr(Connection conn, PlayerProxy.RoleAttrType type, uint value)
-        {
-            NGNtyUpdateRoleInfo nty = new NGNtyUpdateRoleInfo();
-            nty.attrs.Add(new NGTRoleAttrValue { type = (uint)type, value = (int)value });
-            conn.Send((int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo, PkgHelper.RESULT_OK, nty);
-        }
-
         #region guild
 
         static void CreateLeague(Dispatcher d, Connection conn, byte[] body)
@@ -177,7 +169,7 @@ namespace GameServerStandIn
                 role.Diamond -= FoundCost;
             });
             Log.Line(conn.Name, "   guild " + req.name + " founded");
-            SendAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
             conn.Send((int)NET_ID_DEFINE.ID.AckCreateLeague, PkgHelper.RESULT_OK, null);
         }
 
@@ -316,7 +308,7 @@ namespace GameServerStandIn
                 return;
             }
             Log.Line(conn.Name, "   donated " + terms.Cost + (gold ? " diamonds" : " silver") + " to guild " + league.Name);
-            SendAttr(conn, gold ? PlayerProxy.RoleAttrType.RA_DIAMOND : PlayerProxy.RoleAttrType.RA_GOLD, gold ? role.Diamond : role.Silver);
+            Dispatcher.SendRoleAttr(conn, gold ? PlayerProxy.RoleAttrType.RA_DIAMOND : PlayerProxy.RoleAttrType.RA_GOLD, gold ? role.Diamond : role.Silver);
 
             NGAckLeagueDonate ack = new NGAckLeagueDonate();
             ack.oposition = role.LeaguePosition;
