@@ -29,11 +29,9 @@ public class HeroOfficeProxy : NetProxy
     public static string NAME = "HeroOfficeProxy";
 
     /// <summary>
-    /// Assigned only in DealOfficeInfo, so it is null until an info reply has been handled.
-    /// SaveOffInfo, ServerOffInfo, the open and position handlers and IsShowAppoint all rely on
-    /// that having happened first.
+    /// Empty until DealOfficeInfo replaces it with the info reply's data.
     /// </summary>
-    private OfficeData myOfficeData;
+    private OfficeData myOfficeData = new OfficeData();
 
     private List<int> mListMSGInitersts = new List<int> { (int)Protocol.CommandID.ACK_OFFICE_INFO, (int)Protocol.CommandID.ACK_OFFICE_OPEN, (int)Protocol.CommandID.ACK_OFFICE_POSITION };
 
