@@ -728,7 +728,7 @@ public class NetManager : MonoBehaviour
     public Dictionary<ushort, ushort> ackReqMsgDic = new Dictionary<ushort, ushort>();
 
     // Request message id followed by the id of its reply, pair by pair.
-    private static readonly ushort[] REQ_ACK_PAIRS = new ushort[]
+    public static readonly ushort[] REQ_ACK_PAIRS = new ushort[]
     {
         45313, 45314, 45321, 45322, 45323, 45324, 45335, 45336,
         45350, 45351, 56604, 56605, 45352, 45353, 56577, 56578,

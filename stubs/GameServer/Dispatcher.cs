@@ -1,9 +1,10 @@
 /*
  * Stand-in for the game's servers: the table from request id (NET_ID_DEFINE.ID) to the handler that
- * answers it. Later flows add their requests with Add. A request without a handler whose id has an
- * answer id of the same name (ReqX and AckX in NET_ID_DEFINE.ID; the two words may stand inside the
- * name, as in TopArenaReqRank and TopArenaAckRank; case is ignored) is answered with that id,
- * result 0 and an empty body, so the client's pending request ends; any other is only logged.
+ * answers it. Later flows add their requests with Add. A request without a handler whose answer id
+ * the client knows (NetManager.REQ_ACK_PAIRS, or else the id of the same name: ReqX and AckX in
+ * NET_ID_DEFINE.ID; the two words may stand inside the name, as in TopArenaReqRank and
+ * TopArenaAckRank; case is ignored) is answered with that id, result 0 and an empty body, so the
+ * client's pending request ends; any other is only logged.
  */
 using System;
 using System.Collections.Generic;
@@ -16,7 +17,7 @@ namespace GameServerStandIn
     public class Dispatcher
     {
         readonly Dictionary<int, RequestHandler> mHandlers = new Dictionary<int, RequestHandler>();
-        readonly Dictionary<int, int> mAckByName = new Dictionary<int, int>();
+        readonly Dictionary<int, int> mAckOf = new Dictionary<int, int>();
         readonly object mLock = new object();
 
         public readonly ServerSettings Settings;
@@ -36,8 +37,13 @@ namespace GameServerStandIn
                 NET_ID_DEFINE.ID ack;
                 if (Enum.TryParse(name.Substring(0, at) + "Ack" + name.Substring(at + 3), true, out ack))
                 {
-                    mAckByName[(int)Enum.Parse(typeof(NET_ID_DEFINE.ID), name)] = (int)ack;
+                    mAckOf[(int)Enum.Parse(typeof(NET_ID_DEFINE.ID), name)] = (int)ack;
                 }
+            }
+            // The client's own table of answers comes before the names.
+            for (int i = 0; i + 1 < NetManager.REQ_ACK_PAIRS.Length; i += 2)
+            {
+                mAckOf[NetManager.REQ_ACK_PAIRS[i]] = NetManager.REQ_ACK_PAIRS[i + 1];
             }
             LoginHandlers.Register(this);
             FightHandlers.Register(this);
@@ -75,7 +81,7 @@ namespace GameServerStandIn
                 return;
             }
             int ack;
-            if (mAckByName.TryGetValue(head.uMsgCmd, out ack))
+            if (mAckOf.TryGetValue(head.uMsgCmd, out ack))
             {
                 Log.Line(conn.Name, "   no handler: empty answer");
                 conn.Send(ack, PkgHelper.RESULT_OK, null);
