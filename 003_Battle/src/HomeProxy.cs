@@ -176,6 +176,7 @@ public class HomeProxy : NetProxy
 			{
 				NGAckFamilyInfo ack = new NGAckFamilyInfo();
 				CommonFunc.ReadMSGByStream(ack, data.buf);
+				HeroProxy.CultivateModuleBL[UpdateSytemType.UI_HOME] = true;
 				SetHomeData(ack);
 				SendNotification(MessageDefine.SC_PLAYER_HOME_FAMILIES);
 			}
