@@ -53,7 +53,7 @@ public class LegionCheckpointProxy : NetProxy
     /// spots. Stars are copied from the server, and stages the server has not reported keep zero
     /// stars.
     /// </summary>
-    List<TPVEBossSpot> mTPVEBossSpotList;
+    List<TPVEBossSpot> mTPVEBossSpotList = new List<TPVEBossSpot>();
     public NGAckPvebossBaseInfo GetNGAckPvebossBaseInfo()
     {
         return mNGAckPvebossBaseInfo;
