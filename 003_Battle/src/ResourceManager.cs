@@ -1099,6 +1099,7 @@ public class ResourceManager : MonoBehaviour
 			Facade.Instance.SendNotification(1048609);
 		}
 
+        IconManager.GetInstance().LoadIcon();
         StartCoroutine(_PreLoadDBData());
     }
 

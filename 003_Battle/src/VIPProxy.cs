@@ -367,7 +367,7 @@ public class VIPProxy : NetProxy
     /// <summary>
     /// 领取记录
     /// </summary>
-    public List<TRewardRecord> mListRewardRecord = null;
+    public List<TRewardRecord> mListRewardRecord = new List<TRewardRecord>();
 
     /// <summary>
     /// 领取记录

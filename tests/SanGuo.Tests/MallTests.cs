@@ -1,0 +1,140 @@
+using System.Collections.Generic;
+using CALNEREN.Interfaces;
+using CALNEREN.Patterns;
+using SanGuo.Protocol;
+using UnityEngine;
+using Xunit;
+
+namespace SanGuo.Tests
+{
+    // Jobs 17 (the shop window's list, the sign-in record) and 22 (redeem codes) against the server stand-in.
+    [Collection("EngineLoop")]
+    public class MallTests
+    {
+        const int SilverPouch = 60001;   // shop 1: 200 silver; item quality 1
+        const int StaminaFlask = 60002;  // shop 1: 20 diamonds; item quality 2
+
+        class Listener : Mediator
+        {
+            readonly IList<int> mIds;
+            public readonly List<INotification> Heard = new List<INotification>();
+            public Listener(string name, IList<int> ids) : base("MallTests." + name) { mIds = ids; Facade.Instance.RegisterMediator(this); }
+            public override IList<int> ListNotificationInterests() { return mIds; }
+            public override void HandleNotification(INotification notification) { Heard.Add(notification); }
+            public bool Has(int id) { return Heard.Exists(n => n.ID == id); }
+            public void Remove() { Facade.Instance.RemoveMediator(MediatorName); }
+        }
+
+        static VIPProxy Vip { get { return (VIPProxy)Facade.Instance.RetrieveProxy(VIPProxy.NAME); } }
+        static PlayerProxy Player { get { return (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME); } }
+        static PlayerBagProxy Bag { get { return (PlayerBagProxy)Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME); } }
+
+        static string Text(GameObject root, string path)
+        {
+            return root.transform.Find(path).GetComponent<UILabel>().text;
+        }
+
+        [Fact]
+        public void ShopWindowShowsTheListWithPricesAndWhatIsLeft()
+        {
+            GameFixture.LogIn();
+            MallProxy mall = (MallProxy)Facade.Instance.RetrieveProxy(MallProxy.NAME);
+            // As the main city's shop jump opens it; its component fills the goods rows once the list arrives.
+            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_SHOP1);
+            Assert.True(EngineLoop.RunUntil(() => mall.isRecvData, 10f));
+            GameObject root = Game.GetUIManager().GetWnd(PlayerShopWnd.NAME).WndRootGameobject;
+            Assert.NotNull(root.GetComponent<HRSceneShopWndComponent>());
+            Assert.True(EngineLoop.RunUntil(() => root.transform.Find("ScrollView/Items/Row/Item0") != null
+                && root.transform.Find("ScrollView/Items/Row/Item0").gameObject.activeSelf, 10f));
+
+            // Four goods a row: the two goods of shop 1 in the first row, each with its price and whether any is left.
+            Assert.Equal("[b]200", Text(root, "ScrollView/Items/Row/Item/Gold/Gold"));
+            Assert.Equal("[b]20", Text(root, "ScrollView/Items/Row/Item0/Gold/Gold"));
+            int left = MallProxy.GetShopItemDataById(StaminaFlask, 1).Count;
+            Assert.Equal(left <= 0, root.transform.Find("ScrollView/Items/Row/Item0/HasNone").gameObject.activeSelf);
+            Assert.Equal(1, root.transform.Find("ScrollView/Items").GetComponent<PUIWrapContent>().maxNum);
+            Game.GetUIManager().CloseWnd(PlayerShopWnd.NAME);
+        }
+
+        [Fact]
+        public void GoodsNamesTakeTheColourOfTheirQuality()
+        {
+            GameFixture.LogIn();
+            // The colour one above the item's quality: quality 1 green, 2 blue; an id no table holds keeps its text.
+            Assert.Equal("[4bff00]pouch[-]", PlayerShopWnd.AddColourWithLabel("pouch", SilverPouch));
+            Assert.Equal("[009eff]flask[-]", PlayerShopWnd.AddColourWithLabel("flask", StaminaFlask));
+            Assert.Equal("none", PlayerShopWnd.AddColourWithLabel("none", 1));
+        }
+
+        [Fact]
+        public void SignInRecordRoundTrips()
+        {
+            GameFixture.LogIn();
+            Listener l = new Listener("record", new[] { NotifyDefine.NG_ACK_ACT_GIFTRECORD });
+            // As the main scene asks on start (the monthly sign-in record).
+            VIPProxy.mRewardRecordType = 0;
+            Vip.SendReqActGiftRecord();
+            Assert.True(EngineLoop.RunUntil(() => l.Heard.Count > 0, 10f));
+            l.Remove();
+            Assert.Equal(System.DateTime.Now.Day, VIPProxy.mDay);
+            Assert.Equal(System.DateTime.DaysInMonth(System.DateTime.Now.Year, System.DateTime.Now.Month), VIPProxy.mMonDays);
+            Assert.Equal(Vip.mListRewardRecord.Count, (int)Vip.mRewardRecordNum);
+        }
+
+        [Fact]
+        public void RedeemCodeGivesItsItemsOnceAndUnknownOrUsedCodesAreRefused()
+        {
+            GameFixture.LogIn();
+            Assert.True(Bag.isRecvData);
+            int before = Bag.GetItemCountByID(SilverPouch);
+            Listener l = new Listener("code", new[] { (int)ENotify.TID_SC_RECYCLING_ITEM_LIST, NotifyTypes.ErrorCodeHandle });
+
+            // As the redeem dialog's confirm button sends the typed code.
+            Player.ReqActCode("WELCOME");
+            Assert.True(EngineLoop.RunUntil(() => l.Heard.Count > 0 && Bag.GetItemCountByID(SilverPouch) == before + 2, 10f));
+            Assert.True(l.Has((int)ENotify.TID_SC_RECYCLING_ITEM_LIST));
+            Assert.Equal(SilverPouch, (int)Player.itemList[0].tid);
+            Assert.Equal(2u, Player.itemList[0].count);
+
+            // The same code again, and a code nobody gave: refused with the codes the error window describes.
+            l.Heard.Clear();
+            Player.ReqActCode("WELCOME");
+            Assert.True(EngineLoop.RunUntil(() => l.Has(NotifyTypes.ErrorCodeHandle), 10f));
+            int used = (int)l.Heard.Find(n => n.ID == NotifyTypes.ErrorCodeHandle).Body;
+            l.Heard.Clear();
+            Player.ReqActCode("NOSUCHCODE");
+            Assert.True(EngineLoop.RunUntil(() => l.Has(NotifyTypes.ErrorCodeHandle), 10f));
+            int unknown = (int)l.Heard.Find(n => n.ID == NotifyTypes.ErrorCodeHandle).Body;
+            l.Remove();
+            Assert.NotEqual(used, unknown);
+            Assert.True(SanGuo.DB.DBStore.instance.ErrorcodeDic().ContainsKey(used));
+            Assert.True(SanGuo.DB.DBStore.instance.ErrorcodeDic().ContainsKey(unknown));
+            Assert.Equal(before + 2, Bag.GetItemCountByID(SilverPouch));
+        }
+
+        [Fact]
+        public void RedeemDialogSendsNoCodeThatIsEmptyOrHoldsASpace()
+        {
+            GameFixture.LogIn();
+            // The player info window's redeem dialog with its input and buttons.
+            GameObject dialog = new GameObject("RedeemCode");
+            RedeemCodeWndComponent comp = dialog.AddComponent<RedeemCodeWndComponent>();
+            comp.code = new GameObject("Code").AddComponent<UIInput>();
+            comp.sureBtn = new GameObject("SureBtn").AddComponent<UIButton>();
+            comp.cancleBtn = new GameObject("CancleBtn").AddComponent<UIButton>();
+            EngineLoop.RunSeconds(0.1f);
+            Listener l = new Listener("dialog", new[] { NotifyTips.SHOW_TIPS, (int)ENotify.TID_SC_RECYCLING_ITEM_LIST, NotifyTypes.ErrorCodeHandle });
+
+            comp.code.value = "WEL COME";
+            UIEventListener.Get(comp.sureBtn.gameObject).onClick(comp.sureBtn.gameObject);
+            comp.code.value = string.Empty;
+            UIEventListener.Get(comp.sureBtn.gameObject).onClick(comp.sureBtn.gameObject);
+            EngineLoop.RunSeconds(0.5f);
+            l.Remove();
+            Assert.Single(l.Heard);
+            Assert.Equal(Game.GetLanguageByKey("RoleInformCode0007"), l.Heard[0].Body);
+            Assert.True(dialog.activeSelf);
+            Object.Destroy(dialog);
+        }
+    }
+}
