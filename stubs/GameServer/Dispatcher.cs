@@ -55,6 +55,7 @@ namespace GameServerStandIn
             TaskHandlers.Register(this);
             ShopHandlers.Register(this);
             LeagueHandlers.Register(this);
+            MallHandlers.Register(this);
         }
 
         public void Add(NET_ID_DEFINE.ID request, RequestHandler handler)
