@@ -12,7 +12,7 @@ public static class NotifyDef
     public const int LF_MESSAGE_SC_MOVE = 0x7E0301; // client-side notification; nothing sends it yet
     public const int UPgradeEquipGemSuccess = 0x7E0077;
     public const int SeverSelectHeroData = 0x7E0078;
-    public const int SeverUpgradeEquipSuccess = 0x7E0079;
+    public const int SeverUpgradeEquipSuccess = (int)NET_ID_DEFINE.ID.AckEquipUpgrade; // EquipmentProxy passes the upgrade answer on under its id
     public const int SeverSelectIntensifyLevel = 0x7E007A;
     public const int Sever_OnePressed_Quench = 0x7E007B;
     public const int SeverAutoSell_Success = 0x7E007C;

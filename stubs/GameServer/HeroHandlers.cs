@@ -119,7 +119,9 @@ namespace GameServerStandIn
             NGAckHeroList ack = new NGAckHeroList();
             foreach (HeroState hero in Heroes(conn.Account.Role))
             {
-                ack.heroList.Add(Card(hero));
+                THeroCard card = Card(hero);
+                GearHandlers.AddEquips(conn.Account.Role, card);
+                ack.heroList.Add(card);
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckHeroList, PkgHelper.RESULT_OK, ack);
         }
