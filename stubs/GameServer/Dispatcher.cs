@@ -56,6 +56,7 @@ namespace GameServerStandIn
             ShopHandlers.Register(this);
             LeagueHandlers.Register(this);
             MallHandlers.Register(this);
+            GearHandlers.Register(this);
         }
 
         public void Add(NET_ID_DEFINE.ID request, RequestHandler handler)
