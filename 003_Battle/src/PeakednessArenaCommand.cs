@@ -8,5 +8,5 @@
  */
 public static class PeakednessArenaCommand
 {
-    public const int GetPeakednessProgress = 0x7E00F7;
+    public const int GetPeakednessProgress = (int)NET_ID_DEFINE.ID.AckProgress; // as PeakednessArenaProxy sends it after a progress answer
 }

@@ -48,6 +48,7 @@ namespace GameServerStandIn
             SocialHandlers.Register(this);
             TaskHandlers.Register(this);
             ShopHandlers.Register(this);
+            PeakHandlers.Register(this);
         }
 
         public void Add(NET_ID_DEFINE.ID request, RequestHandler handler)

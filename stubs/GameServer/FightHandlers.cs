@@ -349,6 +349,8 @@ namespace GameServerStandIn
                 }
             });
 
+            PeakHandlers.RecordArenaFight(d, account, enemyIsPlayer ? opponent : null, report.id);
+
             NGAckArenaBattle ack = new NGAckArenaBattle();
             ack.result = (uint)match.result;
             ack.reports.Add(BattleResolver.Serialize(report));

@@ -15,7 +15,7 @@
 // enum names, text, and vectors or colors written as 1,2,3). A value with spaces is written in double quotes.
 // A value "@Path/To/Child" refers to another game object of the same tree, by its path from the tree's root
 // ("@" alone is the root): the field gets that game object, or its component of the field's type; an array
-// field takes several, "@A,@B". References are resolved once the whole file is built.
+// or list field takes several, "@A,@B". References are resolved once the whole file is built.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -183,6 +183,12 @@ namespace UnityEngine
 				Array arr = Array.CreateInstance(type.GetElementType(), linked.Length);
 				for (int i = 0; i < linked.Length; i++) arr.SetValue(Convert(new[] { linked[i] }, type.GetElementType()), i);
 				return arr;
+			}
+			if (linked != null && type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+			{
+				System.Collections.IList list = (System.Collections.IList)Activator.CreateInstance(type);
+				foreach (GameObject g in linked) list.Add(Convert(new[] { g }, type.GetGenericArguments()[0]));
+				return list;
 			}
 			if (linked != null) return type == typeof(GameObject) ? linked[0] : (object)linked[0].GetComponent(type);
 			string value = (string)given;

@@ -75,8 +75,9 @@ namespace SanGuo.Tests
             // As a task's jump does: the arena window opens and asks for its match list; the role ids
             // of the list come back with their formations.
             Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_ARENA);
-            Assert.True(EngineLoop.RunUntil(() => arena.ArenaApponents.Count == 4, 10f));
-            Assert.True(Game.GetUIManager().IsWndOpen(ArenaWnd.NAME));
+            // (The proxy keeps the list of an earlier visit: the window's own list is filled on the answer.)
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(ArenaWnd.NAME) && arena.ArenaApponents.Count == 4
+                && ((ArenaWnd)Facade.Instance.RetrieveMediator(ArenaWnd.NAME)).mArenaWndCmp.m_arenaMatch.m_apponentWrapContent.updateItemCallback != null, 10f));
             uint rank = arena.PropArenaBaseInfo.rank;
             uint fights = arena.PropArenaBaseInfo.remainderCount;
             Assert.True(fights > 0);

@@ -1,0 +1,107 @@
+using System.Collections.Generic;
+using CALNEREN.Interfaces;
+using CALNEREN.Patterns;
+using SanGuo.Protocol;
+using UnityEngine;
+using Xunit;
+
+namespace SanGuo.Tests
+{
+    [Collection("EngineLoop")]
+    public class PeakTests
+    {
+        static bool InMainScene()
+        {
+            return Game.GetScenesManager().IsSceneLoaded(MainScene.NAME) && Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME);
+        }
+
+        class Listener : Mediator
+        {
+            readonly int mId;
+            public List<INotification> Heard = new List<INotification>();
+            public Listener(int id) : base("PeakTests.Listener" + id) { mId = id; }
+            public override IList<int> ListNotificationInterests() { return new[] { mId }; }
+            public override void HandleNotification(INotification notification) { Heard.Add(notification); }
+        }
+
+        [Fact]
+        public void PeakArenaButtonOpensTheLobbyAndItsProgressLightsTheMainSceneButton()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
+            PeakednessArenaProxy peak = Facade.Instance.RetrieveProxy(PeakednessArenaProxy.NAME) as PeakednessArenaProxy;
+            MainSceneWndComponent main = ((MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME)).mMainSceneWndComp;
+
+            // The main scene's peak arena button: the progress is asked for and the lobby opens.
+            UIEventListener.Get(main.topMatchBtn).onClick(main.topMatchBtn);
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PeakednessLobbyWnd.NAME), 10f));
+            PeakednessArenaProxy.PeakednessLobby.UIStateData state = peak.PeakednessLobbyData.GetUIState;
+            Assert.True(EngineLoop.RunUntil(() => state.GetStateType == PeakednessArenaProxy.PeakednessLobby.UIProgressType.signup, 10f));
+            // The sign-up stage runs to a deadline ahead of the server time; the main scene, told of
+            // the progress, shows the button's top entry and its effect.
+            Assert.True(state.GetTime > Game.GetTimeManager().serverTime);
+            Assert.False(peak.PeakednessLobbyData.IsJoin);
+            Assert.True(EngineLoop.RunUntil(() => main.topMatchBtn_top.activeSelf, 10f));
+            Assert.True(main.topMatchBtn.transform.Find("Effects/SG_Eft_UI_dianfengduijue").gameObject.activeSelf);
+
+            Game.GetUIManager().CloseWnd(PeakednessLobbyWnd.NAME);
+            Assert.False(Game.GetUIManager().IsWndOpen(PeakednessLobbyWnd.NAME));
+        }
+
+        [Fact]
+        public void ArenaRecordTabShowsTheRoleFightsAndTheZoneTabMarksItsZone()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
+            ArenaProxy arena = Facade.Instance.RetrieveProxy(ArenaProxy.NAME) as ArenaProxy;
+            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_ARENA);
+            Assert.True(EngineLoop.RunUntil(() => arena.ArenaApponents.Count > 0 && Game.GetUIManager().IsWndOpen(ArenaWnd.NAME), 10f));
+            ArenaWndComponent cmp = ((ArenaWnd)Facade.Instance.RetrieveMediator(ArenaWnd.NAME)).mArenaWndCmp;
+            // The window's Start drew the defence line-up into its six slots without a fault.
+            Assert.Equal(6, cmp.embattleList.Count);
+
+            // The record tab asks for the fights and the list shows them, newest first.
+            Listener reports = new Listener((int)NotificationType.ArenaReports);
+            Facade.Instance.RegisterMediator(reports);
+            UIEventListener.Get(cmp.m_tabRecordBg).onClick(cmp.m_tabRecordBg);
+            bool heard = EngineLoop.RunUntil(() => reports.Heard.Count > 0, 10f);
+            Facade.Instance.RemoveMediator(reports.MediatorName);
+            Assert.True(heard);
+            Assert.True(cmp.m_arenaRecord.gameObject.activeSelf);
+            PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+            int fights = GameFixture.Store.FindByUserID(player.playerBaseInfo.userID).Role.ArenaRecords.Count;
+            Assert.Equal(fights, arena.arenaResultInfos.Count);
+            Assert.Equal(fights, cmp.m_arenaRecord.m_resultWrapContent.maxNum);
+            for (int i = 1; i < arena.arenaResultInfos.Count; i++)
+            {
+                Assert.True(arena.arenaResultInfos[i - 1].timeStamp >= arena.arenaResultInfos[i].timeStamp);
+            }
+
+            // The zone tab marks the role's zone (from the match list) in its colour.
+            UIEventListener.Get(cmp.m_tabZoneBg).onClick(cmp.m_tabZoneBg);
+            ArenaZone zone = cmp.m_arenaZone;
+            Assert.Equal(zone.m_selectColor, zone.m_zones[arena.PropArenaBaseInfo.zone - 1].transform.Find("ZoneName").GetComponent<UILabel>().color);
+
+            UIEventListener.Get(cmp.m_close).onClick(cmp.m_close);
+            Assert.False(Game.GetUIManager().IsWndOpen(ArenaWnd.NAME));
+        }
+
+        [Fact]
+        public void CampaignFightAsksForItsBattleGroundAndPveProxyPassesTheAnswerOn()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
+            PVEProxy pve = Facade.Instance.RetrieveProxy(PVEProxy.NAME) as PVEProxy;
+            Listener ground = new Listener((int)EVENT_NET_DATA.MSG_ACK_CARBON_BATTLE_GROUND);
+            Facade.Instance.RegisterMediator(ground);
+            // As the formation window's fight button does for the first scene of the first chapter.
+            Game.GetScenesManager().GetBattleScene().EnterPVE(1, 101);
+            bool heard = EngineLoop.RunUntil(() => ground.Heard.Count > 0, 10f);
+            Facade.Instance.RemoveMediator(ground.MediatorName);
+            Assert.True(heard);
+            Assert.Equal(0u, ((NetEventData)ground.Heard[0].Body).head.uMsgErrno);
+            Assert.Equal(SERVER_MODULE_ID.ID_MODULE_CARBON, pve.openFightModule);
+            Assert.True(InMainScene());
+        }
+    }
+}
