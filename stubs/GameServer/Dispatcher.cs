@@ -57,6 +57,7 @@ namespace GameServerStandIn
             LeagueHandlers.Register(this);
             MallHandlers.Register(this);
             GearHandlers.Register(this);
+            PeakHandlers.Register(this);
         }
 
         public void Add(NET_ID_DEFINE.ID request, RequestHandler handler)
