@@ -77,9 +77,11 @@ namespace GameServerStandIn
         public const uint FirstScene = 101;
 
         /// <summary>
-        /// Monsters on each star tower layer, with ids layer * 10 + 1 on; a beaten one has status 2.
+        /// Monsters on each star tower layer, with ids layer * 10 + 1 on; one still to fight has status 1,
+        /// a beaten one status 2.
         /// </summary>
         public const uint StarMonstersPerLayer = 3;
+        public const int StarMonsterOpen = 1;
         public const int StarMonsterBeaten = 2;
 
         /// <summary>
@@ -178,7 +180,7 @@ namespace GameServerStandIn
             for (uint i = 1; i <= StarMonstersPerLayer; i++)
             {
                 uint id = role.StarLayer * 10 + i;
-                ack.vecMonster.Add(new TCurMonsterList { unMosterID = id, unMosterStatus = role.StarBeaten.Contains(id) ? StarMonsterBeaten : 0 });
+                ack.vecMonster.Add(new TCurMonsterList { unMosterID = id, unMosterStatus = role.StarBeaten.Contains(id) ? StarMonsterBeaten : StarMonsterOpen });
             }
             Log.Line(conn.Name, "   star tower layer " + ack.unCurLayer + ", " + role.StarBeaten.Count + " beaten, " + role.StarSweeps + " sweeps");
             conn.Send((int)NET_ID_DEFINE.ID.AckGetStarBaseInfo, PkgHelper.RESULT_OK, ack);

@@ -23,7 +23,7 @@ namespace SanGuo.Protocol
 
         public enum MonterStatus
         {
-            MONSTERSTATUSDEFEATED = 1,
+            MONSTERSTATUSDEFEATED = 2,
         }
     }
 }

@@ -1,0 +1,129 @@
+using System.Collections.Generic;
+using CALNEREN.Interfaces;
+using CALNEREN.Patterns;
+using SanGuo.Protocol;
+using UnityEngine;
+using Xunit;
+
+namespace SanGuo.Tests
+{
+    // Jobs 12 and 13: the tower window, the world boss and invasion windows, each opened from where
+    // the game opens it and fed by its proxy as the program registers it, against the server stand-in.
+    [Collection("EngineLoop")]
+    public class TowerTests
+    {
+        class Listener : Mediator
+        {
+            readonly int[] mIds;
+            public readonly List<int> Heard = new List<int>();
+            static int sCount;
+            public Listener(params int[] ids) : base("TowerTests.Listener" + ++sCount) { mIds = ids; }
+            public override IList<int> ListNotificationInterests() { return mIds; }
+            public override void HandleNotification(INotification notification) { Heard.Add(notification.ID); }
+        }
+
+        static Listener Listen(params int[] ids)
+        {
+            Listener listener = new Listener(ids);
+            Facade.Instance.RegisterMediator(listener);
+            return listener;
+        }
+
+        static T Child<T>(GameObject root, string path) where T : Component
+        {
+            return PublicFunction.GetComponentByLocalPath<T>(root, path);
+        }
+
+        [Fact]
+        public void TowerWndOpensFromTheMainSceneOnTheLayersMonstersAndLeavesForTheMainScene()
+        {
+            GameFixture.LogIn();
+            GetStarProxy proxy = Facade.Instance.RetrieveProxy(GetStarProxy.NAME) as GetStarProxy;
+            Listener window = Listen(NetEvent.S_NGAckGetStarBaseInfo);
+            // The end of the fade that the main scene's tower button starts.
+            MainSceneWnd main = (MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME);
+            main.ToGetStarSceneFadeInSceneLoadingEnd();
+            PlayerGetStarWnd wnd = null;
+            Assert.True(EngineLoop.RunUntil(() =>
+            {
+                wnd = Facade.Instance.RetrieveMediator(PlayerGetStarWnd.NAME) as PlayerGetStarWnd;
+                return window.Heard.Count > 0 && wnd != null && wnd.WndRootGameobject != null
+                    && !string.IsNullOrEmpty(Child<UILabel>(wnd.WndRootGameobject, "MainPanel/1/Name1").text);
+            }, 10f));
+            Facade.Instance.RemoveMediator(window.MediatorName);
+            Assert.True(Game.GetScenesManager().IsSceneLoaded(GetStarScene.NAME));
+
+            // A new role stands on layer 1 with its three monsters (Tower 11-13), in id order.
+            Assert.Equal(1, proxy.mGetStarNowFloor);
+            Assert.Equal(new uint[] { 11, 12, 13 }, proxy.mGetStarBaseInfo.vecMonster.ConvertAll(m => m.unMosterID).ToArray());
+            GameObject root = wnd.WndRootGameobject;
+            for (int i = 0; i < 3; i++)
+            {
+                TCurMonsterList monster = proxy.mGetStarBaseInfo.vecMonster[i];
+                SanGuo.DB.Tower row = SanGuo.DB.DBStore.instance.getTower((int)monster.unMosterID);
+                string slot = "MainPanel/" + (i + 1);
+                Assert.True(Child<Transform>(root, slot).gameObject.activeSelf);
+                Assert.Equal("[b]" + row.TypeName, Child<UILabel>(root, slot + "/Name1").text);
+                // One still to fight shows its power and takes a click; a beaten one (after a sweep) does neither.
+                bool open = monster.unMosterStatus == 1;
+                Assert.Equal(open, Child<UILabel>(root, slot + "/Power").gameObject.activeSelf);
+                Assert.Equal(open, Child<BoxCollider>(root, slot + "/BtnNPC").enabled);
+                if (open)
+                {
+                    Assert.Equal("[b]" + row.Power, Child<UILabel>(root, slot + "/Power").text);
+                }
+            }
+
+            // Its back button fades back to the main scene.
+            GameObject back = Child<Transform>(root, "MainPanel/TopLeft/BtnBack").gameObject;
+            UIEventListener.Get(back).onClick(back);
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerGetStarWnd.NAME)
+                && Game.GetScenesManager().IsSceneLoaded(MainScene.NAME) && Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME), 10f));
+        }
+
+        [Fact]
+        public void WorldBossWndOpensFromTheMainSceneOnTheBossOrItsNextOpening()
+        {
+            GameFixture.LogIn();
+            WorldBossProxy proxy = Facade.Instance.RetrieveProxy(WorldBossProxy.NAME) as WorldBossProxy;
+            Listener window = Listen((int)NET_ID_DEFINE.ID.AckWBossBaseInfo);
+            // The main scene's world boss button (WorldBossBase 14: open from level 1); the window asks on start.
+            MainSceneWnd main = (MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME);
+            main.ShowWorldBossWnd(null);
+            PlayerWorldBossWnd wnd = null;
+            GameObject bossPanel = null, readyPanel = null;
+            Assert.True(EngineLoop.RunUntil(() =>
+            {
+                wnd = Facade.Instance.RetrieveMediator(PlayerWorldBossWnd.NAME) as PlayerWorldBossWnd;
+                if (window.Heard.Count == 0 || wnd == null || wnd.WndRootGameobject == null) return false;
+                bossPanel = Child<Transform>(wnd.WndRootGameobject, "PanelBg").gameObject;
+                readyPanel = Child<Transform>(wnd.WndRootGameobject, "PanelReady").gameObject;
+                return bossPanel.activeSelf || readyPanel.activeSelf;
+            }, 10f));
+            Facade.Instance.RemoveMediator(window.MediatorName);
+
+            NGAckWBossBaseInfo info = proxy.GetNGAckWBossBaseInfo();
+            GameObject root = wnd.WndRootGameobject;
+            // The boss stands between the two times of WorldBossBase 1 while it has hp; otherwise the
+            // ready panel counts down to its next opening.
+            List<int> times = SanGuo.DB.DBStore.instance.getWorldBossBase(1).Value;
+            int now = Game.GetTimeManager().serverRemainTime() % 86400;
+            bool fighting = now >= times[0] && now <= times[1] && info.hp > 0;
+            Assert.Equal(fighting, bossPanel.activeSelf);
+            Assert.Equal(!fighting, readyPanel.activeSelf);
+            if (fighting)
+            {
+                Assert.Equal("[b]" + info.remainfightcount, Child<UILabel>(root, "PanelBg/Right/Lesstime").text);
+                Assert.Equal(string.Format("[b]{0}/{1}", info.hp, info.orihp), Child<UILabel>(root, "PanelBg/HPLabel").text);
+            }
+            else
+            {
+                Assert.True(EngineLoop.RunUntil(() => !string.IsNullOrEmpty(Child<UILabel>(root, "PanelReady/ReadyLab").text), 3f));
+            }
+
+            GameObject close = Child<Transform>(root, "CloseBtn").gameObject;
+            UIEventListener.Get(close).onClick(close);
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerWorldBossWnd.NAME), 5f));
+        }
+    }
+}
