@@ -12,21 +12,9 @@ namespace SanGuo.Tests
     [Collection("EngineLoop")]
     public class ActivityTests
     {
-        class Listener : Mediator
-        {
-            readonly int[] mIds;
-            public readonly List<int> Heard = new List<int>();
-            static int sCount;
-            public Listener(params int[] ids) : base("ActivityTests.Listener" + ++sCount) { mIds = ids; }
-            public override IList<int> ListNotificationInterests() { return mIds; }
-            public override void HandleNotification(INotification notification) { Heard.Add(notification.ID); }
-        }
-
         static Listener Listen(params int[] ids)
         {
-            Listener listener = new Listener(ids);
-            Facade.Instance.RegisterMediator(listener);
-            return listener;
+            return new Listener("ActivityTests", ids);
         }
 
         static T Proxy<T>(string name) where T : class
@@ -284,13 +272,13 @@ namespace SanGuo.Tests
             CampResProxy proxy = Proxy<CampResProxy>(CampResProxy.NAME);
             Listener window = Listen((int)ProtoIndexs.NGAckMineList, (int)ProtoIndexs.NGAckMineUnlock);
             Game.GetUIManager().OpenWnd(CampResWnd.NAME, true, false);
-            Assert.True(EngineLoop.RunUntil(() => window.Heard.Contains((int)ProtoIndexs.NGAckMineList), 10f));
+            Assert.True(EngineLoop.RunUntil(() => window.Has((int)ProtoIndexs.NGAckMineList), 10f));
             Assert.False(proxy.mNewCampResDataDic.ContainsKey(201));
 
             // As the guide's step does: the first mine of the kind in MineUnlock (201 for MINEAIR).
             CampResWnd wnd = (CampResWnd)Facade.Instance.RetrieveMediator(CampResWnd.NAME);
             wnd.mCampResWndCmp.NewHandUnlock(LivingResType.MINEAIR);
-            Assert.True(EngineLoop.RunUntil(() => window.Heard.Contains((int)ProtoIndexs.NGAckMineUnlock), 10f));
+            Assert.True(EngineLoop.RunUntil(() => window.Has((int)ProtoIndexs.NGAckMineUnlock), 10f));
             Assert.Equal(1u, proxy.mNewCampResDataDic[201].leve);
             Game.GetUIManager().CloseWnd(CampResWnd.NAME);
             EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(CampResWnd.NAME), 2f);
@@ -299,7 +287,7 @@ namespace SanGuo.Tests
             proxy.mNewCampResDataDic.Clear();
             window.Heard.Clear();
             proxy.ReqMineList();
-            Assert.True(EngineLoop.RunUntil(() => window.Heard.Contains((int)ProtoIndexs.NGAckMineList), 10f));
+            Assert.True(EngineLoop.RunUntil(() => window.Has((int)ProtoIndexs.NGAckMineList), 10f));
             Facade.Instance.RemoveMediator(window.MediatorName);
             Assert.Equal(new uint[] { 201 }, new List<uint>(proxy.mNewCampResDataDic.Keys));
         }

@@ -17,15 +17,6 @@ namespace SanGuo.Tests
     [Collection("EngineLoop")]
     public class HeroTests
     {
-        class Listener : Mediator
-        {
-            readonly int[] mIds;
-            public readonly List<INotification> Got = new List<INotification>();
-            public Listener(params int[] ids) : base("HeroTests.Listener") { mIds = ids; }
-            public override IList<int> ListNotificationInterests() { return mIds; }
-            public override void HandleNotification(INotification notification) { Got.Add(notification); }
-        }
-
         static HeroProxy Proxy()
         {
             GameFixture.LogIn();
@@ -47,18 +38,17 @@ namespace SanGuo.Tests
         static Listener LevelUp(ulong uid, int maxLv, int roleLevel)
         {
             Account account = Tester();
-            Listener listener = new Listener(UIEvent.NGAckHeroLevelUp, NotifyTypes.ErrorCodeHandle);
-            Facade.Instance.RegisterMediator(listener);
+            Listener listener = new Listener("HeroTests", UIEvent.NGAckHeroLevelUp, NotifyTypes.ErrorCodeHandle);
             GameFixture.Store.Change(() => account.Role.Level = roleLevel);
             try
             {
                 HeroProxy.SendReqHeroLevelUp(uid, maxLv);
-                Assert.True(EngineLoop.RunUntil(() => listener.Got.Count > 0, 10f));
+                Assert.True(EngineLoop.RunUntil(() => listener.Heard.Count > 0, 10f));
             }
             finally
             {
                 GameFixture.Store.Change(() => account.Role.Level = 1);
-                Facade.Instance.RemoveMediator(listener.MediatorName);
+                listener.Remove();
             }
             return listener;
         }
@@ -91,7 +81,7 @@ namespace SanGuo.Tests
 
             Listener answer = LevelUp(102, 0, (int)level + 5);
 
-            Assert.Equal(UIEvent.NGAckHeroLevelUp, answer.Got[0].ID);
+            Assert.Equal(UIEvent.NGAckHeroLevelUp, answer.Heard[0].ID);
             Assert.Equal(level + 1, proxy.GetRecruitHero(102).Level);
             // The crystals the client counts for the step: the level's exp need over the exp a crystal gives.
             int need = DBStore.instance.getHeroExpbyExpIndexAndLevel(hero.HeroDB.ExpIndex, (int)level).Exp;
@@ -112,14 +102,14 @@ namespace SanGuo.Tests
             uint soul = role.Soul;
 
             Listener capped = LevelUp(103, 1, (int)level);
-            Assert.Equal(NotifyTypes.ErrorCodeHandle, capped.Got[0].ID);
-            Assert.Equal((int)HeroHandlers.ErrHeroLevelCap, capped.Got[0].Body);
+            Assert.Equal(NotifyTypes.ErrorCodeHandle, capped.Heard[0].ID);
+            Assert.Equal((int)HeroHandlers.ErrHeroLevelCap, capped.Heard[0].Body);
 
             GameFixture.Store.Change(() => role.Soul = 0);
             try
             {
                 Listener poor = LevelUp(103, 0, (int)level + 1);
-                Assert.Equal((int)HeroHandlers.ErrSoulShort, poor.Got[0].Body);
+                Assert.Equal((int)HeroHandlers.ErrSoulShort, poor.Heard[0].Body);
             }
             finally
             {
@@ -163,16 +153,15 @@ namespace SanGuo.Tests
         /// </summary>
         static Listener SaveMainForm(params ulong[] ids)
         {
-            Listener listener = new Listener((int)NET_ID_DEFINE.ID.AckHeroSaveCamp, NotifyTypes.ErrorCodeHandle);
-            Facade.Instance.RegisterMediator(listener);
+            Listener listener = new Listener("HeroTests", (int)NET_ID_DEFINE.ID.AckHeroSaveCamp, NotifyTypes.ErrorCodeHandle);
             try
             {
                 EmbattleProxy.SendNewSaveFrom(ids, 0, EmbattleProxy.EmbattleType.kMainFormId);
-                Assert.True(EngineLoop.RunUntil(() => listener.Got.Count > 0, 10f));
+                Assert.True(EngineLoop.RunUntil(() => listener.Heard.Count > 0, 10f));
             }
             finally
             {
-                Facade.Instance.RemoveMediator(listener.MediatorName);
+                listener.Remove();
             }
             return listener;
         }
@@ -184,11 +173,10 @@ namespace SanGuo.Tests
             EmbattleProxy embattle = (EmbattleProxy)Facade.Instance.RetrieveProxy(EmbattleProxy.NAME);
             Role role = Tester().Role;
 
-            Listener read = new Listener((int)NET_ID_DEFINE.ID.AckMatrixForm);
-            Facade.Instance.RegisterMediator(read);
+            Listener read = new Listener("HeroTests", (int)NET_ID_DEFINE.ID.AckMatrixForm);
             EmbattleProxy.SendHeroMatrixForm(EmbattleProxy.EmbattleType.kMainFormId);
-            Assert.True(EngineLoop.RunUntil(() => read.Got.Count > 0, 10f));
-            Facade.Instance.RemoveMediator(read.MediatorName);
+            Assert.True(EngineLoop.RunUntil(() => read.Heard.Count > 0, 10f));
+            read.Remove();
             Assert.Equal(101ul, embattle.MainEmbattle.heros.id1);
             Assert.Equal(102ul, embattle.MainEmbattle.heros.id2);
             Assert.Equal(103ul, embattle.MainEmbattle.heros.id3);
@@ -196,7 +184,7 @@ namespace SanGuo.Tests
             try
             {
                 Listener saved = SaveMainForm(0, 103, 0, 101, 0, 0);
-                Assert.Equal((int)NET_ID_DEFINE.ID.AckHeroSaveCamp, saved.Got[0].ID);
+                Assert.Equal((int)NET_ID_DEFINE.ID.AckHeroSaveCamp, saved.Heard[0].ID);
                 Assert.Equal(103ul, embattle.MainEmbattle.heros.id2);
                 Assert.Equal(2, heroes.GetRecruitHero(103).ServerInfo.pos);
                 Assert.Equal(4, heroes.GetRecruitHero(101).ServerInfo.pos);
@@ -206,9 +194,9 @@ namespace SanGuo.Tests
                 Assert.Equal(new uint[] { 103, 101 }, role.Formation.ConvertAll(u => u.Tid).ToArray());
 
                 Listener twice = SaveMainForm(101, 101, 0, 0, 0, 0);
-                Assert.Equal((int)HeroHandlers.ErrFormHero, twice.Got[0].Body);
+                Assert.Equal((int)HeroHandlers.ErrFormHero, twice.Heard[0].Body);
                 Listener unknown = SaveMainForm(101, 999, 0, 0, 0, 0);
-                Assert.Equal((int)HeroHandlers.ErrFormHero, unknown.Got[0].Body);
+                Assert.Equal((int)HeroHandlers.ErrFormHero, unknown.Heard[0].Body);
                 Assert.Equal(2, heroes.EmbattleHero.Count);
             }
             finally
@@ -223,16 +211,15 @@ namespace SanGuo.Tests
         /// </summary>
         static Listener SkillTreeAnswer(System.Action send)
         {
-            Listener listener = new Listener(WndMsgID.WND_MSG_GET_CURSKILL_COMPLETE, NotifyTypes.ErrorCodeHandle);
-            Facade.Instance.RegisterMediator(listener);
+            Listener listener = new Listener("HeroTests", WndMsgID.WND_MSG_GET_CURSKILL_COMPLETE, NotifyTypes.ErrorCodeHandle);
             try
             {
                 send();
-                Assert.True(EngineLoop.RunUntil(() => listener.Got.Count > 0, 10f));
+                Assert.True(EngineLoop.RunUntil(() => listener.Heard.Count > 0, 10f));
             }
             finally
             {
-                Facade.Instance.RemoveMediator(listener.MediatorName);
+                listener.Remove();
             }
             return listener;
         }
@@ -257,7 +244,7 @@ namespace SanGuo.Tests
             {
                 List<NGTRoleSkill> learnt = new List<NGTRoleSkill> { new NGTRoleSkill { pos = 1, level = 1 } };
                 Listener wrong = SkillTreeAnswer(() => SkillTreeProxy.SendUpdateRoleSkills(learnt, new List<byte> { 1, 0, 0, 0 }, points));
-                Assert.Equal((int)HeroHandlers.ErrSkillPoints, wrong.Got[0].Body);
+                Assert.Equal((int)HeroHandlers.ErrSkillPoints, wrong.Heard[0].Body);
 
                 SkillTreeAnswer(() => SkillTreeProxy.SendUpdateRoleSkills(learnt, new List<byte> { 1, 0, 0, 0 }, points - 1));
                 Assert.Equal(points - 1, tree.giftPointCount);

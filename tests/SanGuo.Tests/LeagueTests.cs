@@ -12,21 +12,6 @@ namespace SanGuo.Tests
     [Collection("EngineLoop")]
     public class LeagueTests
     {
-        class Listener : Mediator
-        {
-            readonly int[] mIds;
-            public readonly Dictionary<int, List<object>> Got = new Dictionary<int, List<object>>();
-            public Listener(string name, params int[] ids) : base(name) { mIds = ids; Facade.Instance.RegisterMediator(this); }
-            public override IList<int> ListNotificationInterests() { return mIds; }
-            public override void HandleNotification(INotification n)
-            {
-                if (!Got.ContainsKey(n.ID)) Got[n.ID] = new List<object>();
-                Got[n.ID].Add(n.Body);
-            }
-            public bool Has(int id) { return Got.ContainsKey(id); }
-            public void Remove() { Facade.Instance.RemoveMediator(MediatorName); }
-        }
-
         /// <summary>
         /// Logs in and makes the role a guild member as the guild screen's create button does (the
         /// guild SocialTests founds, under the same name), then holds the lobby info.

@@ -14,17 +14,6 @@ namespace SanGuo.Tests
         const int SilverPouch = 60001;   // shop 1: 200 silver; item quality 1
         const int StaminaFlask = 60002;  // shop 1: 20 diamonds; item quality 2
 
-        class Listener : Mediator
-        {
-            readonly IList<int> mIds;
-            public readonly List<INotification> Heard = new List<INotification>();
-            public Listener(string name, IList<int> ids) : base("MallTests." + name) { mIds = ids; Facade.Instance.RegisterMediator(this); }
-            public override IList<int> ListNotificationInterests() { return mIds; }
-            public override void HandleNotification(INotification notification) { Heard.Add(notification); }
-            public bool Has(int id) { return Heard.Exists(n => n.ID == id); }
-            public void Remove() { Facade.Instance.RemoveMediator(MediatorName); }
-        }
-
         static VIPProxy Vip { get { return (VIPProxy)Facade.Instance.RetrieveProxy(VIPProxy.NAME); } }
         static PlayerProxy Player { get { return (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME); } }
         static PlayerBagProxy Bag { get { return (PlayerBagProxy)Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME); } }

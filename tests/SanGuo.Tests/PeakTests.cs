@@ -15,15 +15,6 @@ namespace SanGuo.Tests
             return Game.GetScenesManager().IsSceneLoaded(MainScene.NAME) && Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME);
         }
 
-        class Listener : Mediator
-        {
-            readonly int mId;
-            public List<INotification> Heard = new List<INotification>();
-            public Listener(int id) : base("PeakTests.Listener" + id) { mId = id; }
-            public override IList<int> ListNotificationInterests() { return new[] { mId }; }
-            public override void HandleNotification(INotification notification) { Heard.Add(notification); }
-        }
-
         [Fact]
         public void PeakArenaButtonOpensTheLobbyAndItsProgressLightsTheMainSceneButton()
         {
@@ -61,11 +52,10 @@ namespace SanGuo.Tests
             Assert.Equal(6, cmp.embattleList.Count);
 
             // The record tab asks for the fights and the list shows them, newest first.
-            Listener reports = new Listener((int)NotificationType.ArenaReports);
-            Facade.Instance.RegisterMediator(reports);
+            Listener reports = new Listener("PeakTests", (int)NotificationType.ArenaReports);
             UIEventListener.Get(cmp.m_tabRecordBg).onClick(cmp.m_tabRecordBg);
             bool heard = EngineLoop.RunUntil(() => reports.Heard.Count > 0, 10f);
-            Facade.Instance.RemoveMediator(reports.MediatorName);
+            reports.Remove();
             Assert.True(heard);
             Assert.True(cmp.m_arenaRecord.gameObject.activeSelf);
             PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
@@ -92,12 +82,11 @@ namespace SanGuo.Tests
             GameFixture.LogIn();
             Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
             PVEProxy pve = Facade.Instance.RetrieveProxy(PVEProxy.NAME) as PVEProxy;
-            Listener ground = new Listener((int)EVENT_NET_DATA.MSG_ACK_CARBON_BATTLE_GROUND);
-            Facade.Instance.RegisterMediator(ground);
+            Listener ground = new Listener("PeakTests", (int)EVENT_NET_DATA.MSG_ACK_CARBON_BATTLE_GROUND);
             // As the formation window's fight button does for the first scene of the first chapter.
             Game.GetScenesManager().GetBattleScene().EnterPVE(1, 101);
             bool heard = EngineLoop.RunUntil(() => ground.Heard.Count > 0, 10f);
-            Facade.Instance.RemoveMediator(ground.MediatorName);
+            ground.Remove();
             Assert.True(heard);
             Assert.Equal(0u, ((NetEventData)ground.Heard[0].Body).head.uMsgErrno);
             Assert.Equal(SERVER_MODULE_ID.ID_MODULE_CARBON, pve.openFightModule);

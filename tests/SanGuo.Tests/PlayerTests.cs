@@ -11,15 +11,6 @@ namespace SanGuo.Tests
     [Collection("EngineLoop")]
     public class PlayerTests
     {
-        class Listener : Mediator
-        {
-            readonly int[] mIds;
-            public List<object> Bodies = new List<object>();
-            public Listener(params int[] ids) : base("PlayerTests.Listener") { mIds = ids; }
-            public override IList<int> ListNotificationInterests() { return mIds; }
-            public override void HandleNotification(INotification notification) { Bodies.Add(notification.Body); }
-        }
-
         static PlayerProxy Player()
         {
             return (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
@@ -60,8 +51,7 @@ namespace SanGuo.Tests
             GameFixture.LogIn();
             ChangeNameWndComponent comp = OpenChangeName();
             string before = Player().name;
-            Listener tips = new Listener(NotifyTypes.TipsMessage);
-            Facade.Instance.RegisterMediator(tips);
+            Listener tips = new Listener("PlayerTests", NotifyTypes.TipsMessage);
             try
             {
                 // RoleNameBase: at least 2 and at most 7 characters.
@@ -76,13 +66,13 @@ namespace SanGuo.Tests
                     Game.GetLanguageByKey("Des0xB117"),
                     string.Format(Game.GetLanguageByKey("RoleInformCode0001"), 2),
                     string.Format(Game.GetLanguageByKey("RoleInformCode0002"), 7),
-                }, tips.Bodies);
+                }, tips.Bodies(NotifyTypes.TipsMessage));
                 Assert.Equal(before, Player().name);
                 Assert.True(Game.GetUIManager().IsWndOpen(ChangeNameWnd.NAME));
             }
             finally
             {
-                Facade.Instance.RemoveMediator(tips.MediatorName);
+                tips.Remove();
                 Game.GetUIManager().CloseWnd(ChangeNameWnd.NAME, false);
             }
         }
@@ -107,18 +97,17 @@ namespace SanGuo.Tests
             PlayerProxy player = Player();
             uint before = player.playerPicID;
             uint pic = before == 2 ? 3u : 2u;
-            Listener changed = new Listener(ENotify.LOBBY_PLAYERINFOWND_CHANGEICON);
-            Facade.Instance.RegisterMediator(changed);
+            Listener changed = new Listener("PlayerTests", ENotify.LOBBY_PLAYERINFOWND_CHANGEICON);
             try
             {
                 // As ChangeIconItem does when a portrait is clicked.
                 player.ReqModPic(pic);
                 Assert.True(EngineLoop.RunUntil(() => player.playerPicID == pic, 10f));
-                Assert.Single(changed.Bodies);
+                Assert.Single(changed.Bodies(ENotify.LOBBY_PLAYERINFOWND_CHANGEICON));
             }
             finally
             {
-                Facade.Instance.RemoveMediator(changed.MediatorName);
+                changed.Remove();
                 player.ReqModPic(before);
                 EngineLoop.RunUntil(() => player.playerPicID == before, 10f);
             }
@@ -132,19 +121,18 @@ namespace SanGuo.Tests
             NGTCodeBackItem old;
             uint on = player.pushDic.TryGetValue(4, out old) && old.count == 1 ? 0u : 1u;
             // As the settings panel sends its changed switches on closing, then lists them when its tab opens.
-            Listener listed = new Listener(ENotify.TID_SC_GET_PUSH_LIST);
-            Facade.Instance.RegisterMediator(listed);
+            Listener listed = new Listener("PlayerTests", ENotify.TID_SC_GET_PUSH_LIST);
             try
             {
                 player.SengReqEnablePush(new List<NGTCodeBackItem> { new NGTCodeBackItem { tid = 4, count = on } });
                 player.SendReqPushList();
-                Assert.True(EngineLoop.RunUntil(() => listed.Bodies.Count > 0, 10f));
+                Assert.True(EngineLoop.RunUntil(() => listed.Has(ENotify.TID_SC_GET_PUSH_LIST), 10f));
                 Assert.Equal(on, player.pushList.Find(i => i.tid == 4).count);
                 Assert.Equal(on, player.pushDic[4].count);
             }
             finally
             {
-                Facade.Instance.RemoveMediator(listed.MediatorName);
+                listed.Remove();
             }
         }
     }

@@ -15,17 +15,6 @@ namespace SanGuo.Tests
         const int SilverPouch = 60001;   // shop 1: 200 silver, 5 per role; use: +100 silver; sells for 50
         const int StaminaFlask = 60002;  // shop 1: 20 diamonds, 2 per role
 
-        class Listener : Mediator
-        {
-            readonly IList<int> mIds;
-            public readonly List<INotification> Heard = new List<INotification>();
-            public Listener(string name, IList<int> ids) : base("ShopTests." + name) { mIds = ids; Facade.Instance.RegisterMediator(this); }
-            public override IList<int> ListNotificationInterests() { return mIds; }
-            public override void HandleNotification(INotification notification) { Heard.Add(notification); }
-            public bool Has(int id) { return Heard.Exists(n => n.ID == id); }
-            public void Remove() { Facade.Instance.RemoveMediator(MediatorName); }
-        }
-
         static PlayerBaseInfo Player { get { return ((PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME)).playerBaseInfo; } }
         static MallProxy Mall { get { return (MallProxy)Facade.Instance.RetrieveProxy(MallProxy.NAME); } }
         static PlayerBagProxy Bag { get { return (PlayerBagProxy)Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME); } }

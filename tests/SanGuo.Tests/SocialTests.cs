@@ -11,20 +11,6 @@ namespace SanGuo.Tests
     [Collection("EngineLoop")]
     public class SocialTests
     {
-        class Listener : Mediator
-        {
-            readonly int[] mIds;
-            public readonly Dictionary<int, List<object>> Got = new Dictionary<int, List<object>>();
-            public Listener(string name, params int[] ids) : base(name) { mIds = ids; }
-            public override IList<int> ListNotificationInterests() { return mIds; }
-            public override void HandleNotification(INotification n)
-            {
-                if (!Got.ContainsKey(n.ID)) Got[n.ID] = new List<object>();
-                Got[n.ID].Add(n.Body);
-            }
-            public bool Has(int id) { return Got.ContainsKey(id); }
-        }
-
         static uint SelfID()
         {
             return ((PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME)).playerBaseInfo.userID;
@@ -38,7 +24,6 @@ namespace SanGuo.Tests
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
             // The ids the guild windows and the main scene listen to.
             Listener l = new Listener("SocialTests.Guild", NtfType.kProGuildList, WindowMessage.MSG_ADD_FLY_SUCCESS_NOTICE, NtfType.kSendcreateLegion, NtfType.kLobbyGuildData, NtfType.kMemberPages, NtfType.kSendDonate, PlayerCommand.GetModulePrompt);
-            Facade.Instance.RegisterMediator(l);
             try
             {
                 if (gp.lobbyGuildInfo == null)
@@ -55,7 +40,7 @@ namespace SanGuo.Tests
                     // diamonds, and the lobby takes the screen's place.
                     create.guildName.value = "  ";
                     UIEventListener.Get(create.createGuildBtn.gameObject).onClick(create.createGuildBtn.gameObject);
-                    Assert.Contains(Game.GetLanguageByKey("GuildCreateUI0029"), l.Got[WindowMessage.MSG_ADD_FLY_SUCCESS_NOTICE]);
+                    Assert.Contains(Game.GetLanguageByKey("GuildCreateUI0029"), l.Bodies(WindowMessage.MSG_ADD_FLY_SUCCESS_NOTICE));
                     int diamond = player.playerBaseInfo.diamond;
                     create.guildName.value = "Testers";
                     UIEventListener.Get(create.createGuildBtn.gameObject).onClick(create.createGuildBtn.gameObject);
@@ -77,8 +62,8 @@ namespace SanGuo.Tests
                 Assert.Equal("[b]Testers[-]", lobby.guildName.text);
                 Assert.Equal("[b]1/20[-]", lobby.guildSum.text);
                 Assert.True(gp.lobbyGuildInfo.colonel);
-                Assert.Contains((object)UpdateSytemType.UP_GUILD, l.Got[PlayerCommand.GetModulePrompt]);
-                Assert.Equal(0u, (uint)l.Got[NtfType.kMemberPages][0]);
+                Assert.Contains((object)UpdateSytemType.UP_GUILD, l.Bodies(PlayerCommand.GetModulePrompt));
+                Assert.Equal(0u, (uint)l.Bodies(NtfType.kMemberPages)[0]);
                 GuildProxy.GuildMemberInfo.GuildMemberData me = Assert.Single(gp.guildMemberPages.data);
                 Assert.Equal(player.playerBaseInfo.userID, me.serverInfo.uid);
                 Assert.True(me.colonel);
@@ -102,12 +87,12 @@ namespace SanGuo.Tests
                 // The day's donations are used up: the next one is refused with its notice and
                 // sends nothing (the buttons stay unlocked).
                 UIEventListener.Get(donate.moneyDonateBtn).onClick(donate.moneyDonateBtn);
-                Assert.Contains(Game.GetLanguageByKey("GuildHallUI0021"), l.Got[NotifyDefine.Tooltip]);
+                Assert.Contains(Game.GetLanguageByKey("GuildHallUI0021"), l.Bodies(NotifyDefine.Tooltip));
                 Assert.True(donate.moneyDonateBtn.GetComponent<BoxCollider>().enabled);
             }
             finally
             {
-                Facade.Instance.RemoveMediator(l.MediatorName);
+                l.Remove();
                 Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
             }
         }
@@ -146,7 +131,6 @@ namespace SanGuo.Tests
             uint self = SelfID();
             FriendProxy fp = (FriendProxy)Facade.Instance.RetrieveProxy(FriendProxy.NAME);
             Listener l = new Listener("SocialTests.Friends", (int)CommandID.CMD_MSG_FRIEND_ACK_DATA, (int)CommandID.CMD_MSG_FRIEND_ACK_SEARCH, SendMsgID.LGTELLCHAT_OP_GET_CHATPRIVATE, SendMsgID.LGTELLCHATUC_OP_REQ_CHAT, MsgID.MsgIDReqShareInfoSC, MsgID.MsgIDReqShareReportSC, MSG_ID.MldMail_Info_RESP);
-            Facade.Instance.RegisterMediator(l);
             try
             {
                 // The friend button: the friend list, then the employ data it asks for.
@@ -190,7 +174,7 @@ namespace SanGuo.Tests
             }
             finally
             {
-                Facade.Instance.RemoveMediator(l.MediatorName);
+                l.Remove();
                 Game.GetUIManager().CloseWnd(PlayerMailWnd.NAME, false);
             }
         }
@@ -208,7 +192,6 @@ namespace SanGuo.Tests
             GameFixture.LogIn();
             MailProxy mp = (MailProxy)Facade.Instance.RetrieveProxy(MailProxy.NAME);
             Listener l = new Listener("SocialTests.Mail", MSG_ID.MldMail_Send_RESP, MSG_ID.MldMail_Info_RESP, MSG_ID.MldMail_Operate_RESP);
-            Facade.Instance.RegisterMediator(l);
             GameObject root = new GameObject("WriteMailWnd");
             try
             {
@@ -253,7 +236,7 @@ namespace SanGuo.Tests
             }
             finally
             {
-                Facade.Instance.RemoveMediator(l.MediatorName);
+                l.Remove();
                 Object.Destroy(root);
             }
         }

@@ -12,21 +12,9 @@ namespace SanGuo.Tests
     [Collection("EngineLoop")]
     public class TowerTests
     {
-        class Listener : Mediator
-        {
-            readonly int[] mIds;
-            public readonly List<int> Heard = new List<int>();
-            static int sCount;
-            public Listener(params int[] ids) : base("TowerTests.Listener" + ++sCount) { mIds = ids; }
-            public override IList<int> ListNotificationInterests() { return mIds; }
-            public override void HandleNotification(INotification notification) { Heard.Add(notification.ID); }
-        }
-
         static Listener Listen(params int[] ids)
         {
-            Listener listener = new Listener(ids);
-            Facade.Instance.RegisterMediator(listener);
-            return listener;
+            return new Listener("TowerTests", ids);
         }
 
         static T Child<T>(GameObject root, string path) where T : Component
