@@ -225,6 +225,7 @@ public class MountProxy : NetProxy
     public void SendReqGetMount()
     {
         mMountBaseInfo.hasInit = false;
+        Game.GetNetManager().SendProtocolToGS(null, (int)NET_ID_DEFINE.ID.ReqGetMount, 4);
     }
 
     // 发送穿装备

@@ -132,6 +132,7 @@ namespace GameServerStandIn
             }
             conn.Send(ackId, (uint)GameError.ERROR_LOGINGAME_RESID_SUCCESS, null);
             SendInitInfo(conn, account);
+            MountHandlers.SendMount(d, conn);
         }
 
         static void CreateRole(Dispatcher d, Connection conn, byte[] body)
@@ -169,6 +170,7 @@ namespace GameServerStandIn
             d.Store.CreateRole(account, roleName, req.selectID);
             conn.Send((int)NET_ID_DEFINE.ID.AckCreateRole, (uint)CreateError.ERROR_CREATEAVATOR_RESID_SUCCESS, null);
             SendInitInfo(conn, account);
+            MountHandlers.SendMount(d, conn);
         }
 
         /// <summary>
