@@ -245,7 +245,7 @@ public class LegionCheckpointProxy : NetProxy
         }
     }
 
-    public List<IdCount> mSaveGiftList;
+    public List<IdCount> mSaveGiftList = new List<IdCount>();
 
     /// <summary>
     /// Static, so it can be called without the proxy instance. Reply 61968 stores the whole page in

@@ -28,7 +28,7 @@ public class PlayerLegionCheckpointWnd : BaseWnd {
     /// 初始化关心消息列表
     /// </summary>
     private List<int> mListNotification = new List<int>() {
-        
+        61954, 61956, 61962, 61973
     };
 
 

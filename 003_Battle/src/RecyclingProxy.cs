@@ -26,7 +26,7 @@ public class RecyclingProxy : NetProxy
     /// </summary>
     public NGAckEquipRecycle equipRecycle = null;
     public int RecyclingHunSignNum = 0;
-    public List<HeroBaseInfo.RecycleItem> mRecyclingGoodsList = null;
+    public List<HeroBaseInfo.RecycleItem> mRecyclingGoodsList = new List<HeroBaseInfo.RecycleItem>();
     public bool showRecyclingGoodsTips = false;
     public string mRecyclingGoodsTips;
     public string mRecyclingGoodsLabelText;

@@ -118,7 +118,7 @@ public class SnowManProxy : NetProxy
     /// Per-row copies of the exchange table, with Count reduced by what the server says has been
     /// bought.
     /// </summary>
-    public List<Exchange> m_expShopList;//兑换商店显示
+    public List<Exchange> m_expShopList = new List<Exchange>();//兑换商店显示
 
     #region 网络事件
 

@@ -198,6 +198,7 @@ namespace GameServerStandIn
             info.stRecoverTime.apRecoverGap = RecoverGap;
             info.stRecoverTime.staminaRecoverGap = RecoverGap;
             conn.Send((int)NET_ID_DEFINE.ID.GSNtyLoginInitInfo, PkgHelper.RESULT_OK, info);
+            MallHandlers.SendPayOpen(conn);
         }
 
         static void KeepAlive(Connection conn)

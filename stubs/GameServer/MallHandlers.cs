@@ -6,7 +6,9 @@
  * (PlayerProxy.ReqActCode, NGAckActCode) is looked up in the server's own table of codes below: a
  * known code not yet used by the role gives its items into the bag once (the change pushed in
  * NotifyBagItem after the answer); an unknown code or one the role already used is refused with
- * its error code, whose description the client's error window shows (Errorcode rows).
+ * its error code, whose description the client's error window shows (Errorcode rows). Whether codes
+ * are taken (NGAckPayOpen's cdkystatus, which shows the player info window's redeem button) is pushed
+ * once the role is in, as no client screen asks for it; recharge stays off (status 0).
  */
 using System;
 using System.Collections.Generic;
@@ -48,6 +50,13 @@ namespace GameServerStandIn
         {
             d.Add(NET_ID_DEFINE.ID.ReqActGiftRecord, (conn, head, body) => GiftRecord(conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqActCode, (conn, head, body) => Redeem(conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqPayOpen, (conn, head, body) => SendPayOpen(conn));
+        }
+
+        public static void SendPayOpen(Connection conn)
+        {
+            NGAckPayOpen ack = new NGAckPayOpen { cdkystatus = Codes.Length > 0 ? 1u : 0u };
+            conn.Send((int)NET_ID_DEFINE.ID.AckPayOpen, PkgHelper.RESULT_OK, ack);
         }
 
         static void GiftRecord(Connection conn, byte[] body)

@@ -175,6 +175,85 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void LobbyTollgateButtonShowsTheDungeonDifficulties()
+        {
+            InGuild();
+            LegionCheckpointProxy proxy = (LegionCheckpointProxy)Facade.Instance.RetrieveProxy(LegionCheckpointProxy.NAME);
+            Listener l = new Listener("LeagueTests.Tollgate", (int)NET_ID_DEFINE.ID.AckPvebossBaseInfo, NtfType.kLobbyGuildData);
+            try
+            {
+                Game.GetUIManager().OpenWnd(GuildPreLobbyWnd.NAME);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME) && l.Has(NtfType.kLobbyGuildData), 10f));
+                NewGuildPreLobbyComponent lobby = ((GuildPreLobbyWnd)Game.GetUIManager().GetWnd(GuildPreLobbyWnd.NAME)).mGuildPreLobbyComp;
+                UIEventListener.Get(lobby.guildTollgateBtn).onClick(lobby.guildTollgateBtn);
+                Assert.True(EngineLoop.RunUntil(() => l.Has((int)NET_ID_DEFINE.ID.AckPvebossBaseInfo) && Game.GetUIManager().IsWndOpen(PlayerLegionCheckpointWnd.NAME), 10f));
+                GameObject root = Game.GetUIManager().GetWnd(PlayerLegionCheckpointWnd.NAME).WndRootGameobject;
+                HRSceneLegionCheckpointWndComponent comp = root.GetComponent<HRSceneLegionCheckpointWndComponent>();
+                Assert.True(EngineLoop.RunUntil(() => comp.mNGAckPvebossBaseInfo != null, 10f));
+                // No dungeon opened yet, and the founder leads the guild: the difficulty chooser shows.
+                Assert.Equal(0u, comp.mNGAckPvebossBaseInfo.pvebosslv);
+                Assert.True(comp.mUILegionCheckpointDifficultChoose.gameObject.activeSelf);
+                Assert.False(comp.mUILegionCheckpointMain.gameObject.activeSelf);
+                Assert.Empty(proxy.GetTPVEBossSpotList());
+                // Each difficulty shows its lowest power and opens from its level (GuildDungeon 1 at
+                // level 1, 2 at level 30): the level 1 role may choose the first alone.
+                Transform enter = comp.mUILegionCheckpointDifficultChoose.transform;
+                Assert.Equal("[b]1000", enter.Find("Difficult1/pow").GetComponent<UILabel>().text);
+                Assert.True(enter.Find("Difficult1/Difficult").GetComponent<BoxCollider>().enabled);
+                Assert.Empty(enter.Find("Difficult1/Difficult/ErrorLab").GetComponent<UILabel>().text);
+                Assert.Equal("[b]5000", enter.Find("Difficult2/pow").GetComponent<UILabel>().text);
+                Assert.False(enter.Find("Difficult2/Difficult").GetComponent<BoxCollider>().enabled);
+                Assert.Equal(string.Format(Game.GetLanguageByKey("Activity0000001"), 30), enter.Find("Difficult2/Difficult/ErrorLab").GetComponent<UILabel>().text);
+            }
+            finally
+            {
+                l.Remove();
+                Game.GetUIManager().CloseWnd(PlayerLegionCheckpointWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
+            }
+        }
+
+        [Fact]
+        public void GuildDungeonStagesFollowTheTableAndPromptWhileSavesOrBossFightsRemain()
+        {
+            InGuild();
+            LegionCheckpointProxy proxy = (LegionCheckpointProxy)Facade.Instance.RetrieveProxy(LegionCheckpointProxy.NAME);
+            System.Func<NGAckPvebossBaseInfo, bool> receive = ack =>
+            {
+                NetEventData data = new NetEventData { head = new MSGHead(), buf = CommonFunc.GetMSGStream(ack).ToArray() };
+                proxy.HandleMSG(new Notification((int)NET_ID_DEFINE.ID.AckPvebossBaseInfo, data));
+                return proxy.LegionCheckPrompt;
+            };
+            Listener l = new Listener("LeagueTests.DungeonRules", (int)NET_ID_DEFINE.ID.AckPvebossBaseInfo);
+            try
+            {
+                // Difficulty 1 holds stages 11-13 (GuildDungeon 1): they come in the table's order, a
+                // stage the server reports takes its stars, one outside the table is dropped.
+                NGAckPvebossBaseInfo ack = new NGAckPvebossBaseInfo { pvebosslv = 1, savecount = 3 };
+                ack.SpotList.Add(new TPVEBossSpot { spotid = 12, stars = 3 });
+                ack.SpotList.Add(new TPVEBossSpot { spotid = 99, stars = 2 });
+                // All 3 saves of the day (GuildBase 112) made and no boss: no prompt.
+                Assert.False(receive(ack));
+                Assert.Equal(new uint[] { 11, 12, 13 }, proxy.GetTPVEBossSpotList().ConvertAll(t => t.spotid));
+                Assert.Equal(new uint[] { 0, 3, 0 }, proxy.GetTPVEBossSpotList().ConvertAll(t => t.stars));
+                // A save left prompts.
+                Assert.True(receive(new NGAckPvebossBaseInfo { pvebosslv = 1, savecount = 2 }));
+                // A living boss prompts while fights are left of the 5 (GuildBase 113).
+                Assert.True(receive(new NGAckPvebossBaseInfo { pvebosslv = 1, savecount = 3, bossid = 1, bosshp = 10, bosscount = 4 }));
+                Assert.False(receive(new NGAckPvebossBaseInfo { pvebosslv = 1, savecount = 3, bossid = 1, bosshp = 10, bosscount = 5 }));
+                Assert.False(receive(new NGAckPvebossBaseInfo { pvebosslv = 1, savecount = 3, bossid = 1, bosshp = 0, bosscount = 0 }));
+            }
+            finally
+            {
+                // Back to the server's state.
+                int heard = l.Heard.Count;
+                proxy.SendReqPvebossBaseInfo();
+                EngineLoop.RunUntil(() => l.Heard.Count > heard, 10f);
+                l.Remove();
+            }
+        }
+
+        [Fact]
         public void GuildBeastRankingsListTheHighestFirst()
         {
             GameFixture.LogIn();
@@ -219,6 +298,8 @@ namespace SanGuo.Tests
                 Assert.Equal("[b]" + fp.FriendDic.Count + "/50", comp.m_AllNum.text);
                 Assert.True(comp.m_friendComp.gameObject.activeSelf);
                 Assert.False(comp.m_refsComp.gameObject.activeSelf);
+                // The hero lent to friends (the first hero until one is picked) shows by the count.
+                Assert.NotNull(comp.m_icon.transform.Find("IconPrefab(Clone)"));
                 if (fp.FriendDic.Count == 0)
                 {
                     Assert.Equal(Game.GetLanguageByKey("Friend00020"), comp.m_friendComp.m_null.text);

@@ -102,6 +102,48 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void PortraitOpensThePlayerInfoWhoseRedeemDialogTakesACode()
+        {
+            GameFixture.LogIn();
+            MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
+            int before = Bag.GetItemCountByID(StaminaFlask);
+            Listener l = new Listener("info", new[] { (int)ENotify.TID_SC_RECYCLING_ITEM_LIST });
+            try
+            {
+                // The portrait's click handler (its listener is set when the main scene shows), once
+                // the first-load data is in.
+                Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+                main.mMainSceneWndComp.OnClickRoleInfoBtn(main.mMainSceneWndComp.showRoleInfo);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerInfoWnd.NAME), 10f));
+                PlayerInfoWndComponent info = ((PlayerInfoWnd)Game.GetUIManager().GetWnd(PlayerInfoWnd.NAME)).mPlayerInfoWndComp;
+                RoleInfoWndComponent role = info.roleInfocomp;
+                // The profile tab shows the role; the server takes codes, so the redeem button shows.
+                Assert.True(info.personalInfoWnd.activeSelf);
+                Assert.Equal("[b]" + Player.playerBaseInfo.userID, role.id.text);
+                Assert.Equal("[b]" + Player.playerBaseInfo.level, role.level.text);
+                Assert.True(role.redeemCodeBtn.gameObject.activeSelf);
+
+                UIEventListener.Get(role.redeemCodeBtn.gameObject).onClick(role.redeemCodeBtn.gameObject);
+                Assert.True(role.redeemCodeWnd.activeSelf);
+                EngineLoop.RunSeconds(0.1f);
+                RedeemCodeWndComponent dialog = role.redeemCodeWnd.GetComponent<RedeemCodeWndComponent>();
+                dialog.code.value = "STAMINA";
+                UIEventListener.Get(dialog.sureBtn.gameObject).onClick(dialog.sureBtn.gameObject);
+                Assert.False(role.redeemCodeWnd.activeSelf);
+                Assert.True(EngineLoop.RunUntil(() => l.Heard.Count > 0 && Bag.GetItemCountByID(StaminaFlask) == before + 1, 10f));
+                // The window hands what the code gave to the bag tip's list.
+                RecyclingProxy recycling = (RecyclingProxy)Facade.Instance.RetrieveProxy(RecyclingProxy.NAME);
+                Assert.Equal(StaminaFlask, recycling.mRecyclingGoodsList[0].tid);
+                Assert.Equal(1, recycling.mRecyclingGoodsList[0].count);
+            }
+            finally
+            {
+                l.Remove();
+                Game.GetUIManager().CloseWnd(PlayerInfoWnd.NAME, false);
+            }
+        }
+
+        [Fact]
         public void RedeemDialogSendsNoCodeThatIsEmptyOrHoldsASpace()
         {
             GameFixture.LogIn();
