@@ -9,17 +9,31 @@
  * buttons leave the battle through BattleDataTable's delegates (destroy, clear, replay), which
  * the scene hands on when entered. The level's camera is handed to the HUD. A report file holds
  * one report as BattleSerializer writes it; SaveFightReport writes the report in play to a file
- * under the persistent data path, the form RePlayWithLoaclData reads back.
+ * under the persistent data path, the form RePlayWithLoaclData reads back. A campaign fight's
+ * answer (the battle ground PVEProxy passes on) carries the fight's report: the scene plays it, and
+ * once its fights end submits it for the scene PVEFightScene recorded, whose result (stars,
+ * drops) the result window then shows.
  */
 using System.Collections.Generic;
 using System.IO;
 using Battle;
+using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
+using SanGuo.Protocol;
 using UnityEngine;
 
-public class BattleScene : SceneBase
+public class BattleScene : SceneBase, IMediator
 {
     public static string NAME = "BattleScene";
+
+    private List<int> mListNotification = new List<int>()
+    {
+        (int)EVENT_NET_DATA.MSG_ACK_CARBON_BATTLE_GROUND,
+    };
+    /// <summary>
+    /// The campaign scene whose fight is in play, until it is submitted.
+    /// </summary>
+    private NGTChapRecord mCampaignFight;
 
     private List<byte[]> mReports = new List<byte[]>();
     private bool mSelfIsAttacker = true;
@@ -66,6 +80,48 @@ public class BattleScene : SceneBase
     public bool SelfIsAttacker
     {
         get { return mSelfIsAttacker; }
+    }
+
+    public string MediatorName
+    {
+        get { return NAME; }
+    }
+
+    public object ViewComponent { get; set; }
+
+    public IList<int> ListNotificationInterests()
+    {
+        return mListNotification;
+    }
+
+    public void HandleNotification(INotification notification)
+    {
+        NetEventData data = notification.Body as NetEventData;
+        PVEProxy pveProxy = GetPVEProxy();
+        if (data == null || data.head.uMsgErrno != 0 || data.buf == null || pveProxy == null || pveProxy.curPveRecord == null)
+        {
+            return;
+        }
+        mCampaignFight = pveProxy.curPveRecord;
+        PlayReports(new List<byte[]> { data.buf }, true);
+    }
+
+    public void OnRegister()
+    {
+    }
+
+    public void OnRemove()
+    {
+    }
+
+    void Awake()
+    {
+        Facade.Instance.RegisterMediator(this);
+    }
+
+    void OnDestroy()
+    {
+        Facade.Instance.RemoveMediator(NAME);
     }
 
     private static PVEProxy GetPVEProxy()
@@ -326,6 +382,11 @@ public class BattleScene : SceneBase
         battleData.allFightEndDel = delegate (bool win)
         {
             mReportResults.Add(win);
+            if (mCampaignFight != null && idx == mReports.Count - 1)
+            {
+                GetPVEProxy().SendReqCarbonBattleSubmit(0, 0, mCampaignFight.chapterID, mCampaignFight.sceneID, mReports[idx]);
+                mCampaignFight = null;
+            }
             PlayReport(idx + 1);
         };
         BattleSourceImpl source = new BattleSourceImpl((uint)BattleSourceDataType.kBattleSourceDataType_Report, mReports[idx]);

@@ -6,9 +6,8 @@
  * the player's formation against the opponent's and answered with the battle report
  * (SanGuo.Battle.Report written by BattleSerializer). A won challenge against a better rank takes
  * that rank. Ranks no player holds are kept by defenders whose role id is the rank itself. The
- * campaign's chapter list (PVEProxy.SendReqChapterList): the role's open chapters with their
- * frontier scenes (no campaign fight is answered yet, so none is passed or starred). The star tower
- * (GetStarProxy): its base info (layer, monsters beaten, sweeps made) and the sweep of a layer.
+ * star tower (GetStarProxy): its base info (layer, monsters beaten, sweeps made) and the sweep of a
+ * layer.
  * The top arena's self info (TopArenaProxy.SendReqTopArenaSelfInfo): rank and challenges left.
  */
 using System;
@@ -30,11 +29,6 @@ namespace GameServerStandIn
         public uint ArenaFightsLeft { get; set; }
 
         /// <summary>
-        /// Campaign: the open chapters, each with its frontier scene.
-        /// </summary>
-        public List<PveChapter> PveChapters { get; set; } = new List<PveChapter>();
-
-        /// <summary>
         /// Star tower: the layer reached (0 until the role first looks), the monsters of that layer
         /// beaten, and the sweeps made.
         /// </summary>
@@ -49,13 +43,6 @@ namespace GameServerStandIn
         public uint TopArenaFightsLeft { get; set; }
     }
 
-    public class PveChapter
-    {
-        public uint ChapterID { get; set; }
-        public uint SceneID { get; set; }
-        public int Plot { get; set; }
-    }
-
     public static class FightHandlers
     {
         public const uint ArenaFirstZone = 1;
@@ -68,13 +55,6 @@ namespace GameServerStandIn
         /// How many ranks just above the player's the match list offers.
         /// </summary>
         public const uint ArenaTargets = 4;
-
-        /// <summary>
-        /// The campaign's first chapter and its first scene (row 1 of the Chapter table), open to a
-        /// new role.
-        /// </summary>
-        public const uint FirstChapter = 1;
-        public const uint FirstScene = 101;
 
         /// <summary>
         /// Monsters on each star tower layer, with ids layer * 10 + 1 on; one still to fight has status 1,
@@ -96,32 +76,9 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.TopArenaReqSelfInfo, (conn, head, body) => TopArenaSelfInfo(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqGetStarBaseInfo, (conn, head, body) => StarBaseInfo(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqGetStarSweet, (conn, head, body) => StarSweep(d, conn));
-            d.Add(NET_ID_DEFINE.ID.ReqChapterList, (conn, head, body) => ChapterList(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqArenaInfo, (conn, head, body) => ArenaInfo(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqRolesFormInfo, (conn, head, body) => RolesFormInfo(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqArenaBattle, (conn, head, body) => ArenaBattle(d, conn, body));
-        }
-
-        static void ChapterList(Dispatcher d, Connection conn)
-        {
-            Account account = conn.Account;
-            if (account == null || account.Role == null)
-            {
-                conn.Send((int)NET_ID_DEFINE.ID.AckChapterList, (uint)ERR_NO.ErrBattleListMiss, null);
-                return;
-            }
-            Role role = account.Role;
-            if (role.PveChapters.Count == 0)
-            {
-                d.Store.Change(() => role.PveChapters.Add(new PveChapter { ChapterID = FirstChapter, SceneID = FirstScene }));
-            }
-            NGAckChapterList ack = new NGAckChapterList();
-            foreach (PveChapter c in role.PveChapters)
-            {
-                ack.curChapters.Add(new NGTChapRecord { chapterID = c.ChapterID, sceneID = c.SceneID, plot = c.Plot });
-            }
-            Log.Line(conn.Name, "   " + ack.curChapters.Count + " open chapters");
-            conn.Send((int)NET_ID_DEFINE.ID.AckChapterList, PkgHelper.RESULT_OK, ack);
         }
 
         static void TopArenaSelfInfo(Dispatcher d, Connection conn)

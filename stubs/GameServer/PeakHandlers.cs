@@ -1,12 +1,10 @@
 /*
- * Stand-in for the game's servers: the peak arena's progress (PeakednessArenaProxy.SendReqProgress),
- * the arena's fight record (ArenaProxy.SendReqArenaResultList) and the campaign's battle ground
- * (PVEProxy.SendReqCarbonBattleGround). The peak arena here is in its sign-up stage, which closes at
- * the end of the week (Monday 00:00 UTC); no sign-up is answered, so no role has joined. The arena
- * record holds the fights a role made or was challenged in (FightHandlers.ArenaBattle adds them),
- * each with a number; a record request gets those newer than the number it passes as version. The
- * battle ground of a campaign scene is given only for a scene up to the frontier of an open chapter;
- * its answer has no body (the client reads none), since the fight itself is simulated by the client.
+ * Stand-in for the game's servers: the peak arena's progress (PeakednessArenaProxy.SendReqProgress)
+ * and the arena's fight record (ArenaProxy.SendReqArenaResultList). The peak arena here is in its
+ * sign-up stage, which closes at the end of the week (Monday 00:00 UTC); no sign-up is answered, so
+ * no role has joined. The arena record holds the fights a role made or was challenged in
+ * (FightHandlers.ArenaBattle adds them), each with a number; a record request gets those newer than
+ * the number it passes as version.
  */
 using System;
 using System.Collections.Generic;
@@ -47,7 +45,6 @@ namespace GameServerStandIn
         {
             d.Add(NET_ID_DEFINE.ID.ReqProgress, (conn, head, body) => Progress(conn));
             d.Add(NET_ID_DEFINE.ID.ReqArenaReports, (conn, head, body) => ArenaReports(d, conn, body));
-            d.Add(NET_ID_DEFINE.ID.ReqCarbonBattleGround, (conn, head, body) => CarbonBattleGround(d, conn, body));
         }
 
         static void Progress(Connection conn)
@@ -131,26 +128,6 @@ namespace GameServerStandIn
             }
             Log.Line(conn.Name, "   arena record: " + ack.arenaResults.Count + " after version " + req.version);
             conn.Send((int)NET_ID_DEFINE.ID.AckArenaReports, PkgHelper.RESULT_OK, ack);
-        }
-
-        static void CarbonBattleGround(Dispatcher d, Connection conn, byte[] body)
-        {
-            NGReqCarbonBattleGround req = Dispatcher.Read<NGReqCarbonBattleGround>(body);
-            Role role = conn.Account != null ? conn.Account.Role : null;
-            if (role != null && role.PveChapters.Count == 0)
-            {
-                // The first chapter is open to a new role, as the chapter list gives it.
-                d.Store.Change(() => role.PveChapters.Add(new PveChapter { ChapterID = FightHandlers.FirstChapter, SceneID = FightHandlers.FirstScene }));
-            }
-            PveChapter chapter = role != null ? role.PveChapters.Find(c => c.ChapterID == req.chapterID) : null;
-            if (chapter == null || req.sceneID > chapter.SceneID)
-            {
-                Log.Line(conn.Name, "   campaign scene " + req.chapterID + "/" + req.sceneID + " not open");
-                conn.Send((int)NET_ID_DEFINE.ID.AckCarbonBattleGround, (uint)ERR_NO.ErrBattleListMiss, null);
-                return;
-            }
-            Log.Line(conn.Name, "   campaign scene " + req.chapterID + "/" + req.sceneID + " ground given");
-            conn.Send((int)NET_ID_DEFINE.ID.AckCarbonBattleGround, PkgHelper.RESULT_OK, null);
         }
     }
 }

@@ -15,22 +15,6 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void ChapterListOpensTheFirstChapterAtItsFirstScene()
-        {
-            GameFixture.LogIn();
-            PVEProxy pve = Facade.Instance.RetrieveProxy(PVEProxy.NAME) as PVEProxy;
-            // As the result window's continue does after a campaign fight: the list is asked for again.
-            pve.SendReqChapterList(true);
-            Assert.True(pve.shouldRefresh);
-            Assert.True(EngineLoop.RunUntil(() => !pve.shouldRefresh, 10f));
-            NGAckChapterList list = pve.GetPVEData();
-            Assert.Single(list.curChapters);
-            Assert.Equal(1u, list.curChapters[0].chapterID);
-            Assert.Equal(101u, list.curChapters[0].sceneID);
-            Assert.Equal(1, pve.OpenMaxMapID());
-        }
-
-        [Fact]
         public void StarTowerSweepBeatsTheLayerAndUsesTheVipAllowance()
         {
             GameFixture.LogIn();

@@ -75,22 +75,5 @@ namespace SanGuo.Tests
             UIEventListener.Get(cmp.m_close).onClick(cmp.m_close);
             Assert.False(Game.GetUIManager().IsWndOpen(ArenaWnd.NAME));
         }
-
-        [Fact]
-        public void CampaignFightAsksForItsBattleGroundAndPveProxyPassesTheAnswerOn()
-        {
-            GameFixture.LogIn();
-            Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
-            PVEProxy pve = Facade.Instance.RetrieveProxy(PVEProxy.NAME) as PVEProxy;
-            Listener ground = new Listener("PeakTests", (int)EVENT_NET_DATA.MSG_ACK_CARBON_BATTLE_GROUND);
-            // As the formation window's fight button does for the first scene of the first chapter.
-            Game.GetScenesManager().GetBattleScene().EnterPVE(1, 101);
-            bool heard = EngineLoop.RunUntil(() => ground.Heard.Count > 0, 10f);
-            ground.Remove();
-            Assert.True(heard);
-            Assert.Equal(0u, ((NetEventData)ground.Heard[0].Body).head.uMsgErrno);
-            Assert.Equal(SERVER_MODULE_ID.ID_MODULE_CARBON, pve.openFightModule);
-            Assert.True(InMainScene());
-        }
     }
 }

@@ -447,7 +447,7 @@ namespace SanGuo.Protocol
         public const int MSG_REQ_BATTLE_ERR_REPORT = (int)NET_ID_DEFINE.ID.ReqBattleErrReport;
         public const int MSG_ACK_ACITIVITY_BATTLE_GROUND_NEW = 0x7F000B; // client-side notification
         public const int MSG_ACK_ACITIVITY_BATTLE_SUBMIT_NEW = 0x7F000C; // client-side notification
-        public const int MSG_BATTLE_READY = 0x7F000D; // client-side notification
+        public const int MSG_BATTLE_READY = (int)NET_ID_DEFINE.ID.NotifyBattleDrop;
         public const int MSG_NTY_CAMP_MINE_CUR_CAMP_INFO = 0x7F000E; // client-side notification
     }
 

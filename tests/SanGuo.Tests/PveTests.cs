@@ -1,0 +1,322 @@
+using CALNEREN.Patterns;
+using GameServerStandIn;
+using SanGuo.Protocol;
+using UnityEngine;
+using Xunit;
+
+namespace SanGuo.Tests
+{
+    [Collection("EngineLoop")]
+    public class PveTests
+    {
+        static bool InMainScene()
+        {
+            return Game.GetScenesManager().IsSceneLoaded(MainScene.NAME) && Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME);
+        }
+
+        static PVEProxy Pve()
+        {
+            return Facade.Instance.RetrieveProxy(PVEProxy.NAME) as PVEProxy;
+        }
+
+        /// <summary>
+        /// The chapter list as the world map asks for it after a fight.
+        /// </summary>
+        static NGAckChapterList ChapterList()
+        {
+            PVEProxy pve = Pve();
+            pve.SendReqChapterList(true);
+            Assert.True(EngineLoop.RunUntil(() => !pve.shouldRefresh, 10f));
+            return pve.GetPVEData();
+        }
+
+        /// <summary>
+        /// Back to the main city as the world map's return button does.
+        /// </summary>
+        static void BackToMainScene()
+        {
+            Game.GetScenesManager().ChangeScene(MainScene.NAME, null);
+            Game.GetUIManager().CloseWnd(PVEUIWnd.NAME);
+            Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
+            Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
+        }
+
+        [Fact]
+        public void CampaignFightPlaysItsReportToTheResultAndTheStarsStay()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
+            PVEProxy pve = Pve();
+            NGAckChapterList list = ChapterList();
+            Assert.True(list.passChapters.Contains(1) || list.curChapters.Exists(c => c.chapterID == 1 && c.sceneID >= 101));
+
+            // As the formation window's fight button does for the first scene of the first chapter:
+            // the answer's report plays in the battle scene, and its submit brings the result.
+            BattleScene battle = Game.GetScenesManager().GetBattleScene();
+            battle.EnterPVE(1, 101);
+            Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
+            Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 10f));
+            Assert.Equal(new[] { true }, battle.ReportResults);
+            PVEResultWnd wnd = null;
+            Assert.True(EngineLoop.RunUntil(() => (wnd = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
+                && wnd.pveUIResultWndComp != null && wnd.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
+            Assert.Equal(3, pve.battleReultInfo.star);
+            Assert.True(wnd.pveUIResultWndComp.bgSprite.gameObject.activeSelf);
+
+            // Continue: the campaign goes back to the world map with the scene's stars kept.
+            GameObject next = wnd.pveUIResultWndComp.nextCoustomBtn.gameObject;
+            UIEventListener.Get(next).onClick(next);
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME) && !Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME), 10f));
+            Assert.Equal(3, pve.sceneStarDic[101]);
+            list = ChapterList();
+            Assert.Contains(list.sceneStars, s => s.id == 101 && s.count == 3);
+            Assert.True(list.passChapters.Contains(1) || list.curChapters.Exists(c => c.chapterID == 1 && c.sceneID >= 102));
+            BackToMainScene();
+        }
+
+        [Fact]
+        public void StageWindowOpensOnTheChaptersFrontierAndItsSweepWaitsForTheSweepLevel()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
+            PVEProxy pve = Pve();
+            NGAckChapterList list = ChapterList();
+            NGTChapRecord open = list.curChapters.Find(c => c.chapterID == 1);
+            uint shown = open != null ? open.sceneID : 103;
+
+            // The campaign from a module jump: the world map opens, and its chapter point opens the
+            // chapter's stage window on its newest stage.
+            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_PVEMu);
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME), 10f));
+            ((PVEUIWnd)Facade.Instance.RetrieveMediator(PVEUIWnd.NAME)).OpenChapter(1);
+            PVESceneWnd wnd = null;
+            Assert.True(EngineLoop.RunUntil(() => (wnd = Facade.Instance.RetrieveMediator(PVESceneWnd.NAME) as PVESceneWnd) != null
+                && wnd.pveSceneWndComp != null && wnd.pveSceneWndComp.chapterSceneWnd.activeSelf, 10f));
+            ChapterSceneWndComponent stage = wnd.pveSceneWndComp.chapterSceneWnd.GetComponent<ChapterSceneWndComponent>();
+            Assert.Equal((int)shown, stage.mSceneInfo.scene.ID);
+            byte star;
+            pve.sceneStarDic.TryGetValue(shown, out star);
+            Assert.Equal(star, stage.mSceneInfo.curStar);
+            Assert.Equal(star, stage.stars.FindAll(s => s.spriteName == "Sanguo_UI_BFuben_Star").Count);
+            // The stage's stamina (Scene.SpiritNeed); the reset panel only for a stage with reset prices.
+            Assert.Equal("[b]6", stage.powerUse.text);
+            Assert.Equal(stage.mSceneInfo.scene.FightResetDiamond.Count > 0, stage.resetInfoObj.activeSelf);
+
+            // The one-sweep button: below the sweep level (RoleBase ROLE_ID_SWEEP_LEVEL) a tip names
+            // the level and no sweep is asked for.
+            Listener tips = new Listener("PveTests", 1114117);
+            GameObject sweep = stage.oneSweepBtn.gameObject;
+            UIEventListener.Get(sweep).onClick(sweep);
+            tips.Remove();
+            Assert.Single(tips.Heard);
+            Assert.False(PlayerBagProxy.isInSweep);
+            Assert.True(stage.sweepHasShow);
+
+            // The fight button opens the formation window on this stage; its close leaves the stage.
+            GameObject fight = stage.battleBtn.gameObject;
+            Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(fight).onClick != null, 10f));
+            UIEventListener.Get(fight).onClick(fight);
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME), 10f));
+            Game.GetUIManager().CloseWnd(EmbattleSceneWnd.NAME);
+            GameObject close = stage.closeBtn.gameObject;
+            UIEventListener.Get(close).onClick(close);
+            Assert.False(Game.GetUIManager().IsWndOpen(PVESceneWnd.NAME));
+            BackToMainScene();
+        }
+
+        [Fact]
+        public void SweepOfAThreeStarStageCountsEachRunAsAFightAndTakesItsStamina()
+        {
+            GameFixture.LogIn();
+            PVEProxy pve = Pve();
+            PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+            Role role = GameFixture.Store.Find("tester").Role;
+            // Scene 101 as a three-star win leaves it, and stamina for two runs.
+            GameFixture.Store.Change(() =>
+            {
+                PveScene won = role.PveScenes.Find(s => s.SceneID == 101);
+                if (won == null)
+                {
+                    role.PveScenes.Add(won = new PveScene { SceneID = 101 });
+                }
+                won.Star = 3;
+                if (role.Power < 12)
+                {
+                    role.Power = 12;
+                }
+            });
+            uint power = role.Power;
+            ChapterList();
+            System.Func<uint, int> fights = id =>
+            {
+                NGTSceneReset r = pve.GetPVEData().sceneResetInfo.Find(x => x.sceneID == id);
+                return r != null ? r.curFightCount : 0;
+            };
+            int before = fights(101);
+
+            // As the stage window's sweep button does once its gates pass.
+            Listener drops = new Listener("PveTests", EVENT_NET_DATA.MSG_ACK_PVE_SWEEP_DROP);
+            pve.curSweepSceneID = 101;
+            pve.SendReqPVESweep(1, 101, 2);
+            Assert.True(EngineLoop.RunUntil(() => drops.Heard.Count == 1 && player.power == (int)power - 12, 10f));
+            Assert.Equal(2, ((NGAckPVESweepDrop)drops.Bodies(EVENT_NET_DATA.MSG_ACK_PVE_SWEEP_DROP)[0]).dropList.Count);
+            Assert.Equal(before + 2, fights(101));
+
+            // Refused, with no run counted: a stage not won with all its stars, and more runs than
+            // the stamina left pays for.
+            pve.curSweepSceneID = 103;
+            pve.SendReqPVESweep(1, 103, 1);
+            Assert.True(EngineLoop.RunUntil(() => drops.Heard.Count == 2, 10f));
+            GameFixture.Store.Change(() => role.Power = 6);
+            pve.curSweepSceneID = 101;
+            pve.SendReqPVESweep(1, 101, 2);
+            Assert.True(EngineLoop.RunUntil(() => drops.Heard.Count == 3, 10f));
+            GameFixture.Store.Change(() => role.Power = power - 12);
+            drops.Remove();
+            Assert.All(drops.Bodies(EVENT_NET_DATA.MSG_ACK_PVE_SWEEP_DROP).GetRange(1, 2), b => Assert.Empty(((NGAckPVESweepDrop)b).dropList));
+            Assert.Equal(before + 2, fights(101));
+            Assert.Equal(0, fights(103));
+
+            // The server counts the same runs.
+            Assert.Equal(before + 2, ChapterList().sceneResetInfo.Find(x => x.sceneID == 101).curFightCount);
+        }
+
+        [Fact]
+        public void WinsMoveTheFrontierSceneByScenePassTheChapterAtItsLastAndKeepTheBestStars()
+        {
+            GameFixture.LogIn();
+            PVEProxy pve = Pve();
+            // A chapter list as the server sends it: chapter 1 open at 102, 101 won with three stars.
+            NGAckChapterList list = new NGAckChapterList();
+            list.curChapters.Add(new NGTChapRecord { chapterID = 1, sceneID = 102 });
+            list.sceneStars.Add(new NGTSceneStar { id = 101, count = 3 });
+            pve.DealPVEDataMsg(list);
+            try
+            {
+                // A replay behind the frontier keeps the better stars and leaves the frontier.
+                pve.PVEFightScene(1, 101);
+                Assert.False(pve.WinChangeToNextPoint(2));
+                Assert.Equal(3, pve.sceneStarDic[101]);
+                Assert.Equal(101u, pve.willShowChap.sceneID);
+                Assert.Equal(102u, pve.GetPVEData().curChapters[0].sceneID);
+
+                // A win at the frontier moves it to the next scene.
+                pve.PVEFightScene(1, 102);
+                Assert.False(pve.WinChangeToNextPoint(2));
+                Assert.Equal(103u, pve.willShowChap.sceneID);
+                Assert.Equal(new[] { PVEProxy.ChapterScene.OpenSate.PASS, PVEProxy.ChapterScene.OpenSate.PASS, PVEProxy.ChapterScene.OpenSate.OPEN },
+                    pve.GetScenesByChpaterID(1).ConvertAll(c => c.openSate).ToArray());
+
+                // The chapter's last scene ends it: the list is to be asked for again.
+                pve.PVEFightScene(1, 103);
+                Assert.True(pve.WinChangeToNextPoint(3));
+                Assert.Null(pve.curPveRecord);
+                Assert.Equal(8, pve.GetChapterStars(SanGuo.DB.DBStore.instance.getChapter(1).Fights));
+            }
+            finally
+            {
+                ChapterList();
+            }
+        }
+
+        [Fact]
+        public void StarTowerSweepButtonAsksForNoSweepBeforeTheFirstLayerIsPassed()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
+            GetStarProxy star = Facade.Instance.RetrieveProxy(GetStarProxy.NAME) as GetStarProxy;
+            // The tower from the end of the main scene's fade; the sweep (and then its result window,
+            // GetStarSweepWnd) opens only above layer 1.
+            ((MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME)).ToGetStarSceneFadeInSceneLoadingEnd();
+            PlayerGetStarWnd wnd = null;
+            GameObject sweep = null;
+            Assert.True(EngineLoop.RunUntil(() => (wnd = Facade.Instance.RetrieveMediator(PlayerGetStarWnd.NAME) as PlayerGetStarWnd) != null
+                && wnd.WndRootGameobject != null && star.mGetStarBaseInfo != null
+                && UIEventListener.Get(sweep = PublicFunction.GetComponentByLocalPath<Transform>(wnd.WndRootGameobject, "Bottom/BtnDown1").gameObject).onClick != null, 10f));
+            Assert.Equal(1, star.mGetStarNowFloor);
+            NGAckGetStarSweet last = star.mGetStarSweet;
+            Listener tips = new Listener("PveTests", 1114117);
+            UIEventListener.Get(sweep).onClick(sweep);
+            EngineLoop.RunSeconds(0.3f);
+            tips.Remove();
+            Assert.Single(tips.Heard);
+            Assert.Same(last, star.mGetStarSweet);
+            Assert.False(Game.GetUIManager().IsWndOpen(GetStarSweepWnd.NAME));
+
+            GameObject back = PublicFunction.GetComponentByLocalPath<Transform>(wnd.WndRootGameobject, "MainPanel/TopLeft/BtnBack").gameObject;
+            UIEventListener.Get(back).onClick(back);
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerGetStarWnd.NAME) && InMainScene(), 10f));
+        }
+
+        [Fact]
+        public void StageWithResetPricesStopsFightingAtItsCapUntilAResetForDiamonds()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
+            PVEProxy pve = Pve();
+            Role role = GameFixture.Store.Find("tester").Role;
+            // Chapter 1 at its last scene (103: 3 fights, resets for 10 then 20 diamonds, Scene row),
+            // its three fights made, as play leaves them.
+            GameFixture.Store.Change(() =>
+            {
+                PveChapter chapter = role.PveChapters.Find(c => c.ChapterID == 1);
+                if (chapter != null)
+                {
+                    chapter.SceneID = 103;
+                }
+                PveScene scene = role.PveScenes.Find(s => s.SceneID == 103);
+                if (scene == null)
+                {
+                    role.PveScenes.Add(scene = new PveScene { SceneID = 103 });
+                }
+                scene.Fights = 3;
+                scene.Resets = 0;
+                if (role.Diamond < 10)
+                {
+                    role.Diamond = 10;
+                }
+            });
+            uint diamonds = role.Diamond;
+            ChapterList();
+            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_PVEMu);
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME), 10f));
+            ((PVEUIWnd)Facade.Instance.RetrieveMediator(PVEUIWnd.NAME)).OpenChapter(1);
+            PVESceneWnd wnd = null;
+            ChapterSceneWndComponent stage = null;
+            Assert.True(EngineLoop.RunUntil(() => (wnd = Facade.Instance.RetrieveMediator(PVESceneWnd.NAME) as PVESceneWnd) != null
+                && wnd.pveSceneWndComp != null && (stage = wnd.pveSceneWndComp.chapterSceneWnd.GetComponent<ChapterSceneWndComponent>()).mSceneInfo != null
+                && UIEventListener.Get(stage.battleBtn.gameObject).onClick != null, 10f));
+            Assert.Equal(103, stage.mSceneInfo.scene.ID);
+            // No fight left: the reset panel shows 0 of 3 with the first reset's price.
+            Assert.True(stage.resetInfoObj.activeSelf);
+            Assert.Equal("[b]0/3", stage.resetCountLabel.text);
+            Assert.True(stage.resetBtn.gameObject.activeSelf);
+            Assert.EndsWith("10", stage.resetBtnLabel.text);
+
+            // The fight button only posts the cap's tip.
+            Listener tips = new Listener("PveTests", 1114117);
+            GameObject fight = stage.battleBtn.gameObject;
+            UIEventListener.Get(fight).onClick(fight);
+            tips.Remove();
+            Assert.Single(tips.Heard);
+            EngineLoop.RunSeconds(0.2f);
+            Assert.False(Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME));
+
+            // The reset, as the reset button sends it once the diamonds suffice: the fights come back,
+            // and the stage redraws on the diamonds' update.
+            Listener reset = new Listener("PveTests", EVENT_NET_DATA.MSG_ACK_RESET_PVE_FIGHT_COUNT);
+            pve.SendReqSceneReset(103);
+            Assert.True(EngineLoop.RunUntil(() => reset.Heard.Count == 1 && stage.resetCountLabel.text == "[b]3/3", 10f));
+            reset.Remove();
+            PVEProxy.ChapterScene shown = pve.GetSceneBySceneID(103);
+            Assert.Equal(0, shown.curFightCount);
+            Assert.Equal(1, shown.curResetCount);
+            Assert.False(stage.resetBtn.gameObject.activeSelf);
+            Assert.Equal(diamonds - 10, role.Diamond);
+
+            GameObject close = stage.closeBtn.gameObject;
+            UIEventListener.Get(close).onClick(close);
+            BackToMainScene();
+        }
+    }
+}
