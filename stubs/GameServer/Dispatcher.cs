@@ -59,6 +59,7 @@ namespace GameServerStandIn
             GearHandlers.Register(this);
             PeakHandlers.Register(this);
             MountHandlers.Register(this);
+            PveHandlers.Register(this);
         }
 
         public void Add(NET_ID_DEFINE.ID request, RequestHandler handler)
