@@ -6,7 +6,7 @@
  * (MountProxy.SendReqUpgradeStar, its body an NGAckUpgradeStar with the star the client is at) is
  * answered with NGAckUpgradeStar holding the new star.
  * Star rule as the shipped MountsStar rows give it: star 0 goes to star 1 for its RequiredItem, two
- * star stones (item 70101) taken from the bag; star 1 is the last. A new role's mount starts at star
+ * star stones (item 71101) taken from the bag; star 1 is the last. A new role's mount starts at star
  * 0, grade 0, skin 0 (the client then shows RoleBase 101's skin), nothing worn, with two star stones.
  */
 using SanGuo.Protocol;
@@ -32,7 +32,7 @@ namespace GameServerStandIn
         public const uint ErrStarMax = 2;
         public const uint ErrNotEnoughItems = 3;
 
-        public const uint StarStone = 70101;
+        public const uint StarStone = 71101;
         public const int StarterStones = 2;
 
         /// <summary>

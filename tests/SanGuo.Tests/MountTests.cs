@@ -11,7 +11,7 @@ namespace SanGuo.Tests
     [Collection("EngineLoop")]
     public class MountTests
     {
-        const int StarStone = 70101;
+        const int StarStone = 71101;
 
         static MountProxy Mounts { get { return (MountProxy)Facade.Instance.RetrieveProxy(MountProxy.NAME); } }
         static PlayerBagProxy Bag { get { return (PlayerBagProxy)Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME); } }
