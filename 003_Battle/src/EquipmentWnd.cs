@@ -84,7 +84,7 @@ public class EquipmentWnd : BaseWnd
                 }
             }
         }
-        // On forging success the gear is reloaded and the gem window is closed through the
+        // On the gem inlay answer the gear is reloaded and the gem window is closed through the
         // component, in that order.
         if(notification.ID == NotifyDef.Sever_OnePressed_Quench)//锻造成功
         {

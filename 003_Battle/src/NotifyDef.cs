@@ -14,7 +14,7 @@ public static class NotifyDef
     public const int SeverSelectHeroData = 0x7E0078;
     public const int SeverUpgradeEquipSuccess = (int)NET_ID_DEFINE.ID.AckEquipUpgrade; // EquipmentProxy passes the upgrade answer on under its id
     public const int SeverSelectIntensifyLevel = 0x7E007A;
-    public const int Sever_OnePressed_Quench = 0x7E007B;
+    public const int Sever_OnePressed_Quench = (int)NET_ID_DEFINE.ID.AckEquipGemInsert; // EquipmentProxy passes the gem inlay answer on under its id
     public const int SeverAutoSell_Success = 0x7E007C;
     public const int ForGuide = 0x7E007D;
     public const int NG_ACK_LF_DATA = 0x7E007E;

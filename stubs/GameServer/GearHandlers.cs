@@ -196,7 +196,7 @@ namespace GameServerStandIn
         {
             foreach (GearPiece piece in Gear(role, card.tid))
             {
-                card.equips.Add(new EquipKV { equipment = new Equipment { tid = piece.Tid }, pos = piece.Pos });
+                card.equips.Add(new EquipKV { equipment = GemHandlers.WithStones(role, piece), pos = piece.Pos });
             }
         }
 

@@ -161,6 +161,7 @@ namespace GameServerStandIn
             NGAckBagList ack = new NGAckBagList();
             if (role != null)
             {
+                GemHandlers.GiveStarterGems(role);
                 foreach (BagEntry e in role.Bag)
                 {
                     ack.items.Add(new TPackItem { tid = e.Tid, count = e.Count });
@@ -292,7 +293,7 @@ namespace GameServerStandIn
             Dispatcher.SendRoleAttr(conn, (PlayerProxy.RoleAttrType)coin, Coin(role, coin));
         }
 
-        static void SendBagChange(Connection conn, Role role, uint tid)
+        public static void SendBagChange(Connection conn, Role role, uint tid)
         {
             NGAckBagList nty = new NGAckBagList();
             nty.items.Add(new TPackItem { tid = tid, count = BagCount(role, tid) });

@@ -1,0 +1,108 @@
+using System.Collections.Generic;
+using System.Linq;
+using CALNEREN.Patterns;
+using SanGuo.Protocol;
+using UnityEngine;
+using Xunit;
+
+namespace SanGuo.Tests
+{
+    // Job 7: gems in the hero's equipment (EquipmentProxy, the equipment window EquipmentWnd).
+    [Collection("EngineLoop")]
+    public class GemTests
+    {
+        const int AttackGem = 70001;
+        const int LifeGem = 70101;
+
+        static PlayerBagProxy Bag { get { return (PlayerBagProxy)Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME); } }
+
+        static HeroEquip Part2(RecruitHero hero)
+        {
+            return hero.HeroEquipList.First(e => e.Pos == 2);
+        }
+
+        [Fact]
+        public void TheEquipmentWindowSetsABagGemInASlotAndTakesItBack()
+        {
+            GameFixture.LogIn();
+            HeroProxy heroes = (HeroProxy)Facade.Instance.RetrieveProxy(HeroProxy.NAME);
+            // The bag at login holds the starting gems; the hero list carries each piece's slots.
+            Assert.True(EngineLoop.RunUntil(() => Bag.GetItemCountByID(AttackGem) > 0 && heroes.GetRecruitHero(101) != null
+                && heroes.GetRecruitHero(101).HeroEquipList.Any(e => e.Pos == 2 && e.GemList.Count == 2), 10f));
+            RecruitHero hero = heroes.GetRecruitHero(101);
+            HeroEquip piece = Part2(hero);
+            Assert.Equal(0, piece.GemList[0].GemID);
+            int held = Bag.GetItemCountByID(AttackGem);
+
+            // As UI_HeroEquip.MSGEquip opens it for the hero's part 2.
+            Game.GetUIManager().OpenWnd(EquipmentWnd.NAME, true, true, string.Format("{0},{1},{2}", 1, hero.Uid, 2));
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(EquipmentWnd.NAME), 10f));
+            EquipmentSceneWndComponent comp = BaseWnd.GetWndByName(EquipmentWnd.NAME).WndRootGameobject.GetComponent<EquipmentSceneWndComponent>();
+            Listener inlaid = new Listener("gem", MsgID.MsgIDAckEquipGemInsertSC);
+            try
+            {
+                Assert.Same(piece, comp.currentEquip);
+                Assert.True(comp.gem1.haveBl);
+                // The second slot opens with the next piece: it shows the lock.
+                Assert.Equal("SG2_UI_BGeneral_Lock", comp.gem2.Add.spriteName);
+                // The open slot lists the bag's gems that fit its cell: the attack gem, not the life gem.
+                UIEventListener.Get(comp.gem1.gameObject).OnClick();
+                Assert.True(comp.GemWnd.activeSelf);
+                Assert.Equal(AttackGem, comp.guideGemID);
+                GameObject row = comp.wrap.transform.GetChild(0).gameObject;
+                Assert.Equal(AttackGem.ToString(), row.name);
+                UIEventListener.Get(row).OnClick();
+                Assert.True(EngineLoop.RunUntil(() => inlaid.Has(MsgID.MsgIDAckEquipGemInsertSC) && comp.gem1.tid == AttackGem, 10f));
+                Assert.Equal(AttackGem, piece.GemList[0].GemID);
+                Assert.Equal(held - 1, Bag.GetItemCountByID(AttackGem));
+
+                // A slot holding a gem gives it back to the bag when clicked.
+                inlaid.Heard.Clear();
+                UIEventListener.Get(comp.gem1.gameObject).OnClick();
+                Assert.True(EngineLoop.RunUntil(() => inlaid.Has(MsgID.MsgIDAckEquipGemInsertSC) && comp.gem1.tid == 0, 10f));
+                Assert.Equal(0, piece.GemList[0].GemID);
+                Assert.Equal(held, Bag.GetItemCountByID(AttackGem));
+            }
+            finally
+            {
+                inlaid.Remove();
+                Game.GetUIManager().CloseWnd(EquipmentWnd.NAME);
+            }
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(EquipmentWnd.NAME), 10f));
+        }
+
+        [Fact]
+        public void ASlotOpensWithItsPieceAndTakesOnlyTheGemsItsCellLists()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+            // Piece 20001 opens its first slot (cell 1); the second opens with the next piece, 20002 (cell 2).
+            List<EquipKV> pieces = new List<EquipKV> { new EquipKV { equipment = new Equipment { tid = 20001 }, pos = 2 } };
+            pieces[0].equipment.stones.AddRange(new uint[] { 0, 0 });
+            HeroEquip low = new HeroEquip(pieces[0], 1, pieces);
+            Assert.True(low.GemList[0].OpenGem);
+            Assert.False(low.GemList[1].OpenGem);
+            Assert.True(low.GemList[0].JudgeSuitable(AttackGem));
+            Assert.False(low.GemList[0].JudgeSuitable(LifeGem));
+            low.EequipPlateUpgrade(20002, 1, pieces);
+            Assert.True(low.GemList[1].OpenGem);
+            Assert.True(low.GemList[1].JudgeSuitable(LifeGem));
+            Assert.False(low.GemList[1].JudgeSuitable(AttackGem));
+        }
+
+        [Fact]
+        public void APiecesPropertyAddsItsGemsProperty()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+            // Piece 10002 gives 40 attack; its attack gem of level 2 adds 30 and its life gem 50 life.
+            EquipKV kv = new EquipKV { equipment = new Equipment { tid = 10002 }, pos = 1 };
+            kv.equipment.stones.AddRange(new uint[] { 70002, (uint)LifeGem });
+            HeroEquip piece = new HeroEquip(kv, 1, new List<EquipKV> { kv });
+            Assert.Equal(70, piece.HeroEquipProperty[CommonDefine.HeroProperty.Atk].AllProperty);
+            Assert.Equal(50, piece.HeroEquipProperty[CommonDefine.HeroProperty.HP].AllProperty);
+            piece.SetGem(0, 0, 1);
+            Assert.Equal(40, piece.HeroEquipProperty[CommonDefine.HeroProperty.Atk].AllProperty);
+        }
+    }
+}
