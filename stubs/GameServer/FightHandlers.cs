@@ -230,7 +230,7 @@ namespace GameServerStandIn
             });
         }
 
-        static Account RankHolder(Dispatcher d, uint zone, uint rank)
+        internal static Account RankHolder(Dispatcher d, uint zone, uint rank)
         {
             List<Account> holders = d.Store.FindAll(a => a.Role != null && a.Role.ArenaZone == zone && a.Role.ArenaRank == rank);
             return holders.Count > 0 ? holders[0] : null;
@@ -351,11 +351,12 @@ namespace GameServerStandIn
                 }
             });
 
-            PeakHandlers.RecordArenaFight(d, account, enemyIsPlayer ? opponent : null, report.id);
+            byte[] reportBytes = BattleResolver.Serialize(report);
+            PeakHandlers.RecordArenaFight(d, account, enemyIsPlayer ? opponent : null, report.id, reportBytes);
 
             NGAckArenaBattle ack = new NGAckArenaBattle();
             ack.result = (uint)match.result;
-            ack.reports.Add(BattleResolver.Serialize(report));
+            ack.reports.Add(reportBytes);
             conn.Send((int)NET_ID_DEFINE.ID.AckArenaBattle, PkgHelper.RESULT_OK, ack);
         }
 

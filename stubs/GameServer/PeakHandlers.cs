@@ -4,9 +4,10 @@
  * (PVEProxy.SendReqCarbonBattleGround). The peak arena here is in its sign-up stage, which closes at
  * the end of the week (Monday 00:00 UTC); no sign-up is answered, so no role has joined. The arena
  * record holds the fights a role made or was challenged in (FightHandlers.ArenaBattle adds them),
- * each with a number; a record request gets those newer than the number it passes as version. The
- * battle ground of a campaign scene is given only for a scene up to the frontier of an open chapter;
- * its answer has no body (the client reads none), since the fight itself is simulated by the client.
+ * each with a number and its report; a record request gets those newer than the number it passes
+ * as version. The battle ground of a campaign scene is given only for a scene up to the frontier of
+ * an open chapter; its answer has no body (the client reads none), since the fight itself is
+ * simulated by the client.
  */
 using System;
 using System.Collections.Generic;
@@ -22,6 +23,8 @@ namespace GameServerStandIn
         /// <summary>The role's rank after the fight.</summary>
         public int Rank { get; set; }
         public ulong ReportID { get; set; }
+        /// <summary>The fight's battle report, as the challenge's answer carried it.</summary>
+        public byte[] Report { get; set; }
     }
 
     public partial class Role
@@ -72,9 +75,9 @@ namespace GameServerStandIn
 
         /// <summary>
         /// Called by the arena challenge: the fight goes into the attacker's record and, when the
-        /// defender is a player, into the defender's.
+        /// defender is a player, into the defender's, with its report for a replay.
         /// </summary>
-        public static void RecordArenaFight(Dispatcher d, Account attacker, Account defender, ulong reportId)
+        public static void RecordArenaFight(Dispatcher d, Account attacker, Account defender, ulong reportId, byte[] report)
         {
             uint time = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             d.Store.Change(() =>
@@ -87,7 +90,7 @@ namespace GameServerStandIn
                     }
                     List<ArenaFightRecord> records = a.Role.ArenaRecords;
                     uint number = records.Count > 0 ? records[records.Count - 1].Number + 1 : 1;
-                    records.Add(new ArenaFightRecord { Number = number, Time = time, AttackerID = attacker.UserID, Rank = (int)a.Role.ArenaRank, ReportID = reportId });
+                    records.Add(new ArenaFightRecord { Number = number, Time = time, AttackerID = attacker.UserID, Rank = (int)a.Role.ArenaRank, ReportID = reportId, Report = report });
                     if (records.Count > ArenaRecordsKept)
                     {
                         records.RemoveAt(0);

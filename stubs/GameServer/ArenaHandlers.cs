@@ -1,0 +1,77 @@
+/*
+ * Stand-in for the game's servers: the arena's zone ranking and fight replays. The ranking of a zone
+ * (ArenaProxy.SendReqArenaZoneRanking) gives the role ids of its first ranks in rank order, a
+ * player's where one holds the rank, else the rank itself (its defenders, as the match list has
+ * them); the client asks for their formations next. Its version is a digest of those ids: a request
+ * passing the current version gets no ids, and the client keeps the list it has. Only the first
+ * zone has ranks here. A replay (ArenaProxy.SendReqArenaSingleRecordReport) gives the report kept
+ * with the role's fight record (PeakHandlers.RecordArenaFight).
+ */
+using System.Collections.Generic;
+using SanGuo.Protocol;
+
+namespace GameServerStandIn
+{
+    public static class ArenaHandlers
+    {
+        /// <summary>
+        /// How many of a zone's first ranks its ranking lists.
+        /// </summary>
+        public const uint ZoneRanksShown = 10;
+
+        public static void Register(Dispatcher d)
+        {
+            d.Add(NET_ID_DEFINE.ID.ReqZoneRanks, (conn, head, body) => ZoneRanks(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqArenaSingleRecordReport, (conn, head, body) => SingleRecordReport(conn, body));
+        }
+
+        static void ZoneRanks(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqNewArenaZoneRanks req = Dispatcher.Read<NGReqNewArenaZoneRanks>(body);
+            if (conn.Account == null || conn.Account.Role == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckZoneRanks, (uint)ERR_NO.ErrBattleListMiss, null);
+                return;
+            }
+            List<uint> roles = new List<uint>();
+            uint version = 0;
+            if (req.zoneId == FightHandlers.ArenaFirstZone)
+            {
+                version = 2166136261;
+                for (uint rank = 1; rank <= ZoneRanksShown; rank++)
+                {
+                    Account holder = FightHandlers.RankHolder(d, req.zoneId, rank);
+                    uint roleId = holder != null ? holder.UserID : rank;
+                    roles.Add(roleId);
+                    version = (version ^ roleId) * 16777619;
+                }
+            }
+            NGAckNewZoneRanks ack = new NGAckNewZoneRanks();
+            ack.zoneId = req.zoneId;
+            ack.version = version;
+            if (req.version != version)
+            {
+                ack.roles.AddRange(roles);
+            }
+            Log.Line(conn.Name, "   arena zone " + req.zoneId + " ranking: " + ack.roles.Count + " roles, version " + version);
+            conn.Send((int)NET_ID_DEFINE.ID.AckZoneRanks, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void SingleRecordReport(Connection conn, byte[] body)
+        {
+            NGReqSingleRecordReport req = Dispatcher.Read<NGReqSingleRecordReport>(body);
+            ArenaFightRecord record = conn.Account != null && conn.Account.Role != null
+                ? conn.Account.Role.ArenaRecords.FindLast(r => r.ReportID == req.reportID) : null;
+            if (record == null || record.Report == null)
+            {
+                Log.Line(conn.Name, "   arena report " + req.reportID + " not kept");
+                conn.Send((int)NET_ID_DEFINE.ID.AckArenaSingleRecordReport, (uint)ERR_NO.ErrBattleListMiss, null);
+                return;
+            }
+            NGAckSingleRecordReport ack = new NGAckSingleRecordReport();
+            ack.report.Add(record.Report);
+            Log.Line(conn.Name, "   arena report " + req.reportID + " replayed");
+            conn.Send((int)NET_ID_DEFINE.ID.AckArenaSingleRecordReport, PkgHelper.RESULT_OK, ack);
+        }
+    }
+}

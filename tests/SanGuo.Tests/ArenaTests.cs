@@ -1,0 +1,130 @@
+using System.Collections.Generic;
+using CALNEREN.Patterns;
+using GameServerStandIn;
+using SanGuo.Protocol;
+using UnityEngine;
+using Xunit;
+
+namespace SanGuo.Tests
+{
+    [Collection("EngineLoop")]
+    public class ArenaTests
+    {
+        static bool InMainScene()
+        {
+            return Game.GetScenesManager().IsSceneLoaded(MainScene.NAME) && Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME);
+        }
+
+        static ArenaWndComponent OpenArena(ArenaProxy arena)
+        {
+            Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
+            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_ARENA);
+            // Open once its match list, asked for by its Start, is filled in.
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(ArenaWnd.NAME) && arena.ArenaApponents.Count > 0
+                && ((ArenaWnd)Facade.Instance.RetrieveMediator(ArenaWnd.NAME)).mArenaWndCmp.m_arenaMatch.m_apponentWrapContent.updateItemCallback != null, 10f));
+            return ((ArenaWnd)Facade.Instance.RetrieveMediator(ArenaWnd.NAME)).mArenaWndCmp;
+        }
+
+        static string RowText(ArenaZoneMore more, int item, string label)
+        {
+            return more.m_rankWrapContent.transform.GetChild(item).Find("Row/" + label).GetComponent<UILabel>().text;
+        }
+
+        [Fact]
+        public void ZoneRankingOpensInRankOrderWithEachBandsRewardAndAKeptListIsNotSentAgain()
+        {
+            GameFixture.LogIn();
+            ArenaProxy arena = Facade.Instance.RetrieveProxy(ArenaProxy.NAME) as ArenaProxy;
+            ArenaWndComponent cmp = OpenArena(arena);
+
+            // The zone tab, then the zone's button: its ranking comes with the ranked roles'
+            // formations and opens the zone's ranking panel.
+            UIEventListener.Get(cmp.m_tabZoneBg).onClick(cmp.m_tabZoneBg);
+            ArenaZoneMore more = cmp.m_arenaZone.m_arenaZoneMore;
+            Listener ranks = new Listener("ArenaTests", (int)NotificationType.ArenaRanks);
+            GameObject zone1 = cmp.m_arenaZone.m_zones[0];
+            // (The zone panel binds its buttons in its Start, on the frame after the tab shows it.)
+            Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(zone1).onClick != null, 10f));
+            UIEventListener.Get(zone1).onClick(zone1);
+            bool heard = EngineLoop.RunUntil(() => ranks.Heard.Count > 0, 10f);
+            Assert.True(heard);
+            Assert.True(more.gameObject.activeSelf);
+            List<NGTRoleFormInfo> list = arena.GetRankInfosByZoneId(1);
+            Assert.Equal(10, list.Count);
+            for (int i = 0; i < list.Count; i++)
+            {
+                Assert.Equal((uint)(i + 1), list[i].showInfo.arenaZoneRank);
+                Assert.NotEmpty(list[i].heros);
+            }
+            Assert.Equal(10, more.m_rankWrapContent.maxNum);
+            Assert.Equal("1", RowText(more, 0, "Rank"));
+
+            // Rewards go by band (ArenaReward: ranks 1-3, then 4 on): scrolled to rank 3, the rows
+            // show ranks 3 and 4 with their bands' rewards.
+            more.m_rankWrapContent.SpringList(2);
+            Assert.Equal("3", RowText(more, 0, "Rank"));
+            Assert.Equal("1x100", RowText(more, 0, "Reward"));
+            Assert.Equal("4", RowText(more, 1, "Rank"));
+            Assert.Equal("1x50", RowText(more, 1, "Reward"));
+
+            // Asked again, the zone passes the version it holds: the unchanged ranking comes back
+            // without roles and the panel shows the list the proxy kept.
+            more.OnClickClose();
+            ranks.Heard.Clear();
+            UIEventListener.Get(zone1).onClick(zone1);
+            heard = EngineLoop.RunUntil(() => ranks.Heard.Count > 0, 10f);
+            ranks.Remove();
+            Assert.True(heard);
+            Assert.Same(list, arena.GetRankInfosByZoneId(1));
+            Assert.True(more.gameObject.activeSelf);
+
+            more.OnClickClose();
+            UIEventListener.Get(cmp.m_close).onClick(cmp.m_close);
+            Assert.False(Game.GetUIManager().IsWndOpen(ArenaWnd.NAME));
+        }
+
+        [Fact]
+        public void RecordReplayPlaysTheKeptFightAndReturnsToTheArena()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
+            ArenaProxy arena = Facade.Instance.RetrieveProxy(ArenaProxy.NAME) as ArenaProxy;
+            PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+            Role role = GameFixture.Store.FindByUserID(player.playerBaseInfo.userID).Role;
+
+            // A fight for the record: a challenge of the defenders of a rank below the role's, sent
+            // while no arena window is open, so its answer only lands in the proxy.
+            Listener battle = new Listener("ArenaTests", (int)NotificationType.ArenaBattle);
+            arena.SendReqArenaBattle(200, 200, 0);
+            bool fought = EngineLoop.RunUntil(() => battle.Heard.Count > 0, 10f);
+            battle.Remove();
+            Assert.True(fought);
+
+            // The record tab asks with the version it holds: each kept fight is listed once.
+            ArenaWndComponent cmp = OpenArena(arena);
+            Listener reports = new Listener("ArenaTests", (int)NotificationType.ArenaReports);
+            UIEventListener.Get(cmp.m_tabRecordBg).onClick(cmp.m_tabRecordBg);
+            bool heard = EngineLoop.RunUntil(() => reports.Heard.Count > 0, 10f);
+            reports.Remove();
+            Assert.True(heard);
+            Assert.Equal(role.ArenaRecords.Count, arena.arenaResultInfos.Count);
+            Assert.Equal(arena.arenaResultInfos.Count, new HashSet<ulong>(arena.arenaResultInfos.ConvertAll(r => r.reportID)).Count);
+
+            // The newest fight's replay button: its kept report plays in the battle scene and the
+            // result window leads back to the main scene with the arena open again.
+            ulong reportId = arena.arenaResultInfos[0].reportID;
+            GameObject replay = cmp.m_arenaRecord.m_resultWrapContent.transform.GetChild(0).Find("Row/Replay").gameObject;
+            UIEventListener.Get(replay).onClick(replay);
+            BattleScene scene = Game.GetScenesManager().GetBattleScene();
+            Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
+            Assert.Equal(role.ArenaRecords.FindLast(r => r.ReportID == reportId).Report, arena.ArenaSingleRecordReport.report[0]);
+            Assert.True(EngineLoop.RunUntil(() => scene.AllReportsPlayed, 10f));
+            Assert.Single(scene.ReportResults);
+            Assert.True(EngineLoop.RunUntil(() => InMainScene() && Game.GetUIManager().IsWndOpen(ArenaWnd.NAME), 10f));
+
+            cmp = ((ArenaWnd)Facade.Instance.RetrieveMediator(ArenaWnd.NAME)).mArenaWndCmp;
+            UIEventListener.Get(cmp.m_close).onClick(cmp.m_close);
+            Assert.False(Game.GetUIManager().IsWndOpen(ArenaWnd.NAME));
+        }
+    }
+}
