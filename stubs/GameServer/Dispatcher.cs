@@ -61,6 +61,7 @@ namespace GameServerStandIn
             MountHandlers.Register(this);
             PveHandlers.Register(this);
             GemHandlers.Register(this);
+            ArenaHandlers.Register(this);
         }
 
         public void Add(NET_ID_DEFINE.ID request, RequestHandler handler)
