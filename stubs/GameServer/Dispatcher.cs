@@ -58,6 +58,7 @@ namespace GameServerStandIn
             MallHandlers.Register(this);
             GearHandlers.Register(this);
             PeakHandlers.Register(this);
+            BossHandlers.Register(this);
         }
 
         public void Add(NET_ID_DEFINE.ID request, RequestHandler handler)
