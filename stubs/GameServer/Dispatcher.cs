@@ -62,6 +62,7 @@ namespace GameServerStandIn
             PveHandlers.Register(this);
             GemHandlers.Register(this);
             ArenaHandlers.Register(this);
+            BossHandlers.Register(this);
         }
 
         public void Add(NET_ID_DEFINE.ID request, RequestHandler handler)
