@@ -89,6 +89,10 @@ namespace SanGuo.Tests
             finally
             {
                 field.SetValue(netManager, gameSocket);
+                // The login request waits in NetManager for an answer this listener never gives; left there,
+                // NetManager would drop the game's own connection once the wait passes its limit.
+                ((System.Collections.IDictionary)typeof(NetManager).GetField("reqMsgDic", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .GetValue(netManager)).Remove((ushort)MsgID.MsgIDLoginGameCS);
                 NetRecvHandler.Instance.RemoveObserver(MsgID.MsgIDLoginGameCS, received);
                 socket.CloseGameServer();
                 listener.Stop();
