@@ -392,8 +392,9 @@ public class PlayerProxy : NetProxy
 
 	/// <summary>
 	/// Builds the base info from the login push, asks ResourceManager for the first-load data (which
-	/// fills netInitMSGs) and GuideProxy for the guide progress, and tells the main screen, with
-	/// whether the role was just created.
+	/// fills netInitMSGs), GuideProxy for the guide progress and HomeProxy for the home, whose
+	/// buildings every hero's properties wait for (HeroProxy.CultivateModuleBL), and tells the main
+	/// screen, with whether the role was just created.
 	/// NetManager strikes this push itself off netInitMSGs right after.
 	/// </summary>
 	private void HandleLoginInitInfo(NetEventData data)
@@ -413,6 +414,11 @@ public class PlayerProxy : NetProxy
 		if (guideProxy != null)
 		{
 			guideProxy.SendReqGetGuideBuffByKey();
+		}
+		HomeProxy homeProxy = Facade.RetrieveProxy(HomeProxy.NAME) as HomeProxy;
+		if (homeProxy != null)
+		{
+			homeProxy.ReqFamilyInfo();
 		}
 		SendNotification(NotificationDefine.GSNtyLoginInitInfo, isNewUser);
 	}

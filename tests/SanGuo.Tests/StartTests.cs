@@ -92,6 +92,8 @@ namespace SanGuo.Tests
             Game.GetSDKProxy().password = "secret";
             login.SendLoginLobby((uint)LoginWnd.selectedServer, "tester", "secret");
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME), 30f));
+            // The game-loading bar ends with the main city's level: LoginWnd closes, the main window shows.
+            EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(LoginWnd.NAME), 10f);
 
             // An empty role name, sent as LoginWnd sends the name on role creation, is refused with
             // its error code, which ErrorCodeWnd shows as a tip.
@@ -143,6 +145,20 @@ namespace SanGuo.Tests
             GameFixture.LogIn();
             Assert.Equal(Game.GetLanguageByKey("LoginUI0002"), GameFixture.WrongPasswordTip);
             Assert.True(Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME));
+            Assert.True(!Game.GetUIManager().IsWndOpen(LoginWnd.NAME) && Game.GetUIManager().GetWnd(MainSceneWnd.NAME).WndRootGameobject.activeInHierarchy);
+        }
+
+        [Fact]
+        public void HeroPropertiesAreSummedOnceTheHomeAskedForAtLoginArrives()
+        {
+            GameFixture.LogIn();
+            HeroProxy heroes = (HeroProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy(HeroProxy.NAME);
+            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded && HeroProxy.CultivateModuleBL[UpdateSytemType.UI_HOME] && heroes.HeroDataDic.Count > 0, 10f));
+            foreach (RecruitHero hero in heroes.HeroDataDic.Values)
+            {
+                Assert.True(hero.AllProperty.ContainsKey(CommonDefine.HeroProperty.Anger));
+                Assert.True(hero.AllProperty[CommonDefine.HeroProperty.HP] >= hero.HeroDB.HP);
+            }
         }
 
         [Fact]
