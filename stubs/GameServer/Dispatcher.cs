@@ -60,6 +60,7 @@ namespace GameServerStandIn
             PeakHandlers.Register(this);
             MountHandlers.Register(this);
             PveHandlers.Register(this);
+            EmbattleHandlers.Register(this);
         }
 
         public void Add(NET_ID_DEFINE.ID request, RequestHandler handler)

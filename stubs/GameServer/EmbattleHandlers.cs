@@ -1,0 +1,73 @@
+/*
+ * Stand-in for the game's servers: the star tower's fight (GetStarProxy.SendAckGetStarFight, sent by
+ * the formation window in tower mode). The fight is given for a monster of the role's current layer
+ * not yet beaten, with the heroes of the role the form names; it is resolved at once (BattleResolver,
+ * as the arena and campaign fights are) against the monster's units, and the answer's body is its
+ * battle report. A win beats the monster; once every monster of the layer is beaten the role goes up
+ * a layer with its monsters open again. Monster m of layer l is l * 10 + m (FightHandlers'
+ * star tower state); the later monster and layer, the stronger.
+ */
+using System.Collections.Generic;
+using SanGuo.Battle;
+using SanGuo.Protocol;
+
+namespace GameServerStandIn
+{
+    public static class EmbattleHandlers
+    {
+        public static void Register(Dispatcher d)
+        {
+            d.Add(NET_ID_DEFINE.ID.ReqGetStarFight, (conn, head, body) => StarFight(d, conn, body));
+        }
+
+        static List<FormationUnit> TowerMonsters(uint monsterID)
+        {
+            uint step = (monsterID / 10 - 1) * FightHandlers.StarMonstersPerLayer + monsterID % 10;
+            List<FormationUnit> units = new List<FormationUnit>();
+            units.Add(new FormationUnit { Tid = 301, Level = step, Hp = 200 + step * 200, Attack = 40 + step * 20, Speed = 25 });
+            units.Add(new FormationUnit { Tid = 302, Level = step, Hp = 200 + step * 200, Attack = 40 + step * 20, Speed = 15 });
+            return units;
+        }
+
+        static void StarFight(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqGetStarFight req = Dispatcher.Read<NGReqGetStarFight>(body);
+            Role role = conn.Account == null ? null : conn.Account.Role;
+            List<FormationUnit> heroes = new List<FormationUnit>();
+            if (role != null)
+            {
+                foreach (uint id in req.Form)
+                {
+                    HeroState hero = id == 0 ? null : HeroHandlers.Heroes(role).Find(h => h.Tid == id);
+                    if (hero != null && !heroes.Exists(u => u.Tid == id))
+                    {
+                        heroes.Add(new FormationUnit { Tid = hero.Tid, Level = hero.Level, Hp = hero.Hp, Attack = hero.Attack, Speed = hero.Speed });
+                    }
+                }
+            }
+            bool ofLayer = role != null && req.unLayer == role.StarLayer && req.unMonsterID / 10 == role.StarLayer
+                && req.unMonsterID % 10 >= 1 && req.unMonsterID % 10 <= FightHandlers.StarMonstersPerLayer;
+            if (!ofLayer || role.StarBeaten.Contains(req.unMonsterID) || heroes.Count == 0)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckGetStarFight, (uint)ERR_NO.ErrBattleListMiss, null);
+                return;
+            }
+            Report report = BattleResolver.Resolve(heroes, TowerMonsters(req.unMonsterID), false);
+            bool win = report.matchs[0].result == Result.kWin;
+            if (win)
+            {
+                d.Store.Change(() =>
+                {
+                    role.StarBeaten.Add(req.unMonsterID);
+                    if (role.StarBeaten.FindAll(id => id / 10 == role.StarLayer).Count == FightHandlers.StarMonstersPerLayer)
+                    {
+                        role.StarLayer++;
+                        role.StarBeaten.Clear();
+                    }
+                });
+            }
+            Log.Line(conn.Name, "   star tower fight " + req.unLayer + "/" + req.unMonsterID + ": " + (win ? "won" : "lost") + ", layer " + role.StarLayer);
+            conn.Send((int)NET_ID_DEFINE.ID.AckGetStarFight, PkgHelper.RESULT_OK, report);
+        }
+    }
+}

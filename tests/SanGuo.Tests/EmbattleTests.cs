@@ -1,0 +1,198 @@
+using System.Collections.Generic;
+using CALNEREN.Patterns;
+using GameServerStandIn;
+using SanGuo.Protocol;
+using UnityEngine;
+using Xunit;
+
+namespace SanGuo.Tests
+{
+    // Jobs 9, 10 and 12: the formation window (EmbattleSceneWnd) opened where the game opens it,
+    // a hero placed as its hero list places one, and its fight button.
+    [Collection("EngineLoop")]
+    public class EmbattleTests
+    {
+        static bool InMainScene()
+        {
+            return Game.GetScenesManager().IsSceneLoaded(MainScene.NAME) && Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME);
+        }
+
+        static void Click(GameObject go)
+        {
+            UIEventListener.Get(go).onClick(go);
+        }
+
+        /// <summary>
+        /// The hero list's row showing the hero uid.
+        /// </summary>
+        static GameObject ListItem(NEWEmbattleWndComponent wnd, ulong uid)
+        {
+            foreach (UI_EmbattleHeroItem item in wnd.wrap.GetComponentsInChildren<UI_EmbattleHeroItem>(false))
+            {
+                if (item.uid == uid)
+                {
+                    return item.gameObject;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The formation window from the first campaign stage's fight button.
+        /// </summary>
+        static NEWEmbattleWndComponent OpenFromStage()
+        {
+            PVEProxy pve = Facade.Instance.RetrieveProxy(PVEProxy.NAME) as PVEProxy;
+            pve.SendReqChapterList(true);
+            Assert.True(EngineLoop.RunUntil(() => !pve.shouldRefresh, 10f));
+            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_PVEMu);
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME), 10f));
+            ((PVEUIWnd)Facade.Instance.RetrieveMediator(PVEUIWnd.NAME)).OpenChapter(1);
+            PVESceneWnd stageWnd = null;
+            Assert.True(EngineLoop.RunUntil(() => (stageWnd = Facade.Instance.RetrieveMediator(PVESceneWnd.NAME) as PVESceneWnd) != null
+                && stageWnd.pveSceneWndComp != null && stageWnd.pveSceneWndComp.chapterSceneWnd.activeSelf, 10f));
+            ChapterSceneWndComponent stage = stageWnd.pveSceneWndComp.chapterSceneWnd.GetComponent<ChapterSceneWndComponent>();
+            GameObject fight = stage.battleBtn.gameObject;
+            Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(fight).onClick != null, 10f));
+            Click(fight);
+            EmbattleSceneWnd wnd = null;
+            Assert.True(EngineLoop.RunUntil(() => (wnd = Facade.Instance.RetrieveMediator(EmbattleSceneWnd.NAME) as EmbattleSceneWnd) != null
+                && wnd.mEmbattleSceneWndCom != null, 10f));
+            return wnd.mEmbattleSceneWndCom;
+        }
+
+        static void BackToMainScene()
+        {
+            Game.GetUIManager().CloseWnd(EmbattleSceneWnd.NAME);
+            Game.GetUIManager().CloseWnd(PVESceneWnd.NAME);
+            Game.GetScenesManager().ChangeScene(MainScene.NAME, null);
+            Game.GetUIManager().CloseWnd(PVEUIWnd.NAME);
+            Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
+            Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
+        }
+
+        [Fact]
+        public void StageFightButtonOpensTheFormationWhoseFightSavesItAndStartsTheCampaignFight()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
+            Role role = GameFixture.Store.Find("tester").Role;
+            if (role.Power < 6)
+            {
+                GameFixture.Store.Change(() => role.Power = 6);
+            }
+            NEWEmbattleWndComponent wnd = OpenFromStage();
+            Assert.Equal(EmbattleProxy.EmbattleType.PVE, wnd.embattleType);
+
+            // The main formation's heroes stand on their slots; one taken off its slot and put back
+            // from the hero list as a click on its row does.
+            EmbattleFormationPos slot = System.Array.Find(wnd.efp, p => p.muid != 0);
+            ulong uid = slot.muid;
+            Click(slot.gameObject);
+            Assert.Equal(0ul, slot.muid);
+            GameObject row = ListItem(wnd, uid);
+            Click(row);
+            Assert.Contains(wnd.efp, p => p.muid == uid);
+            // The slots open at the role's level (Form rows: 3 from level 1).
+            Assert.Equal(System.Array.FindAll(wnd.efp, p => p.muid != 0).Length + "/3", wnd.sumLab.text);
+
+            // Its fight: the friend form's answer turns to the fight, which saves the formation as the
+            // fight's form and asks for the stage's battle, played in the battle scene.
+            Click(wnd.combatBtn);
+            List<ulong> placed = new List<ulong>();
+            foreach (EmbattleFormationPos p in wnd.efp)
+            {
+                placed.Add(p.muid);
+            }
+            Assert.True(EngineLoop.RunUntil(() => role.Forms.Exists(f => f.Type == (uint)EmbattleProxy.EmbattleType.kTempFormId
+                && string.Join(",", f.Ids) == string.Join(",", placed)), 10f));
+            BattleScene battle = Game.GetScenesManager().GetBattleScene();
+            Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
+            Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 10f));
+            PVEResultWnd result = null;
+            Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
+                && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
+            GameObject next = result.pveUIResultWndComp.nextCoustomBtn.gameObject;
+            Click(next);
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME), 10f));
+            BackToMainScene();
+        }
+
+        [Fact]
+        public void TowerMonsterOpensTheFormationInTowerModeWhoseFightIsResolvedOnTheLayer()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
+            Role role = GameFixture.Store.Find("tester").Role;
+            GetStarProxy proxy = Facade.Instance.RetrieveProxy(GetStarProxy.NAME) as GetStarProxy;
+            // The layer's first monster still to fight; the role's tower state is put back at the end.
+            uint layer = role.StarLayer == 0 ? 1 : role.StarLayer;
+            List<uint> beaten = new List<uint>(role.StarBeaten);
+            uint monsterID = layer * 10 + 1;
+            GameFixture.Store.Change(() => role.StarBeaten.Remove(monsterID));
+            Listener info = new Listener("EmbattleTests", NetEvent.S_NGAckGetStarBaseInfo);
+            ((MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME)).ToGetStarSceneFadeInSceneLoadingEnd();
+            PlayerGetStarWnd tower = null;
+            Assert.True(EngineLoop.RunUntil(() => (tower = Facade.Instance.RetrieveMediator(PlayerGetStarWnd.NAME) as PlayerGetStarWnd) != null
+                && tower.WndRootGameobject != null && info.Heard.Count > 0, 10f));
+            info.Remove();
+            TCurMonsterList monster = proxy.mGetStarBaseInfo.vecMonster.Find(m => m.unMosterID == monsterID);
+            Assert.Equal(FightHandlers.StarMonsterOpen, monster.unMosterStatus);
+            int who = proxy.mGetStarBaseInfo.vecMonster.IndexOf(monster) + 1;
+            GameObject npc = PublicFunction.GetComponentByLocalPath<Transform>(tower.WndRootGameobject, "MainPanel/" + who + "/BtnNPC").gameObject;
+            Click(npc);
+            EmbattleSceneWnd embattle = null;
+            Assert.True(EngineLoop.RunUntil(() => (embattle = Facade.Instance.RetrieveMediator(EmbattleSceneWnd.NAME) as EmbattleSceneWnd) != null
+                && embattle.mEmbattleSceneWndCom != null, 10f));
+            NEWEmbattleWndComponent wnd = embattle.mEmbattleSceneWndCom;
+            Assert.Equal(EmbattleProxy.EmbattleType.TowerFormId, wnd.embattleType);
+
+            // An empty formation is refused with a tip and no fight asked for.
+            foreach (EmbattleFormationPos p in wnd.efp)
+            {
+                if (p.muid != 0)
+                {
+                    Click(p.gameObject);
+                }
+            }
+            Listener tips = new Listener("EmbattleTests", WndMsg.SHOW_ERROR_MSG, NetEvent.S_NGAckGetStarFight);
+            Click(wnd.combatBtn);
+            Assert.True(tips.Has(WndMsg.SHOW_ERROR_MSG));
+
+            // The monster's row (Tower.AvailableHeroNum) takes as many heroes as it allows.
+            int slots = SanGuo.DB.DBStore.instance.getTower((int)monster.unMosterID).AvailableHeroNum;
+            HeroProxy heroes = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
+            foreach (ulong uid in new List<ulong>(heroes.HeroDataDic.Keys))
+            {
+                Click(ListItem(wnd, uid));
+            }
+            Assert.Equal(string.Format("{0}/{1}", System.Math.Min(slots, heroes.HeroDataDic.Count), slots), wnd.sumLab.text);
+
+            // Its fight asks for the tower fight on the layer; the answer carries the fight's report,
+            // and a win beats the monster.
+            Click(wnd.combatBtn);
+            Assert.True(EngineLoop.RunUntil(() => tips.Has(NetEvent.S_NGAckGetStarFight) && proxy.inFight, 10f));
+            NetEventData answer = (NetEventData)tips.Bodies(NetEvent.S_NGAckGetStarFight)[0];
+            tips.Remove();
+            SanGuo.Battle.Report report = new SanGuo.Battle.Report();
+            CommonFunc.ReadMSGByStream(report, answer.buf);
+            bool won = report.matchs[0].result == SanGuo.Battle.Result.kWin;
+            Assert.Equal(won, role.StarBeaten.Contains(monster.unMosterID) || role.StarLayer > layer);
+
+            // The tower shows it on its next base info, as it asks on its return.
+            proxy.SendAckGetStarBaseInfo();
+            Assert.True(EngineLoop.RunUntil(() => proxy.mGetStarBaseInfo.vecMonster.Exists(m => m.unMosterID == monster.unMosterID
+                && m.unMosterStatus == (won ? FightHandlers.StarMonsterBeaten : FightHandlers.StarMonsterOpen)) || proxy.mGetStarBaseInfo.unCurLayer > layer, 10f));
+            GameFixture.Store.Change(() =>
+            {
+                role.StarLayer = layer;
+                role.StarBeaten = beaten;
+            });
+            proxy.SendAckGetStarBaseInfo();
+
+            Game.GetUIManager().CloseWnd(EmbattleSceneWnd.NAME);
+            Click(PublicFunction.GetComponentByLocalPath<Transform>(tower.WndRootGameobject, "MainPanel/TopLeft/BtnBack").gameObject);
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerGetStarWnd.NAME) && InMainScene(), 10f));
+        }
+    }
+}
