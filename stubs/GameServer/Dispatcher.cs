@@ -63,6 +63,7 @@ namespace GameServerStandIn
             GemHandlers.Register(this);
             ArenaHandlers.Register(this);
             BossHandlers.Register(this);
+            EmbattleHandlers.Register(this);
         }
 
         public void Add(NET_ID_DEFINE.ID request, RequestHandler handler)
