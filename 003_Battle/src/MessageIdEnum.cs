@@ -1,7 +1,9 @@
 /*
  * Notifications of the blacklist and barbarian-invasion screens, raised by the client itself;
- * windows compare notification.ID with GetMessageId() of a member. Ids from 0x7E0001 up, clear of
- * the message ids.
+ * windows compare notification.ID with GetMessageId() of a member. Its own ids run from 0x7E0001 up, clear of
+ * the message ids. The invasion map's members take the ids InvadeProxy raises them under: new
+ * waves, changed counts, the buff stage and the end under UIProto's BREAKOUT_ ids, a wave's boom
+ * and the castle's hp under InvadeProxy's NOTIFY_WAVE_BOOM and NOTIFY_CITY_HP_CHANGE.
  */
 public enum MessageId
 {
@@ -12,13 +14,13 @@ public enum MessageId
     CHAT_CHANGE2 = 0x7E012F,
     CHAT_CHANGE3 = 0x7E0130,
     CHAT_GET_BREAKOUT_BARBIAN = 0x7E0131,
-    BARBARIAN_NPC_BUILD = 0x7E0132,
-    BARBARIAN_NPC_INIT = 0x7E0133,
-    BARBARIAN_NPC_DIE = 0x7E0134,
-    BARBARIAN_BOSS_HP_CHANGE = 0x7E0135,
-    BARBARIAN_WIN = 0x7E0136,
-    BARBARIAN_LOST = 0x7E0137,
-    BARBARIAN_LUMBER_IN = 0x7E0138,
+    BARBARIAN_NPC_BUILD = UIProto.BREAKOUT_ENGINEMY,
+    BARBARIAN_NPC_INIT = UIProto.BREAKOUT_ENGLOADENEMY,
+    BARBARIAN_NPC_DIE = 2097206,
+    BARBARIAN_BOSS_HP_CHANGE = 2097207,
+    BARBARIAN_WIN = UIProto.BREAKOUT_ENGOVER,
+    BARBARIAN_LOST = UIProto.BREAKOUT_ENGOVERTIME,
+    BARBARIAN_LUMBER_IN = UIProto.BREAKOUT_ENGINBUFF,
     BARBARIAN_BUILD_TIMES_CHANGE = 0x7E0139,
     BARBARIAN_WAVE_CHANGE = 0x7E013A,
     BARBARIAN_NPC_NUM = 0x7E013B,

@@ -89,6 +89,50 @@ namespace SanGuo.Tests
             Assert.Single(data.GetMapEnemyDataDic[InvadeProxy.InvadeData.BattleLine.mid]);
         }
 
+        [Fact]
+        public void InvasionWavesBoomsAndTheCastlesHpReachTheOpenWindowUnderTheIdsItHears()
+        {
+            GameFixture.LogIn();
+            InvadeProxy proxy = (InvadeProxy)Facade.Instance.RetrieveProxy(InvadeProxy.NAME);
+            Listener opened = new Listener("BossTests", ID.ACK_INVADE_BASIC_INFO.GetMessageId());
+            Listener map = new Listener("BossTests", MessageId.BARBARIAN_NPC_BUILD.GetMessageId(), MessageId.BARBARIAN_NPC_INIT.GetMessageId(), MessageId.BARBARIAN_NPC_DIE.GetMessageId());
+            try
+            {
+                Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+                ((MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME)).ShowBarbarianBreakoutWnd(null);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerBreakoutWnd.NAME) && opened.Heard.Count > 0, 10f));
+                GameObject root = ((PlayerBreakoutWnd)Facade.Instance.RetrieveMediator(PlayerBreakoutWnd.NAME)).WndRootGameobject;
+
+                // A map's answers on their own InvadeData: a new wave, its count changed, then its boom.
+                InvadeProxy.InvadeData waves = new InvadeProxy.InvadeData();
+                NGAckInvadeBasicInfo msg = new NGAckInvadeBasicInfo { castlehp = GameServerStandIn.BossHandlers.InvadeCastleHp };
+                msg.wave.Add(new TInvadeWave { line = 1, waveid = 1, alivecount = 3 });
+                waves.InitBasic(msg);
+                msg.wave[0].alivecount = 2;
+                waves.InitBasic(msg);
+                NGAckInvadeWaveBoom boom = new NGAckInvadeWaveBoom { castlehp = GameServerStandIn.BossHandlers.InvadeCastleHp };
+                boom.wave.Add(new InvadeWaveInfoBoom { line = 1, waveid = 1 });
+                waves.InitWaveBoom(boom);
+                Assert.Equal(new[] { MessageId.BARBARIAN_NPC_BUILD.GetMessageId(), MessageId.BARBARIAN_NPC_INIT.GetMessageId(), MessageId.BARBARIAN_NPC_DIE.GetMessageId() }, map.Heard.ConvertAll(n => n.ID).ToArray());
+                Assert.Equal(3, ((List<HRSceneBreakoutWndComponent.SelfMapEnemyData>)map.Heard[0].Body)[0].MapEnemyData.GetAliveCount);
+                Assert.Equal(2, ((List<HRSceneBreakoutWndComponent.SelfMapEnemyData>)map.Heard[1].Body)[0].MapEnemyData.GetAliveCount);
+                Assert.Same(boom.wave[0], ((List<InvadeWaveInfoBoom>)map.Heard[2].Body)[0]);
+
+                // A boom that hurts the castle: the window shows the proxy's new hp.
+                proxy.GetInvadeData.InitWaveBoom(new NGAckInvadeWaveBoom { castlehp = 7000 });
+                Assert.Equal(string.Format("7000/{0}", proxy.GetInvadeData.GetCityMaxHp), Child<UILabel>(root, "CityHp").text);
+            }
+            finally
+            {
+                proxy.GetInvadeData.InitWaveBoom(new NGAckInvadeWaveBoom { castlehp = GameServerStandIn.BossHandlers.InvadeCastleHp });
+                opened.Remove();
+                map.Remove();
+                Game.GetUIManager().CloseWnd(PlayerBreakoutWnd.NAME);
+                Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
+                EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME), 5f);
+            }
+        }
+
         const int BossInfo = (int)NET_ID_DEFINE.ID.AckWBossBaseInfo;
         const int BossFight = (int)NET_ID_DEFINE.ID.AckFightwbossBattleGround;
 
