@@ -12,7 +12,9 @@
  * under the persistent data path, the form RePlayWithLoaclData reads back. A campaign fight's
  * answer (the battle ground PVEProxy passes on) carries the fight's report: the scene plays it, and
  * once its fights end submits it for the scene PVEFightScene recorded, whose result (stars,
- * drops) the result window then shows.
+ * drops) the result window then shows. A star tower fight's answer (GetStarProxy passes it on)
+ * carries its report too: the scene plays it as a star fight, whose result window leads back to
+ * the tower.
  */
 using System.Collections.Generic;
 using System.IO;
@@ -29,6 +31,7 @@ public class BattleScene : SceneBase, IMediator
     private List<int> mListNotification = new List<int>()
     {
         (int)EVENT_NET_DATA.MSG_ACK_CARBON_BATTLE_GROUND,
+        NetEvent.S_NGAckGetStarFight,
     };
     /// <summary>
     /// The campaign scene whose fight is in play, until it is submitted.
@@ -98,6 +101,12 @@ public class BattleScene : SceneBase, IMediator
     {
         NetEventData data = notification.Body as NetEventData;
         PVEProxy pveProxy = GetPVEProxy();
+        if (notification.ID == NetEvent.S_NGAckGetStarFight && data != null && data.buf != null && pveProxy != null)
+        {
+            pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_STAR_FIGHT;
+            EnterStarFightReport(data.buf);
+            return;
+        }
         if (data == null || data.head.uMsgErrno != 0 || data.buf == null || pveProxy == null || pveProxy.curPveRecord == null)
         {
             return;

@@ -3,9 +3,10 @@
  * the formation window in tower mode). The fight is given for a monster of the role's current layer
  * not yet beaten, with the heroes of the role the form names; it is resolved at once (BattleResolver,
  * as the arena and campaign fights are) against the monster's units, and the answer's body is its
- * battle report. A win beats the monster; once every monster of the layer is beaten the role goes up
- * a layer with its monsters open again. Monster m of layer l is l * 10 + m (FightHandlers'
- * star tower state); the later monster and layer, the stronger.
+ * battle report, followed by the fight's result notice (as the campaign's submit sends it). A win
+ * beats the monster; once every monster of the layer is beaten the role goes up a layer with its
+ * monsters open again. Monster m of layer l is l * 10 + m (FightHandlers' star tower state); the
+ * later monster and layer, the stronger.
  */
 using System.Collections.Generic;
 using SanGuo.Battle;
@@ -68,6 +69,7 @@ namespace GameServerStandIn
             }
             Log.Line(conn.Name, "   star tower fight " + req.unLayer + "/" + req.unMonsterID + ": " + (win ? "won" : "lost") + ", layer " + role.StarLayer);
             conn.Send((int)NET_ID_DEFINE.ID.AckGetStarFight, PkgHelper.RESULT_OK, report);
+            conn.Send((int)NET_ID_DEFINE.ID.NotifyBattleDrop, PkgHelper.RESULT_OK, new NGBattleNotify { battleType = (uint)SERVER_MODULE_ID.ID_MODULE_STAR_FIGHT });
         }
     }
 }

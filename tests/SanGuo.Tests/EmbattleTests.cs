@@ -169,7 +169,7 @@ namespace SanGuo.Tests
             Assert.Equal(string.Format("{0}/{1}", System.Math.Min(slots, heroes.HeroDataDic.Count), slots), wnd.sumLab.text);
 
             // Its fight asks for the tower fight on the layer; the answer carries the fight's report,
-            // and a win beats the monster.
+            // played in the battle scene as a star fight, and a win beats the monster.
             Click(wnd.combatBtn);
             Assert.True(EngineLoop.RunUntil(() => tips.Has(NetEvent.S_NGAckGetStarFight) && proxy.inFight, 10f));
             NetEventData answer = (NetEventData)tips.Bodies(NetEvent.S_NGAckGetStarFight)[0];
@@ -178,6 +178,19 @@ namespace SanGuo.Tests
             CommonFunc.ReadMSGByStream(report, answer.buf);
             bool won = report.matchs[0].result == SanGuo.Battle.Result.kWin;
             Assert.Equal(won, role.StarBeaten.Contains(monster.unMosterID) || role.StarLayer > layer);
+            BattleScene battle = Game.GetScenesManager().GetBattleScene();
+            Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
+            Assert.Equal(answer.buf, battle.Reports[0]);
+            Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 10f));
+            Assert.Equal(won, battle.ReportResults[0]);
+
+            // Its result window leads back to the tower scene and its window.
+            PVEResultWnd result = null;
+            Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
+                && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
+            Click(result.pveUIResultWndComp.nextCoustomBtn.gameObject);
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME) && Game.GetScenesManager().IsSceneLoaded(GetStarScene.NAME)
+                && (tower = Facade.Instance.RetrieveMediator(PlayerGetStarWnd.NAME) as PlayerGetStarWnd) != null && tower.WndRootGameobject != null, 10f));
 
             // The tower shows it on its next base info, as it asks on its return.
             proxy.SendAckGetStarBaseInfo();
@@ -190,7 +203,6 @@ namespace SanGuo.Tests
             });
             proxy.SendAckGetStarBaseInfo();
 
-            Game.GetUIManager().CloseWnd(EmbattleSceneWnd.NAME);
             Click(PublicFunction.GetComponentByLocalPath<Transform>(tower.WndRootGameobject, "MainPanel/TopLeft/BtnBack").gameObject);
             Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerGetStarWnd.NAME) && InMainScene(), 10f));
         }
