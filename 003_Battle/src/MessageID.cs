@@ -23,7 +23,7 @@ public static class MessageID
     public const int IDGPlayerUpgradeGrade = (int)NET_ID_DEFINE.ID.AckMountUpgradeGrade;
     public const int ChouWnd_OpenStarHeroListRet = 0x7F001B; // client-side notification
     public const int DELAY_LOAD_DATA_END = 0x100020; // the number ResourceManager.MergeResInfo sends
-    public const int GEMOPEALLSUCCESS = 0x7F001D; // client-side notification
+    public const int GEMOPEALLSUCCESS = (int)NET_ID_DEFINE.ID.AckBagItemCombine;
     public const int OpenGuideUI = 0x7F001E; // client-side notification
     public const int OpenQues = (int)NET_ID_DEFINE.ID.AckSnowStartQuestion;
     public const int OpenResult = (int)NET_ID_DEFINE.ID.AckSnowAwsQuestion;

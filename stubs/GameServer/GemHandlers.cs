@@ -7,6 +7,10 @@
  * id 0 takes the slot's gem back into the bag. The changed bag entries are pushed before the answer.
  * Rule as the shipped Equip, GemCellType and Gem rows give it: a slot takes a gem when the piece has
  * the slot open (its GemSlot entry names a cell type) and the cell type lists the gem's kind (PropID).
+ * A compose request (PlayerBagProxy.SendCombineItem, a TPackItem with the gem and how many results)
+ * takes the gem's CombineCount for each result from the bag and gives its CombineResult, as the shipped
+ * Item rows give them; it is refused, nothing taken, when the bag holds fewer. The changed bag entries
+ * are pushed before the answer (AckBagItemCombine, no body).
  */
 using System.Collections.Generic;
 using SanGuo.Protocol;
@@ -62,13 +66,19 @@ namespace GameServerStandIn
         };
 
         /// <summary>
-        /// The gems a new role holds in its bag: three attack gems of level 1 and one life gem.
+        /// The gems a new role holds in its bag: four attack gems of level 1 and one life gem.
         /// </summary>
-        public static readonly uint[][] StarterGems = { new uint[] { 70001, 3 }, new uint[] { 70101, 1 } };
+        public static readonly uint[][] StarterGems = { new uint[] { 70001, 4 }, new uint[] { 70101, 1 } };
+
+        /// <summary>
+        /// Gem compose recipes: the gem, how many make one (Item CombineCount), and what they make (CombineResult).
+        /// </summary>
+        public static readonly uint[][] Combines = { new uint[] { 70001, 3, 70002 } };
 
         public static void Register(Dispatcher d)
         {
             d.Add(NET_ID_DEFINE.ID.ReqEquipGemInsert, (conn, head, body) => Insert(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqBagItemCombine, (conn, head, body) => Combine(d, conn, body));
         }
 
         public static void GiveStarterGems(Role role)
@@ -179,6 +189,33 @@ namespace GameServerStandIn
             NGAckEquipGemInsert ack = new NGAckEquipGemInsert { hero = hero.Tid };
             ack.gems.AddRange(set);
             conn.Send((int)NET_ID_DEFINE.ID.AckEquipGemInsert, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void Combine(Dispatcher d, Connection conn, byte[] body)
+        {
+            TPackItem req = Dispatcher.Read<TPackItem>(body);
+            Role role = conn.Account == null ? null : conn.Account.Role;
+            int ackId = (int)NET_ID_DEFINE.ID.AckBagItemCombine;
+            uint[] recipe = System.Array.Find(Combines, c => c[0] == req.tid);
+            Log.Line(conn.Name, "   compose " + req.count + " x " + req.tid);
+            if (role == null || recipe == null || req.count == 0)
+            {
+                conn.Send(ackId, ShopHandlers.ErrCannotUse, null);
+                return;
+            }
+            if (ShopHandlers.BagCount(role, req.tid) < recipe[1] * req.count)
+            {
+                conn.Send(ackId, ShopHandlers.ErrNotEnoughItems, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                ShopHandlers.AddToBag(role, req.tid, -(int)(recipe[1] * req.count));
+                ShopHandlers.AddToBag(role, recipe[2], (int)req.count);
+            });
+            ShopHandlers.SendBagChange(conn, role, req.tid);
+            ShopHandlers.SendBagChange(conn, role, recipe[2]);
+            conn.Send(ackId, PkgHelper.RESULT_OK, null);
         }
     }
 }

@@ -12,6 +12,7 @@ namespace SanGuo.Tests
     public class GemTests
     {
         const int AttackGem = 70001;
+        const int AttackGem2 = 70002;
         const int LifeGem = 70101;
 
         static PlayerBagProxy Bag { get { return (PlayerBagProxy)Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME); } }
@@ -32,7 +33,6 @@ namespace SanGuo.Tests
             RecruitHero hero = heroes.GetRecruitHero(101);
             HeroEquip piece = Part2(hero);
             Assert.Equal(0, piece.GemList[0].GemID);
-            int held = Bag.GetItemCountByID(AttackGem);
 
             // As UI_HeroEquip.MSGEquip opens it for the hero's part 2.
             Game.GetUIManager().OpenWnd(EquipmentWnd.NAME, true, true, string.Format("{0},{1},{2}", 1, hero.Uid, 2));
@@ -45,23 +45,26 @@ namespace SanGuo.Tests
                 Assert.True(comp.gem1.haveBl);
                 // The second slot opens with the next piece: it shows the lock.
                 Assert.Equal("SG2_UI_BGeneral_Lock", comp.gem2.Add.spriteName);
-                // The open slot lists the bag's gems that fit its cell: the attack gem, not the life gem.
+                // The open slot lists the bag's gems that fit its cell, highest level first: an attack
+                // gem (level 2 once one was composed), not the life gem.
                 UIEventListener.Get(comp.gem1.gameObject).OnClick();
                 Assert.True(comp.GemWnd.activeSelf);
-                Assert.Equal(AttackGem, comp.guideGemID);
+                int gem = comp.guideGemID;
+                Assert.Equal(Bag.GetItemCountByID(AttackGem2) > 0 ? AttackGem2 : AttackGem, gem);
+                int held = Bag.GetItemCountByID(gem);
                 GameObject row = comp.wrap.transform.GetChild(0).gameObject;
-                Assert.Equal(AttackGem.ToString(), row.name);
+                Assert.Equal(gem.ToString(), row.name);
                 UIEventListener.Get(row).OnClick();
-                Assert.True(EngineLoop.RunUntil(() => inlaid.Has(MsgID.MsgIDAckEquipGemInsertSC) && comp.gem1.tid == AttackGem, 10f));
-                Assert.Equal(AttackGem, piece.GemList[0].GemID);
-                Assert.Equal(held - 1, Bag.GetItemCountByID(AttackGem));
+                Assert.True(EngineLoop.RunUntil(() => inlaid.Has(MsgID.MsgIDAckEquipGemInsertSC) && comp.gem1.tid == gem, 10f));
+                Assert.Equal(gem, piece.GemList[0].GemID);
+                Assert.Equal(held - 1, Bag.GetItemCountByID(gem));
 
                 // A slot holding a gem gives it back to the bag when clicked.
                 inlaid.Heard.Clear();
                 UIEventListener.Get(comp.gem1.gameObject).OnClick();
                 Assert.True(EngineLoop.RunUntil(() => inlaid.Has(MsgID.MsgIDAckEquipGemInsertSC) && comp.gem1.tid == 0, 10f));
                 Assert.Equal(0, piece.GemList[0].GemID);
-                Assert.Equal(held, Bag.GetItemCountByID(AttackGem));
+                Assert.Equal(held, Bag.GetItemCountByID(gem));
             }
             finally
             {
@@ -69,6 +72,44 @@ namespace SanGuo.Tests
                 Game.GetUIManager().CloseWnd(EquipmentWnd.NAME);
             }
             Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(EquipmentWnd.NAME), 10f));
+        }
+
+        [Fact]
+        public void TheBagsComposeWindowMakesALevel2GemOfThreeAndSendsNothingWithFewer()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => Bag.GetItemCountByID(AttackGem) >= 3, 10f));
+            int held = Bag.GetItemCountByID(AttackGem);
+            int made = Bag.GetItemCountByID(AttackGem2);
+            Listener heard = new Listener("compose", MessageID.GEMOPEALLSUCCESS, NotifyName.ShowTip);
+            // As PackLeftWndComponent.ShowGemCombineWnd opens it for the bag's gem.
+            Game.GetUIManager().OpenWnd(GemCompoundWnd.NAME, true, true, AttackGem);
+            try
+            {
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GemCompoundWnd.NAME), 10f));
+                UI_GemCompoundWndComponent comp = BaseWnd.GetWndByName(GemCompoundWnd.NAME).WndRootGameobject.GetComponent<UI_GemCompoundWndComponent>();
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(comp.compoundBtn).onClick != null, 10f));
+                Assert.True(comp.openUI.activeSelf);
+                Assert.Equal((held / 3).ToString(), comp.number.text);
+
+                UIEventListener.Get(comp.compoundBtn).OnClick();
+                Assert.True(EngineLoop.RunUntil(() => heard.Has(MessageID.GEMOPEALLSUCCESS) && Bag.GetItemCountByID(AttackGem2) == made + held / 3, 10f));
+                Assert.Equal(held % 3, Bag.GetItemCountByID(AttackGem));
+                // Fewer than three left: the window shows 0 and its compound button tips instead of asking.
+                Assert.True(EngineLoop.RunUntil(() => comp.number.text == "0", 10f));
+                heard.Heard.Clear();
+                UIEventListener.Get(comp.compoundBtn).OnClick();
+                Assert.True(heard.Has(NotifyName.ShowTip));
+                EngineLoop.RunSeconds(0.5f);
+                Assert.False(heard.Has(MessageID.GEMOPEALLSUCCESS));
+                Assert.Equal(held % 3, Bag.GetItemCountByID(AttackGem));
+            }
+            finally
+            {
+                heard.Remove();
+                Game.GetUIManager().CloseWnd(GemCompoundWnd.NAME);
+            }
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(GemCompoundWnd.NAME), 10f));
         }
 
         [Fact]
