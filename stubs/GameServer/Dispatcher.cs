@@ -64,6 +64,7 @@ namespace GameServerStandIn
             ArenaHandlers.Register(this);
             BossHandlers.Register(this);
             EmbattleHandlers.Register(this);
+            TopArenaHandlers.Register(this);
         }
 
         public void Add(NET_ID_DEFINE.ID request, RequestHandler handler)

@@ -321,7 +321,7 @@ namespace GameServerStandIn
         /// Defenders of an arena rank without a player behind it: the higher the place (lower rank),
         /// the stronger.
         /// </summary>
-        static List<FormationUnit> ArenaDefenders(uint rank)
+        internal static List<FormationUnit> ArenaDefenders(uint rank)
         {
             uint bonus = rank < 50 ? (50 - rank) * 4 : 0;
             List<FormationUnit> units = new List<FormationUnit>();
