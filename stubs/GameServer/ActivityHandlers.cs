@@ -72,11 +72,6 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleInitData, (conn, head, body) => CampNewBattleInitData(conn));
         }
 
-        static Role RoleOf(Connection conn)
-        {
-            return conn.Account != null ? conn.Account.Role : null;
-        }
-
         static uint SecondsLeftToday()
         {
             DateTime now = DateTime.Now;
@@ -86,7 +81,7 @@ namespace GameServerStandIn
         static void ActivityList(Connection conn, byte[] body)
         {
             NGReqGetActivityList req = Dispatcher.Read<NGReqGetActivityList>(body);
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             if (role == null || req.nActType == 0 || req.nActType >= ActivitiesByType.Length)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckGetActivityList, Refused, null);
@@ -114,7 +109,7 @@ namespace GameServerStandIn
         /// </summary>
         static void Trials(Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             NGAckTrials ack = new NGAckTrials();
             ack.nHistoryCount = (int)role.TrialPoint;
             ack.lasttpoint = role.TrialPoint;
@@ -133,7 +128,7 @@ namespace GameServerStandIn
 
         static void WorldBoss(Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             NGAckWBossBaseInfo ack = new NGAckWBossBaseInfo
             {
                 bossid = 1,
@@ -151,7 +146,7 @@ namespace GameServerStandIn
         /// </summary>
         static void InvadeStatus(Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             NGAckInvadeStatus ack = new NGAckInvadeStatus
             {
                 open = 0,
@@ -163,7 +158,7 @@ namespace GameServerStandIn
 
         static void SnowBaseInfo(Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             NGAckSnowBaseInfo ack = new NGAckSnowBaseInfo();
             ack.ques.AddRange(role.SnowQuestions);
             if (role.SnowQuestions.Count > 0)
@@ -179,7 +174,7 @@ namespace GameServerStandIn
         static void SnowReportQues(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqSnowReportQues req = Dispatcher.Read<NGReqSnowReportQues>(body);
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             if (role.SnowQuestions.Count > 0 || req.ques.Count == 0)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckSnowReportQues, Refused, null);
@@ -204,7 +199,7 @@ namespace GameServerStandIn
 
         static void CampThroughInfo(Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             NGAckCampThroughInfo ack = new NGAckCampThroughInfo
             {
                 curTollgateID = role.CampThroughStage,
@@ -216,7 +211,7 @@ namespace GameServerStandIn
         static void CampGrainInfo(Connection conn, byte[] body)
         {
             NGReqCampGrainInfo req = Dispatcher.Read<NGReqCampGrainInfo>(body);
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             NGAckCampGrainInfo ack = new NGAckCampGrainInfo
             {
                 version = (uint)req.version + 1,
@@ -231,7 +226,7 @@ namespace GameServerStandIn
         /// </summary>
         static void MineList(Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             NGAckMineList ack = new NGAckMineList();
             foreach (CampMine mine in role.CampMines)
             {
@@ -246,7 +241,7 @@ namespace GameServerStandIn
         static void MineUnlock(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqMineUnlock req = Dispatcher.Read<NGReqMineUnlock>(body);
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             if (req.mineid == 0 || role.CampMines.Exists(m => m.ID == req.mineid))
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckMineUnlock, Refused, null);
@@ -263,7 +258,7 @@ namespace GameServerStandIn
         /// </summary>
         static void CampNewBattleInitData(Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             NGAckCampNewBattleInitData ack = new NGAckCampNewBattleInitData();
             for (uint camp = 1; camp <= CampCount; camp++)
             {

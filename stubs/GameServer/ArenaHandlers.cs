@@ -28,7 +28,7 @@ namespace GameServerStandIn
         static void ZoneRanks(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqNewArenaZoneRanks req = Dispatcher.Read<NGReqNewArenaZoneRanks>(body);
-            if (conn.Account == null || conn.Account.Role == null)
+            if (conn.Role == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckZoneRanks, (uint)ERR_NO.ErrBattleListMiss, null);
                 return;
@@ -60,7 +60,7 @@ namespace GameServerStandIn
         static void SingleRecordReport(Connection conn, byte[] body)
         {
             NGReqSingleRecordReport req = Dispatcher.Read<NGReqSingleRecordReport>(body);
-            ArenaFightRecord record = conn.Account != null && conn.Account.Role != null
+            ArenaFightRecord record = conn.Role != null
                 ? conn.Account.Role.ArenaRecords.FindLast(r => r.ReportID == req.reportID) : null;
             if (record == null || record.Report == null)
             {

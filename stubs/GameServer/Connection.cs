@@ -36,6 +36,14 @@ namespace GameServerStandIn
             mSettings = settings;
         }
 
+        /// <summary>
+        /// The logged-in account's role; null before a login.
+        /// </summary>
+        public Role Role
+        {
+            get { return Account != null ? Account.Role : null; }
+        }
+
         public string Name
         {
             get { return "conn " + mId + (Account != null ? " " + Account.Name : string.Empty); }

@@ -33,7 +33,7 @@ namespace GameServerStandIn
         static void StarFight(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqGetStarFight req = Dispatcher.Read<NGReqGetStarFight>(body);
-            Role role = conn.Account == null ? null : conn.Account.Role;
+            Role role = conn.Role;
             List<FormationUnit> heroes = new List<FormationUnit>();
             if (role != null)
             {
@@ -42,7 +42,7 @@ namespace GameServerStandIn
                     HeroState hero = id == 0 ? null : HeroHandlers.Heroes(role).Find(h => h.Tid == id);
                     if (hero != null && !heroes.Exists(u => u.Tid == id))
                     {
-                        heroes.Add(new FormationUnit { Tid = hero.Tid, Level = hero.Level, Hp = hero.Hp, Attack = hero.Attack, Speed = hero.Speed });
+                        heroes.Add(HeroHandlers.Unit(hero));
                     }
                 }
             }

@@ -151,11 +151,6 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqRecruit, (conn, head, body) => Recruit(d, conn, body));
         }
 
-        static Role RoleOf(Connection conn)
-        {
-            return conn.Account != null ? conn.Account.Role : null;
-        }
-
         static StEquipInfo EquipInfo(ArtifactPiece p)
         {
             StEquipInfo info = new StEquipInfo();
@@ -170,7 +165,7 @@ namespace GameServerStandIn
 
         static void EquipList(Dispatcher d, Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             if (role == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckEquipList, ErrNoRole, null);
@@ -192,7 +187,7 @@ namespace GameServerStandIn
         static void EquipListOneOrMore(Connection conn, byte[] body)
         {
             NGReqEquipListOneOrMore req = Dispatcher.Read<NGReqEquipListOneOrMore>(body);
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             if (role == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckEquipListOneOrMore, ErrNoRole, null);
@@ -213,7 +208,7 @@ namespace GameServerStandIn
         static void EquipStrength(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqEquipStrength req = Dispatcher.Read<NGReqEquipStrength>(body);
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             ArtifactPiece p = role != null ? role.Artifacts.Find(a => a.EquipId == req.qwEquipId) : null;
             uint result = PkgHelper.RESULT_OK;
             if (p == null)
@@ -250,7 +245,7 @@ namespace GameServerStandIn
         static void EquipInherit(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqEquipInherit req = Dispatcher.Read<NGReqEquipInherit>(body);
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             ArtifactPiece before = role != null ? role.Artifacts.Find(a => a.EquipId == req.qwEquipIdInHeritBefore) : null;
             ArtifactPiece after = role != null ? role.Artifacts.Find(a => a.EquipId == req.qwEquipIdInheritAfter) : null;
             if (before == null || after == null || before == after)
@@ -271,7 +266,7 @@ namespace GameServerStandIn
 
         static void RelicsInfo(Dispatcher d, Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             if (role == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckRelicsInfo, ErrNoRole, null);
@@ -315,7 +310,7 @@ namespace GameServerStandIn
         static void RelicsStrong(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqRelicsStrond req = Dispatcher.Read<NGReqRelicsStrond>(body);
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             RelicsState relics = role != null ? role.Relics.Find(r => r.RelicsID == req.relicsid && r.State == 1) : null;
             uint count = Math.Max(req.count, 1);
             uint result = PkgHelper.RESULT_OK;
@@ -382,7 +377,7 @@ namespace GameServerStandIn
 
         static void LotteryInfo(Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             if (role == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckGetLotteryInfo, ErrNoRole, null);
@@ -397,7 +392,7 @@ namespace GameServerStandIn
         static void Lottery(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqRequestLottery req = Dispatcher.Read<NGReqRequestLottery>(body);
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             uint result = PkgHelper.RESULT_OK;
             if (role == null)
             {
@@ -431,7 +426,7 @@ namespace GameServerStandIn
 
         static void TalentCardInfo(Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             if (role == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.ID_GSTAckExtractGiftBaseInfo, ErrNoRole, null);
@@ -448,7 +443,7 @@ namespace GameServerStandIn
         static void TalentCardDraw(Dispatcher d, Connection conn, byte[] body)
         {
             GSTReqExtractGift req = Dispatcher.Read<GSTReqExtractGift>(body);
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             uint result = PkgHelper.RESULT_OK;
             if (role == null)
             {
@@ -490,7 +485,7 @@ namespace GameServerStandIn
 
         static void TalentCardReset(Dispatcher d, Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             if (role == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.ID_GSTAckExtractGiftRst, ErrNoRole, null);
@@ -512,7 +507,7 @@ namespace GameServerStandIn
 
         static void MagicalBoxInfo(Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             if (role == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckMagicalBoxInfo, ErrNoRole, null);
@@ -538,7 +533,7 @@ namespace GameServerStandIn
         static void MagicalBox(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqMagicalBox req = Dispatcher.Read<NGReqMagicalBox>(body);
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             if (role == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckMagicalBox, ErrNoRole, null);
@@ -625,7 +620,7 @@ namespace GameServerStandIn
 
         static void RecruitInfo(Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             if (role == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckGetRecruitInfo, ErrNoRole, null);
@@ -642,7 +637,7 @@ namespace GameServerStandIn
         static void Recruit(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqHeroRecruit req = Dispatcher.Read<NGReqHeroRecruit>(body);
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             if (role == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckRecruit, ErrNoRole, null);

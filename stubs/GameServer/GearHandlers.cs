@@ -102,7 +102,7 @@ namespace GameServerStandIn
 
         static void TreasureList(Dispatcher d, Connection conn)
         {
-            Role role = conn.Account == null ? null : conn.Account.Role;
+            Role role = conn.Role;
             if (role == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckGetCimeliaList, ErrNoHero, null);
@@ -124,7 +124,7 @@ namespace GameServerStandIn
         static void TreasureUpgrade(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqCimeliaUpgrade req = Dispatcher.Read<NGReqCimeliaUpgrade>(body);
-            Role role = conn.Account == null ? null : conn.Account.Role;
+            Role role = conn.Role;
             TreasureItem t = role == null ? null : Treasures(role).Find(x => x.Uid == req.cmuuid);
             uint result = PkgHelper.RESULT_OK;
             List<TreasureItem> used = new List<TreasureItem>();
@@ -203,7 +203,7 @@ namespace GameServerStandIn
         static void EquipUpgrade(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqEquipUpgrade req = Dispatcher.Read<NGReqEquipUpgrade>(body);
-            Role role = conn.Account == null ? null : conn.Account.Role;
+            Role role = conn.Role;
             HeroState hero = role == null ? null : HeroHandlers.Heroes(role).Find(h => h.Tid == req.hero);
             if (hero == null)
             {

@@ -134,7 +134,7 @@ namespace GameServerStandIn
         static void Insert(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqEquipGemInsert req = Dispatcher.Read<NGReqEquipGemInsert>(body);
-            Role role = conn.Account == null ? null : conn.Account.Role;
+            Role role = conn.Role;
             HeroState hero = role == null ? null : HeroHandlers.Heroes(role).Find(h => h.Tid == req.hero);
             uint result = hero == null ? ErrNoHero : PkgHelper.RESULT_OK;
             List<GemItem> set = new List<GemItem>();
@@ -194,7 +194,7 @@ namespace GameServerStandIn
         static void Combine(Dispatcher d, Connection conn, byte[] body)
         {
             TPackItem req = Dispatcher.Read<TPackItem>(body);
-            Role role = conn.Account == null ? null : conn.Account.Role;
+            Role role = conn.Role;
             int ackId = (int)NET_ID_DEFINE.ID.AckBagItemCombine;
             uint[] recipe = System.Array.Find(Combines, c => c[0] == req.tid);
             Log.Line(conn.Name, "   compose " + req.count + " x " + req.tid);

@@ -111,7 +111,7 @@ namespace GameServerStandIn
 
         static void HeroList(Connection conn)
         {
-            if (conn.Account == null || conn.Account.Role == null)
+            if (conn.Role == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckHeroList, ErrHeroUnknown, null);
                 return;
@@ -129,7 +129,7 @@ namespace GameServerStandIn
         static void HeroLevelUp(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqHeroLevelUp req = Dispatcher.Read<NGReqHeroLevelUp>(body);
-            Role role = conn.Account == null ? null : conn.Account.Role;
+            Role role = conn.Role;
             HeroState hero = role == null ? null : Heroes(role).Find(h => h.Tid == req.uid);
             if (hero == null)
             {
@@ -231,7 +231,7 @@ namespace GameServerStandIn
         static void MatrixForm(Connection conn, byte[] body)
         {
             NGReqMatrixFrom req = Dispatcher.Read<NGReqMatrixFrom>(body);
-            if (conn.Account == null || conn.Account.Role == null)
+            if (conn.Role == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckMatrixForm, ErrFormHero, null);
                 return;
@@ -245,7 +245,7 @@ namespace GameServerStandIn
         static void SaveForm(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqSaveFromFormat req = Dispatcher.Read<NGReqSaveFromFormat>(body);
-            Role role = conn.Account == null ? null : conn.Account.Role;
+            Role role = conn.Role;
             NGReqSaveCamp slots = req.form ?? new NGReqSaveCamp();
             List<ulong> ids = new List<ulong> { slots.id1, slots.id2, slots.id3, slots.id4, slots.id5, slots.id6 };
             bool valid = role != null;
@@ -275,7 +275,7 @@ namespace GameServerStandIn
                         HeroState hero = Heroes(role).Find(h => h.Tid == id);
                         if (hero != null)
                         {
-                            formation.Add(new FormationUnit { Tid = hero.Tid, Level = hero.Level, Hp = hero.Hp, Attack = hero.Attack, Speed = hero.Speed });
+                            formation.Add(Unit(hero));
                         }
                     }
                     role.Formation = formation;
@@ -284,6 +284,14 @@ namespace GameServerStandIn
             Log.Line(conn.Name, "   formation " + req.dwType + " saved: " + string.Join(",", ids));
             conn.Send((int)NET_ID_DEFINE.ID.AckHeroSaveCamp, PkgHelper.RESULT_OK, FormAck(Form(role, req.dwType)));
         }
+        /// <summary>
+        /// A hero as the fight stand-in reads it.
+        /// </summary>
+        internal static FormationUnit Unit(HeroState hero)
+        {
+            return new FormationUnit { Tid = hero.Tid, Level = hero.Level, Hp = hero.Hp, Attack = hero.Attack, Speed = hero.Speed };
+        }
+
         static NGAckGetRoleSkills SkillTree(Role role)
         {
             NGAckGetRoleSkills ack = new NGAckGetRoleSkills();
@@ -307,7 +315,7 @@ namespace GameServerStandIn
         static void RoleSkills(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqGetRoleSkills req = Dispatcher.Read<NGReqGetRoleSkills>(body);
-            Role role = conn.Account == null ? null : conn.Account.Role;
+            Role role = conn.Role;
             if (role == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckGetRoleSkills, ErrSkillPoints, null);
@@ -327,7 +335,7 @@ namespace GameServerStandIn
         static void UpdateRoleSkills(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqUpdateRoleSkills req = Dispatcher.Read<NGReqUpdateRoleSkills>(body);
-            Role role = conn.Account == null ? null : conn.Account.Role;
+            Role role = conn.Role;
             bool valid = role != null;
             long added = 0;
             foreach (NGTRoleSkill skill in req.skills)
@@ -362,7 +370,7 @@ namespace GameServerStandIn
         /// </summary>
         static void ResetRoleSkills(Dispatcher d, Connection conn)
         {
-            Role role = conn.Account == null ? null : conn.Account.Role;
+            Role role = conn.Role;
             if (role == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckResetRoleSkills, ErrSkillPoints, null);

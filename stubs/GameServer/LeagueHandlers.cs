@@ -54,7 +54,7 @@ namespace GameServerStandIn
         /// <summary>The role of the founder of the guild the connection's role belongs to, or null.</summary>
         static Role Founder(Dispatcher d, Connection conn)
         {
-            Role role = conn.Account != null ? conn.Account.Role : null;
+            Role role = conn.Role;
             if (role == null || role.LeagueID == 0)
             {
                 return null;
@@ -146,7 +146,7 @@ namespace GameServerStandIn
 
         static void EmployData(Connection conn)
         {
-            Role role = conn.Account != null ? conn.Account.Role : null;
+            Role role = conn.Role;
             NGAckEmployData ack = new NGAckEmployData();
             if (role != null)
             {

@@ -98,9 +98,7 @@ namespace GameServerStandIn
             NGAckActCode ack = new NGAckActCode();
             ack.items.Add(new NGTCodeBackItem { tid = code.Tid, count = code.Count });
             conn.Send((int)NET_ID_DEFINE.ID.AckActCode, PkgHelper.RESULT_OK, ack);
-            NGAckBagList nty = new NGAckBagList();
-            nty.items.Add(new TPackItem { tid = code.Tid, count = ShopHandlers.BagCount(role, code.Tid) });
-            conn.Send((int)NET_ID_DEFINE.ID.NotifyBagItem, PkgHelper.RESULT_OK, nty);
+            ShopHandlers.SendBagChange(conn, role, code.Tid);
         }
     }
 }

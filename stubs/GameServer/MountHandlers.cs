@@ -59,7 +59,7 @@ namespace GameServerStandIn
 
         public static void SendMount(Dispatcher d, Connection conn)
         {
-            Role role = conn.Account == null ? null : conn.Account.Role;
+            Role role = conn.Role;
             if (role == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckGetMount, ErrNoRole, null);
@@ -80,7 +80,7 @@ namespace GameServerStandIn
         static void UpgradeStar(Dispatcher d, Connection conn, byte[] body)
         {
             NGAckUpgradeStar req = Dispatcher.Read<NGAckUpgradeStar>(body);
-            Role role = conn.Account == null ? null : conn.Account.Role;
+            Role role = conn.Role;
             int ackId = (int)NET_ID_DEFINE.ID.AckMountUpgradeStar;
             if (role == null)
             {
@@ -108,9 +108,7 @@ namespace GameServerStandIn
                 ShopHandlers.AddToBag(role, StarStone, -StarStones[m.Star]);
                 m.Star++;
             });
-            NGAckBagList nty = new NGAckBagList();
-            nty.items.Add(new TPackItem { tid = StarStone, count = ShopHandlers.BagCount(role, StarStone) });
-            conn.Send((int)NET_ID_DEFINE.ID.NotifyBagItem, PkgHelper.RESULT_OK, nty);
+            ShopHandlers.SendBagChange(conn, role, StarStone);
             conn.Send(ackId, PkgHelper.RESULT_OK, new NGAckUpgradeStar { byStar = m.Star });
         }
     }

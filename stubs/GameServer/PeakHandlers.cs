@@ -51,7 +51,7 @@ namespace GameServerStandIn
 
         static void Progress(Connection conn)
         {
-            if (conn.Account == null || conn.Account.Role == null)
+            if (conn.Role == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckProgress, (uint)ERR_NO.ErrBattleListMiss, null);
                 return;
@@ -98,7 +98,7 @@ namespace GameServerStandIn
         static void ArenaReports(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqArenaResult req = Dispatcher.Read<NGReqArenaResult>(body);
-            if (conn.Account == null || conn.Account.Role == null)
+            if (conn.Role == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckArenaReports, (uint)ERR_NO.ErrBattleListMiss, null);
                 return;

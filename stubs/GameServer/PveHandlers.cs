@@ -103,7 +103,7 @@ namespace GameServerStandIn
         /// </summary>
         static Role PveRole(Dispatcher d, Connection conn, int ackId)
         {
-            Role role = conn.Account != null ? conn.Account.Role : null;
+            Role role = conn.Role;
             if (role == null)
             {
                 conn.Send(ackId, (uint)ERR_NO.ErrBattleListMiss, null);

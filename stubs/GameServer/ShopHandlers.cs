@@ -86,11 +86,6 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqSellItem, (conn, head, body) => SellItems(d, conn, body));
         }
 
-        static Role RoleOf(Connection conn)
-        {
-            return conn.Account == null ? null : conn.Account.Role;
-        }
-
         static uint Bought(Role role, uint shopType, uint itemID)
         {
             ShopBought b = role.ShopBought.Find(x => x.ShopType == shopType && x.ItemID == itemID);
@@ -100,7 +95,7 @@ namespace GameServerStandIn
         static void ShopList(Connection conn, byte[] body)
         {
             NGReqShopData req = Dispatcher.Read<NGReqShopData>(body);
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             NGAckShopData ack = new NGAckShopData();
             ack.nShopType = req.nShopType;
             foreach (Good g in Goods)
@@ -116,7 +111,7 @@ namespace GameServerStandIn
         static void Buy(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqShoping req = Dispatcher.Read<NGReqShoping>(body);
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             int ackId = (int)NET_ID_DEFINE.ID.AckShopDataGet;
             Good good = Array.Find(Goods, g => g.ShopType == (uint)req.nShopType && g.ItemID == req.unItemID);
             Log.Line(conn.Name, "   buy " + req.nBuyCount + " x " + req.unItemID + " in shop " + req.nShopType);
@@ -157,7 +152,7 @@ namespace GameServerStandIn
 
         static void BagList(Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             NGAckBagList ack = new NGAckBagList();
             if (role != null)
             {
@@ -173,7 +168,7 @@ namespace GameServerStandIn
         static void UseItem(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqUseItem req = Dispatcher.Read<NGReqUseItem>(body);
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             int ackId = (int)NET_ID_DEFINE.ID.AckBagUseItem;
             ItemRule rule = Array.Find(Items, r => r.Tid == req.tid);
             Log.Line(conn.Name, "   use " + req.count + " x " + req.tid);
@@ -203,7 +198,7 @@ namespace GameServerStandIn
         static void SellItems(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqSellItem req = Dispatcher.Read<NGReqSellItem>(body);
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             int ackId = (int)NET_ID_DEFINE.ID.AckSellItem;
             if (role == null || req.len.Count == 0)
             {

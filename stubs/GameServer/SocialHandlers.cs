@@ -128,11 +128,6 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqShareReward, (conn, head, body) => ShareStep(d, conn, 1, 2, NET_ID_DEFINE.ID.AckShareReward));
         }
 
-        static Role RoleOf(Connection conn)
-        {
-            return conn.Account != null ? conn.Account.Role : null;
-        }
-
         static LeagueState LeagueOf(Dispatcher d, Role role)
         {
             if (role == null || role.LeagueID == 0)
@@ -148,7 +143,7 @@ namespace GameServerStandIn
         static void CreateLeague(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqCreateLeague req = Dispatcher.Read<NGReqCreateLeague>(body);
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             if (role == null || role.LeagueID != 0 || string.IsNullOrEmpty(req.name) || role.Diamond < FoundCost)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckCreateLeague, Refused, null);
@@ -175,7 +170,7 @@ namespace GameServerStandIn
 
         static void LobbyInfo(Dispatcher d, Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             LeagueState league = LeagueOf(d, role);
             if (league == null)
             {
@@ -204,7 +199,7 @@ namespace GameServerStandIn
         static void MemberList(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqLeagueMemberList req = Dispatcher.Read<NGReqLeagueMemberList>(body);
-            LeagueState league = LeagueOf(d, RoleOf(conn));
+            LeagueState league = LeagueOf(d, conn.Role);
             if (league == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckLeagueMemberList, Refused, null);
@@ -247,7 +242,7 @@ namespace GameServerStandIn
 
         static void LeagueInfo(Dispatcher d, Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             if (LeagueOf(d, role) == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckLeagueInfo, Refused, null);
@@ -263,7 +258,7 @@ namespace GameServerStandIn
         static void Donate(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqLeagueDonate req = Dispatcher.Read<NGReqLeagueDonate>(body);
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             LeagueState league = LeagueOf(d, role);
             if (league == null || req.type > 1)
             {
@@ -327,7 +322,7 @@ namespace GameServerStandIn
 
         static void MailList(Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             NGAckMailList ack = new NGAckMailList();
             if (role != null)
             {
@@ -342,7 +337,7 @@ namespace GameServerStandIn
         static void MailInfo(Connection conn, byte[] body)
         {
             NGReqMailInfo req = Dispatcher.Read<NGReqMailInfo>(body);
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             NGAckMailInfo ack = new NGAckMailInfo();
             if (role != null)
             {
@@ -371,7 +366,7 @@ namespace GameServerStandIn
         static void SendMail(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqSendMail req = Dispatcher.Read<NGReqSendMail>(body);
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             List<Account> receivers = new List<Account>();
             foreach (ulong id in req.recversID)
             {
@@ -409,7 +404,7 @@ namespace GameServerStandIn
         static void OperateMail(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqOperateMail req = Dispatcher.Read<NGReqOperateMail>(body);
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             if (role == null || (req.operation != MailRead && req.operation != MailRecv && req.operation != MailDelete))
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckOperateMail, Refused, null);
@@ -460,7 +455,7 @@ namespace GameServerStandIn
 
         static void FriendData(Dispatcher d, Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             NGAckFriendData ack = new NGAckFriendData();
             if (role != null)
             {
@@ -478,7 +473,7 @@ namespace GameServerStandIn
 
         static void FriendRecvs(Dispatcher d, Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             NGAckFriendRecvs ack = new NGAckFriendRecvs();
             if (role != null)
             {
@@ -498,7 +493,7 @@ namespace GameServerStandIn
         {
             NGReqAckFriendInvite req = Dispatcher.Read<NGReqAckFriendInvite>(body);
             Account found = d.Store.FindByUserID(req.uid);
-            if (RoleOf(conn) == null || found == null || found.Role == null)
+            if (conn.Role == null || found == null || found.Role == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckFriendSearch, Refused, null);
                 return;
@@ -511,7 +506,7 @@ namespace GameServerStandIn
         static void FriendInvite(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqAckFriendInvite req = Dispatcher.Read<NGReqAckFriendInvite>(body);
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             Account to = d.Store.FindByUserID(req.uid);
             if (role == null || to == null || to.Role == null || to == conn.Account || role.Friends.Contains(req.uid))
             {
@@ -531,7 +526,7 @@ namespace GameServerStandIn
         static void FriendReply(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqAckFriendReply req = Dispatcher.Read<NGReqAckFriendReply>(body);
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             if (role == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckFriendReply, Refused, null);
@@ -568,7 +563,7 @@ namespace GameServerStandIn
         static void Chat(Dispatcher d, Connection conn, byte[] body)
         {
             GSTReqChat req = Dispatcher.Read<GSTReqChat>(body);
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             if (role == null || string.IsNullOrEmpty(req.text))
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckChat, Refused, null);
@@ -597,7 +592,7 @@ namespace GameServerStandIn
 
         static void ChatLog(Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             GSTAckGetChatPrivate ack = new GSTAckGetChatPrivate();
             if (role != null)
             {
@@ -616,7 +611,7 @@ namespace GameServerStandIn
 
         static void ShareInfo(Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             NGAckShareInfo ack = new NGAckShareInfo();
             ack.shareOpen = 1;
             ack.shareStatus = role != null ? role.ShareStatus : 0;
@@ -629,7 +624,7 @@ namespace GameServerStandIn
         /// </summary>
         static void ShareStep(Dispatcher d, Connection conn, uint from, uint to, NET_ID_DEFINE.ID ackId)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             if (role == null || role.ShareStatus != from)
             {
                 conn.Send((int)ackId, Refused, null);

@@ -123,11 +123,6 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqRolesShowInfo, (conn, head, body) => RolesShowInfo(d, conn, body));
         }
 
-        static Role RoleOf(Connection conn)
-        {
-            return conn.Account == null ? null : conn.Account.Role;
-        }
-
         static TaskDef Def(uint id)
         {
             return Array.Find(Defs, t => t.Id == id);
@@ -188,7 +183,7 @@ namespace GameServerStandIn
 
         static void SendTasks(Dispatcher d, Connection conn, Kind kind, int ackId)
         {
-            Role role = conn.Account == null ? null : conn.Account.Role;
+            Role role = conn.Role;
             if (role == null)
             {
                 conn.Send(ackId, NoRole, null);
@@ -212,7 +207,7 @@ namespace GameServerStandIn
 
         static void SevenDayTasks(Dispatcher d, Connection conn)
         {
-            Role role = conn.Account == null ? null : conn.Account.Role;
+            Role role = conn.Role;
             if (role == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckSevenDayTasks, NoRole, null);
@@ -230,7 +225,7 @@ namespace GameServerStandIn
         static void TaskReward(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqTaskReward req = Dispatcher.Read<NGReqTaskReward>(body);
-            Role role = conn.Account == null ? null : conn.Account.Role;
+            Role role = conn.Role;
             RoleTask task = role == null ? null : role.Tasks.Find(t => t.TaskID == req.taskID);
             TaskDef def = Def(req.taskID);
             if (task == null || def == null || task.Status != Done)
@@ -312,7 +307,7 @@ namespace GameServerStandIn
 
         static void TravelBasicInfo(Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             if (role == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckTravelBasicInfo, NoRole, null);
@@ -336,7 +331,7 @@ namespace GameServerStandIn
 
         static void TeamBasicInfo(Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             if (role == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckBasicInfo, NoRole, null);
@@ -390,7 +385,7 @@ namespace GameServerStandIn
         static void RoomCreate(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqRoomCreate req = Dispatcher.Read<NGReqRoomCreate>(body);
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             if (role == null || req.bossid == 0 || sRooms.Exists(r => r.Id == role.TeamRoomId))
             {
                 Log.Line(conn.Name, "   room for boss " + req.bossid + " refused");
@@ -407,7 +402,7 @@ namespace GameServerStandIn
 
         static void RoomInfo(Dispatcher d, Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             TeamRoom room = role == null ? null : sRooms.Find(r => r.Id == role.TeamRoomId);
             if (room == null)
             {
@@ -427,7 +422,7 @@ namespace GameServerStandIn
 
         static void RoomLeave(Dispatcher d, Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             TeamRoom room = role == null ? null : sRooms.Find(r => r.Id == role.TeamRoomId);
             if (room == null)
             {
@@ -451,7 +446,7 @@ namespace GameServerStandIn
 
         static void FamilyInfo(Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             if (role == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckFamilyInfo, NoRole, null);
@@ -473,7 +468,7 @@ namespace GameServerStandIn
 
         static void OfficeInfo(Connection conn)
         {
-            Role role = RoleOf(conn);
+            Role role = conn.Role;
             if (role == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckOfficeInfo, NoRole, null);
@@ -508,7 +503,7 @@ namespace GameServerStandIn
             {
                 List<Account> board = LevelBoard(d);
                 ack.total = (uint)board.Count;
-                Role self = RoleOf(conn);
+                Role self = conn.Role;
                 ack.selfscore = self == null ? 0 : (uint)self.Level;
                 uint from = Math.Max(req.from, 1);
                 for (uint rank = from; rank <= req.to && rank <= board.Count; rank++)
