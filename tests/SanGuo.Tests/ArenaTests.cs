@@ -10,14 +10,9 @@ namespace SanGuo.Tests
     [Collection("EngineLoop")]
     public class ArenaTests
     {
-        static bool InMainScene()
-        {
-            return Game.GetScenesManager().IsSceneLoaded(MainScene.NAME) && Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME);
-        }
-
         static ArenaWndComponent OpenArena(ArenaProxy arena)
         {
-            Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
+            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
             Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_ARENA);
             // Open once its match list, asked for by its Start, is filled in.
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(ArenaWnd.NAME) && arena.ArenaApponents.Count > 0
@@ -87,7 +82,7 @@ namespace SanGuo.Tests
         public void RecordReplayPlaysTheKeptFightAndReturnsToTheArena()
         {
             GameFixture.LogIn();
-            Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
+            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
             ArenaProxy arena = Facade.Instance.RetrieveProxy(ArenaProxy.NAME) as ArenaProxy;
             PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
             Role role = GameFixture.Store.FindByUserID(player.playerBaseInfo.userID).Role;
@@ -120,7 +115,7 @@ namespace SanGuo.Tests
             Assert.Equal(role.ArenaRecords.FindLast(r => r.ReportID == reportId).Report, arena.ArenaSingleRecordReport.report[0]);
             Assert.True(EngineLoop.RunUntil(() => scene.AllReportsPlayed, 10f));
             Assert.Single(scene.ReportResults);
-            Assert.True(EngineLoop.RunUntil(() => InMainScene() && Game.GetUIManager().IsWndOpen(ArenaWnd.NAME), 10f));
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && Game.GetUIManager().IsWndOpen(ArenaWnd.NAME), 10f));
 
             cmp = ((ArenaWnd)Facade.Instance.RetrieveMediator(ArenaWnd.NAME)).mArenaWndCmp;
             UIEventListener.Get(cmp.m_close).onClick(cmp.m_close);

@@ -12,11 +12,6 @@ namespace SanGuo.Tests
     [Collection("EngineLoop")]
     public class EmbattleTests
     {
-        static bool InMainScene()
-        {
-            return Game.GetScenesManager().IsSceneLoaded(MainScene.NAME) && Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME);
-        }
-
         static void Click(GameObject go)
         {
             UIEventListener.Get(go).onClick(go);
@@ -68,14 +63,14 @@ namespace SanGuo.Tests
             Game.GetScenesManager().ChangeScene(MainScene.NAME, null);
             Game.GetUIManager().CloseWnd(PVEUIWnd.NAME);
             Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
-            Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
+            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
         }
 
         [Fact]
         public void StageFightButtonOpensTheFormationWhoseFightSavesItAndStartsTheCampaignFight()
         {
             GameFixture.LogIn();
-            Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
+            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
             Role role = GameFixture.Store.Find("tester").Role;
             if (role.Power < 6)
             {
@@ -122,7 +117,7 @@ namespace SanGuo.Tests
         public void TowerMonsterOpensTheFormationInTowerModeWhoseFightIsResolvedOnTheLayer()
         {
             GameFixture.LogIn();
-            Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
+            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
             Role role = GameFixture.Store.Find("tester").Role;
             GetStarProxy proxy = Facade.Instance.RetrieveProxy(GetStarProxy.NAME) as GetStarProxy;
             // The layer's first monster still to fight; the role's tower state is put back at the end.
@@ -204,7 +199,7 @@ namespace SanGuo.Tests
             proxy.SendAckGetStarBaseInfo();
 
             Click(PublicFunction.GetComponentByLocalPath<Transform>(tower.WndRootGameobject, "MainPanel/TopLeft/BtnBack").gameObject);
-            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerGetStarWnd.NAME) && InMainScene(), 10f));
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerGetStarWnd.NAME) && GameFixture.InMainScene(), 10f));
         }
     }
 }

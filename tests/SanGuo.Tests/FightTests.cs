@@ -9,11 +9,6 @@ namespace SanGuo.Tests
     [Collection("EngineLoop")]
     public class FightTests
     {
-        static bool InMainScene()
-        {
-            return Game.GetScenesManager().IsSceneLoaded(MainScene.NAME) && Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME);
-        }
-
         [Fact]
         public void StarTowerSweepBeatsTheLayerAndUsesTheVipAllowance()
         {
@@ -53,7 +48,7 @@ namespace SanGuo.Tests
         public void ArenaMatchListComesWithFormationsAndAChallengePlaysToTheResultAndBack()
         {
             GameFixture.LogIn();
-            Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
+            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
             ArenaProxy arena = Facade.Instance.RetrieveProxy(ArenaProxy.NAME) as ArenaProxy;
 
             // As a task's jump does: the arena window opens and asks for its match list; the role ids
@@ -78,7 +73,7 @@ namespace SanGuo.Tests
             Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 10f));
             Assert.Equal(new[] { true }, battle.ReportResults);
             Assert.Equal(1u, arena.PropArenaBattleInfo.result);
-            Assert.True(EngineLoop.RunUntil(() => InMainScene() && Game.GetUIManager().IsWndOpen(ArenaWnd.NAME) && arena.PropArenaBaseInfo.remainderCount == fights - 1, 10f));
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && Game.GetUIManager().IsWndOpen(ArenaWnd.NAME) && arena.PropArenaBaseInfo.remainderCount == fights - 1, 10f));
             // The win took the first opponent's rank.
             Assert.Equal(rank - 4, arena.PropArenaBaseInfo.rank);
 

@@ -10,16 +10,11 @@ namespace SanGuo.Tests
     [Collection("EngineLoop")]
     public class PeakTests
     {
-        static bool InMainScene()
-        {
-            return Game.GetScenesManager().IsSceneLoaded(MainScene.NAME) && Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME);
-        }
-
         [Fact]
         public void PeakArenaButtonOpensTheLobbyAndItsProgressLightsTheMainSceneButton()
         {
             GameFixture.LogIn();
-            Assert.True(EngineLoop.RunUntil(() => InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
             PeakednessArenaProxy peak = Facade.Instance.RetrieveProxy(PeakednessArenaProxy.NAME) as PeakednessArenaProxy;
             MainSceneWndComponent main = ((MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME)).mMainSceneWndComp;
 
@@ -43,7 +38,7 @@ namespace SanGuo.Tests
         public void ArenaRecordTabShowsTheRoleFightsAndTheZoneTabMarksItsZone()
         {
             GameFixture.LogIn();
-            Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
+            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
             ArenaProxy arena = Facade.Instance.RetrieveProxy(ArenaProxy.NAME) as ArenaProxy;
             Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_ARENA);
             Assert.True(EngineLoop.RunUntil(() => arena.ArenaApponents.Count > 0 && Game.GetUIManager().IsWndOpen(ArenaWnd.NAME), 10f));

@@ -9,11 +9,6 @@ namespace SanGuo.Tests
     [Collection("EngineLoop")]
     public class PveTests
     {
-        static bool InMainScene()
-        {
-            return Game.GetScenesManager().IsSceneLoaded(MainScene.NAME) && Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME);
-        }
-
         static PVEProxy Pve()
         {
             return Facade.Instance.RetrieveProxy(PVEProxy.NAME) as PVEProxy;
@@ -38,14 +33,14 @@ namespace SanGuo.Tests
             Game.GetScenesManager().ChangeScene(MainScene.NAME, null);
             Game.GetUIManager().CloseWnd(PVEUIWnd.NAME);
             Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
-            Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
+            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
         }
 
         [Fact]
         public void CampaignFightPlaysItsReportToTheResultAndTheStarsStay()
         {
             GameFixture.LogIn();
-            Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
+            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
             PVEProxy pve = Pve();
             NGAckChapterList list = ChapterList();
             Assert.True(list.passChapters.Contains(1) || list.curChapters.Exists(c => c.chapterID == 1 && c.sceneID >= 101));
@@ -78,7 +73,7 @@ namespace SanGuo.Tests
         public void StageWindowOpensOnTheChaptersFrontierAndItsSweepWaitsForTheSweepLevel()
         {
             GameFixture.LogIn();
-            Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
+            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
             PVEProxy pve = Pve();
             NGAckChapterList list = ChapterList();
             NGTChapRecord open = list.curChapters.Find(c => c.chapterID == 1);
@@ -223,7 +218,7 @@ namespace SanGuo.Tests
         public void StarTowerSweepButtonAsksForNoSweepBeforeTheFirstLayerIsPassed()
         {
             GameFixture.LogIn();
-            Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
+            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
             GetStarProxy star = Facade.Instance.RetrieveProxy(GetStarProxy.NAME) as GetStarProxy;
             // The tower from the end of the main scene's fade; the sweep (and then its result window,
             // GetStarSweepWnd) opens only above layer 1.
@@ -245,14 +240,14 @@ namespace SanGuo.Tests
 
             GameObject back = PublicFunction.GetComponentByLocalPath<Transform>(wnd.WndRootGameobject, "MainPanel/TopLeft/BtnBack").gameObject;
             UIEventListener.Get(back).onClick(back);
-            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerGetStarWnd.NAME) && InMainScene(), 10f));
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerGetStarWnd.NAME) && GameFixture.InMainScene(), 10f));
         }
 
         [Fact]
         public void StageWithResetPricesStopsFightingAtItsCapUntilAResetForDiamonds()
         {
             GameFixture.LogIn();
-            Assert.True(EngineLoop.RunUntil(InMainScene, 10f));
+            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
             PVEProxy pve = Pve();
             Role role = GameFixture.Store.Find("tester").Role;
             // Chapter 1 at its last scene (103: 3 fights, resets for 10 then 20 diamonds, Scene row),

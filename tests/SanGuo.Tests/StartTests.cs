@@ -65,6 +65,14 @@ namespace SanGuo.Tests
         public static object WrongPasswordTip;
 
         /// <summary>
+        /// The main city's level is loaded and its main window open, as a test leaves the game.
+        /// </summary>
+        public static bool InMainScene()
+        {
+            return Game.GetScenesManager().IsSceneLoaded(MainScene.NAME) && Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME);
+        }
+
+        /// <summary>
         /// Job 4, run once for every test that needs a role in the main scene: a wrong password is
         /// refused with its tip, then the login goes through role creation and init info to MainSceneWnd;
         /// an empty role name is then refused with its tip in the error window.

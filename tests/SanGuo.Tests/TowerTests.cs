@@ -65,8 +65,7 @@ namespace SanGuo.Tests
             // Its back button fades back to the main scene.
             GameObject back = Child<Transform>(root, "MainPanel/TopLeft/BtnBack").gameObject;
             UIEventListener.Get(back).onClick(back);
-            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerGetStarWnd.NAME)
-                && Game.GetScenesManager().IsSceneLoaded(MainScene.NAME) && Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME), 10f));
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerGetStarWnd.NAME) && GameFixture.InMainScene(), 10f));
         }
 
         [Fact]
