@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
 using SanGuo.DB;
@@ -8,7 +9,7 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Jobs 17 (shops, VIP, recharge, promotions) and 18 (bag and recycling) against the server stand-in.
+    // Jobs 17 (shops, VIP, recharge, promotions) and 18 (bag and recycling, the bag window) against the server stand-in.
     [Collection("EngineLoop")]
     public class ShopTests
     {
@@ -51,6 +52,110 @@ namespace SanGuo.Tests
             Assert.True(Buy(SilverPouch, 1));
             Assert.True(EngineLoop.RunUntil(() => Bag.GetItemCountByID(SilverPouch) == before + 1, 10f));
             return before + 1;
+        }
+
+        /// <summary>The bag as the main scene's bag button opens it (MainSceneWnd.ShowBagWnd), once its view has started.</summary>
+        static PackageWndComponent OpenBag()
+        {
+            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+            MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
+            UIEventListener.Get(main.mMainSceneWndComp.bagButton).OnClick();
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerBagWnd.NAME), 10f));
+            PackageWndComponent bag = BaseWnd.GetWndByName(PlayerBagWnd.NAME).WndRootGameobject.GetComponent<PackageWndComponent>();
+            Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(bag.babyBtn.gameObject).onClick != null, 10f));
+            return bag;
+        }
+
+        /// <summary>The item icons the bag's grid shows now (their tid is the item's).</summary>
+        static List<UIIconManager> Shown(PackageWndComponent bag)
+        {
+            return bag.wrap.GetComponentsInChildren<UIIconManager>().ToList();
+        }
+
+        /// <summary>The bag's entries a tab lists: those whose Item row keeps them under that tab (ItemSave).</summary>
+        static List<int> Held(int itemSave)
+        {
+            return Bag.packItems.Values.Where(p => p.clientInfo.ItemSave == itemSave).Select(p => (int)p.serverInfo.tid).OrderBy(t => t).ToList();
+        }
+
+        static void CloseBag(PackageWndComponent bag)
+        {
+            UIEventListener.Get(bag.closeBtn.gameObject).OnClick();
+            Assert.False(Game.GetUIManager().IsWndOpen(PlayerBagWnd.NAME));
+        }
+
+        [Fact]
+        public void TheBagFromItsButtonListsTheBagByTabAndItsGemRowOpensTheComposeWindow()
+        {
+            GameFixture.LogIn();
+            PackageWndComponent bag = OpenBag();
+            try
+            {
+                // It opens on the items tab, which lists the bag's items and not its gems.
+                Assert.Equal(Held(1), Shown(bag).Select(i => i.tid).OrderBy(t => t).ToList());
+
+                // The gem tab lists the bag's gems.
+                UICamera.Notify(bag.babyBtn.gameObject, "OnClick", null);
+                Assert.Equal(PackageWndComponent.ButtonState.GEM_ITEMS, PackageWndComponent.buttonState);
+                List<int> gems = Held(3);
+                Assert.NotEmpty(gems);
+                Assert.Equal(gems, Shown(bag).Select(i => i.tid).OrderBy(t => t).ToList());
+
+                // A gem picked in the grid shows beside it with its combine button, which opens the compose window on it.
+                UIIconManager row = Shown(bag)[0];
+                UIEventListener.Get(row.gameObject).OnClick();
+                PackLeftWndComponent left = bag.leftWnd.GetComponent<PackLeftWndComponent>();
+                Assert.Equal(row.tid, (int)left.packItem.serverInfo.tid);
+                Assert.True(left.combineItemObj.activeSelf);
+                UIEventListener.Get(left.gemCombineBtn.gameObject).OnClick();
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GemCompoundWnd.NAME), 10f));
+                UI_GemCompoundWndComponent compose = BaseWnd.GetWndByName(GemCompoundWnd.NAME).WndRootGameobject.GetComponent<UI_GemCompoundWndComponent>();
+                UILabel shownName = compose.openUI.activeSelf ? compose.gemMaterialName : compose.maxItemName;
+                Assert.Contains(Game.GetLanguageByKey(left.packItem.clientInfo.ItemName), shownName.text);
+            }
+            finally
+            {
+                Game.GetUIManager().CloseWnd(GemCompoundWnd.NAME);
+                CloseBag(bag);
+            }
+        }
+
+        [Fact]
+        public void TheBagsUseButtonUsesUpToTheStackAndTheGridRedraws()
+        {
+            GameFixture.LogIn();
+            BuyPouchIntoBag();
+            int silver = Player.silver;
+            PackageWndComponent bag = OpenBag();
+            try
+            {
+                // The pouch picked in the grid shows beside it with the use counter at 1.
+                UIIconManager pouch = Shown(bag).Find(i => i.tid == SilverPouch);
+                UIEventListener.Get(pouch.gameObject).OnClick();
+                PackLeftWndComponent left = bag.leftWnd.GetComponent<PackLeftWndComponent>();
+                Assert.True(left.countUseObj.activeSelf);
+                Assert.Equal("1", left.useCount.text);
+
+                // Max raises the counter to the stack held (the row has no per-use cap), no further.
+                int held = Bag.GetItemCountByID(SilverPouch);
+                UIEventListener.Get(left.maxCountBtn.gameObject).OnClick();
+                UIEventListener.Get(left.addCountBtn.gameObject).OnClick();
+                Assert.Equal(held.ToString(), left.useCount.text);
+                Assert.False(left.addCountBtn.GetComponent<BoxCollider>().enabled);
+
+                // Use sends them all; the answer shows what they gave, and with the bag change the grid redraws without the pouch.
+                UIEventListener.Get(left.useCountBtn.gameObject).OnClick();
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerShowGetGiftAllWnd.NAME), 10f));
+                Assert.Contains(Bag.mShowGiftList, g => g.id == (uint)PlayerProxy.CoinType.GOLD && g.count == 100 * held);
+                Assert.True(EngineLoop.RunUntil(() => Bag.GetItemCountByID(SilverPouch) == 0 && !Shown(bag).Exists(i => i.tid == SilverPouch), 10f));
+                Assert.Equal(Held(1), Shown(bag).Select(i => i.tid).OrderBy(t => t).ToList());
+                Assert.True(EngineLoop.RunUntil(() => Player.silver == silver + 100 * held, 10f));
+            }
+            finally
+            {
+                Game.GetUIManager().CloseWnd(PlayerShowGetGiftAllWnd.NAME);
+                CloseBag(bag);
+            }
         }
 
         [Fact]
@@ -149,22 +254,6 @@ namespace SanGuo.Tests
             list.Remove();
             mainIds.Remove();
             Assert.Contains(mainIds.Heard, n => n.ID == PlayerCommand.GetModulePrompt && (UpdateSytemType)n.Body == UpdateSytemType.UP_PROMOTIONS);
-        }
-
-        [Fact]
-        public void BagTakesWhatWasBoughtAndUsingAnItemGivesItsEffect()
-        {
-            GameFixture.LogIn();
-            int count = BuyPouchIntoBag();
-            int silver = Player.silver;
-
-            Listener used = new Listener("use", new[] { (int)NET_ID_DEFINE.ID.AckBagUseItem });
-            PlayerBagProxy.SendUseItem(SilverPouch, 1);
-            Assert.True(EngineLoop.RunUntil(() => used.Heard.Count > 0 && Bag.GetItemCountByID(SilverPouch) == count - 1, 10f));
-            used.Remove();
-            NGAckUseItem ack = (NGAckUseItem)used.Heard[0].Body;
-            Assert.Equal(100u, ack.coinDrops[0].count);
-            Assert.True(EngineLoop.RunUntil(() => Player.silver == silver + 100, 10f));
         }
 
         [Fact]
