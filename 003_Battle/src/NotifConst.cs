@@ -31,7 +31,7 @@ public static class NotifConst
     public const int HERO_INFO_UPSOUL_NTY = 0x7E011D;
     public const int HEROSKILL_INFO_NTY = 0x7E011E;
     public const int HEROLIST_INFO_NTY = (int)NET_ID_DEFINE.ID.AckHeroList;
-    public const int HEROSKILL_UPGRADE_ACK = 0x7E0120;
+    public const int HEROSKILL_UPGRADE_ACK = (int)NET_ID_DEFINE.ID.AckEquipGemInsert; // EquipmentProxy passes the gem inlay answer on under its id
     public const int HERO_LEVELUP = (int)NET_ID_DEFINE.ID.AckHeroLevelUp;
     public const int SRV_RESPCOMPOSEHERO = 0x7E0122;
     public const int SRV_RESPHEROUPLEVELUP = 0x7E0123;

@@ -172,7 +172,7 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// A hero's pieces; a hero without any takes the starter pieces.
+        /// A hero's pieces; a hero without any takes the starter pieces, at positions from 0 (HeroEquip.EquipPos).
         /// </summary>
         public static List<GearPiece> Gear(Role role, uint hero)
         {
@@ -181,7 +181,7 @@ namespace GameServerStandIn
             {
                 for (int i = 0; i < StarterGear.Length; i++)
                 {
-                    GearPiece piece = new GearPiece { Hero = hero, Pos = i + 1, Tid = StarterGear[i] };
+                    GearPiece piece = new GearPiece { Hero = hero, Pos = i, Tid = StarterGear[i] };
                     role.Gear.Add(piece);
                     gear.Add(piece);
                 }

@@ -38,8 +38,8 @@ namespace SanGuo.Tests
             // The hero list asked for at login carries each hero's pieces (THeroCard.equips).
             HeroProxy heroes = Heroes();
             Assert.True(EngineLoop.RunUntil(() => heroes.GetRecruitHero(101) != null && heroes.GetRecruitHero(101).HeroEquipList.Count == 2, 10f));
-            RecruitHero hero = heroes.HeroDataDic.Values.First(h => h.HeroEquipList.Any(e => e.Pos == 1 && e.Tid == 10001));
-            HeroEquip piece = hero.HeroEquipList.First(e => e.Pos == 1);
+            RecruitHero hero = heroes.HeroDataDic.Values.First(h => h.HeroEquipList.Any(e => e.Pos == 0 && e.Tid == 10001));
+            HeroEquip piece = hero.HeroEquipList.First(e => e.Pos == 0);
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
             int silver = player.silver;
 
@@ -49,7 +49,7 @@ namespace SanGuo.Tests
             Facade.Instance.RegisterMediator(upgraded);
             try
             {
-                EquipmentProxy.SendEquipUpGrade(hero.Uid, 1);
+                EquipmentProxy.SendEquipUpGrade(hero.Uid, 0);
                 Assert.True(EngineLoop.RunUntil(() => upgraded.Count > 0 && Game.GetUIManager().IsWndOpen(UpgradeWnd.NAME) && player.silver != silver, 10f));
             }
             finally

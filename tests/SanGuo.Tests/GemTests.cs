@@ -17,9 +17,9 @@ namespace SanGuo.Tests
 
         static PlayerBagProxy Bag { get { return (PlayerBagProxy)Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME); } }
 
-        static HeroEquip Part2(RecruitHero hero)
+        static HeroEquip Part1(RecruitHero hero)
         {
-            return hero.HeroEquipList.First(e => e.Pos == 2);
+            return hero.HeroEquipList.First(e => e.Pos == 1);
         }
 
         [Fact]
@@ -29,13 +29,13 @@ namespace SanGuo.Tests
             HeroProxy heroes = (HeroProxy)Facade.Instance.RetrieveProxy(HeroProxy.NAME);
             // The bag at login holds the starting gems; the hero list carries each piece's slots.
             Assert.True(EngineLoop.RunUntil(() => Bag.GetItemCountByID(AttackGem) > 0 && heroes.GetRecruitHero(101) != null
-                && heroes.GetRecruitHero(101).HeroEquipList.Any(e => e.Pos == 2 && e.GemList.Count == 2), 10f));
+                && heroes.GetRecruitHero(101).HeroEquipList.Any(e => e.Pos == 1 && e.GemList.Count == 2), 10f));
             RecruitHero hero = heroes.GetRecruitHero(101);
-            HeroEquip piece = Part2(hero);
+            HeroEquip piece = Part1(hero);
             Assert.Equal(0, piece.GemList[0].GemID);
 
-            // As UI_HeroEquip.MSGEquip opens it for the hero's part 2.
-            Game.GetUIManager().OpenWnd(EquipmentWnd.NAME, true, true, string.Format("{0},{1},{2}", 1, hero.Uid, 2));
+            // As UI_HeroEquip.MSGEquip opens it for the hero's part 1.
+            Game.GetUIManager().OpenWnd(EquipmentWnd.NAME, true, true, string.Format("{0},{1},{2}", 1, hero.Uid, 1));
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(EquipmentWnd.NAME), 10f));
             EquipmentSceneWndComponent comp = BaseWnd.GetWndByName(EquipmentWnd.NAME).WndRootGameobject.GetComponent<EquipmentSceneWndComponent>();
             Listener inlaid = new Listener("gem", MsgID.MsgIDAckEquipGemInsertSC);
@@ -72,6 +72,74 @@ namespace SanGuo.Tests
                 Game.GetUIManager().CloseWnd(EquipmentWnd.NAME);
             }
             Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(EquipmentWnd.NAME), 10f));
+        }
+
+        [Fact]
+        public void TheHeroScreensOnePressSetsTheBestBagGemsInTheOpenSlotsAndTipsOnce()
+        {
+            GameFixture.LogIn();
+            HeroProxy heroes = (HeroProxy)Facade.Instance.RetrieveProxy(HeroProxy.NAME);
+            Assert.True(EngineLoop.RunUntil(() => Bag.GetItemCountByID(AttackGem) > 0 && heroes.GetRecruitHero(101) != null
+                && heroes.GetRecruitHero(101).HeroEquipList.Count == 2, 10f));
+            RecruitHero hero = heroes.GetRecruitHero(101);
+            Assert.All(hero.HeroEquipList.SelectMany(e => e.GemList), g => Assert.Equal(0, g.GemID));
+            UIManager ui = Game.GetUIManager();
+            // As UI_AllHeroWnd.MSGHeroIcon opens it for a hero of the list.
+            HeroSceneWnd.HeroWndData data = new HeroSceneWnd.HeroWndData { index = (int)hero.Uid, type = HeroSceneWnd.HeroWndType.Hero };
+            ui.OpenWnd(HeroSceneWnd.NAME, false, false, data);
+            Listener heard = new Listener("onepress", MsgID.MsgIDAckEquipGemInsertSC, NotificationID.POP_MESSAGE_NOTICE);
+            try
+            {
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(HeroSceneWnd.NAME), 10f));
+                HeroSceneWndComponent comp = ((HeroSceneWnd)Facade.Instance.RetrieveMediator(HeroSceneWnd.NAME)).mHeroSceneWndComp;
+                // The equipment tab, then its one-press button.
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(comp.equipTypeBtn).onClick != null, 10f));
+                UIEventListener.Get(comp.equipTypeBtn).OnClick();
+                UI_HeroEquip panel = comp.heroEquip;
+                Assert.True(panel.gameObject.activeSelf);
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(panel.autoGemEquipBtn).onClick != null, 10f));
+                UISprite socket = panel.equipItemS[0].gem.transform.Find("1").GetComponent<UISprite>();
+                Assert.True(socket.enabled);
+
+                // The first piece's first slot (an attack cell) takes the bag's highest attack gem;
+                // every open slot takes a gem its cell lists, each from the bag.
+                int best = Bag.GetItemCountByID(AttackGem2) > 0 ? AttackGem2 : AttackGem;
+                int held = Bag.GetItemCountByID(AttackGem) + Bag.GetItemCountByID(AttackGem2) + Bag.GetItemCountByID(LifeGem);
+                UIEventListener.Get(panel.autoGemEquipBtn).OnClick();
+                Assert.True(EquipmentProxy.autoEquipGem);
+                Assert.True(EngineLoop.RunUntil(() => heard.Has(MsgID.MsgIDAckEquipGemInsertSC) && !EquipmentProxy.autoEquipGem, 10f));
+                List<Gem> open = hero.HeroEquipList.SelectMany(e => e.GemList).Where(g => g.OpenGem).ToList();
+                Assert.All(open, g => Assert.True(g.GemID != 0 && g.JudgeSuitable(g.GemID)));
+                Assert.Equal(best, hero.HeroEquipList.First(e => e.Pos == 0).GemList[0].GemID);
+                Assert.Equal(held - open.Count, Bag.GetItemCountByID(AttackGem) + Bag.GetItemCountByID(AttackGem2) + Bag.GetItemCountByID(LifeGem));
+                // The screen drew the gem in the first piece's socket, and the tip came once.
+                Assert.False(socket.enabled);
+                Assert.Equal(new object[] { Game.GetLanguageByKey("GemUI0000019") }, heard.Bodies(NotificationID.POP_MESSAGE_NOTICE));
+
+                // Nothing left to set or raise: the press sends nothing and says so.
+                heard.Heard.Clear();
+                UIEventListener.Get(panel.autoGemEquipBtn).OnClick();
+                Assert.False(EquipmentProxy.autoEquipGem);
+                Assert.Equal(new object[] { Game.GetLanguageByKey("GemUI0000018") }, heard.Bodies(NotificationID.POP_MESSAGE_NOTICE));
+                EngineLoop.RunSeconds(0.5f);
+                Assert.False(heard.Has(MsgID.MsgIDAckEquipGemInsertSC));
+            }
+            finally
+            {
+                // The role's slots and bag as before: every set gem taken back, as UI_HeroEquip.SendAutoUnGem asks.
+                List<GemItem> back = hero.HeroEquipList.SelectMany(e => e.GemList.Where(g => g.GemID != 0)
+                    .Select(g => new GemItem { part = (uint)e.Pos, index = (uint)g.Pos, gemID = 0 })).ToList();
+                if (back.Count > 0)
+                {
+                    heard.Heard.Clear();
+                    EquipmentProxy.SendEquipGemInsert(hero.Uid, back);
+                    EngineLoop.RunUntil(() => heard.Has(MsgID.MsgIDAckEquipGemInsertSC), 10f);
+                }
+                heard.Remove();
+                ui.CloseWnd(HeroSceneWnd.NAME, false);
+            }
+            Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(HeroSceneWnd.NAME), 10f));
+            Assert.All(hero.HeroEquipList.SelectMany(e => e.GemList), g => Assert.Equal(0, g.GemID));
         }
 
         [Fact]
