@@ -12,7 +12,8 @@
 // A scene file (see SceneManager) is the same with several unindented trees.
 // A game object line is its name then optional active=, tag= and layer= settings. A component line starts
 // with "+", then the component's class name, then field or property settings name=value (numbers, true/false,
-// enum names, text, and vectors or colors written as 1,2,3). A value with spaces is written in double quotes.
+// enum names, text, vectors or colors written as 1,2,3, and arrays of numbers as 1,2,3). A value with spaces is
+// written in double quotes.
 // A value "@Path/To/Child" refers to another game object of the same tree, by its path from the tree's root
 // ("@" alone is the root): the field gets that game object, or its component of the field's type; an array
 // or list field takes several, "@A,@B". References are resolved once the whole file is built.
@@ -195,6 +196,12 @@ namespace UnityEngine
 			if (type == typeof(string)) return value;
 			if (type.IsEnum) return Enum.Parse(type, value, true);
 			string[] parts = value.Split(',');
+			if (type.IsArray)
+			{
+				Array items = Array.CreateInstance(type.GetElementType(), parts.Length);
+				for (int i = 0; i < parts.Length; i++) items.SetValue(Convert(parts[i], type.GetElementType()), i);
+				return items;
+			}
 			if (type == typeof(Vector2)) return new Vector2(F(parts[0]), F(parts[1]));
 			if (type == typeof(Vector3)) return new Vector3(F(parts[0]), F(parts[1]), parts.Length > 2 ? F(parts[2]) : 0f);
 			if (type == typeof(Vector4)) return new Vector4(F(parts[0]), F(parts[1]), F(parts[2]), F(parts[3]));

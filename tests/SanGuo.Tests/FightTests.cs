@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using CALNEREN.Patterns;
+using GameServerStandIn;
 using SanGuo.Protocol;
 using UnityEngine;
 using Xunit;
@@ -14,6 +15,11 @@ namespace SanGuo.Tests
         {
             GameFixture.LogIn();
             GetStarProxy star = Facade.Instance.RetrieveProxy(GetStarProxy.NAME) as GetStarProxy;
+            // The role's tower state is put back at the end (other tests open the tower on it).
+            Role role = GameFixture.Store.Find("tester").Role;
+            uint layer = role.StarLayer;
+            List<uint> beaten = new List<uint>(role.StarBeaten);
+            uint sweeps = role.StarSweeps;
             // As the star tower window does on opening, then on its three-star sweep button.
             star.SendAckGetStarBaseInfo();
             Assert.True(EngineLoop.RunUntil(() => star.mGetStarBaseInfo != null, 10f));
@@ -23,14 +29,21 @@ namespace SanGuo.Tests
             Assert.Equal(1, star.GetSweepGetStarLessTime());
             Assert.True(star.CanSweepGetStar());
 
+            NGAckGetStarSweet last = star.mGetStarSweet;
             star.SendAckGetStarSweet();
-            Assert.True(EngineLoop.RunUntil(() => star.mGetStarSweet != null, 10f));
+            Assert.True(EngineLoop.RunUntil(() => star.mGetStarSweet != last, 10f));
             Assert.Equal(0, star.GetSweepGetStarLessTime());
             Assert.False(star.CanSweepGetStar());
 
             star.SendAckGetStarBaseInfo();
             Assert.True(EngineLoop.RunUntil(() => star.mGetStarBaseInfo.vecMonster.TrueForAll(m => m.unMosterStatus == 2), 10f));
             Assert.Equal(1u, star.mGetStarBaseInfo.unRemainSweetCount);
+            GameFixture.Store.Change(() =>
+            {
+                role.StarLayer = layer;
+                role.StarBeaten = beaten;
+                role.StarSweeps = sweeps;
+            });
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using CALNEREN.Patterns;
 using GameServerStandIn;
 using SanGuo.Protocol;
@@ -239,6 +240,82 @@ namespace SanGuo.Tests
             Assert.False(Game.GetUIManager().IsWndOpen(GetStarSweepWnd.NAME));
 
             GameObject back = PublicFunction.GetComponentByLocalPath<Transform>(wnd.WndRootGameobject, "MainPanel/TopLeft/BtnBack").gameObject;
+            UIEventListener.Get(back).onClick(back);
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerGetStarWnd.NAME) && GameFixture.InMainScene(), 10f));
+        }
+
+        [Fact]
+        public void StarTowerSweepFromAPassedLayerIsConfirmedClimbsAndOpensTheSweepWindowOnTheLayersBelow()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
+            GetStarProxy star = Facade.Instance.RetrieveProxy(GetStarProxy.NAME) as GetStarProxy;
+            Role role = GameFixture.Store.Find("tester").Role;
+            // Layer 1 passed and no sweep made yet; the role's tower state is put back at the end.
+            uint layer = role.StarLayer == 0 ? 1 : role.StarLayer;
+            List<uint> beaten = new List<uint>(role.StarBeaten);
+            uint sweeps = role.StarSweeps;
+            GameFixture.Store.Change(() =>
+            {
+                role.StarLayer = 2;
+                role.StarBeaten = new List<uint>();
+                role.StarSweeps = 0;
+            });
+
+            // The tower from the main city's module jump, which shows the layer its base info gives.
+            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_GETSTAR);
+            PlayerGetStarWnd wnd = null;
+            GameObject sweep = null;
+            Assert.True(EngineLoop.RunUntil(() => (wnd = Facade.Instance.RetrieveMediator(PlayerGetStarWnd.NAME) as PlayerGetStarWnd) != null
+                && wnd.WndRootGameobject != null && star.mGetStarBaseInfo != null && star.mGetStarNowFloor == 2
+                && UIEventListener.Get(sweep = PublicFunction.GetComponentByLocalPath<Transform>(wnd.WndRootGameobject, "Bottom/BtnDown1").gameObject).onClick != null, 10f));
+            Assert.Equal(2, star.mGetStarNowFloorShow);
+            Assert.True(sweep.GetComponent<BoxCollider>().enabled);
+
+            // Its sweep button asks for a confirmation, whose yes sends the sweep.
+            UIEventListener.Get(sweep).onClick(sweep);
+            HRSceneTipConfirmationWndComponent confirm = null;
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME)
+                && (confirm = ((PlayerTIPConfirmationWnd)Facade.Instance.RetrieveMediator(PlayerTIPConfirmationWnd.NAME)).WndRootGameobject.GetComponent<HRSceneTipConfirmationWndComponent>()) != null
+                && UIEventListener.Get(PublicFunction.GetComponentByLocalPath<Transform>(confirm.gameObject, "Btn1").gameObject).onClick != null, 10f));
+            GameObject yes = PublicFunction.GetComponentByLocalPath<Transform>(confirm.gameObject, "Btn1").gameObject;
+            UIEventListener.Get(yes).onClick(yes);
+            Assert.False(Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME));
+
+            // The answer beats the layer's monsters; the tower climbs and then opens the sweep window.
+            GetStarSweepWnd result = null;
+            Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(GetStarSweepWnd.NAME) as GetStarSweepWnd) != null
+                && Game.GetUIManager().IsWndOpen(GetStarSweepWnd.NAME), 10f));
+            Assert.Equal(new uint[] { 21, 22, 23 }, role.StarBeaten.ToArray());
+            Assert.Equal(1u, role.StarSweeps);
+            GetStarSweepWndComponent shown = result.WndRootGameobject.GetComponent<GetStarSweepWndComponent>();
+            // The rewards of the layers below (TowerNormalAward 1's win award; the VIP award needs
+            // the VIP level of RoleBase 154).
+            Assert.Equal(1, shown.Long1);
+            Assert.Equal(0, shown.Long2);
+            UIIconManager icon = PublicFunction.GetComponentByLocalPath<UIIconManager>(shown.wrap.gameObject, "0/Item/Icon/Icon/IconPrefab(Clone)");
+            Assert.Equal("[b]" + Game.GetLanguageByKey(SanGuo.DB.DBStore.instance.getItem(60001).ItemName), icon.iconName.text);
+            Assert.Equal("[b]1[-]", icon.quantity.text);
+            // The tower under it is back at rest, its sweep button off with no sweep left.
+            Assert.True(PublicFunction.GetComponentByLocalPath<Transform>(wnd.WndRootGameobject, "Bottom").gameObject.activeSelf);
+            Assert.False(sweep.GetComponent<BoxCollider>().enabled);
+
+            UIEventListener.Get(shown.m_close).onClick(shown.m_close);
+            Assert.False(Game.GetUIManager().IsWndOpen(GetStarSweepWnd.NAME));
+            GameFixture.Store.Change(() =>
+            {
+                role.StarLayer = layer;
+                role.StarBeaten = beaten;
+                role.StarSweeps = sweeps;
+            });
+            GameObject back = PublicFunction.GetComponentByLocalPath<Transform>(wnd.WndRootGameobject, "MainPanel/TopLeft/BtnBack").gameObject;
+            UIEventListener.Get(back).onClick(back);
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerGetStarWnd.NAME) && GameFixture.InMainScene(), 10f));
+            // Entered once more the same way, the tower shows the role's layer again.
+            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_GETSTAR);
+            Assert.True(EngineLoop.RunUntil(() => (wnd = Facade.Instance.RetrieveMediator(PlayerGetStarWnd.NAME) as PlayerGetStarWnd) != null
+                && wnd.WndRootGameobject != null && star.mGetStarNowFloor == (int)layer && star.mGetStarNowFloorShow == (int)layer, 10f));
+            back = PublicFunction.GetComponentByLocalPath<Transform>(wnd.WndRootGameobject, "MainPanel/TopLeft/BtnBack").gameObject;
             UIEventListener.Get(back).onClick(back);
             Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerGetStarWnd.NAME) && GameFixture.InMainScene(), 10f));
         }
