@@ -14,7 +14,9 @@
  * once its fights end submits it for the scene PVEFightScene recorded, whose result (stars,
  * drops) the result window then shows. A star tower fight's answer (GetStarProxy passes it on)
  * carries its report too: the scene plays it as a star fight, whose result window leads back to
- * the tower.
+ * the tower. A top arena fight's reports are its rounds: each round ends on the top arena's round
+ * result window, whose next button plays the following round and whose menu button, after the last
+ * one, leads back to the top arena.
  */
 using System.Collections.Generic;
 using System.IO;
@@ -32,6 +34,7 @@ public class BattleScene : SceneBase, IMediator
     {
         (int)EVENT_NET_DATA.MSG_ACK_CARBON_BATTLE_GROUND,
         NetEvent.S_NGAckGetStarFight,
+        GameNotify.NTF_TOP_BATTLE_END_CONTINUE,
     };
     /// <summary>
     /// The campaign scene whose fight is in play, until it is submitted.
@@ -99,6 +102,11 @@ public class BattleScene : SceneBase, IMediator
 
     public void HandleNotification(INotification notification)
     {
+        if (notification.ID == GameNotify.NTF_TOP_BATTLE_END_CONTINUE)
+        {
+            PlayReport(BattleGlobal.curReportIdx + 1);
+            return;
+        }
         NetEventData data = notification.Body as NetEventData;
         PVEProxy pveProxy = GetPVEProxy();
         if (notification.ID == NetEvent.S_NGAckGetStarFight && data != null && data.buf != null && pveProxy != null)
@@ -285,8 +293,6 @@ public class BattleScene : SceneBase, IMediator
     public override void OnEnterScene(object param)
     {
         base.OnEnterScene(param);
-        mReportResults.Clear();
-        mAllReportsPlayed = false;
         BattleGlobal.reportCount = mReports.Count;
         BattleGlobal.isInReplayMode = true;
         HeroSkillMgr.Instance.SkillOperatorMode = SkillOperatorMode.RePlay;
@@ -298,7 +304,8 @@ public class BattleScene : SceneBase, IMediator
     }
 
     /// <summary>
-    /// Removes the battle being shown (its actors and HUD state) when the result window leaves it.
+    /// Removes the battle being shown (its actors and HUD state) before the next report plays and
+    /// when the result window leaves it.
     /// </summary>
     private void DestroyBattle()
     {
@@ -370,10 +377,7 @@ public class BattleScene : SceneBase, IMediator
             return;
         }
         BattleGlobal.curReportIdx = idx;
-        if (mBattleRoot != null)
-        {
-            Destroy(mBattleRoot);
-        }
+        DestroyBattle();
         mBattleRoot = new GameObject("Battle");
         mBattleRoot.transform.parent = transform;
         BattleSceneSys sceneSys = mBattleRoot.AddComponent<BattleSceneSys>();
@@ -396,6 +400,17 @@ public class BattleScene : SceneBase, IMediator
                 GetPVEProxy().SendReqCarbonBattleSubmit(0, 0, mCampaignFight.chapterID, mCampaignFight.sceneID, mReports[idx]);
                 mCampaignFight = null;
             }
+            PVEProxy pveProxy = GetPVEProxy();
+            if (pveProxy != null && pveProxy.openFightModule == SERVER_MODULE_ID.ID_MODULE_TOPARENA)
+            {
+                TopBattleOneEndWnd.TopBattleEndInfo round = new TopBattleOneEndWnd.TopBattleEndInfo();
+                round.win = win;
+                round.allEnd = idx == mReports.Count - 1;
+                round.curReportIdx = idx;
+                mAllReportsPlayed = round.allEnd;
+                Game.GetUIManager().OpenWnd(TopBattleOneEndWnd.NAME, true, true, round);
+                return;
+            }
             PlayReport(idx + 1);
         };
         BattleSourceImpl source = new BattleSourceImpl((uint)BattleSourceDataType.kBattleSourceDataType_Report, mReports[idx]);
@@ -404,6 +419,9 @@ public class BattleScene : SceneBase, IMediator
 
     private void PlayReports(List<byte[]> reports, bool selfIsAttacker)
     {
+        // The results of the last battle go as soon as new reports are kept, not once the scene is in.
+        mReportResults.Clear();
+        mAllReportsPlayed = false;
         mReports = new List<byte[]>();
         if (reports != null)
         {

@@ -8,7 +8,8 @@
  * that rank. Ranks no player holds are kept by defenders whose role id is the rank itself. The
  * star tower (GetStarProxy): its base info (layer, monsters beaten, sweeps made) and the sweep of a
  * layer.
- * The top arena's self info (TopArenaProxy.SendReqTopArenaSelfInfo): rank and challenges left.
+ * The top arena's self info (TopArenaProxy.SendReqTopArenaSelfInfo): rank, challenges left and the
+ * role's teams (TopArenaHandlers.Teams).
  */
 using System;
 using System.Collections.Generic;
@@ -104,6 +105,7 @@ namespace GameServerStandIn
             ack.byZoneId = (byte)ArenaFirstZone;
             ack.dwUserRank = role.TopArenaRank;
             ack.canUseCount = role.TopArenaFightsLeft;
+            ack.vecTeams.AddRange(TopArenaHandlers.Teams(role));
             Log.Line(conn.Name, "   top arena rank " + ack.dwUserRank + ", " + ack.canUseCount + " fights left");
             conn.Send((int)NET_ID_DEFINE.ID.TopArenaAckSelfInfo, PkgHelper.RESULT_OK, ack);
         }

@@ -3,9 +3,15 @@
  * the ranks just above the role's top arena rank, each held by the player of that rank or by
  * defenders whose role id is the rank itself) and the show info and formations of asked roles
  * (ReqRoleFormsInfo, sent by TopArenaProxy.SendReqFormsInfoList among others), one formation per
- * asked form id.
+ * asked form id. The role's own teams (sent with its self info): its heroes in place order, one a
+ * 1v1 form. The challenge (TopArenaProxy.SendReqTopArenaFightTarget, sent by the battle line-up's
+ * fight button): one of the challenges left, one battle report a team of the request that holds
+ * heroes, resolved against the target's formation (the one shown under each form id); more rounds
+ * won than lost win the fight, and a won fight against a better rank takes that rank. A challenge
+ * without challenges left, or without a hero in its teams, is refused.
  */
 using System.Collections.Generic;
+using SanGuo.Battle;
 using SanGuo.Protocol;
 
 namespace GameServerStandIn
@@ -16,6 +22,105 @@ namespace GameServerStandIn
         {
             d.Add(NET_ID_DEFINE.ID.TopArenaReqTarget, (conn, head, body) => Target(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqRoleFormsInfo, (conn, head, body) => FormsInfo(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.TopArenaReqFightTarget, (conn, head, body) => FightTarget(d, conn, body));
+        }
+
+        /// <summary>
+        /// The 1v1 form ids (TopArenaProxy.TopArenaHero.one to five).
+        /// </summary>
+        public const uint FirstOneForm = 31;
+        public const uint OneForms = 5;
+
+        /// <summary>
+        /// The role's teams: hero i of the place order in 1v1 form FirstOneForm + i.
+        /// </summary>
+        public static List<TopArenaOneTeam> Teams(Role role)
+        {
+            List<HeroState> heroes = new List<HeroState>(HeroHandlers.Heroes(role));
+            heroes.Sort((a, b) => a.Pos.CompareTo(b.Pos));
+            List<TopArenaOneTeam> teams = new List<TopArenaOneTeam>();
+            for (int i = 0; i < OneForms; i++)
+            {
+                NGReqSaveCamp ids = new NGReqSaveCamp();
+                ids.id1 = i < heroes.Count ? heroes[i].Tid : 0;
+                teams.Add(new TopArenaOneTeam { dwFormId = FirstOneForm + (uint)i, vecTeamHero = ids });
+            }
+            return teams;
+        }
+
+        /// <summary>
+        /// The units a role fights with in the top arena: a player's formation, or the defenders of
+        /// the rank a role id below the first user id stands for; null for no such role.
+        /// </summary>
+        static List<FormationUnit> TargetUnits(Dispatcher d, uint userId)
+        {
+            Account account = d.Store.FindByUserID(userId);
+            if (account != null && account.Role != null)
+            {
+                return account.Role.Formation;
+            }
+            return userId < PlayerStore.FirstUserID ? FightHandlers.ArenaDefenders(userId) : null;
+        }
+
+        static void FightTarget(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGTopArenaReqFightTarget req = Dispatcher.Read<NGTopArenaReqFightTarget>(body);
+            Role role = conn.Role;
+            List<FormationUnit> enemy = TargetUnits(d, req.dwTargetUserId);
+            if (role == null || role.TopArenaFightsLeft == 0 || enemy == null || req.stFightInfo == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.TopArenaAckFightTarget, (uint)ERR_NO.ErrBattleListMiss, null);
+                return;
+            }
+            Account opponent = d.Store.FindByUserID(req.dwTargetUserId);
+            bool enemyIsPlayer = opponent != null && opponent.Role != null;
+            NGTopArenaAckFightTarget ack = new NGTopArenaAckFightTarget();
+            ack.dwTargetUserId = req.dwTargetUserId;
+            int won = 0;
+            int lost = 0;
+            foreach (TopArenaOneTeam team in req.stFightInfo.vecTeams)
+            {
+                List<FormationUnit> self = new List<FormationUnit>();
+                NGReqSaveCamp ids = team.vecTeamHero ?? new NGReqSaveCamp();
+                foreach (ulong id in new ulong[] { ids.id1, ids.id2, ids.id3, ids.id4, ids.id5, ids.id6 })
+                {
+                    HeroState hero = HeroHandlers.Heroes(role).Find(h => h.Tid == id);
+                    if (id != 0 && hero != null)
+                    {
+                        self.Add(HeroHandlers.Unit(hero));
+                    }
+                }
+                if (self.Count == 0)
+                {
+                    continue;
+                }
+                Report report = BattleResolver.Resolve(self, enemy, enemyIsPlayer);
+                Result result = report.matchs[0].result;
+                won += result == Result.kWin ? 1 : 0;
+                lost += result == Result.kLose ? 1 : 0;
+                ack.reports.Add(BattleResolver.Serialize(report));
+            }
+            if (ack.reports.Count == 0)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.TopArenaAckFightTarget, (uint)ERR_NO.ErrBattleListMiss, null);
+                return;
+            }
+            ack.bWin = won > lost;
+            d.Store.Change(() =>
+            {
+                role.TopArenaFightsLeft--;
+                uint theirRank = enemyIsPlayer ? opponent.Role.TopArenaRank : req.dwTargetUserId;
+                if (ack.bWin && theirRank != 0 && theirRank < role.TopArenaRank)
+                {
+                    if (enemyIsPlayer)
+                    {
+                        opponent.Role.TopArenaRank = role.TopArenaRank;
+                    }
+                    role.TopArenaRank = theirRank;
+                }
+            });
+            Log.Line(conn.Name, "   top arena fight against " + req.dwTargetUserId + ": " + ack.reports.Count + " rounds, " + won + " won, " + lost + " lost");
+            conn.Send((int)NET_ID_DEFINE.ID.TopArenaAckFightTarget, PkgHelper.RESULT_OK, ack);
         }
 
         static Account RankHolder(Dispatcher d, uint rank)
@@ -63,22 +168,20 @@ namespace GameServerStandIn
                 info.dwUserId = asked.dwUserId;
                 info.showInfo = new RoleShowInfo();
                 info.showInfo.roleId = asked.dwUserId;
-                List<FormationUnit> units;
+                List<FormationUnit> units = TargetUnits(d, asked.dwUserId);
+                if (units == null)
+                {
+                    continue;
+                }
                 Account account = d.Store.FindByUserID(asked.dwUserId);
                 if (account != null && account.Role != null)
                 {
                     info.showInfo.roleName = account.Role.Name;
                     info.showInfo.level = account.Role.Level;
-                    units = account.Role.Formation;
-                }
-                else if (asked.dwUserId < PlayerStore.FirstUserID)
-                {
-                    info.showInfo.level = 1;
-                    units = FightHandlers.ArenaDefenders(asked.dwUserId);
                 }
                 else
                 {
-                    continue;
+                    info.showInfo.level = 1;
                 }
                 if (req.byShowInfoOnly == 0)
                 {

@@ -39,6 +39,7 @@ namespace SanGuo.Tests
             GameFixture.LogIn();
             TopArenaProxy top = Facade.Instance.RetrieveProxy(TopArenaProxy.NAME) as TopArenaProxy;
             // As the main city's top arena building does when it opens the top arena window.
+            top.TopArenaSelfInfo = null;
             TopArenaProxy.SendReqTopArenaSelfInfo();
             Assert.True(EngineLoop.RunUntil(() => top.TopArenaSelfInfo != null && top.TopArenaSelfInfo.dwUserRank != 0, 10f));
             Assert.Equal(5u, top.CanCount);

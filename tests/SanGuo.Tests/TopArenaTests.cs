@@ -49,5 +49,116 @@ namespace SanGuo.Tests
             }
             Game.GetUIManager().CloseWnd(TopArenaBattleEmbattleWnd.NAME);
         }
+
+        /// <summary>
+        /// The battle line-up of the first promotion target, as the top arena window's promotion
+        /// button opens it, drawn and with its buttons wired.
+        /// </summary>
+        static TopArenaBattlePrepareWndComponent OpenLineUp(TopArenaProxy top)
+        {
+            Game.GetUIManager().CloseWnd(TopArenaBattleEmbattleWnd.NAME);
+            top.TargetInfoDic = null;
+            TopArenaProxy.SendReqTopArenaTarget(2);
+            TopArenaBattleEmbattleWnd wnd = null;
+            Assert.True(EngineLoop.RunUntil(() => (wnd = Facade.Instance.RetrieveMediator(TopArenaBattleEmbattleWnd.NAME) as TopArenaBattleEmbattleWnd) != null
+                && Game.GetUIManager().IsWndOpen(TopArenaBattleEmbattleWnd.NAME) && UIEventListener.Get(wnd.mTopArenaMainWnd.combatBtn).onClick != null, 10f));
+            return wnd.mTopArenaMainWnd;
+        }
+
+        static GameServerStandIn.Role Role { get { return GameFixture.Store.Find("tester").Role; } }
+
+        static void SetFightsLeft(uint fights)
+        {
+            GameServerStandIn.Role role = Role;
+            GameFixture.Store.Change(() => role.TopArenaFightsLeft = fights);
+        }
+
+        [Fact]
+        public void TopArenaChallengeFromTheBattleLineUpPlaysItsRoundsAndComesBack()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
+            TopArenaProxy top = Facade.Instance.RetrieveProxy(TopArenaProxy.NAME) as TopArenaProxy;
+            top.TopArenaSelfInfo = null;
+            TopArenaProxy.SendReqTopArenaSelfInfo();
+            Assert.True(EngineLoop.RunUntil(() => top.TopArenaSelfInfo != null, 10f));
+            uint fights = top.CanCount;
+            uint rank = Role.TopArenaRank;
+            try
+            {
+                // The line-up's fight button sends the role's 1v1 teams; each team with a hero is a
+                // round, its report played in the battle scene.
+                TopArenaBattlePrepareWndComponent lineUp = OpenLineUp(top);
+                UIEventListener.Get(lineUp.combatBtn).onClick(lineUp.combatBtn);
+                BattleScene battle = Game.GetScenesManager().GetBattleScene();
+                Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
+
+                // Each round ends on its result window: its next button plays the following round,
+                // and the menu button of the last one leads back to the main city with the top arena
+                // open, which shows the fight's end notice and one challenge fewer.
+                TopBattleOneEndWndComponent end = null;
+                bool last = false;
+                while (!last)
+                {
+                    Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(TopBattleOneEndWnd.NAME)
+                        && (end = ((TopBattleOneEndWnd)Facade.Instance.RetrieveMediator(TopBattleOneEndWnd.NAME)).resultWndComp) != null
+                        && end.buttonPanel.activeSelf, 10f));
+                    last = battle.AllReportsPlayed;
+                    Assert.Equal(last, end.menuBtn.gameObject.activeSelf);
+                    GameObject button = last ? end.menuBtn.gameObject : end.nextBtn.gameObject;
+                    UIEventListener.Get(button).onClick(button);
+                }
+                Assert.Equal(top.TopArenaSelfInfo.vecTeams.FindAll(t => t.vecTeamHero.id1 != 0).Count, battle.ReportResults.Count);
+                Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && Game.GetUIManager().IsWndOpen(TopArenaMainWnd.NAME)
+                    && top.CanCount == fights - 1 && Game.GetUIManager().IsWndOpen(TopArenaEndWnd.NAME), 10f));
+                TopArenaMainWnd main = Facade.Instance.RetrieveMediator(TopArenaMainWnd.NAME) as TopArenaMainWnd;
+                Assert.Equal("[b]" + (fights - 1), main.mTopArenaMainWnd.fightCount.text);
+
+                TopArenaEndWndComponent notice = ((TopArenaEndWnd)Facade.Instance.RetrieveMediator(TopArenaEndWnd.NAME)).WndRootGameobject.GetComponent<TopArenaEndWndComponent>();
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(notice.closeBtn).onClick != null, 10f));
+                UIEventListener.Get(notice.closeBtn).onClick(notice.closeBtn);
+                UIEventListener.Get(main.mTopArenaMainWnd.close).onClick(main.mTopArenaMainWnd.close);
+                Assert.False(Game.GetUIManager().IsWndOpen(TopArenaMainWnd.NAME));
+            }
+            finally
+            {
+                SetFightsLeft(fights);
+                GameFixture.Store.Change(() => Role.TopArenaRank = rank);
+            }
+        }
+
+        [Fact]
+        public void TopArenaChallengeWithoutChallengesLeftIsRefusedAndTheSelfInfoAskedAgain()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
+            TopArenaProxy top = Facade.Instance.RetrieveProxy(TopArenaProxy.NAME) as TopArenaProxy;
+            top.TopArenaSelfInfo = null;
+            TopArenaProxy.SendReqTopArenaSelfInfo();
+            Assert.True(EngineLoop.RunUntil(() => top.TopArenaSelfInfo != null, 10f));
+            uint fights = top.CanCount;
+            Listener heard = null;
+            try
+            {
+                SetFightsLeft(0);
+                TopArenaBattlePrepareWndComponent lineUp = OpenLineUp(top);
+                heard = new Listener("TopArenaTests", (int)NET_ID_DEFINE.ID.TopArenaAckSelfInfo);
+                UIEventListener.Get(lineUp.combatBtn).onClick(lineUp.combatBtn);
+                // The refusal makes the proxy ask for the self info again, which shows none left;
+                // no fight is played.
+                Assert.True(EngineLoop.RunUntil(() => heard.Has((int)NET_ID_DEFINE.ID.TopArenaAckSelfInfo), 10f));
+                Assert.Equal(0u, top.CanCount);
+                Assert.True(GameFixture.InMainScene());
+                Game.GetUIManager().CloseWnd(TopArenaBattleEmbattleWnd.NAME);
+            }
+            finally
+            {
+                if (heard != null)
+                {
+                    heard.Remove();
+                }
+                SetFightsLeft(fights);
+            }
+        }
     }
 }
