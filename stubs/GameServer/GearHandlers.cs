@@ -10,6 +10,11 @@
  * (SendReqCimeliaUpgrade, NGAckCimeliaUpgrade with the new level), from the role's treasures. Upgrade
  * rule as the shipped TreasureLevel rows of template 1 give it: the next level's silver and as many
  * other unworn treasures of the same colour as its CostTreasure, which are used up; level 3 is the last.
+ * The treasure box (TreasureDrawCardWnd's open button, SendReqCimeliaOpenBox, NGAckCimeliaOpenBox with
+ * the role's fusion coin left and what the box gave): it takes the fusion coin of TreasureBase row 10
+ * and gives one treasure of the Treasure rows, pushed first as a new treasure (NtyNewCimelia); the
+ * reward names it by item and uid, as TreasureItem reads it. The role's fusion coin goes out with the
+ * treasure list.
  */
 using System.Collections.Generic;
 using SanGuo.Protocol;
@@ -38,6 +43,7 @@ namespace GameServerStandIn
         public List<GearPiece> Gear { get; set; } = new List<GearPiece>();
         public List<TreasureItem> Treasures { get; set; }
         public uint LastTreasureUid { get; set; }
+        public uint Fusion { get; set; }
     }
 
     public static class GearHandlers
@@ -46,6 +52,7 @@ namespace GameServerStandIn
         public const uint ErrNoUpgrade = 2;
         public const uint ErrHeroLevel = 3;
         public const uint ErrSilver = 4;
+        public const uint ErrFusion = 5;
         public const uint AllParts = 99;
 
         /// <summary>
@@ -80,11 +87,20 @@ namespace GameServerStandIn
         public static readonly uint[] TreasureLevelSilver = { 0, 0, 500, 1000 };
         public static readonly int[] TreasureLevelCost = { 0, 0, 0, 1 };
 
+        /// <summary>
+        /// The treasure box: its fusion coin (TreasureBase row 10) and the treasures it draws from
+        /// (the Treasure rows).
+        /// </summary>
+        public const uint BoxFusion = 100;
+        public static readonly uint[] BoxTreasures = { StarterTreasure };
+        static readonly System.Random sRandom = new System.Random();
+
         public static void Register(Dispatcher d)
         {
             d.Add(NET_ID_DEFINE.ID.ReqEquipUpgrade, (conn, head, body) => EquipUpgrade(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqGetCimeliaList, (conn, head, body) => TreasureList(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqCimeliaUpgrade, (conn, head, body) => TreasureUpgrade(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqCimeliaOpenBox, (conn, head, body) => TreasureBox(d, conn));
         }
 
         public static List<TreasureItem> Treasures(Role role)
@@ -94,10 +110,27 @@ namespace GameServerStandIn
                 role.Treasures = new List<TreasureItem>();
                 for (int i = 0; i < StarterTreasures; i++)
                 {
-                    role.Treasures.Add(new TreasureItem { Uid = ++role.LastTreasureUid, ItemId = StarterTreasure, Color = 1, Level = 1, Attack = 100 });
+                    NewTreasure(role, StarterTreasure);
                 }
             }
             return role.Treasures;
+        }
+
+        /// <summary>
+        /// A new treasure of the item: green, level 1, attack 100.
+        /// </summary>
+        static TreasureItem NewTreasure(Role role, uint itemId)
+        {
+            TreasureItem t = new TreasureItem { Uid = ++role.LastTreasureUid, ItemId = itemId, Color = 1, Level = 1, Attack = 100 };
+            role.Treasures.Add(t);
+            return t;
+        }
+
+        static TOneCimelia OneCimelia(TreasureItem t)
+        {
+            TOneCimelia one = new TOneCimelia { cmlgid = t.Uid, color = t.Color, itemid = t.ItemId, upgradeLv = t.Level, wearheroid = t.Hero };
+            one.cimeliaPro.Add(new CimeliaPro { proid = (uint)CommonDefine.HeroProperty.Atk, climeliaPro = new CimeliaProValue { value = t.Attack, color = t.Color } });
+            return one;
         }
 
         static void TreasureList(Dispatcher d, Connection conn)
@@ -108,14 +141,12 @@ namespace GameServerStandIn
                 conn.Send((int)NET_ID_DEFINE.ID.AckGetCimeliaList, ErrNoHero, null);
                 return;
             }
-            NGAckGetCimeliaList ack = new NGAckGetCimeliaList();
+            NGAckGetCimeliaList ack = new NGAckGetCimeliaList { fusion = role.Fusion };
             d.Store.Change(() =>
             {
                 foreach (TreasureItem t in Treasures(role))
                 {
-                    TOneCimelia one = new TOneCimelia { cmlgid = t.Uid, color = t.Color, itemid = t.ItemId, upgradeLv = t.Level, wearheroid = t.Hero };
-                    one.cimeliaPro.Add(new CimeliaPro { proid = (uint)CommonDefine.HeroProperty.Atk, climeliaPro = new CimeliaProValue { value = t.Attack, color = t.Color } });
-                    ack.cmlist.Add(one);
+                    ack.cmlist.Add(OneCimelia(t));
                 }
             });
             conn.Send((int)NET_ID_DEFINE.ID.AckGetCimeliaList, PkgHelper.RESULT_OK, ack);
@@ -169,6 +200,31 @@ namespace GameServerStandIn
             });
             Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_GOLD, role.Silver);
             conn.Send((int)NET_ID_DEFINE.ID.AckCimeliaUpgrade, PkgHelper.RESULT_OK, new NGAckCimeliaUpgrade { cmuuid = t.Uid, newgradelv = t.Level });
+        }
+
+        static void TreasureBox(Dispatcher d, Connection conn)
+        {
+            Role role = conn.Role;
+            if (role == null || role.Fusion < BoxFusion)
+            {
+                Log.Line(conn.Name, "   treasure box: refused, fusion " + (role == null ? 0 : role.Fusion));
+                conn.Send((int)NET_ID_DEFINE.ID.AckCimeliaOpenBox, role == null ? ErrNoHero : ErrFusion, null);
+                return;
+            }
+            TreasureItem t = null;
+            d.Store.Change(() =>
+            {
+                Treasures(role);
+                role.Fusion -= BoxFusion;
+                t = NewTreasure(role, BoxTreasures[sRandom.Next(BoxTreasures.Length)]);
+            });
+            Log.Line(conn.Name, "   treasure box: treasure " + t.Uid + " (item " + t.ItemId + "), fusion left " + role.Fusion);
+            NtyNewCimelia added = new NtyNewCimelia();
+            added.newaddlist.Add(OneCimelia(t));
+            conn.Send((int)NET_ID_DEFINE.ID.NtyNewCimelia, PkgHelper.RESULT_OK, added);
+            NGAckCimeliaOpenBox ack = new NGAckCimeliaOpenBox { fusion = role.Fusion };
+            ack.rwdlist.Add(new IdCount { id = t.ItemId, count = t.Uid });
+            conn.Send((int)NET_ID_DEFINE.ID.AckCimeliaOpenBox, PkgHelper.RESULT_OK, ack);
         }
 
         /// <summary>

@@ -10,7 +10,8 @@ using HeroProperty = CommonDefine.HeroProperty;
 namespace SanGuo.Tests
 {
     // Job 7: artifacts (ArtifactProxy, ArtifactSwitchWnd) and relics (RelicsProxy); job 8: the hero recruit draw
-    // (HeroRecruitProxy, HeroRecruitWnd), the magic box, the lottery (LotteryProxy, LotteryWnd) and the talent card draw.
+    // (HeroRecruitProxy, HeroRecruitWnd), the magic box, the lottery (LotteryProxy, LotteryWnd), the talent card draw and
+    // the treasure box (TreasureProxy, TreasureDrawCardWnd).
     [Collection("EngineLoop")]
     public class EquipTests
     {
@@ -286,6 +287,94 @@ namespace SanGuo.Tests
 
             UIEventListener.Get(comp.closeBtn).OnClick();
             Assert.False(Game.GetUIManager().IsWndOpen(HeroRecruitWnd.NAME));
+        }
+
+        [Fact]
+        public void TreasureBoxDrawIsShownInTreasureDrawWindow()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
+            TreasureProxy proxy = (TreasureProxy)Facade.Instance.RetrieveProxy(TreasureProxy.NAME);
+            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Store.FindByUserID(player.playerBaseInfo.userID).Role;
+            int cost = SanGuo.DB.DBStore.instance.getTreasureBase(10).Value[0];
+            uint fusion = role.Fusion;
+            List<IdCount> drawn = null;
+            Listener heard = new Listener("EquipTests", SanGuo.Protocol.MSG.MSG_HERO_CIMELIA_OPENBOOK_ACK);
+            try
+            {
+                // The role holds the fusion coin of one box and a half; the treasure list brings it to the proxy.
+                GameFixture.Store.Change(() => role.Fusion = (uint)(cost * 3 / 2));
+                proxy.SendReqGetCimeliaList();
+                Assert.True(EngineLoop.RunUntil(() => proxy.GetFusion == cost * 3 / 2, 10f));
+
+                // As the main scene's treasure box button opens it; the window shows the coin held and the coin a box takes.
+                MainSceneWndComponent main = ((MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME)).mMainSceneWndComp;
+                UIEventListener.Get(main.magicBtn_TreasureDrawCard).onClick(main.magicBtn_TreasureDrawCard);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(TreasureDrawCardWnd.NAME), 10f));
+                EngineLoop.RunFrames(2);
+                TreasureDrawCardWndComponent comp = ((TreasureDrawCardWnd)Facade.Instance.RetrieveMediator(TreasureDrawCardWnd.NAME)).mTreasureDrawCardWndComp;
+                Assert.Equal("[b]" + cost * 3 / 2, comp.treasureCoin.text);
+                Assert.Equal("[b]" + cost, comp.needTreasureCoin.text);
+
+                // The open button: the box opens and its treasure flies into the first slot, lit in its colour.
+                UIEventListener.Get(comp.openBtn).OnClick();
+                Assert.True(EngineLoop.RunUntil(() => heard.Has(SanGuo.Protocol.MSG.MSG_HERO_CIMELIA_OPENBOOK_ACK), 10f));
+                drawn = (List<IdCount>)heard.Bodies(SanGuo.Protocol.MSG.MSG_HERO_CIMELIA_OPENBOOK_ACK)[0];
+                IdCount treasure = Assert.Single(drawn);
+                Assert.NotNull(proxy.GetTreasureDataInUID(treasure.count));
+                Assert.Equal("[b]" + cost / 2, comp.treasureCoin.text);
+                TreasureOpenItemComponent open = comp.treasureOpenItemComp;
+                Assert.True(EngineLoop.RunUntil(() => open.gameObject.activeSelf && open.m_ReturnBtn.activeSelf, 10f));
+                Transform slot = open.cItem.transform.GetChild(0);
+                Assert.True(slot.gameObject.activeSelf);
+                TreasureItem item = slot.GetChild(0).GetComponent<TreasureItem>();
+                Assert.True(item.m_light.gameObject.activeSelf);
+
+                // Return puts the box back; close shuts the window.
+                UIEventListener.Get(open.m_ReturnBtn).OnClick();
+                Assert.True(EngineLoop.RunUntil(() => !open.gameObject.activeSelf && comp.closeBtn.activeSelf, 10f));
+                UIEventListener.Get(comp.closeBtn).OnClick();
+                Assert.False(Game.GetUIManager().IsWndOpen(TreasureDrawCardWnd.NAME));
+            }
+            finally
+            {
+                heard.Remove();
+                Game.GetUIManager().CloseWnd(TreasureDrawCardWnd.NAME);
+                GameFixture.Store.Change(() =>
+                {
+                    role.Fusion = fusion;
+                    role.Treasures.RemoveAll(t => drawn != null && drawn.Exists(d => d.count == t.Uid));
+                });
+                proxy.SendReqGetCimeliaList();
+                EngineLoop.RunUntil(() => proxy.GetFusion == fusion && (drawn == null || drawn.TrueForAll(d => proxy.GetTreasureDataInUID(d.count) == null)), 10f);
+            }
+        }
+
+        [Fact]
+        public void TreasureBoxButtonBelowTheLevelGateOnlyHints()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene(), 10f));
+            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+            SanGuo.DB.TreasureBase gate = SanGuo.DB.DBStore.instance.getTreasureBase(7);
+            int open = gate.Value[0];
+            Listener hint = new Listener("EquipTests", (int)Notifacation.SYSTEM_CHAT_HINT);
+            try
+            {
+                // TreasureBase 7 is the level the box opens at; one above the player's level.
+                gate.Value[0] = player.level + 1;
+                MainSceneWndComponent main = ((MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME)).mMainSceneWndComp;
+                UIEventListener.Get(main.magicBtn_TreasureDrawCard).onClick(main.magicBtn_TreasureDrawCard);
+                EngineLoop.RunFrames(2);
+            }
+            finally
+            {
+                gate.Value[0] = open;
+                hint.Remove();
+            }
+            Assert.False(Game.GetUIManager().IsWndOpen(TreasureDrawCardWnd.NAME));
+            Assert.Contains(" " + (player.level + 1) + " ", (string)Assert.Single(hint.Bodies((int)Notifacation.SYSTEM_CHAT_HINT)));
         }
     }
 }

@@ -1340,7 +1340,7 @@ namespace SanGuo.Protocol {
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGAckCimeliaOpenBox")]
   public class NGAckCimeliaOpenBox : pb::IExtensible {
     private uint _fusion = default(uint);
-    private uint _rwdlist = default(uint);
+    private readonly scg::List<IdCount> _rwdlist = new scg::List<IdCount>();
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"fusion", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint fusion
@@ -1348,12 +1348,10 @@ namespace SanGuo.Protocol {
       get { return _fusion; }
       set { _fusion = value; }
     }
-    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"rwdlist", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint rwdlist
+    [global::ProtoBuf.ProtoMember(2, Name=@"rwdlist", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public scg::List<IdCount> rwdlist
     {
       get { return _rwdlist; }
-      set { _rwdlist = value; }
     }
     private pb::IExtension extensionObject;
     pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
