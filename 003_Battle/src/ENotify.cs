@@ -14,7 +14,7 @@ public static class ENotify
     public const int TID_SC_RECYCLING_ITEM_LIST = 0x7E0024;
     public const int TID_SC_GET_PUSH_LIST = 0x7E0025;
     public const int TID_SC_ENABLE_PUSH = 0x7E0026;
-    public const int SC_SNOW_MAN = 0x7E0027;
+    public const int SC_SNOW_MAN = (int)NET_ID_DEFINE.ID.AckExpShopInfo;
     public const int LOBBY_PLAYERINFOWND_CHANGEICON = 0x7E0028;
     public const int SC_CHANGE_NAME_SUCSEE = 0x7E0029;
 }

@@ -18,7 +18,7 @@ public class ExpChangeWnd : BaseWnd {
     public static string NAME = "ExpChangeWnd";
 
     ExpChangeWndComponent expChangeWndComp = null;
-    List<int> mListNotification = null;
+    List<int> mListNotification = new List<int>() { 61710 };
 
     protected override void OnOpen(object transData)
     {

@@ -1,5 +1,5 @@
 /*
- * Stand-in for the game's servers: the sign-in record and redeem codes. The sign-in record the main
+ * Stand-in for the game's servers: the sign-in record, redeem codes, the exp shop. The sign-in record the main
  * scene and the gift window ask for (VIPProxy.SendReqActGiftRecord, answered by NGAckActGiftRecord)
  * is built from the role's signed days: the days signed with their state, how many, today's day of
  * the month and the month's days; no month card is held (billing answers unpaid). A redeem code
@@ -9,6 +9,11 @@
  * its error code, whose description the client's error window shows (Errorcode rows). Whether codes
  * are taken (NGAckPayOpen's cdkystatus, which shows the player info window's redeem button) is pushed
  * once the role is in, as no client screen asks for it; recharge stays off (status 0).
+ * The exp shop (SnowManProxy.SendReqExpShopInfo, NGAckExpShopInfo) answers the role's exp to spend and
+ * how many of each good it bought; a purchase (SnowManProxy.SendReqExpShoping, answered with an empty
+ * AckExpShoping) takes the good's exp cost times the count and gives the item into the bag (pushed in
+ * NotifyBagItem after the answer), refused beyond the good's limit or the exp held. Its goods below
+ * name the same items, costs and limits as the shipped Exchange rows.
  */
 using System;
 using System.Collections.Generic;
@@ -22,10 +27,17 @@ namespace GameServerStandIn
         public int Status { get; set; }
     }
 
+    public class ExpShopBought
+    {
+        public uint ItemID { get; set; }
+        public uint Count { get; set; }
+    }
+
     public partial class Role
     {
         public List<SignedDay> SignedDays { get; set; } = new List<SignedDay>();
         public List<string> UsedCodes { get; set; } = new List<string>();
+        public List<ExpShopBought> ExpShopBought { get; set; } = new List<ExpShopBought>();
     }
 
     public static class MallHandlers
@@ -46,11 +58,25 @@ namespace GameServerStandIn
             new Code { Text = "STAMINA", Tid = 60002, Count = 1 },
         };
 
+        public class ExpGood
+        {
+            public uint ItemID, Cost, Limit;
+        }
+
+        /// <summary>The exp shop's goods: item, exp it costs, how many a role may buy.</summary>
+        public static readonly ExpGood[] ExpGoods =
+        {
+            new ExpGood { ItemID = 60002, Cost = 100, Limit = 5 },
+            new ExpGood { ItemID = 60001, Cost = 50, Limit = 10 },
+        };
+
         public static void Register(Dispatcher d)
         {
             d.Add(NET_ID_DEFINE.ID.ReqActGiftRecord, (conn, head, body) => GiftRecord(conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqActCode, (conn, head, body) => Redeem(conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqPayOpen, (conn, head, body) => SendPayOpen(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqExpShopInfo, (conn, head, body) => ExpShopInfo(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqExpShoping, (conn, head, body) => ExpShopBuy(d, conn, body));
         }
 
         public static void SendPayOpen(Connection conn)
@@ -99,6 +125,56 @@ namespace GameServerStandIn
             ack.items.Add(new NGTCodeBackItem { tid = code.Tid, count = code.Count });
             conn.Send((int)NET_ID_DEFINE.ID.AckActCode, PkgHelper.RESULT_OK, ack);
             ShopHandlers.SendBagChange(conn, role, code.Tid);
+        }
+
+        static void ExpShopInfo(Connection conn)
+        {
+            Role role = conn.Account.Role;
+            NGAckExpShopInfo ack = new NGAckExpShopInfo { curExp = role.Exp };
+            foreach (ExpShopBought b in role.ExpShopBought)
+            {
+                ack.itemList.Add(new TExpShopItem { shopitemid = b.ItemID, hadbuycount = b.Count });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckExpShopInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void ExpShopBuy(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqExpShoping req = Dispatcher.Read<NGReqExpShoping>(body);
+            Role role = conn.Account.Role;
+            int ackId = (int)NET_ID_DEFINE.ID.AckExpShoping;
+            ExpGood good = Array.Find(ExpGoods, g => g.ItemID == req.unItemID);
+            Log.Line(conn.Name, "   exp shop buy " + req.count + " x " + req.unItemID);
+            if (good == null || req.count == 0)
+            {
+                conn.Send(ackId, ShopHandlers.ErrUnknownGood, null);
+                return;
+            }
+            ExpShopBought bought = role.ExpShopBought.Find(x => x.ItemID == good.ItemID);
+            if ((bought == null ? 0 : bought.Count) + req.count > good.Limit)
+            {
+                conn.Send(ackId, ShopHandlers.ErrLimitReached, null);
+                return;
+            }
+            uint cost = good.Cost * req.count;
+            if (role.Exp < cost)
+            {
+                conn.Send(ackId, ShopHandlers.ErrNotEnoughCoin, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.Exp -= cost;
+                if (bought == null)
+                {
+                    bought = new ExpShopBought { ItemID = good.ItemID };
+                    role.ExpShopBought.Add(bought);
+                }
+                bought.Count += req.count;
+                ShopHandlers.AddToBag(role, good.ItemID, (int)req.count);
+            });
+            conn.Send(ackId, PkgHelper.RESULT_OK, null);
+            ShopHandlers.SendBagChange(conn, role, good.ItemID);
         }
     }
 }

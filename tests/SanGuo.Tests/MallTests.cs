@@ -7,7 +7,7 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Jobs 17 (the shop window's list, the sign-in record) and 22 (redeem codes) against the server stand-in.
+    // Jobs 17 (the shop window's list, the sign-in record, the exp shop) and 22 (redeem codes) against the server stand-in.
     [Collection("EngineLoop")]
     public class MallTests
     {
@@ -135,10 +135,78 @@ namespace SanGuo.Tests
                 RecyclingProxy recycling = (RecyclingProxy)Facade.Instance.RetrieveProxy(RecyclingProxy.NAME);
                 Assert.Equal(StaminaFlask, recycling.mRecyclingGoodsList[0].tid);
                 Assert.Equal(1, recycling.mRecyclingGoodsList[0].count);
+                // The rewards-received panel shows it and closes with its own button.
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerBagTipWnd.NAME), 10f));
+                Transform tip = Game.GetUIManager().GetWnd(PlayerBagTipWnd.NAME).WndRootGameobject.transform;
+                Assert.True(EngineLoop.RunUntil(() => tip.Find("PanelShow/ScrollView/Grid/0") != null, 10f));
+                Assert.Single(tip.Find("PanelShow/ScrollView/Grid").GetComponentsInChildren<UIIconManager>());
+                UIIconManager icon = tip.Find("PanelShow/ScrollView/Grid/0/Item/Icon/BtnIcon").GetComponent<UIIconManager>();
+                Assert.Equal("[b]" + Game.GetLanguageByKey(SanGuo.DB.DBStore.instance.getItem(StaminaFlask).ItemName), icon.iconName.text);
+                Assert.Equal("[b]1[-]", icon.quantity.text);
+                GameObject close = tip.Find("PanelShow/CloseBtn").gameObject;
+                UIEventListener.Get(close).onClick(close);
+                Assert.False(Game.GetUIManager().IsWndOpen(PlayerBagTipWnd.NAME));
             }
             finally
             {
                 l.Remove();
+                Game.GetUIManager().CloseWnd(PlayerBagTipWnd.NAME);
+                Game.GetUIManager().CloseWnd(PlayerInfoWnd.NAME, false);
+            }
+        }
+
+        [Fact]
+        public void PlayerInfosExpShopListsTheGoodsAndSellsForTheRolesExp()
+        {
+            GameFixture.LogIn();
+            MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
+            SnowManProxy snow = (SnowManProxy)Facade.Instance.RetrieveProxy(SnowManProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Store.Find("tester").Role;
+            uint exp = role.Exp;
+            List<GameServerStandIn.ExpShopBought> bought = role.ExpShopBought;
+            int before = Bag.GetItemCountByID(StaminaFlask);
+            Listener l = new Listener("exp", new[] { (int)GMsgID.NG_ACK_SNOW_EXPSHOP_INFO, NotifyTips.SHOW_TIPS });
+            try
+            {
+                GameFixture.Store.Change(() => { role.Exp = 150; role.ExpShopBought = new List<GameServerStandIn.ExpShopBought>(); });
+                // The portrait asks for the exp shop as it opens the player info window; exp to spend shows its button.
+                Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+                main.mMainSceneWndComp.OnClickRoleInfoBtn(main.mMainSceneWndComp.showRoleInfo);
+                Assert.True(EngineLoop.RunUntil(() => l.Has((int)GMsgID.NG_ACK_SNOW_EXPSHOP_INFO) && snow.ExpShopInfo.curExp == 150, 10f));
+                GameObject shopBtn = ((PlayerInfoWnd)Game.GetUIManager().GetWnd(PlayerInfoWnd.NAME)).mPlayerInfoWndComp.roleInfocomp.expShopBtn;
+                Assert.True(shopBtn.activeSelf);
+                UIEventListener.Get(shopBtn).onClick(shopBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(ExpChangeWnd.NAME), 10f));
+                ExpChangeWndComponent shop = Game.GetUIManager().GetWnd(ExpChangeWnd.NAME).WndRootGameobject.GetComponent<ExpChangeWndComponent>();
+                Assert.Equal("[b]150", shop.m_expLabel.text);
+
+                // Two goods a row in the Exchange rows' order, each with its exp cost.
+                Transform row = shop.wrap.transform.Find("Row");
+                Assert.True(EngineLoop.RunUntil(() => row.Find("Item0") != null && row.Find("Item0").GetComponent<ExpChangeItem>().itemIndex == 1, 10f));
+                Assert.Equal("[b]100", row.Find("Item").GetComponent<ExpChangeItem>().m_cost.text);
+                Assert.Equal("[b]50", row.Find("Item0").GetComponent<ExpChangeItem>().m_cost.text);
+
+                GameObject flask = row.Find("Item").gameObject;
+                UIEventListener.Get(flask).onClick(flask);
+                ExpChangeBuyWnd buy = shop.m_expChangeBuyWnd.GetComponent<ExpChangeBuyWnd>();
+                Assert.True(buy.gameObject.activeSelf);
+                EngineLoop.RunSeconds(0.1f);
+                // Two flasks cost more exp than the role has: the cost shows red and the buy button refuses.
+                UIEventListener.Get(buy.m_add).onClick(buy.m_add);
+                Assert.Equal("[b][ff0000]200", buy.m_useExp.text);
+                UIEventListener.Get(buy.m_sureBuy).onClick(buy.m_sureBuy);
+                Assert.Equal(Game.GetLanguageByKey("Exchange003"), Assert.Single(l.Bodies(NotifyTips.SHOW_TIPS)));
+                // One flask: the answer closes the buy panel, the flask is in the bag and its exp is taken.
+                UIEventListener.Get(buy.m_subtract).onClick(buy.m_subtract);
+                UIEventListener.Get(buy.m_sureBuy).onClick(buy.m_sureBuy);
+                Assert.True(EngineLoop.RunUntil(() => !buy.gameObject.activeSelf && Bag.GetItemCountByID(StaminaFlask) == before + 1, 10f));
+                Assert.Equal(50u, role.Exp);
+            }
+            finally
+            {
+                l.Remove();
+                GameFixture.Store.Change(() => { role.Exp = exp; role.ExpShopBought = bought; });
+                Game.GetUIManager().CloseWnd(ExpChangeWnd.NAME);
                 Game.GetUIManager().CloseWnd(PlayerInfoWnd.NAME, false);
             }
         }
