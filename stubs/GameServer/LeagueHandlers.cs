@@ -3,8 +3,9 @@
  * guild is kept with its founder's role (as SocialHandlers keeps the guild itself); a member's
  * requests read it through the member's LeagueID. Answered: the guild flag, the guild beast's state,
  * the guild main panel, the guild store (the goods the guild holds, which the leader hands out), the
- * guild dungeon's state and the member's guild war state (no city chosen: the war's cities and their
- * stages are not kept here). A role without a guild is refused. Beside them, the friend window's
+ * guild dungeon's state, its opening by the leader at a difficulty the leader's level reaches (one
+ * already open is refused), and the member's guild war state (no city chosen: the war's cities and
+ * their stages are not kept here). A role without a guild is refused. Beside them, the friend window's
  * employ data: the hero the role lends its friends (the first of its heroes until it picks one).
  */
 using System.Collections.Generic;
@@ -39,6 +40,8 @@ namespace GameServerStandIn
     public static class LeagueHandlers
     {
         public const uint Refused = 1;
+        // The level each guild dungeon difficulty (1-3) opens from, as the GuildDungeon rows give.
+        public static readonly int[] PvebossLevels = { 1, 30, 50 };
 
         public static void Register(Dispatcher d)
         {
@@ -47,6 +50,7 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqLeagueMainInfo, (conn, head, body) => MainInfo(d, conn));
             d.Add(NET_ID_DEFINE.ID.LFReqLeagueStore, (conn, head, body) => Store(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqPvebossBaseInfo, (conn, head, body) => PvebossBaseInfo(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqOpenPveboss, (conn, head, body) => OpenPveboss(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.LFReqSelfInfo, (conn, head, body) => WarSelfInfo(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqEmployData, (conn, head, body) => EmployData(conn));
         }
@@ -132,6 +136,20 @@ namespace GameServerStandIn
             ack.savecount = role.PvebossSaveCount;
             ack.bosscount = role.PvebossBossCount;
             conn.Send((int)NET_ID_DEFINE.ID.AckPvebossBaseInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void OpenPveboss(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqOpenPveboss req = Dispatcher.Read<NGReqOpenPveboss>(body);
+            Role founder = Founder(d, conn);
+            if (founder == null || founder.League.LeaderID != conn.Account.UserID || founder.LeaguePvebossLv != 0
+                || req.pvebosslv < 1 || req.pvebosslv > PvebossLevels.Length || conn.Role.Level < PvebossLevels[req.pvebosslv - 1])
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckOpenPveboss, Refused, null);
+                return;
+            }
+            d.Store.Change(() => founder.LeaguePvebossLv = req.pvebosslv);
+            conn.Send((int)NET_ID_DEFINE.ID.AckOpenPveboss, PkgHelper.RESULT_OK, null);
         }
 
         static void WarSelfInfo(Dispatcher d, Connection conn)

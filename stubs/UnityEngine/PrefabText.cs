@@ -12,8 +12,9 @@
 // A scene file (see SceneManager) is the same with several unindented trees.
 // A game object line is its name then optional active=, tag= and layer= settings. A component line starts
 // with "+", then the component's class name, then field or property settings name=value (numbers, true/false,
-// enum names, text, vectors or colors written as 1,2,3, and arrays of numbers as 1,2,3). A value with spaces is
-// written in double quotes.
+// enum names, text, vectors or colors written as 1,2,3, and arrays of numbers as 1,2,3; a list of plain objects,
+// such as an atlas's sprites, as items split by ';', each its public fields in order split by ':'). A value with
+// spaces is written in double quotes.
 // A value "@Path/To/Child" refers to another game object of the same tree, by its path from the tree's root
 // ("@" alone is the root): the field gets that game object, or its component of the field's type; an array
 // or list field takes several, "@A,@B". References are resolved once the whole file is built.
@@ -195,6 +196,20 @@ namespace UnityEngine
 			string value = (string)given;
 			if (type == typeof(string)) return value;
 			if (type.IsEnum) return Enum.Parse(type, value, true);
+			Type item = type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
+			if (item != null && item.IsClass && item != typeof(string) && !typeof(Object).IsAssignableFrom(item))
+			{
+				System.Collections.IList list = (System.Collections.IList)Activator.CreateInstance(type);
+				FieldInfo[] fields = item.GetFields(BindingFlags.Instance | BindingFlags.Public);
+				foreach (string entry in value.Split(';'))
+				{
+					object o = Activator.CreateInstance(item);
+					string[] values = entry.Split(':');
+					for (int i = 0; i < values.Length && i < fields.Length; i++) fields[i].SetValue(o, Convert(values[i], fields[i].FieldType));
+					list.Add(o);
+				}
+				return list;
+			}
 			string[] parts = value.Split(',');
 			if (type.IsArray)
 			{

@@ -214,6 +214,99 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void ChosenDifficultyOpensTheDungeonOnItsStageMap()
+        {
+            InGuild();
+            LegionCheckpointProxy proxy = (LegionCheckpointProxy)Facade.Instance.RetrieveProxy(LegionCheckpointProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Store.Find("tester").Role;
+            GameServerStandIn.Role founder = GameFixture.Store.FindByUserID(role.LeagueID).Role;
+            uint lv = founder.LeaguePvebossLv;
+            Listener l = new Listener("LeagueTests.OpenDungeon", (int)NET_ID_DEFINE.ID.AckOpenPveboss, (int)NET_ID_DEFINE.ID.AckPvebossBaseInfo, NtfType.kLobbyGuildData);
+            try
+            {
+                Game.GetUIManager().OpenWnd(GuildPreLobbyWnd.NAME);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME) && l.Has(NtfType.kLobbyGuildData), 10f));
+                NewGuildPreLobbyComponent lobby = ((GuildPreLobbyWnd)Game.GetUIManager().GetWnd(GuildPreLobbyWnd.NAME)).mGuildPreLobbyComp;
+                UIEventListener.Get(lobby.guildTollgateBtn).onClick(lobby.guildTollgateBtn);
+                HRSceneLegionCheckpointWndComponent comp = null;
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerLegionCheckpointWnd.NAME)
+                    && (comp = Game.GetUIManager().GetWnd(PlayerLegionCheckpointWnd.NAME).WndRootGameobject.GetComponent<HRSceneLegionCheckpointWndComponent>()).mNGAckPvebossBaseInfo != null, 10f));
+                // The first difficulty's button asks for a confirmation, whose yes opens the dungeon.
+                GameObject first = comp.mUILegionCheckpointDifficultChoose.transform.Find("Difficult1/Difficult").gameObject;
+                UIEventListener.Get(first).onClick(first);
+                HRSceneTipConfirmationWndComponent confirm = null;
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME)
+                    && (confirm = ((PlayerTIPConfirmationWnd)Facade.Instance.RetrieveMediator(PlayerTIPConfirmationWnd.NAME)).WndRootGameobject.GetComponent<HRSceneTipConfirmationWndComponent>()) != null
+                    && UIEventListener.Get(confirm.transform.Find("Btn1").gameObject).onClick != null, 10f));
+                GameObject yes = confirm.transform.Find("Btn1").gameObject;
+                UIEventListener.Get(yes).onClick(yes);
+                Assert.True(EngineLoop.RunUntil(() => l.Has((int)NET_ID_DEFINE.ID.AckOpenPveboss) && comp.mUILegionCheckpointMain.gameObject.activeSelf, 10f));
+                // The dungeon is open at difficulty 1: its stages (GuildDungeon 1) show on the map
+                // in place of the chooser, none starred yet, with all 3 saves of the day left and
+                // the leader's reset button; the lobby under it is closed.
+                Assert.Equal(1u, founder.LeaguePvebossLv);
+                Assert.Equal(1u, proxy.GetNGAckPvebossBaseInfo().pvebosslv);
+                Assert.False(comp.mUILegionCheckpointDifficultChoose.gameObject.activeSelf);
+                Assert.False(Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME));
+                Transform map = comp.mUILegionCheckpointMain.transform;
+                Assert.Equal(new uint[] { 11, 12, 13 }, proxy.GetTPVEBossSpotList().ConvertAll(t => t.spotid));
+                for (int i = 0; i < 3; i++)
+                {
+                    Transform spot = map.Find("MapScrollView/nineState/" + i);
+                    Assert.Equal(Game.GetLanguageByKey(SanGuo.DB.DBStore.instance.getGuildDungeonSpot(11 + i).SpotDes2), spot.Find("Label2").GetComponent<UILabel>().text);
+                    Assert.Equal(new Color(0, 0, 0), spot.Find("Star/Star1").GetComponent<UISprite>().color);
+                }
+                Assert.Equal("[b]0/120", map.Find("Top/Tips").GetComponent<UILabel>().text);
+                Assert.Equal(string.Format(Game.GetLanguageByKey("GuildDungeonTitle00008"), 3, 3), map.Find("TopLeft/Label").GetComponent<UILabel>().text);
+                Assert.True(map.Find("TopRight/BtnReset").gameObject.activeSelf);
+                Assert.False(map.Find("MapScrollView/Boss").gameObject.activeSelf);
+                // Once started, the map is scaled to fill the screen's height with its left sprite.
+                Assert.True(EngineLoop.RunUntil(() => map.localScale.y == Game.GetUIRootSize().y / 640f, 10f));
+            }
+            finally
+            {
+                Game.GetUIManager().CloseWnd(PlayerTIPConfirmationWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(PlayerLegionCheckpointWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
+                GameFixture.Store.Change(() => founder.LeaguePvebossLv = lv);
+                // Asked fresh; a dungeon not open leaves the prompt as it was, which the leader's
+                // reset notice clears in the game.
+                int heard = l.Heard.Count;
+                proxy.SendReqPvebossBaseInfo();
+                EngineLoop.RunUntil(() => l.Heard.Count > heard, 10f);
+                proxy.LegionCheckPrompt = false;
+                l.Remove();
+            }
+        }
+
+        [Fact]
+        public void ALockedDifficultyIsRefusedAndOpensNothing()
+        {
+            InGuild();
+            LegionCheckpointProxy proxy = (LegionCheckpointProxy)Facade.Instance.RetrieveProxy(LegionCheckpointProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Store.Find("tester").Role;
+            GameServerStandIn.Role founder = GameFixture.Store.FindByUserID(role.LeagueID).Role;
+            Listener l = new Listener("LeagueTests.LockedDungeon", (int)NET_ID_DEFINE.ID.AckOpenPveboss, (int)NET_ID_DEFINE.ID.AckPvebossBaseInfo, NotifyTypes.ErrorCodeHandle);
+            try
+            {
+                // Difficulty 2 opens from level 30 (GuildDungeon 2): the level 1 leader is refused with
+                // the error shown, and the proxy raises no opening for the window to follow; the
+                // base info asked after it still has no dungeon.
+                proxy.SendReqOpenPveboss(2);
+                proxy.SendReqPvebossBaseInfo();
+                Assert.True(EngineLoop.RunUntil(() => l.Has((int)NET_ID_DEFINE.ID.AckPvebossBaseInfo), 10f));
+                Assert.Equal((int)GameServerStandIn.LeagueHandlers.Refused, l.Bodies(NotifyTypes.ErrorCodeHandle)[0]);
+                Assert.False(l.Has((int)NET_ID_DEFINE.ID.AckOpenPveboss));
+                Assert.Equal(0u, proxy.GetNGAckPvebossBaseInfo().pvebosslv);
+                Assert.Equal(0u, founder.LeaguePvebossLv);
+            }
+            finally
+            {
+                l.Remove();
+            }
+        }
+
+        [Fact]
         public void GuildDungeonStagesFollowTheTableAndPromptWhileSavesOrBossFightsRemain()
         {
             InGuild();

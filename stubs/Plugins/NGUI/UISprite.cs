@@ -36,6 +36,7 @@ public abstract class UIBasicSprite : UIWidget
 }
 
 /// <summary>One sprite of an atlas: its name and size in the atlas texture.</summary>
+[System.Serializable]
 public class UISpriteData
 {
 	public string name = "Sprite";
