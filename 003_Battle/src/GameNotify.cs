@@ -2,14 +2,16 @@
  * Notification ids under the names these files use: TopArenaBattleEmbattleWnd, TopArenaEmbattleWnd, TopArenaMainWnd, TopBattleOneEndWndComponent ….
  * A member naming a server message takes that message's NET_ID_DEFINE.ID value: NetManager hands
  * the message to the proxies under that id and they pass it on to the windows under the same one;
- * NTF_TOP_ARENA_MAIN_WND_SHOW is the top arena's self info, which every opener of TopArenaMainWnd asks for.
+ * NTF_TOP_ARENA_MAIN_WND_SHOW is the top arena's self info, which every opener of TopArenaMainWnd asks for;
+ * NTF_TOP_ARENA_UPDATE_EMBATTLE is the saved teams' answer, which TopArenaProxy also passes on for the formations
+ * asked under that session id.
  * A tip text goes to ErrorCodeWnd (1114117), an item fly-in to 1114119, a scene-loading fade to
  * TopLoadingWnd (1245186). The rest are raised by the client itself and take ids from 0x7E0001 up,
  * clear of the message ids.
  */
 public static class GameNotify
 {
-    public const int NTF_TOP_ARENA_UPDATE_EMBATTLE = 0x7E0040;
+    public const int NTF_TOP_ARENA_UPDATE_EMBATTLE = (int)NET_ID_DEFINE.ID.TopArenaAckSaveTeamInfo;
     public const int NTF_TOP_ARENA_MAIN_WND_SHOW = (int)NET_ID_DEFINE.ID.TopArenaAckSelfInfo;
     public const int NTF_HERO_COIN_INFO = 0x7E0042;
     public const int NTF_HERO_COIN_NUM_CHANGE = 0x7E0043;

@@ -39,7 +39,7 @@ public class TopArenaProxy : NetProxy
         PT = 3, //普通
     }
     private static NGTopArenaAckSelfInfo m_TopArenaSelfInfo;                   // 自己的信息
-    private Dictionary<FightType, SanGuo.Protocol.TopArenaType> m_TopArenateamInfoDic;        // 自己的布阵信息
+    private Dictionary<FightType, SanGuo.Protocol.TopArenaType> m_TopArenateamInfoDic = new Dictionary<FightType, SanGuo.Protocol.TopArenaType>();        // 自己的布阵信息
     private Dictionary<uint, TopArenaTargetData> m_TargetInfoDic;   // 候选目标 
     uint currentPlayerUid;                                         //    当前战斗玩家uid
     private static uint isWin = 0;

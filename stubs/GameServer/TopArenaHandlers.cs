@@ -3,12 +3,15 @@
  * the ranks just above the role's top arena rank, each held by the player of that rank or by
  * defenders whose role id is the rank itself) and the show info and formations of asked roles
  * (ReqRoleFormsInfo, sent by TopArenaProxy.SendReqFormsInfoList among others), one formation per
- * asked form id. The role's own teams (sent with its self info): its heroes in place order, one a
- * 1v1 form. The challenge (TopArenaProxy.SendReqTopArenaFightTarget, sent by the battle line-up's
- * fight button): one of the challenges left, one battle report a team of the request that holds
- * heroes, resolved against the target's formation (the one shown under each form id); more rounds
- * won than lost win the fight, and a won fight against a better rank takes that rank. A challenge
- * without challenges left, or without a hero in its teams, is refused.
+ * asked form id. The role's own teams (sent with its self info and asked by fight type with
+ * TopArenaProxy.SendReqTopArenaTeamInfo): the teams it saved (TopArenaProxy.SendReqArenaSaveTeamInfo,
+ * sent by the line-up window's save), else for the 1v1 forms its heroes in place order, one a form
+ * in its second place as the line-up window puts it, and empty teams for the others. The challenge
+ * (TopArenaProxy.SendReqTopArenaFightTarget, sent by the battle line-up's fight button): one of the
+ * challenges left, one battle report a team of the request that holds heroes, resolved against the
+ * target's formation (the one shown under each form id); more rounds won than lost win the fight,
+ * and a won fight against a better rank takes that rank. A challenge without challenges left, or
+ * without a hero in its teams, is refused.
  */
 using System.Collections.Generic;
 using SanGuo.Battle;
@@ -16,6 +19,14 @@ using SanGuo.Protocol;
 
 namespace GameServerStandIn
 {
+    public partial class Role
+    {
+        /// <summary>
+        /// Top arena: the teams the role saved, six hero ids under each form id.
+        /// </summary>
+        public Dictionary<uint, ulong[]> TopArenaTeams { get; set; } = new Dictionary<uint, ulong[]>();
+    }
+
     public static class TopArenaHandlers
     {
         public static void Register(Dispatcher d)
@@ -23,29 +34,101 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.TopArenaReqTarget, (conn, head, body) => Target(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqRoleFormsInfo, (conn, head, body) => FormsInfo(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.TopArenaReqFightTarget, (conn, head, body) => FightTarget(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.TopArenaReqTeamInfo, (conn, head, body) => TeamInfo(conn, body));
+            d.Add(NET_ID_DEFINE.ID.TopArenaReqSaveTeamInfo, (conn, head, body) => SaveTeamInfo(d, conn, body));
         }
 
         /// <summary>
-        /// The 1v1 form ids (TopArenaProxy.TopArenaHero.one to five).
+        /// The form ids of each fight type (TopArenaProxy.FightType: 3 is 1v1, 1 is 3v3, 2 is 5v5;
+        /// TopArenaProxy.TopArenaHero).
         /// </summary>
-        public const uint FirstOneForm = 31;
-        public const uint OneForms = 5;
+        static readonly Dictionary<int, uint[]> TypeForms = new Dictionary<int, uint[]>
+        {
+            { 3, new uint[] { 31, 32, 33, 34, 35 } },
+            { 1, new uint[] { 36, 37, 38 } },
+            { 2, new uint[] { 39, 40, 41 } },
+        };
 
         /// <summary>
-        /// The role's teams: hero i of the place order in 1v1 form FirstOneForm + i.
+        /// The role's 1v1 teams: the saved ones, else hero i of the place order in the i-th 1v1 form,
+        /// in its second place as the line-up window puts a 1v1 hero.
         /// </summary>
         public static List<TopArenaOneTeam> Teams(Role role)
+        {
+            return Teams(role, FightHandlers.TopArenaFirstFightType);
+        }
+
+        static List<TopArenaOneTeam> Teams(Role role, int fightType)
         {
             List<HeroState> heroes = new List<HeroState>(HeroHandlers.Heroes(role));
             heroes.Sort((a, b) => a.Pos.CompareTo(b.Pos));
             List<TopArenaOneTeam> teams = new List<TopArenaOneTeam>();
-            for (int i = 0; i < OneForms; i++)
+            uint[] forms = TypeForms[fightType];
+            for (int i = 0; i < forms.Length; i++)
             {
+                ulong[] saved;
                 NGReqSaveCamp ids = new NGReqSaveCamp();
-                ids.id1 = i < heroes.Count ? heroes[i].Tid : 0;
-                teams.Add(new TopArenaOneTeam { dwFormId = FirstOneForm + (uint)i, vecTeamHero = ids });
+                if (role.TopArenaTeams.TryGetValue(forms[i], out saved))
+                {
+                    ids.id1 = saved[0]; ids.id2 = saved[1]; ids.id3 = saved[2];
+                    ids.id4 = saved[3]; ids.id5 = saved[4]; ids.id6 = saved[5];
+                }
+                else if (fightType == FightHandlers.TopArenaFirstFightType)
+                {
+                    ids.id2 = i < heroes.Count ? heroes[i].Tid : 0;
+                }
+                teams.Add(new TopArenaOneTeam { dwFormId = forms[i], vecTeamHero = ids });
             }
             return teams;
+        }
+
+        static void TeamInfo(Connection conn, byte[] body)
+        {
+            NGTopArenaReqTeamInfo req = Dispatcher.Read<NGTopArenaReqTeamInfo>(body);
+            Role role = conn.Role;
+            if (role == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.TopArenaAckTeamInfo, (uint)ERR_NO.ErrBattleListMiss, null);
+                return;
+            }
+            NGTopArenaAckTeamInfo ack = new NGTopArenaAckTeamInfo();
+            foreach (byte type in req.vecFightType)
+            {
+                if (TypeForms.ContainsKey(type))
+                {
+                    TopArenaType info = new TopArenaType { byFightType = type };
+                    info.vecTeams.AddRange(Teams(role, type));
+                    ack.vecTeamInfo.Add(info);
+                }
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.TopArenaAckTeamInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// Keeps each sent team under its form id.
+        /// </summary>
+        static void SaveTeamInfo(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGTopArenaReqSaveTeamInfo req = Dispatcher.Read<NGTopArenaReqSaveTeamInfo>(body);
+            Role role = conn.Role;
+            if (role == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.TopArenaAckSaveTeamInfo, (uint)ERR_NO.ErrBattleListMiss, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                foreach (TopArenaType type in req.vecTeamInfo)
+                {
+                    foreach (TopArenaOneTeam team in type.vecTeams)
+                    {
+                        NGReqSaveCamp ids = team.vecTeamHero ?? new NGReqSaveCamp();
+                        role.TopArenaTeams[team.dwFormId] = new ulong[] { ids.id1, ids.id2, ids.id3, ids.id4, ids.id5, ids.id6 };
+                    }
+                }
+            });
+            Log.Line(conn.Name, "   top arena teams saved: " + role.TopArenaTeams.Count + " forms");
+            conn.Send((int)NET_ID_DEFINE.ID.TopArenaAckSaveTeamInfo, PkgHelper.RESULT_OK, null);
         }
 
         /// <summary>

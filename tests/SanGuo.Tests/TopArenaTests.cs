@@ -108,7 +108,7 @@ namespace SanGuo.Tests
                     GameObject button = last ? end.menuBtn.gameObject : end.nextBtn.gameObject;
                     UIEventListener.Get(button).onClick(button);
                 }
-                Assert.Equal(top.TopArenaSelfInfo.vecTeams.FindAll(t => t.vecTeamHero.id1 != 0).Count, battle.ReportResults.Count);
+                Assert.Equal(top.TopArenaSelfInfo.vecTeams.FindAll(t => t.vecTeamHero.id2 != 0).Count, battle.ReportResults.Count);
                 Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && Game.GetUIManager().IsWndOpen(TopArenaMainWnd.NAME)
                     && top.CanCount == fights - 1 && Game.GetUIManager().IsWndOpen(TopArenaEndWnd.NAME), 10f));
                 TopArenaMainWnd main = Facade.Instance.RetrieveMediator(TopArenaMainWnd.NAME) as TopArenaMainWnd;
@@ -127,8 +127,23 @@ namespace SanGuo.Tests
             }
         }
 
+        /// <summary>
+        /// The top arena window as the main city opens it, filled on the self info it asks for.
+        /// </summary>
+        static TopArenaMainWndComponent OpenMain(TopArenaProxy top)
+        {
+            top.TopArenaSelfInfo = null;
+            Game.GetUIManager().OpenWnd(TopArenaMainWnd.NAME, true, true, null, EUILayer.MaxLayer);
+            TopArenaProxy.SendReqTopArenaSelfInfo();
+            TopArenaMainWnd main = null;
+            Assert.True(EngineLoop.RunUntil(() => top.TopArenaSelfInfo != null && (main = Facade.Instance.RetrieveMediator(TopArenaMainWnd.NAME) as TopArenaMainWnd) != null
+                && UIEventListener.Get(main.mTopArenaMainWnd.challengeBtn).onClick != null, 10f));
+            Game.GetUIManager().CloseWnd(TopArenaEndWnd.NAME, false);
+            return main.mTopArenaMainWnd;
+        }
+
         [Fact]
-        public void TopArenaChallengeWithoutChallengesLeftIsRefusedAndTheSelfInfoAskedAgain()
+        public void TopArenaChallengeFromTheRivalListWithoutChallengesLeftIsRefusedAndClosesTheList()
         {
             GameFixture.LogIn();
             Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
@@ -141,15 +156,37 @@ namespace SanGuo.Tests
             try
             {
                 SetFightsLeft(0);
-                TopArenaBattlePrepareWndComponent lineUp = OpenLineUp(top);
+                TopArenaMainWndComponent main = OpenMain(top);
+
+                // The window's challenge button opens the rival list, which shows once the match
+                // list and its show info are in, a row a target.
+                UIEventListener.Get(main.challengeBtn).onClick(main.challengeBtn);
+                TopPVPRivalWnd rivals = null;
+                Assert.True(EngineLoop.RunUntil(() => (rivals = Facade.Instance.RetrieveMediator(TopPVPRivalWnd.NAME) as TopPVPRivalWnd) != null
+                    && rivals.WndRootGameobject != null && rivals.WndRootGameobject.activeSelf, 10f));
+                TopPVPRivalItem row = rivals.topPVPRivalWndWndComp.m_puiWrap.transform.GetChild(0).GetComponent<TopPVPRivalItem>();
+                Assert.Equal(top.TargetInfoDic.Count, rivals.topPVPRivalWndWndComp.m_puiWrap.maxNum);
+                TopArenaProxy.TopArenaTargetData target = top.TargetInfoDic[row.userid];
+                Assert.Equal("[b]" + target.targetInfo.dwRank, row.m_rank.text);
+                Assert.Equal("[b]" + target.showInfo.roleName, row.m_name.text);
+
+                // The row's challenge button opens the battle line-up on that target, which asks
+                // for its formations first.
+                UIEventListener.Get(row.m_challenge).onClick(row.m_challenge);
+                TopArenaBattleEmbattleWnd wnd = null;
+                Assert.True(EngineLoop.RunUntil(() => (wnd = Facade.Instance.RetrieveMediator(TopArenaBattleEmbattleWnd.NAME) as TopArenaBattleEmbattleWnd) != null
+                    && wnd.mTopArenaMainWnd != null && UIEventListener.Get(wnd.mTopArenaMainWnd.combatBtn).onClick != null
+                    && target.targetEmbattleList.Count == 5, 10f));
+
+                // Without challenges left the fight is refused: the proxy closes the rival list and
+                // asks for the self info again, which shows none left; no fight is played.
                 heard = new Listener("TopArenaTests", (int)NET_ID_DEFINE.ID.TopArenaAckSelfInfo);
+                TopArenaBattlePrepareWndComponent lineUp = wnd.mTopArenaMainWnd;
                 UIEventListener.Get(lineUp.combatBtn).onClick(lineUp.combatBtn);
-                // The refusal makes the proxy ask for the self info again, which shows none left;
-                // no fight is played.
                 Assert.True(EngineLoop.RunUntil(() => heard.Has((int)NET_ID_DEFINE.ID.TopArenaAckSelfInfo), 10f));
+                Assert.False(Game.GetUIManager().IsWndOpen(TopPVPRivalWnd.NAME));
                 Assert.Equal(0u, top.CanCount);
                 Assert.True(GameFixture.InMainScene());
-                Game.GetUIManager().CloseWnd(TopArenaBattleEmbattleWnd.NAME);
             }
             finally
             {
@@ -157,7 +194,65 @@ namespace SanGuo.Tests
                 {
                     heard.Remove();
                 }
+                Game.GetUIManager().CloseWnd(TopArenaBattleEmbattleWnd.NAME);
+                Game.GetUIManager().CloseWnd(TopPVPRivalWnd.NAME);
+                Game.GetUIManager().CloseWnd(TopArenaMainWnd.NAME);
                 SetFightsLeft(fights);
+            }
+        }
+
+        [Fact]
+        public void TopArenaTeamsSavedFromTheLineUpWindowComeBackWithTheSelfInfo()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
+            TopArenaProxy top = Facade.Instance.RetrieveProxy(TopArenaProxy.NAME) as TopArenaProxy;
+            System.Collections.Generic.Dictionary<uint, ulong[]> saved = new System.Collections.Generic.Dictionary<uint, ulong[]>(Role.TopArenaTeams);
+            Listener heard = null;
+            try
+            {
+                // The top arena window's line-up button asks for the role's teams and opens the
+                // line-up window on them: the 1v1 forms, a hero a slot.
+                // The line-up sums the heroes' properties, computed once every cultivation module's
+                // data is in.
+                Assert.True(EngineLoop.RunUntil(() => !HeroProxy.CultivateModuleBL.ContainsValue(false), 10f));
+                TopArenaMainWndComponent main = OpenMain(top);
+                UIEventListener.Get(main.adjustBtn).onClick(main.adjustBtn);
+                TopArenaEmbattleWnd wnd = null;
+                Assert.True(EngineLoop.RunUntil(() => (wnd = Facade.Instance.RetrieveMediator(TopArenaEmbattleWnd.NAME) as TopArenaEmbattleWnd) != null
+                    && wnd.mTopArenaMainWnd != null && UIEventListener.Get(wnd.mTopArenaMainWnd.saveBtn).onClick != null
+                    && wnd.mTopArenaMainWnd.efpOne[0].muid != 0, 10f));
+                TopArenaEmbattleWndComponent lineUp = wnd.mTopArenaMainWnd;
+                System.Collections.Generic.List<SanGuo.Protocol.TopArenaOneTeam> teams = top.TopArenateamInfoDic[TopArenaProxy.FightType.one].vecTeams;
+                Assert.Equal(lineUp.efpOne[0].muid, teams.Find(t => t.dwFormId == 31).vecTeamHero.id2);
+
+                // The first slot's click takes its hero off; the save button sends the changed
+                // teams and closes the window, and the answer puts them into the proxy's teams.
+                GameObject slot = lineUp.efpOne[0].gameObject;
+                UIEventListener.Get(slot).onClick(slot);
+                heard = new Listener("TopArenaTests", (int)NET_ID_DEFINE.ID.TopArenaAckSaveTeamInfo);
+                UIEventListener.Get(lineUp.saveBtn).onClick(lineUp.saveBtn);
+                Assert.False(Game.GetUIManager().IsWndOpen(TopArenaEmbattleWnd.NAME));
+                Assert.True(EngineLoop.RunUntil(() => heard.Has((int)NET_ID_DEFINE.ID.TopArenaAckSaveTeamInfo), 10f));
+                Assert.Equal(0ul, top.TopArenateamInfoDic[TopArenaProxy.FightType.one].vecTeams.Find(t => t.dwFormId == 31).vecTeamHero.id2);
+
+                // The server keeps them: the self info asked afresh carries the saved teams.
+                ulong second = teams.Find(t => t.dwFormId == 32).vecTeamHero.id2;
+                top.TopArenaSelfInfo = null;
+                TopArenaProxy.SendReqTopArenaSelfInfo();
+                Assert.True(EngineLoop.RunUntil(() => top.TopArenaSelfInfo != null, 10f));
+                Assert.Equal(0ul, top.TopArenaSelfInfo.vecTeams.Find(t => t.dwFormId == 31).vecTeamHero.id2);
+                Assert.Equal(second, top.TopArenaSelfInfo.vecTeams.Find(t => t.dwFormId == 32).vecTeamHero.id2);
+            }
+            finally
+            {
+                if (heard != null)
+                {
+                    heard.Remove();
+                }
+                Game.GetUIManager().CloseWnd(TopArenaEmbattleWnd.NAME);
+                Game.GetUIManager().CloseWnd(TopArenaMainWnd.NAME);
+                GameFixture.Store.Change(() => Role.TopArenaTeams = saved);
             }
         }
     }
