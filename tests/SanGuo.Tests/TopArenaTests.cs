@@ -67,6 +67,16 @@ namespace SanGuo.Tests
 
         static GameServerStandIn.Role Role { get { return GameFixture.Store.Find("tester").Role; } }
 
+        /// <summary>The top arena's self info asked afresh, as the main city's top arena building asks it.</summary>
+        static TopArenaProxy AskSelfInfo()
+        {
+            TopArenaProxy top = Facade.Instance.RetrieveProxy(TopArenaProxy.NAME) as TopArenaProxy;
+            top.TopArenaSelfInfo = null;
+            TopArenaProxy.SendReqTopArenaSelfInfo();
+            Assert.True(EngineLoop.RunUntil(() => top.TopArenaSelfInfo != null, 10f));
+            return top;
+        }
+
         static void SetFightsLeft(uint fights)
         {
             GameServerStandIn.Role role = Role;
@@ -78,10 +88,7 @@ namespace SanGuo.Tests
         {
             GameFixture.LogIn();
             Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
-            TopArenaProxy top = Facade.Instance.RetrieveProxy(TopArenaProxy.NAME) as TopArenaProxy;
-            top.TopArenaSelfInfo = null;
-            TopArenaProxy.SendReqTopArenaSelfInfo();
-            Assert.True(EngineLoop.RunUntil(() => top.TopArenaSelfInfo != null, 10f));
+            TopArenaProxy top = AskSelfInfo();
             uint fights = top.CanCount;
             uint rank = Role.TopArenaRank;
             try
@@ -147,10 +154,7 @@ namespace SanGuo.Tests
         {
             GameFixture.LogIn();
             Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
-            TopArenaProxy top = Facade.Instance.RetrieveProxy(TopArenaProxy.NAME) as TopArenaProxy;
-            top.TopArenaSelfInfo = null;
-            TopArenaProxy.SendReqTopArenaSelfInfo();
-            Assert.True(EngineLoop.RunUntil(() => top.TopArenaSelfInfo != null, 10f));
+            TopArenaProxy top = AskSelfInfo();
             uint fights = top.CanCount;
             Listener heard = null;
             try
@@ -238,9 +242,7 @@ namespace SanGuo.Tests
 
                 // The server keeps them: the self info asked afresh carries the saved teams.
                 ulong second = teams.Find(t => t.dwFormId == 32).vecTeamHero.id2;
-                top.TopArenaSelfInfo = null;
-                TopArenaProxy.SendReqTopArenaSelfInfo();
-                Assert.True(EngineLoop.RunUntil(() => top.TopArenaSelfInfo != null, 10f));
+                AskSelfInfo();
                 Assert.Equal(0ul, top.TopArenaSelfInfo.vecTeams.Find(t => t.dwFormId == 31).vecTeamHero.id2);
                 Assert.Equal(second, top.TopArenaSelfInfo.vecTeams.Find(t => t.dwFormId == 32).vecTeamHero.id2);
             }
