@@ -327,8 +327,9 @@ namespace SanGuo.Tests
             Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
             PVEProxy pve = Pve();
             Role role = GameFixture.Store.Find("tester").Role;
-            // Chapter 1 at its last scene (103: 3 fights, resets for 10 then 20 diamonds, Scene row),
+            // The role's chapters as the chapter list makes them, then chapter 1 at its last scene (103: 3 fights, resets for 10 then 20 diamonds, Scene row),
             // its three fights made, as play leaves them.
+            ChapterList();
             GameFixture.Store.Change(() =>
             {
                 PveChapter chapter = role.PveChapters.Find(c => c.ChapterID == 1);

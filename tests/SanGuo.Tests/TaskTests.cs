@@ -159,10 +159,13 @@ namespace SanGuo.Tests
             {
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(SevenTaskWnd.NAME), 10f));
                 wnd = Game.GetUIManager().GetWnd(SevenTaskWnd.NAME).WndRootGameobject.GetComponent<SevenTaskWndComponent>();
+                // Its close button is wired once the window has started.
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(wnd.m_close).onClick != null, 10f));
                 Assert.True(EngineLoop.RunUntil(() => Tasks().isRecvSevenData && Row(wnd.taskComp, 300001) != null, 10f));
                 Assert.Equal(1u, Tasks().sevenBaseInfo.today);
                 Assert.InRange(Tasks().mSevenLessTimeOver(), 6 * 86400.0, 7 * 86400.0);
-                Assert.Equal("[b]6", wnd.m_day.text);
+                // The window shows the whole days left: 7 in the second the role was made, 6 after it.
+                Assert.Equal("[b]" + (Tasks().sevenBaseInfo.left_time / 86400), wnd.m_day.text);
                 if (Find(Tasks().sevenBaseInfo.tasks, 300001).status == TaskProxy.TASK_DONE)
                 {
                     // Task 300001 (day 1, title 1) is finished: its reward waits, day 1's dot shows.

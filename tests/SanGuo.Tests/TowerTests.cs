@@ -72,6 +72,8 @@ namespace SanGuo.Tests
         public void WorldBossWndOpensFromTheMainSceneOnTheBossOrItsNextOpening()
         {
             GameFixture.LogIn();
+            // The button waits for the login's data (PlayerProxy.allInitDataLoaded).
+            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
             WorldBossProxy proxy = Facade.Instance.RetrieveProxy(WorldBossProxy.NAME) as WorldBossProxy;
             Listener window = Listen((int)NET_ID_DEFINE.ID.AckWBossBaseInfo);
             // The main scene's world boss button (WorldBossBase 14: open from level 1); the window asks on start.
