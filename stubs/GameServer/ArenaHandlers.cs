@@ -61,7 +61,7 @@ namespace GameServerStandIn
         {
             NGReqSingleRecordReport req = Dispatcher.Read<NGReqSingleRecordReport>(body);
             ArenaFightRecord record = conn.Role != null
-                ? conn.Account.Role.ArenaRecords.FindLast(r => r.ReportID == req.reportID) : null;
+                ? conn.Role.ArenaRecords.FindLast(r => r.ReportID == req.reportID) : null;
             if (record == null || record.Report == null)
             {
                 Log.Line(conn.Name, "   arena report " + req.reportID + " not kept");

@@ -34,7 +34,7 @@ namespace GameServerStandIn
 
         static void InvadeBasicInfo(Connection conn)
         {
-            Role role = conn.Account.Role;
+            Role role = conn.Role;
             NGAckInvadeBasicInfo ack = new NGAckInvadeBasicInfo
             {
                 castlehp = InvadeCastleHp,
@@ -45,7 +45,7 @@ namespace GameServerStandIn
 
         static void InvadeFightAwardStatus(Connection conn)
         {
-            Role role = conn.Account.Role;
+            Role role = conn.Role;
             NGAckInvadeFightAwardStatus ack = new NGAckInvadeFightAwardStatus { fightnum = role.InvadeFights };
             ack.fightaward.AddRange(role.InvadeAwards);
             conn.Send((int)NET_ID_DEFINE.ID.AckInvadeFightAwardStatus, PkgHelper.RESULT_OK, ack);
@@ -53,7 +53,7 @@ namespace GameServerStandIn
 
         static void WorldBossFight(Dispatcher d, Connection conn)
         {
-            Role role = conn.Account.Role;
+            Role role = conn.Role;
             if (role.WorldBossFights == 0)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckFightwbossBattleGround, Refused, null);

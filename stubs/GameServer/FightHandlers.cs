@@ -233,7 +233,11 @@ namespace GameServerStandIn
                 NGTRoleFormInfo info = new NGTRoleFormInfo();
                 info.showInfo = new RoleShowInfo();
                 info.showInfo.roleId = roleId;
-                List<FormationUnit> units;
+                List<FormationUnit> units = TargetUnits(d, roleId);
+                if (units == null)
+                {
+                    continue;
+                }
                 Account account = d.Store.FindByUserID(roleId);
                 if (account != null && account.Role != null)
                 {
@@ -241,18 +245,12 @@ namespace GameServerStandIn
                     info.showInfo.level = account.Role.Level;
                     info.showInfo.arenaZoneId = account.Role.ArenaZone;
                     info.showInfo.arenaZoneRank = account.Role.ArenaRank;
-                    units = account.Role.Formation;
                 }
-                else if (roleId < PlayerStore.FirstUserID)
+                else
                 {
                     info.showInfo.level = 1;
                     info.showInfo.arenaZoneId = ArenaFirstZone;
                     info.showInfo.arenaZoneRank = roleId;
-                    units = ArenaDefenders(roleId);
-                }
-                else
-                {
-                    continue;
                 }
                 foreach (FormationUnit u in units)
                 {
@@ -317,6 +315,20 @@ namespace GameServerStandIn
             ack.result = (uint)match.result;
             ack.reports.Add(reportBytes);
             conn.Send((int)NET_ID_DEFINE.ID.AckArenaBattle, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// The units a role fights with: a player's formation, or the defenders of the rank a role id
+        /// below the first user id stands for; null for no such role.
+        /// </summary>
+        internal static List<FormationUnit> TargetUnits(Dispatcher d, uint userId)
+        {
+            Account account = d.Store.FindByUserID(userId);
+            if (account != null && account.Role != null)
+            {
+                return account.Role.Formation;
+            }
+            return userId < PlayerStore.FirstUserID ? ArenaDefenders(userId) : null;
         }
 
         /// <summary>

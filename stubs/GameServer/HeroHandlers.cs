@@ -117,10 +117,10 @@ namespace GameServerStandIn
                 return;
             }
             NGAckHeroList ack = new NGAckHeroList();
-            foreach (HeroState hero in Heroes(conn.Account.Role))
+            foreach (HeroState hero in Heroes(conn.Role))
             {
                 THeroCard card = Card(hero);
-                GearHandlers.AddEquips(conn.Account.Role, card);
+                GearHandlers.AddEquips(conn.Role, card);
                 ack.heroList.Add(card);
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckHeroList, PkgHelper.RESULT_OK, ack);
@@ -236,7 +236,7 @@ namespace GameServerStandIn
                 conn.Send((int)NET_ID_DEFINE.ID.AckMatrixForm, ErrFormHero, null);
                 return;
             }
-            conn.Send((int)NET_ID_DEFINE.ID.AckMatrixForm, PkgHelper.RESULT_OK, FormAck(Form(conn.Account.Role, req.dwType)));
+            conn.Send((int)NET_ID_DEFINE.ID.AckMatrixForm, PkgHelper.RESULT_OK, FormAck(Form(conn.Role, req.dwType)));
         }
 
         /// <summary>

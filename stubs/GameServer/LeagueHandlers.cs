@@ -128,7 +128,7 @@ namespace GameServerStandIn
                 conn.Send((int)NET_ID_DEFINE.ID.AckPvebossBaseInfo, Refused, null);
                 return;
             }
-            Role role = conn.Account.Role;
+            Role role = conn.Role;
             NGAckPvebossBaseInfo ack = new NGAckPvebossBaseInfo();
             ack.pvebosslv = founder.LeaguePvebossLv;
             ack.bossid = founder.LeaguePvebossID;

@@ -88,7 +88,7 @@ namespace GameServerStandIn
         static void GiftRecord(Connection conn, byte[] body)
         {
             NGReqActGiftRecord req = Dispatcher.Read<NGReqActGiftRecord>(body);
-            Role role = conn.Account.Role;
+            Role role = conn.Role;
             DateTime now = DateTime.Now;
             NGAckActGiftRecord ack = new NGAckActGiftRecord
             {
@@ -107,7 +107,7 @@ namespace GameServerStandIn
         static void Redeem(Connection conn, byte[] body)
         {
             NGReqActCode req = Dispatcher.Read<NGReqActCode>(body);
-            Role role = conn.Account.Role;
+            Role role = conn.Role;
             Code code = Array.Find(Codes, c => c.Text == req.code);
             if (code == null)
             {
@@ -129,7 +129,7 @@ namespace GameServerStandIn
 
         static void ExpShopInfo(Connection conn)
         {
-            Role role = conn.Account.Role;
+            Role role = conn.Role;
             NGAckExpShopInfo ack = new NGAckExpShopInfo { curExp = role.Exp };
             foreach (ExpShopBought b in role.ExpShopBought)
             {
@@ -141,7 +141,7 @@ namespace GameServerStandIn
         static void ExpShopBuy(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqExpShoping req = Dispatcher.Read<NGReqExpShoping>(body);
-            Role role = conn.Account.Role;
+            Role role = conn.Role;
             int ackId = (int)NET_ID_DEFINE.ID.AckExpShoping;
             ExpGood good = Array.Find(ExpGoods, g => g.ItemID == req.unItemID);
             Log.Line(conn.Name, "   exp shop buy " + req.count + " x " + req.unItemID);

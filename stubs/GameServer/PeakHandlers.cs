@@ -103,7 +103,7 @@ namespace GameServerStandIn
                 conn.Send((int)NET_ID_DEFINE.ID.AckArenaReports, (uint)ERR_NO.ErrBattleListMiss, null);
                 return;
             }
-            List<ArenaFightRecord> records = conn.Account.Role.ArenaRecords;
+            List<ArenaFightRecord> records = conn.Role.ArenaRecords;
             NGAckArenaResult ack = new NGAckArenaResult();
             ack.version = records.Count > 0 ? records[records.Count - 1].Number : req.version;
             foreach (ArenaFightRecord r in records)

@@ -131,25 +131,11 @@ namespace GameServerStandIn
             conn.Send((int)NET_ID_DEFINE.ID.TopArenaAckSaveTeamInfo, PkgHelper.RESULT_OK, null);
         }
 
-        /// <summary>
-        /// The units a role fights with in the top arena: a player's formation, or the defenders of
-        /// the rank a role id below the first user id stands for; null for no such role.
-        /// </summary>
-        static List<FormationUnit> TargetUnits(Dispatcher d, uint userId)
-        {
-            Account account = d.Store.FindByUserID(userId);
-            if (account != null && account.Role != null)
-            {
-                return account.Role.Formation;
-            }
-            return userId < PlayerStore.FirstUserID ? FightHandlers.ArenaDefenders(userId) : null;
-        }
-
         static void FightTarget(Dispatcher d, Connection conn, byte[] body)
         {
             NGTopArenaReqFightTarget req = Dispatcher.Read<NGTopArenaReqFightTarget>(body);
             Role role = conn.Role;
-            List<FormationUnit> enemy = TargetUnits(d, req.dwTargetUserId);
+            List<FormationUnit> enemy = FightHandlers.TargetUnits(d, req.dwTargetUserId);
             if (role == null || role.TopArenaFightsLeft == 0 || enemy == null || req.stFightInfo == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.TopArenaAckFightTarget, (uint)ERR_NO.ErrBattleListMiss, null);
@@ -251,7 +237,7 @@ namespace GameServerStandIn
                 info.dwUserId = asked.dwUserId;
                 info.showInfo = new RoleShowInfo();
                 info.showInfo.roleId = asked.dwUserId;
-                List<FormationUnit> units = TargetUnits(d, asked.dwUserId);
+                List<FormationUnit> units = FightHandlers.TargetUnits(d, asked.dwUserId);
                 if (units == null)
                 {
                     continue;
