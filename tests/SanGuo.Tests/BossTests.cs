@@ -16,11 +16,6 @@ namespace SanGuo.Tests
             return PublicFunction.GetComponentByLocalPath<T>(root, path);
         }
 
-        static GameServerStandIn.Role Role()
-        {
-            return GameFixture.Store.Find("tester").Role;
-        }
-
         [Fact]
         public void BreakoutWndOpensFromTheMainSceneOnTheCastleAndTheFightsMadeInTheInvasion()
         {
@@ -45,7 +40,7 @@ namespace SanGuo.Tests
                 Assert.Equal(string.Format("{0}/{1}", GameServerStandIn.BossHandlers.InvadeCastleHp, SanGuo.DB.DBStore.instance.getBarbarianBase(3).Value[0]), Child<UILabel>(root, "CityHp").text);
                 Assert.Empty(data.GetMapEnemyDataDic);
                 Assert.Equal("0", Child<UILabel>(root, "WaveNum").text);
-                Assert.Equal(Role().InvadeFights.ToString(), Child<UILabel>(root, "FightNum").text);
+                Assert.Equal(GameFixture.Role().InvadeFights.ToString(), Child<UILabel>(root, "FightNum").text);
                 Assert.False(Child<Transform>(root, "AwardBtn/Tip").gameObject.activeSelf);
             }
             finally
@@ -180,7 +175,7 @@ namespace SanGuo.Tests
         {
             GameFixture.LogIn();
             WorldBossProxy proxy = (WorldBossProxy)Facade.Instance.RetrieveProxy(WorldBossProxy.NAME);
-            uint fights = Role().WorldBossFights;
+            uint fights = GameFixture.Role().WorldBossFights;
             try
             {
                 GameObject root = OpenWorldBossWnd();
@@ -200,7 +195,7 @@ namespace SanGuo.Tests
             }
             finally
             {
-                GameFixture.Store.Change(() => Role().WorldBossFights = fights);
+                GameFixture.Store.Change(() => GameFixture.Role().WorldBossFights = fights);
                 CloseWorldBossWnds();
             }
         }
@@ -209,11 +204,11 @@ namespace SanGuo.Tests
         public void WorldBossWithNoFightsLeftWarnsAtTheFightButtonAndTheServerRefusesAFight()
         {
             GameFixture.LogIn();
-            uint fights = Role().WorldBossFights;
+            uint fights = GameFixture.Role().WorldBossFights;
             Listener warn = new Listener("BossTests", NotifyDefine.MSG_WARN_INFO_SHOW);
             try
             {
-                GameFixture.Store.Change(() => Role().WorldBossFights = 0);
+                GameFixture.Store.Change(() => GameFixture.Role().WorldBossFights = 0);
                 GameObject root = OpenWorldBossWnd();
                 Click(root, "PanelBg/Right/battleBtn");
                 EngineLoop.RunSeconds(0.5f);
@@ -225,7 +220,7 @@ namespace SanGuo.Tests
             finally
             {
                 warn.Remove();
-                GameFixture.Store.Change(() => Role().WorldBossFights = fights);
+                GameFixture.Store.Change(() => GameFixture.Role().WorldBossFights = fights);
                 CloseWorldBossWnds();
             }
         }

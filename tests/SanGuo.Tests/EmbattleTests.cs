@@ -71,7 +71,7 @@ namespace SanGuo.Tests
         {
             GameFixture.LogIn();
             Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
-            Role role = GameFixture.Store.Find("tester").Role;
+            Role role = GameFixture.Role();
             if (role.Power < 6)
             {
                 GameFixture.Store.Change(() => role.Power = 6);
@@ -118,7 +118,7 @@ namespace SanGuo.Tests
         {
             GameFixture.LogIn();
             Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
-            Role role = GameFixture.Store.Find("tester").Role;
+            Role role = GameFixture.Role();
             GetStarProxy proxy = Facade.Instance.RetrieveProxy(GetStarProxy.NAME) as GetStarProxy;
             // The layer's first monster still to fight; the role's tower state is put back at the end.
             uint layer = role.StarLayer == 0 ? 1 : role.StarLayer;

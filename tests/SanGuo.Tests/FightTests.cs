@@ -16,7 +16,7 @@ namespace SanGuo.Tests
             GameFixture.LogIn();
             GetStarProxy star = Facade.Instance.RetrieveProxy(GetStarProxy.NAME) as GetStarProxy;
             // The role's tower state is put back at the end (other tests open the tower on it).
-            Role role = GameFixture.Store.Find("tester").Role;
+            Role role = GameFixture.Role();
             uint layer = role.StarLayer;
             List<uint> beaten = new List<uint>(role.StarBeaten);
             uint sweeps = role.StarSweeps;

@@ -26,20 +26,15 @@ namespace SanGuo.Tests
             return proxy;
         }
 
-        static Account Tester()
-        {
-            return GameFixture.Store.Find("tester");
-        }
-
         /// <summary>
         /// The hero's level-up answer (or its error code) after the button's request, with the
         /// role's level set for the request and put back to 1 after it.
         /// </summary>
         static Listener LevelUp(ulong uid, int maxLv, int roleLevel)
         {
-            Account account = Tester();
+            Role role = GameFixture.Role();
             Listener listener = new Listener("HeroTests", UIEvent.NGAckHeroLevelUp, NotifyTypes.ErrorCodeHandle);
-            GameFixture.Store.Change(() => account.Role.Level = roleLevel);
+            GameFixture.Store.Change(() => role.Level = roleLevel);
             try
             {
                 HeroProxy.SendReqHeroLevelUp(uid, maxLv);
@@ -47,7 +42,7 @@ namespace SanGuo.Tests
             }
             finally
             {
-                GameFixture.Store.Change(() => account.Role.Level = 1);
+                GameFixture.Store.Change(() => role.Level = 1);
                 listener.Remove();
             }
             return listener;
@@ -57,7 +52,7 @@ namespace SanGuo.Tests
         public void HeroListArrivesWithTheRoleHeroesInTheFormation()
         {
             HeroProxy proxy = Proxy();
-            Role role = Tester().Role;
+            Role role = GameFixture.Role();
             Assert.Equal(new ulong[] { 101, 102, 103 }, new List<ulong>(proxy.HeroDataDic.Keys).ToArray());
             foreach (FormationUnit unit in role.Formation)
             {
@@ -73,7 +68,7 @@ namespace SanGuo.Tests
         public void LevelUpRaisesTheHeroOneLevelForItsCrystals()
         {
             HeroProxy proxy = Proxy();
-            Role role = Tester().Role;
+            Role role = GameFixture.Role();
             RecruitHero hero = proxy.GetRecruitHero(102);
             uint level = hero.Level;
             uint soul = role.Soul;
@@ -97,7 +92,7 @@ namespace SanGuo.Tests
         public void LevelUpIsRefusedAtTheRoleLevelOrWithoutCrystals()
         {
             HeroProxy proxy = Proxy();
-            Role role = Tester().Role;
+            Role role = GameFixture.Role();
             uint level = proxy.GetRecruitHero(103).Level;
             uint soul = role.Soul;
 
@@ -171,7 +166,7 @@ namespace SanGuo.Tests
         {
             HeroProxy heroes = Proxy();
             EmbattleProxy embattle = (EmbattleProxy)Facade.Instance.RetrieveProxy(EmbattleProxy.NAME);
-            Role role = Tester().Role;
+            Role role = GameFixture.Role();
 
             Listener read = new Listener("HeroTests", (int)NET_ID_DEFINE.ID.AckMatrixForm);
             EmbattleProxy.SendHeroMatrixForm(EmbattleProxy.EmbattleType.kMainFormId);
@@ -229,7 +224,7 @@ namespace SanGuo.Tests
         {
             Proxy();
             SkillTreeProxy tree = (SkillTreeProxy)Facade.Instance.RetrieveProxy(SkillTreeProxy.NAME);
-            Role role = Tester().Role;
+            Role role = GameFixture.Role();
             SkillTreeAnswer(() => SkillTreeProxy.SendResetRoleSkills());
             SkillTreeAnswer(() => tree.SendReqRoleSkills(0));
             Assert.True(tree.isRecvData);

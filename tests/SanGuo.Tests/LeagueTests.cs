@@ -218,7 +218,7 @@ namespace SanGuo.Tests
         {
             InGuild();
             LegionCheckpointProxy proxy = (LegionCheckpointProxy)Facade.Instance.RetrieveProxy(LegionCheckpointProxy.NAME);
-            GameServerStandIn.Role role = GameFixture.Store.Find("tester").Role;
+            GameServerStandIn.Role role = GameFixture.Role();
             GameServerStandIn.Role founder = GameFixture.Store.FindByUserID(role.LeagueID).Role;
             uint lv = founder.LeaguePvebossLv;
             Listener l = new Listener("LeagueTests.OpenDungeon", (int)NET_ID_DEFINE.ID.AckOpenPveboss, (int)NET_ID_DEFINE.ID.AckPvebossBaseInfo, NtfType.kLobbyGuildData);
@@ -284,7 +284,7 @@ namespace SanGuo.Tests
         {
             InGuild();
             LegionCheckpointProxy proxy = (LegionCheckpointProxy)Facade.Instance.RetrieveProxy(LegionCheckpointProxy.NAME);
-            GameServerStandIn.Role role = GameFixture.Store.Find("tester").Role;
+            GameServerStandIn.Role role = GameFixture.Role();
             GameServerStandIn.Role founder = GameFixture.Store.FindByUserID(role.LeagueID).Role;
             Listener l = new Listener("LeagueTests.LockedDungeon", (int)NET_ID_DEFINE.ID.AckOpenPveboss, (int)NET_ID_DEFINE.ID.AckPvebossBaseInfo, NotifyTypes.ErrorCodeHandle);
             try

@@ -161,7 +161,7 @@ namespace SanGuo.Tests
             GameFixture.LogIn();
             MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
             SnowManProxy snow = (SnowManProxy)Facade.Instance.RetrieveProxy(SnowManProxy.NAME);
-            GameServerStandIn.Role role = GameFixture.Store.Find("tester").Role;
+            GameServerStandIn.Role role = GameFixture.Role();
             uint exp = role.Exp;
             List<GameServerStandIn.ExpShopBought> bought = role.ExpShopBought;
             int before = Bag.GetItemCountByID(StaminaFlask);

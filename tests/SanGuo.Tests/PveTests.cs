@@ -126,7 +126,7 @@ namespace SanGuo.Tests
             GameFixture.LogIn();
             PVEProxy pve = Pve();
             PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-            Role role = GameFixture.Store.Find("tester").Role;
+            Role role = GameFixture.Role();
             // Scene 101 as a three-star win leaves it, and stamina for two runs.
             GameFixture.Store.Change(() =>
             {
@@ -250,7 +250,7 @@ namespace SanGuo.Tests
             GameFixture.LogIn();
             Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
             GetStarProxy star = Facade.Instance.RetrieveProxy(GetStarProxy.NAME) as GetStarProxy;
-            Role role = GameFixture.Store.Find("tester").Role;
+            Role role = GameFixture.Role();
             // Layer 1 passed and no sweep made yet; the role's tower state is put back at the end.
             uint layer = role.StarLayer == 0 ? 1 : role.StarLayer;
             List<uint> beaten = new List<uint>(role.StarBeaten);
@@ -326,7 +326,7 @@ namespace SanGuo.Tests
             GameFixture.LogIn();
             Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
             PVEProxy pve = Pve();
-            Role role = GameFixture.Store.Find("tester").Role;
+            Role role = GameFixture.Role();
             // The role's chapters as the chapter list makes them, then chapter 1 at its last scene (103: 3 fights, resets for 10 then 20 diamonds, Scene row),
             // its three fights made, as play leaves them.
             ChapterList();

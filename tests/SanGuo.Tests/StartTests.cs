@@ -65,6 +65,14 @@ namespace SanGuo.Tests
         public static object WrongPasswordTip;
 
         /// <summary>
+        /// The test account's role as the server stand-in keeps it.
+        /// </summary>
+        public static GameServerStandIn.Role Role()
+        {
+            return Store.Find("tester").Role;
+        }
+
+        /// <summary>
         /// The main city's level is loaded and its main window open, as a test leaves the game.
         /// </summary>
         public static bool InMainScene()

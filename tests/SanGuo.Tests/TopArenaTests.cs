@@ -65,8 +65,6 @@ namespace SanGuo.Tests
             return wnd.mTopArenaMainWnd;
         }
 
-        static GameServerStandIn.Role Role { get { return GameFixture.Store.Find("tester").Role; } }
-
         /// <summary>The top arena's self info asked afresh, as the main city's top arena building asks it.</summary>
         static TopArenaProxy AskSelfInfo()
         {
@@ -79,7 +77,7 @@ namespace SanGuo.Tests
 
         static void SetFightsLeft(uint fights)
         {
-            GameServerStandIn.Role role = Role;
+            GameServerStandIn.Role role = GameFixture.Role();
             GameFixture.Store.Change(() => role.TopArenaFightsLeft = fights);
         }
 
@@ -90,7 +88,7 @@ namespace SanGuo.Tests
             Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
             TopArenaProxy top = AskSelfInfo();
             uint fights = top.CanCount;
-            uint rank = Role.TopArenaRank;
+            uint rank = GameFixture.Role().TopArenaRank;
             try
             {
                 // The line-up's fight button sends the role's 1v1 teams; each team with a hero is a
@@ -130,7 +128,7 @@ namespace SanGuo.Tests
             finally
             {
                 SetFightsLeft(fights);
-                GameFixture.Store.Change(() => Role.TopArenaRank = rank);
+                GameFixture.Store.Change(() => GameFixture.Role().TopArenaRank = rank);
             }
         }
 
@@ -211,7 +209,7 @@ namespace SanGuo.Tests
             GameFixture.LogIn();
             Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
             TopArenaProxy top = Facade.Instance.RetrieveProxy(TopArenaProxy.NAME) as TopArenaProxy;
-            System.Collections.Generic.Dictionary<uint, ulong[]> saved = new System.Collections.Generic.Dictionary<uint, ulong[]>(Role.TopArenaTeams);
+            System.Collections.Generic.Dictionary<uint, ulong[]> saved = new System.Collections.Generic.Dictionary<uint, ulong[]>(GameFixture.Role().TopArenaTeams);
             Listener heard = null;
             try
             {
@@ -254,7 +252,7 @@ namespace SanGuo.Tests
                 }
                 Game.GetUIManager().CloseWnd(TopArenaEmbattleWnd.NAME);
                 Game.GetUIManager().CloseWnd(TopArenaMainWnd.NAME);
-                GameFixture.Store.Change(() => Role.TopArenaTeams = saved);
+                GameFixture.Store.Change(() => GameFixture.Role().TopArenaTeams = saved);
             }
         }
     }
