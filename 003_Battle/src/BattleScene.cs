@@ -395,12 +395,12 @@ public class BattleScene : SceneBase, IMediator
         battleData.allFightEndDel = delegate (bool win)
         {
             mReportResults.Add(win);
+            PVEProxy pveProxy = GetPVEProxy();
             if (mCampaignFight != null && idx == mReports.Count - 1)
             {
-                GetPVEProxy().SendReqCarbonBattleSubmit(0, 0, mCampaignFight.chapterID, mCampaignFight.sceneID, mReports[idx]);
+                pveProxy.SendReqCarbonBattleSubmit(0, 0, mCampaignFight.chapterID, mCampaignFight.sceneID, mReports[idx]);
                 mCampaignFight = null;
             }
-            PVEProxy pveProxy = GetPVEProxy();
             if (pveProxy != null && pveProxy.openFightModule == SERVER_MODULE_ID.ID_MODULE_TOPARENA)
             {
                 TopBattleOneEndWnd.TopBattleEndInfo round = new TopBattleOneEndWnd.TopBattleEndInfo();
