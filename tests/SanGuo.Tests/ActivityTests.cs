@@ -90,7 +90,7 @@ namespace SanGuo.Tests
 
             // Its close button fades back to the main scene.
             GameObject close = wnd.mHeroTrailWndComp.closeBtn.gameObject;
-            UIEventListener.Get(close).onClick(close);
+            UICamera.Tap(close);
             Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(HeroTrialWnd.NAME) && Game.GetScenesManager().IsSceneLoaded(MainScene.NAME), 10f));
             Assert.True(Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME));
         }
@@ -258,7 +258,7 @@ namespace SanGuo.Tests
             Assert.True(view.m_transButton.activeSelf);
 
             // Its close button fades back to the main scene and, for a role in no camp, the camp choice.
-            UIEventListener.Get(view.m_close).onClick(view.m_close);
+            UICamera.Tap(view.m_close);
             Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(CampGrainWnd.NAME)
                 && Game.GetScenesManager().IsSceneLoaded(MainScene.NAME) && Game.GetUIManager().IsWndOpen(PlayerCampWnd.NAME), 10f));
             Game.GetUIManager().CloseWnd(PlayerCampWnd.NAME);

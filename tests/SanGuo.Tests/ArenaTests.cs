@@ -34,13 +34,13 @@ namespace SanGuo.Tests
 
             // The zone tab, then the zone's button: its ranking comes with the ranked roles'
             // formations and opens the zone's ranking panel.
-            UIEventListener.Get(cmp.m_tabZoneBg).onClick(cmp.m_tabZoneBg);
+            UICamera.Tap(cmp.m_tabZoneBg);
             ArenaZoneMore more = cmp.m_arenaZone.m_arenaZoneMore;
             Listener ranks = new Listener("ArenaTests", (int)NotificationType.ArenaRanks);
             GameObject zone1 = cmp.m_arenaZone.m_zones[0];
             // (The zone panel binds its buttons in its Start, on the frame after the tab shows it.)
             Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(zone1).onClick != null, 10f));
-            UIEventListener.Get(zone1).onClick(zone1);
+            UICamera.Tap(zone1);
             bool heard = EngineLoop.RunUntil(() => ranks.Heard.Count > 0, 10f);
             Assert.True(heard);
             Assert.True(more.gameObject.activeSelf);
@@ -66,7 +66,7 @@ namespace SanGuo.Tests
             // without roles and the panel shows the list the proxy kept.
             more.OnClickClose();
             ranks.Heard.Clear();
-            UIEventListener.Get(zone1).onClick(zone1);
+            UICamera.Tap(zone1);
             heard = EngineLoop.RunUntil(() => ranks.Heard.Count > 0, 10f);
             ranks.Remove();
             Assert.True(heard);
@@ -74,7 +74,7 @@ namespace SanGuo.Tests
             Assert.True(more.gameObject.activeSelf);
 
             more.OnClickClose();
-            UIEventListener.Get(cmp.m_close).onClick(cmp.m_close);
+            UICamera.Tap(cmp.m_close);
             Assert.False(Game.GetUIManager().IsWndOpen(ArenaWnd.NAME));
         }
 
@@ -98,7 +98,7 @@ namespace SanGuo.Tests
             // The record tab asks with the version it holds: each kept fight is listed once.
             ArenaWndComponent cmp = OpenArena(arena);
             Listener reports = new Listener("ArenaTests", (int)NotificationType.ArenaReports);
-            UIEventListener.Get(cmp.m_tabRecordBg).onClick(cmp.m_tabRecordBg);
+            UICamera.Tap(cmp.m_tabRecordBg);
             bool heard = EngineLoop.RunUntil(() => reports.Heard.Count > 0, 10f);
             reports.Remove();
             Assert.True(heard);
@@ -109,7 +109,7 @@ namespace SanGuo.Tests
             // result window leads back to the main scene with the arena open again.
             ulong reportId = arena.arenaResultInfos[0].reportID;
             GameObject replay = cmp.m_arenaRecord.m_resultWrapContent.transform.GetChild(0).Find("Row/Replay").gameObject;
-            UIEventListener.Get(replay).onClick(replay);
+            UICamera.Tap(replay);
             BattleScene scene = Game.GetScenesManager().GetBattleScene();
             Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
             Assert.Equal(role.ArenaRecords.FindLast(r => r.ReportID == reportId).Report, arena.ArenaSingleRecordReport.report[0]);
@@ -118,7 +118,7 @@ namespace SanGuo.Tests
             Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && Game.GetUIManager().IsWndOpen(ArenaWnd.NAME), 10f));
 
             cmp = ((ArenaWnd)Facade.Instance.RetrieveMediator(ArenaWnd.NAME)).mArenaWndCmp;
-            UIEventListener.Get(cmp.m_close).onClick(cmp.m_close);
+            UICamera.Tap(cmp.m_close);
             Assert.False(Game.GetUIManager().IsWndOpen(ArenaWnd.NAME));
         }
     }

@@ -147,7 +147,7 @@ namespace SanGuo.Tests
         static void Click(GameObject root, string path)
         {
             GameObject button = Child<Transform>(root, path).gameObject;
-            UIEventListener.Get(button).onClick(button);
+            UICamera.Tap(button);
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace SanGuo.Tests
     {
         static void Click(GameObject go)
         {
-            UIEventListener.Get(go).onClick(go);
+            UICamera.Tap(go);
         }
 
         /// <summary>

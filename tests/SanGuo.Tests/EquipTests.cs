@@ -91,7 +91,7 @@ namespace SanGuo.Tests
             wnd.SetSelectEquipInfo(to);
             EngineLoop.RunFrames(2);
 
-            UIEventListener.Get(wnd.mSwitchWndComp.mSwitchBtn).OnClick();
+            UICamera.Tap(wnd.mSwitchWndComp.mSwitchBtn);
             Assert.True(EngineLoop.RunUntil(() => wnd.mSwitchWndComp.mSuccessObj.activeSelf, 10f));
             Assert.Equal(toStrength, from.ServerEquipInfo.dwStrength);
             Assert.Equal(fromStrength, to.ServerEquipInfo.dwStrength);
@@ -175,7 +175,7 @@ namespace SanGuo.Tests
             Facade.Instance.RegisterMediator(won);
             try
             {
-                UIEventListener.Get(comp.m_lotteryBtn).OnClick();
+                UICamera.Tap(comp.m_lotteryBtn);
                 Assert.True(EngineLoop.RunUntil(() => won.Count > 0 && comp.m_effectWnd.activeSelf, 10f));
             }
             finally
@@ -186,7 +186,7 @@ namespace SanGuo.Tests
             Assert.InRange(got, row.Cost[0].count, row.Largest);
             Assert.True(EngineLoop.RunUntil(() => player.diamond == diamonds - row.Cost[0].count + got, 10f));
 
-            UIEventListener.Get(comp.m_close).OnClick();
+            UICamera.Tap(comp.m_close);
             Assert.False(Game.GetUIManager().IsWndOpen(LotteryWnd.NAME));
         }
 
@@ -276,7 +276,7 @@ namespace SanGuo.Tests
             HeroRecruitWndComponent comp = wnd.heroRecruitWndComp;
             EngineLoop.RunFrames(2);
 
-            UIEventListener.Get(comp.oneBtn).OnClick();
+            UICamera.Tap(comp.oneBtn);
             Assert.True(EngineLoop.RunUntil(() => comp.one.activeSelf, 10f));
             Assert.Single(proxy.heroRec);
             Assert.False(comp.main.activeSelf);
@@ -285,7 +285,7 @@ namespace SanGuo.Tests
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
             Assert.Equal((player.diamond >= comp.m_oneUse ? "[b][FFFFFF]" : "[b][ff0000]") + comp.m_oneUse, one.diaUSE.text);
 
-            UIEventListener.Get(comp.closeBtn).OnClick();
+            UICamera.Tap(comp.closeBtn);
             Assert.False(Game.GetUIManager().IsWndOpen(HeroRecruitWnd.NAME));
         }
 
@@ -310,7 +310,7 @@ namespace SanGuo.Tests
 
                 // As the main scene's treasure box button opens it; the window shows the coin held and the coin a box takes.
                 MainSceneWndComponent main = ((MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME)).mMainSceneWndComp;
-                UIEventListener.Get(main.magicBtn_TreasureDrawCard).onClick(main.magicBtn_TreasureDrawCard);
+                UICamera.Tap(main.magicBtn_TreasureDrawCard);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(TreasureDrawCardWnd.NAME), 10f));
                 EngineLoop.RunFrames(2);
                 TreasureDrawCardWndComponent comp = ((TreasureDrawCardWnd)Facade.Instance.RetrieveMediator(TreasureDrawCardWnd.NAME)).mTreasureDrawCardWndComp;
@@ -318,7 +318,7 @@ namespace SanGuo.Tests
                 Assert.Equal("[b]" + cost, comp.needTreasureCoin.text);
 
                 // The open button: the box opens and its treasure flies into the first slot, lit in its colour.
-                UIEventListener.Get(comp.openBtn).OnClick();
+                UICamera.Tap(comp.openBtn);
                 Assert.True(EngineLoop.RunUntil(() => heard.Has(SanGuo.Protocol.MSG.MSG_HERO_CIMELIA_OPENBOOK_ACK), 10f));
                 drawn = (List<IdCount>)heard.Bodies(SanGuo.Protocol.MSG.MSG_HERO_CIMELIA_OPENBOOK_ACK)[0];
                 IdCount treasure = Assert.Single(drawn);
@@ -332,9 +332,9 @@ namespace SanGuo.Tests
                 Assert.True(item.m_light.gameObject.activeSelf);
 
                 // Return puts the box back; close shuts the window.
-                UIEventListener.Get(open.m_ReturnBtn).OnClick();
+                UICamera.Tap(open.m_ReturnBtn);
                 Assert.True(EngineLoop.RunUntil(() => !open.gameObject.activeSelf && comp.closeBtn.activeSelf, 10f));
-                UIEventListener.Get(comp.closeBtn).OnClick();
+                UICamera.Tap(comp.closeBtn);
                 Assert.False(Game.GetUIManager().IsWndOpen(TreasureDrawCardWnd.NAME));
             }
             finally
@@ -365,7 +365,7 @@ namespace SanGuo.Tests
                 // TreasureBase 7 is the level the box opens at; one above the player's level.
                 gate.Value[0] = player.level + 1;
                 MainSceneWndComponent main = ((MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME)).mMainSceneWndComp;
-                UIEventListener.Get(main.magicBtn_TreasureDrawCard).onClick(main.magicBtn_TreasureDrawCard);
+                UICamera.Tap(main.magicBtn_TreasureDrawCard);
                 EngineLoop.RunFrames(2);
             }
             finally

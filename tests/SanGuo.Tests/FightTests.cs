@@ -92,7 +92,7 @@ namespace SanGuo.Tests
             Assert.Equal(rank - 4, arena.PropArenaBaseInfo.rank);
 
             wnd = Facade.Instance.RetrieveMediator(ArenaWnd.NAME) as ArenaWnd;
-            UIEventListener.Get(wnd.mArenaWndCmp.m_close).onClick(wnd.mArenaWndCmp.m_close);
+            UICamera.Tap(wnd.mArenaWndCmp.m_close);
             Assert.False(Game.GetUIManager().IsWndOpen(ArenaWnd.NAME));
         }
     }

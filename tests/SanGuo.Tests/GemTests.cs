@@ -47,21 +47,21 @@ namespace SanGuo.Tests
                 Assert.Equal("SG2_UI_BGeneral_Lock", comp.gem2.Add.spriteName);
                 // The open slot lists the bag's gems that fit its cell, highest level first: an attack
                 // gem (level 2 once one was composed), not the life gem.
-                UIEventListener.Get(comp.gem1.gameObject).OnClick();
+                UICamera.Tap(comp.gem1.gameObject);
                 Assert.True(comp.GemWnd.activeSelf);
                 int gem = comp.guideGemID;
                 Assert.Equal(Bag.GetItemCountByID(AttackGem2) > 0 ? AttackGem2 : AttackGem, gem);
                 int held = Bag.GetItemCountByID(gem);
                 GameObject row = comp.wrap.transform.GetChild(0).gameObject;
                 Assert.Equal(gem.ToString(), row.name);
-                UIEventListener.Get(row).OnClick();
+                UICamera.Tap(row);
                 Assert.True(EngineLoop.RunUntil(() => inlaid.Has(MsgID.MsgIDAckEquipGemInsertSC) && comp.gem1.tid == gem, 10f));
                 Assert.Equal(gem, piece.GemList[0].GemID);
                 Assert.Equal(held - 1, Bag.GetItemCountByID(gem));
 
                 // A slot holding a gem gives it back to the bag when clicked.
                 inlaid.Heard.Clear();
-                UIEventListener.Get(comp.gem1.gameObject).OnClick();
+                UICamera.Tap(comp.gem1.gameObject);
                 Assert.True(EngineLoop.RunUntil(() => inlaid.Has(MsgID.MsgIDAckEquipGemInsertSC) && comp.gem1.tid == 0, 10f));
                 Assert.Equal(0, piece.GemList[0].GemID);
                 Assert.Equal(held, Bag.GetItemCountByID(gem));
@@ -94,7 +94,7 @@ namespace SanGuo.Tests
                 HeroSceneWndComponent comp = ((HeroSceneWnd)Facade.Instance.RetrieveMediator(HeroSceneWnd.NAME)).mHeroSceneWndComp;
                 // The equipment tab, then its one-press button.
                 Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(comp.equipTypeBtn).onClick != null, 10f));
-                UIEventListener.Get(comp.equipTypeBtn).OnClick();
+                UICamera.Tap(comp.equipTypeBtn);
                 UI_HeroEquip panel = comp.heroEquip;
                 Assert.True(panel.gameObject.activeSelf);
                 Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(panel.autoGemEquipBtn).onClick != null, 10f));
@@ -105,7 +105,7 @@ namespace SanGuo.Tests
                 // every open slot takes a gem its cell lists, each from the bag.
                 int best = Bag.GetItemCountByID(AttackGem2) > 0 ? AttackGem2 : AttackGem;
                 int held = Bag.GetItemCountByID(AttackGem) + Bag.GetItemCountByID(AttackGem2) + Bag.GetItemCountByID(LifeGem);
-                UIEventListener.Get(panel.autoGemEquipBtn).OnClick();
+                UICamera.Tap(panel.autoGemEquipBtn);
                 Assert.True(EquipmentProxy.autoEquipGem);
                 Assert.True(EngineLoop.RunUntil(() => heard.Has(MsgID.MsgIDAckEquipGemInsertSC) && !EquipmentProxy.autoEquipGem, 10f));
                 List<Gem> open = hero.HeroEquipList.SelectMany(e => e.GemList).Where(g => g.OpenGem).ToList();
@@ -118,7 +118,7 @@ namespace SanGuo.Tests
 
                 // Nothing left to set or raise: the press sends nothing and says so.
                 heard.Heard.Clear();
-                UIEventListener.Get(panel.autoGemEquipBtn).OnClick();
+                UICamera.Tap(panel.autoGemEquipBtn);
                 Assert.False(EquipmentProxy.autoEquipGem);
                 Assert.Equal(new object[] { Game.GetLanguageByKey("GemUI0000018") }, heard.Bodies(NotificationID.POP_MESSAGE_NOTICE));
                 EngineLoop.RunSeconds(0.5f);
@@ -160,13 +160,13 @@ namespace SanGuo.Tests
                 Assert.True(comp.openUI.activeSelf);
                 Assert.Equal((held / 3).ToString(), comp.number.text);
 
-                UIEventListener.Get(comp.compoundBtn).OnClick();
+                UICamera.Tap(comp.compoundBtn);
                 Assert.True(EngineLoop.RunUntil(() => heard.Has(MessageID.GEMOPEALLSUCCESS) && Bag.GetItemCountByID(AttackGem2) == made + held / 3, 10f));
                 Assert.Equal(held % 3, Bag.GetItemCountByID(AttackGem));
                 // Fewer than three left: the window shows 0 and its compound button tips instead of asking.
                 Assert.True(EngineLoop.RunUntil(() => comp.number.text == "0", 10f));
                 heard.Heard.Clear();
-                UIEventListener.Get(comp.compoundBtn).OnClick();
+                UICamera.Tap(comp.compoundBtn);
                 Assert.True(heard.Has(NotifyName.ShowTip));
                 EngineLoop.RunSeconds(0.5f);
                 Assert.False(heard.Has(MessageID.GEMOPEALLSUCCESS));

@@ -50,7 +50,7 @@ namespace SanGuo.Tests
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME) && l.Has(NtfType.kLobbyGuildData), 10f));
                 NewGuildPreLobbyComponent lobby = ((GuildPreLobbyWnd)Game.GetUIManager().GetWnd(GuildPreLobbyWnd.NAME)).mGuildPreLobbyComp;
                 gp.mStore = 1;
-                UIEventListener.Get(lobby.storageBtn).onClick(lobby.storageBtn);
+                UICamera.Tap(lobby.storageBtn);
                 Assert.True(EngineLoop.RunUntil(() => l.Has(NotifyName.NotifyStorageOpenSucceed) && Game.GetUIManager().IsWndOpen(GuildStorageWnd.NAME), 10f));
                 // The founder leads the guild and hands its goods out; an empty store clears the
                 // store prompt.
@@ -78,7 +78,7 @@ namespace SanGuo.Tests
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME) && l.Has(NtfType.kLobbyGuildData), 10f));
                 NewGuildPreLobbyComponent lobby = ((GuildPreLobbyWnd)Game.GetUIManager().GetWnd(GuildPreLobbyWnd.NAME)).mGuildPreLobbyComp;
                 gp.mHasAward = 1;
-                UIEventListener.Get(lobby.leagueFightBtn).onClick(lobby.leagueFightBtn);
+                UICamera.Tap(lobby.leagueFightBtn);
                 Assert.True(EngineLoop.RunUntil(() => l.Has((int)MESSAGE_ID.NTF_ID_LF_SELF_INFO) && Game.GetScenesManager().IsSceneLoaded(GuildWarMainScene.NAME), 10f));
                 // No city chosen yet: the player picks one; no city holds a defend award, so the
                 // guild's award prompt is cleared.
@@ -185,7 +185,7 @@ namespace SanGuo.Tests
                 Game.GetUIManager().OpenWnd(GuildPreLobbyWnd.NAME);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME) && l.Has(NtfType.kLobbyGuildData), 10f));
                 NewGuildPreLobbyComponent lobby = ((GuildPreLobbyWnd)Game.GetUIManager().GetWnd(GuildPreLobbyWnd.NAME)).mGuildPreLobbyComp;
-                UIEventListener.Get(lobby.guildTollgateBtn).onClick(lobby.guildTollgateBtn);
+                UICamera.Tap(lobby.guildTollgateBtn);
                 Assert.True(EngineLoop.RunUntil(() => l.Has((int)NET_ID_DEFINE.ID.AckPvebossBaseInfo) && Game.GetUIManager().IsWndOpen(PlayerLegionCheckpointWnd.NAME), 10f));
                 GameObject root = Game.GetUIManager().GetWnd(PlayerLegionCheckpointWnd.NAME).WndRootGameobject;
                 HRSceneLegionCheckpointWndComponent comp = root.GetComponent<HRSceneLegionCheckpointWndComponent>();
@@ -227,19 +227,19 @@ namespace SanGuo.Tests
                 Game.GetUIManager().OpenWnd(GuildPreLobbyWnd.NAME);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME) && l.Has(NtfType.kLobbyGuildData), 10f));
                 NewGuildPreLobbyComponent lobby = ((GuildPreLobbyWnd)Game.GetUIManager().GetWnd(GuildPreLobbyWnd.NAME)).mGuildPreLobbyComp;
-                UIEventListener.Get(lobby.guildTollgateBtn).onClick(lobby.guildTollgateBtn);
+                UICamera.Tap(lobby.guildTollgateBtn);
                 HRSceneLegionCheckpointWndComponent comp = null;
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerLegionCheckpointWnd.NAME)
                     && (comp = Game.GetUIManager().GetWnd(PlayerLegionCheckpointWnd.NAME).WndRootGameobject.GetComponent<HRSceneLegionCheckpointWndComponent>()).mNGAckPvebossBaseInfo != null, 10f));
                 // The first difficulty's button asks for a confirmation, whose yes opens the dungeon.
                 GameObject first = comp.mUILegionCheckpointDifficultChoose.transform.Find("Difficult1/Difficult").gameObject;
-                UIEventListener.Get(first).onClick(first);
+                UICamera.Tap(first);
                 HRSceneTipConfirmationWndComponent confirm = null;
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME)
                     && (confirm = ((PlayerTIPConfirmationWnd)Facade.Instance.RetrieveMediator(PlayerTIPConfirmationWnd.NAME)).WndRootGameobject.GetComponent<HRSceneTipConfirmationWndComponent>()) != null
                     && UIEventListener.Get(confirm.transform.Find("Btn1").gameObject).onClick != null, 10f));
                 GameObject yes = confirm.transform.Find("Btn1").gameObject;
-                UIEventListener.Get(yes).onClick(yes);
+                UICamera.Tap(yes);
                 Assert.True(EngineLoop.RunUntil(() => l.Has((int)NET_ID_DEFINE.ID.AckOpenPveboss) && comp.mUILegionCheckpointMain.gameObject.activeSelf, 10f));
                 // The dungeon is open at difficulty 1: its stages (GuildDungeon 1) show on the map
                 // in place of the chooser, none starred yet, with all 3 saves of the day left and

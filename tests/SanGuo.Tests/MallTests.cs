@@ -123,12 +123,12 @@ namespace SanGuo.Tests
                 Assert.Equal("[b]" + Player.playerBaseInfo.level, role.level.text);
                 Assert.True(role.redeemCodeBtn.gameObject.activeSelf);
 
-                UIEventListener.Get(role.redeemCodeBtn.gameObject).onClick(role.redeemCodeBtn.gameObject);
+                UICamera.Tap(role.redeemCodeBtn.gameObject);
                 Assert.True(role.redeemCodeWnd.activeSelf);
                 EngineLoop.RunSeconds(0.1f);
                 RedeemCodeWndComponent dialog = role.redeemCodeWnd.GetComponent<RedeemCodeWndComponent>();
                 dialog.code.value = "STAMINA";
-                UIEventListener.Get(dialog.sureBtn.gameObject).onClick(dialog.sureBtn.gameObject);
+                UICamera.Tap(dialog.sureBtn.gameObject);
                 Assert.False(role.redeemCodeWnd.activeSelf);
                 Assert.True(EngineLoop.RunUntil(() => l.Heard.Count > 0 && Bag.GetItemCountByID(StaminaFlask) == before + 1, 10f));
                 // The window hands what the code gave to the bag tip's list.
@@ -144,7 +144,7 @@ namespace SanGuo.Tests
                 Assert.Equal("[b]" + Game.GetLanguageByKey(SanGuo.DB.DBStore.instance.getItem(StaminaFlask).ItemName), icon.iconName.text);
                 Assert.Equal("[b]1[-]", icon.quantity.text);
                 GameObject close = tip.Find("PanelShow/CloseBtn").gameObject;
-                UIEventListener.Get(close).onClick(close);
+                UICamera.Tap(close);
                 Assert.False(Game.GetUIManager().IsWndOpen(PlayerBagTipWnd.NAME));
             }
             finally
@@ -175,7 +175,7 @@ namespace SanGuo.Tests
                 Assert.True(EngineLoop.RunUntil(() => l.Has((int)GMsgID.NG_ACK_SNOW_EXPSHOP_INFO) && snow.ExpShopInfo.curExp == 150, 10f));
                 GameObject shopBtn = ((PlayerInfoWnd)Game.GetUIManager().GetWnd(PlayerInfoWnd.NAME)).mPlayerInfoWndComp.roleInfocomp.expShopBtn;
                 Assert.True(shopBtn.activeSelf);
-                UIEventListener.Get(shopBtn).onClick(shopBtn);
+                UICamera.Tap(shopBtn);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(ExpChangeWnd.NAME), 10f));
                 ExpChangeWndComponent shop = Game.GetUIManager().GetWnd(ExpChangeWnd.NAME).WndRootGameobject.GetComponent<ExpChangeWndComponent>();
                 Assert.Equal("[b]150", shop.m_expLabel.text);
@@ -187,18 +187,18 @@ namespace SanGuo.Tests
                 Assert.Equal("[b]50", row.Find("Item0").GetComponent<ExpChangeItem>().m_cost.text);
 
                 GameObject flask = row.Find("Item").gameObject;
-                UIEventListener.Get(flask).onClick(flask);
+                UICamera.Tap(flask);
                 ExpChangeBuyWnd buy = shop.m_expChangeBuyWnd.GetComponent<ExpChangeBuyWnd>();
                 Assert.True(buy.gameObject.activeSelf);
                 EngineLoop.RunSeconds(0.1f);
                 // Two flasks cost more exp than the role has: the cost shows red and the buy button refuses.
-                UIEventListener.Get(buy.m_add).onClick(buy.m_add);
+                UICamera.Tap(buy.m_add);
                 Assert.Equal("[b][ff0000]200", buy.m_useExp.text);
-                UIEventListener.Get(buy.m_sureBuy).onClick(buy.m_sureBuy);
+                UICamera.Tap(buy.m_sureBuy);
                 Assert.Equal(Game.GetLanguageByKey("Exchange003"), Assert.Single(l.Bodies(NotifyTips.SHOW_TIPS)));
                 // One flask: the answer closes the buy panel, the flask is in the bag and its exp is taken.
-                UIEventListener.Get(buy.m_subtract).onClick(buy.m_subtract);
-                UIEventListener.Get(buy.m_sureBuy).onClick(buy.m_sureBuy);
+                UICamera.Tap(buy.m_subtract);
+                UICamera.Tap(buy.m_sureBuy);
                 Assert.True(EngineLoop.RunUntil(() => !buy.gameObject.activeSelf && Bag.GetItemCountByID(StaminaFlask) == before + 1, 10f));
                 Assert.Equal(50u, role.Exp);
             }
@@ -225,9 +225,9 @@ namespace SanGuo.Tests
             Listener l = new Listener("dialog", new[] { NotifyTips.SHOW_TIPS, (int)ENotify.TID_SC_RECYCLING_ITEM_LIST, NotifyTypes.ErrorCodeHandle });
 
             comp.code.value = "WEL COME";
-            UIEventListener.Get(comp.sureBtn.gameObject).onClick(comp.sureBtn.gameObject);
+            UICamera.Tap(comp.sureBtn.gameObject);
             comp.code.value = string.Empty;
-            UIEventListener.Get(comp.sureBtn.gameObject).onClick(comp.sureBtn.gameObject);
+            UICamera.Tap(comp.sureBtn.gameObject);
             EngineLoop.RunSeconds(0.5f);
             l.Remove();
             Assert.Single(l.Heard);

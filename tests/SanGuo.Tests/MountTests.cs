@@ -45,7 +45,7 @@ namespace SanGuo.Tests
                 // The star button, as the player presses it: two stones take star 0 to star 1.
                 Assert.Equal(2, stones);
                 Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(wnd.rightWnd.upgradeStarBtn).onClick != null, 10f));
-                UIEventListener.Get(wnd.rightWnd.upgradeStarBtn).onClick(wnd.rightWnd.upgradeStarBtn);
+                UICamera.Tap(wnd.rightWnd.upgradeStarBtn);
                 Assert.True(EngineLoop.RunUntil(() => got.Has((int)SanGuo.Common.EMessengerType.ON_MOUNT_CHANGESKIN_LVUP), 10f));
                 Assert.Equal(1u, Mounts.mountBaseInfo.DWStar);
                 Assert.True(EngineLoop.RunUntil(() => Bag.GetItemCountByID(StarStone) == 0, 10f));
@@ -131,14 +131,14 @@ namespace SanGuo.Tests
                 // Grade 0 with nothing worn: every slot must be worn first.
                 MountBaseInfo info = new MountBaseInfo(new NGAckGetMountInfo { vecEquips = new byte[6] });
                 right.SetMountRightData(info);
-                UIEventListener.Get(right.upgradeGradeBtn).onClick(right.upgradeGradeBtn);
+                UICamera.Tap(right.upgradeGradeBtn);
                 // The last grade is the count of MountsTrain rows (one), whatever is worn.
                 info.DWGrade = 1;
-                UIEventListener.Get(right.upgradeGradeBtn).onClick(right.upgradeGradeBtn);
+                UICamera.Tap(right.upgradeGradeBtn);
                 // Star 1 reaches the count the star button compares with.
                 info.DWStar = 1;
                 right.SetMountRightData(info);
-                UIEventListener.Get(right.upgradeStarBtn).onClick(right.upgradeStarBtn);
+                UICamera.Tap(right.upgradeStarBtn);
                 Assert.Equal(new object[] { "MountLackingEquip", "MountLevelMax", "MountStarMax" }, got.Bodies(NotifyTypes.TipsMessage));
             }
             finally

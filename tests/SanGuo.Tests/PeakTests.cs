@@ -19,7 +19,7 @@ namespace SanGuo.Tests
             MainSceneWndComponent main = ((MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME)).mMainSceneWndComp;
 
             // The main scene's peak arena button: the progress is asked for and the lobby opens.
-            UIEventListener.Get(main.topMatchBtn).onClick(main.topMatchBtn);
+            UICamera.Tap(main.topMatchBtn);
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PeakednessLobbyWnd.NAME), 10f));
             PeakednessArenaProxy.PeakednessLobby.UIStateData state = peak.PeakednessLobbyData.GetUIState;
             Assert.True(EngineLoop.RunUntil(() => state.GetStateType == PeakednessArenaProxy.PeakednessLobby.UIProgressType.signup, 10f));
@@ -48,7 +48,7 @@ namespace SanGuo.Tests
 
             // The record tab asks for the fights and the list shows them, newest first.
             Listener reports = new Listener("PeakTests", (int)NotificationType.ArenaReports);
-            UIEventListener.Get(cmp.m_tabRecordBg).onClick(cmp.m_tabRecordBg);
+            UICamera.Tap(cmp.m_tabRecordBg);
             bool heard = EngineLoop.RunUntil(() => reports.Heard.Count > 0, 10f);
             reports.Remove();
             Assert.True(heard);
@@ -63,11 +63,11 @@ namespace SanGuo.Tests
             }
 
             // The zone tab marks the role's zone (from the match list) in its colour.
-            UIEventListener.Get(cmp.m_tabZoneBg).onClick(cmp.m_tabZoneBg);
+            UICamera.Tap(cmp.m_tabZoneBg);
             ArenaZone zone = cmp.m_arenaZone;
             Assert.Equal(zone.m_selectColor, zone.m_zones[arena.PropArenaBaseInfo.zone - 1].transform.Find("ZoneName").GetComponent<UILabel>().color);
 
-            UIEventListener.Get(cmp.m_close).onClick(cmp.m_close);
+            UICamera.Tap(cmp.m_close);
             Assert.False(Game.GetUIManager().IsWndOpen(ArenaWnd.NAME));
         }
     }

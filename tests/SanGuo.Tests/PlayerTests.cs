@@ -29,7 +29,7 @@ namespace SanGuo.Tests
 
         static void Click(UIButton button)
         {
-            UIEventListener.Get(button.gameObject).onClick(button.gameObject);
+            UICamera.Tap(button.gameObject);
         }
 
         [Fact]

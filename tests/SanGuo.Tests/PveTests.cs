@@ -61,7 +61,7 @@ namespace SanGuo.Tests
 
             // Continue: the campaign goes back to the world map with the scene's stars kept.
             GameObject next = wnd.pveUIResultWndComp.nextCoustomBtn.gameObject;
-            UIEventListener.Get(next).onClick(next);
+            UICamera.Tap(next);
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME) && !Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME), 10f));
             Assert.Equal(3, pve.sceneStarDic[101]);
             list = ChapterList();
@@ -102,7 +102,7 @@ namespace SanGuo.Tests
             // the level and no sweep is asked for.
             Listener tips = new Listener("PveTests", 1114117);
             GameObject sweep = stage.oneSweepBtn.gameObject;
-            UIEventListener.Get(sweep).onClick(sweep);
+            UICamera.Tap(sweep);
             tips.Remove();
             Assert.Single(tips.Heard);
             Assert.False(PlayerBagProxy.isInSweep);
@@ -111,11 +111,11 @@ namespace SanGuo.Tests
             // The fight button opens the formation window on this stage; its close leaves the stage.
             GameObject fight = stage.battleBtn.gameObject;
             Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(fight).onClick != null, 10f));
-            UIEventListener.Get(fight).onClick(fight);
+            UICamera.Tap(fight);
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME), 10f));
             Game.GetUIManager().CloseWnd(EmbattleSceneWnd.NAME);
             GameObject close = stage.closeBtn.gameObject;
-            UIEventListener.Get(close).onClick(close);
+            UICamera.Tap(close);
             Assert.False(Game.GetUIManager().IsWndOpen(PVESceneWnd.NAME));
             BackToMainScene();
         }
@@ -232,7 +232,7 @@ namespace SanGuo.Tests
             Assert.Equal(1, star.mGetStarNowFloor);
             NGAckGetStarSweet last = star.mGetStarSweet;
             Listener tips = new Listener("PveTests", 1114117);
-            UIEventListener.Get(sweep).onClick(sweep);
+            UICamera.Tap(sweep);
             EngineLoop.RunSeconds(0.3f);
             tips.Remove();
             Assert.Single(tips.Heard);
@@ -240,7 +240,7 @@ namespace SanGuo.Tests
             Assert.False(Game.GetUIManager().IsWndOpen(GetStarSweepWnd.NAME));
 
             GameObject back = PublicFunction.GetComponentByLocalPath<Transform>(wnd.WndRootGameobject, "MainPanel/TopLeft/BtnBack").gameObject;
-            UIEventListener.Get(back).onClick(back);
+            UICamera.Tap(back);
             Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerGetStarWnd.NAME) && GameFixture.InMainScene(), 10f));
         }
 
@@ -273,13 +273,13 @@ namespace SanGuo.Tests
             Assert.True(sweep.GetComponent<BoxCollider>().enabled);
 
             // Its sweep button asks for a confirmation, whose yes sends the sweep.
-            UIEventListener.Get(sweep).onClick(sweep);
+            UICamera.Tap(sweep);
             HRSceneTipConfirmationWndComponent confirm = null;
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME)
                 && (confirm = ((PlayerTIPConfirmationWnd)Facade.Instance.RetrieveMediator(PlayerTIPConfirmationWnd.NAME)).WndRootGameobject.GetComponent<HRSceneTipConfirmationWndComponent>()) != null
                 && UIEventListener.Get(PublicFunction.GetComponentByLocalPath<Transform>(confirm.gameObject, "Btn1").gameObject).onClick != null, 10f));
             GameObject yes = PublicFunction.GetComponentByLocalPath<Transform>(confirm.gameObject, "Btn1").gameObject;
-            UIEventListener.Get(yes).onClick(yes);
+            UICamera.Tap(yes);
             Assert.False(Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME));
 
             // The answer beats the layer's monsters; the tower climbs and then opens the sweep window.
@@ -300,7 +300,7 @@ namespace SanGuo.Tests
             Assert.True(PublicFunction.GetComponentByLocalPath<Transform>(wnd.WndRootGameobject, "Bottom").gameObject.activeSelf);
             Assert.False(sweep.GetComponent<BoxCollider>().enabled);
 
-            UIEventListener.Get(shown.m_close).onClick(shown.m_close);
+            UICamera.Tap(shown.m_close);
             Assert.False(Game.GetUIManager().IsWndOpen(GetStarSweepWnd.NAME));
             GameFixture.Store.Change(() =>
             {
@@ -309,14 +309,14 @@ namespace SanGuo.Tests
                 role.StarSweeps = sweeps;
             });
             GameObject back = PublicFunction.GetComponentByLocalPath<Transform>(wnd.WndRootGameobject, "MainPanel/TopLeft/BtnBack").gameObject;
-            UIEventListener.Get(back).onClick(back);
+            UICamera.Tap(back);
             Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerGetStarWnd.NAME) && GameFixture.InMainScene(), 10f));
             // Entered once more the same way, the tower shows the role's layer again.
             Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_GETSTAR);
             Assert.True(EngineLoop.RunUntil(() => (wnd = Facade.Instance.RetrieveMediator(PlayerGetStarWnd.NAME) as PlayerGetStarWnd) != null
                 && wnd.WndRootGameobject != null && star.mGetStarNowFloor == (int)layer && star.mGetStarNowFloorShow == (int)layer, 10f));
             back = PublicFunction.GetComponentByLocalPath<Transform>(wnd.WndRootGameobject, "MainPanel/TopLeft/BtnBack").gameObject;
-            UIEventListener.Get(back).onClick(back);
+            UICamera.Tap(back);
             Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerGetStarWnd.NAME) && GameFixture.InMainScene(), 10f));
         }
 
@@ -369,7 +369,7 @@ namespace SanGuo.Tests
             // The fight button only posts the cap's tip.
             Listener tips = new Listener("PveTests", 1114117);
             GameObject fight = stage.battleBtn.gameObject;
-            UIEventListener.Get(fight).onClick(fight);
+            UICamera.Tap(fight);
             tips.Remove();
             Assert.Single(tips.Heard);
             EngineLoop.RunSeconds(0.2f);
@@ -388,7 +388,7 @@ namespace SanGuo.Tests
             Assert.Equal(diamonds - 10, role.Diamond);
 
             GameObject close = stage.closeBtn.gameObject;
-            UIEventListener.Get(close).onClick(close);
+            UICamera.Tap(close);
             BackToMainScene();
         }
     }

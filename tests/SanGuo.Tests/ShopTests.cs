@@ -59,7 +59,7 @@ namespace SanGuo.Tests
         {
             Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
             MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
-            UIEventListener.Get(main.mMainSceneWndComp.bagButton).OnClick();
+            UICamera.Tap(main.mMainSceneWndComp.bagButton);
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerBagWnd.NAME), 10f));
             PackageWndComponent bag = BaseWnd.GetWndByName(PlayerBagWnd.NAME).WndRootGameobject.GetComponent<PackageWndComponent>();
             Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(bag.babyBtn.gameObject).onClick != null, 10f));
@@ -80,7 +80,7 @@ namespace SanGuo.Tests
 
         static void CloseBag(PackageWndComponent bag)
         {
-            UIEventListener.Get(bag.closeBtn.gameObject).OnClick();
+            UICamera.Tap(bag.closeBtn.gameObject);
             Assert.False(Game.GetUIManager().IsWndOpen(PlayerBagWnd.NAME));
         }
 
@@ -103,11 +103,11 @@ namespace SanGuo.Tests
 
                 // A gem picked in the grid shows beside it with its combine button, which opens the compose window on it.
                 UIIconManager row = Shown(bag)[0];
-                UIEventListener.Get(row.gameObject).OnClick();
+                UICamera.Tap(row.gameObject);
                 PackLeftWndComponent left = bag.leftWnd.GetComponent<PackLeftWndComponent>();
                 Assert.Equal(row.tid, (int)left.packItem.serverInfo.tid);
                 Assert.True(left.combineItemObj.activeSelf);
-                UIEventListener.Get(left.gemCombineBtn.gameObject).OnClick();
+                UICamera.Tap(left.gemCombineBtn.gameObject);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GemCompoundWnd.NAME), 10f));
                 UI_GemCompoundWndComponent compose = BaseWnd.GetWndByName(GemCompoundWnd.NAME).WndRootGameobject.GetComponent<UI_GemCompoundWndComponent>();
                 UILabel shownName = compose.openUI.activeSelf ? compose.gemMaterialName : compose.maxItemName;
@@ -131,20 +131,20 @@ namespace SanGuo.Tests
             {
                 // The pouch picked in the grid shows beside it with the use counter at 1.
                 UIIconManager pouch = Shown(bag).Find(i => i.tid == SilverPouch);
-                UIEventListener.Get(pouch.gameObject).OnClick();
+                UICamera.Tap(pouch.gameObject);
                 PackLeftWndComponent left = bag.leftWnd.GetComponent<PackLeftWndComponent>();
                 Assert.True(left.countUseObj.activeSelf);
                 Assert.Equal("1", left.useCount.text);
 
                 // Max raises the counter to the stack held (the row has no per-use cap), no further.
                 int held = Bag.GetItemCountByID(SilverPouch);
-                UIEventListener.Get(left.maxCountBtn.gameObject).OnClick();
-                UIEventListener.Get(left.addCountBtn.gameObject).OnClick();
+                UICamera.Tap(left.maxCountBtn.gameObject);
+                UICamera.Tap(left.addCountBtn.gameObject);
                 Assert.Equal(held.ToString(), left.useCount.text);
                 Assert.False(left.addCountBtn.GetComponent<BoxCollider>().enabled);
 
                 // Use sends them all; the answer shows what they gave, and with the bag change the grid redraws without the pouch.
-                UIEventListener.Get(left.useCountBtn.gameObject).OnClick();
+                UICamera.Tap(left.useCountBtn.gameObject);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerShowGetGiftAllWnd.NAME), 10f));
                 Assert.Contains(Bag.mShowGiftList, g => g.id == (uint)PlayerProxy.CoinType.GOLD && g.count == 100 * held);
                 Assert.True(EngineLoop.RunUntil(() => Bag.GetItemCountByID(SilverPouch) == 0 && !Shown(bag).Exists(i => i.tid == SilverPouch), 10f));

@@ -33,17 +33,17 @@ namespace SanGuo.Tests
                     gp.SendReqProGuildList();
                     Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildPreWnd.NAME) && l.Has(NtfType.kProGuildList), 10f));
                     GuildPreWndComponent pre = ((GuildPreWnd)Game.GetUIManager().GetWnd(GuildPreWnd.NAME)).mGuildPreWndComp;
-                    UIEventListener.Get(pre.createGuildBtn.gameObject).onClick(pre.createGuildBtn.gameObject);
+                    UICamera.Tap(pre.createGuildBtn.gameObject);
                     GuildSimpleCreateComponent create = pre.createGuildWnd;
                     Assert.True(create.gameObject.activeSelf);
                     // A blank name is refused with its notice; a name founds the guild for its
                     // diamonds, and the lobby takes the screen's place.
                     create.guildName.value = "  ";
-                    UIEventListener.Get(create.createGuildBtn.gameObject).onClick(create.createGuildBtn.gameObject);
+                    UICamera.Tap(create.createGuildBtn.gameObject);
                     Assert.Contains(Game.GetLanguageByKey("GuildCreateUI0029"), l.Bodies(WindowMessage.MSG_ADD_FLY_SUCCESS_NOTICE));
                     int diamond = player.playerBaseInfo.diamond;
                     create.guildName.value = "Testers";
-                    UIEventListener.Get(create.createGuildBtn.gameObject).onClick(create.createGuildBtn.gameObject);
+                    UICamera.Tap(create.createGuildBtn.gameObject);
                     Assert.True(EngineLoop.RunUntil(() => l.Has(NtfType.kSendcreateLegion), 10f));
                     Assert.True(player.playerBaseInfo.diamond < diamond);
                 }
@@ -69,13 +69,13 @@ namespace SanGuo.Tests
                 Assert.True(me.colonel);
 
                 // The build button opens the donate view; its silver button donates once a day.
-                UIEventListener.Get(lobby.guildBuildBtn).onClick(lobby.guildBuildBtn);
+                UICamera.Tap(lobby.guildBuildBtn);
                 GuildPreDonateWnd donate = lobby.donateWnd;
                 Assert.True(donate.gameObject.activeSelf);
                 Assert.Equal("[b]1/1[-]", donate.moneyDonateBtnSum.text);
                 int silver = player.playerBaseInfo.silver;
                 uint money = gp.lobbyGuildInfo.serverInfo.money;
-                UIEventListener.Get(donate.moneyDonateBtn).onClick(donate.moneyDonateBtn);
+                UICamera.Tap(donate.moneyDonateBtn);
                 Assert.True(EngineLoop.RunUntil(() => l.Has(NtfType.kSendDonate), 10f));
                 Assert.Equal(money + 100, gp.lobbyGuildInfo.serverInfo.money);
                 Assert.Equal(silver - 1000, player.playerBaseInfo.silver);
@@ -86,7 +86,7 @@ namespace SanGuo.Tests
                 Assert.True(donate.moneyDonateBtn.GetComponent<BoxCollider>().enabled);
                 // The day's donations are used up: the next one is refused with its notice and
                 // sends nothing (the buttons stay unlocked).
-                UIEventListener.Get(donate.moneyDonateBtn).onClick(donate.moneyDonateBtn);
+                UICamera.Tap(donate.moneyDonateBtn);
                 Assert.Contains(Game.GetLanguageByKey("GuildHallUI0021"), l.Bodies(NotifyDefine.Tooltip));
                 Assert.True(donate.moneyDonateBtn.GetComponent<BoxCollider>().enabled);
             }
@@ -208,13 +208,13 @@ namespace SanGuo.Tests
                 write.ShowWithID(SelfID());
                 write.theme.text = "Greetings";
                 write.content.text = "";
-                UIEventListener.Get(write.sendBtn.gameObject).onClick(write.sendBtn.gameObject);
+                UICamera.Tap(write.sendBtn.gameObject);
                 EngineLoop.RunSeconds(0.5f);
                 Assert.True(root.activeSelf);
                 Assert.False(l.Has(MSG_ID.MldMail_Send_RESP));
 
                 write.content.text = "A line of mail";
-                UIEventListener.Get(write.sendBtn.gameObject).onClick(write.sendBtn.gameObject);
+                UICamera.Tap(write.sendBtn.gameObject);
                 Assert.False(root.activeSelf);
                 Assert.True(EngineLoop.RunUntil(() => l.Has(MSG_ID.MldMail_Send_RESP), 10f));
 

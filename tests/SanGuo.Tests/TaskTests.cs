@@ -34,7 +34,7 @@ namespace SanGuo.Tests
 
         static void CloseTaskWnd(TaskComponent comp)
         {
-            comp.m_close.GetComponent<UIEventListener>().OnClick();
+            UICamera.Tap(comp.m_close);
             Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(TaskWnd.NAME), 10f));
             TaskWnd.s_taskType = TaskProxy.TaskType.None;
         }
@@ -72,7 +72,7 @@ namespace SanGuo.Tests
                     Assert.True(row.m_getRewardBtn.activeSelf);
                     Assert.False(row.m_goBtn.activeSelf);
                     int diamond = Player().diamond;
-                    row.m_getRewardBtn.GetComponent<UIEventListener>().OnClick();
+                    UICamera.Tap(row.m_getRewardBtn);
                     Assert.True(EngineLoop.RunUntil(() => Find(Tasks().dailyTaskList, 200001).status == TaskProxy.TASK_REWARDED, 10f));
                     Assert.True(EngineLoop.RunUntil(() => Player().diamond == diamond + 5, 10f));
                 }
@@ -101,7 +101,7 @@ namespace SanGuo.Tests
                     TaskSingleTask row = Row(comp, 100001);
                     Assert.True(row.m_getRewardBtn.activeSelf);
                     int level = Player().level;
-                    row.m_getRewardBtn.GetComponent<UIEventListener>().OnClick();
+                    UICamera.Tap(row.m_getRewardBtn);
                     // 150 experience at level 1 (100 needed) gives level 2; the chain goes on to 100002.
                     Assert.True(EngineLoop.RunUntil(() => Player().level == level + 1, 10f));
                     PlayerLvUpProxy lvUp = (PlayerLvUpProxy)Facade.Instance.RetrieveProxy(PlayerLvUpProxy.NAME);
@@ -172,7 +172,7 @@ namespace SanGuo.Tests
                     Assert.Equal(1, Tasks().GetHotDot(false, 1, true, 1));
                     Assert.True(wnd.m_hotDotList.transform.Find("1").gameObject.activeSelf);
                     int diamond = Player().diamond;
-                    Row(wnd.taskComp, 300001).m_getRewardBtn.GetComponent<UIEventListener>().OnClick();
+                    UICamera.Tap(Row(wnd.taskComp, 300001).m_getRewardBtn);
                     Assert.True(EngineLoop.RunUntil(() => Find(Tasks().sevenBaseInfo.tasks, 300001).status == TaskProxy.TASK_REWARDED, 10f));
                     Assert.True(EngineLoop.RunUntil(() => Player().diamond == diamond + 10, 10f));
                 }
@@ -183,7 +183,7 @@ namespace SanGuo.Tests
             }
             finally
             {
-                if (wnd != null) wnd.m_close.GetComponent<UIEventListener>().OnClick();
+                if (wnd != null) UICamera.Tap(wnd.m_close);
                 else Game.GetUIManager().CloseWnd(SevenTaskWnd.NAME);
                 EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(SevenTaskWnd.NAME), 10f);
                 TaskWnd.s_taskType = TaskProxy.TaskType.None;
@@ -223,7 +223,7 @@ namespace SanGuo.Tests
                 Game.GetUIManager().OpenWnd(TeamEstablishRoomWnd.NAME, false, false, 7);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(TeamEstablishRoomWnd.NAME), 10f));
                 TeamEstablishRoomComponent comp = Game.GetUIManager().GetWnd(TeamEstablishRoomWnd.NAME).WndRootGameobject.GetComponent<TeamEstablishRoomComponent>();
-                comp.confirmBtn.GetComponent<UIEventListener>().OnClick();
+                UICamera.Tap(comp.confirmBtn);
                 Assert.True(EngineLoop.RunUntil(() => team.TeamChallenge.Room.RoomID != 0 && Game.GetUIManager().IsWndOpen(PlayerTeamStrongholdWnd.NAME), 10f));
                 Assert.False(Game.GetUIManager().IsWndOpen(TeamEstablishRoomWnd.NAME));
                 Assert.Equal(7u, team.TeamChallenge.Room.RoomSummary.bossid);

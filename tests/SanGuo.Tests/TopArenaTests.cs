@@ -94,7 +94,7 @@ namespace SanGuo.Tests
                 // The line-up's fight button sends the role's 1v1 teams; each team with a hero is a
                 // round, its report played in the battle scene.
                 TopArenaBattlePrepareWndComponent lineUp = OpenLineUp(top);
-                UIEventListener.Get(lineUp.combatBtn).onClick(lineUp.combatBtn);
+                UICamera.Tap(lineUp.combatBtn);
                 BattleScene battle = Game.GetScenesManager().GetBattleScene();
                 Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
 
@@ -111,7 +111,7 @@ namespace SanGuo.Tests
                     last = battle.AllReportsPlayed;
                     Assert.Equal(last, end.menuBtn.gameObject.activeSelf);
                     GameObject button = last ? end.menuBtn.gameObject : end.nextBtn.gameObject;
-                    UIEventListener.Get(button).onClick(button);
+                    UICamera.Tap(button);
                 }
                 Assert.Equal(top.TopArenaSelfInfo.vecTeams.FindAll(t => t.vecTeamHero.id2 != 0).Count, battle.ReportResults.Count);
                 Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && Game.GetUIManager().IsWndOpen(TopArenaMainWnd.NAME)
@@ -121,8 +121,8 @@ namespace SanGuo.Tests
 
                 TopArenaEndWndComponent notice = ((TopArenaEndWnd)Facade.Instance.RetrieveMediator(TopArenaEndWnd.NAME)).WndRootGameobject.GetComponent<TopArenaEndWndComponent>();
                 Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(notice.closeBtn).onClick != null, 10f));
-                UIEventListener.Get(notice.closeBtn).onClick(notice.closeBtn);
-                UIEventListener.Get(main.mTopArenaMainWnd.close).onClick(main.mTopArenaMainWnd.close);
+                UICamera.Tap(notice.closeBtn);
+                UICamera.Tap(main.mTopArenaMainWnd.close);
                 Assert.False(Game.GetUIManager().IsWndOpen(TopArenaMainWnd.NAME));
             }
             finally
@@ -162,7 +162,7 @@ namespace SanGuo.Tests
 
                 // The window's challenge button opens the rival list, which shows once the match
                 // list and its show info are in, a row a target.
-                UIEventListener.Get(main.challengeBtn).onClick(main.challengeBtn);
+                UICamera.Tap(main.challengeBtn);
                 TopPVPRivalWnd rivals = null;
                 Assert.True(EngineLoop.RunUntil(() => (rivals = Facade.Instance.RetrieveMediator(TopPVPRivalWnd.NAME) as TopPVPRivalWnd) != null
                     && rivals.WndRootGameobject != null && rivals.WndRootGameobject.activeSelf, 10f));
@@ -174,7 +174,7 @@ namespace SanGuo.Tests
 
                 // The row's challenge button opens the battle line-up on that target, which asks
                 // for its formations first.
-                UIEventListener.Get(row.m_challenge).onClick(row.m_challenge);
+                UICamera.Tap(row.m_challenge);
                 TopArenaBattleEmbattleWnd wnd = null;
                 Assert.True(EngineLoop.RunUntil(() => (wnd = Facade.Instance.RetrieveMediator(TopArenaBattleEmbattleWnd.NAME) as TopArenaBattleEmbattleWnd) != null
                     && wnd.mTopArenaMainWnd != null && UIEventListener.Get(wnd.mTopArenaMainWnd.combatBtn).onClick != null
@@ -184,7 +184,7 @@ namespace SanGuo.Tests
                 // asks for the self info again, which shows none left; no fight is played.
                 heard = new Listener("TopArenaTests", (int)NET_ID_DEFINE.ID.TopArenaAckSelfInfo);
                 TopArenaBattlePrepareWndComponent lineUp = wnd.mTopArenaMainWnd;
-                UIEventListener.Get(lineUp.combatBtn).onClick(lineUp.combatBtn);
+                UICamera.Tap(lineUp.combatBtn);
                 Assert.True(EngineLoop.RunUntil(() => heard.Has((int)NET_ID_DEFINE.ID.TopArenaAckSelfInfo), 10f));
                 Assert.False(Game.GetUIManager().IsWndOpen(TopPVPRivalWnd.NAME));
                 Assert.Equal(0u, top.CanCount);
@@ -219,7 +219,7 @@ namespace SanGuo.Tests
                 // data is in.
                 Assert.True(EngineLoop.RunUntil(() => !HeroProxy.CultivateModuleBL.ContainsValue(false), 10f));
                 TopArenaMainWndComponent main = OpenMain(top);
-                UIEventListener.Get(main.adjustBtn).onClick(main.adjustBtn);
+                UICamera.Tap(main.adjustBtn);
                 TopArenaEmbattleWnd wnd = null;
                 Assert.True(EngineLoop.RunUntil(() => (wnd = Facade.Instance.RetrieveMediator(TopArenaEmbattleWnd.NAME) as TopArenaEmbattleWnd) != null
                     && wnd.mTopArenaMainWnd != null && UIEventListener.Get(wnd.mTopArenaMainWnd.saveBtn).onClick != null
@@ -231,9 +231,9 @@ namespace SanGuo.Tests
                 // The first slot's click takes its hero off; the save button sends the changed
                 // teams and closes the window, and the answer puts them into the proxy's teams.
                 GameObject slot = lineUp.efpOne[0].gameObject;
-                UIEventListener.Get(slot).onClick(slot);
+                UICamera.Tap(slot);
                 heard = new Listener("TopArenaTests", (int)NET_ID_DEFINE.ID.TopArenaAckSaveTeamInfo);
-                UIEventListener.Get(lineUp.saveBtn).onClick(lineUp.saveBtn);
+                UICamera.Tap(lineUp.saveBtn);
                 Assert.False(Game.GetUIManager().IsWndOpen(TopArenaEmbattleWnd.NAME));
                 Assert.True(EngineLoop.RunUntil(() => heard.Has((int)NET_ID_DEFINE.ID.TopArenaAckSaveTeamInfo), 10f));
                 Assert.Equal(0ul, top.TopArenateamInfoDic[TopArenaProxy.FightType.one].vecTeams.Find(t => t.dwFormId == 31).vecTeamHero.id2);

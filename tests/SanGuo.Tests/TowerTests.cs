@@ -64,7 +64,7 @@ namespace SanGuo.Tests
 
             // Its back button fades back to the main scene.
             GameObject back = Child<Transform>(root, "MainPanel/TopLeft/BtnBack").gameObject;
-            UIEventListener.Get(back).onClick(back);
+            UICamera.Tap(back);
             Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerGetStarWnd.NAME) && GameFixture.InMainScene(), 10f));
         }
 
@@ -111,7 +111,7 @@ namespace SanGuo.Tests
             }
 
             GameObject close = Child<Transform>(root, "CloseBtn").gameObject;
-            UIEventListener.Get(close).onClick(close);
+            UICamera.Tap(close);
             Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerWorldBossWnd.NAME), 5f));
         }
     }

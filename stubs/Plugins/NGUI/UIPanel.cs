@@ -117,6 +117,56 @@ public class UICamera : MonoBehaviour
 		}
 	}
 
+	/// <summary>A finger put down on the object and lifted again without moving: OnPress(true),
+	/// OnPress(false) and OnClick, as NGUI sends them, with the touch over the object.</summary>
+	public static void Tap(GameObject go)
+	{
+		if (go == null) return;
+		BeginTouch(go);
+		Notify(go, "OnPress", true);
+		Notify(go, "OnPress", false);
+		Notify(go, "OnClick", null);
+		EndTouch();
+	}
+
+	/// <summary>A finger put down on the object, moved by delta and lifted over dropOn (or over
+	/// nothing): OnPress, OnDragStart, OnDrag, OnDrop on the surface, OnDragEnd and the release,
+	/// sent as NGUI sends them. A handler may hand the drag to another object through
+	/// currentTouch.dragged; the later drag events then go there.</summary>
+	public static void Drag(GameObject go, Vector2 delta, GameObject dropOn)
+	{
+		if (go == null) return;
+		BeginTouch(go);
+		currentTouch.dragged = go;
+		Notify(go, "OnPress", true);
+		currentTouch.delta = delta;
+		currentTouch.totalDelta = delta;
+		Notify(currentTouch.dragged, "OnDragStart", null);
+		Notify(currentTouch.dragged, "OnDrag", delta);
+		currentTouch.current = dropOn;
+		hoveredObject = dropOn;
+		if (dropOn != null) Notify(dropOn, "OnDrop", currentTouch.dragged);
+		Notify(currentTouch.dragged, "OnDragEnd", null);
+		Notify(go, "OnPress", false);
+		EndTouch();
+	}
+
+	static void BeginTouch(GameObject go)
+	{
+		currentTouch = new MouseOrTouch();
+		currentTouch.current = go;
+		currentTouch.pressed = go;
+		currentTouchID = -1;
+		hoveredObject = go;
+	}
+
+	static void EndTouch()
+	{
+		currentTouch = null;
+		currentTouchID = -100;
+		hoveredObject = null;
+	}
+
 	static void Send(GameObject go, string funcName, object obj)
 	{
 		if (obj == null) go.SendMessage(funcName, SendMessageOptions.DontRequireReceiver);
