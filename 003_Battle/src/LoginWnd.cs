@@ -444,6 +444,11 @@ public class LoginWnd : BaseWnd
 	{
 		loginTimeDown = false;
 		loginCurTime = 0;
+		// The login that EnterGameSendProtocol hid the switch button for has ended: the account may be changed again.
+		if(loginComp.goSwithBtn != null)
+		{
+			loginComp.goSwithBtn.SetActive(true);
+		}
 		
 		//提示连接登陆服务器失败
 		string con = string.Empty;

@@ -31,7 +31,7 @@ public static class MessageID
     public const int ResetSnowMan = 0x7F0022; // client-side notification
     public const int SHOW_FLOAT_TIPS = 0x7F0023; // client-side notification
     public const int STARTGAME_LOADBATTLEDATA = 0x100021; // the number ResourceManager.AfterLoad sends
-    public const int STARTGAME_LOAD_ALLATLAS = 0x7F0025; // client-side notification
+    public const int STARTGAME_LOAD_ALLATLAS = 0x100022; // the number IconManager.LoadIconBack sends once the icon template is loaded
     public const int STARTGAME_LOAD_RESOURCE = 0x7F0026; // client-side notification
     public const int STARTLOAD_VERSIONUPDATE_COM = 0x7F0027; // client-side notification
     public const int ShowFlyTips = 0x7F0028; // client-side notification

@@ -62,7 +62,17 @@ namespace SanGuo.Tests
         }
 
         static bool sLoggedIn;
-        public static object WrongPasswordTip;
+        public static object EmptyPasswordTip, WrongPasswordTip, RetriedTip;
+        public static bool EmptyPasswordKeptPanel;
+        public static string WelcomeName;
+
+        /// <summary>A tap on a button the player sees, a frame after it shows (its panel has started).</summary>
+        static void Press(GameObject button)
+        {
+            EngineLoop.Step();
+            Assert.True(button.activeInHierarchy);
+            UICamera.Tap(button);
+        }
 
         /// <summary>
         /// The test account's role as the server stand-in keeps it.
@@ -81,32 +91,54 @@ namespace SanGuo.Tests
         }
 
         /// <summary>
-        /// Job 4, run once for every test that needs a role in the main scene: a wrong password is
-        /// refused with its tip, then the login goes through role creation and init info to MainSceneWnd;
-        /// an empty role name is then refused with its tip in the error window.
+        /// Job 4, run once for every test that needs a role in the main scene, through the login window's
+        /// account panel and start panel: an empty password is refused on the panel; a wrong password is
+        /// refused with its tip and the retry box, whose OK button tries again; the switch button leads back
+        /// to the account panel, and the test account, unknown to the server, is registered, its role made
+        /// and the main city reached; an empty role name is then refused with its tip in the error window.
         /// </summary>
         public static void LogIn()
         {
             if (sLoggedIn) return;
             sLoggedIn = true;
             LoginWnd login = (LoginWnd)Game.GetUIManager().GetWnd(LoginWnd.NAME);
-            // As the account window does on its login button: the account to the SDK, then the login goes on.
-            Game.GetSDKProxy().userID = "tester";
-            Game.GetSDKProxy().password = "wrong";
-            CALNEREN.Patterns.Facade.Instance.SendNotification(NotifyTypes.LoginCallBack);
-            Assert.True(EngineLoop.RunUntil(() => LoginWnd.selectedServer > 0, 10f));
-
-            // The account is registered with another password; the login that follows registering uses the SDK's.
+            // Without a platform SDK the login window shows its account panel.
+            Assert.True(EngineLoop.RunUntil(() => login.accountWndComp != null && login.accountWndComp.gameObject.activeInHierarchy, 10f));
+            AccountWndComponent account = login.accountWndComp;
+            LoginWndComponent start = login.loginComp;
             TipListener tips = new TipListener();
             CALNEREN.Patterns.Facade.Instance.RegisterMediator(tips);
-            login.SendRegistAccountLobby("tester", "secret", "");
-            Assert.True(EngineLoop.RunUntil(() => tips.Tip != null, 10f));
-            CALNEREN.Patterns.Facade.Instance.RemoveMediator(tips.MediatorName);
+
+            account.accountInput.value = "tester";
+            Press(account.loginBtn);
+            EmptyPasswordTip = tips.Tip;
+            EmptyPasswordKeptPanel = account.gameObject.activeInHierarchy && !start.gameObject.activeInHierarchy;
+
+            // Another player's account, typed with a wrong password.
+            Store.Register("rival", "guarded");
+            account.accountInput.value = "rival";
+            account.passwordInput.value = "wrong";
+            Press(account.loginBtn);
+            Assert.True(EngineLoop.RunUntil(() => start.gameObject.activeInHierarchy && LoginWnd.selectedServer > 0, 10f));
+            Press(start.enterBtn);
+            Assert.True(EngineLoop.RunUntil(() => tips.Count == 2, 10f));
             WrongPasswordTip = tips.Tip;
+            GameObject retry = login.tipsWnd.transform.Find("ButtonOK").gameObject;
+            Assert.True(retry.activeInHierarchy);
+            Press(retry);
+            Assert.True(EngineLoop.RunUntil(() => tips.Count == 3, 10f));
+            RetriedTip = tips.Tip;
+            CALNEREN.Patterns.Facade.Instance.RemoveMediator(tips.MediatorName);
             Assert.False(Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME));
 
-            Game.GetSDKProxy().password = "secret";
-            login.SendLoginLobby((uint)LoginWnd.selectedServer, "tester", "secret");
+            Press(start.goSwithBtn);
+            Assert.True(account.gameObject.activeInHierarchy && !start.gameObject.activeInHierarchy);
+            account.accountInput.value = "tester";
+            account.passwordInput.value = "secret";
+            Press(account.loginBtn);
+            Assert.True(EngineLoop.RunUntil(() => start.gameObject.activeInHierarchy, 10f));
+            WelcomeName = start.welcomeNameLabel.text;
+            Press(start.enterBtn);
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME), 30f));
             // The game-loading bar ends with the main city's level: LoginWnd closes, the main window shows.
             EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(LoginWnd.NAME), 10f);
@@ -160,8 +192,19 @@ namespace SanGuo.Tests
         {
             GameFixture.LogIn();
             Assert.Equal(Game.GetLanguageByKey("LoginUI0002"), GameFixture.WrongPasswordTip);
+            Assert.Equal(Game.GetLanguageByKey("LoginUI0002"), GameFixture.RetriedTip);
+            Assert.Equal("tester", GameFixture.WelcomeName);
+            Assert.NotNull(GameFixture.Role());
             Assert.True(Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME));
             Assert.True(!Game.GetUIManager().IsWndOpen(LoginWnd.NAME) && Game.GetUIManager().GetWnd(MainSceneWnd.NAME).WndRootGameobject.activeInHierarchy);
+        }
+
+        [Fact]
+        public void EmptyPasswordIsRefusedOnTheAccountPanel()
+        {
+            GameFixture.LogIn();
+            Assert.Equal(Game.GetLanguageByKey("LoginUI0002"), GameFixture.EmptyPasswordTip);
+            Assert.True(GameFixture.EmptyPasswordKeptPanel);
         }
 
         [Fact]
