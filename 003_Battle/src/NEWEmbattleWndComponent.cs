@@ -739,6 +739,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         {
             case EmbattleProxy.EmbattleType.kMainFormId:
                 SetMainEmbattleHeroDic(heroSortList);
+                UIEventListener.Get(combatBtn).onClick = MSGSaveMain;
                 break;
             case EmbattleProxy.EmbattleType.kTrialsFormId:
                 SetEmbattleHeroDic(embattleProxy.TrialsEmbattle.heros);

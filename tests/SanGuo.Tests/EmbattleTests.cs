@@ -8,7 +8,7 @@ using Xunit;
 namespace SanGuo.Tests
 {
     // Jobs 9, 10 and 12: the formation window (EmbattleSceneWnd) opened where the game opens it,
-    // a hero placed as its hero list places one, and its fight button.
+    // a hero placed as its hero list places one or dragged from slot to slot, and its fight button.
     [Collection("EngineLoop")]
     public class EmbattleTests
     {
@@ -66,6 +66,68 @@ namespace SanGuo.Tests
             Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
         }
 
+        /// <summary>
+        /// The main formation from the main city's formation button.
+        /// </summary>
+        static NEWEmbattleWndComponent OpenMainFormation()
+        {
+            MainSceneWnd main = (MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME);
+            Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(main.mMainSceneWndComp.emBattleBtn).onClick != null, 10f));
+            Click(main.mMainSceneWndComp.emBattleBtn);
+            EmbattleSceneWnd wnd = null;
+            Assert.True(EngineLoop.RunUntil(() => (wnd = Facade.Instance.RetrieveMediator(EmbattleSceneWnd.NAME) as EmbattleSceneWnd) != null
+                && Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME) && wnd.mEmbattleSceneWndCom != null, 10f));
+            return wnd.mEmbattleSceneWndCom;
+        }
+
+        /// <summary>
+        /// A slot's hero dragged onto another slot, as a finger moves it there, and the formation saved
+        /// with the fight button, which closes the window; the save's answer places the hero there.
+        /// </summary>
+        static void DragAndSave(NEWEmbattleWndComponent wnd, EmbattleFormationPos from, EmbattleFormationPos to)
+        {
+            ulong uid = from.muid;
+            UICamera.Drag(from.gameObject, new Vector2(120, 0), to.gameObject);
+            Assert.Equal(uid, to.muid);
+            Assert.Equal(0ul, from.muid);
+            Assert.Empty(wnd.movePar.transform.GetComponentsInChildren<UI_EmbattleHeroItem>(true));
+            Click(wnd.combatBtn);
+            HeroProxy heroes = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME)
+                && HeroHandlers.Form(GameFixture.Role(), HeroHandlers.MainForm).Ids[to.pos - 1] == uid
+                && heroes.HeroDataDic[uid].MainEmbattlePos == to.pos, 10f));
+        }
+
+        [Fact]
+        public void MainCityFormationButtonOpensTheMainFormationWhereADraggedHeroIsSavedAndComesBack()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
+            NEWEmbattleWndComponent wnd = OpenMainFormation();
+            Assert.Equal(EmbattleProxy.EmbattleType.kMainFormId, wnd.embattleType);
+            GameObject defend = PublicFunction.GetComponentByLocalPath<Transform>(wnd.gameObject, "DefendWnd").gameObject;
+            Assert.True(defend.activeSelf);
+            Assert.Same(defend.transform, wnd.efp[0].transform.parent.parent);
+            // The role's main formation stands on the slots as the server keeps it.
+            List<ulong> start = HeroHandlers.Form(GameFixture.Role(), HeroHandlers.MainForm).Ids;
+            Assert.Equal(start, System.Array.ConvertAll(wnd.efp, p => p.muid));
+
+            // A placed hero dragged onto an empty slot is saved there and stands there when the window opens again.
+            EmbattleFormationPos from = System.Array.Find(wnd.efp, p => p.muid != 0);
+            EmbattleFormationPos to = System.Array.Find(wnd.efp, p => p.muid == 0);
+            ulong uid = from.muid;
+            DragAndSave(wnd, from, to);
+            Assert.True(GameFixture.InMainScene());
+            wnd = OpenMainFormation();
+            Assert.Equal(uid, wnd.efp[to.pos - 1].muid);
+            Assert.Equal(0ul, wnd.efp[from.pos - 1].muid);
+
+            // Dropped back on its first slot and saved again: the formation as it was.
+            DragAndSave(wnd, wnd.efp[to.pos - 1], wnd.efp[from.pos - 1]);
+            Assert.Equal(start, HeroHandlers.Form(GameFixture.Role(), HeroHandlers.MainForm).Ids);
+            Assert.True(GameFixture.InMainScene());
+        }
+
         [Fact]
         public void StageFightButtonOpensTheFormationWhoseFightSavesItAndStartsTheCampaignFight()
         {
@@ -114,24 +176,28 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void TowerMonsterOpensTheFormationInTowerModeWhoseFightIsResolvedOnTheLayer()
+        public void TowerMonsterOpensAnEmptyFormationWhoseFightWithADraggedHeroBeatsTheLastMonsterAndClimbsALayer()
         {
             GameFixture.LogIn();
-            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
             Role role = GameFixture.Role();
             GetStarProxy proxy = Facade.Instance.RetrieveProxy(GetStarProxy.NAME) as GetStarProxy;
-            // The layer's first monster still to fight; the role's tower state is put back at the end.
-            uint layer = role.StarLayer == 0 ? 1 : role.StarLayer;
+            // Layer 1 with its first two monsters beaten and its last still to fight; the role's tower
+            // state is put back at the end.
+            uint layer = role.StarLayer;
             List<uint> beaten = new List<uint>(role.StarBeaten);
-            uint monsterID = layer * 10 + 1;
-            GameFixture.Store.Change(() => role.StarBeaten.Remove(monsterID));
+            GameFixture.Store.Change(() =>
+            {
+                role.StarLayer = 1;
+                role.StarBeaten = new List<uint> { 11, 12 };
+            });
             Listener info = new Listener("EmbattleTests", NetEvent.S_NGAckGetStarBaseInfo);
             ((MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME)).ToGetStarSceneFadeInSceneLoadingEnd();
             PlayerGetStarWnd tower = null;
             Assert.True(EngineLoop.RunUntil(() => (tower = Facade.Instance.RetrieveMediator(PlayerGetStarWnd.NAME) as PlayerGetStarWnd) != null
                 && tower.WndRootGameobject != null && info.Heard.Count > 0, 10f));
             info.Remove();
-            TCurMonsterList monster = proxy.mGetStarBaseInfo.vecMonster.Find(m => m.unMosterID == monsterID);
+            TCurMonsterList monster = proxy.mGetStarBaseInfo.vecMonster.Find(m => m.unMosterID == 13);
             Assert.Equal(FightHandlers.StarMonsterOpen, monster.unMosterStatus);
             int who = proxy.mGetStarBaseInfo.vecMonster.IndexOf(monster) + 1;
             GameObject npc = PublicFunction.GetComponentByLocalPath<Transform>(tower.WndRootGameobject, "MainPanel/" + who + "/BtnNPC").gameObject;
@@ -142,19 +208,15 @@ namespace SanGuo.Tests
             NEWEmbattleWndComponent wnd = embattle.mEmbattleSceneWndCom;
             Assert.Equal(EmbattleProxy.EmbattleType.TowerFormId, wnd.embattleType);
 
-            // An empty formation is refused with a tip and no fight asked for.
-            foreach (EmbattleFormationPos p in wnd.efp)
-            {
-                if (p.muid != 0)
-                {
-                    Click(p.gameObject);
-                }
-            }
+            // A monster not fought before opens on an empty formation (a monster below six heroes
+            // takes no main formation), which is refused with a tip and no fight asked for.
+            Assert.All(wnd.efp, p => Assert.Equal(0ul, p.muid));
             Listener tips = new Listener("EmbattleTests", WndMsg.SHOW_ERROR_MSG, NetEvent.S_NGAckGetStarFight);
             Click(wnd.combatBtn);
             Assert.True(tips.Has(WndMsg.SHOW_ERROR_MSG));
 
-            // The monster's row (Tower.AvailableHeroNum) takes as many heroes as it allows.
+            // The heroes placed from the hero list, as many as the monster's row (Tower.AvailableHeroNum)
+            // allows, and the first dragged from its slot onto the last slot.
             int slots = SanGuo.DB.DBStore.instance.getTower((int)monster.unMosterID).AvailableHeroNum;
             HeroProxy heroes = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
             foreach (ulong uid in new List<ulong>(heroes.HeroDataDic.Keys))
@@ -162,42 +224,52 @@ namespace SanGuo.Tests
                 Click(ListItem(wnd, uid));
             }
             Assert.Equal(string.Format("{0}/{1}", System.Math.Min(slots, heroes.HeroDataDic.Count), slots), wnd.sumLab.text);
+            EmbattleFormationPos first = wnd.efp[0];
+            ulong dragged = first.muid;
+            Assert.NotEqual(0ul, dragged);
+            UICamera.Drag(first.gameObject, new Vector2(0, -120), wnd.efp[5].gameObject);
+            Assert.Equal(dragged, wnd.efp[5].muid);
+            Assert.Equal(0ul, first.muid);
 
-            // Its fight asks for the tower fight on the layer; the answer carries the fight's report,
-            // played in the battle scene as a star fight, and a win beats the monster.
+            // Its fight asks for the tower fight with the heroes where they stand; the answer carries
+            // the fight's report, played in the battle scene as a star fight. The win beats the layer's
+            // last monster, which raises the role a layer, and the line-up is kept for the next visit.
             Click(wnd.combatBtn);
             Assert.True(EngineLoop.RunUntil(() => tips.Has(NetEvent.S_NGAckGetStarFight) && proxy.inFight, 10f));
             NetEventData answer = (NetEventData)tips.Bodies(NetEvent.S_NGAckGetStarFight)[0];
             tips.Remove();
             SanGuo.Battle.Report report = new SanGuo.Battle.Report();
             CommonFunc.ReadMSGByStream(report, answer.buf);
-            bool won = report.matchs[0].result == SanGuo.Battle.Result.kWin;
-            Assert.Equal(won, role.StarBeaten.Contains(monster.unMosterID) || role.StarLayer > layer);
+            Assert.Equal(SanGuo.Battle.Result.kWin, report.matchs[0].result);
+            Assert.Equal(2u, role.StarLayer);
+            Assert.Empty(role.StarBeaten);
+            PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+            string lineUp = string.Format("{0}{1}{2}", who, slots, player.playerBaseInfo.userID);
+            Assert.Equal(dragged.ToString(), PlayerPrefs.GetString(lineUp).Split(',')[5]);
             BattleScene battle = Game.GetScenesManager().GetBattleScene();
             Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
             Assert.Equal(answer.buf, battle.Reports[0]);
             Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 10f));
-            Assert.Equal(won, battle.ReportResults[0]);
+            Assert.True(battle.ReportResults[0]);
 
-            // Its result window leads back to the tower scene and its window.
+            // Its result window leads back to the tower scene, whose window shows the next layer.
             PVEResultWnd result = null;
             Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
                 && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
             Click(result.pveUIResultWndComp.nextCoustomBtn.gameObject);
             Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME) && Game.GetScenesManager().IsSceneLoaded(GetStarScene.NAME)
-                && (tower = Facade.Instance.RetrieveMediator(PlayerGetStarWnd.NAME) as PlayerGetStarWnd) != null && tower.WndRootGameobject != null, 10f));
+                && (tower = Facade.Instance.RetrieveMediator(PlayerGetStarWnd.NAME) as PlayerGetStarWnd) != null && tower.WndRootGameobject != null
+                && proxy.mGetStarNowFloor == 2, 10f));
+            Assert.Equal(new uint[] { 21, 22, 23 }, proxy.mGetStarBaseInfo.vecMonster.ConvertAll(m => m.unMosterID).ToArray());
 
-            // The tower shows it on its next base info, as it asks on its return.
-            proxy.SendAckGetStarBaseInfo();
-            Assert.True(EngineLoop.RunUntil(() => proxy.mGetStarBaseInfo.vecMonster.Exists(m => m.unMosterID == monster.unMosterID
-                && m.unMosterStatus == (won ? FightHandlers.StarMonsterBeaten : FightHandlers.StarMonsterOpen)) || proxy.mGetStarBaseInfo.unCurLayer > layer, 10f));
             GameFixture.Store.Change(() =>
             {
                 role.StarLayer = layer;
                 role.StarBeaten = beaten;
             });
+            PlayerPrefs.DeleteKey(lineUp);
+            PlayerPrefs.DeleteKey(lineUp + "Skill");
             proxy.SendAckGetStarBaseInfo();
-
             Click(PublicFunction.GetComponentByLocalPath<Transform>(tower.WndRootGameobject, "MainPanel/TopLeft/BtnBack").gameObject);
             Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerGetStarWnd.NAME) && GameFixture.InMainScene(), 10f));
         }
