@@ -1,12 +1,13 @@
 using System.Collections.Generic;
 using CALNEREN.Patterns;
+using GameServerStandIn;
 using SanGuo.Protocol;
 using UnityEngine;
 using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Job 13: the invasion window and the world boss fight, each from where the game starts it,
+    // Job 13: the invasion window, the world boss window and its fight, each from where the game starts it,
     // through the proxies as the program registers them, against the server stand-in.
     [Collection("EngineLoop")]
     public class BossTests
@@ -132,13 +133,29 @@ namespace SanGuo.Tests
         const int BossFight = (int)NET_ID_DEFINE.ID.AckFightwbossBattleGround;
 
         /// <summary>
-        /// The world boss window opened from the main scene's button, once its info has come.
+        /// The client's clock at the given second of the game's day (of the day before when that is
+        /// later than now), as the server's keep-alive answer sets it.
+        /// </summary>
+        static void ClockAt(int second)
+        {
+            TimeManager time = Game.GetTimeManager();
+            double at = time.serverTime - time.serverRemainTime() + second;
+            if (at > time.serverTime)
+            {
+                at -= 86400;
+            }
+            time.UpdateServerTime((uint)at);
+        }
+
+        /// <summary>
+        /// The world boss window opened from the main city's button, once its info has come.
         /// </summary>
         static GameObject OpenWorldBossWnd()
         {
             Listener info = new Listener("BossTests", BossInfo);
-            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
-            ((MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME)).ShowWorldBossWnd(null);
+            MainSceneWnd main = (MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME);
+            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded && UIEventListener.Get(main.mMainSceneWndComp.worldBossBtn).onClick != null, 10f));
+            UICamera.Tap(main.mMainSceneWndComp.worldBossBtn);
             Assert.True(EngineLoop.RunUntil(() => info.Heard.Count > 0 && Game.GetUIManager().IsWndOpen(PlayerWorldBossWnd.NAME), 10f));
             info.Remove();
             return ((PlayerWorldBossWnd)Facade.Instance.RetrieveMediator(PlayerWorldBossWnd.NAME)).WndRootGameobject;
@@ -168,34 +185,90 @@ namespace SanGuo.Tests
             Game.GetUIManager().CloseWnd(EmbattleSceneWnd.NAME);
             Game.GetUIManager().CloseWnd(PlayerWorldBossWnd.NAME);
             EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerWorldBossWnd.NAME) && !Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME), 5f);
+            Game.GetTimeManager().UpdateServerTime(PlayerStore.Now());
         }
 
         [Fact]
-        public void WorldBossFightButtonOpensTheLineUpAndAFightTakesOneOfTheFightsLeft()
+        public void WorldBossWndCountsDownToItsHoursAndThenShowsTheBoss()
         {
             GameFixture.LogIn();
             WorldBossProxy proxy = (WorldBossProxy)Facade.Instance.RetrieveProxy(WorldBossProxy.NAME);
-            uint fights = GameFixture.Role().WorldBossFights;
+            // WorldBossBase 1: the hours of the day the boss stands (WorldBossBase 14: open from level 1).
+            List<int> hours = SanGuo.DB.DBStore.instance.getWorldBossBase(1).Value;
             try
             {
+                // Two seconds before them the ready panel counts down to the opening.
+                ClockAt(hours[0] - 2);
                 GameObject root = OpenWorldBossWnd();
-                Assert.Equal(fights, proxy.GetNGAckWBossBaseInfo().remainfightcount);
-                // The boss panel's fight button opens the line-up for this boss.
-                Click(root, "PanelBg/Right/battleBtn");
-                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME), 5f));
+                GameObject bossPanel = Child<Transform>(root, "PanelBg").gameObject;
+                GameObject readyPanel = Child<Transform>(root, "PanelReady").gameObject;
+                Assert.False(bossPanel.activeSelf);
+                Assert.True(readyPanel.activeSelf);
+                Assert.True(EngineLoop.RunUntil(() => !string.IsNullOrEmpty(Child<UILabel>(root, "PanelReady/ReadyLab").text), 1f));
 
-                Listener window = new Listener("BossTests", BossInfo);
-                NetEventData answer = FightWorldBoss();
-                Assert.Equal(0u, answer.head.uMsgErrno);
-                // The window asks for the boss again: one fight fewer.
-                WorldBossProxy.ReqWBossBaseInfo();
-                Assert.True(EngineLoop.RunUntil(() => window.Heard.Count > 0, 10f));
-                window.Remove();
-                Assert.Equal(fights - 1, proxy.GetNGAckWBossBaseInfo().remainfightcount);
+                // At its end the window asks again and shows the boss with its hp and the role's fights left.
+                Assert.True(EngineLoop.RunUntil(() => bossPanel.activeSelf && !readyPanel.activeSelf, 5f));
+                NGAckWBossBaseInfo info = proxy.GetNGAckWBossBaseInfo();
+                Assert.Equal("[b]" + GameFixture.Role().WorldBossFights, Child<UILabel>(root, "PanelBg/Right/Lesstime").text);
+                Assert.Equal(string.Format("[b]{0}/{1}", info.hp, info.orihp), Child<UILabel>(root, "PanelBg/HPLabel").text);
+                Click(root, "CloseBtn");
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerWorldBossWnd.NAME), 5f));
+            }
+            finally
+            {
+                CloseWorldBossWnds();
+            }
+        }
+
+        [Fact]
+        public void WorldBossFightButtonOpensTheLineUpWhoseFightWithADraggedHeroTakesOneOfTheFightsLeft()
+        {
+            GameFixture.LogIn();
+            uint fights = GameFixture.Role().WorldBossFights;
+            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+            string lineUp = string.Format("{0}{1}", player.playerBaseInfo.userID, (int)EmbattleProxy.EmbattleType.WorldBoss + 1);
+            try
+            {
+                ClockAt(SanGuo.DB.DBStore.instance.getWorldBossBase(1).Value[0] + 1800);
+                GameObject root = OpenWorldBossWnd();
+                // The boss panel's fight button opens the line-up for this boss on its attack panel,
+                // with the main formation's heroes placed.
+                Click(root, "PanelBg/Right/battleBtn");
+                EmbattleSceneWnd embattle = null;
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME)
+                    && (embattle = Facade.Instance.RetrieveMediator(EmbattleSceneWnd.NAME) as EmbattleSceneWnd).mEmbattleSceneWndCom != null, 5f));
+                NEWEmbattleWndComponent wnd = embattle.mEmbattleSceneWndCom;
+                Assert.Equal(EmbattleProxy.EmbattleType.WorldBoss, wnd.embattleType);
+                Assert.True(Child<Transform>(wnd.gameObject, "AttackWnd").gameObject.activeSelf);
+                Assert.Equal(GameServerStandIn.HeroHandlers.Form(GameFixture.Role(), GameServerStandIn.HeroHandlers.MainForm).Ids, System.Array.ConvertAll(wnd.efp, p => p.muid));
+
+                // A hero dragged onto an empty slot fights there: the fight button saves the line-up
+                // for this boss and asks for the fight, which takes one of the role's fights.
+                EmbattleFormationPos from = System.Array.Find(wnd.efp, p => p.muid != 0);
+                EmbattleFormationPos to = System.Array.FindLast(wnd.efp, p => p.muid == 0);
+                ulong uid = from.muid;
+                UICamera.Drag(from.gameObject, new Vector2(120, 0), to.gameObject);
+                Assert.Equal(uid, to.muid);
+                Listener fight = new Listener("BossTests", BossFight);
+                UICamera.Tap(wnd.combatBtn);
+                Assert.True(EngineLoop.RunUntil(() => fight.Heard.Count > 0, 10f));
+                fight.Remove();
+                Assert.Equal(0u, ((NetEventData)fight.Heard[0].Body).head.uMsgErrno);
+                Assert.Equal(fights - 1, GameFixture.Role().WorldBossFights);
+                Assert.Equal(uid.ToString(), PlayerPrefs.GetString(lineUp).Split(',')[to.pos - 1]);
+
+                // Closed and opened again from the main city, the boss shows one fight fewer.
+                Click(wnd.gameObject, "AttackWnd/BG/Close");
+                Assert.False(Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME));
+                Click(root, "CloseBtn");
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerWorldBossWnd.NAME), 5f));
+                root = OpenWorldBossWnd();
+                Assert.Equal("[b]" + (fights - 1), Child<UILabel>(root, "PanelBg/Right/Lesstime").text);
             }
             finally
             {
                 GameFixture.Store.Change(() => GameFixture.Role().WorldBossFights = fights);
+                PlayerPrefs.DeleteKey(lineUp);
                 CloseWorldBossWnds();
             }
         }
@@ -209,12 +282,14 @@ namespace SanGuo.Tests
             try
             {
                 GameFixture.Store.Change(() => GameFixture.Role().WorldBossFights = 0);
+                ClockAt(SanGuo.DB.DBStore.instance.getWorldBossBase(1).Value[0] + 1800);
                 GameObject root = OpenWorldBossWnd();
                 Click(root, "PanelBg/Right/battleBtn");
                 EngineLoop.RunSeconds(0.5f);
                 Assert.Equal(new object[] { Game.GetLanguageByKey("Des0xDC16") }, warn.Bodies(NotifyDefine.MSG_WARN_INFO_SHOW).ToArray());
                 Assert.False(Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME));
 
+                // Sent without the window (which asks for none), the fight is refused.
                 Assert.NotEqual(0u, FightWorldBoss().head.uMsgErrno);
             }
             finally

@@ -7,8 +7,8 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Jobs 12 and 13: the tower window, the world boss and invasion windows, each opened from where
-    // the game opens it and fed by its proxy as the program registers it, against the server stand-in.
+    // Job 12: the tower window, opened from where the game opens it and fed by its proxy as the
+    // program registers it, against the server stand-in.
     [Collection("EngineLoop")]
     public class TowerTests
     {
@@ -66,53 +66,6 @@ namespace SanGuo.Tests
             GameObject back = Child<Transform>(root, "MainPanel/TopLeft/BtnBack").gameObject;
             UICamera.Tap(back);
             Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerGetStarWnd.NAME) && GameFixture.InMainScene(), 10f));
-        }
-
-        [Fact]
-        public void WorldBossWndOpensFromTheMainSceneOnTheBossOrItsNextOpening()
-        {
-            GameFixture.LogIn();
-            // The button waits for the login's data (PlayerProxy.allInitDataLoaded).
-            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
-            WorldBossProxy proxy = Facade.Instance.RetrieveProxy(WorldBossProxy.NAME) as WorldBossProxy;
-            Listener window = Listen((int)NET_ID_DEFINE.ID.AckWBossBaseInfo);
-            // The main scene's world boss button (WorldBossBase 14: open from level 1); the window asks on start.
-            MainSceneWnd main = (MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME);
-            main.ShowWorldBossWnd(null);
-            PlayerWorldBossWnd wnd = null;
-            GameObject bossPanel = null, readyPanel = null;
-            Assert.True(EngineLoop.RunUntil(() =>
-            {
-                wnd = Facade.Instance.RetrieveMediator(PlayerWorldBossWnd.NAME) as PlayerWorldBossWnd;
-                if (window.Heard.Count == 0 || wnd == null || wnd.WndRootGameobject == null) return false;
-                bossPanel = Child<Transform>(wnd.WndRootGameobject, "PanelBg").gameObject;
-                readyPanel = Child<Transform>(wnd.WndRootGameobject, "PanelReady").gameObject;
-                return bossPanel.activeSelf || readyPanel.activeSelf;
-            }, 10f));
-            Facade.Instance.RemoveMediator(window.MediatorName);
-
-            NGAckWBossBaseInfo info = proxy.GetNGAckWBossBaseInfo();
-            GameObject root = wnd.WndRootGameobject;
-            // The boss stands between the two times of WorldBossBase 1 while it has hp; otherwise the
-            // ready panel counts down to its next opening.
-            List<int> times = SanGuo.DB.DBStore.instance.getWorldBossBase(1).Value;
-            int now = Game.GetTimeManager().serverRemainTime() % 86400;
-            bool fighting = now >= times[0] && now <= times[1] && info.hp > 0;
-            Assert.Equal(fighting, bossPanel.activeSelf);
-            Assert.Equal(!fighting, readyPanel.activeSelf);
-            if (fighting)
-            {
-                Assert.Equal("[b]" + info.remainfightcount, Child<UILabel>(root, "PanelBg/Right/Lesstime").text);
-                Assert.Equal(string.Format("[b]{0}/{1}", info.hp, info.orihp), Child<UILabel>(root, "PanelBg/HPLabel").text);
-            }
-            else
-            {
-                Assert.True(EngineLoop.RunUntil(() => !string.IsNullOrEmpty(Child<UILabel>(root, "PanelReady/ReadyLab").text), 3f));
-            }
-
-            GameObject close = Child<Transform>(root, "CloseBtn").gameObject;
-            UICamera.Tap(close);
-            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerWorldBossWnd.NAME), 5f));
         }
     }
 }
