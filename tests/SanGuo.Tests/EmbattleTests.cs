@@ -129,6 +129,39 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void MainFormationWithNobodyPlacedIsNotSavedAndItsCloseButtonKeepsTheSavedOne()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
+            List<ulong> start = HeroHandlers.Form(GameFixture.Role(), HeroHandlers.MainForm).Ids;
+            NEWEmbattleWndComponent wnd = OpenMainFormation();
+            // Every hero taken off its slot: the fight button refuses with a tip and the window stays.
+            foreach (EmbattleFormationPos p in wnd.efp)
+            {
+                if (p.muid != 0)
+                {
+                    Click(p.gameObject);
+                }
+            }
+            Assert.All(wnd.efp, p => Assert.Equal(0ul, p.muid));
+            Listener tips = new Listener("EmbattleTests", WndMsg.SHOW_ERROR_MSG);
+            Click(wnd.combatBtn);
+            tips.Remove();
+            Assert.Equal(new object[] { Game.GetLanguageByKey("FormationError001") }, tips.Bodies(WndMsg.SHOW_ERROR_MSG).ToArray());
+            Assert.True(Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME));
+
+            // Its close button leaves the saved formation as it was, as the window shows it again.
+            Click(wnd.close);
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME), 5f));
+            EngineLoop.RunSeconds(0.3f);
+            Assert.Equal(start, HeroHandlers.Form(GameFixture.Role(), HeroHandlers.MainForm).Ids);
+            wnd = OpenMainFormation();
+            Assert.Equal(start, System.Array.ConvertAll(wnd.efp, p => p.muid));
+            Click(wnd.close);
+            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 5f));
+        }
+
+        [Fact]
         public void StageFightButtonOpensTheFormationWhoseFightSavesItAndStartsTheCampaignFight()
         {
             GameFixture.LogIn();
