@@ -29,8 +29,8 @@ namespace SanGuo.Tests
             try
             {
                 // The button answers only once the login's first data are all in.
-                Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
-                main.ShowBarbarianBreakoutWnd(null);
+                Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded && UIEventListener.Get(main.mMainSceneWndComp.barbarianBreakoutBtn).onClick != null, 10f));
+                UICamera.Tap(main.mMainSceneWndComp.barbarianBreakoutBtn);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerBreakoutWnd.NAME) && window.Heard.Count >= 2, 10f));
                 Assert.False(Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME));
 
@@ -94,8 +94,9 @@ namespace SanGuo.Tests
             Listener map = new Listener("BossTests", MessageId.BARBARIAN_NPC_BUILD.GetMessageId(), MessageId.BARBARIAN_NPC_INIT.GetMessageId(), MessageId.BARBARIAN_NPC_DIE.GetMessageId());
             try
             {
-                Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
-                ((MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME)).ShowBarbarianBreakoutWnd(null);
+                MainSceneWnd main = (MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME);
+                Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded && UIEventListener.Get(main.mMainSceneWndComp.barbarianBreakoutBtn).onClick != null, 10f));
+                UICamera.Tap(main.mMainSceneWndComp.barbarianBreakoutBtn);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerBreakoutWnd.NAME) && opened.Heard.Count > 0, 10f));
                 GameObject root = ((PlayerBreakoutWnd)Facade.Instance.RetrieveMediator(PlayerBreakoutWnd.NAME)).WndRootGameobject;
 
