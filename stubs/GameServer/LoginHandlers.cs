@@ -133,6 +133,7 @@ namespace GameServerStandIn
             conn.Send(ackId, (uint)GameError.ERROR_LOGINGAME_RESID_SUCCESS, null);
             SendInitInfo(conn, account);
             MountHandlers.SendMount(d, conn);
+            PveHandlers.ChapterList(d, conn);
         }
 
         static void CreateRole(Dispatcher d, Connection conn, byte[] body)
@@ -171,6 +172,7 @@ namespace GameServerStandIn
             conn.Send((int)NET_ID_DEFINE.ID.AckCreateRole, (uint)CreateError.ERROR_CREATEAVATOR_RESID_SUCCESS, null);
             SendInitInfo(conn, account);
             MountHandlers.SendMount(d, conn);
+            PveHandlers.ChapterList(d, conn);
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 /*
- * Stand-in for the game's servers: the campaign. The chapter list (PVEProxy.SendReqChapterList):
- * the role's open chapters with their frontier scenes, the chapters passed, the best stars of each
+ * Stand-in for the game's servers: the campaign. The chapter list, pushed after the login's init
+ * info (a new role's world map asks for none: PVEProxy.SendReqChapterList sends only once a fight
+ * set PVEProxy.shouldRefresh) and answered when asked for: the role's open chapters with their frontier scenes, the chapters passed, the best stars of each
  * scene won and the fights made on each. A fight (BattleScene.EnterPVE,
  * PVEProxy.SendReqCarbonBattleGround) is given only for a scene up to the frontier of an open
  * chapter and with the stage's stamina left: it is resolved here at once from the role's formation
@@ -10,7 +11,8 @@
  * on its scene; a win takes the stage's stamina, keeps the better star count and, won at the
  * frontier, opens the next scene (after a chapter's last one the chapter is passed and the next
  * chapter opens at its first scene). Its result goes out as the battle notify the result window
- * waits for. A sweep (PVEProxy.SendReqPVESweep) of a scene won with all its stars runs the count
+ * waits for, followed by the employ data's change notice (the fight used the friend heroes' form the
+ * formation window set before it), on which the client loads its friends' data again. A sweep (PVEProxy.SendReqPVESweep) of a scene won with all its stars runs the count
  * asked for, each run taking the stage's stamina and counting as a fight, one drop entry a run.
  * A scene with reset prices allows a number of fights (and sweep runs); a reset of its fights
  * (PVEProxy.SendReqSceneReset) takes the price of that reset in diamonds, one price a reset.
@@ -151,7 +153,7 @@ namespace GameServerStandIn
             return chapter != null && sceneID <= chapter.SceneID;
         }
 
-        static void ChapterList(Dispatcher d, Connection conn)
+        public static void ChapterList(Dispatcher d, Connection conn)
         {
             Role role = PveRole(d, conn, (int)NET_ID_DEFINE.ID.AckChapterList);
             if (role == null)
@@ -267,6 +269,7 @@ namespace GameServerStandIn
             result.star = fight.Star;
             result.battleType = (uint)SERVER_MODULE_ID.ID_MODULE_CARBON;
             conn.Send((int)NET_ID_DEFINE.ID.NotifyBattleDrop, PkgHelper.RESULT_OK, result);
+            conn.Send((int)NET_ID_DEFINE.ID.NtyEmployResetAck, PkgHelper.RESULT_OK, null);
         }
 
         static void Sweep(Dispatcher d, Connection conn, byte[] body)

@@ -27,47 +27,157 @@ namespace SanGuo.Tests
         }
 
         /// <summary>
-        /// Back to the main city as the world map's return button does.
+        /// The world map as the main city's campaign entry opens it (the module jump of the city's
+        /// campaign NPC), a region of the map tapped and its chapter point pressed: the chapter's stage
+        /// window on its newest open stage. A region is a model under the map's camera, hit by the
+        /// pointer's ray, which the engine stand-in has no device for: the map's own handler of a tap
+        /// (StateWndComponentEx.OnClickState) is handed the region.
         /// </summary>
-        static void BackToMainScene()
+        static ChapterSceneWndComponent OpenStage()
         {
-            Game.GetScenesManager().ChangeScene(MainScene.NAME, null);
-            Game.GetUIManager().CloseWnd(PVEUIWnd.NAME);
-            Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
-            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
+            if (!Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME))
+            {
+                Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_PVEMu);
+            }
+            PVEUIWnd map = null;
+            Assert.True(EngineLoop.RunUntil(() => (map = Facade.Instance.RetrieveMediator(PVEUIWnd.NAME) as PVEUIWnd) != null && map.WndRootGameobject != null, 10f));
+            GameObject root = map.WndRootGameobject;
+            root.GetComponent<StateWndComponentEx>().OnClickState(root.transform.Find("Map/1").gameObject);
+            GameObject point = root.GetComponent<PVEUIWndComponent>().chapterPoints[0];
+            Assert.True(point.activeSelf);
+            UICamera.Tap(point);
+            PVESceneWnd wnd = null;
+            ChapterSceneWndComponent stage = null;
+            Assert.True(EngineLoop.RunUntil(() => (wnd = Facade.Instance.RetrieveMediator(PVESceneWnd.NAME) as PVESceneWnd) != null
+                && wnd.pveSceneWndComp != null && wnd.pveSceneWndComp.chapterSceneWnd.activeSelf
+                && UIEventListener.Get((stage = wnd.pveSceneWndComp.chapterSceneWnd.GetComponent<ChapterSceneWndComponent>()).battleBtn.gameObject).onClick != null, 10f));
+            return stage;
         }
 
-        [Fact]
-        public void CampaignFightPlaysItsReportToTheResultAndTheStarsStay()
+        /// <summary>
+        /// The stage window's fight button: the formation window on that stage.
+        /// </summary>
+        static NEWEmbattleWndComponent OpenFormation(ChapterSceneWndComponent stage)
         {
-            GameFixture.LogIn();
-            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
-            PVEProxy pve = Pve();
-            NGAckChapterList list = ChapterList();
-            Assert.True(list.passChapters.Contains(1) || list.curChapters.Exists(c => c.chapterID == 1 && c.sceneID >= 101));
+            UICamera.Tap(stage.battleBtn.gameObject);
+            EmbattleSceneWnd wnd = null;
+            Assert.True(EngineLoop.RunUntil(() => (wnd = Facade.Instance.RetrieveMediator(EmbattleSceneWnd.NAME) as EmbattleSceneWnd) != null
+                && wnd.mEmbattleSceneWndCom != null, 10f));
+            Assert.Equal(EmbattleProxy.EmbattleType.PVE, wnd.mEmbattleSceneWndCom.embattleType);
+            return wnd.mEmbattleSceneWndCom;
+        }
 
-            // As the formation window's fight button does for the first scene of the first chapter:
-            // the answer's report plays in the battle scene, and its submit brings the result.
+        /// <summary>
+        /// The formation window's fight button: the friend form's answer turns to the fight, whose
+        /// report plays in the battle scene to the result window; its continue goes back to the world
+        /// map, the stage and formation windows still open above it.
+        /// </summary>
+        static void Fight(NEWEmbattleWndComponent formation)
+        {
+            UICamera.Tap(formation.combatBtn);
             BattleScene battle = Game.GetScenesManager().GetBattleScene();
-            battle.EnterPVE(1, 101);
             Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
             Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 10f));
             Assert.Equal(new[] { true }, battle.ReportResults);
             PVEResultWnd wnd = null;
             Assert.True(EngineLoop.RunUntil(() => (wnd = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
                 && wnd.pveUIResultWndComp != null && wnd.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
-            Assert.Equal(3, pve.battleReultInfo.star);
+            Assert.Equal(3, Pve().battleReultInfo.star);
             Assert.True(wnd.pveUIResultWndComp.bgSprite.gameObject.activeSelf);
-
-            // Continue: the campaign goes back to the world map with the scene's stars kept.
-            GameObject next = wnd.pveUIResultWndComp.nextCoustomBtn.gameObject;
-            UICamera.Tap(next);
+            UICamera.Tap(wnd.pveUIResultWndComp.nextCoustomBtn.gameObject);
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME) && !Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME), 10f));
+            Assert.True(Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME) && Game.GetUIManager().IsWndOpen(PVESceneWnd.NAME));
+        }
+
+        /// <summary>
+        /// Back to the main city with the world map's return button.
+        /// </summary>
+        static void BackToMainScene()
+        {
+            PVEUIWnd map = Facade.Instance.RetrieveMediator(PVEUIWnd.NAME) as PVEUIWnd;
+            GameObject back = map.WndRootGameobject.GetComponent<StateWndComponentEx>().returnBtn.gameObject;
+            Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(back).onClick != null, 10f));
+            UICamera.Tap(back);
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && !Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME), 10f));
+        }
+
+        [Fact]
+        public void NewRoleFightsTwoStagesFromTheWorldMapAndTheFormationWindowFightsAgainAfterAFight()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
+            // The new role's chapter list came with the login, before anything asked for it.
+            Assert.True(GameFixture.LoginChapterLists > 0);
+
+            // The campaign as a new role starts it, with stamina for three fights; the role's stamina
+            // is put back at the end.
+            PVEProxy pve = Pve();
+            Role role = GameFixture.Role();
+            uint power = role.Power;
+            GameFixture.Store.Change(() =>
+            {
+                role.PveChapters = new List<PveChapter> { new PveChapter { ChapterID = 1, SceneID = 101 } };
+                role.PvePassChapters.Clear();
+                role.PveScenes.Clear();
+                role.Power = 3 * PveHandlers.SceneStamina;
+            });
+            ChapterList();
+
+            // The world map's chapter opens its stage window on the first stage; its fight button opens
+            // the formation window, where a hero taken off its slot is put back from the hero list as a
+            // click on its row does.
+            ChapterSceneWndComponent stage = OpenStage();
+            Assert.Equal(101, stage.mSceneInfo.scene.ID);
+            NEWEmbattleWndComponent formation = OpenFormation(stage);
+            EmbattleFormationPos slot = System.Array.Find(formation.efp, p => p.muid != 0);
+            ulong uid = slot.muid;
+            UICamera.Tap(slot.gameObject);
+            Assert.Equal(0ul, slot.muid);
+            foreach (UI_EmbattleHeroItem item in formation.wrap.GetComponentsInChildren<UI_EmbattleHeroItem>(false))
+            {
+                if (item.uid == uid)
+                {
+                    UICamera.Tap(item.gameObject);
+                }
+            }
+            Assert.Contains(formation.efp, p => p.muid == uid);
+            // The slots open at the role's level (Form rows: 3 from level 1).
+            Assert.Equal(System.Array.FindAll(formation.efp, p => p.muid != 0).Length + "/3", formation.sumLab.text);
+
+            // Its fight saves the formation as the fight's form; the win keeps the stage's three stars
+            // and moves the frontier on.
+            List<ulong> placed = new List<ulong>();
+            foreach (EmbattleFormationPos p in formation.efp)
+            {
+                placed.Add(p.muid);
+            }
+            Fight(formation);
+            Assert.Contains(role.Forms, f => f.Type == (uint)EmbattleProxy.EmbattleType.kTempFormId && string.Join(",", f.Ids) == string.Join(",", placed));
             Assert.Equal(3, pve.sceneStarDic[101]);
-            list = ChapterList();
-            Assert.Contains(list.sceneStars, s => s.id == 101 && s.count == 3);
-            Assert.True(list.passChapters.Contains(1) || list.curChapters.Exists(c => c.chapterID == 1 && c.sceneID >= 102));
+            Assert.Equal(102u, role.PveChapters.Find(c => c.ChapterID == 1).SceneID);
+
+            // Back on the formation window the fight was started from, its fight button fights again
+            // (once the friends' data the fight changed is in).
+            Assert.True(EngineLoop.RunUntil(() => !formation.clickLock, 10f));
+            Fight(formation);
+            Assert.Equal(2, role.PveScenes.Find(s => s.SceneID == 101).Fights);
+
+            // Formation and stage windows closed with their buttons, the world map's chapter opens the
+            // next stage, fought the same way.
+            UICamera.Tap(formation.close);
+            UICamera.Tap(stage.closeBtn.gameObject);
+            Assert.False(Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME) || Game.GetUIManager().IsWndOpen(PVESceneWnd.NAME));
+            stage = OpenStage();
+            Assert.Equal(102, stage.mSceneInfo.scene.ID);
+            formation = OpenFormation(stage);
+            Fight(formation);
+            Assert.Contains(ChapterList().sceneStars, s => s.id == 102 && s.count == 3);
+            Assert.Equal(103u, role.PveChapters.Find(c => c.ChapterID == 1).SceneID);
+
+            UICamera.Tap(formation.close);
+            UICamera.Tap(stage.closeBtn.gameObject);
             BackToMainScene();
+            GameFixture.Store.Change(() => role.Power = power);
         }
 
         [Fact]
@@ -80,15 +190,8 @@ namespace SanGuo.Tests
             NGTChapRecord open = list.curChapters.Find(c => c.chapterID == 1);
             uint shown = open != null ? open.sceneID : 103;
 
-            // The campaign from a module jump: the world map opens, and its chapter point opens the
-            // chapter's stage window on its newest stage.
-            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_PVEMu);
-            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME), 10f));
-            ((PVEUIWnd)Facade.Instance.RetrieveMediator(PVEUIWnd.NAME)).OpenChapter(1);
-            PVESceneWnd wnd = null;
-            Assert.True(EngineLoop.RunUntil(() => (wnd = Facade.Instance.RetrieveMediator(PVESceneWnd.NAME) as PVESceneWnd) != null
-                && wnd.pveSceneWndComp != null && wnd.pveSceneWndComp.chapterSceneWnd.activeSelf, 10f));
-            ChapterSceneWndComponent stage = wnd.pveSceneWndComp.chapterSceneWnd.GetComponent<ChapterSceneWndComponent>();
+            // The world map's chapter opens the stage window on its newest stage.
+            ChapterSceneWndComponent stage = OpenStage();
             Assert.Equal((int)shown, stage.mSceneInfo.scene.ID);
             byte star;
             pve.sceneStarDic.TryGetValue(shown, out star);
@@ -108,12 +211,6 @@ namespace SanGuo.Tests
             Assert.False(PlayerBagProxy.isInSweep);
             Assert.True(stage.sweepHasShow);
 
-            // The fight button opens the formation window on this stage; its close leaves the stage.
-            GameObject fight = stage.battleBtn.gameObject;
-            Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(fight).onClick != null, 10f));
-            UICamera.Tap(fight);
-            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME), 10f));
-            Game.GetUIManager().CloseWnd(EmbattleSceneWnd.NAME);
             GameObject close = stage.closeBtn.gameObject;
             UICamera.Tap(close);
             Assert.False(Game.GetUIManager().IsWndOpen(PVESceneWnd.NAME));
@@ -351,14 +448,7 @@ namespace SanGuo.Tests
             });
             uint diamonds = role.Diamond;
             ChapterList();
-            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_PVEMu);
-            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME), 10f));
-            ((PVEUIWnd)Facade.Instance.RetrieveMediator(PVEUIWnd.NAME)).OpenChapter(1);
-            PVESceneWnd wnd = null;
-            ChapterSceneWndComponent stage = null;
-            Assert.True(EngineLoop.RunUntil(() => (wnd = Facade.Instance.RetrieveMediator(PVESceneWnd.NAME) as PVESceneWnd) != null
-                && wnd.pveSceneWndComp != null && (stage = wnd.pveSceneWndComp.chapterSceneWnd.GetComponent<ChapterSceneWndComponent>()).mSceneInfo != null
-                && UIEventListener.Get(stage.battleBtn.gameObject).onClick != null, 10f));
+            ChapterSceneWndComponent stage = OpenStage();
             Assert.Equal(103, stage.mSceneInfo.scene.ID);
             // No fight left: the reset panel shows 0 of 3 with the first reset's price.
             Assert.True(stage.resetInfoObj.activeSelf);

@@ -106,10 +106,13 @@ namespace SanGuo.Tests
             Assert.False(Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME));
 
             Game.GetSDKProxy().password = "secret";
+            Listener chapterLists = new Listener("GameFixture", SanGuo.Protocol.EVENT_NET_DATA.MSG_ACK_CHAPTER_LIST);
             login.SendLoginLobby((uint)LoginWnd.selectedServer, "tester", "secret");
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME), 30f));
             // The game-loading bar ends with the main city's level: LoginWnd closes, the main window shows.
             EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(LoginWnd.NAME), 10f);
+            LoginChapterLists = chapterLists.Heard.Count;
+            chapterLists.Remove();
 
             // An empty role name, sent as LoginWnd sends the name on role creation, is refused with
             // its error code, which ErrorCodeWnd shows as a tip.
@@ -138,6 +141,8 @@ namespace SanGuo.Tests
         }
 
         public static string EmptyNameTip;
+        // The campaign's chapter lists the client took in during the login, before any window asked.
+        public static int LoginChapterLists;
         public static System.Collections.Generic.List<string> GuideTrace = new System.Collections.Generic.List<string>();
         public static int GuideShown;
     }
