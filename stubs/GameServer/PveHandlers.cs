@@ -1,20 +1,21 @@
 /*
  * Stand-in for the game's servers: the campaign. The chapter list, pushed after the login's init
  * info (a new role's world map asks for none: PVEProxy.SendReqChapterList sends only once a fight
- * set PVEProxy.shouldRefresh) and answered when asked for: the role's open chapters with their frontier scenes, the chapters passed, the best stars of each
- * scene won and the fights made on each. A fight (BattleScene.EnterPVE,
- * PVEProxy.SendReqCarbonBattleGround) is given only for a scene up to the frontier of an open
- * chapter and with the stage's stamina left: it is resolved here at once from the role's formation
- * against the stage's monsters (BattleResolver, as the arena does), and the answer's body is its
- * battle report, which the battle scene plays. The submit that follows the
- * played fight (PVEProxy.SendReqCarbonBattleSubmit) settles the fight kept for the role: it counts
- * on its scene; a win takes the stage's stamina, keeps the better star count and, won at the
- * frontier, opens the next scene (after a chapter's last one the chapter is passed and the next
- * chapter opens at its first scene). Its result goes out as the battle notify the result window
- * waits for, followed by the employ data's change notice (the fight used the friend heroes' form the
- * formation window set before it), on which the client loads its friends' data again. A sweep (PVEProxy.SendReqPVESweep) of a scene won with all its stars runs the count
- * asked for, each run taking the stage's stamina and counting as a fight, one drop entry a run.
- * A scene with reset prices allows a number of fights (and sweep runs); a reset of its fights
+ * set PVEProxy.shouldRefresh) and answered when asked for: the role's open chapters with their
+ * frontier scenes, the chapters passed, the best stars of each scene won and the fights made on
+ * each. A fight (BattleScene.EnterPVE, PVEProxy.SendReqCarbonBattleGround) is given only for a
+ * scene up to the frontier of an open chapter and with the stage's stamina left: it is resolved
+ * here at once from the role's formation against the stage's monsters (BattleResolver, as the arena
+ * does), and the answer's body is its battle report, which the battle scene plays. The submit that
+ * follows the played fight (PVEProxy.SendReqCarbonBattleSubmit) settles the fight kept for the
+ * role: it counts on its scene; a win takes the stage's stamina, keeps the better star count and,
+ * won at the frontier, opens the next scene (after a chapter's last one the chapter is passed and
+ * the next chapter opens at its first scene). Its result goes out as the battle notify the result
+ * window waits for, followed by the employ data's change notice (the fight used the friend heroes'
+ * form the formation window set before it), on which the client loads its friends' data again. A
+ * sweep (PVEProxy.SendReqPVESweep) of a scene won with all its stars runs the count asked for, each
+ * run taking the stage's stamina and counting as a fight, one drop entry a run. A scene with reset
+ * prices allows a number of fights (and sweep runs); a reset of its fights
  * (PVEProxy.SendReqSceneReset) takes the price of that reset in diamonds, one price a reset.
  * Chapters and scenes follow the shipped Chapter and Scene rows: chapter c holds the scenes
  * c * 100 + 1 to c * 100 + 3, each rated 3 stars and costing 6 stamina; scene 103 allows 3 fights

@@ -465,10 +465,10 @@ namespace SanGuo.Tests
             EngineLoop.RunSeconds(0.2f);
             Assert.False(Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME));
 
-            // The reset, as the reset button sends it once the diamonds suffice: the fights come back,
-            // and the stage redraws on the diamonds' update.
+            // The reset button, the diamonds sufficing: the fights come back, and the stage redraws on
+            // the diamonds' update.
             Listener reset = new Listener("PveTests", EVENT_NET_DATA.MSG_ACK_RESET_PVE_FIGHT_COUNT);
-            pve.SendReqSceneReset(103);
+            UICamera.Tap(stage.resetBtn.gameObject);
             Assert.True(EngineLoop.RunUntil(() => reset.Heard.Count == 1 && stage.resetCountLabel.text == "[b]3/3", 10f));
             reset.Remove();
             PVEProxy.ChapterScene shown = pve.GetSceneBySceneID(103);
