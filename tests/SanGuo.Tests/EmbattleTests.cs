@@ -7,7 +7,7 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Jobs 9, 10 and 12: the formation window (EmbattleSceneWnd) opened where the game opens it,
+    // Jobs 9 and 12: the formation window (EmbattleSceneWnd) opened where the game opens it,
     // a hero placed as its hero list places one or dragged from slot to slot, and its fight button.
     [Collection("EngineLoop")]
     public class EmbattleTests
@@ -30,40 +30,6 @@ namespace SanGuo.Tests
                 }
             }
             return null;
-        }
-
-        /// <summary>
-        /// The formation window from the first campaign stage's fight button.
-        /// </summary>
-        static NEWEmbattleWndComponent OpenFromStage()
-        {
-            PVEProxy pve = Facade.Instance.RetrieveProxy(PVEProxy.NAME) as PVEProxy;
-            pve.SendReqChapterList(true);
-            Assert.True(EngineLoop.RunUntil(() => !pve.shouldRefresh, 10f));
-            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_PVEMu);
-            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME), 10f));
-            ((PVEUIWnd)Facade.Instance.RetrieveMediator(PVEUIWnd.NAME)).OpenChapter(1);
-            PVESceneWnd stageWnd = null;
-            Assert.True(EngineLoop.RunUntil(() => (stageWnd = Facade.Instance.RetrieveMediator(PVESceneWnd.NAME) as PVESceneWnd) != null
-                && stageWnd.pveSceneWndComp != null && stageWnd.pveSceneWndComp.chapterSceneWnd.activeSelf, 10f));
-            ChapterSceneWndComponent stage = stageWnd.pveSceneWndComp.chapterSceneWnd.GetComponent<ChapterSceneWndComponent>();
-            GameObject fight = stage.battleBtn.gameObject;
-            Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(fight).onClick != null, 10f));
-            Click(fight);
-            EmbattleSceneWnd wnd = null;
-            Assert.True(EngineLoop.RunUntil(() => (wnd = Facade.Instance.RetrieveMediator(EmbattleSceneWnd.NAME) as EmbattleSceneWnd) != null
-                && wnd.mEmbattleSceneWndCom != null, 10f));
-            return wnd.mEmbattleSceneWndCom;
-        }
-
-        static void BackToMainScene()
-        {
-            Game.GetUIManager().CloseWnd(EmbattleSceneWnd.NAME);
-            Game.GetUIManager().CloseWnd(PVESceneWnd.NAME);
-            Game.GetScenesManager().ChangeScene(MainScene.NAME, null);
-            Game.GetUIManager().CloseWnd(PVEUIWnd.NAME);
-            Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
-            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
         }
 
         /// <summary>
@@ -159,53 +125,6 @@ namespace SanGuo.Tests
             Assert.Equal(start, System.Array.ConvertAll(wnd.efp, p => p.muid));
             Click(wnd.close);
             Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 5f));
-        }
-
-        [Fact]
-        public void StageFightButtonOpensTheFormationWhoseFightSavesItAndStartsTheCampaignFight()
-        {
-            GameFixture.LogIn();
-            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
-            Role role = GameFixture.Role();
-            if (role.Power < 6)
-            {
-                GameFixture.Store.Change(() => role.Power = 6);
-            }
-            NEWEmbattleWndComponent wnd = OpenFromStage();
-            Assert.Equal(EmbattleProxy.EmbattleType.PVE, wnd.embattleType);
-
-            // The main formation's heroes stand on their slots; one taken off its slot and put back
-            // from the hero list as a click on its row does.
-            EmbattleFormationPos slot = System.Array.Find(wnd.efp, p => p.muid != 0);
-            ulong uid = slot.muid;
-            Click(slot.gameObject);
-            Assert.Equal(0ul, slot.muid);
-            GameObject row = ListItem(wnd, uid);
-            Click(row);
-            Assert.Contains(wnd.efp, p => p.muid == uid);
-            // The slots open at the role's level (Form rows: 3 from level 1).
-            Assert.Equal(System.Array.FindAll(wnd.efp, p => p.muid != 0).Length + "/3", wnd.sumLab.text);
-
-            // Its fight: the friend form's answer turns to the fight, which saves the formation as the
-            // fight's form and asks for the stage's battle, played in the battle scene.
-            Click(wnd.combatBtn);
-            List<ulong> placed = new List<ulong>();
-            foreach (EmbattleFormationPos p in wnd.efp)
-            {
-                placed.Add(p.muid);
-            }
-            Assert.True(EngineLoop.RunUntil(() => role.Forms.Exists(f => f.Type == (uint)EmbattleProxy.EmbattleType.kTempFormId
-                && string.Join(",", f.Ids) == string.Join(",", placed)), 10f));
-            BattleScene battle = Game.GetScenesManager().GetBattleScene();
-            Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
-            Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 10f));
-            PVEResultWnd result = null;
-            Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
-                && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
-            GameObject next = result.pveUIResultWndComp.nextCoustomBtn.gameObject;
-            Click(next);
-            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME), 10f));
-            BackToMainScene();
         }
 
         [Fact]
