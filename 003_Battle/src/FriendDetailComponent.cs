@@ -1,9 +1,9 @@
 /*
  * Detail panel for one friend: a header row, the friend's hero icon and power, and buttons to
- * whisper, delete after confirmation, view the player's info, or close. Init keeps the friend's
- * uid and name for the buttons. It picks the hero from the friend proxy's FrEmployHero list by
- * matching uid. The delete, look and close buttons hide the panel after acting; chat closes the
- * friend window instead.
+ * whisper, write a mail, delete after confirmation, view the player's info, or close. Init keeps the
+ * friend's uid and name for the buttons. It picks the hero from the friend proxy's FrEmployHero list
+ * by matching uid. The mail, delete, look and close buttons hide the panel after acting (mail opens
+ * the compose popup addressed to the friend); chat closes the friend window instead.
  */
 using UnityEngine;
 using SanGuo.DB;
@@ -19,6 +19,8 @@ public class FriendDetailComponent : MonoBehaviour
 	public GameObject m_chatBtn;
 	public GameObject m_closeBtn;
 	public GameObject m_lookBtn;//查看战力
+	public GameObject m_mailBtn;
+	public WriteMailWndComponent m_writeMail;
 	private uint friendUid = 0;
 	private string friendName = string.Empty;
 
@@ -28,6 +30,7 @@ public class FriendDetailComponent : MonoBehaviour
 		UIEventListener.Get(m_deleteBtn).onClick = OnClickDelete; //删除
 		UIEventListener.Get(m_closeBtn).onClick = OnClickClose;  //关闭
 		UIEventListener.Get(m_lookBtn).onClick = OnClickLook;
+		UIEventListener.Get(m_mailBtn).onClick = OnClickMail;
 	}
 
 	public void Init(NGTFriend data)
@@ -74,6 +77,14 @@ public class FriendDetailComponent : MonoBehaviour
 				friendRoot.GetComponent<FriendWndComponent>().OnClickCloseBtn(null);
 			}
 		}
+	}
+
+	private void OnClickMail(GameObject obj)
+	{
+		Game.GetAudioManager().PlayUIAudio(1001);
+		m_writeMail.gameObject.SetActive(true);
+		m_writeMail.ShowWithID(friendUid);
+		gameObject.SetActive(false);
 	}
 
 	private void OnClickDelete(GameObject obj) //删除好友

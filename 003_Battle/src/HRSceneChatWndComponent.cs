@@ -5,7 +5,8 @@
  * private channel. The windows call it when their chat notifications arrive: a new line or notice
  * (ClearAllData, and ClearAllData10 / ClearAllData11 for the newest line), the player's own line
  * acknowledged (ClearAllData1), a role card or the chat search answer (InitRPGData,
- * AckRolesShowInfo), and the sign-in gift state (InitActGiftRecord).
+ * AckRolesShowInfo), and the sign-in gift state (InitActGiftRecord). The send button sends the typed
+ * line on the open channel through ChatProxy, on the private channel to the whispered player.
  */
 using System.Collections.Generic;
 using System.Text;
@@ -31,6 +32,8 @@ public class HRSceneChatWndComponent : MonoBehaviour
 
     public UIInput chatInput;
 
+    public GameObject sendBtn;
+
     // The sign-in gift marks: mark i is shown while VIPProxy's act(i + 1) gift can be taken.
     public GameObject[] giftMarks;
 
@@ -40,6 +43,34 @@ public class HRSceneChatWndComponent : MonoBehaviour
     public int whisperId;
 
     public string whisperName;
+
+    void Start()
+    {
+        if (sendBtn != null)
+        {
+            UIEventListener.Get(sendBtn).onClick = OnClickSend;
+        }
+    }
+
+    private void OnClickSend(GameObject go)
+    {
+        ChatProxy chatProxy = Facade.Instance.RetrieveProxy(ChatProxy.NAME) as ChatProxy;
+        if (chatProxy == null || chatInput == null)
+        {
+            return;
+        }
+        if (channel == (int)ChatProxy.HeroState.Private)
+        {
+            ChatProxy.TChatMsgLK to = new ChatProxy.TChatMsgLK();
+            to.data = new SanGuo.Protocol.TChatMsg();
+            to.data.user = new SanGuo.Protocol.TChatUser { id = (uint)whisperId, name = whisperName };
+            chatProxy.SendReqChat(chatInput.value, (ushort)channel, to);
+        }
+        else
+        {
+            chatProxy.SendReqChat(chatInput.value, (ushort)channel);
+        }
+    }
 
     public void OpenChat()
     {

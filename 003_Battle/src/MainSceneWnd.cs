@@ -824,6 +824,10 @@ public class MainSceneWnd : BaseWnd
             {
                 UIEventListener.Get(mMainSceneWndComp.firstChargeDayBtn).onClick = OnClickFirstDayCharge;
             }
+            if (mMainSceneWndComp.shareBtn != null)
+            {
+                UIEventListener.Get(mMainSceneWndComp.shareBtn).onClick = OnClickShareBtn;
+            }
             if (mMainSceneWndComp.starPavilionBtn != null)
             {
                 UIEventListener.Get(mMainSceneWndComp.starPavilionBtn).onClick = OnClickActiveRecruitBtn;

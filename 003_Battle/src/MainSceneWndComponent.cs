@@ -78,6 +78,7 @@ public class MainSceneWndComponent : MonoBehaviour
     public GameObject fiveOpenBtn;
     public GameObject backRewardBtn;
     public GameObject activeShopBtn;
+    public GameObject shareBtn;
     public GameObject aSevenTaskBtn;
     public GameObject wareFareBtn;
     public GameObject guildCallBtn;

@@ -201,6 +201,7 @@ namespace GameServerStandIn
             info.stRecoverTime.staminaRecoverGap = RecoverGap;
             conn.Send((int)NET_ID_DEFINE.ID.GSNtyLoginInitInfo, PkgHelper.RESULT_OK, info);
             MallHandlers.SendPayOpen(conn);
+            SocialHandlers.ShareInfo(conn);
         }
 
         static void KeepAlive(Connection conn)

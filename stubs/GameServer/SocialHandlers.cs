@@ -6,7 +6,7 @@
  * listed by id, read for its bodies, and marked read, received or deleted. Friends: the friend
  * list, the requests received, a search by user id, an invite and its reply. Chat: a private line
  * is kept for its receiver, and the chat log answers with those lines. Share: the share status the
- * role has reached.
+ * role has reached, also pushed once the role is in (the share panel opens on it).
  */
 using System;
 using System.Collections.Generic;
@@ -609,7 +609,7 @@ namespace GameServerStandIn
             conn.Send((int)NET_ID_DEFINE.ID.AckChatLog, PkgHelper.RESULT_OK, ack);
         }
 
-        static void ShareInfo(Connection conn)
+        public static void ShareInfo(Connection conn)
         {
             Role role = conn.Role;
             NGAckShareInfo ack = new NGAckShareInfo();

@@ -124,120 +124,251 @@ namespace SanGuo.Tests
             Assert.False(brainman.tleaderPermissionDic[(uint)GuildSubUI.AddNew]);
         }
 
+        /// <summary>
+        /// A button of a panel just shown, pressed once its Start has wired it (a frame later).
+        /// </summary>
+        static void Press(GameObject button)
+        {
+            Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(button).onClick != null, 10f));
+            UICamera.Tap(button);
+        }
+
+        /// <summary>
+        /// The friend window as the main scene's friend button opens it, once the first-load data is in.
+        /// </summary>
+        static FriendWndComponent OpenFriends()
+        {
+            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+            MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
+            UICamera.Tap(main.mMainSceneWndComp.menuSpr.transform.Find("好友").gameObject);
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(FriendWnd.NAME)
+                && Game.GetUIManager().GetWnd(FriendWnd.NAME).WndRootGameobject.activeSelf, 10f));
+            FriendWndComponent friends = ((FriendWnd)Game.GetUIManager().GetWnd(FriendWnd.NAME)).friendWndComp;
+            Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(friends.m_refsBtn).onClick != null, 10f));
+            return friends;
+        }
+
+        /// <summary>
+        /// The search tab of the friend window: an id typed into its input and its find button
+        /// pressed; returns the detail panel that the found row opens.
+        /// </summary>
+        static FriendDetailComponent FindPlayer(FriendWndComponent friends, uint uid)
+        {
+            UICamera.Tap(friends.m_refsBtn);
+            RefsComponent refs = friends.m_refsComp;
+            Assert.True(EngineLoop.RunUntil(() => refs.gameObject.activeSelf && UIEventListener.Get(refs.m_findBtn).onClick != null, 10f));
+            UICamera.Tap(refs.m_input.gameObject);
+            refs.m_input.value = uid.ToString();
+            UICamera.Tap(refs.m_findBtn);
+            Transform row = refs.m_PUI.transform.Find("Item0");
+            Assert.True(EngineLoop.RunUntil(() => row.gameObject.activeSelf && row.GetComponent<FriendItem>().m_uid.text == "[b]ID " + uid
+                && UIEventListener.Get(row.gameObject).onClick != null, 10f));
+            UICamera.Tap(row.gameObject);
+            FriendDetailComponent detail = friends.transform.Find("FriendDetailWnd").GetComponent<FriendDetailComponent>();
+            Assert.True(detail.gameObject.activeSelf);
+            return detail;
+        }
+
         [Fact]
-        public void FriendChatShareAndMailListsRoundTrip()
+        public void FriendSearchFindsAPlayerByIdWhoIsWhisperedTwoLines()
         {
             GameFixture.LogIn();
             uint self = SelfID();
-            FriendProxy fp = (FriendProxy)Facade.Instance.RetrieveProxy(FriendProxy.NAME);
-            Listener l = new Listener("SocialTests.Friends", (int)CommandID.CMD_MSG_FRIEND_ACK_DATA, (int)CommandID.CMD_MSG_FRIEND_ACK_SEARCH, SendMsgID.LGTELLCHAT_OP_GET_CHATPRIVATE, SendMsgID.LGTELLCHATUC_OP_REQ_CHAT, MsgID.MsgIDReqShareInfoSC, MsgID.MsgIDReqShareReportSC, MSG_ID.MldMail_Info_RESP);
+            GameServerStandIn.Role role = GameFixture.Role();
+            List<GameServerStandIn.ChatLine> lines = role.ChatLines;
+            HRSceneChatWndComponent chat = ((MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME)).mMainSceneWndComp.ChatWndComponent;
+            Listener tips = new Listener("SocialTests.Search", MessageID.SHOW_FLOAT_TIPS);
             try
             {
-                // The friend button: the friend list, then the employ data it asks for.
-                FriendProxy.SendReqFriendData();
-                Assert.True(EngineLoop.RunUntil(() => l.Has((int)CommandID.CMD_MSG_FRIEND_ACK_DATA), 10f));
-                Assert.True(fp.IsRecvFriendData);
-                // The search box with a user id.
-                FriendProxy.SendReqFriendSearch(self);
-                Assert.True(EngineLoop.RunUntil(() => l.Has((int)CommandID.CMD_MSG_FRIEND_ACK_SEARCH), 10f));
-                Assert.Equal(self, fp.SearchFri.idnm.uid);
+                GameFixture.Store.Change(() => role.ChatLines = new List<GameServerStandIn.ChatLine>());
+                FriendWndComponent friends = OpenFriends();
+                // The search tab's find button stays off until something is typed.
+                UICamera.Tap(friends.m_refsBtn);
+                RefsComponent refs = friends.m_refsComp;
+                Assert.True(EngineLoop.RunUntil(() => refs.gameObject.activeSelf && UIEventListener.Get(refs.m_findBtn).onClick != null, 10f));
+                Assert.False(refs.m_findBtn.GetComponent<BoxCollider>().enabled);
+                UICamera.Tap(refs.m_input.gameObject);
+                refs.m_input.value = "abc";
+                Assert.True(refs.m_findBtn.GetComponent<BoxCollider>().enabled);
+                // Text that is no id is refused with a tip and sends nothing.
+                UICamera.Tap(refs.m_findBtn);
+                Assert.Equal(Game.GetLanguageByKey("TelmeLio1015080"), Assert.Single(tips.Bodies(MessageID.SHOW_FLOAT_TIPS)));
 
-                // A private line, then the chat log that lists it.
-                ChatProxy chat = (ChatProxy)Facade.Instance.RetrieveProxy(ChatProxy.NAME);
-                ChatProxy.TChatMsgLK to = new ChatProxy.TChatMsgLK();
-                to.data = new TChatMsg { user = new TChatUser { id = self } };
-                chat.SendReqChat("hello there", (ushort)ChatProxy.HeroState.Private, to);
-                Assert.True(EngineLoop.RunUntil(() => l.Has(SendMsgID.LGTELLCHATUC_OP_REQ_CHAT), 10f));
+                // The player found by id opens its detail, whose chat button whispers to them from the
+                // main scene's chat panel and closes the friend window.
+                FriendDetailComponent detail = FindPlayer(friends, self);
+                Press(detail.m_chatBtn);
+                Assert.False(Game.GetUIManager().IsWndOpen(FriendWnd.NAME));
+                Assert.True(chat.chatWnd.activeSelf);
+                Assert.Equal((int)ChatProxy.HeroState.Private, chat.channel);
+
+                // Two lines typed and sent: each answer empties the input and the panel lists the line.
+                foreach (string text in new[] { "hello there", "see you" })
+                {
+                    UICamera.Tap(chat.chatInput.gameObject);
+                    chat.chatInput.value = text;
+                    UICamera.Tap(chat.sendBtn);
+                    Assert.True(EngineLoop.RunUntil(() => chat.chatInput.value == string.Empty, 10f));
+                    Assert.EndsWith(text, chat.chatContent.text);
+                }
+                Assert.Contains("hello there\n", chat.chatContent.text);
+                // The server keeps both lines for the player they went to, and its chat log (which no
+                // window asks for) lists them as received.
+                Assert.Equal(new[] { "hello there", "see you" }, role.ChatLines.ConvertAll(c => c.Text));
+                Listener log = new Listener("SocialTests.ChatLog", SendMsgID.LGTELLCHAT_OP_GET_CHATPRIVATE);
                 ChatProxy.SendReqChatLog();
-                Assert.True(EngineLoop.RunUntil(() => l.Has(SendMsgID.LGTELLCHAT_OP_GET_CHATPRIVATE), 10f));
-                Assert.Contains(chat.GetGSTNotifyChatListAll(), c => c.data.text == "hello there" && c.data.user.id == self);
-
-                // The share state, then the report of a share, which the server answers with a mail.
-                FBShareProxy share = (FBShareProxy)Facade.Instance.RetrieveProxy(FBShareProxy.NAME);
-                share.SendReqShareInfo();
-                Assert.True(EngineLoop.RunUntil(() => l.Has(MsgID.MsgIDReqShareInfoSC), 10f));
-                Assert.Equal(1u, share.ackShareInfo.shareOpen);
-                share.SendReqShareReport();
-                Assert.True(EngineLoop.RunUntil(() => l.Has(MsgID.MsgIDReqShareReportSC), 10f));
-                Assert.Equal(1u, share.ackShareInfo.shareStatus);
-
-                // The postman: the mail ids, the mails not held yet, then the mail window lists the
-                // system mails.
-                MailProxy mp = (MailProxy)Facade.Instance.RetrieveProxy(MailProxy.NAME);
-                mp.isRecvData = false;
-                mp.SendReqMailIDs();
-                Game.GetUIManager().OpenWnd(PlayerMailWnd.NAME, true, true, null, EUILayer.MaxLayer);
-                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerMailWnd.NAME) && l.Has(MSG_ID.MldMail_Info_RESP), 10f));
-                GameObject mailRoot = Game.GetUIManager().GetWnd(PlayerMailWnd.NAME).WndRootGameobject;
-                Assert.True(mailRoot.activeSelf);
-                Assert.Contains(mailRoot.GetComponentsInChildren<PlayerMailItemComponent>(), row => row.theme.text == "[b]Share");
+                Assert.True(EngineLoop.RunUntil(() => log.Has(SendMsgID.LGTELLCHAT_OP_GET_CHATPRIVATE), 10f));
+                log.Remove();
+                ChatProxy chatProxy = (ChatProxy)Facade.Instance.RetrieveProxy(ChatProxy.NAME);
+                Assert.Contains(chatProxy.GetGSTNotifyChatListAll(), c => c.data.text == "see you" && c.data.user.id == self);
             }
             finally
             {
-                l.Remove();
-                Game.GetUIManager().CloseWnd(PlayerMailWnd.NAME, false);
+                tips.Remove();
+                chat.chatWnd.SetActive(false);
+                GameFixture.Store.Change(() => role.ChatLines = lines);
+                Game.GetUIManager().CloseWnd(FriendWnd.NAME, false);
             }
         }
 
-        static T Child<T>(GameObject parent, string name) where T : Component
+        /// <summary>The titles of the mails the mail window's rows show now.</summary>
+        static List<string> MailTitles(GameObject mailRoot)
         {
-            GameObject go = new GameObject(name);
-            go.transform.parent = parent.transform;
-            return go.AddComponent<T>();
+            List<string> titles = new List<string>();
+            foreach (PlayerMailItemComponent row in mailRoot.GetComponentsInChildren<PlayerMailItemComponent>())
+            {
+                titles.Add(row.theme.text);
+            }
+            return titles;
         }
 
         [Fact]
-        public void MailWithAnEmptyBodyIsRefusedAndASentMailIsListed()
+        public void MailsToAFoundPlayerAreRefusedWithoutABodyAndListedInTheMailWindow()
         {
             GameFixture.LogIn();
-            MailProxy mp = (MailProxy)Facade.Instance.RetrieveProxy(MailProxy.NAME);
-            Listener l = new Listener("SocialTests.Mail", MSG_ID.MldMail_Send_RESP, MSG_ID.MldMail_Info_RESP, MSG_ID.MldMail_Operate_RESP);
-            GameObject root = new GameObject("WriteMailWnd");
+            uint self = SelfID();
+            GameServerStandIn.Role role = GameFixture.Role();
+            List<GameServerStandIn.MailState> mails = role.Mails;
+            Listener l = new Listener("SocialTests.Mail", MSG_ID.MldMail_Send_RESP, MSG_ID.MldMail_Info_RESP);
             try
             {
-                // The compose popup of the mail window, kept across the scene loads of the start.
-                Object.DontDestroyOnLoad(root);
-                WriteMailWndComponent write = root.AddComponent<WriteMailWndComponent>();
-                write.closeBtn = Child<UIButton>(root, "closeBtn");
-                write.cancleBtn = Child<UIButton>(root, "cancleBtn");
-                write.sendBtn = Child<UIButton>(root, "sendBtn");
-                write.receiver = Child<UILabel>(root, "receiver");
-                write.theme = Child<UILabel>(root, "theme");
-                write.content = Child<UILabel>(root, "content");
-                EngineLoop.RunFrames(2);
-                write.ShowWithID(SelfID());
-                write.theme.text = "Greetings";
-                write.content.text = "";
-                UICamera.Tap(write.sendBtn.gameObject);
-                EngineLoop.RunSeconds(0.5f);
-                Assert.True(root.activeSelf);
-                Assert.False(l.Has(MSG_ID.MldMail_Send_RESP));
+                GameFixture.Store.Change(() => role.Mails = new List<GameServerStandIn.MailState>());
+                FriendWndComponent friends = OpenFriends();
+                foreach (string[] mail in new[] { new[] { "Greetings", "A line of mail" }, new[] { "Again", "Another line" } })
+                {
+                    // The found player's mail button opens the compose popup addressed to them.
+                    FriendDetailComponent detail = FindPlayer(friends, self);
+                    Press(detail.m_mailBtn);
+                    Assert.False(detail.gameObject.activeSelf);
+                    WriteMailWndComponent write = detail.m_writeMail;
+                    Assert.True(write.gameObject.activeSelf);
+                    Assert.Equal(self.ToString(), write.receiver.text);
+                    UIInput title = write.theme.transform.parent.GetComponent<UIInput>();
+                    UIInput body = write.content.transform.parent.GetComponent<UIInput>();
+                    UICamera.Tap(title.gameObject);
+                    title.value = mail[0];
+                    UICamera.Tap(body.gameObject);
+                    body.value = string.Empty;
+                    // Without a body the send button sends nothing and the popup stays.
+                    Press(write.sendBtn.gameObject);
+                    EngineLoop.RunSeconds(0.3f);
+                    Assert.True(write.gameObject.activeSelf);
+                    Assert.False(l.Has(MSG_ID.MldMail_Send_RESP));
+                    UICamera.Tap(body.gameObject);
+                    body.value = mail[1];
+                    UICamera.Tap(write.sendBtn.gameObject);
+                    Assert.False(write.gameObject.activeSelf);
+                    Assert.True(EngineLoop.RunUntil(() => l.Has(MSG_ID.MldMail_Send_RESP), 10f));
+                    l.Heard.Clear();
+                }
+                UICamera.Tap(friends.m_closeBtn);
+                Assert.False(Game.GetUIManager().IsWndOpen(FriendWnd.NAME));
+                Assert.Equal(new[] { "A line of mail", "Another line" }, role.Mails.ConvertAll(m => m.Body));
 
-                write.content.text = "A line of mail";
-                UICamera.Tap(write.sendBtn.gameObject);
-                Assert.False(root.activeSelf);
-                Assert.True(EngineLoop.RunUntil(() => l.Has(MSG_ID.MldMail_Send_RESP), 10f));
-
-                // The postman: the id list, then the bodies of the ids not held yet.
-                mp.SendReqMailIDs();
-                Assert.True(EngineLoop.RunUntil(() => l.Has(MSG_ID.MldMail_Info_RESP), 10f));
-                NGTMailEntity mail = null;
+                // The main scene's postman asks for the mail ids and the mails not held yet: both
+                // arrive as player mails (the mail window lists the system mails).
+                MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
+                UICamera.Tap(main.mMainSceneWndComp.mailBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerMailWnd.NAME) && l.Has(MSG_ID.MldMail_Info_RESP), 10f));
+                MailProxy mp = (MailProxy)Facade.Instance.RetrieveProxy(MailProxy.NAME);
+                List<string> received = new List<string>();
                 foreach (NGTMailEntity m in mp.mails.Values)
                 {
                     NGTMailText text = new NGTMailText();
                     CommonFunc.ReadMSGByStream(text, m.info);
-                    if (text.title == "Greetings" && text.body == "A line of mail") mail = m;
+                    if (m.type == (int)MailProxy.MailType.eUser)
+                    {
+                        received.Add(text.title + "/" + text.body);
+                    }
                 }
-                Assert.NotNull(mail);
-
-                mp.SendReqOperateMail(MailProxy.MailOperateType.kDelete, mail.id);
-                Assert.True(EngineLoop.RunUntil(() => l.Has(MSG_ID.MldMail_Operate_RESP), 10f));
-                Assert.False(mp.mails.ContainsKey(mail.id));
+                Assert.Contains("Greetings/A line of mail", received);
+                Assert.Contains("Again/Another line", received);
+                Assert.DoesNotContain("[b]Greetings", MailTitles(Game.GetUIManager().GetWnd(PlayerMailWnd.NAME).WndRootGameobject));
             }
             finally
             {
                 l.Remove();
-                Object.Destroy(root);
+                GameFixture.Store.Change(() => role.Mails = mails);
+                Game.GetUIManager().CloseWnd(PlayerMailWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(FriendWnd.NAME, false);
+            }
+        }
+
+        [Fact]
+        public void TheShareButtonReportsAShareWhichSendsAMailAndShowsThePlayerInfosShareButton()
+        {
+            GameFixture.LogIn();
+            GameServerStandIn.Role role = GameFixture.Role();
+            uint status = role.ShareStatus;
+            List<GameServerStandIn.MailState> mails = role.Mails;
+            FBShareProxy share = (FBShareProxy)Facade.Instance.RetrieveProxy(FBShareProxy.NAME);
+            MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
+            Listener l = new Listener("SocialTests.Share", MsgID.MsgIDReqShareInfoSC, MsgID.MsgIDReqShareReportSC);
+            try
+            {
+                GameFixture.Store.Change(() => { role.ShareStatus = 0; role.Mails = new List<GameServerStandIn.MailState>(); });
+                Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+                // The main scene's share button asks for the share state and opens the share panel on it.
+                UICamera.Tap(main.mMainSceneWndComp.shareBtn);
+                Assert.True(EngineLoop.RunUntil(() => l.Has(MsgID.MsgIDReqShareInfoSC) && Game.GetUIManager().IsWndOpen(FBShareWnd.NAME), 10f));
+                FBShareWndComponent panel = Game.GetUIManager().GetWnd(FBShareWnd.NAME).WndRootGameobject.GetComponent<FBShareWndComponent>();
+                Assert.True(panel.shareBtn.activeSelf);
+                Assert.False(panel.getBtn.activeSelf);
+
+                // Its share button posts the share; the report turns the panel to the reward button
+                // and the server sends a mail about it.
+                UICamera.Tap(panel.shareBtn);
+                Assert.True(EngineLoop.RunUntil(() => l.Has(MsgID.MsgIDReqShareReportSC), 10f));
+                Assert.Equal(1u, share.ackShareInfo.shareStatus);
+                Assert.False(panel.shareBtn.activeSelf);
+                Assert.True(panel.getBtn.activeSelf);
+                Assert.Equal(1u, role.ShareStatus);
+                Assert.Equal("Share", Assert.Single(role.Mails).Title);
+                UICamera.Tap(panel.closeBtn);
+                Assert.False(Game.GetUIManager().IsWndOpen(FBShareWnd.NAME));
+
+                // The postman's mail window lists that mail.
+                UICamera.Tap(main.mMainSceneWndComp.mailBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerMailWnd.NAME)
+                    && MailTitles(Game.GetUIManager().GetWnd(PlayerMailWnd.NAME).WndRootGameobject).Contains("[b]Share"), 10f));
+                Press(Game.GetUIManager().GetWnd(PlayerMailWnd.NAME).WndRootGameobject.GetComponent<PlayerMailWndComponent>().closeBtn.gameObject);
+                Assert.False(Game.GetUIManager().IsWndOpen(PlayerMailWnd.NAME));
+
+                // With the share open, the player info shows its share button, which opens the panel too.
+                UICamera.Tap(main.mMainSceneWndComp.showRoleInfo);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerInfoWnd.NAME), 10f));
+                RoleInfoWndComponent info = ((PlayerInfoWnd)Game.GetUIManager().GetWnd(PlayerInfoWnd.NAME)).mPlayerInfoWndComp.roleInfocomp;
+                Assert.True(EngineLoop.RunUntil(() => info.shareBtn.activeSelf, 10f));
+                Press(info.shareBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(FBShareWnd.NAME), 10f));
+            }
+            finally
+            {
+                l.Remove();
+                GameFixture.Store.Change(() => { role.ShareStatus = status; role.Mails = mails; });
+                Game.GetUIManager().CloseWnd(FBShareWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(PlayerMailWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(PlayerInfoWnd.NAME, false);
             }
         }
     }

@@ -118,12 +118,14 @@ public class UICamera : MonoBehaviour
 	}
 
 	/// <summary>A finger put down on the object and lifted again without moving: OnPress(true),
-	/// OnPress(false) and OnClick, as NGUI sends them, with the touch over the object.</summary>
+	/// OnPress(false) and OnClick, as NGUI sends them, with the touch over the object. The pressed
+	/// object becomes the selected one (a text field takes the typing).</summary>
 	public static void Tap(GameObject go)
 	{
 		if (go == null) return;
 		BeginTouch(go);
 		Notify(go, "OnPress", true);
+		selectedObject = go;
 		Notify(go, "OnPress", false);
 		Notify(go, "OnClick", null);
 		EndTouch();

@@ -1,7 +1,7 @@
 // Stand-in for the native platform SDK bridge the client calls through SDKProxy: channel id,
 // splash screen, sign-in, billing, store prices, share, user centre and analytics (TJ*). There is
 // no platform SDK here: sign-in answers with the account the client has put in userID/password,
-// billing answers unpaid, share answers failure, analytics calls are logged and dropped, and no
+// billing answers unpaid, a share is taken as posted, analytics calls are logged and dropped, and no
 // server proxy is given. Results go out through SDKEvent on the next frame, as the native side's
 // callbacks would.
 using System.Collections.Generic;
@@ -114,10 +114,11 @@ public class SDKProxy : MonoBehaviour
 	/// <summary>Asks the store for the prices of the pay items; it reports none.</summary>
 	public void GameSDKPayItemInfo() { }
 
-	/// <summary>Share to a social platform; none is here, so it reports failure.</summary>
+	/// <summary>Share to a social platform: the share sheet is taken as posted, so it reports success.</summary>
 	public void ShowThridShare(string name, string title, string description, System.Action<bool> callback)
 	{
-		if (callback != null) callback(false);
+		Debug.Log("[SDK] share " + title + " by " + name);
+		if (callback != null) callback(true);
 	}
 
 	/// <summary>A platform proxy in front of the server; none, so the client connects directly.</summary>
