@@ -1,7 +1,7 @@
 /*
  * Routes the VIP gift window's server responses and diamond updates to refresh calls on the
  * window's HRSceneVIPWndComponent. OnOpen fetches that component and reads an index from the open
- * data; the rob-gift response passes that index on. OnClose sets the index back to -1.
+ * data; the gift list answer passes that index on. OnClose sets the index back to -1.
  */
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
@@ -38,7 +38,7 @@ public class PlayerVIPWnd : BaseWnd
                     mMainSceneWndComp.InitDataRefreshList(3);
                 }
                 break;
-            case (int)GameCmd._48422AckRobGift:  // vip抢红包返回
+            case (int)GameCmd._48422AckRobGift:  // the gift list answer
                 {
                     // Any value of 0 or less, including the -1 set on close, is passed as 0.
                     if (i > 0)
@@ -75,7 +75,7 @@ public class PlayerVIPWnd : BaseWnd
                     }
                 }
                 break;
-            case (int)GameCmd._48423AckGetVIPRedPackageTimes:   // VIP体验卡
+            case (int)GameCmd._48423AckGetVIPRedPackageTimes:   // the pay status answer
                 {
                     mMainSceneWndComp.InitDataRecharge();
                 }

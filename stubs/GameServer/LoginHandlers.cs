@@ -202,6 +202,7 @@ namespace GameServerStandIn
             conn.Send((int)NET_ID_DEFINE.ID.GSNtyLoginInitInfo, PkgHelper.RESULT_OK, info);
             MallHandlers.SendPayOpen(conn);
             SocialHandlers.ShareInfo(conn);
+            MallHandlers.SendActiveList(conn);
         }
 
         static void KeepAlive(Connection conn)

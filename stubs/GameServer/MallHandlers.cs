@@ -8,7 +8,14 @@
  * NotifyBagItem after the answer); an unknown code or one the role already used is refused with
  * its error code, whose description the client's error window shows (Errorcode rows). Whether codes
  * are taken (NGAckPayOpen's cdkystatus, which shows the player info window's redeem button) is pushed
- * once the role is in, as no client screen asks for it; recharge stays off (status 0).
+ * once the role is in, as no client screen asks for it, with recharge open (status 1): the recharge
+ * panel lists the pay items, whose orders the pay page makes (HttpPages) and billing leaves unpaid.
+ * The VIP gift list (VIPProxy.SendVIPDatas, NGAckGetVitGiftListAck) answers each VIP level of the
+ * shipped Vip rows with its gifts not taken (no claim is answered here) and the day's gift to take.
+ * The promotions (PromotionsProxy.SendReqGMTActiveList, NGAckGMTActiveList), pushed once the role is
+ * in as well, list the activity shop's event (40001), open until a week after the server started;
+ * the activity shop (ActiveShopProxy.SendReqShopInfo, NGAckActiveShopInfo) answers its goods below
+ * and the event's time left.
  * The exp shop (SnowManProxy.SendReqExpShopInfo, NGAckExpShopInfo) answers the role's exp to spend and
  * how many of each good it bought; a purchase (SnowManProxy.SendReqExpShoping, answered with an empty
  * AckExpShoping) takes the good's exp cost times the count and gives the item into the bag (pushed in
@@ -70,6 +77,26 @@ namespace GameServerStandIn
             new ExpGood { ItemID = 60001, Cost = 50, Limit = 10 },
         };
 
+        /// <summary>The VIP levels (the shipped Vip rows' levels 0 and 1).</summary>
+        public const int VipLevels = 2;
+
+        /// <summary>The activity shop's event and how long it runs from the server's start.</summary>
+        public const uint ActiveShopEvent = 40001;
+        public const uint ActiveShopSeconds = 7 * 86400;
+        static readonly uint sStarted = PlayerStore.Now();
+
+        public class ActiveGood
+        {
+            public uint ItemID, Price, PerRole;
+        }
+
+        /// <summary>The activity shop's goods: item, diamond price, how many a role may buy.</summary>
+        public static readonly ActiveGood[] ActiveGoods =
+        {
+            new ActiveGood { ItemID = 60001, Price = 10, PerRole = 3 },
+            new ActiveGood { ItemID = 60002, Price = 15, PerRole = 1 },
+        };
+
         public static void Register(Dispatcher d)
         {
             d.Add(NET_ID_DEFINE.ID.ReqActGiftRecord, (conn, head, body) => GiftRecord(conn, body));
@@ -77,12 +104,54 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqPayOpen, (conn, head, body) => SendPayOpen(conn));
             d.Add(NET_ID_DEFINE.ID.ReqExpShopInfo, (conn, head, body) => ExpShopInfo(conn));
             d.Add(NET_ID_DEFINE.ID.ReqExpShoping, (conn, head, body) => ExpShopBuy(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqGetVipGiftList, (conn, head, body) => VipGiftList(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqGMTActiveList, (conn, head, body) => SendActiveList(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqActiveShopInfo, (conn, head, body) => ActiveShopInfo(conn));
         }
 
         public static void SendPayOpen(Connection conn)
         {
-            NGAckPayOpen ack = new NGAckPayOpen { cdkystatus = Codes.Length > 0 ? 1u : 0u };
+            NGAckPayOpen ack = new NGAckPayOpen { status = 1, cdkystatus = Codes.Length > 0 ? 1u : 0u };
             conn.Send((int)NET_ID_DEFINE.ID.AckPayOpen, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void VipGiftList(Connection conn)
+        {
+            NGAckGetVitGiftListAck ack = new NGAckGetVitGiftListAck { daygift = 1 };
+            for (int level = 0; level < VipLevels; level++)
+            {
+                ack.len.Add(new NGTGift { level = level, status = 0 });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckGetVipGiftList, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>Seconds the activity shop's event still runs.</summary>
+        static uint ActiveShopLeft()
+        {
+            uint end = sStarted + ActiveShopSeconds;
+            uint now = PlayerStore.Now();
+            return now < end ? end - now : 0;
+        }
+
+        /// <summary>
+        /// The events on now: the activity shop's, opened by the day (passday 1) for the seconds it
+        /// has left (timetag 2).
+        /// </summary>
+        public static void SendActiveList(Connection conn)
+        {
+            NGAckGMTActiveList ack = new NGAckGMTActiveList();
+            ack.Opactlist.Add(new TopActive { activeID = ActiveShopEvent, passday = 1, timetag = 2, timesec = ActiveShopLeft() });
+            conn.Send((int)NET_ID_DEFINE.ID.AckGMTActiveList, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void ActiveShopInfo(Connection conn)
+        {
+            NGAckActiveShopInfo ack = new NGAckActiveShopInfo { timeOutSeconds = ActiveShopLeft() };
+            foreach (ActiveGood good in ActiveGoods)
+            {
+                ack.itemList.Add(new NGTActiveShop { itemID = good.ItemID, pricenow = (int)good.Price, perlimitnum = good.PerRole });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckActiveShopInfo, PkgHelper.RESULT_OK, ack);
         }
 
         static void GiftRecord(Connection conn, byte[] body)

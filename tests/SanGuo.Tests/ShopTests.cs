@@ -188,72 +188,152 @@ namespace SanGuo.Tests
             Assert.Equal(diamond, Player.diamond);
         }
 
-        [Fact]
-        public void RechargeIsRefusedWhilePayIsNotOpenAndAFailedOrderLeavesDiamonds()
+        /// <summary>The VIP window's root once it is open and its Start has wired its buttons.</summary>
+        static Transform VipWindow()
         {
-            GameFixture.LogIn();
-            int diamond = Player.diamond;
-            Listener tips = new Listener("tips", new[] { NotifyDefine.Tooltip, CALNEREN.NotifierID.SHOW_DISCONNECT_TIPS });
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerVIPWnd.NAME)
+                && UIEventListener.Get(Game.GetUIManager().GetWnd(PlayerVIPWnd.NAME).WndRootGameobject.transform.Find("CloseBtn").gameObject).onClick != null, 10f));
+            return Game.GetUIManager().GetWnd(PlayerVIPWnd.NAME).WndRootGameobject.transform;
+        }
 
-            // The main scene's add-diamond button opens the recharge panel only while the server says pay is open.
-            VIPProxy.mPanelRechargeSign = true;
-            Game.GetUIManager().OpenWnd(PlayerVIPWnd.NAME, true, true, null, EUILayer.MaxLayer);
-            Assert.False(Game.GetUIManager().IsWndOpen(PlayerVIPWnd.NAME));
-            Assert.Contains(tips.Heard, n => (string)n.Body == Game.GetLanguageByKey("ErrorTestcode000001"));
-
-            // A pay item's order as the recharge panel posts it: no order is made, so nothing is paid.
-            WWWForm form = new WWWForm();
-            form.AddField("itemid", 1);
-            Game.GetNetManager().ReqPostHttpURL(ClientConfig.instance.payNoIDAddress, form.data, 2097159, 2097160);
-            Assert.True(EngineLoop.RunUntil(() => tips.Heard.Exists(n => (string)n.Body == Game.GetLanguageByKey("TelmeLio1015034")), 10f));
-            tips.Remove();
-            Assert.Equal(diamond, Player.diamond);
+        /// <summary>The item a gift slot shows: its icon's tap reads the id from the slot's hidden label.</summary>
+        static int IconTid(Transform slot)
+        {
+            Assert.NotNull(slot.Find("BtnIcon"));
+            return int.Parse(slot.GetComponent<UILabel>().text);
         }
 
         [Fact]
-        public void ActivityShopInfoRoundTrips()
-        {
-            GameFixture.LogIn();
-            ActiveShopProxy proxy = (ActiveShopProxy)Facade.Instance.RetrieveProxy(ActiveShopProxy.NAME);
-            Listener l = new Listener("activeshop", new[] { ProtocolIdentifier.CMD_ActiveShopInfo });
-            // As the main scene's activity shop button does.
-            Game.GetUIManager().OpenWnd(ActiveShopWnd.NAME, true, true, null, EUILayer.MaxLayer);
-            ActiveShopProxy.SendReqShopInfo();
-            Assert.True(EngineLoop.RunUntil(() => l.Heard.Count > 0, 10f));
-            l.Remove();
-            Assert.NotNull(proxy.mShopInfo);
-            Game.GetUIManager().CloseWnd(ActiveShopWnd.NAME);
-        }
-
-        [Fact]
-        public void VipGiftListRoundTrips()
-        {
-            GameFixture.LogIn();
-            Listener l = new Listener("vip", new[] { NotifyDefine.GET_VIP_DATA_LIST });
-            // As the main scene's VIP button opens the window; its view asks for the gift list on start.
-            VIPProxy.mPanelRechargeSign = false;
-            Game.GetUIManager().OpenWnd(PlayerVIPWnd.NAME, true, true, null, EUILayer.MaxLayer);
-            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerVIPWnd.NAME), 10f));
-            ((VIPProxy)Facade.Instance.RetrieveProxy(VIPProxy.NAME)).SendVIPDatas();
-            Assert.True(EngineLoop.RunUntil(() => l.Heard.Count > 0, 10f));
-            l.Remove();
-            Game.GetUIManager().CloseWnd(PlayerVIPWnd.NAME);
-        }
-
-        [Fact]
-        public void PromotionListRoundTripsAndItsPromptReachesTheMainScene()
+        public void TheVipButtonShowsTheLevelPagesWithTheirGiftsAndAPayItemStaysUnpaid()
         {
             GameFixture.LogIn();
             MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
+            int diamond = Player.diamond;
+            List<string> sdk = new List<string>();
+            System.Action<string> heard = e => sdk.Add(e);
+            SDKProxy.SDKEvent += heard;
+            Listener l = new Listener("vip", new[] { NotifyDefine.GET_VIP_DATA_LIST });
+            try
+            {
+                Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+                UICamera.Tap(main.mMainSceneWndComp.tVIPBtn);
+                Transform root = VipWindow();
+                HRSceneVIPWndComponent vip = root.GetComponent<HRSceneVIPWndComponent>();
+                Assert.False(vip.PanelRecharge.activeSelf);
+                // The gift list its Start asks for lays a page out a VIP level (VipGift rows): the
+                // daily and free gifts of its dropboxes; the player at level 0 needs 60 for the next.
+                Assert.True(EngineLoop.RunUntil(() => l.Has(NotifyDefine.GET_VIP_DATA_LIST) && root.Find("PanelBuy/Scroll/Wrap/1/Side1/Icon1/BtnIcon") != null, 10f));
+                Assert.Equal("[b]0/60", vip.mLabelTip3.text);
+                Transform page = root.Find("PanelBuy/Scroll/Wrap/0");
+                Assert.Equal(new[] { 60001, 60002 }, new[] { IconTid(page.Find("Side1/Icon1")), IconTid(page.Find("Side1/Icon2")) });
+                Assert.False(page.Find("Side1/Icon3").gameObject.activeSelf);
+                Assert.Equal(60002, IconTid(page.Find("Side4/Icon1")));
+                Assert.False(page.Find("Side4/Icon2").gameObject.activeSelf);
+                page = root.Find("PanelBuy/Scroll/Wrap/1");
+                Assert.Equal("[b]2", page.Find("Side1/Icon1/BtnIcon").GetComponent<UIIconManager>().quantity.text);
+                Assert.Equal("[b]2", page.Find("Side4/Icon1/BtnIcon").GetComponent<UIIconManager>().quantity.text);
+
+                // The recharge button opens the pay items (the Pay rows), one a slot with its index.
+                UICamera.Tap(root.Find("BtnGoToCharge").gameObject);
+                Assert.True(vip.PanelRecharge.activeSelf);
+                Transform item = root.Find("PanelRecharge/Scroll/Wrap/Row/Item");
+                Assert.Equal("0", item.GetComponent<UILabel>().text);
+                Assert.False(root.Find("PanelRecharge/Scroll/Wrap/Row/Item0").gameObject.activeSelf);
+                // Its buy button has the pay server make the order, which billing leaves unpaid.
+                UICamera.Tap(item.Find("BuyRecharge").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => sdk.Contains(SDKProxy.EVENT_PAY_FAILED), 10f));
+                EngineLoop.RunSeconds(0.3f);
+                Assert.Equal(diamond, Player.diamond);
+
+                UICamera.Tap(root.Find("CloseBtn").gameObject);
+                Assert.False(Game.GetUIManager().IsWndOpen(PlayerVIPWnd.NAME));
+            }
+            finally
+            {
+                SDKProxy.SDKEvent -= heard;
+                l.Remove();
+                Game.GetUIManager().CloseWnd(PlayerVIPWnd.NAME);
+                VIPProxy.mPanelRechargeSign = false;
+            }
+        }
+
+        [Fact]
+        public void TheAddDiamondButtonOpensThePayItemsOnThePayStatusAndTheirBackButtonTheLevelPages()
+        {
+            GameFixture.LogIn();
+            MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
+            try
+            {
+                Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+                // Recharge is open (pushed at login): the window opens on its recharge panel, filled
+                // once the pay status its Start asks for arrives.
+                Assert.True(VIPProxy.IsOpenPay);
+                UICamera.Tap(main.mMainSceneWndComp.addDiamondBtn);
+                Transform root = VipWindow();
+                HRSceneVIPWndComponent vip = root.GetComponent<HRSceneVIPWndComponent>();
+                Assert.True(vip.PanelRecharge.activeSelf);
+                Transform item = root.Find("PanelRecharge/Scroll/Wrap/Row/Item");
+                Assert.True(EngineLoop.RunUntil(() => item.GetComponent<UILabel>().text == "0", 10f));
+                // The level pages wait behind it until its back button.
+                Transform page = root.Find("PanelBuy/Scroll/Wrap/0");
+                Assert.True(EngineLoop.RunUntil(() => page.Find("Side1/Icon1/BtnIcon") == null && vip.mLabelTip3.text == "[b]0/60", 10f));
+                UICamera.Tap(root.Find("PanelRecharge/BtnGoToVIP").gameObject);
+                Assert.False(vip.PanelRecharge.activeSelf);
+                Assert.False(VIPProxy.mPanelRechargeSign);
+                Assert.Equal(60001, IconTid(page.Find("Side1/Icon1")));
+            }
+            finally
+            {
+                Game.GetUIManager().CloseWnd(PlayerVIPWnd.NAME);
+                VIPProxy.mPanelRechargeSign = false;
+            }
+        }
+
+        [Fact]
+        public void ThePromotionsPushedAtLoginShowTheirButtonsWhichOpenThePromotionsAndTheActivityShop()
+        {
+            GameFixture.LogIn();
+            MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
+            MainSceneWndComponent comp = main.mMainSceneWndComp;
             Listener mainIds = new Listener("main", main.ListNotificationInterests());
             Listener list = new Listener("promotions", new[] { GlobalSendNotification.MsgReqGMTActiveList });
+            try
+            {
+                // The activity shop's event is on: both buttons show.
+                Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded && comp.promotionsBtn.activeSelf && comp.activeShopBtn.activeSelf, 10f));
+                PromotionsProxy promotions = (PromotionsProxy)Facade.Instance.RetrieveProxy(PromotionsProxy.NAME);
+                Assert.Equal(1, promotions.PromotionsNum);
+                Assert.True(promotions.PromotionISOpenDic[40001]);
 
-            // As the main scene's promotions button does.
-            PromotionsProxy.SendReqGMTActiveList();
-            Assert.True(EngineLoop.RunUntil(() => list.Heard.Count > 0, 10f));
-            list.Remove();
-            mainIds.Remove();
-            Assert.Contains(mainIds.Heard, n => n.ID == PlayerCommand.GetModulePrompt && (UpdateSytemType)n.Body == UpdateSytemType.UP_PROMOTIONS);
+                // The promotions button opens the window and asks for the list again; its prompt
+                // reaches the main scene.
+                UICamera.Tap(comp.promotionsBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PromotionsWnd.NAME) && list.Heard.Count > 0, 10f));
+                Assert.True(Game.GetUIManager().GetWnd(PromotionsWnd.NAME).WndRootGameobject.activeSelf);
+                Assert.Contains(mainIds.Heard, n => n.ID == PlayerCommand.GetModulePrompt && (UpdateSytemType)n.Body == UpdateSytemType.UP_PROMOTIONS);
+                Game.GetUIManager().CloseWnd(PromotionsWnd.NAME);
+
+                // The activity shop button opens the shop on its goods (two a row) and the time left.
+                UICamera.Tap(comp.activeShopBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(ActiveShopWnd.NAME), 10f));
+                ActiveShopWndComponent shop = Game.GetUIManager().GetWnd(ActiveShopWnd.NAME).WndRootGameobject.GetComponent<ActiveShopWndComponent>();
+                Transform row = shop.wrap.transform.Find("Row");
+                Assert.True(EngineLoop.RunUntil(() => row.Find("Item0") != null && row.Find("Item0").gameObject.activeSelf
+                    && row.Find("Item0").GetComponent<ActiveShopItem>().itemIndex == 1, 10f));
+                Assert.Equal("[b]15", row.Find("Item").GetComponent<ActiveShopItem>().m_costNow.text);
+                Assert.Equal("[b]10", row.Find("Item0").GetComponent<ActiveShopItem>().m_costNow.text);
+                Assert.Equal("[b]" + Player.diamond, shop.m_diamLabel.text);
+                Assert.True(Game.GetUIManager().IsWndOpen(ActiveShopWnd.NAME));
+                UICamera.Tap(shop.m_close);
+                Assert.False(Game.GetUIManager().IsWndOpen(ActiveShopWnd.NAME));
+            }
+            finally
+            {
+                list.Remove();
+                mainIds.Remove();
+                Game.GetUIManager().CloseWnd(PromotionsWnd.NAME);
+                Game.GetUIManager().CloseWnd(ActiveShopWnd.NAME);
+            }
         }
 
         [Fact]
