@@ -134,15 +134,18 @@ namespace SanGuo.Tests
         }
 
         /// <summary>
-        /// The friend window as the main scene's friend button opens it, once the first-load data is in.
+        /// The friend window as the main scene's friend button opens it, once the first-load data is in;
+        /// the friend list it asks for shows it on the friend tab.
         /// </summary>
         static FriendWndComponent OpenFriends()
         {
             Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
             MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
+            Listener l = new Listener("SocialTests.Friends", (int)CommandID.CMD_MSG_FRIEND_ACK_DATA);
             UICamera.Tap(main.mMainSceneWndComp.menuSpr.transform.Find("好友").gameObject);
-            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(FriendWnd.NAME)
+            Assert.True(EngineLoop.RunUntil(() => l.Has((int)CommandID.CMD_MSG_FRIEND_ACK_DATA) && Game.GetUIManager().IsWndOpen(FriendWnd.NAME)
                 && Game.GetUIManager().GetWnd(FriendWnd.NAME).WndRootGameobject.activeSelf, 10f));
+            l.Remove();
             FriendWndComponent friends = ((FriendWnd)Game.GetUIManager().GetWnd(FriendWnd.NAME)).friendWndComp;
             Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(friends.m_refsBtn).onClick != null, 10f));
             return friends;
