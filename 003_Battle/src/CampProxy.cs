@@ -158,7 +158,7 @@ public class CampProxy : NetProxy
 
     #region Camp RolesShowInfo
 
-    public Dictionary<int, RoleShowInfo> mNewRoleShowInfoDic;
+    public Dictionary<int, RoleShowInfo> mNewRoleShowInfoDic = new Dictionary<int, RoleShowInfo>();
 
     //排行榜 RoleRank
     private uint RoleRank_version001;
@@ -294,7 +294,7 @@ public class CampProxy : NetProxy
     private uint RoleRank_version0;
     private uint RoleRank_version1;
     public int mActId;
-    public List<NGCampInfo> mActIdList;
+    public List<NGCampInfo> mActIdList = new List<NGCampInfo>();
     private void RetrunAckCampActs(NetEventData data)
     {
         if (data != null)
@@ -620,7 +620,7 @@ public class CampProxy : NetProxy
 
     //大转盘 道具 事件
     private uint TurnEvent_version0;
-    public List<CampTurnEvent> mTurnEventListInfo;
+    public List<CampTurnEvent> mTurnEventListInfo = new List<CampTurnEvent>();
     public void SendTurnEvent()
     {
         NGReqCampTurnEvent msgBody = new NGReqCampTurnEvent()
@@ -1329,14 +1329,14 @@ public class CampProxy : NetProxy
         return mList;
     }
 
-    public Dictionary<uint, RoleShowInfo> mWeekDicInfo1;
-    public Dictionary<uint, RoleShowInfo> mWeekDicInfo2;
-    public List<NGRoleScore> mWeekListInfo1;
-    public List<NGRoleScore> mWeekListInfo2;
+    public Dictionary<uint, RoleShowInfo> mWeekDicInfo1 = new Dictionary<uint, RoleShowInfo>();
+    public Dictionary<uint, RoleShowInfo> mWeekDicInfo2 = new Dictionary<uint, RoleShowInfo>();
+    public List<NGRoleScore> mWeekListInfo1 = new List<NGRoleScore>();
+    public List<NGRoleScore> mWeekListInfo2 = new List<NGRoleScore>();
     public int mMyRank;
     
-    public Dictionary<int, Dictionary<int, NGAckCampActCampRank>> mActRankDic;
-    public Dictionary<int, Dictionary<int, NGAckCampActRoleRank>> mRoleRankDic;
+    public Dictionary<int, Dictionary<int, NGAckCampActCampRank>> mActRankDic = new Dictionary<int, Dictionary<int, NGAckCampActCampRank>>();
+    public Dictionary<int, Dictionary<int, NGAckCampActRoleRank>> mRoleRankDic = new Dictionary<int, Dictionary<int, NGAckCampActRoleRank>>();
 
     int CompareList(NGCampInfo b, NGCampInfo a)
     {

@@ -365,11 +365,13 @@ public class HRSceneCampMainWndComponent : MonoBehaviour
     }
 
     /// <summary>
-    /// Fetches the proxies again so it also works when called from outside after Start. It then
-    /// prepares mActIdList and points the wrap content at it.
+    /// Fetches the proxies again so it also works when called from outside before Start (the
+    /// activity notice held while the window opened). It then prepares mActIdList and points the
+    /// wrap content at it.
     /// </summary>
     public void InitData()
     {
+        mCampGrainProxy = Facade.Instance.RetrieveProxy(CampGrainProxy.NAME) as CampGrainProxy;
         proxy1 = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         info = proxy1.playerBaseInfo;
 

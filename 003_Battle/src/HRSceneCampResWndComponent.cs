@@ -1,7 +1,9 @@
 /*
  * Component on the camp resource window's root (CampResWnd): the mine picked now and the time the
- * other side has left for a resource fight, and the mine steps the guide takes for a resource
- * kind (the first mine of that kind in the MineUnlock table, asked of CampResProxy).
+ * other side has left for a resource fight, the mine steps the guide takes for a resource kind
+ * (the first mine of that kind in the MineUnlock table, asked of CampResProxy), and what a mine's
+ * pop-out menu (MoveTest) asks of the window: the mine's info, collecting, speeding up and
+ * upgrading the mine picked now, and whether an upgrade may start.
  */
 using CALNEREN.Patterns;
 using SanGuo.DB;
@@ -15,7 +17,7 @@ public class HRSceneCampResWndComponent : MonoBehaviour
     /// <summary>Seconds the other side has left; no fight is started at 0.</summary>
     public uint OtherBodyLessTime;
 
-    private static CampResProxy Proxy
+    public CampResProxy proxy
     {
         get { return Facade.Instance.RetrieveProxy(CampResProxy.NAME) as CampResProxy; }
     }
@@ -38,7 +40,6 @@ public class HRSceneCampResWndComponent : MonoBehaviour
     public void NewHandUnlock(LivingResType type)
     {
         uint id = GuideMineID(type);
-        CampResProxy proxy = Proxy;
         if (id != 0 && proxy != null && !proxy.mNewCampResDataDic.ContainsKey(id))
         {
             proxy.ReqMineUnlock(id);
@@ -49,7 +50,6 @@ public class HRSceneCampResWndComponent : MonoBehaviour
     public void NewHandHarvest(LivingResType type)
     {
         uint id = GuideMineID(type);
-        CampResProxy proxy = Proxy;
         if (id != 0 && proxy != null)
         {
             proxy.ReqMineHarvest(id);
@@ -64,5 +64,62 @@ public class HRSceneCampResWndComponent : MonoBehaviour
         {
             mMainResSignNow = id;
         }
+    }
+
+    /// <summary>The production row of the mine's level, null for a mine the player does not hold.</summary>
+    private MineProduction LevelRow(uint id)
+    {
+        if (!proxy.mNewCampResDataDic.ContainsKey(id) || !DBStore.instance.MineUnlockDic().ContainsKey((int)id))
+        {
+            return null;
+        }
+        return DBStore.instance.getMineProductionbyMineTypeAndLevel(DBStore.instance.MineUnlockDic()[(int)id].Type, (int)proxy.mNewCampResDataDic[id].leve);
+    }
+
+    /// <summary>Shows the mine's level on its Name label.</summary>
+    public void SetInfoData(GameObject mine, uint id)
+    {
+        UILabel name = PublicFunction.GetComponentByLocalPath<UILabel>(mine, "Name");
+        if (name != null && proxy.mNewCampResDataDic.ContainsKey(id))
+        {
+            name.text = string.Format("[b]Lv.{0}", proxy.mNewCampResDataDic[id].leve);
+        }
+    }
+
+    /// <summary>Collects what the mine picked now has produced.</summary>
+    public void ClickBtnCollectvoid(int type)
+    {
+        proxy.ReqMineHarvest(mMainResSignNow);
+    }
+
+    /// <summary>Speeds up the mine picked now (speed-up type 1).</summary>
+    public void OpenCampResSpeed()
+    {
+        proxy.ReqMineSpeedUp(mMainResSignNow, 1);
+    }
+
+    /// <summary>Starts the upgrade of the mine picked now.</summary>
+    public void OpenCampResUpLv()
+    {
+        proxy.ReqMineLevelUp(mMainResSignNow);
+    }
+
+    /// <summary>Seconds the mine's running upgrade has left, 0 when none runs.</summary>
+    public int GetLessUpLvTime(uint id)
+    {
+        if (!proxy.mNewCampResDataDic.ContainsKey(id))
+        {
+            return 0;
+        }
+        long left = (long)proxy.mNewCampResDataDic[id].leveluptime - (long)Game.GetTimeManager().serverTimeLkTest;
+        return left > 0 ? (int)left : 0;
+    }
+
+    /// <summary>Whether the player's level reaches the one the mine's level asks for an upgrade.</summary>
+    public bool LvIsEnough(uint id)
+    {
+        MineProduction row = LevelRow(id);
+        PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+        return row != null && player.playerBaseInfo.level >= row.RequiredLv;
     }
 }

@@ -14,7 +14,7 @@ using SanGuo.DB;
 
 public class MoveTest : MonoBehaviour
 {
-    HRSceneCampNewResWndComponent mHRSceneCampNewResWndComponent;
+    HRSceneCampResWndComponent mHRSceneCampNewResWndComponent;
 
     UILabel labname;
 
@@ -44,7 +44,7 @@ public class MoveTest : MonoBehaviour
 
          // The window component must sit exactly four transforms above this object, because every
          // button action goes through it.
-         mHRSceneCampNewResWndComponent  = transform.parent.parent.parent.parent.gameObject.GetComponent<HRSceneCampNewResWndComponent>();
+         mHRSceneCampNewResWndComponent  = transform.parent.parent.parent.parent.gameObject.GetComponent<HRSceneCampResWndComponent>();
     }
 
     void Update()

@@ -1,8 +1,9 @@
 /*
  * Stand-in for the game's servers: the timed features. Daily activity fights (their list with the
  * fights left today), the hero trial (stages of enemies beaten one by one), the world boss, the
- * barbarian invasion, the snowman quiz and the camp (faction head counts, campaign, grain convoy).
- * Each answer is built from the role's state kept below.
+ * barbarian invasion, the snowman quiz and the camp (faction head counts, joining a camp with the
+ * camp's activities pushed after it, campaign, grain convoy, the mines: their list, unlocking,
+ * collecting, speeding up and upgrading). Each answer is built from the role's state kept below.
  */
 using System;
 using System.Collections.Generic;
@@ -34,6 +35,8 @@ namespace GameServerStandIn
         public uint ID { get; set; }
         public uint Level { get; set; }
         public uint HarvestTime { get; set; }
+        public uint LevelUpTime { get; set; }
+        public uint SpeedTime { get; set; }
     }
 
     public static class ActivityHandlers
@@ -46,7 +49,17 @@ namespace GameServerStandIn
         const uint TrialEnemyBase = 900001;
         public const uint WorldBossFightsPerDay = 5;
         const uint WorldBossHp = 1000000;
-        const uint CampCount = 3;
+        const uint CampCount = 4;
+        // The camp activities open every day (CampProxy: 1 campaign, 3 mines, 4 grain convoy; 5, the
+        // camp battle, keeps its own hours).
+        static readonly int[] CampActs = { 1, 3, 4 };
+        // The mines' upgrades as the shipped MineProduction rows give them, by the mine's type (its id
+        // over 100, as MineUnlock numbers them) and level: the silver it costs and the role level it
+        // asks; the last level has no upgrade.
+        static readonly uint[][] MineUpgradeSilver = { new uint[0], new uint[] { 0, 100 }, new uint[0], new uint[0] };
+        static readonly int[][] MineUpgradeLevel = { new int[0], new int[] { 0, 1 }, new int[0], new int[0] };
+        const uint MineUpgradeSeconds = 600;
+        const uint MineSpeedUpSeconds = 3600;
         public const uint CampThroughTries = 5;
         // The errno of a refused request.
         const uint Refused = 1;
@@ -69,6 +82,10 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqCampGrainInfo, (conn, head, body) => CampGrainInfo(conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqMineList, (conn, head, body) => MineList(conn));
             d.Add(NET_ID_DEFINE.ID.ReqMineUnlock, (conn, head, body) => MineUnlock(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqMineHarvest, (conn, head, body) => MineHarvest(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqMineLevelUp, (conn, head, body) => MineLevelUp(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqMineSpeedUp, (conn, head, body) => MineSpeedUp(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqCampJoin, (conn, head, body) => CampJoin(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleInitData, (conn, head, body) => CampNewBattleInitData(conn));
         }
 
@@ -197,6 +214,37 @@ namespace GameServerStandIn
             conn.Send((int)NET_ID_DEFINE.ID.AckCampRolesNum, PkgHelper.RESULT_OK, ack);
         }
 
+        /// <summary>
+        /// The role joins a camp, or changes to another: the camp's activities are pushed after it.
+        /// </summary>
+        static void CampJoin(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqCampJoin req = Dispatcher.Read<NGReqCampJoin>(body);
+            Role role = conn.Role;
+            if (req.campId == 0 || req.campId > CampCount || req.campId == role.CampID)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckCampJoin, Refused, null);
+                return;
+            }
+            d.Store.Change(() => role.CampID = req.campId);
+            conn.Send((int)NET_ID_DEFINE.ID.AckCampJoin, PkgHelper.RESULT_OK, new NGAckCampJoin { campId = req.campId });
+            SendCampActs(conn);
+        }
+
+        /// <summary>
+        /// The camp activities open now, pushed to a role in a camp (after joining and at login).
+        /// </summary>
+        public static void SendCampActs(Connection conn)
+        {
+            if (conn.Role.CampID == 0)
+            {
+                return;
+            }
+            NGNtyCampActs acts = new NGNtyCampActs();
+            acts.acts.AddRange(CampActs);
+            conn.Send((int)NET_ID_DEFINE.ID.AckCampActs, PkgHelper.RESULT_OK, acts);
+        }
+
         static void CampThroughInfo(Connection conn)
         {
             Role role = conn.Role;
@@ -230,7 +278,8 @@ namespace GameServerStandIn
             NGAckMineList ack = new NGAckMineList();
             foreach (CampMine mine in role.CampMines)
             {
-                ack.list.Add(new NewCampResData { id = mine.ID, leve = mine.Level, harvesttime = mine.HarvestTime });
+                EndUpgrade(mine);
+                ack.list.Add(new NewCampResData { id = mine.ID, leve = mine.Level, harvesttime = mine.HarvestTime, leveluptime = mine.LevelUpTime, speedtime = mine.SpeedTime });
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckMineList, PkgHelper.RESULT_OK, ack);
         }
@@ -250,6 +299,79 @@ namespace GameServerStandIn
             CampMine mine = new CampMine { ID = req.mineid, Level = 1, HarvestTime = PlayerStore.Now() };
             d.Store.Change(() => role.CampMines.Add(mine));
             conn.Send((int)NET_ID_DEFINE.ID.AckMineUnlock, PkgHelper.RESULT_OK, new NGAckMineUnlock { mineid = mine.ID, harvesttime = mine.HarvestTime });
+        }
+
+        /// <summary>
+        /// A mine whose upgrade time has passed is a level up.
+        /// </summary>
+        static void EndUpgrade(CampMine mine)
+        {
+            if (mine.LevelUpTime != 0 && mine.LevelUpTime <= PlayerStore.Now())
+            {
+                mine.Level++;
+                mine.LevelUpTime = 0;
+            }
+        }
+
+        /// <summary>
+        /// What a held mine produced is collected; it produces from now on.
+        /// </summary>
+        static void MineHarvest(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqMineHarvest req = Dispatcher.Read<NGReqMineHarvest>(body);
+            CampMine mine = conn.Role.CampMines.Find(m => m.ID == req.mineid);
+            if (mine == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckMineHarvest, Refused, null);
+                return;
+            }
+            d.Store.Change(() => mine.HarvestTime = PlayerStore.Now());
+            conn.Send((int)NET_ID_DEFINE.ID.AckMineHarvest, PkgHelper.RESULT_OK, new NGAckMineHarvest { mineid = mine.ID, harvesttime = mine.HarvestTime });
+        }
+
+        /// <summary>
+        /// A held mine starts its upgrade for the silver its level costs, when its level has one, the
+        /// role's level reaches the one it asks and no upgrade runs; it ends after MineUpgradeSeconds.
+        /// </summary>
+        static void MineLevelUp(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqMineLevelUp req = Dispatcher.Read<NGReqMineLevelUp>(body);
+            Role role = conn.Role;
+            CampMine mine = role.CampMines.Find(m => m.ID == req.mineid);
+            uint type = req.mineid / 100;
+            if (mine != null)
+            {
+                EndUpgrade(mine);
+            }
+            if (mine == null || type >= MineUpgradeSilver.Length || mine.Level >= MineUpgradeSilver[type].Length || mine.LevelUpTime != 0
+                || role.Level < MineUpgradeLevel[type][mine.Level] || role.Silver < MineUpgradeSilver[type][mine.Level])
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckMineLevelUp, Refused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.Silver -= MineUpgradeSilver[type][mine.Level];
+                mine.LevelUpTime = PlayerStore.Now() + MineUpgradeSeconds;
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckMineLevelUp, PkgHelper.RESULT_OK, new NGAckMineLevelUp { mineid = mine.ID, endtime = mine.LevelUpTime });
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_GOLD, role.Silver);
+        }
+
+        /// <summary>
+        /// A held mine produces faster for MineSpeedUpSeconds more.
+        /// </summary>
+        static void MineSpeedUp(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqMineSpeedUp req = Dispatcher.Read<NGReqMineSpeedUp>(body);
+            CampMine mine = conn.Role.CampMines.Find(m => m.ID == req.mineid);
+            if (mine == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckMineSpeedUp, Refused, null);
+                return;
+            }
+            d.Store.Change(() => mine.SpeedTime = Math.Max(mine.SpeedTime, PlayerStore.Now()) + MineSpeedUpSeconds);
+            conn.Send((int)NET_ID_DEFINE.ID.AckMineSpeedUp, PkgHelper.RESULT_OK, new NGAckMineSpeedUp { mineid = mine.ID, speedtime = mine.SpeedTime });
         }
 
         /// <summary>

@@ -195,12 +195,14 @@ namespace GameServerStandIn
             info.diamond = role.Diamond;
             info.soul = role.Soul;
             info.heroCount = role.Formation.Count;
+            info.campID = (uint)role.CampID;
             info.stRecoverTime = new TRecoverTime();
             info.stRecoverTime.recoverStartTime = PlayerStore.Now();
             info.stRecoverTime.apRecoverGap = RecoverGap;
             info.stRecoverTime.staminaRecoverGap = RecoverGap;
             conn.Send((int)NET_ID_DEFINE.ID.GSNtyLoginInitInfo, PkgHelper.RESULT_OK, info);
             MallHandlers.SendPayOpen(conn);
+            ActivityHandlers.SendCampActs(conn);
         }
 
         static void KeepAlive(Connection conn)

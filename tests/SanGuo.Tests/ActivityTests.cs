@@ -202,7 +202,7 @@ namespace SanGuo.Tests
             Game.GetUIManager().CloseWnd(PlayerCampWnd.NAME);
             EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerCampWnd.NAME), 2f);
 
-            Assert.Equal(new[] { 1, 2, 3 }, camp.CampRolesNumData.ConvertAll(c => c.campId));
+            Assert.Equal(new[] { 1, 2, 3, 4 }, camp.CampRolesNumData.ConvertAll(c => c.campId));
             Assert.Equal(1u, through.campThroughInfo.curTollgateID);
             Assert.Equal(GameServerStandIn.ActivityHandlers.CampThroughTries, through.campThroughInfo.remainTimeofNums);
             Assert.True(through.ShowCampThroughHit());
@@ -266,30 +266,76 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void CampResWndListsTheMinesAndTheGuidesUnlockAddsTheKindsFirstMineAtLevelOne()
+        public void MineButtonOpensTheMinesWhosePopOutMenuUpgradesAndCollectsTheGuidesFirstMine()
         {
             GameFixture.LogIn();
             CampResProxy proxy = Proxy<CampResProxy>(CampResProxy.NAME);
-            Listener window = Listen((int)ProtoIndexs.NGAckMineList, (int)ProtoIndexs.NGAckMineUnlock);
-            Game.GetUIManager().OpenWnd(CampResWnd.NAME, true, false);
-            Assert.True(EngineLoop.RunUntil(() => window.Has((int)ProtoIndexs.NGAckMineList), 10f));
-            Assert.False(proxy.mNewCampResDataDic.ContainsKey(201));
+            GameServerStandIn.Role role = GameFixture.Role();
+            uint silver = role.Silver;
+            Listener window = Listen((int)ProtoIndexs.NGAckMineList, (int)ProtoIndexs.NGAckMineUnlock, (int)ProtoIndexs.NGAckMineLevelUp, (int)ProtoIndexs.NGAckMineHarvest);
+            try
+            {
+                // Once the login's data is in, the main scene's mine button fades into the mine scene,
+                // whose window asks for the mines.
+                Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+                MainSceneWnd main = (MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME);
+                UICamera.Tap(main.mMainSceneWndComp.mineBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(CampResScene.NAME) && Game.GetUIManager().IsWndOpen(CampResWnd.NAME)
+                    && window.Has((int)ProtoIndexs.NGAckMineList), 10f));
+                Assert.False(proxy.mNewCampResDataDic.ContainsKey(101));
 
-            // As the guide's step does: the first mine of the kind in MineUnlock (201 for MINEAIR).
-            CampResWnd wnd = (CampResWnd)Facade.Instance.RetrieveMediator(CampResWnd.NAME);
-            wnd.mCampResWndCmp.NewHandUnlock(LivingResType.MINEAIR);
-            Assert.True(EngineLoop.RunUntil(() => window.Has((int)ProtoIndexs.NGAckMineUnlock), 10f));
-            Assert.Equal(1u, proxy.mNewCampResDataDic[201].leve);
-            Game.GetUIManager().CloseWnd(CampResWnd.NAME);
-            EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(CampResWnd.NAME), 2f);
+                // As the guide's step does: the first mine of the kind in MineUnlock (101 for MINE).
+                CampResWnd wnd = (CampResWnd)Facade.Instance.RetrieveMediator(CampResWnd.NAME);
+                HRSceneCampResWndComponent view = wnd.mCampResWndCmp;
+                view.NewHandUnlock(LivingResType.MINE);
+                Assert.True(EngineLoop.RunUntil(() => window.Has((int)ProtoIndexs.NGAckMineUnlock), 10f));
+                Assert.Equal(1u, proxy.mNewCampResDataDic[101].leve);
 
-            // The server keeps it: the next list has it.
-            proxy.mNewCampResDataDic.Clear();
-            window.Heard.Clear();
-            proxy.ReqMineList();
-            Assert.True(EngineLoop.RunUntil(() => window.Has((int)ProtoIndexs.NGAckMineList), 10f));
-            Facade.Instance.RemoveMediator(window.MediatorName);
-            Assert.Equal(new uint[] { 201 }, new List<uint>(proxy.mNewCampResDataDic.Keys));
+                // The mine's menu (MoveTest) picks it and shows its level; once its buttons have popped
+                // out, the upgrade button is lit (MineProduction has level 2, the role reaches level 1).
+                Transform mine = view.transform.Find("Map/Mines/101");
+                GameObject upgrade = mine.Find("Menu/Btn3").gameObject;
+                UICamera.Tap(mine.Find("Menu/BtnOpen").gameObject);
+                Assert.Equal(101u, view.mMainResSignNow);
+                Assert.Equal("[b]Lv.1", mine.Find("Name").GetComponent<UILabel>().text);
+                Assert.True(EngineLoop.RunUntil(() => upgrade.GetComponent<BoxCollider>().enabled, 5f));
+                Assert.True(upgrade.transform.Find("Case").GetComponent<UISprite>().enabled);
+                // The upgrade starts for its silver; while it runs, the reopened menu's upgrade is dark.
+                UICamera.Tap(upgrade);
+                Assert.True(EngineLoop.RunUntil(() => window.Has((int)ProtoIndexs.NGAckMineLevelUp), 10f));
+                Assert.Equal(silver - 100, role.Silver);
+                Assert.True(view.GetLessUpLvTime(101) > 0);
+                UICamera.Tap(mine.Find("Menu/BtnOpen").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => upgrade.GetComponent<BoxCollider>().enabled, 5f));
+                Assert.False(upgrade.transform.Find("Case").GetComponent<UISprite>().enabled);
+                // Collecting restarts the mine's production.
+                uint harvested = proxy.mNewCampResDataDic[101].harvesttime;
+                UICamera.Tap(mine.Find("Menu/Btn1").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => window.Has((int)ProtoIndexs.NGAckMineHarvest), 10f));
+                Assert.True(proxy.mNewCampResDataDic[101].harvesttime >= harvested);
+
+                // The server keeps it, upgrading: the next list has it.
+                proxy.mNewCampResDataDic.Clear();
+                window.Heard.Clear();
+                proxy.ReqMineList();
+                Assert.True(EngineLoop.RunUntil(() => window.Has((int)ProtoIndexs.NGAckMineList), 10f));
+                Assert.Contains(101u, proxy.mNewCampResDataDic.Keys);
+                Assert.True(proxy.mNewCampResDataDic[101].leveluptime > 0);
+            }
+            finally
+            {
+                window.Remove();
+                Game.GetUIManager().CloseWnd(CampResWnd.NAME);
+                GameFixture.Store.Change(() =>
+                {
+                    role.CampMines.RemoveAll(m => m.ID == 101);
+                    role.Silver = silver;
+                });
+                proxy.mNewCampResDataDic.Remove(101);
+                Game.GetScenesManager().ChangeScene(MainScene.NAME, null);
+                Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
+                EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(MainScene.NAME), 10f);
+            }
         }
 
         [Fact]
@@ -303,7 +349,7 @@ namespace SanGuo.Tests
             Assert.True(EngineLoop.RunUntil(() => window.Heard.Count > 0, 10f));
             Facade.Instance.RemoveMediator(window.MediatorName);
 
-            Assert.Equal(3, proxy.mNGAckCampNewBattleInitData.city.Count);
+            Assert.Equal(4, proxy.mNGAckCampNewBattleInitData.city.Count);
             Assert.Equal(2u, proxy.mMapPoinDic[2].camp);
             // A role in no camp has no team on the map.
             PlayerCampNewBattleWnd wnd = (PlayerCampNewBattleWnd)Facade.Instance.RetrieveMediator(PlayerCampNewBattleWnd.NAME);

@@ -1,0 +1,106 @@
+using CALNEREN.Patterns;
+using SanGuo.Protocol;
+using UnityEngine;
+using Xunit;
+
+namespace SanGuo.Tests
+{
+    // Job 15: the camp, through its windows: the camp choice, the camp main window, the camp battle
+    // map and the mine window with a mine's pop-out menu.
+    [Collection("EngineLoop")]
+    public class CampTests
+    {
+        static T Wnd<T>(string name) where T : Component
+        {
+            BaseWnd wnd = Game.GetUIManager().GetWnd(name);
+            return wnd != null && wnd.WndRootGameobject != null ? wnd.WndRootGameobject.GetComponent<T>() : null;
+        }
+
+        /// <summary>
+        /// The yes of the confirmation window once its buttons are wired.
+        /// </summary>
+        static void Confirm()
+        {
+            HRSceneTipConfirmationWndComponent confirm = null;
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME)
+                && (confirm = Wnd<HRSceneTipConfirmationWndComponent>(PlayerTIPConfirmationWnd.NAME)) != null
+                && UIEventListener.Get(confirm.transform.Find("Btn1").gameObject).onClick != null, 10f));
+            UICamera.Tap(confirm.transform.Find("Btn1").gameObject);
+        }
+
+        /// <summary>
+        /// The camp main window's card of an activity (CampProxy's activity ids: 3 the mines, 5 the camp battle).
+        /// </summary>
+        static GameObject Card(int act)
+        {
+            CampProxy camp = (CampProxy)Facade.Instance.RetrieveProxy(CampProxy.NAME);
+            HRSceneCampMainWndComponent main = Wnd<HRSceneCampMainWndComponent>(PlayerCampMainWnd.NAME);
+            int index = camp.mActIdList.FindIndex(a => a.campId == act);
+            return main.CampShow.transform.Find(index + "/Choose1").gameObject;
+        }
+
+        [Fact]
+        public void ChosenCampOpensTheCampMainWindowWhoseCardsOpenTheBattleMapAndTheMines()
+        {
+            GameFixture.LogIn();
+            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+            CampProxy camp = (CampProxy)Facade.Instance.RetrieveProxy(CampProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
+            Listener l = new Listener("CampTests.Camp", (int)NoticeType.NGAckCampRolesNum, (int)NoticeType.NGAckCampJoin, (int)NoticeType.NGAckCampActs,
+                (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_INIT_DATA_RESULT, (int)ProtoIndexs.NGAckMineList);
+            try
+            {
+                // As the main window's camp choice does for a role in no camp: the camp datas, then the window.
+                camp.SendGetCampDatas();
+                Game.GetUIManager().OpenWnd(PlayerCampWnd.NAME, true, true, null, EUILayer.MaxLayer);
+                HRSceneCampWndComponent choice = null;
+                Assert.True(EngineLoop.RunUntil(() => (choice = Wnd<HRSceneCampWndComponent>(PlayerCampWnd.NAME)) != null && l.Has((int)NoticeType.NGAckCampRolesNum) && choice.mChooseCampSign != 0
+                    && UIEventListener.Get(choice.transform.Find("2/Choose1").gameObject).onClick != null, 10f));
+                // Camp 2 is picked, then joined after the confirmation.
+                UICamera.Tap(choice.transform.Find("2/Choose1").gameObject);
+                Assert.Equal(2, choice.mCamp);
+                UICamera.Tap(choice.transform.Find("Choose11").gameObject);
+                Confirm();
+                Assert.True(EngineLoop.RunUntil(() => l.Has((int)NoticeType.NGAckCampJoin) && Game.GetUIManager().IsWndOpen(PlayerCampMainWnd.NAME)
+                    && l.Has((int)NoticeType.NGAckCampActs), 10f));
+                Assert.False(Game.GetUIManager().IsWndOpen(PlayerCampWnd.NAME));
+                Assert.Equal(2, role.CampID);
+                Assert.Equal(2, player.playerBaseInfo.campID);
+                // Once started, the window shows the four activity cards (the turntable's is left out).
+                Assert.True(EngineLoop.RunUntil(() => Wnd<HRSceneCampMainWndComponent>(PlayerCampMainWnd.NAME) != null && UIEventListener.Get(Card(5)).onClick != null, 10f));
+                Assert.Equal(4, Wnd<HRSceneCampMainWndComponent>(PlayerCampMainWnd.NAME).CampShow.maxNum);
+
+                // The camp battle's card opens the camp battle map in its place.
+                UICamera.Tap(Card(5));
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerCampNewBattleWnd.NAME) && l.Has((int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_INIT_DATA_RESULT), 10f));
+                Assert.False(Game.GetUIManager().IsWndOpen(PlayerCampMainWnd.NAME));
+                // The role's team stands in its camp's capital.
+                Assert.True(Wnd<HRSceneCampNewBattleWndComponent>(PlayerCampNewBattleWnd.NAME).mSelfPointDic.ContainsKey(2));
+                Game.GetUIManager().CloseWnd(PlayerCampNewBattleWnd.NAME);
+
+                // Back at the camp main window (as the city's camp entry opens it for a member), the
+                // mines' card fades into the mine scene, whose window asks for the role's mines.
+                Game.GetUIManager().OpenWnd(PlayerCampMainWnd.NAME, true, true);
+                Assert.True(EngineLoop.RunUntil(() => Wnd<HRSceneCampMainWndComponent>(PlayerCampMainWnd.NAME) != null && UIEventListener.Get(Card(3)).onClick != null, 10f));
+                UICamera.Tap(Card(3));
+                Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(CampResScene.NAME) && Game.GetUIManager().IsWndOpen(CampResWnd.NAME) && l.Has((int)ProtoIndexs.NGAckMineList), 10f));
+                Assert.False(Game.GetUIManager().IsWndOpen(PlayerCampMainWnd.NAME));
+            }
+            finally
+            {
+                l.Remove();
+                Game.GetUIManager().CloseWnd(PlayerCampWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(PlayerCampMainWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(PlayerCampNewBattleWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(CampResWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(PlayerTIPConfirmationWnd.NAME, false);
+                // Back to a role in no camp, as the other camp tests find it.
+                GameFixture.Store.Change(() => role.CampID = 0);
+                player.playerBaseInfo.campID = 0;
+                Game.GetScenesManager().ChangeScene(MainScene.NAME, null);
+                Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
+                EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(MainScene.NAME), 10f);
+            }
+        }
+    }
+}
