@@ -41,6 +41,8 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
     public GameObject memberApplyBtn;
     public GameObject guildLogBtn;
     public GameObject leagueFightBtn;
+    public GameObject guildFlagBtn;
+    public GameObject guildBeastBtn;
     public GameObject storageBtn;
     public GameObject exitBtn;
     public GameObject jurisdictionBtn;
@@ -492,6 +494,8 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
         UIEventListener.Get(exitBtn).onClick = MSGGuildExit;
         UIEventListener.Get(guilDexplainBtn).onClick = GuildDexplain;
         UIEventListener.Get(leagueFightBtn).onClick = MSGLeagueFight;
+        UIEventListener.Get(guildFlagBtn).onClick = MSGGuildFlag;
+        UIEventListener.Get(guildBeastBtn).onClick = MSGGuildBeast;
 
         UIEventListener.Get(close).onClick = MSGClose;
 
@@ -692,9 +696,21 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
 		ServerGuildSetting(mdata);
 	}
 
+	//军团旗帜
 	void MSGGuildFlag(GameObject go)
 	{
-		Facade.Instance.SendNotification(NotificationList.USER_ERROR_CODE, Game.GetLanguageByKey("SystemLockCode1000003"));
+		Game.GetAudioManager().PlayUIAudio(AudioConst.SOUND_DIALOG_OPEN);
+		ArmyFlagProxy.SendReqLeagueFlagInfo();
+		Game.GetUIManager().OpenWnd(ArmyFlagWnd.NAME, true, true, null, EUILayer.MaxLayer);
+	}
+
+	//军团魔物
+	void MSGGuildBeast(GameObject go)
+	{
+		Game.GetAudioManager().PlayUIAudio(AudioConst.SOUND_DIALOG_OPEN);
+		GuildBeastProxy guildBeastProxy = Facade.Instance.RetrieveProxy(GuildBeastProxy.NAME) as GuildBeastProxy;
+		guildBeastProxy.SendReqLeagueBossMonster();
+		Game.GetUIManager().OpenWnd(GuildBeastWnd.NAME, true, true, null, EUILayer.MaxLayer);
 	}
 
     //军团关卡

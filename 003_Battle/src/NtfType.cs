@@ -20,7 +20,7 @@ public static class NtfType
     public const int kChangeLeagueName = (int)NET_ID_DEFINE.ID.AckChangeLeagueName;
     public const int kEditLeagueInfo = (int)NET_ID_DEFINE.ID.AckLeagueSetBroad;
     public const int kDelRelieveJobs = 0x7E00B5;
-    public const int kLeagueMainlist = 0x7E00B6;
+    public const int kLeagueMainlist = (int)NET_ID_DEFINE.ID.AckLeagueMainInfo;
     public const int kLegionCheckPromptNty = 0x7E00B7;
     public const int kLeaguePropPromptNty = 0x7E00B8;
     public const int kLeagueBossPromptNty = 0x7E00B9;
