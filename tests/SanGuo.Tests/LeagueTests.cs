@@ -84,10 +84,19 @@ namespace SanGuo.Tests
                 // guild's award prompt is cleared.
                 Assert.Equal(LeagueFightProxy.CityStep.SelectCity, lf.playerCityStep);
                 Assert.Equal(0u, gp.mHasAward);
+                // The level's camera flies in and opens the guild war's main window, whose city
+                // label shows no fight for a city the self info does not hold.
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildWarMainWnd.NAME)
+                    && ((GuildWarMainWnd)Game.GetUIManager().GetWnd(GuildWarMainWnd.NAME)).mGuildWarMainWndCmp != null, 10f));
+                Transform city = ((GuildWarMainWnd)Game.GetUIManager().GetWnd(GuildWarMainWnd.NAME)).mGuildWarMainWndCmp.cityLabelS[0].transform;
+                Assert.True(city.Find("CityName").gameObject.activeSelf);
+                Assert.False(city.Find("EmbattleType").gameObject.activeSelf);
+                Assert.False(city.Find("Battle").gameObject.activeSelf);
             }
             finally
             {
                 l.Remove();
+                Game.GetUIManager().CloseWnd(GuildWarMainWnd.NAME, false);
                 Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
                 // Back to the main city, as the guild war windows return.
                 Game.GetScenesManager().ChangeScene(MainScene.NAME, null);
