@@ -266,13 +266,13 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void MineButtonOpensTheMinesWhosePopOutMenuUpgradesAndCollectsTheGuidesFirstMine()
+        public void MineButtonOpensTheMinesWhosePopOutMenuUpgradesSpeedsUpAndCollectsTheGuidesFirstMine()
         {
             GameFixture.LogIn();
             CampResProxy proxy = Proxy<CampResProxy>(CampResProxy.NAME);
             GameServerStandIn.Role role = GameFixture.Role();
             uint silver = role.Silver;
-            Listener window = Listen((int)ProtoIndexs.NGAckMineList, (int)ProtoIndexs.NGAckMineUnlock, (int)ProtoIndexs.NGAckMineLevelUp, (int)ProtoIndexs.NGAckMineHarvest);
+            Listener window = Listen((int)ProtoIndexs.NGAckMineList, (int)ProtoIndexs.NGAckMineUnlock, (int)ProtoIndexs.NGAckMineLevelUp, (int)ProtoIndexs.NGAckMineSpeedUp, (int)ProtoIndexs.NGAckMineHarvest);
             try
             {
                 // Once the login's data is in, the main scene's mine button fades into the mine scene,
@@ -308,6 +308,10 @@ namespace SanGuo.Tests
                 UICamera.Tap(mine.Find("Menu/BtnOpen").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => upgrade.GetComponent<BoxCollider>().enabled, 5f));
                 Assert.False(upgrade.transform.Find("Case").GetComponent<UISprite>().enabled);
+                // Speeding up makes it produce faster for a while.
+                UICamera.Tap(mine.Find("Menu/Btn2").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => window.Has((int)ProtoIndexs.NGAckMineSpeedUp), 10f));
+                Assert.True(proxy.mNewCampResDataDic[101].speedtime > proxy.mNewCampResDataDic[101].harvesttime);
                 // Collecting restarts the mine's production.
                 uint harvested = proxy.mNewCampResDataDic[101].harvesttime;
                 UICamera.Tap(mine.Find("Menu/Btn1").gameObject);

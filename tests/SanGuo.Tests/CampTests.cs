@@ -56,6 +56,10 @@ namespace SanGuo.Tests
                 HRSceneCampWndComponent choice = null;
                 Assert.True(EngineLoop.RunUntil(() => (choice = Wnd<HRSceneCampWndComponent>(PlayerCampWnd.NAME)) != null && l.Has((int)NoticeType.NGAckCampRolesNum) && choice.mChooseCampSign != 0
                     && UIEventListener.Get(choice.transform.Find("2/Choose1").gameObject).onClick != null, 10f));
+                // With no member in any camp yet, the first is suggested and framed.
+                Assert.Equal(1, choice.mChooseCampSign);
+                Assert.True(choice.transform.Find("1/Background").gameObject.activeSelf);
+                Assert.False(choice.transform.Find("2/Background").gameObject.activeSelf);
                 // Camp 2 is picked, then joined after the confirmation.
                 UICamera.Tap(choice.transform.Find("2/Choose1").gameObject);
                 Assert.Equal(2, choice.mCamp);
