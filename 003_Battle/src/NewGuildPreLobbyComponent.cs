@@ -42,7 +42,6 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
     public GameObject guildLogBtn;
     public GameObject leagueFightBtn;
     public GameObject guildFlagBtn;
-    public GameObject guildBeastBtn;
     public GameObject storageBtn;
     public GameObject exitBtn;
     public GameObject jurisdictionBtn;
@@ -495,7 +494,6 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
         UIEventListener.Get(guilDexplainBtn).onClick = GuildDexplain;
         UIEventListener.Get(leagueFightBtn).onClick = MSGLeagueFight;
         UIEventListener.Get(guildFlagBtn).onClick = MSGGuildFlag;
-        UIEventListener.Get(guildBeastBtn).onClick = MSGGuildBeast;
 
         UIEventListener.Get(close).onClick = MSGClose;
 
@@ -696,21 +694,9 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
 		ServerGuildSetting(mdata);
 	}
 
-	//军团旗帜
 	void MSGGuildFlag(GameObject go)
 	{
-		Game.GetAudioManager().PlayUIAudio(AudioConst.SOUND_DIALOG_OPEN);
-		ArmyFlagProxy.SendReqLeagueFlagInfo();
-		Game.GetUIManager().OpenWnd(ArmyFlagWnd.NAME, true, true, null, EUILayer.MaxLayer);
-	}
-
-	//军团魔物
-	void MSGGuildBeast(GameObject go)
-	{
-		Game.GetAudioManager().PlayUIAudio(AudioConst.SOUND_DIALOG_OPEN);
-		GuildBeastProxy guildBeastProxy = Facade.Instance.RetrieveProxy(GuildBeastProxy.NAME) as GuildBeastProxy;
-		guildBeastProxy.SendReqLeagueBossMonster();
-		Game.GetUIManager().OpenWnd(GuildBeastWnd.NAME, true, true, null, EUILayer.MaxLayer);
+		Facade.Instance.SendNotification(NotificationList.USER_ERROR_CODE, Game.GetLanguageByKey("SystemLockCode1000003"));
 	}
 
     //军团关卡

@@ -106,67 +106,72 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void LobbyFlagButtonOpensTheGuildsFlag()
+        public void LobbyFlagEntranceShowsTheLockTipAndTheFlagInfoArrivesWithTheGuildsShape()
         {
             GuildProxy gp = InGuild();
             ArmyFlagProxy proxy = (ArmyFlagProxy)Facade.Instance.RetrieveProxy(ArmyFlagProxy.NAME);
-            Listener l = new Listener("LeagueTests.Flag", (int)NET_ID_DEFINE.ID.AckLeagueFlagInfo, NtfType.kLobbyGuildData);
+            Listener l = new Listener("LeagueTests.Flag", (int)NET_ID_DEFINE.ID.AckLeagueFlagInfo);
             try
             {
+                // The lobby's flag entrance shows the system's lock tip, as its handler does; the flag
+                // window is reached by nothing else, so its proxy is asked directly.
                 Game.GetUIManager().OpenWnd(GuildPreLobbyWnd.NAME);
-                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME) && l.Has(NtfType.kLobbyGuildData), 10f));
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME)
+                    && ((GuildPreLobbyWnd)Game.GetUIManager().GetWnd(GuildPreLobbyWnd.NAME)).mGuildPreLobbyComp != null, 10f));
                 NewGuildPreLobbyComponent lobby = ((GuildPreLobbyWnd)Game.GetUIManager().GetWnd(GuildPreLobbyWnd.NAME)).mGuildPreLobbyComp;
+                Listener tips = new Listener("LeagueTests.FlagTip", NotificationList.USER_ERROR_CODE);
+                EngineLoop.Step();
                 UICamera.Tap(lobby.guildFlagBtn);
-                Assert.True(EngineLoop.RunUntil(() => l.Has((int)NET_ID_DEFINE.ID.AckLeagueFlagInfo) && Game.GetUIManager().IsWndOpen(ArmyFlagWnd.NAME), 10f));
-                // The flag window draws the guild's name and the flag's shape, the one the guild was founded with.
-                Transform flag = Game.GetUIManager().GetWnd(ArmyFlagWnd.NAME).WndRootGameobject.transform;
-                Assert.True(EngineLoop.RunUntil(() => flag.Find("Name").GetComponent<UILabel>().text == gp.lobbyGuildInfo.serverInfo.name, 10f));
+                tips.Remove();
+                Assert.Equal(new object[] { Game.GetLanguageByKey("SystemLockCode1000003") }, tips.Bodies(NotificationList.USER_ERROR_CODE).ToArray());
+                Assert.False(l.Has((int)NET_ID_DEFINE.ID.AckLeagueFlagInfo));
+                ArmyFlagProxy.SendReqLeagueFlagInfo();
+                Assert.True(EngineLoop.RunUntil(() => l.Has((int)NET_ID_DEFINE.ID.AckLeagueFlagInfo), 10f));
                 Assert.Equal(gp.lobbyGuildInfo.serverInfo.leagueFlag.shape, proxy.FlagInfo.shape);
-                Assert.Equal(proxy.FlagInfo.shape.ToString(), flag.Find("Shape").GetComponent<UILabel>().text);
             }
             finally
             {
                 l.Remove();
-                Game.GetUIManager().CloseWnd(ArmyFlagWnd.NAME, false);
                 Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
             }
         }
 
         [Fact]
-        public void LobbyBeastButtonOpensTheBeastWhoseCloseAsksTheLobbysMainPanelAgain()
+        public void GuildBeastStateArrives()
         {
             InGuild();
             GuildBeastProxy proxy = (GuildBeastProxy)Facade.Instance.RetrieveProxy(GuildBeastProxy.NAME);
-            ArmyMainProxy main = (ArmyMainProxy)Facade.Instance.RetrieveProxy(ArmyMainProxy.NAME);
-            Listener l = new Listener("LeagueTests.Beast", (int)NET_ID_DEFINE.ID.AckLeagueBossMonster, NtfType.kLobbyGuildData, NtfType.kLeagueMainlist);
+            Listener l = new Listener("LeagueTests.Beast", (int)NET_ID_DEFINE.ID.AckLeagueBossMonster);
             try
             {
-                Game.GetUIManager().OpenWnd(GuildPreLobbyWnd.NAME);
-                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME) && l.Has(NtfType.kLobbyGuildData), 10f));
-                NewGuildPreLobbyComponent lobby = ((GuildPreLobbyWnd)Game.GetUIManager().GetWnd(GuildPreLobbyWnd.NAME)).mGuildPreLobbyComp;
-                UICamera.Tap(lobby.guildBeastBtn);
-                Assert.True(EngineLoop.RunUntil(() => l.Has((int)NET_ID_DEFINE.ID.AckLeagueBossMonster) && Game.GetUIManager().IsWndOpen(GuildBeastWnd.NAME), 10f));
-                // A beast being fed (state 0) shows the feed panel: no energy yet of the guild
-                // level's 100 (GuildLv 1).
-                GuildBeastComponent beast = Game.GetUIManager().GetWnd(GuildBeastWnd.NAME).WndRootGameobject.GetComponent<GuildBeastComponent>();
-                Assert.True(EngineLoop.RunUntil(() => beast.m_feed.m_vitality.text != "", 10f));
+                // As the beast window's Start does.
+                proxy.SendReqLeagueBossMonster();
+                Assert.True(EngineLoop.RunUntil(() => l.Has((int)NET_ID_DEFINE.ID.AckLeagueBossMonster), 10f));
+                Assert.NotNull(proxy.PropCommon);
                 Assert.Equal(0u, proxy.PropCommon.nState);
-                Assert.True(beast.m_feed.gameObject.activeSelf);
-                Assert.False(beast.m_challenge.gameObject.activeSelf);
-                Assert.Equal("[b]0/100", beast.m_feed.m_vitality.text);
-
-                // Its close button leaves for the lobby, whose main panel is asked again and
-                // refreshes the lobby's member list.
-                UICamera.Tap(beast.m_close);
-                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(GuildBeastWnd.NAME) && l.Has(NtfType.kLeagueMainlist), 10f));
-                Assert.NotNull(main.MainInfo);
-                Assert.True(Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME));
             }
             finally
             {
                 l.Remove();
-                Game.GetUIManager().CloseWnd(GuildBeastWnd.NAME, false);
-                Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
+            }
+        }
+
+        [Fact]
+        public void GuildMainPanelInfoArrives()
+        {
+            InGuild();
+            ArmyMainProxy proxy = (ArmyMainProxy)Facade.Instance.RetrieveProxy(ArmyMainProxy.NAME);
+            Listener l = new Listener("LeagueTests.Main", (int)NET_ID_DEFINE.ID.AckLeagueMainInfo);
+            try
+            {
+                // As the gang and beast windows' close buttons do.
+                ArmyMainProxy.SendReqLeagueMainInfo();
+                Assert.True(EngineLoop.RunUntil(() => l.Has((int)NET_ID_DEFINE.ID.AckLeagueMainInfo), 10f));
+                Assert.NotNull(proxy.MainInfo);
+            }
+            finally
+            {
+                l.Remove();
             }
         }
 
