@@ -41,6 +41,7 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
     public GameObject memberApplyBtn;
     public GameObject guildLogBtn;
     public GameObject leagueFightBtn;
+    public GameObject guildFlagBtn;
     public GameObject storageBtn;
     public GameObject exitBtn;
     public GameObject jurisdictionBtn;
@@ -492,6 +493,7 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
         UIEventListener.Get(exitBtn).onClick = MSGGuildExit;
         UIEventListener.Get(guilDexplainBtn).onClick = GuildDexplain;
         UIEventListener.Get(leagueFightBtn).onClick = MSGLeagueFight;
+        UIEventListener.Get(guildFlagBtn).onClick = MSGGuildFlag;
 
         UIEventListener.Get(close).onClick = MSGClose;
 

@@ -197,6 +197,7 @@ namespace GameServerStandIn
             info.diamond = role.Diamond;
             info.soul = role.Soul;
             info.heroCount = role.Formation.Count;
+            info.campID = (uint)role.CampID;
             info.stRecoverTime = new TRecoverTime();
             info.stRecoverTime.recoverStartTime = PlayerStore.Now();
             info.stRecoverTime.apRecoverGap = RecoverGap;
@@ -205,6 +206,7 @@ namespace GameServerStandIn
             MallHandlers.SendPayOpen(conn);
             SocialHandlers.ShareInfo(conn);
             MallHandlers.SendActiveList(conn);
+            ActivityHandlers.SendCampActs(conn);
         }
 
         static void KeepAlive(Connection conn)

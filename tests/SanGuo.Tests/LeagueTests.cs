@@ -84,10 +84,19 @@ namespace SanGuo.Tests
                 // guild's award prompt is cleared.
                 Assert.Equal(LeagueFightProxy.CityStep.SelectCity, lf.playerCityStep);
                 Assert.Equal(0u, gp.mHasAward);
+                // The level's camera flies in and opens the guild war's main window, whose city
+                // label shows no fight for a city the self info does not hold.
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildWarMainWnd.NAME)
+                    && ((GuildWarMainWnd)Game.GetUIManager().GetWnd(GuildWarMainWnd.NAME)).mGuildWarMainWndCmp != null, 10f));
+                Transform city = ((GuildWarMainWnd)Game.GetUIManager().GetWnd(GuildWarMainWnd.NAME)).mGuildWarMainWndCmp.cityLabelS[0].transform;
+                Assert.True(city.Find("CityName").gameObject.activeSelf);
+                Assert.False(city.Find("EmbattleType").gameObject.activeSelf);
+                Assert.False(city.Find("Battle").gameObject.activeSelf);
             }
             finally
             {
                 l.Remove();
+                Game.GetUIManager().CloseWnd(GuildWarMainWnd.NAME, false);
                 Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
                 // Back to the main city, as the guild war windows return.
                 Game.GetScenesManager().ChangeScene(MainScene.NAME, null);
@@ -97,13 +106,25 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void GuildFlagInfoArrivesWithTheGuildsShape()
+        public void LobbyFlagEntranceShowsTheLockTipAndTheFlagInfoArrivesWithTheGuildsShape()
         {
             GuildProxy gp = InGuild();
             ArmyFlagProxy proxy = (ArmyFlagProxy)Facade.Instance.RetrieveProxy(ArmyFlagProxy.NAME);
             Listener l = new Listener("LeagueTests.Flag", (int)NET_ID_DEFINE.ID.AckLeagueFlagInfo);
             try
             {
+                // The lobby's flag entrance shows the system's lock tip, as its handler does; the flag
+                // window is reached by nothing else, so its proxy is asked directly.
+                Game.GetUIManager().OpenWnd(GuildPreLobbyWnd.NAME);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME)
+                    && ((GuildPreLobbyWnd)Game.GetUIManager().GetWnd(GuildPreLobbyWnd.NAME)).mGuildPreLobbyComp != null, 10f));
+                NewGuildPreLobbyComponent lobby = ((GuildPreLobbyWnd)Game.GetUIManager().GetWnd(GuildPreLobbyWnd.NAME)).mGuildPreLobbyComp;
+                Listener tips = new Listener("LeagueTests.FlagTip", NotificationList.USER_ERROR_CODE);
+                EngineLoop.Step();
+                UICamera.Tap(lobby.guildFlagBtn);
+                tips.Remove();
+                Assert.Equal(new object[] { Game.GetLanguageByKey("SystemLockCode1000003") }, tips.Bodies(NotificationList.USER_ERROR_CODE).ToArray());
+                Assert.False(l.Has((int)NET_ID_DEFINE.ID.AckLeagueFlagInfo));
                 ArmyFlagProxy.SendReqLeagueFlagInfo();
                 Assert.True(EngineLoop.RunUntil(() => l.Has((int)NET_ID_DEFINE.ID.AckLeagueFlagInfo), 10f));
                 Assert.Equal(gp.lobbyGuildInfo.serverInfo.leagueFlag.shape, proxy.FlagInfo.shape);
@@ -111,6 +132,7 @@ namespace SanGuo.Tests
             finally
             {
                 l.Remove();
+                Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
             }
         }
 
