@@ -2,7 +2,8 @@
  * Pans this object along x when the player drags across the city view, and only after
  * MajorCityClick reports that its adjustment is done. Update reads the mouse on Windows and macOS
  * and a single touch on other platforms. Pressing records where the drag began, dragging moves
- * targetVector3, and releasing limits the target to the range -100 to 100. Every frame SmoothDamp
+ * targetVector3, and releasing limits the target to the range -100 to 100; a release that was a tap
+ * hands the model under the pointer to MajorCityClick by name. Every frame SmoothDamp
  * moves the x position toward targetVector3.x. MajorMoveto can set the same target from the name
  * table, so a drag and a jump share one target.
  */
@@ -243,6 +244,10 @@ public class GuildWarMainMoveCamera : MonoBehaviour
 		else if (!isHaveUI && !Draydetber)
 		{
 			m_tempClick = UI3DButton.GetRayModel(500f);
+			if (m_tempClick != null)
+			{
+				m_majorCityClick.OnClickModelByName(m_tempClick.name);
+			}
 		}
 	}
 

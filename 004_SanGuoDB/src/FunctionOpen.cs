@@ -95,6 +95,9 @@ namespace SanGuo.DB
             
       [ProtoEnum(Name=@"PROCEDURE_NEED_SpecialShop", Value=15)]
       PROCEDURE_NEED_SpecialShop = 15,
+            
+      [ProtoEnum(Name=@"FUNCTIONOPEN_PROCEDURE_NEED_RANK", Value=9)]
+      FUNCTIONOPEN_PROCEDURE_NEED_RANK = 9,
     }
   
     private IExtension extensionObject;

@@ -157,6 +157,9 @@ namespace UnityEngine
 			}
 		}
 
+		// The clips a saved component holds, by name (a text prefab's "m_Animations=Idle,Run").
+		string[] m_Animations { set { foreach (string n in value) AddState(new AnimationClip { name = n }, n); } }
+
 		AnimationState AddState(AnimationClip c, string newName)
 		{
 			AnimationState s = new AnimationState { m_Owner = this, name = newName, clip = c, wrapMode = c != null ? c.wrapMode : WrapMode.Default };

@@ -108,6 +108,7 @@ namespace UnityEngine
 		public static void Step(float deltaTime)
 		{
 			Time.BeginFrame(deltaTime);
+			Input.BeginFrame();
 			World.RunStarts();
 
 			sFixedAccumulator += Time.deltaTime;

@@ -1,5 +1,8 @@
-// Stand-in for the game engine: input. There is no device: no touches, no keys or buttons held, axes at rest.
+// Stand-in for the game engine: input. There is no device: no touches, no keys held, axes at rest. The mouse
+// is a pointer the host moves: Tap puts the left button down at a screen point on the next frame and lifts it
+// on the frame after, as a click of a mouse does.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -53,8 +56,29 @@ namespace UnityEngine
 		public static bool touchSupported { get { return false; } }
 		public static bool multiTouchEnabled { get; set; } = true;
 		public static bool simulateMouseWithTouches { get; set; } = true;
+		static readonly Queue<bool> sPresses = new Queue<bool>();
+		static Vector3 sMousePosition;
+		static bool sHeld, sDown, sUp;
+
+		/// <summary>A click at the screen point: the left button down on the next frame, up on the one after.</summary>
+		public static void Tap(Vector3 screenPosition)
+		{
+			sMousePosition = screenPosition;
+			sPresses.Enqueue(true);
+			sPresses.Enqueue(false);
+		}
+
+		// The button's state for the frame that begins.
+		internal static void BeginFrame()
+		{
+			bool held = sPresses.Count > 0 ? sPresses.Dequeue() : sHeld;
+			sDown = held && !sHeld;
+			sUp = !held && sHeld;
+			sHeld = held;
+		}
+
 		public static bool mousePresent { get { return false; } }
-		public static Vector3 mousePosition { get { return Vector3.zero; } }
+		public static Vector3 mousePosition { get { return sMousePosition; } }
 		public static Vector2 mouseScrollDelta { get { return Vector2.zero; } }
 		public static bool anyKey { get { return false; } }
 		public static bool anyKeyDown { get { return false; } }
@@ -73,9 +97,9 @@ namespace UnityEngine
 		public static bool GetKeyDown(string name) { return false; }
 		public static bool GetKeyUp(KeyCode key) { return false; }
 		public static bool GetKeyUp(string name) { return false; }
-		public static bool GetMouseButton(int button) { return false; }
-		public static bool GetMouseButtonDown(int button) { return false; }
-		public static bool GetMouseButtonUp(int button) { return false; }
+		public static bool GetMouseButton(int button) { return button == 0 && sHeld; }
+		public static bool GetMouseButtonDown(int button) { return button == 0 && sDown; }
+		public static bool GetMouseButtonUp(int button) { return button == 0 && sUp; }
 		public static void ResetInputAxes() { }
 	}
 }

@@ -13,8 +13,8 @@
 // A game object line is its name then optional active=, tag= and layer= settings. A component line starts
 // with "+", then the component's class name, then field or property settings name=value (numbers, true/false,
 // enum names, text, vectors or colors written as 1,2,3, and arrays of numbers as 1,2,3; a list of plain objects,
-// such as an atlas's sprites, as items split by ';', each its public fields in order split by ':'). A value with
-// spaces is written in double quotes.
+// such as an atlas's sprites, as items split by ';', each its public fields in order split by ':'; an empty value
+// gives an empty array or list, as the engine keeps a saved one). A value with spaces is written in double quotes.
 // A value "@Path/To/Child" refers to another game object of the same tree, by its path from the tree's root
 // ("@" alone is the root): the field gets that game object, or its component of the field's type; an array
 // or list field takes several, "@A,@B". References are resolved once the whole file is built.
@@ -197,6 +197,8 @@ namespace UnityEngine
 			if (type == typeof(string)) return value;
 			if (type.IsEnum) return Enum.Parse(type, value, true);
 			Type item = type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
+			if (value.Length == 0 && type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
+			if (value.Length == 0 && item != null) return Activator.CreateInstance(type);
 			if (item != null && item.IsClass && item != typeof(string) && !typeof(Object).IsAssignableFrom(item))
 			{
 				System.Collections.IList list = (System.Collections.IList)Activator.CreateInstance(type);

@@ -382,8 +382,10 @@ namespace SanGuo.Tests
             try
             {
                 GameObject button = System.Array.Find(main.WndRootGameobject.GetComponentsInChildren<Transform>(true), t => t.name == "好友").gameObject;
-                // The button's click handler (its listener is set when the main scene shows).
-                main.mMainSceneWndComp.ClickName(button);
+                // The entry of the main scene's first menu.
+                UICamera.Tap(main.mMainSceneWndComp.menuBtn);
+                UICamera.Tap(button);
+                Assert.False(main.mMainSceneWndComp.menuSpr.gameObject.activeSelf);
                 Assert.True(EngineLoop.RunUntil(() => l.Has((int)CommandID.CMD_MSG_FRIEND_ACK_DATA) && Game.GetUIManager().IsWndOpen(FriendWnd.NAME), 10f));
                 FriendWndComponent comp = ((FriendWnd)Game.GetUIManager().GetWnd(FriendWnd.NAME)).friendWndComp;
                 Assert.True(EngineLoop.RunUntil(() => comp.gameObject.activeSelf, 10f));

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Job 19: tasks, seven-day tasks and the level-up; job 20: travel, team PVE, home, offices, rank.
+    // Job 19: tasks, seven-day tasks and the level-up; job 20: travel, team PVE, home, offices (the rank window: MainCityTests).
     [Collection("EngineLoop")]
     public class TaskTests
     {
@@ -274,29 +274,6 @@ namespace SanGuo.Tests
             // No office opened: one level-0 entry per office of the table.
             Assert.Equal(2, office.MyOfficeData.OfficBasicList.Count);
             Assert.Empty(office.MyOfficeData.GetOpenOffice());
-        }
-
-        [Fact]
-        public void LevelRankListThenTheRankedRolesProfiles()
-        {
-            GameFixture.LogIn();
-            RankProxy rank = (RankProxy)Facade.Instance.RetrieveProxy(RankProxy.NAME);
-            rank.mRankDatas.Remove(NGReqRankList.Ranktype_summaryLEVEL);
-            rank.SendReqRankList(NGReqRankList.Ranktype_summaryLEVEL, 1, 10);
-            Assert.True(EngineLoop.RunUntil(() => rank.mRankDatas.ContainsKey(NGReqRankList.Ranktype_summaryLEVEL), 10f));
-            RankProxy.MainRankDatas board = rank.mRankDatas[NGReqRankList.Ranktype_summaryLEVEL];
-            Assert.Equal((uint)Player().level, board.mSelfScore);
-            RankProxy.RankDatas self = null;
-            foreach (RankProxy.RankDatas entry in board.Dic.Values)
-            {
-                if (entry.rankid == Player().playerBaseInfo.userID) self = entry;
-            }
-            Assert.NotNull(self);
-            Assert.Equal((uint)Player().level, self.rankscord);
-            // The second round trip attaches each ranked role's profile.
-            Assert.True(EngineLoop.RunUntil(() => self.data != null, 10f));
-            Assert.Equal(Player().playerBaseInfo.userID, self.data.roleId);
-            Assert.Equal(Player().level, self.data.level);
         }
 
         class Listener : CALNEREN.Patterns.Mediator

@@ -1,0 +1,148 @@
+using CALNEREN.Patterns;
+using UnityEngine;
+using Xunit;
+
+namespace SanGuo.Tests
+{
+    // Issue 18: the main city's menu, its level and its buildings; job 20's rank window (issue 22).
+    [Collection("EngineLoop")]
+    public class MainCityTests
+    {
+        static MainSceneWndComponent MainWnd()
+        {
+            return Game.GetUIManager().GetWnd(MainSceneWnd.NAME).WndRootGameobject.GetComponent<MainSceneWndComponent>();
+        }
+
+        static GameObject Wnd(string name)
+        {
+            return Game.GetUIManager().GetWnd(name).WndRootGameobject;
+        }
+
+        static void ReachCity()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && CameraWay.pCameraWay != null && PlayerProxy.allInitDataLoaded, 10f));
+        }
+
+        // A menu entry tapped in its menu: the player walks to the entry's character in the city and the
+        // character's window opens on arrival (at once when the player stands by it already).
+        static void Enter(bool second, string entry, string wnd)
+        {
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && CameraWay.pCameraWay != null, 10f));
+            MainSceneWndComponent main = MainWnd();
+            GameObject menu = second ? main.menuSpr2.gameObject : main.menuSpr.gameObject;
+            UICamera.Tap(second ? main.menuBtn2 : main.menuBtn);
+            Assert.True(menu.activeSelf);
+            UICamera.Tap(menu.transform.Find(entry).gameObject);
+            Assert.False(menu.activeSelf);
+            // Where the player stands when the window opens (or when its scene replaces the city).
+            Vector3 stands = Vector3.zero;
+            Assert.True(EngineLoop.RunUntil(() =>
+            {
+                if (CameraWay.pCameraWay != null)
+                {
+                    stands = CameraWay.pCameraWay.NPC.transform.localPosition;
+                }
+                return Game.GetUIManager().IsWndOpen(wnd);
+            }, 10f), entry + " opens " + wnd);
+            Vector3 at = CameraWay.MainSceneNPCWay[entry];
+            Assert.True(new Vector2(at.x - stands.x, at.z - stands.z).magnitude <= 3f, entry + " is reached");
+        }
+
+        static void Leave(string wnd, string closePath)
+        {
+            Leave(wnd, closePath == null ? null : (System.Func<GameObject>)(() => Wnd(wnd).transform.Find(closePath).gameObject));
+        }
+
+        static void Leave(string wnd, System.Func<GameObject> close)
+        {
+            // The frame after a window opens, its component's Start wires its buttons.
+            EngineLoop.RunFrames(1);
+            if (close != null)
+            {
+                UICamera.Tap(close());
+            }
+            else
+            {
+                Game.GetUIManager().CloseWnd(wnd);
+            }
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(wnd) && GameFixture.InMainScene(), 10f), wnd + " leaves for the city");
+        }
+
+        [Fact]
+        public void MenuEntriesWalkToTheirCharactersAndOpenTheirWindows()
+        {
+            ReachCity();
+            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+
+            // The first menu: the camp (its choice for a role in no camp; its window is a blank one here),
+            // the guild (its finder for a role in no guild) and the rank.
+            string camp = player.playerBaseInfo.campID == 0 ? PlayerCampWnd.NAME : PlayerCampMainWnd.NAME;
+            Enter(false, "NPC7", camp);
+            Leave(camp, (string)null);
+            bool inGuild = player.playerBaseInfo.leagueID != 0;
+            Enter(false, "NPC8", inGuild ? GuildPreLobbyWnd.NAME : GuildPreWnd.NAME);
+            Leave(inGuild ? GuildPreLobbyWnd.NAME : GuildPreWnd.NAME, inGuild ? "MainWnd/CloseBtn" : "CloseBtn");
+            Enter(false, "NPC12", PlayerRankingWnd.NAME);
+            Leave(PlayerRankingWnd.NAME, "CloseBtn");
+
+            // The second menu: the arena, the top arena, the activities; the trial and the tower have
+            // scenes of their own, whose close buttons lead back to the city.
+            Enter(true, "NPC2", ArenaWnd.NAME);
+            Leave(ArenaWnd.NAME, () => Wnd(ArenaWnd.NAME).GetComponent<ArenaWndComponent>().m_close);
+            Enter(true, "NPC3", TopArenaMainWnd.NAME);
+            Leave(TopArenaMainWnd.NAME, () => Wnd(TopArenaMainWnd.NAME).GetComponent<TopArenaMainWndComponent>().close);
+            Enter(true, "NPC11", ActivityWnd.NAME);
+            Leave(ActivityWnd.NAME, "CloseBtn");
+            Enter(true, "NPC4", HeroTrialWnd.NAME);
+            Leave(HeroTrialWnd.NAME, () => ((HeroTrialWnd)Game.GetUIManager().GetWnd(HeroTrialWnd.NAME)).mHeroTrailWndComp.closeBtn.gameObject);
+            Enter(true, "NPC10", PlayerGetStarWnd.NAME);
+            Leave(PlayerGetStarWnd.NAME, "MainPanel/TopLeft/BtnBack");
+
+            // The mail entry opens the mail list where the player stands.
+            UICamera.Tap(MainWnd().mailBtn.gameObject);
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerMailWnd.NAME), 10f));
+            Leave(PlayerMailWnd.NAME, () => Wnd(PlayerMailWnd.NAME).GetComponent<PlayerMailWndComponent>().closeBtn.gameObject);
+        }
+
+        [Fact]
+        public void TapOnTheRankBuildingOpensTheRankWindowWhoseLevelBoardListsTheRoles()
+        {
+            ReachCity();
+            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+            // The notice the login shows covers the city until its button closes it.
+            if (Game.GetUIManager().IsWndOpen(LoginNoticeWnd.NAME))
+            {
+                UICamera.Tap(Wnd(LoginNoticeWnd.NAME).GetComponent<LoginNoticeComponent>().sureBtn.gameObject);
+            }
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("procedure_need_rank") != null, 10f));
+            Transform building = GameObject.Find("procedure_need_rank").transform;
+            Input.Tap(Camera.main.WorldToScreenPoint(building.position));
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerRankingWnd.NAME), 10f));
+            GameObject wnd = Wnd(PlayerRankingWnd.NAME);
+
+            // The first board's answer shows the role's own row.
+            UILabel own = wnd.transform.Find("PanelBG/Item/Item/LabelName").GetComponent<UILabel>();
+            Assert.True(EngineLoop.RunUntil(() => !string.IsNullOrEmpty(own.text), 10f));
+            Assert.Equal("[b]" + player.playerBaseInfo.name, own.text);
+
+            // The level board: a ranked role's row fills once its profile is in. The test account's role is
+            // the only one: first, tinted as the role's own, and shown as the leader too.
+            UICamera.Tap(wnd.transform.Find("PanelLeft/Button/2").gameObject);
+            Transform row = wnd.transform.Find("PanelBG/SpriteBG/List/Wrap/0");
+            UILabel name = row.Find("Item/LabelName").GetComponent<UILabel>();
+            Assert.True(EngineLoop.RunUntil(() => row.gameObject.activeSelf && !string.IsNullOrEmpty(name.text), 10f));
+            Assert.Equal("[b]" + GameFixture.Role().Name, name.text);
+            Assert.Equal("[b]" + player.level, row.Find("Item/LabelFraction1").GetComponent<UILabel>().text);
+            Assert.Equal(new Color(1, 1, 0.6f, 1), row.Find("SpriteBG").GetComponent<UISprite>().color);
+            Assert.False(wnd.transform.Find("PanelBG/SpriteBG/List/Wrap/1").gameObject.activeSelf);
+            Assert.Equal("[b]" + GameFixture.Role().Name, wnd.transform.Find("PanelBG/SpriteBG/UnionList/HeroName").GetComponent<UILabel>().text);
+            Leave(PlayerRankingWnd.NAME, "CloseBtn");
+
+            // The tap also sent the player walking to where it hit the city; the walk goes on with the city
+            // shown again and ends there.
+            UnityEngine.AI.NavMeshAgent agent = CameraWay.pCameraWay.NPC.GetComponent<UnityEngine.AI.NavMeshAgent>();
+            Assert.True(EngineLoop.RunUntil(() => !agent.hasPath, 10f));
+        }
+    }
+}
