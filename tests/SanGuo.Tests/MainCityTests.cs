@@ -105,19 +105,44 @@ namespace SanGuo.Tests
             Leave(PlayerMailWnd.NAME, () => Wnd(PlayerMailWnd.NAME).GetComponent<PlayerMailWndComponent>().closeBtn.gameObject);
         }
 
+        // A tap on the city where the named object shows, once the notice the login shows (which covers
+        // the city) is closed by its button.
+        static void TapCity(string name)
+        {
+            if (Game.GetUIManager().IsWndOpen(LoginNoticeWnd.NAME))
+            {
+                UICamera.Tap(Wnd(LoginNoticeWnd.NAME).GetComponent<LoginNoticeComponent>().sureBtn.gameObject);
+            }
+            // The city shows with the player's model in it.
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find(name) != null && CameraWay.pCameraWay.NPC.GetComponent<AgentLocomotion>().anim != null, 10f));
+            Input.Tap(Camera.main.WorldToScreenPoint(GameObject.Find(name).transform.position));
+        }
+
+        static void WalkEnds()
+        {
+            UnityEngine.AI.NavMeshAgent agent = CameraWay.pCameraWay.NPC.GetComponent<UnityEngine.AI.NavMeshAgent>();
+            Assert.True(EngineLoop.RunUntil(() => !agent.hasPath, 10f));
+        }
+
+        [Fact]
+        public void TapOnACityCharacterWalksThePlayerThereAndOpensItsWindow()
+        {
+            ReachCity();
+            TapCity("NPC2");
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(ArenaWnd.NAME), 10f));
+            Vector3 at = CameraWay.MainSceneNPCWay["NPC2"];
+            Vector3 stands = CameraWay.pCameraWay.NPC.transform.localPosition;
+            Assert.True(new Vector2(at.x - stands.x, at.z - stands.z).magnitude <= 3f);
+            Leave(ArenaWnd.NAME, () => Wnd(ArenaWnd.NAME).GetComponent<ArenaWndComponent>().m_close);
+            WalkEnds();
+        }
+
         [Fact]
         public void TapOnTheRankBuildingOpensTheRankWindowWhoseLevelBoardListsTheRoles()
         {
             ReachCity();
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
-            // The notice the login shows covers the city until its button closes it.
-            if (Game.GetUIManager().IsWndOpen(LoginNoticeWnd.NAME))
-            {
-                UICamera.Tap(Wnd(LoginNoticeWnd.NAME).GetComponent<LoginNoticeComponent>().sureBtn.gameObject);
-            }
-            Assert.True(EngineLoop.RunUntil(() => GameObject.Find("procedure_need_rank") != null, 10f));
-            Transform building = GameObject.Find("procedure_need_rank").transform;
-            Input.Tap(Camera.main.WorldToScreenPoint(building.position));
+            TapCity("procedure_need_rank");
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerRankingWnd.NAME), 10f));
             GameObject wnd = Wnd(PlayerRankingWnd.NAME);
 
@@ -141,8 +166,7 @@ namespace SanGuo.Tests
 
             // The tap also sent the player walking to where it hit the city; the walk goes on with the city
             // shown again and ends there.
-            UnityEngine.AI.NavMeshAgent agent = CameraWay.pCameraWay.NPC.GetComponent<UnityEngine.AI.NavMeshAgent>();
-            Assert.True(EngineLoop.RunUntil(() => !agent.hasPath, 10f));
+            WalkEnds();
         }
     }
 }
