@@ -31,39 +31,89 @@ namespace SanGuo.Tests
             return new EquipKV { equipment = new Equipment { tid = tid }, pos = pos };
         }
 
-        [Fact]
-        public void EquipmentArrivesWithTheHeroesAndAnUpgradeRoundTripsToThePopup()
+        /// <summary>
+        /// The equipment window's upgrade button, then the upgrade popup closed with its button: the
+        /// piece the part now holds.
+        /// </summary>
+        static int UpgradeAndClosePopup(EquipmentSceneWndComponent comp, HeroEquip piece)
         {
-            GameFixture.LogIn();
-            // The hero list asked for at login carries each hero's pieces (THeroCard.equips).
-            HeroProxy heroes = Heroes();
-            Assert.True(EngineLoop.RunUntil(() => heroes.GetRecruitHero(101) != null && heroes.GetRecruitHero(101).HeroEquipList.Count == 2, 10f));
-            RecruitHero hero = heroes.HeroDataDic.Values.First(h => h.HeroEquipList.Any(e => e.Pos == 0 && e.Tid == 10001));
-            HeroEquip piece = hero.HeroEquipList.First(e => e.Pos == 0);
-            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
-            int silver = player.silver;
-
-            // As EquipmentSceneWndComponent.MSGEquipUpgrade sends it for the selected part.
-            Assert.True(piece.PlateBl && !piece.LevelMaxBl);
+            int from = piece.Tid;
             Heard upgraded = new Heard(MsgID.MsgIDAckEquipUpgradeSC);
             Facade.Instance.RegisterMediator(upgraded);
             try
             {
-                EquipmentProxy.SendEquipUpGrade(hero.Uid, 0);
-                Assert.True(EngineLoop.RunUntil(() => upgraded.Count > 0 && Game.GetUIManager().IsWndOpen(UpgradeWnd.NAME) && player.silver != silver, 10f));
+                UICamera.Tap(comp.primBtn);
+                Assert.True(EngineLoop.RunUntil(() => upgraded.Count > 0 && Game.GetUIManager().IsWndOpen(UpgradeWnd.NAME), 10f));
             }
             finally
             {
                 Facade.Instance.RemoveMediator(upgraded.MediatorName);
             }
-            Assert.Equal(10002, piece.Tid);
-            Assert.Equal(2, piece.EquipDB.Star);
-            // The Equip row of the piece upgraded from names its silver (coin 2).
-            Assert.Equal(silver - SanGuo.DB.DBStore.instance.getEquip(10001).Cost[0].count, player.silver);
             UI_UpgradeWnd popup = BaseWnd.GetWndByName(UpgradeWnd.NAME).WndRootGameobject.GetComponent<UI_UpgradeWnd>();
             Assert.True(popup.heroPanel.activeSelf);
-            Game.GetUIManager().CloseWnd(UpgradeWnd.NAME);
-            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(UpgradeWnd.NAME), 10f));
+            Assert.Equal(SanGuo.DB.DBStore.instance.getEquip(from).PlateNewID, piece.Tid);
+            Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(popup.closeBtn).onClick != null, 10f));
+            // Closing the popup refreshes the equipment window beneath on the new piece.
+            UICamera.Tap(popup.closeBtn);
+            Assert.False(Game.GetUIManager().IsWndOpen(UpgradeWnd.NAME));
+            Assert.Same(piece, comp.currentEquip);
+            Assert.Equal("[b]" + piece.EquipDB.Cost[0].count, comp.consume.text);
+            return piece.Tid;
+        }
+
+        [Fact]
+        public void TheEquipmentWindowsUpgradeButtonTakesAPieceToItsLastLevelAndEachPopupCloses()
+        {
+            GameFixture.LogIn();
+            // The hero list asked for at login carries each hero's pieces (THeroCard.equips).
+            HeroProxy heroes = Heroes();
+            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded && heroes.GetRecruitHero(103) != null
+                && heroes.GetRecruitHero(103).HeroEquipList.Count == 2, 10f));
+            RecruitHero hero = heroes.GetRecruitHero(103);
+            HeroEquip piece = hero.HeroEquipList.First(e => e.Pos == 0);
+            Assert.Equal(10001, piece.Tid);
+            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+            int silver = player.silver;
+            UIManager ui = Game.GetUIManager();
+            try
+            {
+                // The hero screen's equipment tab, then the part's slot opens the equipment window on it.
+                HeroSceneWndComponent screen = HeroTests.OpenHeroScreen(hero.Uid);
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(screen.equipTypeBtn).onClick != null, 10f));
+                UICamera.Tap(screen.equipTypeBtn);
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(screen.heroEquip.equipItemS[0].gameObject).onClick != null, 10f));
+                UICamera.Tap(screen.heroEquip.equipItemS[0].gameObject);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(EquipmentWnd.NAME), 10f));
+                EquipmentSceneWndComponent comp = BaseWnd.GetWndByName(EquipmentWnd.NAME).WndRootGameobject.GetComponent<EquipmentSceneWndComponent>();
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(comp.primBtn).onClick != null, 10f));
+                Assert.Same(piece, comp.currentEquip);
+
+                // Two upgrades: 10001 to 10002 to 10003, each for the silver its Equip row names (coin 2).
+                Assert.Equal(10002, UpgradeAndClosePopup(comp, piece));
+                Assert.Equal(2, piece.EquipDB.Star);
+                Assert.Equal(10003, UpgradeAndClosePopup(comp, piece));
+                int cost = SanGuo.DB.DBStore.instance.getEquip(10001).Cost[0].count + SanGuo.DB.DBStore.instance.getEquip(10002).Cost[0].count;
+                Assert.True(EngineLoop.RunUntil(() => player.silver == silver - cost, 10f));
+
+                // At the last piece the button only tells so; closing windows above still refreshes the window.
+                Listener told = new Listener("GearTests", NotifyTypes.TipsMessage);
+                try
+                {
+                    UICamera.Tap(comp.primBtn);
+                    Assert.Contains(Game.GetLanguageByKey("FateTitle00105"), told.Bodies(NotifyTypes.TipsMessage));
+                }
+                finally
+                {
+                    told.Remove();
+                }
+                UICamera.Tap(comp.close);
+                Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(EquipmentWnd.NAME), 10f));
+            }
+            finally
+            {
+                ui.CloseWnd(EquipmentWnd.NAME);
+                HeroTests.CloseHeroScreen();
+            }
         }
 
         [Fact]

@@ -83,15 +83,10 @@ namespace SanGuo.Tests
                 && heroes.GetRecruitHero(101).HeroEquipList.Count == 2, 10f));
             RecruitHero hero = heroes.GetRecruitHero(101);
             Assert.All(hero.HeroEquipList.SelectMany(e => e.GemList), g => Assert.Equal(0, g.GemID));
-            UIManager ui = Game.GetUIManager();
-            // As UI_AllHeroWnd.MSGHeroIcon opens it for a hero of the list.
-            HeroSceneWnd.HeroWndData data = new HeroSceneWnd.HeroWndData { index = (int)hero.Uid, type = HeroSceneWnd.HeroWndType.Hero };
-            ui.OpenWnd(HeroSceneWnd.NAME, false, false, data);
             Listener heard = new Listener("onepress", MsgID.MsgIDAckEquipGemInsertSC, NotificationID.POP_MESSAGE_NOTICE);
             try
             {
-                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(HeroSceneWnd.NAME), 10f));
-                HeroSceneWndComponent comp = ((HeroSceneWnd)Facade.Instance.RetrieveMediator(HeroSceneWnd.NAME)).mHeroSceneWndComp;
+                HeroSceneWndComponent comp = HeroTests.OpenHeroScreen(hero.Uid);
                 // The equipment tab, then its one-press button.
                 Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(comp.equipTypeBtn).onClick != null, 10f));
                 UICamera.Tap(comp.equipTypeBtn);
@@ -136,9 +131,8 @@ namespace SanGuo.Tests
                     EngineLoop.RunUntil(() => heard.Has(MsgID.MsgIDAckEquipGemInsertSC), 10f);
                 }
                 heard.Remove();
-                ui.CloseWnd(HeroSceneWnd.NAME, false);
+                HeroTests.CloseHeroScreen();
             }
-            Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(HeroSceneWnd.NAME), 10f));
             Assert.All(hero.HeroEquipList.SelectMany(e => e.GemList), g => Assert.Equal(0, g.GemID));
         }
 

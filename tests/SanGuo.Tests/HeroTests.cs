@@ -253,24 +253,93 @@ namespace SanGuo.Tests
             }
             Assert.Equal(points, tree.giftPointCount);
         }
+        /// <summary>
+        /// The hero screen on a hero, as a player reaches it: the main scene's hero button opens the
+        /// hero list, whose hero slot opens the screen.
+        /// </summary>
+        internal static HeroSceneWndComponent OpenHeroScreen(ulong uid)
+        {
+            UIManager ui = Game.GetUIManager();
+            MainSceneWndComponent main = ((MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME)).mMainSceneWndComp;
+            UICamera.Tap(main.heroBtn);
+            Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(AllHeroWnd.NAME), 10f));
+            GameObject list = BaseWnd.GetWndByName(AllHeroWnd.NAME).WndRootGameobject;
+            UI_FragmentHeroItem slot = null;
+            Assert.True(EngineLoop.RunUntil(() => (slot = System.Array.Find(list.GetComponentsInChildren<UI_FragmentHeroItem>(),
+                s => s.heroIcon && (ulong)s.uid == uid && s.gameObject.activeInHierarchy)) != null, 10f));
+            UICamera.Tap(slot.gameObject);
+            Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(HeroSceneWnd.NAME) && !ui.IsWndOpen(AllHeroWnd.NAME), 10f));
+            return ((HeroSceneWnd)Facade.Instance.RetrieveMediator(HeroSceneWnd.NAME)).mHeroSceneWndComp;
+        }
+
+        /// <summary>
+        /// The hero screen's close button leads back to the hero list, whose close button leads back
+        /// to the main scene.
+        /// </summary>
+        internal static void CloseHeroScreen()
+        {
+            UIManager ui = Game.GetUIManager();
+            if (ui.IsWndOpen(HeroSceneWnd.NAME))
+            {
+                UICamera.Tap(((HeroSceneWnd)Facade.Instance.RetrieveMediator(HeroSceneWnd.NAME)).mHeroSceneWndComp.close);
+            }
+            Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(AllHeroWnd.NAME), 10f));
+            UICamera.Tap(BaseWnd.GetWndByName(AllHeroWnd.NAME).WndRootGameobject.GetComponent<UI_AllHeroWnd>().close);
+            Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(HeroSceneWnd.NAME) && !ui.IsWndOpen(AllHeroWnd.NAME) && GameFixture.InMainScene(), 10f));
+        }
+
         [Fact]
-        public void HeroButtonOpensTheHeroListAndAHeroOpensTheHeroScreen()
+        public void TheHeroScreensLevelUpButtonsRaiseOneHeroALevelAndAnotherAsFarAsTheRoleAllows()
         {
             HeroProxy proxy = Proxy();
-            UIManager ui = Game.GetUIManager();
-            MainSceneWnd main = (MainSceneWnd)ui.GetWnd(MainSceneWnd.NAME);
-            main.ShowHeroWnd(null);
-            Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(AllHeroWnd.NAME), 10f));
+            Role role = GameFixture.Role();
+            RecruitHero first = proxy.GetRecruitHero(101);
+            uint soul = role.Soul;
+            Dictionary<uint, uint> levels = new Dictionary<uint, uint>();
+            role.Heroes.ForEach(h => levels[h.Tid] = h.Level);
+            uint roleLevel = System.Math.Max(levels[101], levels[103]) + 3;
+            GameFixture.Store.Change(() => role.Level = (int)roleLevel);
+            try
+            {
+                HeroSceneWndComponent comp = OpenHeroScreen(101);
+                UI_CurrentHeroInfo info = comp.currentHeroInfo;
+                UI_UpgradeLevelWnd panel = info.heroUpgradeLevelWnd;
+                // The hero's name in its evolution colour (HeroEvolutionColor of evolution 0: white).
+                Assert.Equal("[b][ffffff]" + Game.GetLanguageByKey(first.NAMEID) + "[-][-]", info.name.text);
 
-            // A hero's icon in the list (UI_AllHeroWnd.MSGHeroIcon).
-            HeroSceneWnd.HeroWndData data = new HeroSceneWnd.HeroWndData();
-            data.index = 101;
-            data.type = HeroSceneWnd.HeroWndType.Hero;
-            ui.OpenWnd(HeroSceneWnd.NAME, false, false, data);
-            ui.CloseWnd(AllHeroWnd.NAME, false);
-            Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(HeroSceneWnd.NAME), 10f));
-            ui.CloseWnd(HeroSceneWnd.NAME, false);
-            Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(HeroSceneWnd.NAME) && !ui.IsWndOpen(AllHeroWnd.NAME), 10f));
+                // The level-up button shows the panel; its one-level button raises the hero one level.
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(info.upgradeBtn).onClick != null, 10f));
+                UICamera.Tap(info.upgradeBtn);
+                Assert.True(panel.gameObject.activeInHierarchy);
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(panel.upOneBtn).onClick != null, 10f));
+                UICamera.Tap(panel.upOneBtn);
+                Assert.True(EngineLoop.RunUntil(() => first.Level == levels[101] + 1, 10f));
+                Assert.True(EngineLoop.RunUntil(() => panel.levelLabel.text == "[b]" + (levels[101] + 1), 10f));
+
+                // Another hero from the screen's strip; the as-far-as-it-goes button takes it to the role's level.
+                Transform icon = System.Array.Find(comp.wrapContent.GetComponentsInChildren<UIIconManager>(), m => m.uid == 103).transform;
+                UICamera.Tap(icon.gameObject);
+                string name = Game.GetLanguageByKey(proxy.GetRecruitHero(103).HeroDB.NameID);
+                Assert.True(EngineLoop.RunUntil(() => panel.nameLabel.text == name && panel.levelLabel.text == "[b]" + levels[103], 10f));
+                UICamera.Tap(panel.upMaxBtn);
+                Assert.True(EngineLoop.RunUntil(() => proxy.GetRecruitHero(103).Level == roleLevel && panel.levelLabel.text == "[b]" + roleLevel, 10f));
+                // The crystals of each level taken: its exp need over the exp a crystal gives, rounded up.
+                int crystal = int.Parse(DBStore.instance.getRoleBase(62).Value), crystals = 0;
+                for (uint level = levels[103]; level < roleLevel; level++)
+                {
+                    crystals += (DBStore.instance.getHeroExpbyExpIndexAndLevel(first.HeroDB.ExpIndex, (int)level).Exp + crystal - 1) / crystal;
+                }
+                crystals += (DBStore.instance.getHeroExpbyExpIndexAndLevel(first.HeroDB.ExpIndex, (int)levels[101]).Exp + crystal - 1) / crystal;
+                Assert.Equal(soul - (uint)crystals, role.Soul);
+
+                UICamera.Tap(panel.closeBtn);
+                Assert.False(panel.gameObject.activeSelf);
+            }
+            finally
+            {
+                CloseHeroScreen();
+                GameFixture.Store.Change(() => role.Level = 1);
+            }
         }
     }
 }
