@@ -91,10 +91,12 @@ namespace GameServerStandIn
         public const uint RelicsLevelMax = 3;
 
         /// <summary>
-        /// Heroes a draw picks from, the diamonds a paid draw takes, the free draw's cooldown and the
-        /// fragments a hero already drawn turns into.
+        /// Heroes a draw picks from (the Hero rows), the diamonds a paid draw takes, the free draw's
+        /// cooldown and the fragments a hero already drawn turns into: its fragment item (the Hero
+        /// row's Frag, FragmentItem over its id).
         /// </summary>
-        public static readonly uint[] RecruitPool = { 101, 102, 103, 104, 105 };
+        public static readonly uint[] RecruitPool = { 101, 102, 103 };
+        public const uint FragmentItem = 1000;
         public const uint OneDrawDiamonds = 20;
         public const uint TenDrawDiamonds = 180;
         public const uint FreeRecruitGap = 600;
@@ -632,7 +634,8 @@ namespace GameServerStandIn
         /// <summary>
         /// ten 0 draws one hero (free once the cooldown has run, else OneDrawDiamonds), any other
         /// value ten (TenDrawDiamonds). A hero the role has not drawn yet comes whole (type 0) and is
-        /// added to the role's drawn heroes; one drawn before comes as its fragments (type 1).
+        /// added to the role's drawn heroes; one drawn before comes as its fragments (type 1, the
+        /// fragment item's id, as HeroInfo reads it).
         /// </summary>
         static void Recruit(Dispatcher d, Connection conn, byte[] body)
         {
@@ -666,6 +669,7 @@ namespace GameServerStandIn
                     NGTRecruitHero hero = new NGTRecruitHero { tid = tid, count = 1 };
                     if (role.DrawnHeroes.Contains(tid))
                     {
+                        hero.tid = FragmentItem + tid;
                         hero.type = 1;
                         hero.count = FragmentsPerHero;
                     }

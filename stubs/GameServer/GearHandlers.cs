@@ -7,14 +7,15 @@
  * when its hero has reached the piece's PlateOpenLevel, for the silver (coin 2) of its Cost; part 99
  * upgrades every part of the hero that can go, once.
  * Treasures: the list (TreasureProxy.SendReqGetCimeliaList, NGAckGetCimeliaList) and an upgrade
- * (SendReqCimeliaUpgrade, NGAckCimeliaUpgrade with the new level), from the role's treasures. Upgrade
+ * (SendReqCimeliaUpgrade, NGAckCimeliaUpgrade with the new level and the role's fusion coin, which
+ * TreasureProxy takes from it), from the role's treasures. Upgrade
  * rule as the shipped TreasureLevel rows of template 1 give it: the next level's silver and as many
  * other unworn treasures of the same colour as its CostTreasure, which are used up; level 3 is the last.
  * The treasure box (TreasureDrawCardWnd's open button, SendReqCimeliaOpenBox, NGAckCimeliaOpenBox with
  * the role's fusion coin left and what the box gave): it takes the fusion coin of TreasureBase row 10
  * and gives one treasure of the Treasure rows, pushed first as a new treasure (NtyNewCimelia); the
  * reward names it by item and uid, as TreasureItem reads it. The role's fusion coin goes out with the
- * treasure list.
+ * treasure list; a new role holds the coin of one box.
  */
 using System.Collections.Generic;
 using SanGuo.Protocol;
@@ -43,7 +44,7 @@ namespace GameServerStandIn
         public List<GearPiece> Gear { get; set; } = new List<GearPiece>();
         public List<TreasureItem> Treasures { get; set; }
         public uint LastTreasureUid { get; set; }
-        public uint Fusion { get; set; }
+        public uint Fusion { get; set; } = GearHandlers.BoxFusion;
     }
 
     public static class GearHandlers
@@ -199,7 +200,7 @@ namespace GameServerStandIn
                 role.Treasures.RemoveAll(x => used.Contains(x));
             });
             Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_GOLD, role.Silver);
-            conn.Send((int)NET_ID_DEFINE.ID.AckCimeliaUpgrade, PkgHelper.RESULT_OK, new NGAckCimeliaUpgrade { cmuuid = t.Uid, newgradelv = t.Level });
+            conn.Send((int)NET_ID_DEFINE.ID.AckCimeliaUpgrade, PkgHelper.RESULT_OK, new NGAckCimeliaUpgrade { cmuuid = t.Uid, newgradelv = t.Level, rbkfusion = role.Fusion });
         }
 
         static void TreasureBox(Dispatcher d, Connection conn)

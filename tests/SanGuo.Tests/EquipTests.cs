@@ -264,29 +264,52 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void RecruitDrawIsShownInRecruitWindow()
+        public void RecruitDrawShowsTheNewHeroThenItsCardInTheRecruitWindow()
         {
             GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
             HeroRecruitProxy proxy = (HeroRecruitProxy)Facade.Instance.RetrieveProxy(HeroRecruitProxy.NAME);
-            // As the recruit NPC opens it (AgentLocomotion.OpenNPCWnd).
-            HeroRecruitProxy.SendReqGetRecruitInfo();
-            Game.GetUIManager().OpenWnd(HeroRecruitWnd.NAME, true, false, null);
-            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(HeroRecruitWnd.NAME) && proxy.heroRecInfo != null, 10f));
-            HeroRecruitWnd wnd = (HeroRecruitWnd)Facade.Instance.RetrieveMediator(HeroRecruitWnd.NAME);
-            HeroRecruitWndComponent comp = wnd.heroRecruitWndComp;
-            EngineLoop.RunFrames(2);
+            UIManager ui = Game.GetUIManager();
+            // The recruit NPC's module, as the main city's recruit jump opens it.
+            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_RECRUIT);
+            Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(HeroRecruitWnd.NAME) && proxy.heroRecInfo != null, 10f));
+            HeroRecruitWndComponent comp = ((HeroRecruitWnd)Facade.Instance.RetrieveMediator(HeroRecruitWnd.NAME)).heroRecruitWndComp;
+            try
+            {
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(comp.oneBtn).onClick != null, 10f));
+                // A new role's first draw is free and brings a whole hero: the new hero's panel names it.
+                UICamera.Tap(comp.oneBtn);
+                Assert.True(EngineLoop.RunUntil(() => proxy.heroRec != null && proxy.heroRec.Count == 1 && comp.purplewnd.activeSelf, 10f));
+                NGTRecruitHero drawn = proxy.heroRec[0];
+                Assert.Equal(0, drawn.type);
+                string name = "[b]" + Game.GetLanguageByKey(SanGuo.DB.DBStore.instance.getHero((int)drawn.tid).NameID);
+                ShowPurpleHeroInfo purple = comp.purplewnd.GetComponent<ShowPurpleHeroInfo>();
+                Assert.True(EngineLoop.RunUntil(() => purple.name.gameObject.activeSelf && purple.name.text == name, 10f));
+                Assert.False(comp.one.activeSelf || comp.main.activeSelf);
+                Assert.False(comp.closeBtn.transform.parent.gameObject.activeSelf);
 
-            UICamera.Tap(comp.oneBtn);
-            Assert.True(EngineLoop.RunUntil(() => comp.one.activeSelf, 10f));
-            Assert.Single(proxy.heroRec);
-            Assert.False(comp.main.activeSelf);
-            // The reveal panel prices the next draw against the player's diamonds.
-            ShowOneHeroWndComponent one = comp.one.GetComponent<ShowOneHeroWndComponent>();
-            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
-            Assert.Equal((player.diamond >= comp.m_oneUse ? "[b][FFFFFF]" : "[b][ff0000]") + comp.m_oneUse, one.diaUSE.text);
+                // A tap on the panel, once it takes taps, leads back to the one-hero page with the hero's card.
+                EngineLoop.RunSeconds(2.1f);
+                UICamera.Tap(purple.texture.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => !comp.purplewnd.activeSelf && comp.one.activeSelf, 10f));
+                HeroInfo card = System.Array.Find(comp.one.GetComponentsInChildren<HeroInfo>(), c => c.gameObject.activeSelf);
+                Assert.Equal(name, card.name.text);
+                Assert.True(comp.closeBtn.transform.parent.gameObject.activeSelf);
+                // The page prices the next draw against the player's diamonds.
+                ShowOneHeroWndComponent one = comp.one.GetComponent<ShowOneHeroWndComponent>();
+                PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+                Assert.Equal((player.diamond >= comp.m_oneUse ? "[b][FFFFFF]" : "[b][ff0000]") + comp.m_oneUse, one.diaUSE.text);
 
-            UICamera.Tap(comp.closeBtn);
-            Assert.False(Game.GetUIManager().IsWndOpen(HeroRecruitWnd.NAME));
+                // Its confirm button leads back to the main page; the close button shuts the window.
+                UICamera.Tap(one.sureBtn);
+                Assert.True(comp.main.activeSelf && !comp.one.activeSelf);
+                UICamera.Tap(comp.closeBtn);
+                Assert.False(ui.IsWndOpen(HeroRecruitWnd.NAME));
+            }
+            finally
+            {
+                ui.CloseWnd(HeroRecruitWnd.NAME);
+            }
         }
 
         [Fact]
@@ -303,10 +326,8 @@ namespace SanGuo.Tests
             Listener heard = new Listener("EquipTests", SanGuo.Protocol.MSG.MSG_HERO_CIMELIA_OPENBOOK_ACK);
             try
             {
-                // The role holds the fusion coin of one box and a half; the treasure list brings it to the proxy.
-                GameFixture.Store.Change(() => role.Fusion = (uint)(cost * 3 / 2));
-                proxy.SendReqGetCimeliaList();
-                Assert.True(EngineLoop.RunUntil(() => proxy.GetFusion == cost * 3 / 2, 10f));
+                // A new role holds the fusion coin of one box; the treasure list asked for at login brings it to the proxy.
+                Assert.True(EngineLoop.RunUntil(() => proxy.GetFusion == cost, 10f));
 
                 // As the main scene's treasure box button opens it; the window shows the coin held and the coin a box takes.
                 MainSceneWndComponent main = ((MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME)).mMainSceneWndComp;
@@ -314,7 +335,7 @@ namespace SanGuo.Tests
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(TreasureDrawCardWnd.NAME), 10f));
                 EngineLoop.RunFrames(2);
                 TreasureDrawCardWndComponent comp = ((TreasureDrawCardWnd)Facade.Instance.RetrieveMediator(TreasureDrawCardWnd.NAME)).mTreasureDrawCardWndComp;
-                Assert.Equal("[b]" + cost * 3 / 2, comp.treasureCoin.text);
+                Assert.Equal("[b]" + cost, comp.treasureCoin.text);
                 Assert.Equal("[b]" + cost, comp.needTreasureCoin.text);
 
                 // The open button: the box opens and its treasure flies into the first slot, lit in its colour.
@@ -323,7 +344,7 @@ namespace SanGuo.Tests
                 drawn = (List<IdCount>)heard.Bodies(SanGuo.Protocol.MSG.MSG_HERO_CIMELIA_OPENBOOK_ACK)[0];
                 IdCount treasure = Assert.Single(drawn);
                 Assert.NotNull(proxy.GetTreasureDataInUID(treasure.count));
-                Assert.Equal("[b]" + cost / 2, comp.treasureCoin.text);
+                Assert.Equal("[b]0", comp.treasureCoin.text);
                 TreasureOpenItemComponent open = comp.treasureOpenItemComp;
                 Assert.True(EngineLoop.RunUntil(() => open.gameObject.activeSelf && open.m_ReturnBtn.activeSelf, 10f));
                 Transform slot = open.cItem.transform.GetChild(0);
