@@ -11,6 +11,8 @@
  * TreasureProxy takes from it), from the role's treasures. Upgrade
  * rule as the shipped TreasureLevel rows of template 1 give it: the next level's silver and as many
  * other unworn treasures of the same colour as its CostTreasure, which are used up; level 3 is the last.
+ * Wearing (SelectTreasureWnd's button, SendReqWearCimelia, NGAckWearCimelia): an unworn treasure on a
+ * hero that wears none, or a worn one taken off.
  * The treasure box (TreasureDrawCardWnd's open button, SendReqCimeliaOpenBox, NGAckCimeliaOpenBox with
  * the role's fusion coin left and what the box gave): it takes the fusion coin of TreasureBase row 10
  * and gives one treasure of the Treasure rows, pushed first as a new treasure (NtyNewCimelia); the
@@ -102,6 +104,7 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqGetCimeliaList, (conn, head, body) => TreasureList(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqCimeliaUpgrade, (conn, head, body) => TreasureUpgrade(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqCimeliaOpenBox, (conn, head, body) => TreasureBox(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqWearCimelia, (conn, head, body) => TreasureWear(d, conn, body));
         }
 
         public static List<TreasureItem> Treasures(Role role)
@@ -201,6 +204,29 @@ namespace GameServerStandIn
             });
             Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_GOLD, role.Silver);
             conn.Send((int)NET_ID_DEFINE.ID.AckCimeliaUpgrade, PkgHelper.RESULT_OK, new NGAckCimeliaUpgrade { cmuuid = t.Uid, newgradelv = t.Level, rbkfusion = role.Fusion });
+        }
+
+        /// <summary>
+        /// Type 1 puts an unworn treasure on a hero of the role that wears none, type 2 takes a worn
+        /// treasure off its hero.
+        /// </summary>
+        static void TreasureWear(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqWearCimelia req = Dispatcher.Read<NGReqWearCimelia>(body);
+            Role role = conn.Role;
+            TreasureItem t = role == null ? null : Treasures(role).Find(x => x.Uid == req.commuuid);
+            bool ok = t != null && (req.type == 1
+                ? t.Hero == 0 && HeroHandlers.Heroes(role).Exists(h => h.Tid == req.heroid) && !role.Treasures.Exists(x => x.Hero == req.heroid)
+                : req.type == 2 && t.Hero != 0);
+            Log.Line(conn.Name, "   treasure " + req.commuuid + (req.type == 1 ? " on hero " + req.heroid : " off") + (ok ? "" : ": refused"));
+            if (!ok)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckWearCimelia, ErrNoUpgrade, null);
+                return;
+            }
+            uint hero = req.type == 1 ? req.heroid : t.Hero;
+            d.Store.Change(() => t.Hero = req.type == 1 ? req.heroid : 0);
+            conn.Send((int)NET_ID_DEFINE.ID.AckWearCimelia, PkgHelper.RESULT_OK, new NGAckWearCimelia { commuuid = t.Uid, type = req.type, heroid = hero });
         }
 
         static void TreasureBox(Dispatcher d, Connection conn)

@@ -114,10 +114,24 @@ namespace SanGuo.Tests
             Assert.Equal(three.InitialProperty[HeroProperty.Atk], one.MaxProperty[HeroProperty.Atk]);
         }
 
+        /// <summary>
+        /// The relic window's slot rows as it shows them: each slot's level and its exp against the next level's need.
+        /// </summary>
+        static List<string> RelicSlotRows(GameObject wnd)
+        {
+            List<string> rows = new List<string>();
+            foreach (Transform row in wnd.transform.Find("UnLock/RelicsStrongPar"))
+            {
+                rows.Add(row.Find("Level").GetComponent<UILabel>().text + " " + row.Find("Exp/ExpLabel").GetComponent<UILabel>().text);
+            }
+            return rows;
+        }
+
         [Fact]
-        public void RelicsListArrivesAtLoginAndStrengthenRaisesSlotsAndMainScenePrompt()
+        public void TheRelicsWindowsStrengthenButtonRaisesTheSlotsForItsSilverAndPromptsTheMainScene()
         {
             GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
             // The login asks for the relics (ResourceManager.DealBaseCacheData); relic 1 is open with slots 1 and 2.
             RelicsProxy proxy = (RelicsProxy)Facade.Instance.RetrieveProxy(RelicsProxy.NAME);
             Assert.True(EngineLoop.RunUntil(() => proxy.RelicsList.Count > 0, 10f));
@@ -126,8 +140,9 @@ namespace SanGuo.Tests
             List<uint> before = relics.StrengthProList.Select(p => p.level * 100 + p.need).ToList();
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
             int silver = player.silver;
+            UIManager ui = Game.GetUIManager();
 
-            // As RelicsWndCpmponent's strengthen button sends it; MainSceneWnd hears the relic prompt.
+            // The main city's relics button opens the window; MainSceneWnd hears the relic prompt.
             MainSceneWnd main = (MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME);
             Assert.Contains(PlayerCommand.GetModulePrompt, main.ListNotificationInterests());
             Heard strengthened = new Heard(62980);
@@ -136,13 +151,29 @@ namespace SanGuo.Tests
             Facade.Instance.RegisterMediator(prompt);
             try
             {
-                RelicsProxy.SendReqRelicsStrong((uint)relics.RelicsID, 1);
+                UICamera.Tap(main.mMainSceneWndComp.artifactBtn);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(RelicsWnd.NAME), 10f));
+                GameObject wnd = BaseWnd.GetWndByName(RelicsWnd.NAME).WndRootGameobject;
+                GameObject streng = wnd.transform.Find("UnLock/RelicsUpgradeObj/Streng").gameObject;
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(streng).onClick != null, 10f));
+                // One row a slot: its level and its exp against the next level's need (RelicsStrength ExpNeed).
+                Assert.Equal(relics.StrengthProList.Select(p => "[b]" + p.level + " [b]" + p.need + "/10").ToList(), RelicSlotRows(wnd));
+
+                UICamera.Tap(streng);
                 Assert.True(EngineLoop.RunUntil(() => strengthened.Count > 0, 10f));
+                EngineLoop.RunFrames(1);
+                // The window's open asked for the relics again: the proxy's rows are new.
+                relics = proxy.RelicsList.First(r => r.RelicsID == 1);
+                Assert.Equal(relics.StrengthProList.Select(p => "[b]" + p.level + " [b]" + p.need + "/10").ToList(), RelicSlotRows(wnd));
+
+                UICamera.Tap(wnd.transform.Find("BG/Close").gameObject);
+                Assert.False(ui.IsWndOpen(RelicsWnd.NAME));
             }
             finally
             {
                 Facade.Instance.RemoveMediator(strengthened.MediatorName);
                 Facade.Instance.RemoveMediator(prompt.MediatorName);
+                ui.CloseWnd(RelicsWnd.NAME);
             }
             Assert.Contains(UpdateSytemType.UI_RELICS, prompt.Bodies.OfType<UpdateSytemType>());
             // One step: every slot below the relic's LevelMax gains its GetExp (5); 10 exp (ExpNeed) make a level.

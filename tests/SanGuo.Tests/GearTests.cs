@@ -137,36 +137,103 @@ namespace SanGuo.Tests
             Assert.True(low.PlateBl);
         }
         [Fact]
-        public void TreasureListArrivesAtLoginAndAnUpgradeRoundTrips()
+        public void AHeroWearsATreasureFromTheHeroScreenAndItsUpgradeWindowRaisesIt()
         {
             GameFixture.LogIn();
-            // The login asks for the treasures (ResourceManager.DealBaseCacheData).
+            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+            // The login asks for the treasures (ResourceManager.DealBaseCacheData); hero 102 wears none.
             TreasureProxy proxy = (TreasureProxy)Facade.Instance.RetrieveProxy(TreasureProxy.NAME);
             Assert.True(EngineLoop.RunUntil(() => proxy.GetAllTreasureDataKeys.Count > 0, 10f));
-            TreasureProxy.TreasureData treasure = proxy.GetAllTreasureDataKeys.Select(proxy.GetTreasureDataInUID)
-                .First(t => t.GetTreasureLevelDB != null && t.GetTreasureLevelDB.Level == 1);
+            RecruitHero hero = Heroes().GetRecruitHero(102);
+            Assert.Null(hero.GetHeroTreasure);
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
-            int silver = player.silver;
-            SanGuo.DB.TreasureLevel next = SanGuo.DB.DBStore.instance.getTreasureLevelbyTemplateIdAndLevel(treasure.GetTreasureDB.UpgradeId, 2);
-            Assert.Equal(0, next.CostTreasure);
-
-            // As TreasureUpgradeWndComponent.MSGUpgrade sends it when the next level takes no other treasure.
-            Heard upgraded = new Heard(SanGuo.Protocol.MSG.MSG_HERO_CIMELIA_UP_ACK);
-            Facade.Instance.RegisterMediator(upgraded);
+            int silver = player.silver, fusion = proxy.GetFusion;
+            UIManager ui = Game.GetUIManager();
+            TreasureProxy.TreasureData treasure = null;
             try
             {
-                proxy.SendReqCimeliaUpgrade(new NGReqCimeliaUpgrade { cmuuid = treasure.GetTreasureUID });
-                Assert.True(EngineLoop.RunUntil(() => upgraded.Count > 0 && player.silver != silver, 10f));
+                // The hero screen's treasure slot opens the choice of treasures; its button puts the chosen one on.
+                HeroSceneWndComponent screen = HeroTests.OpenHeroScreen(hero.Uid);
+                GameObject slot = screen.currentHeroInfo.transform.Find("HeroWnd/CurrentHero/Anchor/TreasureBtn/BG").gameObject;
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(slot).onClick != null, 10f));
+                UICamera.Tap(slot);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(SelectTreasureWnd.NAME), 10f));
+                GameObject select = BaseWnd.GetWndByName(SelectTreasureWnd.NAME).WndRootGameobject;
+                Heard worn = new Heard(SanGuo.Protocol.MSG.MSG_HERO_WEAR_CIMELIA_ACK);
+                Facade.Instance.RegisterMediator(worn);
+                try
+                {
+                    UICamera.Tap(select.transform.Find("Btn").gameObject);
+                    Assert.True(EngineLoop.RunUntil(() => worn.Count > 0, 10f));
+                }
+                finally
+                {
+                    Facade.Instance.RemoveMediator(worn.MediatorName);
+                }
+                treasure = hero.GetHeroTreasure;
+                Assert.NotNull(treasure);
+                Assert.Equal(hero.Uid, (ulong)treasure.GetWearHeroID);
+                UICamera.Tap(select.transform.Find("BG/Close").gameObject);
+                Assert.False(ui.IsWndOpen(SelectTreasureWnd.NAME));
+
+                // The slot now opens the worn treasure's window, whose upgrade button opens the upgrade window.
+                UICamera.Tap(slot);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(HeroTreasureWnd.NAME), 10f));
+                GameObject worn1 = BaseWnd.GetWndByName(HeroTreasureWnd.NAME).WndRootGameobject;
+                UICamera.Tap(worn1.transform.Find("Btns/UpgradeBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(HeroTreasureUpgradeWnd.NAME), 10f));
+                GameObject upgrade = BaseWnd.GetWndByName(HeroTreasureUpgradeWnd.NAME).WndRootGameobject;
+                // Level 2 takes no other treasure (TreasureLevel CostTreasure 0), only its silver.
+                SanGuo.DB.TreasureLevel next = SanGuo.DB.DBStore.instance.getTreasureLevelbyTemplateIdAndLevel(treasure.GetTreasureDB.UpgradeId, 2);
+                Assert.Equal(0, next.CostTreasure);
+                UILabel coin = upgrade.transform.Find("MainWnd/Right/UpgradeCoinPar/CoinNum").GetComponent<UILabel>();
+                Assert.Equal("[b]" + next.CostResourse[0].count, coin.text);
+
+                Heard upgraded = new Heard(SanGuo.Protocol.MSG.MSG_HERO_CIMELIA_UP_ACK);
+                Facade.Instance.RegisterMediator(upgraded);
+                try
+                {
+                    UICamera.Tap(upgrade.transform.Find("MainWnd/Right/UpgradeCoinPar/UpgradeBtn").gameObject);
+                    Assert.True(EngineLoop.RunUntil(() => upgraded.Count > 0 && player.silver != silver, 10f));
+                }
+                finally
+                {
+                    Facade.Instance.RemoveMediator(upgraded.MediatorName);
+                }
+                Assert.Equal(2, treasure.GetTreasureLevelDB.Level);
+                Assert.Equal(silver - next.CostResourse[0].count, player.silver);
+                Assert.Equal(fusion, proxy.GetFusion);
+                // The window now prices level 3; the level-up notice opens above it.
+                Assert.Equal("[b]" + SanGuo.DB.DBStore.instance.getTreasureLevelbyTemplateIdAndLevel(treasure.GetTreasureDB.UpgradeId, 3).CostResourse[0].count, coin.text);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(HeroArmsUpGradeWnd.NAME), 10f));
+                ui.CloseWnd(HeroArmsUpGradeWnd.NAME);
+                UICamera.Tap(upgrade.transform.Find("MainWnd/BG/Close").gameObject);
+                Assert.False(ui.IsWndOpen(HeroTreasureUpgradeWnd.NAME));
+                // The take-off button gives the treasure back to the bag.
+                Heard off = new Heard(SanGuo.Protocol.MSG.MSG_HERO_WEAR_CIMELIA_ACK);
+                Facade.Instance.RegisterMediator(off);
+                try
+                {
+                    UICamera.Tap(worn1.transform.Find("Btns/DischargeBtn").gameObject);
+                    Assert.True(EngineLoop.RunUntil(() => off.Count > 0, 10f));
+                }
+                finally
+                {
+                    Facade.Instance.RemoveMediator(off.MediatorName);
+                }
+                Assert.Null(hero.GetHeroTreasure);
+                Assert.Equal(0u, treasure.GetWearHeroID);
+                UICamera.Tap(worn1.transform.Find("BG/Close").gameObject);
+                Assert.False(ui.IsWndOpen(HeroTreasureWnd.NAME));
             }
             finally
             {
-                Facade.Instance.RemoveMediator(upgraded.MediatorName);
+                ui.CloseWnd(HeroArmsUpGradeWnd.NAME);
+                ui.CloseWnd(HeroTreasureUpgradeWnd.NAME);
+                ui.CloseWnd(HeroTreasureWnd.NAME);
+                ui.CloseWnd(SelectTreasureWnd.NAME);
+                HeroTests.CloseHeroScreen();
             }
-            Assert.Equal(2, treasure.GetTreasureLevelDB.Level);
-            Assert.Equal(silver - next.CostResourse[0].count, player.silver);
-            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(HeroArmsUpGradeWnd.NAME), 10f));
-            Game.GetUIManager().CloseWnd(HeroArmsUpGradeWnd.NAME);
-            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(HeroArmsUpGradeWnd.NAME), 10f));
         }
 
         [Fact]
