@@ -9,7 +9,7 @@
 public static class CEvent
 {
     public const int Open_Artifact = 0x7E000D;
-    public const int ARTIFACT_CONSTRENGTH_NTY = 0x7E000E;
+    public const int ARTIFACT_CONSTRENGTH_NTY = (int)NET_ID_DEFINE.ID.AckEquipStrength; // ArtifactProxy passes the strengthen answer on under its id
     public const int ARTIFACT_STARUP_NTY = 0x7E000F;
     public const int ARTIFACT_WASH_RSP_SUCC = 0x7E0010;
     public const int ARTIFACT_RETIER_NTY = 0x7E0011;

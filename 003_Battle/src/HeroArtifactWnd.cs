@@ -11,7 +11,9 @@ public class HeroArtifactWnd : BaseWnd
     /// <summary>
     /// 监听消息队列
     /// </summary>
-    private List<int> mListNotification = null;
+    private List<int> mListNotification = new List<int> { CEvent.Open_Artifact, CEvent.ARTIFACT_CONSTRENGTH_NTY, CEvent.ARTIFACT_STARUP_NTY,
+        CEvent.ARTIFACT_WASH_RSP_SUCC, CEvent.ARTIFACT_RETIER_NTY, CEvent.ARTIFACT_SETWASH_RSP, CEvent.ARTIFACT_CHANGELOOK_NTY,
+        CEvent.Refresh_Battle_Point, CEvent.ARTIFACT_INITATTR_RSP, CEvent.ARTIFACT_ACTIVATE_X_NTY, CEvent.Artifact_CONSTRENGTH_CRIT_INTENSIFY_NTY };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;

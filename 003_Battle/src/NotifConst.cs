@@ -18,7 +18,7 @@ public static class NotifConst
     public const int SKIN_FOSHION_ACK = (int)NET_ID_DEFINE.ID.AckHeroFashionInfo;
     public const int SKIN_LEVEL_UP_ACK = (int)NET_ID_DEFINE.ID.AckBuyHeroFashion;
     public const int SKIN_TO_HERO_ACK = (int)NET_ID_DEFINE.ID.AckWearHeroFashion;
-    public const int NTY_NTYPLAYERARTIFACT = 0x7E0114;
+    public const int NTY_NTYPLAYERARTIFACT = (int)NET_ID_DEFINE.ID.AckWearEquip; // ArtifactProxy passes the wear answer on under its id, with the position
     public const int SRV_RESPPLAYERARTIFACTRECOMMEND = 0x7E0115;
     public const int SRV_RESPPLAYERARTIFACTUPGRADE = 0x7E0116;
     public const int CMD_ERROR = 1114117;

@@ -2,7 +2,8 @@
  * The artifact tab of the hero screen (HeroSceneWndComponent). Init collects the artifacts the hero
  * wears (ArtifactProxy.HeroArtifactDic entries whose hero id is the hero's) into equipDic, keyed by
  * wear position, and draws one slot per position: the artifact's item id, or empty. Clicking a
- * slot (an object named by its position) opens the hero artifact window on that slot; the fuse
+ * slot (its label, an object named by its position) opens the hero artifact window on the piece it
+ * holds, or the bag's pieces to wear there when it is empty; the fuse
  * button opens the fuse window. RefreshIcon redraws one position, or every slot when none is given.
  */
 using UnityEngine;
@@ -22,6 +23,13 @@ public class UI_HeroArtifactWnd : MonoBehaviour
         if (fuseBtn != null)
         {
             UIEventListener.Get(fuseBtn).onClick = MSGOpenArtifactCompoundWnd;
+        }
+        if (slotLabels != null)
+        {
+            for (int i = 0; i < slotLabels.Length; i++)
+            {
+                UIEventListener.Get(slotLabels[i].gameObject).onClick = MSGSlot;
+            }
         }
     }
 
@@ -94,6 +102,23 @@ public class UI_HeroArtifactWnd : MonoBehaviour
         int.TryParse(go.name, out pos);
         Game.GetAudioManager().PlayUIAudio(1001);
         Game.GetUIManager().OpenWnd(HeroArtifactWnd.NAME, true, true, string.Format("{0},{1}", mInfo.Uid, pos));
+    }
+
+    /// <summary>
+    /// A slot holding a piece opens the hero artifact window on it; an empty slot opens the bag's
+    /// pieces to wear there, as the guide opens it.
+    /// </summary>
+    private void MSGSlot(GameObject go)
+    {
+        int pos = 0;
+        int.TryParse(go.name, out pos);
+        if (mInfo == null || equipDic.ContainsKey(pos))
+        {
+            MSGOpenArtifactMainWnd(go);
+            return;
+        }
+        Game.GetAudioManager().PlayUIAudio(1001);
+        Game.GetUIManager().OpenWnd(SelectArtifactWnd.NAME, true, true, string.Format("{0},{1},{2},{3}", mInfo.Uid, pos, 1, 0), EUILayer.MaxLayer);
     }
 
     public void MSGOpenArtifactCompoundWnd(GameObject go)

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the game's servers: equipment and draws. Artifacts (ArtifactProxy: the list, one or
- * more pieces again, strengthen, inherit), relics (RelicsProxy: the list and strengthen), hero
+ * more pieces again, wearing and taking off, strengthen, inherit), relics (RelicsProxy: the list and strengthen), hero
  * recruiting and the magic box whose boxes give artifacts (HeroRecruitProxy: info and draws), the
  * diamond lottery (LotteryProxy: info and a draw) and the talent card draw (TalentChooseCardProxy:
  * its cards, a draw and the reset), answered from the role's pieces, relics, drawn heroes, box and
@@ -139,6 +139,7 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqEquipList, (conn, head, body) => EquipList(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqEquipListOneOrMore, (conn, head, body) => EquipListOneOrMore(conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqEquipStrength, (conn, head, body) => EquipStrength(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqWearEquip, (conn, head, body) => WearEquip(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqEquipInherit, (conn, head, body) => EquipInherit(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqRelicsInfo, (conn, head, body) => RelicsInfo(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqRelicsStrong, (conn, head, body) => RelicsStrong(d, conn, body));
@@ -205,6 +206,42 @@ namespace GameServerStandIn
                 }
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckEquipListOneOrMore, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// byWearFlag 1 puts a piece on a hero of the role at a position, taking off the piece that
+        /// held it; any other flag takes a worn piece off.
+        /// </summary>
+        static void WearEquip(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqWearEquip req = Dispatcher.Read<NGReqWearEquip>(body);
+            Role role = conn.Role;
+            ArtifactPiece p = role != null ? role.Artifacts.Find(a => a.EquipId == req.qwEquipId) : null;
+            bool wear = req.byWearFlag == 1;
+            if (p == null || (wear ? req.dwPostion == 0 || !HeroHandlers.Heroes(role).Exists(h => h.Tid == req.dwHeroId) : p.HeroId == 0))
+            {
+                Log.Line(conn.Name, "   wear artifact " + req.qwEquipId + ": refused");
+                conn.Send((int)NET_ID_DEFINE.ID.AckWearEquip, role == null ? ErrNoRole : ErrNoPiece, null);
+                return;
+            }
+            NGAckWearEquip ack = new NGAckWearEquip { byWearFlag = (uint)req.byWearFlag, qwEquipId = p.EquipId, dwHeroId = wear ? req.dwHeroId : p.HeroId, dwPostion = wear ? req.dwPostion : p.WearPosition };
+            d.Store.Change(() =>
+            {
+                if (wear)
+                {
+                    ArtifactPiece held = role.Artifacts.Find(a => a != p && a.HeroId == req.dwHeroId && a.WearPosition == req.dwPostion);
+                    if (held != null)
+                    {
+                        ack.qwEquipIdTakeOff = held.EquipId;
+                        held.HeroId = 0;
+                        held.WearPosition = 0;
+                    }
+                }
+                p.HeroId = wear ? req.dwHeroId : 0;
+                p.WearPosition = wear ? req.dwPostion : 0;
+            });
+            Log.Line(conn.Name, "   artifact " + p.EquipId + (wear ? " on hero " + p.HeroId + " at " + p.WearPosition : " off"));
+            conn.Send((int)NET_ID_DEFINE.ID.AckWearEquip, PkgHelper.RESULT_OK, ack);
         }
 
         static void EquipStrength(Dispatcher d, Connection conn, byte[] body)

@@ -30,40 +30,88 @@ namespace SanGuo.Tests
             return (ArtifactProxy)Facade.Instance.RetrieveProxy(ArtifactProxy.NAME);
         }
 
+        /// <summary>
+        /// The hero artifact window on the piece in the hero screen's artifact slot 1, as its tap opens it.
+        /// </summary>
+        static UI_ArtifactWnd OpenArtifactSlot(HeroSceneWndComponent screen)
+        {
+            GameObject slot = screen.heroArtifactWnd.slotLabels[0].gameObject;
+            Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(slot).onClick != null, 10f));
+            UICamera.Tap(slot);
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(HeroArtifactWnd.NAME), 10f));
+            UI_ArtifactWnd wnd = ((HeroArtifactWnd)Facade.Instance.RetrieveMediator(HeroArtifactWnd.NAME)).mAtrifacrWnd;
+            Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(wnd.mainWnd.replaceBtn).onClick != null, 10f));
+            return wnd;
+        }
+
         [Fact]
-        public void ArtifactListArrivesAtLoginAndStrengthenRoundTrips()
+        public void AHeroWearsAnArtifactFromTheHeroScreenAndItsWindowStrengthensIt()
         {
             GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
             // The login asks for the artifact list (ResourceManager.DealBaseCacheData); the role's piece is in the bag.
             ArtifactProxy proxy = Artifacts();
             Assert.True(EngineLoop.RunUntil(() => proxy.BagArtufactDic != null && proxy.BagArtufactDic.Count > 0, 10f));
-            ArtifactProxy.EquipBase piece = proxy.BagArtufactDic.Values.First(p => p.ItemID == 30001);
-            Assert.Contains(piece.ServerEquipInfo.qwEquipId, proxy.AllArtifactDic[30001].QwEquipIdList);
-            uint level = piece.ServerEquipInfo.dwStrength;
+            HeroProxy heroes = (HeroProxy)Facade.Instance.RetrieveProxy(HeroProxy.NAME);
+            RecruitHero hero = heroes.GetRecruitHero(101);
+            Assert.Empty(hero.ArtifactBaseDic);
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
             int silver = player.silver;
-
-            // As ArtifactIntensifyWnd's button sends it, then the piece read again (ArtifactProxy.SendReqChangeEquip).
-            Heard strengthened = new Heard(ProtoConstant.MSG_ACK_EQUIPSTRENGTH);
-            Heard changed = new Heard(ProtoConstant.MSG_ACK_CHANGEEQUIP);
-            Facade.Instance.RegisterMediator(strengthened);
-            Facade.Instance.RegisterMediator(changed);
+            UIManager ui = Game.GetUIManager();
+            ArtifactProxy.EquipBase piece = null;
             try
             {
-                ArtifactProxy.SendReqEquipStrength(new NGReqEquipStrength { qwEquipId = piece.ServerEquipInfo.qwEquipId });
-                Assert.True(EngineLoop.RunUntil(() => strengthened.Count > 0, 10f));
-                ArtifactProxy.SendReqChangeEquip(new List<ulong> { piece.ServerEquipInfo.qwEquipId });
-                Assert.True(EngineLoop.RunUntil(() => changed.Count > 0, 10f));
+                // The hero screen's artifact tab; its empty slot 1 lists the bag's pieces.
+                HeroSceneWndComponent screen = HeroTests.OpenHeroScreen(hero.Uid);
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(screen.artifactBtn).onClick != null, 10f));
+                UICamera.Tap(screen.artifactBtn);
+                GameObject slot = screen.heroArtifactWnd.slotLabels[0].gameObject;
+                Assert.Equal(string.Empty, screen.heroArtifactWnd.slotLabels[0].text);
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(slot).onClick != null, 10f));
+                UICamera.Tap(slot);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(SelectArtifactWnd.NAME), 10f));
+                Assert.False(ui.IsWndOpen(HeroArtifactWnd.NAME));
+                ArtifactSelectWnd select = ((SelectArtifactWnd)Facade.Instance.RetrieveMediator(SelectArtifactWnd.NAME)).mArtifactSelect;
+                piece = proxy.BagArtufactDic[select.guideWillUseEquipID];
+                uint level = piece.ServerEquipInfo.dwStrength;
+
+                // A piece of the list is worn at slot 1: the hero screen closes both windows and shows it in the slot.
+                UICamera.Tap(select.artifactGrid.transform.GetChild(0).gameObject);
+                Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(SelectArtifactWnd.NAME) && !ui.IsWndOpen(HeroArtifactWnd.NAME)
+                    && screen.heroArtifactWnd.slotLabels[0].text == "30001", 10f));
+                Assert.Same(piece, hero.ArtifactBaseDic[piece.ServerEquipInfo.qwEquipId]);
+                Assert.Equal(1u, piece.ServerEquipInfo.dwWearPosition);
+
+                // The slot opens the worn piece; the strengthen button shows the strengthen panel, whose button raises it a level.
+                UI_ArtifactWnd wnd = OpenArtifactSlot(screen);
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(wnd.mainWnd.intensifyBtn).onClick != null, 10f));
+                UICamera.Tap(wnd.mainWnd.intensifyBtn);
+                ArtifactIntensifyWnd intensify = wnd.intensifyWnd;
+                Assert.True(intensify.gameObject.activeSelf);
+                Assert.Equal(level.ToString(), intensify.levelLabel.text);
+                // The ArtifactStrengthen row of the next level names its silver (coin 2).
+                SanGuo.DB.ArtifactStrengthen row = SanGuo.DB.DBStore.instance.getArtifactStrengthenbyTypeAndLevel(piece.Artifact.StrengthenId, (int)level + 1);
+                Assert.Equal(row.CostResourse[0].count.ToString(), intensify.costLabel.text);
+                UICamera.Tap(intensify.intensifyBtn);
+                Assert.True(EngineLoop.RunUntil(() => intensify.levelLabel.text == (level + 1).ToString(), 10f));
+                Assert.Equal(level + 1, piece.ServerEquipInfo.dwStrength);
+                Assert.True(EngineLoop.RunUntil(() => player.silver == silver - row.CostResourse[0].count, 10f));
+                UICamera.Tap(wnd.close);
+                Assert.False(ui.IsWndOpen(HeroArtifactWnd.NAME));
+
+                // The take-off button gives the piece back to the bag.
+                wnd = OpenArtifactSlot(screen);
+                UICamera.Tap(wnd.mainWnd.dischargeBtn);
+                Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(HeroArtifactWnd.NAME) && screen.heroArtifactWnd.slotLabels[0].text == string.Empty, 10f));
+                Assert.Same(piece, proxy.BagArtufactDic[piece.ServerEquipInfo.qwEquipId]);
+                Assert.Empty(hero.ArtifactBaseDic);
             }
             finally
             {
-                Facade.Instance.RemoveMediator(strengthened.MediatorName);
-                Facade.Instance.RemoveMediator(changed.MediatorName);
+                ui.CloseWnd(SelectArtifactWnd.NAME);
+                ui.CloseWnd(HeroArtifactWnd.NAME);
+                HeroTests.CloseHeroScreen();
             }
-            Assert.Equal(level + 1, proxy.BagArtufactDic[piece.ServerEquipInfo.qwEquipId].ServerEquipInfo.dwStrength);
-            // The ArtifactStrengthen row of the new level names its silver (coin 2) cost.
-            SanGuo.DB.ArtifactStrengthen row = SanGuo.DB.DBStore.instance.getArtifactStrengthenbyTypeAndLevel(piece.Artifact.StrengthenId, (int)level + 1);
-            Assert.Equal(silver - row.CostResourse[0].count, player.silver);
         }
 
         [Fact]
