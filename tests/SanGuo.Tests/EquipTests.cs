@@ -114,37 +114,78 @@ namespace SanGuo.Tests
             }
         }
 
+        /// <summary>
+        /// Taps the select window's row of a bag piece (one row a piece, in the bag's order) and waits for the window to close.
+        /// </summary>
+        static void PickArtifact(ulong equipId)
+        {
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(SelectArtifactWnd.NAME), 10f));
+            ArtifactSelectWnd select = ((SelectArtifactWnd)Facade.Instance.RetrieveMediator(SelectArtifactWnd.NAME)).mArtifactSelect;
+            int row = Artifacts().BagArtufactDic.Keys.ToList().IndexOf(equipId);
+            UICamera.Tap(select.artifactGrid.transform.GetChild(row).gameObject);
+            Assert.False(Game.GetUIManager().IsWndOpen(SelectArtifactWnd.NAME));
+        }
+
         [Fact]
-        public void ArtifactSwitchWindowSendsBothPiecesAndTheirStrengthSwaps()
+        public void TheWornPiecesSwitchButtonSwapsItsStrengthWithABagPieceChosenInTheSelectWindow()
         {
             GameFixture.LogIn();
-            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
             ArtifactProxy proxy = Artifacts();
+            UIManager ui = Game.GetUIManager();
             if (proxy.BagArtufactDic.Count < 2)
             {
-                // A second piece from a silver box (MagicalBoxWndComponent's single box).
-                HeroRecruitProxy.SendReqMagicalBox(1, 0);
-                Assert.True(EngineLoop.RunUntil(() => proxy.BagArtufactDic.Count >= 2, 10f));
+                // A second piece from the magic box's silver single box.
+                MagicalBoxWndComponent box = OpenMagicBox();
+                UICamera.Tap(box.m_oneN);
+                Assert.True(EngineLoop.RunUntil(() => proxy.BagArtufactDic.Count >= 2 && box.m_oneShowWnd.activeSelf, 10f));
+                UICamera.Tap(box.m_close);
+                Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(MagicalBoxWnd.NAME) && GameFixture.InMainScene(), 10f));
             }
             List<ArtifactProxy.EquipBase> pieces = proxy.BagArtufactDic.Values.OrderBy(p => p.ServerEquipInfo.dwStrength).ToList();
             ArtifactProxy.EquipBase from = pieces[pieces.Count - 1], to = pieces[0];
             uint fromStrength = from.ServerEquipInfo.dwStrength, toStrength = to.ServerEquipInfo.dwStrength;
+            try
+            {
+                // One piece worn at hero 101's slot 1; its window's switch button opens the switch window on it.
+                HeroSceneWndComponent screen = HeroTests.OpenHeroScreen(101);
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(screen.artifactBtn).onClick != null, 10f));
+                UICamera.Tap(screen.artifactBtn);
+                GameObject slot = screen.heroArtifactWnd.slotLabels[0].gameObject;
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(slot).onClick != null, 10f));
+                UICamera.Tap(slot);
+                PickArtifact(from.ServerEquipInfo.qwEquipId);
+                Assert.True(EngineLoop.RunUntil(() => screen.heroArtifactWnd.slotLabels[0].text == "30001", 10f));
+                UI_ArtifactWnd artifact = OpenArtifactSlot(screen);
+                UICamera.Tap(artifact.mainWnd.inheritEqupBtn);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(ArtifactSwitchWnd.NAME), 10f));
+                ArtifactSwitchWnd wnd = (ArtifactSwitchWnd)BaseWnd.GetWndByName(ArtifactSwitchWnd.NAME);
+                Assert.Same(from, wnd.fromEquip);
 
-            // As ArtifactMainWnd opens it on a piece, and ArtifactSelectWnd hands it the other side.
-            Game.GetUIManager().OpenWnd(ArtifactSwitchWnd.NAME, true, false, from.ServerEquipInfo.qwEquipId);
-            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(ArtifactSwitchWnd.NAME), 10f));
-            ArtifactSwitchWnd wnd = (ArtifactSwitchWnd)BaseWnd.GetWndByName(ArtifactSwitchWnd.NAME);
-            Assert.Same(from, wnd.fromEquip);
-            wnd.lastSelectSide = 2;
-            wnd.SetSelectEquipInfo(to);
-            EngineLoop.RunFrames(2);
+                // The other side's button lists the bag's pieces; the one chosen fills that side.
+                UICamera.Tap(wnd.mSwitchWndComp.mToBtn);
+                PickArtifact(to.ServerEquipInfo.qwEquipId);
+                Assert.Same(to, wnd.toEquip);
+                Assert.Equal(toStrength.ToString(), wnd.mSwitchWndComp.mToStrength.text);
 
-            UICamera.Tap(wnd.mSwitchWndComp.mSwitchBtn);
-            Assert.True(EngineLoop.RunUntil(() => wnd.mSwitchWndComp.mSuccessObj.activeSelf, 10f));
-            Assert.Equal(toStrength, from.ServerEquipInfo.dwStrength);
-            Assert.Equal(fromStrength, to.ServerEquipInfo.dwStrength);
-            Assert.Equal(toStrength.ToString(), wnd.mSwitchWndComp.mFromStrength.text);
-            Game.GetUIManager().CloseWnd(ArtifactSwitchWnd.NAME);
+                UICamera.Tap(wnd.mSwitchWndComp.mSwitchBtn);
+                Assert.True(EngineLoop.RunUntil(() => wnd.mSwitchWndComp.mSuccessObj.activeSelf, 10f));
+                Assert.Equal(toStrength, from.ServerEquipInfo.dwStrength);
+                Assert.Equal(fromStrength, to.ServerEquipInfo.dwStrength);
+                Assert.Equal(toStrength.ToString(), wnd.mSwitchWndComp.mFromStrength.text);
+                ui.CloseWnd(ArtifactSwitchWnd.NAME);
+
+                // The worn piece taken off again.
+                UICamera.Tap(artifact.mainWnd.dischargeBtn);
+                Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(HeroArtifactWnd.NAME) && screen.heroArtifactWnd.slotLabels[0].text == string.Empty, 10f));
+            }
+            finally
+            {
+                ui.CloseWnd(ArtifactSwitchWnd.NAME);
+                ui.CloseWnd(SelectArtifactWnd.NAME);
+                ui.CloseWnd(HeroArtifactWnd.NAME);
+                HeroTests.CloseHeroScreen();
+            }
         }
 
         [Fact]
@@ -297,49 +338,66 @@ namespace SanGuo.Tests
             Assert.InRange(card.slotid, 0, proxy.mTalentChooseCardBaseList.Count - 1);
         }
 
+        /// <summary>
+        /// The main city's magic box button: its box scene and window, on its main view once the box info the scene
+        /// asks for and the scene's boxes are in.
+        /// </summary>
+        static MagicalBoxWndComponent OpenMagicBox()
+        {
+            MainSceneWndComponent main = ((MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME)).mMainSceneWndComp;
+            UICamera.Tap(main.magicBtn_Magic);
+            MagicalBoxWndComponent comp = null;
+            Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(MagicalBoxScene.NAME) && Game.GetUIManager().IsWndOpen(MagicalBoxWnd.NAME)
+                && (comp = ((MagicalBoxWnd)Facade.Instance.RetrieveMediator(MagicalBoxWnd.NAME)).mMagicalBoxWndComp).magicalSceneComp != null
+                && UIEventListener.Get(comp.m_oneN).onClick != null, 10f));
+            return comp;
+        }
+
         [Fact]
-        public void MagicalBoxSilverDrawRoundTripsAndCountsAgainstTheDailyPool()
+        public void TheMagicBoxButtonOpensTheBoxSceneWhoseSilverBoxShowsTheArtifactItGives()
         {
             GameFixture.LogIn();
-            // The main scene opens the box once the first-load data is in (MainSceneWnd.OpenMagicalBoxAndTalentChooseCardPanel).
-            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
             HeroRecruitProxy proxy = (HeroRecruitProxy)Facade.Instance.RetrieveProxy(HeroRecruitProxy.NAME);
-            // MagicalBoxWnd hears the box info and the draw answer under the ids the proxy sends them.
-            BaseWnd wnd = BaseWnd.GetWndByName(MagicalBoxWnd.NAME);
-            Assert.Contains(MSG.TEQUIP_MAGICALBOX_INFO, wnd.ListNotificationInterests());
-            Assert.Contains(MSG.TEQUIP_MAGICALBOX, wnd.ListNotificationInterests());
-            Heard info = new Heard(MSG.TEQUIP_MAGICALBOX_INFO);
-            Heard used = new Heard(MSG.TEQUIP_MAGICALBOX);
-            Facade.Instance.RegisterMediator(info);
-            Facade.Instance.RegisterMediator(used);
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
-            int silver, bag, pool, cycle;
+            UIManager ui = Game.GetUIManager();
+            MagicalBoxWndComponent comp = OpenMagicBox();
+            Heard used = new Heard(MSG.TEQUIP_MAGICALBOX);
+            Facade.Instance.RegisterMediator(used);
             try
             {
-                // As the box panels ask after a draw, then the silver single box as MagicalBoxWndComponent sends it.
-                HeroRecruitProxy.SendReqMagicalBoxInfo();
-                Assert.True(EngineLoop.RunUntil(() => info.Count > 0, 10f));
-                silver = player.silver;
-                bag = Artifacts().BagArtufactDic.Count;
-                pool = proxy.SilverTotal;
-                cycle = proxy.MagicalNomalRemainTime;
-                HeroRecruitProxy.SendReqMagicalBox(1, 0);
-                Assert.True(EngineLoop.RunUntil(() => used.Count > 0, 10f));
+                // The silver box's cost (RoleBase 183) against the player's silver.
+                int cost = int.Parse(SanGuo.DB.DBStore.instance.getRoleBase(183).Value);
+                Assert.Equal((player.silver >= cost ? "[b]" : "[b][ff0000]") + cost, comp.m_oneUseN.text);
+                int silver = player.silver, bag = Artifacts().BagArtufactDic.Count, pool = proxy.SilverTotal, cycle = proxy.MagicalNomalRemainTime;
+
+                // The silver single box opens, and its artifact flies into the one result page.
+                UICamera.Tap(comp.m_oneN);
+                Assert.True(EngineLoop.RunUntil(() => used.Count > 0 && comp.m_oneShowWnd.activeSelf, 10f));
+                Assert.False(comp.m_mainShowWnd.activeSelf);
+                Assert.Equal(1, proxy.magicalBox.type);
+                Assert.Equal(1, Assert.Single(proxy.magicalBox.vecItemInfo).count);
+                MagicalBoxItem item = System.Array.Find(comp.m_oneShowWnd.GetComponentsInChildren<MagicalBoxItem>(), i => i.gameObject.activeSelf);
+                Assert.Equal("[b]" + Game.GetLanguageByKey(SanGuo.DB.DBStore.instance.getItem(proxy.magicalBox.vecItemInfo[0].id).ItemName), item.m_name.text);
+                // The box's artifact reaches the artifact bag; the day's silver boxes (RoleBase 901) go down by one and
+                // the guarantee counter steps 10 down to 1, then wraps.
+                Assert.Equal(bag + 1, Artifacts().BagArtufactDic.Count);
+                Assert.True(EngineLoop.RunUntil(() => player.silver == silver - cost, 10f));
+
+                // Return shows the main view again with the box info asked afresh; close leads back to the main city.
+                GameObject back = comp.m_oneShowWnd.GetComponent<MagicalBoxOneComp>().m_return;
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(back).onClick != null, 10f));
+                UICamera.Tap(back);
+                Assert.True(comp.m_mainShowWnd.activeSelf && !comp.m_oneShowWnd.activeSelf);
+                Assert.True(EngineLoop.RunUntil(() => proxy.SilverTotal == pool - 1, 10f));
+                Assert.Equal(cycle == 1 ? 10 : cycle - 1, proxy.MagicalNomalRemainTime);
+                UICamera.Tap(comp.m_close);
+                Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(MagicalBoxWnd.NAME) && GameFixture.InMainScene(), 10f));
             }
             finally
             {
-                Facade.Instance.RemoveMediator(info.MediatorName);
                 Facade.Instance.RemoveMediator(used.MediatorName);
             }
-            Assert.Equal(1, proxy.magicalBox.type);
-            Assert.Equal(1, Assert.Single(proxy.magicalBox.vecItemInfo).count);
-            // The box's artifact reaches the artifact bag before the answer.
-            Assert.Equal(bag + 1, Artifacts().BagArtufactDic.Count);
-            // The day's silver boxes (RoleBase 901) go down by one; the guarantee counter steps 10 down to 1, then wraps.
-            Assert.Equal(pool - 1, proxy.SilverTotal);
-            Assert.Equal(cycle == 1 ? 10 : cycle - 1, proxy.MagicalNomalRemainTime);
-            int cost = int.Parse(SanGuo.DB.DBStore.instance.getRoleBase(183).Value);
-            Assert.True(EngineLoop.RunUntil(() => player.silver == silver - cost, 10f));
         }
 
         [Fact]
