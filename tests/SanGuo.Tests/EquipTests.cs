@@ -240,6 +240,7 @@ namespace SanGuo.Tests
             Facade.Instance.RegisterMediator(prompt);
             try
             {
+                Assert.True(main.mMainSceneWndComp.artifactBtn.activeInHierarchy);
                 UICamera.Tap(main.mMainSceneWndComp.artifactBtn);
                 Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(RelicsWnd.NAME), 10f));
                 GameObject wnd = BaseWnd.GetWndByName(RelicsWnd.NAME).WndRootGameobject;
@@ -345,6 +346,7 @@ namespace SanGuo.Tests
         static MagicalBoxWndComponent OpenMagicBox()
         {
             MainSceneWndComponent main = ((MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME)).mMainSceneWndComp;
+            Assert.True(main.magicBtn_Magic.activeInHierarchy);
             UICamera.Tap(main.magicBtn_Magic);
             MagicalBoxWndComponent comp = null;
             Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(MagicalBoxScene.NAME) && Game.GetUIManager().IsWndOpen(MagicalBoxWnd.NAME)

@@ -34,13 +34,18 @@ namespace SanGuo.Tests
             HeroEquip piece = Part1(hero);
             Assert.Equal(0, piece.GemList[0].GemID);
 
-            // As UI_HeroEquip.MSGEquip opens it for the hero's part 1.
-            Game.GetUIManager().OpenWnd(EquipmentWnd.NAME, true, true, string.Format("{0},{1},{2}", 1, hero.Uid, 1));
-            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(EquipmentWnd.NAME), 10f));
-            EquipmentSceneWndComponent comp = BaseWnd.GetWndByName(EquipmentWnd.NAME).WndRootGameobject.GetComponent<EquipmentSceneWndComponent>();
             Listener inlaid = new Listener("gem", MsgID.MsgIDAckEquipGemInsertSC);
             try
             {
+                // The hero screen's equipment tab; the slot of the hero's part 1 opens the equipment window on it.
+                HeroSceneWndComponent screen = HeroTests.OpenHeroScreen(hero.Uid);
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(screen.equipTypeBtn).onClick != null, 10f));
+                UICamera.Tap(screen.equipTypeBtn);
+                GameObject slot = System.Array.Find(screen.heroEquip.equipItemS, i => i.equip == piece).gameObject;
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(slot).onClick != null, 10f));
+                UICamera.Tap(slot);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(EquipmentWnd.NAME), 10f));
+                EquipmentSceneWndComponent comp = BaseWnd.GetWndByName(EquipmentWnd.NAME).WndRootGameobject.GetComponent<EquipmentSceneWndComponent>();
                 Assert.Same(piece, comp.currentEquip);
                 Assert.True(comp.gem1.haveBl);
                 // The second slot opens with the next piece: it shows the lock.
@@ -70,8 +75,8 @@ namespace SanGuo.Tests
             {
                 inlaid.Remove();
                 Game.GetUIManager().CloseWnd(EquipmentWnd.NAME);
+                HeroTests.CloseHeroScreen();
             }
-            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(EquipmentWnd.NAME), 10f));
         }
 
         [Fact]
@@ -144,10 +149,17 @@ namespace SanGuo.Tests
             int held = Bag.GetItemCountByID(AttackGem);
             int made = Bag.GetItemCountByID(AttackGem2);
             Listener heard = new Listener("compose", MessageID.GEMOPEALLSUCCESS, NotifyName.ShowTip);
-            // As PackLeftWndComponent.ShowGemCombineWnd opens it for the bag's gem.
-            Game.GetUIManager().OpenWnd(GemCompoundWnd.NAME, true, true, AttackGem);
+            // The main scene's bag button, its gem tab, the attack gem's row and its combine button open the compose window on it.
+            MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
+            UICamera.Tap(main.mMainSceneWndComp.bagButton);
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerBagWnd.NAME), 10f));
+            PackageWndComponent bag = BaseWnd.GetWndByName(PlayerBagWnd.NAME).WndRootGameobject.GetComponent<PackageWndComponent>();
             try
             {
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(bag.babyBtn.gameObject).onClick != null, 10f));
+                UICamera.Notify(bag.babyBtn.gameObject, "OnClick", null);
+                UICamera.Tap(bag.wrap.GetComponentsInChildren<UIIconManager>().First(i => i.tid == AttackGem).gameObject);
+                UICamera.Tap(bag.leftWnd.GetComponent<PackLeftWndComponent>().gemCombineBtn.gameObject);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GemCompoundWnd.NAME), 10f));
                 UI_GemCompoundWndComponent comp = BaseWnd.GetWndByName(GemCompoundWnd.NAME).WndRootGameobject.GetComponent<UI_GemCompoundWndComponent>();
                 Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(comp.compoundBtn).onClick != null, 10f));
@@ -170,8 +182,9 @@ namespace SanGuo.Tests
             {
                 heard.Remove();
                 Game.GetUIManager().CloseWnd(GemCompoundWnd.NAME);
+                UICamera.Tap(bag.closeBtn.gameObject);
             }
-            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(GemCompoundWnd.NAME), 10f));
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(GemCompoundWnd.NAME) && !Game.GetUIManager().IsWndOpen(PlayerBagWnd.NAME), 10f));
         }
 
         [Fact]

@@ -27,8 +27,9 @@ namespace SanGuo.Tests
         }
 
         /// <summary>
-        /// The hero's level-up answer (or its error code) after the button's request, with the
-        /// role's level set for the request and put back to 1 after it.
+        /// The hero's level-up answer (or its error code) after the hero screen's level-up panel's
+        /// one-level (maxLv 0) or as-far-as-it-goes (1) button, with the role's level set for the
+        /// request and put back to 1 after it.
         /// </summary>
         static Listener LevelUp(ulong uid, int maxLv, int roleLevel)
         {
@@ -37,11 +38,17 @@ namespace SanGuo.Tests
             GameFixture.Store.Change(() => role.Level = roleLevel);
             try
             {
-                HeroProxy.SendReqHeroLevelUp(uid, maxLv);
+                UI_CurrentHeroInfo info = OpenHeroScreen(uid).currentHeroInfo;
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(info.upgradeBtn).onClick != null, 10f));
+                UICamera.Tap(info.upgradeBtn);
+                UI_UpgradeLevelWnd panel = info.heroUpgradeLevelWnd;
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(panel.upOneBtn).onClick != null, 10f));
+                UICamera.Tap(maxLv == 0 ? panel.upOneBtn : panel.upMaxBtn);
                 Assert.True(EngineLoop.RunUntil(() => listener.Heard.Count > 0, 10f));
             }
             finally
             {
+                CloseHeroScreen();
                 GameFixture.Store.Change(() => role.Level = 1);
                 listener.Remove();
             }
@@ -261,6 +268,7 @@ namespace SanGuo.Tests
         {
             UIManager ui = Game.GetUIManager();
             MainSceneWndComponent main = ((MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME)).mMainSceneWndComp;
+            Assert.True(main.heroBtn.activeInHierarchy);
             UICamera.Tap(main.heroBtn);
             Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(AllHeroWnd.NAME), 10f));
             GameObject list = BaseWnd.GetWndByName(AllHeroWnd.NAME).WndRootGameobject;
