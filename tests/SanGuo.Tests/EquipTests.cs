@@ -71,12 +71,11 @@ namespace SanGuo.Tests
                 UICamera.Tap(slot);
                 Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(SelectArtifactWnd.NAME), 10f));
                 Assert.False(ui.IsWndOpen(HeroArtifactWnd.NAME));
-                ArtifactSelectWnd select = ((SelectArtifactWnd)Facade.Instance.RetrieveMediator(SelectArtifactWnd.NAME)).mArtifactSelect;
-                piece = proxy.BagArtufactDic[select.guideWillUseEquipID];
+                piece = proxy.BagArtufactDic.Values.OrderBy(p => p.ServerEquipInfo.dwStrength).First();
                 uint level = piece.ServerEquipInfo.dwStrength;
 
-                // A piece of the list is worn at slot 1: the hero screen closes both windows and shows it in the slot.
-                UICamera.Tap(select.artifactGrid.transform.GetChild(0).gameObject);
+                // The weakest piece of the list is worn at slot 1: the hero screen closes both windows and shows it in the slot.
+                PickArtifact(piece.ServerEquipInfo.qwEquipId);
                 Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(SelectArtifactWnd.NAME) && !ui.IsWndOpen(HeroArtifactWnd.NAME)
                     && screen.heroArtifactWnd.slotLabels[0].text == "30001", 10f));
                 Assert.Same(piece, hero.ArtifactBaseDic[piece.ServerEquipInfo.qwEquipId]);
@@ -96,6 +95,15 @@ namespace SanGuo.Tests
                 Assert.True(EngineLoop.RunUntil(() => intensify.levelLabel.text == (level + 1).ToString(), 10f));
                 Assert.Equal(level + 1, piece.ServerEquipInfo.dwStrength);
                 Assert.True(EngineLoop.RunUntil(() => player.silver == silver - row.CostResourse[0].count, 10f));
+                // Up to the last ArtifactStrengthen row; there the panel offers no strengthen any more.
+                while (SanGuo.DB.DBStore.instance.getArtifactStrengthenbyTypeAndLevel(piece.Artifact.StrengthenId, (int)piece.ServerEquipInfo.dwStrength + 1) != null)
+                {
+                    uint now = piece.ServerEquipInfo.dwStrength;
+                    Assert.True(intensify.intensifyBtn.activeSelf);
+                    UICamera.Tap(intensify.intensifyBtn);
+                    Assert.True(EngineLoop.RunUntil(() => intensify.levelLabel.text == (now + 1).ToString(), 10f));
+                }
+                Assert.False(intensify.intensifyBtn.activeSelf);
                 UICamera.Tap(wnd.close);
                 Assert.False(ui.IsWndOpen(HeroArtifactWnd.NAME));
 
