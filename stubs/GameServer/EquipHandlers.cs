@@ -1,6 +1,6 @@
 /*
  * Stand-in for the game's servers: equipment and draws. Artifacts (ArtifactProxy: the list, one or
- * more pieces again, strengthen, inherit), relics (RelicsProxy: the list and strengthen), hero
+ * more pieces again, wearing and taking off, strengthen, inherit), relics (RelicsProxy: the list and strengthen), hero
  * recruiting and the magic box whose boxes give artifacts (HeroRecruitProxy: info and draws), the
  * diamond lottery (LotteryProxy: info and a draw) and the talent card draw (TalentChooseCardProxy:
  * its cards, a draw and the reset), answered from the role's pieces, relics, drawn heroes, box and
@@ -91,10 +91,12 @@ namespace GameServerStandIn
         public const uint RelicsLevelMax = 3;
 
         /// <summary>
-        /// Heroes a draw picks from, the diamonds a paid draw takes, the free draw's cooldown and the
-        /// fragments a hero already drawn turns into.
+        /// Heroes a draw picks from (the Hero rows), the diamonds a paid draw takes, the free draw's
+        /// cooldown and the fragments a hero already drawn turns into: its fragment item (the Hero
+        /// row's Frag, FragmentItem over its id).
         /// </summary>
-        public static readonly uint[] RecruitPool = { 101, 102, 103, 104, 105 };
+        public static readonly uint[] RecruitPool = { 101, 102, 103 };
+        public const uint FragmentItem = 1000;
         public const uint OneDrawDiamonds = 20;
         public const uint TenDrawDiamonds = 180;
         public const uint FreeRecruitGap = 600;
@@ -137,6 +139,7 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqEquipList, (conn, head, body) => EquipList(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqEquipListOneOrMore, (conn, head, body) => EquipListOneOrMore(conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqEquipStrength, (conn, head, body) => EquipStrength(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqWearEquip, (conn, head, body) => WearEquip(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqEquipInherit, (conn, head, body) => EquipInherit(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqRelicsInfo, (conn, head, body) => RelicsInfo(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqRelicsStrong, (conn, head, body) => RelicsStrong(d, conn, body));
@@ -203,6 +206,42 @@ namespace GameServerStandIn
                 }
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckEquipListOneOrMore, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// byWearFlag 1 puts a piece on a hero of the role at a position, taking off the piece that
+        /// held it; any other flag takes a worn piece off.
+        /// </summary>
+        static void WearEquip(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqWearEquip req = Dispatcher.Read<NGReqWearEquip>(body);
+            Role role = conn.Role;
+            ArtifactPiece p = role != null ? role.Artifacts.Find(a => a.EquipId == req.qwEquipId) : null;
+            bool wear = req.byWearFlag == 1;
+            if (p == null || (wear ? req.dwPostion == 0 || !HeroHandlers.Heroes(role).Exists(h => h.Tid == req.dwHeroId) : p.HeroId == 0))
+            {
+                Log.Line(conn.Name, "   wear artifact " + req.qwEquipId + ": refused");
+                conn.Send((int)NET_ID_DEFINE.ID.AckWearEquip, role == null ? ErrNoRole : ErrNoPiece, null);
+                return;
+            }
+            NGAckWearEquip ack = new NGAckWearEquip { byWearFlag = (uint)req.byWearFlag, qwEquipId = p.EquipId, dwHeroId = wear ? req.dwHeroId : p.HeroId, dwPostion = wear ? req.dwPostion : p.WearPosition };
+            d.Store.Change(() =>
+            {
+                if (wear)
+                {
+                    ArtifactPiece held = role.Artifacts.Find(a => a != p && a.HeroId == req.dwHeroId && a.WearPosition == req.dwPostion);
+                    if (held != null)
+                    {
+                        ack.qwEquipIdTakeOff = held.EquipId;
+                        held.HeroId = 0;
+                        held.WearPosition = 0;
+                    }
+                }
+                p.HeroId = wear ? req.dwHeroId : 0;
+                p.WearPosition = wear ? req.dwPostion : 0;
+            });
+            Log.Line(conn.Name, "   artifact " + p.EquipId + (wear ? " on hero " + p.HeroId + " at " + p.WearPosition : " off"));
+            conn.Send((int)NET_ID_DEFINE.ID.AckWearEquip, PkgHelper.RESULT_OK, ack);
         }
 
         static void EquipStrength(Dispatcher d, Connection conn, byte[] body)
@@ -632,7 +671,8 @@ namespace GameServerStandIn
         /// <summary>
         /// ten 0 draws one hero (free once the cooldown has run, else OneDrawDiamonds), any other
         /// value ten (TenDrawDiamonds). A hero the role has not drawn yet comes whole (type 0) and is
-        /// added to the role's drawn heroes; one drawn before comes as its fragments (type 1).
+        /// added to the role's drawn heroes; one drawn before comes as its fragments (type 1, the
+        /// fragment item's id, as HeroInfo reads it).
         /// </summary>
         static void Recruit(Dispatcher d, Connection conn, byte[] body)
         {
@@ -666,6 +706,7 @@ namespace GameServerStandIn
                     NGTRecruitHero hero = new NGTRecruitHero { tid = tid, count = 1 };
                     if (role.DrawnHeroes.Contains(tid))
                     {
+                        hero.tid = FragmentItem + tid;
                         hero.type = 1;
                         hero.count = FragmentsPerHero;
                     }

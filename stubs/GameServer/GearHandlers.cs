@@ -7,14 +7,17 @@
  * when its hero has reached the piece's PlateOpenLevel, for the silver (coin 2) of its Cost; part 99
  * upgrades every part of the hero that can go, once.
  * Treasures: the list (TreasureProxy.SendReqGetCimeliaList, NGAckGetCimeliaList) and an upgrade
- * (SendReqCimeliaUpgrade, NGAckCimeliaUpgrade with the new level), from the role's treasures. Upgrade
+ * (SendReqCimeliaUpgrade, NGAckCimeliaUpgrade with the new level and the role's fusion coin, which
+ * TreasureProxy takes from it), from the role's treasures. Upgrade
  * rule as the shipped TreasureLevel rows of template 1 give it: the next level's silver and as many
  * other unworn treasures of the same colour as its CostTreasure, which are used up; level 3 is the last.
+ * Wearing (SelectTreasureWnd's button, SendReqWearCimelia, NGAckWearCimelia): an unworn treasure on a
+ * hero that wears none, or a worn one taken off.
  * The treasure box (TreasureDrawCardWnd's open button, SendReqCimeliaOpenBox, NGAckCimeliaOpenBox with
  * the role's fusion coin left and what the box gave): it takes the fusion coin of TreasureBase row 10
  * and gives one treasure of the Treasure rows, pushed first as a new treasure (NtyNewCimelia); the
  * reward names it by item and uid, as TreasureItem reads it. The role's fusion coin goes out with the
- * treasure list.
+ * treasure list; a new role holds the coin of one box.
  */
 using System.Collections.Generic;
 using SanGuo.Protocol;
@@ -43,7 +46,7 @@ namespace GameServerStandIn
         public List<GearPiece> Gear { get; set; } = new List<GearPiece>();
         public List<TreasureItem> Treasures { get; set; }
         public uint LastTreasureUid { get; set; }
-        public uint Fusion { get; set; }
+        public uint Fusion { get; set; } = GearHandlers.BoxFusion;
     }
 
     public static class GearHandlers
@@ -101,6 +104,7 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqGetCimeliaList, (conn, head, body) => TreasureList(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqCimeliaUpgrade, (conn, head, body) => TreasureUpgrade(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqCimeliaOpenBox, (conn, head, body) => TreasureBox(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqWearCimelia, (conn, head, body) => TreasureWear(d, conn, body));
         }
 
         public static List<TreasureItem> Treasures(Role role)
@@ -199,7 +203,30 @@ namespace GameServerStandIn
                 role.Treasures.RemoveAll(x => used.Contains(x));
             });
             Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_GOLD, role.Silver);
-            conn.Send((int)NET_ID_DEFINE.ID.AckCimeliaUpgrade, PkgHelper.RESULT_OK, new NGAckCimeliaUpgrade { cmuuid = t.Uid, newgradelv = t.Level });
+            conn.Send((int)NET_ID_DEFINE.ID.AckCimeliaUpgrade, PkgHelper.RESULT_OK, new NGAckCimeliaUpgrade { cmuuid = t.Uid, newgradelv = t.Level, rbkfusion = role.Fusion });
+        }
+
+        /// <summary>
+        /// Type 1 puts an unworn treasure on a hero of the role that wears none, type 2 takes a worn
+        /// treasure off its hero.
+        /// </summary>
+        static void TreasureWear(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqWearCimelia req = Dispatcher.Read<NGReqWearCimelia>(body);
+            Role role = conn.Role;
+            TreasureItem t = role == null ? null : Treasures(role).Find(x => x.Uid == req.commuuid);
+            bool ok = t != null && (req.type == 1
+                ? t.Hero == 0 && HeroHandlers.Heroes(role).Exists(h => h.Tid == req.heroid) && !role.Treasures.Exists(x => x.Hero == req.heroid)
+                : req.type == 2 && t.Hero != 0);
+            Log.Line(conn.Name, "   treasure " + req.commuuid + (req.type == 1 ? " on hero " + req.heroid : " off") + (ok ? "" : ": refused"));
+            if (!ok)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckWearCimelia, ErrNoUpgrade, null);
+                return;
+            }
+            uint hero = req.type == 1 ? req.heroid : t.Hero;
+            d.Store.Change(() => t.Hero = req.type == 1 ? req.heroid : 0);
+            conn.Send((int)NET_ID_DEFINE.ID.AckWearCimelia, PkgHelper.RESULT_OK, new NGAckWearCimelia { commuuid = t.Uid, type = req.type, heroid = hero });
         }
 
         static void TreasureBox(Dispatcher d, Connection conn)

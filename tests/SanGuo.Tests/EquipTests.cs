@@ -30,73 +30,170 @@ namespace SanGuo.Tests
             return (ArtifactProxy)Facade.Instance.RetrieveProxy(ArtifactProxy.NAME);
         }
 
-        [Fact]
-        public void ArtifactListArrivesAtLoginAndStrengthenRoundTrips()
+        /// <summary>
+        /// The hero artifact window on the piece in the hero screen's artifact slot 1, as its tap opens it.
+        /// </summary>
+        static UI_ArtifactWnd OpenArtifactSlot(HeroSceneWndComponent screen)
         {
-            GameFixture.LogIn();
-            // The login asks for the artifact list (ResourceManager.DealBaseCacheData); the role's piece is in the bag.
-            ArtifactProxy proxy = Artifacts();
-            Assert.True(EngineLoop.RunUntil(() => proxy.BagArtufactDic != null && proxy.BagArtufactDic.Count > 0, 10f));
-            ArtifactProxy.EquipBase piece = proxy.BagArtufactDic.Values.First(p => p.ItemID == 30001);
-            Assert.Contains(piece.ServerEquipInfo.qwEquipId, proxy.AllArtifactDic[30001].QwEquipIdList);
-            uint level = piece.ServerEquipInfo.dwStrength;
-            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
-            int silver = player.silver;
-
-            // As ArtifactIntensifyWnd's button sends it, then the piece read again (ArtifactProxy.SendReqChangeEquip).
-            Heard strengthened = new Heard(ProtoConstant.MSG_ACK_EQUIPSTRENGTH);
-            Heard changed = new Heard(ProtoConstant.MSG_ACK_CHANGEEQUIP);
-            Facade.Instance.RegisterMediator(strengthened);
-            Facade.Instance.RegisterMediator(changed);
-            try
-            {
-                ArtifactProxy.SendReqEquipStrength(new NGReqEquipStrength { qwEquipId = piece.ServerEquipInfo.qwEquipId });
-                Assert.True(EngineLoop.RunUntil(() => strengthened.Count > 0, 10f));
-                ArtifactProxy.SendReqChangeEquip(new List<ulong> { piece.ServerEquipInfo.qwEquipId });
-                Assert.True(EngineLoop.RunUntil(() => changed.Count > 0, 10f));
-            }
-            finally
-            {
-                Facade.Instance.RemoveMediator(strengthened.MediatorName);
-                Facade.Instance.RemoveMediator(changed.MediatorName);
-            }
-            Assert.Equal(level + 1, proxy.BagArtufactDic[piece.ServerEquipInfo.qwEquipId].ServerEquipInfo.dwStrength);
-            // The ArtifactStrengthen row of the new level names its silver (coin 2) cost.
-            SanGuo.DB.ArtifactStrengthen row = SanGuo.DB.DBStore.instance.getArtifactStrengthenbyTypeAndLevel(piece.Artifact.StrengthenId, (int)level + 1);
-            Assert.Equal(silver - row.CostResourse[0].count, player.silver);
+            GameObject slot = screen.heroArtifactWnd.slotLabels[0].gameObject;
+            Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(slot).onClick != null, 10f));
+            UICamera.Tap(slot);
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(HeroArtifactWnd.NAME), 10f));
+            UI_ArtifactWnd wnd = ((HeroArtifactWnd)Facade.Instance.RetrieveMediator(HeroArtifactWnd.NAME)).mAtrifacrWnd;
+            Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(wnd.mainWnd.replaceBtn).onClick != null, 10f));
+            return wnd;
         }
 
         [Fact]
-        public void ArtifactSwitchWindowSendsBothPiecesAndTheirStrengthSwaps()
+        public void AHeroWearsAnArtifactFromTheHeroScreenAndItsWindowStrengthensIt()
         {
             GameFixture.LogIn();
             Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+            // The login asks for the artifact list (ResourceManager.DealBaseCacheData); the role's piece is in the bag.
             ArtifactProxy proxy = Artifacts();
+            Assert.True(EngineLoop.RunUntil(() => proxy.BagArtufactDic != null && proxy.BagArtufactDic.Count > 0, 10f));
+            HeroProxy heroes = (HeroProxy)Facade.Instance.RetrieveProxy(HeroProxy.NAME);
+            RecruitHero hero = heroes.GetRecruitHero(101);
+            Assert.Empty(hero.ArtifactBaseDic);
+            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+            int silver = player.silver;
+            UIManager ui = Game.GetUIManager();
+            ArtifactProxy.EquipBase piece = null;
+            try
+            {
+                // The hero screen's artifact tab; its empty slot 1 lists the bag's pieces.
+                HeroSceneWndComponent screen = HeroTests.OpenHeroScreen(hero.Uid);
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(screen.artifactBtn).onClick != null, 10f));
+                UICamera.Tap(screen.artifactBtn);
+                GameObject slot = screen.heroArtifactWnd.slotLabels[0].gameObject;
+                Assert.Equal(string.Empty, screen.heroArtifactWnd.slotLabels[0].text);
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(slot).onClick != null, 10f));
+                UICamera.Tap(slot);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(SelectArtifactWnd.NAME), 10f));
+                Assert.False(ui.IsWndOpen(HeroArtifactWnd.NAME));
+                piece = proxy.BagArtufactDic.Values.OrderBy(p => p.ServerEquipInfo.dwStrength).First();
+                uint level = piece.ServerEquipInfo.dwStrength;
+
+                // The weakest piece of the list is worn at slot 1: the hero screen closes both windows and shows it in the slot.
+                PickArtifact(piece.ServerEquipInfo.qwEquipId);
+                Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(SelectArtifactWnd.NAME) && !ui.IsWndOpen(HeroArtifactWnd.NAME)
+                    && screen.heroArtifactWnd.slotLabels[0].text == "30001", 10f));
+                Assert.Same(piece, hero.ArtifactBaseDic[piece.ServerEquipInfo.qwEquipId]);
+                Assert.Equal(1u, piece.ServerEquipInfo.dwWearPosition);
+
+                // The slot opens the worn piece; the strengthen button shows the strengthen panel, whose button raises it a level.
+                UI_ArtifactWnd wnd = OpenArtifactSlot(screen);
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(wnd.mainWnd.intensifyBtn).onClick != null, 10f));
+                UICamera.Tap(wnd.mainWnd.intensifyBtn);
+                ArtifactIntensifyWnd intensify = wnd.intensifyWnd;
+                Assert.True(intensify.gameObject.activeSelf);
+                Assert.Equal(level.ToString(), intensify.levelLabel.text);
+                // The ArtifactStrengthen row of the next level names its silver (coin 2).
+                SanGuo.DB.ArtifactStrengthen row = SanGuo.DB.DBStore.instance.getArtifactStrengthenbyTypeAndLevel(piece.Artifact.StrengthenId, (int)level + 1);
+                Assert.Equal(row.CostResourse[0].count.ToString(), intensify.costLabel.text);
+                UICamera.Tap(intensify.intensifyBtn);
+                Assert.True(EngineLoop.RunUntil(() => intensify.levelLabel.text == (level + 1).ToString(), 10f));
+                Assert.Equal(level + 1, piece.ServerEquipInfo.dwStrength);
+                Assert.True(EngineLoop.RunUntil(() => player.silver == silver - row.CostResourse[0].count, 10f));
+                // Up to the last ArtifactStrengthen row; there the panel offers no strengthen any more.
+                while (SanGuo.DB.DBStore.instance.getArtifactStrengthenbyTypeAndLevel(piece.Artifact.StrengthenId, (int)piece.ServerEquipInfo.dwStrength + 1) != null)
+                {
+                    uint now = piece.ServerEquipInfo.dwStrength;
+                    Assert.True(intensify.intensifyBtn.activeSelf);
+                    UICamera.Tap(intensify.intensifyBtn);
+                    Assert.True(EngineLoop.RunUntil(() => intensify.levelLabel.text == (now + 1).ToString(), 10f));
+                }
+                Assert.False(intensify.intensifyBtn.activeSelf);
+                UICamera.Tap(wnd.close);
+                Assert.False(ui.IsWndOpen(HeroArtifactWnd.NAME));
+
+                // The take-off button gives the piece back to the bag.
+                wnd = OpenArtifactSlot(screen);
+                UICamera.Tap(wnd.mainWnd.dischargeBtn);
+                Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(HeroArtifactWnd.NAME) && screen.heroArtifactWnd.slotLabels[0].text == string.Empty, 10f));
+                Assert.Same(piece, proxy.BagArtufactDic[piece.ServerEquipInfo.qwEquipId]);
+                Assert.Empty(hero.ArtifactBaseDic);
+            }
+            finally
+            {
+                ui.CloseWnd(SelectArtifactWnd.NAME);
+                ui.CloseWnd(HeroArtifactWnd.NAME);
+                HeroTests.CloseHeroScreen();
+            }
+        }
+
+        /// <summary>
+        /// Taps the select window's row of a bag piece (one row a piece, in the bag's order) and waits for the window to close.
+        /// </summary>
+        static void PickArtifact(ulong equipId)
+        {
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(SelectArtifactWnd.NAME), 10f));
+            ArtifactSelectWnd select = ((SelectArtifactWnd)Facade.Instance.RetrieveMediator(SelectArtifactWnd.NAME)).mArtifactSelect;
+            int row = Artifacts().BagArtufactDic.Keys.ToList().IndexOf(equipId);
+            UICamera.Tap(select.artifactGrid.transform.GetChild(row).gameObject);
+            Assert.False(Game.GetUIManager().IsWndOpen(SelectArtifactWnd.NAME));
+        }
+
+        [Fact]
+        public void TheWornPiecesSwitchButtonSwapsItsStrengthWithABagPieceChosenInTheSelectWindow()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
+            ArtifactProxy proxy = Artifacts();
+            UIManager ui = Game.GetUIManager();
             if (proxy.BagArtufactDic.Count < 2)
             {
-                // A second piece from a silver box (MagicalBoxWndComponent's single box).
-                HeroRecruitProxy.SendReqMagicalBox(1, 0);
-                Assert.True(EngineLoop.RunUntil(() => proxy.BagArtufactDic.Count >= 2, 10f));
+                // A second piece from the magic box's silver single box.
+                MagicalBoxWndComponent box = OpenMagicBox();
+                UICamera.Tap(box.m_oneN);
+                Assert.True(EngineLoop.RunUntil(() => proxy.BagArtufactDic.Count >= 2 && box.m_oneShowWnd.activeSelf, 10f));
+                UICamera.Tap(box.m_close);
+                Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(MagicalBoxWnd.NAME) && GameFixture.InMainScene(), 10f));
             }
             List<ArtifactProxy.EquipBase> pieces = proxy.BagArtufactDic.Values.OrderBy(p => p.ServerEquipInfo.dwStrength).ToList();
             ArtifactProxy.EquipBase from = pieces[pieces.Count - 1], to = pieces[0];
             uint fromStrength = from.ServerEquipInfo.dwStrength, toStrength = to.ServerEquipInfo.dwStrength;
+            try
+            {
+                // One piece worn at hero 101's slot 1; its window's switch button opens the switch window on it.
+                HeroSceneWndComponent screen = HeroTests.OpenHeroScreen(101);
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(screen.artifactBtn).onClick != null, 10f));
+                UICamera.Tap(screen.artifactBtn);
+                GameObject slot = screen.heroArtifactWnd.slotLabels[0].gameObject;
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(slot).onClick != null, 10f));
+                UICamera.Tap(slot);
+                PickArtifact(from.ServerEquipInfo.qwEquipId);
+                Assert.True(EngineLoop.RunUntil(() => screen.heroArtifactWnd.slotLabels[0].text == "30001", 10f));
+                UI_ArtifactWnd artifact = OpenArtifactSlot(screen);
+                UICamera.Tap(artifact.mainWnd.inheritEqupBtn);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(ArtifactSwitchWnd.NAME), 10f));
+                ArtifactSwitchWnd wnd = (ArtifactSwitchWnd)BaseWnd.GetWndByName(ArtifactSwitchWnd.NAME);
+                Assert.Same(from, wnd.fromEquip);
 
-            // As ArtifactMainWnd opens it on a piece, and ArtifactSelectWnd hands it the other side.
-            Game.GetUIManager().OpenWnd(ArtifactSwitchWnd.NAME, true, false, from.ServerEquipInfo.qwEquipId);
-            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(ArtifactSwitchWnd.NAME), 10f));
-            ArtifactSwitchWnd wnd = (ArtifactSwitchWnd)BaseWnd.GetWndByName(ArtifactSwitchWnd.NAME);
-            Assert.Same(from, wnd.fromEquip);
-            wnd.lastSelectSide = 2;
-            wnd.SetSelectEquipInfo(to);
-            EngineLoop.RunFrames(2);
+                // The other side's button lists the bag's pieces; the one chosen fills that side.
+                UICamera.Tap(wnd.mSwitchWndComp.mToBtn);
+                PickArtifact(to.ServerEquipInfo.qwEquipId);
+                Assert.Same(to, wnd.toEquip);
+                Assert.Equal(toStrength.ToString(), wnd.mSwitchWndComp.mToStrength.text);
 
-            UICamera.Tap(wnd.mSwitchWndComp.mSwitchBtn);
-            Assert.True(EngineLoop.RunUntil(() => wnd.mSwitchWndComp.mSuccessObj.activeSelf, 10f));
-            Assert.Equal(toStrength, from.ServerEquipInfo.dwStrength);
-            Assert.Equal(fromStrength, to.ServerEquipInfo.dwStrength);
-            Assert.Equal(toStrength.ToString(), wnd.mSwitchWndComp.mFromStrength.text);
-            Game.GetUIManager().CloseWnd(ArtifactSwitchWnd.NAME);
+                UICamera.Tap(wnd.mSwitchWndComp.mSwitchBtn);
+                Assert.True(EngineLoop.RunUntil(() => wnd.mSwitchWndComp.mSuccessObj.activeSelf, 10f));
+                Assert.Equal(toStrength, from.ServerEquipInfo.dwStrength);
+                Assert.Equal(fromStrength, to.ServerEquipInfo.dwStrength);
+                Assert.Equal(toStrength.ToString(), wnd.mSwitchWndComp.mFromStrength.text);
+                ui.CloseWnd(ArtifactSwitchWnd.NAME);
+
+                // The worn piece taken off again.
+                UICamera.Tap(artifact.mainWnd.dischargeBtn);
+                Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(HeroArtifactWnd.NAME) && screen.heroArtifactWnd.slotLabels[0].text == string.Empty, 10f));
+            }
+            finally
+            {
+                ui.CloseWnd(ArtifactSwitchWnd.NAME);
+                ui.CloseWnd(SelectArtifactWnd.NAME);
+                ui.CloseWnd(HeroArtifactWnd.NAME);
+                HeroTests.CloseHeroScreen();
+            }
         }
 
         [Fact]
@@ -114,10 +211,24 @@ namespace SanGuo.Tests
             Assert.Equal(three.InitialProperty[HeroProperty.Atk], one.MaxProperty[HeroProperty.Atk]);
         }
 
+        /// <summary>
+        /// The relic window's slot rows as it shows them: each slot's level and its exp against the next level's need.
+        /// </summary>
+        static List<string> RelicSlotRows(GameObject wnd)
+        {
+            List<string> rows = new List<string>();
+            foreach (Transform row in wnd.transform.Find("UnLock/RelicsStrongPar"))
+            {
+                rows.Add(row.Find("Level").GetComponent<UILabel>().text + " " + row.Find("Exp/ExpLabel").GetComponent<UILabel>().text);
+            }
+            return rows;
+        }
+
         [Fact]
-        public void RelicsListArrivesAtLoginAndStrengthenRaisesSlotsAndMainScenePrompt()
+        public void TheRelicsWindowsStrengthenButtonRaisesTheSlotsForItsSilverAndPromptsTheMainScene()
         {
             GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
             // The login asks for the relics (ResourceManager.DealBaseCacheData); relic 1 is open with slots 1 and 2.
             RelicsProxy proxy = (RelicsProxy)Facade.Instance.RetrieveProxy(RelicsProxy.NAME);
             Assert.True(EngineLoop.RunUntil(() => proxy.RelicsList.Count > 0, 10f));
@@ -126,8 +237,9 @@ namespace SanGuo.Tests
             List<uint> before = relics.StrengthProList.Select(p => p.level * 100 + p.need).ToList();
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
             int silver = player.silver;
+            UIManager ui = Game.GetUIManager();
 
-            // As RelicsWndCpmponent's strengthen button sends it; MainSceneWnd hears the relic prompt.
+            // The main city's relics button opens the window; MainSceneWnd hears the relic prompt.
             MainSceneWnd main = (MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME);
             Assert.Contains(PlayerCommand.GetModulePrompt, main.ListNotificationInterests());
             Heard strengthened = new Heard(62980);
@@ -136,13 +248,30 @@ namespace SanGuo.Tests
             Facade.Instance.RegisterMediator(prompt);
             try
             {
-                RelicsProxy.SendReqRelicsStrong((uint)relics.RelicsID, 1);
+                Assert.True(main.mMainSceneWndComp.artifactBtn.activeInHierarchy);
+                UICamera.Tap(main.mMainSceneWndComp.artifactBtn);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(RelicsWnd.NAME), 10f));
+                GameObject wnd = BaseWnd.GetWndByName(RelicsWnd.NAME).WndRootGameobject;
+                GameObject streng = wnd.transform.Find("UnLock/RelicsUpgradeObj/Streng").gameObject;
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(streng).onClick != null, 10f));
+                // One row a slot: its level and its exp against the next level's need (RelicsStrength ExpNeed).
+                Assert.Equal(relics.StrengthProList.Select(p => "[b]" + p.level + " [b]" + p.need + "/10").ToList(), RelicSlotRows(wnd));
+
+                UICamera.Tap(streng);
                 Assert.True(EngineLoop.RunUntil(() => strengthened.Count > 0, 10f));
+                EngineLoop.RunFrames(1);
+                // The window's open asked for the relics again: the proxy's rows are new.
+                relics = proxy.RelicsList.First(r => r.RelicsID == 1);
+                Assert.Equal(relics.StrengthProList.Select(p => "[b]" + p.level + " [b]" + p.need + "/10").ToList(), RelicSlotRows(wnd));
+
+                UICamera.Tap(wnd.transform.Find("BG/Close").gameObject);
+                Assert.False(ui.IsWndOpen(RelicsWnd.NAME));
             }
             finally
             {
                 Facade.Instance.RemoveMediator(strengthened.MediatorName);
                 Facade.Instance.RemoveMediator(prompt.MediatorName);
+                ui.CloseWnd(RelicsWnd.NAME);
             }
             Assert.Contains(UpdateSytemType.UI_RELICS, prompt.Bodies.OfType<UpdateSytemType>());
             // One step: every slot below the relic's LevelMax gains its GetExp (5); 10 exp (ExpNeed) make a level.
@@ -218,75 +347,116 @@ namespace SanGuo.Tests
             Assert.InRange(card.slotid, 0, proxy.mTalentChooseCardBaseList.Count - 1);
         }
 
-        [Fact]
-        public void MagicalBoxSilverDrawRoundTripsAndCountsAgainstTheDailyPool()
+        /// <summary>
+        /// The main city's magic box button: its box scene and window, on its main view once the box info the scene
+        /// asks for and the scene's boxes are in.
+        /// </summary>
+        static MagicalBoxWndComponent OpenMagicBox()
         {
-            GameFixture.LogIn();
-            // The main scene opens the box once the first-load data is in (MainSceneWnd.OpenMagicalBoxAndTalentChooseCardPanel).
-            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
-            HeroRecruitProxy proxy = (HeroRecruitProxy)Facade.Instance.RetrieveProxy(HeroRecruitProxy.NAME);
-            // MagicalBoxWnd hears the box info and the draw answer under the ids the proxy sends them.
-            BaseWnd wnd = BaseWnd.GetWndByName(MagicalBoxWnd.NAME);
-            Assert.Contains(MSG.TEQUIP_MAGICALBOX_INFO, wnd.ListNotificationInterests());
-            Assert.Contains(MSG.TEQUIP_MAGICALBOX, wnd.ListNotificationInterests());
-            Heard info = new Heard(MSG.TEQUIP_MAGICALBOX_INFO);
-            Heard used = new Heard(MSG.TEQUIP_MAGICALBOX);
-            Facade.Instance.RegisterMediator(info);
-            Facade.Instance.RegisterMediator(used);
-            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
-            int silver, bag, pool, cycle;
-            try
-            {
-                // As the box panels ask after a draw, then the silver single box as MagicalBoxWndComponent sends it.
-                HeroRecruitProxy.SendReqMagicalBoxInfo();
-                Assert.True(EngineLoop.RunUntil(() => info.Count > 0, 10f));
-                silver = player.silver;
-                bag = Artifacts().BagArtufactDic.Count;
-                pool = proxy.SilverTotal;
-                cycle = proxy.MagicalNomalRemainTime;
-                HeroRecruitProxy.SendReqMagicalBox(1, 0);
-                Assert.True(EngineLoop.RunUntil(() => used.Count > 0, 10f));
-            }
-            finally
-            {
-                Facade.Instance.RemoveMediator(info.MediatorName);
-                Facade.Instance.RemoveMediator(used.MediatorName);
-            }
-            Assert.Equal(1, proxy.magicalBox.type);
-            Assert.Equal(1, Assert.Single(proxy.magicalBox.vecItemInfo).count);
-            // The box's artifact reaches the artifact bag before the answer.
-            Assert.Equal(bag + 1, Artifacts().BagArtufactDic.Count);
-            // The day's silver boxes (RoleBase 901) go down by one; the guarantee counter steps 10 down to 1, then wraps.
-            Assert.Equal(pool - 1, proxy.SilverTotal);
-            Assert.Equal(cycle == 1 ? 10 : cycle - 1, proxy.MagicalNomalRemainTime);
-            int cost = int.Parse(SanGuo.DB.DBStore.instance.getRoleBase(183).Value);
-            Assert.True(EngineLoop.RunUntil(() => player.silver == silver - cost, 10f));
+            MainSceneWndComponent main = ((MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME)).mMainSceneWndComp;
+            Assert.True(main.magicBtn_Magic.activeInHierarchy);
+            UICamera.Tap(main.magicBtn_Magic);
+            MagicalBoxWndComponent comp = null;
+            Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(MagicalBoxScene.NAME) && Game.GetUIManager().IsWndOpen(MagicalBoxWnd.NAME)
+                && (comp = ((MagicalBoxWnd)Facade.Instance.RetrieveMediator(MagicalBoxWnd.NAME)).mMagicalBoxWndComp).magicalSceneComp != null
+                && UIEventListener.Get(comp.m_oneN).onClick != null, 10f));
+            return comp;
         }
 
         [Fact]
-        public void RecruitDrawIsShownInRecruitWindow()
+        public void TheMagicBoxButtonOpensTheBoxSceneWhoseSilverBoxShowsTheArtifactItGives()
         {
             GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
             HeroRecruitProxy proxy = (HeroRecruitProxy)Facade.Instance.RetrieveProxy(HeroRecruitProxy.NAME);
-            // As the recruit NPC opens it (AgentLocomotion.OpenNPCWnd).
-            HeroRecruitProxy.SendReqGetRecruitInfo();
-            Game.GetUIManager().OpenWnd(HeroRecruitWnd.NAME, true, false, null);
-            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(HeroRecruitWnd.NAME) && proxy.heroRecInfo != null, 10f));
-            HeroRecruitWnd wnd = (HeroRecruitWnd)Facade.Instance.RetrieveMediator(HeroRecruitWnd.NAME);
-            HeroRecruitWndComponent comp = wnd.heroRecruitWndComp;
-            EngineLoop.RunFrames(2);
-
-            UICamera.Tap(comp.oneBtn);
-            Assert.True(EngineLoop.RunUntil(() => comp.one.activeSelf, 10f));
-            Assert.Single(proxy.heroRec);
-            Assert.False(comp.main.activeSelf);
-            // The reveal panel prices the next draw against the player's diamonds.
-            ShowOneHeroWndComponent one = comp.one.GetComponent<ShowOneHeroWndComponent>();
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
-            Assert.Equal((player.diamond >= comp.m_oneUse ? "[b][FFFFFF]" : "[b][ff0000]") + comp.m_oneUse, one.diaUSE.text);
+            UIManager ui = Game.GetUIManager();
+            MagicalBoxWndComponent comp = OpenMagicBox();
+            Heard used = new Heard(MSG.TEQUIP_MAGICALBOX);
+            Facade.Instance.RegisterMediator(used);
+            try
+            {
+                // The silver box's cost (RoleBase 183) against the player's silver.
+                int cost = int.Parse(SanGuo.DB.DBStore.instance.getRoleBase(183).Value);
+                Assert.Equal((player.silver >= cost ? "[b]" : "[b][ff0000]") + cost, comp.m_oneUseN.text);
+                int silver = player.silver, bag = Artifacts().BagArtufactDic.Count, pool = proxy.SilverTotal, cycle = proxy.MagicalNomalRemainTime;
 
-            UICamera.Tap(comp.closeBtn);
-            Assert.False(Game.GetUIManager().IsWndOpen(HeroRecruitWnd.NAME));
+                // The silver single box opens, and its artifact flies into the one result page.
+                UICamera.Tap(comp.m_oneN);
+                Assert.True(EngineLoop.RunUntil(() => used.Count > 0 && comp.m_oneShowWnd.activeSelf, 10f));
+                Assert.False(comp.m_mainShowWnd.activeSelf);
+                Assert.Equal(1, proxy.magicalBox.type);
+                Assert.Equal(1, Assert.Single(proxy.magicalBox.vecItemInfo).count);
+                MagicalBoxItem item = System.Array.Find(comp.m_oneShowWnd.GetComponentsInChildren<MagicalBoxItem>(), i => i.gameObject.activeSelf);
+                Assert.Equal("[b]" + Game.GetLanguageByKey(SanGuo.DB.DBStore.instance.getItem(proxy.magicalBox.vecItemInfo[0].id).ItemName), item.m_name.text);
+                // The box's artifact reaches the artifact bag; the day's silver boxes (RoleBase 901) go down by one and
+                // the guarantee counter steps 10 down to 1, then wraps.
+                Assert.Equal(bag + 1, Artifacts().BagArtufactDic.Count);
+                Assert.True(EngineLoop.RunUntil(() => player.silver == silver - cost, 10f));
+
+                // Return shows the main view again with the box info asked afresh; close leads back to the main city.
+                GameObject back = comp.m_oneShowWnd.GetComponent<MagicalBoxOneComp>().m_return;
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(back).onClick != null, 10f));
+                UICamera.Tap(back);
+                Assert.True(comp.m_mainShowWnd.activeSelf && !comp.m_oneShowWnd.activeSelf);
+                Assert.True(EngineLoop.RunUntil(() => proxy.SilverTotal == pool - 1, 10f));
+                Assert.Equal(cycle == 1 ? 10 : cycle - 1, proxy.MagicalNomalRemainTime);
+                UICamera.Tap(comp.m_close);
+                Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(MagicalBoxWnd.NAME) && GameFixture.InMainScene(), 10f));
+            }
+            finally
+            {
+                Facade.Instance.RemoveMediator(used.MediatorName);
+            }
+        }
+
+        [Fact]
+        public void RecruitDrawShowsTheNewHeroThenItsCardInTheRecruitWindow()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
+            HeroRecruitProxy proxy = (HeroRecruitProxy)Facade.Instance.RetrieveProxy(HeroRecruitProxy.NAME);
+            UIManager ui = Game.GetUIManager();
+            // The recruit NPC's module, as the main city's recruit jump opens it.
+            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_RECRUIT);
+            Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(HeroRecruitWnd.NAME) && proxy.heroRecInfo != null, 10f));
+            HeroRecruitWndComponent comp = ((HeroRecruitWnd)Facade.Instance.RetrieveMediator(HeroRecruitWnd.NAME)).heroRecruitWndComp;
+            try
+            {
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(comp.oneBtn).onClick != null, 10f));
+                // A new role's first draw is free and brings a whole hero: the new hero's panel names it.
+                UICamera.Tap(comp.oneBtn);
+                Assert.True(EngineLoop.RunUntil(() => proxy.heroRec != null && proxy.heroRec.Count == 1 && comp.purplewnd.activeSelf, 10f));
+                NGTRecruitHero drawn = proxy.heroRec[0];
+                Assert.Equal(0, drawn.type);
+                string name = "[b]" + Game.GetLanguageByKey(SanGuo.DB.DBStore.instance.getHero((int)drawn.tid).NameID);
+                ShowPurpleHeroInfo purple = comp.purplewnd.GetComponent<ShowPurpleHeroInfo>();
+                Assert.True(EngineLoop.RunUntil(() => purple.name.gameObject.activeSelf && purple.name.text == name, 10f));
+                Assert.False(comp.one.activeSelf || comp.main.activeSelf);
+                Assert.False(comp.closeBtn.transform.parent.gameObject.activeSelf);
+
+                // A tap on the panel, once it takes taps, leads back to the one-hero page with the hero's card.
+                EngineLoop.RunSeconds(2.1f);
+                UICamera.Tap(purple.texture.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => !comp.purplewnd.activeSelf && comp.one.activeSelf, 10f));
+                HeroInfo card = System.Array.Find(comp.one.GetComponentsInChildren<HeroInfo>(), c => c.gameObject.activeSelf);
+                Assert.Equal(name, card.name.text);
+                Assert.True(comp.closeBtn.transform.parent.gameObject.activeSelf);
+                // The page prices the next draw against the player's diamonds.
+                ShowOneHeroWndComponent one = comp.one.GetComponent<ShowOneHeroWndComponent>();
+                PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+                Assert.Equal((player.diamond >= comp.m_oneUse ? "[b][FFFFFF]" : "[b][ff0000]") + comp.m_oneUse, one.diaUSE.text);
+
+                // Its confirm button leads back to the main page; the close button shuts the window.
+                UICamera.Tap(one.sureBtn);
+                Assert.True(comp.main.activeSelf && !comp.one.activeSelf);
+                UICamera.Tap(comp.closeBtn);
+                Assert.False(ui.IsWndOpen(HeroRecruitWnd.NAME));
+            }
+            finally
+            {
+                ui.CloseWnd(HeroRecruitWnd.NAME);
+            }
         }
 
         [Fact]
@@ -303,10 +473,8 @@ namespace SanGuo.Tests
             Listener heard = new Listener("EquipTests", SanGuo.Protocol.MSG.MSG_HERO_CIMELIA_OPENBOOK_ACK);
             try
             {
-                // The role holds the fusion coin of one box and a half; the treasure list brings it to the proxy.
-                GameFixture.Store.Change(() => role.Fusion = (uint)(cost * 3 / 2));
-                proxy.SendReqGetCimeliaList();
-                Assert.True(EngineLoop.RunUntil(() => proxy.GetFusion == cost * 3 / 2, 10f));
+                // A new role holds the fusion coin of one box; the treasure list asked for at login brings it to the proxy.
+                Assert.True(EngineLoop.RunUntil(() => proxy.GetFusion == cost, 10f));
 
                 // As the main scene's treasure box button opens it; the window shows the coin held and the coin a box takes.
                 MainSceneWndComponent main = ((MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME)).mMainSceneWndComp;
@@ -314,7 +482,7 @@ namespace SanGuo.Tests
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(TreasureDrawCardWnd.NAME), 10f));
                 EngineLoop.RunFrames(2);
                 TreasureDrawCardWndComponent comp = ((TreasureDrawCardWnd)Facade.Instance.RetrieveMediator(TreasureDrawCardWnd.NAME)).mTreasureDrawCardWndComp;
-                Assert.Equal("[b]" + cost * 3 / 2, comp.treasureCoin.text);
+                Assert.Equal("[b]" + cost, comp.treasureCoin.text);
                 Assert.Equal("[b]" + cost, comp.needTreasureCoin.text);
 
                 // The open button: the box opens and its treasure flies into the first slot, lit in its colour.
@@ -323,7 +491,7 @@ namespace SanGuo.Tests
                 drawn = (List<IdCount>)heard.Bodies(SanGuo.Protocol.MSG.MSG_HERO_CIMELIA_OPENBOOK_ACK)[0];
                 IdCount treasure = Assert.Single(drawn);
                 Assert.NotNull(proxy.GetTreasureDataInUID(treasure.count));
-                Assert.Equal("[b]" + cost / 2, comp.treasureCoin.text);
+                Assert.Equal("[b]0", comp.treasureCoin.text);
                 TreasureOpenItemComponent open = comp.treasureOpenItemComp;
                 Assert.True(EngineLoop.RunUntil(() => open.gameObject.activeSelf && open.m_ReturnBtn.activeSelf, 10f));
                 Transform slot = open.cItem.transform.GetChild(0);
