@@ -79,6 +79,13 @@ public class ArenaWndComponent : MonoBehaviour
     /// </summary>
     List<IDCount> priceList = new List<IDCount>();
 
+	// The record tab's marker is found on creation: a match list answer can reach the window
+	// before its Start.
+	void Awake ()
+	{
+		recordType = PublicFunction.GetComponentByLocalPath<Transform>(m_tabRecordBg,"Tips").gameObject;
+	}
+
 	// Use this for initialization
 	void Start ()
 	{					
@@ -106,7 +113,6 @@ public class ArenaWndComponent : MonoBehaviour
 		m_arenaZone.PropArenaWndComponent   = this;
 		m_arenaRecord.PropArenaWndComponent = this;
 
-		recordType = PublicFunction.GetComponentByLocalPath<Transform>(m_tabRecordBg,"Tips").gameObject;
 		// m_lastClickName is still empty here, so this always goes through and sends the
 		// match-list request.
 		this.clickTab(m_tabMatchBg);

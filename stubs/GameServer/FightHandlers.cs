@@ -5,9 +5,9 @@
  * NGAckArenaBattle whose reports ArenaWndComponent hands to the battle scene), resolved here from
  * the player's formation against the opponent's and answered with the battle report
  * (SanGuo.Battle.Report written by BattleSerializer). A won challenge against a better rank takes
- * that rank. Ranks no player holds are kept by defenders whose role id is the rank itself. The
- * star tower (GetStarProxy): its base info (layer, monsters beaten, sweeps made) and the sweep of a
- * layer.
+ * that rank. Ranks no player holds are kept by defenders whose role id is the rank itself (and
+ * whose name is made from it). The star tower (GetStarProxy): its base info (layer, monsters
+ * beaten, sweeps made) and the sweep of a layer.
  * The top arena's self info (TopArenaProxy.SendReqTopArenaSelfInfo): rank, challenges left and the
  * role's teams (TopArenaHandlers.Teams).
  */
@@ -248,6 +248,7 @@ namespace GameServerStandIn
                 }
                 else
                 {
+                    info.showInfo.roleName = DefenderName(roleId);
                     info.showInfo.level = 1;
                     info.showInfo.arenaZoneId = ArenaFirstZone;
                     info.showInfo.arenaZoneRank = roleId;
@@ -329,6 +330,14 @@ namespace GameServerStandIn
                 return account.Role.Formation;
             }
             return userId < PlayerStore.FirstUserID ? ArenaDefenders(userId) : null;
+        }
+
+        /// <summary>
+        /// The name shown for a fighter without a player behind it, by the id it stands under.
+        /// </summary>
+        internal static string DefenderName(uint id)
+        {
+            return "Defender " + id;
         }
 
         /// <summary>

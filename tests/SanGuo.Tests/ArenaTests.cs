@@ -79,6 +79,46 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void ChallengeWithNoneLeftIsRefusedWithItsTipAndNoFight()
+        {
+            GameFixture.LogIn();
+            ArenaProxy arena = Facade.Instance.RetrieveProxy(ArenaProxy.NAME) as ArenaProxy;
+            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
+            Role role = GameFixture.Role();
+            // The role's place in the arena is given on its first visit.
+            OpenArena(arena);
+            uint fights = role.ArenaFightsLeft;
+            uint rank = role.ArenaRank;
+            ErrorCodeWndComponent errors = Game.GetUIManager().GetWnd(ErrorCodeWnd.NAME).WndRootGameobject.GetComponent<ErrorCodeWndComponent>();
+            Listener battle = new Listener("ArenaTests", (int)NotificationType.ArenaBattle);
+            try
+            {
+                GameFixture.Store.Change(() => role.ArenaFightsLeft = 0);
+                errors.ClearTipsText();
+                ArenaWndComponent cmp = ((ArenaWnd)Facade.Instance.RetrieveMediator(ArenaWnd.NAME)).mArenaWndCmp;
+                GameObject pk = cmp.m_arenaMatch.m_apponentWrapContent.transform.GetChild(0).Find("Row/Pk").gameObject;
+                // (The row binds its button in its Start.)
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(pk).onClick != null, 10f));
+                UICamera.Tap(pk);
+                // The refusal (0xBE02, in the Errorcode table) shows its description as a tip.
+                Assert.True(EngineLoop.RunUntil(() => errors.tempTextTipsObj != null, 10f));
+                Assert.Equal(Game.GetLanguageByKey("Des0xBE02"), errors.tempTextTipsObj.GetComponent<TextTipsComponent>().contentLabel.text);
+                EngineLoop.RunSeconds(0.3f);
+                Assert.Empty(battle.Heard);
+                Assert.False(Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME));
+                Assert.Equal(rank, role.ArenaRank);
+            }
+            finally
+            {
+                battle.Remove();
+                errors.ClearTipsText();
+                GameFixture.Store.Change(() => role.ArenaFightsLeft = fights);
+                ArenaWnd wnd = (ArenaWnd)Facade.Instance.RetrieveMediator(ArenaWnd.NAME);
+                UICamera.Tap(wnd.mArenaWndCmp.m_close);
+            }
+        }
+
+        [Fact]
         public void RecordReplayPlaysTheKeptFightAndReturnsToTheArena()
         {
             GameFixture.LogIn();

@@ -77,11 +77,21 @@ namespace SanGuo.Tests
             List<uint> ranks = arena.ArenaApponents.ConvertAll(r => r.showInfo.arenaZoneRank);
             Assert.Equal(new List<uint> { rank - 4, rank - 3, rank - 2, rank - 1 }, ranks);
             Assert.All(arena.ArenaApponents, r => Assert.NotEmpty(r.heros));
+            // Each row shows its rival by name (the defenders of a rank no player holds have one too).
+            ArenaWnd wnd = Facade.Instance.RetrieveMediator(ArenaWnd.NAME) as ArenaWnd;
+            Transform rows = wnd.mArenaWndCmp.m_arenaMatch.m_apponentWrapContent.transform;
+            for (int i = 0; i < ranks.Count; i++)
+            {
+                string name = rows.GetChild(i).Find("Row/Name").GetComponent<UILabel>().text;
+                Assert.NotEmpty(name);
+                Assert.Equal(arena.ArenaApponents[i].showInfo.roleName, name);
+            }
 
             // The first challenge button: the fight's report plays in the battle scene, the result
             // window leaves it, and the game goes back to the main scene with the arena open again.
-            ArenaWnd wnd = Facade.Instance.RetrieveMediator(ArenaWnd.NAME) as ArenaWnd;
-            wnd.ClickFristPK();
+            GameObject pk = rows.GetChild(0).Find("Row/Pk").gameObject;
+            Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(pk).onClick != null, 10f));
+            UICamera.Tap(pk);
             BattleScene battle = Game.GetScenesManager().GetBattleScene();
             Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
             Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 10f));
