@@ -12,7 +12,7 @@ public static class MessageDefine
     public const int SC_HANDLE_HERO_STRENGTH_DEFENSER = (int)NET_ID_DEFINE.ID.AckTrialsItemDetail;
     public const int SC_HANDLE_HERO_STRENGTH_BATTLE_END = (int)NET_ID_DEFINE.ID.AckOpenBox;
     public const int SC_HANDLE_HERO_STENGTH_INFO = (int)NET_ID_DEFINE.ID.AckTrialsStoreData;
-    public const int SC_HANDLE_HERO_STRENGTH_SCAN_SUCCESS = 0x7E004E;
+    public const int SC_HANDLE_HERO_STRENGTH_SCAN_SUCCESS = (int)NET_ID_DEFINE.ID.AckTrialsSweet;
     public const int TopLoadingWndShow = 1245186;
     public const int SC_HANDLE_HERO_LEVEL_UP = (int)NET_ID_DEFINE.ID.AckHeroLevelUp;
     public const int SC_FAMILIES_FAMILYSWEEP = 0x7E0050;

@@ -1,7 +1,8 @@
 /*
  * Stand-in for the game's servers: the timed features. Daily activity fights (their list with the
- * fights left today), the hero trial (stages of enemies beaten one by one), the world boss, the
- * barbarian invasion, the snowman quiz and the camp (faction head counts, campaign, grain convoy).
+ * fights left today), the hero trial (stages of enemies beaten one by one, an enemy's detail, the
+ * sweep), the world boss, the barbarian invasion, the snowman quiz and the camp (faction head
+ * counts, campaign, grain convoy).
  * Each answer is built from the role's state kept below.
  */
 using System;
@@ -43,7 +44,7 @@ namespace GameServerStandIn
         public const uint FightsPerActivity = 3;
         // Enemies of one trial stage (RoleBase 56 in the tables) and their user ids.
         public const uint TrialEnemiesPerStage = 3;
-        const uint TrialEnemyBase = 900001;
+        internal const uint TrialEnemyBase = 900001;
         public const uint WorldBossFightsPerDay = 5;
         const uint WorldBossHp = 1000000;
         const uint CampCount = 3;
@@ -58,6 +59,8 @@ namespace GameServerStandIn
                 conn.Send((int)NET_ID_DEFINE.ID.AckGetActiveFightStarList, PkgHelper.RESULT_OK,
                     new NGAckGetActiveFightStartList { unActID = Dispatcher.Read<NGReqGetActiveFightStarList>(body).unActID }));
             d.Add(NET_ID_DEFINE.ID.ReqTrials, (conn, head, body) => Trials(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqTrialsItemDetail, (conn, head, body) => TrialsItemDetail(conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqTrialsSweet, (conn, head, body) => TrialsSweep(conn));
             d.Add(NET_ID_DEFINE.ID.ReqTrialsStoreData, (conn, head, body) =>
                 conn.Send((int)NET_ID_DEFINE.ID.AckTrialsStoreData, PkgHelper.RESULT_OK, new NGAckTrialsStoreData()));
             d.Add(NET_ID_DEFINE.ID.ReqWBossBaseInfo, (conn, head, body) => WorldBoss(conn));
@@ -124,6 +127,52 @@ namespace GameServerStandIn
                 });
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckTrials, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// The enemies of a trial stage: the later the stage, the stronger.
+        /// </summary>
+        internal static List<FormationUnit> TrialEnemies(uint userId)
+        {
+            uint stage = (userId - TrialEnemyBase) / TrialEnemiesPerStage;
+            List<FormationUnit> units = new List<FormationUnit>();
+            units.Add(new FormationUnit { Tid = 201, Level = stage + 1, Hp = 800 + stage * 200, Attack = 120 + stage * 30, Speed = 30 });
+            units.Add(new FormationUnit { Tid = 202, Level = stage + 1, Hp = 600 + stage * 200, Attack = 150 + stage * 30, Speed = 20 });
+            return units;
+        }
+
+        /// <summary>
+        /// An enemy of the role's current stage: its name, level and power (the hp and attack of its
+        /// units summed); its formation follows on the formation request the client then sends.
+        /// </summary>
+        static void TrialsItemDetail(Connection conn, byte[] body)
+        {
+            NGReqTrialsItemDetail req = Dispatcher.Read<NGReqTrialsItemDetail>(body);
+            Role role = conn.Role;
+            uint first = TrialEnemyBase + role.TrialPoint / TrialEnemiesPerStage * TrialEnemiesPerStage;
+            if (req.unEnemyUserID < first || req.unEnemyUserID >= first + TrialEnemiesPerStage)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckTrialsItemDetail, Refused, null);
+                return;
+            }
+            uint id = (uint)req.unEnemyUserID;
+            List<FormationUnit> units = TrialEnemies(id);
+            NGAckTrialsItemDetail ack = new NGAckTrialsItemDetail { unUserID = id, szName = FightHandlers.DefenderName(id), nLevel = (int)units[0].Level };
+            foreach (FormationUnit u in units)
+            {
+                ack.unBattlePower += u.Hp + u.Attack;
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckTrialsItemDetail, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// A sweep clears at once the stages between the current one and the best one reached
+        /// before (lasttpoint). The role's trial keeps one point for both (the answer's history
+        /// count and lasttpoint), so no stage lies between them and the sweep is refused.
+        /// </summary>
+        static void TrialsSweep(Connection conn)
+        {
+            conn.Send((int)NET_ID_DEFINE.ID.AckTrialsSweet, Refused, null);
         }
 
         static void WorldBoss(Connection conn)

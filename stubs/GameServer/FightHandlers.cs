@@ -319,8 +319,8 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// The units a role fights with: a player's formation, or the defenders of the rank a role id
-        /// below the first user id stands for; null for no such role.
+        /// The units a role fights with: a player's formation, the defenders of the rank a role id
+        /// below the first user id stands for, or a trial enemy's; null for no such role.
         /// </summary>
         internal static List<FormationUnit> TargetUnits(Dispatcher d, uint userId)
         {
@@ -328,6 +328,10 @@ namespace GameServerStandIn
             if (account != null && account.Role != null)
             {
                 return account.Role.Formation;
+            }
+            if (userId >= ActivityHandlers.TrialEnemyBase)
+            {
+                return ActivityHandlers.TrialEnemies(userId);
             }
             return userId < PlayerStore.FirstUserID ? ArenaDefenders(userId) : null;
         }

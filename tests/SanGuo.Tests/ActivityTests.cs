@@ -66,9 +66,9 @@ namespace SanGuo.Tests
             GameFixture.LogIn();
             HeroTrialProxy proxy = Proxy<HeroTrialProxy>(HeroTrialProxy.NAME);
             Listener window = Listen(MessageDefine.SC_HANDLE_HERO_STENGTH);
-            // The end of the fade that the main scene's trial button starts.
-            MainSceneWnd main = (MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME);
-            main.ToTrialSceneFadeInSceneLoadingEnd();
+            // As a task's jump does: the main scene's trial fade, then the trial scene.
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
+            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_TRIALS);
             HeroTrialWnd wnd = null;
             Assert.True(EngineLoop.RunUntil(() =>
             {
@@ -87,6 +87,28 @@ namespace SanGuo.Tests
             Assert.True(wnd.mHeroTrailWndComp.mEnemyBtn.activeSelf);
             Assert.Equal(HeroTrialProxy.DropPrizeBox.OpenSate.CLOSE, stage.box.openSate);
             Assert.False(stage.ISSweep());
+
+            // The enemy button: the enemy's detail, then its formation, fill the enemy panel.
+            UI_HeroTrailWndComponent view = wnd.mHeroTrailWndComp;
+            Listener detail = Listen(MessageDefine.SC_HANDLE_HERO_STRENGTH_DEFENSER, MessageDefine.SC_HANDLE_HERO_STRENGTH_SCAN_SUCCESS);
+            UICamera.Tap(view.mEnemyBtn);
+            Assert.True(EngineLoop.RunUntil(() => detail.Heard.Count > 0, 10f));
+            HeroTrialProxy.TrialEnemyHero enemy = proxy.trialEnemyHero;
+            Assert.Equal(stage.currentEmeny, enemy.unUserID);
+            Assert.True(view.mEnemyObj.activeSelf);
+            Assert.NotEmpty(view.mEnemyName.text);
+            Assert.Equal(enemy.name, view.mEnemyName.text);
+            Assert.True(enemy.unBattlePower > 0);
+            Assert.Equal(enemy.unBattlePower.ToString(), view.mEnemyFight.text);
+            Assert.NotEmpty(Assert.Single(enemy.campHeroList.roles).heros);
+
+            // No stage of an earlier best lies past the current one: the sweep is refused and
+            // no reward is shown.
+            detail.Heard.Clear();
+            UICamera.Tap(view.mSweepBtn);
+            EngineLoop.RunSeconds(0.5f);
+            detail.Remove();
+            Assert.Empty(detail.Heard);
 
             // Its close button fades back to the main scene.
             GameObject close = wnd.mHeroTrailWndComp.closeBtn.gameObject;

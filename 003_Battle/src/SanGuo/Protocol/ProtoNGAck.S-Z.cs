@@ -824,13 +824,11 @@ namespace SanGuo.Protocol {
   
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGAckTrialsSweet")]
   public class NGAckTrialsSweet : pb::IExtensible {
-    private uint _rewardList = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"rewardList", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint rewardList
+    private readonly scg::List<IdCount> _rewardList = new scg::List<IdCount>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"rewardList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public scg::List<IdCount> rewardList
     {
       get { return _rewardList; }
-      set { _rewardList = value; }
     }
     private pb::IExtension extensionObject;
     pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
