@@ -24,6 +24,13 @@ namespace GameServerStandIn
         public uint WorldBossFights { get; set; } = ActivityHandlers.WorldBossFightsPerDay;
         public uint InvadeFights { get; set; }
         public List<uint> SnowQuestions { get; set; } = new List<uint>();
+        /// <summary>
+        /// Snowman quiz: the question started last (0 before the first), whether it is answered,
+        /// and the score of the right answers.
+        /// </summary>
+        public uint SnowCurrent { get; set; }
+        public bool SnowAnswered { get; set; }
+        public uint SnowScore { get; set; }
         public int CampID { get; set; }
         public uint CampThroughStage { get; set; } = 1;
         public uint GrainRobs { get; set; }
@@ -49,6 +56,13 @@ namespace GameServerStandIn
         const uint WorldBossHp = 1000000;
         const uint CampCount = 3;
         public const uint CampThroughTries = 5;
+        // The snowman quiz: the right answer's id of every question (AnswerID of the shipped
+        // SnowmanQuestion rows) and the score a right answer gives; the quiz's status not started
+        // and under way (SnowManProxy.snowStatus).
+        public const uint SnowRightAnswer = 4;
+        public const uint SnowScorePerRight = 10;
+        const uint SnowNotStarted = 1;
+        const uint SnowOngoing = 2;
         // The errno of a refused request.
         const uint Refused = 1;
 
@@ -67,6 +81,8 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqInvadeStatus, (conn, head, body) => InvadeStatus(conn));
             d.Add(NET_ID_DEFINE.ID.ReqSnowBaseInfo, (conn, head, body) => SnowBaseInfo(conn));
             d.Add(NET_ID_DEFINE.ID.ReqSnowReportQues, (conn, head, body) => SnowReportQues(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqSnowStartQuestion, (conn, head, body) => SnowStartQuestion(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqSnowAwsQuestion, (conn, head, body) => SnowAnswer(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqCampRolesNum, (conn, head, body) => CampRolesNum(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqCampThroughInfo, (conn, head, body) => CampThroughInfo(conn));
             d.Add(NET_ID_DEFINE.ID.ReqCampGrainInfo, (conn, head, body) => CampGrainInfo(conn, body));
@@ -205,6 +221,10 @@ namespace GameServerStandIn
             conn.Send((int)NET_ID_DEFINE.ID.AckInvadeStatus, PkgHelper.RESULT_OK, ack);
         }
 
+        /// <summary>
+        /// The quiz: its questions, the current one (the first while none is started) with whether it
+        /// is answered (status 2, else 1), and the score.
+        /// </summary>
         static void SnowBaseInfo(Connection conn)
         {
             Role role = conn.Role;
@@ -212,13 +232,66 @@ namespace GameServerStandIn
             ack.ques.AddRange(role.SnowQuestions);
             if (role.SnowQuestions.Count > 0)
             {
-                ack.curquestid = role.SnowQuestions[0];
+                ack.curquestid = role.SnowCurrent != 0 ? role.SnowCurrent : role.SnowQuestions[0];
+                ack.curquesstatus = role.SnowAnswered ? 2u : 1u;
+                ack.status = role.SnowCurrent != 0 ? SnowOngoing : SnowNotStarted;
+                ack.curscore = role.SnowScore;
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckSnowBaseInfo, PkgHelper.RESULT_OK, ack);
         }
 
         /// <summary>
-        /// The questions the client drew for the quiz are kept; a role that has them already keeps its own.
+        /// A question is started in answer order: the first, then each one after an answered one; the
+        /// current one, not yet answered, may be started again.
+        /// </summary>
+        static void SnowStartQuestion(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqSnowStartQuestion req = Dispatcher.Read<NGReqSnowStartQuestion>(body);
+            Role role = conn.Role;
+            int current = role.SnowQuestions.IndexOf(role.SnowCurrent);
+            int next = role.SnowCurrent == 0 ? 0 : role.SnowAnswered ? current + 1 : current;
+            if (next < 0 || next >= role.SnowQuestions.Count || role.SnowQuestions[next] != req.questionid)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckSnowStartQuestion, Refused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.SnowCurrent = req.questionid;
+                role.SnowAnswered = false;
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckSnowStartQuestion, PkgHelper.RESULT_OK, new NGTAckSnowStartQuestion { questionid = req.questionid });
+        }
+
+        /// <summary>
+        /// The started question's answer: right (status 2, scoring) or wrong (status 3); a question not
+        /// started or already answered is refused.
+        /// </summary>
+        static void SnowAnswer(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqSnowAwsQuestion req = Dispatcher.Read<NGReqSnowAwsQuestion>(body);
+            Role role = conn.Role;
+            if (req.questionid == 0 || req.questionid != role.SnowCurrent || role.SnowAnswered)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckSnowAwsQuestion, Refused, null);
+                return;
+            }
+            bool right = req.anwsid == SnowRightAnswer;
+            d.Store.Change(() =>
+            {
+                role.SnowAnswered = true;
+                if (right)
+                {
+                    role.SnowScore += SnowScorePerRight;
+                }
+            });
+            NGAckSnowAwsQuestion ack = new NGAckSnowAwsQuestion { questionid = req.questionid, anwsstatus = right ? 2u : 3u, score = right ? SnowScorePerRight : 0 };
+            conn.Send((int)NET_ID_DEFINE.ID.AckSnowAwsQuestion, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// The questions the client drew for the quiz are kept in answer order (the order the client
+        /// sorts them in); a role that has them already keeps its own.
         /// </summary>
         static void SnowReportQues(Dispatcher d, Connection conn, byte[] body)
         {
@@ -229,7 +302,11 @@ namespace GameServerStandIn
                 conn.Send((int)NET_ID_DEFINE.ID.AckSnowReportQues, Refused, null);
                 return;
             }
-            d.Store.Change(() => role.SnowQuestions.AddRange(req.ques));
+            d.Store.Change(() =>
+            {
+                role.SnowQuestions.AddRange(req.ques);
+                role.SnowQuestions.Sort();
+            });
             conn.Send((int)NET_ID_DEFINE.ID.AckSnowReportQues, PkgHelper.RESULT_OK, null);
         }
 

@@ -210,6 +210,67 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void SnowManAnswerButtonShowsTheQuestionAndItsRightAnswerScores()
+        {
+            GameFixture.LogIn();
+            SnowManProxy proxy = Proxy<SnowManProxy>(SnowManProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
+            Listener window = Listen(MessageID.OpenSnowManWnd);
+            try
+            {
+                // As a task's jump does (the main city's snowman the same): the quiz, drawn on the first visit.
+                Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
+                Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_SNOWMAN);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(SnowManWnd.NAME) && window.Heard.Count > 0, 10f));
+                SnowManWndComponent main = ((SnowManWnd)Facade.Instance.RetrieveMediator(SnowManWnd.NAME)).WndRootGameobject.GetComponent<SnowManWndComponent>();
+                SnowManQuestionWndComponent ques = main.snowQueComp;
+                uint first = proxy.SnowBaseInfo.ques[0];
+
+                // The answer button starts the first question: the question window shows it with its four answers.
+                Listener opened = Listen(MessageID.OpenQues, MessageID.OpenResult);
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(main.m_answerQ).onClick != null, 10f));
+                UICamera.Tap(main.m_answerQ);
+                Assert.True(EngineLoop.RunUntil(() => opened.Has(MessageID.OpenQues), 10f));
+                Assert.Equal(first, role.SnowCurrent);
+                Assert.True(main.m_questionWnd.activeSelf);
+                SanGuo.DB.SnowmanQuestion row = SanGuo.DB.DBStore.instance.getSnowmanQuestion((int)first);
+                Assert.Equal("[b]" + row.Question, ques.m_question.text);
+                GameObject right = ques.m_answerList.Find(a => a.GetComponentInChildren<UILabel>().text == "[b]" + row.Answer);
+                Assert.NotNull(right);
+
+                // The right answer's button: the result shows it right, with its score.
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(right).onClick != null, 10f));
+                UICamera.Tap(right);
+                Assert.True(EngineLoop.RunUntil(() => opened.Has(MessageID.OpenResult), 10f));
+                opened.Remove();
+                Assert.Equal(2u, proxy.CurAnsResult.anwsstatus);
+                Assert.True(ques.m_resultObj.activeSelf);
+                Assert.Equal("[b]" + GameServerStandIn.ActivityHandlers.SnowScorePerRight, ques.m_score.text);
+                Assert.Equal(GameServerStandIn.ActivityHandlers.SnowScorePerRight, role.SnowScore);
+                Assert.True(role.SnowAnswered);
+
+                // The answered question cannot be started again.
+                Listener again = Listen(MessageID.OpenQues);
+                SnowManProxy.SendReqSnowStartQuestion(first);
+                EngineLoop.RunSeconds(0.3f);
+                again.Remove();
+                Assert.Empty(again.Heard);
+            }
+            finally
+            {
+                window.Remove();
+                GameFixture.Store.Change(() =>
+                {
+                    role.SnowCurrent = 0;
+                    role.SnowAnswered = false;
+                    role.SnowScore = 0;
+                });
+                Game.GetUIManager().CloseWnd(SnowManWnd.NAME);
+                EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(SnowManWnd.NAME), 2f);
+            }
+        }
+
+        [Fact]
         public void CampDatasGiveHeadCountsAndTheCampaignStageWithItsTableBounds()
         {
             GameFixture.LogIn();
