@@ -1,7 +1,7 @@
 /*
- * Activity (daily event) window. On open it asks ActivityProxy for the activity list; the list
- * and the stage star answers redraw the component. The guide opens the first activity and then
- * its first stage.
+ * Activity (daily event) window. Whoever opens it asks ActivityProxy for the list of the kind it
+ * opens (activities or the crusade's materials); the list and the stage star answers redraw the
+ * component. The guide opens the first activity and then its first stage.
  */
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
@@ -49,7 +49,6 @@ public class ActivityWnd : BaseWnd
         if (mActivityWndComp != null && proxy != null)
         {
             mActivityWndComp.Init(proxy);
-            ActivityProxy.SendReqActivityList(proxy.nActType == ActivityProxy.ActType._INIT ? ActivityProxy.ActType._ACTIVITY : proxy.nActType);
         }
     }
 

@@ -12,7 +12,9 @@
  * under the persistent data path, the form RePlayWithLoaclData reads back. A campaign fight's
  * answer (the battle ground PVEProxy passes on) carries the fight's report: the scene plays it, and
  * once its fights end submits it for the scene PVEFightScene recorded, whose result (stars,
- * drops) the result window then shows. A star tower fight's answer (GetStarProxy passes it on)
+ * drops) the result window then shows. An activity stage's fight (EnterAcitivityBattle, whose
+ * request PVEProxy keeps) goes the same way: its answer's report plays and is submitted for that
+ * activity and stage. A star tower fight's answer (GetStarProxy passes it on)
  * carries its report too: the scene plays it as a star fight, whose result window leads back to
  * the tower. A top arena fight's reports are its rounds: each round ends on the top arena's round
  * result window, whose next button plays the following round and whose menu button, after the last
@@ -33,6 +35,7 @@ public class BattleScene : SceneBase, IMediator
     private List<int> mListNotification = new List<int>()
     {
         (int)EVENT_NET_DATA.MSG_ACK_CARBON_BATTLE_GROUND,
+        (int)EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_GROUND,
         NetEvent.S_NGAckGetStarFight,
         GameNotify.NTF_TOP_BATTLE_END_CONTINUE,
     };
@@ -40,6 +43,10 @@ public class BattleScene : SceneBase, IMediator
     /// The campaign scene whose fight is in play, until it is submitted.
     /// </summary>
     private NGTChapRecord mCampaignFight;
+    /// <summary>
+    /// The activity stage whose fight is in play, until it is submitted.
+    /// </summary>
+    private NGReqAcitivityBattleGround mActivityFight;
 
     private List<byte[]> mReports = new List<byte[]>();
     private bool mSelfIsAttacker = true;
@@ -115,7 +122,20 @@ public class BattleScene : SceneBase, IMediator
             EnterStarFightReport(data.buf);
             return;
         }
-        if (data == null || data.head.uMsgErrno != 0 || data.buf == null || pveProxy == null || pveProxy.curPveRecord == null)
+        if (data == null || data.head.uMsgErrno != 0 || data.buf == null || pveProxy == null)
+        {
+            return;
+        }
+        if (notification.ID == (int)EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_GROUND)
+        {
+            if (pveProxy.lastAcitivityBattleGround != null)
+            {
+                mActivityFight = pveProxy.lastAcitivityBattleGround;
+                PlayReports(new List<byte[]> { data.buf }, true);
+            }
+            return;
+        }
+        if (pveProxy.curPveRecord == null)
         {
             return;
         }
@@ -400,6 +420,11 @@ public class BattleScene : SceneBase, IMediator
             {
                 pveProxy.SendReqCarbonBattleSubmit(0, 0, mCampaignFight.chapterID, mCampaignFight.sceneID, mReports[idx]);
                 mCampaignFight = null;
+            }
+            if (mActivityFight != null && idx == mReports.Count - 1)
+            {
+                pveProxy.SendReqAcitivityBattleSubmit(mActivityFight.unActID, mActivityFight.unFightID, mReports[idx]);
+                mActivityFight = null;
             }
             if (pveProxy != null && pveProxy.openFightModule == SERVER_MODULE_ID.ID_MODULE_TOPARENA)
             {

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the game's servers: the timed features. Daily activity fights (their list with the
- * fights left today), the hero trial (stages of enemies beaten one by one, an enemy's detail, the
+ * fights left today, a stage's fight and its submit), the hero trial (stages of enemies beaten one by one, an enemy's detail, the
  * sweep), the world boss, the barbarian invasion, the snowman quiz and the camp (faction head
  * counts, campaign, grain convoy).
  * Each answer is built from the role's state kept below.
@@ -17,9 +17,20 @@ namespace GameServerStandIn
         public uint Remain { get; set; }
     }
 
+    public class ActivityBattle
+    {
+        public uint ActID { get; set; }
+        public uint FightID { get; set; }
+        public uint Star { get; set; }
+    }
+
     public partial class Role
     {
         public List<ActivityFights> ActivityFights { get; set; } = new List<ActivityFights>();
+        /// <summary>
+        /// The activity stage's fight given and not yet submitted.
+        /// </summary>
+        public ActivityBattle ActivityBattle { get; set; }
         public uint TrialPoint { get; set; }
         public uint WorldBossFights { get; set; } = ActivityHandlers.WorldBossFightsPerDay;
         public uint InvadeFights { get; set; }
@@ -49,6 +60,10 @@ namespace GameServerStandIn
         // Activities by type (ActivityProxy.ActType: 1 resources, 2 materials), open every day.
         static readonly uint[][] ActivitiesByType = { new uint[0], new uint[] { 1, 2 }, new uint[] { 3 } };
         public const uint FightsPerActivity = 3;
+        // Activity a's stages a * 100 + 1 and a * 100 + 2, open from levels 1 and 10, and the stamina
+        // a won fight takes (the shipped Activity rows' FightID and SpiritExpend).
+        static readonly int[] ActivityStageLevels = { 1, 10 };
+        public const uint ActivityStamina = 6;
         // Enemies of one trial stage (RoleBase 56 in the tables) and their user ids.
         public const uint TrialEnemiesPerStage = 3;
         internal const uint TrialEnemyBase = 900001;
@@ -72,6 +87,8 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqGetActiveFightStarList, (conn, head, body) =>
                 conn.Send((int)NET_ID_DEFINE.ID.AckGetActiveFightStarList, PkgHelper.RESULT_OK,
                     new NGAckGetActiveFightStartList { unActID = Dispatcher.Read<NGReqGetActiveFightStarList>(body).unActID }));
+            d.Add(NET_ID_DEFINE.ID.ReqAcitivityBattleGround, (conn, head, body) => ActivityBattleGround(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqAcitivityBattleSubmit, (conn, head, body) => ActivityBattleSubmit(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqTrials, (conn, head, body) => Trials(conn));
             d.Add(NET_ID_DEFINE.ID.ReqTrialsItemDetail, (conn, head, body) => TrialsItemDetail(conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqTrialsSweet, (conn, head, body) => TrialsSweep(conn));
@@ -120,6 +137,97 @@ namespace GameServerStandIn
                 });
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckGetActivityList, PkgHelper.RESULT_OK, ack);
+        }
+
+        static uint FightsLeft(Role role, uint actID)
+        {
+            ActivityFights fights = role.ActivityFights.Find(f => f.ActID == actID);
+            return fights != null ? fights.Remain : FightsPerActivity;
+        }
+
+        /// <summary>
+        /// The monsters of an activity stage: the later stage, the stronger.
+        /// </summary>
+        static List<FormationUnit> ActivityMonsters(uint fightID)
+        {
+            uint step = fightID % 100;
+            List<FormationUnit> units = new List<FormationUnit>();
+            units.Add(new FormationUnit { Tid = 301, Level = step, Hp = 300 + step * 100, Attack = 40 + step * 20, Speed = 25 });
+            units.Add(new FormationUnit { Tid = 302, Level = step, Hp = 300 + step * 100, Attack = 40 + step * 20, Speed = 15 });
+            return units;
+        }
+
+        /// <summary>
+        /// A stage's fight (PVEProxy.SendReqAcitivityBattleGround, from the activity's line-up) is given
+        /// for a stage of an open activity that the role's level reaches, with fights left today, the
+        /// stamina and one of its heroes placed; it is resolved at once (BattleResolver) from the heroes
+        /// the form names against the stage's monsters, kept for the role, and the answer's body is its
+        /// battle report.
+        /// </summary>
+        static void ActivityBattleGround(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqAcitivityBattleGround req = Dispatcher.Read<NGReqAcitivityBattleGround>(body);
+            Role role = conn.Role;
+            List<FormationUnit> heroes = new List<FormationUnit>();
+            foreach (uint id in req.form)
+            {
+                HeroState hero = id == 0 ? null : HeroHandlers.Heroes(role).Find(h => h.Tid == id);
+                if (hero != null && !heroes.Exists(u => u.Tid == id))
+                {
+                    heroes.Add(HeroHandlers.Unit(hero));
+                }
+            }
+            uint stage = req.unFightID % 100;
+            bool open = Array.Exists(ActivitiesByType, ids => Array.IndexOf(ids, req.unActID) >= 0) && req.unFightID / 100 == req.unActID
+                && stage >= 1 && stage <= ActivityStageLevels.Length && role.Level >= ActivityStageLevels[stage - 1];
+            if (!open || FightsLeft(role, req.unActID) == 0 || role.Power < ActivityStamina || heroes.Count == 0)
+            {
+                Log.Line(conn.Name, "   activity fight " + req.unActID + "/" + req.unFightID + " not open, out of fights or stamina, or without heroes");
+                conn.Send((int)NET_ID_DEFINE.ID.AckAcitivityBattleGround, Refused, null);
+                return;
+            }
+            SanGuo.Battle.Report report = BattleResolver.Resolve(heroes, ActivityMonsters(req.unFightID), false);
+            Log.Line(conn.Name, "   activity fight " + req.unActID + "/" + req.unFightID + ": " + report.matchs[0].result + ", " + report.star + " stars");
+            d.Store.Change(() => role.ActivityBattle = new ActivityBattle { ActID = req.unActID, FightID = req.unFightID, Star = report.star });
+            conn.Send((int)NET_ID_DEFINE.ID.AckAcitivityBattleGround, PkgHelper.RESULT_OK, report);
+        }
+
+        /// <summary>
+        /// The submit that follows the played fight settles the fight kept for the role: it takes one of
+        /// the activity's fights today, and a win its stamina; its result goes out as the battle notify
+        /// the result window waits for.
+        /// </summary>
+        static void ActivityBattleSubmit(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqAcitivityBattleSubmit req = Dispatcher.Read<NGReqAcitivityBattleSubmit>(body);
+            Role role = conn.Role;
+            ActivityBattle fight = role.ActivityBattle;
+            if (fight == null || fight.ActID != req.unActID || fight.FightID != req.unFightID)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckAcitivityBattleSubmit, Refused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.ActivityBattle = null;
+                ActivityFights fights = role.ActivityFights.Find(f => f.ActID == fight.ActID);
+                if (fights == null)
+                {
+                    fights = new ActivityFights { ActID = fight.ActID, Remain = FightsPerActivity };
+                    role.ActivityFights.Add(fights);
+                }
+                fights.Remain--;
+                if (fight.Star > 0)
+                {
+                    role.Power -= Math.Min(role.Power, ActivityStamina);
+                }
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckAcitivityBattleSubmit, PkgHelper.RESULT_OK, null);
+            if (fight.Star > 0)
+            {
+                Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_AP, role.Power);
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.NotifyBattleDrop, PkgHelper.RESULT_OK, new NGBattleNotify { star = (byte)fight.Star, battleType = (uint)SERVER_MODULE_ID.ID_MODULE_ACITIVITY_BATTLE });
         }
 
         /// <summary>

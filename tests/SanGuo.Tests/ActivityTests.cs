@@ -23,23 +23,17 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void ActivityWndOpensOnTheActivityListWithTodaysFightsAndLevelGatedStages()
+        public void ActivityWndOpensOnTheListOfTheKindAskedForWithTodaysFightsAndLevelGatedStages()
         {
             GameFixture.LogIn();
             ActivityProxy proxy = Proxy<ActivityProxy>(ActivityProxy.NAME);
-            Listener listener = Listen(ProtocolIdentifier.CMD_GetActivityList);
-            // As the main scene's battle button does; the window asks once more when it opens.
-            Game.GetUIManager().OpenWnd(ActivityWnd.NAME, true, false, null, EUILayer.MaxLayer);
-            ActivityProxy.SendReqActivityList(ActivityProxy.ActType._ACTIVITY);
-            Assert.True(EngineLoop.RunUntil(() => listener.Heard.Count >= 2 && Game.GetUIManager().IsWndOpen(ActivityWnd.NAME), 10f));
-            Facade.Instance.RemoveMediator(listener.MediatorName);
-
+            UI_ActivityWndComponent view = OpenActivityWnd(ModuleJumpManager.MODULE.ID_ACTIVITY_ACTIVITY);
             Assert.Equal(ActivityProxy.ActType._ACTIVITY, proxy.nActType);
             Assert.Equal(new[] { 1, 2 }, proxy.ActivityCurrentBaseDic.ConvertAll(a => a.tollgateID));
             Assert.Same(proxy.ActivityCurrentBaseDic[0], proxy.ActivityResourceBaseDic[0]);
             ActivityBaseInfo first = proxy.ActivityCurrentBaseDic[0];
             Assert.True(first.openBl);
-            Assert.Equal(3, first.fightNum);
+            Assert.Equal((int)GameServerStandIn.ActivityHandlers.FightsPerActivity, first.fightNum);
             // Stage 101 opens at level 1, stage 102 at level 10: the new role has the first only.
             Assert.Equal(new[] { 101, 102 }, first.littleTollgate);
             Assert.Equal(new[] { true, false }, first.littleTollgateBl);
@@ -47,17 +41,120 @@ namespace SanGuo.Tests
             PlayerProxy player = Proxy<PlayerProxy>(PlayerProxy.NAME);
             Assert.True(player.ShowMainPrompt[UpdateSytemType.UI_ACTIVITY]);
 
-            // The guide's first step opens the first activity: its stage stars are asked for and its stages shown.
+            // The first activity's button: its stage stars are asked for and its stages shown, the
+            // second closed at this level.
             Listener stars = Listen(ProtocolIdentifier.CMD_GetActiveFightStartList);
-            ActivityWnd wnd = (ActivityWnd)Facade.Instance.RetrieveMediator(ActivityWnd.NAME);
-            wnd.GuideActivity();
+            Tap(view.activityBtns[0]);
             Assert.True(EngineLoop.RunUntil(() => stars.Heard.Count > 0, 10f));
-            Facade.Instance.RemoveMediator(stars.MediatorName);
+            stars.Remove();
             Assert.Equal(1u, first.fightStartList.unActID);
-            Assert.True(wnd.WndRootGameobject.GetComponent<UI_ActivityWndComponent>().fightPanel.activeSelf);
+            Assert.True(view.fightPanel.activeSelf);
+            Assert.False(view.fightBtns[1].GetComponent<UIButton>().isEnabled);
+            // Its close button goes back to the list, then closes the window.
+            Tap(view.closeBtn);
+            Assert.True(view.activityListPanel.activeSelf);
+            UICamera.Tap(view.closeBtn);
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(ActivityWnd.NAME), 2f));
 
-            Game.GetUIManager().CloseWnd(ActivityWnd.NAME);
-            EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(ActivityWnd.NAME), 2f);
+            // The crusade, opened as its building opens it, shows the materials' list (asked only as
+            // the crusade, not again as activities by the window).
+            view = OpenActivityWnd(ModuleJumpManager.MODULE.ID_ACTIVITY_MATERIAL);
+            EngineLoop.RunSeconds(0.3f);
+            Assert.Equal(ActivityProxy.ActType._MATERIAL, proxy.nActType);
+            Assert.Equal(new[] { 3 }, proxy.ActivityCurrentBaseDic.ConvertAll(a => a.tollgateID));
+            Assert.Same(proxy.ActivityCurrentBaseDic[0], proxy.ActivityMaterialBaseDic[0]);
+            Assert.True(view.activityBtns[0].activeSelf);
+            Assert.False(view.activityBtns[1].activeSelf);
+            Tap(view.closeBtn);
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(ActivityWnd.NAME), 2f));
+        }
+
+        /// <summary>
+        /// The activity window as a task's jump opens it, once its list (asked for by the jump) is in.
+        /// </summary>
+        static UI_ActivityWndComponent OpenActivityWnd(ModuleJumpManager.MODULE module)
+        {
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
+            Listener list = Listen(ProtocolIdentifier.CMD_GetActivityList);
+            Game.GetModuleJumpManager().JumpToModule(module);
+            Assert.True(EngineLoop.RunUntil(() => list.Heard.Count > 0 && Game.GetUIManager().IsWndOpen(ActivityWnd.NAME), 10f));
+            list.Remove();
+            return ((ActivityWnd)Facade.Instance.RetrieveMediator(ActivityWnd.NAME)).WndRootGameobject.GetComponent<UI_ActivityWndComponent>();
+        }
+
+        static void Tap(GameObject button)
+        {
+            // (A panel binds its buttons in its Start, once shown.)
+            Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(button).onClick != null, 10f));
+            UICamera.Tap(button);
+        }
+
+        [Fact]
+        public void ActivityStageFightsFromItsLineUpAndTakesOneOfTodaysFights()
+        {
+            GameFixture.LogIn();
+            ActivityProxy proxy = Proxy<ActivityProxy>(ActivityProxy.NAME);
+            PVEProxy pve = Proxy<PVEProxy>(PVEProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
+            uint power = role.Power;
+            List<GameServerStandIn.ActivityFights> fights = role.ActivityFights.ConvertAll(f => new GameServerStandIn.ActivityFights { ActID = f.ActID, Remain = f.Remain });
+            // The line-up opens on the one kept for the activity under the role's id (the main
+            // formation's key for activity 1): a new user has none.
+            string kept = Proxy<PlayerProxy>(PlayerProxy.NAME).playerBaseInfo.userID + "1";
+            string keptTeam = PlayerPrefs.GetString(kept);
+            PlayerPrefs.DeleteKey(kept);
+            try
+            {
+                UI_ActivityWndComponent view = OpenActivityWnd(ModuleJumpManager.MODULE.ID_ACTIVITY_ACTIVITY);
+                int left = proxy.ActivityCurrentBaseDic[0].fightNum;
+                // The first activity's button, then its first stage's: the stage's introduction.
+                Tap(view.activityBtns[0]);
+                Assert.True(view.fightPanel.activeSelf);
+                Tap(view.fightBtns[0]);
+                Assert.True(view.fightIntroduceWnd.gameObject.activeSelf);
+                Assert.Equal("[b]" + GameServerStandIn.ActivityHandlers.ActivityStamina + "[-]", view.fightIntroduceWnd.spiritExpend.text);
+
+                // Its line-up button: the line-up panel lists the heroes; a hero's card places it.
+                Tap(view.fightIntroduceWnd.embattleBtn);
+                UI_ActivityEmbattleWnd lineUp = view.activityEmbattleWnd;
+                Assert.True(lineUp.gameObject.activeSelf);
+                GameObject card = lineUp.wrap.transform.GetChild(0).Find("Item").gameObject;
+                Tap(card);
+                Assert.Equal("1/3", lineUp.sumLab.text);
+                Assert.NotNull(System.Array.Find(lineUp.efp, p => p.item != null));
+
+                // The fight button: the stage's report plays, its submit brings the result, and the
+                // result's continue leads back to the activity list with one fight fewer.
+                Tap(lineUp.combatBtn);
+                BattleScene battle = Game.GetScenesManager().GetBattleScene();
+                Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
+                Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 10f));
+                Assert.Equal(new[] { true }, battle.ReportResults);
+                PVEResultWnd result = null;
+                Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
+                    && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
+                Assert.Equal(SERVER_MODULE_ID.ID_MODULE_ACITIVITY_BATTLE, pve.openFightModule);
+                Listener list = Listen(ProtocolIdentifier.CMD_GetActivityList);
+                UICamera.Tap(result.pveUIResultWndComp.nextCoustomBtn.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && Game.GetUIManager().IsWndOpen(ActivityWnd.NAME) && list.Heard.Count > 0, 10f));
+                list.Remove();
+                Assert.Equal(left - 1, proxy.ActivityCurrentBaseDic[0].fightNum);
+                Assert.Equal(power - GameServerStandIn.ActivityHandlers.ActivityStamina, role.Power);
+            }
+            finally
+            {
+                GameFixture.Store.Change(() =>
+                {
+                    role.Power = power;
+                    role.ActivityFights = fights;
+                });
+                if (keptTeam != string.Empty)
+                {
+                    PlayerPrefs.SetString(kept, keptTeam);
+                }
+                Game.GetUIManager().CloseWnd(ActivityWnd.NAME);
+                EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(ActivityWnd.NAME), 2f);
+            }
         }
 
         [Fact]
