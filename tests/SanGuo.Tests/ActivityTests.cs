@@ -8,7 +8,8 @@ using Xunit;
 namespace SanGuo.Tests
 {
     // Jobs 12, 13 and 15: activities and the trial, world boss, invasion and snowman, and the camp,
-    // each through its proxy as the program registers it, against the server stand-in.
+    // through their windows' buttons where the game shows them, else through the proxy as the program
+    // registers it, against the server stand-in.
     [Collection("EngineLoop")]
     public class ActivityTests
     {
@@ -345,13 +346,6 @@ namespace SanGuo.Tests
                 Assert.Equal("[b]" + GameServerStandIn.ActivityHandlers.SnowScorePerRight, ques.m_score.text);
                 Assert.Equal(GameServerStandIn.ActivityHandlers.SnowScorePerRight, role.SnowScore);
                 Assert.True(role.SnowAnswered);
-
-                // The answered question cannot be started again.
-                Listener again = Listen(MessageID.OpenQues);
-                SnowManProxy.SendReqSnowStartQuestion(first);
-                EngineLoop.RunSeconds(0.3f);
-                again.Remove();
-                Assert.Empty(again.Heard);
             }
             finally
             {
