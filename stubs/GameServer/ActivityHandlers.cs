@@ -1,9 +1,11 @@
 /*
  * Stand-in for the game's servers: the timed features. Daily activity fights (their list with the
- * fights left today), the hero trial (stages of enemies beaten one by one), the world boss, the
- * barbarian invasion, the snowman quiz and the camp (faction head counts, joining a camp with the
- * camp's activities pushed after it, campaign, grain convoy, the mines: their list, unlocking,
- * collecting, speeding up and upgrading). Each answer is built from the role's state kept below.
+ * Stand-in for the game's servers: the timed features. Daily activity fights (their list with the
+ * fights left today, a stage's fight and its submit), the hero trial (stages of enemies beaten one by
+ * one, an enemy's detail, the sweep), the world boss, the barbarian invasion, the snowman quiz and the
+ * camp (faction head counts, joining a camp with the camp's activities pushed after it, campaign, grain
+ * convoy, the mines: their list, unlocking, collecting, speeding up and upgrading). Each answer is built
+ * from the role's state kept below.
  */
 using System;
 using System.Collections.Generic;
@@ -17,13 +19,31 @@ namespace GameServerStandIn
         public uint Remain { get; set; }
     }
 
+    public class ActivityBattle
+    {
+        public uint ActID { get; set; }
+        public uint FightID { get; set; }
+        public uint Star { get; set; }
+    }
+
     public partial class Role
     {
         public List<ActivityFights> ActivityFights { get; set; } = new List<ActivityFights>();
+        /// <summary>
+        /// The activity stage's fight given and not yet submitted.
+        /// </summary>
+        public ActivityBattle ActivityBattle { get; set; }
         public uint TrialPoint { get; set; }
         public uint WorldBossFights { get; set; } = ActivityHandlers.WorldBossFightsPerDay;
         public uint InvadeFights { get; set; }
         public List<uint> SnowQuestions { get; set; } = new List<uint>();
+        /// <summary>
+        /// Snowman quiz: the question started last (0 before the first), whether it is answered,
+        /// and the score of the right answers.
+        /// </summary>
+        public uint SnowCurrent { get; set; }
+        public bool SnowAnswered { get; set; }
+        public uint SnowScore { get; set; }
         public int CampID { get; set; }
         public uint CampThroughStage { get; set; } = 1;
         public uint GrainRobs { get; set; }
@@ -44,9 +64,13 @@ namespace GameServerStandIn
         // Activities by type (ActivityProxy.ActType: 1 resources, 2 materials), open every day.
         static readonly uint[][] ActivitiesByType = { new uint[0], new uint[] { 1, 2 }, new uint[] { 3 } };
         public const uint FightsPerActivity = 3;
+        // Activity a's stages a * 100 + 1 and a * 100 + 2, open from levels 1 and 10, and the stamina
+        // a won fight takes (the shipped Activity rows' FightID and SpiritExpend).
+        static readonly int[] ActivityStageLevels = { 1, 10 };
+        public const uint ActivityStamina = 6;
         // Enemies of one trial stage (RoleBase 56 in the tables) and their user ids.
         public const uint TrialEnemiesPerStage = 3;
-        const uint TrialEnemyBase = 900001;
+        internal const uint TrialEnemyBase = 900001;
         public const uint WorldBossFightsPerDay = 5;
         const uint WorldBossHp = 1000000;
         const uint CampCount = 4;
@@ -61,6 +85,13 @@ namespace GameServerStandIn
         const uint MineUpgradeSeconds = 600;
         const uint MineSpeedUpSeconds = 3600;
         public const uint CampThroughTries = 5;
+        // The snowman quiz: the right answer's id of every question (AnswerID of the shipped
+        // SnowmanQuestion rows) and the score a right answer gives; the quiz's status not started
+        // and under way (SnowManProxy.snowStatus).
+        public const uint SnowRightAnswer = 4;
+        public const uint SnowScorePerRight = 10;
+        const uint SnowNotStarted = 1;
+        const uint SnowOngoing = 2;
         // The errno of a refused request.
         const uint Refused = 1;
 
@@ -70,13 +101,19 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqGetActiveFightStarList, (conn, head, body) =>
                 conn.Send((int)NET_ID_DEFINE.ID.AckGetActiveFightStarList, PkgHelper.RESULT_OK,
                     new NGAckGetActiveFightStartList { unActID = Dispatcher.Read<NGReqGetActiveFightStarList>(body).unActID }));
+            d.Add(NET_ID_DEFINE.ID.ReqAcitivityBattleGround, (conn, head, body) => ActivityBattleGround(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqAcitivityBattleSubmit, (conn, head, body) => ActivityBattleSubmit(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqTrials, (conn, head, body) => Trials(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqTrialsItemDetail, (conn, head, body) => TrialsItemDetail(conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqTrialsSweet, (conn, head, body) => TrialsSweep(conn));
             d.Add(NET_ID_DEFINE.ID.ReqTrialsStoreData, (conn, head, body) =>
                 conn.Send((int)NET_ID_DEFINE.ID.AckTrialsStoreData, PkgHelper.RESULT_OK, new NGAckTrialsStoreData()));
             d.Add(NET_ID_DEFINE.ID.ReqWBossBaseInfo, (conn, head, body) => WorldBoss(conn));
             d.Add(NET_ID_DEFINE.ID.ReqInvadeStatus, (conn, head, body) => InvadeStatus(conn));
             d.Add(NET_ID_DEFINE.ID.ReqSnowBaseInfo, (conn, head, body) => SnowBaseInfo(conn));
             d.Add(NET_ID_DEFINE.ID.ReqSnowReportQues, (conn, head, body) => SnowReportQues(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqSnowStartQuestion, (conn, head, body) => SnowStartQuestion(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqSnowAwsQuestion, (conn, head, body) => SnowAnswer(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqCampRolesNum, (conn, head, body) => CampRolesNum(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqCampThroughInfo, (conn, head, body) => CampThroughInfo(conn));
             d.Add(NET_ID_DEFINE.ID.ReqCampGrainInfo, (conn, head, body) => CampGrainInfo(conn, body));
@@ -120,6 +157,97 @@ namespace GameServerStandIn
             conn.Send((int)NET_ID_DEFINE.ID.AckGetActivityList, PkgHelper.RESULT_OK, ack);
         }
 
+        static uint FightsLeft(Role role, uint actID)
+        {
+            ActivityFights fights = role.ActivityFights.Find(f => f.ActID == actID);
+            return fights != null ? fights.Remain : FightsPerActivity;
+        }
+
+        /// <summary>
+        /// The monsters of an activity stage: the later stage, the stronger.
+        /// </summary>
+        static List<FormationUnit> ActivityMonsters(uint fightID)
+        {
+            uint step = fightID % 100;
+            List<FormationUnit> units = new List<FormationUnit>();
+            units.Add(new FormationUnit { Tid = 301, Level = step, Hp = 300 + step * 100, Attack = 40 + step * 20, Speed = 25 });
+            units.Add(new FormationUnit { Tid = 302, Level = step, Hp = 300 + step * 100, Attack = 40 + step * 20, Speed = 15 });
+            return units;
+        }
+
+        /// <summary>
+        /// A stage's fight (PVEProxy.SendReqAcitivityBattleGround, from the activity's line-up) is given
+        /// for a stage of an open activity that the role's level reaches, with fights left today, the
+        /// stamina and one of its heroes placed; it is resolved at once (BattleResolver) from the heroes
+        /// the form names against the stage's monsters, kept for the role, and the answer's body is its
+        /// battle report.
+        /// </summary>
+        static void ActivityBattleGround(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqAcitivityBattleGround req = Dispatcher.Read<NGReqAcitivityBattleGround>(body);
+            Role role = conn.Role;
+            List<FormationUnit> heroes = new List<FormationUnit>();
+            foreach (uint id in req.form)
+            {
+                HeroState hero = id == 0 ? null : HeroHandlers.Heroes(role).Find(h => h.Tid == id);
+                if (hero != null && !heroes.Exists(u => u.Tid == id))
+                {
+                    heroes.Add(HeroHandlers.Unit(hero));
+                }
+            }
+            uint stage = req.unFightID % 100;
+            bool open = Array.Exists(ActivitiesByType, ids => Array.IndexOf(ids, req.unActID) >= 0) && req.unFightID / 100 == req.unActID
+                && stage >= 1 && stage <= ActivityStageLevels.Length && role.Level >= ActivityStageLevels[stage - 1];
+            if (!open || FightsLeft(role, req.unActID) == 0 || role.Power < ActivityStamina || heroes.Count == 0)
+            {
+                Log.Line(conn.Name, "   activity fight " + req.unActID + "/" + req.unFightID + " not open, out of fights or stamina, or without heroes");
+                conn.Send((int)NET_ID_DEFINE.ID.AckAcitivityBattleGround, Refused, null);
+                return;
+            }
+            SanGuo.Battle.Report report = BattleResolver.Resolve(heroes, ActivityMonsters(req.unFightID), false);
+            Log.Line(conn.Name, "   activity fight " + req.unActID + "/" + req.unFightID + ": " + report.matchs[0].result + ", " + report.star + " stars");
+            d.Store.Change(() => role.ActivityBattle = new ActivityBattle { ActID = req.unActID, FightID = req.unFightID, Star = report.star });
+            conn.Send((int)NET_ID_DEFINE.ID.AckAcitivityBattleGround, PkgHelper.RESULT_OK, report);
+        }
+
+        /// <summary>
+        /// The submit that follows the played fight settles the fight kept for the role: it takes one of
+        /// the activity's fights today, and a win its stamina; its result goes out as the battle notify
+        /// the result window waits for.
+        /// </summary>
+        static void ActivityBattleSubmit(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqAcitivityBattleSubmit req = Dispatcher.Read<NGReqAcitivityBattleSubmit>(body);
+            Role role = conn.Role;
+            ActivityBattle fight = role.ActivityBattle;
+            if (fight == null || fight.ActID != req.unActID || fight.FightID != req.unFightID)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckAcitivityBattleSubmit, Refused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.ActivityBattle = null;
+                ActivityFights fights = role.ActivityFights.Find(f => f.ActID == fight.ActID);
+                if (fights == null)
+                {
+                    fights = new ActivityFights { ActID = fight.ActID, Remain = FightsPerActivity };
+                    role.ActivityFights.Add(fights);
+                }
+                fights.Remain--;
+                if (fight.Star > 0)
+                {
+                    role.Power -= Math.Min(role.Power, ActivityStamina);
+                }
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckAcitivityBattleSubmit, PkgHelper.RESULT_OK, null);
+            if (fight.Star > 0)
+            {
+                Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_AP, role.Power);
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.NotifyBattleDrop, PkgHelper.RESULT_OK, new NGBattleNotify { star = (byte)fight.Star, battleType = (uint)SERVER_MODULE_ID.ID_MODULE_ACITIVITY_BATTLE });
+        }
+
         /// <summary>
         /// The trial: TrialPoint enemies beaten so far, TrialEnemiesPerStage a stage; the records are
         /// the current stage's enemies, beaten ones with state 1.
@@ -141,6 +269,52 @@ namespace GameServerStandIn
                 });
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckTrials, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// The enemies of a trial stage: the later the stage, the stronger.
+        /// </summary>
+        internal static List<FormationUnit> TrialEnemies(uint userId)
+        {
+            uint stage = (userId - TrialEnemyBase) / TrialEnemiesPerStage;
+            List<FormationUnit> units = new List<FormationUnit>();
+            units.Add(new FormationUnit { Tid = 201, Level = stage + 1, Hp = 800 + stage * 200, Attack = 120 + stage * 30, Speed = 30 });
+            units.Add(new FormationUnit { Tid = 202, Level = stage + 1, Hp = 600 + stage * 200, Attack = 150 + stage * 30, Speed = 20 });
+            return units;
+        }
+
+        /// <summary>
+        /// An enemy of the role's current stage: its name, level and power (the hp and attack of its
+        /// units summed); its formation follows on the formation request the client then sends.
+        /// </summary>
+        static void TrialsItemDetail(Connection conn, byte[] body)
+        {
+            NGReqTrialsItemDetail req = Dispatcher.Read<NGReqTrialsItemDetail>(body);
+            Role role = conn.Role;
+            uint first = TrialEnemyBase + role.TrialPoint / TrialEnemiesPerStage * TrialEnemiesPerStage;
+            if (req.unEnemyUserID < first || req.unEnemyUserID >= first + TrialEnemiesPerStage)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckTrialsItemDetail, Refused, null);
+                return;
+            }
+            uint id = (uint)req.unEnemyUserID;
+            List<FormationUnit> units = TrialEnemies(id);
+            NGAckTrialsItemDetail ack = new NGAckTrialsItemDetail { unUserID = id, szName = FightHandlers.DefenderName(id), nLevel = (int)units[0].Level };
+            foreach (FormationUnit u in units)
+            {
+                ack.unBattlePower += u.Hp + u.Attack;
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckTrialsItemDetail, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// A sweep clears at once the stages between the current one and the best one reached
+        /// before (lasttpoint). The role's trial keeps one point for both (the answer's history
+        /// count and lasttpoint), so no stage lies between them and the sweep is refused.
+        /// </summary>
+        static void TrialsSweep(Connection conn)
+        {
+            conn.Send((int)NET_ID_DEFINE.ID.AckTrialsSweet, Refused, null);
         }
 
         static void WorldBoss(Connection conn)
@@ -173,6 +347,10 @@ namespace GameServerStandIn
             conn.Send((int)NET_ID_DEFINE.ID.AckInvadeStatus, PkgHelper.RESULT_OK, ack);
         }
 
+        /// <summary>
+        /// The quiz: its questions, the current one (the first while none is started) with whether it
+        /// is answered (status 2, else 1), and the score.
+        /// </summary>
         static void SnowBaseInfo(Connection conn)
         {
             Role role = conn.Role;
@@ -180,13 +358,66 @@ namespace GameServerStandIn
             ack.ques.AddRange(role.SnowQuestions);
             if (role.SnowQuestions.Count > 0)
             {
-                ack.curquestid = role.SnowQuestions[0];
+                ack.curquestid = role.SnowCurrent != 0 ? role.SnowCurrent : role.SnowQuestions[0];
+                ack.curquesstatus = role.SnowAnswered ? 2u : 1u;
+                ack.status = role.SnowCurrent != 0 ? SnowOngoing : SnowNotStarted;
+                ack.curscore = role.SnowScore;
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckSnowBaseInfo, PkgHelper.RESULT_OK, ack);
         }
 
         /// <summary>
-        /// The questions the client drew for the quiz are kept; a role that has them already keeps its own.
+        /// A question is started in answer order: the first, then each one after an answered one; the
+        /// current one, not yet answered, may be started again.
+        /// </summary>
+        static void SnowStartQuestion(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqSnowStartQuestion req = Dispatcher.Read<NGReqSnowStartQuestion>(body);
+            Role role = conn.Role;
+            int current = role.SnowQuestions.IndexOf(role.SnowCurrent);
+            int next = role.SnowCurrent == 0 ? 0 : role.SnowAnswered ? current + 1 : current;
+            if (next < 0 || next >= role.SnowQuestions.Count || role.SnowQuestions[next] != req.questionid)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckSnowStartQuestion, Refused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.SnowCurrent = req.questionid;
+                role.SnowAnswered = false;
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckSnowStartQuestion, PkgHelper.RESULT_OK, new NGTAckSnowStartQuestion { questionid = req.questionid });
+        }
+
+        /// <summary>
+        /// The started question's answer: right (status 2, scoring) or wrong (status 3); a question not
+        /// started or already answered is refused.
+        /// </summary>
+        static void SnowAnswer(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqSnowAwsQuestion req = Dispatcher.Read<NGReqSnowAwsQuestion>(body);
+            Role role = conn.Role;
+            if (req.questionid == 0 || req.questionid != role.SnowCurrent || role.SnowAnswered)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckSnowAwsQuestion, Refused, null);
+                return;
+            }
+            bool right = req.anwsid == SnowRightAnswer;
+            d.Store.Change(() =>
+            {
+                role.SnowAnswered = true;
+                if (right)
+                {
+                    role.SnowScore += SnowScorePerRight;
+                }
+            });
+            NGAckSnowAwsQuestion ack = new NGAckSnowAwsQuestion { questionid = req.questionid, anwsstatus = right ? 2u : 3u, score = right ? SnowScorePerRight : 0 };
+            conn.Send((int)NET_ID_DEFINE.ID.AckSnowAwsQuestion, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// The questions the client drew for the quiz are kept in answer order (the order the client
+        /// sorts them in); a role that has them already keeps its own.
         /// </summary>
         static void SnowReportQues(Dispatcher d, Connection conn, byte[] body)
         {
@@ -197,7 +428,11 @@ namespace GameServerStandIn
                 conn.Send((int)NET_ID_DEFINE.ID.AckSnowReportQues, Refused, null);
                 return;
             }
-            d.Store.Change(() => role.SnowQuestions.AddRange(req.ques));
+            d.Store.Change(() =>
+            {
+                role.SnowQuestions.AddRange(req.ques);
+                role.SnowQuestions.Sort();
+            });
             conn.Send((int)NET_ID_DEFINE.ID.AckSnowReportQues, PkgHelper.RESULT_OK, null);
         }
 
