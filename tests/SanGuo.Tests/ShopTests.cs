@@ -94,8 +94,8 @@ namespace SanGuo.Tests
                 // It opens on the items tab, which lists the bag's items and not its gems.
                 Assert.Equal(Held(1), Shown(bag).Select(i => i.tid).OrderBy(t => t).ToList());
 
-                // The gem tab lists the bag's gems.
-                UICamera.Notify(bag.babyBtn.gameObject, "OnClick", null);
+                // The gem tab, tapped, lists the bag's gems.
+                UICamera.Tap(bag.babyBtn.gameObject);
                 Assert.Equal(PackageWndComponent.ButtonState.GEM_ITEMS, PackageWndComponent.buttonState);
                 List<int> gems = Held(3);
                 Assert.NotEmpty(gems);
@@ -112,6 +112,12 @@ namespace SanGuo.Tests
                 UI_GemCompoundWndComponent compose = BaseWnd.GetWndByName(GemCompoundWnd.NAME).WndRootGameobject.GetComponent<UI_GemCompoundWndComponent>();
                 UILabel shownName = compose.openUI.activeSelf ? compose.gemMaterialName : compose.maxItemName;
                 Assert.Contains(Game.GetLanguageByKey(left.packItem.clientInfo.ItemName), shownName.text);
+
+                // The items tab, tapped again, lists the items once more.
+                Game.GetUIManager().CloseWnd(GemCompoundWnd.NAME);
+                UICamera.Tap(bag.packTtemBtn.gameObject);
+                Assert.Equal(PackageWndComponent.ButtonState.PACK_ITEMS, PackageWndComponent.buttonState);
+                Assert.Equal(Held(1), Shown(bag).Select(i => i.tid).OrderBy(t => t).ToList());
             }
             finally
             {
