@@ -76,7 +76,9 @@ namespace SanGuo.Tests
                     Assert.True(EngineLoop.RunUntil(() => Find(Tasks().dailyTaskList, 200001).status == TaskProxy.TASK_REWARDED, 10f));
                     Assert.True(EngineLoop.RunUntil(() => Player().diamond == diamond + 5, 10f));
                 }
-                // Taken: the server keeps it taken.
+                // Taken: once the reward has flown to the bag the list is rebuilt and the row's claim button is gone.
+                Assert.True(EngineLoop.RunUntil(() => Row(comp, 200001) != null && !Row(comp, 200001).m_getRewardBtn.activeSelf, 10f));
+                // The server keeps it taken.
                 Tasks().SendReqDailyTaskList();
                 Assert.True(EngineLoop.RunUntil(() => Find(Tasks().dailyTaskList, 200001) != daily, 10f));
                 Assert.Equal(TaskProxy.TASK_REWARDED, Find(Tasks().dailyTaskList, 200001).status);
