@@ -12,6 +12,6 @@ public static class NotifyID
     public const int HeroLibraryFriendData = 0x7E0094;
     public const int CLOSESCENELOADING = 0x7E0095;
     public const int RANK_ROOT_ADD = 0x7E0096;
-    public const int MAINPLCOLLECT_REFRESH = 0x7E0097;
+    public const int MAINPLCOLLECT_REFRESH = 1114119; // the item fly-in ErrorCodeWnd plays
     public const int RECYCLING_FAIL = 0x7E0098;
 }

@@ -8,8 +8,10 @@
  */
 public static class UINoticesDefine
 {
-    public const int GoToReCyclingUI = 0x7E00D0;
+    // An item sale answered (RecyclingProxy passes AckSellItem on as ProtoIDs.SC_SHOP_SELL).
+    public const int GoToReCyclingUI = (int)NET_ID_DEFINE.ID.AckSellItem;
     public const int BackRecyclingforNew = 0x7E00D1;
     public const int RefreshPlayerGOLDUI = 0x7E00D2;
-    public const int ReRefreshRecyclingUI = 0x7E00D3;
+    // A sale refused (RecyclingProxy sends NotifyID.RECYCLING_FAIL).
+    public const int ReRefreshRecyclingUI = NotifyID.RECYCLING_FAIL;
 }

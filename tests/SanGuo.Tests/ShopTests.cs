@@ -36,6 +36,9 @@ namespace SanGuo.Tests
             MallProxy.SendShopingFrag(itemId, count, new GameObject("BuyBtn"), ErrorCodeWnd.POSANCHOR.RIGHT);
             Assert.True(EngineLoop.RunUntil(() => l.Heard.Count > 0, 10f));
             l.Remove();
+            // A good bought flies to the bag first; its end redraws the shop's list.
+            GameObject flights = Game.GetUIManager().GetWnd(ErrorCodeWnd.NAME).WndRootGameobject;
+            Assert.True(EngineLoop.RunUntil(() => flights.GetComponentsInChildren<ItemCoinCollectComponent>().Length == 0, 10f));
             Game.GetUIManager().CloseWnd(PlayerShopWnd.NAME);
             return l.Has((int)NET_ID_DEFINE.ID.AckShopDataGet);
         }
@@ -262,29 +265,80 @@ namespace SanGuo.Tests
             Assert.Contains(mainIds.Heard, n => n.ID == PlayerCommand.GetModulePrompt && (UpdateSytemType)n.Body == UpdateSytemType.UP_PROMOTIONS);
         }
 
+        /// <summary>The Buy button of the recycling list's cell that shows the item (the cell's label holds its list index).</summary>
+        static GameObject RecycleCell(HRSceneRecyclingWndComponent comp, int itemId)
+        {
+            string index = HRSceneRecyclingWndComponent.mListRecycling.FindIndex(x => x.ID == itemId).ToString();
+            UILabel cell = comp.wrap.GetComponentsInChildren<UILabel>().FirstOrDefault(l => l.name.StartsWith("Item") && l.text == index);
+            return cell == null ? null : cell.transform.Find("Buy").gameObject;
+        }
+
         [Fact]
-        public void SellingGivesTheRecyclePriceAndMoreThanHeldIsRefused()
+        public void TheRecyclingWindowSellsTheCountSetInItsSlotAndMoreThanHeldIsRefused()
         {
             GameFixture.LogIn();
-            int count = BuyPouchIntoBag();
+            while (Bag.GetItemCountByID(SilverPouch) < 2)
+            {
+                BuyPouchIntoBag();
+            }
+            int held = Bag.GetItemCountByID(SilverPouch);
             int silver = Player.silver;
+            HRSceneRecyclingWndComponent comp = null;
+            Listener refused = new Listener("sell", NotifyID.RECYCLING_FAIL);
+            try
+            {
+                // The shop's recycle button opens the recycling window; its items tab lists the pouch held.
+                OpenShop(SilverPouch);
+                GameObject recycle = BaseWnd.GetWndByName(PlayerShopWnd.NAME).WndRootGameobject.GetComponent<HRSceneShopWndComponent>().BtnGotoShop;
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(recycle).onClick != null, 10f));
+                UICamera.Tap(recycle);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerRecyclingWnd.NAME), 10f));
+                Assert.False(Game.GetUIManager().IsWndOpen(PlayerShopWnd.NAME));
+                comp = BaseWnd.GetWndByName(PlayerRecyclingWnd.NAME).WndRootGameobject.GetComponent<HRSceneRecyclingWndComponent>();
+                Assert.True(EngineLoop.RunUntil(() => comp.wrap.updateItemCallback != null, 10f));
+                Transform gifts = comp.ChooseObj.transform;
+                UICamera.Tap(comp.transform.Find("PanelBg/WindegetBg/BtnType3").gameObject);
+                GameObject pouch = RecycleCell(comp, SilverPouch);
+                Assert.Equal(string.Format(Game.GetLanguageByKey("ItemRecycle0000001"), held), pouch.transform.Find("Num").GetComponent<UILabel>().text.Replace("[b]", ""));
 
-            // The recycling window's item list: the pouch at its recycle price.
-            Game.GetUIManager().OpenWnd(PlayerRecyclingWnd.NAME, true, true, null, EUILayer.MaxLayer);
-            RecyclingProxy recycling = (RecyclingProxy)Facade.Instance.RetrieveProxy(RecyclingProxy.NAME);
-            Shopitem row = recycling.GetRecyclingListData(3).Find(x => x.ID == SilverPouch);
-            Assert.Equal(50, row.ShopID);
-            Assert.Equal(count, row.Count);
+                // The pouch picked twice fills two slots with all that is held: the sale asks for twice that and is refused.
+                UICamera.Tap(pouch);
+                UICamera.Tap(RecycleCell(comp, SilverPouch));
+                Assert.Equal("[b]" + held, gifts.Find("BtnGift1/LabelNum1").GetComponent<UILabel>().text);
+                UICamera.Tap(gifts.Find("BtnRefinery").gameObject);
+                Assert.True(comp.mBigBlackBand.activeSelf);
+                Assert.True(EngineLoop.RunUntil(() => refused.Has(NotifyID.RECYCLING_FAIL) && !comp.mBigBlackBand.activeSelf, 10f));
+                Assert.Equal(held, Bag.GetItemCountByID(SilverPouch));
 
-            Listener sold = new Listener("sell", new[] { ProtoIDs.SC_SHOP_SELL, NotifyID.RECYCLING_FAIL });
-            recycling.SendGetDayRecyclingDatas(new List<NGAckShopItems> { new NGAckShopItems { unItemID = SilverPouch, nBuyCount = (uint)count + 1 } });
-            Assert.True(EngineLoop.RunUntil(() => sold.Has(NotifyID.RECYCLING_FAIL), 10f));
-
-            recycling.SendGetDayRecyclingDatas(new List<NGAckShopItems> { new NGAckShopItems { unItemID = SilverPouch, nBuyCount = 1 } });
-            Assert.True(EngineLoop.RunUntil(() => sold.Has(ProtoIDs.SC_SHOP_SELL) && Bag.GetItemCountByID(SilverPouch) == count - 1, 10f));
-            sold.Remove();
-            Game.GetUIManager().CloseWnd(PlayerRecyclingWnd.NAME);
-            Assert.True(EngineLoop.RunUntil(() => Player.silver == silver + 50, 10f));
+                // The second slot set to 0 in its popup empties; the first set to 2 sells two for their recycle price.
+                UICamera.Tap(gifts.Find("BtnGift1").gameObject);
+                Transform popup = comp.mObjRecyclingFly.transform;
+                Assert.Equal(0f, popup.localPosition.y);
+                UICamera.Tap(popup.Find("App5").gameObject);
+                UICamera.Tap(popup.Find("Yes").gameObject);
+                Assert.False(gifts.Find("BtnGift1/Bg/Pic").gameObject.activeSelf);
+                UICamera.Tap(gifts.Find("BtnGift0").gameObject);
+                UICamera.Tap(popup.Find("App5").gameObject);
+                UICamera.Tap(popup.Find("Add").gameObject);
+                UICamera.Tap(popup.Find("Add").gameObject);
+                Assert.Equal("[b]2", popup.Find("mBuyText").GetComponent<UILabel>().text);
+                UICamera.Tap(popup.Find("Yes").gameObject);
+                Assert.Equal("[b]2", gifts.Find("BtnGift0/LabelNum0").GetComponent<UILabel>().text);
+                Assert.Equal("[b][FFF9C5]100", comp.LabelHunyu.text);
+                UICamera.Tap(gifts.Find("BtnRefinery").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Bag.GetItemCountByID(SilverPouch) == held - 2 && Player.silver == silver + 100, 10f));
+                // Once the gain has flown to the bag the slot empties and the list tells what is left.
+                Assert.True(EngineLoop.RunUntil(() => !comp.mBigBlackBand.activeSelf && !gifts.Find("BtnGift0/Bg/Pic").gameObject.activeSelf, 10f));
+                Assert.Equal(held - 2, HRSceneRecyclingWndComponent.mListRecycling.Where(x => x.ID == SilverPouch).Sum(x => x.Count));
+                UICamera.Tap(comp.transform.Find("PanelBg/CloseBtn").gameObject);
+                Assert.False(Game.GetUIManager().IsWndOpen(PlayerRecyclingWnd.NAME));
+            }
+            finally
+            {
+                refused.Remove();
+                Game.GetUIManager().CloseWnd(PlayerShopWnd.NAME);
+                Game.GetUIManager().CloseWnd(PlayerRecyclingWnd.NAME);
+            }
         }
     }
 }
