@@ -453,13 +453,15 @@ public class PlayerProxy : NetProxy
 	}
 
 	/// <summary>
-	/// Strikes a reply off the first-load list; when the list empties, all first-load data is in.
+	/// Strikes a reply off the first-load list; when the list empties, all first-load data is in,
+	/// and the guide's step, which GuideWnd drops while the data loads, is shown.
 	/// </summary>
 	public void DealInitMSG(int msgId)
 	{
 		if (netInitMSGs.Remove((ushort)msgId) && netInitMSGs.Count == 0)
 		{
 			allInitDataLoaded = true;
+			SendNotification(GuideProxy.LodingGuide);
 		}
 	}
 	#endregion

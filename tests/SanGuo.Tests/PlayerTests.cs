@@ -79,8 +79,8 @@ namespace SanGuo.Tests
 
         /// <summary>
         /// The guide, run by the login (GameFixture.LogIn): the level's compulsory step (GuideStep
-        /// 101126, two sub-steps) opens, each move on shows the next sub-step, and past the last the
-        /// step ends and is not picked again.
+        /// 101126, two sub-steps) opens with its first tip shown once the main city is reached, each
+        /// tap on the tip shows the next sub-step, and past the last the step ends and is not picked again.
         /// </summary>
         [Fact]
         public void GuideStepStartsAndAdvancesOnItsNotification()

@@ -120,16 +120,19 @@ namespace SanGuo.Tests
             EmptyNameTip = errors.tempTextTipsObj.GetComponent<TextTipsComponent>().contentLabel.text;
 
             // Job 21, here because an open compulsory step turns other flows (the fight result) to the
-            // guide: the progress asked for at login opens the level's step; moving on as GuideWnd does
-            // on a tapped tip shows the next sub-step; past the last one the step ends.
+            // guide: the progress asked for at login opens the level's step, whose first tip shows by
+            // itself once the main city is reached; each tap on the tip moves on to the next sub-step,
+            // and past the last one the step ends.
             GuideProxy guide = (GuideProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy(GuideProxy.NAME);
-            Assert.True(EngineLoop.RunUntil(() => guide.topForceGuideStep != null, 10f));
+            UI_GuideBottomTips tip = Game.GetUIManager().GetWnd(GuideWnd.NAME).WndRootGameobject.transform.Find("UI_BottomTips").GetComponent<UI_GuideBottomTips>();
+            Assert.True(EngineLoop.RunUntil(() => tip.gameObject.activeSelf, 10f));
             TipListener shown = new TipListener(GuideRequest.RESPONSE_GUIDE);
             CALNEREN.Patterns.Facade.Instance.RegisterMediator(shown);
-            while (guide.topForceGuideStep != null)
+            for (int i = 0; i < 10 && tip.gameObject.activeSelf; i++)
             {
                 GuideTrace.Add(guide.topForceGuideStep.guideID + "/" + guide.topForceGuideStep.curSubGuideID);
-                guide.ToNextForceSubGuide(true);
+                Assert.Equal(Game.GetLanguageByKey("GuideTips" + guide.topForceGuideStep.curSubGuideID), tip.tipContent.text);
+                UICamera.Tap(tip.bgSprite.gameObject);
             }
             guide.ReadyForGuide();
             GuideTrace.Add(guide.topForceGuideStep == null ? "ended" : "again");
