@@ -1,6 +1,7 @@
 /*
  * The travel scene as ScenesManager switches it. Its level changes with the travel group reached:
  * SceneNameMain holds the level of the current group and SetScene makes it the level to load.
+ * On entering it opens the travel window, whose component asks TravelProxy for the travel's info.
  */
 public class TravelScene : SceneBase
 {
@@ -13,5 +14,11 @@ public class TravelScene : SceneBase
 		{
 			LevelName = levelName;
 		}
+	}
+
+	public override void OnEnterScene(object param)
+	{
+		base.OnEnterScene(param);
+		Game.GetUIManager().OpenWnd(PlayerTravelWnd.NAME, true, false, null, EUILayer.MaxLayer);
 	}
 }

@@ -193,89 +193,143 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void TravelInfoGivesTheTowerLevelAndItsScene()
+        public void TravelButtonEntersTheTravelSceneWhoseWindowAsksForItsInfoThenLeavesForTheMainScene()
         {
             GameFixture.LogIn();
             TravelProxy travel = (TravelProxy)Facade.Instance.RetrieveProxy(TravelProxy.NAME);
             NGAckTravelBasicInfo before = travel.mNGAckTravelBasicInfo;
-            // As the travel screen asks on opening (HRSceneTravelWndComponent).
-            travel.ReqTravelBasicInfo();
-            Assert.True(EngineLoop.RunUntil(() => travel.mNGAckTravelBasicInfo != null && travel.mNGAckTravelBasicInfo != before, 10f));
-            Assert.Equal(1u, travel.mNGAckTravelBasicInfo.towerlevel);
-            Assert.Empty(travel.GetDieHeroList());
-            Assert.Equal("TravelScene1", TravelScene.SceneNameMain);
+            MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
+            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+            try
+            {
+                // The main scene's travel button fades into the travel scene, which opens its window; the window asks for the info.
+                UICamera.Tap(main.mMainSceneWndComp.travelBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTravelWnd.NAME) && travel.mNGAckTravelBasicInfo != null && travel.mNGAckTravelBasicInfo != before, 10f));
+                Assert.True(Game.GetScenesManager().IsSceneLoaded(TravelScene.NAME));
+                Assert.NotNull(Game.GetUIManager().GetWnd(PlayerTravelWnd.NAME).WndRootGameobject.GetComponent<HRSceneTravelWndComponent>());
+                Assert.Equal(1u, travel.mNGAckTravelBasicInfo.towerlevel);
+                Assert.Empty(travel.GetDieHeroList());
+                Assert.Equal("TravelScene1", TravelScene.SceneNameMain);
+
+                // Its back button fades back to the main scene.
+                UICamera.Tap(Game.GetUIManager().GetWnd(PlayerTravelWnd.NAME).WndRootGameobject.transform.Find("MainPanel/TopLeft/BtnBack").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerTravelWnd.NAME) && GameFixture.InMainScene(), 10f));
+            }
+            finally
+            {
+                if (!GameFixture.InMainScene())
+                {
+                    Game.GetUIManager().CloseWnd(PlayerTravelWnd.NAME, false);
+                    Game.GetScenesManager().ChangeScene(MainScene.NAME);
+                    Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
+                    EngineLoop.RunUntil(() => GameFixture.InMainScene(), 10f);
+                }
+            }
         }
 
         [Fact]
-        public void TeamPVEInfoThenARoomMadeInTheCreationWindowForItsBoss()
+        public void TeamButtonOpensTheLobbyWhoseBossAndAddButtonMakeARoom()
         {
             GameFixture.LogIn();
             TeamPVEProxy team = (TeamPVEProxy)Facade.Instance.RetrieveProxy(TeamPVEProxy.NAME);
             bool listed = false;
-            Listener lobby = new Listener((int)RES.RES_GS_PVE_ROOM_LIST, () => listed = true);
-            Facade.Instance.RegisterMediator(lobby);
+            Listener roomList = new Listener((int)RES.RES_GS_PVE_ROOM_LIST, () => listed = true);
+            Facade.Instance.RegisterMediator(roomList);
             try
             {
-                // As the main scene's team button does: the basic info, which asks for the room list.
-                team.TeamChallenge.SendBasicInfo();
-                Assert.True(EngineLoop.RunUntil(() => listed, 10f));
+                // The main scene's team button asks for the basic info (which asks for the room list) and opens the lobby.
+                MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
+                Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+                UICamera.Tap(main.mMainSceneWndComp.teamPVEBtn);
+                Assert.True(EngineLoop.RunUntil(() => listed && Game.GetUIManager().IsWndOpen(TeamPVERoomLobbyWnd.NAME), 10f));
                 Assert.Equal((int)GameServerStandIn.TaskHandlers.TeamAwardsPerDay, team.TeamChallenge.SurplusNum);
+                Transform lobby = Game.GetUIManager().GetWnd(TeamPVERoomLobbyWnd.NAME).WndRootGameobject.transform;
+                // No room yet: the empty-list mark shows. The boss list shows boss 7 (TeamChallengeLevel), picked by its row.
+                Assert.True(lobby.Find("RoomWnd/NullRoom").gameObject.activeSelf);
+                Transform boss = lobby.Find("BossLevel/BossLevelPanel/Grid/Row0");
+                Assert.Equal("7", boss.GetComponent<UILabel>().text);
+                UICamera.Tap(boss.Find("BG").gameObject);
+                Assert.Equal(7, team.TeamChallenge.getRoomLobby.GetLobbyType);
+                Assert.True(boss.Find("Checked").gameObject.activeSelf);
 
-                // The lobby's add button opens the creation window for its boss; confirm makes the room.
-                Game.GetUIManager().OpenWnd(TeamEstablishRoomWnd.NAME, false, false, 7);
+                // The lobby's add button opens the creation window for the boss picked; confirm makes the room,
+                // whose window replaces the lobby.
+                UICamera.Tap(lobby.Find("Btns/AddRoom").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(TeamEstablishRoomWnd.NAME), 10f));
                 TeamEstablishRoomComponent comp = Game.GetUIManager().GetWnd(TeamEstablishRoomWnd.NAME).WndRootGameobject.GetComponent<TeamEstablishRoomComponent>();
                 UICamera.Tap(comp.confirmBtn);
                 Assert.True(EngineLoop.RunUntil(() => team.TeamChallenge.Room.RoomID != 0 && Game.GetUIManager().IsWndOpen(PlayerTeamStrongholdWnd.NAME), 10f));
                 Assert.False(Game.GetUIManager().IsWndOpen(TeamEstablishRoomWnd.NAME));
+                Assert.False(Game.GetUIManager().IsWndOpen(TeamPVERoomLobbyWnd.NAME));
                 Assert.Equal(7u, team.TeamChallenge.Room.RoomSummary.bossid);
                 Assert.Equal(Player().playerBaseInfo.userID, team.TeamChallenge.Room.Leaberid);
             }
             finally
             {
-                Facade.Instance.RemoveMediator(lobby.MediatorName);
+                Facade.Instance.RemoveMediator(roomList.MediatorName);
                 TeamPVEProxy.SendRoomLeave();
                 EngineLoop.RunUntil(() => team.TeamChallenge.Room.RoomID == 0, 10f);
                 Game.GetUIManager().CloseWnd(PlayerTeamStrongholdWnd.NAME);
                 Game.GetUIManager().CloseWnd(TeamEstablishRoomWnd.NAME);
+                Game.GetUIManager().CloseWnd(TeamPVERoomLobbyWnd.NAME, false);
                 EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerTeamStrongholdWnd.NAME), 10f);
             }
         }
 
         [Fact]
-        public void HomeInfoGivesTheBuildingsAndStores()
+        public void HomeButtonOpensTheHomeWhichAsksForItsBuildingsAndStores()
         {
             GameFixture.LogIn();
             HomeProxy home = (HomeProxy)Facade.Instance.RetrieveProxy(HomeProxy.NAME);
+            MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
+            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
             bool arrived = false;
             Listener listener = new Listener(MessageDefine.SC_PLAYER_HOME_FAMILIES, () => arrived = true);
             Facade.Instance.RegisterMediator(listener);
             try
             {
-                home.ReqFamilyInfo();
-                Assert.True(EngineLoop.RunUntil(() => arrived, 10f));
+                // The main scene's home button opens the home; its view asks for the home's info as it starts.
+                UICamera.Tap(main.mMainSceneWndComp.homeBtn);
+                Assert.True(EngineLoop.RunUntil(() => arrived && Game.GetUIManager().IsWndOpen(PlayerHomeWnd.NAME), 10f));
+                GameObject root = Game.GetUIManager().GetWnd(PlayerHomeWnd.NAME).WndRootGameobject;
+                Assert.Equal("[b]" + Player().playerBaseInfo.silver, root.transform.Find("PanelBg/TopRight/Sliver/Sliver").GetComponent<UILabel>().text);
+                Assert.Equal("[b]0/0", root.transform.Find("PanelBg/TopRight/UIGrid/BtnWood/Num").GetComponent<UILabel>().text);
+                Assert.Equal(3, home.mHomeDataDic.Count);
+                Assert.Equal(1, home.mHomeDataDic[(uint)HomeProxy.BuildEnum.Military].level);
+                Assert.Equal(0L, home.wood);
+                UICamera.Tap(root.transform.Find("CloseBtn").gameObject);
+                Assert.False(Game.GetUIManager().IsWndOpen(PlayerHomeWnd.NAME));
             }
             finally
             {
                 Facade.Instance.RemoveMediator(listener.MediatorName);
+                Game.GetUIManager().CloseWnd(PlayerHomeWnd.NAME);
             }
-            Assert.Equal(3, home.mHomeDataDic.Count);
-            Assert.Equal(1, home.mHomeDataDic[(uint)HomeProxy.BuildEnum.Military].level);
-            Assert.Equal(0L, home.wood);
         }
 
         [Fact]
-        public void OfficeInfoGivesPrestigeAndEveryOfficeOfTheTable()
+        public void OfficeButtonOpensTheOfficeWindowAndItsInfoGivesPrestigeAndEveryOffice()
         {
             GameFixture.LogIn();
             HeroOfficeProxy office = (HeroOfficeProxy)Facade.Instance.RetrieveProxy(HeroOfficeProxy.NAME);
             HeroOfficeProxy.OfficeData before = office.MyOfficeData;
-            HeroOfficeProxy.SendReqOfficInfo();
-            Assert.True(EngineLoop.RunUntil(() => office.MyOfficeData != null && office.MyOfficeData != before, 10f));
-            Assert.Equal(1, office.MyOfficeData.GetProstigeLv);
-            // No office opened: one level-0 entry per office of the table.
-            Assert.Equal(2, office.MyOfficeData.OfficBasicList.Count);
-            Assert.Empty(office.MyOfficeData.GetOpenOffice());
+            MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
+            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+            try
+            {
+                // The main scene's office button asks for the office info and opens the window on its view.
+                UICamera.Tap(main.mMainSceneWndComp.appointBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(AppointWnd.NAME) && office.MyOfficeData != null && office.MyOfficeData != before, 10f));
+                Assert.NotNull(((AppointWnd)Game.GetUIManager().GetWnd(AppointWnd.NAME)).mAppointWndComponent);
+                Assert.Equal(1, office.MyOfficeData.GetProstigeLv);
+                // No office opened: one level-0 entry per office of the table.
+                Assert.Equal(2, office.MyOfficeData.OfficBasicList.Count);
+                Assert.Empty(office.MyOfficeData.GetOpenOffice());
+            }
+            finally
+            {
+                Game.GetUIManager().CloseWnd(AppointWnd.NAME);
+            }
         }
 
         [Fact]
