@@ -15,6 +15,6 @@ public static class ENotify
     public const int TID_SC_GET_PUSH_LIST = 0x7E0025;
     public const int TID_SC_ENABLE_PUSH = 0x7E0026;
     public const int SC_SNOW_MAN = (int)NET_ID_DEFINE.ID.AckExpShopInfo;
-    public const int LOBBY_PLAYERINFOWND_CHANGEICON = 0x7E0028;
+    public const int LOBBY_PLAYERINFOWND_CHANGEICON = (int)NET_ID_DEFINE.ID.AckFashionIdList; // the portraits to pick from (HeroProxy)
     public const int SC_CHANGE_NAME_SUCSEE = 0x7E0029;
 }

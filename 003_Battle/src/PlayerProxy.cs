@@ -294,7 +294,6 @@ public class PlayerProxy : NetProxy
 				NGAckModPic ack = new NGAckModPic();
 				CommonFunc.ReadMSGByStream(ack, data.buf);
 				playerBaseInfo.playerPicID = ack.picID;
-				SendNotification(ENotify.LOBBY_PLAYERINFOWND_CHANGEICON);
 			}
 			break;
 		case NET_ID_DEFINE.ID.AckActCode:

@@ -2,7 +2,8 @@
  * Stand-in for the game's servers: the player's own settings. Renaming the role (PlayerProxy.ReqModNick:
  * the first rename, while the role still has the name it was created with, is free; later ones take
  * diamonds), changing the portrait (PlayerProxy.ReqModPic), the push switches of the settings panel
- * (PlayerProxy.SendReqPushList / SengReqEnablePush: switch id and 1 on, 0 off), and the guide progress
+ * (PlayerProxy.SendReqPushList / SengReqEnablePush: switch id and 1 on, 0 off; the list names every switch the
+ * server keeps, ids from 1, as the settings panel reads it, each on until the player sets it), and the guide progress
  * buffer that GuideProxy reads and records under its key (ReqGetBuffByKey / ReqRecordBuffByKey).
  */
 using System.Collections.Generic;
@@ -37,6 +38,11 @@ namespace GameServerStandIn
         /// Price of a rename after the first (RoleNameBase row 6, ROLENAMEBASE_CHANGENAMEDIAMOND).
         /// </summary>
         public const uint RenameDiamond = 50;
+
+        /// <summary>
+        /// The push switches the server keeps: ids 1 to this count, each on until the player sets it.
+        /// </summary>
+        public const uint PushSwitchCount = 4;
 
         public static void Register(Dispatcher d)
         {
@@ -117,9 +123,10 @@ namespace GameServerStandIn
                 return;
             }
             NGAckPushList ack = new NGAckPushList();
-            foreach (KeyValuePair<uint, uint> pair in account.Role.PushSwitches)
+            for (uint tid = 1; tid <= PushSwitchCount; tid++)
             {
-                ack.items.Add(new NGTCodeBackItem { tid = pair.Key, count = pair.Value });
+                uint count;
+                ack.items.Add(new NGTCodeBackItem { tid = tid, count = account.Role.PushSwitches.TryGetValue(tid, out count) ? count : 1 });
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckPushList, PkgHelper.RESULT_OK, ack);
         }

@@ -1,6 +1,7 @@
 // Stand-in for the game engine: Object.Instantiate. A game object is copied with its whole tree and the
 // serialized fields of its components (public or [SerializeField] fields of serializable types); references to
-// objects inside the copied tree point at the copies, references outside stay as they are.
+// objects inside the copied tree point at the copies, references outside stay as they are. Also the empty lists and
+// arrays that a loaded scene object's unset saved fields hold.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -110,6 +111,20 @@ namespace UnityEngine
 			copy.m_Destroyed = false;
 			copy.name = original.name + "(Clone)";
 			return copy;
+		}
+
+		// Gives a component's saved list and array fields that are null an empty value, as a loaded scene object has.
+		internal static void EmptySavedCollections(Component c)
+		{
+			for (Type t = c.GetType(); t != null && t.Assembly != sEngine; t = t.BaseType)
+			{
+				foreach (FieldInfo f in t.GetFields(kFields))
+				{
+					if (f.IsLiteral || !IsSerialized(f) || f.GetValue(c) != null) continue;
+					if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+					else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(f.FieldType));
+				}
+			}
 		}
 
 		// Copies the fields declared from type down to the engine's own base classes.

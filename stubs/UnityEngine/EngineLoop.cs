@@ -90,12 +90,14 @@ namespace UnityEngine
 		static string FullList(string paths) { return string.Join(Path.PathSeparator.ToString(), Array.ConvertAll(paths.Split(Path.PathSeparator), Full)); }
 
 		/// <summary>Creates a root game object holding a new T whose fields the setup sets before the engine
-		/// calls its Awake and OnEnable (as the engine loads a scene object's saved fields before Awake).</summary>
+		/// calls its Awake and OnEnable (as the engine loads a scene object's saved fields before Awake; a saved
+		/// list or array left unset loads empty, not null).</summary>
 		public static T Spawn<T>(string name, Action<T> setup) where T : Component
 		{
 			GameObject go = new GameObject(name);
 			go.SetActive(false);
 			T component = go.AddComponent<T>();
+			Cloner.EmptySavedCollections(component);
 			if (setup != null) setup(component);
 			go.SetActive(true);
 			return component;

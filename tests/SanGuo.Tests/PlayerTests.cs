@@ -90,49 +90,109 @@ namespace SanGuo.Tests
             Assert.Equal(1, GameFixture.GuideShown);
         }
 
+        /// <summary>
+        /// The player info window as the main scene's portrait opens it, once its view has started.
+        /// </summary>
+        static PlayerInfoWndComponent OpenPlayerInfo()
+        {
+            MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
+            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+            UICamera.Tap(main.mMainSceneWndComp.showRoleInfo);
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerInfoWnd.NAME), 10f));
+            PlayerInfoWndComponent info = ((PlayerInfoWnd)Game.GetUIManager().GetWnd(PlayerInfoWnd.NAME)).mPlayerInfoWndComp;
+            Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(info.systemSettingBtn.gameObject).onClick != null && UIEventListener.Get(info.roleInfocomp.icon.gameObject).onClick != null, 10f));
+            return info;
+        }
+
         [Fact]
-        public void PortraitChangeRoundTripsToThePlayerInfoPanel()
+        public void PortraitButtonShowsThePortraitListWhosePickedPortraitBecomesTheRoles()
         {
             GameFixture.LogIn();
             PlayerProxy player = Player();
             uint before = player.playerPicID;
-            uint pic = before == 2 ? 3u : 2u;
-            Listener changed = new Listener("PlayerTests", ENotify.LOBBY_PLAYERINFOWND_CHANGEICON);
+            uint pic = before == 2 ? 1u : 2u;
+            PlayerInfoWndComponent info = OpenPlayerInfo();
             try
             {
-                // As ChangeIconItem does when a portrait is clicked.
-                player.ReqModPic(pic);
+                // The portrait asks for the portraits the role may take; their answer shows the list. No hero has
+                // the three stars a hero portrait needs, so it holds the rank portraits (RoleAvatar rows).
+                RoleInfoWndComponent role = info.roleInfocomp;
+                UICamera.Tap(role.icon.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => role.changeIconWnd.activeSelf, 10f));
+                ChangeIconWndComponent list = role.changeIconWnd.GetComponent<ChangeIconWndComponent>();
+                Assert.Equal(0, list.Long2);
+                Assert.Equal(SanGuo.DB.DBStore.instance.RoleAvatarDic().Count, list.Long1);
+                // Each cell's label holds its place among the rank portraits, which go by VIP level, then id.
+                List<ChangeIconItem> shown = new List<ChangeIconItem>(list.wrap.GetComponentsInChildren<ChangeIconItem>());
+                Assert.Equal(new[] { "0", "1" }, shown.ConvertAll(c => c.GetComponent<UILabel>().text).ToArray());
+
+                // A portrait tapped shows its preview, whose confirm button sends it and closes the list.
+                ChangeIconItem cell = shown.Find(c => c.GetComponent<UILabel>().text == (pic - 1).ToString());
+                UICamera.Tap(cell.transform.Find("Icon/IconPrefab(Clone)").gameObject);
+                Transform preview = role.changeIconWnd.transform.Find("Show");
+                Assert.True(preview.gameObject.activeSelf);
+                UICamera.Tap(preview.Find("ShowModBtn").gameObject);
+                Assert.False(role.changeIconWnd.activeSelf);
                 Assert.True(EngineLoop.RunUntil(() => player.playerPicID == pic, 10f));
-                Assert.Single(changed.Bodies(ENotify.LOBBY_PLAYERINFOWND_CHANGEICON));
+                Assert.Equal(pic, GameFixture.Role().PicID);
+                UICamera.Tap(info.closeBtn.gameObject);
+                Assert.False(Game.GetUIManager().IsWndOpen(PlayerInfoWnd.NAME));
             }
             finally
             {
-                changed.Remove();
+                Game.GetUIManager().CloseWnd(PlayerInfoWnd.NAME, false);
                 player.ReqModPic(before);
                 EngineLoop.RunUntil(() => player.playerPicID == before, 10f);
             }
         }
 
         [Fact]
-        public void PushSwitchSetInTheSettingsPanelComesBackInItsList()
+        public void SettingsTabSwitchesTheMusicAndAPushSwitchThatTheServerKeeps()
         {
             GameFixture.LogIn();
             PlayerProxy player = Player();
-            NGTCodeBackItem old;
-            uint on = player.pushDic.TryGetValue(4, out old) && old.count == 1 ? 0u : 1u;
-            // As the settings panel sends its changed switches on closing, then lists them when its tab opens.
-            Listener listed = new Listener("PlayerTests", ENotify.TID_SC_GET_PUSH_LIST);
+            AudioManager audio = Game.GetAudioManager();
+            bool music = audio.isPlayMusic;
+            PlayerInfoWndComponent info = OpenPlayerInfo();
+            Listener listed = new Listener("PlayerTests", ENotify.TID_SC_GET_PUSH_LIST, ENotify.TID_SC_ENABLE_PUSH);
             try
             {
-                player.SengReqEnablePush(new List<NGTCodeBackItem> { new NGTCodeBackItem { tid = 4, count = on } });
-                player.SendReqPushList();
+                // The settings tab asks for the push list and shows each switch as the server keeps it.
+                UICamera.Tap(info.systemSettingBtn.gameObject);
                 Assert.True(EngineLoop.RunUntil(() => listed.Has(ENotify.TID_SC_GET_PUSH_LIST), 10f));
-                Assert.Equal(on, player.pushList.Find(i => i.tid == 4).count);
-                Assert.Equal(on, player.pushDic[4].count);
+                AudioSetWndComponent settings = info.setWnd.GetComponent<AudioSetWndComponent>();
+                Assert.True(settings.gameObject.activeSelf);
+                SetToggleComponent push = settings.toglist.transform.Find("setting/4").GetComponent<SetToggleComponent>();
+                uint on = player.pushDic[4].count;
+                Assert.Equal(on == 1 ? "SG2_UI_BSet_kaiguan1" : "SG2_UI_BSet_kaiguan2", push.toggleSp.spriteName);
+
+                // The music switch turns the music off and on again.
+                SetToggleComponent musicTog = settings.musicTog.GetComponent<SetToggleComponent>();
+                Assert.Equal(music ? "SG2_UI_BSet_kaiguan1" : "SG2_UI_BSet_kaiguan2", musicTog.toggleSp.spriteName);
+                UICamera.Tap(settings.musicTog);
+                Assert.Equal(!music, audio.isPlayMusic);
+                Assert.Equal(music ? "SG2_UI_BSet_kaiguan2" : "SG2_UI_BSet_kaiguan1", musicTog.toggleSp.spriteName);
+                UICamera.Tap(settings.musicTog);
+                Assert.Equal(music, audio.isPlayMusic);
+
+                // The push switch flipped is sent as the tab is left; the list asked again shows it as the server keeps it.
+                UICamera.Tap(push.gameObject);
+                UICamera.Tap(info.playerInfoBtn.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => listed.Has(ENotify.TID_SC_ENABLE_PUSH), 10f));
+                Assert.Equal(1 - on, GameFixture.Role().PushSwitches[4]);
+                listed.Heard.Clear();
+                UICamera.Tap(info.systemSettingBtn.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => listed.Has(ENotify.TID_SC_GET_PUSH_LIST), 10f));
+                Assert.Equal(1 - on, player.pushDic[4].count);
+                Assert.Equal(on == 1 ? "SG2_UI_BSet_kaiguan2" : "SG2_UI_BSet_kaiguan1", push.toggleSp.spriteName);
+                UICamera.Tap(info.closeBtn.gameObject);
+                Assert.False(Game.GetUIManager().IsWndOpen(PlayerInfoWnd.NAME));
             }
             finally
             {
                 listed.Remove();
+                Game.GetUIManager().CloseWnd(PlayerInfoWnd.NAME, false);
+                audio.isPlayMusic = music;
             }
         }
     }
