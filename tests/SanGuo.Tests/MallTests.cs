@@ -110,10 +110,10 @@ namespace SanGuo.Tests
             Listener l = new Listener("info", new[] { (int)ENotify.TID_SC_RECYCLING_ITEM_LIST });
             try
             {
-                // The portrait's click handler (its listener is set when the main scene shows), once
+                // The portrait tapped (its listener is set when the main scene shows), once
                 // the first-load data is in.
                 Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
-                main.mMainSceneWndComp.OnClickRoleInfoBtn(main.mMainSceneWndComp.showRoleInfo);
+                UICamera.Tap(main.mMainSceneWndComp.showRoleInfo);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerInfoWnd.NAME), 10f));
                 PlayerInfoWndComponent info = ((PlayerInfoWnd)Game.GetUIManager().GetWnd(PlayerInfoWnd.NAME)).mPlayerInfoWndComp;
                 RoleInfoWndComponent role = info.roleInfocomp;
@@ -171,7 +171,7 @@ namespace SanGuo.Tests
                 GameFixture.Store.Change(() => { role.Exp = 150; role.ExpShopBought = new List<GameServerStandIn.ExpShopBought>(); });
                 // The portrait asks for the exp shop as it opens the player info window; exp to spend shows its button.
                 Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
-                main.mMainSceneWndComp.OnClickRoleInfoBtn(main.mMainSceneWndComp.showRoleInfo);
+                UICamera.Tap(main.mMainSceneWndComp.showRoleInfo);
                 Assert.True(EngineLoop.RunUntil(() => l.Has((int)GMsgID.NG_ACK_SNOW_EXPSHOP_INFO) && snow.ExpShopInfo.curExp == 150, 10f));
                 GameObject shopBtn = ((PlayerInfoWnd)Game.GetUIManager().GetWnd(PlayerInfoWnd.NAME)).mPlayerInfoWndComp.roleInfocomp.expShopBtn;
                 Assert.True(shopBtn.activeSelf);

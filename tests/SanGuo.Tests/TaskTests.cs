@@ -22,12 +22,22 @@ namespace SanGuo.Tests
 
         static TaskComponent OpenTaskWnd(TaskProxy.TaskType type)
         {
-            // As the main scene's task button does (MainSceneWnd.OpenTask): the lists asked for,
-            // then the window opened.
-            TaskWnd.s_taskType = type;
-            Tasks().SendReqDailyTaskList();
-            Tasks().SendReqTaskList();
-            Game.GetUIManager().OpenWnd(TaskWnd.NAME, true, true, null, EUILayer.MaxLayer);
+            if (type == TaskProxy.TaskType.DailyTask)
+            {
+                // The main scene's task button asks for the lists and opens the window on the daily tasks.
+                MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
+                Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+                UICamera.Tap(main.mMainSceneWndComp.taskBtn);
+            }
+            else
+            {
+                // The main tasks' list, which only the guide opens (GuideWnd's task step): the lists asked for,
+                // then the window opened, as the task button does.
+                TaskWnd.s_taskType = type;
+                Tasks().SendReqDailyTaskList();
+                Tasks().SendReqTaskList();
+                Game.GetUIManager().OpenWnd(TaskWnd.NAME, true, true, null, EUILayer.MaxLayer);
+            }
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(TaskWnd.NAME), 10f));
             return Game.GetUIManager().GetWnd(TaskWnd.NAME).WndRootGameobject.GetComponent<TaskComponent>();
         }
@@ -152,10 +162,10 @@ namespace SanGuo.Tests
         public void SevenDayTasksShowInTheirWindowAndARewardRoundTrips()
         {
             GameFixture.LogIn();
-            // As the main scene's seven-day button does (MainSceneWnd.OnClickFiveOpenBtn).
-            TaskWnd.s_taskType = TaskProxy.TaskType.SevenOpenTask;
-            Game.GetUIManager().OpenWnd(SevenTaskWnd.NAME, true, false, null, EUILayer.MaxLayer);
-            Tasks().SendReqSevenDayTasks();
+            // The main scene's seven-day button opens the window and asks for the tasks.
+            MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
+            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+            UICamera.Tap(main.mMainSceneWndComp.fiveOpenBtn);
             SevenTaskWndComponent wnd = null;
             try
             {
