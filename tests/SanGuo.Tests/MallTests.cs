@@ -201,6 +201,10 @@ namespace SanGuo.Tests
                 UICamera.Tap(buy.m_sureBuy);
                 Assert.True(EngineLoop.RunUntil(() => !buy.gameObject.activeSelf && Bag.GetItemCountByID(StaminaFlask) == before + 1, 10f));
                 Assert.Equal(50u, role.Exp);
+                // The flask flies to the bag; the flight's end counts it off the shop's exp.
+                GameObject flights = Game.GetUIManager().GetWnd(ErrorCodeWnd.NAME).WndRootGameobject;
+                Assert.True(EngineLoop.RunUntil(() => flights.GetComponentsInChildren<ItemCoinCollectComponent>().Length == 0, 10f));
+                Assert.Equal("[b]50", shop.m_expLabel.text);
             }
             finally
             {
