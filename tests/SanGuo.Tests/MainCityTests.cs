@@ -56,10 +56,15 @@ namespace SanGuo.Tests
 
         static void Leave(string wnd, System.Func<GameObject> close)
         {
-            // The frame after a window opens, its component's Start wires its buttons.
-            EngineLoop.RunFrames(1);
             if (close != null)
             {
+                // Its component's Start wires the close button once the window has come up.
+                Assert.True(EngineLoop.RunUntil(() =>
+                {
+                    UIEventListener listener = close().GetComponent<UIEventListener>();
+                    UIButton button = close().GetComponent<UIButton>();
+                    return (listener != null && listener.onClick != null) || (button != null && button.onClick.Count > 0);
+                }, 10f), wnd + "'s close button is wired");
                 UICamera.Tap(close());
             }
             else
