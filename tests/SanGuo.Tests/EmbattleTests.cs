@@ -221,7 +221,12 @@ namespace SanGuo.Tests
             });
             PlayerPrefs.DeleteKey(lineUp);
             PlayerPrefs.DeleteKey(lineUp + "Skill");
+            Listener restored = new Listener("EmbattleTests", NetEvent.S_NGAckGetStarBaseInfo);
             proxy.SendAckGetStarBaseInfo();
+            // The layer shown again loads its monsters' models, which land on the tower scene's anchors a frame later.
+            Assert.True(EngineLoop.RunUntil(() => restored.Heard.Count > 0, 10f));
+            restored.Remove();
+            EngineLoop.RunFrames(3);
             Click(PublicFunction.GetComponentByLocalPath<Transform>(tower.WndRootGameobject, "MainPanel/TopLeft/BtnBack").gameObject);
             Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerGetStarWnd.NAME) && GameFixture.InMainScene(), 10f));
         }

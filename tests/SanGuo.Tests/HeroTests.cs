@@ -314,6 +314,8 @@ namespace SanGuo.Tests
                 UI_UpgradeLevelWnd panel = info.heroUpgradeLevelWnd;
                 // The hero's name in its evolution colour (HeroEvolutionColor of evolution 0: white).
                 Assert.Equal("[b][ffffff]" + Game.GetLanguageByKey(first.NAMEID) + "[-][-]", info.name.text);
+                // Its model (the Hero row's Model) stands in the screen's model place.
+                Assert.True(EngineLoop.RunUntil(() => info.moderPlace.Find(first.HeroDB.Model + "(Clone)") != null, 10f));
 
                 // The level-up button shows the panel; its one-level button raises the hero one level.
                 Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(info.upgradeBtn).onClick != null, 10f));

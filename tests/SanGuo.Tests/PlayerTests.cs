@@ -164,11 +164,14 @@ namespace SanGuo.Tests
                 Assert.True(settings.gameObject.activeSelf);
                 SetToggleComponent push = settings.toglist.transform.Find("setting/4").GetComponent<SetToggleComponent>();
                 uint on = player.pushDic[4].count;
+                // Each switch is named by its SysSwitch row.
+                Assert.Equal(Game.GetLanguageByKey(SanGuo.DB.DBStore.instance.getSysSwitch(4).Name), push.togname.text);
                 Assert.Equal(on == 1 ? "SG2_UI_BSet_kaiguan1" : "SG2_UI_BSet_kaiguan2", push.toggleSp.spriteName);
 
                 // The music switch turns the music off and on again.
                 SetToggleComponent musicTog = settings.musicTog.GetComponent<SetToggleComponent>();
                 Assert.Equal(music ? "SG2_UI_BSet_kaiguan1" : "SG2_UI_BSet_kaiguan2", musicTog.toggleSp.spriteName);
+                Assert.Equal(Game.GetLanguageByKey(SanGuo.DB.DBStore.instance.getSysSwitch(1).Name), musicTog.togname.text);
                 UICamera.Tap(settings.musicTog);
                 Assert.Equal(!music, audio.isPlayMusic);
                 Assert.Equal(music ? "SG2_UI_BSet_kaiguan2" : "SG2_UI_BSet_kaiguan1", musicTog.toggleSp.spriteName);

@@ -337,6 +337,8 @@ namespace SanGuo.Tests
                 FBShareWndComponent panel = Game.GetUIManager().GetWnd(FBShareWnd.NAME).WndRootGameobject.GetComponent<FBShareWndComponent>();
                 Assert.True(panel.shareBtn.activeSelf);
                 Assert.False(panel.getBtn.activeSelf);
+                // The reward grid holds the share's gift (ShareBase 1): an icon an item, named by the item's id.
+                Assert.Equal(new[] { "60001", "70001" }, panel.gridItemSet.GetChildList().ConvertAll(t => t.name).ToArray());
 
                 // Its share button posts the share; the report turns the panel to the reward button
                 // and the server sends a mail about it.

@@ -220,6 +220,10 @@ namespace SanGuo.Tests
                 Assert.Equal(1u, travel.mNGAckTravelBasicInfo.towerlevel);
                 Assert.Empty(travel.GetDieHeroList());
                 Assert.Equal("TravelScene1", TravelScene.SceneNameMain);
+                // With the travel scene's model in, the window shows the level reached, the last one (TravelBase 4).
+                Transform panel = Game.GetUIManager().GetWnd(PlayerTravelWnd.NAME).WndRootGameobject.transform.Find("MainPanel");
+                Assert.True(EngineLoop.RunUntil(() => panel.Find("TopRight/LabelNum").GetComponent<UILabel>().text == "[b]1", 10f));
+                Assert.True(panel.Find("Top/TopLabel").gameObject.activeSelf);
 
                 // Its back button fades back to the main scene.
                 UICamera.Tap(Game.GetUIManager().GetWnd(PlayerTravelWnd.NAME).WndRootGameobject.transform.Find("MainPanel/TopLeft/BtnBack").gameObject);
@@ -307,6 +311,13 @@ namespace SanGuo.Tests
                 Assert.Equal(3, home.mHomeDataDic.Count);
                 Assert.Equal(1, home.mHomeDataDic[(uint)HomeProxy.BuildEnum.Military].level);
                 Assert.Equal(0L, home.wood);
+                // Each building shows under its id with its HomeBuildingSlot row's name.
+                for (int id = 1; id <= 3; id++)
+                {
+                    Transform build = root.transform.Find("PanelMove/" + id);
+                    Assert.True(build.gameObject.activeSelf);
+                    Assert.Equal("[b]" + Game.GetLanguageByKey(SanGuo.DB.DBStore.instance.getHomeBuildingSlot(id).NameLanguage), build.Find("Name").GetComponent<UILabel>().text);
+                }
                 UICamera.Tap(root.transform.Find("CloseBtn").gameObject);
                 Assert.False(Game.GetUIManager().IsWndOpen(PlayerHomeWnd.NAME));
             }
