@@ -76,6 +76,8 @@ namespace SanGuo.Tests
                 Assert.True(EngineLoop.RunUntil(() => Tasks().isRecvDaliyData && Row(comp, 200001) != null, 10f));
                 TaskSingleTask row = Row(comp, 200001);
                 NGTTaskItem daily = Find(Tasks().dailyTaskList, 200001);
+                // A level-up heard while the task window was open (the main task's reward) waits for this flight.
+                bool levelUp = daily.status == TaskProxy.TASK_DONE && TaskWnd.s_levelUpdate;
                 if (daily.status == TaskProxy.TASK_DONE)
                 {
                     // A finished task shows its claim button; the click asks for the reward.
@@ -88,6 +90,15 @@ namespace SanGuo.Tests
                 }
                 // Taken: once the reward has flown to the bag the list is rebuilt and the row's claim button is gone.
                 Assert.True(EngineLoop.RunUntil(() => Row(comp, 200001) != null && !Row(comp, 200001).m_getRewardBtn.activeSelf, 10f));
+                if (levelUp)
+                {
+                    // The flight's end shows the level-up popup, closed by its button.
+                    Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(UpgradeWnd.NAME), 10f));
+                    UI_UpgradeWnd popup = BaseWnd.GetWndByName(UpgradeWnd.NAME).WndRootGameobject.GetComponent<UI_UpgradeWnd>();
+                    Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(popup.closeBtn).onClick != null, 10f));
+                    UICamera.Tap(popup.closeBtn);
+                    Assert.False(Game.GetUIManager().IsWndOpen(UpgradeWnd.NAME));
+                }
                 // The server keeps it taken.
                 Tasks().SendReqDailyTaskList();
                 Assert.True(EngineLoop.RunUntil(() => Find(Tasks().dailyTaskList, 200001) != daily, 10f));
