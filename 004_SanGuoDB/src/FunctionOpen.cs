@@ -98,6 +98,24 @@ namespace SanGuo.DB
             
       [ProtoEnum(Name=@"FUNCTIONOPEN_PROCEDURE_NEED_RANK", Value=9)]
       FUNCTIONOPEN_PROCEDURE_NEED_RANK = 9,
+            
+      [ProtoEnum(Name=@"FUNCTIONOPEN_PROCEDURE_NEED_FIGHT", Value=16)]
+      FUNCTIONOPEN_PROCEDURE_NEED_FIGHT = 16,
+            
+      [ProtoEnum(Name=@"FUNCTIONOPEN_PROCEDURE_NEED_REFININGANDCHEMICALS", Value=14)]
+      FUNCTIONOPEN_PROCEDURE_NEED_REFININGANDCHEMICALS = 14,
+            
+      [ProtoEnum(Name=@"FUNCTIONOPEN_PROCEDURE_NEED_CRUSADE", Value=2)]
+      FUNCTIONOPEN_PROCEDURE_NEED_CRUSADE = 2,
+            
+      [ProtoEnum(Name=@"FUNCTIONOPEN_PROCEDURE_NEED_SNOWMAN", Value=17)]
+      FUNCTIONOPEN_PROCEDURE_NEED_SNOWMAN = 17,
+            
+      [ProtoEnum(Name=@"FUNCTIONOPEN_PROCEDURE_NEED_RECRUIT", Value=3)]
+      FUNCTIONOPEN_PROCEDURE_NEED_RECRUIT = 3,
+            
+      [ProtoEnum(Name=@"FUNCTIONOPEN_PROCEDURE_NEED_SHOP", Value=4)]
+      FUNCTIONOPEN_PROCEDURE_NEED_SHOP = 4,
     }
   
     private IExtension extensionObject;

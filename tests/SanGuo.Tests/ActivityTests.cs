@@ -56,11 +56,22 @@ namespace SanGuo.Tests
             Assert.True(view.activityListPanel.activeSelf);
             UICamera.Tap(view.closeBtn);
             Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(ActivityWnd.NAME), 2f));
+        }
 
-            // The crusade, opened as its building opens it, shows the materials' list (asked only as
-            // the crusade, not again as activities by the window).
-            view = OpenActivityWnd(ModuleJumpManager.MODULE.ID_ACTIVITY_MATERIAL);
+        [Fact]
+        public void CrusadeBuildingOpensTheActivityWndOnTheMaterialsList()
+        {
+            GameFixture.LogIn();
+            ActivityProxy proxy = Proxy<ActivityProxy>(ActivityProxy.NAME);
+            // The city's crusade building: the materials' list (asked only as the crusade, not again as
+            // activities by the window).
+            Listener list = Listen(ProtocolIdentifier.CMD_GetActivityList);
+            MainCityTests.TapBuilding("procedure_need_crusade", ActivityWnd.NAME);
+            Assert.True(EngineLoop.RunUntil(() => list.Heard.Count > 0, 10f));
+            UI_ActivityWndComponent view = ((ActivityWnd)Facade.Instance.RetrieveMediator(ActivityWnd.NAME)).WndRootGameobject.GetComponent<UI_ActivityWndComponent>();
             EngineLoop.RunSeconds(0.3f);
+            list.Remove();
+            Assert.Single(list.Heard);
             Assert.Equal(ActivityProxy.ActType._MATERIAL, proxy.nActType);
             Assert.Equal(new[] { 3 }, proxy.ActivityCurrentBaseDic.ConvertAll(a => a.tollgateID));
             Assert.Same(proxy.ActivityCurrentBaseDic[0], proxy.ActivityMaterialBaseDic[0]);
@@ -68,6 +79,7 @@ namespace SanGuo.Tests
             Assert.False(view.activityBtns[1].activeSelf);
             Tap(view.closeBtn);
             Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(ActivityWnd.NAME), 2f));
+            MainCityTests.WalkEnds();
         }
 
         /// <summary>
@@ -280,10 +292,9 @@ namespace SanGuo.Tests
             GameFixture.LogIn();
             SnowManProxy proxy = Proxy<SnowManProxy>(SnowManProxy.NAME);
             Listener window = Listen(MessageID.OpenSnowManWnd);
-            // As the main city's snowman does; a role without questions draws and reports them first.
-            SnowManProxy.SendReqSnowBaseInfo();
-            Game.GetUIManager().OpenWnd(SnowManWnd.NAME, true, true, null, EUILayer.MaxLayer);
-            Assert.True(EngineLoop.RunUntil(() => window.Heard.Count > 0 && Game.GetUIManager().IsWndOpen(SnowManWnd.NAME), 10f));
+            // The main city's snowman building; a role without questions draws and reports them first.
+            MainCityTests.TapBuilding("procedure_need_Snowman", SnowManWnd.NAME);
+            Assert.True(EngineLoop.RunUntil(() => window.Heard.Count > 0, 10f));
             List<uint> drawn = new List<uint>(proxy.SnowBaseInfo.ques);
             Assert.NotEmpty(drawn);
             Assert.True(drawn.Count <= 10);
@@ -305,6 +316,7 @@ namespace SanGuo.Tests
 
             Game.GetUIManager().CloseWnd(SnowManWnd.NAME);
             EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(SnowManWnd.NAME), 2f);
+            MainCityTests.WalkEnds();
         }
 
         [Fact]
@@ -316,10 +328,9 @@ namespace SanGuo.Tests
             Listener window = Listen(MessageID.OpenSnowManWnd);
             try
             {
-                // As a task's jump does (the main city's snowman the same): the quiz, drawn on the first visit.
-                Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
-                Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_SNOWMAN);
-                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(SnowManWnd.NAME) && window.Heard.Count > 0, 10f));
+                // The main city's snowman building: the quiz, drawn on the first visit.
+                MainCityTests.TapBuilding("procedure_need_Snowman", SnowManWnd.NAME);
+                Assert.True(EngineLoop.RunUntil(() => window.Heard.Count > 0, 10f));
                 SnowManWndComponent main = ((SnowManWnd)Facade.Instance.RetrieveMediator(SnowManWnd.NAME)).WndRootGameobject.GetComponent<SnowManWndComponent>();
                 SnowManQuestionWndComponent ques = main.snowQueComp;
                 uint first = proxy.SnowBaseInfo.ques[0];
@@ -359,6 +370,7 @@ namespace SanGuo.Tests
                 Game.GetUIManager().CloseWnd(SnowManWnd.NAME);
                 EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(SnowManWnd.NAME), 2f);
             }
+            MainCityTests.WalkEnds();
         }
 
         [Fact]

@@ -348,13 +348,25 @@ namespace SanGuo.Tests
         }
 
         /// <summary>
-        /// The main city's magic box button: its box scene and window, on its main view once the box info the scene
+        /// The main window's magic button: the player walks to the box keeper, whose arrival shows the panel of the
+        /// magic box, the talent cards and the treasure box.
+        /// </summary>
+        static MainSceneWndComponent OpenMagicPanel()
+        {
+            MainSceneWndComponent main = MainCityTests.MainWnd();
+            Assert.False(main.magicalBoxAndTalentChooseCard.activeInHierarchy);
+            MainCityTests.TapWalkButton(main.magicBtn);
+            Assert.True(EngineLoop.RunUntil(() => main.magicalBoxAndTalentChooseCard.activeInHierarchy, 10f));
+            return main;
+        }
+
+        /// <summary>
+        /// The magic panel's box button: its box scene and window, on its main view once the box info the scene
         /// asks for and the scene's boxes are in.
         /// </summary>
         static MagicalBoxWndComponent OpenMagicBox()
         {
-            MainSceneWndComponent main = ((MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME)).mMainSceneWndComp;
-            Assert.True(main.magicBtn_Magic.activeInHierarchy);
+            MainSceneWndComponent main = OpenMagicPanel();
             UICamera.Tap(main.magicBtn_Magic);
             MagicalBoxWndComponent comp = null;
             Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(MagicalBoxScene.NAME) && Game.GetUIManager().IsWndOpen(MagicalBoxWnd.NAME)
@@ -417,8 +429,8 @@ namespace SanGuo.Tests
             Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
             HeroRecruitProxy proxy = (HeroRecruitProxy)Facade.Instance.RetrieveProxy(HeroRecruitProxy.NAME);
             UIManager ui = Game.GetUIManager();
-            // The recruit NPC's module, as the main city's recruit jump opens it.
-            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_RECRUIT);
+            // The main window's recruit button: the player walks to the recruiter, whose window opens on arrival.
+            MainCityTests.TapWalkButton(MainCityTests.MainWnd().recruitBtn);
             Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(HeroRecruitWnd.NAME) && proxy.heroRecInfo != null, 10f));
             HeroRecruitWndComponent comp = ((HeroRecruitWnd)Facade.Instance.RetrieveMediator(HeroRecruitWnd.NAME)).heroRecruitWndComp;
             try
@@ -476,10 +488,11 @@ namespace SanGuo.Tests
                 // A new role holds the fusion coin of one box; the treasure list asked for at login brings it to the proxy.
                 Assert.True(EngineLoop.RunUntil(() => proxy.GetFusion == cost, 10f));
 
-                // As the main scene's treasure box button opens it; the window shows the coin held and the coin a box takes.
-                MainSceneWndComponent main = ((MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME)).mMainSceneWndComp;
+                // As the magic panel's treasure box button opens it; the window shows the coin held and the coin a box takes.
+                MainSceneWndComponent main = OpenMagicPanel();
                 UICamera.Tap(main.magicBtn_TreasureDrawCard);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(TreasureDrawCardWnd.NAME), 10f));
+                Assert.False(main.magicalBoxAndTalentChooseCard.activeSelf);
                 EngineLoop.RunFrames(2);
                 TreasureDrawCardWndComponent comp = ((TreasureDrawCardWnd)Facade.Instance.RetrieveMediator(TreasureDrawCardWnd.NAME)).mTreasureDrawCardWndComp;
                 Assert.Equal("[b]" + cost, comp.treasureCoin.text);
@@ -528,11 +541,12 @@ namespace SanGuo.Tests
             SanGuo.DB.TreasureBase gate = SanGuo.DB.DBStore.instance.getTreasureBase(7);
             int open = gate.Value[0];
             Listener hint = new Listener("EquipTests", (int)Notifacation.SYSTEM_CHAT_HINT);
+            MainSceneWndComponent main = null;
             try
             {
                 // TreasureBase 7 is the level the box opens at; one above the player's level.
                 gate.Value[0] = player.level + 1;
-                MainSceneWndComponent main = ((MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME)).mMainSceneWndComp;
+                main = OpenMagicPanel();
                 UICamera.Tap(main.magicBtn_TreasureDrawCard);
                 EngineLoop.RunFrames(2);
             }
@@ -541,6 +555,10 @@ namespace SanGuo.Tests
                 gate.Value[0] = open;
                 hint.Remove();
             }
+            // The panel stays up until its close button.
+            Assert.True(main.magicalBoxAndTalentChooseCard.activeSelf);
+            UICamera.Tap(main.CloseMagicalBoxAndTalBtn);
+            Assert.False(main.magicalBoxAndTalentChooseCard.activeSelf);
             Assert.False(Game.GetUIManager().IsWndOpen(TreasureDrawCardWnd.NAME));
             Assert.Contains(" " + (player.level + 1) + " ", (string)Assert.Single(hint.Bodies((int)Notifacation.SYSTEM_CHAT_HINT)));
         }

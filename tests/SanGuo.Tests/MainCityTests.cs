@@ -8,7 +8,7 @@ namespace SanGuo.Tests
     [Collection("EngineLoop")]
     public class MainCityTests
     {
-        static MainSceneWndComponent MainWnd()
+        internal static MainSceneWndComponent MainWnd()
         {
             return Game.GetUIManager().GetWnd(MainSceneWnd.NAME).WndRootGameobject.GetComponent<MainSceneWndComponent>();
         }
@@ -123,7 +123,35 @@ namespace SanGuo.Tests
             Input.Tap(Camera.main.WorldToScreenPoint(GameObject.Find(name).transform.position));
         }
 
-        static void WalkEnds()
+        /// <summary>
+        /// A tap on a building of the city, as the tests of the windows they open reach them: the building's
+        /// window opens. The tap also sends the player walking to where it hit the city, a walk that goes on
+        /// once the city shows again: a test ends it (WalkEnds) after closing the window.
+        /// </summary>
+        internal static void TapBuilding(string name, string wnd)
+        {
+            Stand();
+            TapCity(name);
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(wnd), 10f), name + " opens " + wnd);
+        }
+
+        /// <summary>
+        /// A tap on a button of the main window that walks the player to its city character, whose window opens
+        /// on arrival (ClickName), once the player stands: a walk sent elsewhere while one goes on is stopped.
+        /// </summary>
+        internal static void TapWalkButton(GameObject button)
+        {
+            Stand();
+            UICamera.Tap(button);
+        }
+
+        static void Stand()
+        {
+            ReachCity();
+            WalkEnds();
+        }
+
+        internal static void WalkEnds()
         {
             UnityEngine.AI.NavMeshAgent agent = CameraWay.pCameraWay.NPC.GetComponent<UnityEngine.AI.NavMeshAgent>();
             Assert.True(EngineLoop.RunUntil(() => !agent.hasPath, 10f));
@@ -171,6 +199,37 @@ namespace SanGuo.Tests
 
             // The tap also sent the player walking to where it hit the city; the walk goes on with the city
             // shown again and ends there.
+            WalkEnds();
+        }
+
+        [Fact]
+        public void TapOnTheRecruitBuildingOpensTheRecruitWindowOnceItsFunctionIsOpen()
+        {
+            ReachCity();
+            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+            SanGuo.DB.FunctionOpen gate = SanGuo.DB.DBStore.instance.getFunctionOpen((int)SanGuo.DB.FunctionOpen.EnumKeys.FUNCTIONOPEN_PROCEDURE_NEED_RECRUIT);
+            int level = gate.OpenLevel;
+            Listener heard = new Listener("MainCityTests", 1114117, SanGuo.Protocol.MSG.HERO_RECRUIT_INFO);
+            try
+            {
+                // Its function (FunctionOpen 3) opening a level above the role's: the tap only tips.
+                gate.OpenLevel = player.level + 1;
+                Stand();
+                TapCity("procedure_need_recruit");
+                Assert.True(EngineLoop.RunUntil(() => heard.Has(1114117), 10f));
+                Assert.EndsWith(gate.OpenLevel + Game.GetLanguageByKey("IngameUI0034"), (string)heard.Bodies(1114117)[0]);
+                Assert.False(heard.Has(SanGuo.Protocol.MSG.HERO_RECRUIT_INFO) || Game.GetUIManager().IsWndOpen(HeroRecruitWnd.NAME));
+            }
+            finally
+            {
+                gate.OpenLevel = level;
+            }
+
+            // Open at the role's level: the recruit window on the recruit info it asks for.
+            TapBuilding("procedure_need_recruit", HeroRecruitWnd.NAME);
+            Assert.True(EngineLoop.RunUntil(() => heard.Has(SanGuo.Protocol.MSG.HERO_RECRUIT_INFO), 10f));
+            heard.Remove();
+            Leave(HeroRecruitWnd.NAME, () => ((HeroRecruitWnd)Facade.Instance.RetrieveMediator(HeroRecruitWnd.NAME)).heroRecruitWndComp.closeBtn);
             WalkEnds();
         }
     }

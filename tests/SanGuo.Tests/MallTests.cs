@@ -28,8 +28,8 @@ namespace SanGuo.Tests
         {
             GameFixture.LogIn();
             MallProxy mall = (MallProxy)Facade.Instance.RetrieveProxy(MallProxy.NAME);
-            // As the main city's shop jump opens it; its component fills the goods rows once the list arrives.
-            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_SHOP1);
+            // As the main city's shop building opens it; its component fills the goods rows once the list arrives.
+            MainCityTests.TapBuilding("procedure_need_shop", PlayerShopWnd.NAME);
             Assert.True(EngineLoop.RunUntil(() => mall.isRecvData, 10f));
             GameObject root = Game.GetUIManager().GetWnd(PlayerShopWnd.NAME).WndRootGameobject;
             Assert.NotNull(root.GetComponent<HRSceneShopWndComponent>());
@@ -43,6 +43,7 @@ namespace SanGuo.Tests
             Assert.Equal(left <= 0, root.transform.Find("ScrollView/Items/Row/Item0/HasNone").gameObject.activeSelf);
             Assert.Equal(1, root.transform.Find("ScrollView/Items").GetComponent<PUIWrapContent>().maxNum);
             Game.GetUIManager().CloseWnd(PlayerShopWnd.NAME);
+            MainCityTests.WalkEnds();
         }
 
         [Fact]

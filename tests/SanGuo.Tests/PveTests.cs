@@ -27,24 +27,27 @@ namespace SanGuo.Tests
         }
 
         /// <summary>
-        /// The world map as the main city's campaign entry opens it (the module jump of the city's
-        /// campaign NPC), a region of the map tapped and its chapter point pressed: the chapter's stage
-        /// window on its newest open stage. A region is a model under the map's camera, hit by the
-        /// pointer's ray, which the engine stand-in has no device for: the map's own handler of a tap
-        /// (StateWndComponentEx.OnClickState) is handed the region.
+        /// The world map as the main city's campaign building opens it, a region of the map tapped where
+        /// the map's camera shows it and its chapter point pressed: the chapter's stage window on its
+        /// newest open stage.
         /// </summary>
         static ChapterSceneWndComponent OpenStage()
         {
-            if (!Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME))
+            bool opened = !Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME);
+            if (opened)
             {
-                Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_PVEMu);
+                MainCityTests.TapBuilding("procedure_need_fight", PVEUIWnd.NAME);
             }
             PVEUIWnd map = null;
             Assert.True(EngineLoop.RunUntil(() => (map = Facade.Instance.RetrieveMediator(PVEUIWnd.NAME) as PVEUIWnd) != null && map.WndRootGameobject != null, 10f));
             GameObject root = map.WndRootGameobject;
-            root.GetComponent<StateWndComponentEx>().OnClickState(root.transform.Find("Map/1").gameObject);
             GameObject point = root.GetComponent<PVEUIWndComponent>().chapterPoints[0];
-            Assert.True(point.activeSelf);
+            Assert.True(!opened || !point.activeSelf);
+            // The map takes taps once its view has drawn it (on the map's own layer).
+            Transform region = root.transform.Find("Map/1");
+            Assert.True(EngineLoop.RunUntil(() => region.gameObject.layer == LayerMask.NameToLayer("PVEMap"), 10f));
+            Input.Tap(root.transform.Find("Map/Camera").GetComponent<Camera>().WorldToScreenPoint(region.position));
+            Assert.True(EngineLoop.RunUntil(() => point.activeSelf, 10f));
             UICamera.Tap(point);
             PVESceneWnd wnd = null;
             ChapterSceneWndComponent stage = null;

@@ -20,10 +20,10 @@ namespace SanGuo.Tests
         static MallProxy Mall { get { return (MallProxy)Facade.Instance.RetrieveProxy(MallProxy.NAME); } }
         static PlayerBagProxy Bag { get { return (PlayerBagProxy)Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME); } }
 
-        /// <summary>The shop as the main city's shop jump opens it (ModuleJumpManager, MODULE.ID_MODULE_SHOP1).</summary>
+        /// <summary>The shop as the main window's shop button opens it: the player walks to the shopkeeper, whose window opens on arrival.</summary>
         static Shopitem OpenShop(int itemId)
         {
-            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_SHOP1);
+            MainCityTests.TapWalkButton(MainCityTests.MainWnd().shopBtn);
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerShopWnd.NAME), 10f));
             Assert.True(EngineLoop.RunUntil(() => Mall.isRecvData, 10f));
             return MallProxy.GetShopItemDataById(itemId, 1);
@@ -367,13 +367,8 @@ namespace SanGuo.Tests
             Listener refused = new Listener("sell", NotifyID.RECYCLING_FAIL);
             try
             {
-                // The shop's recycle button opens the recycling window; its items tab lists the pouch held.
-                OpenShop(SilverPouch);
-                GameObject recycle = BaseWnd.GetWndByName(PlayerShopWnd.NAME).WndRootGameobject.GetComponent<HRSceneShopWndComponent>().BtnGotoShop;
-                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(recycle).onClick != null, 10f));
-                UICamera.Tap(recycle);
-                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerRecyclingWnd.NAME), 10f));
-                Assert.False(Game.GetUIManager().IsWndOpen(PlayerShopWnd.NAME));
+                // The city's recycling building opens the recycling window; its items tab lists the pouch held.
+                MainCityTests.TapBuilding("procedure_need_refiningAndChemicals", PlayerRecyclingWnd.NAME);
                 comp = BaseWnd.GetWndByName(PlayerRecyclingWnd.NAME).WndRootGameobject.GetComponent<HRSceneRecyclingWndComponent>();
                 Assert.True(EngineLoop.RunUntil(() => comp.wrap.updateItemCallback != null, 10f));
                 Transform gifts = comp.ChooseObj.transform;
@@ -412,11 +407,11 @@ namespace SanGuo.Tests
                 Assert.Equal(held - 2, HRSceneRecyclingWndComponent.mListRecycling.Where(x => x.ID == SilverPouch).Sum(x => x.Count));
                 UICamera.Tap(comp.transform.Find("PanelBg/CloseBtn").gameObject);
                 Assert.False(Game.GetUIManager().IsWndOpen(PlayerRecyclingWnd.NAME));
+                MainCityTests.WalkEnds();
             }
             finally
             {
                 refused.Remove();
-                Game.GetUIManager().CloseWnd(PlayerShopWnd.NAME);
                 Game.GetUIManager().CloseWnd(PlayerRecyclingWnd.NAME);
             }
         }
