@@ -651,6 +651,9 @@ public class GuildProxy : NetProxy
 			NGAckLeagueLobbyInfo msg = new NGAckLeagueLobbyInfo();
 			CommonFunc.ReadMSGByStream<NGAckLeagueLobbyInfo>(msg,data.buf);
 			lobbyGuildInfo = new GuildLobbyData(msg);
+			// The role is in the guild whose lobby this is, though it founded or joined it after the login.
+			PlayerProxy player = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+			player.playerBaseInfo.leagueID = (int)msg.id;
 			if (OPID == Operation.none) 
 			{
 				SendReqGuildMemberList(0);

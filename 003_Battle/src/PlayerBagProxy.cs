@@ -136,7 +136,7 @@ public class PlayerBagProxy : NetProxy
 
 	private static IDCount combineItemIDCount;
 
-	public List<IdCount> mShowGiftList;
+	public List<IdCount> mShowGiftList = new List<IdCount>();
 
 	public bool mIsShowBgShine;
 

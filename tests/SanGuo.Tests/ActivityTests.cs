@@ -28,7 +28,7 @@ namespace SanGuo.Tests
         {
             GameFixture.LogIn();
             ActivityProxy proxy = Proxy<ActivityProxy>(ActivityProxy.NAME);
-            UI_ActivityWndComponent view = OpenActivityWnd(ModuleJumpManager.MODULE.ID_ACTIVITY_ACTIVITY);
+            UI_ActivityWndComponent view = EnterActivities();
             Assert.Equal(ActivityProxy.ActType._ACTIVITY, proxy.nActType);
             Assert.Equal(new[] { 1, 2 }, proxy.ActivityCurrentBaseDic.ConvertAll(a => a.tollgateID));
             Assert.Same(proxy.ActivityCurrentBaseDic[0], proxy.ActivityResourceBaseDic[0]);
@@ -83,6 +83,18 @@ namespace SanGuo.Tests
             return ((ActivityWnd)Facade.Instance.RetrieveMediator(ActivityWnd.NAME)).WndRootGameobject.GetComponent<UI_ActivityWndComponent>();
         }
 
+        /// <summary>
+        /// The activity window from the second menu's activity entry, once the list it asks for is in.
+        /// </summary>
+        static UI_ActivityWndComponent EnterActivities()
+        {
+            Listener list = Listen(ProtocolIdentifier.CMD_GetActivityList);
+            City.Enter(true, "NPC11", ActivityWnd.NAME);
+            Assert.True(EngineLoop.RunUntil(() => list.Heard.Count > 0, 10f));
+            list.Remove();
+            return City.Wnd(ActivityWnd.NAME).GetComponent<UI_ActivityWndComponent>();
+        }
+
         static void Tap(GameObject button)
         {
             // (A panel binds its buttons in its Start, once shown.)
@@ -106,7 +118,7 @@ namespace SanGuo.Tests
             PlayerPrefs.DeleteKey(kept);
             try
             {
-                UI_ActivityWndComponent view = OpenActivityWnd(ModuleJumpManager.MODULE.ID_ACTIVITY_ACTIVITY);
+                UI_ActivityWndComponent view = EnterActivities();
                 int left = proxy.ActivityCurrentBaseDic[0].fightNum;
                 // The first activity's button, then its first stage's: the stage's introduction.
                 Tap(view.activityBtns[0]);
@@ -141,6 +153,7 @@ namespace SanGuo.Tests
                 list.Remove();
                 Assert.Equal(left - 1, proxy.ActivityCurrentBaseDic[0].fightNum);
                 Assert.Equal(power - GameServerStandIn.ActivityHandlers.ActivityStamina, role.Power);
+                City.Leave(ActivityWnd.NAME, "CloseBtn");
             }
             finally
             {
@@ -164,9 +177,8 @@ namespace SanGuo.Tests
             GameFixture.LogIn();
             HeroTrialProxy proxy = Proxy<HeroTrialProxy>(HeroTrialProxy.NAME);
             Listener window = Listen(MessageDefine.SC_HANDLE_HERO_STENGTH);
-            // As a task's jump does: the main scene's trial fade, then the trial scene.
-            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
-            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_TRIALS);
+            // The second menu's trial entry: the main scene's trial fade, then the trial scene.
+            City.Enter(true, "NPC4", HeroTrialWnd.NAME);
             HeroTrialWnd wnd = null;
             Assert.True(EngineLoop.RunUntil(() =>
             {
@@ -241,10 +253,11 @@ namespace SanGuo.Tests
             GameFixture.LogIn();
             WorldBossProxy proxy = Proxy<WorldBossProxy>(WorldBossProxy.NAME);
             Listener window = Listen((int)NET_ID_DEFINE.ID.AckWBossBaseInfo);
-            // As HRSceneWorldBossWndComponent does on start.
-            WorldBossProxy.ReqWBossBaseInfo();
-            Assert.True(EngineLoop.RunUntil(() => window.Heard.Count > 0, 10f));
+            // The main city's world boss button opens its window, whose Start asks for the boss.
+            City.Press(City.Main().worldBossBtn);
+            Assert.True(EngineLoop.RunUntil(() => window.Heard.Count > 0 && Game.GetUIManager().IsWndOpen(PlayerWorldBossWnd.NAME), 10f));
             Facade.Instance.RemoveMediator(window.MediatorName);
+            City.Leave(PlayerWorldBossWnd.NAME, "CloseBtn");
 
             NGAckWBossBaseInfo info = proxy.GetNGAckWBossBaseInfo();
             Assert.Equal(GameServerStandIn.ActivityHandlers.WorldBossFightsPerDay, info.remainfightcount);
@@ -259,9 +272,14 @@ namespace SanGuo.Tests
             GameFixture.LogIn();
             InvadeProxy proxy = Proxy<InvadeProxy>(InvadeProxy.NAME);
             Listener window = Listen(InvadeProto.ACK_INVADE_STATUS);
-            proxy.SendInvadeStatus(false);
-            Assert.True(EngineLoop.RunUntil(() => window.Heard.Count > 0, 10f));
+            // The main city's invasion button asks for the status, whose answer opens the invasion window.
+            City.Press(City.Main().barbarianBreakoutBtn);
+            Assert.True(EngineLoop.RunUntil(() => window.Heard.Count > 0 && Game.GetUIManager().IsWndOpen(PlayerBreakoutWnd.NAME), 10f));
             Facade.Instance.RemoveMediator(window.MediatorName);
+            // The window has no way back of its own: back to the main city's window.
+            Game.GetUIManager().CloseWnd(PlayerBreakoutWnd.NAME);
+            Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
+            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 5f));
 
             InvadeProxy.InvadeData data = proxy.GetInvadeData;
             Assert.Equal(InvadeProxy.InvadeData.InvadeState.close, data.GetInvadeState);
@@ -368,13 +386,11 @@ namespace SanGuo.Tests
             CampProxy camp = Proxy<CampProxy>(CampProxy.NAME);
             CampThroughProxy through = Proxy<CampThroughProxy>(CampThroughProxy.NAME);
             Listener window = Listen((int)NoticeType.NGAckCampRolesNum, (int)ProtoCode.MSG_ACK_CAMP_THROUGH_INFO);
-            // As the camp NPC does for a role in no camp yet: the camp datas, then the camp choice.
-            camp.SendGetCampDatas();
-            Game.GetUIManager().OpenWnd(PlayerCampWnd.NAME, true, true);
-            Assert.True(EngineLoop.RunUntil(() => window.Heard.Count >= 2 && Game.GetUIManager().IsWndOpen(PlayerCampWnd.NAME), 10f));
+            // The first menu's camp entry, for a role in no camp yet: the camp datas, then the camp choice.
+            City.Enter(false, "NPC7", PlayerCampWnd.NAME);
+            Assert.True(EngineLoop.RunUntil(() => window.Heard.Count >= 2, 10f));
             Facade.Instance.RemoveMediator(window.MediatorName);
-            Game.GetUIManager().CloseWnd(PlayerCampWnd.NAME);
-            EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerCampWnd.NAME), 2f);
+            City.Leave(PlayerCampWnd.NAME, "Anchor/CloseBtn");
 
             Assert.Equal(new[] { 1, 2, 3, 4 }, camp.CampRolesNumData.ConvertAll(c => c.campId));
             Assert.Equal(1u, through.campThroughInfo.curTollgateID);
@@ -534,8 +550,7 @@ namespace SanGuo.Tests
             Assert.Empty(proxy.mTeamstatusDic);
             Assert.Empty(wnd.WndRootGameobject.GetComponent<HRSceneCampNewBattleWndComponent>().mSelfPointDic);
 
-            Game.GetUIManager().CloseWnd(PlayerCampNewBattleWnd.NAME);
-            EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerCampNewBattleWnd.NAME), 2f);
+            CampTests.CloseMap();
         }
     }
 }

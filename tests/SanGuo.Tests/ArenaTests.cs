@@ -12,9 +12,8 @@ namespace SanGuo.Tests
     {
         static ArenaWndComponent OpenArena(ArenaProxy arena)
         {
-            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
-            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_ARENA);
-            // Open once its match list, asked for by its Start, is filled in.
+            City.Enter(true, "NPC2", ArenaWnd.NAME);
+            // The second menu's arena entry; open once its match list, asked for by its Start, is filled in.
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(ArenaWnd.NAME) && arena.ArenaApponents.Count > 0
                 && ((ArenaWnd)Facade.Instance.RetrieveMediator(ArenaWnd.NAME)).mArenaWndCmp.m_arenaMatch.m_apponentWrapContent.updateItemCallback != null, 10f));
             return ((ArenaWnd)Facade.Instance.RetrieveMediator(ArenaWnd.NAME)).mArenaWndCmp;

@@ -306,10 +306,9 @@ namespace SanGuo.Tests
         {
             GameFixture.LogIn();
             WorldBossProxy proxy = (WorldBossProxy)Facade.Instance.RetrieveProxy(WorldBossProxy.NAME);
-            Listener info = new Listener("BossTests", BossInfo);
-            WorldBossProxy.ReqWBossBaseInfo();
-            Assert.True(EngineLoop.RunUntil(() => info.Heard.Count > 0, 10f));
-            info.Remove();
+            GameObject root = OpenWorldBossWnd();
+            Click(root, "CloseBtn");
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerWorldBossWnd.NAME), 5f));
             // No wait given by the server: open between the two times of WorldBossBase 1 (the role's
             // level passes WorldBossBase 14).
             List<int> hours = SanGuo.DB.DBStore.instance.getWorldBossBase(1).Value;

@@ -39,20 +39,31 @@ namespace SanGuo.Tests
             return main.CampShow.transform.Find(index + "/Choose1").gameObject;
         }
 
+        /// <summary>
+        /// The camp battle map's close button, tapped where the map's own camera shows it once the map
+        /// has started: the tap is cast from that camera onto the button.
+        /// </summary>
+        internal static void CloseMap()
+        {
+            Transform map = Wnd<HRSceneCampNewBattleWndComponent>(PlayerCampNewBattleWnd.NAME).transform.Find("Map/Move");
+            UICampNewBattleMove move = map.GetComponent<UICampNewBattleMove>();
+            Assert.True(EngineLoop.RunUntil(() => move.MainCamera != null, 10f));
+            Input.Tap(move.MainCamera.GetComponent<Camera>().WorldToScreenPoint(map.Find("BtnClose").position));
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerCampNewBattleWnd.NAME) && GameFixture.InMainScene(), 10f));
+        }
+
         [Fact]
         public void ChosenCampOpensTheCampMainWindowWhoseCardsOpenTheBattleMapAndTheMines()
         {
             GameFixture.LogIn();
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
-            CampProxy camp = (CampProxy)Facade.Instance.RetrieveProxy(CampProxy.NAME);
             GameServerStandIn.Role role = GameFixture.Role();
             Listener l = new Listener("CampTests.Camp", (int)NoticeType.NGAckCampRolesNum, (int)NoticeType.NGAckCampJoin, (int)NoticeType.NGAckCampActs,
                 (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_INIT_DATA_RESULT, (int)ProtoIndexs.NGAckMineList);
             try
             {
-                // As the main window's camp choice does for a role in no camp: the camp datas, then the window.
-                camp.SendGetCampDatas();
-                Game.GetUIManager().OpenWnd(PlayerCampWnd.NAME, true, true, null, EUILayer.MaxLayer);
+                // The first menu's camp entry, for a role in no camp: the camp datas, then the camp choice.
+                City.Enter(false, "NPC7", PlayerCampWnd.NAME);
                 HRSceneCampWndComponent choice = null;
                 Assert.True(EngineLoop.RunUntil(() => (choice = Wnd<HRSceneCampWndComponent>(PlayerCampWnd.NAME)) != null && l.Has((int)NoticeType.NGAckCampRolesNum) && choice.mChooseCampSign != 0
                     && UIEventListener.Get(choice.transform.Find("2/Choose1").gameObject).onClick != null, 10f));
@@ -80,11 +91,11 @@ namespace SanGuo.Tests
                 Assert.False(Game.GetUIManager().IsWndOpen(PlayerCampMainWnd.NAME));
                 // The role's team stands in its camp's capital.
                 Assert.True(Wnd<HRSceneCampNewBattleWndComponent>(PlayerCampNewBattleWnd.NAME).mSelfPointDic.ContainsKey(2));
-                Game.GetUIManager().CloseWnd(PlayerCampNewBattleWnd.NAME);
+                CloseMap();
 
-                // Back at the camp main window (as the city's camp entry opens it for a member), the
-                // mines' card fades into the mine scene, whose window asks for the role's mines.
-                Game.GetUIManager().OpenWnd(PlayerCampMainWnd.NAME, true, true);
+                // The city's camp entry opens the camp main window for a member, where the mines' card
+                // fades into the mine scene, whose window asks for the role's mines.
+                City.Enter(false, "NPC7", PlayerCampMainWnd.NAME);
                 Assert.True(EngineLoop.RunUntil(() => Wnd<HRSceneCampMainWndComponent>(PlayerCampMainWnd.NAME) != null && UIEventListener.Get(Card(3)).onClick != null, 10f));
                 UICamera.Tap(Card(3));
                 Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(CampResScene.NAME) && Game.GetUIManager().IsWndOpen(CampResWnd.NAME) && l.Has((int)ProtoIndexs.NGAckMineList), 10f));

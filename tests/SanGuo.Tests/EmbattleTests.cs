@@ -144,7 +144,7 @@ namespace SanGuo.Tests
                 role.StarBeaten = new List<uint> { 11, 12 };
             });
             Listener info = new Listener("EmbattleTests", NetEvent.S_NGAckGetStarBaseInfo);
-            ((MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME)).ToGetStarSceneFadeInSceneLoadingEnd();
+            City.Enter(true, "NPC10", PlayerGetStarWnd.NAME);
             PlayerGetStarWnd tower = null;
             Assert.True(EngineLoop.RunUntil(() => (tower = Facade.Instance.RetrieveMediator(PlayerGetStarWnd.NAME) as PlayerGetStarWnd) != null
                 && tower.WndRootGameobject != null && info.Heard.Count > 0, 10f));

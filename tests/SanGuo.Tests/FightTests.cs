@@ -20,7 +20,8 @@ namespace SanGuo.Tests
             uint layer = role.StarLayer;
             List<uint> beaten = new List<uint>(role.StarBeaten);
             uint sweeps = role.StarSweeps;
-            // As the star tower window does on opening, then on its three-star sweep button.
+            // As the star tower window does on opening, then on its three-star sweep button (which the
+            // window itself offers only past layer 1, where the role stands here).
             star.SendAckGetStarBaseInfo();
             Assert.True(EngineLoop.RunUntil(() => star.mGetStarBaseInfo != null, 10f));
             Assert.Equal(1, star.mGetStarNowFloor);
@@ -51,11 +52,12 @@ namespace SanGuo.Tests
         {
             GameFixture.LogIn();
             TopArenaProxy top = Facade.Instance.RetrieveProxy(TopArenaProxy.NAME) as TopArenaProxy;
-            // As the main city's top arena building does when it opens the top arena window.
+            // The second menu's top arena entry opens the top arena window and asks for the self info.
             top.TopArenaSelfInfo = null;
-            TopArenaProxy.SendReqTopArenaSelfInfo();
+            City.Enter(true, "NPC3", TopArenaMainWnd.NAME);
             Assert.True(EngineLoop.RunUntil(() => top.TopArenaSelfInfo != null && top.TopArenaSelfInfo.dwUserRank != 0, 10f));
             Assert.Equal(5u, top.CanCount);
+            City.Leave(TopArenaMainWnd.NAME, () => City.Wnd(TopArenaMainWnd.NAME).GetComponent<TopArenaMainWndComponent>().close);
         }
 
         [Fact]
@@ -65,9 +67,9 @@ namespace SanGuo.Tests
             Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
             ArenaProxy arena = Facade.Instance.RetrieveProxy(ArenaProxy.NAME) as ArenaProxy;
 
-            // As a task's jump does: the arena window opens and asks for its match list; the role ids
-            // of the list come back with their formations.
-            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_ARENA);
+            // The second menu's arena entry: the arena window opens and asks for its match list; the
+            // role ids of the list come back with their formations.
+            City.Enter(true, "NPC2", ArenaWnd.NAME);
             // (The proxy keeps the list of an earlier visit: the window's own list is filled on the answer.)
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(ArenaWnd.NAME) && arena.ArenaApponents.Count == 4
                 && ((ArenaWnd)Facade.Instance.RetrieveMediator(ArenaWnd.NAME)).mArenaWndCmp.m_arenaMatch.m_apponentWrapContent.updateItemCallback != null, 10f));

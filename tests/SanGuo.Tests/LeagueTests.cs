@@ -7,28 +7,34 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Job 14 (the league proxies beside the guild lobby) and job 16 (the friend window), through the
-    // proxies NetManager registers.
+    // Job 14 (the guild lobby from the main city's guild entry, the league proxies beside it) and job 16
+    // (the friend window), through the proxies NetManager registers.
     [Collection("EngineLoop")]
     public class LeagueTests
     {
         /// <summary>
-        /// Logs in and makes the role a guild member as the guild screen's create button does (the
-        /// guild SocialTests founds, under the same name), then holds the lobby info.
+        /// Logs in and makes the role a guild member as the guild finder's create button does (the
+        /// guild SocialTests founds, under the same name): the first menu's guild entry of a role in
+        /// no guild opens the finder, and the founded guild's lobby, which holds the lobby info, is
+        /// closed by its close button.
         /// </summary>
         static GuildProxy InGuild()
         {
             GameFixture.LogIn();
             GuildProxy gp = (GuildProxy)Facade.Instance.RetrieveProxy(GuildProxy.NAME);
-            if (gp.lobbyGuildInfo == null)
+            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+            if (player.playerBaseInfo.leagueID == 0)
             {
                 Listener l = new Listener("LeagueTests.Guild", NtfType.kSendcreateLegion, NtfType.kLobbyGuildData);
                 try
                 {
-                    gp.SendReqCreateGuild("Testers", 1, new NGTLeagueFlag());
-                    EngineLoop.RunUntil(() => l.Has(NtfType.kSendcreateLegion), 10f);
-                    gp.SendReqLobbyGuildInfo();
-                    Assert.True(EngineLoop.RunUntil(() => gp.lobbyGuildInfo != null, 10f));
+                    City.Enter(false, "NPC8", GuildPreWnd.NAME);
+                    GuildPreWndComponent pre = ((GuildPreWnd)Game.GetUIManager().GetWnd(GuildPreWnd.NAME)).mGuildPreWndComp;
+                    City.Press(pre.createGuildBtn.gameObject);
+                    pre.createGuildWnd.guildName.value = "Testers";
+                    UICamera.Tap(pre.createGuildWnd.createGuildBtn.gameObject);
+                    Assert.True(EngineLoop.RunUntil(() => l.Has(NtfType.kSendcreateLegion) && l.Has(NtfType.kLobbyGuildData) && gp.lobbyGuildInfo != null, 10f));
+                    City.Leave(GuildPreLobbyWnd.NAME, "MainWnd/CloseBtn");
                 }
                 finally
                 {
@@ -36,6 +42,24 @@ namespace SanGuo.Tests
                 }
             }
             return gp;
+        }
+
+        /// <summary>
+        /// The guild lobby from the first menu's guild entry (a member's), once the lobby info its Start
+        /// asks for is in.
+        /// </summary>
+        static NewGuildPreLobbyComponent OpenLobby()
+        {
+            Listener l = new Listener("LeagueTests.Lobby", NtfType.kLobbyGuildData);
+            City.Enter(false, "NPC8", GuildPreLobbyWnd.NAME);
+            Assert.True(EngineLoop.RunUntil(() => l.Has(NtfType.kLobbyGuildData), 10f));
+            l.Remove();
+            return ((GuildPreLobbyWnd)Game.GetUIManager().GetWnd(GuildPreLobbyWnd.NAME)).mGuildPreLobbyComp;
+        }
+
+        static void CloseLobby()
+        {
+            City.Leave(GuildPreLobbyWnd.NAME, "MainWnd/CloseBtn");
         }
 
         [Fact]
@@ -46,9 +70,7 @@ namespace SanGuo.Tests
             Listener l = new Listener("LeagueTests.Store", NotifyName.NotifyStorageOpenSucceed, NtfType.kLobbyGuildData);
             try
             {
-                Game.GetUIManager().OpenWnd(GuildPreLobbyWnd.NAME);
-                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME) && l.Has(NtfType.kLobbyGuildData), 10f));
-                NewGuildPreLobbyComponent lobby = ((GuildPreLobbyWnd)Game.GetUIManager().GetWnd(GuildPreLobbyWnd.NAME)).mGuildPreLobbyComp;
+                NewGuildPreLobbyComponent lobby = OpenLobby();
                 gp.mStore = 1;
                 UICamera.Tap(lobby.storageBtn);
                 Assert.True(EngineLoop.RunUntil(() => l.Has(NotifyName.NotifyStorageOpenSucceed) && Game.GetUIManager().IsWndOpen(GuildStorageWnd.NAME), 10f));
@@ -57,6 +79,9 @@ namespace SanGuo.Tests
                 Assert.Empty(lf.leagueStore.wGoods);
                 Assert.Equal(1u, lf.leagueStore.byCanDistribute);
                 Assert.Equal(0u, gp.mStore);
+                // (The store's placeholder holds no way back.)
+                Game.GetUIManager().CloseWnd(GuildStorageWnd.NAME, false);
+                CloseLobby();
             }
             finally
             {
@@ -74,9 +99,7 @@ namespace SanGuo.Tests
             Listener l = new Listener("LeagueTests.War", (int)MESSAGE_ID.NTF_ID_LF_SELF_INFO, NtfType.kLobbyGuildData);
             try
             {
-                Game.GetUIManager().OpenWnd(GuildPreLobbyWnd.NAME);
-                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME) && l.Has(NtfType.kLobbyGuildData), 10f));
-                NewGuildPreLobbyComponent lobby = ((GuildPreLobbyWnd)Game.GetUIManager().GetWnd(GuildPreLobbyWnd.NAME)).mGuildPreLobbyComp;
+                NewGuildPreLobbyComponent lobby = OpenLobby();
                 gp.mHasAward = 1;
                 UICamera.Tap(lobby.leagueFightBtn);
                 Assert.True(EngineLoop.RunUntil(() => l.Has((int)MESSAGE_ID.NTF_ID_LF_SELF_INFO) && Game.GetScenesManager().IsSceneLoaded(GuildWarMainScene.NAME), 10f));
@@ -92,16 +115,24 @@ namespace SanGuo.Tests
                 Assert.True(city.Find("CityName").gameObject.activeSelf);
                 Assert.False(city.Find("EmbattleType").gameObject.activeSelf);
                 Assert.False(city.Find("Battle").gameObject.activeSelf);
+
+                // The war window's close button fades back to the main city with the guild lobby open.
+                City.Press(Game.GetUIManager().GetWnd(GuildWarMainWnd.NAME).WndRootGameobject.transform.Find("CommonPart/TopLeft/CloseBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(GuildWarMainWnd.NAME) && GameFixture.InMainScene()
+                    && Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME), 10f));
+                CloseLobby();
             }
             finally
             {
                 l.Remove();
-                Game.GetUIManager().CloseWnd(GuildWarMainWnd.NAME, false);
+                if (!GameFixture.InMainScene())
+                {
+                    Game.GetUIManager().CloseWnd(GuildWarMainWnd.NAME, false);
+                    Game.GetScenesManager().ChangeScene(MainScene.NAME, null);
+                    Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
+                    EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(MainScene.NAME), 10f);
+                }
                 Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
-                // Back to the main city, as the guild war windows return.
-                Game.GetScenesManager().ChangeScene(MainScene.NAME, null);
-                Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
-                EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(MainScene.NAME), 10f);
             }
         }
 
@@ -115,19 +146,16 @@ namespace SanGuo.Tests
             {
                 // The lobby's flag entrance shows the system's lock tip, as its handler does; the flag
                 // window is reached by nothing else, so its proxy is asked directly.
-                Game.GetUIManager().OpenWnd(GuildPreLobbyWnd.NAME);
-                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME)
-                    && ((GuildPreLobbyWnd)Game.GetUIManager().GetWnd(GuildPreLobbyWnd.NAME)).mGuildPreLobbyComp != null, 10f));
-                NewGuildPreLobbyComponent lobby = ((GuildPreLobbyWnd)Game.GetUIManager().GetWnd(GuildPreLobbyWnd.NAME)).mGuildPreLobbyComp;
+                NewGuildPreLobbyComponent lobby = OpenLobby();
                 Listener tips = new Listener("LeagueTests.FlagTip", NotificationList.USER_ERROR_CODE);
-                EngineLoop.Step();
-                UICamera.Tap(lobby.guildFlagBtn);
+                City.Press(lobby.guildFlagBtn);
                 tips.Remove();
                 Assert.Equal(new object[] { Game.GetLanguageByKey("SystemLockCode1000003") }, tips.Bodies(NotificationList.USER_ERROR_CODE).ToArray());
                 Assert.False(l.Has((int)NET_ID_DEFINE.ID.AckLeagueFlagInfo));
                 ArmyFlagProxy.SendReqLeagueFlagInfo();
                 Assert.True(EngineLoop.RunUntil(() => l.Has((int)NET_ID_DEFINE.ID.AckLeagueFlagInfo), 10f));
                 Assert.Equal(gp.lobbyGuildInfo.serverInfo.leagueFlag.shape, proxy.FlagInfo.shape);
+                CloseLobby();
             }
             finally
             {
@@ -176,27 +204,6 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void GuildDungeonStateArrives()
-        {
-            InGuild();
-            LegionCheckpointProxy proxy = (LegionCheckpointProxy)Facade.Instance.RetrieveProxy(LegionCheckpointProxy.NAME);
-            Listener l = new Listener("LeagueTests.Dungeon", (int)NET_ID_DEFINE.ID.AckPvebossBaseInfo);
-            try
-            {
-                // As the guild dungeon window's Start does.
-                proxy.SendReqPvebossBaseInfo();
-                Assert.True(EngineLoop.RunUntil(() => l.Has((int)NET_ID_DEFINE.ID.AckPvebossBaseInfo), 10f));
-                Assert.NotNull(proxy.GetNGAckPvebossBaseInfo());
-                // No dungeon is opened yet: no prompt.
-                Assert.False(proxy.LegionCheckPrompt);
-            }
-            finally
-            {
-                l.Remove();
-            }
-        }
-
-        [Fact]
         public void LobbyTollgateButtonShowsTheDungeonDifficulties()
         {
             InGuild();
@@ -204,9 +211,7 @@ namespace SanGuo.Tests
             Listener l = new Listener("LeagueTests.Tollgate", (int)NET_ID_DEFINE.ID.AckPvebossBaseInfo, NtfType.kLobbyGuildData);
             try
             {
-                Game.GetUIManager().OpenWnd(GuildPreLobbyWnd.NAME);
-                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME) && l.Has(NtfType.kLobbyGuildData), 10f));
-                NewGuildPreLobbyComponent lobby = ((GuildPreLobbyWnd)Game.GetUIManager().GetWnd(GuildPreLobbyWnd.NAME)).mGuildPreLobbyComp;
+                NewGuildPreLobbyComponent lobby = OpenLobby();
                 UICamera.Tap(lobby.guildTollgateBtn);
                 Assert.True(EngineLoop.RunUntil(() => l.Has((int)NET_ID_DEFINE.ID.AckPvebossBaseInfo) && Game.GetUIManager().IsWndOpen(PlayerLegionCheckpointWnd.NAME), 10f));
                 GameObject root = Game.GetUIManager().GetWnd(PlayerLegionCheckpointWnd.NAME).WndRootGameobject;
@@ -217,6 +222,8 @@ namespace SanGuo.Tests
                 Assert.True(comp.mUILegionCheckpointDifficultChoose.gameObject.activeSelf);
                 Assert.False(comp.mUILegionCheckpointMain.gameObject.activeSelf);
                 Assert.Empty(proxy.GetTPVEBossSpotList());
+                // No dungeon is opened yet: no prompt.
+                Assert.False(proxy.LegionCheckPrompt);
                 // Each difficulty shows its lowest power and opens from its level (GuildDungeon 1 at
                 // level 1, 2 at level 30): the level 1 role may choose the first alone.
                 Transform enter = comp.mUILegionCheckpointDifficultChoose.transform;
@@ -226,6 +233,10 @@ namespace SanGuo.Tests
                 Assert.Equal("[b]5000", enter.Find("Difficult2/pow").GetComponent<UILabel>().text);
                 Assert.False(enter.Find("Difficult2/Difficult").GetComponent<BoxCollider>().enabled);
                 Assert.Equal(string.Format(Game.GetLanguageByKey("Activity0000001"), 30), enter.Find("Difficult2/Difficult/ErrorLab").GetComponent<UILabel>().text);
+                // The chooser's close button closes the dungeon; the lobby stays under it.
+                City.Press(enter.Find("CloseEnter").gameObject);
+                Assert.False(Game.GetUIManager().IsWndOpen(PlayerLegionCheckpointWnd.NAME));
+                CloseLobby();
             }
             finally
             {
@@ -246,9 +257,7 @@ namespace SanGuo.Tests
             Listener l = new Listener("LeagueTests.OpenDungeon", (int)NET_ID_DEFINE.ID.AckOpenPveboss, (int)NET_ID_DEFINE.ID.AckPvebossBaseInfo, NtfType.kLobbyGuildData);
             try
             {
-                Game.GetUIManager().OpenWnd(GuildPreLobbyWnd.NAME);
-                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME) && l.Has(NtfType.kLobbyGuildData), 10f));
-                NewGuildPreLobbyComponent lobby = ((GuildPreLobbyWnd)Game.GetUIManager().GetWnd(GuildPreLobbyWnd.NAME)).mGuildPreLobbyComp;
+                NewGuildPreLobbyComponent lobby = OpenLobby();
                 UICamera.Tap(lobby.guildTollgateBtn);
                 HRSceneLegionCheckpointWndComponent comp = null;
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerLegionCheckpointWnd.NAME)
@@ -284,6 +293,11 @@ namespace SanGuo.Tests
                 Assert.False(map.Find("MapScrollView/Boss").gameObject.activeSelf);
                 // Once started, the map is scaled to fill the screen's height with its left sprite.
                 Assert.True(EngineLoop.RunUntil(() => map.localScale.y == Game.GetUIRootSize().y / 640f, 10f));
+                // The map's close button leads back to the main city with the guild lobby open.
+                City.Press(map.Find("TopLeft/CloseMain").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerLegionCheckpointWnd.NAME) && GameFixture.InMainScene()
+                    && Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME), 10f));
+                CloseLobby();
             }
             finally
             {

@@ -8,70 +8,10 @@ namespace SanGuo.Tests
     [Collection("EngineLoop")]
     public class MainCityTests
     {
-        static MainSceneWndComponent MainWnd()
-        {
-            return Game.GetUIManager().GetWnd(MainSceneWnd.NAME).WndRootGameobject.GetComponent<MainSceneWndComponent>();
-        }
-
-        static GameObject Wnd(string name)
-        {
-            return Game.GetUIManager().GetWnd(name).WndRootGameobject;
-        }
-
         static void ReachCity()
         {
             GameFixture.LogIn();
             Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && CameraWay.pCameraWay != null && PlayerProxy.allInitDataLoaded, 10f));
-        }
-
-        // A menu entry tapped in its menu: the player walks to the entry's character in the city and the
-        // character's window opens on arrival (at once when the player stands by it already).
-        static void Enter(bool second, string entry, string wnd)
-        {
-            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && CameraWay.pCameraWay != null, 10f));
-            MainSceneWndComponent main = MainWnd();
-            GameObject menu = second ? main.menuSpr2.gameObject : main.menuSpr.gameObject;
-            UICamera.Tap(second ? main.menuBtn2 : main.menuBtn);
-            Assert.True(menu.activeSelf);
-            UICamera.Tap(menu.transform.Find(entry).gameObject);
-            Assert.False(menu.activeSelf);
-            // Where the player stands when the window opens (or when its scene replaces the city).
-            Vector3 stands = Vector3.zero;
-            Assert.True(EngineLoop.RunUntil(() =>
-            {
-                if (CameraWay.pCameraWay != null)
-                {
-                    stands = CameraWay.pCameraWay.NPC.transform.localPosition;
-                }
-                return Game.GetUIManager().IsWndOpen(wnd);
-            }, 10f), entry + " opens " + wnd);
-            Vector3 at = CameraWay.MainSceneNPCWay[entry];
-            Assert.True(new Vector2(at.x - stands.x, at.z - stands.z).magnitude <= 3f, entry + " is reached");
-        }
-
-        static void Leave(string wnd, string closePath)
-        {
-            Leave(wnd, closePath == null ? null : (System.Func<GameObject>)(() => Wnd(wnd).transform.Find(closePath).gameObject));
-        }
-
-        static void Leave(string wnd, System.Func<GameObject> close)
-        {
-            if (close != null)
-            {
-                // Its component's Start wires the close button once the window has come up.
-                Assert.True(EngineLoop.RunUntil(() =>
-                {
-                    UIEventListener listener = close().GetComponent<UIEventListener>();
-                    UIButton button = close().GetComponent<UIButton>();
-                    return (listener != null && listener.onClick != null) || (button != null && button.onClick.Count > 0);
-                }, 10f), wnd + "'s close button is wired");
-                UICamera.Tap(close());
-            }
-            else
-            {
-                Game.GetUIManager().CloseWnd(wnd);
-            }
-            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(wnd) && GameFixture.InMainScene(), 10f), wnd + " leaves for the city");
         }
 
         [Fact]
@@ -83,31 +23,31 @@ namespace SanGuo.Tests
             // The first menu: the camp (its choice for a role in no camp; its window is a blank one here),
             // the guild (its finder for a role in no guild) and the rank.
             string camp = player.playerBaseInfo.campID == 0 ? PlayerCampWnd.NAME : PlayerCampMainWnd.NAME;
-            Enter(false, "NPC7", camp);
-            Leave(camp, (string)null);
+            City.Enter(false, "NPC7", camp);
+            City.Leave(camp, (string)null);
             bool inGuild = player.playerBaseInfo.leagueID != 0;
-            Enter(false, "NPC8", inGuild ? GuildPreLobbyWnd.NAME : GuildPreWnd.NAME);
-            Leave(inGuild ? GuildPreLobbyWnd.NAME : GuildPreWnd.NAME, inGuild ? "MainWnd/CloseBtn" : "CloseBtn");
-            Enter(false, "NPC12", PlayerRankingWnd.NAME);
-            Leave(PlayerRankingWnd.NAME, "CloseBtn");
+            City.Enter(false, "NPC8", inGuild ? GuildPreLobbyWnd.NAME : GuildPreWnd.NAME);
+            City.Leave(inGuild ? GuildPreLobbyWnd.NAME : GuildPreWnd.NAME, inGuild ? "MainWnd/CloseBtn" : "CloseBtn");
+            City.Enter(false, "NPC12", PlayerRankingWnd.NAME);
+            City.Leave(PlayerRankingWnd.NAME, "CloseBtn");
 
             // The second menu: the arena, the top arena, the activities; the trial and the tower have
             // scenes of their own, whose close buttons lead back to the city.
-            Enter(true, "NPC2", ArenaWnd.NAME);
-            Leave(ArenaWnd.NAME, () => Wnd(ArenaWnd.NAME).GetComponent<ArenaWndComponent>().m_close);
-            Enter(true, "NPC3", TopArenaMainWnd.NAME);
-            Leave(TopArenaMainWnd.NAME, () => Wnd(TopArenaMainWnd.NAME).GetComponent<TopArenaMainWndComponent>().close);
-            Enter(true, "NPC11", ActivityWnd.NAME);
-            Leave(ActivityWnd.NAME, "CloseBtn");
-            Enter(true, "NPC4", HeroTrialWnd.NAME);
-            Leave(HeroTrialWnd.NAME, () => ((HeroTrialWnd)Game.GetUIManager().GetWnd(HeroTrialWnd.NAME)).mHeroTrailWndComp.closeBtn.gameObject);
-            Enter(true, "NPC10", PlayerGetStarWnd.NAME);
-            Leave(PlayerGetStarWnd.NAME, "MainPanel/TopLeft/BtnBack");
+            City.Enter(true, "NPC2", ArenaWnd.NAME);
+            City.Leave(ArenaWnd.NAME, () => City.Wnd(ArenaWnd.NAME).GetComponent<ArenaWndComponent>().m_close);
+            City.Enter(true, "NPC3", TopArenaMainWnd.NAME);
+            City.Leave(TopArenaMainWnd.NAME, () => City.Wnd(TopArenaMainWnd.NAME).GetComponent<TopArenaMainWndComponent>().close);
+            City.Enter(true, "NPC11", ActivityWnd.NAME);
+            City.Leave(ActivityWnd.NAME, "CloseBtn");
+            City.Enter(true, "NPC4", HeroTrialWnd.NAME);
+            City.Leave(HeroTrialWnd.NAME, () => ((HeroTrialWnd)Game.GetUIManager().GetWnd(HeroTrialWnd.NAME)).mHeroTrailWndComp.closeBtn.gameObject);
+            City.Enter(true, "NPC10", PlayerGetStarWnd.NAME);
+            City.Leave(PlayerGetStarWnd.NAME, "MainPanel/TopLeft/BtnBack");
 
             // The mail entry opens the mail list where the player stands.
-            UICamera.Tap(MainWnd().mailBtn.gameObject);
+            UICamera.Tap(City.Main().mailBtn.gameObject);
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerMailWnd.NAME), 10f));
-            Leave(PlayerMailWnd.NAME, () => Wnd(PlayerMailWnd.NAME).GetComponent<PlayerMailWndComponent>().closeBtn.gameObject);
+            City.Leave(PlayerMailWnd.NAME, () => City.Wnd(PlayerMailWnd.NAME).GetComponent<PlayerMailWndComponent>().closeBtn.gameObject);
         }
 
         // A tap on the city where the named object shows, once the notice the login shows (which covers
@@ -116,7 +56,7 @@ namespace SanGuo.Tests
         {
             if (Game.GetUIManager().IsWndOpen(LoginNoticeWnd.NAME))
             {
-                UICamera.Tap(Wnd(LoginNoticeWnd.NAME).GetComponent<LoginNoticeComponent>().sureBtn.gameObject);
+                UICamera.Tap(City.Wnd(LoginNoticeWnd.NAME).GetComponent<LoginNoticeComponent>().sureBtn.gameObject);
             }
             // The city shows with the player's model in it.
             Assert.True(EngineLoop.RunUntil(() => GameObject.Find(name) != null && CameraWay.pCameraWay.NPC.GetComponent<AgentLocomotion>().anim != null, 10f));
@@ -138,7 +78,7 @@ namespace SanGuo.Tests
             Vector3 at = CameraWay.MainSceneNPCWay["NPC2"];
             Vector3 stands = CameraWay.pCameraWay.NPC.transform.localPosition;
             Assert.True(new Vector2(at.x - stands.x, at.z - stands.z).magnitude <= 3f);
-            Leave(ArenaWnd.NAME, () => Wnd(ArenaWnd.NAME).GetComponent<ArenaWndComponent>().m_close);
+            City.Leave(ArenaWnd.NAME, () => City.Wnd(ArenaWnd.NAME).GetComponent<ArenaWndComponent>().m_close);
             WalkEnds();
         }
 
@@ -149,7 +89,7 @@ namespace SanGuo.Tests
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
             TapCity("procedure_need_rank");
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerRankingWnd.NAME), 10f));
-            GameObject wnd = Wnd(PlayerRankingWnd.NAME);
+            GameObject wnd = City.Wnd(PlayerRankingWnd.NAME);
 
             // The first board's answer shows the role's own row.
             UILabel own = wnd.transform.Find("PanelBG/Item/Item/LabelName").GetComponent<UILabel>();
@@ -167,7 +107,7 @@ namespace SanGuo.Tests
             Assert.Equal(new Color(1, 1, 0.6f, 1), row.Find("SpriteBG").GetComponent<UISprite>().color);
             Assert.False(wnd.transform.Find("PanelBG/SpriteBG/List/Wrap/1").gameObject.activeSelf);
             Assert.Equal("[b]" + GameFixture.Role().Name, wnd.transform.Find("PanelBG/SpriteBG/UnionList/HeroName").GetComponent<UILabel>().text);
-            Leave(PlayerRankingWnd.NAME, "CloseBtn");
+            City.Leave(PlayerRankingWnd.NAME, "CloseBtn");
 
             // The tap also sent the player walking to where it hit the city; the walk goes on with the city
             // shown again and ends there.

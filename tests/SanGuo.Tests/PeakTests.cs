@@ -38,9 +38,8 @@ namespace SanGuo.Tests
         public void ArenaRecordTabShowsTheRoleFightsAndTheZoneTabMarksItsZone()
         {
             GameFixture.LogIn();
-            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
             ArenaProxy arena = Facade.Instance.RetrieveProxy(ArenaProxy.NAME) as ArenaProxy;
-            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_ARENA);
+            City.Enter(true, "NPC2", ArenaWnd.NAME);
             Assert.True(EngineLoop.RunUntil(() => arena.ArenaApponents.Count > 0 && Game.GetUIManager().IsWndOpen(ArenaWnd.NAME), 10f));
             ArenaWndComponent cmp = ((ArenaWnd)Facade.Instance.RetrieveMediator(ArenaWnd.NAME)).mArenaWndCmp;
             // The window's Start drew the defence line-up into its six slots without a fault.

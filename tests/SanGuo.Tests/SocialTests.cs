@@ -26,14 +26,13 @@ namespace SanGuo.Tests
             Listener l = new Listener("SocialTests.Guild", NtfType.kProGuildList, WindowMessage.MSG_ADD_FLY_SUCCESS_NOTICE, NtfType.kSendcreateLegion, NtfType.kLobbyGuildData, NtfType.kMemberPages, NtfType.kSendDonate, PlayerCommand.GetModulePrompt);
             try
             {
-                if (gp.lobbyGuildInfo == null)
+                if (player.playerBaseInfo.leagueID == 0)
                 {
-                    // The guild entry of a role without a guild: the guild screen and its list.
-                    Game.GetUIManager().OpenWnd(GuildPreWnd.NAME, true, false, null, EUILayer.MaxLayer);
-                    gp.SendReqProGuildList();
-                    Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildPreWnd.NAME) && l.Has(NtfType.kProGuildList), 10f));
+                    // The first menu's guild entry of a role without a guild: the guild screen and its list.
+                    City.Enter(false, "NPC8", GuildPreWnd.NAME);
+                    Assert.True(EngineLoop.RunUntil(() => l.Has(NtfType.kProGuildList), 10f));
                     GuildPreWndComponent pre = ((GuildPreWnd)Game.GetUIManager().GetWnd(GuildPreWnd.NAME)).mGuildPreWndComp;
-                    UICamera.Tap(pre.createGuildBtn.gameObject);
+                    City.Press(pre.createGuildBtn.gameObject);
                     GuildSimpleCreateComponent create = pre.createGuildWnd;
                     Assert.True(create.gameObject.activeSelf);
                     // A blank name is refused with its notice; a name founds the guild for its
@@ -49,8 +48,8 @@ namespace SanGuo.Tests
                 }
                 else
                 {
-                    // A role in a guild opens the lobby.
-                    Game.GetUIManager().OpenWnd(GuildPreLobbyWnd.NAME);
+                    // The entry of a role in a guild opens the lobby.
+                    City.Enter(false, "NPC8", GuildPreLobbyWnd.NAME);
                 }
                 // The lobby's Start asks for the award state (whose answer asks for the lobby info,
                 // which asks for the first member page) and the day's donations.
@@ -89,6 +88,10 @@ namespace SanGuo.Tests
                 UICamera.Tap(donate.moneyDonateBtn);
                 Assert.Contains(Game.GetLanguageByKey("GuildHallUI0021"), l.Bodies(NotifyDefine.Tooltip));
                 Assert.True(donate.moneyDonateBtn.GetComponent<BoxCollider>().enabled);
+                // The donate view's close button, then the lobby's.
+                UICamera.Tap(donate.close);
+                Assert.False(donate.gameObject.activeSelf);
+                City.Leave(GuildPreLobbyWnd.NAME, "MainWnd/CloseBtn");
             }
             finally
             {

@@ -12,14 +12,13 @@ namespace SanGuo.Tests
         {
             GameFixture.LogIn();
             TopArenaProxy top = Facade.Instance.RetrieveProxy(TopArenaProxy.NAME) as TopArenaProxy;
-            TopArenaProxy.SendReqTopArenaSelfInfo();
-            Assert.True(EngineLoop.RunUntil(() => top.TopArenaSelfInfo != null && top.TopArenaSelfInfo.dwUserRank != 0, 10f));
+            TopArenaMainWndComponent main = OpenMain(top);
             uint rank = top.TopArenaSelfInfo.dwUserRank;
 
-            // As the top arena window's challenge button does: the match list, then the show info of
-            // its roles (the proxy asks for it on the list's answer).
+            // The top arena window's challenge button: the rival list, which asks for the match list,
+            // then the show info of its roles (the proxy asks for it on the list's answer).
             top.TargetInfoDic = null;
-            TopArenaProxy.SendReqTopArenaTarget(1);
+            UICamera.Tap(main.challengeBtn);
             Assert.True(EngineLoop.RunUntil(() => top.TargetInfoDic != null && top.TargetInfoDic.Count > 0
                 && new System.Collections.Generic.List<TopArenaProxy.TopArenaTargetData>(top.TargetInfoDic.Values).TrueForAll(t => t.showInfo.roleId == t.targetInfo.dwUserId), 10f));
             Assert.Equal((int)System.Math.Min(4u, rank - 1), top.TargetInfoDic.Count);
@@ -27,52 +26,78 @@ namespace SanGuo.Tests
             {
                 Assert.True(t.targetInfo.dwRank < rank && t.targetInfo.dwRank >= rank - 4);
             }
+            City.Press(City.Wnd(TopPVPRivalWnd.NAME).GetComponent<TopPVPRivalWndComponent>().m_closeBtn);
+            Assert.False(Game.GetUIManager().IsWndOpen(TopPVPRivalWnd.NAME));
+            CloseMain();
         }
-            [Fact]
+
+        [Fact]
         public void TopArenaPromotionListBringsTheTargetsFormationsAndOpensTheBattleLineUp()
         {
             GameFixture.LogIn();
             TopArenaProxy top = Facade.Instance.RetrieveProxy(TopArenaProxy.NAME) as TopArenaProxy;
-            TopArenaProxy.SendReqTopArenaSelfInfo();
-            Assert.True(EngineLoop.RunUntil(() => top.TopArenaSelfInfo != null && top.TopArenaSelfInfo.dwUserRank != 0, 10f));
-
-            // As the top arena window's promotion button does: the list, then the targets'
-            // formations under the 1v1 form ids, and the battle line-up opens on the first target.
-            top.TargetInfoDic = null;
-            TopArenaProxy.SendReqTopArenaTarget(2);
-            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(TopArenaBattleEmbattleWnd.NAME), 10f));
-            foreach (TopArenaProxy.TopArenaTargetData t in top.TargetInfoDic.Values)
+            uint rank = GameFixture.Role().TopArenaRank;
+            try
             {
-                Assert.Equal(5, t.targetEmbattleList.Count);
-                Assert.Equal(31u, t.targetEmbattleList[0].dwFormId);
-                Assert.NotEmpty(t.targetEmbattleList[0].heros);
+                // The top arena window's promotion button: the list, then the targets' formations
+                // under the 1v1 form ids, and the battle line-up opens on the first target.
+                TopArenaBattlePrepareWndComponent lineUp = OpenLineUp(top);
+                foreach (TopArenaProxy.TopArenaTargetData t in top.TargetInfoDic.Values)
+                {
+                    Assert.Equal(5, t.targetEmbattleList.Count);
+                    Assert.Equal(31u, t.targetEmbattleList[0].dwFormId);
+                    Assert.NotEmpty(t.targetEmbattleList[0].heros);
+                }
+                UICamera.Tap(lineUp.close);
+                Assert.False(Game.GetUIManager().IsWndOpen(TopArenaBattleEmbattleWnd.NAME));
+                CloseMain();
             }
-            Game.GetUIManager().CloseWnd(TopArenaBattleEmbattleWnd.NAME);
+            finally
+            {
+                Game.GetUIManager().CloseWnd(TopArenaBattleEmbattleWnd.NAME);
+                Game.GetUIManager().CloseWnd(TopArenaMainWnd.NAME);
+                GameFixture.Store.Change(() => GameFixture.Role().TopArenaRank = rank);
+            }
         }
 
         /// <summary>
         /// The battle line-up of the first promotion target, as the top arena window's promotion
-        /// button opens it, drawn and with its buttons wired.
+        /// button opens it, drawn and with its buttons wired. The button is lit for a role ranked
+        /// above the zone's promotion line (PeakArena 1: UpgradeNum 10): the role's place (given on
+        /// its first visit) is moved up to rank 5 and the window opened again on it.
         /// </summary>
         static TopArenaBattlePrepareWndComponent OpenLineUp(TopArenaProxy top)
         {
-            Game.GetUIManager().CloseWnd(TopArenaBattleEmbattleWnd.NAME);
+            OpenMain(top);
+            CloseMain();
+            GameFixture.Store.Change(() => GameFixture.Role().TopArenaRank = 5);
+            TopArenaMainWndComponent main = OpenMain(top);
+            Assert.True(main.promotionBtn.GetComponent<BoxCollider>().enabled);
             top.TargetInfoDic = null;
-            TopArenaProxy.SendReqTopArenaTarget(2);
+            UICamera.Tap(main.promotionBtn);
             TopArenaBattleEmbattleWnd wnd = null;
             Assert.True(EngineLoop.RunUntil(() => (wnd = Facade.Instance.RetrieveMediator(TopArenaBattleEmbattleWnd.NAME) as TopArenaBattleEmbattleWnd) != null
                 && Game.GetUIManager().IsWndOpen(TopArenaBattleEmbattleWnd.NAME) && UIEventListener.Get(wnd.mTopArenaMainWnd.combatBtn).onClick != null, 10f));
             return wnd.mTopArenaMainWnd;
         }
 
-        /// <summary>The top arena's self info asked afresh, as the main city's top arena building asks it.</summary>
-        static TopArenaProxy AskSelfInfo()
+        /// <summary>
+        /// The top arena window from the second menu's top arena entry, filled on the self info it
+        /// asks for.
+        /// </summary>
+        static TopArenaMainWndComponent OpenMain(TopArenaProxy top)
         {
-            TopArenaProxy top = Facade.Instance.RetrieveProxy(TopArenaProxy.NAME) as TopArenaProxy;
             top.TopArenaSelfInfo = null;
-            TopArenaProxy.SendReqTopArenaSelfInfo();
-            Assert.True(EngineLoop.RunUntil(() => top.TopArenaSelfInfo != null, 10f));
-            return top;
+            City.Enter(true, "NPC3", TopArenaMainWnd.NAME);
+            TopArenaMainWnd main = null;
+            Assert.True(EngineLoop.RunUntil(() => top.TopArenaSelfInfo != null && (main = Facade.Instance.RetrieveMediator(TopArenaMainWnd.NAME) as TopArenaMainWnd) != null
+                && UIEventListener.Get(main.mTopArenaMainWnd.challengeBtn).onClick != null, 10f));
+            return main.mTopArenaMainWnd;
+        }
+
+        static void CloseMain()
+        {
+            City.Leave(TopArenaMainWnd.NAME, () => City.Wnd(TopArenaMainWnd.NAME).GetComponent<TopArenaMainWndComponent>().close);
         }
 
         static void SetFightsLeft(uint fights)
@@ -85,15 +110,15 @@ namespace SanGuo.Tests
         public void TopArenaChallengeFromTheBattleLineUpPlaysItsRoundsAndComesBack()
         {
             GameFixture.LogIn();
-            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
-            TopArenaProxy top = AskSelfInfo();
-            uint fights = top.CanCount;
+            TopArenaProxy top = Facade.Instance.RetrieveProxy(TopArenaProxy.NAME) as TopArenaProxy;
             uint rank = GameFixture.Role().TopArenaRank;
+            uint fights = 0;
             try
             {
                 // The line-up's fight button sends the role's 1v1 teams; each team with a hero is a
                 // round, its report played in the battle scene.
                 TopArenaBattlePrepareWndComponent lineUp = OpenLineUp(top);
+                fights = top.CanCount;
                 UICamera.Tap(lineUp.combatBtn);
                 BattleScene battle = Game.GetScenesManager().GetBattleScene();
                 Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
@@ -122,38 +147,24 @@ namespace SanGuo.Tests
                 TopArenaEndWndComponent notice = ((TopArenaEndWnd)Facade.Instance.RetrieveMediator(TopArenaEndWnd.NAME)).WndRootGameobject.GetComponent<TopArenaEndWndComponent>();
                 Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(notice.closeBtn).onClick != null, 10f));
                 UICamera.Tap(notice.closeBtn);
-                UICamera.Tap(main.mTopArenaMainWnd.close);
-                Assert.False(Game.GetUIManager().IsWndOpen(TopArenaMainWnd.NAME));
+                CloseMain();
             }
             finally
             {
+                Game.GetUIManager().CloseWnd(TopArenaMainWnd.NAME);
                 SetFightsLeft(fights);
                 GameFixture.Store.Change(() => GameFixture.Role().TopArenaRank = rank);
             }
-        }
-
-        /// <summary>
-        /// The top arena window as the main city opens it, filled on the self info it asks for.
-        /// </summary>
-        static TopArenaMainWndComponent OpenMain(TopArenaProxy top)
-        {
-            top.TopArenaSelfInfo = null;
-            Game.GetUIManager().OpenWnd(TopArenaMainWnd.NAME, true, true, null, EUILayer.MaxLayer);
-            TopArenaProxy.SendReqTopArenaSelfInfo();
-            TopArenaMainWnd main = null;
-            Assert.True(EngineLoop.RunUntil(() => top.TopArenaSelfInfo != null && (main = Facade.Instance.RetrieveMediator(TopArenaMainWnd.NAME) as TopArenaMainWnd) != null
-                && UIEventListener.Get(main.mTopArenaMainWnd.challengeBtn).onClick != null, 10f));
-            Game.GetUIManager().CloseWnd(TopArenaEndWnd.NAME, false);
-            return main.mTopArenaMainWnd;
         }
 
         [Fact]
         public void TopArenaChallengeFromTheRivalListWithoutChallengesLeftIsRefusedAndClosesTheList()
         {
             GameFixture.LogIn();
-            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
-            TopArenaProxy top = AskSelfInfo();
+            TopArenaProxy top = Facade.Instance.RetrieveProxy(TopArenaProxy.NAME) as TopArenaProxy;
+            OpenMain(top);
             uint fights = top.CanCount;
+            CloseMain();
             Listener heard = null;
             try
             {
@@ -189,6 +200,9 @@ namespace SanGuo.Tests
                 Assert.False(Game.GetUIManager().IsWndOpen(TopPVPRivalWnd.NAME));
                 Assert.Equal(0u, top.CanCount);
                 Assert.True(GameFixture.InMainScene());
+                UICamera.Tap(wnd.mTopArenaMainWnd.close);
+                Assert.False(Game.GetUIManager().IsWndOpen(TopArenaBattleEmbattleWnd.NAME));
+                CloseMain();
             }
             finally
             {
@@ -207,7 +221,6 @@ namespace SanGuo.Tests
         public void TopArenaTeamsSavedFromTheLineUpWindowComeBackWithTheSelfInfo()
         {
             GameFixture.LogIn();
-            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
             TopArenaProxy top = Facade.Instance.RetrieveProxy(TopArenaProxy.NAME) as TopArenaProxy;
             System.Collections.Generic.Dictionary<uint, ulong[]> saved = new System.Collections.Generic.Dictionary<uint, ulong[]>(GameFixture.Role().TopArenaTeams);
             Listener heard = null;
@@ -238,11 +251,14 @@ namespace SanGuo.Tests
                 Assert.True(EngineLoop.RunUntil(() => heard.Has((int)NET_ID_DEFINE.ID.TopArenaAckSaveTeamInfo), 10f));
                 Assert.Equal(0ul, top.TopArenateamInfoDic[TopArenaProxy.FightType.one].vecTeams.Find(t => t.dwFormId == 31).vecTeamHero.id2);
 
-                // The server keeps them: the self info asked afresh carries the saved teams.
+                // The server keeps them: the self info the window asks for when opened again carries
+                // the saved teams.
                 ulong second = teams.Find(t => t.dwFormId == 32).vecTeamHero.id2;
-                AskSelfInfo();
+                CloseMain();
+                OpenMain(top);
                 Assert.Equal(0ul, top.TopArenaSelfInfo.vecTeams.Find(t => t.dwFormId == 31).vecTeamHero.id2);
                 Assert.Equal(second, top.TopArenaSelfInfo.vecTeams.Find(t => t.dwFormId == 32).vecTeamHero.id2);
+                CloseMain();
             }
             finally
             {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Job 12: the tower window, opened from where the game opens it and fed by its proxy as the
+    // Job 12: the tower window, opened from the main city's menu and fed by its proxy as the
     // program registers it, against the server stand-in.
     [Collection("EngineLoop")]
     public class TowerTests
@@ -28,9 +28,8 @@ namespace SanGuo.Tests
             GameFixture.LogIn();
             GetStarProxy proxy = Facade.Instance.RetrieveProxy(GetStarProxy.NAME) as GetStarProxy;
             Listener window = Listen(NetEvent.S_NGAckGetStarBaseInfo);
-            // The end of the fade that the main scene's tower button starts.
-            MainSceneWnd main = (MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME);
-            main.ToGetStarSceneFadeInSceneLoadingEnd();
+            // The second menu's tower entry: the fade into the tower's scene, whose window asks for the layer.
+            City.Enter(true, "NPC10", PlayerGetStarWnd.NAME);
             PlayerGetStarWnd wnd = null;
             Assert.True(EngineLoop.RunUntil(() =>
             {

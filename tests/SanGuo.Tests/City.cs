@@ -1,0 +1,89 @@
+using UnityEngine;
+using Xunit;
+
+namespace SanGuo.Tests
+{
+    // The main city as a player goes through it: a menu entry walks the player to its character, whose
+    // window opens on arrival; a window is left by its own close button.
+    public static class City
+    {
+        public static MainSceneWndComponent Main()
+        {
+            return Game.GetUIManager().GetWnd(MainSceneWnd.NAME).WndRootGameobject.GetComponent<MainSceneWndComponent>();
+        }
+
+        public static GameObject Wnd(string name)
+        {
+            return Game.GetUIManager().GetWnd(name).WndRootGameobject;
+        }
+
+        /// <summary>
+        /// A menu entry (named by its NPC key) tapped in the first or second menu: the player walks to
+        /// the entry's character in the city and the character's window opens on arrival (at once when
+        /// the player stands by it already).
+        /// </summary>
+        public static void Enter(bool second, string entry, string wnd)
+        {
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && CameraWay.pCameraWay != null && PlayerProxy.allInitDataLoaded, 10f));
+            MainSceneWndComponent main = Main();
+            GameObject menu = second ? main.menuSpr2.gameObject : main.menuSpr.gameObject;
+            if (!menu.activeSelf)
+            {
+                // (The window's Start wires its menu buttons, a frame or more after the window comes up.)
+                Press(second ? main.menuBtn2 : main.menuBtn);
+            }
+            Assert.True(menu.activeSelf);
+            UICamera.Tap(menu.transform.Find(entry).gameObject);
+            Assert.False(menu.activeSelf);
+            // Where the player stands when the window opens (or when its scene replaces the city).
+            Vector3 stands = Vector3.zero;
+            Assert.True(EngineLoop.RunUntil(() =>
+            {
+                if (CameraWay.pCameraWay != null)
+                {
+                    stands = CameraWay.pCameraWay.NPC.transform.localPosition;
+                }
+                return Game.GetUIManager().IsWndOpen(wnd);
+            }, 10f), entry + " opens " + wnd);
+            Vector3 at = CameraWay.MainSceneNPCWay[entry];
+            Assert.True(new Vector2(at.x - stands.x, at.z - stands.z).magnitude <= 3f, entry + " is reached");
+        }
+
+        /// <summary>
+        /// The button tapped once its window's component has wired it (its Start runs once the window
+        /// has come up, however many frames that takes).
+        /// </summary>
+        public static void Press(GameObject button)
+        {
+            Assert.True(EngineLoop.RunUntil(() =>
+            {
+                UIEventListener listener = button.GetComponent<UIEventListener>();
+                UIButton ngui = button.GetComponent<UIButton>();
+                return (listener != null && (listener.onClick != null || listener.onPress != null)) || (ngui != null && ngui.onClick.Count > 0);
+            }, 10f), button.name + " is wired");
+            UICamera.Tap(button);
+        }
+
+        public static void Leave(string wnd, string closePath)
+        {
+            Leave(wnd, closePath == null ? null : (System.Func<GameObject>)(() => Wnd(wnd).transform.Find(closePath).gameObject));
+        }
+
+        /// <summary>
+        /// The window's close button, which leads back to the main city; without one, the window closed.
+        /// </summary>
+        public static void Leave(string wnd, System.Func<GameObject> close)
+        {
+            if (close != null)
+            {
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().GetWnd(wnd).WndRootGameobject != null && close() != null, 10f));
+                Press(close());
+            }
+            else
+            {
+                Game.GetUIManager().CloseWnd(wnd);
+            }
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(wnd) && GameFixture.InMainScene(), 10f), wnd + " leaves for the city");
+        }
+    }
+}
