@@ -310,6 +310,7 @@ namespace SanGuo.Tests
                 Assert.Contains("Greetings/A line of mail", received);
                 Assert.Contains("Again/Another line", received);
                 Assert.DoesNotContain("[b]Greetings", MailTitles(Game.GetUIManager().GetWnd(PlayerMailWnd.NAME).WndRootGameobject));
+                City.Leave(PlayerMailWnd.NAME, () => City.Wnd(PlayerMailWnd.NAME).GetComponent<PlayerMailWndComponent>().closeBtn.gameObject);
             }
             finally
             {
