@@ -28,7 +28,7 @@ namespace SanGuo.Tests
         {
             GameFixture.LogIn();
             ActivityProxy proxy = Proxy<ActivityProxy>(ActivityProxy.NAME);
-            UI_ActivityWndComponent view = OpenActivityWnd(ModuleJumpManager.MODULE.ID_ACTIVITY_ACTIVITY);
+            UI_ActivityWndComponent view = EnterActivities();
             Assert.Equal(ActivityProxy.ActType._ACTIVITY, proxy.nActType);
             Assert.Equal(new[] { 1, 2 }, proxy.ActivityCurrentBaseDic.ConvertAll(a => a.tollgateID));
             Assert.Same(proxy.ActivityCurrentBaseDic[0], proxy.ActivityResourceBaseDic[0]);
@@ -66,7 +66,7 @@ namespace SanGuo.Tests
             // The city's crusade building: the materials' list (asked only as the crusade, not again as
             // activities by the window).
             Listener list = Listen(ProtocolIdentifier.CMD_GetActivityList);
-            MainCityTests.TapBuilding("procedure_need_crusade", ActivityWnd.NAME);
+            City.TapBuilding("procedure_need_crusade", ActivityWnd.NAME);
             Assert.True(EngineLoop.RunUntil(() => list.Heard.Count > 0, 10f));
             UI_ActivityWndComponent view = ((ActivityWnd)Facade.Instance.RetrieveMediator(ActivityWnd.NAME)).WndRootGameobject.GetComponent<UI_ActivityWndComponent>();
             EngineLoop.RunSeconds(0.3f);
@@ -79,7 +79,7 @@ namespace SanGuo.Tests
             Assert.False(view.activityBtns[1].activeSelf);
             Tap(view.closeBtn);
             Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(ActivityWnd.NAME), 2f));
-            MainCityTests.WalkEnds();
+            City.WalkEnds();
         }
 
         /// <summary>
@@ -93,6 +93,18 @@ namespace SanGuo.Tests
             Assert.True(EngineLoop.RunUntil(() => list.Heard.Count > 0 && Game.GetUIManager().IsWndOpen(ActivityWnd.NAME), 10f));
             list.Remove();
             return ((ActivityWnd)Facade.Instance.RetrieveMediator(ActivityWnd.NAME)).WndRootGameobject.GetComponent<UI_ActivityWndComponent>();
+        }
+
+        /// <summary>
+        /// The activity window from the second menu's activity entry, once the list it asks for is in.
+        /// </summary>
+        static UI_ActivityWndComponent EnterActivities()
+        {
+            Listener list = Listen(ProtocolIdentifier.CMD_GetActivityList);
+            City.Enter(true, "NPC11", ActivityWnd.NAME);
+            Assert.True(EngineLoop.RunUntil(() => list.Heard.Count > 0, 10f));
+            list.Remove();
+            return City.Wnd(ActivityWnd.NAME).GetComponent<UI_ActivityWndComponent>();
         }
 
         static void Tap(GameObject button)
@@ -118,7 +130,7 @@ namespace SanGuo.Tests
             PlayerPrefs.DeleteKey(kept);
             try
             {
-                UI_ActivityWndComponent view = OpenActivityWnd(ModuleJumpManager.MODULE.ID_ACTIVITY_ACTIVITY);
+                UI_ActivityWndComponent view = EnterActivities();
                 int left = proxy.ActivityCurrentBaseDic[0].fightNum;
                 // The first activity's button, then its first stage's: the stage's introduction.
                 Tap(view.activityBtns[0]);
@@ -153,6 +165,7 @@ namespace SanGuo.Tests
                 list.Remove();
                 Assert.Equal(left - 1, proxy.ActivityCurrentBaseDic[0].fightNum);
                 Assert.Equal(power - GameServerStandIn.ActivityHandlers.ActivityStamina, role.Power);
+                City.Leave(ActivityWnd.NAME, "CloseBtn");
             }
             finally
             {
@@ -176,9 +189,8 @@ namespace SanGuo.Tests
             GameFixture.LogIn();
             HeroTrialProxy proxy = Proxy<HeroTrialProxy>(HeroTrialProxy.NAME);
             Listener window = Listen(MessageDefine.SC_HANDLE_HERO_STENGTH);
-            // As a task's jump does: the main scene's trial fade, then the trial scene.
-            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
-            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_TRIALS);
+            // The second menu's trial entry: the main scene's trial fade, then the trial scene.
+            City.Enter(true, "NPC4", HeroTrialWnd.NAME);
             HeroTrialWnd wnd = null;
             Assert.True(EngineLoop.RunUntil(() =>
             {
@@ -253,10 +265,11 @@ namespace SanGuo.Tests
             GameFixture.LogIn();
             WorldBossProxy proxy = Proxy<WorldBossProxy>(WorldBossProxy.NAME);
             Listener window = Listen((int)NET_ID_DEFINE.ID.AckWBossBaseInfo);
-            // As HRSceneWorldBossWndComponent does on start.
-            WorldBossProxy.ReqWBossBaseInfo();
-            Assert.True(EngineLoop.RunUntil(() => window.Heard.Count > 0, 10f));
+            // The main city's world boss button opens its window, whose Start asks for the boss.
+            City.Press(City.Main().worldBossBtn);
+            Assert.True(EngineLoop.RunUntil(() => window.Heard.Count > 0 && Game.GetUIManager().IsWndOpen(PlayerWorldBossWnd.NAME), 10f));
             Facade.Instance.RemoveMediator(window.MediatorName);
+            City.Leave(PlayerWorldBossWnd.NAME, "CloseBtn");
 
             NGAckWBossBaseInfo info = proxy.GetNGAckWBossBaseInfo();
             Assert.Equal(GameServerStandIn.ActivityHandlers.WorldBossFightsPerDay, info.remainfightcount);
@@ -271,9 +284,14 @@ namespace SanGuo.Tests
             GameFixture.LogIn();
             InvadeProxy proxy = Proxy<InvadeProxy>(InvadeProxy.NAME);
             Listener window = Listen(InvadeProto.ACK_INVADE_STATUS);
-            proxy.SendInvadeStatus(false);
-            Assert.True(EngineLoop.RunUntil(() => window.Heard.Count > 0, 10f));
+            // The main city's invasion button asks for the status, whose answer opens the invasion window.
+            City.Press(City.Main().barbarianBreakoutBtn);
+            Assert.True(EngineLoop.RunUntil(() => window.Heard.Count > 0 && Game.GetUIManager().IsWndOpen(PlayerBreakoutWnd.NAME), 10f));
             Facade.Instance.RemoveMediator(window.MediatorName);
+            // The window has no way back of its own: back to the main city's window.
+            Game.GetUIManager().CloseWnd(PlayerBreakoutWnd.NAME);
+            Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
+            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 5f));
 
             InvadeProxy.InvadeData data = proxy.GetInvadeData;
             Assert.Equal(InvadeProxy.InvadeData.InvadeState.close, data.GetInvadeState);
@@ -293,7 +311,7 @@ namespace SanGuo.Tests
             SnowManProxy proxy = Proxy<SnowManProxy>(SnowManProxy.NAME);
             Listener window = Listen(MessageID.OpenSnowManWnd);
             // The main city's snowman building; a role without questions draws and reports them first.
-            MainCityTests.TapBuilding("procedure_need_Snowman", SnowManWnd.NAME);
+            City.TapBuilding("procedure_need_Snowman", SnowManWnd.NAME);
             Assert.True(EngineLoop.RunUntil(() => window.Heard.Count > 0, 10f));
             List<uint> drawn = new List<uint>(proxy.SnowBaseInfo.ques);
             Assert.NotEmpty(drawn);
@@ -316,7 +334,7 @@ namespace SanGuo.Tests
 
             Game.GetUIManager().CloseWnd(SnowManWnd.NAME);
             EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(SnowManWnd.NAME), 2f);
-            MainCityTests.WalkEnds();
+            City.WalkEnds();
         }
 
         [Fact]
@@ -329,7 +347,7 @@ namespace SanGuo.Tests
             try
             {
                 // The main city's snowman building: the quiz, drawn on the first visit.
-                MainCityTests.TapBuilding("procedure_need_Snowman", SnowManWnd.NAME);
+                City.TapBuilding("procedure_need_Snowman", SnowManWnd.NAME);
                 Assert.True(EngineLoop.RunUntil(() => window.Heard.Count > 0, 10f));
                 SnowManWndComponent main = ((SnowManWnd)Facade.Instance.RetrieveMediator(SnowManWnd.NAME)).WndRootGameobject.GetComponent<SnowManWndComponent>();
                 SnowManQuestionWndComponent ques = main.snowQueComp;
@@ -370,7 +388,7 @@ namespace SanGuo.Tests
                 Game.GetUIManager().CloseWnd(SnowManWnd.NAME);
                 EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(SnowManWnd.NAME), 2f);
             }
-            MainCityTests.WalkEnds();
+            City.WalkEnds();
         }
 
         [Fact]
@@ -380,13 +398,11 @@ namespace SanGuo.Tests
             CampProxy camp = Proxy<CampProxy>(CampProxy.NAME);
             CampThroughProxy through = Proxy<CampThroughProxy>(CampThroughProxy.NAME);
             Listener window = Listen((int)NoticeType.NGAckCampRolesNum, (int)ProtoCode.MSG_ACK_CAMP_THROUGH_INFO);
-            // As the camp NPC does for a role in no camp yet: the camp datas, then the camp choice.
-            camp.SendGetCampDatas();
-            Game.GetUIManager().OpenWnd(PlayerCampWnd.NAME, true, true);
-            Assert.True(EngineLoop.RunUntil(() => window.Heard.Count >= 2 && Game.GetUIManager().IsWndOpen(PlayerCampWnd.NAME), 10f));
+            // The first menu's camp entry, for a role in no camp yet: the camp datas, then the camp choice.
+            City.Enter(false, "NPC7", PlayerCampWnd.NAME);
+            Assert.True(EngineLoop.RunUntil(() => window.Heard.Count >= 2, 10f));
             Facade.Instance.RemoveMediator(window.MediatorName);
-            Game.GetUIManager().CloseWnd(PlayerCampWnd.NAME);
-            EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerCampWnd.NAME), 2f);
+            City.Leave(PlayerCampWnd.NAME, "Anchor/CloseBtn");
 
             Assert.Equal(new[] { 1, 2, 3, 4 }, camp.CampRolesNumData.ConvertAll(c => c.campId));
             Assert.Equal(1u, through.campThroughInfo.curTollgateID);
@@ -546,8 +562,7 @@ namespace SanGuo.Tests
             Assert.Empty(proxy.mTeamstatusDic);
             Assert.Empty(wnd.WndRootGameobject.GetComponent<HRSceneCampNewBattleWndComponent>().mSelfPointDic);
 
-            Game.GetUIManager().CloseWnd(PlayerCampNewBattleWnd.NAME);
-            EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerCampNewBattleWnd.NAME), 2f);
+            CampTests.CloseMap();
         }
     }
 }

@@ -353,9 +353,9 @@ namespace SanGuo.Tests
         /// </summary>
         static MainSceneWndComponent OpenMagicPanel()
         {
-            MainSceneWndComponent main = MainCityTests.MainWnd();
+            MainSceneWndComponent main = City.Main();
             Assert.False(main.magicalBoxAndTalentChooseCard.activeInHierarchy);
-            MainCityTests.TapWalkButton(main.magicBtn);
+            City.TapWalkButton(main.magicBtn);
             Assert.True(EngineLoop.RunUntil(() => main.magicalBoxAndTalentChooseCard.activeInHierarchy, 10f));
             return main;
         }
@@ -430,7 +430,7 @@ namespace SanGuo.Tests
             HeroRecruitProxy proxy = (HeroRecruitProxy)Facade.Instance.RetrieveProxy(HeroRecruitProxy.NAME);
             UIManager ui = Game.GetUIManager();
             // The main window's recruit button: the player walks to the recruiter, whose window opens on arrival.
-            MainCityTests.TapWalkButton(MainCityTests.MainWnd().recruitBtn);
+            City.TapWalkButton(City.Main().recruitBtn);
             Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(HeroRecruitWnd.NAME) && proxy.heroRecInfo != null, 10f));
             HeroRecruitWndComponent comp = ((HeroRecruitWnd)Facade.Instance.RetrieveMediator(HeroRecruitWnd.NAME)).heroRecruitWndComp;
             try

@@ -36,7 +36,7 @@ namespace SanGuo.Tests
             bool opened = !Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME);
             if (opened)
             {
-                MainCityTests.TapBuilding("procedure_need_fight", PVEUIWnd.NAME);
+                City.TapBuilding("procedure_need_fight", PVEUIWnd.NAME);
             }
             PVEUIWnd map = null;
             Assert.True(EngineLoop.RunUntil(() => (map = Facade.Instance.RetrieveMediator(PVEUIWnd.NAME) as PVEUIWnd) != null && map.WndRootGameobject != null, 10f));

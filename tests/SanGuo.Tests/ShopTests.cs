@@ -23,7 +23,7 @@ namespace SanGuo.Tests
         /// <summary>The shop as the main window's shop button opens it: the player walks to the shopkeeper, whose window opens on arrival.</summary>
         static Shopitem OpenShop(int itemId)
         {
-            MainCityTests.TapWalkButton(MainCityTests.MainWnd().shopBtn);
+            City.TapWalkButton(City.Main().shopBtn);
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerShopWnd.NAME), 10f));
             Assert.True(EngineLoop.RunUntil(() => Mall.isRecvData, 10f));
             return MallProxy.GetShopItemDataById(itemId, 1);
@@ -368,7 +368,7 @@ namespace SanGuo.Tests
             try
             {
                 // The city's recycling building opens the recycling window; its items tab lists the pouch held.
-                MainCityTests.TapBuilding("procedure_need_refiningAndChemicals", PlayerRecyclingWnd.NAME);
+                City.TapBuilding("procedure_need_refiningAndChemicals", PlayerRecyclingWnd.NAME);
                 comp = BaseWnd.GetWndByName(PlayerRecyclingWnd.NAME).WndRootGameobject.GetComponent<HRSceneRecyclingWndComponent>();
                 Assert.True(EngineLoop.RunUntil(() => comp.wrap.updateItemCallback != null, 10f));
                 Transform gifts = comp.ChooseObj.transform;
@@ -407,7 +407,7 @@ namespace SanGuo.Tests
                 Assert.Equal(held - 2, HRSceneRecyclingWndComponent.mListRecycling.Where(x => x.ID == SilverPouch).Sum(x => x.Count));
                 UICamera.Tap(comp.transform.Find("PanelBg/CloseBtn").gameObject);
                 Assert.False(Game.GetUIManager().IsWndOpen(PlayerRecyclingWnd.NAME));
-                MainCityTests.WalkEnds();
+                City.WalkEnds();
             }
             finally
             {
