@@ -139,6 +139,11 @@ namespace SanGuo.Tests
         /// </summary>
         static void ClockAt(int second)
         {
+            // The keep-alive's answer sets the clock to the server's: one is sent and answered now, the next goes 30 s later.
+            Listener alive = new Listener("BossTests", MsgID.MsgIDNotifyKeepAlive);
+            Game.GetNetManager().StartKeepAlive();
+            Assert.True(EngineLoop.RunUntil(() => alive.Heard.Count > 0, 10f));
+            alive.Remove();
             TimeManager time = Game.GetTimeManager();
             double at = time.serverTime - time.serverRemainTime() + second;
             if (at > time.serverTime)

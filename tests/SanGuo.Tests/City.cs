@@ -96,7 +96,16 @@ namespace SanGuo.Tests
             }
             // The city shows with the player's model in it.
             Assert.True(EngineLoop.RunUntil(() => GameObject.Find(name) != null && CameraWay.pCameraWay.NPC.GetComponent<AgentLocomotion>().anim != null, 10f));
-            Input.Tap(Camera.main.WorldToScreenPoint(GameObject.Find(name).transform.position));
+            // Aimed once the camera, which eases after the player and a drag, shows the object where it showed a frame before.
+            Vector3 seen = new Vector3(float.NaN, 0f, 0f);
+            Assert.True(EngineLoop.RunUntil(() =>
+            {
+                Vector3 point = Camera.main.WorldToScreenPoint(GameObject.Find(name).transform.position);
+                bool still = point == seen;
+                seen = point;
+                return still;
+            }, 10f));
+            Input.Tap(seen);
         }
 
         /// <summary>
@@ -128,10 +137,21 @@ namespace SanGuo.Tests
             WalkEnds();
         }
 
+        /// <summary>
+        /// The player stands still: no walk left, and no other move (a roll eases out after its walk
+        /// ends) between two frames, so the camera that follows the player stays where a tap is aimed.
+        /// </summary>
         public static void WalkEnds()
         {
-            UnityEngine.AI.NavMeshAgent agent = CameraWay.pCameraWay.NPC.GetComponent<UnityEngine.AI.NavMeshAgent>();
-            Assert.True(EngineLoop.RunUntil(() => !agent.hasPath, 10f));
+            GameObject player = CameraWay.pCameraWay.NPC;
+            UnityEngine.AI.NavMeshAgent agent = player.GetComponent<UnityEngine.AI.NavMeshAgent>();
+            Vector3 seen = player.transform.position;
+            Assert.True(EngineLoop.RunUntil(() =>
+            {
+                bool still = player.transform.position == seen;
+                seen = player.transform.position;
+                return still && !agent.hasPath;
+            }, 10f));
         }
     }
 }
