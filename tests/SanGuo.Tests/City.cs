@@ -24,7 +24,7 @@ namespace SanGuo.Tests
         /// </summary>
         public static void Enter(bool second, string entry, string wnd)
         {
-            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && CameraWay.pCameraWay != null && PlayerProxy.allInitDataLoaded, 10f));
+            Shown();
             MainSceneWndComponent main = Main();
             GameObject menu = second ? main.menuSpr2.gameObject : main.menuSpr.gameObject;
             if (!menu.activeSelf)
@@ -132,9 +132,20 @@ namespace SanGuo.Tests
 
         static void Stand()
         {
-            GameFixture.LogIn();
-            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && CameraWay.pCameraWay != null && PlayerProxy.allInitDataLoaded, 10f));
+            Reach();
             WalkEnds();
+        }
+
+        /// <summary>The role logged in and the city shown with its data loaded.</summary>
+        public static void Reach()
+        {
+            GameFixture.LogIn();
+            Shown();
+        }
+
+        static void Shown()
+        {
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && CameraWay.pCameraWay != null && PlayerProxy.allInitDataLoaded, 10f));
         }
 
         /// <summary>

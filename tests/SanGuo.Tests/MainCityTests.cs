@@ -8,16 +8,10 @@ namespace SanGuo.Tests
     [Collection("EngineLoop")]
     public class MainCityTests
     {
-        static void ReachCity()
-        {
-            GameFixture.LogIn();
-            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && CameraWay.pCameraWay != null && PlayerProxy.allInitDataLoaded, 10f));
-        }
-
         [Fact]
         public void MenuEntriesWalkToTheirCharactersAndOpenTheirWindows()
         {
-            ReachCity();
+            City.Reach();
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
 
             // The first menu: the camp (its choice for a role in no camp; its window is a blank one here),
@@ -53,7 +47,7 @@ namespace SanGuo.Tests
         [Fact]
         public void TapOnACityCharacterWalksThePlayerThereAndOpensItsWindow()
         {
-            ReachCity();
+            City.Reach();
             City.TapCity("NPC2");
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(ArenaWnd.NAME), 10f));
             Vector3 at = CameraWay.MainSceneNPCWay["NPC2"];
@@ -66,7 +60,7 @@ namespace SanGuo.Tests
         [Fact]
         public void TapOnTheRankBuildingOpensTheRankWindowWhoseLevelBoardListsTheRoles()
         {
-            ReachCity();
+            City.Reach();
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
             City.TapCity("procedure_need_rank");
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerRankingWnd.NAME), 10f));
@@ -98,7 +92,7 @@ namespace SanGuo.Tests
         [Fact]
         public void TapOnTheRecruitBuildingOpensTheRecruitWindowOnceItsFunctionIsOpen()
         {
-            ReachCity();
+            City.Reach();
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
             SanGuo.DB.FunctionOpen gate = SanGuo.DB.DBStore.instance.getFunctionOpen((int)SanGuo.DB.FunctionOpen.EnumKeys.FUNCTIONOPEN_PROCEDURE_NEED_RECRUIT);
             int level = gate.OpenLevel;
