@@ -11,7 +11,7 @@
  * one report as BattleSerializer writes it; SaveFightReport writes the report in play to a file
  * under the persistent data path, the form RePlayWithLoaclData reads back. A campaign fight's
  * answer (the battle ground PVEProxy passes on) carries the fight's report: the scene plays it, and
- * once its fights end submits it for the scene PVEFightScene recorded, whose result (stars,
+ * once its fights end submits it (PlayFight keeps the module's submit call) for the scene PVEFightScene recorded, whose result (stars,
  * drops) the result window then shows. An activity stage's fight (EnterAcitivityBattle, whose
  * request PVEProxy keeps) goes the same way: its answer's report plays and is submitted for that
  * activity and stage. A star tower fight's answer (GetStarProxy passes it on)
@@ -40,13 +40,10 @@ public class BattleScene : SceneBase, IMediator
         GameNotify.NTF_TOP_BATTLE_END_CONTINUE,
     };
     /// <summary>
-    /// The campaign scene whose fight is in play, until it is submitted.
+    /// The submit of the fight in play (its module's own call), made with the last report once its
+    /// fights end.
     /// </summary>
-    private NGTChapRecord mCampaignFight;
-    /// <summary>
-    /// The activity stage whose fight is in play, until it is submitted.
-    /// </summary>
-    private NGReqAcitivityBattleGround mActivityFight;
+    private System.Action<byte[]> mSubmit;
 
     private List<byte[]> mReports = new List<byte[]>();
     private bool mSelfIsAttacker = true;
@@ -128,19 +125,19 @@ public class BattleScene : SceneBase, IMediator
         }
         if (notification.ID == (int)EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_GROUND)
         {
-            if (pveProxy.lastAcitivityBattleGround != null)
+            NGReqAcitivityBattleGround stage = pveProxy.lastAcitivityBattleGround;
+            if (stage != null)
             {
-                mActivityFight = pveProxy.lastAcitivityBattleGround;
-                PlayReports(new List<byte[]> { data.buf }, true);
+                PlayFight(data.buf, report => pveProxy.SendReqAcitivityBattleSubmit(stage.unActID, stage.unFightID, report));
             }
             return;
         }
-        if (pveProxy.curPveRecord == null)
+        NGTChapRecord scene = pveProxy.curPveRecord;
+        if (scene == null)
         {
             return;
         }
-        mCampaignFight = pveProxy.curPveRecord;
-        PlayReports(new List<byte[]> { data.buf }, true);
+        PlayFight(data.buf, report => pveProxy.SendReqCarbonBattleSubmit(0, 0, scene.chapterID, scene.sceneID, report));
     }
 
     public void OnRegister()
@@ -416,15 +413,11 @@ public class BattleScene : SceneBase, IMediator
         {
             mReportResults.Add(win);
             PVEProxy pveProxy = GetPVEProxy();
-            if (mCampaignFight != null && idx == mReports.Count - 1)
+            if (mSubmit != null && idx == mReports.Count - 1)
             {
-                pveProxy.SendReqCarbonBattleSubmit(0, 0, mCampaignFight.chapterID, mCampaignFight.sceneID, mReports[idx]);
-                mCampaignFight = null;
-            }
-            if (mActivityFight != null && idx == mReports.Count - 1)
-            {
-                pveProxy.SendReqAcitivityBattleSubmit(mActivityFight.unActID, mActivityFight.unFightID, mReports[idx]);
-                mActivityFight = null;
+                System.Action<byte[]> submit = mSubmit;
+                mSubmit = null;
+                submit(mReports[idx]);
             }
             if (pveProxy != null && pveProxy.openFightModule == SERVER_MODULE_ID.ID_MODULE_TOPARENA)
             {
@@ -442,9 +435,19 @@ public class BattleScene : SceneBase, IMediator
         mInterCmdCtrl.StartBattle(source, battleData, sceneSys, hudSys);
     }
 
-    private void PlayReports(List<byte[]> reports, bool selfIsAttacker)
+    /// <summary>
+    /// Plays a fight's report, then submits it through submit.
+    /// </summary>
+    private void PlayFight(byte[] report, System.Action<byte[]> submit)
     {
-        // The results of the last battle go as soon as new reports are kept, not once the scene is in.
+        PlayReports(new List<byte[]> { report }, true, submit);
+    }
+
+    private void PlayReports(List<byte[]> reports, bool selfIsAttacker, System.Action<byte[]> submit = null)
+    {
+        // The results of the last battle go as soon as new reports are kept, not once the scene is in;
+        // so does a fight's submit that was never made.
+        mSubmit = submit;
         mReportResults.Clear();
         mAllReportsPlayed = false;
         mReports = new List<byte[]>();
