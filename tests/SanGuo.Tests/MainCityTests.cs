@@ -62,27 +62,42 @@ namespace SanGuo.Tests
         {
             City.Reach();
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
-            City.TapCity("procedure_need_rank");
-            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerRankingWnd.NAME), 10f));
-            GameObject wnd = City.Wnd(PlayerRankingWnd.NAME);
+            // The role has picked portrait 2.
+            uint pic = GameFixture.Role().PicID;
+            GameFixture.Store.Change(() => GameFixture.Role().PicID = 2);
+            try
+            {
+                City.TapCity("procedure_need_rank");
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerRankingWnd.NAME), 10f));
+                GameObject wnd = City.Wnd(PlayerRankingWnd.NAME);
 
-            // The first board's answer shows the role's own row.
-            UILabel own = wnd.transform.Find("PanelBG/Item/Item/LabelName").GetComponent<UILabel>();
-            Assert.True(EngineLoop.RunUntil(() => !string.IsNullOrEmpty(own.text), 10f));
-            Assert.Equal("[b]" + player.playerBaseInfo.name, own.text);
+                // The first board's answer shows the role's own row.
+                UILabel own = wnd.transform.Find("PanelBG/Item/Item/LabelName").GetComponent<UILabel>();
+                Assert.True(EngineLoop.RunUntil(() => !string.IsNullOrEmpty(own.text), 10f));
+                Assert.Equal("[b]" + player.playerBaseInfo.name, own.text);
 
-            // The level board: a ranked role's row fills once its profile is in. The test account's role is
-            // the only one: first, tinted as the role's own, and shown as the leader too.
-            UICamera.Tap(wnd.transform.Find("PanelLeft/Button/2").gameObject);
-            Transform row = wnd.transform.Find("PanelBG/SpriteBG/List/Wrap/0");
-            UILabel name = row.Find("Item/LabelName").GetComponent<UILabel>();
-            Assert.True(EngineLoop.RunUntil(() => row.gameObject.activeSelf && !string.IsNullOrEmpty(name.text), 10f));
-            Assert.Equal("[b]" + GameFixture.Role().Name, name.text);
-            Assert.Equal("[b]" + player.level, row.Find("Item/LabelFraction1").GetComponent<UILabel>().text);
-            Assert.Equal(new Color(1, 1, 0.6f, 1), row.Find("SpriteBG").GetComponent<UISprite>().color);
-            Assert.False(wnd.transform.Find("PanelBG/SpriteBG/List/Wrap/1").gameObject.activeSelf);
-            Assert.Equal("[b]" + GameFixture.Role().Name, wnd.transform.Find("PanelBG/SpriteBG/UnionList/HeroName").GetComponent<UILabel>().text);
-            City.Leave(PlayerRankingWnd.NAME, "CloseBtn");
+                // The level board: a ranked role's row fills once its profile is in. The test account's role is
+                // the only one: first, tinted as the role's own, and shown as the leader too, its portrait's model
+                // placed by the portrait's row (RoleAvatar 2's NewScale, lowered by 50).
+                UICamera.Tap(wnd.transform.Find("PanelLeft/Button/2").gameObject);
+                Transform row = wnd.transform.Find("PanelBG/SpriteBG/List/Wrap/0");
+                UILabel name = row.Find("Item/LabelName").GetComponent<UILabel>();
+                Assert.True(EngineLoop.RunUntil(() => row.gameObject.activeSelf && !string.IsNullOrEmpty(name.text), 10f));
+                Assert.Equal("[b]" + GameFixture.Role().Name, name.text);
+                Assert.Equal("[b]" + player.level, row.Find("Item/LabelFraction1").GetComponent<UILabel>().text);
+                Assert.Equal(new Color(1, 1, 0.6f, 1), row.Find("SpriteBG").GetComponent<UISprite>().color);
+                Assert.False(wnd.transform.Find("PanelBG/SpriteBG/List/Wrap/1").gameObject.activeSelf);
+                Assert.Equal("[b]" + GameFixture.Role().Name, wnd.transform.Find("PanelBG/SpriteBG/UnionList/HeroName").GetComponent<UILabel>().text);
+                Transform model = wnd.transform.Find("PanelBG/SpriteBG/HeroModel/Camera");
+                Assert.True(EngineLoop.RunUntil(() => model.childCount == 1, 10f));
+                Assert.Equal(new Vector3(0, -50, 0), model.GetChild(0).localPosition);
+                City.Leave(PlayerRankingWnd.NAME, "CloseBtn");
+            }
+            finally
+            {
+                GameFixture.Store.Change(() => GameFixture.Role().PicID = pic);
+                Game.GetUIManager().CloseWnd(PlayerRankingWnd.NAME, false);
+            }
 
             // The tap also sent the player walking to where it hit the city; the walk goes on with the city
             // shown again and ends there.
