@@ -3,7 +3,7 @@
  */
 public enum FriendReply
 {
-    Agree = 1,
-    Refuse = 2,
-    AllRefuse = 3,
+    Agree = 0,
+    Refuse = 1,
+    AllRefuse = 2,
 }

@@ -4,7 +4,8 @@
  * donation counts and donations (silver or diamonds for the guild's fund and exp and the member's
  * contribution) are answered from it. Mail: a sent mail lands in each receiver's mail box, which is
  * listed by id, read for its bodies, and marked read, received or deleted. Friends: the friend
- * list, the requests received, a search by user id, an invite and its reply. Chat: a private line
+ * list, the recommendations (the other roles, friends left out), the requests received, a search by
+ * user id, an invite and its reply (to accept, refuse, or refuse all, as FriendReply). Chat: a private line
  * is kept for its receiver, and the chat log answers with those lines. Share: the share status the
  * role has reached, also pushed once the role is in (the share panel opens on it).
  */
@@ -103,7 +104,6 @@ namespace GameServerStandIn
         const ushort ChatPrivate = 2;
         // A chat log record of a line received (0 is one the player sent).
         const uint ChatReceived = 1;
-        const byte FriendAgree = 1;
 
         public static void Register(Dispatcher d)
         {
@@ -117,6 +117,7 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqSendMail, (conn, head, body) => SendMail(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqOperateMail, (conn, head, body) => OperateMail(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqFriendData, (conn, head, body) => FriendData(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqFriendGetrefs, (conn, head, body) => FriendRefs(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqFriendRecvs, (conn, head, body) => FriendRecvs(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqFriendSearch, (conn, head, body) => FriendSearch(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqFriendInvite, (conn, head, body) => FriendInvite(d, conn, body));
@@ -471,6 +472,22 @@ namespace GameServerStandIn
             conn.Send((int)NET_ID_DEFINE.ID.AckFriendData, PkgHelper.RESULT_OK, ack);
         }
 
+        /// <summary>The players recommended to befriend: every other role, but the friends.</summary>
+        static void FriendRefs(Dispatcher d, Connection conn)
+        {
+            Role role = conn.Role;
+            NGAckFriendGetRefs ack = new NGAckFriendGetRefs();
+            if (role != null)
+            {
+                uint self = conn.Account.UserID;
+                foreach (Account other in d.Store.FindAll(a => a.Role != null && a.UserID != self && !role.Friends.Contains(a.UserID)))
+                {
+                    ack.refList.Add(FriendOf(d, other, self));
+                }
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckFriendGetrefs, PkgHelper.RESULT_OK, ack);
+        }
+
         static void FriendRecvs(Dispatcher d, Connection conn)
         {
             Role role = conn.Role;
@@ -546,7 +563,7 @@ namespace GameServerStandIn
                 {
                     role.FriendInvites.Remove(uid);
                     Account inviter = d.Store.FindByUserID(uid);
-                    if (req.cmd == FriendAgree && inviter != null && inviter.Role != null && !role.Friends.Contains(uid))
+                    if (req.cmd == (byte)global::FriendReply.Agree && inviter != null && inviter.Role != null && !role.Friends.Contains(uid))
                     {
                         role.Friends.Add(uid);
                         inviter.Role.Friends.Add(conn.Account.UserID);

@@ -77,8 +77,8 @@ namespace SanGuo.Tests
                 Assert.Equal("[b]" + player.playerBaseInfo.name, own.text);
 
                 // The level board: a ranked role's row fills once its profile is in. The test account's role is
-                // the only one: first, tinted as the role's own, and shown as the leader too, its portrait's model
-                // placed by the portrait's row (RoleAvatar 2's NewScale, lowered by 50).
+                // first (the others, made after it, are no higher): tinted as the role's own, and shown as the
+                // leader too, its portrait's model placed by the portrait's row (RoleAvatar 2's NewScale, lowered by 50).
                 UICamera.Tap(wnd.transform.Find("PanelLeft/Button/2").gameObject);
                 Transform row = wnd.transform.Find("PanelBG/SpriteBG/List/Wrap/0");
                 UILabel name = row.Find("Item/LabelName").GetComponent<UILabel>();
@@ -86,7 +86,6 @@ namespace SanGuo.Tests
                 Assert.Equal("[b]" + GameFixture.Role().Name, name.text);
                 Assert.Equal("[b]" + player.level, row.Find("Item/LabelFraction1").GetComponent<UILabel>().text);
                 Assert.Equal(new Color(1, 1, 0.6f, 1), row.Find("SpriteBG").GetComponent<UISprite>().color);
-                Assert.False(wnd.transform.Find("PanelBG/SpriteBG/List/Wrap/1").gameObject.activeSelf);
                 Assert.Equal("[b]" + GameFixture.Role().Name, wnd.transform.Find("PanelBG/SpriteBG/UnionList/HeroName").GetComponent<UILabel>().text);
                 Transform model = wnd.transform.Find("PanelBG/SpriteBG/HeroModel/Camera");
                 Assert.True(EngineLoop.RunUntil(() => model.childCount == 1, 10f));

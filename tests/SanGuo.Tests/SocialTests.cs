@@ -237,6 +237,109 @@ namespace SanGuo.Tests
             }
         }
 
+        /// <summary>The shown row of a friend window's list that holds the player, or null.</summary>
+        static FriendItem Row(PUIWrapContent list, uint uid)
+        {
+            foreach (FriendItem row in list.GetComponentsInChildren<FriendItem>())
+            {
+                if (row.gameObject.activeInHierarchy && row.friendData.idnm != null && row.friendData.idnm.uid == uid)
+                {
+                    return row;
+                }
+            }
+            return null;
+        }
+
+        [Fact]
+        public void TheRequestsTabAcceptsOneRequestAndRefusesAnother()
+        {
+            GameFixture.LogIn();
+            uint self = SelfID();
+            GameServerStandIn.Role role = GameFixture.Role();
+            FriendProxy proxy = (FriendProxy)Facade.Instance.RetrieveProxy(FriendProxy.NAME);
+            // Two more players, each of whom asked the test account to be friends.
+            GameServerStandIn.Account[] asking = new GameServerStandIn.Account[2];
+            for (int i = 0; i < asking.Length; i++)
+            {
+                asking[i] = GameFixture.Store.Register("suitor" + i, "secret");
+                GameFixture.Store.CreateRole(asking[i], "Suitor" + i, 1);
+            }
+            GameFixture.Store.Change(() => role.FriendInvites.AddRange(new[] { asking[0].UserID, asking[1].UserID }));
+            try
+            {
+                // The requests tab asks for the requests and lists both.
+                FriendWndComponent friends = OpenFriends();
+                UICamera.Tap(friends.m_applyBtn);
+                PUIWrapContent list = friends.m_applyComp.m_PUI;
+                Assert.True(EngineLoop.RunUntil(() => Row(list, asking[0].UserID) != null && Row(list, asking[1].UserID) != null
+                    && UIEventListener.Get(Row(list, asking[0].UserID).m_addBtn).onClick != null, 10f));
+                Assert.Equal("[b]Suitor0", Row(list, asking[0].UserID).m_name.text);
+
+                // The first row's add button accepts: both players are friends and the tab lists the other request alone.
+                UICamera.Tap(Row(list, asking[0].UserID).m_addBtn);
+                Assert.True(EngineLoop.RunUntil(() => Row(list, asking[0].UserID) == null, 10f));
+                Assert.True(proxy.FriendDic.ContainsKey(asking[0].UserID));
+                Assert.Equal(new[] { asking[0].UserID }, role.Friends.ToArray());
+                Assert.Contains(self, asking[0].Role.Friends);
+
+                // The other's delete button refuses: no friend is made and no request is left.
+                UICamera.Tap(Row(list, asking[1].UserID).m_deleteBtn);
+                Assert.True(EngineLoop.RunUntil(() => Row(list, asking[1].UserID) == null, 10f));
+                Assert.Empty(proxy.ApplyDic);
+                Assert.False(proxy.FriendDic.ContainsKey(asking[1].UserID));
+                Assert.Empty(role.FriendInvites);
+                Assert.Equal(new[] { asking[0].UserID }, role.Friends.ToArray());
+                UICamera.Tap(friends.m_closeBtn);
+                Assert.False(Game.GetUIManager().IsWndOpen(FriendWnd.NAME));
+            }
+            finally
+            {
+                GameFixture.Store.Change(() => role.FriendInvites.Clear());
+                Game.GetUIManager().CloseWnd(FriendWnd.NAME, false);
+            }
+        }
+
+        [Fact]
+        public void TheRecommendTabListsTheOtherPlayersAndARowsAddButtonInvitesOne()
+        {
+            GameFixture.LogIn();
+            uint self = SelfID();
+            GameServerStandIn.Account neighbour = GameFixture.Store.Find("neighbour");
+            try
+            {
+                // The recommend tab opens on the search's result; its back button shows the recommended
+                // players, the other roles of the server, the test account's friends left out.
+                FriendWndComponent friends = OpenFriends();
+                UICamera.Tap(friends.m_refsBtn);
+                RefsComponent refs = friends.m_refsComp;
+                Assert.True(EngineLoop.RunUntil(() => refs.m_backRef.activeInHierarchy && UIEventListener.Get(refs.m_backRef).onClick != null, 10f));
+                UICamera.Tap(refs.m_backRef);
+                FriendProxy proxy = (FriendProxy)Facade.Instance.RetrieveProxy(FriendProxy.NAME);
+                Assert.DoesNotContain(self, proxy.RefDic.Keys);
+                foreach (uint friend in GameFixture.Role().Friends)
+                {
+                    Assert.DoesNotContain(friend, proxy.RefDic.Keys);
+                }
+                FriendItem row = null;
+                Assert.True(EngineLoop.RunUntil(() => (row = Row(refs.m_PUI, neighbour.UserID)) != null && UIEventListener.Get(row.m_addBtn).onClick != null, 10f));
+                Assert.Equal("[b]Neighbour", row.m_name.text);
+                Assert.True(row.m_addBtn.activeSelf);
+
+                // The row's add button invites the player: the server keeps the request, and the row marks it.
+                UICamera.Tap(row.m_addBtn);
+                Assert.True(EngineLoop.RunUntil(() => row.m_havaApply.gameObject.activeSelf, 10f));
+                Assert.False(row.m_addBtn.activeSelf);
+                Assert.Contains(self, neighbour.Role.FriendInvites);
+                UICamera.Tap(friends.m_closeBtn);
+                Assert.False(Game.GetUIManager().IsWndOpen(FriendWnd.NAME));
+            }
+            finally
+            {
+                GameFixture.Store.Change(() => neighbour.Role.FriendInvites.Remove(self));
+                Game.GetUIManager().CloseWnd(FriendWnd.NAME, false);
+            }
+        }
+
         /// <summary>The titles of the mails the mail window's rows show now.</summary>
         static List<string> MailTitles(GameObject mailRoot)
         {

@@ -173,6 +173,9 @@ namespace SanGuo.Tests
             GuideTrace.Add(guide.topForceGuideStep == null ? "ended" : "again");
             GuideShown = shown.Count;
             CALNEREN.Patterns.Facade.Instance.RemoveMediator(shown.MediatorName);
+
+            // Another player of the server, who made a role after the test account's.
+            Store.CreateRole(Store.Register("neighbour", "next door"), "Neighbour", 1);
         }
 
         public static string EmptyNameTip;
