@@ -472,6 +472,47 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void ARecruitOfAHeroDrawnBeforeShowsItsFragmentsCard()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
+            GameServerStandIn.Role role = GameFixture.Role();
+            List<uint> drawn = role.DrawnHeroes;
+            uint freeAt = role.FreeRecruitAt;
+            UIManager ui = Game.GetUIManager();
+            // A role that has drawn every hero of the pool, its free draw come round again.
+            GameFixture.Store.Change(() => { role.DrawnHeroes = new List<uint>(GameServerStandIn.EquipHandlers.RecruitPool); role.FreeRecruitAt = 0; });
+            try
+            {
+                City.TapWalkButton(City.Main().recruitBtn);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(HeroRecruitWnd.NAME), 10f));
+                HeroRecruitWndComponent comp = ((HeroRecruitWnd)Facade.Instance.RetrieveMediator(HeroRecruitWnd.NAME)).heroRecruitWndComp;
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(comp.oneBtn).onClick != null && comp.oneUseLabel.text == "[b][FFFFFF]0", 10f));
+
+                // The draw brings the hero's fragments: the one-hero page shows their card, with its icon, and
+                // takes another draw.
+                UICamera.Tap(comp.oneBtn);
+                HeroInfo card = null;
+                Assert.True(EngineLoop.RunUntil(() => comp.one.activeSelf
+                    && (card = System.Array.Find(comp.one.GetComponentsInChildren<HeroInfo>(), c => c.gameObject.activeSelf)) != null && card.heroIcon.transform.childCount == 1, 10f));
+                NGTRecruitHero fragments = Assert.Single(((HeroRecruitProxy)Facade.Instance.RetrieveProxy(HeroRecruitProxy.NAME)).heroRec);
+                Assert.Equal(1, fragments.type);
+                SanGuo.DB.Item item = SanGuo.DB.DBStore.instance.getItem((int)fragments.tid);
+                Assert.Equal("[b]" + Game.GetLanguageByKey(item.ItemName) + "X10", card.name.text);
+                Assert.False(comp.purplewnd.activeSelf);
+                Assert.False(comp.sendNews);
+                UICamera.Tap(comp.one.GetComponent<ShowOneHeroWndComponent>().sureBtn);
+                UICamera.Tap(comp.closeBtn);
+                Assert.False(ui.IsWndOpen(HeroRecruitWnd.NAME));
+            }
+            finally
+            {
+                GameFixture.Store.Change(() => { role.DrawnHeroes = drawn; role.FreeRecruitAt = freeAt; });
+                ui.CloseWnd(HeroRecruitWnd.NAME);
+            }
+        }
+
+        [Fact]
         public void TreasureBoxDrawIsShownInTreasureDrawWindow()
         {
             GameFixture.LogIn();
