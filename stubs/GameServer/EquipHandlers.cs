@@ -397,7 +397,7 @@ namespace GameServerStandIn
             conn.Send((int)NET_ID_DEFINE.ID.AckRelicsStrong, PkgHelper.RESULT_OK, ack);
         }
 
-        static int LotteryRemain(Role role)
+        internal static int LotteryRemain(Role role)
         {
             return (int)(role.CreateTime + LotteryDays * 24 * 3600) - (int)PlayerStore.Now();
         }

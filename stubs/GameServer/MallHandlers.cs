@@ -13,7 +13,9 @@
  * The VIP gift list (VIPProxy.SendVIPDatas, NGAckGetVitGiftListAck) answers each VIP level of the
  * shipped Vip rows with its gifts not taken (no claim is answered here) and the day's gift to take.
  * The promotions (PromotionsProxy.SendReqGMTActiveList, NGAckGMTActiveList), pushed once the role is
- * in as well, list the activity shop's event (40001), open until a week after the server started;
+ * in as well, list the activity shop's event (40001), open until a week after the server started,
+ * and the diamond lottery's (6001, which shows the main window's lottery button) while the role's
+ * lottery runs;
  * the activity shop (ActiveShopProxy.SendReqShopInfo, NGAckActiveShopInfo) answers its goods below
  * and the event's time left.
  * The exp shop (SnowManProxy.SendReqExpShopInfo, NGAckExpShopInfo) answers the role's exp to spend and
@@ -83,6 +85,8 @@ namespace GameServerStandIn
         /// <summary>The activity shop's event and how long it runs from the server's start.</summary>
         public const uint ActiveShopEvent = 40001;
         public const uint ActiveShopSeconds = 7 * 86400;
+        /// <summary>The diamond lottery's event.</summary>
+        public const uint LotteryEvent = 6001;
         static readonly uint sStarted = PlayerStore.Now();
 
         public class ActiveGood
@@ -134,13 +138,17 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// The events on now: the activity shop's, opened by the day (passday 1) for the seconds it
-        /// has left (timetag 2).
+        /// The events on now, each opened by the day (passday 1) for the seconds it has left (timetag 2):
+        /// the activity shop's and the role's lottery.
         /// </summary>
         public static void SendActiveList(Connection conn)
         {
             NGAckGMTActiveList ack = new NGAckGMTActiveList();
             ack.Opactlist.Add(new TopActive { activeID = ActiveShopEvent, passday = 1, timetag = 2, timesec = ActiveShopLeft() });
+            if (conn.Role != null)
+            {
+                ack.Opactlist.Add(new TopActive { activeID = LotteryEvent, passday = 1, timetag = 2, timesec = (uint)Math.Max(EquipHandlers.LotteryRemain(conn.Role), 0) });
+            }
             conn.Send((int)NET_ID_DEFINE.ID.AckGMTActiveList, PkgHelper.RESULT_OK, ack);
         }
 

@@ -281,42 +281,54 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void LotteryDrawIsShownInLotteryWindow()
+        public void TheMainWindowsLotteryButtonOpensTheLotteryWhichDrawsTwoTiersInTurn()
         {
             GameFixture.LogIn();
             LotteryProxy proxy = (LotteryProxy)Facade.Instance.RetrieveProxy(LotteryProxy.NAME);
-            // As MainSceneWnd's lottery button opens it.
-            proxy.SendReqGetRecruitInfo();
-            Game.GetUIManager().OpenWnd(LotteryWnd.NAME, true, false, false, EUILayer.MaxLayer);
-            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(LotteryWnd.NAME) && proxy.lotteryInfo != null, 10f));
-            EngineLoop.RunFrames(2);
-            LotteryWnd wnd = (LotteryWnd)Facade.Instance.RetrieveMediator(LotteryWnd.NAME);
-            LotteryWndComponent comp = wnd.WndRootGameobject.GetComponent<LotteryWndComponent>();
-            // The window shows the next tier's cost (Lottery row unCurLottery + 1) against the player's diamonds.
-            uint tier = proxy.lotteryInfo.unCurLottery + 1;
-            SanGuo.DB.Lottery row = SanGuo.DB.DBStore.instance.getLottery((int)tier);
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
-            int diamonds = player.diamond;
-            Assert.Equal((diamonds < row.Cost[0].count ? "[b][ff0000]" : "[b][FFFFFF]") + row.Cost[0].count, comp.m_needDiam.text);
-            Assert.Equal("[b]" + row.Largest, comp.m_maygetDiam.text);
-
+            // The lottery's event (6001) is on: the main window shows its lottery button, which asks for the
+            // lottery's info and opens the window.
+            MainSceneWndComponent main = City.Main();
+            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded && main.lotteryBtn.activeSelf, 10f));
+            City.Press(main.lotteryBtn);
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(LotteryWnd.NAME) && proxy.lotteryInfo != null, 10f));
+            LotteryWndComponent comp = City.Wnd(LotteryWnd.NAME).GetComponent<LotteryWndComponent>();
+            LotteryEffectWnd reveal = comp.m_effectWnd.GetComponent<LotteryEffectWnd>();
             Heard won = new Heard(ArtifactProent.REQ_LOTTERYINFR);
             Facade.Instance.RegisterMediator(won);
             try
             {
-                UICamera.Tap(comp.m_lotteryBtn);
-                Assert.True(EngineLoop.RunUntil(() => won.Count > 0 && comp.m_effectWnd.activeSelf, 10f));
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(comp.m_lotteryBtn).onClick != null, 10f));
+                for (int draw = 1; draw <= 2; draw++)
+                {
+                    // The window shows the next tier's cost (Lottery row unCurLottery + 1) against the player's diamonds.
+                    uint tier = proxy.lotteryInfo.unCurLottery + 1;
+                    SanGuo.DB.Lottery row = SanGuo.DB.DBStore.instance.getLottery((int)tier);
+                    int diamonds = player.diamond;
+                    Assert.Equal((diamonds < row.Cost[0].count ? "[b][ff0000]" : "[b][FFFFFF]") + row.Cost[0].count, comp.m_needDiam.text);
+                    Assert.Equal("[b]" + row.Largest, comp.m_maygetDiam.text);
+
+                    // The draw button's answer opens the reveal, which shows what was won; its close button
+                    // leads back to the window on the tier after.
+                    UICamera.Tap(comp.m_lotteryBtn);
+                    Assert.True(EngineLoop.RunUntil(() => won.Count == draw && comp.m_effectWnd.activeSelf, 10f));
+                    int got = (int)proxy.lotteryGet.unDiamondCount;
+                    Assert.InRange(got, row.Cost[0].count, row.Largest);
+                    Assert.True(EngineLoop.RunUntil(() => reveal.m_close.activeSelf, 10f));
+                    Assert.Equal("[b]" + got, reveal.m_getDiamLabel.text);
+                    Assert.Equal(diamonds - row.Cost[0].count + got, player.diamond);
+                    UICamera.Tap(reveal.m_close);
+                    Assert.False(comp.m_effectWnd.activeSelf);
+                    Assert.Equal(tier, proxy.lotteryInfo.unCurLottery);
+                }
+                UICamera.Tap(comp.m_close);
+                Assert.False(Game.GetUIManager().IsWndOpen(LotteryWnd.NAME));
             }
             finally
             {
                 Facade.Instance.RemoveMediator(won.MediatorName);
+                Game.GetUIManager().CloseWnd(LotteryWnd.NAME);
             }
-            int got = (int)proxy.lotteryGet.unDiamondCount;
-            Assert.InRange(got, row.Cost[0].count, row.Largest);
-            Assert.True(EngineLoop.RunUntil(() => player.diamond == diamonds - row.Cost[0].count + got, 10f));
-
-            UICamera.Tap(comp.m_close);
-            Assert.False(Game.GetUIManager().IsWndOpen(LotteryWnd.NAME));
         }
 
         [Fact]
