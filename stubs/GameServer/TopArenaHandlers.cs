@@ -1,8 +1,8 @@
 /*
  * Stand-in for the game's servers: the top arena's match list (TopArenaProxy.SendReqTopArenaTarget:
  * the ranks just above the role's top arena rank, each held by the player of that rank or by
- * defenders whose role id is the rank itself) and the show info and formations of asked roles
- * (ReqRoleFormsInfo, sent by TopArenaProxy.SendReqFormsInfoList among others), one formation per
+ * defenders whose role id is the rank itself) and the show info (a defender named as the arena's are)
+ * and formations of asked roles (ReqRoleFormsInfo, sent by TopArenaProxy.SendReqFormsInfoList among others), one formation per
  * asked form id. The role's own teams (sent with its self info and asked by fight type with
  * TopArenaProxy.SendReqTopArenaTeamInfo): the teams it saved (TopArenaProxy.SendReqArenaSaveTeamInfo,
  * sent by the line-up window's save), else for the 1v1 forms its heroes in place order, one a form
@@ -250,6 +250,7 @@ namespace GameServerStandIn
                 }
                 else
                 {
+                    info.showInfo.roleName = FightHandlers.DefenderName(asked.dwUserId);
                     info.showInfo.level = 1;
                 }
                 if (req.byShowInfoOnly == 0)

@@ -26,7 +26,15 @@ namespace SanGuo.Tests
             {
                 Assert.True(t.targetInfo.dwRank < rank && t.targetInfo.dwRank >= rank - 4);
             }
-            City.Press(City.Wnd(TopPVPRivalWnd.NAME).GetComponent<TopPVPRivalWndComponent>().m_closeBtn);
+            // Each row names its rival, the defenders of a rank no player holds as well.
+            TopPVPRivalWndComponent rivals = City.Wnd(TopPVPRivalWnd.NAME).GetComponent<TopPVPRivalWndComponent>();
+            Assert.True(EngineLoop.RunUntil(() => rivals.gameObject.activeSelf && rivals.m_puiWrap.transform.GetChild(0).GetComponent<TopPVPRivalItem>().userid != 0, 10f));
+            foreach (TopPVPRivalItem row in rivals.m_puiWrap.GetComponentsInChildren<TopPVPRivalItem>())
+            {
+                Assert.NotEmpty(top.TargetInfoDic[row.userid].showInfo.roleName);
+                Assert.Equal("[b]" + top.TargetInfoDic[row.userid].showInfo.roleName, row.m_name.text);
+            }
+            City.Press(rivals.m_closeBtn);
             Assert.False(Game.GetUIManager().IsWndOpen(TopPVPRivalWnd.NAME));
             CloseMain();
         }
