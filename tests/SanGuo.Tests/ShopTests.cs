@@ -152,10 +152,16 @@ namespace SanGuo.Tests
                 Assert.Equal(held.ToString(), left.useCount.text);
                 Assert.False(left.addCountBtn.GetComponent<BoxCollider>().enabled);
 
-                // Use sends them all; the answer shows what they gave, and with the bag change the grid redraws without the pouch.
+                // Use sends them all; the answer shows what they gave (their silver, one gain), left by its close
+                // button, and with the bag change the grid redraws without the pouch.
                 UICamera.Tap(left.useCountBtn.gameObject);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerShowGetGiftAllWnd.NAME), 10f));
-                Assert.Contains(Bag.mShowGiftList, g => g.id == (uint)PlayerProxy.CoinType.GOLD && g.count == 100 * held);
+                Transform gains = City.Wnd(PlayerShowGetGiftAllWnd.NAME).transform.Find("SaveGift/Gift");
+                Assert.True(EngineLoop.RunUntil(() => gains.Find("0").gameObject.activeSelf, 10f));
+                Assert.Equal(100 * held, gains.Find("0/BtnIcon").GetComponent<UIIconManager>().outData);
+                Assert.False(gains.Find("1").gameObject.activeSelf);
+                City.Press(City.Wnd(PlayerShowGetGiftAllWnd.NAME).transform.Find("SaveGift/Close").gameObject);
+                Assert.False(Game.GetUIManager().IsWndOpen(PlayerShowGetGiftAllWnd.NAME));
                 Assert.True(EngineLoop.RunUntil(() => Bag.GetItemCountByID(SilverPouch) == 0 && !Shown(bag).Exists(i => i.tid == SilverPouch), 10f));
                 Assert.Equal(Held(1), Shown(bag).Select(i => i.tid).OrderBy(t => t).ToList());
                 Assert.True(EngineLoop.RunUntil(() => Player.silver == silver + 100 * held, 10f));
