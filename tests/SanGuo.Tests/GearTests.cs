@@ -203,10 +203,13 @@ namespace SanGuo.Tests
                 Assert.Equal(2, treasure.GetTreasureLevelDB.Level);
                 Assert.Equal(silver - next.CostResourse[0].count, player.silver);
                 Assert.Equal(fusion, proxy.GetFusion);
-                // The window now prices level 3; the level-up notice opens above it.
+                // The window now prices level 3; the level-up notice opens above it and closes on a tap on its background.
                 Assert.Equal("[b]" + SanGuo.DB.DBStore.instance.getTreasureLevelbyTemplateIdAndLevel(treasure.GetTreasureDB.UpgradeId, 3).CostResourse[0].count, coin.text);
                 Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(HeroArmsUpGradeWnd.NAME), 10f));
-                ui.CloseWnd(HeroArmsUpGradeWnd.NAME);
+                GameObject notice = BaseWnd.GetWndByName(HeroArmsUpGradeWnd.NAME).WndRootGameobject;
+                Assert.Equal(Game.GetLanguageByKey("Treasure0023"), notice.transform.Find("Tips").GetComponent<UILabel>().text);
+                UICamera.Tap(notice.transform.Find("BG").gameObject);
+                Assert.False(ui.IsWndOpen(HeroArmsUpGradeWnd.NAME));
                 UICamera.Tap(upgrade.transform.Find("MainWnd/BG/Close").gameObject);
                 Assert.False(ui.IsWndOpen(HeroTreasureUpgradeWnd.NAME));
                 // The take-off button gives the treasure back to the bag.
