@@ -1,5 +1,6 @@
 /*
- * Peak arena lobby window (MainSceneWnd and ModuleJumpManager open it). Its view component is not in the project, so it only opens and closes.
+ * Peak arena lobby window (MainSceneWnd and ModuleJumpManager open it). Its view (PeakednessLobbyWndComponent) only
+ * offers its close button.
  */
 using System.Collections.Generic;
 using CALNEREN.Interfaces;

@@ -30,8 +30,8 @@ namespace SanGuo.Tests
             Assert.True(EngineLoop.RunUntil(() => main.topMatchBtn_top.activeSelf, 10f));
             Assert.True(main.topMatchBtn.transform.Find("Effects/SG_Eft_UI_dianfengduijue").gameObject.activeSelf);
 
-            Game.GetUIManager().CloseWnd(PeakednessLobbyWnd.NAME);
-            Assert.False(Game.GetUIManager().IsWndOpen(PeakednessLobbyWnd.NAME));
+            // The lobby's close button leads back to the main city.
+            City.Leave(PeakednessLobbyWnd.NAME, "CloseBtn");
         }
 
         [Fact]

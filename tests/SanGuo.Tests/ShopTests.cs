@@ -326,7 +326,8 @@ namespace SanGuo.Tests
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PromotionsWnd.NAME) && list.Heard.Count > 0, 10f));
                 Assert.True(Game.GetUIManager().GetWnd(PromotionsWnd.NAME).WndRootGameobject.activeSelf);
                 Assert.Contains(mainIds.Heard, n => n.ID == PlayerCommand.GetModulePrompt && (UpdateSytemType)n.Body == UpdateSytemType.UP_PROMOTIONS);
-                Game.GetUIManager().CloseWnd(PromotionsWnd.NAME);
+                City.Press(City.Wnd(PromotionsWnd.NAME).GetComponent<PromotionsWndComponent>().closeBtn);
+                Assert.False(Game.GetUIManager().IsWndOpen(PromotionsWnd.NAME));
 
                 // The activity shop button opens the shop on its goods (two a row) and the time left.
                 UICamera.Tap(comp.activeShopBtn);
