@@ -2,7 +2,9 @@
  * Stand-in for the game's servers: guilds (leagues) and the social features. A role founds a guild
  * (ReqCreateLeague) whose state the founder's role keeps; lobby info, the member pages, the day's
  * donation counts and donations (silver or diamonds for the guild's fund and exp and the member's
- * contribution) are answered from it. Mail: a sent mail lands in each receiver's mail box, which is
+ * contribution) are answered from it. The guild finder lists the other guilds the server holds; a role
+ * in no guild applies to one (a guild that agrees to all takes it in at once), the applications are
+ * listed to the guild (and to the applicant, by guild), and the leader accepts or refuses each. Mail: a sent mail lands in each receiver's mail box, which is
  * listed by id, read for its bodies, and marked read, received or deleted. Friends: the friend
  * list, the requests received, a search by user id, an invite and its reply. Chat: a private line
  * is kept for its receiver, and the chat log answers with those lines. Share: the share status the
@@ -26,6 +28,7 @@ namespace GameServerStandIn
         public uint LeaderID { get; set; }
         public uint AutoAgree { get; set; }
         public List<uint> Members { get; set; } = new List<uint>();
+        public List<uint> Applicants { get; set; } = new List<uint>();
     }
 
     public class MailState
@@ -78,6 +81,14 @@ namespace GameServerStandIn
 
         // Position in the guild of its founder (the GuildMember row of the member's office).
         public const int PositionLeader = 1;
+        // Position of a member taken in (the one GuildMember row shipped).
+        public const int PositionMember = 1;
+        // The members a guild holds by its level (the shipped GuildLv rows).
+        public static readonly int[] MaxMembers = { 20, 25 };
+        // A member's request to join (NGReqLeagueMemberOP), and its answer's states.
+        const byte MemberApply = 1;
+        const uint ApplyKept = 1;
+        const uint ApplyJoined = 2;
 
         // Donations: type 0 pays silver, type 1 diamonds; each gives the guild fund and exp and the
         // member contribution, a limited number of times a day (the terms of the shipped GuildLv and
@@ -112,6 +123,11 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqLeagueMemberList, (conn, head, body) => MemberList(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqLeagueInfo, (conn, head, body) => LeagueInfo(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqLeagueDonate, (conn, head, body) => Donate(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqProLeagueList, (conn, head, body) => ProLeagueList(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqUserLeagueApplyList, (conn, head, body) => UserApplyList(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqLeagueMemberOP, (conn, head, body) => MemberOP(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqLeagueApplyList, (conn, head, body) => ApplyList(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqLeagueLeaderOP, (conn, head, body) => LeaderOP(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqMailList, (conn, head, body) => MailList(conn));
             d.Add(NET_ID_DEFINE.ID.ReqMailInfo, (conn, head, body) => MailInfo(conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqSendMail, (conn, head, body) => SendMail(d, conn, body));
@@ -314,6 +330,158 @@ namespace GameServerStandIn
             ack.goldSum = role.DonateGoldNum;
             ack.coinSum = role.DonateCoinNum;
             conn.Send((int)NET_ID_DEFINE.ID.AckLeagueDonate, PkgHelper.RESULT_OK, ack);
+        }
+
+        static List<LeagueState> Leagues(Dispatcher d)
+        {
+            return d.Store.FindAll(a => a.Role != null && a.Role.League != null).ConvertAll(a => a.Role.League);
+        }
+
+        static int MaxMembersOf(LeagueState league)
+        {
+            return MaxMembers[Math.Min(league.Level, MaxMembers.Length) - 1];
+        }
+
+        /// <summary>The guilds the finder shows a role: every guild but its own.</summary>
+        static void ProLeagueList(Dispatcher d, Connection conn)
+        {
+            NGAckProLeagueList ack = new NGAckProLeagueList();
+            foreach (LeagueState league in Leagues(d))
+            {
+                if (conn.Role == null || league.Id == conn.Role.LeagueID)
+                {
+                    continue;
+                }
+                Account leader = d.Store.FindByUserID(league.LeaderID);
+                NGTLeagueSummary summary = new NGTLeagueSummary();
+                summary.id = league.Id;
+                summary.name = league.Name;
+                summary.leaderName = leader != null && leader.Role != null ? leader.Role.Name : "";
+                summary.level = league.Level;
+                summary.count = league.Members.Count;
+                summary.max_count = MaxMembersOf(league);
+                summary.condition = new NGTCondition();
+                summary.autoAgree = (int)league.AutoAgree;
+                summary.leagueFlag = new NGTLeagueFlag { shape = league.Shape };
+                ack.leagueList.Add(summary);
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckProLeagueList, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>The guilds the role has applied to.</summary>
+        static void UserApplyList(Dispatcher d, Connection conn)
+        {
+            NGAckApplyList ack = new NGAckApplyList();
+            foreach (LeagueState league in Leagues(d))
+            {
+                if (conn.Account != null && league.Applicants.Contains(conn.Account.UserID))
+                {
+                    ack.applyList.Add(league.Id);
+                }
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckUserLeagueApplyList, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// A role takes its place in a guild: the guild's member, no longer an applicant anywhere.
+        /// </summary>
+        static void Join(Dispatcher d, LeagueState league, Account account)
+        {
+            foreach (LeagueState other in Leagues(d))
+            {
+                other.Applicants.Remove(account.UserID);
+            }
+            league.Members.Add(account.UserID);
+            account.Role.LeagueID = league.Id;
+            account.Role.LeaguePosition = PositionMember;
+        }
+
+        /// <summary>
+        /// A role in no guild applies to a guild with room: a guild that agrees to all takes it in,
+        /// another keeps the application for its leader.
+        /// </summary>
+        static void MemberOP(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqLeagueMemberOP req = Dispatcher.Read<NGReqLeagueMemberOP>(body);
+            Role role = conn.Role;
+            LeagueState league = Leagues(d).Find(l => l.Id == req.leagueID);
+            if (role == null || req.operation != MemberApply || role.LeagueID != 0 || league == null || league.Members.Count >= MaxMembersOf(league))
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckLeagueMemberOP, Refused, null);
+                return;
+            }
+            bool joined = league.AutoAgree != 0;
+            d.Store.Change(() =>
+            {
+                if (joined)
+                {
+                    Join(d, league, conn.Account);
+                }
+                else if (!league.Applicants.Contains(conn.Account.UserID))
+                {
+                    league.Applicants.Add(conn.Account.UserID);
+                }
+            });
+            Log.Line(conn.Name, "   " + (joined ? "joined" : "applied to") + " guild " + league.Name);
+            conn.Send((int)NET_ID_DEFINE.ID.AckLeagueMemberOP, PkgHelper.RESULT_OK, new NGAckLeagueMemberOP { operation = MemberApply, state = joined ? ApplyJoined : ApplyKept });
+        }
+
+        /// <summary>The applications to the role's guild.</summary>
+        static void ApplyList(Dispatcher d, Connection conn)
+        {
+            LeagueState league = LeagueOf(d, conn.Role);
+            if (league == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckLeagueApplyList, Refused, null);
+                return;
+            }
+            NGAckLeagueApplyList ack = new NGAckLeagueApplyList();
+            foreach (uint uid in league.Applicants)
+            {
+                Account applicant = d.Store.FindByUserID(uid);
+                if (applicant == null || applicant.Role == null)
+                {
+                    continue;
+                }
+                NGTApplySummary a = new NGTApplySummary();
+                a.uid = uid;
+                a.name = applicant.Role.Name;
+                a.level = applicant.Role.Level;
+                a.act_id = (int)applicant.Role.PicID;
+                a.battlePower = (int)applicant.Role.Power;
+                a.camp_id = applicant.Role.CampID;
+                ack.members.Add(a);
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckLeagueApplyList, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// The leader accepts an application (the applicant joins, while still in no guild and the
+        /// guild has room) or refuses it (the application goes).
+        /// </summary>
+        static void LeaderOP(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqLeagueLeaderOP req = Dispatcher.Read<NGReqLeagueLeaderOP>(body);
+            LeagueState league = LeagueOf(d, conn.Role);
+            Account applicant = d.Store.FindByUserID(req.uid);
+            GuildProxy.Operation op = (GuildProxy.Operation)req.operation;
+            if (league == null || league.LeaderID != conn.Account.UserID || !league.Applicants.Contains(req.uid)
+                || (op != GuildProxy.Operation.Accept && op != GuildProxy.Operation.Refuse)
+                || (op == GuildProxy.Operation.Accept && (applicant.Role.LeagueID != 0 || league.Members.Count >= MaxMembersOf(league))))
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckLeagueLeaderOP, Refused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                league.Applicants.Remove(req.uid);
+                if (op == GuildProxy.Operation.Accept)
+                {
+                    Join(d, league, applicant);
+                }
+            });
+            Log.Line(conn.Name, "   " + op + " " + applicant.Role.Name + " in guild " + league.Name);
+            conn.Send((int)NET_ID_DEFINE.ID.AckLeagueLeaderOP, PkgHelper.RESULT_OK, new NGAckLeagueLeaderOP { operation = req.operation });
         }
 
         #endregion

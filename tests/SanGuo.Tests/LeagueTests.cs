@@ -7,8 +7,8 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Job 14 (the guild lobby from the main city's guild entry, the league proxies beside it) and job 16
-    // (the friend window), through the proxies NetManager registers.
+    // Job 14 (the guild finder and lobby from the main city's guild entry, the league proxies beside it)
+    // and job 16 (the friend window), through the proxies NetManager registers.
     [Collection("EngineLoop")]
     public class LeagueTests
     {
@@ -60,6 +60,156 @@ namespace SanGuo.Tests
         static void CloseLobby()
         {
             City.Leave(GuildPreLobbyWnd.NAME, "MainWnd/CloseBtn");
+        }
+
+        /// <summary>Another player: the account the login tried, with the role its first login makes.</summary>
+        static GameServerStandIn.Account Rival()
+        {
+            GameServerStandIn.Account rival = GameFixture.Store.Find("rival");
+            if (rival.Role == null)
+            {
+                GameFixture.Store.CreateRole(rival, "Rival", 2);
+            }
+            return rival;
+        }
+
+        [Fact]
+        public void ANewUserJoinsAnotherPlayersGuildFromTheFinder()
+        {
+            GameFixture.LogIn();
+            GuildProxy gp = (GuildProxy)Facade.Instance.RetrieveProxy(GuildProxy.NAME);
+            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
+            GameServerStandIn.Account rival = Rival();
+            uint league = role.LeagueID;
+            GameServerStandIn.LeagueState own = role.League;
+            int position = role.LeaguePosition;
+            Listener l = new Listener("LeagueTests.Join", NtfType.kProGuildList, NtfType.kLobbyGuildData);
+            try
+            {
+                // A user in no guild; another player leads a guild that takes whoever applies.
+                GameFixture.Store.Change(() =>
+                {
+                    role.LeagueID = 0;
+                    role.League = null;
+                    rival.Role.League = new GameServerStandIn.LeagueState { Id = rival.UserID, Name = "Rivals", LeaderID = rival.UserID, AutoAgree = 1, Members = { rival.UserID } };
+                    rival.Role.LeagueID = rival.UserID;
+                    rival.Role.LeaguePosition = GameServerStandIn.SocialHandlers.PositionLeader;
+                });
+                player.playerBaseInfo.leagueID = 0;
+                City.Enter(false, "NPC8", GuildPreWnd.NAME);
+                Assert.True(EngineLoop.RunUntil(() => l.Has(NtfType.kProGuildList), 10f));
+                // The finder lists the guild with its leader, its members and its apply button.
+                GuildPreWndComponent pre = ((GuildPreWnd)Game.GetUIManager().GetWnd(GuildPreWnd.NAME)).mGuildPreWndComp;
+                GuildPreRankItemComponent row = pre.findGuildWnd.listRoot.Find(rival.UserID.ToString()).GetComponent<GuildPreRankItemComponent>();
+                Assert.Equal("Rivals", row.teamName.text);
+                Assert.EndsWith("[580303]Rival[-]", row.leaderName.text);
+                Assert.Equal("[b]1/20", row.num.text);
+                Assert.Equal(Game.GetLanguageByKey("GuildCreateUI0035"), row.condition.text);
+                Assert.True(row.addBtn.gameObject.activeInHierarchy);
+                // Applied to, it takes the user in: the finder gives way to the guild's lobby.
+                UICamera.Tap(row.addBtn.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME) && gp.lobbyGuildInfo != null
+                    && gp.lobbyGuildInfo.serverInfo.id == rival.UserID, 10f));
+                Assert.False(Game.GetUIManager().IsWndOpen(GuildPreWnd.NAME));
+                Assert.Equal(rival.UserID, role.LeagueID);
+                Assert.Equal((int)rival.UserID, player.playerBaseInfo.leagueID);
+                NewGuildPreLobbyComponent lobby = ((GuildPreLobbyWnd)Game.GetUIManager().GetWnd(GuildPreLobbyWnd.NAME)).mGuildPreLobbyComp;
+                Assert.True(EngineLoop.RunUntil(() => lobby.guildSum.text == "[b]2/20[-]", 10f));
+                Assert.Equal("[b]Rivals[-]", lobby.guildName.text);
+                Assert.False(gp.lobbyGuildInfo.colonel);
+                CloseLobby();
+            }
+            finally
+            {
+                l.Remove();
+                Game.GetUIManager().CloseWnd(GuildPreWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
+                GameFixture.Store.Change(() =>
+                {
+                    role.LeagueID = league;
+                    role.League = own;
+                    role.LeaguePosition = position;
+                    rival.Role.League = null;
+                    rival.Role.LeagueID = 0;
+                });
+                player.playerBaseInfo.leagueID = (int)league;
+            }
+        }
+
+        [Fact]
+        public void TheLeaderAcceptsAnApplicationInTheLobbyAndTheMemberWindowListsTheNewMember()
+        {
+            GuildProxy gp = InGuild();
+            GameServerStandIn.Role role = GameFixture.Role();
+            GameServerStandIn.LeagueState guild = GameFixture.Store.FindByUserID(role.LeagueID).Role.League;
+            GameServerStandIn.Account rival = Rival();
+            uint autoAgree = guild.AutoAgree;
+            Listener l = new Listener("LeagueTests.Accept", NtfType.kLobbyGuildData, NtfType.kApplyOpList, NtfType.kMemberPages);
+            try
+            {
+                // Another player has applied to the guild, which takes members on the leader's acceptance.
+                GameFixture.Store.Change(() =>
+                {
+                    guild.AutoAgree = 0;
+                    guild.Applicants.Add(rival.UserID);
+                });
+                NewGuildPreLobbyComponent lobby = OpenLobby();
+                NewGuildMemberManageWnd members = lobby.memberManage;
+                // The applications asked for with the lobby info light the applications button, which
+                // shows them in the member window.
+                Assert.True(EngineLoop.RunUntil(() => l.Has(NtfType.kApplyOpList), 10f));
+                Assert.True(lobby.memberApplyBtn.transform.Find("hint").gameObject.activeSelf);
+                int applies = l.Bodies(NtfType.kApplyOpList).Count;
+                City.Press(lobby.memberApplyBtn);
+                Assert.True(EngineLoop.RunUntil(() => l.Bodies(NtfType.kApplyOpList).Count > applies, 10f));
+                Assert.False(lobby.mainWnd.activeSelf);
+                Transform first = members.wrap.transform.GetChild(0);
+                Assert.True(first.Find("New").gameObject.activeSelf);
+                Assert.False(first.Find("Member").gameObject.activeSelf);
+                Assert.Equal("[b]Rival", first.Find("New/Name").GetComponent<UILabel>().text);
+                Assert.False(members.wrap.transform.GetChild(1).gameObject.activeSelf);
+
+                // Its accept button takes the player in: the lobby, asked again, counts two members
+                // and no application is left.
+                applies = l.Bodies(NtfType.kApplyOpList).Count;
+                int pages = l.Bodies(NtfType.kMemberPages).Count;
+                City.Press(first.Find("New/AcceptBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => l.Bodies(NtfType.kApplyOpList).Count > applies && l.Bodies(NtfType.kMemberPages).Count > pages, 10f));
+                Assert.Equal(role.LeagueID, rival.Role.LeagueID);
+                Assert.Empty(guild.Applicants);
+                Assert.Equal("[b]2/20[-]", lobby.guildSum.text);
+                Assert.False(first.gameObject.activeSelf);
+                Assert.False(lobby.memberApplyBtn.transform.Find("hint").gameObject.activeSelf);
+
+                // The member window's close button leads back to the lobby, whose member button shows
+                // the guild's members, the leader first.
+                City.Press(members.close);
+                Assert.False(members.gameObject.activeSelf);
+                Assert.True(lobby.mainWnd.activeSelf);
+                City.Press(lobby.memberManageBtn);
+                Assert.True(members.gameObject.activeSelf);
+                Transform[] rows = { members.wrap.transform.GetChild(0), members.wrap.transform.GetChild(1) };
+                Assert.Equal(new[] { "[b]" + role.Name, "[b]Rival" }, System.Array.ConvertAll(rows, r => r.Find("Member/Name").GetComponent<UILabel>().text));
+                Assert.True(rows[0].Find("Member/Office").gameObject.activeSelf);
+                Assert.False(rows[1].Find("Member/Office").gameObject.activeSelf);
+                Assert.False(members.wrap.transform.GetChild(2).gameObject.activeSelf);
+                City.Press(members.close);
+                Assert.True(lobby.mainWnd.activeSelf);
+                CloseLobby();
+            }
+            finally
+            {
+                l.Remove();
+                Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
+                GameFixture.Store.Change(() =>
+                {
+                    guild.Members.Remove(rival.UserID);
+                    guild.Applicants.Remove(rival.UserID);
+                    guild.AutoAgree = autoAgree;
+                    rival.Role.LeagueID = 0;
+                });
+            }
         }
 
         [Fact]

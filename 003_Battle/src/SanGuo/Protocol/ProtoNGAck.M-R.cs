@@ -793,6 +793,7 @@ namespace SanGuo.Protocol {
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGAckProLeagueList")]
   public class NGAckProLeagueList : pb::IExtensible {
     private uint _version = default(uint);
+    private readonly scg::List<NGTLeagueSummary> _leagueList = new scg::List<NGTLeagueSummary>();
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"version", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint version
@@ -800,6 +801,12 @@ namespace SanGuo.Protocol {
       get { return _version; }
       set { _version = value; }
     }
+    [global::ProtoBuf.ProtoMember(2, Name=@"leagueList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public scg::List<NGTLeagueSummary> leagueList
+    {
+      get { return _leagueList; }
+    }
+      
     private pb::IExtension extensionObject;
     pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
       { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
