@@ -14,7 +14,9 @@
  * once its fights end submits it (PlayFight keeps the module's submit call) for the scene PVEFightScene recorded, whose result (stars,
  * drops) the result window then shows. An activity stage's fight (EnterAcitivityBattle, whose
  * request PVEProxy keeps) goes the same way: its answer's report plays and is submitted for that
- * activity and stage. A star tower fight's answer (GetStarProxy passes it on)
+ * activity and stage. A guild dungeon's stage or boss fight (EnterLegionCommBattle,
+ * EnterLegionBossBattle) goes the same way: its report is submitted through LegionCheckpointProxy for
+ * the stage or boss chosen on the dungeon's map. A star tower fight's answer (GetStarProxy passes it on)
  * carries its report too: the scene plays it as a star fight, whose result window leads back to
  * the tower. A top arena fight's reports are its rounds: each round ends on the top arena's round
  * result window, whose next button plays the following round and whose menu button, after the last
@@ -38,6 +40,8 @@ public class BattleScene : SceneBase, IMediator
         (int)EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_GROUND,
         NetEvent.S_NGAckGetStarFight,
         GameNotify.NTF_TOP_BATTLE_END_CONTINUE,
+        (int)NET_ID_DEFINE.ID.AckGetCommPveBattleGround,
+        (int)NET_ID_DEFINE.ID.AckFightPvebossBattleGround,
     };
     /// <summary>
     /// The submit of the fight in play (its module's own call), made with the last report once its
@@ -130,6 +134,20 @@ public class BattleScene : SceneBase, IMediator
             {
                 PlayFight(data.buf, report => pveProxy.SendReqAcitivityBattleSubmit(stage.unActID, stage.unFightID, report));
             }
+            return;
+        }
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckGetCommPveBattleGround)
+        {
+            // The guild dungeon's stage chosen on its map.
+            uint spot = (uint)((LegionCheckpointProxy)Facade.Instance.RetrieveProxy(LegionCheckpointProxy.NAME)).NowChoosId;
+            PlayFight(data.buf, report => LegionCheckpointProxy.SendReqCommitCommPveBattle(spot, report));
+            return;
+        }
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckFightPvebossBattleGround)
+        {
+            // The guild dungeon's boss chosen on its map.
+            uint boss = (uint)((LegionCheckpointProxy)Facade.Instance.RetrieveProxy(LegionCheckpointProxy.NAME)).NowChoosId;
+            PlayFight(data.buf, report => LegionCheckpointProxy.SendReqFightPvebossBattleCommit(boss, report));
             return;
         }
         NGTChapRecord scene = pveProxy.curPveRecord;
@@ -240,11 +258,13 @@ public class BattleScene : SceneBase, IMediator
 
     public void EnterLegionCommBattle(uint spotID, ulong[] heros)
     {
+        GetPVEProxy().openFightModule = SERVER_MODULE_ID.ID_MODULE_LEAGUE_PVE_FIGHT;
         LegionCheckpointProxy.SendReqGetCommPveBattleGround(spotID, heros);
     }
 
     public void EnterLegionBossBattle(uint bossID, ulong[] heros)
     {
+        GetPVEProxy().openFightModule = SERVER_MODULE_ID.ID_MODULE_LEAGUE_BOSS_FIGHT;
         LegionCheckpointProxy.SendReqFightPvebossBattleGround(bossID, heros);
     }
 

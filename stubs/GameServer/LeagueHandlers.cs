@@ -4,7 +4,11 @@
  * requests read it through the member's LeagueID. Answered: the guild flag, the guild beast's state,
  * the guild main panel, the guild store (the goods the guild holds, which the leader hands out), the
  * guild dungeon's state, its opening by the leader at a difficulty the leader's level reaches (one
- * already open is refused), and the member's guild war state (no city chosen: the war's cities and
+ * already open is refused), its fights (a stage's or the boss's, answered with the battle report
+ * resolved from the heroes placed against the stage's monsters or the boss, settled on the submit that
+ * follows the played fight: a stage's stars kept for the member to save, the boss's hp less the damage
+ * dealt), the save of a stage's stars (a few a day; once the guild's stars reach the difficulty's
+ * mark the boss comes out), and the member's guild war state (no city chosen: the war's cities and
  * their stages are not kept here). A role without a guild is refused. Beside them, the friend window's
  * employ data: the hero the role lends its friends (the first of its heroes until it picks one).
  */
@@ -19,6 +23,14 @@ namespace GameServerStandIn
         public uint Count { get; set; }
     }
 
+    public class PvebossFight
+    {
+        public uint ID { get; set; }
+        public bool Boss { get; set; }
+        public uint Stars { get; set; }
+        public uint Damage { get; set; }
+    }
+
     public partial class Role
     {
         // Kept with the guild's founder, for the whole guild.
@@ -30,9 +42,15 @@ namespace GameServerStandIn
         public uint LeaguePvebossLv { get; set; }
         public uint LeaguePvebossID { get; set; }
         public uint LeaguePvebossHp { get; set; }
-        // Kept with each member: the guild dungeon's stages saved and boss fights made.
+        public uint LeaguePvebossOriHp { get; set; }
+        // The stars saved for each stage (PvebossFight's ID and Stars).
+        public List<PvebossFight> LeaguePvebossSpots { get; set; } = new List<PvebossFight>();
+        // Kept with each member: the guild dungeon's stages saved and boss fights made, the fight given
+        // and not yet submitted, and the stage fought last whose stars may be saved.
         public uint PvebossSaveCount { get; set; }
         public uint PvebossBossCount { get; set; }
+        public PvebossFight PvebossFight { get; set; }
+        public PvebossFight PvebossResult { get; set; }
         // The hero lent to friends, 0 until the role picks one.
         public uint EmployHero { get; set; }
     }
@@ -42,6 +60,16 @@ namespace GameServerStandIn
         public const uint Refused = 1;
         // The level each guild dungeon difficulty (1-3) opens from, as the GuildDungeon rows give.
         public static readonly int[] PvebossLevels = { 1, 30, 50 };
+        // The stars the guild's stages reach before the boss comes out at each difficulty, and the
+        // stages of one (difficulty d has stages d1-d3), as the GuildDungeon rows give.
+        public static readonly uint[] PvebossBossStars = { 1, 2, 3 };
+        public const uint PvebossSpots = 3;
+        // The saves and the boss fights a member makes a day (GuildBase 112 and 113).
+        public const uint PvebossSaves = 3;
+        public const uint PvebossBossFights = 5;
+        // The boss (GuildDungeonBoss 1, the world boss's monster) and its hp.
+        public const uint PvebossBoss = 1;
+        public const uint PvebossBossHp = 10000;
 
         public static void Register(Dispatcher d)
         {
@@ -51,6 +79,11 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.LFReqLeagueStore, (conn, head, body) => Store(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqPvebossBaseInfo, (conn, head, body) => PvebossBaseInfo(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqOpenPveboss, (conn, head, body) => OpenPveboss(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqGetCommPveBattleGround, (conn, head, body) => PvebossFightGround(d, conn, body, false));
+            d.Add(NET_ID_DEFINE.ID.ReqFightPvebossBattleGround, (conn, head, body) => PvebossFightGround(d, conn, body, true));
+            d.Add(NET_ID_DEFINE.ID.ReqCommitCommPveBattle, (conn, head, body) => PvebossCommit(d, conn, Dispatcher.Read<NGReqCommitCommPveBattle>(body).spotid, false));
+            d.Add(NET_ID_DEFINE.ID.ReqFightPvebossBattleCommit, (conn, head, body) => PvebossCommit(d, conn, Dispatcher.Read<NGReqFightPvebossBattleCommit>(body).bossid, true));
+            d.Add(NET_ID_DEFINE.ID.ReqSaveSpotStars, (conn, head, body) => SaveSpotStars(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.LFReqSelfInfo, (conn, head, body) => WarSelfInfo(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqEmployData, (conn, head, body) => EmployData(conn));
         }
@@ -133,8 +166,13 @@ namespace GameServerStandIn
             ack.pvebosslv = founder.LeaguePvebossLv;
             ack.bossid = founder.LeaguePvebossID;
             ack.bosshp = founder.LeaguePvebossHp;
+            ack.oribosshp = founder.LeaguePvebossOriHp;
             ack.savecount = role.PvebossSaveCount;
             ack.bosscount = role.PvebossBossCount;
+            foreach (PvebossFight spot in founder.LeaguePvebossSpots)
+            {
+                ack.SpotList.Add(new TPVEBossSpot { spotid = spot.ID, stars = spot.Stars });
+            }
             conn.Send((int)NET_ID_DEFINE.ID.AckPvebossBaseInfo, PkgHelper.RESULT_OK, ack);
         }
 
@@ -150,6 +188,127 @@ namespace GameServerStandIn
             }
             d.Store.Change(() => founder.LeaguePvebossLv = req.pvebosslv);
             conn.Send((int)NET_ID_DEFINE.ID.AckOpenPveboss, PkgHelper.RESULT_OK, null);
+        }
+
+        /// <summary>
+        /// A stage of the open difficulty, or the living boss while boss fights are left today, fought
+        /// with the heroes placed: resolved at once (BattleResolver) against the stage's monsters (the
+        /// later stage, the stronger) or the boss at its hp, kept for the member; the answer's body is
+        /// its battle report.
+        /// </summary>
+        static void PvebossFightGround(Dispatcher d, Connection conn, byte[] body, bool boss)
+        {
+            NGReqGetCommPveBattleGround stage = boss ? null : Dispatcher.Read<NGReqGetCommPveBattleGround>(body);
+            NGReqFightPvebossBattleGround bossFight = boss ? Dispatcher.Read<NGReqFightPvebossBattleGround>(body) : null;
+            EmbattleHeros placed = boss ? bossFight.heros : stage.heros;
+            uint id = boss ? bossFight.bossid : stage.spotid;
+            NET_ID_DEFINE.ID answer = boss ? NET_ID_DEFINE.ID.AckFightPvebossBattleGround : NET_ID_DEFINE.ID.AckGetCommPveBattleGround;
+            Role founder = Founder(d, conn);
+            Role role = conn.Role;
+            List<FormationUnit> heroes = new List<FormationUnit>();
+            if (placed != null && founder != null)
+            {
+                foreach (uint tid in new[] { placed.id1, placed.id2, placed.id3, placed.id4, placed.id5, placed.id6 })
+                {
+                    HeroState hero = tid == 0 ? null : HeroHandlers.Heroes(role).Find(h => h.Tid == tid);
+                    if (hero != null && !heroes.Exists(u => u.Tid == tid))
+                    {
+                        heroes.Add(HeroHandlers.Unit(hero));
+                    }
+                }
+            }
+            uint lv = founder != null ? founder.LeaguePvebossLv : 0;
+            bool open = boss ? founder != null && founder.LeaguePvebossID == id && founder.LeaguePvebossHp > 0 && role.PvebossBossCount < PvebossBossFights
+                : lv > 0 && id / 10 == lv && id % 10 >= 1 && id % 10 <= PvebossSpots;
+            if (!open || heroes.Count == 0)
+            {
+                conn.Send((int)answer, Refused, null);
+                return;
+            }
+            List<FormationUnit> enemy = new List<FormationUnit>();
+            if (boss)
+            {
+                enemy.Add(new FormationUnit { Tid = 9001, Level = 1, Hp = founder.LeaguePvebossHp, Attack = 1500, Speed = 10 });
+            }
+            else
+            {
+                uint step = (lv - 1) * PvebossSpots + id % 10;
+                enemy.Add(new FormationUnit { Tid = 301, Level = step, Hp = 300 + step * 100, Attack = 40 + step * 20, Speed = 25 });
+                enemy.Add(new FormationUnit { Tid = 302, Level = step, Hp = 300 + step * 100, Attack = 40 + step * 20, Speed = 15 });
+            }
+            SanGuo.Battle.Report report = BattleResolver.Resolve(heroes, enemy, false);
+            uint damage = 0;
+            report.stats.stats.FindAll(s => s.unit <= heroes.Count).ForEach(s => damage += s.hurt_hp);
+            Log.Line(conn.Name, "   guild dungeon " + (boss ? "boss " : "stage ") + id + ": " + report.matchs[0].result + ", " + report.star + " stars, " + damage + " damage");
+            d.Store.Change(() => role.PvebossFight = new PvebossFight { ID = id, Boss = boss, Stars = report.star, Damage = damage });
+            conn.Send((int)answer, PkgHelper.RESULT_OK, report);
+        }
+
+        /// <summary>
+        /// The submit that follows the played fight settles the fight kept for the member: a stage's
+        /// stars are kept for the member to save (a lost one leaves nothing), a boss fight takes one of
+        /// the day's and its damage off the boss's hp. The result goes out as the battle notify the
+        /// result window waits for.
+        /// </summary>
+        static void PvebossCommit(Dispatcher d, Connection conn, uint id, bool boss)
+        {
+            Role role = conn.Role;
+            Role founder = Founder(d, conn);
+            PvebossFight fight = role != null ? role.PvebossFight : null;
+            NET_ID_DEFINE.ID answer = boss ? NET_ID_DEFINE.ID.AckFightPvebossBattleCommit : NET_ID_DEFINE.ID.AckCommitCommPveBattle;
+            if (founder == null || fight == null || fight.Boss != boss || fight.ID != id)
+            {
+                conn.Send((int)answer, Refused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.PvebossFight = null;
+                if (boss)
+                {
+                    role.PvebossBossCount++;
+                    founder.LeaguePvebossHp -= System.Math.Min(founder.LeaguePvebossHp, fight.Damage);
+                }
+                else
+                {
+                    role.PvebossResult = fight.Stars > 0 ? fight : null;
+                }
+            });
+            conn.Send((int)answer, PkgHelper.RESULT_OK, boss ? null : new NGAckCommitCommPveBattle { spotid = id, stars = fight.Stars });
+            SERVER_MODULE_ID module = boss ? SERVER_MODULE_ID.ID_MODULE_LEAGUE_BOSS_FIGHT : SERVER_MODULE_ID.ID_MODULE_LEAGUE_PVE_FIGHT;
+            conn.Send((int)NET_ID_DEFINE.ID.NotifyBattleDrop, PkgHelper.RESULT_OK, new NGBattleNotify { star = (byte)fight.Stars, battleType = (uint)module });
+        }
+
+        /// <summary>
+        /// The stars of the stage the member won last become the stage's, while saves are left today;
+        /// once the guild's stages hold the difficulty's mark, the boss comes out at its full hp.
+        /// </summary>
+        static void SaveSpotStars(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqSaveSpotStars req = Dispatcher.Read<NGReqSaveSpotStars>(body);
+            Role role = conn.Role;
+            Role founder = Founder(d, conn);
+            PvebossFight result = role != null ? role.PvebossResult : null;
+            if (founder == null || result == null || result.ID != req.spotid || role.PvebossSaveCount >= PvebossSaves)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckSaveSpotStars, Refused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.PvebossResult = null;
+                role.PvebossSaveCount++;
+                founder.LeaguePvebossSpots.RemoveAll(s => s.ID == result.ID);
+                founder.LeaguePvebossSpots.Add(new PvebossFight { ID = result.ID, Stars = result.Stars });
+                uint stars = 0;
+                founder.LeaguePvebossSpots.ForEach(s => stars += s.Stars);
+                if (founder.LeaguePvebossID == 0 && stars >= PvebossBossStars[founder.LeaguePvebossLv - 1])
+                {
+                    founder.LeaguePvebossID = PvebossBoss;
+                    founder.LeaguePvebossHp = founder.LeaguePvebossOriHp = PvebossBossHp;
+                }
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckSaveSpotStars, PkgHelper.RESULT_OK, new NGAckSaveSpotStars());
         }
 
         static void WarSelfInfo(Dispatcher d, Connection conn)

@@ -465,6 +465,137 @@ namespace SanGuo.Tests
             }
         }
 
+        /// <summary>
+        /// The dungeon window once its map shows the base info asked for after heard (a count of l's).
+        /// </summary>
+        static HRSceneLegionCheckpointWndComponent DungeonMap(Listener l, int heard)
+        {
+            HRSceneLegionCheckpointWndComponent comp = null;
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerLegionCheckpointWnd.NAME) && l.Heard.Count > heard
+                && (comp = Game.GetUIManager().GetWnd(PlayerLegionCheckpointWnd.NAME).WndRootGameobject.GetComponent<HRSceneLegionCheckpointWndComponent>()).mUILegionCheckpointMain != null
+                && comp.mUILegionCheckpointMain.gameObject.activeSelf, 10f));
+            return comp;
+        }
+
+        /// <summary>
+        /// A dungeon panel's battle button: the line-up opens on its attack panel with the main
+        /// formation's heroes, whose fight button plays the report in the battle scene; the result
+        /// window's continue leads back to the dungeon's map.
+        /// </summary>
+        static HRSceneLegionCheckpointWndComponent Fight(GameObject battleBtn, EmbattleProxy.EmbattleType type, SERVER_MODULE_ID module, Listener l)
+        {
+            City.Press(battleBtn);
+            EmbattleSceneWnd embattle = null;
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME)
+                && (embattle = Facade.Instance.RetrieveMediator(EmbattleSceneWnd.NAME) as EmbattleSceneWnd).mEmbattleSceneWndCom != null, 10f));
+            Assert.Equal(type, embattle.mEmbattleSceneWndCom.embattleType);
+            City.Press(embattle.mEmbattleSceneWndCom.combatBtn);
+            BattleScene battle = Game.GetScenesManager().GetBattleScene();
+            Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME) && battle.AllReportsPlayed, 20f));
+            PVEResultWnd result = null;
+            Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
+                && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
+            Assert.Equal(module, ((PVEProxy)Facade.Instance.RetrieveProxy(PVEProxy.NAME)).openFightModule);
+            int heard = l.Heard.Count;
+            UICamera.Tap(result.pveUIResultWndComp.nextCoustomBtn.gameObject);
+            return DungeonMap(l, heard);
+        }
+
+        [Fact]
+        public void DungeonStagesAndItsBossAreFoughtFromTheLineUpAndTheMapShowsTheSavedStarsAndTheBosssHp()
+        {
+            InGuild();
+            LegionCheckpointProxy proxy = (LegionCheckpointProxy)Facade.Instance.RetrieveProxy(LegionCheckpointProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
+            GameServerStandIn.Role founder = GameFixture.Store.FindByUserID(role.LeagueID).Role;
+            uint lv = founder.LeaguePvebossLv, saves = role.PvebossSaveCount, bossFights = role.PvebossBossCount;
+            Listener l = new Listener("LeagueTests.DungeonFights", (int)NET_ID_DEFINE.ID.AckPvebossBaseInfo, NtfType.kLobbyGuildData);
+            try
+            {
+                // The leader has opened the dungeon at its first difficulty.
+                GameFixture.Store.Change(() => founder.LeaguePvebossLv = 1);
+                NewGuildPreLobbyComponent lobby = OpenLobby();
+                UICamera.Tap(lobby.guildTollgateBtn);
+                HRSceneLegionCheckpointWndComponent comp = DungeonMap(l, 0);
+                for (int i = 0; i < 2; i++)
+                {
+                    // A stage's button shows its panel, whose battle button fights it; back on the
+                    // map the save panel offers the stars won, which its yes button keeps for the
+                    // stage, lit on the map.
+                    Transform stage = comp.mUILegionCheckpointMain.transform.Find("MapScrollView/nineState/" + i);
+                    City.Press(stage.Find("StateSprite1").gameObject);
+                    Transform ready = comp.mUILegionCheckpointBattleReadyPanel.transform;
+                    Assert.True(ready.gameObject.activeSelf);
+                    Assert.Equal("[b]" + Game.GetLanguageByKey("GuildDungeonSpotName1" + (i + 1)), ready.Find("PanelBg/Tips").GetComponent<UILabel>().text);
+                    comp = Fight(ready.Find("PanelBg/battleBtn").gameObject, EmbattleProxy.EmbattleType.LegionCheckpoint, SERVER_MODULE_ID.ID_MODULE_LEAGUE_PVE_FIGHT, l);
+                    uint stars = role.PvebossResult.Stars;
+                    Assert.True(stars > 0);
+                    Assert.True(comp.mUILegionCheckpointSavePanel.gameObject.activeSelf);
+                    Assert.Equal(new Vector2(stars * 65, 62), comp.mUILegionCheckpointSavePanel.transform.Find("PanelBg/Star").GetComponent<UISprite>().localSize);
+                    int heard = l.Heard.Count;
+                    City.Press(comp.mUILegionCheckpointSavePanel.transform.Find("PanelBg/BtnSaveYes").gameObject);
+                    Assert.True(EngineLoop.RunUntil(() => l.Heard.Count > heard && !comp.mUILegionCheckpointSavePanel.gameObject.activeSelf, 10f));
+                    Assert.Equal(stars, proxy.GetTPVEBossSpotList()[i].stars);
+                    stage = comp.mUILegionCheckpointMain.transform.Find("MapScrollView/nineState/" + i);
+                    Assert.Equal(new Color(1, 1, 1), stage.Find("Star/Star" + stars).GetComponent<UISprite>().color);
+                    Assert.Equal((uint)(i + 1), role.PvebossSaveCount);
+                }
+
+                // The stars saved reach the difficulty's mark (GuildDungeon 1): the boss is out at its
+                // full hp. Its button shows its panel, whose battle button fights it; back on the map
+                // its panel shows the hp the fight left and one boss fight fewer.
+                Transform boss = comp.mUILegionCheckpointMain.transform.Find("MapScrollView/Boss");
+                Assert.True(boss.gameObject.activeSelf);
+                City.Press(boss.Find("StateSprite2").gameObject);
+                Transform panel = comp.mUILegionCheckpointBossPanel.transform;
+                uint hp = GameServerStandIn.LeagueHandlers.PvebossBossHp;
+                Assert.Equal("[b]" + hp + "/" + hp, panel.Find("PanelBg/HP").GetComponent<UILabel>().text);
+                comp = Fight(panel.Find("PanelBg/battleBtn").gameObject, EmbattleProxy.EmbattleType.LegionCheckpointBOSS, SERVER_MODULE_ID.ID_MODULE_LEAGUE_BOSS_FIGHT, l);
+                Assert.True(founder.LeaguePvebossHp < hp && founder.LeaguePvebossHp > 0);
+                Assert.Equal(bossFights + 1, role.PvebossBossCount);
+                City.Press(comp.mUILegionCheckpointMain.transform.Find("MapScrollView/Boss/StateSprite2").gameObject);
+                panel = comp.mUILegionCheckpointBossPanel.transform;
+                Assert.Equal("[b]" + founder.LeaguePvebossHp + "/" + hp, panel.Find("PanelBg/HP").GetComponent<UILabel>().text);
+                Assert.EndsWith((GameServerStandIn.LeagueHandlers.PvebossBossFights - role.PvebossBossCount).ToString(), panel.Find("PanelBg/LessTime").GetComponent<UILabel>().text);
+                City.Press(panel.Find("PanelBg/CloseBossPanel").gameObject);
+
+                // The map's close button leads back to the main city with the guild lobby open.
+                City.Press(comp.mUILegionCheckpointMain.transform.Find("TopLeft/CloseMain").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerLegionCheckpointWnd.NAME) && GameFixture.InMainScene()
+                    && Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME), 10f));
+                CloseLobby();
+            }
+            finally
+            {
+                Game.GetUIManager().CloseWnd(PVEResultWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(EmbattleSceneWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(PlayerLegionCheckpointWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
+                if (!GameFixture.InMainScene())
+                {
+                    Game.GetScenesManager().ChangeScene(MainScene.NAME, null);
+                    Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
+                    EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(MainScene.NAME), 10f);
+                }
+                GameFixture.Store.Change(() =>
+                {
+                    founder.LeaguePvebossLv = lv;
+                    founder.LeaguePvebossID = founder.LeaguePvebossHp = founder.LeaguePvebossOriHp = 0;
+                    founder.LeaguePvebossSpots.Clear();
+                    role.PvebossSaveCount = saves;
+                    role.PvebossBossCount = bossFights;
+                    role.PvebossFight = role.PvebossResult = null;
+                });
+                // Asked fresh, as the other dungeon tests leave it.
+                int heard = l.Heard.Count;
+                proxy.SendReqPvebossBaseInfo();
+                EngineLoop.RunUntil(() => l.Heard.Count > heard, 10f);
+                proxy.LegionCheckPrompt = false;
+                proxy.CommitCommPveBattleData = null;
+                l.Remove();
+            }
+        }
+
         [Fact]
         public void ALockedDifficultyIsRefusedAndOpensNothing()
         {
