@@ -559,10 +559,12 @@ namespace SanGuo.Tests
                 Assert.EndsWith((GameServerStandIn.LeagueHandlers.PvebossBossFights - role.PvebossBossCount).ToString(), panel.Find("PanelBg/LessTime").GetComponent<UILabel>().text);
                 City.Press(panel.Find("PanelBg/CloseBossPanel").gameObject);
 
-                // The map's close button leads back to the main city with the guild lobby open.
+                // The map's close button leads back to the main city with the guild lobby open on its data.
+                Listener lobby = new Listener("LeagueTests.DungeonLobby", NtfType.kLobbyGuildData);
                 City.Press(comp.mUILegionCheckpointMain.transform.Find("TopLeft/CloseMain").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerLegionCheckpointWnd.NAME) && GameFixture.InMainScene()
-                    && Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME), 10f));
+                    && Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME) && lobby.Has(NtfType.kLobbyGuildData), 10f));
+                lobby.Remove();
                 CloseLobby();
             }
             finally
