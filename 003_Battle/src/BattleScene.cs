@@ -15,8 +15,8 @@
  * drops) the result window then shows. An activity stage's fight (EnterAcitivityBattle, whose
  * request PVEProxy keeps) goes the same way: its answer's report plays and is submitted for that
  * activity and stage. A star tower fight's answer (GetStarProxy passes it on)
- * carries its report too: the scene plays it as a star fight, whose result window leads back to
- * the tower. A top arena fight's reports are its rounds: each round ends on the top arena's round
+ * carries its report too: the scene plays it as a star fight and commits it for the layer and
+ * monster fought; its result window leads back to the tower. A top arena fight's reports are its rounds: each round ends on the top arena's round
  * result window, whose next button plays the following round and whose menu button, after the last
  * one, leads back to the top arena.
  */
@@ -116,7 +116,9 @@ public class BattleScene : SceneBase, IMediator
         if (notification.ID == NetEvent.S_NGAckGetStarFight && data != null && data.buf != null && pveProxy != null)
         {
             pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_STAR_FIGHT;
-            EnterStarFightReport(data.buf);
+            GetStarProxy getStarProxy = Facade.Instance.RetrieveProxy(GetStarProxy.NAME) as GetStarProxy;
+            uint layer = getStarProxy.curFightLayer, monsterID = getStarProxy.curMonsterID;
+            PlayFight(data.buf, report => getStarProxy.SendAckGetStarCommitFight(layer, monsterID, report));
             return;
         }
         if (data == null || data.head.uMsgErrno != 0 || data.buf == null || pveProxy == null)

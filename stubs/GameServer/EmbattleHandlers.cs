@@ -1,12 +1,14 @@
 /*
  * Stand-in for the game's servers: the star tower's fight (GetStarProxy.SendAckGetStarFight, sent by
- * the formation window in tower mode). The fight is given for a monster of the role's current layer
- * not yet beaten, with the heroes of the role the form names; it is resolved at once (BattleResolver,
- * as the arena and campaign fights are) against the monster's units, and the answer's body is its
- * battle report, followed by the fight's result notice (as the campaign's submit sends it). A win
- * beats the monster; once every monster of the layer is beaten the role goes up a layer with its
- * monsters open again. Monster m of layer l is l * 10 + m (FightHandlers' star tower state); the
- * later monster and layer, the stronger.
+ * the formation window in tower mode) and its commit (GetStarProxy.SendAckGetStarCommitFight, sent by
+ * the battle scene once the fight has played). The fight is given for a monster of the role's current
+ * layer not yet beaten, with the heroes of the role the form names; it is resolved at once
+ * (BattleResolver, as the arena and campaign fights are) against the monster's units, kept for the
+ * role, and the answer's body is its battle report. The commit of that fight settles it and is
+ * followed by the fight's result notice (as the campaign's submit sends it): a win beats the monster;
+ * once every monster of the layer is beaten the role goes up a layer with its monsters open again.
+ * Monster m of layer l is l * 10 + m (FightHandlers' star tower state); the later monster and layer,
+ * the stronger.
  */
 using System.Collections.Generic;
 using SanGuo.Battle;
@@ -14,11 +16,22 @@ using SanGuo.Protocol;
 
 namespace GameServerStandIn
 {
+    public partial class Role
+    {
+        /// <summary>
+        /// The star tower fight given and not yet committed: its monster (0 for none) and whether it
+        /// was won.
+        /// </summary>
+        public uint StarFightMonster { get; set; }
+        public bool StarFightWon { get; set; }
+    }
+
     public static class EmbattleHandlers
     {
         public static void Register(Dispatcher d)
         {
             d.Add(NET_ID_DEFINE.ID.ReqGetStarFight, (conn, head, body) => StarFight(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqGetStarCommitFight, (conn, head, body) => StarCommit(d, conn, body));
         }
 
         static List<FormationUnit> TowerMonsters(uint monsterID)
@@ -55,9 +68,33 @@ namespace GameServerStandIn
             }
             Report report = BattleResolver.Resolve(heroes, TowerMonsters(req.unMonsterID), false);
             bool win = report.matchs[0].result == Result.kWin;
-            if (win)
+            d.Store.Change(() =>
             {
-                d.Store.Change(() =>
+                role.StarFightMonster = req.unMonsterID;
+                role.StarFightWon = win;
+            });
+            Log.Line(conn.Name, "   star tower fight " + req.unLayer + "/" + req.unMonsterID + ": " + (win ? "won" : "lost"));
+            conn.Send((int)NET_ID_DEFINE.ID.AckGetStarFight, PkgHelper.RESULT_OK, report);
+        }
+
+        /// <summary>
+        /// The commit of the fight kept for the role settles it: a win beats its monster, and the last
+        /// monster of the layer raises the role a layer.
+        /// </summary>
+        static void StarCommit(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqGetStarCommitFight req = Dispatcher.Read<NGReqGetStarCommitFight>(body);
+            Role role = conn.Role;
+            if (role == null || role.StarFightMonster == 0 || req.unMonsterID != role.StarFightMonster || req.unLayer != role.StarLayer)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckGetStarCommitFight, (uint)ERR_NO.ErrBattleListMiss, null);
+                return;
+            }
+            bool win = role.StarFightWon;
+            d.Store.Change(() =>
+            {
+                role.StarFightMonster = 0;
+                if (win)
                 {
                     role.StarBeaten.Add(req.unMonsterID);
                     if (role.StarBeaten.FindAll(id => id / 10 == role.StarLayer).Count == FightHandlers.StarMonstersPerLayer)
@@ -65,10 +102,10 @@ namespace GameServerStandIn
                         role.StarLayer++;
                         role.StarBeaten.Clear();
                     }
-                });
-            }
-            Log.Line(conn.Name, "   star tower fight " + req.unLayer + "/" + req.unMonsterID + ": " + (win ? "won" : "lost") + ", layer " + role.StarLayer);
-            conn.Send((int)NET_ID_DEFINE.ID.AckGetStarFight, PkgHelper.RESULT_OK, report);
+                }
+            });
+            Log.Line(conn.Name, "   star tower commit " + req.unLayer + "/" + req.unMonsterID + ": layer " + role.StarLayer);
+            conn.Send((int)NET_ID_DEFINE.ID.AckGetStarCommitFight, PkgHelper.RESULT_OK, null);
             conn.Send((int)NET_ID_DEFINE.ID.NotifyBattleDrop, PkgHelper.RESULT_OK, new NGBattleNotify { battleType = (uint)SERVER_MODULE_ID.ID_MODULE_STAR_FIGHT });
         }
     }

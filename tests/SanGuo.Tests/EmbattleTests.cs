@@ -184,8 +184,9 @@ namespace SanGuo.Tests
             Assert.Equal(0ul, first.muid);
 
             // Its fight asks for the tower fight with the heroes where they stand; the answer carries
-            // the fight's report, played in the battle scene as a star fight. The win beats the layer's
-            // last monster, which raises the role a layer, and the line-up is kept for the next visit.
+            // the fight's report, played in the battle scene as a star fight and committed at its end.
+            // The committed win beats the layer's last monster, which raises the role a layer, and the
+            // line-up is kept for the next visit.
             Click(wnd.combatBtn);
             Assert.True(EngineLoop.RunUntil(() => tips.Has(NetEvent.S_NGAckGetStarFight) && proxy.inFight, 10f));
             NetEventData answer = (NetEventData)tips.Bodies(NetEvent.S_NGAckGetStarFight)[0];
@@ -193,8 +194,7 @@ namespace SanGuo.Tests
             SanGuo.Battle.Report report = new SanGuo.Battle.Report();
             CommonFunc.ReadMSGByStream(report, answer.buf);
             Assert.Equal(SanGuo.Battle.Result.kWin, report.matchs[0].result);
-            Assert.Equal(2u, role.StarLayer);
-            Assert.Empty(role.StarBeaten);
+            Assert.Equal(1u, role.StarLayer);
             PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
             string lineUp = string.Format("{0}{1}{2}", who, slots, player.playerBaseInfo.userID);
             Assert.Equal(dragged.ToString(), PlayerPrefs.GetString(lineUp).Split(',')[5]);
@@ -203,6 +203,8 @@ namespace SanGuo.Tests
             Assert.Equal(answer.buf, battle.Reports[0]);
             Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 10f));
             Assert.True(battle.ReportResults[0]);
+            Assert.True(EngineLoop.RunUntil(() => role.StarLayer == 2, 10f));
+            Assert.Empty(role.StarBeaten);
 
             // Its result window leads back to the tower scene, whose window shows the next layer.
             PVEResultWnd result = null;
