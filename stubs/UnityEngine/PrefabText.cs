@@ -17,7 +17,9 @@
 // gives an empty array or list, as the engine keeps a saved one). A value with spaces is written in double quotes.
 // A value "@Path/To/Child" refers to another game object of the same tree, by its path from the tree's root
 // ("@" alone is the root): the field gets that game object, or its component of the field's type; an array
-// or list field takes several, "@A,@B". References are resolved once the whole file is built.
+// or list field takes several, "@A,@B". References are resolved once the whole file is built. A list of
+// callbacks (NGUI's EventDelegate: a target and a method name) takes "@Path#Method", the behaviour of that
+// object that has the method.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -140,6 +142,11 @@ namespace UnityEngine
 					links.Add(delegate
 					{
 						string[] paths = value.Split(',');
+						if (value.Contains("#"))
+						{
+							if (!SetCalls(c, name, root, paths)) Debug.LogWarning(file + ":" + lineNo + ": cannot set " + type.Name + "." + name + " to " + value);
+							return;
+						}
 						GameObject[] linked = new GameObject[paths.Length];
 						for (int k = 0; k < paths.Length; k++)
 						{
@@ -152,6 +159,28 @@ namespace UnityEngine
 				}
 				if (!Set(c, name, value)) Debug.LogWarning(file + ":" + lineNo + ": cannot set " + type.Name + "." + name);
 			}
+		}
+
+		static bool SetCalls(Component c, string name, GameObject root, string[] paths)
+		{
+			const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+			FieldInfo f = c.GetType().GetField(name, flags);
+			if (f == null || !typeof(System.Collections.IList).IsAssignableFrom(f.FieldType)) return false;
+			System.Collections.IList list = (System.Collections.IList)Activator.CreateInstance(f.FieldType);
+			Type item = f.FieldType.GetGenericArguments()[0];
+			foreach (string path in paths)
+			{
+				string[] parts = path.Split('#');
+				Transform at = parts[0] == "@" ? root.transform : root.transform.Find(parts[0].Substring(1));
+				MonoBehaviour target = at == null ? null : Array.Find(at.GetComponents<MonoBehaviour>(), b => b.GetType().GetMethod(parts[1], flags, null, Type.EmptyTypes, null) != null);
+				if (target == null) return false;
+				object call = Activator.CreateInstance(item);
+				item.GetProperty("target").SetValue(call, target);
+				item.GetProperty("methodName").SetValue(call, parts[1]);
+				list.Add(call);
+			}
+			f.SetValue(c, list);
+			return true;
 		}
 
 		static bool Set(object target, string name, object value)

@@ -216,6 +216,21 @@ namespace SanGuo.Tests
                 && proxy.mGetStarNowFloor == 2, 10f));
             Assert.Equal(new uint[] { 21, 22, 23 }, proxy.mGetStarBaseInfo.vecMonster.ConvertAll(m => m.unMosterID).ToArray());
 
+            // The passed layer's rewards come in the tip's closed chest: a tap on the chest opens it on
+            // the rewards, and the tip's close button leaves it for the tower.
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerBagTipWnd.NAME), 10f));
+            Transform tip = Game.GetUIManager().GetWnd(PlayerBagTipWnd.NAME).WndRootGameobject.transform;
+            RecyclingProxy gains = Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
+            int rewards = gains.mRecyclingGoodsList.Count;
+            Assert.True(rewards > 0);
+            Assert.False(tip.Find("PanelShow").gameObject.activeSelf);
+            Click(tip.Find("Box1").gameObject);
+            Assert.True(tip.Find("Box1").GetComponent<TweenRotation>().enabled);
+            Assert.True(EngineLoop.RunUntil(() => tip.Find("PanelShow").gameObject.activeSelf, 10f));
+            Assert.Equal(rewards, tip.Find("PanelShow/ScrollView/Grid").GetComponentsInChildren<UIIconManager>().Length);
+            Click(tip.Find("PanelShow/CloseBtn").gameObject);
+            Assert.False(Game.GetUIManager().IsWndOpen(PlayerBagTipWnd.NAME));
+
             GameFixture.Store.Change(() =>
             {
                 role.StarLayer = layer;

@@ -1,15 +1,17 @@
 // Stand-in for NGUI's EventDelegate: a callback given either as a delegate or as a target
-// behaviour plus the name of a parameterless method on it (resolved by reflection when fired).
+// behaviour plus the name of a parameterless method on it (resolved by reflection when fired); the
+// target and name are saved with the object, so a copy calls the copy's behaviour.
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
+[System.Serializable]
 public class EventDelegate
 {
 	public delegate void Callback();
 
-	MonoBehaviour mTarget;
-	string mMethodName;
+	[SerializeField] MonoBehaviour mTarget;
+	[SerializeField] string mMethodName;
 	Callback mCachedCallback;
 
 	public EventDelegate() { }
