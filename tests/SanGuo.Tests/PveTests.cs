@@ -86,6 +86,9 @@ namespace SanGuo.Tests
             Assert.True(EngineLoop.RunUntil(() => (wnd = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
                 && wnd.pveUIResultWndComp != null && wnd.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
             Assert.Equal(3, Pve().battleReultInfo.star);
+            // The win title shows the three stars flown in.
+            Assert.Contains(Object.FindObjectsOfType<BattleResultWinComponent>(), w => w.flyStar != null
+                && System.Array.FindAll(w.flyStar.stars, s => s.activeSelf).Length == 3);
             Assert.True(wnd.pveUIResultWndComp.bgSprite.gameObject.activeSelf);
             UICamera.Tap(wnd.pveUIResultWndComp.nextCoustomBtn.gameObject);
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME) && !Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME), 10f));
