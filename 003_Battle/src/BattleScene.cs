@@ -16,7 +16,9 @@
  * request PVEProxy keeps) goes the same way: its answer's report plays and is submitted for that
  * activity and stage. A star tower fight's answer (GetStarProxy passes it on)
  * carries its report too: the scene plays it as a star fight and commits it for the layer and
- * monster fought; its result window leads back to the tower. A top arena fight's reports are its rounds: each round ends on the top arena's round
+ * monster fought; its result window leads back to the tower. A trial fight's answer (HeroTrialProxy
+ * passes it on) plays the same way and is submitted for the trial's current enemy.
+ * A top arena fight's reports are its rounds: each round ends on the top arena's round
  * result window, whose next button plays the following round and whose menu button, after the last
  * one, leads back to the top arena.
  */
@@ -38,6 +40,7 @@ public class BattleScene : SceneBase, IMediator
         (int)EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_GROUND,
         NetEvent.S_NGAckGetStarFight,
         GameNotify.NTF_TOP_BATTLE_END_CONTINUE,
+        EnumNotifyID.NG_ACK_TRIALS_BATTLE_GROUND,
     };
     /// <summary>
     /// The submit of the fight in play (its module's own call), made with the last report once its
@@ -132,6 +135,14 @@ public class BattleScene : SceneBase, IMediator
             {
                 PlayFight(data.buf, report => pveProxy.SendReqAcitivityBattleSubmit(stage.unActID, stage.unFightID, report));
             }
+            return;
+        }
+        if (notification.ID == EnumNotifyID.NG_ACK_TRIALS_BATTLE_GROUND)
+        {
+            HeroTrialProxy trialProxy = Facade.Instance.RetrieveProxy(HeroTrialProxy.NAME) as HeroTrialProxy;
+            uint enemy = (uint)trialProxy.trialTollgate.currentEmeny;
+            pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_TRIALS;
+            PlayFight(data.buf, report => HeroTrialProxy.SendReqTrialsBattleSubmit(0, enemy, report));
             return;
         }
         NGTChapRecord scene = pveProxy.curPveRecord;

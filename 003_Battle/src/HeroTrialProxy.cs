@@ -160,8 +160,8 @@ public class HeroTrialProxy : NetProxy
                 return;
 
             }
-            PlayerProxy playerProxy = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-            SendReqTrialsBattleGround(trialTollgate.currentEmeny);
+            // The answer carries the fight's report: passed on to the battle scene that plays it.
+            SendNotification(notification.ID, notification.Body);
             
      
         }

@@ -79,11 +79,14 @@ public class UI_HeroTrailWndComponent : MonoBehaviour
     }
 
     /// <summary>
-    /// The camp is set and the fight starts: the enemy panel goes.
+    /// The camp is set and the fight starts: the enemy panel goes and the fight against the current
+    /// enemy is asked for.
     /// </summary>
     public void MoveEnemy()
     {
         if (mEnemyObj != null) mEnemyObj.SetActive(false);
+        if (mTollgate != null)
+            HeroTrialProxy.SendReqTrialsBattleGround(mTollgate.currentEmeny);
     }
 
     /// <summary>

@@ -37,7 +37,8 @@ public class UI_TrialTreasureBox : MonoBehaviour
         {
             GameObject item = NGUITools.AddChild(mRewardGrid.gameObject, mRewardItem);
             item.SetActive(true);
-            Game.GetResourceManager().GetIconByKey(item, (int)rewards[i].id, IconType.ItemIcon, 10);
+            GameObject icon = Game.GetResourceManager().GetIconByKey(null, (int)rewards[i].id, IconType.ItemIcon, 10);
+            icon.transform.parent = item.transform;
             UILabel count = item.GetComponentInChildren<UILabel>();
             if (count != null) count.text = rewards[i].count.ToString();
         }

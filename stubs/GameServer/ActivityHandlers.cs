@@ -2,7 +2,9 @@
  * Stand-in for the game's servers: the timed features. Daily activity fights (their list with the
  * Stand-in for the game's servers: the timed features. Daily activity fights (their list with the
  * fights left today, a stage's fight and its submit), the hero trial (stages of enemies beaten one by
- * one, an enemy's detail, the sweep), the world boss, the barbarian invasion, the snowman quiz and the
+ * one, an enemy's detail, the camp set for its fights, the fight against the current enemy and its
+ * submit, the sweep of the stages up to the best point reached), the world boss, the barbarian
+ * invasion, the snowman quiz and the
  * camp (faction head counts, joining a camp with the camp's activities pushed after it, campaign, grain
  * convoy, the mines: their list, unlocking, collecting, speeding up and upgrading). Each answer is built
  * from the role's state kept below.
@@ -33,7 +35,16 @@ namespace GameServerStandIn
         /// The activity stage's fight given and not yet submitted.
         /// </summary>
         public ActivityBattle ActivityBattle { get; set; }
+        /// <summary>
+        /// Trial: the enemies beaten so far, the most ever beaten (the best point reached), the camp set
+        /// for its fights (a hero id a slot, 0 for none) and the fight given and not yet submitted (its
+        /// enemy, 0 for none, and whether it was won).
+        /// </summary>
         public uint TrialPoint { get; set; }
+        public uint TrialBest { get; set; }
+        public List<uint> TrialCamp { get; set; } = new List<uint>();
+        public uint TrialFightEnemy { get; set; }
+        public bool TrialFightWon { get; set; }
         public uint WorldBossFights { get; set; } = ActivityHandlers.WorldBossFightsPerDay;
         public uint InvadeFights { get; set; }
         public List<uint> SnowQuestions { get; set; } = new List<uint>();
@@ -71,6 +82,9 @@ namespace GameServerStandIn
         // Enemies of one trial stage (RoleBase 56 in the tables) and their user ids.
         public const uint TrialEnemiesPerStage = 3;
         internal const uint TrialEnemyBase = 900001;
+        // What a swept stage gives: the items of its box (NGAckTrials.unDropBoxID, stage + 1), this
+        // item as many times as the box's id.
+        public const uint TrialBoxItem = 60001;
         public const uint WorldBossFightsPerDay = 5;
         const uint WorldBossHp = 1000000;
         const uint CampCount = 4;
@@ -105,9 +119,11 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqAcitivityBattleSubmit, (conn, head, body) => ActivityBattleSubmit(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqTrials, (conn, head, body) => Trials(conn));
             d.Add(NET_ID_DEFINE.ID.ReqTrialsItemDetail, (conn, head, body) => TrialsItemDetail(conn, body));
-            d.Add(NET_ID_DEFINE.ID.ReqTrialsSweet, (conn, head, body) => TrialsSweep(conn));
-            d.Add(NET_ID_DEFINE.ID.ReqTrialsStoreData, (conn, head, body) =>
-                conn.Send((int)NET_ID_DEFINE.ID.AckTrialsStoreData, PkgHelper.RESULT_OK, new NGAckTrialsStoreData()));
+            d.Add(NET_ID_DEFINE.ID.ReqTrialsSweet, (conn, head, body) => TrialsSweep(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqTrialsStoreData, (conn, head, body) => TrialsStoreData(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqTrialsSetCamp, (conn, head, body) => TrialsSetCamp(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqTrialsBattleGround, (conn, head, body) => TrialsBattleGround(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqTrialsBattleSubmit, (conn, head, body) => TrialsBattleSubmit(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqWBossBaseInfo, (conn, head, body) => WorldBoss(conn));
             d.Add(NET_ID_DEFINE.ID.ReqInvadeStatus, (conn, head, body) => InvadeStatus(conn));
             d.Add(NET_ID_DEFINE.ID.ReqSnowBaseInfo, (conn, head, body) => SnowBaseInfo(conn));
@@ -249,15 +265,15 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// The trial: TrialPoint enemies beaten so far, TrialEnemiesPerStage a stage; the records are
-        /// the current stage's enemies, beaten ones with state 1.
+        /// The trial: TrialPoint enemies beaten so far, TrialEnemiesPerStage a stage, and the best point
+        /// reached; the records are the current stage's enemies, beaten ones with state 1.
         /// </summary>
         static void Trials(Connection conn)
         {
             Role role = conn.Role;
             NGAckTrials ack = new NGAckTrials();
             ack.nHistoryCount = (int)role.TrialPoint;
-            ack.lasttpoint = role.TrialPoint;
+            ack.lasttpoint = role.TrialBest;
             uint stage = role.TrialPoint / TrialEnemiesPerStage;
             ack.unDropBoxID = stage + 1;
             for (uint i = 0; i < TrialEnemiesPerStage; i++)
@@ -308,13 +324,128 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// A sweep clears at once the stages between the current one and the best one reached
-        /// before (lasttpoint). The role's trial keeps one point for both (the answer's history
-        /// count and lasttpoint), so no stage lies between them and the sweep is refused.
+        /// A sweep clears at once the stages from the current one to the best one reached (lasttpoint),
+        /// giving each stage's box; it is refused while no stage lies between them.
         /// </summary>
-        static void TrialsSweep(Connection conn)
+        static void TrialsSweep(Dispatcher d, Connection conn)
         {
-            conn.Send((int)NET_ID_DEFINE.ID.AckTrialsSweet, Refused, null);
+            Role role = conn.Role;
+            uint stage = role.TrialPoint / TrialEnemiesPerStage, best = role.TrialBest / TrialEnemiesPerStage;
+            if (best <= stage)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckTrialsSweet, Refused, null);
+                return;
+            }
+            NGAckTrialsSweet ack = new NGAckTrialsSweet();
+            d.Store.Change(() =>
+            {
+                for (uint s = stage; s < best; s++)
+                {
+                    ack.rewardList.Add(new IdCount { id = TrialBoxItem, count = s + 1 });
+                    ShopHandlers.AddToBag(role, TrialBoxItem, (int)s + 1);
+                }
+                role.TrialPoint = best * TrialEnemiesPerStage;
+            });
+            Log.Line(conn.Name, "   trial sweep of stages " + stage + "-" + (best - 1));
+            conn.Send((int)NET_ID_DEFINE.ID.AckTrialsSweet, PkgHelper.RESULT_OK, ack);
+            ShopHandlers.SendBagChange(conn, role, TrialBoxItem);
+        }
+
+        /// <summary>
+        /// The camp set for the trial: a hero id a slot, as the line-up sends it.
+        /// </summary>
+        static void TrialsSetCamp(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqTrialsSetCamp req = Dispatcher.Read<NGReqTrialsSetCamp>(body);
+            Role role = conn.Role;
+            d.Store.Change(() => role.TrialCamp = new List<uint>(req.userCamp));
+            conn.Send((int)NET_ID_DEFINE.ID.AckTrialsSetCamp, PkgHelper.RESULT_OK, null);
+        }
+
+        /// <summary>
+        /// The role's heroes in the trial's camp, each in its slot (npos from 1) with its hp.
+        /// </summary>
+        static void TrialsStoreData(Connection conn)
+        {
+            Role role = conn.Role;
+            NGAckTrialsStoreData ack = new NGAckTrialsStoreData();
+            for (int i = 0; i < role.TrialCamp.Count; i++)
+            {
+                HeroState hero = TrialHero(role, role.TrialCamp[i]);
+                if (hero != null)
+                {
+                    ack.vecAttr.Add(new TTrialsAttr { unHeroTid = hero.Tid, npos = (byte)(i + 1), nCurHp = hero.Hp, nOriHp = hero.Hp, nLevel = (int)hero.Level });
+                }
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckTrialsStoreData, PkgHelper.RESULT_OK, ack);
+        }
+
+        static HeroState TrialHero(Role role, uint id)
+        {
+            return id == 0 ? null : HeroHandlers.Heroes(role).Find(h => h.Tid == id);
+        }
+
+        /// <summary>
+        /// The fight against the current enemy (HeroTrialProxy.SendReqTrialsBattleGround, once the
+        /// line-up's camp is set): resolved at once (BattleResolver) from the camp's heroes against the
+        /// enemy's units, kept for the role, and answered with its battle report.
+        /// </summary>
+        static void TrialsBattleGround(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqTrialsBattleGround req = Dispatcher.Read<NGReqTrialsBattleGround>(body);
+            Role role = conn.Role;
+            List<FormationUnit> heroes = new List<FormationUnit>();
+            foreach (uint id in role.TrialCamp)
+            {
+                HeroState hero = TrialHero(role, id);
+                if (hero != null && !heroes.Exists(u => u.Tid == id))
+                {
+                    heroes.Add(HeroHandlers.Unit(hero));
+                }
+            }
+            if (req.unEnemyUserID != TrialEnemyBase + role.TrialPoint || heroes.Count == 0)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckTrialsBattleGround, Refused, null);
+                return;
+            }
+            SanGuo.Battle.Report report = BattleResolver.Resolve(heroes, TrialEnemies((uint)req.unEnemyUserID), false);
+            bool win = report.matchs[0].result == SanGuo.Battle.Result.kWin;
+            Log.Line(conn.Name, "   trial fight " + req.unEnemyUserID + ": " + (win ? "won" : "lost"));
+            d.Store.Change(() =>
+            {
+                role.TrialFightEnemy = (uint)req.unEnemyUserID;
+                role.TrialFightWon = win;
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckTrialsBattleGround, PkgHelper.RESULT_OK, report);
+        }
+
+        /// <summary>
+        /// The submit that follows the played fight settles it: a win moves the trial to the next enemy
+        /// and keeps the best point reached; the result goes out as the battle notify, then the camp's
+        /// state notice the result window waits for.
+        /// </summary>
+        static void TrialsBattleSubmit(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqTrialsBattleSubmit req = Dispatcher.Read<NGReqTrialsBattleSubmit>(body);
+            Role role = conn.Role;
+            if (role.TrialFightEnemy == 0 || req.unEnemyUserID != role.TrialFightEnemy)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckTrialsBattleSubmit, Refused, null);
+                return;
+            }
+            bool win = role.TrialFightWon;
+            d.Store.Change(() =>
+            {
+                role.TrialFightEnemy = 0;
+                if (win)
+                {
+                    role.TrialPoint++;
+                    role.TrialBest = Math.Max(role.TrialBest, role.TrialPoint);
+                }
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckTrialsBattleSubmit, PkgHelper.RESULT_OK, null);
+            conn.Send((int)NET_ID_DEFINE.ID.NotifyBattleDrop, PkgHelper.RESULT_OK, new NGBattleNotify { star = (byte)(win ? 3 : 0), battleType = (uint)SERVER_MODULE_ID.ID_MODULE_TRIALS });
+            conn.Send((int)NET_ID_DEFINE.ID.TrialsNtyCurCampInfo, PkgHelper.RESULT_OK, new NGNtyTrialsCurCampInfo());
         }
 
         static void WorldBoss(Connection conn)

@@ -259,6 +259,121 @@ namespace SanGuo.Tests
             Assert.Equal(HeroTrialProxy.DropPrizeBox.OpenSate.Cleared, new HeroTrialProxy.TrialTollgate(info).box.openSate);
         }
 
+        /// <summary>
+        /// The trial window as the trial scene opens it, once the stage and the role's trial heroes are in.
+        /// </summary>
+        static UI_HeroTrailWndComponent TrialWnd(Listener stage)
+        {
+            HeroTrialProxy proxy = Proxy<HeroTrialProxy>(HeroTrialProxy.NAME);
+            HeroTrialWnd wnd = null;
+            Assert.True(EngineLoop.RunUntil(() => stage.Has(MessageDefine.SC_HANDLE_HERO_STENGTH) && stage.Has(MessageDefine.SC_HANDLE_HERO_STENGTH_INFO)
+                && (wnd = Facade.Instance.RetrieveMediator(HeroTrialWnd.NAME) as HeroTrialWnd) != null && wnd.mHeroTrailWndComp != null
+                && wnd.mHeroTrailWndComp.mTollgateCount.text != "", 10f));
+            stage.Remove();
+            Assert.True(Game.GetScenesManager().IsSceneLoaded(HeroTrialScene.NAME));
+            return wnd.mHeroTrailWndComp;
+        }
+
+        /// <summary>
+        /// A trial fight from the window: the enemy button shows the current enemy, the fight button opens
+        /// the line-up (where the heroes not yet standing are placed from the hero list) and its challenge
+        /// sets the camp and fights; the report plays, is submitted, and the result window's continue leads
+        /// back to the trial window.
+        /// </summary>
+        static UI_HeroTrailWndComponent TrialFight(UI_HeroTrailWndComponent view)
+        {
+            HeroTrialProxy proxy = Proxy<HeroTrialProxy>(HeroTrialProxy.NAME);
+            UICamera.Tap(view.mEnemyBtn);
+            Assert.True(EngineLoop.RunUntil(() => proxy.trialEnemyHero != null && proxy.trialEnemyHero.unUserID == proxy.trialTollgate.currentEmeny, 10f));
+            Tap(view.mFightBtn);
+            UI_TrialFightWnd lineUp = view.fightWnd;
+            Assert.True(lineUp.gameObject.activeSelf);
+            Assert.Equal("[b]" + proxy.trialEnemyHero.name + "[-]", lineUp.enemyName.text);
+            foreach (Transform card in lineUp.wrapContent.transform)
+            {
+                TrialHeroItem hero = card.GetComponent<TrialHeroItem>();
+                if (card.gameObject.activeSelf && !System.Array.Exists(lineUp.efp, p => p.muid == hero.uid))
+                {
+                    UICamera.Tap(card.gameObject);
+                }
+            }
+            Assert.Contains(lineUp.efp, p => p.muid != 0);
+            Tap(lineUp.challengeBtn);
+            Assert.False(lineUp.gameObject.activeSelf);
+            BattleScene battle = Game.GetScenesManager().GetBattleScene();
+            Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
+            Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 10f));
+            Assert.Equal(new[] { true }, battle.ReportResults);
+            PVEResultWnd result = null;
+            Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
+                && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
+            Assert.Equal(SERVER_MODULE_ID.ID_MODULE_TRIALS, Proxy<PVEProxy>(PVEProxy.NAME).openFightModule);
+            Listener stage = Listen(MessageDefine.SC_HANDLE_HERO_STENGTH, MessageDefine.SC_HANDLE_HERO_STENGTH_INFO);
+            UICamera.Tap(result.pveUIResultWndComp.nextCoustomBtn.gameObject);
+            return TrialWnd(stage);
+        }
+
+        [Fact]
+        public void TrialFightsTwoEnemiesInARowFromItsLineUpAndSweepsTheStagesUpToItsBest()
+        {
+            GameFixture.LogIn();
+            HeroTrialProxy proxy = Proxy<HeroTrialProxy>(HeroTrialProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
+            uint point = role.TrialPoint, best = role.TrialBest;
+            List<uint> camp = new List<uint>(role.TrialCamp);
+            uint boxes = GameServerStandIn.ShopHandlers.BagCount(role, GameServerStandIn.ActivityHandlers.TrialBoxItem);
+            try
+            {
+                Listener stage = Listen(MessageDefine.SC_HANDLE_HERO_STENGTH, MessageDefine.SC_HANDLE_HERO_STENGTH_INFO);
+                City.Enter(true, "NPC4", HeroTrialWnd.NAME);
+                UI_HeroTrailWndComponent view = TrialWnd(stage);
+                ulong first = proxy.trialTollgate.currentEmeny;
+
+                // The first enemy beaten, the trial stands on the next one, the best point with it.
+                view = TrialFight(view);
+                Assert.Equal(first + 1, proxy.trialTollgate.currentEmeny);
+                Assert.Equal(1, proxy.trialTollgate.trialsInfo.nHistoryCount);
+                Assert.Equal(1u, proxy.trialTollgate.trialsInfo.lasttpoint);
+                // The line-up opens again on the camp it set: the second enemy is fought with it.
+                view = TrialFight(view);
+                Assert.Equal(first + 2, proxy.trialTollgate.currentEmeny);
+                Assert.Equal(2u, proxy.trialTollgate.trialsInfo.lasttpoint);
+
+                // With the best point two stages past the current one (as after a trial begun again), the
+                // sweep clears those stages and gives each stage's box: the trial stands at the best stage.
+                GameFixture.Store.Change(() =>
+                {
+                    role.TrialPoint = 0;
+                    role.TrialBest = 2 * GameServerStandIn.ActivityHandlers.TrialEnemiesPerStage;
+                });
+                Listener sweep = Listen(MessageDefine.SC_HANDLE_HERO_STRENGTH_SCAN_SUCCESS);
+                UICamera.Tap(view.mSweepBtn);
+                Assert.True(EngineLoop.RunUntil(() => sweep.Heard.Count > 0, 10f));
+                sweep.Remove();
+                List<string> counts = new List<string>();
+                foreach (Transform item in view.treasureBox.mRewardGrid.transform)
+                {
+                    Assert.NotNull(item.GetComponentInChildren<UIIconManager>());
+                    counts.Add(item.Find("Count").GetComponent<UILabel>().text);
+                }
+                Assert.Equal(new[] { "1", "2" }, counts);
+                Assert.Equal(role.TrialBest, role.TrialPoint);
+                Assert.Equal(boxes + 3, GameServerStandIn.ShopHandlers.BagCount(role, GameServerStandIn.ActivityHandlers.TrialBoxItem));
+
+                UICamera.Tap(view.closeBtn.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(HeroTrialWnd.NAME) && GameFixture.InMainScene(), 10f));
+            }
+            finally
+            {
+                GameFixture.Store.Change(() =>
+                {
+                    role.TrialPoint = point;
+                    role.TrialBest = best;
+                    role.TrialCamp = camp;
+                });
+            }
+        }
+
         [Fact]
         public void WorldBossInfoArrivesWithFightsLeftAndTheNextOpening()
         {
