@@ -17,8 +17,9 @@
  * activity and stage. A guild dungeon's stage or boss fight (EnterLegionCommBattle,
  * EnterLegionBossBattle) goes the same way: its report is submitted through LegionCheckpointProxy for
  * the stage or boss chosen on the dungeon's map. A star tower fight's answer (GetStarProxy passes it on)
- * carries its report too: the scene plays it as a star fight, whose result window leads back to
- * the tower. A top arena fight's reports are its rounds: each round ends on the top arena's round
+ * carries its report too: the scene plays it as a star fight and commits it for the layer and
+ * monster fought; its result window leads back to the tower. A trial fight's answer (HeroTrialProxy
+ * passes it on) plays the same way and is submitted for the trial's current enemy. A top arena fight's reports are its rounds: each round ends on the top arena's round
  * result window, whose next button plays the following round and whose menu button, after the last
  * one, leads back to the top arena.
  */
@@ -42,6 +43,7 @@ public class BattleScene : SceneBase, IMediator
         GameNotify.NTF_TOP_BATTLE_END_CONTINUE,
         (int)NET_ID_DEFINE.ID.AckGetCommPveBattleGround,
         (int)NET_ID_DEFINE.ID.AckFightPvebossBattleGround,
+        EnumNotifyID.NG_ACK_TRIALS_BATTLE_GROUND,
     };
     /// <summary>
     /// The submit of the fight in play (its module's own call), made with the last report once its
@@ -120,7 +122,9 @@ public class BattleScene : SceneBase, IMediator
         if (notification.ID == NetEvent.S_NGAckGetStarFight && data != null && data.buf != null && pveProxy != null)
         {
             pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_STAR_FIGHT;
-            EnterStarFightReport(data.buf);
+            GetStarProxy getStarProxy = Facade.Instance.RetrieveProxy(GetStarProxy.NAME) as GetStarProxy;
+            uint layer = getStarProxy.curFightLayer, monsterID = getStarProxy.curMonsterID;
+            PlayFight(data.buf, report => getStarProxy.SendAckGetStarCommitFight(layer, monsterID, report));
             return;
         }
         if (data == null || data.head.uMsgErrno != 0 || data.buf == null || pveProxy == null)
@@ -148,6 +152,14 @@ public class BattleScene : SceneBase, IMediator
             // The guild dungeon's boss chosen on its map.
             uint boss = (uint)((LegionCheckpointProxy)Facade.Instance.RetrieveProxy(LegionCheckpointProxy.NAME)).NowChoosId;
             PlayFight(data.buf, report => LegionCheckpointProxy.SendReqFightPvebossBattleCommit(boss, report));
+            return;
+        }
+        if (notification.ID == EnumNotifyID.NG_ACK_TRIALS_BATTLE_GROUND)
+        {
+            HeroTrialProxy trialProxy = Facade.Instance.RetrieveProxy(HeroTrialProxy.NAME) as HeroTrialProxy;
+            uint enemy = (uint)trialProxy.trialTollgate.currentEmeny;
+            pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_TRIALS;
+            PlayFight(data.buf, report => HeroTrialProxy.SendReqTrialsBattleSubmit(0, enemy, report));
             return;
         }
         NGTChapRecord scene = pveProxy.curPveRecord;

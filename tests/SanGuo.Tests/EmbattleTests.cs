@@ -184,8 +184,9 @@ namespace SanGuo.Tests
             Assert.Equal(0ul, first.muid);
 
             // Its fight asks for the tower fight with the heroes where they stand; the answer carries
-            // the fight's report, played in the battle scene as a star fight. The win beats the layer's
-            // last monster, which raises the role a layer, and the line-up is kept for the next visit.
+            // the fight's report, played in the battle scene as a star fight and committed at its end.
+            // The committed win beats the layer's last monster, which raises the role a layer, and the
+            // line-up is kept for the next visit.
             Click(wnd.combatBtn);
             Assert.True(EngineLoop.RunUntil(() => tips.Has(NetEvent.S_NGAckGetStarFight) && proxy.inFight, 10f));
             NetEventData answer = (NetEventData)tips.Bodies(NetEvent.S_NGAckGetStarFight)[0];
@@ -193,8 +194,7 @@ namespace SanGuo.Tests
             SanGuo.Battle.Report report = new SanGuo.Battle.Report();
             CommonFunc.ReadMSGByStream(report, answer.buf);
             Assert.Equal(SanGuo.Battle.Result.kWin, report.matchs[0].result);
-            Assert.Equal(2u, role.StarLayer);
-            Assert.Empty(role.StarBeaten);
+            Assert.Equal(1u, role.StarLayer);
             PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
             string lineUp = string.Format("{0}{1}{2}", who, slots, player.playerBaseInfo.userID);
             Assert.Equal(dragged.ToString(), PlayerPrefs.GetString(lineUp).Split(',')[5]);
@@ -203,6 +203,8 @@ namespace SanGuo.Tests
             Assert.Equal(answer.buf, battle.Reports[0]);
             Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 10f));
             Assert.True(battle.ReportResults[0]);
+            Assert.True(EngineLoop.RunUntil(() => role.StarLayer == 2, 10f));
+            Assert.Empty(role.StarBeaten);
 
             // Its result window leads back to the tower scene, whose window shows the next layer.
             PVEResultWnd result = null;
@@ -213,6 +215,21 @@ namespace SanGuo.Tests
                 && (tower = Facade.Instance.RetrieveMediator(PlayerGetStarWnd.NAME) as PlayerGetStarWnd) != null && tower.WndRootGameobject != null
                 && proxy.mGetStarNowFloor == 2, 10f));
             Assert.Equal(new uint[] { 21, 22, 23 }, proxy.mGetStarBaseInfo.vecMonster.ConvertAll(m => m.unMosterID).ToArray());
+
+            // The passed layer's rewards come in the tip's closed chest: a tap on the chest opens it on
+            // the rewards, and the tip's close button leaves it for the tower.
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerBagTipWnd.NAME), 10f));
+            Transform tip = Game.GetUIManager().GetWnd(PlayerBagTipWnd.NAME).WndRootGameobject.transform;
+            RecyclingProxy gains = Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
+            int rewards = gains.mRecyclingGoodsList.Count;
+            Assert.True(rewards > 0);
+            Assert.False(tip.Find("PanelShow").gameObject.activeSelf);
+            Click(tip.Find("Box1").gameObject);
+            Assert.True(tip.Find("Box1").GetComponent<TweenRotation>().enabled);
+            Assert.True(EngineLoop.RunUntil(() => tip.Find("PanelShow").gameObject.activeSelf, 10f));
+            Assert.Equal(rewards, tip.Find("PanelShow/ScrollView/Grid").GetComponentsInChildren<UIIconManager>().Length);
+            Click(tip.Find("PanelShow/CloseBtn").gameObject);
+            Assert.False(Game.GetUIManager().IsWndOpen(PlayerBagTipWnd.NAME));
 
             GameFixture.Store.Change(() =>
             {
