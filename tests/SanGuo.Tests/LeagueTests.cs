@@ -560,11 +560,11 @@ namespace SanGuo.Tests
                 City.Press(panel.Find("PanelBg/CloseBossPanel").gameObject);
 
                 // The map's close button leads back to the main city with the guild lobby open on its data.
-                Listener lobby = new Listener("LeagueTests.DungeonLobby", NtfType.kLobbyGuildData);
+                Listener back = new Listener("LeagueTests.DungeonLobby", NtfType.kLobbyGuildData);
                 City.Press(comp.mUILegionCheckpointMain.transform.Find("TopLeft/CloseMain").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerLegionCheckpointWnd.NAME) && GameFixture.InMainScene()
-                    && Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME) && lobby.Has(NtfType.kLobbyGuildData), 10f));
-                lobby.Remove();
+                    && Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME) && back.Has(NtfType.kLobbyGuildData), 10f));
+                back.Remove();
                 CloseLobby();
             }
             finally
