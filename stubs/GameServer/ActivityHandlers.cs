@@ -72,7 +72,6 @@ namespace GameServerStandIn
         public const uint TrialEnemiesPerStage = 3;
         internal const uint TrialEnemyBase = 900001;
         public const uint WorldBossFightsPerDay = 5;
-        const uint WorldBossHp = 1000000;
         const uint CampCount = 4;
         // The camp activities open every day (CampProxy: 1 campaign, 3 mines, 4 grain convoy; 5, the
         // camp battle, keeps its own hours).
@@ -108,7 +107,7 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqTrialsSweet, (conn, head, body) => TrialsSweep(conn));
             d.Add(NET_ID_DEFINE.ID.ReqTrialsStoreData, (conn, head, body) =>
                 conn.Send((int)NET_ID_DEFINE.ID.AckTrialsStoreData, PkgHelper.RESULT_OK, new NGAckTrialsStoreData()));
-            d.Add(NET_ID_DEFINE.ID.ReqWBossBaseInfo, (conn, head, body) => WorldBoss(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqWBossBaseInfo, (conn, head, body) => WorldBoss(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqInvadeStatus, (conn, head, body) => InvadeStatus(conn));
             d.Add(NET_ID_DEFINE.ID.ReqSnowBaseInfo, (conn, head, body) => SnowBaseInfo(conn));
             d.Add(NET_ID_DEFINE.ID.ReqSnowReportQues, (conn, head, body) => SnowReportQues(d, conn, body));
@@ -317,15 +316,16 @@ namespace GameServerStandIn
             conn.Send((int)NET_ID_DEFINE.ID.AckTrialsSweet, Refused, null);
         }
 
-        static void WorldBoss(Connection conn)
+        static void WorldBoss(Dispatcher d, Connection conn)
         {
             Role role = conn.Role;
             NGAckWBossBaseInfo ack = new NGAckWBossBaseInfo
             {
                 bossid = 1,
                 lv = 1,
-                hp = WorldBossHp,
-                orihp = WorldBossHp,
+                hp = BossHandlers.WorldBossHpLeft(d.Store),
+                orihp = BossHandlers.WorldBossHp,
+                curDamage = role.WorldBossDamage,
                 remainfightcount = role.WorldBossFights,
                 remainTimeSec = 0,
             };

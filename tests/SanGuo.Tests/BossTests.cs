@@ -227,53 +227,91 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void WorldBossFightButtonOpensTheLineUpWhoseFightWithADraggedHeroTakesOneOfTheFightsLeft()
+        public void WorldBossIsFoughtTwiceFromItsLineUpEachReportPlayedAndCommittedTakingItsDamageFromTheBoss()
         {
             GameFixture.LogIn();
-            uint fights = GameFixture.Role().WorldBossFights;
+            WorldBossProxy proxy = (WorldBossProxy)Facade.Instance.RetrieveProxy(WorldBossProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
+            uint fights = role.WorldBossFights;
+            uint damage = role.WorldBossDamage;
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
             string lineUp = string.Format("{0}{1}", player.playerBaseInfo.userID, (int)EmbattleProxy.EmbattleType.WorldBoss + 1);
             try
             {
                 ClockAt(SanGuo.DB.DBStore.instance.getWorldBossBase(1).Value[0] + 1800);
                 GameObject root = OpenWorldBossWnd();
-                // The boss panel's fight button opens the line-up for this boss on its attack panel,
-                // with the main formation's heroes placed.
-                Click(root, "PanelBg/Right/battleBtn");
-                EmbattleSceneWnd embattle = null;
-                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME)
-                    && (embattle = Facade.Instance.RetrieveMediator(EmbattleSceneWnd.NAME) as EmbattleSceneWnd).mEmbattleSceneWndCom != null, 5f));
-                NEWEmbattleWndComponent wnd = embattle.mEmbattleSceneWndCom;
-                Assert.Equal(EmbattleProxy.EmbattleType.WorldBoss, wnd.embattleType);
-                Assert.True(Child<Transform>(wnd.gameObject, "AttackWnd").gameObject.activeSelf);
-                Assert.Equal(GameServerStandIn.HeroHandlers.Form(GameFixture.Role(), GameServerStandIn.HeroHandlers.MainForm).Ids, System.Array.ConvertAll(wnd.efp, p => p.muid));
+                uint total = damage;
+                for (int fight = 1; fight <= 2; fight++)
+                {
+                    uint hp = proxy.GetNGAckWBossBaseInfo().hp;
+                    // The boss panel's fight button opens the line-up for this boss on its attack panel,
+                    // with the main formation's heroes placed (then with the line-up kept for the boss).
+                    Click(root, "PanelBg/Right/battleBtn");
+                    EmbattleSceneWnd embattle = null;
+                    Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME)
+                        && (embattle = Facade.Instance.RetrieveMediator(EmbattleSceneWnd.NAME) as EmbattleSceneWnd).mEmbattleSceneWndCom != null, 5f));
+                    NEWEmbattleWndComponent wnd = embattle.mEmbattleSceneWndCom;
+                    Assert.Equal(EmbattleProxy.EmbattleType.WorldBoss, wnd.embattleType);
+                    Assert.True(Child<Transform>(wnd.gameObject, "AttackWnd").gameObject.activeSelf);
+                    if (fight == 1)
+                    {
+                        Assert.Equal(GameServerStandIn.HeroHandlers.Form(role, GameServerStandIn.HeroHandlers.MainForm).Ids, System.Array.ConvertAll(wnd.efp, p => p.muid));
+                        // A hero dragged onto an empty slot fights there: the fight button keeps the
+                        // line-up for this boss.
+                        EmbattleFormationPos from = System.Array.Find(wnd.efp, p => p.muid != 0);
+                        EmbattleFormationPos to = System.Array.FindLast(wnd.efp, p => p.muid == 0);
+                        ulong uid = from.muid;
+                        UICamera.Drag(from.gameObject, new Vector2(120, 0), to.gameObject);
+                        Assert.Equal(uid, to.muid);
+                        UICamera.Tap(wnd.combatBtn);
+                        Assert.Equal(uid.ToString(), PlayerPrefs.GetString(lineUp).Split(',')[to.pos - 1]);
+                    }
+                    else
+                    {
+                        Assert.Equal(PlayerPrefs.GetString(lineUp), string.Join(",", System.Array.ConvertAll(wnd.efp, p => p.muid.ToString())));
+                        UICamera.Tap(wnd.combatBtn);
+                    }
 
-                // A hero dragged onto an empty slot fights there: the fight button saves the line-up
-                // for this boss and asks for the fight, which takes one of the role's fights.
-                EmbattleFormationPos from = System.Array.Find(wnd.efp, p => p.muid != 0);
-                EmbattleFormationPos to = System.Array.FindLast(wnd.efp, p => p.muid == 0);
-                ulong uid = from.muid;
-                UICamera.Drag(from.gameObject, new Vector2(120, 0), to.gameObject);
-                Assert.Equal(uid, to.muid);
-                Listener fight = new Listener("BossTests", BossFight);
-                UICamera.Tap(wnd.combatBtn);
-                Assert.True(EngineLoop.RunUntil(() => fight.Heard.Count > 0, 10f));
-                fight.Remove();
-                Assert.Equal(0u, ((NetEventData)fight.Heard[0].Body).head.uMsgErrno);
-                Assert.Equal(fights - 1, GameFixture.Role().WorldBossFights);
-                Assert.Equal(uid.ToString(), PlayerPrefs.GetString(lineUp).Split(',')[to.pos - 1]);
-
-                // Closed and opened again from the main city, the boss shows one fight fewer.
-                Click(wnd.gameObject, "AttackWnd/BG/Close");
-                Assert.False(Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME));
+                    // The fight's report plays to its end and is committed: the result window shows the
+                    // world boss's result, whose continue leads back to the boss, lower by the damage the
+                    // report carries, with one fight fewer.
+                    BattleScene battle = Game.GetScenesManager().GetBattleScene();
+                    Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
+                    Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 20f));
+                    SanGuo.Battle.Report report;
+                    using (System.IO.MemoryStream ms = new System.IO.MemoryStream(battle.Reports[0]))
+                    {
+                        report = (SanGuo.Battle.Report)new SanGuo.Battle.BattleSerializer().Deserialize(ms, null, typeof(SanGuo.Battle.Report));
+                    }
+                    uint dealt = 0;
+                    report.stats.stats.ForEach(u => dealt += report.matchs[0].forms[0].units.Contains(u.unit) ? u.hurt_hp : 0);
+                    Assert.True(dealt > 0);
+                    total += dealt;
+                    PVEResultWnd result = null;
+                    Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
+                        && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
+                    PVEProxy pve = (PVEProxy)Facade.Instance.RetrieveProxy(PVEProxy.NAME);
+                    Assert.Equal(SERVER_MODULE_ID.ID_MODULE_WORLD_BOSS, pve.openFightModule);
+                    Listener info = new Listener("BossTests", BossInfo);
+                    UICamera.Tap(result.pveUIResultWndComp.nextCoustomBtn.gameObject);
+                    Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && Game.GetUIManager().IsWndOpen(PlayerWorldBossWnd.NAME) && info.Heard.Count > 0, 10f));
+                    info.Remove();
+                    root = ((PlayerWorldBossWnd)Facade.Instance.RetrieveMediator(PlayerWorldBossWnd.NAME)).WndRootGameobject;
+                    Assert.Equal(hp - dealt, proxy.GetNGAckWBossBaseInfo().hp);
+                    Assert.Equal(total, proxy.GetNGAckWBossBaseInfo().curDamage);
+                    Assert.Equal("[b]" + (fights - fight), Child<UILabel>(root, "PanelBg/Right/Lesstime").text);
+                    Assert.Equal(string.Format("[b]{0}/{1}", hp - dealt, GameServerStandIn.BossHandlers.WorldBossHp), Child<UILabel>(root, "PanelBg/HPLabel").text);
+                }
                 Click(root, "CloseBtn");
                 Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerWorldBossWnd.NAME), 5f));
-                root = OpenWorldBossWnd();
-                Assert.Equal("[b]" + (fights - 1), Child<UILabel>(root, "PanelBg/Right/Lesstime").text);
             }
             finally
             {
-                GameFixture.Store.Change(() => GameFixture.Role().WorldBossFights = fights);
+                GameFixture.Store.Change(() =>
+                {
+                    role.WorldBossFights = fights;
+                    role.WorldBossDamage = damage;
+                });
                 PlayerPrefs.DeleteKey(lineUp);
                 CloseWorldBossWnds();
             }
