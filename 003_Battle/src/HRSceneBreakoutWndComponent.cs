@@ -41,6 +41,7 @@ public class HRSceneBreakoutWndComponent : MonoBehaviour
     public UILabel mLostLabel;
     public GameObject mAwardBtn;
     public GameObject mAwardTip;
+    public GameObject mCloseBtn;
 
     private Dictionary<string, GameObject> mEnemyMarks = new Dictionary<string, GameObject>();
     private List<GameObject> mNPCItems = new List<GameObject>();
@@ -53,6 +54,7 @@ public class HRSceneBreakoutWndComponent : MonoBehaviour
     void Start()
     {
         if (mAwardBtn != null) UIEventListener.Get(mAwardBtn).onClick = DealClickUIButton;
+        if (mCloseBtn != null) UIEventListener.Get(mCloseBtn).onClick = DealClickUIButton;
         Proxy.SendInvadeBasicInfo();
         Proxy.SendInvadeFightAwardStatus();
     }
@@ -242,7 +244,7 @@ public class HRSceneBreakoutWndComponent : MonoBehaviour
 
     /// <summary>
     /// A wave marker asks for its enemies; the award button takes the first award the fight count
-    /// has reached.
+    /// has reached; the close button leads back to the main city.
     /// </summary>
     public void DealClickUIButton(GameObject clickBtn)
     {
@@ -255,6 +257,12 @@ public class HRSceneBreakoutWndComponent : MonoBehaviour
                 Game.GetAudioManager().PlayUIAudio(1001);
                 Proxy.SendInvadeWaveInfo(wave, line);
             }
+        }
+        else if (mCloseBtn != null && clickBtn == mCloseBtn)
+        {
+            Game.GetAudioManager().PlayUIAudio(700007);
+            Game.GetUIManager().CloseWnd(PlayerBreakoutWnd.NAME);
+            Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
         }
         else if (mAwardBtn != null && clickBtn == mAwardBtn)
         {

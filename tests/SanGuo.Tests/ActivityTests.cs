@@ -288,10 +288,7 @@ namespace SanGuo.Tests
             City.Press(City.Main().barbarianBreakoutBtn);
             Assert.True(EngineLoop.RunUntil(() => window.Heard.Count > 0 && Game.GetUIManager().IsWndOpen(PlayerBreakoutWnd.NAME), 10f));
             Facade.Instance.RemoveMediator(window.MediatorName);
-            // The window has no way back of its own: back to the main city's window.
-            Game.GetUIManager().CloseWnd(PlayerBreakoutWnd.NAME);
-            Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
-            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 5f));
+            City.Leave(PlayerBreakoutWnd.NAME, "CloseBtn");
 
             InvadeProxy.InvadeData data = proxy.GetInvadeData;
             Assert.Equal(InvadeProxy.InvadeData.InvadeState.close, data.GetInvadeState);

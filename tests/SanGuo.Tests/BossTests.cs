@@ -43,11 +43,23 @@ namespace SanGuo.Tests
                 Assert.Equal("0", Child<UILabel>(root, "WaveNum").text);
                 Assert.Equal(GameFixture.Role().InvadeFights.ToString(), Child<UILabel>(root, "FightNum").text);
                 Assert.False(Child<Transform>(root, "AwardBtn/Tip").gameObject.activeSelf);
+                // Its close button leads back to the main city.
+                City.Leave(PlayerBreakoutWnd.NAME, "CloseBtn");
             }
             finally
             {
                 window.Remove();
-                // The window has no way back of its own: back to the main city's window.
+                LeaveBreakout();
+            }
+        }
+
+        /// <summary>
+        /// After a failed test: the invasion window, if still open, closed and the main city's window back.
+        /// </summary>
+        static void LeaveBreakout()
+        {
+            if (Game.GetUIManager().IsWndOpen(PlayerBreakoutWnd.NAME))
+            {
                 Game.GetUIManager().CloseWnd(PlayerBreakoutWnd.NAME);
                 Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
                 EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME), 5f);
@@ -118,15 +130,14 @@ namespace SanGuo.Tests
                 // A boom that hurts the castle: the window shows the proxy's new hp.
                 proxy.GetInvadeData.InitWaveBoom(new NGAckInvadeWaveBoom { castlehp = 7000 });
                 Assert.Equal(string.Format("7000/{0}", proxy.GetInvadeData.GetCityMaxHp), Child<UILabel>(root, "CityHp").text);
+                City.Leave(PlayerBreakoutWnd.NAME, "CloseBtn");
             }
             finally
             {
                 proxy.GetInvadeData.InitWaveBoom(new NGAckInvadeWaveBoom { castlehp = GameServerStandIn.BossHandlers.InvadeCastleHp });
                 opened.Remove();
                 map.Remove();
-                Game.GetUIManager().CloseWnd(PlayerBreakoutWnd.NAME);
-                Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
-                EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME), 5f);
+                LeaveBreakout();
             }
         }
 
