@@ -14,10 +14,10 @@
  * once its fights end submits it (PlayFight keeps the module's submit call) for the scene PVEFightScene recorded, whose result (stars,
  * drops) the result window then shows. An activity stage's fight (EnterAcitivityBattle, whose
  * request PVEProxy keeps) goes the same way: its answer's report plays and is submitted for that
- * activity and stage; so does a world boss fight's answer (WorldBossProxy passes it on), committed
- * to the boss. A star tower fight's answer (GetStarProxy passes it on)
- * carries its report too: the scene plays it as a star fight, whose result window leads back to
- * the tower. A top arena fight's reports are its rounds: each round ends on the top arena's round
+ * activity and stage; so do a world boss fight's answer (WorldBossProxy passes it on), committed
+ * to the boss, and an invasion fight's (InvadeProxy passes it on), committed to the invasion. A star
+ * tower fight's answer (GetStarProxy passes it on) carries its report too: the scene plays it as a
+ * star fight, whose result window leads back to the tower. A top arena fight's reports are its rounds: each round ends on the top arena's round
  * result window, whose next button plays the following round and whose menu button, after the last
  * one, leads back to the top arena.
  */
@@ -40,6 +40,7 @@ public class BattleScene : SceneBase, IMediator
         NetEvent.S_NGAckGetStarFight,
         GameNotify.NTF_TOP_BATTLE_END_CONTINUE,
         (int)NET_ID_DEFINE.ID.AckFightwbossBattleGround,
+        InvadeProto.ACK_INVADE_BATTLE_GET_GROUND,
     };
     /// <summary>
     /// The submit of the fight in play (its module's own call), made with the last report once its
@@ -130,6 +131,13 @@ public class BattleScene : SceneBase, IMediator
             WorldBossProxy worldBossProxy = Facade.Instance.RetrieveProxy(WorldBossProxy.NAME) as WorldBossProxy;
             pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_WORLD_BOSS;
             PlayFight(data.buf, report => worldBossProxy.ReqFightwbossBattleCommit(report));
+            return;
+        }
+        if (notification.ID == InvadeProto.ACK_INVADE_BATTLE_GET_GROUND)
+        {
+            InvadeProxy invadeProxy = Facade.Instance.RetrieveProxy(InvadeProxy.NAME) as InvadeProxy;
+            pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_INVADE_BATTLE;
+            PlayFight(data.buf, report => invadeProxy.SendInvadeCommitGround(report));
             return;
         }
         if (notification.ID == (int)EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_GROUND)

@@ -76,6 +76,7 @@ public class HRSceneBreakoutWndComponent : MonoBehaviour
             mark = NGUITools.AddChild(mLineRoots[line - 1].gameObject, mEnemyPrefab);
             mark.name = name;
             mark.SetActive(true);
+            UIEventListener.Get(mark).onClick = DealClickUIButton;
             mEnemyMarks[name] = mark;
         }
         UILabel count = mark.GetComponentInChildren<UILabel>();

@@ -135,7 +135,8 @@ public class InvadeProxy : NetProxy
                     {
                         SendInvadeWaveInfo((uint)invadeData.GetSelectMonster.GetWaveidx, (uint)invadeData.GetSelectMonster.GetLine);
                     }
-                    SendNotification(InvadeProto.ACK_INVADE_BATTLE_GET_GROUND);
+                    // Passed on with the answer, whose report the battle scene plays.
+                    SendNotification(InvadeProto.ACK_INVADE_BATTLE_GET_GROUND, data);
                 }
                 break;
             case InvadeProto.ACK_INVADE_BATTLE_COMMIT_GROUND://战斗返回统计

@@ -333,14 +333,17 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// The invasion is not under way: closed, with the fights the role has made in it.
+        /// The invasion: under way while a wave of it stands (BossHandlers), the role in it; closed
+        /// otherwise; with the fights the role has made in it.
         /// </summary>
         static void InvadeStatus(Connection conn)
         {
             Role role = conn.Role;
+            uint open = role.InvadeWaves.Count > 0 ? 1u : 0u;
             NGAckInvadeStatus ack = new NGAckInvadeStatus
             {
-                open = 0,
+                open = open,
+                isjoin = open,
                 closetime = PlayerStore.Now(),
                 fightnum = role.InvadeFights,
             };

@@ -1,8 +1,15 @@
 /*
- * Stand-in for the game's servers: the barbarian invasion's map and fight awards, and the world
- * boss fight. The invasion is not under way (ActivityHandlers.InvadeStatus), so its map has the
- * castle standing whole with no waves on it; the fight award status gives the fights the role has
- * made in the invasion and the awards it took. A world boss fight takes one of the role's fights
+ * Stand-in for the game's servers: the barbarian invasion (its opening, map, waves, fights and fight
+ * awards) and the world boss fight. A role in a guild opens the invasion (the guild lobby's button):
+ * the waves of the shipped Barbarian rows stand on the castle's three lines, one a line, until their
+ * barbarians are beaten; while none stands the invasion is not under way (ActivityHandlers.
+ * InvadeStatus) and its map has the castle standing whole with no waves on it. A wave's barbarians
+ * are listed with their ids; one is fought after its line-up (the pre-battle gives its units): the
+ * fight is answered with the battle report resolved from the heroes placed against the barbarian's
+ * units and counted among the role's invasion fights, and its commit settles it, a win taking the
+ * barbarian off its wave; the result goes out as the battle notify the result window waits for. The
+ * fight award status gives the fights the role has made in the invasion and the awards it took. A
+ * world boss fight takes one of the role's fights
  * left and is refused when none is left; its answer's body is the battle report resolved from the
  * heroes placed against the boss (the protocol holds no message for it), and its commit settles it:
  * the boss's hp (what all roles' damage leaves of it) and the role's damage grow by the damage the
@@ -13,8 +20,28 @@ using SanGuo.Protocol;
 
 namespace GameServerStandIn
 {
+    public class InvadeWave
+    {
+        public uint Line { get; set; }
+        public uint WaveID { get; set; }
+        public uint Alive { get; set; }
+        public uint Born { get; set; }
+    }
+
+    public class InvadeBattle
+    {
+        public uint Mid { get; set; }
+        public uint Star { get; set; }
+    }
+
     public partial class Role
     {
+        /// <summary>
+        /// The invasion's waves standing (none while it is not under way), and the fight given and not
+        /// yet committed.
+        /// </summary>
+        public List<InvadeWave> InvadeWaves { get; set; } = new List<InvadeWave>();
+        public InvadeBattle InvadeBattle { get; set; }
         /// <summary>
         /// Fight counts of the invasion's fight awards the role has taken.
         /// </summary>
@@ -29,6 +56,8 @@ namespace GameServerStandIn
     public static class BossHandlers
     {
         public const uint InvadeCastleHp = 10000;
+        // The barbarians of each wave (the shipped Barbarian rows 1-3's Amount); wave w stands on line w.
+        public static readonly uint[] InvadeWaveAmounts = { 3, 5, 5 };
         public const uint WorldBossHp = 1000000;
         // The world boss (WorldBoss 1's monster) as the fight stand-in reads it, but for its hp.
         const uint WorldBossMonster = 9001;
@@ -39,10 +68,33 @@ namespace GameServerStandIn
 
         public static void Register(Dispatcher d)
         {
+            d.Add(NET_ID_DEFINE.ID.ReqInvadeOpen, (conn, head, body) => InvadeOpen(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqInvadeBasicInfo, (conn, head, body) => InvadeBasicInfo(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqInvadeWaveInfo, (conn, head, body) => InvadeWaveInfo(conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqInvadePreBattle, (conn, head, body) => InvadePreBattle(conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqInvadeGetGround, (conn, head, body) => InvadeGetGround(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqInvadeCommitGround, (conn, head, body) => InvadeCommitGround(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqInvadeFightAwardStatus, (conn, head, body) => InvadeFightAwardStatus(conn));
             d.Add(NET_ID_DEFINE.ID.ReqFightwbossBattleGround, (conn, head, body) => WorldBossFight(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqFightwbossBattleCommit, (conn, head, body) => WorldBossCommit(d, conn));
+        }
+
+        static void InvadeOpen(Dispatcher d, Connection conn)
+        {
+            Role role = conn.Role;
+            if (role.LeagueID == 0 || role.InvadeWaves.Count > 0)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckInvadeOpen, Refused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                for (uint wave = 1; wave <= InvadeWaveAmounts.Length; wave++)
+                {
+                    role.InvadeWaves.Add(new InvadeWave { Line = wave, WaveID = wave, Alive = InvadeWaveAmounts[wave - 1], Born = PlayerStore.Now() });
+                }
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckInvadeOpen, PkgHelper.RESULT_OK, null);
         }
 
         static void InvadeBasicInfo(Connection conn)
@@ -52,8 +104,139 @@ namespace GameServerStandIn
             {
                 castlehp = InvadeCastleHp,
                 friendnum = (uint)role.Friends.Count,
+                // Every wave is out once the invasion is under way.
+                waveidx = role.InvadeWaves.Count > 0 ? (uint)InvadeWaveAmounts.Length : 0,
             };
+            foreach (InvadeWave wave in role.InvadeWaves)
+            {
+                ack.wave.Add(new TInvadeWave { line = wave.Line, waveid = wave.WaveID, alivecount = wave.Alive, borntime = wave.Born });
+            }
             conn.Send((int)NET_ID_DEFINE.ID.AckInvadeBasicInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// A barbarian's id: its line, wave and place among the wave's barbarians standing.
+        /// </summary>
+        static uint InvadeMid(InvadeWave wave, uint index)
+        {
+            return (wave.Line * 100 + wave.WaveID) * 100 + index;
+        }
+
+        /// <summary>
+        /// The wave of a barbarian standing, or null.
+        /// </summary>
+        static InvadeWave InvadeWaveOf(Role role, uint mid)
+        {
+            return role.InvadeWaves.Find(w => mid / 100 == w.Line * 100 + w.WaveID && mid % 100 >= 1 && mid % 100 <= w.Alive);
+        }
+
+        /// <summary>
+        /// A barbarian's units (the starting heroes' ones, as the line-up shows them): the later the
+        /// wave, the stronger.
+        /// </summary>
+        static List<FormationUnit> InvadeMonsters(uint waveID)
+        {
+            List<FormationUnit> units = new List<FormationUnit>();
+            units.Add(new FormationUnit { Tid = 101, Level = waveID, Hp = 200 + waveID * 100, Attack = 40 + waveID * 20, Speed = 25 });
+            units.Add(new FormationUnit { Tid = 102, Level = waveID, Hp = 200 + waveID * 100, Attack = 40 + waveID * 20, Speed = 15 });
+            return units;
+        }
+
+        static void InvadeWaveInfo(Connection conn, byte[] body)
+        {
+            NGReqInvadeWaveInfo req = Dispatcher.Read<NGReqInvadeWaveInfo>(body);
+            InvadeWave wave = conn.Role.InvadeWaves.Find(w => w.Line == req.line && w.WaveID == req.waveid);
+            if (wave == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckInvadeWaveInfo, Refused, null);
+                return;
+            }
+            NGAckInvadeWaveInfo ack = new NGAckInvadeWaveInfo();
+            List<FormationUnit> units = InvadeMonsters(wave.WaveID);
+            for (uint i = 1; i <= wave.Alive; i++)
+            {
+                uint hp = 0;
+                units.ForEach(u => hp += u.Hp);
+                ack.monsters.Add(new TInvadeMonster { fightid = wave.WaveID, level = wave.WaveID, hp = hp, maxhp = hp, pic = units[0].Tid, mid = InvadeMid(wave, i) });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckInvadeWaveInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void InvadePreBattle(Connection conn, byte[] body)
+        {
+            NGReqInvadePreBattle req = Dispatcher.Read<NGReqInvadePreBattle>(body);
+            InvadeWave wave = InvadeWaveOf(conn.Role, req.mid);
+            if (wave == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckInvadePreBattle, Refused, null);
+                return;
+            }
+            NGAckInvadePreBattle ack = new NGAckInvadePreBattle();
+            List<FormationUnit> units = InvadeMonsters(wave.WaveID);
+            for (int i = 0; i < units.Count; i++)
+            {
+                ack.enemy.Add(new InvadeMonsterHero { hid = units[i].Tid, level = (ushort)units[i].Level, hp = units[i].Hp, maxHp = units[i].Hp, pos = i + 1 });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckInvadePreBattle, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// A barbarian's fight (AttackEmbattleWndComponent, from the line-up the pre-battle opens):
+        /// resolved at once from the heroes placed against its units, kept for the role until its
+        /// commit and counted among the role's invasion fights; the answer's body is its battle report.
+        /// </summary>
+        static void InvadeGetGround(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqInvadeGetGround req = Dispatcher.Read<NGReqInvadeGetGround>(body);
+            Role role = conn.Role;
+            InvadeWave wave = InvadeWaveOf(role, req.mid);
+            List<FormationUnit> heroes = new List<FormationUnit>();
+            if (req.heros != null)
+            {
+                foreach (uint id in new[] { req.heros.id1, req.heros.id2, req.heros.id3, req.heros.id4, req.heros.id5, req.heros.id6 })
+                {
+                    HeroState hero = id == 0 ? null : HeroHandlers.Heroes(role).Find(h => h.Tid == id);
+                    if (hero != null && !heroes.Exists(u => u.Tid == id))
+                    {
+                        heroes.Add(HeroHandlers.Unit(hero));
+                    }
+                }
+            }
+            if (wave == null || heroes.Count == 0)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckInvadeGetGround, Refused, null);
+                return;
+            }
+            SanGuo.Battle.Report report = BattleResolver.Resolve(heroes, InvadeMonsters(wave.WaveID), false);
+            Log.Line(conn.Name, "   invasion fight " + req.mid + ": " + report.matchs[0].result);
+            d.Store.Change(() =>
+            {
+                role.InvadeBattle = new InvadeBattle { Mid = req.mid, Star = report.star };
+                role.InvadeFights++;
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckInvadeGetGround, PkgHelper.RESULT_OK, report);
+        }
+
+        static void InvadeCommitGround(Dispatcher d, Connection conn)
+        {
+            Role role = conn.Role;
+            InvadeBattle fight = role.InvadeBattle;
+            if (fight == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckInvadeCommitGround, Refused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.InvadeBattle = null;
+                InvadeWave wave = InvadeWaveOf(role, fight.Mid);
+                if (fight.Star > 0 && wave != null && --wave.Alive == 0)
+                {
+                    role.InvadeWaves.Remove(wave);
+                }
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckInvadeCommitGround, PkgHelper.RESULT_OK, null);
+            conn.Send((int)NET_ID_DEFINE.ID.NotifyBattleDrop, PkgHelper.RESULT_OK, new NGBattleNotify { star = (byte)fight.Star, battleType = (uint)SERVER_MODULE_ID.ID_MODULE_INVADE_BATTLE });
         }
 
         static void InvadeFightAwardStatus(Connection conn)

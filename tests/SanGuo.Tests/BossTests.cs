@@ -141,6 +141,86 @@ namespace SanGuo.Tests
             }
         }
 
+        [Fact]
+        public void InvasionOpenedInTheGuildLobbyIsFoughtFromAWaveOnItsMapAWinTakingABarbarianOffTheWave()
+        {
+            LeagueTests.InGuild();
+            InvadeProxy proxy = (InvadeProxy)Facade.Instance.RetrieveProxy(InvadeProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
+            uint fights = role.InvadeFights;
+            string lineUp = ((PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME)).playerBaseInfo.userID + "InvadeForm";
+            Listener heard = new Listener("BossTests", InvadeProto.ACK_INVADE_OPEN, ID.ACK_INVADE_BASIC_INFO.GetMessageId(), ID.ACK_INVADE_WAVE_INFO.GetMessageId());
+            try
+            {
+                // The guild lobby's button opens the invasion; its invasion button shows it, with a
+                // wave of the shipped Barbarian rows on each line.
+                NewGuildPreLobbyComponent lobby = LeagueTests.OpenLobby();
+                City.Press(lobby.transform.Find("MainWnd/entranceBtns/OpenInvadeBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => heard.Has(InvadeProto.ACK_INVADE_OPEN), 10f));
+                Assert.Equal(InvadeProxy.InvadeData.InvadeState.underway, proxy.GetInvadeData.GetInvadeState);
+                heard.Heard.Clear();
+                City.Press(lobby.transform.Find("MainWnd/entranceBtns/InvadeBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerBreakoutWnd.NAME) && heard.Has(ID.ACK_INVADE_BASIC_INFO.GetMessageId()), 10f));
+                GameObject root = ((PlayerBreakoutWnd)Facade.Instance.RetrieveMediator(PlayerBreakoutWnd.NAME)).WndRootGameobject;
+                Assert.Equal("13", Child<UILabel>(root, "WaveNum").text);
+                Assert.Equal("3", Child<UILabel>(root, "Lines/1/Enemy_1_1/Count").text);
+
+                // A tap on the wave lists its barbarians; the first one's attack button opens the line-up
+                // against its units, with the main formation's heroes placed.
+                UICamera.Tap(Child<Transform>(root, "Lines/1/Enemy_1_1").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => heard.Has(ID.ACK_INVADE_WAVE_INFO.GetMessageId()), 10f));
+                Transform grid = Child<Transform>(root, "NPCWnd/Grid");
+                Assert.True(grid.parent.gameObject.activeSelf);
+                Assert.Equal(3, grid.childCount);
+                UICamera.Tap(grid.GetChild(0).Find("Atk").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(AttackEmbattleWnd.NAME), 10f));
+                AttackEmbattleWnd embattle = (AttackEmbattleWnd)Facade.Instance.RetrieveMediator(AttackEmbattleWnd.NAME);
+                GameObject wnd = embattle.WndRootGameobject;
+                List<ulong> placed = GameServerStandIn.HeroHandlers.Form(role, GameServerStandIn.HeroHandlers.MainForm).Ids;
+                for (int i = 0; i < 6; i++)
+                {
+                    Assert.Equal(placed[i], Child<EmbattleFormationPos>(wnd, "Attack/Hero_" + (i + 1)).muid);
+                }
+                Assert.NotNull(Child<EmbattleFormationPos>(wnd, "Defend/Hero_1").item);
+
+                // Its fight button: the barbarian's report plays and is committed; the result's continue
+                // leads back to the map, the wave a barbarian fewer and the fight counted.
+                City.Press(Child<Transform>(wnd, "MainPal/ChallengeBtn").gameObject);
+                BattleScene battle = Game.GetScenesManager().GetBattleScene();
+                Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
+                Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 20f));
+                Assert.Equal(new[] { true }, battle.ReportResults);
+                PVEResultWnd result = null;
+                Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
+                    && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
+                Assert.Equal(SERVER_MODULE_ID.ID_MODULE_INVADE_BATTLE, ((PVEProxy)Facade.Instance.RetrieveProxy(PVEProxy.NAME)).openFightModule);
+                heard.Heard.Clear();
+                UICamera.Tap(result.pveUIResultWndComp.nextCoustomBtn.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerBreakoutWnd.NAME) && heard.Has(ID.ACK_INVADE_BASIC_INFO.GetMessageId()), 10f));
+                Assert.False(Game.GetUIManager().IsWndOpen(AttackEmbattleWnd.NAME));
+                Assert.False(Game.GetUIManager().IsOpenModelWnd());
+                root = ((PlayerBreakoutWnd)Facade.Instance.RetrieveMediator(PlayerBreakoutWnd.NAME)).WndRootGameobject;
+                Assert.Equal("2", Child<UILabel>(root, "Lines/1/Enemy_1_1/Count").text);
+                Assert.Equal("12", Child<UILabel>(root, "WaveNum").text);
+                Assert.Equal(fights + 1, role.InvadeFights);
+                Assert.True(EngineLoop.RunUntil(() => Child<UILabel>(root, "FightNum").text == (fights + 1).ToString(), 10f));
+                City.Leave(PlayerBreakoutWnd.NAME, "CloseBtn");
+            }
+            finally
+            {
+                heard.Remove();
+                GameFixture.Store.Change(() =>
+                {
+                    role.InvadeWaves.Clear();
+                    role.InvadeBattle = null;
+                    role.InvadeFights = fights;
+                });
+                PlayerPrefs.DeleteKey(lineUp);
+                Game.GetUIManager().CloseWnd(AttackEmbattleWnd.NAME);
+                LeaveBreakout();
+            }
+        }
+
         const int BossInfo = (int)NET_ID_DEFINE.ID.AckWBossBaseInfo;
         const int BossFight = (int)NET_ID_DEFINE.ID.AckFightwbossBattleGround;
 

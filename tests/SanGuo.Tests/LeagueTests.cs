@@ -18,7 +18,7 @@ namespace SanGuo.Tests
         /// no guild opens the finder, and the founded guild's lobby, which holds the lobby info, is
         /// closed by its close button.
         /// </summary>
-        static GuildProxy InGuild()
+        internal static GuildProxy InGuild()
         {
             GameFixture.LogIn();
             GuildProxy gp = (GuildProxy)Facade.Instance.RetrieveProxy(GuildProxy.NAME);
@@ -48,7 +48,7 @@ namespace SanGuo.Tests
         /// The guild lobby from the first menu's guild entry (a member's), once the lobby info its Start
         /// asks for is in.
         /// </summary>
-        static NewGuildPreLobbyComponent OpenLobby()
+        internal static NewGuildPreLobbyComponent OpenLobby()
         {
             Listener l = new Listener("LeagueTests.Lobby", NtfType.kLobbyGuildData);
             City.Enter(false, "NPC8", GuildPreLobbyWnd.NAME);
