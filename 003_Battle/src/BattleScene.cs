@@ -14,7 +14,8 @@
  * once its fights end submits it (PlayFight keeps the module's submit call) for the scene PVEFightScene recorded, whose result (stars,
  * drops) the result window then shows. An activity stage's fight (EnterAcitivityBattle, whose
  * request PVEProxy keeps) goes the same way: its answer's report plays and is submitted for that
- * activity and stage. A guild dungeon's stage or boss fight (EnterLegionCommBattle,
+ * activity and stage; so do a world boss fight's answer (WorldBossProxy passes it on), committed
+ * to the boss, and an invasion fight's (InvadeProxy passes it on), committed to the invasion. A guild dungeon's stage or boss fight (EnterLegionCommBattle,
  * EnterLegionBossBattle) goes the same way: its report is submitted through LegionCheckpointProxy for
  * the stage or boss chosen on the dungeon's map. A star tower fight's answer (GetStarProxy passes it on)
  * carries its report too: the scene plays it as a star fight and commits it for the layer and
@@ -44,6 +45,8 @@ public class BattleScene : SceneBase, IMediator
         (int)NET_ID_DEFINE.ID.AckGetCommPveBattleGround,
         (int)NET_ID_DEFINE.ID.AckFightPvebossBattleGround,
         EnumNotifyID.NG_ACK_TRIALS_BATTLE_GROUND,
+        (int)NET_ID_DEFINE.ID.AckFightwbossBattleGround,
+        InvadeProto.ACK_INVADE_BATTLE_GET_GROUND,
     };
     /// <summary>
     /// The submit of the fight in play (its module's own call), made with the last report once its
@@ -129,6 +132,20 @@ public class BattleScene : SceneBase, IMediator
         }
         if (data == null || data.head.uMsgErrno != 0 || data.buf == null || pveProxy == null)
         {
+            return;
+        }
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckFightwbossBattleGround)
+        {
+            WorldBossProxy worldBossProxy = Facade.Instance.RetrieveProxy(WorldBossProxy.NAME) as WorldBossProxy;
+            pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_WORLD_BOSS;
+            PlayFight(data.buf, report => worldBossProxy.ReqFightwbossBattleCommit(report));
+            return;
+        }
+        if (notification.ID == InvadeProto.ACK_INVADE_BATTLE_GET_GROUND)
+        {
+            InvadeProxy invadeProxy = Facade.Instance.RetrieveProxy(InvadeProxy.NAME) as InvadeProxy;
+            pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_INVADE_BATTLE;
+            PlayFight(data.buf, report => invadeProxy.SendInvadeCommitGround(report));
             return;
         }
         if (notification.ID == (int)EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_GROUND)

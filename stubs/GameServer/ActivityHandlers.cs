@@ -86,7 +86,6 @@ namespace GameServerStandIn
         // item as many times as the box's id.
         public const uint TrialBoxItem = 60001;
         public const uint WorldBossFightsPerDay = 5;
-        const uint WorldBossHp = 1000000;
         const uint CampCount = 4;
         // The camp activities open every day (CampProxy: 1 campaign, 3 mines, 4 grain convoy; 5, the
         // camp battle, keeps its own hours).
@@ -124,7 +123,7 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqTrialsSetCamp, (conn, head, body) => TrialsSetCamp(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqTrialsBattleGround, (conn, head, body) => TrialsBattleGround(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqTrialsBattleSubmit, (conn, head, body) => TrialsBattleSubmit(d, conn, body));
-            d.Add(NET_ID_DEFINE.ID.ReqWBossBaseInfo, (conn, head, body) => WorldBoss(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqWBossBaseInfo, (conn, head, body) => WorldBoss(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqInvadeStatus, (conn, head, body) => InvadeStatus(conn));
             d.Add(NET_ID_DEFINE.ID.ReqSnowBaseInfo, (conn, head, body) => SnowBaseInfo(conn));
             d.Add(NET_ID_DEFINE.ID.ReqSnowReportQues, (conn, head, body) => SnowReportQues(d, conn, body));
@@ -448,15 +447,16 @@ namespace GameServerStandIn
             conn.Send((int)NET_ID_DEFINE.ID.TrialsNtyCurCampInfo, PkgHelper.RESULT_OK, new NGNtyTrialsCurCampInfo());
         }
 
-        static void WorldBoss(Connection conn)
+        static void WorldBoss(Dispatcher d, Connection conn)
         {
             Role role = conn.Role;
             NGAckWBossBaseInfo ack = new NGAckWBossBaseInfo
             {
                 bossid = 1,
                 lv = 1,
-                hp = WorldBossHp,
-                orihp = WorldBossHp,
+                hp = BossHandlers.WorldBossHpLeft(d.Store),
+                orihp = BossHandlers.WorldBossHp,
+                curDamage = role.WorldBossDamage,
                 remainfightcount = role.WorldBossFights,
                 remainTimeSec = 0,
             };
@@ -464,14 +464,17 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// The invasion is not under way: closed, with the fights the role has made in it.
+        /// The invasion: under way while a wave of it stands (BossHandlers), the role in it; closed
+        /// otherwise; with the fights the role has made in it.
         /// </summary>
         static void InvadeStatus(Connection conn)
         {
             Role role = conn.Role;
+            uint open = role.InvadeWaves.Count > 0 ? 1u : 0u;
             NGAckInvadeStatus ack = new NGAckInvadeStatus
             {
-                open = 0,
+                open = open,
+                isjoin = open,
                 closetime = PlayerStore.Now(),
                 fightnum = role.InvadeFights,
             };

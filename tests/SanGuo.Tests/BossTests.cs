@@ -43,11 +43,23 @@ namespace SanGuo.Tests
                 Assert.Equal("0", Child<UILabel>(root, "WaveNum").text);
                 Assert.Equal(GameFixture.Role().InvadeFights.ToString(), Child<UILabel>(root, "FightNum").text);
                 Assert.False(Child<Transform>(root, "AwardBtn/Tip").gameObject.activeSelf);
+                // Its close button leads back to the main city.
+                City.Leave(PlayerBreakoutWnd.NAME, "CloseBtn");
             }
             finally
             {
                 window.Remove();
-                // The window has no way back of its own: back to the main city's window.
+                LeaveBreakout();
+            }
+        }
+
+        /// <summary>
+        /// After a failed test: the invasion window, if still open, closed and the main city's window back.
+        /// </summary>
+        static void LeaveBreakout()
+        {
+            if (Game.GetUIManager().IsWndOpen(PlayerBreakoutWnd.NAME))
+            {
                 Game.GetUIManager().CloseWnd(PlayerBreakoutWnd.NAME);
                 Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
                 EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME), 5f);
@@ -118,15 +130,94 @@ namespace SanGuo.Tests
                 // A boom that hurts the castle: the window shows the proxy's new hp.
                 proxy.GetInvadeData.InitWaveBoom(new NGAckInvadeWaveBoom { castlehp = 7000 });
                 Assert.Equal(string.Format("7000/{0}", proxy.GetInvadeData.GetCityMaxHp), Child<UILabel>(root, "CityHp").text);
+                City.Leave(PlayerBreakoutWnd.NAME, "CloseBtn");
             }
             finally
             {
                 proxy.GetInvadeData.InitWaveBoom(new NGAckInvadeWaveBoom { castlehp = GameServerStandIn.BossHandlers.InvadeCastleHp });
                 opened.Remove();
                 map.Remove();
-                Game.GetUIManager().CloseWnd(PlayerBreakoutWnd.NAME);
-                Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
-                EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME), 5f);
+                LeaveBreakout();
+            }
+        }
+
+        [Fact]
+        public void InvasionOpenedInTheGuildLobbyIsFoughtFromAWaveOnItsMapAWinTakingABarbarianOffTheWave()
+        {
+            LeagueTests.InGuild();
+            InvadeProxy proxy = (InvadeProxy)Facade.Instance.RetrieveProxy(InvadeProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
+            uint fights = role.InvadeFights;
+            string lineUp = ((PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME)).playerBaseInfo.userID + "InvadeForm";
+            Listener heard = new Listener("BossTests", InvadeProto.ACK_INVADE_OPEN, ID.ACK_INVADE_BASIC_INFO.GetMessageId(), ID.ACK_INVADE_WAVE_INFO.GetMessageId());
+            try
+            {
+                // The guild lobby's button opens the invasion; its invasion button shows it, with a
+                // wave of the shipped Barbarian rows on each line.
+                NewGuildPreLobbyComponent lobby = LeagueTests.OpenLobby();
+                City.Press(lobby.transform.Find("MainWnd/entranceBtns/OpenInvadeBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => heard.Has(InvadeProto.ACK_INVADE_OPEN), 10f));
+                Assert.Equal(InvadeProxy.InvadeData.InvadeState.underway, proxy.GetInvadeData.GetInvadeState);
+                heard.Heard.Clear();
+                City.Press(lobby.transform.Find("MainWnd/entranceBtns/InvadeBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerBreakoutWnd.NAME) && heard.Has(ID.ACK_INVADE_BASIC_INFO.GetMessageId()), 10f));
+                GameObject root = ((PlayerBreakoutWnd)Facade.Instance.RetrieveMediator(PlayerBreakoutWnd.NAME)).WndRootGameobject;
+                Assert.Equal("13", Child<UILabel>(root, "WaveNum").text);
+                Assert.Equal("3", Child<UILabel>(root, "Lines/1/Enemy_1_1/Count").text);
+
+                // A tap on the wave lists its barbarians; the first one's attack button opens the line-up
+                // against its units, with the main formation's heroes placed.
+                UICamera.Tap(Child<Transform>(root, "Lines/1/Enemy_1_1").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => heard.Has(ID.ACK_INVADE_WAVE_INFO.GetMessageId()), 10f));
+                Transform grid = Child<Transform>(root, "NPCWnd/Grid");
+                Assert.True(grid.parent.gameObject.activeSelf);
+                Assert.Equal(3, grid.childCount);
+                UICamera.Tap(grid.GetChild(0).Find("Atk").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(AttackEmbattleWnd.NAME), 10f));
+                AttackEmbattleWnd embattle = (AttackEmbattleWnd)Facade.Instance.RetrieveMediator(AttackEmbattleWnd.NAME);
+                GameObject wnd = embattle.WndRootGameobject;
+                List<ulong> placed = GameServerStandIn.HeroHandlers.Form(role, GameServerStandIn.HeroHandlers.MainForm).Ids;
+                for (int i = 0; i < 6; i++)
+                {
+                    Assert.Equal(placed[i], Child<EmbattleFormationPos>(wnd, "Attack/Hero_" + (i + 1)).muid);
+                }
+                Assert.NotNull(Child<EmbattleFormationPos>(wnd, "Defend/Hero_1").item);
+
+                // Its fight button: the barbarian's report plays and is committed; the result's continue
+                // leads back to the map, the wave a barbarian fewer and the fight counted.
+                City.Press(Child<Transform>(wnd, "MainPal/ChallengeBtn").gameObject);
+                BattleScene battle = Game.GetScenesManager().GetBattleScene();
+                Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
+                Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 20f));
+                Assert.Equal(new[] { true }, battle.ReportResults);
+                PVEResultWnd result = null;
+                Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
+                    && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
+                Assert.Equal(SERVER_MODULE_ID.ID_MODULE_INVADE_BATTLE, ((PVEProxy)Facade.Instance.RetrieveProxy(PVEProxy.NAME)).openFightModule);
+                heard.Heard.Clear();
+                UICamera.Tap(result.pveUIResultWndComp.nextCoustomBtn.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerBreakoutWnd.NAME) && heard.Has(ID.ACK_INVADE_BASIC_INFO.GetMessageId()), 10f));
+                Assert.False(Game.GetUIManager().IsWndOpen(AttackEmbattleWnd.NAME));
+                Assert.False(Game.GetUIManager().IsOpenModelWnd());
+                root = ((PlayerBreakoutWnd)Facade.Instance.RetrieveMediator(PlayerBreakoutWnd.NAME)).WndRootGameobject;
+                Assert.Equal("2", Child<UILabel>(root, "Lines/1/Enemy_1_1/Count").text);
+                Assert.Equal("12", Child<UILabel>(root, "WaveNum").text);
+                Assert.Equal(fights + 1, role.InvadeFights);
+                Assert.True(EngineLoop.RunUntil(() => Child<UILabel>(root, "FightNum").text == (fights + 1).ToString(), 10f));
+                City.Leave(PlayerBreakoutWnd.NAME, "CloseBtn");
+            }
+            finally
+            {
+                heard.Remove();
+                GameFixture.Store.Change(() =>
+                {
+                    role.InvadeWaves.Clear();
+                    role.InvadeBattle = null;
+                    role.InvadeFights = fights;
+                });
+                PlayerPrefs.DeleteKey(lineUp);
+                Game.GetUIManager().CloseWnd(AttackEmbattleWnd.NAME);
+                LeaveBreakout();
             }
         }
 
@@ -227,53 +318,91 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void WorldBossFightButtonOpensTheLineUpWhoseFightWithADraggedHeroTakesOneOfTheFightsLeft()
+        public void WorldBossIsFoughtTwiceFromItsLineUpEachReportPlayedAndCommittedTakingItsDamageFromTheBoss()
         {
             GameFixture.LogIn();
-            uint fights = GameFixture.Role().WorldBossFights;
+            WorldBossProxy proxy = (WorldBossProxy)Facade.Instance.RetrieveProxy(WorldBossProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
+            uint fights = role.WorldBossFights;
+            uint damage = role.WorldBossDamage;
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
             string lineUp = string.Format("{0}{1}", player.playerBaseInfo.userID, (int)EmbattleProxy.EmbattleType.WorldBoss + 1);
             try
             {
                 ClockAt(SanGuo.DB.DBStore.instance.getWorldBossBase(1).Value[0] + 1800);
                 GameObject root = OpenWorldBossWnd();
-                // The boss panel's fight button opens the line-up for this boss on its attack panel,
-                // with the main formation's heroes placed.
-                Click(root, "PanelBg/Right/battleBtn");
-                EmbattleSceneWnd embattle = null;
-                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME)
-                    && (embattle = Facade.Instance.RetrieveMediator(EmbattleSceneWnd.NAME) as EmbattleSceneWnd).mEmbattleSceneWndCom != null, 5f));
-                NEWEmbattleWndComponent wnd = embattle.mEmbattleSceneWndCom;
-                Assert.Equal(EmbattleProxy.EmbattleType.WorldBoss, wnd.embattleType);
-                Assert.True(Child<Transform>(wnd.gameObject, "AttackWnd").gameObject.activeSelf);
-                Assert.Equal(GameServerStandIn.HeroHandlers.Form(GameFixture.Role(), GameServerStandIn.HeroHandlers.MainForm).Ids, System.Array.ConvertAll(wnd.efp, p => p.muid));
+                uint total = damage;
+                for (int fight = 1; fight <= 2; fight++)
+                {
+                    uint hp = proxy.GetNGAckWBossBaseInfo().hp;
+                    // The boss panel's fight button opens the line-up for this boss on its attack panel,
+                    // with the main formation's heroes placed (then with the line-up kept for the boss).
+                    Click(root, "PanelBg/Right/battleBtn");
+                    EmbattleSceneWnd embattle = null;
+                    Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME)
+                        && (embattle = Facade.Instance.RetrieveMediator(EmbattleSceneWnd.NAME) as EmbattleSceneWnd).mEmbattleSceneWndCom != null, 5f));
+                    NEWEmbattleWndComponent wnd = embattle.mEmbattleSceneWndCom;
+                    Assert.Equal(EmbattleProxy.EmbattleType.WorldBoss, wnd.embattleType);
+                    Assert.True(Child<Transform>(wnd.gameObject, "AttackWnd").gameObject.activeSelf);
+                    if (fight == 1)
+                    {
+                        Assert.Equal(GameServerStandIn.HeroHandlers.Form(role, GameServerStandIn.HeroHandlers.MainForm).Ids, System.Array.ConvertAll(wnd.efp, p => p.muid));
+                        // A hero dragged onto an empty slot fights there: the fight button keeps the
+                        // line-up for this boss.
+                        EmbattleFormationPos from = System.Array.Find(wnd.efp, p => p.muid != 0);
+                        EmbattleFormationPos to = System.Array.FindLast(wnd.efp, p => p.muid == 0);
+                        ulong uid = from.muid;
+                        UICamera.Drag(from.gameObject, new Vector2(120, 0), to.gameObject);
+                        Assert.Equal(uid, to.muid);
+                        UICamera.Tap(wnd.combatBtn);
+                        Assert.Equal(uid.ToString(), PlayerPrefs.GetString(lineUp).Split(',')[to.pos - 1]);
+                    }
+                    else
+                    {
+                        Assert.Equal(PlayerPrefs.GetString(lineUp), string.Join(",", System.Array.ConvertAll(wnd.efp, p => p.muid.ToString())));
+                        UICamera.Tap(wnd.combatBtn);
+                    }
 
-                // A hero dragged onto an empty slot fights there: the fight button saves the line-up
-                // for this boss and asks for the fight, which takes one of the role's fights.
-                EmbattleFormationPos from = System.Array.Find(wnd.efp, p => p.muid != 0);
-                EmbattleFormationPos to = System.Array.FindLast(wnd.efp, p => p.muid == 0);
-                ulong uid = from.muid;
-                UICamera.Drag(from.gameObject, new Vector2(120, 0), to.gameObject);
-                Assert.Equal(uid, to.muid);
-                Listener fight = new Listener("BossTests", BossFight);
-                UICamera.Tap(wnd.combatBtn);
-                Assert.True(EngineLoop.RunUntil(() => fight.Heard.Count > 0, 10f));
-                fight.Remove();
-                Assert.Equal(0u, ((NetEventData)fight.Heard[0].Body).head.uMsgErrno);
-                Assert.Equal(fights - 1, GameFixture.Role().WorldBossFights);
-                Assert.Equal(uid.ToString(), PlayerPrefs.GetString(lineUp).Split(',')[to.pos - 1]);
-
-                // Closed and opened again from the main city, the boss shows one fight fewer.
-                Click(wnd.gameObject, "AttackWnd/BG/Close");
-                Assert.False(Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME));
+                    // The fight's report plays to its end and is committed: the result window shows the
+                    // world boss's result, whose continue leads back to the boss, lower by the damage the
+                    // report carries, with one fight fewer.
+                    BattleScene battle = Game.GetScenesManager().GetBattleScene();
+                    Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
+                    Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 20f));
+                    SanGuo.Battle.Report report;
+                    using (System.IO.MemoryStream ms = new System.IO.MemoryStream(battle.Reports[0]))
+                    {
+                        report = (SanGuo.Battle.Report)new SanGuo.Battle.BattleSerializer().Deserialize(ms, null, typeof(SanGuo.Battle.Report));
+                    }
+                    uint dealt = 0;
+                    report.stats.stats.ForEach(u => dealt += report.matchs[0].forms[0].units.Contains(u.unit) ? u.hurt_hp : 0);
+                    Assert.True(dealt > 0);
+                    total += dealt;
+                    PVEResultWnd result = null;
+                    Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
+                        && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
+                    PVEProxy pve = (PVEProxy)Facade.Instance.RetrieveProxy(PVEProxy.NAME);
+                    Assert.Equal(SERVER_MODULE_ID.ID_MODULE_WORLD_BOSS, pve.openFightModule);
+                    Listener info = new Listener("BossTests", BossInfo);
+                    UICamera.Tap(result.pveUIResultWndComp.nextCoustomBtn.gameObject);
+                    Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && Game.GetUIManager().IsWndOpen(PlayerWorldBossWnd.NAME) && info.Heard.Count > 0, 10f));
+                    info.Remove();
+                    root = ((PlayerWorldBossWnd)Facade.Instance.RetrieveMediator(PlayerWorldBossWnd.NAME)).WndRootGameobject;
+                    Assert.Equal(hp - dealt, proxy.GetNGAckWBossBaseInfo().hp);
+                    Assert.Equal(total, proxy.GetNGAckWBossBaseInfo().curDamage);
+                    Assert.Equal("[b]" + (fights - fight), Child<UILabel>(root, "PanelBg/Right/Lesstime").text);
+                    Assert.Equal(string.Format("[b]{0}/{1}", hp - dealt, GameServerStandIn.BossHandlers.WorldBossHp), Child<UILabel>(root, "PanelBg/HPLabel").text);
+                }
                 Click(root, "CloseBtn");
                 Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerWorldBossWnd.NAME), 5f));
-                root = OpenWorldBossWnd();
-                Assert.Equal("[b]" + (fights - 1), Child<UILabel>(root, "PanelBg/Right/Lesstime").text);
             }
             finally
             {
-                GameFixture.Store.Change(() => GameFixture.Role().WorldBossFights = fights);
+                GameFixture.Store.Change(() =>
+                {
+                    role.WorldBossFights = fights;
+                    role.WorldBossDamage = damage;
+                });
                 PlayerPrefs.DeleteKey(lineUp);
                 CloseWorldBossWnds();
             }
