@@ -1,5 +1,5 @@
 /*
- * Sends three notification IDs to refreshes of the window's component, and acts only while the
+ * Sends the office answers (info, open, position) and the bag's change to refreshes of the window's component, and acts only while the
  * root object exists. Opening looks up that component and activates it, which the handler relies
  * on.
  */
@@ -19,7 +19,7 @@ public class AppointWnd : BaseWnd
 	public static bool isRefresh = false;
 
 
-	private List<int> mListNotification = new List<int> { 63748, 63750, 1114119 };
+	private List<int> mListNotification = new List<int> { 63748, 63750, 1114119, 63746 };
 	public override IList<int> ListNotificationInterests()
 	{
 			return mListNotification;
@@ -39,7 +39,7 @@ public class AppointWnd : BaseWnd
 					mAppointWndComponent.RefreshPrestigeUpGradePanel();
 					isUpGrade = false;
 				}
-			}else if(notification.ID == 63750){
+			}else if(notification.ID == 63750 || notification.ID == 63746){
 				mAppointWndComponent.RefreshMainPanel();
 				mAppointWndComponent.refreshDetailPanel();
 			}else if(notification.ID == 1114119){

@@ -1,10 +1,10 @@
 /*
  * Stand-in for the game's servers: tasks and the role's level (TaskProxy, PlayerLvUpProxy), travel,
- * team PVE rooms, the home, the offices and the rank board (TravelProxy, TeamPVEProxy, HomeProxy,
- * HeroOfficeProxy, RankProxy). The role's tasks are kept with it: main tasks in a chain, daily tasks
- * renewed each day, seven-day tasks of the days since the role was made. A task counts from the
- * role's state (its level, a login); a finished task's reward goes to the role, whose level rises
- * with the experience it gets.
+ * team PVE rooms, the home, the offices (their info, an office opened, a hero appointed) and the rank
+ * board (TravelProxy, TeamPVEProxy, HomeProxy, HeroOfficeProxy, RankProxy). The role's tasks are kept
+ * with it: main tasks in a chain, daily tasks renewed each day, seven-day tasks of the days since the
+ * role was made. A task counts from the role's state (its level, a login); a finished task's reward
+ * goes to the role, whose level rises with the experience it gets.
  */
 using System;
 using System.Collections.Generic;
@@ -119,6 +119,8 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqRoomLeave, (conn, head, body) => RoomLeave(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqFamilyInfo, (conn, head, body) => FamilyInfo(conn));
             d.Add(NET_ID_DEFINE.ID.ReqOfficeInfo, (conn, head, body) => OfficeInfo(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqOfficeOpen, (conn, head, body) => OfficeOpen(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqOfficialPosition, (conn, head, body) => OfficePosition(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqRankList, (conn, head, body) => RankList(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqRolesShowInfo, (conn, head, body) => RolesShowInfo(d, conn, body));
         }
@@ -464,7 +466,8 @@ namespace GameServerStandIn
             conn.Send((int)NET_ID_DEFINE.ID.AckFamilyInfo, PkgHelper.RESULT_OK, ack);
         }
 
-        // Offices (HeroOfficeProxy.SendReqOfficInfo, one of the first loads after login).
+        // Offices (HeroOfficeProxy.SendReqOfficInfo, one of the first loads after login; the office
+        // window's open and appoint buttons).
 
         static void OfficeInfo(Connection conn)
         {
@@ -482,6 +485,53 @@ namespace GameServerStandIn
                 ack.officiallist.Add(new officelist { id = office.Id, lv = office.Level, heroId = office.HeroId });
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckOfficeInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>The offices of the Office table, each opened to its one level at prestige level 1.</summary>
+        public static readonly uint[] OfficeIds = { 1, 2 };
+        public const uint OfficeMaxLevel = 1;
+        public const uint OfficeNeedPrestige = 1;
+        /// <summary>An office level that is not the next one, or out of reach; a hero the role lacks or an office not open.</summary>
+        public const uint OfficeRefused = 1;
+
+        /// <summary>An office opened to its next level (the office window's open button).</summary>
+        static void OfficeOpen(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqOfficeOpen req = Dispatcher.Read<NGReqOfficeOpen>(body);
+            Role role = conn.Role;
+            RoleOffice office = role == null ? null : role.Offices.Find(o => o.Id == req.officeid);
+            uint level = office == null ? 0 : office.Level;
+            if (role == null || Array.IndexOf(OfficeIds, req.officeid) < 0 || req.officelv != level + 1 || req.officelv > OfficeMaxLevel || role.PrestigeLevel < OfficeNeedPrestige)
+            {
+                Log.Line(conn.Name, "   office " + req.officeid + " level " + req.officelv + " refused");
+                conn.Send((int)NET_ID_DEFINE.ID.AckOfficeOpen, OfficeRefused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                if (office == null)
+                {
+                    role.Offices.Add(office = new RoleOffice { Id = req.officeid });
+                }
+                office.Level = req.officelv;
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckOfficeOpen, PkgHelper.RESULT_OK, new NGAckOfficeOpen { officeid = office.Id, officelv = office.Level, prestigeexp = role.PrestigeExp, prestigelv = role.PrestigeLevel });
+        }
+
+        /// <summary>A hero of the role appointed to an open office (type 0), or the office left vacant (any other type).</summary>
+        static void OfficePosition(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqOfficialPosition req = Dispatcher.Read<NGReqOfficialPosition>(body);
+            Role role = conn.Role;
+            RoleOffice office = role == null ? null : role.Offices.Find(o => o.Id == req.officeid && o.Level > 0);
+            if (office == null || (req.type == 0 && !HeroHandlers.Heroes(role).Exists(h => h.Tid == req.heroId)))
+            {
+                Log.Line(conn.Name, "   hero " + req.heroId + " to office " + req.officeid + " refused");
+                conn.Send((int)NET_ID_DEFINE.ID.AckOfficialPosition, OfficeRefused, null);
+                return;
+            }
+            d.Store.Change(() => office.HeroId = req.type == 0 ? req.heroId : 0);
+            conn.Send((int)NET_ID_DEFINE.ID.AckOfficialPosition, PkgHelper.RESULT_OK, new NGAckOfficialPosition { officeid = office.Id, type = req.type, heroId = office.HeroId });
         }
 
         // Rank (RankProxy.SendReqRankList, then the ranked roles' profiles): the level board ranks

@@ -345,27 +345,48 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void OfficeButtonOpensTheOfficeWindowAndItsInfoGivesPrestigeAndEveryOffice()
+        public void OfficeWindowShowsPrestigeAndOfficesAndItsButtonsOpenAnOfficeAndAppointAHero()
         {
             GameFixture.LogIn();
             HeroOfficeProxy office = (HeroOfficeProxy)Facade.Instance.RetrieveProxy(HeroOfficeProxy.NAME);
             HeroOfficeProxy.OfficeData before = office.MyOfficeData;
+            GameServerStandIn.Role role = GameFixture.Role();
             MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
             Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
             try
             {
-                // The main scene's office button asks for the office info and opens the window on its view.
+                // The main scene's office button asks for the office info and opens the window, which its answer redraws.
                 UICamera.Tap(main.mMainSceneWndComp.appointBtn);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(AppointWnd.NAME) && office.MyOfficeData != null && office.MyOfficeData != before, 10f));
-                Assert.NotNull(((AppointWnd)Game.GetUIManager().GetWnd(AppointWnd.NAME)).mAppointWndComponent);
+                AppointWndComponent view = ((AppointWnd)Game.GetUIManager().GetWnd(AppointWnd.NAME)).mAppointWndComponent;
                 Assert.Equal(1, office.MyOfficeData.GetProstigeLv);
-                // No office opened: one level-0 entry per office of the table.
+                // No office opened: one level-0 entry per office of the table; type 1 (the shown one) has one.
                 Assert.Equal(2, office.MyOfficeData.OfficBasicList.Count);
-                Assert.Empty(office.MyOfficeData.GetOpenOffice());
+                Assert.True(EngineLoop.RunUntil(() => view.prestigeLvLabel.text == "1", 10f));
+                Assert.Equal("0", view.openCountLabel.text);
+                Assert.Equal("0/1", view.detailLabel.text);
+
+                // The open button opens office 1 (type 1) to level 1; the appoint button gives it the strongest hero it takes.
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(view.openBtn).onClick != null, 10f));
+                UICamera.Tap(view.openBtn);
+                Assert.True(EngineLoop.RunUntil(() => view.detailLabel.text == "1/1", 10f));
+                Assert.Equal(1, office.MyOfficeData.GetOfficInOfficId(1).GetOfficLv);
+                Assert.Equal("1", view.openCountLabel.text);
+                Assert.Equal("0", view.heroCountLabel.text);
+                UICamera.Tap(view.appointBtn);
+                Assert.True(EngineLoop.RunUntil(() => view.heroCountLabel.text == "1", 10f));
+                int hero = office.MyOfficeData.GetOfficInOfficId(1).GetOfficHeroId;
+                Assert.Contains((uint)hero, new uint[] { 101, 102, 103 });
+                Assert.Equal((uint)hero, role.Offices.Find(o => o.Id == 1).HeroId);
+                UICamera.Tap(view.closeBtn);
+                Assert.False(Game.GetUIManager().IsWndOpen(AppointWnd.NAME));
             }
             finally
             {
+                GameFixture.Store.Change(() => role.Offices.Clear());
+                HeroOfficeProxy.SendReqOfficInfo();
                 Game.GetUIManager().CloseWnd(AppointWnd.NAME);
+                EngineLoop.RunSeconds(0.5f);
             }
         }
 
