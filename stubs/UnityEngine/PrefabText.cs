@@ -12,7 +12,7 @@
 // A scene file (see SceneManager) is the same with several unindented trees.
 // A game object line is its name then optional active=, tag= and layer= settings. A component line starts
 // with "+", then the component's class name, then field or property settings name=value (numbers, true/false,
-// enum names, text, vectors or colors written as 1,2,3, and arrays of numbers as 1,2,3; a list of plain objects,
+// enum names, text, vectors or colors written as 1,2,3, arrays of numbers as 1,2,3 and of vectors as 1:2;3:4; a list of plain objects,
 // such as an atlas's sprites, as items split by ';', each its public fields in order split by ':'; an empty value
 // gives an empty array or list, as the engine keeps a saved one). A value with spaces is written in double quotes.
 // A value "@Path/To/Child" refers to another game object of the same tree, by its path from the tree's root
@@ -211,6 +211,13 @@ namespace UnityEngine
 					list.Add(o);
 				}
 				return list;
+			}
+			if (type.IsArray && value.IndexOf(';') >= 0)
+			{
+				string[] vectors = value.Split(';');
+				Array items = Array.CreateInstance(type.GetElementType(), vectors.Length);
+				for (int i = 0; i < vectors.Length; i++) items.SetValue(Convert(vectors[i].Replace(':', ','), type.GetElementType()), i);
+				return items;
 			}
 			string[] parts = value.Split(',');
 			if (type.IsArray)

@@ -258,7 +258,7 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void TeamButtonOpensTheLobbyWhoseBossAndAddButtonMakeARoom()
+        public void TeamButtonOpensTheLobbyWhoseBossAndAddButtonMakeARoomShownInItsWindowAndLeftByItsButton()
         {
             GameFixture.LogIn();
             TeamPVEProxy team = (TeamPVEProxy)Facade.Instance.RetrieveProxy(TeamPVEProxy.NAME);
@@ -293,6 +293,29 @@ namespace SanGuo.Tests
                 Assert.False(Game.GetUIManager().IsWndOpen(TeamPVERoomLobbyWnd.NAME));
                 Assert.Equal(7u, team.TeamChallenge.Room.RoomSummary.bossid);
                 Assert.Equal(Player().playerBaseInfo.userID, team.TeamChallenge.Room.Leaberid);
+
+                // The room window, once its scene part is found, shows the room: its one member (the
+                // leader, who may start), two free places and boss 7's two monsters.
+                Transform room = Game.GetUIManager().GetWnd(PlayerTeamStrongholdWnd.NAME).WndRootGameobject.transform;
+                Transform member = room.Find("UIPanel/BottomRight/0/Data");
+                Assert.True(EngineLoop.RunUntil(() => member.gameObject.activeSelf && room.Find("MovePanel/Boss/1").gameObject.activeSelf, 10f));
+                Assert.Equal("[b]" + GameFixture.Role().Name, member.Find("Name").GetComponent<UILabel>().text);
+                Assert.Equal("[b]" + Player().level, member.Find("Lv").GetComponent<UILabel>().text);
+                Assert.True(room.Find("UIPanel/BottomRight/1/Invite").gameObject.activeSelf);
+                Assert.False(room.Find("UIPanel/BottomRight/2").gameObject.activeSelf);
+                Assert.True(room.Find("MovePanel/Boss/0").gameObject.activeSelf);
+                Assert.False(room.Find("MovePanel/Boss/2").gameObject.activeSelf);
+                Assert.True(room.Find("UIPanel/Bottom/BtnStart").gameObject.activeSelf);
+
+                // Its close button asks, and the yes leaves the room back to the main scene.
+                UICamera.Tap(room.Find("UIPanel/TopLeft/BtnClose").gameObject);
+                HRSceneTipConfirmationWndComponent confirm = null;
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME)
+                    && (confirm = Game.GetUIManager().GetWnd(PlayerTIPConfirmationWnd.NAME).WndRootGameobject.GetComponent<HRSceneTipConfirmationWndComponent>()) != null
+                    && UIEventListener.Get(confirm.transform.Find("Btn1").gameObject).onClick != null, 10f));
+                UICamera.Tap(confirm.transform.Find("Btn1").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => team.TeamChallenge.Room.RoomID == 0 && !Game.GetUIManager().IsWndOpen(PlayerTeamStrongholdWnd.NAME) && GameFixture.InMainScene(), 10f));
+                Assert.Equal(0u, GameFixture.Role().TeamRoomId);
             }
             finally
             {
