@@ -14,7 +14,8 @@
  * once its fights end submits it (PlayFight keeps the module's submit call) for the scene PVEFightScene recorded, whose result (stars,
  * drops) the result window then shows. An activity stage's fight (EnterAcitivityBattle, whose
  * request PVEProxy keeps) goes the same way: its answer's report plays and is submitted for that
- * activity and stage. A star tower fight's answer (GetStarProxy passes it on)
+ * activity and stage; a home challenge's (EnterHomeBattleFight, through HomeProxy) for its
+ * challenge. A star tower fight's answer (GetStarProxy passes it on)
  * carries its report too: the scene plays it as a star fight, whose result window leads back to
  * the tower. A top arena fight's reports are its rounds: each round ends on the top arena's round
  * result window, whose next button plays the following round and whose menu button, after the last
@@ -38,6 +39,7 @@ public class BattleScene : SceneBase, IMediator
         (int)EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_GROUND,
         NetEvent.S_NGAckGetStarFight,
         GameNotify.NTF_TOP_BATTLE_END_CONTINUE,
+        (int)NET_ID_DEFINE.ID.AckFamilyFight,
     };
     /// <summary>
     /// The submit of the fight in play (its module's own call), made with the last report once its
@@ -121,6 +123,15 @@ public class BattleScene : SceneBase, IMediator
         }
         if (data == null || data.head.uMsgErrno != 0 || data.buf == null || pveProxy == null)
         {
+            return;
+        }
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckFamilyFight)
+        {
+            HomeProxy homeProxy = Facade.Instance.RetrieveProxy(HomeProxy.NAME) as HomeProxy;
+            uint battleID = homeProxy.fightBattleID;
+            // The home's windows go with the fight; its result's continue opens them again.
+            Game.GetUIManager().CloseAllWndExceptTop();
+            PlayFight(data.buf, report => homeProxy.ReqFamilyBCommit(battleID, report));
             return;
         }
         if (notification.ID == (int)EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_GROUND)
@@ -229,13 +240,15 @@ public class BattleScene : SceneBase, IMediator
         }
     }
 
-    /// <summary>
-    /// Home challenge fight. Its request (ReqFamilyFight) has no message in the protocol yet, so
-    /// nothing is sent.
-    /// </summary>
     public void EnterHomeBattleFight(uint battleID, List<uint> heros)
     {
-        Debug.LogError("EnterHomeBattleFight: no request message for the home challenge fight, battle " + battleID);
+        PVEProxy pveProxy = GetPVEProxy();
+        HomeProxy homeProxy = Facade.Instance.RetrieveProxy(HomeProxy.NAME) as HomeProxy;
+        if (pveProxy != null && homeProxy != null)
+        {
+            pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_HOME_BATTLE;
+            homeProxy.ReqFamilyFight(battleID, heros);
+        }
     }
 
     public void EnterLegionCommBattle(uint spotID, ulong[] heros)

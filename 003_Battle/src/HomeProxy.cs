@@ -3,7 +3,9 @@
  * id, and the build queues in mHomeRanksList), the stored resources and troops, the heroes
  * appointed to buildings, and the challenge state (current battle, sweep time, raids left). Each
  * reply updates that state and is passed on to the home windows under its own id; the challenge
- * replies also under the ids the challenge window listens to.
+ * replies also under the ids the challenge window listens to. A challenge's fight is asked for with
+ * the line-up's heroes; its answer (the fight's report) goes on to the battle scene, which submits
+ * the played report for that challenge.
  */
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
@@ -46,6 +48,8 @@ public class HomeProxy : NetProxy
 	public uint gun;
 	public uint dragoon;
 	public int curBattleID;
+	/// <summary>The challenge of the fight last asked for, which its submit names.</summary>
+	public uint fightBattleID;
 	public int lastSweepGetTime;
 	public int leftoverRakedCount;
 	/// <summary>Building of the last level-up, speed-up, cancel and appointment reply.</summary>
@@ -127,6 +131,8 @@ public class HomeProxy : NetProxy
 			(int)NET_ID_DEFINE.ID.AckFamilyMarket,
 			(int)NET_ID_DEFINE.ID.AckFamilySweep,
 			(int)NET_ID_DEFINE.ID.AckFamilyExtort,
+			(int)NET_ID_DEFINE.ID.AckFamilyFight,
+			(int)NET_ID_DEFINE.ID.AckFamilyBCommit,
 		};
 	}
 
@@ -168,6 +174,11 @@ public class HomeProxy : NetProxy
 		}
 		if (data.head.uMsgErrno != 0)
 		{
+			return;
+		}
+		if (id == NET_ID_DEFINE.ID.AckFamilyFight)
+		{
+			SendNotification(notification.ID, data);
 			return;
 		}
 		switch (id)
@@ -306,6 +317,25 @@ public class HomeProxy : NetProxy
 	public void ReqFamilyAppointDown(uint buildid, uint heroId) { SendAppoint(buildid, heroId, 0); }
 	public void ReqFamilySweep() { Send(NET_ID_DEFINE.ID.ReqFamilySweep); }
 	public void ReqFamilyExtort() { Send(NET_ID_DEFINE.ID.ReqFamilyExtort); }
+
+	/// <summary>A challenge's fight with the heroes of the line-up's six places (0 where none stands).</summary>
+	public void ReqFamilyFight(uint battleID, List<uint> heros)
+	{
+		fightBattleID = battleID;
+		NGReqFamilyFight req = new NGReqFamilyFight();
+		req.battleid = battleID;
+		req.heros.AddRange(heros);
+		Game.GetNetManager().SendProtocolToGS(CommonFunc.GetMSGStream(req), (ushort)NET_ID_DEFINE.ID.ReqFamilyFight, MSG_TYPE);
+	}
+
+	/// <summary>The played report of a challenge's fight.</summary>
+	public void ReqFamilyBCommit(uint battleID, byte[] record)
+	{
+		NGReqFamilyBCommit req = new NGReqFamilyBCommit();
+		req.battleid = battleID;
+		req.record = record;
+		Game.GetNetManager().SendProtocolToGS(CommonFunc.GetMSGStream(req), (ushort)NET_ID_DEFINE.ID.ReqFamilyBCommit, MSG_TYPE);
+	}
 
 	/// <summary>Trades count of one resource for another at the market.</summary>
 	public void ReqFamilyMarket(uint from, uint to, uint count)

@@ -1,10 +1,11 @@
 /*
  * Stand-in for the game's servers: tasks and the role's level (TaskProxy, PlayerLvUpProxy), travel,
- * team PVE rooms, the home, the offices (their info, an office opened, a hero appointed) and the rank
- * board (TravelProxy, TeamPVEProxy, HomeProxy, HeroOfficeProxy, RankProxy). The role's tasks are kept
- * with it: main tasks in a chain, daily tasks renewed each day, seven-day tasks of the days since the
- * role was made. A task counts from the role's state (its level, a login); a finished task's reward
- * goes to the role, whose level rises with the experience it gets.
+ * team PVE rooms, the home (its challenges' fights), the offices (their info, an office opened, a
+ * hero appointed) and the rank board (TravelProxy, TeamPVEProxy, HomeProxy, HeroOfficeProxy,
+ * RankProxy). The role's tasks are kept with it: main tasks in a chain, daily tasks renewed each day,
+ * seven-day tasks of the days since the role was made. A task counts from the role's state (its
+ * level, a login); a finished task's reward goes to the role, whose level rises with the experience
+ * it gets.
  */
 using System;
 using System.Collections.Generic;
@@ -37,6 +38,12 @@ namespace GameServerStandIn
         public long Stone { get; set; }
         public long Iron { get; set; }
         public long Food { get; set; }
+        /// <summary>Home challenges: the one to fight next, when the first was beaten (the sweep's start)
+        /// and the fight given and not yet submitted (0: none) with its outcome.</summary>
+        public uint HomeBattleID { get; set; } = 1;
+        public uint HomeSweepTime { get; set; }
+        public uint HomeFightID { get; set; }
+        public uint HomeFightStar { get; set; }
         /// <summary>Offices: prestige level and experience, and the opened offices by office id.</summary>
         public uint PrestigeLevel { get; set; } = 1;
         public uint PrestigeExp { get; set; }
@@ -118,6 +125,8 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqRoomInfo, (conn, head, body) => RoomInfo(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqRoomLeave, (conn, head, body) => RoomLeave(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqFamilyInfo, (conn, head, body) => FamilyInfo(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqFamilyFight, (conn, head, body) => FamilyFight(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqFamilyBCommit, (conn, head, body) => FamilyCommit(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqOfficeInfo, (conn, head, body) => OfficeInfo(conn));
             d.Add(NET_ID_DEFINE.ID.ReqOfficeOpen, (conn, head, body) => OfficeOpen(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqOfficialPosition, (conn, head, body) => OfficePosition(d, conn, body));
@@ -444,7 +453,7 @@ namespace GameServerStandIn
             conn.Send((int)NET_ID_DEFINE.ID.AckRoomLeave, PkgHelper.RESULT_OK, new NGAckRoomLeave { uid = conn.Account.UserID });
         }
 
-        // Home (HomeProxy.ReqFamilyInfo): the role's buildings and stores.
+        // Home (HomeProxy.ReqFamilyInfo): the role's buildings and stores, and the challenges' fights.
 
         static void FamilyInfo(Connection conn)
         {
@@ -463,7 +472,82 @@ namespace GameServerStandIn
             ack.stone = role.Stone;
             ack.iron = role.Iron;
             ack.food = role.Food;
+            ack.curBattleID = (int)role.HomeBattleID;
+            ack.lastSweepGetTime = (int)role.HomeSweepTime;
             conn.Send((int)NET_ID_DEFINE.ID.AckFamilyInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>The last home challenge (the HomeChallenge rows 1-3); beating it leaves it the one to fight.</summary>
+        public const uint HomeLastBattle = 3;
+        /// <summary>A challenge that is not the role's next one, a line-up without the role's heroes, or a
+        /// submit of no fight given.</summary>
+        public const uint HomeFightRefused = 1;
+
+        /// <summary>The defenders of home challenge n, stronger with each.</summary>
+        static List<FormationUnit> HomeMonsters(uint battleID)
+        {
+            return new List<FormationUnit> { new FormationUnit { Tid = 401, Level = battleID, Hp = 200 * battleID, Attack = 30 * battleID, Speed = 10 } };
+        }
+
+        /// <summary>
+        /// A home challenge's fight (HomeProxy.ReqFamilyFight, from the challenge's line-up): the role's
+        /// next challenge, resolved at once (BattleResolver) from the heroes placed against its defenders
+        /// and kept for the role; the answer's body is its battle report.
+        /// </summary>
+        static void FamilyFight(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqFamilyFight req = Dispatcher.Read<NGReqFamilyFight>(body);
+            Role role = conn.Role;
+            List<FormationUnit> heroes = new List<FormationUnit>();
+            foreach (uint id in req.heros)
+            {
+                HeroState hero = id == 0 || role == null ? null : HeroHandlers.Heroes(role).Find(h => h.Tid == id);
+                if (hero != null && !heroes.Exists(u => u.Tid == id))
+                {
+                    heroes.Add(HeroHandlers.Unit(hero));
+                }
+            }
+            if (role == null || req.battleid != role.HomeBattleID || heroes.Count == 0)
+            {
+                Log.Line(conn.Name, "   home challenge " + req.battleid + " refused");
+                conn.Send((int)NET_ID_DEFINE.ID.AckFamilyFight, HomeFightRefused, null);
+                return;
+            }
+            SanGuo.Battle.Report report = BattleResolver.Resolve(heroes, HomeMonsters(req.battleid), false);
+            Log.Line(conn.Name, "   home challenge " + req.battleid + ": " + report.matchs[0].result);
+            d.Store.Change(() => { role.HomeFightID = req.battleid; role.HomeFightStar = report.star; });
+            conn.Send((int)NET_ID_DEFINE.ID.AckFamilyFight, PkgHelper.RESULT_OK, report);
+        }
+
+        /// <summary>
+        /// The submit that follows the played fight settles it: a win passes the challenge (the next one
+        /// opens; the first one beaten starts the sweep); the result goes out as the battle notify the
+        /// result window shows.
+        /// </summary>
+        static void FamilyCommit(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqFamilyBCommit req = Dispatcher.Read<NGReqFamilyBCommit>(body);
+            Role role = conn.Role;
+            if (role == null || role.HomeFightID == 0 || req.battleid != role.HomeFightID)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckFamilyBCommit, HomeFightRefused, null);
+                return;
+            }
+            uint star = role.HomeFightStar;
+            d.Store.Change(() =>
+            {
+                role.HomeFightID = 0;
+                if (star > 0 && role.HomeBattleID < HomeLastBattle)
+                {
+                    role.HomeBattleID++;
+                    if (role.HomeSweepTime == 0)
+                    {
+                        role.HomeSweepTime = PlayerStore.Now();
+                    }
+                }
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckFamilyBCommit, PkgHelper.RESULT_OK, null);
+            conn.Send((int)NET_ID_DEFINE.ID.NotifyBattleDrop, PkgHelper.RESULT_OK, new NGBattleNotify { star = (byte)star, battleType = (uint)SERVER_MODULE_ID.ID_MODULE_HOME_BATTLE });
         }
 
         // Offices (HeroOfficeProxy.SendReqOfficInfo, one of the first loads after login; the office

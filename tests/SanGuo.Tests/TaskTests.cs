@@ -368,6 +368,72 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void HomeChallengeFoughtFromTheHomeWindowIsPlayedSubmittedAndOpensTheNext()
+        {
+            GameFixture.LogIn();
+            HomeProxy home = (HomeProxy)Facade.Instance.RetrieveProxy(HomeProxy.NAME);
+            PVEProxy pve = (PVEProxy)Facade.Instance.RetrieveProxy(PVEProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
+            MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
+            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+            try
+            {
+                // The home's challenge button opens the challenges on the first, which its fight button lines up.
+                UICamera.Tap(main.mMainSceneWndComp.homeBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerHomeWnd.NAME) && home.curBattleID == 1, 10f));
+                GameObject battleBtn = Game.GetUIManager().GetWnd(PlayerHomeWnd.NAME).WndRootGameobject.transform.Find("BtnBattle").gameObject;
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(battleBtn).onClick != null, 10f));
+                UICamera.Tap(battleBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(HomeChallengeWnd.NAME), 10f));
+                HomeChallengeComp challenges = ((HomeChallengeWnd)Game.GetUIManager().GetWnd(HomeChallengeWnd.NAME)).mHomeChallengeComp;
+                Assert.Equal("[b]" + Game.GetLanguageByKey("HomeChallengePreName1"), challenges.curUnLockBtn.GetComponentInChildren<UILabel>().text);
+                Assert.False(challenges.sweepBtn.activeSelf);
+                UICamera.Tap(challenges.battleBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME), 10f));
+
+                // The line-up (the main formation's heroes) fights: the report plays and is submitted; the
+                // result window's continue leads back to the home and its challenges, now on the second.
+                GameObject combat = Game.GetUIManager().GetWnd(EmbattleSceneWnd.NAME).WndRootGameobject.transform.Find("HomeBattleWnd/Lift/CombatBtn").gameObject;
+                UICamera.Tap(combat);
+                BattleScene battle = Game.GetScenesManager().GetBattleScene();
+                Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
+                Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 10f));
+                Assert.Equal(new[] { true }, battle.ReportResults);
+                PVEResultWnd result = null;
+                Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
+                    && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
+                Assert.Equal(SERVER_MODULE_ID.ID_MODULE_HOME_BATTLE, pve.openFightModule);
+                Assert.Equal(2u, role.HomeBattleID);
+                UICamera.Tap(result.pveUIResultWndComp.nextCoustomBtn.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && Game.GetUIManager().IsWndOpen(PlayerHomeWnd.NAME)
+                    && Game.GetUIManager().IsWndOpen(HomeChallengeWnd.NAME)
+                    && (challenges = ((HomeChallengeWnd)Game.GetUIManager().GetWnd(HomeChallengeWnd.NAME)).mHomeChallengeComp).curBattleID == 2, 10f));
+                Assert.Equal("[b]" + Game.GetLanguageByKey("HomeChallengePreName2"), challenges.curUnLockBtn.GetComponentInChildren<UILabel>().text);
+                Assert.True(challenges.sweepBtn.activeSelf);
+                GameObject close = challenges.closeObj;
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(close).onClick != null, 10f));
+                UICamera.Tap(close);
+                Assert.False(Game.GetUIManager().IsWndOpen(HomeChallengeWnd.NAME));
+                UICamera.Tap(Game.GetUIManager().GetWnd(PlayerHomeWnd.NAME).WndRootGameobject.transform.Find("CloseBtn").gameObject);
+                Assert.False(Game.GetUIManager().IsWndOpen(PlayerHomeWnd.NAME));
+            }
+            finally
+            {
+                GameFixture.Store.Change(() => { role.HomeBattleID = 1; role.HomeSweepTime = 0; role.HomeFightID = 0; });
+                Game.GetUIManager().CloseWnd(HomeChallengeWnd.NAME);
+                Game.GetUIManager().CloseWnd(EmbattleSceneWnd.NAME);
+                Game.GetUIManager().CloseWnd(PlayerHomeWnd.NAME);
+                if (!GameFixture.InMainScene())
+                {
+                    Game.GetUIManager().CloseAllWndExceptTop();
+                    Game.GetScenesManager().ChangeScene(MainScene.NAME);
+                    Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
+                    EngineLoop.RunUntil(() => GameFixture.InMainScene(), 10f);
+                }
+            }
+        }
+
+        [Fact]
         public void OfficeWindowShowsPrestigeAndOfficesAndItsButtonsOpenAnOfficeAndAppointAHero()
         {
             GameFixture.LogIn();

@@ -1,5 +1,6 @@
 #pragma warning disable 1591, 0612
-// Messages of HomeProxy: the home's buildings, resources, appointed heroes, market and challenges
+// Messages of HomeProxy: the home's buildings, resources, appointed heroes, market and challenges (a
+// challenge's fight asked for with the line-up's heroes, and its submit with the played report)
 using pb = global::ProtoBuf;
 using scg = global::System.Collections.Generic;
 namespace SanGuo.Protocol {
@@ -374,4 +375,47 @@ namespace SanGuo.Protocol {
       { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
   
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGReqFamilyFight")]
+  public class NGReqFamilyFight : pb::IExtensible {
+    private uint _battleid = default(uint);
+    private readonly scg::List<uint> _heros = new scg::List<uint>();
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"battleid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint battleid
+    {
+      get { return _battleid; }
+      set { _battleid = value; }
+    }
+    [global::ProtoBuf.ProtoMember(2, Name=@"heros", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public scg::List<uint> heros
+    {
+      get { return _heros; }
+    }
+    private pb::IExtension extensionObject;
+    pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
+      { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGReqFamilyBCommit")]
+  public class NGReqFamilyBCommit : pb::IExtensible {
+    private uint _battleid = default(uint);
+    private byte[] _record = null;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"battleid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint battleid
+    {
+      get { return _battleid; }
+      set { _battleid = value; }
+    }
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"record", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public byte[] record
+    {
+      get { return _record; }
+      set { _record = value; }
+    }
+    private pb::IExtension extensionObject;
+    pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
+      { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
 }
