@@ -15,7 +15,8 @@
  * drops) the result window then shows. An activity stage's fight (EnterAcitivityBattle, whose
  * request PVEProxy keeps) goes the same way: its answer's report plays and is submitted for that
  * activity and stage; a home challenge's (EnterHomeBattleFight, through HomeProxy) for its
- * challenge. A star tower fight's answer (GetStarProxy passes it on)
+ * challenge, and a team PVE room's (the line-up against a room's monster, through TeamPVEProxy) for
+ * that monster. A star tower fight's answer (GetStarProxy passes it on)
  * carries its report too: the scene plays it as a star fight, whose result window leads back to
  * the tower. A top arena fight's reports are its rounds: each round ends on the top arena's round
  * result window, whose next button plays the following round and whose menu button, after the last
@@ -40,6 +41,7 @@ public class BattleScene : SceneBase, IMediator
         NetEvent.S_NGAckGetStarFight,
         GameNotify.NTF_TOP_BATTLE_END_CONTINUE,
         (int)NET_ID_DEFINE.ID.AckFamilyFight,
+        (int)RES.RES_GS_PVE_GET_GROUND,
     };
     /// <summary>
     /// The submit of the fight in play (its module's own call), made with the last report once its
@@ -132,6 +134,15 @@ public class BattleScene : SceneBase, IMediator
             // The home's windows go with the fight; its result's continue opens them again.
             Game.GetUIManager().CloseAllWndExceptTop();
             PlayFight(data.buf, report => homeProxy.ReqFamilyBCommit(battleID, report));
+            return;
+        }
+        if (notification.ID == (int)RES.RES_GS_PVE_GET_GROUND)
+        {
+            // The room's windows go with the fight; its result's continue asks for the room again,
+            // whose answer opens the room's window.
+            Game.GetUIManager().CloseAllWndExceptTop();
+            pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_TEAM_BATTLE;
+            PlayFight(data.buf, report => TeamPVEProxy.SendReqTeamBattleSubmit(report));
             return;
         }
         if (notification.ID == (int)EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_GROUND)

@@ -9,7 +9,7 @@ public class HeroTrialProxy : NetProxy
     bool mIsInfoUpdata = false;
     bool mIsCombating = false;
     Dictionary<ulong, TrialOneselfHero> mTrialOneselfHeroList = new Dictionary<ulong, TrialOneselfHero>();
-    TrialEnemyHero mTrialEnemyHero = null;
+    TrialEnemyHero mTrialEnemyHero = new TrialEnemyHero();
     Dictionary<ulong, TTrialsAttr> trialEnemyHeroList = null;
     public TrialTollgate trialTollgate;
     static List<ulong> heroTrailCamp;

@@ -1,11 +1,11 @@
 /*
  * Stand-in for the game's servers: tasks and the role's level (TaskProxy, PlayerLvUpProxy), travel,
- * team PVE rooms, the home (its challenges' fights), the offices (their info, an office opened, a
- * hero appointed) and the rank board (TravelProxy, TeamPVEProxy, HomeProxy, HeroOfficeProxy,
- * RankProxy). The role's tasks are kept with it: main tasks in a chain, daily tasks renewed each day,
- * seven-day tasks of the days since the role was made. A task counts from the role's state (its
- * level, a login); a finished task's reward goes to the role, whose level rises with the experience
- * it gets.
+ * team PVE rooms (with their fights), the home (its challenges' fights), the offices (their info, an
+ * office opened, a hero appointed) and the rank board (TravelProxy, TeamPVEProxy, HomeProxy,
+ * HeroOfficeProxy, RankProxy). The role's tasks are kept with it: main tasks in a chain, daily tasks
+ * renewed each day, seven-day tasks of the days since the role was made. A task counts from the
+ * role's state (its level, a login); a finished task's reward goes to the role, whose level rises
+ * with the experience it gets.
  */
 using System;
 using System.Collections.Generic;
@@ -57,13 +57,22 @@ namespace GameServerStandIn
         public uint HeroId { get; set; }
     }
 
-    /// <summary>A team PVE room: the boss it fights, its leader and its members' user ids.</summary>
+    /// <summary>A team PVE room: the boss it fights, its leader and its members' user ids; once the leader
+    /// starts it, the fight: the members ready, the monsters beaten (by whom), each member's wins, the
+    /// heroes each has sent and the monster each is fighting now.</summary>
     public class TeamRoom
     {
         public uint Id;
         public uint BossId;
         public uint LeaderId;
         public List<uint> Members = new List<uint>();
+        public bool Fighting;
+        public List<uint> Ready = new List<uint>();
+        public Dictionary<uint, uint> Beaten = new Dictionary<uint, uint>();
+        public Dictionary<uint, uint> Wins = new Dictionary<uint, uint>();
+        public Dictionary<uint, List<uint>> Used = new Dictionary<uint, List<uint>>();
+        public Dictionary<uint, uint> Fights = new Dictionary<uint, uint>();
+        public Dictionary<uint, uint> FightStars = new Dictionary<uint, uint>();
     }
 
     public static class TaskHandlers
@@ -124,6 +133,10 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqRoomCreate, (conn, head, body) => RoomCreate(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqRoomInfo, (conn, head, body) => RoomInfo(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqRoomLeave, (conn, head, body) => RoomLeave(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqRoomReady, (conn, head, body) => RoomReady(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqMonsterDetail, (conn, head, body) => MonsterDetail(conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqGetGround, (conn, head, body) => TeamGetGround(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqCommitGround, (conn, head, body) => TeamCommitGround(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqFamilyInfo, (conn, head, body) => FamilyInfo(conn));
             d.Add(NET_ID_DEFINE.ID.ReqFamilyFight, (conn, head, body) => FamilyFight(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqFamilyBCommit, (conn, head, body) => FamilyCommit(d, conn, body));
@@ -424,9 +437,24 @@ namespace GameServerStandIn
             ack.roomId = room.Id;
             ack.bossid = room.BossId;
             ack.leaderid = room.LeaderId;
+            ack.status = room.Fighting ? 1u : 0u;
             foreach (uint uid in room.Members)
             {
                 AddMember(d, ack.members, uid);
+            }
+            foreach (TeamRoomMember member in ack.members)
+            {
+                member.status = room.Ready.Contains(member.uid) ? (byte)1 : (byte)0;
+                member.attackNum = room.Wins.ContainsKey(member.uid) ? room.Wins[member.uid] : 0;
+                if (room.Used.ContainsKey(member.uid))
+                {
+                    member.heroused.AddRange(room.Used[member.uid]);
+                }
+            }
+            foreach (KeyValuePair<uint, uint> beaten in room.Beaten)
+            {
+                TeamRoomMember by = ack.members.Find(m => m.uid == beaten.Value);
+                ack.deads.Add(new MonsterDead { monsterID = beaten.Key, uid = beaten.Value, pic = by != null ? by.pic : 0, attackName = by != null ? by.name : string.Empty });
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckRoomInfo, PkgHelper.RESULT_OK, ack);
         }
@@ -451,6 +479,136 @@ namespace GameServerStandIn
             }
             d.Store.Change(() => role.TeamRoomId = 0);
             conn.Send((int)NET_ID_DEFINE.ID.AckRoomLeave, PkgHelper.RESULT_OK, new NGAckRoomLeave { uid = conn.Account.UserID });
+        }
+
+        /// <summary>The monsters of each boss (the TeamChallengeLevel rows' MonsterGroup), and a monster's unit:
+        /// the MonsterBase row it shows as, in the first place.</summary>
+        static readonly Dictionary<uint, uint[]> TeamBossMonsters = new Dictionary<uint, uint[]> { { 7, new uint[] { 701, 702 } } };
+        public const uint TeamMonsterUnit = 7001;
+
+        static FormationUnit TeamMonster(uint monsterID)
+        {
+            uint step = monsterID % 100;
+            return new FormationUnit { Tid = TeamMonsterUnit, Level = step, Hp = 200 * step, Attack = 30 * step, Speed = 10 };
+        }
+
+        static TeamRoom RoomOf(Role role)
+        {
+            return role == null ? null : sRooms.Find(r => r.Id == role.TeamRoomId);
+        }
+
+        /// <summary>A monster of the room's boss that is not beaten yet, while the room fights.</summary>
+        static bool Fightable(TeamRoom room, uint monsterID)
+        {
+            return room != null && room.Fighting && TeamBossMonsters.ContainsKey(room.BossId)
+                && Array.IndexOf(TeamBossMonsters[room.BossId], monsterID) >= 0 && !room.Beaten.ContainsKey(monsterID);
+        }
+
+        /// <summary>
+        /// A member's ready flag (the room window's start button sends the leader's): the leader's, with
+        /// every other member ready, starts the room's fight, whose room information follows.
+        /// </summary>
+        static void RoomReady(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqRoomReady req = Dispatcher.Read<NGReqRoomReady>(body);
+            TeamRoom room = RoomOf(conn.Role);
+            if (room == null || room.Fighting)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckRoomReady, RoomRefused, null);
+                return;
+            }
+            uint uid = conn.Account.UserID;
+            room.Ready.Remove(uid);
+            if (req.status != 0)
+            {
+                room.Ready.Add(uid);
+            }
+            room.Fighting = uid == room.LeaderId && req.status != 0 && room.Members.TrueForAll(m => room.Ready.Contains(m));
+            Log.Line(conn.Name, "   room " + room.Id + (room.Fighting ? " fights" : " ready " + req.status));
+            conn.Send((int)NET_ID_DEFINE.ID.AckRoomReady, PkgHelper.RESULT_OK, new NGAckRoomReady { uid = uid, status = req.status });
+            if (room.Fighting)
+            {
+                RoomInfo(d, conn);
+            }
+        }
+
+        /// <summary>A monster the room fights, for the line-up against it: its unit, power and speed.</summary>
+        static void MonsterDetail(Connection conn, byte[] body)
+        {
+            NGReqMonsterDetail req = Dispatcher.Read<NGReqMonsterDetail>(body);
+            if (!Fightable(RoomOf(conn.Role), req.monsterID))
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckMonsterDetail, RoomRefused, null);
+                return;
+            }
+            FormationUnit unit = TeamMonster(req.monsterID);
+            NGAckMonsterDetail ack = new NGAckMonsterDetail { monsterID = req.monsterID, power = unit.Attack * 10 + unit.Hp, speed = unit.Speed };
+            ack.heros.Add(new HeroHP { hid = unit.Tid, level = unit.Level, hp = unit.Hp, maxhp = unit.Hp, pos = 1 });
+            conn.Send((int)NET_ID_DEFINE.ID.AckMonsterDetail, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// A member's fight against a monster of the room (the line-up's challenge): resolved at once
+        /// (BattleResolver) from the member's heroes not sent before against the monster, and kept for the
+        /// member; the answer's body is its battle report.
+        /// </summary>
+        static void TeamGetGround(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqGetGround req = Dispatcher.Read<NGReqGetGround>(body);
+            Role role = conn.Role;
+            TeamRoom room = RoomOf(role);
+            uint uid = conn.Account.UserID;
+            List<uint> used = room != null && room.Used.ContainsKey(uid) ? room.Used[uid] : new List<uint>();
+            List<FormationUnit> heroes = new List<FormationUnit>();
+            EmbattleHeros form = req.heros ?? new EmbattleHeros();
+            foreach (uint id in new uint[] { form.id1, form.id2, form.id3, form.id4, form.id5, form.id6 })
+            {
+                HeroState hero = id == 0 || role == null ? null : HeroHandlers.Heroes(role).Find(h => h.Tid == id);
+                if (hero != null && !used.Contains(id) && !heroes.Exists(u => u.Tid == id))
+                {
+                    heroes.Add(HeroHandlers.Unit(hero));
+                }
+            }
+            if (!Fightable(room, req.monsterID) || heroes.Count == 0)
+            {
+                Log.Line(conn.Name, "   team fight against " + req.monsterID + " refused");
+                conn.Send((int)NET_ID_DEFINE.ID.AckGetGround, RoomRefused, null);
+                return;
+            }
+            SanGuo.Battle.Report report = BattleResolver.Resolve(heroes, new List<FormationUnit> { TeamMonster(req.monsterID) }, false);
+            Log.Line(conn.Name, "   team fight against " + req.monsterID + ": " + report.matchs[0].result);
+            room.Fights[uid] = req.monsterID;
+            room.FightStars[uid] = report.star;
+            room.Used[uid] = new List<uint>(used);
+            room.Used[uid].AddRange(heroes.ConvertAll(u => u.Tid));
+            conn.Send((int)NET_ID_DEFINE.ID.AckGetGround, PkgHelper.RESULT_OK, report);
+        }
+
+        /// <summary>
+        /// The submit that follows the played fight settles it for the room: a win beats the monster and
+        /// counts for the member; the monster is released with the outcome, and the result goes out as
+        /// the battle notify the result window waits for.
+        /// </summary>
+        static void TeamCommitGround(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqCommitGround req = Dispatcher.Read<NGReqCommitGround>(body);
+            TeamRoom room = RoomOf(conn.Role);
+            uint uid = conn.Account.UserID;
+            if (room == null || !room.Fights.ContainsKey(uid) || room.Fights[uid] != req.monsterID)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckCommitGround, RoomRefused, null);
+                return;
+            }
+            uint star = room.FightStars[uid];
+            room.Fights.Remove(uid);
+            if (star > 0)
+            {
+                room.Beaten[req.monsterID] = uid;
+                room.Wins[uid] = (room.Wins.ContainsKey(uid) ? room.Wins[uid] : 0) + 1;
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckCommitGround, PkgHelper.RESULT_OK, null);
+            conn.Send((int)NET_ID_DEFINE.ID.AckReleaseTarget, PkgHelper.RESULT_OK, new NGAckReleaseTarget { monsterID = req.monsterID, uid = uid, win = star > 0 ? 1u : 0u });
+            conn.Send((int)NET_ID_DEFINE.ID.NotifyBattleDrop, PkgHelper.RESULT_OK, new NGBattleNotify { star = (byte)star, battleType = (uint)SERVER_MODULE_ID.ID_MODULE_TEAM_BATTLE });
         }
 
         // Home (HomeProxy.ReqFamilyInfo): the role's buildings and stores, and the challenges' fights.

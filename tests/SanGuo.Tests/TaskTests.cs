@@ -258,7 +258,7 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void TeamButtonOpensTheLobbyWhoseBossAndAddButtonMakeARoomShownInItsWindowAndLeftByItsButton()
+        public void TeamRoomMadeFromTheLobbyFightsAMonsterFromItsLineUpAndIsLeftByItsButton()
         {
             GameFixture.LogIn();
             TeamPVEProxy team = (TeamPVEProxy)Facade.Instance.RetrieveProxy(TeamPVEProxy.NAME);
@@ -307,6 +307,42 @@ namespace SanGuo.Tests
                 Assert.False(room.Find("MovePanel/Boss/2").gameObject.activeSelf);
                 Assert.True(room.Find("UIPanel/Bottom/BtnStart").gameObject.activeSelf);
 
+                // The leader's start begins the room's fight; a monster's place opens the line-up against it,
+                // where the three heroes are placed and the challenge sent.
+                UICamera.Tap(room.Find("UIPanel/Bottom/BtnStart").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => team.TeamChallenge.Room.RoomStatue == TeamRoomData.RoomState.Figth
+                    && room.Find("UIPanel/BottomLeft/BtnReset").gameObject.activeSelf, 10f));
+                UICamera.Tap(room.Find("MovePanel/Boss/0/BtnChooseBoss").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(AttackEmbattleWnd.NAME), 10f));
+                AttackEmbattleWndComponent lineUp = ((AttackEmbattleWnd)Game.GetUIManager().GetWnd(AttackEmbattleWnd.NAME)).mAttackEmbattleWndCom;
+                for (int i = 0; i < 3; i++)
+                {
+                    UICamera.Tap(lineUp.wrapContent.transform.GetChild(i).gameObject);
+                }
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(lineUp.challengeBtn).onClick != null, 10f));
+                UICamera.Tap(lineUp.challengeBtn);
+
+                // The fight's report plays and is submitted; the result's continue leads back to the room,
+                // where the monster is beaten by the member, who has one win.
+                BattleScene battle = Game.GetScenesManager().GetBattleScene();
+                Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME) && battle.AllReportsPlayed, 10f));
+                Assert.Equal(new[] { true }, battle.ReportResults);
+                PVEResultWnd result = null;
+                Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
+                    && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
+                Assert.Equal(SERVER_MODULE_ID.ID_MODULE_TEAM_BATTLE, ((PVEProxy)Facade.Instance.RetrieveProxy(PVEProxy.NAME)).openFightModule);
+                UICamera.Tap(result.pveUIResultWndComp.nextCoustomBtn.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTeamStrongholdWnd.NAME), 10f));
+                room = Game.GetUIManager().GetWnd(PlayerTeamStrongholdWnd.NAME).WndRootGameobject.transform;
+                Assert.True(EngineLoop.RunUntil(() => room.Find("UIPanel/BottomRight/0/Data").gameObject.activeSelf
+                    && room.Find("MovePanel/Boss/1").gameObject.activeSelf, 10f));
+                Assert.True(team.TeamChallenge.Room.ChallengePoint.GetMonsterInID(701).DieBl);
+                Assert.False(team.TeamChallenge.Room.ChallengePoint.GetMonsterInID(702).DieBl);
+                Assert.False(room.Find("MovePanel/Boss/0/hp").gameObject.activeSelf);
+                Assert.True(room.Find("MovePanel/Boss/1/hp").gameObject.activeSelf);
+                Assert.Equal("[b]1", room.Find("UIPanel/BottomRight/0/Data/Kill").GetComponent<UILabel>().text);
+                Assert.Equal(3, team.TeamChallenge.MyPlayer.Heroused.Count);
+
                 // Its close button asks, and the yes leaves the room back to the main scene.
                 UICamera.Tap(room.Find("UIPanel/TopLeft/BtnClose").gameObject);
                 HRSceneTipConfirmationWndComponent confirm = null;
@@ -325,7 +361,15 @@ namespace SanGuo.Tests
                 Game.GetUIManager().CloseWnd(PlayerTeamStrongholdWnd.NAME);
                 Game.GetUIManager().CloseWnd(TeamEstablishRoomWnd.NAME);
                 Game.GetUIManager().CloseWnd(TeamPVERoomLobbyWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(AttackEmbattleWnd.NAME, false);
                 EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerTeamStrongholdWnd.NAME), 10f);
+                if (!GameFixture.InMainScene())
+                {
+                    Game.GetUIManager().CloseAllWndExceptTop();
+                    Game.GetScenesManager().ChangeScene(MainScene.NAME);
+                    Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
+                    EngineLoop.RunUntil(() => GameFixture.InMainScene(), 10f);
+                }
             }
         }
 
