@@ -342,6 +342,10 @@ namespace SanGuo.Tests
                 Assert.True(room.Find("MovePanel/Boss/1/hp").gameObject.activeSelf);
                 Assert.Equal("[b]1", room.Find("UIPanel/BottomRight/0/Data/Kill").GetComponent<UILabel>().text);
                 Assert.Equal(3, team.TeamChallenge.MyPlayer.Heroused.Count);
+                // A beaten monster is fought no more: its place opens no line-up.
+                UICamera.Tap(room.Find("MovePanel/Boss/0/BtnChooseBoss").gameObject);
+                EngineLoop.RunSeconds(1f);
+                Assert.False(Game.GetUIManager().IsWndOpen(AttackEmbattleWnd.NAME));
 
                 // Its close button asks, and the yes leaves the room back to the main scene.
                 UICamera.Tap(room.Find("UIPanel/TopLeft/BtnClose").gameObject);
