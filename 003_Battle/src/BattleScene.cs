@@ -15,7 +15,9 @@
  * drops) the result window then shows. An activity stage's fight (EnterAcitivityBattle, whose
  * request PVEProxy keeps) goes the same way: its answer's report plays and is submitted for that
  * activity and stage; so do a world boss fight's answer (WorldBossProxy passes it on), committed
- * to the boss, and an invasion fight's (InvadeProxy passes it on), committed to the invasion. A guild dungeon's stage or boss fight (EnterLegionCommBattle,
+ * to the boss, and an invasion fight's (InvadeProxy passes it on), committed to the invasion; a home challenge's (EnterHomeBattleFight, through HomeProxy) for its
+ * challenge, and a team PVE room's (the line-up against a room's monster, through TeamPVEProxy) for
+ * that monster. A guild dungeon's stage or boss fight (EnterLegionCommBattle,
  * EnterLegionBossBattle) goes the same way: its report is submitted through LegionCheckpointProxy for
  * the stage or boss chosen on the dungeon's map. A star tower fight's answer (GetStarProxy passes it on)
  * carries its report too: the scene plays it as a star fight and commits it for the layer and
@@ -47,6 +49,8 @@ public class BattleScene : SceneBase, IMediator
         EnumNotifyID.NG_ACK_TRIALS_BATTLE_GROUND,
         (int)NET_ID_DEFINE.ID.AckFightwbossBattleGround,
         InvadeProto.ACK_INVADE_BATTLE_GET_GROUND,
+        (int)NET_ID_DEFINE.ID.AckFamilyFight,
+        (int)RES.RES_GS_PVE_GET_GROUND,
     };
     /// <summary>
     /// The submit of the fight in play (its module's own call), made with the last report once its
@@ -146,6 +150,24 @@ public class BattleScene : SceneBase, IMediator
             InvadeProxy invadeProxy = Facade.Instance.RetrieveProxy(InvadeProxy.NAME) as InvadeProxy;
             pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_INVADE_BATTLE;
             PlayFight(data.buf, report => invadeProxy.SendInvadeCommitGround(report));
+            return;
+        }
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckFamilyFight)
+        {
+            HomeProxy homeProxy = Facade.Instance.RetrieveProxy(HomeProxy.NAME) as HomeProxy;
+            uint battleID = homeProxy.fightBattleID;
+            // The home's windows go with the fight; its result's continue opens them again.
+            Game.GetUIManager().CloseAllWndExceptTop();
+            PlayFight(data.buf, report => homeProxy.ReqFamilyBCommit(battleID, report));
+            return;
+        }
+        if (notification.ID == (int)RES.RES_GS_PVE_GET_GROUND)
+        {
+            // The room's windows go with the fight; its result's continue asks for the room again,
+            // whose answer opens the room's window.
+            Game.GetUIManager().CloseAllWndExceptTop();
+            pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_TEAM_BATTLE;
+            PlayFight(data.buf, report => TeamPVEProxy.SendReqTeamBattleSubmit(report));
             return;
         }
         if (notification.ID == (int)EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_GROUND)
@@ -276,13 +298,15 @@ public class BattleScene : SceneBase, IMediator
         }
     }
 
-    /// <summary>
-    /// Home challenge fight. Its request (ReqFamilyFight) has no message in the protocol yet, so
-    /// nothing is sent.
-    /// </summary>
     public void EnterHomeBattleFight(uint battleID, List<uint> heros)
     {
-        Debug.LogError("EnterHomeBattleFight: no request message for the home challenge fight, battle " + battleID);
+        PVEProxy pveProxy = GetPVEProxy();
+        HomeProxy homeProxy = Facade.Instance.RetrieveProxy(HomeProxy.NAME) as HomeProxy;
+        if (pveProxy != null && homeProxy != null)
+        {
+            pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_HOME_BATTLE;
+            homeProxy.ReqFamilyFight(battleID, heros);
+        }
     }
 
     public void EnterLegionCommBattle(uint spotID, ulong[] heros)

@@ -1,6 +1,7 @@
 /*
  * Stand-in for the game's servers: tasks and the role's level (TaskProxy, PlayerLvUpProxy), travel,
- * team PVE rooms, the home, the offices and the rank board (TravelProxy, TeamPVEProxy, HomeProxy,
+ * team PVE rooms (with their fights), the home (its challenges' fights), the offices (their info, an
+ * office opened, a hero appointed) and the rank board (TravelProxy, TeamPVEProxy, HomeProxy,
  * HeroOfficeProxy, RankProxy). The role's tasks are kept with it: main tasks in a chain, daily tasks
  * renewed each day, seven-day tasks of the days since the role was made. A task counts from the
  * role's state (its level, a login); a finished task's reward goes to the role, whose level rises
@@ -37,6 +38,12 @@ namespace GameServerStandIn
         public long Stone { get; set; }
         public long Iron { get; set; }
         public long Food { get; set; }
+        /// <summary>Home challenges: the one to fight next, when the first was beaten (the sweep's start)
+        /// and the fight given and not yet submitted (0: none) with its outcome.</summary>
+        public uint HomeBattleID { get; set; } = 1;
+        public uint HomeSweepTime { get; set; }
+        public uint HomeFightID { get; set; }
+        public uint HomeFightStar { get; set; }
         /// <summary>Offices: prestige level and experience, and the opened offices by office id.</summary>
         public uint PrestigeLevel { get; set; } = 1;
         public uint PrestigeExp { get; set; }
@@ -50,13 +57,22 @@ namespace GameServerStandIn
         public uint HeroId { get; set; }
     }
 
-    /// <summary>A team PVE room: the boss it fights, its leader and its members' user ids.</summary>
+    /// <summary>A team PVE room: the boss it fights, its leader and its members' user ids; once the leader
+    /// starts it, the fight: the members ready, the monsters beaten (by whom), each member's wins, the
+    /// heroes each has sent and the monster each is fighting now.</summary>
     public class TeamRoom
     {
         public uint Id;
         public uint BossId;
         public uint LeaderId;
         public List<uint> Members = new List<uint>();
+        public bool Fighting;
+        public List<uint> Ready = new List<uint>();
+        public Dictionary<uint, uint> Beaten = new Dictionary<uint, uint>();
+        public Dictionary<uint, uint> Wins = new Dictionary<uint, uint>();
+        public Dictionary<uint, List<uint>> Used = new Dictionary<uint, List<uint>>();
+        public Dictionary<uint, uint> Fights = new Dictionary<uint, uint>();
+        public Dictionary<uint, uint> FightStars = new Dictionary<uint, uint>();
     }
 
     public static class TaskHandlers
@@ -117,8 +133,16 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqRoomCreate, (conn, head, body) => RoomCreate(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqRoomInfo, (conn, head, body) => RoomInfo(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqRoomLeave, (conn, head, body) => RoomLeave(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqRoomReady, (conn, head, body) => RoomReady(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqMonsterDetail, (conn, head, body) => MonsterDetail(conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqGetGround, (conn, head, body) => TeamGetGround(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqCommitGround, (conn, head, body) => TeamCommitGround(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqFamilyInfo, (conn, head, body) => FamilyInfo(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqFamilyFight, (conn, head, body) => FamilyFight(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqFamilyBCommit, (conn, head, body) => FamilyCommit(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqOfficeInfo, (conn, head, body) => OfficeInfo(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqOfficeOpen, (conn, head, body) => OfficeOpen(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqOfficialPosition, (conn, head, body) => OfficePosition(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqRankList, (conn, head, body) => RankList(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqRolesShowInfo, (conn, head, body) => RolesShowInfo(d, conn, body));
         }
@@ -413,9 +437,24 @@ namespace GameServerStandIn
             ack.roomId = room.Id;
             ack.bossid = room.BossId;
             ack.leaderid = room.LeaderId;
+            ack.status = room.Fighting ? 1u : 0u;
             foreach (uint uid in room.Members)
             {
                 AddMember(d, ack.members, uid);
+            }
+            foreach (TeamRoomMember member in ack.members)
+            {
+                member.status = room.Ready.Contains(member.uid) ? (byte)1 : (byte)0;
+                member.attackNum = room.Wins.ContainsKey(member.uid) ? room.Wins[member.uid] : 0;
+                if (room.Used.ContainsKey(member.uid))
+                {
+                    member.heroused.AddRange(room.Used[member.uid]);
+                }
+            }
+            foreach (KeyValuePair<uint, uint> beaten in room.Beaten)
+            {
+                TeamRoomMember by = ack.members.Find(m => m.uid == beaten.Value);
+                ack.deads.Add(new MonsterDead { monsterID = beaten.Key, uid = beaten.Value, pic = by != null ? by.pic : 0, attackName = by != null ? by.name : string.Empty });
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckRoomInfo, PkgHelper.RESULT_OK, ack);
         }
@@ -442,7 +481,137 @@ namespace GameServerStandIn
             conn.Send((int)NET_ID_DEFINE.ID.AckRoomLeave, PkgHelper.RESULT_OK, new NGAckRoomLeave { uid = conn.Account.UserID });
         }
 
-        // Home (HomeProxy.ReqFamilyInfo): the role's buildings and stores.
+        /// <summary>The monsters of each boss (the TeamChallengeLevel rows' MonsterGroup), and a monster's unit:
+        /// the MonsterBase row it shows as, in the first place.</summary>
+        static readonly Dictionary<uint, uint[]> TeamBossMonsters = new Dictionary<uint, uint[]> { { 7, new uint[] { 701, 702 } } };
+        public const uint TeamMonsterUnit = 7001;
+
+        static FormationUnit TeamMonster(uint monsterID)
+        {
+            uint step = monsterID % 100;
+            return new FormationUnit { Tid = TeamMonsterUnit, Level = step, Hp = 200 * step, Attack = 30 * step, Speed = 10 };
+        }
+
+        static TeamRoom RoomOf(Role role)
+        {
+            return role == null ? null : sRooms.Find(r => r.Id == role.TeamRoomId);
+        }
+
+        /// <summary>A monster of the room's boss that is not beaten yet, while the room fights.</summary>
+        static bool Fightable(TeamRoom room, uint monsterID)
+        {
+            return room != null && room.Fighting && TeamBossMonsters.ContainsKey(room.BossId)
+                && Array.IndexOf(TeamBossMonsters[room.BossId], monsterID) >= 0 && !room.Beaten.ContainsKey(monsterID);
+        }
+
+        /// <summary>
+        /// A member's ready flag (the room window's start button sends the leader's): the leader's, with
+        /// every other member ready, starts the room's fight, whose room information follows.
+        /// </summary>
+        static void RoomReady(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqRoomReady req = Dispatcher.Read<NGReqRoomReady>(body);
+            TeamRoom room = RoomOf(conn.Role);
+            if (room == null || room.Fighting)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckRoomReady, RoomRefused, null);
+                return;
+            }
+            uint uid = conn.Account.UserID;
+            room.Ready.Remove(uid);
+            if (req.status != 0)
+            {
+                room.Ready.Add(uid);
+            }
+            room.Fighting = uid == room.LeaderId && req.status != 0 && room.Members.TrueForAll(m => room.Ready.Contains(m));
+            Log.Line(conn.Name, "   room " + room.Id + (room.Fighting ? " fights" : " ready " + req.status));
+            conn.Send((int)NET_ID_DEFINE.ID.AckRoomReady, PkgHelper.RESULT_OK, new NGAckRoomReady { uid = uid, status = req.status });
+            if (room.Fighting)
+            {
+                RoomInfo(d, conn);
+            }
+        }
+
+        /// <summary>A monster the room fights, for the line-up against it: its unit, power and speed.</summary>
+        static void MonsterDetail(Connection conn, byte[] body)
+        {
+            NGReqMonsterDetail req = Dispatcher.Read<NGReqMonsterDetail>(body);
+            if (!Fightable(RoomOf(conn.Role), req.monsterID))
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckMonsterDetail, RoomRefused, null);
+                return;
+            }
+            FormationUnit unit = TeamMonster(req.monsterID);
+            NGAckMonsterDetail ack = new NGAckMonsterDetail { monsterID = req.monsterID, power = unit.Attack * 10 + unit.Hp, speed = unit.Speed };
+            ack.heros.Add(new HeroHP { hid = unit.Tid, level = unit.Level, hp = unit.Hp, maxhp = unit.Hp, pos = 1 });
+            conn.Send((int)NET_ID_DEFINE.ID.AckMonsterDetail, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// A member's fight against a monster of the room (the line-up's challenge): resolved at once
+        /// (BattleResolver) from the member's heroes not sent before against the monster, and kept for the
+        /// member; the answer's body is its battle report.
+        /// </summary>
+        static void TeamGetGround(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqGetGround req = Dispatcher.Read<NGReqGetGround>(body);
+            Role role = conn.Role;
+            TeamRoom room = RoomOf(role);
+            uint uid = conn.Account.UserID;
+            List<uint> used = room != null && room.Used.ContainsKey(uid) ? room.Used[uid] : new List<uint>();
+            List<FormationUnit> heroes = new List<FormationUnit>();
+            EmbattleHeros form = req.heros ?? new EmbattleHeros();
+            foreach (uint id in new uint[] { form.id1, form.id2, form.id3, form.id4, form.id5, form.id6 })
+            {
+                HeroState hero = id == 0 || role == null ? null : HeroHandlers.Heroes(role).Find(h => h.Tid == id);
+                if (hero != null && !used.Contains(id) && !heroes.Exists(u => u.Tid == id))
+                {
+                    heroes.Add(HeroHandlers.Unit(hero));
+                }
+            }
+            if (!Fightable(room, req.monsterID) || heroes.Count == 0)
+            {
+                Log.Line(conn.Name, "   team fight against " + req.monsterID + " refused");
+                conn.Send((int)NET_ID_DEFINE.ID.AckGetGround, RoomRefused, null);
+                return;
+            }
+            SanGuo.Battle.Report report = BattleResolver.Resolve(heroes, new List<FormationUnit> { TeamMonster(req.monsterID) }, false);
+            Log.Line(conn.Name, "   team fight against " + req.monsterID + ": " + report.matchs[0].result);
+            room.Fights[uid] = req.monsterID;
+            room.FightStars[uid] = report.star;
+            room.Used[uid] = new List<uint>(used);
+            room.Used[uid].AddRange(heroes.ConvertAll(u => u.Tid));
+            conn.Send((int)NET_ID_DEFINE.ID.AckGetGround, PkgHelper.RESULT_OK, report);
+        }
+
+        /// <summary>
+        /// The submit that follows the played fight settles it for the room: a win beats the monster and
+        /// counts for the member; the monster is released with the outcome, and the result goes out as
+        /// the battle notify the result window waits for.
+        /// </summary>
+        static void TeamCommitGround(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqCommitGround req = Dispatcher.Read<NGReqCommitGround>(body);
+            TeamRoom room = RoomOf(conn.Role);
+            uint uid = conn.Account.UserID;
+            if (room == null || !room.Fights.ContainsKey(uid) || room.Fights[uid] != req.monsterID)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckCommitGround, RoomRefused, null);
+                return;
+            }
+            uint star = room.FightStars[uid];
+            room.Fights.Remove(uid);
+            if (star > 0)
+            {
+                room.Beaten[req.monsterID] = uid;
+                room.Wins[uid] = (room.Wins.ContainsKey(uid) ? room.Wins[uid] : 0) + 1;
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckCommitGround, PkgHelper.RESULT_OK, null);
+            conn.Send((int)NET_ID_DEFINE.ID.AckReleaseTarget, PkgHelper.RESULT_OK, new NGAckReleaseTarget { monsterID = req.monsterID, uid = uid, win = star > 0 ? 1u : 0u });
+            conn.Send((int)NET_ID_DEFINE.ID.NotifyBattleDrop, PkgHelper.RESULT_OK, new NGBattleNotify { star = (byte)star, battleType = (uint)SERVER_MODULE_ID.ID_MODULE_TEAM_BATTLE });
+        }
+
+        // Home (HomeProxy.ReqFamilyInfo): the role's buildings and stores, and the challenges' fights.
 
         static void FamilyInfo(Connection conn)
         {
@@ -461,10 +630,86 @@ namespace GameServerStandIn
             ack.stone = role.Stone;
             ack.iron = role.Iron;
             ack.food = role.Food;
+            ack.curBattleID = (int)role.HomeBattleID;
+            ack.lastSweepGetTime = (int)role.HomeSweepTime;
             conn.Send((int)NET_ID_DEFINE.ID.AckFamilyInfo, PkgHelper.RESULT_OK, ack);
         }
 
-        // Offices (HeroOfficeProxy.SendReqOfficInfo, one of the first loads after login).
+        /// <summary>The last home challenge (the HomeChallenge rows 1-3); beating it leaves it the one to fight.</summary>
+        public const uint HomeLastBattle = 3;
+        /// <summary>A challenge that is not the role's next one, a line-up without the role's heroes, or a
+        /// submit of no fight given.</summary>
+        public const uint HomeFightRefused = 1;
+
+        /// <summary>The defenders of home challenge n, stronger with each.</summary>
+        static List<FormationUnit> HomeMonsters(uint battleID)
+        {
+            return new List<FormationUnit> { new FormationUnit { Tid = 401, Level = battleID, Hp = 200 * battleID, Attack = 30 * battleID, Speed = 10 } };
+        }
+
+        /// <summary>
+        /// A home challenge's fight (HomeProxy.ReqFamilyFight, from the challenge's line-up): the role's
+        /// next challenge, resolved at once (BattleResolver) from the heroes placed against its defenders
+        /// and kept for the role; the answer's body is its battle report.
+        /// </summary>
+        static void FamilyFight(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqFamilyFight req = Dispatcher.Read<NGReqFamilyFight>(body);
+            Role role = conn.Role;
+            List<FormationUnit> heroes = new List<FormationUnit>();
+            foreach (uint id in req.heros)
+            {
+                HeroState hero = id == 0 || role == null ? null : HeroHandlers.Heroes(role).Find(h => h.Tid == id);
+                if (hero != null && !heroes.Exists(u => u.Tid == id))
+                {
+                    heroes.Add(HeroHandlers.Unit(hero));
+                }
+            }
+            if (role == null || req.battleid != role.HomeBattleID || heroes.Count == 0)
+            {
+                Log.Line(conn.Name, "   home challenge " + req.battleid + " refused");
+                conn.Send((int)NET_ID_DEFINE.ID.AckFamilyFight, HomeFightRefused, null);
+                return;
+            }
+            SanGuo.Battle.Report report = BattleResolver.Resolve(heroes, HomeMonsters(req.battleid), false);
+            Log.Line(conn.Name, "   home challenge " + req.battleid + ": " + report.matchs[0].result);
+            d.Store.Change(() => { role.HomeFightID = req.battleid; role.HomeFightStar = report.star; });
+            conn.Send((int)NET_ID_DEFINE.ID.AckFamilyFight, PkgHelper.RESULT_OK, report);
+        }
+
+        /// <summary>
+        /// The submit that follows the played fight settles it: a win passes the challenge (the next one
+        /// opens; the first one beaten starts the sweep); the result goes out as the battle notify the
+        /// result window shows.
+        /// </summary>
+        static void FamilyCommit(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqFamilyBCommit req = Dispatcher.Read<NGReqFamilyBCommit>(body);
+            Role role = conn.Role;
+            if (role == null || role.HomeFightID == 0 || req.battleid != role.HomeFightID)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckFamilyBCommit, HomeFightRefused, null);
+                return;
+            }
+            uint star = role.HomeFightStar;
+            d.Store.Change(() =>
+            {
+                role.HomeFightID = 0;
+                if (star > 0 && role.HomeBattleID < HomeLastBattle)
+                {
+                    role.HomeBattleID++;
+                    if (role.HomeSweepTime == 0)
+                    {
+                        role.HomeSweepTime = PlayerStore.Now();
+                    }
+                }
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckFamilyBCommit, PkgHelper.RESULT_OK, null);
+            conn.Send((int)NET_ID_DEFINE.ID.NotifyBattleDrop, PkgHelper.RESULT_OK, new NGBattleNotify { star = (byte)star, battleType = (uint)SERVER_MODULE_ID.ID_MODULE_HOME_BATTLE });
+        }
+
+        // Offices (HeroOfficeProxy.SendReqOfficInfo, one of the first loads after login; the office
+        // window's open and appoint buttons).
 
         static void OfficeInfo(Connection conn)
         {
@@ -482,6 +727,53 @@ namespace GameServerStandIn
                 ack.officiallist.Add(new officelist { id = office.Id, lv = office.Level, heroId = office.HeroId });
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckOfficeInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>The offices of the Office table, each opened to its one level at prestige level 1.</summary>
+        public static readonly uint[] OfficeIds = { 1, 2 };
+        public const uint OfficeMaxLevel = 1;
+        public const uint OfficeNeedPrestige = 1;
+        /// <summary>An office level that is not the next one, or out of reach; a hero the role lacks or an office not open.</summary>
+        public const uint OfficeRefused = 1;
+
+        /// <summary>An office opened to its next level (the office window's open button).</summary>
+        static void OfficeOpen(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqOfficeOpen req = Dispatcher.Read<NGReqOfficeOpen>(body);
+            Role role = conn.Role;
+            RoleOffice office = role == null ? null : role.Offices.Find(o => o.Id == req.officeid);
+            uint level = office == null ? 0 : office.Level;
+            if (role == null || Array.IndexOf(OfficeIds, req.officeid) < 0 || req.officelv != level + 1 || req.officelv > OfficeMaxLevel || role.PrestigeLevel < OfficeNeedPrestige)
+            {
+                Log.Line(conn.Name, "   office " + req.officeid + " level " + req.officelv + " refused");
+                conn.Send((int)NET_ID_DEFINE.ID.AckOfficeOpen, OfficeRefused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                if (office == null)
+                {
+                    role.Offices.Add(office = new RoleOffice { Id = req.officeid });
+                }
+                office.Level = req.officelv;
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckOfficeOpen, PkgHelper.RESULT_OK, new NGAckOfficeOpen { officeid = office.Id, officelv = office.Level, prestigeexp = role.PrestigeExp, prestigelv = role.PrestigeLevel });
+        }
+
+        /// <summary>A hero of the role appointed to an open office (type 0), or the office left vacant (any other type).</summary>
+        static void OfficePosition(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqOfficialPosition req = Dispatcher.Read<NGReqOfficialPosition>(body);
+            Role role = conn.Role;
+            RoleOffice office = role == null ? null : role.Offices.Find(o => o.Id == req.officeid && o.Level > 0);
+            if (office == null || (req.type == 0 && !HeroHandlers.Heroes(role).Exists(h => h.Tid == req.heroId)))
+            {
+                Log.Line(conn.Name, "   hero " + req.heroId + " to office " + req.officeid + " refused");
+                conn.Send((int)NET_ID_DEFINE.ID.AckOfficialPosition, OfficeRefused, null);
+                return;
+            }
+            d.Store.Change(() => office.HeroId = req.type == 0 ? req.heroId : 0);
+            conn.Send((int)NET_ID_DEFINE.ID.AckOfficialPosition, PkgHelper.RESULT_OK, new NGAckOfficialPosition { officeid = office.Id, type = req.type, heroId = office.HeroId });
         }
 
         // Rank (RankProxy.SendReqRankList, then the ranked roles' profiles): the level board ranks

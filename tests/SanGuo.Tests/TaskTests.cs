@@ -258,7 +258,7 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void TeamButtonOpensTheLobbyWhoseBossAndAddButtonMakeARoom()
+        public void TeamRoomMadeFromTheLobbyFightsAMonsterFromItsLineUpAndIsLeftByItsButton()
         {
             GameFixture.LogIn();
             TeamPVEProxy team = (TeamPVEProxy)Facade.Instance.RetrieveProxy(TeamPVEProxy.NAME);
@@ -293,6 +293,69 @@ namespace SanGuo.Tests
                 Assert.False(Game.GetUIManager().IsWndOpen(TeamPVERoomLobbyWnd.NAME));
                 Assert.Equal(7u, team.TeamChallenge.Room.RoomSummary.bossid);
                 Assert.Equal(Player().playerBaseInfo.userID, team.TeamChallenge.Room.Leaberid);
+
+                // The room window, once its scene part is found, shows the room: its one member (the
+                // leader, who may start), two free places and boss 7's two monsters.
+                Transform room = Game.GetUIManager().GetWnd(PlayerTeamStrongholdWnd.NAME).WndRootGameobject.transform;
+                Transform member = room.Find("UIPanel/BottomRight/0/Data");
+                Assert.True(EngineLoop.RunUntil(() => member.gameObject.activeSelf && room.Find("MovePanel/Boss/1").gameObject.activeSelf, 10f));
+                Assert.Equal("[b]" + GameFixture.Role().Name, member.Find("Name").GetComponent<UILabel>().text);
+                Assert.Equal("[b]" + Player().level, member.Find("Lv").GetComponent<UILabel>().text);
+                Assert.True(room.Find("UIPanel/BottomRight/1/Invite").gameObject.activeSelf);
+                Assert.False(room.Find("UIPanel/BottomRight/2").gameObject.activeSelf);
+                Assert.True(room.Find("MovePanel/Boss/0").gameObject.activeSelf);
+                Assert.False(room.Find("MovePanel/Boss/2").gameObject.activeSelf);
+                Assert.True(room.Find("UIPanel/Bottom/BtnStart").gameObject.activeSelf);
+
+                // The leader's start begins the room's fight; a monster's place opens the line-up against it,
+                // where the three heroes are placed and the challenge sent.
+                UICamera.Tap(room.Find("UIPanel/Bottom/BtnStart").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => team.TeamChallenge.Room.RoomStatue == TeamRoomData.RoomState.Figth
+                    && room.Find("UIPanel/BottomLeft/BtnReset").gameObject.activeSelf, 10f));
+                UICamera.Tap(room.Find("MovePanel/Boss/0/BtnChooseBoss").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(AttackEmbattleWnd.NAME), 10f));
+                AttackEmbattleWndComponent lineUp = ((AttackEmbattleWnd)Game.GetUIManager().GetWnd(AttackEmbattleWnd.NAME)).mAttackEmbattleWndCom;
+                for (int i = 0; i < 3; i++)
+                {
+                    UICamera.Tap(lineUp.wrapContent.transform.GetChild(i).gameObject);
+                }
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(lineUp.challengeBtn).onClick != null, 10f));
+                UICamera.Tap(lineUp.challengeBtn);
+
+                // The fight's report plays and is submitted; the result's continue leads back to the room,
+                // where the monster is beaten by the member, who has one win.
+                BattleScene battle = Game.GetScenesManager().GetBattleScene();
+                Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME) && battle.AllReportsPlayed, 10f));
+                Assert.Equal(new[] { true }, battle.ReportResults);
+                PVEResultWnd result = null;
+                Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
+                    && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
+                Assert.Equal(SERVER_MODULE_ID.ID_MODULE_TEAM_BATTLE, ((PVEProxy)Facade.Instance.RetrieveProxy(PVEProxy.NAME)).openFightModule);
+                UICamera.Tap(result.pveUIResultWndComp.nextCoustomBtn.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTeamStrongholdWnd.NAME), 10f));
+                room = Game.GetUIManager().GetWnd(PlayerTeamStrongholdWnd.NAME).WndRootGameobject.transform;
+                Assert.True(EngineLoop.RunUntil(() => room.Find("UIPanel/BottomRight/0/Data").gameObject.activeSelf
+                    && room.Find("MovePanel/Boss/1").gameObject.activeSelf, 10f));
+                Assert.True(team.TeamChallenge.Room.ChallengePoint.GetMonsterInID(701).DieBl);
+                Assert.False(team.TeamChallenge.Room.ChallengePoint.GetMonsterInID(702).DieBl);
+                Assert.False(room.Find("MovePanel/Boss/0/hp").gameObject.activeSelf);
+                Assert.True(room.Find("MovePanel/Boss/1/hp").gameObject.activeSelf);
+                Assert.Equal("[b]1", room.Find("UIPanel/BottomRight/0/Data/Kill").GetComponent<UILabel>().text);
+                Assert.Equal(3, team.TeamChallenge.MyPlayer.Heroused.Count);
+                // A beaten monster is fought no more: its place opens no line-up.
+                UICamera.Tap(room.Find("MovePanel/Boss/0/BtnChooseBoss").gameObject);
+                EngineLoop.RunSeconds(1f);
+                Assert.False(Game.GetUIManager().IsWndOpen(AttackEmbattleWnd.NAME));
+
+                // Its close button asks, and the yes leaves the room back to the main scene.
+                UICamera.Tap(room.Find("UIPanel/TopLeft/BtnClose").gameObject);
+                HRSceneTipConfirmationWndComponent confirm = null;
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME)
+                    && (confirm = Game.GetUIManager().GetWnd(PlayerTIPConfirmationWnd.NAME).WndRootGameobject.GetComponent<HRSceneTipConfirmationWndComponent>()) != null
+                    && UIEventListener.Get(confirm.transform.Find("Btn1").gameObject).onClick != null, 10f));
+                UICamera.Tap(confirm.transform.Find("Btn1").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => team.TeamChallenge.Room.RoomID == 0 && !Game.GetUIManager().IsWndOpen(PlayerTeamStrongholdWnd.NAME) && GameFixture.InMainScene(), 10f));
+                Assert.Equal(0u, GameFixture.Role().TeamRoomId);
             }
             finally
             {
@@ -302,7 +365,15 @@ namespace SanGuo.Tests
                 Game.GetUIManager().CloseWnd(PlayerTeamStrongholdWnd.NAME);
                 Game.GetUIManager().CloseWnd(TeamEstablishRoomWnd.NAME);
                 Game.GetUIManager().CloseWnd(TeamPVERoomLobbyWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(AttackEmbattleWnd.NAME, false);
                 EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerTeamStrongholdWnd.NAME), 10f);
+                if (!GameFixture.InMainScene())
+                {
+                    Game.GetUIManager().CloseAllWndExceptTop();
+                    Game.GetScenesManager().ChangeScene(MainScene.NAME);
+                    Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
+                    EngineLoop.RunUntil(() => GameFixture.InMainScene(), 10f);
+                }
             }
         }
 
@@ -345,27 +416,114 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void OfficeButtonOpensTheOfficeWindowAndItsInfoGivesPrestigeAndEveryOffice()
+        public void HomeChallengeFoughtFromTheHomeWindowIsPlayedSubmittedAndOpensTheNext()
         {
             GameFixture.LogIn();
-            HeroOfficeProxy office = (HeroOfficeProxy)Facade.Instance.RetrieveProxy(HeroOfficeProxy.NAME);
-            HeroOfficeProxy.OfficeData before = office.MyOfficeData;
+            HomeProxy home = (HomeProxy)Facade.Instance.RetrieveProxy(HomeProxy.NAME);
+            PVEProxy pve = (PVEProxy)Facade.Instance.RetrieveProxy(PVEProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
             MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
             Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
             try
             {
-                // The main scene's office button asks for the office info and opens the window on its view.
-                UICamera.Tap(main.mMainSceneWndComp.appointBtn);
-                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(AppointWnd.NAME) && office.MyOfficeData != null && office.MyOfficeData != before, 10f));
-                Assert.NotNull(((AppointWnd)Game.GetUIManager().GetWnd(AppointWnd.NAME)).mAppointWndComponent);
-                Assert.Equal(1, office.MyOfficeData.GetProstigeLv);
-                // No office opened: one level-0 entry per office of the table.
-                Assert.Equal(2, office.MyOfficeData.OfficBasicList.Count);
-                Assert.Empty(office.MyOfficeData.GetOpenOffice());
+                // The home's challenge button opens the challenges on the first, which its fight button lines up.
+                UICamera.Tap(main.mMainSceneWndComp.homeBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerHomeWnd.NAME) && home.curBattleID == 1, 10f));
+                GameObject battleBtn = Game.GetUIManager().GetWnd(PlayerHomeWnd.NAME).WndRootGameobject.transform.Find("BtnBattle").gameObject;
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(battleBtn).onClick != null, 10f));
+                UICamera.Tap(battleBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(HomeChallengeWnd.NAME), 10f));
+                HomeChallengeComp challenges = ((HomeChallengeWnd)Game.GetUIManager().GetWnd(HomeChallengeWnd.NAME)).mHomeChallengeComp;
+                Assert.Equal("[b]" + Game.GetLanguageByKey("HomeChallengePreName1"), challenges.curUnLockBtn.GetComponentInChildren<UILabel>().text);
+                Assert.False(challenges.sweepBtn.activeSelf);
+                UICamera.Tap(challenges.battleBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME), 10f));
+
+                // The line-up (the main formation's heroes) fights: the report plays and is submitted; the
+                // result window's continue leads back to the home and its challenges, now on the second.
+                GameObject combat = Game.GetUIManager().GetWnd(EmbattleSceneWnd.NAME).WndRootGameobject.transform.Find("HomeBattleWnd/Lift/CombatBtn").gameObject;
+                UICamera.Tap(combat);
+                BattleScene battle = Game.GetScenesManager().GetBattleScene();
+                Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
+                Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 10f));
+                Assert.Equal(new[] { true }, battle.ReportResults);
+                PVEResultWnd result = null;
+                Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
+                    && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
+                Assert.Equal(SERVER_MODULE_ID.ID_MODULE_HOME_BATTLE, pve.openFightModule);
+                Assert.Equal(2u, role.HomeBattleID);
+                UICamera.Tap(result.pveUIResultWndComp.nextCoustomBtn.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && Game.GetUIManager().IsWndOpen(PlayerHomeWnd.NAME)
+                    && Game.GetUIManager().IsWndOpen(HomeChallengeWnd.NAME)
+                    && (challenges = ((HomeChallengeWnd)Game.GetUIManager().GetWnd(HomeChallengeWnd.NAME)).mHomeChallengeComp).curBattleID == 2, 10f));
+                Assert.Equal("[b]" + Game.GetLanguageByKey("HomeChallengePreName2"), challenges.curUnLockBtn.GetComponentInChildren<UILabel>().text);
+                Assert.True(challenges.sweepBtn.activeSelf);
+                GameObject close = challenges.closeObj;
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(close).onClick != null, 10f));
+                UICamera.Tap(close);
+                Assert.False(Game.GetUIManager().IsWndOpen(HomeChallengeWnd.NAME));
+                UICamera.Tap(Game.GetUIManager().GetWnd(PlayerHomeWnd.NAME).WndRootGameobject.transform.Find("CloseBtn").gameObject);
+                Assert.False(Game.GetUIManager().IsWndOpen(PlayerHomeWnd.NAME));
             }
             finally
             {
+                GameFixture.Store.Change(() => { role.HomeBattleID = 1; role.HomeSweepTime = 0; role.HomeFightID = 0; });
+                Game.GetUIManager().CloseWnd(HomeChallengeWnd.NAME);
+                Game.GetUIManager().CloseWnd(EmbattleSceneWnd.NAME);
+                Game.GetUIManager().CloseWnd(PlayerHomeWnd.NAME);
+                if (!GameFixture.InMainScene())
+                {
+                    Game.GetUIManager().CloseAllWndExceptTop();
+                    Game.GetScenesManager().ChangeScene(MainScene.NAME);
+                    Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
+                    EngineLoop.RunUntil(() => GameFixture.InMainScene(), 10f);
+                }
+            }
+        }
+
+        [Fact]
+        public void OfficeWindowShowsPrestigeAndOfficesAndItsButtonsOpenAnOfficeAndAppointAHero()
+        {
+            GameFixture.LogIn();
+            HeroOfficeProxy office = (HeroOfficeProxy)Facade.Instance.RetrieveProxy(HeroOfficeProxy.NAME);
+            HeroOfficeProxy.OfficeData before = office.MyOfficeData;
+            GameServerStandIn.Role role = GameFixture.Role();
+            MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
+            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+            try
+            {
+                // The main scene's office button asks for the office info and opens the window, which its answer redraws.
+                UICamera.Tap(main.mMainSceneWndComp.appointBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(AppointWnd.NAME) && office.MyOfficeData != null && office.MyOfficeData != before, 10f));
+                AppointWndComponent view = ((AppointWnd)Game.GetUIManager().GetWnd(AppointWnd.NAME)).mAppointWndComponent;
+                Assert.Equal(1, office.MyOfficeData.GetProstigeLv);
+                // No office opened: one level-0 entry per office of the table; type 1 (the shown one) has one.
+                Assert.Equal(2, office.MyOfficeData.OfficBasicList.Count);
+                Assert.True(EngineLoop.RunUntil(() => view.prestigeLvLabel.text == "1", 10f));
+                Assert.Equal("0", view.openCountLabel.text);
+                Assert.Equal("0/1", view.detailLabel.text);
+
+                // The open button opens office 1 (type 1) to level 1; the appoint button gives it the strongest hero it takes.
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(view.openBtn).onClick != null, 10f));
+                UICamera.Tap(view.openBtn);
+                Assert.True(EngineLoop.RunUntil(() => view.detailLabel.text == "1/1", 10f));
+                Assert.Equal(1, office.MyOfficeData.GetOfficInOfficId(1).GetOfficLv);
+                Assert.Equal("1", view.openCountLabel.text);
+                Assert.Equal("0", view.heroCountLabel.text);
+                UICamera.Tap(view.appointBtn);
+                Assert.True(EngineLoop.RunUntil(() => view.heroCountLabel.text == "1", 10f));
+                int hero = office.MyOfficeData.GetOfficInOfficId(1).GetOfficHeroId;
+                Assert.Contains((uint)hero, new uint[] { 101, 102, 103 });
+                Assert.Equal((uint)hero, role.Offices.Find(o => o.Id == 1).HeroId);
+                UICamera.Tap(view.closeBtn);
+                Assert.False(Game.GetUIManager().IsWndOpen(AppointWnd.NAME));
+            }
+            finally
+            {
+                GameFixture.Store.Change(() => role.Offices.Clear());
+                HeroOfficeProxy.SendReqOfficInfo();
                 Game.GetUIManager().CloseWnd(AppointWnd.NAME);
+                EngineLoop.RunSeconds(0.5f);
             }
         }
 
