@@ -16,7 +16,8 @@
  * request PVEProxy keeps) goes the same way: its answer's report plays and is submitted for that
  * activity and stage. A star tower fight's answer (GetStarProxy passes it on)
  * carries its report too: the scene plays it as a star fight, whose result window leads back to
- * the tower. A top arena fight's reports are its rounds: each round ends on the top arena's round
+ * the tower. A travel fight's answer (TravelProxy passes it on) carries its report as well: it plays
+ * and is submitted through TravelProxy, its result window leading back to the travel scene. A top arena fight's reports are its rounds: each round ends on the top arena's round
  * result window, whose next button plays the following round and whose menu button, after the last
  * one, leads back to the top arena.
  */
@@ -38,6 +39,7 @@ public class BattleScene : SceneBase, IMediator
         (int)EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_GROUND,
         NetEvent.S_NGAckGetStarFight,
         GameNotify.NTF_TOP_BATTLE_END_CONTINUE,
+        (int)NET_ID_DEFINE.ID.AckTravelGetGround,
     };
     /// <summary>
     /// The submit of the fight in play (its module's own call), made with the last report once its
@@ -130,6 +132,13 @@ public class BattleScene : SceneBase, IMediator
             {
                 PlayFight(data.buf, report => pveProxy.SendReqAcitivityBattleSubmit(stage.unActID, stage.unFightID, report));
             }
+            return;
+        }
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckTravelGetGround)
+        {
+            TravelProxy travelProxy = Facade.Instance.RetrieveProxy(TravelProxy.NAME) as TravelProxy;
+            pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_TRAVEL_FIGHT;
+            PlayFight(data.buf, report => travelProxy.ReqTravelCommitGround(report));
             return;
         }
         NGTChapRecord scene = pveProxy.curPveRecord;

@@ -126,6 +126,23 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleInitData, (conn, head, body) => CampNewBattleInitData(conn));
         }
 
+        /// <summary>
+        /// The hp each hero of the own side (the match's first form) has left at the fight's end, by its
+        /// tid, as the report's last check gives it.
+        /// </summary>
+        internal static Dictionary<uint, uint> SelfHpAfter(SanGuo.Battle.Report report)
+        {
+            Dictionary<uint, uint> hp = new Dictionary<uint, uint>();
+            SanGuo.Battle.Match match = report.matchs[0];
+            SanGuo.Battle.Action check = match.actions.FindLast(a => a.type == SanGuo.Battle.Action.eType.Check);
+            foreach (uint uid in match.forms[0].units)
+            {
+                SanGuo.Battle.Check c = check == null ? null : check.checks.Find(x => x.unit == uid);
+                hp[report.units.Find(u => u.uid == uid).tid] = c == null ? 0 : c.hp;
+            }
+            return hp;
+        }
+
         static uint SecondsLeftToday()
         {
             DateTime now = DateTime.Now;

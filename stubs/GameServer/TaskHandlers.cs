@@ -4,7 +4,8 @@
  * HeroOfficeProxy, RankProxy). The role's tasks are kept with it: main tasks in a chain, daily tasks
  * renewed each day, seven-day tasks of the days since the role was made. A task counts from the
  * role's state (its level, a login); a finished task's reward goes to the role, whose level rises
- * with the experience it gets.
+ * with the experience it gets. Travel: the level's info, its monster's fight (the battle report
+ * resolved from the heroes placed) settled on the submit, the level's award and the next level.
  */
 using System;
 using System.Collections.Generic;
@@ -28,6 +29,9 @@ namespace GameServerStandIn
         public uint TravelLevel { get; set; } = 1;
         public List<uint> TravelDeadHeroes { get; set; } = new List<uint>();
         public uint TravelGotAward { get; set; }
+        /// <summary>Travel: whether the level's monster is beaten, and the fight given and not yet submitted.</summary>
+        public uint TravelBeaten { get; set; }
+        public TravelFight TravelFight { get; set; }
         /// <summary>Team PVE: the team awards left today and the room the role is in (0: none).</summary>
         public uint TeamAwardsLeft { get; set; } = TaskHandlers.TeamAwardsPerDay;
         public uint TeamRoomId { get; set; }
@@ -48,6 +52,14 @@ namespace GameServerStandIn
         public uint Id { get; set; }
         public uint Level { get; set; }
         public uint HeroId { get; set; }
+    }
+
+    /// <summary>A travel fight given: the monster fought, whether it was won, the heroes fallen in it.</summary>
+    public class TravelFight
+    {
+        public uint Monster { get; set; }
+        public bool Win { get; set; }
+        public List<uint> Fallen { get; set; } = new List<uint>();
     }
 
     /// <summary>A team PVE room: the boss it fights, its leader and its members' user ids.</summary>
@@ -112,6 +124,10 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqSevenDayTasks, (conn, head, body) => SevenDayTasks(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqTaskReward, (conn, head, body) => TaskReward(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqTravelBasicInfo, (conn, head, body) => TravelBasicInfo(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqTravelGetGround, (conn, head, body) => TravelGetGround(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqTravelCommitGround, (conn, head, body) => TravelCommitGround(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqTravelGetLevelAward, (conn, head, body) => TravelGetLevelAward(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqTravelNextLevel, (conn, head, body) => TravelNextLevel(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqBasicInfo, (conn, head, body) => TeamBasicInfo(conn));
             d.Add(NET_ID_DEFINE.ID.ReqRoomList, (conn, head, body) => RoomList(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqRoomCreate, (conn, head, body) => RoomCreate(d, conn, body));
@@ -303,7 +319,15 @@ namespace GameServerStandIn
                 conn.Send((int)NET_ID_DEFINE.ID.GSNtyUpdateRoleLevel, PkgHelper.RESULT_OK, up);
             }
         }
-            // Travel (TravelProxy.ReqTravelBasicInfo): the tower level the role stands on.
+        // Travel (TravelProxy): the tower level the role stands on, whose one monster (TravelMonster row of
+        // the level's number) is fought from the formation window; the fight's answer is its battle
+        // report, resolved from the heroes placed (not fallen on the travel) against the monster, and
+        // the submit that follows the played fight settles it: a win beats the monster, the heroes
+        // left without hp fall. A level beaten gives its award (TravelLevelAward, once), after which
+        // the role goes on to the next level, up to the last (the TravelBase 4 row).
+
+        public const uint TravelLastLevel = 2;
+        public const uint TravelLevelAward = 60001;
 
         static void TravelBasicInfo(Connection conn)
         {
@@ -317,7 +341,99 @@ namespace GameServerStandIn
             ack.towerlevel = role.TravelLevel;
             ack.heros.AddRange(role.TravelDeadHeroes);
             ack.gotaward = role.TravelGotAward;
+            ack.monster.Add(new IdCount { id = role.TravelLevel, count = role.TravelBeaten });
             conn.Send((int)NET_ID_DEFINE.ID.AckTravelBasicInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>The travel monster of level n: one unit, stronger the further the level.</summary>
+        static List<FormationUnit> TravelMonster(uint level)
+        {
+            return new List<FormationUnit> { new FormationUnit { Tid = 301, Level = level, Hp = 300 * level, Attack = 50 * level, Speed = 25 } };
+        }
+
+        static void TravelGetGround(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqTravelGetGround req = Dispatcher.Read<NGReqTravelGetGround>(body);
+            Role role = conn.Role;
+            List<FormationUnit> heroes = new List<FormationUnit>();
+            foreach (uint id in new[] { req.hero1, req.hero2, req.hero3, req.hero4, req.hero5, req.hero6 })
+            {
+                HeroState hero = id == 0 || role == null || role.TravelDeadHeroes.Contains(id) ? null : HeroHandlers.Heroes(role).Find(h => h.Tid == id);
+                if (hero != null && !heroes.Exists(u => u.Tid == id))
+                {
+                    heroes.Add(HeroHandlers.Unit(hero));
+                }
+            }
+            if (role == null || req.monster != role.TravelLevel || role.TravelBeaten != 0 || heroes.Count == 0)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckTravelGetGround, (uint)ERR_NO.ErrBattleListMiss, null);
+                return;
+            }
+            SanGuo.Battle.Report report = BattleResolver.Resolve(heroes, TravelMonster(req.monster), false);
+            TravelFight fight = new TravelFight { Monster = req.monster, Win = report.matchs[0].result == SanGuo.Battle.Result.kWin };
+            foreach (KeyValuePair<uint, uint> hp in ActivityHandlers.SelfHpAfter(report))
+            {
+                if (hp.Value == 0)
+                {
+                    fight.Fallen.Add(hp.Key);
+                }
+            }
+            Log.Line(conn.Name, "   travel fight, level " + req.monster + ": " + report.matchs[0].result);
+            d.Store.Change(() => role.TravelFight = fight);
+            conn.Send((int)NET_ID_DEFINE.ID.AckTravelGetGround, PkgHelper.RESULT_OK, report);
+        }
+
+        static void TravelCommitGround(Dispatcher d, Connection conn)
+        {
+            Role role = conn.Role;
+            TravelFight fight = role == null ? null : role.TravelFight;
+            if (fight == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckTravelCommitGround, (uint)ERR_NO.ErrBattleListMiss, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.TravelFight = null;
+                role.TravelBeaten = fight.Win ? 1u : 0u;
+                role.TravelDeadHeroes.AddRange(fight.Fallen);
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckTravelCommitGround, PkgHelper.RESULT_OK, null);
+            conn.Send((int)NET_ID_DEFINE.ID.NotifyBattleDrop, PkgHelper.RESULT_OK, new NGBattleNotify { star = (byte)(fight.Win ? 3 : 0), battleType = (uint)SERVER_MODULE_ID.ID_MODULE_TRAVEL_FIGHT });
+        }
+
+        static void TravelGetLevelAward(Dispatcher d, Connection conn)
+        {
+            Role role = conn.Role;
+            if (role == null || role.TravelBeaten == 0 || role.TravelGotAward != 0)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckTravelGetLevelAward, (uint)ERR_NO.ErrBattleListMiss, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.TravelGotAward = 1;
+                ShopHandlers.AddToBag(role, TravelLevelAward, 1);
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckTravelGetLevelAward, PkgHelper.RESULT_OK, new NGAckTravelGetLevelAward { start = role.TravelLevel, stop = role.TravelLevel });
+            ShopHandlers.SendBagChange(conn, role, TravelLevelAward);
+        }
+
+        static void TravelNextLevel(Dispatcher d, Connection conn)
+        {
+            Role role = conn.Role;
+            if (role == null || role.TravelGotAward == 0 || role.TravelLevel >= TravelLastLevel)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckTravelNextLevel, (uint)ERR_NO.ErrBattleListMiss, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.TravelLevel++;
+                role.TravelBeaten = 0;
+                role.TravelGotAward = 0;
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckTravelNextLevel, PkgHelper.RESULT_OK, null);
         }
 
         // Team PVE (TeamPVEProxy): rooms are the server's, shared by all roles.

@@ -20,7 +20,7 @@ namespace SanGuo.Tests
         /// <summary>
         /// The hero list's row showing the hero uid.
         /// </summary>
-        static GameObject ListItem(NEWEmbattleWndComponent wnd, ulong uid)
+        internal static GameObject ListItem(NEWEmbattleWndComponent wnd, ulong uid)
         {
             foreach (UI_EmbattleHeroItem item in wnd.wrap.GetComponentsInChildren<UI_EmbattleHeroItem>(false))
             {

@@ -218,35 +218,112 @@ namespace SanGuo.Tests
             }
         }
 
+        static Transform TravelPanel()
+        {
+            return Game.GetUIManager().GetWnd(PlayerTravelWnd.NAME).WndRootGameobject.transform.Find("MainPanel");
+        }
+
+        /// <summary>
+        /// The level's monster fought from the travel window: its button opens the formation window, whose
+        /// fight (with the heroes the list places when the formation comes up empty) plays the answer's
+        /// report and submits it; the result leads back to the travel scene, whose window shows the monster
+        /// beaten.
+        /// </summary>
+        static void FightTravelMonster(TravelProxy travel, uint level)
+        {
+            UICamera.Tap(TravelPanel().Find("1/BtnNPC").gameObject);
+            EmbattleSceneWnd embattle = null;
+            Assert.True(EngineLoop.RunUntil(() => (embattle = Facade.Instance.RetrieveMediator(EmbattleSceneWnd.NAME) as EmbattleSceneWnd) != null
+                && Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME) && embattle.mEmbattleSceneWndCom != null, 10f));
+            NEWEmbattleWndComponent formation = embattle.mEmbattleSceneWndCom;
+            Assert.Equal(EmbattleProxy.EmbattleType.TravelForm, formation.embattleType);
+            HeroProxy heroes = (HeroProxy)Facade.Instance.RetrieveProxy(HeroProxy.NAME);
+            if (System.Array.TrueForAll(formation.efp, p => p.muid == 0))
+            {
+                foreach (ulong uid in new List<ulong>(heroes.HeroDataDic.Keys))
+                {
+                    UICamera.Tap(EmbattleTests.ListItem(formation, uid));
+                }
+            }
+            Assert.Equal("3/3", formation.sumLab.text);
+            UICamera.Tap(formation.combatBtn);
+            BattleScene battle = Game.GetScenesManager().GetBattleScene();
+            Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME) && travel.curMonsterID == level, 10f));
+            Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 10f));
+            Assert.Equal(new[] { true }, battle.ReportResults);
+            PVEResultWnd result = null;
+            Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
+                && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
+            Assert.Equal(SERVER_MODULE_ID.ID_MODULE_TRAVEL_FIGHT, ((PVEProxy)Facade.Instance.RetrieveProxy(PVEProxy.NAME)).openFightModule);
+            UICamera.Tap(result.pveUIResultWndComp.nextCoustomBtn.gameObject);
+            Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(TravelScene.NAME) && Game.GetUIManager().IsWndOpen(PlayerTravelWnd.NAME)
+                && travel.mNGAckTravelBasicInfo.monster[0].count == 1 && !TravelPanel().Find("1").gameObject.activeSelf, 10f));
+            Assert.Equal("[b]" + level, TravelPanel().Find("TopRight/LabelNum").GetComponent<UILabel>().text);
+        }
+
         [Fact]
-        public void TravelButtonEntersTheTravelSceneWhoseWindowAsksForItsInfoThenLeavesForTheMainScene()
+        public void TravelWindowFightsItsLevelsMonstersGoingOnAfterTheAwardUpToTheLastLevelAndLeavesForTheMainScene()
         {
             GameFixture.LogIn();
             TravelProxy travel = (TravelProxy)Facade.Instance.RetrieveProxy(TravelProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
             NGAckTravelBasicInfo before = travel.mNGAckTravelBasicInfo;
             MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
             Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+            // The line-up kept for the travel's first monster place (none for a new user).
+            string lineUp = string.Format("{0}{1}{2}{3}", 1, 3, Player().playerBaseInfo.userID, 140u);
+            PlayerPrefs.DeleteKey(lineUp);
+            uint awards = GameServerStandIn.ShopHandlers.BagCount(role, GameServerStandIn.TaskHandlers.TravelLevelAward);
             try
             {
                 // The main scene's travel button fades into the travel scene, which opens its window; the window asks for the info.
                 UICamera.Tap(main.mMainSceneWndComp.travelBtn);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTravelWnd.NAME) && travel.mNGAckTravelBasicInfo != null && travel.mNGAckTravelBasicInfo != before, 10f));
                 Assert.True(Game.GetScenesManager().IsSceneLoaded(TravelScene.NAME));
-                Assert.NotNull(Game.GetUIManager().GetWnd(PlayerTravelWnd.NAME).WndRootGameobject.GetComponent<HRSceneTravelWndComponent>());
                 Assert.Equal(1u, travel.mNGAckTravelBasicInfo.towerlevel);
                 Assert.Empty(travel.GetDieHeroList());
                 Assert.Equal("TravelScene1", TravelScene.SceneNameMain);
-                // With the travel scene's model in, the window shows the level reached, the last one (TravelBase 4).
-                Transform panel = Game.GetUIManager().GetWnd(PlayerTravelWnd.NAME).WndRootGameobject.transform.Find("MainPanel");
-                Assert.True(EngineLoop.RunUntil(() => panel.Find("TopRight/LabelNum").GetComponent<UILabel>().text == "[b]1", 10f));
-                Assert.True(panel.Find("Top/TopLabel").gameObject.activeSelf);
+                // With the travel scene's model in, the window shows level 1 and its monster (TravelMonster 1), not the last level's mark.
+                Transform panel = TravelPanel();
+                Assert.True(EngineLoop.RunUntil(() => panel.Find("TopRight/LabelNum").GetComponent<UILabel>().text == "[b]1" && panel.Find("1").gameObject.activeSelf, 10f));
+                Assert.Equal("[b]300", panel.Find("1/Power").GetComponent<UILabel>().text);
+                Assert.False(panel.Find("Top/TopLabel").gameObject.activeSelf);
+                Assert.False(panel.Find("BtnOutGift").gameObject.activeSelf);
+
+                // Its monster beaten, the level's award is taken, then the go-on button leads to level 2.
+                FightTravelMonster(travel, 1);
+                Assert.Equal(1u, role.TravelBeaten);
+                Assert.Empty(role.TravelDeadHeroes);
+                Assert.True(TravelPanel().Find("BtnOutGift").gameObject.activeSelf);
+                Assert.False(TravelPanel().Find("BtnOutGo").gameObject.activeSelf);
+                UICamera.Tap(TravelPanel().Find("BtnOutGift").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => TravelPanel().Find("BtnOutGo").gameObject.activeSelf, 10f));
+                Assert.Equal(awards + 1, GameServerStandIn.ShopHandlers.BagCount(role, GameServerStandIn.TaskHandlers.TravelLevelAward));
+                UICamera.Tap(TravelPanel().Find("BtnOutGo").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTravelWnd.NAME) && travel.mNGAckTravelBasicInfo.towerlevel == 2
+                    && TravelPanel().Find("TopRight/LabelNum").GetComponent<UILabel>().text == "[b]2" && TravelPanel().Find("1").gameObject.activeSelf, 10f));
+                // Level 2 is the last (TravelBase 4): its mark shows. Its monster's formation opens on the line-up kept.
+                Assert.True(TravelPanel().Find("Top/TopLabel").gameObject.activeSelf);
+                FightTravelMonster(travel, 2);
+                Assert.Equal(2u, role.TravelLevel);
+                Assert.False(TravelPanel().Find("BtnOutGo").gameObject.activeSelf);
 
                 // Its back button fades back to the main scene.
-                UICamera.Tap(Game.GetUIManager().GetWnd(PlayerTravelWnd.NAME).WndRootGameobject.transform.Find("MainPanel/TopLeft/BtnBack").gameObject);
+                UICamera.Tap(TravelPanel().Find("TopLeft/BtnBack").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerTravelWnd.NAME) && GameFixture.InMainScene(), 10f));
             }
             finally
             {
+                GameFixture.Store.Change(() =>
+                {
+                    role.TravelLevel = 1;
+                    role.TravelBeaten = 0;
+                    role.TravelGotAward = 0;
+                    role.TravelDeadHeroes.Clear();
+                    GameServerStandIn.ShopHandlers.AddToBag(role, GameServerStandIn.TaskHandlers.TravelLevelAward, (int)awards - (int)GameServerStandIn.ShopHandlers.BagCount(role, GameServerStandIn.TaskHandlers.TravelLevelAward));
+                });
+                PlayerPrefs.DeleteKey(lineUp);
+                Game.GetUIManager().CloseWnd(PlayerBagTipWnd.NAME, false);
                 if (!GameFixture.InMainScene())
                 {
                     Game.GetUIManager().CloseWnd(PlayerTravelWnd.NAME, false);
