@@ -3,7 +3,8 @@
  * other side has left for a resource fight, the mine steps the guide takes for a resource kind
  * (the first mine of that kind in the MineUnlock table, asked of CampResProxy), and what a mine's
  * pop-out menu (MoveTest) asks of the window: the mine's info, collecting, speeding up and
- * upgrading the mine picked now, and whether an upgrade may start.
+ * upgrading the mine picked now, and whether an upgrade may start. Its back button (BtnBack) fades back
+ * to the city and the camp's window, as the camp's other scenes do.
  */
 using CALNEREN.Patterns;
 using SanGuo.DB;
@@ -20,6 +21,41 @@ public class HRSceneCampResWndComponent : MonoBehaviour
     public CampResProxy proxy
     {
         get { return Facade.Instance.RetrieveProxy(CampResProxy.NAME) as CampResProxy; }
+    }
+
+    void Start()
+    {
+        UIEventListener.Get(transform.Find("BtnBack").gameObject).onClick = Back;
+    }
+
+    /// <summary>Asks the loading overlay to fade in; the scene changes once the fade has run.</summary>
+    void Back(GameObject go)
+    {
+        Game.GetAudioManager().PlayUIAudio(700007, 0);
+        Facade.Instance.SendNotification(NotificationNames.SCENE_LOADING_FADE_OUT_START, new TopLoadingWnd.SceneLoadingFadeInEnd(FadeInSceneLoadingEnd));
+    }
+
+    /// <summary>
+    /// Closes this window, changes to the main scene with its window, asks for the camp datas and opens
+    /// the camp choice for a role in no camp, else the camp main window.
+    /// </summary>
+    void FadeInSceneLoadingEnd()
+    {
+        Game.GetUIManager().CloseWnd(CampResWnd.NAME, false);
+        Game.GetScenesManager().ChangeScene(MainScene.NAME, null);
+        Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
+        PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+        CampProxy campProxy = Facade.Instance.RetrieveProxy(CampProxy.NAME) as CampProxy;
+        campProxy.SendGetCampDatas();
+        if (playerProxy.playerBaseInfo.campID == 0)
+        {
+            campProxy.mBianType = false;
+            Game.GetUIManager().OpenWnd(PlayerCampWnd.NAME, true, false, null, EUILayer.MaxLayer);
+        }
+        else
+        {
+            Game.GetUIManager().OpenWnd(PlayerCampMainWnd.NAME, true, true, null, EUILayer.MaxLayer);
+        }
     }
 
     /// <summary>First mine id of the kind in the MineUnlock table, 0 when there is none.</summary>

@@ -527,10 +527,16 @@ namespace SanGuo.Tests
                 Assert.True(EngineLoop.RunUntil(() => window.Has((int)ProtoIndexs.NGAckMineList), 10f));
                 Assert.Contains(101u, proxy.mNewCampResDataDic.Keys);
                 Assert.True(proxy.mNewCampResDataDic[101].leveluptime > 0);
+
+                // Its back button fades back to the main scene and, for a role in no camp, the camp choice.
+                UICamera.Tap(view.transform.Find("BtnBack").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(CampResWnd.NAME)
+                    && GameFixture.InMainScene() && Game.GetUIManager().IsWndOpen(PlayerCampWnd.NAME), 10f));
             }
             finally
             {
                 window.Remove();
+                Game.GetUIManager().CloseWnd(PlayerCampWnd.NAME);
                 Game.GetUIManager().CloseWnd(CampResWnd.NAME);
                 GameFixture.Store.Change(() =>
                 {

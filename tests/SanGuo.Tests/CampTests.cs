@@ -100,6 +100,11 @@ namespace SanGuo.Tests
                 UICamera.Tap(Card(3));
                 Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(CampResScene.NAME) && Game.GetUIManager().IsWndOpen(CampResWnd.NAME) && l.Has((int)ProtoIndexs.NGAckMineList), 10f));
                 Assert.False(Game.GetUIManager().IsWndOpen(PlayerCampMainWnd.NAME));
+
+                // The mine window's back button fades back to the city and the camp main window.
+                City.Press(City.Wnd(CampResWnd.NAME).transform.Find("BtnBack").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(CampResWnd.NAME) && GameFixture.InMainScene()
+                    && Game.GetUIManager().IsWndOpen(PlayerCampMainWnd.NAME), 10f));
             }
             finally
             {
