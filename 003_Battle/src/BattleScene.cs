@@ -17,7 +17,10 @@
  * activity and stage. A star tower fight's answer (GetStarProxy passes it on)
  * carries its report too: the scene plays it as a star fight, whose result window leads back to
  * the tower. A travel fight's answer (TravelProxy passes it on) carries its report as well: it plays
- * and is submitted through TravelProxy, its result window leading back to the travel scene. A top arena fight's reports are its rounds: each round ends on the top arena's round
+ * and is submitted through TravelProxy, its result window leading back to the travel scene. A camp mine
+ * fight's report (CampResProxy keeps it) plays and is submitted through CampResProxy for the mine fought, its
+ * result window leading back to the mine scene.
+ * A top arena fight's reports are its rounds: each round ends on the top arena's round
  * result window, whose next button plays the following round and whose menu button, after the last
  * one, leads back to the top arena.
  */
@@ -40,6 +43,7 @@ public class BattleScene : SceneBase, IMediator
         NetEvent.S_NGAckGetStarFight,
         GameNotify.NTF_TOP_BATTLE_END_CONTINUE,
         (int)NET_ID_DEFINE.ID.AckTravelGetGround,
+        (int)ProtoIndexs.GSTAckBattleCampRes,
     };
     /// <summary>
     /// The submit of the fight in play (its module's own call), made with the last report once its
@@ -119,6 +123,15 @@ public class BattleScene : SceneBase, IMediator
         {
             pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_STAR_FIGHT;
             EnterStarFightReport(data.buf);
+            return;
+        }
+        if (notification.ID == (int)ProtoIndexs.GSTAckBattleCampRes && pveProxy != null)
+        {
+            // The mine fight's answer (kept by CampResProxy as CampProxy.rep) for the mine it asked for.
+            CampResProxy campResProxy = Facade.Instance.RetrieveProxy(CampResProxy.NAME) as CampResProxy;
+            uint mine = campResProxy.battleMid;
+            pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_CAMP_MINE;
+            PlayFight(CampProxy.rep, report => campResProxy.SendReqCommit(mine, report));
             return;
         }
         if (data == null || data.head.uMsgErrno != 0 || data.buf == null || pveProxy == null)

@@ -91,7 +91,8 @@ public class CampResProxy : NetProxy
 
 	private bool logbol;
 
-	private List<int> mListMSGInitersts = new List<int> { (int)ProtoIndexs.NGAckMineList, (int)ProtoIndexs.NGAckMineUnlock, (int)ProtoIndexs.NGAckMineHarvest, (int)ProtoIndexs.NGAckMineLevelUp, (int)ProtoIndexs.NGAckMineSpeedUp };
+	private List<int> mListMSGInitersts = new List<int> { (int)ProtoIndexs.NGAckMineList, (int)ProtoIndexs.NGAckMineUnlock, (int)ProtoIndexs.NGAckMineHarvest, (int)ProtoIndexs.NGAckMineLevelUp, (int)ProtoIndexs.NGAckMineSpeedUp,
+		(int)ProtoIndexs.GSTAckMatchMineCampRes, (int)ProtoIndexs.GSTAckGroundCampRes, NetServiceDefine.NGAckRolesFormInfo, (int)ProtoIndexs.GSTAckBattleCampRes, (int)ProtoIndexs.GSTAckCommitCampRes };
 
 	public override IList<int> ListMSGInterests ()
 	{
@@ -126,6 +127,21 @@ public class CampResProxy : NetProxy
 			}
 			break;
 			#endregion
+		case (int)ProtoIndexs.GSTAckMatchMineCampRes:
+			this.RetrunAckMatchMine (data);
+			break;
+		case (int)ProtoIndexs.GSTAckGroundCampRes:
+			this.RetrunAckGround (data);
+			break;
+		case NetServiceDefine.NGAckRolesFormInfo:
+			this.HandleAckRolesFormInfo (data);
+			break;
+		case (int)ProtoIndexs.GSTAckBattleCampRes:
+			this.RetrunAckBattle (data);
+			break;
+		case (int)ProtoIndexs.GSTAckCommitCampRes:
+			this.RetrunAckCommit (data);
+			break;
 		}
 	}
 

@@ -1,7 +1,13 @@
 /*
  * The camp resource window: on open it takes its component from the root object and asks
- * CampResProxy for the player's mines. mIsInBattle is 1 while a resource fight runs.
+ * CampResProxy for the player's mines. mIsInBattle is 1 while a resource fight runs. The match of
+ * an opponent shows the opponent's mines; a mine's defence (its ground, once the defenders' forms
+ * are in) opens the window's mine fight formation.
  */
+using System.Collections.Generic;
+using CALNEREN.Interfaces;
+using SanGuo.Protocol;
+
 public class CampResWnd : BaseWnd
 {
     public static string NAME = "CampResWnd";
@@ -9,6 +15,30 @@ public class CampResWnd : BaseWnd
     public static int mIsInBattle = 0;
 
     public HRSceneCampResWndComponent mCampResWndCmp;
+
+    private List<int> mListNotification = new List<int> { (int)ProtoIndexs.GSTAckMatchMineCampRes, (int)ProtoIndexs.GSTAckGroundCampRes };
+
+    public override IList<int> ListNotificationInterests()
+    {
+        return mListNotification;
+    }
+
+    public override void HandleNotification(INotification notification)
+    {
+        base.HandleNotification(notification);
+        if (mCampResWndCmp == null)
+        {
+            return;
+        }
+        if (notification.ID == (int)ProtoIndexs.GSTAckMatchMineCampRes)
+        {
+            mCampResWndCmp.ShowEnemyMines();
+        }
+        else if (notification.ID == (int)ProtoIndexs.GSTAckGroundCampRes)
+        {
+            mCampResWndCmp.ShowEmbattle();
+        }
+    }
 
     protected override void OnOpen(object transData)
     {

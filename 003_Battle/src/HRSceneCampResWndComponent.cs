@@ -4,7 +4,10 @@
  * (the first mine of that kind in the MineUnlock table, asked of CampResProxy), and what a mine's
  * pop-out menu (MoveTest) asks of the window: the mine's info, collecting, speeding up and
  * upgrading the mine picked now, and whether an upgrade may start. Its back button (BtnBack) fades back
- * to the city and the camp's window, as the camp's other scenes do.
+ * to the city and the camp's window, as the camp's other scenes do. The match button (BtnMatch) asks for
+ * an opponent, whose mines still to take show under Enemy, each named by its id; a mine's attack button
+ * picks it and asks for its defence, which the mine fight's formation (Embattle, UI_CampEmbattle) shows
+ * while the opponent may still be fought (MatchSeconds after the match).
  */
 using CALNEREN.Patterns;
 using SanGuo.DB;
@@ -23,9 +26,47 @@ public class HRSceneCampResWndComponent : MonoBehaviour
         get { return Facade.Instance.RetrieveProxy(CampResProxy.NAME) as CampResProxy; }
     }
 
+    /// <summary>Seconds a matched opponent may be fought.</summary>
+    public const uint MatchSeconds = 600;
+
     void Start()
     {
         UIEventListener.Get(transform.Find("BtnBack").gameObject).onClick = Back;
+        UIEventListener.Get(transform.Find("BtnMatch").gameObject).onClick = go => proxy.SendReqMatchMine(0);
+        if (proxy.mGSTAckMatchMineData != null)
+        {
+            ShowEnemyMines();
+        }
+    }
+
+    /// <summary>Shows the matched opponent's mines still to take, each with its attack button.</summary>
+    public void ShowEnemyMines()
+    {
+        Transform enemy = transform.Find("Enemy");
+        enemy.gameObject.SetActive(true);
+        foreach (Transform mine in enemy)
+        {
+            mine.gameObject.SetActive(proxy.oMineInfoDic.ContainsKey(uint.Parse(mine.name)));
+            UIEventListener.Get(mine.Find("BtnAttack").gameObject).onClick = Attack;
+        }
+    }
+
+    /// <summary>Picks the mine and asks for its defence.</summary>
+    void Attack(GameObject go)
+    {
+        Game.GetAudioManager().PlayUIAudio(1001, 0);
+        mMainResSignNow = uint.Parse(go.transform.parent.name);
+        proxy.SendReqGround(mMainResSignNow);
+    }
+
+    /// <summary>Opens the mine fight's formation on the defence asked for, with the time left to fight.</summary>
+    public void ShowEmbattle()
+    {
+        long left = (long)MatchSeconds - ((long)Game.GetTimeManager().serverTimeLkTest - CampResProxy.mTestLessTime);
+        OtherBodyLessTime = left > 0 ? (uint)left : 0;
+        UI_CampEmbattle embattle = transform.Find("Embattle").GetComponent<UI_CampEmbattle>();
+        embattle.gameObject.SetActive(true);
+        embattle.SetEmbattleData(proxy.mGSTAckGround);
     }
 
     /// <summary>Asks the loading overlay to fade in; the scene changes once the fade has run.</summary>

@@ -4,8 +4,10 @@
  * fights left today, a stage's fight and its submit), the hero trial (stages of enemies beaten one by
  * one, an enemy's detail, the sweep), the world boss, the barbarian invasion, the snowman quiz and the
  * camp (faction head counts, joining a camp with the camp's activities pushed after it, campaign, grain
- * convoy, the mines: their list, unlocking, collecting, speeding up and upgrading). Each answer is built
- * from the role's state kept below.
+ * convoy, the mines: their list, unlocking, collecting, speeding up and upgrading; the mine fight: the
+ * match of an opponent, a mine's defence, its fight answered with the battle report resolved from the
+ * heroes placed against the defenders and settled, the mine taken on a win, on the submit that follows
+ * the played fight). Each answer is built from the role's state kept below.
  */
 using System;
 using System.Collections.Generic;
@@ -48,6 +50,19 @@ namespace GameServerStandIn
         public uint CampThroughStage { get; set; } = 1;
         public uint GrainRobs { get; set; }
         public List<CampMine> CampMines { get; set; } = new List<CampMine>();
+        /// <summary>
+        /// The mine fight: the matched opponent's mines the role has taken, and the fight given and not
+        /// yet submitted.
+        /// </summary>
+        public List<uint> MinesTaken { get; set; } = new List<uint>();
+        public CampResFight CampResFight { get; set; }
+    }
+
+    public class CampResFight
+    {
+        public uint Mine { get; set; }
+        public uint Star { get; set; }
+        public Dictionary<uint, uint> Hp { get; set; } = new Dictionary<uint, uint>();
     }
 
     public class CampMine
@@ -85,6 +100,12 @@ namespace GameServerStandIn
         const uint MineUpgradeSeconds = 600;
         const uint MineSpeedUpSeconds = 3600;
         public const uint CampThroughTries = 5;
+        // The mine fight: a role in a camp is matched with the defender of the next camp (user id
+        // MineDefenderBase + that camp), whose mines 1 to DefenderMines it may take, each fight
+        // taking MineFightStamina (the CampBase 52 row).
+        public const uint MineDefenderBase = 800000;
+        public const uint DefenderMines = 3;
+        public const uint MineFightStamina = 2;
         // The snowman quiz: the right answer's id of every question (AnswerID of the shipped
         // SnowmanQuestion rows) and the score a right answer gives; the quiz's status not started
         // and under way (SnowManProxy.snowStatus).
@@ -124,6 +145,10 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqMineSpeedUp, (conn, head, body) => MineSpeedUp(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqCampJoin, (conn, head, body) => CampJoin(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleInitData, (conn, head, body) => CampNewBattleInitData(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqMatchMine, (conn, head, body) => MatchMine(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqGroundCampRes, (conn, head, body) => GroundCampRes(conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqBattleCampRes, (conn, head, body) => BattleCampRes(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqCommitCampRes, (conn, head, body) => CommitCampRes(d, conn, body));
         }
 
         /// <summary>
@@ -645,6 +670,134 @@ namespace GameServerStandIn
                 ack.team.Add(team);
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleInitData, PkgHelper.RESULT_OK, ack);
+        }
+
+        static uint MineDefender(Role role)
+        {
+            return MineDefenderBase + (uint)(role.CampID % CampCount + 1);
+        }
+
+        /// <summary>The heroes defending a mine defender's mines.</summary>
+        internal static List<FormationUnit> MineDefenders(uint defender)
+        {
+            List<FormationUnit> units = new List<FormationUnit>();
+            units.Add(new FormationUnit { Tid = 101, Level = 1, Hp = 800, Attack = 120, Speed = 35 });
+            units.Add(new FormationUnit { Tid = 102, Level = 1, Hp = 600, Attack = 150, Speed = 25 });
+            return units;
+        }
+
+        static bool MineOpen(Role role, uint mine)
+        {
+            return role.CampID != 0 && mine >= 1 && mine <= DefenderMines && !role.MinesTaken.Contains(mine);
+        }
+
+        /// <summary>The role's opponent: the defender's camp and its mines not yet taken.</summary>
+        static void MatchMine(Connection conn)
+        {
+            Role role = conn.Role;
+            if (role.CampID == 0)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckMatchMine, Refused, null);
+                return;
+            }
+            GSTAckMatchMineCampRes ack = new GSTAckMatchMineCampRes { campid = (int)(MineDefender(role) - MineDefenderBase) };
+            for (uint mine = 1; mine <= DefenderMines; mine++)
+            {
+                if (MineOpen(role, mine))
+                {
+                    ack.mines.Add(new STMineDetail { id = mine, type = 1 });
+                }
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckMatchMine, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>A mine's defence: the role's heroes where its formation puts them, and the defenders.</summary>
+        static void GroundCampRes(Connection conn, byte[] body)
+        {
+            GSTReqGroundCampRes req = Dispatcher.Read<GSTReqGroundCampRes>(body);
+            Role role = conn.Role;
+            if (!MineOpen(role, req.mid))
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckGroundCampRes, Refused, null);
+                return;
+            }
+            uint defender = MineDefender(role);
+            GSTAckGroundCampRes ack = new GSTAckGroundCampRes { szName = FightHandlers.DefenderName(defender), gangName = string.Empty, unUserID = defender };
+            foreach (HeroState hero in HeroHandlers.Heroes(role))
+            {
+                ack.selfheros.Add(new TTrialsAttr { unHeroTid = hero.Tid, npos = (byte)hero.Pos, nCurHp = hero.Hp, nOriHp = hero.Hp, nLevel = (int)hero.Level });
+            }
+            List<FormationUnit> units = MineDefenders(defender);
+            for (int i = 0; i < units.Count; i++)
+            {
+                ack.otherheros.Add(new TTrialsAttr { unHeroTid = units[i].Tid, npos = (byte)(i + 1), nCurHp = units[i].Hp, nOriHp = units[i].Hp, nLevel = (int)units[i].Level });
+                ack.unBattlePower += (int)(units[i].Hp + units[i].Attack);
+                ack.defendSpeed = Math.Max(ack.defendSpeed, (int)units[i].Speed);
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckGroundCampRes, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// The fight for an open mine, with the heroes placed and the stamina it takes: answered with
+        /// its battle report, resolved against the defenders and kept until the submit.
+        /// </summary>
+        static void BattleCampRes(Dispatcher d, Connection conn, byte[] body)
+        {
+            GSTReqBattleCampRes req = Dispatcher.Read<GSTReqBattleCampRes>(body);
+            Role role = conn.Role;
+            List<FormationUnit> heroes = new List<FormationUnit>();
+            foreach (ulong id in req.heros)
+            {
+                HeroState hero = id == 0 ? null : HeroHandlers.Heroes(role).Find(h => h.Tid == id);
+                if (hero != null && !heroes.Exists(u => u.Tid == hero.Tid))
+                {
+                    heroes.Add(HeroHandlers.Unit(hero));
+                }
+            }
+            if (!MineOpen(role, req.mid) || heroes.Count == 0 || role.Stamina < MineFightStamina)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckBattleCampRes, Refused, null);
+                return;
+            }
+            SanGuo.Battle.Report report = BattleResolver.Resolve(heroes, MineDefenders(MineDefender(role)), true);
+            Log.Line(conn.Name, "   mine fight " + req.mid + ": " + report.matchs[0].result);
+            d.Store.Change(() => role.CampResFight = new CampResFight { Mine = req.mid, Star = report.star, Hp = SelfHpAfter(report) });
+            conn.Send((int)NET_ID_DEFINE.ID.AckBattleCampRes, PkgHelper.RESULT_OK, new GSTAckBattleCampRes { battle = BattleResolver.Serialize(report) });
+        }
+
+        /// <summary>
+        /// The submit that follows the played fight settles the fight kept: it takes the stamina, a win
+        /// takes the mine; the result goes out as the battle notify, then the heroes' hp after it (the
+        /// camp notify the result window waits for, the trial's, which the client reads for the mines too).
+        /// </summary>
+        static void CommitCampRes(Dispatcher d, Connection conn, byte[] body)
+        {
+            GSTReqCommitCampRes req = Dispatcher.Read<GSTReqCommitCampRes>(body);
+            Role role = conn.Role;
+            CampResFight fight = role.CampResFight;
+            if (fight == null || fight.Mine != req.mid)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckCommitCampRes, Refused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.CampResFight = null;
+                role.Stamina -= Math.Min(role.Stamina, MineFightStamina);
+                if (fight.Star > 0)
+                {
+                    role.MinesTaken.Add(fight.Mine);
+                }
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckCommitCampRes, PkgHelper.RESULT_OK, new GSTAckCommitCampRes());
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_STAMINA, role.Stamina);
+            conn.Send((int)NET_ID_DEFINE.ID.NotifyBattleDrop, PkgHelper.RESULT_OK, new NGBattleNotify { star = (byte)fight.Star, battleType = (uint)SERVER_MODULE_ID.ID_MODULE_CAMP_MINE });
+            NGNtyTrialsCurCampInfo camp = new NGNtyTrialsCurCampInfo();
+            foreach (KeyValuePair<uint, uint> hp in fight.Hp)
+            {
+                camp.curCampInfoList.Add(new TTrialsCurCampHero { tid = hp.Key, curHP = hp.Value });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.TrialsNtyCurCampInfo, PkgHelper.RESULT_OK, camp);
         }
     }
 }

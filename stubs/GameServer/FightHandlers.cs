@@ -221,7 +221,7 @@ namespace GameServerStandIn
 
         /// <summary>
         /// Show info and formation of each asked role: a player's role, or the defenders of the
-        /// rank a role id below the first user id stands for.
+        /// rank a role id below the first user id stands for (or of a trial enemy or a mine defender).
         /// </summary>
         static void RolesFormInfo(Dispatcher d, Connection conn, byte[] body)
         {
@@ -332,6 +332,10 @@ namespace GameServerStandIn
             if (userId >= ActivityHandlers.TrialEnemyBase)
             {
                 return ActivityHandlers.TrialEnemies(userId);
+            }
+            if (userId > ActivityHandlers.MineDefenderBase)
+            {
+                return ActivityHandlers.MineDefenders(userId);
             }
             return userId < PlayerStore.FirstUserID ? ArenaDefenders(userId) : null;
         }

@@ -122,5 +122,88 @@ namespace SanGuo.Tests
                 EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(MainScene.NAME), 10f);
             }
         }
+
+        [Fact]
+        public void MatchedOpponentsMineIsFoughtFromTheMineWindowsFormationAndTakenOnAWin()
+        {
+            GameFixture.LogIn();
+            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+            CampResProxy proxy = (CampResProxy)Facade.Instance.RetrieveProxy(CampResProxy.NAME);
+            PVEProxy pve = (PVEProxy)Facade.Instance.RetrieveProxy(PVEProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
+            uint stamina = role.Stamina;
+            // A member of camp 2, matched with the defender of camp 3.
+            GameFixture.Store.Change(() => role.CampID = 2);
+            player.playerBaseInfo.campID = 2;
+            Listener l = new Listener("CampTests.Mine", (int)ProtoIndexs.NGAckMineList, (int)ProtoIndexs.GSTAckGroundCampRes);
+            try
+            {
+                // The main scene's mine button fades into the mine scene; its match button finds the opponent,
+                // whose three mines show.
+                Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+                UICamera.Tap(City.Main().mineBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(CampResWnd.NAME) && l.Has((int)ProtoIndexs.NGAckMineList), 10f));
+                Transform wnd = City.Wnd(CampResWnd.NAME).transform;
+                City.Press(wnd.Find("BtnMatch").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => wnd.Find("Enemy").gameObject.activeSelf, 10f));
+                Assert.Equal(3, proxy.mGSTAckMatchMineData.campid);
+                Assert.True(wnd.Find("Enemy/1").gameObject.activeSelf && wnd.Find("Enemy/3").gameObject.activeSelf);
+
+                // Mine 1's attack asks for its defence, which the formation shows: the role's heroes where its
+                // formation puts them, against the defender's two.
+                UICamera.Tap(wnd.Find("Enemy/1/BtnAttack").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => l.Has((int)ProtoIndexs.GSTAckGroundCampRes) && wnd.Find("Embattle").gameObject.activeSelf, 10f));
+                UI_CampEmbattle embattle = wnd.Find("Embattle").GetComponent<UI_CampEmbattle>();
+                Assert.Equal(GameServerStandIn.ActivityHandlers.MineDefenderBase + 3, proxy.mGSTAckGround.unUserID);
+                Assert.Equal("[b]" + proxy.mGSTAckGround.szName, embattle.enemyName.text);
+                Assert.Equal(3, System.Array.FindAll(embattle.myEFP, p => p.muid != 0).Length);
+                Assert.Equal(2, System.Array.FindAll(embattle.enemyEFP, p => p.item != null).Length);
+
+                // Its fight: the report plays in the battle scene and is submitted; the result leads back to
+                // the mine scene, where the mine taken is no longer the opponent's.
+                City.Press(embattle.combatBtn);
+                BattleScene battle = Game.GetScenesManager().GetBattleScene();
+                Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
+                Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 10f));
+                Assert.Equal(new[] { true }, battle.ReportResults);
+                PVEResultWnd result = null;
+                Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
+                    && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
+                Assert.Equal(SERVER_MODULE_ID.ID_MODULE_CAMP_MINE, pve.openFightModule);
+                Assert.Equal(new uint[] { 1 }, role.MinesTaken.ToArray());
+                Assert.Equal(stamina - GameServerStandIn.ActivityHandlers.MineFightStamina, role.Stamina);
+                UICamera.Tap(result.pveUIResultWndComp.nextCoustomBtn.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(CampResScene.NAME) && Game.GetUIManager().IsWndOpen(CampResWnd.NAME)
+                    && City.Wnd(CampResWnd.NAME).transform.Find("Enemy").gameObject.activeSelf, 10f));
+                wnd = City.Wnd(CampResWnd.NAME).transform;
+                Assert.False(wnd.Find("Enemy/1").gameObject.activeSelf);
+                Assert.True(wnd.Find("Enemy/2").gameObject.activeSelf);
+
+                City.Press(wnd.Find("BtnBack").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(CampResWnd.NAME) && GameFixture.InMainScene()
+                    && Game.GetUIManager().IsWndOpen(PlayerCampMainWnd.NAME), 10f));
+            }
+            finally
+            {
+                l.Remove();
+                Game.GetUIManager().CloseWnd(PlayerCampMainWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(CampResWnd.NAME, false);
+                GameFixture.Store.Change(() =>
+                {
+                    role.CampID = 0;
+                    role.Stamina = stamina;
+                    role.MinesTaken.Clear();
+                });
+                player.playerBaseInfo.campID = 0;
+                proxy.mGSTAckMatchMineData = null;
+                proxy.oMineInfoDic.Clear();
+                if (!GameFixture.InMainScene())
+                {
+                    Game.GetScenesManager().ChangeScene(MainScene.NAME, null);
+                    Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
+                    EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(MainScene.NAME), 10f);
+                }
+            }
+        }
     }
 }
