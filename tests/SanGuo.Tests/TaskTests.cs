@@ -270,7 +270,8 @@ namespace SanGuo.Tests
             NGAckTravelBasicInfo before = travel.mNGAckTravelBasicInfo;
             MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
             Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
-            // The line-up kept for the travel's first monster place (none for a new user).
+            // The line-up kept for the travel's first monster place (none for a new user). The travel is set back
+            // at the end; the awards taken stay in the bag, as the client has them.
             string lineUp = string.Format("{0}{1}{2}{3}", 1, 3, Player().playerBaseInfo.userID, 140u);
             PlayerPrefs.DeleteKey(lineUp);
             uint awards = GameServerStandIn.ShopHandlers.BagCount(role, GameServerStandIn.TaskHandlers.TravelLevelAward);
@@ -320,7 +321,6 @@ namespace SanGuo.Tests
                     role.TravelBeaten = 0;
                     role.TravelGotAward = 0;
                     role.TravelDeadHeroes.Clear();
-                    GameServerStandIn.ShopHandlers.AddToBag(role, GameServerStandIn.TaskHandlers.TravelLevelAward, (int)awards - (int)GameServerStandIn.ShopHandlers.BagCount(role, GameServerStandIn.TaskHandlers.TravelLevelAward));
                 });
                 PlayerPrefs.DeleteKey(lineUp);
                 Game.GetUIManager().CloseWnd(PlayerBagTipWnd.NAME, false);
