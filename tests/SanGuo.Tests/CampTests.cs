@@ -178,6 +178,12 @@ namespace SanGuo.Tests
                 wnd = City.Wnd(CampResWnd.NAME).transform;
                 Assert.False(wnd.Find("Enemy/1").gameObject.activeSelf);
                 Assert.True(wnd.Find("Enemy/2").gameObject.activeSelf);
+                // The server keeps it taken: the next match offers the other two.
+                GSTAckMatchMineCampRes matched = proxy.mGSTAckMatchMineData;
+                City.Press(wnd.Find("BtnMatch").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => proxy.mGSTAckMatchMineData != matched, 10f));
+                Assert.Equal(new uint[] { 2, 3 }, proxy.mGSTAckMatchMineData.mines.ConvertAll(m => m.id).ToArray());
+                Assert.False(wnd.Find("Enemy/1").gameObject.activeSelf);
 
                 City.Press(wnd.Find("BtnBack").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(CampResWnd.NAME) && GameFixture.InMainScene()
