@@ -9,22 +9,17 @@
  * buttons leave the battle through BattleDataTable's delegates (destroy, clear, replay), which
  * the scene hands on when entered. The level's camera is handed to the HUD. A report file holds
  * one report as BattleSerializer writes it; SaveFightReport writes the report in play to a file
- * under the persistent data path, the form RePlayWithLoaclData reads back. A campaign fight's
- * answer (the battle ground PVEProxy passes on) carries the fight's report: the scene plays it, and
- * once its fights end submits it (PlayFight keeps the module's submit call) for the scene PVEFightScene recorded, whose result (stars,
- * drops) the result window then shows. An activity stage's fight (EnterAcitivityBattle, whose
- * request PVEProxy keeps) goes the same way: its answer's report plays and is submitted for that
- * activity and stage; so do a world boss fight's answer (WorldBossProxy passes it on), committed
- * to the boss, and an invasion fight's (InvadeProxy passes it on), committed to the invasion; a home challenge's (EnterHomeBattleFight, through HomeProxy) for its
- * challenge, and a team PVE room's (the line-up against a room's monster, through TeamPVEProxy) for
- * that monster. A guild dungeon's stage or boss fight (EnterLegionCommBattle,
- * EnterLegionBossBattle) goes the same way: its report is submitted through LegionCheckpointProxy for
- * the stage or boss chosen on the dungeon's map. A star tower fight's answer (GetStarProxy passes it on)
- * carries its report too: the scene plays it as a star fight and commits it for the layer and
- * monster fought; its result window leads back to the tower. A trial fight's answer (HeroTrialProxy
- * passes it on) plays the same way and is submitted for the trial's current enemy. A top arena fight's reports are its rounds: each round ends on the top arena's round
- * result window, whose next button plays the following round and whose menu button, after the last
- * one, leads back to the top arena.
+ * under the persistent data path, the form RePlayWithLoaclData reads back.
+ * A feature's fight answer carries the fight's report: the scene hears it (mListNotification),
+ * marks the fight's module for the result window and plays the report with the feature's own
+ * submit call (PlayFight), made once its fights end: the campaign's scene PVEFightScene recorded,
+ * an activity's stage (the request PVEProxy keeps), the star tower's layer and monster, the trial's
+ * current enemy, the world boss, the invasion, the guild dungeon's stage or boss chosen on its map,
+ * a home challenge, a team PVE room's monster, a travel level and a camp mine (CampResProxy keeps
+ * its report). The result window's branch for that module then shows the settled result and leads
+ * back to the feature. A top arena fight's reports are its rounds: each round ends on the top
+ * arena's round result window, whose next button plays the following round and whose menu button,
+ * after the last one, leads back to the top arena.
  */
 using System.Collections.Generic;
 using System.IO;
@@ -51,6 +46,8 @@ public class BattleScene : SceneBase, IMediator
         InvadeProto.ACK_INVADE_BATTLE_GET_GROUND,
         (int)NET_ID_DEFINE.ID.AckFamilyFight,
         (int)RES.RES_GS_PVE_GET_GROUND,
+        (int)NET_ID_DEFINE.ID.AckTravelGetGround,
+        (int)ProtoIndexs.GSTAckBattleCampRes,
     };
     /// <summary>
     /// The submit of the fight in play (its module's own call), made with the last report once its
@@ -134,6 +131,15 @@ public class BattleScene : SceneBase, IMediator
             PlayFight(data.buf, report => getStarProxy.SendAckGetStarCommitFight(layer, monsterID, report));
             return;
         }
+        if (notification.ID == (int)ProtoIndexs.GSTAckBattleCampRes && pveProxy != null)
+        {
+            // The mine fight's answer (kept by CampResProxy as CampProxy.rep) for the mine it asked for.
+            CampResProxy campResProxy = Facade.Instance.RetrieveProxy(CampResProxy.NAME) as CampResProxy;
+            uint mine = campResProxy.battleMid;
+            pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_CAMP_MINE;
+            PlayFight(CampProxy.rep, report => campResProxy.SendReqCommit(mine, report));
+            return;
+        }
         if (data == null || data.head.uMsgErrno != 0 || data.buf == null || pveProxy == null)
         {
             return;
@@ -199,6 +205,13 @@ public class BattleScene : SceneBase, IMediator
             uint enemy = (uint)trialProxy.trialTollgate.currentEmeny;
             pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_TRIALS;
             PlayFight(data.buf, report => HeroTrialProxy.SendReqTrialsBattleSubmit(0, enemy, report));
+            return;
+        }
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckTravelGetGround)
+        {
+            TravelProxy travelProxy = Facade.Instance.RetrieveProxy(TravelProxy.NAME) as TravelProxy;
+            pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_TRAVEL_FIGHT;
+            PlayFight(data.buf, report => travelProxy.ReqTravelCommitGround(report));
             return;
         }
         NGTChapRecord scene = pveProxy.curPveRecord;
