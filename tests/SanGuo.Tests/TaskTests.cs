@@ -300,6 +300,13 @@ namespace SanGuo.Tests
                 UICamera.Tap(TravelPanel().Find("BtnOutGift").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => TravelPanel().Find("BtnOutGo").gameObject.activeSelf, 10f));
                 Assert.Equal(awards + 1, GameServerStandIn.ShopHandlers.BagCount(role, GameServerStandIn.TaskHandlers.TravelLevelAward));
+                // The award comes in the tip's closed chest, opened by a tap and left by its close button.
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerBagTipWnd.NAME), 10f));
+                Transform tip = Game.GetUIManager().GetWnd(PlayerBagTipWnd.NAME).WndRootGameobject.transform;
+                City.Press(tip.Find("Box1").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => tip.Find("PanelShow").gameObject.activeSelf, 10f));
+                City.Press(tip.Find("PanelShow/CloseBtn").gameObject);
+                Assert.False(Game.GetUIManager().IsWndOpen(PlayerBagTipWnd.NAME));
                 UICamera.Tap(TravelPanel().Find("BtnOutGo").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTravelWnd.NAME) && travel.mNGAckTravelBasicInfo.towerlevel == 2
                     && TravelPanel().Find("TopRight/LabelNum").GetComponent<UILabel>().text == "[b]2" && TravelPanel().Find("1").gameObject.activeSelf, 10f));
