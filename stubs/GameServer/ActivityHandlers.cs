@@ -243,15 +243,7 @@ namespace GameServerStandIn
         {
             NGReqAcitivityBattleGround req = Dispatcher.Read<NGReqAcitivityBattleGround>(body);
             Role role = conn.Role;
-            List<FormationUnit> heroes = new List<FormationUnit>();
-            foreach (uint id in req.form)
-            {
-                HeroState hero = id == 0 ? null : HeroHandlers.Heroes(role).Find(h => h.Tid == id);
-                if (hero != null && !heroes.Exists(u => u.Tid == id))
-                {
-                    heroes.Add(HeroHandlers.Unit(hero));
-                }
-            }
+            List<FormationUnit> heroes = HeroHandlers.Placed(role, req.form);
             uint stage = req.unFightID % 100;
             bool open = Array.Exists(ActivitiesByType, ids => Array.IndexOf(ids, req.unActID) >= 0) && req.unFightID / 100 == req.unActID
                 && stage >= 1 && stage <= ActivityStageLevels.Length && role.Level >= ActivityStageLevels[stage - 1];
@@ -435,15 +427,7 @@ namespace GameServerStandIn
         {
             NGReqTrialsBattleGround req = Dispatcher.Read<NGReqTrialsBattleGround>(body);
             Role role = conn.Role;
-            List<FormationUnit> heroes = new List<FormationUnit>();
-            foreach (uint id in role.TrialCamp)
-            {
-                HeroState hero = TrialHero(role, id);
-                if (hero != null && !heroes.Exists(u => u.Tid == id))
-                {
-                    heroes.Add(HeroHandlers.Unit(hero));
-                }
-            }
+            List<FormationUnit> heroes = HeroHandlers.Placed(role, role.TrialCamp);
             if (req.unEnemyUserID != TrialEnemyBase + role.TrialPoint || heroes.Count == 0)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckTrialsBattleGround, Refused, null);
@@ -879,15 +863,7 @@ namespace GameServerStandIn
         {
             GSTReqBattleCampRes req = Dispatcher.Read<GSTReqBattleCampRes>(body);
             Role role = conn.Role;
-            List<FormationUnit> heroes = new List<FormationUnit>();
-            foreach (ulong id in req.heros)
-            {
-                HeroState hero = id == 0 ? null : HeroHandlers.Heroes(role).Find(h => h.Tid == id);
-                if (hero != null && !heroes.Exists(u => u.Tid == hero.Tid))
-                {
-                    heroes.Add(HeroHandlers.Unit(hero));
-                }
-            }
+            List<FormationUnit> heroes = HeroHandlers.Placed(role, req.heros.ConvertAll(id => (uint)id));
             if (!MineOpen(role, req.mid) || heroes.Count == 0 || role.Stamina < MineFightStamina)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckBattleCampRes, Refused, null);

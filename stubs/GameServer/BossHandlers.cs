@@ -190,18 +190,7 @@ namespace GameServerStandIn
             NGReqInvadeGetGround req = Dispatcher.Read<NGReqInvadeGetGround>(body);
             Role role = conn.Role;
             InvadeWave wave = InvadeWaveOf(role, req.mid);
-            List<FormationUnit> heroes = new List<FormationUnit>();
-            if (req.heros != null)
-            {
-                foreach (uint id in new[] { req.heros.id1, req.heros.id2, req.heros.id3, req.heros.id4, req.heros.id5, req.heros.id6 })
-                {
-                    HeroState hero = id == 0 ? null : HeroHandlers.Heroes(role).Find(h => h.Tid == id);
-                    if (hero != null && !heroes.Exists(u => u.Tid == id))
-                    {
-                        heroes.Add(HeroHandlers.Unit(hero));
-                    }
-                }
-            }
+            List<FormationUnit> heroes = HeroHandlers.Placed(role, req.heros);
             if (wave == null || heroes.Count == 0)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckInvadeGetGround, Refused, null);
@@ -264,15 +253,7 @@ namespace GameServerStandIn
         {
             NGReqFightwbossBattleGround req = Dispatcher.Read<NGReqFightwbossBattleGround>(body);
             Role role = conn.Role;
-            List<FormationUnit> heroes = new List<FormationUnit>();
-            foreach (uint id in req.form)
-            {
-                HeroState hero = id == 0 ? null : HeroHandlers.Heroes(role).Find(h => h.Tid == id);
-                if (hero != null && !heroes.Exists(u => u.Tid == id))
-                {
-                    heroes.Add(HeroHandlers.Unit(hero));
-                }
-            }
+            List<FormationUnit> heroes = HeroHandlers.Placed(role, req.form);
             uint hp = WorldBossHpLeft(d.Store);
             if (role.WorldBossFights == 0 || heroes.Count == 0 || hp == 0)
             {

@@ -47,18 +47,7 @@ namespace GameServerStandIn
         {
             NGReqGetStarFight req = Dispatcher.Read<NGReqGetStarFight>(body);
             Role role = conn.Role;
-            List<FormationUnit> heroes = new List<FormationUnit>();
-            if (role != null)
-            {
-                foreach (uint id in req.Form)
-                {
-                    HeroState hero = id == 0 ? null : HeroHandlers.Heroes(role).Find(h => h.Tid == id);
-                    if (hero != null && !heroes.Exists(u => u.Tid == id))
-                    {
-                        heroes.Add(HeroHandlers.Unit(hero));
-                    }
-                }
-            }
+            List<FormationUnit> heroes = HeroHandlers.Placed(role, req.Form);
             bool ofLayer = role != null && req.unLayer == role.StarLayer && req.unMonsterID / 10 == role.StarLayer
                 && req.unMonsterID % 10 >= 1 && req.unMonsterID % 10 <= FightHandlers.StarMonstersPerLayer;
             if (!ofLayer || role.StarBeaten.Contains(req.unMonsterID) || heroes.Count == 0)

@@ -292,6 +292,30 @@ namespace GameServerStandIn
             return new FormationUnit { Tid = hero.Tid, Level = hero.Level, Hp = hero.Hp, Attack = hero.Attack, Speed = hero.Speed };
         }
 
+        /// <summary>
+        /// The role's heroes a line-up places, as the resolver's units: each hero once, in the line-up's
+        /// order; an empty place (0), an id of no hero of the role and a hero left out are passed over.
+        /// </summary>
+        internal static List<FormationUnit> Placed(Role role, IEnumerable<uint> ids, Predicate<uint> leftOut = null)
+        {
+            List<FormationUnit> heroes = new List<FormationUnit>();
+            foreach (uint id in ids)
+            {
+                HeroState hero = id == 0 || role == null || (leftOut != null && leftOut(id)) ? null : Heroes(role).Find(h => h.Tid == id);
+                if (hero != null && !heroes.Exists(u => u.Tid == id))
+                {
+                    heroes.Add(Unit(hero));
+                }
+            }
+            return heroes;
+        }
+
+        /// <summary>The heroes of a line-up's six places (none without a line-up), as Placed takes them.</summary>
+        internal static List<FormationUnit> Placed(Role role, EmbattleHeros form, Predicate<uint> leftOut = null)
+        {
+            return form == null ? new List<FormationUnit>() : Placed(role, new[] { form.id1, form.id2, form.id3, form.id4, form.id5, form.id6 }, leftOut);
+        }
+
         static NGAckGetRoleSkills SkillTree(Role role)
         {
             NGAckGetRoleSkills ack = new NGAckGetRoleSkills();

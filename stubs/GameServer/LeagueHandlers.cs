@@ -205,18 +205,7 @@ namespace GameServerStandIn
             NET_ID_DEFINE.ID answer = boss ? NET_ID_DEFINE.ID.AckFightPvebossBattleGround : NET_ID_DEFINE.ID.AckGetCommPveBattleGround;
             Role founder = Founder(d, conn);
             Role role = conn.Role;
-            List<FormationUnit> heroes = new List<FormationUnit>();
-            if (placed != null && founder != null)
-            {
-                foreach (uint tid in new[] { placed.id1, placed.id2, placed.id3, placed.id4, placed.id5, placed.id6 })
-                {
-                    HeroState hero = tid == 0 ? null : HeroHandlers.Heroes(role).Find(h => h.Tid == tid);
-                    if (hero != null && !heroes.Exists(u => u.Tid == tid))
-                    {
-                        heroes.Add(HeroHandlers.Unit(hero));
-                    }
-                }
-            }
+            List<FormationUnit> heroes = founder != null ? HeroHandlers.Placed(role, placed) : new List<FormationUnit>();
             uint lv = founder != null ? founder.LeaguePvebossLv : 0;
             bool open = boss ? founder != null && founder.LeaguePvebossID == id && founder.LeaguePvebossHp > 0 && role.PvebossBossCount < PvebossBossFights
                 : lv > 0 && id / 10 == lv && id % 10 >= 1 && id % 10 <= PvebossSpots;

@@ -379,15 +379,7 @@ namespace GameServerStandIn
         {
             NGReqTravelGetGround req = Dispatcher.Read<NGReqTravelGetGround>(body);
             Role role = conn.Role;
-            List<FormationUnit> heroes = new List<FormationUnit>();
-            foreach (uint id in new[] { req.hero1, req.hero2, req.hero3, req.hero4, req.hero5, req.hero6 })
-            {
-                HeroState hero = id == 0 || role == null || role.TravelDeadHeroes.Contains(id) ? null : HeroHandlers.Heroes(role).Find(h => h.Tid == id);
-                if (hero != null && !heroes.Exists(u => u.Tid == id))
-                {
-                    heroes.Add(HeroHandlers.Unit(hero));
-                }
-            }
+            List<FormationUnit> heroes = HeroHandlers.Placed(role, new[] { req.hero1, req.hero2, req.hero3, req.hero4, req.hero5, req.hero6 }, id => role.TravelDeadHeroes.Contains(id));
             if (role == null || req.monster != role.TravelLevel || role.TravelBeaten != 0 || heroes.Count == 0)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckTravelGetGround, (uint)ERR_NO.ErrBattleListMiss, null);
@@ -675,16 +667,7 @@ namespace GameServerStandIn
             TeamRoom room = RoomOf(role);
             uint uid = conn.Account.UserID;
             List<uint> used = room != null && room.Used.ContainsKey(uid) ? room.Used[uid] : new List<uint>();
-            List<FormationUnit> heroes = new List<FormationUnit>();
-            EmbattleHeros form = req.heros ?? new EmbattleHeros();
-            foreach (uint id in new uint[] { form.id1, form.id2, form.id3, form.id4, form.id5, form.id6 })
-            {
-                HeroState hero = id == 0 || role == null ? null : HeroHandlers.Heroes(role).Find(h => h.Tid == id);
-                if (hero != null && !used.Contains(id) && !heroes.Exists(u => u.Tid == id))
-                {
-                    heroes.Add(HeroHandlers.Unit(hero));
-                }
-            }
+            List<FormationUnit> heroes = HeroHandlers.Placed(role, req.heros, used.Contains);
             if (!Fightable(room, req.monsterID) || heroes.Count == 0)
             {
                 Log.Line(conn.Name, "   team fight against " + req.monsterID + " refused");
@@ -772,15 +755,7 @@ namespace GameServerStandIn
         {
             NGReqFamilyFight req = Dispatcher.Read<NGReqFamilyFight>(body);
             Role role = conn.Role;
-            List<FormationUnit> heroes = new List<FormationUnit>();
-            foreach (uint id in req.heros)
-            {
-                HeroState hero = id == 0 || role == null ? null : HeroHandlers.Heroes(role).Find(h => h.Tid == id);
-                if (hero != null && !heroes.Exists(u => u.Tid == id))
-                {
-                    heroes.Add(HeroHandlers.Unit(hero));
-                }
-            }
+            List<FormationUnit> heroes = HeroHandlers.Placed(role, req.heros);
             if (role == null || req.battleid != role.HomeBattleID || heroes.Count == 0)
             {
                 Log.Line(conn.Name, "   home challenge " + req.battleid + " refused");
