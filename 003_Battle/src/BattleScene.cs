@@ -495,6 +495,10 @@ public class BattleScene : SceneBase, IMediator
         }
         BattleDataCollection battleData = new BattleDataCollection();
         battleData.selfIsAttacker = mSelfIsAttacker;
+        battleData.calculateAccountDel = delegate (bool win, FightStats fightStats, bool allEnd)
+        {
+            GetPVEProxy().fightStats = fightStats;
+        };
         battleData.allFightEndDel = delegate (bool win)
         {
             mReportResults.Add(win);
@@ -511,6 +515,7 @@ public class BattleScene : SceneBase, IMediator
                 round.win = win;
                 round.allEnd = idx == mReports.Count - 1;
                 round.curReportIdx = idx;
+                round.fightStats = pveProxy.fightStats;
                 mAllReportsPlayed = round.allEnd;
                 Game.GetUIManager().OpenWnd(TopBattleOneEndWnd.NAME, true, true, round);
                 return;

@@ -383,6 +383,9 @@ namespace SanGuo.Tests
                         && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
                     PVEProxy pve = (PVEProxy)Facade.Instance.RetrieveProxy(PVEProxy.NAME);
                     Assert.Equal(SERVER_MODULE_ID.ID_MODULE_WORLD_BOSS, pve.openFightModule);
+                    // Its damage counter shows, then reaches the self side's total in the played report.
+                    Assert.True(result.pveUIResultWndComp.worldBossDemageObj.activeInHierarchy);
+                    Assert.True(EngineLoop.RunUntil(() => result.pveUIResultWndComp.worldBossDemageLabel.text == "[b][i]" + dealt, 5f));
                     Listener info = new Listener("BossTests", BossInfo);
                     UICamera.Tap(result.pveUIResultWndComp.nextCoustomBtn.gameObject);
                     Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && Game.GetUIManager().IsWndOpen(PlayerWorldBossWnd.NAME) && info.Heard.Count > 0, 10f));
