@@ -119,7 +119,6 @@ namespace SanGuo.Tests
         {
             GameFixture.LogIn();
             ActivityProxy proxy = Proxy<ActivityProxy>(ActivityProxy.NAME);
-            PVEProxy pve = Proxy<PVEProxy>(PVEProxy.NAME);
             GameServerStandIn.Role role = GameFixture.Role();
             uint power = role.Power;
             List<GameServerStandIn.ActivityFights> fights = role.ActivityFights.ConvertAll(f => new GameServerStandIn.ActivityFights { ActID = f.ActID, Remain = f.Remain });
@@ -151,16 +150,9 @@ namespace SanGuo.Tests
                 // The fight button: the stage's report plays, its submit brings the result, and the
                 // result's continue leads back to the activity list with one fight fewer.
                 Tap(lineUp.combatBtn);
-                BattleScene battle = Game.GetScenesManager().GetBattleScene();
-                Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
-                Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 10f));
-                Assert.Equal(new[] { true }, battle.ReportResults);
-                PVEResultWnd result = null;
-                Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
-                    && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
-                Assert.Equal(SERVER_MODULE_ID.ID_MODULE_ACITIVITY_BATTLE, pve.openFightModule);
+                PVEUIResultWndComponent result = City.Played(SERVER_MODULE_ID.ID_MODULE_ACITIVITY_BATTLE);
                 Listener list = Listen(ProtocolIdentifier.CMD_GetActivityList);
-                UICamera.Tap(result.pveUIResultWndComp.nextCoustomBtn.gameObject);
+                UICamera.Tap(result.nextCoustomBtn.gameObject);
                 Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && Game.GetUIManager().IsWndOpen(ActivityWnd.NAME) && list.Heard.Count > 0, 10f));
                 list.Remove();
                 Assert.Equal(left - 1, proxy.ActivityCurrentBaseDic[0].fightNum);
@@ -300,16 +292,9 @@ namespace SanGuo.Tests
             Assert.Contains(lineUp.efp, p => p.muid != 0);
             Tap(lineUp.challengeBtn);
             Assert.False(lineUp.gameObject.activeSelf);
-            BattleScene battle = Game.GetScenesManager().GetBattleScene();
-            Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
-            Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 10f));
-            Assert.Equal(new[] { true }, battle.ReportResults);
-            PVEResultWnd result = null;
-            Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
-                && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
-            Assert.Equal(SERVER_MODULE_ID.ID_MODULE_TRIALS, Proxy<PVEProxy>(PVEProxy.NAME).openFightModule);
+            PVEUIResultWndComponent result = City.Played(SERVER_MODULE_ID.ID_MODULE_TRIALS);
             Listener stage = Listen(MessageDefine.SC_HANDLE_HERO_STENGTH, MessageDefine.SC_HANDLE_HERO_STENGTH_INFO);
-            UICamera.Tap(result.pveUIResultWndComp.nextCoustomBtn.gameObject);
+            UICamera.Tap(result.nextCoustomBtn.gameObject);
             return TrialWnd(stage);
         }
 

@@ -186,16 +186,9 @@ namespace SanGuo.Tests
                 // Its fight button: the barbarian's report plays and is committed; the result's continue
                 // leads back to the map, the wave a barbarian fewer and the fight counted.
                 City.Press(Child<Transform>(wnd, "MainPal/ChallengeBtn").gameObject);
-                BattleScene battle = Game.GetScenesManager().GetBattleScene();
-                Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
-                Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 20f));
-                Assert.Equal(new[] { true }, battle.ReportResults);
-                PVEResultWnd result = null;
-                Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
-                    && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
-                Assert.Equal(SERVER_MODULE_ID.ID_MODULE_INVADE_BATTLE, ((PVEProxy)Facade.Instance.RetrieveProxy(PVEProxy.NAME)).openFightModule);
+                PVEUIResultWndComponent result = City.Played(SERVER_MODULE_ID.ID_MODULE_INVADE_BATTLE);
                 heard.Heard.Clear();
-                UICamera.Tap(result.pveUIResultWndComp.nextCoustomBtn.gameObject);
+                UICamera.Tap(result.nextCoustomBtn.gameObject);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerBreakoutWnd.NAME) && heard.Has(ID.ACK_INVADE_BASIC_INFO.GetMessageId()), 10f));
                 Assert.False(Game.GetUIManager().IsWndOpen(AttackEmbattleWnd.NAME));
                 Assert.False(Game.GetUIManager().IsOpenModelWnd());
@@ -366,11 +359,9 @@ namespace SanGuo.Tests
                     // The fight's report plays to its end and is committed: the result window shows the
                     // world boss's result, whose continue leads back to the boss, lower by the damage the
                     // report carries, with one fight fewer.
-                    BattleScene battle = Game.GetScenesManager().GetBattleScene();
-                    Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
-                    Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 20f));
+                    PVEUIResultWndComponent result = City.Played(SERVER_MODULE_ID.ID_MODULE_WORLD_BOSS, false);
                     SanGuo.Battle.Report report;
-                    using (System.IO.MemoryStream ms = new System.IO.MemoryStream(battle.Reports[0]))
+                    using (System.IO.MemoryStream ms = new System.IO.MemoryStream(Game.GetScenesManager().GetBattleScene().Reports[0]))
                     {
                         report = (SanGuo.Battle.Report)new SanGuo.Battle.BattleSerializer().Deserialize(ms, null, typeof(SanGuo.Battle.Report));
                     }
@@ -378,16 +369,11 @@ namespace SanGuo.Tests
                     report.stats.stats.ForEach(u => dealt += report.matchs[0].forms[0].units.Contains(u.unit) ? u.hurt_hp : 0);
                     Assert.True(dealt > 0);
                     total += dealt;
-                    PVEResultWnd result = null;
-                    Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
-                        && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
-                    PVEProxy pve = (PVEProxy)Facade.Instance.RetrieveProxy(PVEProxy.NAME);
-                    Assert.Equal(SERVER_MODULE_ID.ID_MODULE_WORLD_BOSS, pve.openFightModule);
                     // Its damage counter shows, then reaches the self side's total in the played report.
-                    Assert.True(result.pveUIResultWndComp.worldBossDemageObj.activeInHierarchy);
-                    Assert.True(EngineLoop.RunUntil(() => result.pveUIResultWndComp.worldBossDemageLabel.text == "[b][i]" + dealt, 5f));
+                    Assert.True(result.worldBossDemageObj.activeInHierarchy);
+                    Assert.True(EngineLoop.RunUntil(() => result.worldBossDemageLabel.text == "[b][i]" + dealt, 5f));
                     Listener info = new Listener("BossTests", BossInfo);
-                    UICamera.Tap(result.pveUIResultWndComp.nextCoustomBtn.gameObject);
+                    UICamera.Tap(result.nextCoustomBtn.gameObject);
                     Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && Game.GetUIManager().IsWndOpen(PlayerWorldBossWnd.NAME) && info.Heard.Count > 0, 10f));
                     info.Remove();
                     root = ((PlayerWorldBossWnd)Facade.Instance.RetrieveMediator(PlayerWorldBossWnd.NAME)).WndRootGameobject;

@@ -129,7 +129,6 @@ namespace SanGuo.Tests
             GameFixture.LogIn();
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
             CampResProxy proxy = (CampResProxy)Facade.Instance.RetrieveProxy(CampResProxy.NAME);
-            PVEProxy pve = (PVEProxy)Facade.Instance.RetrieveProxy(PVEProxy.NAME);
             GameServerStandIn.Role role = GameFixture.Role();
             uint stamina = role.Stamina;
             // A member of camp 2, matched with the defender of camp 3.
@@ -162,17 +161,10 @@ namespace SanGuo.Tests
                 // Its fight: the report plays in the battle scene and is submitted; the result leads back to
                 // the mine scene, where the mine taken is no longer the opponent's.
                 City.Press(embattle.combatBtn);
-                BattleScene battle = Game.GetScenesManager().GetBattleScene();
-                Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
-                Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 10f));
-                Assert.Equal(new[] { true }, battle.ReportResults);
-                PVEResultWnd result = null;
-                Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
-                    && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
-                Assert.Equal(SERVER_MODULE_ID.ID_MODULE_CAMP_MINE, pve.openFightModule);
+                PVEUIResultWndComponent result = City.Played(SERVER_MODULE_ID.ID_MODULE_CAMP_MINE);
                 Assert.Equal(new uint[] { 1 }, role.MinesTaken.ToArray());
                 Assert.Equal(stamina - GameServerStandIn.ActivityHandlers.MineFightStamina, role.Stamina);
-                UICamera.Tap(result.pveUIResultWndComp.nextCoustomBtn.gameObject);
+                UICamera.Tap(result.nextCoustomBtn.gameObject);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(CampResScene.NAME) && Game.GetUIManager().IsWndOpen(CampResWnd.NAME)
                     && City.Wnd(CampResWnd.NAME).transform.Find("Enemy").gameObject.activeSelf, 10f));
                 wnd = City.Wnd(CampResWnd.NAME).transform;

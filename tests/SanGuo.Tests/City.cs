@@ -64,6 +64,27 @@ namespace SanGuo.Tests
             UICamera.Tap(button);
         }
 
+        /// <summary>
+        /// A fight whose answer the battle scene plays: its reports play to their end (each won, where won
+        /// is asked) and the result window comes up with its buttons on the module's branch; returns the
+        /// window's component.
+        /// </summary>
+        public static PVEUIResultWndComponent Played(SERVER_MODULE_ID module, bool won = true)
+        {
+            BattleScene battle = Game.GetScenesManager().GetBattleScene();
+            Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
+            Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 20f));
+            if (won)
+            {
+                Assert.Equal(new[] { true }, battle.ReportResults);
+            }
+            PVEResultWnd result = null;
+            Assert.True(EngineLoop.RunUntil(() => (result = CALNEREN.Patterns.Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
+                && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
+            Assert.Equal(module, ((PVEProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PVEProxy.NAME)).openFightModule);
+            return result.pveUIResultWndComp;
+        }
+
         public static void Leave(string wnd, string closePath)
         {
             Leave(wnd, closePath == null ? null : (System.Func<GameObject>)(() => Wnd(wnd).transform.Find(closePath).gameObject));

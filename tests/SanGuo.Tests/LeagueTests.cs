@@ -490,14 +490,9 @@ namespace SanGuo.Tests
                 && (embattle = Facade.Instance.RetrieveMediator(EmbattleSceneWnd.NAME) as EmbattleSceneWnd).mEmbattleSceneWndCom != null, 10f));
             Assert.Equal(type, embattle.mEmbattleSceneWndCom.embattleType);
             City.Press(embattle.mEmbattleSceneWndCom.combatBtn);
-            BattleScene battle = Game.GetScenesManager().GetBattleScene();
-            Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME) && battle.AllReportsPlayed, 20f));
-            PVEResultWnd result = null;
-            Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
-                && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
-            Assert.Equal(module, ((PVEProxy)Facade.Instance.RetrieveProxy(PVEProxy.NAME)).openFightModule);
+            PVEUIResultWndComponent result = City.Played(module, false);
             int heard = l.Heard.Count;
-            UICamera.Tap(result.pveUIResultWndComp.nextCoustomBtn.gameObject);
+            UICamera.Tap(result.nextCoustomBtn.gameObject);
             return DungeonMap(l, heard);
         }
 

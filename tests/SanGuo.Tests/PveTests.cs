@@ -78,19 +78,13 @@ namespace SanGuo.Tests
         static void Fight(NEWEmbattleWndComponent formation)
         {
             UICamera.Tap(formation.combatBtn);
-            BattleScene battle = Game.GetScenesManager().GetBattleScene();
-            Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
-            Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 10f));
-            Assert.Equal(new[] { true }, battle.ReportResults);
-            PVEResultWnd wnd = null;
-            Assert.True(EngineLoop.RunUntil(() => (wnd = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
-                && wnd.pveUIResultWndComp != null && wnd.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
+            PVEUIResultWndComponent result = City.Played(SERVER_MODULE_ID.ID_MODULE_CARBON);
             Assert.Equal(3, Pve().battleReultInfo.star);
             // The win title shows the three stars flown in.
             Assert.Contains(Object.FindObjectsOfType<BattleResultWinComponent>(), w => w.flyStar != null
                 && System.Array.FindAll(w.flyStar.stars, s => s.activeSelf).Length == 3);
-            Assert.True(wnd.pveUIResultWndComp.bgSprite.gameObject.activeSelf);
-            UICamera.Tap(wnd.pveUIResultWndComp.nextCoustomBtn.gameObject);
+            Assert.True(result.bgSprite.gameObject.activeSelf);
+            UICamera.Tap(result.nextCoustomBtn.gameObject);
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME) && !Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME), 10f));
             Assert.True(Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME) && Game.GetUIManager().IsWndOpen(PVESceneWnd.NAME));
         }

@@ -247,15 +247,9 @@ namespace SanGuo.Tests
             }
             Assert.Equal("3/3", formation.sumLab.text);
             UICamera.Tap(formation.combatBtn);
-            BattleScene battle = Game.GetScenesManager().GetBattleScene();
-            Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME) && travel.curMonsterID == level, 10f));
-            Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 10f));
-            Assert.Equal(new[] { true }, battle.ReportResults);
-            PVEResultWnd result = null;
-            Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
-                && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
-            Assert.Equal(SERVER_MODULE_ID.ID_MODULE_TRAVEL_FIGHT, ((PVEProxy)Facade.Instance.RetrieveProxy(PVEProxy.NAME)).openFightModule);
-            UICamera.Tap(result.pveUIResultWndComp.nextCoustomBtn.gameObject);
+            PVEUIResultWndComponent result = City.Played(SERVER_MODULE_ID.ID_MODULE_TRAVEL_FIGHT);
+            Assert.Equal(level, travel.curMonsterID);
+            UICamera.Tap(result.nextCoustomBtn.gameObject);
             Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(TravelScene.NAME) && Game.GetUIManager().IsWndOpen(PlayerTravelWnd.NAME)
                 && travel.mNGAckTravelBasicInfo.monster[0].count == 1 && !TravelPanel().Find("1").gameObject.activeSelf, 10f));
             Assert.Equal("[b]" + level, TravelPanel().Find("TopRight/LabelNum").GetComponent<UILabel>().text);
@@ -408,14 +402,8 @@ namespace SanGuo.Tests
 
                 // The fight's report plays and is submitted; the result's continue leads back to the room,
                 // where the monster is beaten by the member, who has one win.
-                BattleScene battle = Game.GetScenesManager().GetBattleScene();
-                Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME) && battle.AllReportsPlayed, 10f));
-                Assert.Equal(new[] { true }, battle.ReportResults);
-                PVEResultWnd result = null;
-                Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
-                    && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
-                Assert.Equal(SERVER_MODULE_ID.ID_MODULE_TEAM_BATTLE, ((PVEProxy)Facade.Instance.RetrieveProxy(PVEProxy.NAME)).openFightModule);
-                UICamera.Tap(result.pveUIResultWndComp.nextCoustomBtn.gameObject);
+                PVEUIResultWndComponent result = City.Played(SERVER_MODULE_ID.ID_MODULE_TEAM_BATTLE);
+                UICamera.Tap(result.nextCoustomBtn.gameObject);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTeamStrongholdWnd.NAME), 10f));
                 room = Game.GetUIManager().GetWnd(PlayerTeamStrongholdWnd.NAME).WndRootGameobject.transform;
                 Assert.True(EngineLoop.RunUntil(() => room.Find("UIPanel/BottomRight/0/Data").gameObject.activeSelf
@@ -504,7 +492,6 @@ namespace SanGuo.Tests
         {
             GameFixture.LogIn();
             HomeProxy home = (HomeProxy)Facade.Instance.RetrieveProxy(HomeProxy.NAME);
-            PVEProxy pve = (PVEProxy)Facade.Instance.RetrieveProxy(PVEProxy.NAME);
             GameServerStandIn.Role role = GameFixture.Role();
             MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
             Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
@@ -527,16 +514,9 @@ namespace SanGuo.Tests
                 // result window's continue leads back to the home and its challenges, now on the second.
                 GameObject combat = Game.GetUIManager().GetWnd(EmbattleSceneWnd.NAME).WndRootGameobject.transform.Find("HomeBattleWnd/Lift/CombatBtn").gameObject;
                 UICamera.Tap(combat);
-                BattleScene battle = Game.GetScenesManager().GetBattleScene();
-                Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
-                Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 10f));
-                Assert.Equal(new[] { true }, battle.ReportResults);
-                PVEResultWnd result = null;
-                Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(PVEResultWnd.NAME) as PVEResultWnd) != null
-                    && result.pveUIResultWndComp != null && result.pveUIResultWndComp.buttonPanel.activeSelf, 10f));
-                Assert.Equal(SERVER_MODULE_ID.ID_MODULE_HOME_BATTLE, pve.openFightModule);
+                PVEUIResultWndComponent result = City.Played(SERVER_MODULE_ID.ID_MODULE_HOME_BATTLE);
                 Assert.Equal(2u, role.HomeBattleID);
-                UICamera.Tap(result.pveUIResultWndComp.nextCoustomBtn.gameObject);
+                UICamera.Tap(result.nextCoustomBtn.gameObject);
                 Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && Game.GetUIManager().IsWndOpen(PlayerHomeWnd.NAME)
                     && Game.GetUIManager().IsWndOpen(HomeChallengeWnd.NAME)
                     && (challenges = ((HomeChallengeWnd)Game.GetUIManager().GetWnd(HomeChallengeWnd.NAME)).mHomeChallengeComp).curBattleID == 2, 10f));
