@@ -84,6 +84,14 @@ namespace SanGuo.Tests
             Assert.Contains(Object.FindObjectsOfType<BattleResultWinComponent>(), w => w.flyStar != null
                 && System.Array.FindAll(w.flyStar.stars, s => s.activeSelf).Length == 3);
             Assert.True(result.bgSprite.gameObject.activeSelf);
+            // The statistics button shows what each side's units dealt and healed, its close hides them.
+            City.Press(result.statisticsBtn.gameObject);
+            BattleStatisticsComponent stats = result.statisticsPanel.GetComponent<BattleStatisticsComponent>();
+            Assert.True(stats.gameObject.activeSelf);
+            Assert.Equal(Pve().fightStats.selfUnitStatsList.Count, stats.selfStats.text.Split('\n').Length);
+            Assert.StartsWith("[b]1  " + Pve().fightStats.enemyUnitStatsList[0].atk + "  ", stats.enemyStats.text);
+            City.Press(stats.close);
+            Assert.False(stats.gameObject.activeSelf);
             UICamera.Tap(result.nextCoustomBtn.gameObject);
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME) && !Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME), 10f));
             Assert.True(Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME) && Game.GetUIManager().IsWndOpen(PVESceneWnd.NAME));
