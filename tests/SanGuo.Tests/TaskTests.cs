@@ -27,11 +27,11 @@ namespace SanGuo.Tests
                 // The main scene's task button asks for the lists and opens the window on the daily tasks.
                 MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
                 Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
-                // The list the window asks for redraws it (and forgets a claim pressed before): a player
-                // claims once it is in.
-                SanGuo.Tests.Listener list = new SanGuo.Tests.Listener("TaskTests", (int)TaskWindowNotify.RES_DAILY_TASK_DATA);
+                // Each list the window asks for (the daily tasks, then the main tasks) redraws it and forgets
+                // a claim pressed before: a player claims once both are in.
+                SanGuo.Tests.Listener list = new SanGuo.Tests.Listener("TaskTests", (int)TaskWindowNotify.RES_DAILY_TASK_DATA, TaskWindowNotify.CloseForRefresh);
                 UICamera.Tap(main.mMainSceneWndComp.taskBtn);
-                Assert.True(EngineLoop.RunUntil(() => list.Heard.Count > 0, 10f));
+                Assert.True(EngineLoop.RunUntil(() => list.Has((int)TaskWindowNotify.RES_DAILY_TASK_DATA) && list.Has(TaskWindowNotify.CloseForRefresh), 10f));
                 list.Remove();
             }
             else
