@@ -195,12 +195,7 @@ namespace SanGuo.Tests
                 player.playerBaseInfo.campID = 0;
                 proxy.mGSTAckMatchMineData = null;
                 proxy.oMineInfoDic.Clear();
-                if (!GameFixture.InMainScene())
-                {
-                    Game.GetScenesManager().ChangeScene(MainScene.NAME, null);
-                    Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
-                    EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(MainScene.NAME), 10f);
-                }
+                City.BackToMainScene();
             }
         }
     }

@@ -85,6 +85,22 @@ namespace SanGuo.Tests
             return result.pveUIResultWndComp;
         }
 
+        /// <summary>
+        /// A test's cleanup where the test left the main city: the windows of the scene it was in closed, the
+        /// main scene and its window back, as the next test finds them.
+        /// </summary>
+        public static void BackToMainScene()
+        {
+            if (GameFixture.InMainScene())
+            {
+                return;
+            }
+            Game.GetUIManager().CloseAllWndExceptTop();
+            Game.GetScenesManager().ChangeScene(MainScene.NAME);
+            Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
+            EngineLoop.RunUntil(() => GameFixture.InMainScene(), 10f);
+        }
+
         public static void Leave(string wnd, string closePath)
         {
             Leave(wnd, closePath == null ? null : (System.Func<GameObject>)(() => Wnd(wnd).transform.Find(closePath).gameObject));

@@ -275,13 +275,7 @@ namespace SanGuo.Tests
             finally
             {
                 l.Remove();
-                if (!GameFixture.InMainScene())
-                {
-                    Game.GetUIManager().CloseWnd(GuildWarMainWnd.NAME, false);
-                    Game.GetScenesManager().ChangeScene(MainScene.NAME, null);
-                    Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
-                    EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(MainScene.NAME), 10f);
-                }
+                City.BackToMainScene();
                 Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
             }
         }
@@ -568,12 +562,7 @@ namespace SanGuo.Tests
                 Game.GetUIManager().CloseWnd(EmbattleSceneWnd.NAME, false);
                 Game.GetUIManager().CloseWnd(PlayerLegionCheckpointWnd.NAME, false);
                 Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
-                if (!GameFixture.InMainScene())
-                {
-                    Game.GetScenesManager().ChangeScene(MainScene.NAME, null);
-                    Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
-                    EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(MainScene.NAME), 10f);
-                }
+                City.BackToMainScene();
                 GameFixture.Store.Change(() =>
                 {
                     founder.LeaguePvebossLv = lv;

@@ -325,13 +325,7 @@ namespace SanGuo.Tests
                 });
                 PlayerPrefs.DeleteKey(lineUp);
                 Game.GetUIManager().CloseWnd(PlayerBagTipWnd.NAME, false);
-                if (!GameFixture.InMainScene())
-                {
-                    Game.GetUIManager().CloseWnd(PlayerTravelWnd.NAME, false);
-                    Game.GetScenesManager().ChangeScene(MainScene.NAME);
-                    Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
-                    EngineLoop.RunUntil(() => GameFixture.InMainScene(), 10f);
-                }
+                City.BackToMainScene();
             }
         }
 
@@ -439,13 +433,7 @@ namespace SanGuo.Tests
                 Game.GetUIManager().CloseWnd(TeamPVERoomLobbyWnd.NAME, false);
                 Game.GetUIManager().CloseWnd(AttackEmbattleWnd.NAME, false);
                 EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerTeamStrongholdWnd.NAME), 10f);
-                if (!GameFixture.InMainScene())
-                {
-                    Game.GetUIManager().CloseAllWndExceptTop();
-                    Game.GetScenesManager().ChangeScene(MainScene.NAME);
-                    Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
-                    EngineLoop.RunUntil(() => GameFixture.InMainScene(), 10f);
-                }
+                City.BackToMainScene();
             }
         }
 
@@ -535,13 +523,7 @@ namespace SanGuo.Tests
                 Game.GetUIManager().CloseWnd(HomeChallengeWnd.NAME);
                 Game.GetUIManager().CloseWnd(EmbattleSceneWnd.NAME);
                 Game.GetUIManager().CloseWnd(PlayerHomeWnd.NAME);
-                if (!GameFixture.InMainScene())
-                {
-                    Game.GetUIManager().CloseAllWndExceptTop();
-                    Game.GetScenesManager().ChangeScene(MainScene.NAME);
-                    Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
-                    EngineLoop.RunUntil(() => GameFixture.InMainScene(), 10f);
-                }
+                City.BackToMainScene();
             }
         }
 
