@@ -1,10 +1,11 @@
 /*
  * Owns the client's scene objects and switches between them. ChangeScene leaves the current
- * scene, loads the engine level of the next one and, once the level is in, marks that scene loaded
- * and calls its OnEnterScene with the given parameter. Scene objects are created on first use as
- * children of the manager, so they live as long as the game object does. While a full-screen
- * window background is shown, the scene camera draws nothing (SetCullingMask / ResetCullingMask,
- * counted so stacked windows restore it only when the last one closes).
+ * scene, loads the engine level of the next one (the main city's once the role's data is in) and,
+ * once the level is in, marks that scene loaded and calls its OnEnterScene with the given parameter.
+ * Scene objects are created on first use as children of the manager, so they live as long as the
+ * game object does. While a full-screen window background is shown, the scene camera draws nothing
+ * (SetCullingMask / ResetCullingMask, counted so stacked windows restore it only when the last one
+ * closes).
  */
 using System.Collections;
 using System.Collections.Generic;
@@ -175,6 +176,20 @@ public class ScenesManager : MonoBehaviour
 
 	private IEnumerator LoadLevel(SceneBase scene, object param)
 	{
+		// The main city's level comes in once the role's data is in: its objects read the role's base
+		// info when they start, and the login starts this load before the role's init info arrives.
+		if (scene is MainScene)
+		{
+			PlayerProxy player = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+			while (player.playerBaseInfo == null)
+			{
+				yield return null;
+			}
+			if (mCurScene != scene)
+			{
+				yield break;
+			}
+		}
 		string levelName = string.IsNullOrEmpty(scene.LevelName) ? scene.SceneName : scene.LevelName;
 		HashSet<GameObject> before = new HashSet<GameObject>(SceneManager.GetActiveScene().GetRootGameObjects());
 		AsyncOperation op = SceneManager.LoadSceneAsync(levelName);

@@ -176,11 +176,18 @@ namespace GameServerStandIn
         }
 
         /// <summary>
+        /// Open unless a host holds the role's init info back: it then follows the login answer only once
+        /// the gate opens, as from a slow game server.
+        /// </summary>
+        public static readonly System.Threading.ManualResetEventSlim InitInfoGate = new System.Threading.ManualResetEventSlim(true);
+
+        /// <summary>
         /// The role's base info, pushed after a game-server login with a role and after creation
         /// (PlayerBaseInfo is built from it).
         /// </summary>
         public static void SendInitInfo(Connection conn, Account account)
         {
+            InitInfoGate.Wait();
             Role role = account.Role;
             NGNtyLoginInitInfo info = new NGNtyLoginInitInfo();
             info.userID = account.UserID;

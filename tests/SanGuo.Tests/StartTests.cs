@@ -139,8 +139,19 @@ namespace SanGuo.Tests
             Assert.True(EngineLoop.RunUntil(() => start.gameObject.activeInHierarchy, 10f));
             WelcomeName = start.welcomeNameLabel.text;
             Listener chapterLists = new Listener("GameFixture", SanGuo.Protocol.EVENT_NET_DATA.MSG_ACK_CHAPTER_LIST);
+            // The role's data held back after the login's answer, which starts the game loading: the main
+            // city's level waits for it, then comes in and its objects start without an exception.
+            Application.LogCallback exceptions = (condition, stack, type) => { if (type == LogType.Exception) CityEntryExceptions.Add(condition); };
+            Application.logMessageReceived += exceptions;
+            LoginHandlers.InitInfoGate.Reset();
             Press(start.enterBtn);
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME), 30f));
+            EngineLoop.RunSeconds(1f);
+            CityWaitedForRole = !Game.GetScenesManager().IsSceneLoaded(MainScene.NAME) && CameraWay.pCameraWay == null;
+            LoginHandlers.InitInfoGate.Set();
+            Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(MainScene.NAME) && CameraWay.pCameraWay != null, 10f));
+            EngineLoop.RunSeconds(1f);
+            Application.logMessageReceived -= exceptions;
             // The game-loading bar ends with the main city's level: LoginWnd closes, the main window shows.
             EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(LoginWnd.NAME), 10f);
             LoginChapterLists = chapterLists.Heard.Count;
@@ -179,6 +190,8 @@ namespace SanGuo.Tests
         }
 
         public static string EmptyNameTip;
+        public static bool CityWaitedForRole;
+        public static System.Collections.Generic.List<string> CityEntryExceptions = new System.Collections.Generic.List<string>();
         // The campaign's chapter lists the client took in during the login, before any window asked.
         public static int LoginChapterLists;
         public static System.Collections.Generic.List<string> GuideTrace = new System.Collections.Generic.List<string>();
@@ -208,6 +221,20 @@ namespace SanGuo.Tests
             Assert.NotNull(GameFixture.Role());
             Assert.True(Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME));
             Assert.True(!Game.GetUIManager().IsWndOpen(LoginWnd.NAME) && Game.GetUIManager().GetWnd(MainSceneWnd.NAME).WndRootGameobject.activeInHierarchy);
+        }
+
+        [Fact]
+        public void MainCityLevelWaitsForTheRolesDataAndComesInWithThePlayersModel()
+        {
+            GameFixture.LogIn();
+            Assert.True(GameFixture.CityWaitedForRole);
+            Assert.Empty(GameFixture.CityEntryExceptions);
+            // The player's model, built from the role's data, shows once the login's notice over the city is closed.
+            if (Game.GetUIManager().IsWndOpen(LoginNoticeWnd.NAME))
+            {
+                UICamera.Tap(City.Wnd(LoginNoticeWnd.NAME).GetComponent<LoginNoticeComponent>().sureBtn.gameObject);
+            }
+            Assert.True(EngineLoop.RunUntil(() => CameraWay.pCameraWay.NPC.GetComponent<AgentLocomotion>().anim != null, 10f));
         }
 
         [Fact]
