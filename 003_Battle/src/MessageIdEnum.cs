@@ -1,14 +1,15 @@
 /*
- * Notifications of the blacklist and barbarian-invasion screens, raised by the client itself;
- * windows compare notification.ID with GetMessageId() of a member. Its own ids run from 0x7E0001 up, clear of
- * the message ids. The invasion map's members take the ids InvadeProxy raises them under: new
+ * Notifications of the blacklist and barbarian-invasion screens; windows compare notification.ID with
+ * GetMessageId() of a member. Ids raised by the client itself run from 0x7E0001 up, clear of the message ids.
+ * The blacklist window's members take the ids ChatProxy raises them under: a removal's answer, and the list's
+ * answer that the window asks for as it starts. The invasion map's members take the ids InvadeProxy raises them under: new
  * waves, changed counts, the buff stage and the end under UIProto's BREAKOUT_ ids, a wave's boom
  * and the castle's hp under InvadeProxy's NOTIFY_WAVE_BOOM and NOTIFY_CITY_HP_CHANGE.
  */
 public enum MessageId
 {
-    SPACE_AFFIRM_DELETE_BLACKLIST = 0x7E012B,
-    SPACE_AFFIRM_ADD_BLACKLIST = 0x7E012C,
+    SPACE_AFFIRM_DELETE_BLACKLIST = SanGuo.Protocol.SendMsgID.LGTELLCHATUC_OP_REQ_DEL_BLACK,
+    SPACE_AFFIRM_ADD_BLACKLIST = SanGuo.Protocol.SendMsgID.LGTELLCHATUC_OP_GET_BLACK_LIST,
     CHAT_CHANGE = 0x7E012D,
     CHAT_CHANGE4 = 0x7E012E,
     CHAT_CHANGE2 = 0x7E012F,

@@ -233,6 +233,8 @@ namespace GameServerStandIn
                 NGTRoleFormInfo info = new NGTRoleFormInfo();
                 info.showInfo = new RoleShowInfo();
                 info.showInfo.roleId = roleId;
+                // No hero lent here (a player's panel reads it).
+                info.employ = new HeroShowInfo();
                 List<FormationUnit> units = TargetUnits(d, roleId);
                 if (units == null)
                 {

@@ -13,7 +13,7 @@
  * The VIP gift list (VIPProxy.SendVIPDatas, NGAckGetVitGiftListAck) answers each VIP level of the
  * shipped Vip rows with its gifts not taken (no claim is answered here) and the day's gift to take.
  * The promotions (PromotionsProxy.SendReqGMTActiveList, NGAckGMTActiveList), pushed once the role is
- * in as well, list the activity shop's event (40001), open until a week after the server started,
+ * in as well, list the promotion kinds (PromotionHandlers), the activity shop's event (40001), open until a week after the server started,
  * and the diamond lottery's (6001, which shows the main window's lottery button) while the role's
  * lottery runs;
  * the activity shop (ActiveShopProxy.SendReqShopInfo, NGAckActiveShopInfo) answers its goods below
@@ -139,7 +139,7 @@ namespace GameServerStandIn
 
         /// <summary>
         /// The events on now, each opened by the day (passday 1) for the seconds it has left (timetag 2):
-        /// the activity shop's and the role's lottery.
+        /// the promotion kinds, the activity shop's and the role's lottery.
         /// </summary>
         public static void SendActiveList(Connection conn)
         {
@@ -147,6 +147,7 @@ namespace GameServerStandIn
             ack.Opactlist.Add(new TopActive { activeID = ActiveShopEvent, passday = 1, timetag = 2, timesec = ActiveShopLeft() });
             if (conn.Role != null)
             {
+                ack.Opactlist.InsertRange(0, PromotionHandlers.Listed(conn.Role, ActiveShopLeft()));
                 ack.Opactlist.Add(new TopActive { activeID = LotteryEvent, passday = 1, timetag = 2, timesec = (uint)Math.Max(EquipHandlers.LotteryRemain(conn.Role), 0) });
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckGMTActiveList, PkgHelper.RESULT_OK, ack);

@@ -6,8 +6,11 @@
  * in no guild applies to one (a guild that agrees to all takes it in at once), the applications are
  * listed to the guild (and to the applicant, by guild), and the leader accepts or refuses each. Mail: a sent mail lands in each receiver's mail box, which is
  * listed by id, read for its bodies, and marked read, received or deleted. Friends: the friend
- * list, the recommendations (the other roles, friends left out), the requests received, a search by
- * user id, an invite and its reply (to accept, refuse, or refuse all, as FriendReply). Chat: a private line
+ * list, the recommendations (the other roles, friends left out) and their paid refresh (diamonds by the
+ * refreshes made, refused without them), the requests received, a search by user id, an invite and its
+ * reply (to accept, refuse, or refuse all, as FriendReply), a friend's delete (on both sides), the heroes
+ * the asked players lend (employ observe), and the blacklist: its list, a player put on it and taken off
+ * it. Chat: a private line
  * is kept for its receiver, and the chat log answers with those lines. Share: the share status the
  * role has reached, also pushed once the role is in (the share panel opens on it).
  */
@@ -68,6 +71,9 @@ namespace GameServerStandIn
         public ulong LastMailID { get; set; }
         public List<uint> Friends { get; set; } = new List<uint>();
         public List<uint> FriendInvites { get; set; } = new List<uint>();
+        /// <summary>The paid refreshes of the recommendations the role made, which price the next one.</summary>
+        public uint FriendRefreshes { get; set; }
+        public List<uint> Blacklist { get; set; } = new List<uint>();
         public List<ChatLine> ChatLines { get; set; } = new List<ChatLine>();
         public uint ShareStatus { get; set; }
     }
@@ -79,6 +85,8 @@ namespace GameServerStandIn
         public const uint LevelExp = 1000;
         // Diamonds a role pays to found a guild (GuildBase 3).
         public const uint FoundCost = 50;
+        // Diamonds of the recommendations' paid refreshes, by the refreshes made (RoleBase 208).
+        public static readonly uint[] RefreshPrices = { 10, 20 };
 
         // Position in the guild of its founder (the GuildMember row of the member's office).
         public const int PositionLeader = 1;
@@ -138,6 +146,12 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqFriendSearch, (conn, head, body) => FriendSearch(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqFriendInvite, (conn, head, body) => FriendInvite(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqFriendReply, (conn, head, body) => FriendReply(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqFriendDelete, (conn, head, body) => FriendDelete(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqFriendPayrefs, (conn, head, body) => FriendPayRefs(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqEmployObserve, (conn, head, body) => EmployObserve(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqBlackList, (conn, head, body) => BlackList(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqAddBlack, (conn, head, body) => AddBlack(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqDelBlack, (conn, head, body) => DelBlack(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqChat, (conn, head, body) => Chat(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqChatLog, (conn, head, body) => ChatLog(conn));
             d.Add(NET_ID_DEFINE.ID.ReqShareInfo, (conn, head, body) => ShareInfo(conn));
@@ -628,6 +642,7 @@ namespace GameServerStandIn
             NGAckFriendData ack = new NGAckFriendData();
             if (role != null)
             {
+                ack.resetrefscnt = role.FriendRefreshes;
                 foreach (uint uid in role.Friends)
                 {
                     Account friend = d.Store.FindByUserID(uid);
@@ -647,13 +662,78 @@ namespace GameServerStandIn
             NGAckFriendGetRefs ack = new NGAckFriendGetRefs();
             if (role != null)
             {
-                uint self = conn.Account.UserID;
-                foreach (Account other in d.Store.FindAll(a => a.Role != null && a.UserID != self && !role.Friends.Contains(a.UserID)))
-                {
-                    ack.refList.Add(FriendOf(d, other, self));
-                }
+                ack.refList.AddRange(Recommended(d, conn));
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckFriendGetrefs, PkgHelper.RESULT_OK, ack);
+        }
+
+        static List<NGTFriend> Recommended(Dispatcher d, Connection conn)
+        {
+            uint self = conn.Account.UserID;
+            return d.Store.FindAll(a => a.Role != null && a.UserID != self && !conn.Role.Friends.Contains(a.UserID)).ConvertAll(a => FriendOf(d, a, self));
+        }
+
+        /// <summary>
+        /// The paid refresh of the recommendations: the price steps of RoleBase 208 (diamonds), the last
+        /// repeating, by the refreshes made; refused without the diamonds.
+        /// </summary>
+        static void FriendPayRefs(Dispatcher d, Connection conn)
+        {
+            Role role = conn.Role;
+            uint price = RefreshPrices[Math.Min((int)role.FriendRefreshes, RefreshPrices.Length - 1)];
+            if (role.Diamond < price)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckFriendPayrefs, PlayerHandlers.NotEnoughDiamond, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                PromotionHandlers.Spend(role, price);
+                role.FriendRefreshes++;
+            });
+            Log.Line(conn.Name, "   recommendations refreshed for " + price + " diamonds");
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
+            NGAckFirendRefs ack = new NGAckFirendRefs { resetrefscnt = role.FriendRefreshes };
+            ack.refsList.AddRange(Recommended(d, conn));
+            conn.Send((int)NET_ID_DEFINE.ID.AckFriendPayrefs, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>A friend deleted on both sides; the answer names them.</summary>
+        static void FriendDelete(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqAckFriendInvite req = Dispatcher.Read<NGReqAckFriendInvite>(body);
+            Role role = conn.Role;
+            Account friend = d.Store.FindByUserID(req.uid);
+            if (role == null || friend == null || !role.Friends.Contains(req.uid))
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckFriendDelete, Refused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.Friends.Remove(req.uid);
+                friend.Role.Friends.Remove(conn.Account.UserID);
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckFriendDelete, PkgHelper.RESULT_OK, new NGReqAckFriendInvite { uid = req.uid });
+        }
+
+        /// <summary>The hero each asked player lends (the one its employ data names), as the friend detail shows it.</summary>
+        static void EmployObserve(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqEmployObserve req = Dispatcher.Read<NGReqEmployObserve>(body);
+            NGAckEmployObserve ack = new NGAckEmployObserve();
+            foreach (uint uid in req.uids)
+            {
+                Account other = d.Store.FindByUserID(uid);
+                if (other == null || other.Role == null || other.Role.Heroes.Count == 0)
+                {
+                    continue;
+                }
+                uint tid = LeagueHandlers.EmployHeroOf(other.Role);
+                HeroState hero = other.Role.Heroes.Find(h => h.Tid == tid) ?? other.Role.Heroes[0];
+                ack.hero.Add(new NGTEmployHero { uid = uid, heroid = hero.Tid, herolv = hero.Level, star = (int)hero.Star, power = (int)other.Role.Power });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckEmployObserve, PkgHelper.RESULT_OK, ack);
         }
 
         static void FriendRecvs(Dispatcher d, Connection conn)
@@ -739,6 +819,53 @@ namespace GameServerStandIn
                 }
             });
             conn.Send((int)NET_ID_DEFINE.ID.AckFriendReply, PkgHelper.RESULT_OK, new NGReqAckFriendReply { uid = req.uid, cmd = req.cmd });
+        }
+
+        static TChatUser ChatUserOf(Account account)
+        {
+            return new TChatUser { id = account.UserID, name = account.Role.Name, level = (ushort)account.Role.Level, tid = account.Role.PicID };
+        }
+
+        static void BlackList(Dispatcher d, Connection conn)
+        {
+            GSTAckBlackList ack = new GSTAckBlackList();
+            foreach (uint uid in conn.Role.Blacklist)
+            {
+                Account other = d.Store.FindByUserID(uid);
+                if (other != null && other.Role != null)
+                {
+                    ack.users.Add(ChatUserOf(other));
+                }
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckBlackList, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>Another player put on the role's blacklist, refused for the role itself or one on it already.</summary>
+        static void AddBlack(Dispatcher d, Connection conn, byte[] body)
+        {
+            GSTReqAddBlack req = Dispatcher.Read<GSTReqAddBlack>(body);
+            Role role = conn.Role;
+            Account other = d.Store.FindByUserID(req.uid);
+            if (other == null || other.Role == null || other == conn.Account || role.Blacklist.Contains(req.uid))
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckAddBlack, Refused, null);
+                return;
+            }
+            d.Store.Change(() => role.Blacklist.Add(req.uid));
+            conn.Send((int)NET_ID_DEFINE.ID.AckAddBlack, PkgHelper.RESULT_OK, new GSTAckAddBlack { user = ChatUserOf(other) });
+        }
+
+        static void DelBlack(Dispatcher d, Connection conn, byte[] body)
+        {
+            GSTReqDelBlack req = Dispatcher.Read<GSTReqDelBlack>(body);
+            Role role = conn.Role;
+            if (!role.Blacklist.Contains(req.uid))
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckDelBlack, Refused, null);
+                return;
+            }
+            d.Store.Change(() => role.Blacklist.Remove(req.uid));
+            conn.Send((int)NET_ID_DEFINE.ID.AckDelBlack, PkgHelper.RESULT_OK, new GSTAckDelBlack { uid = req.uid });
         }
 
         #endregion

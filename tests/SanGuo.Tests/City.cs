@@ -64,6 +64,16 @@ namespace SanGuo.Tests
             UICamera.Tap(button);
         }
 
+        /// <summary>The yes of the confirmation window once its buttons are wired.</summary>
+        public static void Confirm()
+        {
+            HRSceneTipConfirmationWndComponent confirm = null;
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME)
+                && (confirm = Wnd(PlayerTIPConfirmationWnd.NAME).GetComponent<HRSceneTipConfirmationWndComponent>()) != null
+                && UIEventListener.Get(confirm.transform.Find("Btn1").gameObject).onClick != null, 10f));
+            UICamera.Tap(confirm.transform.Find("Btn1").gameObject);
+        }
+
         /// <summary>
         /// A fight whose answer the battle scene plays: its reports play to their end (each won, where won
         /// is asked) and the result window comes up with its buttons on the module's branch; returns the

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Jobs 17 (the shop window's list, the sign-in record, the exp shop) and 22 (redeem codes) against the server stand-in.
+    // Jobs 17 (the shop window's list, the sign-in record, the exp shop, the promotions, the city's other players) and 22 (redeem codes) against the server stand-in.
     [Collection("EngineLoop")]
     public class MallTests
     {
@@ -213,6 +213,84 @@ namespace SanGuo.Tests
                 GameFixture.Store.Change(() => { role.Exp = exp; role.ExpShopBought = bought; });
                 Game.GetUIManager().CloseWnd(ExpChangeWnd.NAME);
                 Game.GetUIManager().CloseWnd(PlayerInfoWnd.NAME, false);
+            }
+        }
+
+        [Fact]
+        public void ThePromotionsButtonListsTheKindsInTheirTablesOrderWithTheRolesFigures()
+        {
+            GameFixture.LogIn();
+            GameServerStandIn.Role role = GameFixture.Role();
+            uint spent = role.DiamondsSpent, today = role.SpentToday, day = role.SpentDay;
+            PromotionsProxy promotions = (PromotionsProxy)Facade.Instance.RetrieveProxy(PromotionsProxy.NAME);
+            MainSceneWndComponent main = City.Main();
+            List<string> logged = new List<string>();
+            Application.LogCallback log = (text, trace, type) => { if (text.Contains("ToolResult")) logged.Add(text); };
+            Application.logMessageReceived += log;
+            try
+            {
+                // Diamonds spent as play would have spent them: 120 in all, 30 of them today.
+                GameFixture.Store.Change(() => { role.DiamondsSpent = 120; role.SpentToday = 30; role.SpentDay = GameServerStandIn.PlayerStore.Now() / 86400; });
+                Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded && main.promotionsBtn.activeSelf, 10f));
+                UICamera.Tap(main.promotionsBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PromotionsWnd.NAME)
+                    && promotions.accDiamondUse.costsum == 120 && promotions.SingleDay.costsum == 30 && promotions.RecruitList.recruitData.Count == 2, 10f));
+
+                // Each kind the stand-in lists, then the activity shop's and the lottery's events, in the Turn
+                // order of their DB/ToolResult rows; no ToolResult lookup is missed on the way.
+                List<int> listed = promotions.TopAcTiveData.ConvertAll(d => (int)d.m_TopActive.activeID);
+                List<int> byTurn = new List<int>(listed);
+                byTurn.Sort((a, b) => SanGuo.DB.DBStore.instance.getToolResult(a).Turn - SanGuo.DB.DBStore.instance.getToolResult(b).Turn);
+                Assert.Equal(GameServerStandIn.PromotionHandlers.Kinds.Length + 2, listed.Count);
+                Assert.Equal(byTurn, listed);
+                Assert.Equal(new[] { (int)SanGuo.DB.ToolResult.EnumKeys.DayData, 40001, 6001 }, new[] { listed[0], listed[listed.Count - 2], listed[listed.Count - 1] });
+                Assert.Empty(logged);
+
+                // The role's figures: the days it came in, and the recruit tiers against the heroes it recruited.
+                Assert.Equal(role.LoginDays, (uint)promotions.DailyLogin.logindays);
+                Assert.True(role.LoginDays >= 1);
+                Assert.Equal(new uint[] { 1, 5 }, promotions.RecruitList.recruitData.ConvertAll(r => r.unRecruitCount).ToArray());
+                Assert.Equal(role.DrawnHeroes.Count >= 1 ? 1u : 0u, promotions.RecruitList.recruitData[0].status);
+                City.Press(City.Wnd(PromotionsWnd.NAME).GetComponent<PromotionsWndComponent>().closeBtn);
+                Assert.False(Game.GetUIManager().IsWndOpen(PromotionsWnd.NAME));
+            }
+            finally
+            {
+                Application.logMessageReceived -= log;
+                GameFixture.Store.Change(() => { role.DiamondsSpent = spent; role.SpentToday = today; role.SpentDay = day; });
+                Game.GetUIManager().CloseWnd(PromotionsWnd.NAME);
+            }
+        }
+
+        [Fact]
+        public void ASecondPlayerAtTheArenasCharacterIsAmongTheCitysPlayersWhenTheTesterWalksThere()
+        {
+            City.Reach();
+            GameServerStandIn.Role role = GameFixture.Role();
+            MallProxy mall = (MallProxy)Facade.Instance.RetrieveProxy(MallProxy.NAME);
+            uint arena = mall.GetNPCIdFromName("NPC2");
+            // A second player in the city, by the arena's character.
+            GameServerStandIn.Account visitor = GameFixture.Store.Register("visitor", "secret");
+            GameFixture.Store.CreateRole(visitor, "Visitor", 1);
+            GameFixture.Store.Change(() => visitor.Role.Module = arena);
+            try
+            {
+                // The rank's character first, then the arena's: once the arena's is the nearest, the
+                // city leaves the module before, joins the arena's and lists its players.
+                City.Enter(false, "NPC12", PlayerRankingWnd.NAME);
+                City.Leave(PlayerRankingWnd.NAME, "CloseBtn");
+                City.Enter(true, "NPC2", ArenaWnd.NAME);
+                Assert.True(EngineLoop.RunUntil(() => mall.mClientPersonInfoDic.ContainsKey(visitor.UserID), 10f));
+                Assert.Equal("Visitor", mall.mClientPersonInfoDic[visitor.UserID].Info.name);
+                // The tester is in the arena's module now, where the visitor's own list finds it.
+                Assert.Equal(arena, role.Module);
+                City.Leave(ArenaWnd.NAME, () => City.Wnd(ArenaWnd.NAME).GetComponent<ArenaWndComponent>().m_close);
+            }
+            finally
+            {
+                GameFixture.Store.Change(() => visitor.Role.Module = 0);
+                Game.GetUIManager().CloseWnd(PlayerRankingWnd.NAME);
+                Game.GetUIManager().CloseWnd(ArenaWnd.NAME);
             }
         }
 

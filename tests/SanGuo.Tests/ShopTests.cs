@@ -314,10 +314,10 @@ namespace SanGuo.Tests
             Listener list = new Listener("promotions", new[] { GlobalSendNotification.MsgReqGMTActiveList });
             try
             {
-                // The activity shop's and the lottery's events are on: both buttons show.
+                // The promotion kinds, the activity shop's and the lottery's events are on: both buttons show.
                 Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded && comp.promotionsBtn.activeSelf && comp.activeShopBtn.activeSelf, 10f));
                 PromotionsProxy promotions = (PromotionsProxy)Facade.Instance.RetrieveProxy(PromotionsProxy.NAME);
-                Assert.Equal(2, promotions.PromotionsNum);
+                Assert.Equal(2 + GameServerStandIn.PromotionHandlers.Kinds.Length, promotions.PromotionsNum);
                 Assert.True(promotions.PromotionISOpenDic[40001]);
 
                 // The promotions button opens the window and asks for the list again; its prompt

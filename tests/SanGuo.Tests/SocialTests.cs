@@ -7,7 +7,7 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Jobs 14 (guild) and 16 (friends, chat, mail, share), through the proxies NetManager registers.
+    // Jobs 14 (guild) and 16 (friends with their blacklist, chat, mail, share), through the proxies NetManager registers.
     [Collection("EngineLoop")]
     public class SocialTests
     {
@@ -336,6 +336,110 @@ namespace SanGuo.Tests
             finally
             {
                 GameFixture.Store.Change(() => neighbour.Role.FriendInvites.Remove(self));
+                Game.GetUIManager().CloseWnd(FriendWnd.NAME, false);
+            }
+        }
+
+        [Fact]
+        public void AFriendsRowOpensTheirPanelWhichBlacklistsThemTheBlacklistTakesThemOffAndTheDetailDeletesThem()
+        {
+            GameFixture.LogIn();
+            uint self = SelfID();
+            GameServerStandIn.Role role = GameFixture.Role();
+            FriendProxy proxy = (FriendProxy)Facade.Instance.RetrieveProxy(FriendProxy.NAME);
+            GameServerStandIn.Account pal = GameFixture.Store.Register("pal", "secret");
+            GameFixture.Store.CreateRole(pal, "Pal", 1);
+            GameFixture.Store.Change(() =>
+            {
+                pal.Role.Heroes.Add(new GameServerStandIn.HeroState { Tid = 101, Level = 3 });
+                pal.Role.Friends.Add(self);
+                role.Friends.Add(pal.UserID);
+            });
+            try
+            {
+                // The friend tab shows the friend's row and the friends against the cap (RoleBase 203); the
+                // employ observe after the list brings the hero the friend lends.
+                FriendWndComponent friends = OpenFriends();
+                FriendItem row = null;
+                Assert.True(EngineLoop.RunUntil(() => (row = Row(friends.m_friendComp.m_PUI, pal.UserID)) != null
+                    && proxy.FrEmployHero.Exists(h => h.heroData.uid == pal.UserID) && UIEventListener.Get(row.gameObject).onClick != null, 10f));
+                Assert.Equal("[b]Pal", row.m_name.text);
+                Assert.Equal("[b]" + role.Friends.Count + "/50", friends.m_AllNum.text);
+
+                // The row opens the friend's detail with that hero's power; its look button opens the
+                // player's panel on their role info, whose blacklist button puts them on the blacklist.
+                UICamera.Tap(row.gameObject);
+                FriendDetailComponent detail = friends.transform.Find("FriendDetailWnd").GetComponent<FriendDetailComponent>();
+                Assert.Equal("[b]" + pal.Role.Power, detail.m_power.text);
+                Press(detail.m_lookBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerRPGWnd.NAME)
+                    && City.Wnd(PlayerRPGWnd.NAME).transform.Find("RoleData/mName").GetComponent<UILabel>().text == "[b]Pal", 10f));
+                City.Press(City.Wnd(PlayerRPGWnd.NAME).transform.Find("Btn/Yes3").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerRPGWnd.NAME) && role.Blacklist.Contains(pal.UserID), 10f));
+
+                // The blacklist tab opens the blacklist, which lists them; the row's button takes them off.
+                UICamera.Tap(friends.m_BfriendBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerBlackListWnd.NAME), 10f));
+                Transform black = City.Wnd(PlayerBlackListWnd.NAME).transform;
+                Assert.True(EngineLoop.RunUntil(() => black.Find("Panel/Wrap/0").gameObject.activeSelf
+                    && black.Find("Panel/Wrap/0/Name").GetComponent<UILabel>().text == "[b]Pal", 10f));
+                Assert.False(black.Find("PanelBg/Findnull").gameObject.activeSelf);
+                City.Press(black.Find("Panel/Wrap/0/Buy").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => black.Find("PanelBg/Findnull").gameObject.activeSelf, 10f));
+                Assert.Empty(role.Blacklist);
+
+                // Back on the friend tab, the detail's delete button, once confirmed, ends the friendship on both sides.
+                UICamera.Tap(friends.m_friendBtn);
+                Assert.False(Game.GetUIManager().IsWndOpen(PlayerBlackListWnd.NAME));
+                UICamera.Tap(Row(friends.m_friendComp.m_PUI, pal.UserID).gameObject);
+                Press(detail.m_deleteBtn);
+                City.Confirm();
+                Assert.True(EngineLoop.RunUntil(() => Row(friends.m_friendComp.m_PUI, pal.UserID) == null, 10f));
+                Assert.DoesNotContain(pal.UserID, role.Friends);
+                Assert.Empty(pal.Role.Friends);
+                Assert.Equal("[b]" + role.Friends.Count + "/50", friends.m_AllNum.text);
+                UICamera.Tap(friends.m_closeBtn);
+                Assert.False(Game.GetUIManager().IsWndOpen(FriendWnd.NAME));
+            }
+            finally
+            {
+                GameFixture.Store.Change(() => { role.Friends.Remove(pal.UserID); role.Blacklist.Remove(pal.UserID); });
+                Game.GetUIManager().CloseWnd(PlayerRPGWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(PlayerBlackListWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(FriendWnd.NAME, false);
+            }
+        }
+
+        [Fact]
+        public void TheRecommendTabsRefreshButtonPaysItsPriceForAFreshList()
+        {
+            GameFixture.LogIn();
+            GameServerStandIn.Role role = GameFixture.Role();
+            FriendProxy proxy = (FriendProxy)Facade.Instance.RetrieveProxy(FriendProxy.NAME);
+            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+            uint diamond = role.Diamond;
+            uint price = GameServerStandIn.SocialHandlers.RefreshPrices[System.Math.Min((int)role.FriendRefreshes, 1)];
+            try
+            {
+                // The recommend tab's list (its back button leaves the search result), then its refresh
+                // button: the price of RoleBase 208 is confirmed, paid, and the list comes anew.
+                FriendWndComponent friends = OpenFriends();
+                UICamera.Tap(friends.m_refsBtn);
+                RefsComponent refs = friends.m_refsComp;
+                Assert.True(EngineLoop.RunUntil(() => refs.m_backRef.activeInHierarchy && UIEventListener.Get(refs.m_backRef).onClick != null, 10f));
+                UICamera.Tap(refs.m_backRef);
+                uint used = proxy.useRefsTimes;
+                Press(refs.m_changBtn);
+                City.Confirm();
+                Assert.True(EngineLoop.RunUntil(() => proxy.useRefsTimes == used + 1 && player.playerBaseInfo.diamond == diamond - price, 10f));
+                Assert.Equal(diamond - price, role.Diamond);
+                Assert.True(EngineLoop.RunUntil(() => Row(refs.m_PUI, GameFixture.Store.Find("neighbour").UserID) != null, 10f));
+                UICamera.Tap(friends.m_closeBtn);
+                Assert.False(Game.GetUIManager().IsWndOpen(FriendWnd.NAME));
+            }
+            finally
+            {
+                GameFixture.Store.Change(() => role.Diamond = diamond);
                 Game.GetUIManager().CloseWnd(FriendWnd.NAME, false);
             }
         }
