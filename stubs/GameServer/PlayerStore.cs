@@ -27,7 +27,20 @@ namespace GameServerStandIn
         public uint Exp { get; set; }
         public uint PicID { get; set; }
         public uint Silver { get; set; }
-        public uint Diamond { get; set; }
+        uint mDiamond;
+        /// <summary>The diamonds held; what a change takes off is counted as spent (PromotionHandlers.Spent).</summary>
+        public uint Diamond
+        {
+            get { return mDiamond; }
+            set
+            {
+                if (value < mDiamond)
+                {
+                    PromotionHandlers.Spent(this, mDiamond - value);
+                }
+                mDiamond = value;
+            }
+        }
         public uint Power { get; set; }
         public uint Stamina { get; set; }
         public uint CreateTime { get; set; }

@@ -4,7 +4,7 @@
  * DB/ToolResult rows, whose Turn orders them in the client), each open by the day for the week after the
  * server started, as the activity shop's event. Their info is answered from the role's state: the
  * login days (a day counts when the list is pushed to the role that day), the diamonds spent in all and
- * today (Spend, which the paid handlers take diamonds through), the heroes recruited against the recruit
+ * today (every diamond the role's state takes off, Spent), the heroes recruited against the recruit
  * tiers below (a tier reached can be taken), and the praise and comment info at level 1; the charges
  * (billing answers unpaid) and the other kinds' info are the empty answers of the requests without a
  * handler.
@@ -65,13 +65,12 @@ namespace GameServerStandIn
             return PlayerStore.Now() / 86400;
         }
 
-        /// <summary>Diamonds the role pays, counted as spent (in all and today).</summary>
-        public static void Spend(Role role, uint diamonds)
+        /// <summary>Diamonds the role has paid (Role.Diamond taken down), counted as spent in all and today.</summary>
+        public static void Spent(Role role, uint diamonds)
         {
             role.SpentToday = SpentToday(role) + diamonds;
             role.SpentDay = Today();
             role.DiamondsSpent += diamonds;
-            role.Diamond -= diamonds;
         }
 
         static uint SpentToday(Role role)

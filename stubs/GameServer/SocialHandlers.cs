@@ -688,7 +688,7 @@ namespace GameServerStandIn
             }
             d.Store.Change(() =>
             {
-                PromotionHandlers.Spend(role, price);
+                role.Diamond -= price;
                 role.FriendRefreshes++;
             });
             Log.Line(conn.Name, "   recommendations refreshed for " + price + " diamonds");

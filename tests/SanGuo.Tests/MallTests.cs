@@ -273,6 +273,10 @@ namespace SanGuo.Tests
             GameServerStandIn.Account visitor = GameFixture.Store.Register("visitor", "secret");
             GameFixture.Store.CreateRole(visitor, "Visitor", 1);
             GameFixture.Store.Change(() => visitor.Role.Module = arena);
+            // Room by the character for the visitor, whatever players in no module the city has walked there before.
+            SanGuo.DB.NPC npc = SanGuo.DB.DBStore.instance.NPCDic()[(int)arena];
+            int room = npc.MaxPlayerNum;
+            npc.MaxPlayerNum = room + mall.mClientPersonInfoDic.Count;
             try
             {
                 // The rank's character first, then the arena's: once the arena's is the nearest, the
@@ -288,6 +292,7 @@ namespace SanGuo.Tests
             }
             finally
             {
+                npc.MaxPlayerNum = room;
                 GameFixture.Store.Change(() => visitor.Role.Module = 0);
                 Game.GetUIManager().CloseWnd(PlayerRankingWnd.NAME);
                 Game.GetUIManager().CloseWnd(ArenaWnd.NAME);
