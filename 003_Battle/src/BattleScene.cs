@@ -16,8 +16,8 @@
  * an activity's stage (the request PVEProxy keeps), the star tower's layer and monster, the trial's
  * current enemy, the world boss, the invasion, the guild dungeon's stage or boss chosen on its map,
  * a home challenge, a team PVE room's monster, a travel level and a camp mine (CampResProxy keeps
- * its report). The result window's branch for that module then shows the settled result and leads
- * back to the feature. A top arena fight's reports are its rounds: each round ends on the top
+ * its report); a grain convoy's rob (CampGrainProxy keeps its answer) has no submit. The result
+ * window's branch for that module then shows the settled result and leads back to the feature. A top arena fight's reports are its rounds: each round ends on the top
  * arena's round result window, whose next button plays the following round and whose menu button,
  * after the last one, leads back to the top arena.
  */
@@ -48,6 +48,7 @@ public class BattleScene : SceneBase, IMediator
         (int)RES.RES_GS_PVE_GET_GROUND,
         (int)NET_ID_DEFINE.ID.AckTravelGetGround,
         (int)ProtoIndexs.GSTAckBattleCampRes,
+        NotificationNames.CAMP_GRAIN_START_ROB_FIGHT,
     };
     /// <summary>
     /// The submit of the fight in play (its module's own call), made with the last report once its
@@ -138,6 +139,15 @@ public class BattleScene : SceneBase, IMediator
             uint mine = campResProxy.battleMid;
             pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_CAMP_MINE;
             PlayFight(CampProxy.rep, report => campResProxy.SendReqCommit(mine, report));
+            return;
+        }
+        if (notification.ID == NotificationNames.CAMP_GRAIN_START_ROB_FIGHT && pveProxy != null)
+        {
+            // The grain convoy's rob (its answer kept by CampGrainProxy), settled by the server with it:
+            // no submit follows.
+            CampGrainProxy campGrainProxy = Facade.Instance.RetrieveProxy(CampGrainProxy.NAME) as CampGrainProxy;
+            pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_CAMP_GRAIN;
+            PlayFight(campGrainProxy.PropCampGrainRob.battle, null);
             return;
         }
         if (data == null || data.head.uMsgErrno != 0 || data.buf == null || pveProxy == null)

@@ -102,7 +102,7 @@ public class CampGrainWndComponent : MonoBehaviour
     }
 
     /// <summary>
-    /// The rob was accepted: the embattle closes and the cart info goes.
+    /// The rob was accepted: the embattle closes and the cart info goes (the battle scene plays the rob).
     /// </summary>
     public void StartRobFight()
     {
@@ -199,7 +199,7 @@ public class CampGrainWndComponent : MonoBehaviour
     private void OpenEmbattle()
     {
         EmbattleSceneWnd.OpenEmbattleData data = new EmbattleSceneWnd.OpenEmbattleData();
-        data.embattleType = EmbattleProxy.EmbattleType.kCampFightFormId1;
+        data.embattleType = EmbattleProxy.EmbattleType.CarriageAttack;
         Game.GetUIManager().OpenWnd(EmbattleSceneWnd.NAME, true, true, data, EUILayer.MaxLayer);
     }
 

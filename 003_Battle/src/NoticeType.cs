@@ -12,7 +12,7 @@ public static class NoticeType
     public const int NGAckCampActs = (int)NET_ID_DEFINE.ID.AckCampActs;
     public const int NGNtySelfTitle = (int)NET_ID_DEFINE.ID.AckSelfTitle;
     public const int NGAckCampRolesNum = (int)NET_ID_DEFINE.ID.AckCampRolesNum;
-    public const int NGAckCampS2CRoleUpdate = 0x7E00C3;
+    public const int NGAckCampS2CRoleUpdate = 50432; // the session CampProxy.RetrunRolesShowInfo takes the ranked roles under
     public const int ShowErrorMsg_Msg = 0x7E00C4;
     public const int GSTNtySelfScore = (int)NET_ID_DEFINE.ID.NtySelfScore;
     public const int NGAckCampActCampRank = (int)NET_ID_DEFINE.ID.AckCampActCampRank;

@@ -9,5 +9,5 @@
 public static class NotificationConsts
 {
     public const int SHOW_BATTLE_RESULT = (int)NET_ID_DEFINE.ID.AckRolesShowInfo;
-    public const int OPEN_NEXTWND = 0x7E0055;
+    public const int OPEN_NEXTWND = 1179649; // as EmbattleProxy raises it once a line-up is saved
 }

@@ -5,11 +5,12 @@
  * one, an enemy's detail, the camp set for its fights, the fight against the current enemy and its
  * submit, the sweep of the stages up to the best point reached), the world boss, the barbarian
  * invasion, the snowman quiz and the
- * camp (faction head counts, joining a camp with the camp's activities pushed after it, campaign, grain
- * convoy, the mines: their list, unlocking, collecting, speeding up and upgrading; the mine fight: the
- * match of an opponent, a mine's defence, its fight answered with the battle report resolved from the
- * heroes placed against the defenders and settled, the mine taken on a win, on the submit that follows
- * the played fight). Each answer is built from the role's state kept below.
+ * camp (faction head counts, joining a camp with the camp's activities pushed after it, campaign info with
+ * the tries left and the cards flipped, grain convoy info with the carts on the road (CampHandlers answers
+ * the campaign's flips and the convoy's other requests), the mines: their list, unlocking, collecting,
+ * speeding up and upgrading; the mine fight: the match of an opponent, a mine's defence, its fight
+ * answered with the battle report resolved from the heroes placed against the defenders and settled, the
+ * mine taken on a win, on the submit that follows the played fight). Each answer is built from the role's state kept below.
  */
 using System;
 using System.Collections.Generic;
@@ -152,7 +153,7 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqSnowAwsQuestion, (conn, head, body) => SnowAnswer(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqCampRolesNum, (conn, head, body) => CampRolesNum(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqCampThroughInfo, (conn, head, body) => CampThroughInfo(conn));
-            d.Add(NET_ID_DEFINE.ID.ReqCampGrainInfo, (conn, head, body) => CampGrainInfo(conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqCampGrainInfo, (conn, head, body) => CampGrainInfo(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqMineList, (conn, head, body) => MineList(conn));
             d.Add(NET_ID_DEFINE.ID.ReqMineUnlock, (conn, head, body) => MineUnlock(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqMineHarvest, (conn, head, body) => MineHarvest(d, conn, body));
@@ -646,12 +647,16 @@ namespace GameServerStandIn
             NGAckCampThroughInfo ack = new NGAckCampThroughInfo
             {
                 curTollgateID = role.CampThroughStage,
-                remainTimeofNums = CampThroughTries,
+                remainTimeofNums = CampThroughTries - role.CampThroughUsed,
             };
+            ack.records.AddRange(role.CampCards.ConvertAll(CampHandlers.Record));
             conn.Send((int)NET_ID_DEFINE.ID.AckCampThroughInfo, PkgHelper.RESULT_OK, ack);
         }
 
-        static void CampGrainInfo(Connection conn, byte[] body)
+        /// <summary>
+        /// The convoy: the role's robs and the carts on the road (CampHandlers).
+        /// </summary>
+        static void CampGrainInfo(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqCampGrainInfo req = Dispatcher.Read<NGReqCampGrainInfo>(body);
             Role role = conn.Role;
@@ -661,6 +666,7 @@ namespace GameServerStandIn
                 robCount = role.GrainRobs,
                 refresh = req.refresh,
             };
+            ack.cars.AddRange(CampHandlers.Carts(d).ConvertAll(cart => CampHandlers.CarInfo(d, cart)));
             conn.Send((int)NET_ID_DEFINE.ID.AckCampGrainInfo, PkgHelper.RESULT_OK, ack);
         }
     

@@ -539,7 +539,8 @@ namespace SanGuo.Tests
         {
             GameFixture.LogIn();
             CampGrainProxy proxy = Proxy<CampGrainProxy>(CampGrainProxy.NAME);
-            Listener window = Listen(NotificationNames.CAMP_GRAIN_ALL_PROP);
+            // The carts on the road are in once their owners' show info is (the proxy's session 50688).
+            Listener window = Listen(NotificationConsts.SHOW_BATTLE_RESULT);
             // As the camp main window's convoy button does once its fade has run.
             CampGrainScene scene = Game.GetScenesManager().GetCampGrainScene();
             scene.EnterScene(CampGrainScene.NAME);
@@ -547,12 +548,12 @@ namespace SanGuo.Tests
             Assert.True(EngineLoop.RunUntil(() =>
             {
                 wnd = Facade.Instance.RetrieveMediator(CampGrainWnd.NAME) as CampGrainWnd;
-                return window.Heard.Count > 0 && wnd != null && wnd.WndRootGameobject != null;
+                return window.Bodies(NotificationConsts.SHOW_BATTLE_RESULT).Contains(50688u) && wnd != null && wnd.WndRootGameobject != null;
             }, 10f));
             Facade.Instance.RemoveMediator(window.MediatorName);
             CampGrainWndComponent view = wnd.WndRootGameobject.GetComponent<CampGrainWndComponent>();
             // No own cart on the road: the rob count shows and a convoy can be started.
-            Assert.Empty(proxy.CampGrainCars);
+            Assert.False(proxy.CampGrainCars.ContainsKey(((PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME)).playerBaseInfo.userID));
             Assert.Equal(proxy.PropCampGrainInfo.robCount.ToString(), view.m_robCount.text);
             Assert.True(view.m_transButton.activeSelf);
 

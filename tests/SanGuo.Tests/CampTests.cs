@@ -6,7 +6,7 @@ using Xunit;
 namespace SanGuo.Tests
 {
     // Job 15: the camp, through its windows: the camp choice, the camp main window, the camp battle
-    // map and the mine window with a mine's pop-out menu.
+    // map, the mine window with a mine's pop-out menu and the grain convoy.
     [Collection("EngineLoop")]
     public class CampTests
     {
@@ -40,26 +40,69 @@ namespace SanGuo.Tests
         }
 
         /// <summary>
-        /// The camp battle map's close button, tapped where the map's own camera shows it once the map
-        /// has started: the tap is cast from that camera onto the button.
+        /// A collider of the camp battle map, tapped where the map's own camera shows it once the map has
+        /// started: the tap is cast from that camera onto it.
         /// </summary>
-        internal static void CloseMap()
+        static void TapMap(string name)
         {
             Transform map = Wnd<HRSceneCampNewBattleWndComponent>(PlayerCampNewBattleWnd.NAME).transform.Find("Map/Move");
             UICampNewBattleMove move = map.GetComponent<UICampNewBattleMove>();
             Assert.True(EngineLoop.RunUntil(() => move.MainCamera != null, 10f));
-            Input.Tap(move.MainCamera.GetComponent<Camera>().WorldToScreenPoint(map.Find("BtnClose").position));
+            Input.Tap(move.MainCamera.GetComponent<Camera>().WorldToScreenPoint(map.Find(name).position));
+        }
+
+        /// <summary>
+        /// The camp battle map's close button, tapped on the map.
+        /// </summary>
+        internal static void CloseMap()
+        {
+            TapMap("BtnClose");
             Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerCampNewBattleWnd.NAME) && GameFixture.InMainScene(), 10f));
         }
 
+        /// <summary>
+        /// A campaign card flipped: the window's background tapped where the level's camera shows the card.
+        /// </summary>
+        static void Flip(NewCampThroughWndComponent through, int card)
+        {
+            Input.Tap(Camera.main.WorldToScreenPoint(GameObject.FindObjectOfType<CampThroughSceneComp>().allCardItems[card].transform.position));
+            UICamera.Tap(through.bgSprite.gameObject);
+        }
+
+        /// <summary>
+        /// The convoy's cart of an owner, as its window lists it.
+        /// </summary>
+        static CampGrainSingleCar Cart(CampGrainWndComponent convoy, uint owner)
+        {
+            return System.Array.Find(convoy.m_carGrid.GetComponentsInChildren<CampGrainSingleCar>(false), c => c.m_carInfo.roleId == owner);
+        }
+
+        /// <summary>
+        /// A cart on the road tapped and robbed through the line-up its rob button opens: the line-up's
+        /// fight button saves it, whose answer sends the rob.
+        /// </summary>
+        static void Rob(CampGrainWndComponent convoy, uint owner)
+        {
+            UICamera.Tap(Cart(convoy, owner).gameObject);
+            Assert.True(convoy.m_carInfo.activeSelf);
+            City.Press(convoy.m_robButton);
+            EmbattleSceneWnd lineUp = null;
+            Assert.True(EngineLoop.RunUntil(() => (lineUp = Facade.Instance.RetrieveMediator(EmbattleSceneWnd.NAME) as EmbattleSceneWnd) != null
+                && Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME) && lineUp.mEmbattleSceneWndCom != null, 10f));
+            Assert.Equal(EmbattleProxy.EmbattleType.CarriageAttack, lineUp.mEmbattleSceneWndCom.embattleType);
+            City.Press(lineUp.mEmbattleSceneWndCom.combatBtn);
+        }
+
         [Fact]
-        public void ChosenCampOpensTheCampMainWindowWhoseCardsOpenTheBattleMapAndTheMines()
+        public void ChosenCampOpensTheCampMainWindowWhoseCardsOpenTheBattleMapTheMinesAndTheConvoyAndItsCloseButtonLeavesIt()
         {
             GameFixture.LogIn();
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+            CampGrainProxy grain = (CampGrainProxy)Facade.Instance.RetrieveProxy(CampGrainProxy.NAME);
             GameServerStandIn.Role role = GameFixture.Role();
+            uint silver = role.Silver;
             Listener l = new Listener("CampTests.Camp", (int)NoticeType.NGAckCampRolesNum, (int)NoticeType.NGAckCampJoin, (int)NoticeType.NGAckCampActs,
-                (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_INIT_DATA_RESULT, (int)ProtoIndexs.NGAckMineList);
+                (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_INIT_DATA_RESULT, (int)ProtoIndexs.NGAckMineList, (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_POINT_DATA_RESULT);
             try
             {
                 // The first menu's camp entry, for a role in no camp: the camp datas, then the camp choice.
@@ -84,6 +127,13 @@ namespace SanGuo.Tests
                 // Once started, the window shows the four activity cards (the turntable's is left out).
                 Assert.True(EngineLoop.RunUntil(() => Wnd<HRSceneCampMainWndComponent>(PlayerCampMainWnd.NAME) != null && UIEventListener.Get(Card(5)).onClick != null, 10f));
                 Assert.Equal(4, Wnd<HRSceneCampMainWndComponent>(PlayerCampMainWnd.NAME).CampShow.maxNum);
+                // Its weekly scores and titles: the camp's roles with the role among them, known by name.
+                CampProxy camp = (CampProxy)Facade.Instance.RetrieveProxy(CampProxy.NAME);
+                uint self = player.playerBaseInfo.userID;
+                Assert.True(EngineLoop.RunUntil(() => camp.mWeekDicInfo1.ContainsKey(self) && camp.mWeekDicInfo2.ContainsKey(self), 10f));
+                Assert.Equal(role.Name, camp.mWeekDicInfo2[self].roleName);
+                Assert.Contains(camp.mWeekListInfo2, s => s.roleId == self && s.score == role.CampScore);
+                Assert.Contains(camp.mWeekListInfo1, s => s.roleId == self);
 
                 // The camp battle's card opens the camp battle map in its place.
                 UICamera.Tap(Card(5));
@@ -91,6 +141,9 @@ namespace SanGuo.Tests
                 Assert.False(Game.GetUIManager().IsWndOpen(PlayerCampMainWnd.NAME));
                 // The role's team stands in its camp's capital.
                 Assert.True(Wnd<HRSceneCampNewBattleWndComponent>(PlayerCampNewBattleWnd.NAME).mSelfPointDic.ContainsKey(2));
+                // A point of the map (camp 1's capital) asks for its data, which the map's proxy passes on.
+                TapMap("1");
+                Assert.True(EngineLoop.RunUntil(() => l.Has((int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_POINT_DATA_RESULT), 10f));
                 CloseMap();
 
                 // The city's camp entry opens the camp main window for a member, where the mines' card
@@ -105,17 +158,109 @@ namespace SanGuo.Tests
                 City.Press(City.Wnd(CampResWnd.NAME).transform.Find("BtnBack").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(CampResWnd.NAME) && GameFixture.InMainScene()
                     && Game.GetUIManager().IsWndOpen(PlayerCampMainWnd.NAME), 10f));
+
+                // The campaign's card fades into its scene, whose window shows the cards once they are in; on the
+                // first visit of the day its start button moves them in.
+                CampThroughProxy campaign = (CampThroughProxy)Facade.Instance.RetrieveProxy(CampThroughProxy.NAME);
+                PlayerPrefs.DeleteKey(CampThroughProxy.START_CAMPTHROUGH_KEY);
+                UICamera.Tap(Card(1));
+                NewCampThroughWndComponent through = null;
+                Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(CampThroughScene.NAME)
+                    && (through = Wnd<NewCampThroughWndComponent>(NewCampThroughWnd.NAME)) != null && through.infoWnd.activeSelf, 10f));
+                City.Press(through.infoWnd.GetComponent<CampThroughRewardComponent>().rewardButton.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => through.oneClickBtn.gameObject.activeSelf, 10f));
+                // A merit card: its merit is the role's contribution, one try is gone.
+                int mark = GameServerStandIn.CampHandlers.MarkCard(1) - 1;
+                Flip(through, mark == 0 ? 1 : 0);
+                Assert.True(EngineLoop.RunUntil(() => campaign.campThroughInfo.records.Count == 1 && player.playerBaseInfo.nationContribute == GameServerStandIn.CampHandlers.MeritPerCard, 10f));
+                Assert.Equal(GameServerStandIn.ActivityHandlers.CampThroughTries - 1, campaign.campThroughInfo.remainTimeofNums);
+                // The stage's mark passes it: its reward panel's button leads on to the next stage.
+                Flip(through, mark);
+                Assert.True(EngineLoop.RunUntil(() => through.rewardWnd.activeSelf, 10f));
+                Assert.Equal(2u, role.CampThroughStage);
+                City.Press(through.levelWinGetRewardBtn.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => campaign.campThroughInfo.curTollgateID == 2 && through.oneClickBtn.gameObject.activeSelf, 10f));
+                UICamera.Tap(through.returnBtn.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(NewCampThroughWnd.NAME) && GameFixture.InMainScene()
+                    && Wnd<HRSceneCampMainWndComponent>(PlayerCampMainWnd.NAME) != null, 10f));
+
+                // The convoy's card fades into the grain scene, whose window lists the stand-in's carts on the road.
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(Card(4)).onClick != null, 10f));
+                UICamera.Tap(Card(4));
+                CampGrainWndComponent convoy = null;
+                uint owner = GameServerStandIn.CampHandlers.ConvoyBase + 1;
+                Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(CampGrainScene.NAME)
+                    && (convoy = Wnd<CampGrainWndComponent>(CampGrainWnd.NAME)) != null && Cart(convoy, owner) != null, 10f));
+
+                // The start panel's first cart is started for its silver: the role's cart runs, green on the road,
+                // and no other can be started.
+                City.Press(convoy.m_transButton);
+                Transform trans = convoy.m_trans.transform;
+                UICamera.Tap(trans.Find("SecondBack/C_1").gameObject);
+                Assert.True(trans.Find("SecondBack/C_1/case").gameObject.activeSelf);
+                UICamera.Tap(trans.Find("BtnStart").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Cart(convoy, self) != null && !convoy.m_transButton.activeSelf, 10f));
+                Assert.Equal("[b][00ff00]" + role.Name + "[-]", Cart(convoy, self).m_roleName.text);
+                Assert.Equal(silver - 100, role.Silver);
+                // The own cart's button shows it, with its grain whole.
+                UICamera.Tap(convoy.m_selfCarButton);
+                Assert.True(EngineLoop.RunUntil(() => convoy.m_selfCar.gameObject.activeSelf && convoy.m_selfCar.m_remainCount.text == "[b]" + GameServerStandIn.CampHandlers.GrainLoad[1], 10f));
+                Assert.Equal("[b]0", convoy.m_selfCar.m_robbedCount.text);
+
+                // A convoy cart robbed through the line-up: the fight plays, the result leads back to the convoy,
+                // which counts the rob; the grain taken is the role's score, which the rankings show.
+                Rob(convoy, owner);
+                PVEUIResultWndComponent result = City.Played(SERVER_MODULE_ID.ID_MODULE_CAMP_GRAIN);
+                Assert.Equal(1u, role.GrainRobs);
+                Assert.Equal(GameServerStandIn.CampHandlers.GrainLoad[1] * GameServerStandIn.CampHandlers.GrainRobPercent / 100, role.CampScore);
+                UICamera.Tap(result.nextCoustomBtn.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(CampGrainScene.NAME)
+                    && (convoy = Wnd<CampGrainWndComponent>(CampGrainWnd.NAME)) != null && convoy.m_robCount.text == "1" && Cart(convoy, owner) != null, 10f));
+                City.Press(convoy.mRankingButton);
+                Transform ranking = convoy.m_ranking.transform;
+                Assert.True(EngineLoop.RunUntil(() => ranking.Find("Camps").childCount == 4 && ranking.Find("Self/Name").GetComponent<UILabel>().text == "[b]" + role.Name, 10f));
+                Assert.Equal("[b]1", ranking.Find("Self/Rank").GetComponent<UILabel>().text);
+
+                // Once the robs are spent the rob is refused with its tip, and no fight starts.
+                ErrorCodeWndComponent errors = City.Wnd(ErrorCodeWnd.NAME).GetComponent<ErrorCodeWndComponent>();
+                errors.ClearTipsText();
+                GameFixture.Store.Change(() => role.GrainRobs = GameServerStandIn.CampHandlers.GrainRobsPerDay);
+                Rob(convoy, owner);
+                Assert.True(EngineLoop.RunUntil(() => errors.tempTextTipsObj != null && !Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME), 10f));
+                Assert.Equal(Game.GetLanguageByKey("Des0xA104"), errors.tempTextTipsObj.GetComponent<TextTipsComponent>().contentLabel.text);
+                Assert.True(Game.GetScenesManager().IsSceneLoaded(CampGrainScene.NAME));
+
+                // The convoy's close button fades back to the camp main window, whose close button leaves it.
+                UICamera.Tap(convoy.m_close);
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(CampGrainWnd.NAME) && GameFixture.InMainScene()
+                    && Wnd<HRSceneCampMainWndComponent>(PlayerCampMainWnd.NAME) != null, 10f));
+                City.Leave(PlayerCampMainWnd.NAME, "CloseBtn");
             }
             finally
             {
                 l.Remove();
+                Game.GetUIManager().CloseWnd(CampGrainWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(NewCampThroughWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(EmbattleSceneWnd.NAME, false);
+                grain.Reset();
                 Game.GetUIManager().CloseWnd(PlayerCampWnd.NAME, false);
                 Game.GetUIManager().CloseWnd(PlayerCampMainWnd.NAME, false);
                 Game.GetUIManager().CloseWnd(PlayerCampNewBattleWnd.NAME, false);
                 Game.GetUIManager().CloseWnd(CampResWnd.NAME, false);
                 Game.GetUIManager().CloseWnd(PlayerTIPConfirmationWnd.NAME, false);
                 // Back to a role in no camp, as the other camp tests find it.
-                GameFixture.Store.Change(() => role.CampID = 0);
+                GameFixture.Store.Change(() =>
+                {
+                    role.CampID = 0;
+                    role.Silver = silver;
+                    role.GrainRobs = 0;
+                    role.GrainCart = null;
+                    role.CampScore = 0;
+                    role.CampThroughStage = 1;
+                    role.CampThroughUsed = 0;
+                    role.CampMerit = 0;
+                    role.CampCards.Clear();
+                });
                 player.playerBaseInfo.campID = 0;
                 Game.GetScenesManager().ChangeScene(MainScene.NAME, null);
                 Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);

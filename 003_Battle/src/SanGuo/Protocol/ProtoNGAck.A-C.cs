@@ -741,6 +741,14 @@ namespace SanGuo.Protocol {
   
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGAckCampGrainRob")]
   public class NGAckCampGrainRob : pb::IExtensible {
+    private byte[] _battle = null;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"battle", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public byte[] battle
+    {
+      get { return _battle; }
+      set { _battle = value; }
+    }
     private pb::IExtension extensionObject;
     pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
       { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
