@@ -67,6 +67,7 @@ namespace GameServerStandIn
             TopArenaHandlers.Register(this);
             PromotionHandlers.Register(this);
             CityHandlers.Register(this);
+            CampHandlers.Register(this);
         }
 
         public void Add(NET_ID_DEFINE.ID request, RequestHandler handler)

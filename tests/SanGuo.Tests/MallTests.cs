@@ -282,6 +282,8 @@ namespace SanGuo.Tests
                 // The rank's character first, then the arena's: once the arena's is the nearest, the
                 // city leaves the module before, joins the arena's and lists its players.
                 City.Enter(false, "NPC12", PlayerRankingWnd.NAME);
+                // (The city looks for the nearest character every two seconds.)
+                Assert.True(EngineLoop.RunUntil(() => role.Module == mall.GetNPCIdFromName("NPC12"), 10f));
                 City.Leave(PlayerRankingWnd.NAME, "CloseBtn");
                 City.Enter(true, "NPC2", ArenaWnd.NAME);
                 Assert.True(EngineLoop.RunUntil(() => mall.mClientPersonInfoDic.ContainsKey(visitor.UserID), 10f));
