@@ -242,7 +242,7 @@ public class ErrorCodeWnd : BaseWnd
     }
 
     /// <summary>
-    /// Silent bag check.
+    /// Silent bag check; hero fragments count too (a star's fragments).
     /// </summary>
     public static bool playerBagCheckJudge(int itemId, int count)
     {
@@ -251,7 +251,7 @@ public class ErrorCodeWnd : BaseWnd
         {
             return false;
         }
-        return bagProxy.GetItemCountByID(itemId) >= count;
+        return bagProxy.GetItemNum((uint)itemId) >= count;
     }
 
     /// <summary>

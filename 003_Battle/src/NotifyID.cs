@@ -9,7 +9,7 @@
 public static class NotifyID
 {
     public const int ChangeNameSucceed = 0x7E0093;
-    public const int HeroLibraryFriendData = 0x7E0094;
+    public const int HeroLibraryFriendData = (int)NET_ID_DEFINE.ID.AckFashionIdList; // the heroes to pick the lent one from (HeroProxy)
     public const int CLOSESCENELOADING = 0x7E0095;
     public const int RANK_ROOT_ADD = 0x7E0096;
     public const int MAINPLCOLLECT_REFRESH = 1114119; // the item fly-in ErrorCodeWnd plays

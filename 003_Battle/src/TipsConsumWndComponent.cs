@@ -58,9 +58,10 @@ public class TipsConsumWndComponent : MonoBehaviour
                 {
                     IDCount idCount = data.consum[i];
                     IconType type = DBStore.instance.CoinDic().ContainsKey(idCount.id) ? IconType.CoinIcon : IconType.ItemIcon;
-                    GameObject icon = Game.GetResourceManager().GetIconByKey(consumGrid.gameObject, idCount.id, type, 10, IconSize.Fine);
+                    GameObject icon = Game.GetResourceManager().GetIconByKey(null, idCount.id, type, 10, IconSize.Fine);
                     if (icon != null)
                     {
+                        icon.transform.parent = consumGrid.transform;
                         UIIconManager iconManager = icon.GetComponent<UIIconManager>();
                         if (iconManager != null)
                         {

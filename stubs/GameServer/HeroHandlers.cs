@@ -6,7 +6,7 @@
  * The heroes are the role's formation units at first, the hero's uuid being its template id as the
  * client takes it. The main formation is the heroes' places (Pos 1-6, 0 for none) and the role's
  * Formation, which the fight stand-in reads, is rebuilt from it on each save; other formation types
- * are kept as they are saved.
+ * are kept as they are saved. A hero's card carries the skin it wears (HeroGrowthHandlers).
  * Level-up rule as the client checks it (HeroData.HeroLevelUpBl): the hero stays below the role's
  * level, and a level costs the experience it needs in exp crystals (the role's soul), one crystal
  * per CrystalExp; the shipped HeroExp rows give level L the need LevelExp * L.
@@ -31,6 +31,8 @@ namespace GameServerStandIn
         public uint Hp { get; set; }
         public uint Attack { get; set; }
         public uint Speed { get; set; }
+        /// <summary>The skin the hero wears, 0 for its own look.</summary>
+        public uint Fashion { get; set; }
     }
 
     public class FormState
@@ -106,6 +108,7 @@ namespace GameServerStandIn
             card.exp = hero.Exp;
             card.star = (byte)hero.Star;
             card.pos = (byte)hero.Pos;
+            card.dwFashionId = hero.Fashion;
             return card;
         }
 

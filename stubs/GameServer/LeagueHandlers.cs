@@ -316,9 +316,15 @@ namespace GameServerStandIn
             NGAckEmployData ack = new NGAckEmployData();
             if (role != null)
             {
-                ack.heroid = role.EmployHero != 0 || role.Heroes.Count == 0 ? role.EmployHero : role.Heroes[0].Tid;
+                ack.heroid = LentHero(role);
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckEmployData, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>The hero the role lends its friends.</summary>
+        public static uint LentHero(Role role)
+        {
+            return role.EmployHero != 0 || role.Heroes.Count == 0 ? role.EmployHero : role.Heroes[0].Tid;
         }
     }
 }

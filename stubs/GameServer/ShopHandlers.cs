@@ -157,6 +157,7 @@ namespace GameServerStandIn
             if (role != null)
             {
                 GemHandlers.GiveStarterGems(role);
+                HeroGrowthHandlers.GiveStarterFrags(role);
                 foreach (BagEntry e in role.Bag)
                 {
                     ack.items.Add(new TPackItem { tid = e.Tid, count = e.Count });

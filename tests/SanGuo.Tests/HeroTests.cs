@@ -296,6 +296,79 @@ namespace SanGuo.Tests
             Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(HeroSceneWnd.NAME) && !ui.IsWndOpen(AllHeroWnd.NAME) && GameFixture.InMainScene(), 10f));
         }
 
+        /// <summary>A window's button (by its path) tapped once the window is up and the button wired.</summary>
+        static void Confirm(string wnd, string yes)
+        {
+            GameObject button = null;
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(wnd)
+                && (button = City.Wnd(wnd).transform.Find(yes).gameObject) != null && UIEventListener.Get(button).onClick != null, 10f));
+            UICamera.Tap(button);
+        }
+
+        [Fact]
+        public void TheStarButtonSpendsTheFragmentsOnASecondStarAndTheRebirthGivesTheLevelsCrystalsBack()
+        {
+            HeroProxy proxy = Proxy();
+            Role role = GameFixture.Role();
+            PlayerBagProxy bag = (PlayerBagProxy)Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME);
+            uint frag = HeroGrowthHandlers.Frag(101);
+            Assert.True(EngineLoop.RunUntil(() => bag.GetItemNum(frag) == 10, 10f));
+            if (proxy.GetRecruitHero(101).Level < 3)
+            {
+                LevelUp(101, 1, 3);
+            }
+            uint level = proxy.GetRecruitHero(101).Level;
+            uint diamond = role.Diamond;
+            Listener refused = new Listener("HeroTests", NotifyTypes.ErrorCodeHandle);
+            try
+            {
+                // Hero 101's star bar shows the ten fragments its next star takes; the star button asks to
+                // confirm their cost, whose yes spends them on the second star.
+                UI_CurrentHeroInfo info = OpenHeroScreen(101).currentHeroInfo;
+                Assert.Equal("[b]10/10", info.starLab.text);
+                City.Press(info.starBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(TipsConsumWnd.NAME), 10f));
+                Assert.Single(City.Wnd(TipsConsumWnd.NAME).transform.Find("Consum").GetComponentsInChildren<UIIconManager>());
+                Confirm(TipsConsumWnd.NAME, "YesBtn");
+                Assert.True(EngineLoop.RunUntil(() => proxy.GetRecruitHero(101).Star == 2 && info.starLab.text == "[b]0/20", 10f));
+                Assert.Equal(0u, bag.GetItemNum(frag));
+                Assert.Equal(2u, role.Heroes.Find(h => h.Tid == 101).Star);
+
+                // The rebirth without the diamonds it costs is refused, and the hero keeps its level.
+                GameObject rebirth = info.transform.Find("HeroWnd/CurrentHero/Anchor/RebirthBtn").gameObject;
+                GameFixture.Store.Change(() => role.Diamond = HeroGrowthHandlers.RebirthDiamond - 1);
+                City.Press(rebirth);
+                Confirm(HeroRebirthWnd.NAME, "RebirthBtn");
+                Confirm(PlayerTIPConfirmationWnd.NAME, "Btn1");
+                Assert.True(EngineLoop.RunUntil(() => refused.Heard.Count > 0, 10f));
+                Assert.Equal((int)HeroGrowthHandlers.ErrDiamondShort, refused.Heard[0].Body);
+                Assert.Equal(level, proxy.GetRecruitHero(101).Level);
+
+                // With them, the hero goes back to level 1 and the crystals its levels took come back as exp items.
+                GameFixture.Store.Change(() => role.Diamond = diamond);
+                Confirm(HeroRebirthWnd.NAME, "RebirthBtn");
+                Confirm(PlayerTIPConfirmationWnd.NAME, "Btn1");
+                Assert.True(EngineLoop.RunUntil(() => proxy.GetRecruitHero(101).Level == 1 && Game.GetUIManager().IsWndOpen(PlayerShowGetGiftAllWnd.NAME)
+                    && !Game.GetUIManager().IsWndOpen(HeroRebirthWnd.NAME), 10f));
+                int exp = (int)HeroGrowthHandlers.RecycleExp(level);
+                Transform gains = City.Wnd(PlayerShowGetGiftAllWnd.NAME).transform.Find("SaveGift/Gift");
+                Assert.True(EngineLoop.RunUntil(() => gains.Find("0").gameObject.activeSelf, 10f));
+                Assert.Equal(exp, gains.Find("0/BtnIcon").GetComponent<UIIconManager>().outData);
+                City.Press(City.Wnd(PlayerShowGetGiftAllWnd.NAME).transform.Find("SaveGift/Close").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => bag.GetItemCountByID((int)HeroGrowthHandlers.ExpItem) == exp, 10f));
+                Assert.Equal(diamond - HeroGrowthHandlers.RebirthDiamond, role.Diamond);
+                Assert.Equal(1u, role.Formation.Find(u => u.Tid == 101).Level);
+            }
+            finally
+            {
+                refused.Remove();
+                GameFixture.Store.Change(() => role.Diamond = System.Math.Max(role.Diamond, diamond - HeroGrowthHandlers.RebirthDiamond));
+                Game.GetUIManager().CloseWnd(PlayerShowGetGiftAllWnd.NAME);
+                Game.GetUIManager().CloseWnd(HeroRebirthWnd.NAME);
+                CloseHeroScreen();
+            }
+        }
+
         [Fact]
         public void TheHeroScreensLevelUpButtonsRaiseOneHeroALevelAndAnotherAsFarAsTheRoleAllows()
         {

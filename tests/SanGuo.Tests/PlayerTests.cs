@@ -147,6 +147,25 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void FriendWindowsLentHeroIconShowsTheHeroesToLend()
+        {
+            GameFixture.LogIn();
+            FriendWndComponent wnd = SocialTests.OpenFriends();
+            try
+            {
+                // The lent hero's icon asks for the heroes to pick from; their answer shows the role's three heroes.
+                UICamera.Tap(wnd.m_icon);
+                Assert.True(EngineLoop.RunUntil(() => wnd.m_changeHero.gameObject.activeSelf, 10f));
+                Assert.Equal(3, wnd.m_changeHero.Long2);
+                Assert.True(EngineLoop.RunUntil(() => wnd.m_changeHero.wrap.GetComponentsInChildren<UIIconManager>().Length == 3, 10f));
+            }
+            finally
+            {
+                Game.GetUIManager().CloseWnd(FriendWnd.NAME, false);
+            }
+        }
+
+        [Fact]
         public void SettingsTabSwitchesTheMusicAndAPushSwitchThatTheServerKeeps()
         {
             GameFixture.LogIn();

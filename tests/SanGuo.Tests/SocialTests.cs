@@ -140,7 +140,7 @@ namespace SanGuo.Tests
         /// The friend window as the main scene's friend button opens it, once the first-load data is in;
         /// the friend list it asks for shows it on the friend tab.
         /// </summary>
-        static FriendWndComponent OpenFriends()
+        internal static FriendWndComponent OpenFriends()
         {
             Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
             MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
