@@ -65,6 +65,8 @@ namespace GameServerStandIn
             BossHandlers.Register(this);
             EmbattleHandlers.Register(this);
             TopArenaHandlers.Register(this);
+            PromotionHandlers.Register(this);
+            CityHandlers.Register(this);
             HeroGrowthHandlers.Register(this);
         }
 
