@@ -24,7 +24,7 @@ public static class NotifConst
     public const int CMD_ERROR = 1114117;
     public const int NTY_NTYPLAYERRESNORMALATTR = 0x7E0117;
     public const int SRV_RESPSTONEPETLEVELUP = 0x7E0118;
-    public const int SRV_RESPASSISTANTSKILLLEVELUP = 0x7E0119;
+    public const int SRV_RESPASSISTANTSKILLLEVELUP = (int)NET_ID_DEFINE.ID.AckGiftAutoLevelUp; // the gift skills raised (HeroProxy passes the answer on under its id)
     public const int SRV_RESPHEROREMOVEASSISTSKILL = 0x7E011A;
     public const int SRV_RESPASSISTANTSKILLSETTLEUP = 0x7E011B;
     public const int HERO_INFO_NTY = 0x7E011C;

@@ -5,13 +5,22 @@
  * the skins of a hero on offer and owned (SendReqHeroFashionInfo, NGAckFashionBuyInfo), a skin bought
  * (SendReqBuyHeroFashion) and worn (SendReqWearHeroFashion), the role's skins for the portraits
  * (SendReqFashionIcon, NGAckFashionICon), the lent hero picked (FriendProxy.SendReqEmployChange) and
- * the friend heroes of a fight's line-up (SendReqEmployForm, answered with the friend heroes placed).
+ * the friend heroes of a fight's line-up (SendReqEmployForm, answered with the friend heroes placed),
+ * the break-through to the next rank (SendReqHeroBreakUp, NGAckHeroEvolve), the gift skills' auto
+ * level-up (SendReqGiftAutoLevelUp, NGAckGiftAutoLevelUp with the gifts raised), the arms' level-up
+ * (SendReqHeroArmsLevelUp, NGAckHeroArmsLevelUp) and skill choice (SendReqHeroArmsSkillSel) and the
+ * awakening (SendReqHeroAwake, NGAckHeroAwake).
  * A star costs the hero's fragments that the shipped HeroStar row of its star names (GiftItemClient);
  * hero 101's first star is in the bag from the start. A rebirth costs a rebirth voucher (RoleBase 243)
  * or else the diamonds of RoleBase 237; the hero goes back to level 1 and the crystals its levels took
  * come back as exp items (HeroExp RecycleExp of its level, the item of Coin 10), as the client counts
- * them in the window it shows. The shipped HeroSkin rows are none, so no skin is on offer. A friend
+ * them in the window it shows. The skin on offer is the shipped HeroSkin row: hero 103's look 1031 for
+ * 50 diamonds (refused with fewer). A friend
  * hero of a line-up is the hero its friend lends.
+ * Rank 0 leads to rank 1, the last (HeroEvolution). A hero's one gift (Hero GiftID 1001) rises from
+ * level 0 to 2 for the silver of each level (HeroGiftCost), as far as the silver goes. Its arms start
+ * at level 1 with skill 1; level 2 takes 10 arms stones (Arms CostMaterial, item 60005) and opens
+ * skill 2 (ArmsProp, ArmsSkill UnlockLevel). Awakening level 1 takes 500 silver (Awake Coin).
  * Pushes after an answer as the shop does: the changed currencies and bag entries.
  */
 using System.Collections.Generic;
@@ -34,6 +43,10 @@ namespace GameServerStandIn
         public const uint ErrNothingToReturn = 14;
         public const uint ErrFashion = 15;
         public const uint ErrEmployHero = 16;
+        public const uint ErrLast = 17;
+        public const uint ErrItemShort = 18;
+        public const uint ErrArmsSkill = 19;
+        public const uint ErrSilverShort = 20;
         /// <summary>The code whose branch makes the client read its friends' data again (FriendProxy).</summary>
         public const uint ErrEmployForm = (uint)NET_ID_DEFINE.ID.ReqEmployForm;
 
@@ -43,17 +56,38 @@ namespace GameServerStandIn
         public const uint RebirthDiamond = 20;
         public const uint RebirthVoucher = 60004;
         public const uint ExpItem = 60003;
+        /// <summary>The skin on offer (HeroSkin 1): hero 103's look of hero row 1031, forever, for 50 diamonds.</summary>
+        public const uint SkinKey = 1;
+        public const uint SkinHero = 103;
+        public const uint Skin = 1031;
+        public const uint SkinDiamond = 50;
+        /// <summary>The last rank (HeroEvolution 0's NextID; 1 has none).</summary>
+        public const uint EvolutionLast = 1;
+        /// <summary>The arms' last level and the stones (Item 60005) a level takes (Arms CostMaterial, index: the level reached).</summary>
+        public const uint ArmsLast = 2;
+        public const uint ArmsStone = 60005;
+        public static readonly uint[] ArmsStones = { 0, 0, 10 };
+        /// <summary>The silver an awakening level takes (Awake Coin, index: the level reached); 1 is the last.</summary>
+        public static readonly uint[] AwakeSilver = { 0, 500 };
+        /// <summary>Each hero's gift (Hero GiftID) and the silver a level of it takes (HeroGiftCost Currency, index: the level reached).</summary>
+        public const uint Gift = 1001;
+        public static readonly uint[] GiftSilver = { 0, 100, 100 };
 
         public static void Register(Dispatcher d)
         {
             d.Add(NET_ID_DEFINE.ID.ReqHeroStarUp, (conn, head, body) => StarUp(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqHeroRebirth, (conn, head, body) => Rebirth(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqHeroFashionInfo, (conn, head, body) => FashionInfo(conn, body));
-            d.Add(NET_ID_DEFINE.ID.ReqBuyHeroFashion, (conn, head, body) => conn.Send((int)NET_ID_DEFINE.ID.AckBuyHeroFashion, ErrFashion, null));
+            d.Add(NET_ID_DEFINE.ID.ReqBuyHeroFashion, (conn, head, body) => BuyFashion(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqWearHeroFashion, (conn, head, body) => WearFashion(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqFashionIdList, (conn, head, body) => FashionIcons(conn));
             d.Add(NET_ID_DEFINE.ID.ReqEmployChange, (conn, head, body) => EmployChange(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqEmployForm, (conn, head, body) => EmployForm(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqHeroEvolve, (conn, head, body) => Evolve(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqHeroArmsLevelUp, (conn, head, body) => ArmsLevelUp(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqHeroArmsSkillSel, (conn, head, body) => ArmsSkillSel(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqHeroAwake, (conn, head, body) => Awake(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqGiftAutoLevelUp, (conn, head, body) => GiftAutoLevelUp(d, conn, body));
         }
 
         /// <summary>The fragment item of a hero (Hero Frag).</summary>
@@ -72,6 +106,16 @@ namespace GameServerStandIn
             }
         }
 
+        /// <summary>The refusal sent where the result is not OK; says whether it was.</summary>
+        static bool Refused(Connection conn, int ackId, uint result)
+        {
+            if (result != PkgHelper.RESULT_OK)
+            {
+                conn.Send(ackId, result, null);
+            }
+            return result != PkgHelper.RESULT_OK;
+        }
+
         static HeroState Hero(Role role, ulong uid)
         {
             return role == null ? null : HeroHandlers.Heroes(role).Find(h => h.Tid == uid);
@@ -87,9 +131,8 @@ namespace GameServerStandIn
                 : hero.Star > StarFrags.Length ? ErrStarMax
                 : ShopHandlers.BagCount(role, Frag(hero.Tid)) < StarFrags[hero.Star - 1] ? ErrFragShort
                 : PkgHelper.RESULT_OK;
-            if (result != PkgHelper.RESULT_OK)
+            if (Refused(conn, ackId, result))
             {
-                conn.Send(ackId, result, null);
                 return;
             }
             d.Store.Change(() =>
@@ -101,6 +144,124 @@ namespace GameServerStandIn
             // The bag first: the answer redraws the star bar from the fragments held.
             ShopHandlers.SendBagChange(conn, role, Frag(hero.Tid));
             conn.Send(ackId, PkgHelper.RESULT_OK, new NGAckHeroStarUp { uid = hero.Tid, star = hero.Star });
+        }
+
+        /// <summary>
+        /// The next rank. The shipped pieces all hold the star that rank 0's RequiredFateLv asks (1),
+        /// so only the last rank is refused.
+        /// </summary>
+        static void Evolve(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqHeroEvolve req = Dispatcher.Read<NGReqHeroEvolve>(body);
+            HeroState hero = Hero(conn.Role, req.dwHeroID);
+            int ackId = (int)NET_ID_DEFINE.ID.AckHeroEvolve;
+            if (hero == null || hero.Evolution >= EvolutionLast)
+            {
+                conn.Send(ackId, hero == null ? HeroHandlers.ErrHeroUnknown : ErrLast, null);
+                return;
+            }
+            d.Store.Change(() => hero.Evolution++);
+            Log.Line(conn.Name, "   hero " + hero.Tid + " to rank " + hero.Evolution);
+            conn.Send(ackId, PkgHelper.RESULT_OK, new NGAckHeroEvolve { dwHeroID = hero.Tid, evolveid = hero.Evolution });
+        }
+
+        /// <summary>The arms' next level for its stones.</summary>
+        static void ArmsLevelUp(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqHeroArmsLevelUp req = Dispatcher.Read<NGReqHeroArmsLevelUp>(body);
+            Role role = conn.Role;
+            HeroState hero = Hero(role, req.hid);
+            int ackId = (int)NET_ID_DEFINE.ID.AckHeroArmsLevelUp;
+            uint result = hero == null ? HeroHandlers.ErrHeroUnknown
+                : hero.ArmsLevel >= ArmsLast ? ErrLast
+                : ShopHandlers.BagCount(role, ArmsStone) < ArmsStones[hero.ArmsLevel + 1] ? ErrItemShort
+                : PkgHelper.RESULT_OK;
+            if (Refused(conn, ackId, result))
+            {
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                ShopHandlers.AddToBag(role, ArmsStone, -(int)ArmsStones[hero.ArmsLevel + 1]);
+                hero.ArmsLevel++;
+            });
+            Log.Line(conn.Name, "   hero " + hero.Tid + " arms to level " + hero.ArmsLevel);
+            ShopHandlers.SendBagChange(conn, role, ArmsStone);
+            conn.Send(ackId, PkgHelper.RESULT_OK, new NGAckHeroArmsLevelUp { hid = hero.Tid, level = hero.ArmsLevel });
+        }
+
+        /// <summary>An arms skill the arms' level has opened (skill s opens at level s, ArmsSkill UnlockLevel).</summary>
+        static void ArmsSkillSel(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqHeroArmsSkillSel req = Dispatcher.Read<NGReqHeroArmsSkillSel>(body);
+            HeroState hero = Hero(conn.Role, req.hid);
+            int ackId = (int)NET_ID_DEFINE.ID.AckHeroArmsSkillSel;
+            if (hero == null || req.skillid == 0 || req.skillid > hero.ArmsLevel)
+            {
+                conn.Send(ackId, hero == null ? HeroHandlers.ErrHeroUnknown : ErrArmsSkill, null);
+                return;
+            }
+            d.Store.Change(() => hero.ArmsSkill = req.skillid);
+            conn.Send(ackId, PkgHelper.RESULT_OK, new NGAckHeroArmsSkillSel { hid = hero.Tid, skillid = hero.ArmsSkill });
+        }
+
+        /// <summary>The next awakening level for its silver.</summary>
+        static void Awake(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqHeroAwake req = Dispatcher.Read<NGReqHeroAwake>(body);
+            Role role = conn.Role;
+            HeroState hero = Hero(role, req.heroID);
+            int ackId = (int)NET_ID_DEFINE.ID.AckHeroAwake;
+            uint result = hero == null ? HeroHandlers.ErrHeroUnknown
+                : hero.AwakeLv + 1 >= AwakeSilver.Length ? ErrLast
+                : role.Silver < AwakeSilver[hero.AwakeLv + 1] ? ErrSilverShort
+                : PkgHelper.RESULT_OK;
+            if (Refused(conn, ackId, result))
+            {
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.Silver -= AwakeSilver[hero.AwakeLv + 1];
+                hero.AwakeLv++;
+            });
+            Log.Line(conn.Name, "   hero " + hero.Tid + " awakened to " + hero.AwakeLv);
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_GOLD, role.Silver);
+            conn.Send(ackId, PkgHelper.RESULT_OK, new NGAckHeroAwake { heroID = hero.Tid, awakeLv = hero.AwakeLv });
+        }
+
+        /// <summary>The hero's gift raised as far as its levels and the role's silver go.</summary>
+        static void GiftAutoLevelUp(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqGiftAutoLevelUp req = Dispatcher.Read<NGReqGiftAutoLevelUp>(body);
+            Role role = conn.Role;
+            HeroState hero = Hero(role, req.dwHeroID);
+            int ackId = (int)NET_ID_DEFINE.ID.AckGiftAutoLevelUp;
+            uint level = 0;
+            if (hero != null)
+            {
+                hero.Gifts.TryGetValue(Gift, out level);
+            }
+            uint from = level, cost = 0;
+            while (hero != null && level + 1 < GiftSilver.Length && role.Silver >= cost + GiftSilver[level + 1])
+            {
+                cost += GiftSilver[++level];
+            }
+            if (level == from)
+            {
+                conn.Send(ackId, hero == null ? HeroHandlers.ErrHeroUnknown : level + 1 < GiftSilver.Length ? ErrSilverShort : ErrLast, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.Silver -= cost;
+                hero.Gifts[Gift] = level;
+            });
+            Log.Line(conn.Name, "   hero " + hero.Tid + " gift " + Gift + " to level " + level);
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_GOLD, role.Silver);
+            NGAckGiftAutoLevelUp ack = new NGAckGiftAutoLevelUp { dwHeroID = hero.Tid };
+            ack.giftS.Add(new THeroGiftLevel { dwGiftId = Gift, dwGiftLv = level });
+            conn.Send(ackId, PkgHelper.RESULT_OK, ack);
         }
 
         /// <summary>The crystals that took a hero from level 1 to its level (HeroExp RecycleExp).</summary>
@@ -125,9 +286,8 @@ namespace GameServerStandIn
                 : RecycleExp(hero.Level) == 0 ? ErrNothingToReturn
                 : !voucher && role.Diamond < RebirthDiamond ? ErrDiamondShort
                 : PkgHelper.RESULT_OK;
-            if (result != PkgHelper.RESULT_OK)
+            if (Refused(conn, ackId, result))
             {
-                conn.Send(ackId, result, null);
                 return;
             }
             uint exp = RecycleExp(hero.Level);
@@ -173,7 +333,42 @@ namespace GameServerStandIn
                 conn.Send((int)NET_ID_DEFINE.ID.AckHeroFashionInfo, HeroHandlers.ErrHeroUnknown, null);
                 return;
             }
-            conn.Send((int)NET_ID_DEFINE.ID.AckHeroFashionInfo, PkgHelper.RESULT_OK, new NGAckFashionBuyInfo { dwHeroId = req.dwHeroId });
+            NGAckFashionBuyInfo ack = new NGAckFashionBuyInfo { dwHeroId = req.dwHeroId };
+            if (req.dwHeroId == SkinHero)
+            {
+                sHeroFashionInfo offer = new sHeroFashionInfo { dwPrimaryKey = SkinKey, dwFashionHeroId = Skin, byForeverFlag = 1 };
+                offer.vecCost.Add(new IdCount { id = (uint)PlayerProxy.CoinType.DIAMOND, count = SkinDiamond });
+                ack.vecHeroFashionInfo.Add(offer);
+            }
+            foreach (uint fashion in conn.Role.Fashions)
+            {
+                ack.vecFashionHas.Add(new SFashionHas { dwFashionId = fashion, byForeverFlag = 1 });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckHeroFashionInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>The skin on offer bought for its diamonds, once.</summary>
+        static void BuyFashion(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqBuyHeroFashion req = Dispatcher.Read<NGReqBuyHeroFashion>(body);
+            Role role = conn.Role;
+            int ackId = (int)NET_ID_DEFINE.ID.AckBuyHeroFashion;
+            uint result = Hero(role, req.dwHeroId) == null ? HeroHandlers.ErrHeroUnknown
+                : req.dwHeroId != SkinHero || req.dwPaimaryKey != SkinKey || role.Fashions.Contains(Skin) ? ErrFashion
+                : role.Diamond < SkinDiamond ? ErrDiamondShort
+                : PkgHelper.RESULT_OK;
+            if (Refused(conn, ackId, result))
+            {
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.Diamond -= SkinDiamond;
+                role.Fashions.Add(Skin);
+            });
+            Log.Line(conn.Name, "   skin " + Skin + " bought");
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
+            conn.Send(ackId, PkgHelper.RESULT_OK, new NGAckBuyHeroFashion { dwHeroId = req.dwHeroId, dwPaimaryKey = SkinKey });
         }
 
         /// <summary>A hero wears one of the role's skins, or its own look (skin 0).</summary>
@@ -234,7 +429,7 @@ namespace GameServerStandIn
                     continue;
                 }
                 Account friend = role.Friends.Contains(place.uid) ? d.Store.FindByUserID(place.uid) : null;
-                valid = friend != null && friend.Role != null && LeagueHandlers.LentHero(friend.Role) == place.heroID
+                valid = friend != null && friend.Role != null && LeagueHandlers.EmployHeroOf(friend.Role) == place.heroID
                     && !ack.mefs.Exists(m => m.uid == place.uid);
                 ack.mefs.Add(place);
             }

@@ -6,7 +6,8 @@
  * The heroes are the role's formation units at first, the hero's uuid being its template id as the
  * client takes it. The main formation is the heroes' places (Pos 1-6, 0 for none) and the role's
  * Formation, which the fight stand-in reads, is rebuilt from it on each save; other formation types
- * are kept as they are saved. A hero's card carries the skin it wears (HeroGrowthHandlers).
+ * are kept as they are saved. A hero's card carries the skin it wears, its rank, awakening, arms and gifts'
+ * levels (HeroGrowthHandlers); a hero's arms start at level 1 with its first skill.
  * Level-up rule as the client checks it (HeroData.HeroLevelUpBl): the hero stays below the role's
  * level, and a level costs the experience it needs in exp crystals (the role's soul), one crystal
  * per CrystalExp; the shipped HeroExp rows give level L the need LevelExp * L.
@@ -33,6 +34,13 @@ namespace GameServerStandIn
         public uint Speed { get; set; }
         /// <summary>The skin the hero wears, 0 for its own look.</summary>
         public uint Fashion { get; set; }
+        /// <summary>Its rank (HeroEvolution), awakening, arms level and arms skill (HeroGrowthHandlers).</summary>
+        public uint Evolution { get; set; }
+        public uint AwakeLv { get; set; }
+        public uint ArmsLevel { get; set; } = 1;
+        public uint ArmsSkill { get; set; } = 1;
+        /// <summary>Its gifts' levels, by gift id (none raised yet: level 0).</summary>
+        public Dictionary<uint, uint> Gifts { get; set; } = new Dictionary<uint, uint>();
     }
 
     public class FormState
@@ -109,6 +117,14 @@ namespace GameServerStandIn
             card.star = (byte)hero.Star;
             card.pos = (byte)hero.Pos;
             card.dwFashionId = hero.Fashion;
+            card.evolveid = hero.Evolution;
+            card.awakeLv = hero.AwakeLv;
+            card.armslevel = hero.ArmsLevel;
+            card.armsSkill = hero.ArmsSkill;
+            foreach (KeyValuePair<uint, uint> gift in hero.Gifts)
+            {
+                card.gifts.Add(new IDCCampRes { id = gift.Key, count = gift.Value });
+            }
             return card;
         }
 

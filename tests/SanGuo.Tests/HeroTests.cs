@@ -370,6 +370,97 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void TheHeroScreensBreakThroughSkillArmsAwakeAndSkinButtonsRaiseTheHeroes()
+        {
+            HeroProxy proxy = Proxy();
+            Role role = GameFixture.Role();
+            uint silver = role.Silver, diamond = role.Diamond;
+            UIManager ui = Game.GetUIManager();
+            Listener refused = new Listener("HeroTests", NotifyTypes.ErrorCodeHandle);
+            try
+            {
+                // The equipment tab's break-through button takes hero 102 to rank 1: its name turns green, "+1".
+                HeroSceneWndComponent comp = OpenHeroScreen(102);
+                UI_CurrentHeroInfo info = comp.currentHeroInfo;
+                City.Press(comp.equipTypeBtn);
+                City.Press(comp.heroEquip.breakBtn);
+                string name = Game.GetLanguageByKey(proxy.GetRecruitHero(102).NAMEID);
+                Assert.True(EngineLoop.RunUntil(() => proxy.GetRecruitHero(102).EvolutionID == 1
+                    && info.name.text == "[b]" + CommonDefine.NameColor(1, name + " +1") + "[-]", 10f));
+
+                // The skill tab's auto button raises the hero's gift as far as its levels go, for their silver.
+                City.Press(comp.skillTypeBtn);
+                UILabel gift = comp.heroSkillwnd.skillLevelLabels[0];
+                Assert.Equal("0", gift.text);
+                City.Press(comp.heroSkillwnd.autoUpgradeBtn);
+                Assert.True(EngineLoop.RunUntil(() => gift.text == "2", 10f));
+
+                // The arms panel: its level-up is refused without the stones, and with them raises the arms to level 2.
+                City.Press(info.transform.Find("HeroWnd/Anchor/ArmsBtn").gameObject);
+                UI_HeroArmsWnd arms = info.transform.parent.Find("HeroArmsAnchor/HeroArmsWnd").GetComponent<UI_HeroArmsWnd>();
+                Assert.Equal("[b]1", arms.levelLabel.text);
+                City.Press(arms.upgradeBtn);
+                Assert.True(EngineLoop.RunUntil(() => refused.Heard.Count > 0, 10f));
+                Assert.Equal((int)HeroGrowthHandlers.ErrItemShort, refused.Heard[0].Body);
+                GameFixture.Store.Change(() => ShopHandlers.AddToBag(role, HeroGrowthHandlers.ArmsStone, 10));
+                City.Press(arms.upgradeBtn);
+                Assert.True(EngineLoop.RunUntil(() => arms.levelLabel.text == "[b]2" && ui.IsWndOpen(HeroArmsUpGradeWnd.NAME), 10f));
+                Assert.Equal(0u, ShopHandlers.BagCount(role, HeroGrowthHandlers.ArmsStone));
+                City.Press(City.Wnd(HeroArmsUpGradeWnd.NAME).transform.Find("BG").gameObject);
+
+                // Its skill button lists the skills level 2 opens; the second one's select button picks it.
+                City.Press(arms.skillBtn);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(HeroArmsSkillSelWnd.NAME), 10f));
+                Transform second = City.Wnd(HeroArmsSkillSelWnd.NAME).transform.Find("SkillPar/SkillScroll/2");
+                Assert.True(second.Find("SelBtn").gameObject.activeSelf);
+                City.Press(second.Find("SelBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => proxy.GetRecruitHero(102).GetHeroArms.GetArmsSkillID == 2 && !ui.IsWndOpen(HeroArmsSkillSelWnd.NAME), 10f));
+
+                // The talent tab's button opens the talent window, whose awake button awakens the hero for its silver.
+                City.Press(comp.talentBtn);
+                City.Press(comp.heroTalentWnd.talentBtn);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(HeroTalentWnd.NAME), 10f));
+                HeroTalentWndComponent talent = City.Wnd(HeroTalentWnd.NAME).GetComponent<HeroTalentWndComponent>();
+                Assert.Equal("0", talent.awakeLevelLabel.text);
+                City.Press(talent.awakeBtn);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(UpgradeWnd.NAME) && City.Wnd(UpgradeWnd.NAME).activeSelf, 10f));
+                Assert.Equal(name, City.Wnd(UpgradeWnd.NAME).GetComponent<UI_UpgradeWnd>().heroNameLabel.text);
+                Assert.Equal(1, proxy.GetRecruitHero(102).HeroTalentData.AwakeLevel);
+                Assert.Equal(silver - HeroGrowthHandlers.GiftSilver[1] - HeroGrowthHandlers.GiftSilver[2] - HeroGrowthHandlers.AwakeSilver[1], role.Silver);
+                City.Press(City.Wnd(UpgradeWnd.NAME).GetComponent<UI_UpgradeWnd>().closeBtn);
+
+                // Hero 103's skin button shows its looks; the one on offer shows its price, and its buy
+                // button is refused without the diamonds and with them buys it.
+                UICamera.Tap(System.Array.Find(comp.wrapContent.GetComponentsInChildren<UIIconManager>(), m => m.uid == 103).gameObject);
+                City.Press(comp.skinBtn);
+                Assert.True(EngineLoop.RunUntil(() => comp.heroSkinPar.activeSelf, 10f));
+                City.Press(comp.skinWrapContent.transform.Find("1/BtnIcon").gameObject);
+                GameObject buy = comp.heroSkinPar.transform.Find("BuyBtn").gameObject;
+                Assert.Equal("[b]" + HeroGrowthHandlers.SkinDiamond, buy.transform.Find("Sum").GetComponent<UILabel>().text);
+                GameFixture.Store.Change(() => role.Diamond = HeroGrowthHandlers.SkinDiamond - 1);
+                City.Press(buy);
+                Assert.True(EngineLoop.RunUntil(() => refused.Heard.Exists(n => Equals(n.Body, (int)HeroGrowthHandlers.ErrDiamondShort)), 10f));
+                GameFixture.Store.Change(() => role.Diamond = diamond + HeroGrowthHandlers.SkinDiamond);
+                City.Press(buy);
+                Assert.True(EngineLoop.RunUntil(() => !buy.activeSelf && role.Fashions.Contains(HeroGrowthHandlers.Skin), 10f));
+                Assert.Equal(diamond, role.Diamond);
+                // Its own look again, and the close button leads back to the hero.
+                City.Press(comp.skinWrapContent.transform.Find("0/BtnIcon").gameObject);
+                City.Press(comp.heroSkinPar.transform.Find("CloseBtn").gameObject);
+                Assert.True(comp.heroMainPar.activeSelf);
+            }
+            finally
+            {
+                refused.Remove();
+                GameFixture.Store.Change(() => role.Diamond = diamond);
+                ui.CloseWnd(HeroTalentWnd.NAME);
+                ui.CloseWnd(HeroArmsSkillSelWnd.NAME);
+                ui.CloseWnd(HeroArmsUpGradeWnd.NAME);
+                CloseHeroScreen();
+            }
+        }
+
+        [Fact]
         public void TheHeroScreensLevelUpButtonsRaiseOneHeroALevelAndAnotherAsFarAsTheRoleAllows()
         {
             HeroProxy proxy = Proxy();

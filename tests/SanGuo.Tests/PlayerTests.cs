@@ -147,9 +147,11 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void FriendWindowsLentHeroIconShowsTheHeroesToLend()
+        public void FriendWindowsLentHeroIconPicksTheHeroToLend()
         {
             GameFixture.LogIn();
+            GameServerStandIn.Role role = GameFixture.Role();
+            uint lent = role.EmployHero;
             FriendWndComponent wnd = SocialTests.OpenFriends();
             try
             {
@@ -157,10 +159,18 @@ namespace SanGuo.Tests
                 UICamera.Tap(wnd.m_icon);
                 Assert.True(EngineLoop.RunUntil(() => wnd.m_changeHero.gameObject.activeSelf, 10f));
                 Assert.Equal(3, wnd.m_changeHero.Long2);
-                Assert.True(EngineLoop.RunUntil(() => wnd.m_changeHero.wrap.GetComponentsInChildren<UIIconManager>().Length == 3, 10f));
+                UIIconManager[] icons = null;
+                Assert.True(EngineLoop.RunUntil(() => (icons = wnd.m_changeHero.wrap.GetComponentsInChildren<UIIconManager>()).Length == 3, 10f));
+
+                // A tap on hero 102's icon lends it: the choice closes and the window's icon shows it.
+                UICamera.Tap(System.Array.Find(icons, i => i.tid == 102).gameObject);
+                Assert.False(wnd.m_changeHero.gameObject.activeSelf);
+                Assert.True(EngineLoop.RunUntil(() => wnd.m_icon.GetComponentInChildren<UIIconManager>().tid == 102, 10f));
+                Assert.Equal(102u, role.EmployHero);
             }
             finally
             {
+                GameFixture.Store.Change(() => role.EmployHero = lent);
                 Game.GetUIManager().CloseWnd(FriendWnd.NAME, false);
             }
         }
