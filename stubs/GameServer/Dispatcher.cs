@@ -68,6 +68,7 @@ namespace GameServerStandIn
             PromotionHandlers.Register(this);
             CityHandlers.Register(this);
             CampHandlers.Register(this);
+            HeroGrowthHandlers.Register(this);
         }
 
         public void Add(NET_ID_DEFINE.ID request, RequestHandler handler)

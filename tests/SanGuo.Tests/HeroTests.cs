@@ -296,6 +296,170 @@ namespace SanGuo.Tests
             Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(HeroSceneWnd.NAME) && !ui.IsWndOpen(AllHeroWnd.NAME) && GameFixture.InMainScene(), 10f));
         }
 
+        /// <summary>A window's button (by its path) tapped once the window is up and the button wired.</summary>
+        static void Confirm(string wnd, string yes)
+        {
+            GameObject button = null;
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(wnd)
+                && (button = City.Wnd(wnd).transform.Find(yes).gameObject) != null && UIEventListener.Get(button).onClick != null, 10f));
+            UICamera.Tap(button);
+        }
+
+        [Fact]
+        public void TheStarButtonSpendsTheFragmentsOnASecondStarAndTheRebirthGivesTheLevelsCrystalsBack()
+        {
+            HeroProxy proxy = Proxy();
+            Role role = GameFixture.Role();
+            PlayerBagProxy bag = (PlayerBagProxy)Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME);
+            uint frag = HeroGrowthHandlers.Frag(101);
+            Assert.True(EngineLoop.RunUntil(() => bag.GetItemNum(frag) == 10, 10f));
+            if (proxy.GetRecruitHero(101).Level < 3)
+            {
+                LevelUp(101, 1, 3);
+            }
+            uint level = proxy.GetRecruitHero(101).Level;
+            uint diamond = role.Diamond;
+            Listener refused = new Listener("HeroTests", NotifyTypes.ErrorCodeHandle);
+            try
+            {
+                // Hero 101's star bar shows the ten fragments its next star takes; the star button asks to
+                // confirm their cost, whose yes spends them on the second star.
+                UI_CurrentHeroInfo info = OpenHeroScreen(101).currentHeroInfo;
+                Assert.Equal("[b]10/10", info.starLab.text);
+                City.Press(info.starBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(TipsConsumWnd.NAME), 10f));
+                Assert.Single(City.Wnd(TipsConsumWnd.NAME).transform.Find("Consum").GetComponentsInChildren<UIIconManager>());
+                Confirm(TipsConsumWnd.NAME, "YesBtn");
+                Assert.True(EngineLoop.RunUntil(() => proxy.GetRecruitHero(101).Star == 2 && info.starLab.text == "[b]0/20", 10f));
+                Assert.Equal(0u, bag.GetItemNum(frag));
+                Assert.Equal(2u, role.Heroes.Find(h => h.Tid == 101).Star);
+
+                // The rebirth without the diamonds it costs is refused, and the hero keeps its level.
+                GameObject rebirth = info.transform.Find("HeroWnd/CurrentHero/Anchor/RebirthBtn").gameObject;
+                GameFixture.Store.Change(() => role.Diamond = HeroGrowthHandlers.RebirthDiamond - 1);
+                City.Press(rebirth);
+                Confirm(HeroRebirthWnd.NAME, "RebirthBtn");
+                Confirm(PlayerTIPConfirmationWnd.NAME, "Btn1");
+                Assert.True(EngineLoop.RunUntil(() => refused.Heard.Count > 0, 10f));
+                Assert.Equal((int)HeroGrowthHandlers.ErrDiamondShort, refused.Heard[0].Body);
+                Assert.Equal(level, proxy.GetRecruitHero(101).Level);
+
+                // With them, the hero goes back to level 1 and the crystals its levels took come back as exp items.
+                GameFixture.Store.Change(() => role.Diamond = diamond);
+                Confirm(HeroRebirthWnd.NAME, "RebirthBtn");
+                Confirm(PlayerTIPConfirmationWnd.NAME, "Btn1");
+                Assert.True(EngineLoop.RunUntil(() => proxy.GetRecruitHero(101).Level == 1 && Game.GetUIManager().IsWndOpen(PlayerShowGetGiftAllWnd.NAME)
+                    && !Game.GetUIManager().IsWndOpen(HeroRebirthWnd.NAME), 10f));
+                int exp = (int)HeroGrowthHandlers.RecycleExp(level);
+                Transform gains = City.Wnd(PlayerShowGetGiftAllWnd.NAME).transform.Find("SaveGift/Gift");
+                Assert.True(EngineLoop.RunUntil(() => gains.Find("0").gameObject.activeSelf, 10f));
+                Assert.Equal(exp, gains.Find("0/BtnIcon").GetComponent<UIIconManager>().outData);
+                City.Press(City.Wnd(PlayerShowGetGiftAllWnd.NAME).transform.Find("SaveGift/Close").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => bag.GetItemCountByID((int)HeroGrowthHandlers.ExpItem) == exp, 10f));
+                Assert.Equal(diamond - HeroGrowthHandlers.RebirthDiamond, role.Diamond);
+                Assert.Equal(1u, role.Formation.Find(u => u.Tid == 101).Level);
+            }
+            finally
+            {
+                refused.Remove();
+                GameFixture.Store.Change(() => role.Diamond = System.Math.Max(role.Diamond, diamond - HeroGrowthHandlers.RebirthDiamond));
+                Game.GetUIManager().CloseWnd(PlayerShowGetGiftAllWnd.NAME);
+                Game.GetUIManager().CloseWnd(HeroRebirthWnd.NAME);
+                CloseHeroScreen();
+            }
+        }
+
+        [Fact]
+        public void TheHeroScreensBreakThroughSkillArmsAwakeAndSkinButtonsRaiseTheHeroes()
+        {
+            HeroProxy proxy = Proxy();
+            Role role = GameFixture.Role();
+            uint silver = role.Silver, diamond = role.Diamond;
+            UIManager ui = Game.GetUIManager();
+            Listener refused = new Listener("HeroTests", NotifyTypes.ErrorCodeHandle);
+            try
+            {
+                // The equipment tab's break-through button takes hero 102 to rank 1: its name turns green, "+1".
+                HeroSceneWndComponent comp = OpenHeroScreen(102);
+                UI_CurrentHeroInfo info = comp.currentHeroInfo;
+                City.Press(comp.equipTypeBtn);
+                City.Press(comp.heroEquip.breakBtn);
+                string name = Game.GetLanguageByKey(proxy.GetRecruitHero(102).NAMEID);
+                Assert.True(EngineLoop.RunUntil(() => proxy.GetRecruitHero(102).EvolutionID == 1
+                    && info.name.text == "[b]" + CommonDefine.NameColor(1, name + " +1") + "[-]", 10f));
+
+                // The skill tab's auto button raises the hero's gift as far as its levels go, for their silver.
+                City.Press(comp.skillTypeBtn);
+                UILabel gift = comp.heroSkillwnd.skillLevelLabels[0];
+                Assert.Equal("0", gift.text);
+                City.Press(comp.heroSkillwnd.autoUpgradeBtn);
+                Assert.True(EngineLoop.RunUntil(() => gift.text == "2", 10f));
+
+                // The arms panel: its level-up is refused without the stones, and with them raises the arms to level 2.
+                City.Press(info.transform.Find("HeroWnd/Anchor/ArmsBtn").gameObject);
+                UI_HeroArmsWnd arms = info.transform.parent.Find("HeroArmsAnchor/HeroArmsWnd").GetComponent<UI_HeroArmsWnd>();
+                Assert.Equal("[b]1", arms.levelLabel.text);
+                City.Press(arms.upgradeBtn);
+                Assert.True(EngineLoop.RunUntil(() => refused.Heard.Count > 0, 10f));
+                Assert.Equal((int)HeroGrowthHandlers.ErrItemShort, refused.Heard[0].Body);
+                GameFixture.Store.Change(() => ShopHandlers.AddToBag(role, HeroGrowthHandlers.ArmsStone, 10));
+                City.Press(arms.upgradeBtn);
+                Assert.True(EngineLoop.RunUntil(() => arms.levelLabel.text == "[b]2" && ui.IsWndOpen(HeroArmsUpGradeWnd.NAME), 10f));
+                Assert.Equal(0u, ShopHandlers.BagCount(role, HeroGrowthHandlers.ArmsStone));
+                City.Press(City.Wnd(HeroArmsUpGradeWnd.NAME).transform.Find("BG").gameObject);
+
+                // Its skill button lists the skills level 2 opens; the second one's select button picks it.
+                City.Press(arms.skillBtn);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(HeroArmsSkillSelWnd.NAME), 10f));
+                Transform second = City.Wnd(HeroArmsSkillSelWnd.NAME).transform.Find("SkillPar/SkillScroll/2");
+                Assert.True(second.Find("SelBtn").gameObject.activeSelf);
+                City.Press(second.Find("SelBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => proxy.GetRecruitHero(102).GetHeroArms.GetArmsSkillID == 2 && !ui.IsWndOpen(HeroArmsSkillSelWnd.NAME), 10f));
+
+                // The talent tab's button opens the talent window, whose awake button awakens the hero for its silver.
+                City.Press(comp.talentBtn);
+                City.Press(comp.heroTalentWnd.talentBtn);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(HeroTalentWnd.NAME), 10f));
+                HeroTalentWndComponent talent = City.Wnd(HeroTalentWnd.NAME).GetComponent<HeroTalentWndComponent>();
+                Assert.Equal("0", talent.awakeLevelLabel.text);
+                City.Press(talent.awakeBtn);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(UpgradeWnd.NAME) && City.Wnd(UpgradeWnd.NAME).activeSelf, 10f));
+                Assert.Equal(name, City.Wnd(UpgradeWnd.NAME).GetComponent<UI_UpgradeWnd>().heroNameLabel.text);
+                Assert.Equal(1, proxy.GetRecruitHero(102).HeroTalentData.AwakeLevel);
+                Assert.Equal(silver - HeroGrowthHandlers.GiftSilver[1] - HeroGrowthHandlers.GiftSilver[2] - HeroGrowthHandlers.AwakeSilver[1], role.Silver);
+                City.Press(City.Wnd(UpgradeWnd.NAME).GetComponent<UI_UpgradeWnd>().closeBtn);
+
+                // Hero 103's skin button shows its looks; the one on offer shows its price, and its buy
+                // button is refused without the diamonds and with them buys it.
+                UICamera.Tap(System.Array.Find(comp.wrapContent.GetComponentsInChildren<UIIconManager>(), m => m.uid == 103).gameObject);
+                City.Press(comp.skinBtn);
+                Assert.True(EngineLoop.RunUntil(() => comp.heroSkinPar.activeSelf, 10f));
+                City.Press(comp.skinWrapContent.transform.Find("1/BtnIcon").gameObject);
+                GameObject buy = comp.heroSkinPar.transform.Find("BuyBtn").gameObject;
+                Assert.Equal("[b]" + HeroGrowthHandlers.SkinDiamond, buy.transform.Find("Sum").GetComponent<UILabel>().text);
+                GameFixture.Store.Change(() => role.Diamond = HeroGrowthHandlers.SkinDiamond - 1);
+                City.Press(buy);
+                Assert.True(EngineLoop.RunUntil(() => refused.Heard.Exists(n => Equals(n.Body, (int)HeroGrowthHandlers.ErrDiamondShort)), 10f));
+                GameFixture.Store.Change(() => role.Diamond = diamond + HeroGrowthHandlers.SkinDiamond);
+                City.Press(buy);
+                Assert.True(EngineLoop.RunUntil(() => !buy.activeSelf && role.Fashions.Contains(HeroGrowthHandlers.Skin), 10f));
+                Assert.Equal(diamond, role.Diamond);
+                // Its own look again, and the close button leads back to the hero.
+                City.Press(comp.skinWrapContent.transform.Find("0/BtnIcon").gameObject);
+                City.Press(comp.heroSkinPar.transform.Find("CloseBtn").gameObject);
+                Assert.True(comp.heroMainPar.activeSelf);
+            }
+            finally
+            {
+                refused.Remove();
+                GameFixture.Store.Change(() => role.Diamond = diamond);
+                ui.CloseWnd(HeroTalentWnd.NAME);
+                ui.CloseWnd(HeroArmsSkillSelWnd.NAME);
+                ui.CloseWnd(HeroArmsUpGradeWnd.NAME);
+                CloseHeroScreen();
+            }
+        }
+
         [Fact]
         public void TheHeroScreensLevelUpButtonsRaiseOneHeroALevelAndAnotherAsFarAsTheRoleAllows()
         {

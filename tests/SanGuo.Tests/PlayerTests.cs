@@ -147,6 +147,35 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void FriendWindowsLentHeroIconPicksTheHeroToLend()
+        {
+            GameFixture.LogIn();
+            GameServerStandIn.Role role = GameFixture.Role();
+            uint lent = role.EmployHero;
+            FriendWndComponent wnd = SocialTests.OpenFriends();
+            try
+            {
+                // The lent hero's icon asks for the heroes to pick from; their answer shows the role's three heroes.
+                UICamera.Tap(wnd.m_icon);
+                Assert.True(EngineLoop.RunUntil(() => wnd.m_changeHero.gameObject.activeSelf, 10f));
+                Assert.Equal(3, wnd.m_changeHero.Long2);
+                UIIconManager[] icons = null;
+                Assert.True(EngineLoop.RunUntil(() => (icons = wnd.m_changeHero.wrap.GetComponentsInChildren<UIIconManager>()).Length == 3, 10f));
+
+                // A tap on hero 102's icon lends it: the choice closes and the window's icon shows it.
+                UICamera.Tap(System.Array.Find(icons, i => i.tid == 102).gameObject);
+                Assert.False(wnd.m_changeHero.gameObject.activeSelf);
+                Assert.True(EngineLoop.RunUntil(() => wnd.m_icon.GetComponentInChildren<UIIconManager>().tid == 102, 10f));
+                Assert.Equal(102u, role.EmployHero);
+            }
+            finally
+            {
+                GameFixture.Store.Change(() => role.EmployHero = lent);
+                Game.GetUIManager().CloseWnd(FriendWnd.NAME, false);
+            }
+        }
+
+        [Fact]
         public void SettingsTabSwitchesTheMusicAndAPushSwitchThatTheServerKeeps()
         {
             GameFixture.LogIn();
