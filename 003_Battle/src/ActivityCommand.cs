@@ -9,7 +9,7 @@
 public static class ActivityCommand
 {
     public const int OpenUnder7Active = 0x7E00E9;
-    public const int OpenLoginLottery = 0x7E00EA;
+    public const int OpenLoginLottery = SanGuo.Protocol.MSG_ID.LoginLottery_OPEN; // LotteryProxy raises it once the login lottery is on
     public const int OpenActiveTable = 0x7E00EB;
     public const int OpenHaveAGoodSnowman = 0x7E00EC;
     public const int OpenSevenActive = 0x7E00ED;

@@ -10,8 +10,8 @@ public static class CEvent
 {
     public const int Open_Artifact = 0x7E000D;
     public const int ARTIFACT_CONSTRENGTH_NTY = (int)NET_ID_DEFINE.ID.AckEquipStrength; // ArtifactProxy passes the strengthen answer on under its id
-    public const int ARTIFACT_STARUP_NTY = 0x7E000F;
-    public const int ARTIFACT_WASH_RSP_SUCC = 0x7E0010;
+    public const int ARTIFACT_STARUP_NTY = (int)NET_ID_DEFINE.ID.AckEquipStar; // the star answer, passed on under its id
+    public const int ARTIFACT_WASH_RSP_SUCC = (int)NET_ID_DEFINE.ID.AckEquipSaveWashProperty; // the wash's save answer, passed on under its id
     public const int ARTIFACT_RETIER_NTY = 0x7E0011;
     public const int ARTIFACT_SETWASH_RSP = 0x7E0012;
     public const int ARTIFACT_CHANGELOOK_NTY = 0x7E0013;

@@ -76,7 +76,9 @@ public class ItemGetWndComponent : MonoBehaviour
         }
         if (iconRoot != null)
         {
-            mIcon = Game.GetResourceManager().GetIconByKey(iconRoot, tid, type, 10, IconSize.Fine);
+            mIcon = Game.GetResourceManager().GetIconByKey(null, tid, type, 10, IconSize.Fine);
+            mIcon.transform.parent = iconRoot.transform;
+            mIcon.transform.localPosition = Vector3.zero;
         }
     }
 

@@ -1,10 +1,12 @@
 /*
  * Stand-in for the game's servers: equipment and draws. Artifacts (ArtifactProxy: the list, one or
- * more pieces again, wearing and taking off, strengthen, inherit), relics (RelicsProxy: the list and strengthen), hero
- * recruiting and the magic box whose boxes give artifacts (HeroRecruitProxy: info and draws), the
- * diamond lottery (LotteryProxy: info and a draw) and the talent card draw (TalentChooseCardProxy:
- * its cards, a draw and the reset), answered from the role's pieces, relics, drawn heroes, box and
- * lottery draws and drawn cards.
+ * more pieces again, wearing and taking off, strengthen, inherit, the star step, the wash and its save or
+ * drop), relics (RelicsProxy: the list, strengthen, the grade step and the unlock of the locked relic), hero
+ * recruiting and the magic box whose boxes give artifacts (HeroRecruitProxy: info and draws), the main
+ * window's limited recruit (HeroRecruitProxy: its info, its one and ten picks and its boxes), the
+ * diamond lottery and the login lottery (LotteryProxy: info and a draw each) and the talent card draw
+ * (TalentChooseCardProxy: its cards, a draw and the reset), answered from the role's pieces, relics, drawn
+ * heroes, box and lottery draws, limited recruit picks and drawn cards.
  */
 using System;
 using System.Collections.Generic;
@@ -20,6 +22,14 @@ namespace GameServerStandIn
         public uint WearPosition { get; set; }
         public uint Strength { get; set; }
         public uint Star { get; set; }
+        public List<WashValue> Wash { get; set; } = new List<WashValue>();
+        public List<WashValue> WashRolled { get; set; } = new List<WashValue>();
+    }
+
+    public class WashValue
+    {
+        public uint Id { get; set; }
+        public uint Count { get; set; }
     }
 
     public class RelicsSlot
@@ -45,6 +55,7 @@ namespace GameServerStandIn
         public List<uint> DrawnHeroes { get; set; } = new List<uint>();
         public uint FreeRecruitAt { get; set; }
         public List<uint> LotteryWins { get; set; } = new List<uint>();
+        public List<uint> LoginLotteryWins { get; set; } = new List<uint>();
         public uint MagicalDay { get; set; }
         public uint MagicalSilverToday { get; set; }
         public uint MagicalSilverDraws { get; set; }
@@ -52,6 +63,9 @@ namespace GameServerStandIn
         public uint FreeMagicalDiamAt { get; set; }
         public bool MagicalFirstTenUsed { get; set; }
         public List<int> DrawnCardSlots { get; set; } = new List<int>();
+        public int LegendPicks { get; set; }
+        public int LegendSinceHero { get; set; }
+        public List<int> LegendBoxesTaken { get; set; } = new List<int>();
     }
 
     public static class EquipHandlers
@@ -84,11 +98,37 @@ namespace GameServerStandIn
         /// RelicsExpNeed levels up and starts again from 0.
         /// </summary>
         public const uint StarterRelics = 1;
+        /// <summary>
+        /// The artifact's star step and wash as its ArtifactStar row of star 1 and its ArtifactWash rows say: the
+        /// star takes StarSilver and one star stone (CostItem2) at strengthen level 1 or more, star 1 is the
+        /// last; a wash of type 1, 2 or 3 (WashId1-3) takes that many wash stones (and type 1 WashSilver) and
+        /// rolls each property of WashMax (attack 9, life 6) from 1 up to its most, kept aside until the save.
+        /// A new role holds one star stone and five wash stones.
+        /// </summary>
+        public const uint StarStone = 31001;
+        public const uint WashStone = 31002;
+        public const uint MaxStar = 1;
+        public const uint StarSilver = 200;
+        public static readonly int[] WashStones = { 1, 2, 5 };
+        public const uint WashSilver = 100;
+        public static readonly uint[][] WashMax = { new uint[] { 9, 50 }, new uint[] { 6, 500 } };
+        public const int StarterWashStones = 5;
+
         public static readonly uint[] RelicsSlots = { 1, 2 };
         public const uint RelicsStepSilver = 50;
         public const uint RelicsStepExp = 5;
         public const uint RelicsExpNeed = 10;
         public const uint RelicsLevelMax = 3;
+
+        /// <summary>
+        /// The relic's grade step as its RelicsUpgrade row of level 1 says: every slot at RelicsGradeLevel
+        /// (UpgradeCondition) and RelicsGradeSilver (LevelUpCost); grade 1 is its last (AdvanceMax). Relic 2 is
+        /// held locked; its RelicsTask asks for relic 1 at grade 1, and its unlock opens its slots at level 1.
+        /// </summary>
+        public const uint RelicsGradeLevel = 3;
+        public const uint RelicsGradeSilver = 500;
+        public const uint RelicsGrades = 1;
+        public const uint LockedRelics = 2;
 
         /// <summary>
         /// Heroes a draw picks from (the Hero rows), the diamonds a paid draw takes, the free draw's
@@ -103,6 +143,25 @@ namespace GameServerStandIn
         public const int FragmentsPerHero = 10;
 
         /// <summary>
+        /// The main window's limited recruit (HeroRecruitProxy's legend recruit), whose rules the client reads from its
+        /// info only: one pick for LegendOnce diamonds or ten for LegendTen, each a hero of the pool as a recruit gives
+        /// it, and the legend hero at every LegendGuarantee-th pick; it runs as long as the lottery. Its six boxes
+        /// (id: the picks that open it, as the window's slider takes it; the item it gives, how many) are taken once each; a role with LegendRankLimit picks is
+        /// ranked, and the rank awards are listed.
+        /// </summary>
+        public const uint LegendHero = 103;
+        public const int LegendOnce = 30;
+        public const int LegendTen = 270;
+        public const int LegendGuarantee = 10;
+        public const int LegendRankLimit = 10;
+        public static readonly uint[][] LegendBoxes =
+        {
+            new uint[] { 1, StarStone, 1 }, new uint[] { 10, WashStone, 5 }, new uint[] { 20, StarStone, 1 },
+            new uint[] { 30, WashStone, 5 }, new uint[] { 40, StarStone, 2 }, new uint[] { 50, WashStone, 10 },
+        };
+        public static readonly uint[][] LegendRankAwards = { new uint[] { 1, StarStone, 2 }, new uint[] { 3, StarStone, 1 } };
+
+        /// <summary>
         /// The diamond lottery's tiers as its Lottery rows say (diamonds a draw takes, the most it
         /// gives; a draw gives from its cost up to the most), and how long it runs from the role's
         /// creation.
@@ -110,6 +169,12 @@ namespace GameServerStandIn
         public static readonly uint[] LotteryCost = { 10, 20, 50 };
         public static readonly uint[] LotteryLargest = { 30, 60, 150 };
         public const uint LotteryDays = 7;
+
+        /// <summary>
+        /// The login lottery's tiers as its LoginLottery rows say; it runs as long as the diamond lottery.
+        /// </summary>
+        public static readonly uint[] LoginLotteryCost = { 5, 15 };
+        public static readonly uint[] LoginLotteryLargest = { 20, 40 };
 
         /// <summary>
         /// The magic box, as the client's RoleBase rows say: silver for one box (183) and for ten
@@ -141,10 +206,17 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqEquipStrength, (conn, head, body) => EquipStrength(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqWearEquip, (conn, head, body) => WearEquip(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqEquipInherit, (conn, head, body) => EquipInherit(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqEquipStar, (conn, head, body) => EquipStar(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqEquipWash, (conn, head, body) => EquipWash(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqEquipSaveWashProperty, (conn, head, body) => SaveWash(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqRelicsInfo, (conn, head, body) => RelicsInfo(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqRelicsStrong, (conn, head, body) => RelicsStrong(d, conn, body));
-            d.Add(NET_ID_DEFINE.ID.ReqGetLotteryInfo, (conn, head, body) => LotteryInfo(conn));
-            d.Add(NET_ID_DEFINE.ID.ReqRequestLottery, (conn, head, body) => Lottery(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqRelicsGrade, (conn, head, body) => RelicsGrade(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqRelicsUnlock, (conn, head, body) => RelicsUnlock(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqGetLotteryInfo, (conn, head, body) => LotteryInfo(conn, false));
+            d.Add(NET_ID_DEFINE.ID.ReqRequestLottery, (conn, head, body) => Lottery(d, conn, body, false));
+            d.Add(NET_ID_DEFINE.ID.ReqGetLoginLotteryInfo, (conn, head, body) => LotteryInfo(conn, true));
+            d.Add(NET_ID_DEFINE.ID.ReqRequestLoginLottery, (conn, head, body) => Lottery(d, conn, body, true));
             d.Add(NET_ID_DEFINE.ID.ID_GSTReqExtractGiftBaseInfo, (conn, head, body) => TalentCardInfo(conn));
             d.Add(NET_ID_DEFINE.ID.ID_GSTReqExtractGift, (conn, head, body) => TalentCardDraw(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ID_GSTReqExtractGiftRst, (conn, head, body) => TalentCardReset(d, conn));
@@ -152,9 +224,22 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqMagicalBox, (conn, head, body) => MagicalBox(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqGetRecruitInfo, (conn, head, body) => RecruitInfo(conn));
             d.Add(NET_ID_DEFINE.ID.ReqRecruit, (conn, head, body) => Recruit(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ID_GSTReqLegendRecruitInfo, (conn, head, body) => LegendInfo(conn));
+            d.Add(NET_ID_DEFINE.ID.ID_GSTReqLegendRecruit, (conn, head, body) => LegendRecruit(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ID_GSTReqLegendRecruitDropBox, (conn, head, body) => LegendBox(d, conn, body));
         }
 
-        static StEquipInfo EquipInfo(ArtifactPiece p)
+        /// <summary>
+        /// A new artifact in the role's bag: the starter artifact at strengthen level 1.
+        /// </summary>
+        internal static ArtifactPiece NewArtifact(Role role)
+        {
+            ArtifactPiece p = new ArtifactPiece { EquipId = ++role.LastEquipId, ItemId = StarterArtifact, Strength = 1 };
+            role.Artifacts.Add(p);
+            return p;
+        }
+
+        internal static StEquipInfo EquipInfo(ArtifactPiece p)
         {
             StEquipInfo info = new StEquipInfo();
             info.qwEquipId = p.EquipId;
@@ -163,6 +248,8 @@ namespace GameServerStandIn
             info.dwWearPosition = p.WearPosition;
             info.dwStrength = p.Strength;
             info.dwStar = p.Star;
+            info.vecSteelInfo.AddRange(Steel(p.Wash));
+            info.vecSteelInfoTemp.AddRange(Steel(p.WashRolled));
             return info;
         }
 
@@ -176,7 +263,14 @@ namespace GameServerStandIn
             }
             if (role.LastEquipId == 0)
             {
-                d.Store.Change(() => role.Artifacts.Add(new ArtifactPiece { EquipId = ++role.LastEquipId, ItemId = StarterArtifact, Strength = 1 }));
+                d.Store.Change(() =>
+                {
+                    NewArtifact(role);
+                    ShopHandlers.AddToBag(role, StarStone, 1);
+                    ShopHandlers.AddToBag(role, WashStone, StarterWashStones);
+                });
+                ShopHandlers.SendBagChange(conn, role, StarStone);
+                ShopHandlers.SendBagChange(conn, role, WashStone);
             }
             NGAckEquipList ack = new NGAckEquipList();
             foreach (ArtifactPiece p in role.Artifacts)
@@ -303,6 +397,119 @@ namespace GameServerStandIn
             conn.Send((int)NET_ID_DEFINE.ID.AckEquipInherit, PkgHelper.RESULT_OK, new NGAckEquipInherit { qwEquipIdInHeritBefore = before.EquipId, qwEquipIdInheritAfter = after.EquipId });
         }
 
+        static List<StEquipIdCount> Steel(List<WashValue> values)
+        {
+            return values.ConvertAll(v => new StEquipIdCount { dwId = v.Id, dwCount = v.Count });
+        }
+
+        /// <summary>
+        /// One star step (types 1 and 2 one step, type 3 as many as the costs allow: here the same one).
+        /// </summary>
+        static void EquipStar(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqEquipStar req = Dispatcher.Read<NGReqEquipStar>(body);
+            Role role = conn.Role;
+            ArtifactPiece p = role != null ? role.Artifacts.Find(a => a.EquipId == req.qwEquipId) : null;
+            uint result = PkgHelper.RESULT_OK;
+            if (p == null)
+            {
+                result = role == null ? ErrNoRole : ErrNoPiece;
+            }
+            else if (p.Star >= MaxStar || p.Star != req.dwCurrentStar || p.Strength < 1)
+            {
+                result = ErrMaxLevel;
+            }
+            else if (role.Silver < StarSilver || ShopHandlers.BagCount(role, StarStone) < 1)
+            {
+                result = ErrNotEnough;
+            }
+            Log.Line(conn.Name, "   artifact " + req.qwEquipId + " star: " + (result == PkgHelper.RESULT_OK ? "to " + (p.Star + 1) : "refused " + result));
+            if (result != PkgHelper.RESULT_OK)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckEquipStar, result, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                p.Star++;
+                role.Silver -= StarSilver;
+                ShopHandlers.AddToBag(role, StarStone, -1);
+            });
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_GOLD, role.Silver);
+            ShopHandlers.SendBagChange(conn, role, StarStone);
+            NGAckEquipStar ack = new NGAckEquipStar { qwEquipId = p.EquipId, dwCurrentStar = p.Star, dwStarType = req.dwStarType, byAutoStarFlag = 1 };
+            ack.vecCurrency.Add(new StEquipIdCount { dwId = (uint)PlayerProxy.RoleAttrType.RA_GOLD, dwCount = StarSilver });
+            ack.vecCostItem.Add(new StEquipIdCount { dwId = StarStone, dwCount = 1 });
+            conn.Send((int)NET_ID_DEFINE.ID.AckEquipStar, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void EquipWash(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqEquipWash req = Dispatcher.Read<NGReqEquipWash>(body);
+            Role role = conn.Role;
+            ArtifactPiece p = role != null ? role.Artifacts.Find(a => a.EquipId == req.qwEquipId) : null;
+            uint result = PkgHelper.RESULT_OK;
+            if (p == null || req.dwWashType < 1 || req.dwWashType > WashStones.Length)
+            {
+                result = role == null ? ErrNoRole : ErrNoPiece;
+            }
+            else if (ShopHandlers.BagCount(role, WashStone) < WashStones[req.dwWashType - 1] || (req.dwWashType == 1 && role.Silver < WashSilver))
+            {
+                result = ErrNotEnough;
+            }
+            if (result != PkgHelper.RESULT_OK)
+            {
+                Log.Line(conn.Name, "   wash artifact " + req.qwEquipId + " refused " + result);
+                conn.Send((int)NET_ID_DEFINE.ID.AckEquipWash, result, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                ShopHandlers.AddToBag(role, WashStone, -WashStones[req.dwWashType - 1]);
+                role.Silver -= req.dwWashType == 1 ? WashSilver : 0;
+                p.WashRolled = new List<WashValue>();
+                foreach (uint[] max in WashMax)
+                {
+                    p.WashRolled.Add(new WashValue { Id = max[0], Count = (uint)sRandom.Next(1, (int)max[1] + 1) });
+                }
+            });
+            Log.Line(conn.Name, "   wash artifact " + p.EquipId + " type " + req.dwWashType + ": " + string.Join(",", p.WashRolled.ConvertAll(v => v.Id + "=" + v.Count)));
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_GOLD, role.Silver);
+            ShopHandlers.SendBagChange(conn, role, WashStone);
+            NGAckEquipWash ack = new NGAckEquipWash { qwEquipId = p.EquipId, dwWashType = req.dwWashType };
+            ack.vecProperty.AddRange(Steel(p.WashRolled));
+            conn.Send((int)NET_ID_DEFINE.ID.AckEquipWash, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// bySaveFlag 1 keeps the rolled values (each replaces the property's value), any other drops them;
+        /// the answer carries the values kept, as the client merges them.
+        /// </summary>
+        static void SaveWash(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqEquipSaveWashProperty req = Dispatcher.Read<NGReqEquipSaveWashProperty>(body);
+            Role role = conn.Role;
+            ArtifactPiece p = role != null ? role.Artifacts.Find(a => a.EquipId == req.qwEquipId) : null;
+            if (p == null || p.WashRolled.Count == 0)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckEquipSaveWashProperty, role == null ? ErrNoRole : ErrNoPiece, null);
+                return;
+            }
+            NGReqEquipSaveWashProperty ack = new NGReqEquipSaveWashProperty { bySaveFlag = req.bySaveFlag, qwEquipId = p.EquipId };
+            d.Store.Change(() =>
+            {
+                if (req.bySaveFlag == 1)
+                {
+                    ack.vecPropertyToSave.AddRange(Steel(p.WashRolled));
+                    p.Wash.RemoveAll(v => p.WashRolled.Exists(r => r.Id == v.Id));
+                    p.Wash.AddRange(p.WashRolled);
+                }
+                p.WashRolled = new List<WashValue>();
+            });
+            Log.Line(conn.Name, "   wash of artifact " + p.EquipId + (req.bySaveFlag == 1 ? " saved" : " dropped"));
+            conn.Send((int)NET_ID_DEFINE.ID.AckEquipSaveWashProperty, PkgHelper.RESULT_OK, ack);
+        }
+
         static void RelicsInfo(Dispatcher d, Connection conn)
         {
             Role role = conn.Role;
@@ -316,11 +523,9 @@ namespace GameServerStandIn
                 d.Store.Change(() =>
                 {
                     RelicsState relics = new RelicsState { RelicsID = StarterRelics, State = 1 };
-                    foreach (uint slot in RelicsSlots)
-                    {
-                        relics.Slots.Add(new RelicsSlot { SlotID = slot, Level = 1 });
-                    }
+                    OpenSlots(relics);
                     role.Relics.Add(relics);
+                    role.Relics.Add(new RelicsState { RelicsID = LockedRelics });
                 });
             }
             NGAckRelicsBaseInfo ack = new NGAckRelicsBaseInfo();
@@ -331,6 +536,68 @@ namespace GameServerStandIn
                 ack.relicsBaseList.Add(b);
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckRelicsInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void OpenSlots(RelicsState relics)
+        {
+            foreach (uint slot in RelicsSlots)
+            {
+                relics.Slots.Add(new RelicsSlot { SlotID = slot, Level = 1 });
+            }
+        }
+
+        static void RelicsGrade(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqRelicsGrade req = Dispatcher.Read<NGReqRelicsGrade>(body);
+            Role role = conn.Role;
+            RelicsState relics = role != null ? role.Relics.Find(r => r.RelicsID == req.relicsid && r.State == 1) : null;
+            uint result = PkgHelper.RESULT_OK;
+            if (relics == null)
+            {
+                result = role == null ? ErrNoRole : ErrNoRelics;
+            }
+            else if (relics.Grade >= RelicsGrades || relics.Slots.Exists(s => s.Level < RelicsGradeLevel))
+            {
+                result = ErrMaxLevel;
+            }
+            else if (role.Silver < RelicsGradeSilver)
+            {
+                result = ErrNotEnough;
+            }
+            Log.Line(conn.Name, "   relic " + req.relicsid + " grade" + (result == PkgHelper.RESULT_OK ? " to " + (relics.Grade + 1) : ": refused " + result));
+            if (result != PkgHelper.RESULT_OK)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckRelicsGrade, result, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                relics.Grade++;
+                role.Silver -= RelicsGradeSilver;
+            });
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_GOLD, role.Silver);
+            conn.Send((int)NET_ID_DEFINE.ID.AckRelicsGrade, PkgHelper.RESULT_OK, new NGAckRelicsGrade { relicsid = relics.RelicsID, curgrade = relics.Grade });
+        }
+
+        static void RelicsUnlock(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqRelicsUnlock req = Dispatcher.Read<NGReqRelicsUnlock>(body);
+            Role role = conn.Role;
+            RelicsState relics = role != null ? role.Relics.Find(r => r.RelicsID == req.relicsid && r.State == 0) : null;
+            bool met = role != null && role.Relics.Exists(r => r.RelicsID == StarterRelics && r.Grade >= 1);
+            Log.Line(conn.Name, "   unlock relic " + req.relicsid + (relics != null && met ? "" : ": refused"));
+            if (relics == null || !met)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckRelicsUnlock, role == null ? ErrNoRole : ErrNoRelics, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                relics.State = 1;
+                relics.Grade = 0;
+                OpenSlots(relics);
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckRelicsUnlock, PkgHelper.RESULT_OK, new NGAckRelicsUnlock { relicsid = relics.RelicsID });
         }
 
         static List<TRelicsSub> RelicsSubs(RelicsState r)
@@ -402,65 +669,76 @@ namespace GameServerStandIn
             return (int)(role.CreateTime + LotteryDays * 24 * 3600) - (int)PlayerStore.Now();
         }
 
-        static NGAckLotteryInfo LotteryInfoOf(Role role)
+        static NGAckLotteryInfo LotteryInfoOf(Role role, bool login)
         {
             NGAckLotteryInfo info = new NGAckLotteryInfo();
-            info.unCurLottery = (uint)role.LotteryWins.Count;
+            List<uint> wins = login ? role.LoginLotteryWins : role.LotteryWins;
+            info.unCurLottery = (uint)wins.Count;
             info.unRemainTimeSeconds = (uint)Math.Max(LotteryRemain(role), 0);
-            foreach (uint won in role.LotteryWins)
+            foreach (uint won in wins)
             {
                 info.unUserListSize.Add(new NGTUserLottery { name = role.Name, unDiamondCount = won });
             }
             return info;
         }
 
-        static void LotteryInfo(Connection conn)
+        /// <summary>
+        /// The diamond lottery's info, or with login the login lottery's.
+        /// </summary>
+        static void LotteryInfo(Connection conn, bool login)
         {
             Role role = conn.Role;
+            int ackId = (int)(login ? NET_ID_DEFINE.ID.AckGetLoginLotteryInfo : NET_ID_DEFINE.ID.AckGetLotteryInfo);
             if (role == null)
             {
-                conn.Send((int)NET_ID_DEFINE.ID.AckGetLotteryInfo, ErrNoRole, null);
+                conn.Send(ackId, ErrNoRole, null);
                 return;
             }
-            conn.Send((int)NET_ID_DEFINE.ID.AckGetLotteryInfo, PkgHelper.RESULT_OK, LotteryInfoOf(role));
+            conn.Send(ackId, PkgHelper.RESULT_OK, LotteryInfoOf(role, login));
         }
 
         /// <summary>
-        /// unCurLottery names the tier drawn: the one after the draws taken, while the lottery runs.
+        /// unCurLottery names the tier drawn: the one after the draws taken, while the lottery runs; login draws
+        /// the login lottery's tiers.
         /// </summary>
-        static void Lottery(Dispatcher d, Connection conn, byte[] body)
+        static void Lottery(Dispatcher d, Connection conn, byte[] body, bool login)
         {
             NGReqRequestLottery req = Dispatcher.Read<NGReqRequestLottery>(body);
             Role role = conn.Role;
+            int ackId = (int)(login ? NET_ID_DEFINE.ID.AckRequestLoginLottery : NET_ID_DEFINE.ID.AckRequestLottery);
+            uint[] costs = login ? LoginLotteryCost : LotteryCost;
+            uint[] largest = login ? LoginLotteryLargest : LotteryLargest;
+            List<uint> wins = role == null ? null : login ? role.LoginLotteryWins : role.LotteryWins;
             uint result = PkgHelper.RESULT_OK;
             if (role == null)
             {
                 result = ErrNoRole;
             }
-            else if (req.unCurLottery != role.LotteryWins.Count + 1 || req.unCurLottery > LotteryCost.Length || LotteryRemain(role) <= 0)
+            else if (req.unCurLottery != wins.Count + 1 || req.unCurLottery > costs.Length || LotteryRemain(role) <= 0)
             {
                 result = ErrMaxLevel;
             }
-            else if (role.Diamond < LotteryCost[req.unCurLottery - 1])
+            else if (role.Diamond < costs[req.unCurLottery - 1])
             {
                 result = ErrNotEnough;
             }
+            string name = login ? "   login lottery tier " : "   lottery tier ";
             if (result != PkgHelper.RESULT_OK)
             {
-                Log.Line(conn.Name, "   lottery tier " + req.unCurLottery + " refused " + result);
-                conn.Send((int)NET_ID_DEFINE.ID.AckRequestLottery, result, null);
+                Log.Line(conn.Name, name + req.unCurLottery + " refused " + result);
+                conn.Send(ackId, result, null);
                 return;
             }
-            uint cost = LotteryCost[req.unCurLottery - 1];
-            uint won = (uint)sRandom.Next((int)cost, (int)LotteryLargest[req.unCurLottery - 1] + 1);
+            uint cost = costs[req.unCurLottery - 1];
+            uint won = (uint)sRandom.Next((int)cost, (int)largest[req.unCurLottery - 1] + 1);
             d.Store.Change(() =>
             {
                 role.Diamond = role.Diamond - cost + won;
-                role.LotteryWins.Add(won);
+                wins.Add(won);
             });
-            Log.Line(conn.Name, "   lottery tier " + req.unCurLottery + ": " + cost + " diamonds for " + won);
+            Log.Line(conn.Name, name + req.unCurLottery + ": " + cost + " diamonds for " + won);
             Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
-            conn.Send((int)NET_ID_DEFINE.ID.AckRequestLottery, PkgHelper.RESULT_OK, new NGAckRequestLottery { unDiamondCount = won });
+            conn.Send(ackId, PkgHelper.RESULT_OK, new NGAckRequestLottery { unDiamondCount = won });
         }
 
         static void TalentCardInfo(Connection conn)
@@ -636,9 +914,7 @@ namespace GameServerStandIn
                 }
                 for (uint i = 0; i < boxes; i++)
                 {
-                    ArtifactPiece p = new ArtifactPiece { EquipId = ++role.LastEquipId, ItemId = StarterArtifact, Strength = 1 };
-                    role.Artifacts.Add(p);
-                    pieces.vecEquipList.Add(EquipInfo(p));
+                    pieces.vecEquipList.Add(EquipInfo(NewArtifact(role)));
                 }
             });
             if (cost > 0)
@@ -702,19 +978,7 @@ namespace GameServerStandIn
                 }
                 for (int i = 0; i < draws; i++)
                 {
-                    uint tid = RecruitPool[sRandom.Next(RecruitPool.Length)];
-                    NGTRecruitHero hero = new NGTRecruitHero { tid = tid, count = 1 };
-                    if (role.DrawnHeroes.Contains(tid))
-                    {
-                        hero.tid = FragmentItem + tid;
-                        hero.type = 1;
-                        hero.count = FragmentsPerHero;
-                    }
-                    else
-                    {
-                        role.DrawnHeroes.Add(tid);
-                    }
-                    ack.len.Add(hero);
+                    ack.len.Add(DrawHero(role, RecruitPool[sRandom.Next(RecruitPool.Length)]));
                 }
             });
             Log.Line(conn.Name, "   recruit " + draws + (free ? " free" : " for " + cost + " diamonds") + ": " + string.Join(",", ack.len.ConvertAll(h => h.tid + (h.type == 0 ? "" : "x" + h.count))));
@@ -723,6 +987,115 @@ namespace GameServerStandIn
                 Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckRecruit, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// A drawn hero: whole (type 0) the first time, added to the role's drawn heroes; as its fragments (type 1,
+        /// the fragment item's id, as HeroInfo reads it) after.
+        /// </summary>
+        static NGTRecruitHero DrawHero(Role role, uint tid)
+        {
+            NGTRecruitHero hero = new NGTRecruitHero { tid = tid, count = 1 };
+            if (role.DrawnHeroes.Contains(tid))
+            {
+                hero.tid = FragmentItem + tid;
+                hero.type = 1;
+                hero.count = FragmentsPerHero;
+            }
+            else
+            {
+                role.DrawnHeroes.Add(tid);
+            }
+            return hero;
+        }
+
+        static void LegendInfo(Connection conn)
+        {
+            Role role = conn.Role;
+            int ackId = (int)NET_ID_DEFINE.ID.ID_GSTAckLegendRecruitInfo;
+            if (role == null)
+            {
+                conn.Send(ackId, ErrNoRole, null);
+                return;
+            }
+            GSTAckLegendRecruitInfo ack = new GSTAckLegendRecruitInfo
+            {
+                onceprice = LegendOnce, tenprice = LegendTen, timeoutsec = Math.Max(LotteryRemain(role), 0), heroid = LegendHero,
+                totalPickCount = role.LegendPicks, ranklimitscore = LegendRankLimit, pickCount = role.LegendSinceHero
+            };
+            foreach (uint[] box in LegendBoxes)
+            {
+                TLegendRecruitBox b = new TLegendRecruitBox { boxid = (int)box[0], status = role.LegendBoxesTaken.Contains((int)box[0]) ? 2 : role.LegendPicks >= box[0] ? 1 : 0 };
+                b.rewards.Add(new IdCount { id = box[1], count = box[2] });
+                ack.listboxInfo.Add(b);
+            }
+            if (role.LegendPicks >= LegendRankLimit)
+            {
+                ack.rank.Add(new IdCount { id = conn.Account.UserID, count = (uint)role.LegendPicks });
+            }
+            foreach (uint[] award in LegendRankAwards)
+            {
+                TLegendRankAward a = new TLegendRankAward { rank = award[0] };
+                a.award.Add(new IdCount { id = award[1], count = award[2] });
+                ack.rankaward.Add(a);
+            }
+            conn.Send(ackId, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// type 1 one pick, 10 ten picks (the client adds the type to its pick count).
+        /// </summary>
+        static void LegendRecruit(Dispatcher d, Connection conn, byte[] body)
+        {
+            GSTReqLegendRecruit req = Dispatcher.Read<GSTReqLegendRecruit>(body);
+            Role role = conn.Role;
+            int ackId = (int)NET_ID_DEFINE.ID.ID_GSTAckLegendRecruit;
+            int cost = req.type == 1 ? LegendOnce : LegendTen;
+            uint result = role == null ? ErrNoRole : (req.type != 1 && req.type != 10) || LotteryRemain(role) <= 0 ? ErrMaxLevel
+                : role.Diamond < cost ? ErrNotEnough : PkgHelper.RESULT_OK;
+            if (result != PkgHelper.RESULT_OK)
+            {
+                Log.Line(conn.Name, "   legend recruit " + req.type + ": refused " + result);
+                conn.Send(ackId, result, null);
+                return;
+            }
+            GSTAckLegendRecruit ack = new GSTAckLegendRecruit { type = (int)req.type };
+            d.Store.Change(() =>
+            {
+                role.Diamond -= (uint)cost;
+                for (int i = 0; i < req.type; i++)
+                {
+                    role.LegendPicks++;
+                    role.LegendSinceHero = (role.LegendSinceHero + 1) % LegendGuarantee;
+                    NGTRecruitHero hero = DrawHero(role, role.LegendSinceHero == 0 ? LegendHero : RecruitPool[sRandom.Next(RecruitPool.Length)]);
+                    ack.rewardlist.Add(new TLegendRecruitReward { heroid = hero.tid, count = (int)hero.count, type = (uint)hero.type });
+                }
+            });
+            Log.Line(conn.Name, "   legend recruit " + req.type + " for " + cost + " diamonds: " + string.Join(",", ack.rewardlist.ConvertAll(h => h.heroid + "x" + h.count)));
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
+            conn.Send(ackId, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void LegendBox(Dispatcher d, Connection conn, byte[] body)
+        {
+            GSTReqLegendRecruitDropBox req = Dispatcher.Read<GSTReqLegendRecruitDropBox>(body);
+            Role role = conn.Role;
+            int ackId = (int)NET_ID_DEFINE.ID.ID_GSTAckLegendRecruitDropBox;
+            uint[] box = Array.Find(LegendBoxes, b => b[0] == req.boxid);
+            bool ok = role != null && box != null && role.LegendPicks >= box[0] && !role.LegendBoxesTaken.Contains((int)box[0]);
+            Log.Line(conn.Name, "   legend recruit box " + req.boxid + (ok ? "" : ": refused"));
+            if (!ok)
+            {
+                conn.Send(ackId, role == null ? ErrNoRole : ErrMaxLevel, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.LegendBoxesTaken.Add((int)box[0]);
+                ShopHandlers.AddToBag(role, box[1], (int)box[2]);
+            });
+            ShopHandlers.SendBagChange(conn, role, box[1]);
+            conn.Send(ackId, PkgHelper.RESULT_OK, null);
         }
     }
 }

@@ -12,7 +12,10 @@
  * rule as the shipped TreasureLevel rows of template 1 give it: the next level's silver and as many
  * other unworn treasures of the same colour as its CostTreasure, which are used up; level 3 is the last.
  * Wearing (SelectTreasureWnd's button, SendReqWearCimelia, NGAckWearCimelia): an unworn treasure on a
- * hero that wears none, or a worn one taken off.
+ * hero that wears none, or a worn one taken off. The replace (SelectTreasureWnd's button on a hero's worn treasure
+ * or on a treasure another hero wears, SendReqCimeliaReplace, answered with an empty body as
+ * TreasureProxy applies its own request): the chosen treasure goes onto the hero, off the hero that wore it,
+ * and the hero's own treasure comes off.
  * The treasure box (TreasureDrawCardWnd's open button, SendReqCimeliaOpenBox, NGAckCimeliaOpenBox with
  * the role's fusion coin left and what the box gave): it takes the fusion coin of TreasureBase row 10
  * and gives one treasure of the Treasure rows, pushed first as a new treasure (NtyNewCimelia); the
@@ -105,6 +108,7 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqCimeliaUpgrade, (conn, head, body) => TreasureUpgrade(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqCimeliaOpenBox, (conn, head, body) => TreasureBox(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqWearCimelia, (conn, head, body) => TreasureWear(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqCimeliaReplace, (conn, head, body) => TreasureReplace(d, conn, body));
         }
 
         public static List<TreasureItem> Treasures(Role role)
@@ -227,6 +231,35 @@ namespace GameServerStandIn
             uint hero = req.type == 1 ? req.heroid : t.Hero;
             d.Store.Change(() => t.Hero = req.type == 1 ? req.heroid : 0);
             conn.Send((int)NET_ID_DEFINE.ID.AckWearCimelia, PkgHelper.RESULT_OK, new NGAckWearCimelia { commuuid = t.Uid, type = req.type, heroid = hero });
+        }
+
+        /// <summary>
+        /// fromwearoff goes onto toHeroID (off fromHeroid first, where it is worn); towearoff, where not 0, is the
+        /// treasure toHeroID wore, which comes off.
+        /// </summary>
+        static void TreasureReplace(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqCimeliaReplace req = Dispatcher.Read<NGReqCimeliaReplace>(body);
+            Role role = conn.Role;
+            TreasureItem from = role == null ? null : Treasures(role).Find(x => x.Uid == req.fromwearoff && x.Hero == req.fromHeroid);
+            TreasureItem to = role == null || req.towearoff == 0 ? null : role.Treasures.Find(x => x.Uid == req.towearoff && x.Hero == req.toHeroID);
+            bool ok = from != null && from.Hero != req.toHeroID && (req.towearoff == 0 ? !role.Treasures.Exists(x => x.Hero == req.toHeroID) : to != null)
+                && HeroHandlers.Heroes(role).Exists(h => h.Tid == req.toHeroID);
+            Log.Line(conn.Name, "   treasure " + req.fromwearoff + " onto hero " + req.toHeroID + (req.towearoff == 0 ? "" : " for " + req.towearoff) + (ok ? "" : ": refused"));
+            if (!ok)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckCimeliaReplace, ErrNoUpgrade, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                if (to != null)
+                {
+                    to.Hero = 0;
+                }
+                from.Hero = req.toHeroID;
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckCimeliaReplace, PkgHelper.RESULT_OK, null);
         }
 
         static void TreasureBox(Dispatcher d, Connection conn)

@@ -134,6 +134,24 @@ namespace SanGuo.Tests
             Assert.False(Game.GetUIManager().IsWndOpen(SelectArtifactWnd.NAME));
         }
 
+        /// <summary>
+        /// Hero 101's screen with the bag piece worn at its artifact slot 1 (picked in the select window its empty slot
+        /// opens), and the slot's window opened on it.
+        /// </summary>
+        static UI_ArtifactWnd WearAtSlotOne(ulong equipId, out HeroSceneWndComponent screen)
+        {
+            screen = HeroTests.OpenHeroScreen(101);
+            HeroSceneWndComponent hero = screen;
+            Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(hero.artifactBtn).onClick != null, 10f));
+            UICamera.Tap(screen.artifactBtn);
+            GameObject slot = screen.heroArtifactWnd.slotLabels[0].gameObject;
+            Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(slot).onClick != null, 10f));
+            UICamera.Tap(slot);
+            PickArtifact(equipId);
+            Assert.True(EngineLoop.RunUntil(() => hero.heroArtifactWnd.slotLabels[0].text == "30001", 10f));
+            return OpenArtifactSlot(screen);
+        }
+
         [Fact]
         public void TheWornPiecesSwitchButtonSwapsItsStrengthWithABagPieceChosenInTheSelectWindow()
         {
@@ -156,15 +174,8 @@ namespace SanGuo.Tests
             try
             {
                 // One piece worn at hero 101's slot 1; its window's switch button opens the switch window on it.
-                HeroSceneWndComponent screen = HeroTests.OpenHeroScreen(101);
-                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(screen.artifactBtn).onClick != null, 10f));
-                UICamera.Tap(screen.artifactBtn);
-                GameObject slot = screen.heroArtifactWnd.slotLabels[0].gameObject;
-                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(slot).onClick != null, 10f));
-                UICamera.Tap(slot);
-                PickArtifact(from.ServerEquipInfo.qwEquipId);
-                Assert.True(EngineLoop.RunUntil(() => screen.heroArtifactWnd.slotLabels[0].text == "30001", 10f));
-                UI_ArtifactWnd artifact = OpenArtifactSlot(screen);
+                HeroSceneWndComponent screen;
+                UI_ArtifactWnd artifact = WearAtSlotOne(from.ServerEquipInfo.qwEquipId, out screen);
                 UICamera.Tap(artifact.mainWnd.inheritEqupBtn);
                 Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(ArtifactSwitchWnd.NAME), 10f));
                 ArtifactSwitchWnd wnd = (ArtifactSwitchWnd)BaseWnd.GetWndByName(ArtifactSwitchWnd.NAME);
@@ -190,6 +201,79 @@ namespace SanGuo.Tests
             finally
             {
                 ui.CloseWnd(ArtifactSwitchWnd.NAME);
+                ui.CloseWnd(SelectArtifactWnd.NAME);
+                ui.CloseWnd(HeroArtifactWnd.NAME);
+                HeroTests.CloseHeroScreen();
+            }
+        }
+
+        [Fact]
+        public void TheWornArtifactsStarButtonRaisesItsStarAndItsWashIsKeptOnSave()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
+            ArtifactProxy proxy = Artifacts();
+            PlayerBagProxy bag = (PlayerBagProxy)Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME);
+            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+            UIManager ui = Game.GetUIManager();
+            // A new role's star stone and wash stones (the ArtifactStar and ArtifactWash rows' items).
+            const int starStone = 31001, washStone = 31002;
+            int stars = 0;
+            Assert.True(EngineLoop.RunUntil(() => (stars = bag.GetItemCountByID(starStone)) > 0 && bag.GetItemCountByID(washStone) == 5, 10f));
+            ArtifactProxy.EquipBase piece = proxy.BagArtufactDic.Values.First(p => p.ServerEquipInfo.dwStar == 0);
+            try
+            {
+                HeroSceneWndComponent screen;
+                UI_ArtifactWnd wnd = WearAtSlotOne(piece.ServerEquipInfo.qwEquipId, out screen);
+
+                // The star panel prices the step as the ArtifactStar row of star 1 says; its button takes it to star 1.
+                int silver = player.silver;
+                SanGuo.DB.ArtifactStar row = SanGuo.DB.DBStore.instance.getArtifactStarbyTypeAndStar(piece.Artifact.StarId, 1);
+                UICamera.Tap(wnd.mainWnd.starBtn);
+                Assert.True(wnd.starWnd.gameObject.activeSelf);
+                Assert.Equal("[b]" + row.CostResourse[0].count, wnd.starWnd.consume.text);
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(wnd.starWnd.starBtn).onClick != null, 10f));
+                UICamera.Tap(wnd.starWnd.starBtn);
+                Assert.True(EngineLoop.RunUntil(() => piece.ServerEquipInfo.dwStar == 1 && ui.IsWndOpen(UpgradeWnd.NAME), 10f));
+                Assert.Equal("SG_UI_ACustomsPass_Star", wnd.mainWnd.star[0].spriteName);
+                Assert.Equal("SG_UI_ACustomsPass_StarB", wnd.mainWnd.star[1].spriteName);
+                Assert.True(EngineLoop.RunUntil(() => bag.GetItemCountByID(starStone) == stars - 1 && player.silver == silver - row.CostResourse[0].count, 10f));
+                ui.CloseWnd(UpgradeWnd.NAME);
+
+                // The train panel's wash rolls the properties; the save window counts them up and its save keeps them.
+                UICamera.Tap(wnd.mainWnd.washBtn);
+                Assert.True(wnd.washWnd.gameObject.activeSelf);
+                UILabel value = wnd.washWnd.propertyS[0].transform.Find("NValue").GetComponent<UILabel>();
+                Assert.Equal("[b]0", value.text);
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(wnd.washWnd.washBtn).onClick != null, 10f));
+                UICamera.Tap(wnd.washWnd.washBtn);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(HeroArtifactSaveWashWnd.NAME), 10f));
+                ArtifactWashSaveWnd save = BaseWnd.GetWndByName(HeroArtifactSaveWashWnd.NAME).WndRootGameobject.GetComponent<ArtifactWashSaveWnd>();
+                uint rolled = piece.ServerEquipInfo.vecSteelInfoTemp[0].dwCount;
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(save.saveBtn).onClick != null, 10f));
+                Assert.Contains(rolled + "(+", save.propertyName[0].transform.Find("PropertyValue").GetComponent<UILabel>().text);
+                UICamera.Tap(save.saveBtn);
+                Assert.False(ui.IsWndOpen(HeroArtifactSaveWashWnd.NAME));
+                Assert.True(EngineLoop.RunUntil(() => value.text == "[b]" + rolled, 10f));
+                Assert.Equal(rolled, piece.ServerEquipInfo.vecSteelInfo[0].dwCount);
+                Assert.True(EngineLoop.RunUntil(() => bag.GetItemCountByID(washStone) == 4, 10f));
+
+                // The third wash takes five stones, more than the four left: the window shows where stones come from.
+                UICamera.Tap(wnd.washWnd.consumeIconPar3.GetComponentInChildren<UIIconManager>().gameObject);
+                UICamera.Tap(wnd.washWnd.washBtn);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(ItemCoinGetWnd.NAME), 10f));
+                Assert.Equal("4", BaseWnd.GetWndByName(ItemCoinGetWnd.NAME).WndRootGameobject.GetComponent<ItemGetWndComponent>().countLabel.text);
+                Assert.False(ui.IsWndOpen(HeroArtifactSaveWashWnd.NAME));
+                ui.CloseWnd(ItemCoinGetWnd.NAME);
+                UICamera.Tap(wnd.close);
+                UICamera.Tap(OpenArtifactSlot(screen).mainWnd.dischargeBtn);
+                Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(HeroArtifactWnd.NAME) && screen.heroArtifactWnd.slotLabels[0].text == string.Empty, 10f));
+            }
+            finally
+            {
+                ui.CloseWnd(ItemCoinGetWnd.NAME);
+                ui.CloseWnd(UpgradeWnd.NAME);
+                ui.CloseWnd(HeroArtifactSaveWashWnd.NAME);
                 ui.CloseWnd(SelectArtifactWnd.NAME);
                 ui.CloseWnd(HeroArtifactWnd.NAME);
                 HeroTests.CloseHeroScreen();
@@ -280,6 +364,82 @@ namespace SanGuo.Tests
             Assert.Equal(silver - 50, player.silver);
         }
 
+        /// <summary>
+        /// The relics window as the main city's relics button opens it, once its arrows are wired.
+        /// </summary>
+        static GameObject OpenRelics()
+        {
+            UICamera.Tap(City.Main().artifactBtn);
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(RelicsWnd.NAME), 10f));
+            GameObject wnd = BaseWnd.GetWndByName(RelicsWnd.NAME).WndRootGameobject;
+            Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(wnd.transform.Find("Main/GameObject/RightBtn").gameObject).onClick != null, 10f));
+            return wnd;
+        }
+
+        [Fact]
+        public void TheRelicsWindowGradesTheOpenRelicWhichUnlocksTheLockedOne()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
+            RelicsProxy proxy = (RelicsProxy)Facade.Instance.RetrieveProxy(RelicsProxy.NAME);
+            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+            UIManager ui = Game.GetUIManager();
+            List<GameServerStandIn.RelicsState> relics = GameFixture.Role().Relics;
+            List<GameServerStandIn.RelicsSlot> slots = relics[0].Slots;
+            // Relic 1's slots at level 3 (its grade's UpgradeCondition), as strengthen steps leave them; relic 2 locked.
+            GameFixture.Store.Change(() => relics[0].Slots = slots.ConvertAll(x => new GameServerStandIn.RelicsSlot { SlotID = x.SlotID, Level = 3 }));
+            Listener tips = new Listener("EquipTests", NotifyTypes.TipsMessage);
+            try
+            {
+                GameObject wnd = OpenRelics();
+                GameObject right = wnd.transform.Find("Main/GameObject/RightBtn").gameObject;
+                GameObject unlock = wnd.transform.Find("Main/Condition/UnLockBtn").gameObject;
+                // Relic 2's condition (relic 1 at grade 1) is not met yet: its unlock button only says so.
+                UICamera.Tap(right);
+                UICamera.Tap(unlock);
+                Assert.Equal("Des0xF310", Assert.Single(tips.Bodies(NotifyTypes.TipsMessage)));
+                UICamera.Tap(right);
+
+                // Relic 1's grade button opens the grade window, whose confirm takes it to its last grade for 500 silver.
+                int silver = player.silver;
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(wnd.transform.Find("UnLock/RelicsGradeObj/GradeBtn").gameObject).onClick != null, 10f));
+                UICamera.Tap(wnd.transform.Find("UnLock/RelicsGradeObj/GradeBtn").gameObject);
+                Transform grade = wnd.transform.Find("UnLock/RelicsGradeWnd");
+                Assert.True(grade.gameObject.activeSelf);
+                UICamera.Tap(grade.Find("Confirm").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => wnd.transform.Find("UnLock/GradeMax").gameObject.activeSelf, 10f));
+                Assert.Equal(1u, proxy.ServerBase.First(r => r.relicsid == 1).grade);
+                Assert.False(wnd.transform.Find("UnLock/RelicsGradeObj").gameObject.activeSelf);
+                Assert.True(EngineLoop.RunUntil(() => player.silver == silver - 500, 10f));
+                UICamera.Tap(wnd.transform.Find("BG/Close").gameObject);
+
+                // Opened again, relic 2's condition is met: its unlock button opens it with its slots.
+                wnd = OpenRelics();
+                UICamera.Tap(wnd.transform.Find("Main/GameObject/RightBtn").gameObject);
+                UICamera.Tap(wnd.transform.Find("Main/Condition/UnLockBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => proxy.RelicsList.First(r => r.RelicsID == 2).IsOpen && wnd.transform.Find("UnLock").gameObject.activeSelf, 10f));
+                Assert.Equal(new[] { "[b]1 [b]0/10", "[b]1 [b]0/10" }, RelicSlotRows(wnd));
+                UICamera.Tap(wnd.transform.Find("BG/Close").gameObject);
+                Assert.False(ui.IsWndOpen(RelicsWnd.NAME));
+            }
+            finally
+            {
+                tips.Remove();
+                ui.CloseWnd(RelicsWnd.NAME);
+                // The window opens on the relic unlocked last, which it keeps by the player.
+                PlayerPrefs.DeleteKey(player.playerBaseInfo.userID + "49676");
+                GameFixture.Store.Change(() =>
+                {
+                    relics[0].Slots = slots;
+                    relics[0].Grade = 0;
+                    relics[1] = new GameServerStandIn.RelicsState { RelicsID = 2 };
+                });
+                RelicsProxy.SendReqRelicsInfo();
+                EngineLoop.RunUntil(() => proxy.ServerBase.First(r => r.relicsid == 1).relicsSubList[0].level == slots[0].Level
+                    && proxy.ServerBase.First(r => r.relicsid == 2).state == 0, 10f);
+            }
+        }
+
         [Fact]
         public void TheMainWindowsLotteryButtonOpensTheLotteryWhichDrawsTwoTiersInTurn()
         {
@@ -328,6 +488,59 @@ namespace SanGuo.Tests
             {
                 Facade.Instance.RemoveMediator(won.MediatorName);
                 Game.GetUIManager().CloseWnd(LotteryWnd.NAME);
+            }
+        }
+
+        [Fact]
+        public void TheMainWindowsLoginLotteryButtonDrawsItsTiersUntilNoneIsLeft()
+        {
+            GameFixture.LogIn();
+            LotteryProxy proxy = (LotteryProxy)Facade.Instance.RetrieveProxy(LotteryProxy.NAME);
+            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+            // The login lottery's info, as the main window's button asks for it, shows that button (the diamond lottery's
+            // shows while it is off); the button asks again and opens the lottery window on the login lottery.
+            MainSceneWndComponent main = City.Main();
+            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+            proxy.SendReqGetLoginLotteryInfo();
+            Assert.True(EngineLoop.RunUntil(() => main.loginLotteryBtn.activeSelf, 10f));
+            City.Press(main.loginLotteryBtn);
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(LotteryWnd.NAME) && proxy.loginLotteryInfo != null, 10f));
+            LotteryWndComponent comp = City.Wnd(LotteryWnd.NAME).GetComponent<LotteryWndComponent>();
+            Assert.True(comp.isLogin);
+            LotteryEffectWnd reveal = comp.m_effectWnd.GetComponent<LotteryEffectWnd>();
+            Listener heard = new Listener("EquipTests", ArtifactProent.REQ_LOGINLOTTERYINFR, ArtifactProent.UI_ALARM_WND);
+            try
+            {
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(comp.m_lotteryBtn).onClick != null, 10f));
+                int tiers = SanGuo.DB.DBStore.instance.LoginLotteryDic().Count;
+                for (uint tier = proxy.loginLotteryInfo.unCurLottery + 1; tier <= tiers; tier++)
+                {
+                    // Each tier's cost is its LoginLottery row's; the reveal shows what was won.
+                    SanGuo.DB.LoginLottery row = SanGuo.DB.DBStore.instance.getLoginLottery((int)tier);
+                    int diamonds = player.diamond;
+                    Assert.EndsWith("]" + row.Cost[0].count, comp.m_needDiam.text);
+                    UICamera.Tap(comp.m_lotteryBtn);
+                    Assert.True(EngineLoop.RunUntil(() => heard.Bodies(ArtifactProent.REQ_LOGINLOTTERYINFR).Count == tier && reveal.m_close.activeSelf, 10f));
+                    int got = (int)proxy.loginLotteryGet.unDiamondCount;
+                    Assert.InRange(got, row.Cost[0].count, row.Largest);
+                    Assert.Equal("[b]" + got, reveal.m_getDiamLabel.text);
+                    Assert.Equal(diamonds - row.Cost[0].count + got, player.diamond);
+                    UICamera.Tap(reveal.m_close);
+                }
+                // Every tier drawn: the button only says so.
+                UICamera.Tap(comp.m_lotteryBtn);
+                Assert.Equal("Lottery1000009", Assert.Single(heard.Bodies(ArtifactProent.UI_ALARM_WND)));
+                UICamera.Tap(comp.m_close);
+                Assert.False(Game.GetUIManager().IsWndOpen(LotteryWnd.NAME));
+            }
+            finally
+            {
+                heard.Remove();
+                Game.GetUIManager().CloseWnd(LotteryWnd.NAME);
+                // Off again, as its window's count-down ends it.
+                proxy.loginLotteryOpen = false;
+                main.handleLoginLotteryBtn();
+                main.handleLotteryBtn();
             }
         }
 
@@ -520,6 +733,66 @@ namespace SanGuo.Tests
             finally
             {
                 GameFixture.Store.Change(() => { role.DrawnHeroes = drawn; role.FreeRecruitAt = freeAt; });
+                ui.CloseWnd(HeroRecruitWnd.NAME);
+            }
+        }
+
+        [Fact]
+        public void TheMainWindowsLimitedRecruitPicksHeroesAndItsFirstBoxOpensAfterAPick()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
+            HeroRecruitProxy proxy = (HeroRecruitProxy)Facade.Instance.RetrieveProxy(HeroRecruitProxy.NAME);
+            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+            PlayerBagProxy bag = (PlayerBagProxy)Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
+            List<uint> drawn = role.DrawnHeroes;
+            UIManager ui = Game.GetUIManager();
+            // A role that has drawn every hero of the pool: each pick brings a hero's fragments.
+            GameFixture.Store.Change(() => role.DrawnHeroes = new List<uint>(GameServerStandIn.EquipHandlers.RecruitPool));
+            try
+            {
+                // The main window's limited recruit button opens the recruit window on the limited recruit's panel.
+                City.Press(City.Main().starPavilionBtn);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(HeroRecruitWnd.NAME) && proxy.activeRecInfo != null, 10f));
+                HeroRecruitWndComponent wnd = ((HeroRecruitWnd)Facade.Instance.RetrieveMediator(HeroRecruitWnd.NAME)).heroRecruitWndComp;
+                LimitRecruitWndComponent limit = wnd.limitRecruitWnd.GetComponent<LimitRecruitWndComponent>();
+                Assert.True(EngineLoop.RunUntil(() => limit.gameObject.activeSelf && UIEventListener.Get(limit.oneBtn).onClick != null, 10f));
+                int price = proxy.activeRecInfo.onceprice, diamonds = player.diamond, picks = proxy.activeTotalPickCount;
+                Assert.Equal("[b][ffdb00]" + price, limit.diaUseOne.text);
+                GameObject box = limit.m_grid.transform.Find("1").gameObject;
+                Assert.False(box.transform.Find("light").gameObject.activeSelf);
+
+                // One pick shows the hero's fragments on the one-hero page, whose again button picks once more.
+                UICamera.Tap(limit.oneBtn);
+                Assert.True(EngineLoop.RunUntil(() => wnd.one.activeSelf && proxy.activeRec != null, 10f));
+                TLegendRecruitReward got = proxy.activeRec.rewardlist[0];
+                string name = "[b]" + Game.GetLanguageByKey(SanGuo.DB.DBStore.instance.getItem((int)got.heroid).ItemName) + "X" + got.count;
+                Assert.True(EngineLoop.RunUntil(() => System.Array.Exists(wnd.one.GetComponentsInChildren<HeroInfo>(), c => c.gameObject.activeSelf && c.name.text == name), 10f));
+                Assert.True(EngineLoop.RunUntil(() => player.diamond == diamonds - price, 10f));
+                ShowOneHeroWndComponent one = wnd.one.GetComponent<ShowOneHeroWndComponent>();
+                UICamera.Tap(one.againBtn);
+                Assert.True(EngineLoop.RunUntil(() => proxy.activeTotalPickCount == picks + 2 && player.diamond == diamonds - 2 * price, 10f));
+
+                // Its confirm button asks for the info again: the first box (one pick) lights, and its pop-up's get button
+                // takes what it gives.
+                Assert.True(EngineLoop.RunUntil(() => one.sureBtn.activeInHierarchy && !wnd.sendNews, 10f));
+                UICamera.Tap(one.sureBtn);
+                Assert.True(EngineLoop.RunUntil(() => limit.main.activeSelf && box.transform.Find("light").gameObject.activeSelf, 10f));
+                int stones = bag.GetItemCountByID(31001);
+                UICamera.Tap(box.transform.Find("box").gameObject);
+                Assert.True(limit.limitRecruitbox.gameObject.activeSelf);
+                Assert.Equal("31001 x1", limit.limitRecruitbox.rewardLabel.text);
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(limit.limitRecruitbox.getBtn).onClick != null, 10f));
+                UICamera.Tap(limit.limitRecruitbox.getBtn);
+                Assert.True(EngineLoop.RunUntil(() => !limit.limitRecruitbox.gameObject.activeSelf && bag.GetItemCountByID(31001) == stones + 1, 10f));
+                Assert.Equal(2, proxy.activelastReward.Find(b => b.boxid == 1).status);
+                UICamera.Tap(limit.m_close);
+                Assert.False(ui.IsWndOpen(HeroRecruitWnd.NAME));
+            }
+            finally
+            {
+                GameFixture.Store.Change(() => role.DrawnHeroes = drawn);
                 ui.CloseWnd(HeroRecruitWnd.NAME);
             }
         }

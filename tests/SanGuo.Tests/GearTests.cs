@@ -26,6 +26,24 @@ namespace SanGuo.Tests
             return (HeroProxy)Facade.Instance.RetrieveProxy(HeroProxy.NAME);
         }
 
+        /// <summary>
+        /// Taps the button and waits until the notification of the id is heard (and then, until done).
+        /// </summary>
+        static void TapAndHear(GameObject button, int id, System.Func<bool> done = null)
+        {
+            Heard heard = new Heard(id);
+            Facade.Instance.RegisterMediator(heard);
+            try
+            {
+                UICamera.Tap(button);
+                Assert.True(EngineLoop.RunUntil(() => heard.Count > 0 && (done == null || done()), 10f));
+            }
+            finally
+            {
+                Facade.Instance.RemoveMediator(heard.MediatorName);
+            }
+        }
+
         static EquipKV Piece(uint tid, int pos)
         {
             return new EquipKV { equipment = new Equipment { tid = tid }, pos = pos };
@@ -38,17 +56,7 @@ namespace SanGuo.Tests
         static int UpgradeAndClosePopup(EquipmentSceneWndComponent comp, HeroEquip piece)
         {
             int from = piece.Tid;
-            Heard upgraded = new Heard(MsgID.MsgIDAckEquipUpgradeSC);
-            Facade.Instance.RegisterMediator(upgraded);
-            try
-            {
-                UICamera.Tap(comp.primBtn);
-                Assert.True(EngineLoop.RunUntil(() => upgraded.Count > 0 && Game.GetUIManager().IsWndOpen(UpgradeWnd.NAME), 10f));
-            }
-            finally
-            {
-                Facade.Instance.RemoveMediator(upgraded.MediatorName);
-            }
+            TapAndHear(comp.primBtn, MsgID.MsgIDAckEquipUpgradeSC, () => Game.GetUIManager().IsWndOpen(UpgradeWnd.NAME));
             UI_UpgradeWnd popup = BaseWnd.GetWndByName(UpgradeWnd.NAME).WndRootGameobject.GetComponent<UI_UpgradeWnd>();
             Assert.True(popup.heroPanel.activeSelf);
             Assert.Equal(SanGuo.DB.DBStore.instance.getEquip(from).PlateNewID, piece.Tid);
@@ -137,7 +145,7 @@ namespace SanGuo.Tests
             Assert.True(low.PlateBl);
         }
         [Fact]
-        public void AHeroWearsATreasureFromTheHeroScreenAndItsUpgradeWindowRaisesIt()
+        public void AHeroWearsATreasureFromTheHeroScreenWhoseWindowsRaiseAndReplaceIt()
         {
             GameFixture.LogIn();
             Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
@@ -159,17 +167,7 @@ namespace SanGuo.Tests
                 UICamera.Tap(slot);
                 Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(SelectTreasureWnd.NAME), 10f));
                 GameObject select = BaseWnd.GetWndByName(SelectTreasureWnd.NAME).WndRootGameobject;
-                Heard worn = new Heard(SanGuo.Protocol.MSG.MSG_HERO_WEAR_CIMELIA_ACK);
-                Facade.Instance.RegisterMediator(worn);
-                try
-                {
-                    UICamera.Tap(select.transform.Find("Btn").gameObject);
-                    Assert.True(EngineLoop.RunUntil(() => worn.Count > 0, 10f));
-                }
-                finally
-                {
-                    Facade.Instance.RemoveMediator(worn.MediatorName);
-                }
+                TapAndHear(select.transform.Find("Btn").gameObject, SanGuo.Protocol.MSG.MSG_HERO_WEAR_CIMELIA_ACK);
                 treasure = hero.GetHeroTreasure;
                 Assert.NotNull(treasure);
                 Assert.Equal(hero.Uid, (ulong)treasure.GetWearHeroID);
@@ -189,17 +187,7 @@ namespace SanGuo.Tests
                 UILabel coin = upgrade.transform.Find("MainWnd/Right/UpgradeCoinPar/CoinNum").GetComponent<UILabel>();
                 Assert.Equal("[b]" + next.CostResourse[0].count, coin.text);
 
-                Heard upgraded = new Heard(SanGuo.Protocol.MSG.MSG_HERO_CIMELIA_UP_ACK);
-                Facade.Instance.RegisterMediator(upgraded);
-                try
-                {
-                    UICamera.Tap(upgrade.transform.Find("MainWnd/Right/UpgradeCoinPar/UpgradeBtn").gameObject);
-                    Assert.True(EngineLoop.RunUntil(() => upgraded.Count > 0 && player.silver != silver, 10f));
-                }
-                finally
-                {
-                    Facade.Instance.RemoveMediator(upgraded.MediatorName);
-                }
+                TapAndHear(upgrade.transform.Find("MainWnd/Right/UpgradeCoinPar/UpgradeBtn").gameObject, SanGuo.Protocol.MSG.MSG_HERO_CIMELIA_UP_ACK, () => player.silver != silver);
                 Assert.Equal(2, treasure.GetTreasureLevelDB.Level);
                 Assert.Equal(silver - next.CostResourse[0].count, player.silver);
                 Assert.Equal(fusion, proxy.GetFusion);
@@ -212,18 +200,24 @@ namespace SanGuo.Tests
                 Assert.False(ui.IsWndOpen(HeroArmsUpGradeWnd.NAME));
                 UICamera.Tap(upgrade.transform.Find("MainWnd/BG/Close").gameObject);
                 Assert.False(ui.IsWndOpen(HeroTreasureUpgradeWnd.NAME));
+
+                // The replace button lists the other treasures; the choice's button puts the first on in this one's place.
+                UICamera.Tap(worn1.transform.Find("Btns/ReplaceBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(SelectTreasureWnd.NAME), 10f));
+                select = BaseWnd.GetWndByName(SelectTreasureWnd.NAME).WndRootGameobject;
+                TapAndHear(select.transform.Find("Btn").gameObject, SanGuo.Protocol.MSG.MSG_HERO_CIMELIA_REPLACE_ACK);
+                Assert.Equal(0u, treasure.GetWearHeroID);
+                treasure = hero.GetHeroTreasure;
+                Assert.Equal(hero.Uid, (ulong)treasure.GetWearHeroID);
+                Assert.Equal(1, treasure.GetTreasureLevelDB.Level);
+                ui.CloseWnd(SelectTreasureWnd.NAME);
+                UICamera.Tap(worn1.transform.Find("BG/Close").gameObject);
+                UICamera.Tap(slot);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(HeroTreasureWnd.NAME), 10f));
+                worn1 = BaseWnd.GetWndByName(HeroTreasureWnd.NAME).WndRootGameobject;
+
                 // The take-off button gives the treasure back to the bag.
-                Heard off = new Heard(SanGuo.Protocol.MSG.MSG_HERO_WEAR_CIMELIA_ACK);
-                Facade.Instance.RegisterMediator(off);
-                try
-                {
-                    UICamera.Tap(worn1.transform.Find("Btns/DischargeBtn").gameObject);
-                    Assert.True(EngineLoop.RunUntil(() => off.Count > 0, 10f));
-                }
-                finally
-                {
-                    Facade.Instance.RemoveMediator(off.MediatorName);
-                }
+                TapAndHear(worn1.transform.Find("Btns/DischargeBtn").gameObject, SanGuo.Protocol.MSG.MSG_HERO_WEAR_CIMELIA_ACK);
                 Assert.Null(hero.GetHeroTreasure);
                 Assert.Equal(0u, treasure.GetWearHeroID);
                 UICamera.Tap(worn1.transform.Find("BG/Close").gameObject);

@@ -62,6 +62,54 @@ namespace SanGuo.Tests
             }
         }
         [Fact]
+        public void TheGradeButtonWithEverySlotWornRaisesTheGradeAndThePreviewChangesTheSkin()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => Mounts.mountBaseInfo != null, 10f));
+            GameServerStandIn.MountState mount = GameFixture.Role().Mount;
+            byte[] worn = mount.Equips;
+            uint skin = mount.Skin;
+            // The six slots worn, as six worn pieces leave them.
+            GameFixture.Store.Change(() => mount.Equips = new byte[] { 1, 1, 1, 1, 1, 1 });
+            Listener got = new Listener("mount", (int)SanGuo.Common.EMessengerType.ON_MOUNT_SWITCH_GET, NotifyTypes.TipsMessage);
+            try
+            {
+                Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_MOUNT);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(MountWnd.NAME) && got.Has((int)SanGuo.Common.EMessengerType.ON_MOUNT_SWITCH_GET), 10f));
+                MountSceneWndComponent wnd = BaseWnd.GetWndByName(MountWnd.NAME).WndRootGameobject.GetComponent<MountSceneWndComponent>();
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(wnd.rightWnd.upgradeGradeBtn).onClick != null, 10f));
+                Assert.Equal("[b]+0", wnd.rightWnd.gradeLab.text);
+                Assert.Equal(1, wnd.centreWnd.equip_1.tid);
+
+                // The grade button: grade 1 with its MountsTrain row's power, and the window's slots empty again.
+                UICamera.Tap(wnd.rightWnd.upgradeGradeBtn);
+                Assert.True(EngineLoop.RunUntil(() => Mounts.mountBaseInfo.DWGrade == 1 && wnd.centreWnd.equip_1.tid == 0, 10f));
+                Assert.Equal(2000, Mounts.mountBaseInfo.MountProperty[CommonDefine.HeroProperty.HP]);
+                Assert.All(Mounts.mountBaseInfo.mountEquip.Values, e => Assert.False(e.openBl));
+
+                // Pressed again, the window asks for the slots to be worn first.
+                UICamera.Tap(wnd.rightWnd.upgradeGradeBtn);
+                Assert.Equal("MountLackingEquip", Assert.Single(got.Bodies(NotifyTypes.TipsMessage)));
+
+                // The preview lists the other skin (Skin 2); picked there, the return button takes it.
+                UICamera.Tap(wnd.previewBtn);
+                Assert.True(wnd.previewWnd.gameObject.activeSelf && !wnd.mainWnd.activeSelf);
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(wnd.previewWnd.returnBtn).onClick != null, 10f));
+                UICamera.Tap(wnd.previewWnd.wrapCont.transform.GetChild(0).gameObject);
+                Assert.Equal("SKIN_2", wnd.previewWnd.name.text);
+                UICamera.Tap(wnd.previewWnd.returnBtn);
+                Assert.True(EngineLoop.RunUntil(() => Mounts.mountBaseInfo.NSkin == 2 && !wnd.previewWnd.gameObject.activeSelf && wnd.mainWnd.activeSelf, 10f));
+            }
+            finally
+            {
+                got.Remove();
+                GameFixture.Store.Change(() => { mount.Grade = 0; mount.Equips = worn; mount.Skin = skin; });
+                Game.GetUIManager().CloseWnd(MountWnd.NAME);
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(MountWnd.NAME), 10f));
+            }
+        }
+
+        [Fact]
         public void AStarsGrowthScalesTheTrainingPowerItNamesAndWornSlotsAddTheirEquipment()
         {
             GameFixture.LogIn();
@@ -124,7 +172,7 @@ namespace SanGuo.Tests
             try
             {
                 Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_MOUNT);
-                Assert.True(EngineLoop.RunUntil(() => got.Has((int)SanGuo.Common.EMessengerType.ON_MOUNT_SWITCH_GET), 10f));
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(MountWnd.NAME) && got.Has((int)SanGuo.Common.EMessengerType.ON_MOUNT_SWITCH_GET), 10f));
                 UI_MountRightWnd right = BaseWnd.GetWndByName(MountWnd.NAME).WndRootGameobject.GetComponent<MountSceneWndComponent>().rightWnd;
                 Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(right.upgradeStarBtn).onClick != null, 10f));
 
@@ -132,8 +180,8 @@ namespace SanGuo.Tests
                 MountBaseInfo info = new MountBaseInfo(new NGAckGetMountInfo { vecEquips = new byte[6] });
                 right.SetMountRightData(info);
                 UICamera.Tap(right.upgradeGradeBtn);
-                // The last grade is the count of MountsTrain rows (one), whatever is worn.
-                info.DWGrade = 1;
+                // The last grade is the count of MountsTrain rows (two), whatever is worn.
+                info.DWGrade = 2;
                 UICamera.Tap(right.upgradeGradeBtn);
                 // Star 1 reaches the count the star button compares with.
                 info.DWStar = 1;
