@@ -69,6 +69,7 @@ namespace GameServerStandIn
             CityHandlers.Register(this);
             CampHandlers.Register(this);
             HeroGrowthHandlers.Register(this);
+            FuseHandlers.Register(this);
         }
 
         public void Add(NET_ID_DEFINE.ID request, RequestHandler handler)
