@@ -142,7 +142,7 @@ public class LeagueFightProxy : NetProxy
     /// Every guild member paired with a personal score. It is rebuilt from GuildProxy's member
     /// pages when rank page 0 arrives and filled in by later pages.
     /// </summary>
-    private List<RankMemberInfo> m_allRankInfo;
+    private List<RankMemberInfo> m_allRankInfo = new List<RankMemberInfo>();
 
     //上次请求的名单列表
     private static NGReqUserList reqUserList;

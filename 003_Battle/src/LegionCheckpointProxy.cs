@@ -323,12 +323,12 @@ public class LegionCheckpointProxy : NetProxy
         public ShowInfoWithFormsList roleform = new ShowInfoWithFormsList();
     }
 
-    public List<GetStarRankInfo> m_DamageinfoList;
+    public List<GetStarRankInfo> m_DamageinfoList = new List<GetStarRankInfo>();
     /// <summary>
     /// Rows of the current ranking page keyed by uid. If a uid appears twice, only the last row is
     /// kept.
     /// </summary>
-    Dictionary<uint, GetStarRankInfo> mDamageRankinfoDic;
+    Dictionary<uint, GetStarRankInfo> mDamageRankinfoDic = new Dictionary<uint, GetStarRankInfo>();
     /// <summary>
     /// First step of loading the ranking. It stores the raw page, rebuilds mDamageRankinfoDic from
     /// it, then asks for the lineups of every non-zero uid. m_DamageinfoList changes only when the
@@ -604,16 +604,16 @@ public class LegionCheckpointProxy : NetProxy
 
     #region 转盘
     public GSTAckRouletteBaseInfo mNGAckRouletteBaseInfo;
-    public List<TGlobalRouletteLog> mRouletteLogList;
+    public List<TGlobalRouletteLog> mRouletteLogList = new List<TGlobalRouletteLog>();
     /// <summary>
     /// Prize slots keyed by slotid. Each base info reply overwrites the slots it contains; the map
     /// is never cleared here, so slots missing from a reply keep their earlier entries.
     /// </summary>
-    public Dictionary<uint, TRouletteBase> mRouletteBaseList;
+    public Dictionary<uint, TRouletteBase> mRouletteBaseList = new Dictionary<uint, TRouletteBase>();
     /// <summary>
     /// Items won by the last spin. The list is emptied when a spin fails.
     /// </summary>
-    public List<PIDCOUNT> mRouletteList;
+    public List<PIDCOUNT> mRouletteList = new List<PIDCOUNT>();
 
     /// <summary>
     /// Prize pool value from the 62723 push, cast to int.

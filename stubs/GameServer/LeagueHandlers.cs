@@ -8,9 +8,14 @@
  * resolved from the heroes placed against the stage's monsters or the boss, settled on the submit that
  * follows the played fight: a stage's stars kept for the member to save, the boss's hp less the damage
  * dealt), the save of a stage's stars (a few a day; once the guild's stars reach the difficulty's
- * mark the boss comes out), and the member's guild war state (no city chosen: the war's cities and
- * their stages are not kept here). A role without a guild is refused. Beside them, the friend window's
- * employ data: the hero the role lends its friends (the first of its heroes until it picks one).
+ * mark the boss comes out), the stages won (each with its member and stars), the members by the damage
+ * they dealt the boss, and the leader's reset of the dungeon (a few in all); the member's guild war state
+ * (no city chosen: the war's cities and their stages are not kept here; a city whose defence award waits
+ * for the member is listed with it), the award taken once (its goods to the bag), the member's fight
+ * history, the war's ranking (the guilds, or the guild's members, by the members' war scores) and
+ * the other guilds' lobby info it asks for, and leaving a city; the leader's share-out of the store's goods
+ * to a member. A role without a guild is refused. Beside them, the friend window's employ data: the hero
+ * the role lends its friends (the first of its heroes until it picks one).
  */
 using System.Collections.Generic;
 using SanGuo.Protocol;
@@ -45,12 +50,25 @@ namespace GameServerStandIn
         public uint LeaguePvebossOriHp { get; set; }
         // The stars saved for each stage (PvebossFight's ID and Stars).
         public List<PvebossFight> LeaguePvebossSpots { get; set; } = new List<PvebossFight>();
+        // The stages won (the member's user id as PvebossFight's Damage), newest last, and the
+        // leader's resets of the dungeon.
+        public List<PvebossFight> LeaguePvebossLog { get; set; } = new List<PvebossFight>();
+        public uint LeaguePvebossResets { get; set; }
         // Kept with each member: the guild dungeon's stages saved and boss fights made, the fight given
         // and not yet submitted, and the stage fought last whose stars may be saved.
         public uint PvebossSaveCount { get; set; }
         public uint PvebossBossCount { get; set; }
         public PvebossFight PvebossFight { get; set; }
         public PvebossFight PvebossResult { get; set; }
+        // The damage the member has dealt the dungeon's boss.
+        public uint PvebossDamage { get; set; }
+        // The guild war city whose defence award waits for the member, 0 for none, and the member's
+        // war score.
+        public uint LeagueDefendAward { get; set; }
+        public uint LeagueWarScore { get; set; }
+        // The member's fights in the war: their kind (a GuildBattleChat row), time and the names the
+        // line shows, split by ':'.
+        public List<LeagueLogEntry> LeagueWarHistory { get; set; } = new List<LeagueLogEntry>();
         // The hero lent to friends, 0 until the role picks one.
         public uint EmployHero { get; set; }
     }
@@ -70,6 +88,11 @@ namespace GameServerStandIn
         // The boss (GuildDungeonBoss 1, the world boss's monster) and its hp.
         public const uint PvebossBoss = 1;
         public const uint PvebossBossHp = 10000;
+        // The leader's resets of the dungeon (GuildBase 121).
+        public const uint PvebossResets = 1;
+        // A guild war city's defence award (GuildBattleCity 1's ConquerAward).
+        public const uint DefendAwardItem = 71001;
+        public const uint DefendAwardCount = 2;
 
         public static void Register(Dispatcher d)
         {
@@ -85,6 +108,15 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqFightPvebossBattleCommit, (conn, head, body) => PvebossCommit(d, conn, Dispatcher.Read<NGReqFightPvebossBattleCommit>(body).bossid, true));
             d.Add(NET_ID_DEFINE.ID.ReqSaveSpotStars, (conn, head, body) => SaveSpotStars(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.LFReqSelfInfo, (conn, head, body) => WarSelfInfo(d, conn));
+            d.Add(NET_ID_DEFINE.ID.LFReqAwardDefend, (conn, head, body) => AwardDefend(d, conn, Dispatcher.Read<NGLFReqAwardDefend>(body).byCityId));
+            d.Add(NET_ID_DEFINE.ID.LFReqFightHistory, (conn, head, body) => Answer(d, conn, NET_ID_DEFINE.ID.LFAckFightHistory, () => FightHistory(conn.Role)));
+            d.Add(NET_ID_DEFINE.ID.LFReqLeaveCity, (conn, head, body) => Answer(d, conn, NET_ID_DEFINE.ID.LFAckLeaveCity, () => null));
+            d.Add(NET_ID_DEFINE.ID.LFReqLeagueFightRank, (conn, head, body) => WarRank(d, conn, Dispatcher.Read<NGReqLeagueFightRank>(body)));
+            d.Add(NET_ID_DEFINE.ID.ReqLeagueLobbyInfoOther, (conn, head, body) => LobbyInfoOther(d, conn, Dispatcher.Read<NGReqLeagueLobbyInfoOther>(body)));
+            d.Add(NET_ID_DEFINE.ID.LFReqLeagueStoreDistribute, (conn, head, body) => StoreDistribute(d, conn, Dispatcher.Read<NGReqLeagueStoreDistribute>(body)));
+            d.Add(NET_ID_DEFINE.ID.ReqFigthSpotLog, (conn, head, body) => SpotLog(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqDamangeRank, (conn, head, body) => DamageRank(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqResetLPVEBoss, (conn, head, body) => ResetPveboss(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqEmployData, (conn, head, body) => EmployData(conn));
         }
 
@@ -98,6 +130,17 @@ namespace GameServerStandIn
             }
             Account founder = d.Store.FindByUserID(role.LeagueID);
             return founder != null && founder.Role != null && founder.Role.League != null ? founder.Role : null;
+        }
+
+        /// <summary>The founder's role as Founder gives it, or null with the refusal sent as the answer.</summary>
+        public static Role Founder(Dispatcher d, Connection conn, NET_ID_DEFINE.ID answer)
+        {
+            Role founder = Founder(d, conn);
+            if (founder == null)
+            {
+                conn.Send((int)answer, Refused, null);
+            }
+            return founder;
         }
 
         static void FlagInfo(Dispatcher d, Connection conn)
@@ -167,6 +210,7 @@ namespace GameServerStandIn
             ack.bossid = founder.LeaguePvebossID;
             ack.bosshp = founder.LeaguePvebossHp;
             ack.oribosshp = founder.LeaguePvebossOriHp;
+            ack.resetusedcount = founder.LeaguePvebossResets;
             ack.savecount = role.PvebossSaveCount;
             ack.bosscount = role.PvebossBossCount;
             foreach (PvebossFight spot in founder.LeaguePvebossSpots)
@@ -256,11 +300,16 @@ namespace GameServerStandIn
                 if (boss)
                 {
                     role.PvebossBossCount++;
+                    role.PvebossDamage += fight.Damage;
                     founder.LeaguePvebossHp -= System.Math.Min(founder.LeaguePvebossHp, fight.Damage);
                 }
                 else
                 {
                     role.PvebossResult = fight.Stars > 0 ? fight : null;
+                    if (fight.Stars > 0)
+                    {
+                        founder.LeaguePvebossLog.Add(new PvebossFight { ID = id, Stars = fight.Stars, Damage = conn.Account.UserID });
+                    }
                 }
             });
             conn.Send((int)answer, PkgHelper.RESULT_OK, boss ? null : new NGAckCommitCommPveBattle { spotid = id, stars = fight.Stars });
@@ -307,7 +356,185 @@ namespace GameServerStandIn
                 conn.Send((int)NET_ID_DEFINE.ID.LFAckSelfInfo, Refused, null);
                 return;
             }
-            conn.Send((int)NET_ID_DEFINE.ID.LFAckSelfInfo, PkgHelper.RESULT_OK, new NGAckSelfInfo());
+            NGAckSelfInfo ack = new NGAckSelfInfo();
+            if (conn.Role.LeagueDefendAward != 0)
+            {
+                ack.wCity.Add(new STCityInfo { byCityId = (byte)conn.Role.LeagueDefendAward, byHasDefendAward = 1 });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.LFAckSelfInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>An answer to a member of a guild; a role without one is refused.</summary>
+        static void Answer(Dispatcher d, Connection conn, NET_ID_DEFINE.ID answer, System.Func<object> ack)
+        {
+            if (Founder(d, conn, answer) != null)
+            {
+                conn.Send((int)answer, PkgHelper.RESULT_OK, ack());
+            }
+        }
+
+        /// <summary>
+        /// The defence award waiting for the member at the city asked: the city's conquer award
+        /// (GuildBattleCity 1's ConquerAward) goes to the bag, once; a city without one is refused.
+        /// </summary>
+        static void AwardDefend(Dispatcher d, Connection conn, uint city)
+        {
+            Role role = conn.Role;
+            if (Founder(d, conn) == null || city == 0 || role.LeagueDefendAward != city)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.LFAckAwardDefend, Refused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.LeagueDefendAward = 0;
+                ShopHandlers.AddToBag(role, DefendAwardItem, (int)DefendAwardCount);
+            });
+            Log.Line(conn.Name, "   guild war defence award of city " + city + " taken");
+            ShopHandlers.SendBagChange(conn, role, DefendAwardItem);
+            conn.Send((int)NET_ID_DEFINE.ID.LFAckAwardDefend, PkgHelper.RESULT_OK, null);
+        }
+
+        static NGAckFightHistory FightHistory(Role role)
+        {
+            NGAckFightHistory ack = new NGAckFightHistory();
+            role.LeagueWarHistory.ForEach(h => ack.wHistory.Add(new TLeagueFightHistory { byType = (byte)h.Type, ctime = h.Time, strName = h.Name }));
+            return ack;
+        }
+
+        /// <summary>The members of the role's guild, the leader first.</summary>
+        static List<Account> Members(Dispatcher d, Role founder)
+        {
+            return founder.League.Members.ConvertAll(uid => d.Store.FindByUserID(uid)).FindAll(a => a != null && a.Role != null);
+        }
+
+        /// <summary>
+        /// The guild war's ranking on one page: the guilds (type 0, by their members' war scores), or
+        /// the members of the role's guild (types 1 and 2, with their guild and war score).
+        /// </summary>
+        static void WarRank(Dispatcher d, Connection conn, NGReqLeagueFightRank req)
+        {
+            Role founder = Founder(d, conn, NET_ID_DEFINE.ID.LFAckLeagueFightRank);
+            if (founder == null)
+            {
+                return;
+            }
+            NGAckLeagueFightRank ack = new NGAckLeagueFightRank { byType = req.byType, dwPage = req.dwPage, dwMaxPage = req.dwPage };
+            bool guild = req.byType == 0;
+            foreach (Account a in guild ? d.Store.FindAll(a => a.Role != null && a.Role.League != null) : Members(d, founder))
+            {
+                uint score = 0;
+                (guild ? Members(d, a.Role) : new List<Account> { a }).ForEach(m => score += m.Role.LeagueWarScore);
+                ack.wRank.Add(new TLeagueFightRank { dwId = a.UserID, dwScore = score, wName = guild ? a.Role.League.Name : a.Role.Name, dwLeaugeId = guild ? a.UserID : founder.League.Id });
+            }
+            ack.wRank.Sort((x, y) => y.dwScore.CompareTo(x.dwScore));
+            ack.wRank.ForEach(r => r.dwRank = (uint)ack.wRank.IndexOf(r) + 1);
+            conn.Send((int)NET_ID_DEFINE.ID.LFAckLeagueFightRank, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>The name, leader and flag of each guild asked for.</summary>
+        static void LobbyInfoOther(Dispatcher d, Connection conn, NGReqLeagueLobbyInfoOther req)
+        {
+            NGAckLeagueLobbyInfoOther ack = new NGAckLeagueLobbyInfoOther();
+            foreach (uint id in req.dwLeagueId)
+            {
+                Account founder = d.Store.FindByUserID(id);
+                if (founder != null && founder.Role != null && founder.Role.League != null)
+                {
+                    Account leader = d.Store.FindByUserID(founder.Role.League.LeaderID);
+                    ack.LeagueInfoList.Add(new NGAckBattleLeagueLobbyInfo { id = id, name = founder.Role.League.Name, leaderName = leader.Role.Name, leagueFlag = new NGTLeagueFlagInfo { shape = founder.Role.League.Shape } });
+                }
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckLeagueLobbyInfoOther, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// The leader hands goods of the guild's store to a member: they leave the store for the
+        /// member's bag; more than the store holds, or someone not in the guild, is refused.
+        /// </summary>
+        static void StoreDistribute(Dispatcher d, Connection conn, NGReqLeagueStoreDistribute req)
+        {
+            Role founder = Founder(d, conn);
+            LeagueGoods goods = founder != null ? founder.LeagueStore.Find(g => g.Id == req.dwGoodsId) : null;
+            Account member = d.Store.FindByUserID(req.dwUserId);
+            if (goods == null || founder.League.LeaderID != conn.Account.UserID || req.dwGoodsCount == 0 || goods.Count < req.dwGoodsCount
+                || member == null || member.Role == null || !founder.League.Members.Contains(member.UserID))
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.LFAckLeagueStoreDistribute, Refused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                goods.Count -= req.dwGoodsCount;
+                if (goods.Count == 0)
+                {
+                    founder.LeagueStore.Remove(goods);
+                }
+                ShopHandlers.AddToBag(member.Role, req.dwGoodsId, (int)req.dwGoodsCount);
+            });
+            if (member.UserID == conn.Account.UserID)
+            {
+                ShopHandlers.SendBagChange(conn, member.Role, req.dwGoodsId);
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.LFAckLeagueStoreDistribute, PkgHelper.RESULT_OK, null);
+        }
+
+        /// <summary>The dungeon's stages won, each with its member and stars.</summary>
+        static void SpotLog(Dispatcher d, Connection conn)
+        {
+            Role founder = Founder(d, conn, NET_ID_DEFINE.ID.AckFigthSpotLog);
+            if (founder == null)
+            {
+                return;
+            }
+            NGAckFigthSpotLog ack = new NGAckFigthSpotLog();
+            foreach (PvebossFight won in founder.LeaguePvebossLog)
+            {
+                Account member = d.Store.FindByUserID(won.Damage);
+                ack.SpotLogList.Add(new TLPVESPOTRecord { uid = won.Damage, name = member.Role.Name, level = (uint)member.Role.Level, spotid = (int)won.ID, picid = (int)member.Role.PicID, stars = (int)won.Stars });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckFigthSpotLog, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>The guild's members who have hit the boss, by the damage dealt, the most first.</summary>
+        static void DamageRank(Dispatcher d, Connection conn)
+        {
+            Role founder = Founder(d, conn, NET_ID_DEFINE.ID.AckDamangeRank);
+            if (founder == null)
+            {
+                return;
+            }
+            List<Account> members = Members(d, founder).FindAll(a => a.Role.PvebossDamage > 0);
+            members.Sort((a, b) => b.Role.PvebossDamage.CompareTo(a.Role.PvebossDamage));
+            NGAckDamangeRank ack = new NGAckDamangeRank();
+            for (int i = 0; i < members.Count; i++)
+            {
+                ack.getstarrank.Add(new TDamageRank { rank = (uint)i + 1, score = members[i].Role.PvebossDamage, uid = members[i].UserID });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckDamangeRank, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// The leader resets the open dungeon, while resets are left (GuildBase 121): no difficulty
+        /// open, no stars, no boss, no log; the members hear it.
+        /// </summary>
+        static void ResetPveboss(Dispatcher d, Connection conn)
+        {
+            Role founder = Founder(d, conn);
+            if (founder == null || founder.League.LeaderID != conn.Account.UserID || founder.LeaguePvebossLv == 0 || founder.LeaguePvebossResets >= PvebossResets)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckResetLPVEBoss, Refused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                founder.LeaguePvebossResets++;
+                founder.LeaguePvebossLv = founder.LeaguePvebossID = founder.LeaguePvebossHp = founder.LeaguePvebossOriHp = 0;
+                founder.LeaguePvebossSpots.Clear();
+                founder.LeaguePvebossLog.Clear();
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckResetLPVEBoss, PkgHelper.RESULT_OK, null);
+            conn.Send((int)NET_ID_DEFINE.ID.NtyLeagueLeaderResetPVEBOSS, PkgHelper.RESULT_OK, null);
         }
 
         static void EmployData(Connection conn)

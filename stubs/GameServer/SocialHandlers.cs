@@ -4,7 +4,7 @@
  * donation counts and donations (silver or diamonds for the guild's fund and exp and the member's
  * contribution) are answered from it. The guild finder lists the other guilds the server holds; a role
  * in no guild applies to one (a guild that agrees to all takes it in at once), the applications are
- * listed to the guild (and to the applicant, by guild), and the leader accepts or refuses each. Mail: a sent mail lands in each receiver's mail box, which is
+ * listed to the guild (and to the applicant, by guild), and the leader accepts or refuses each and sets the join condition (whether the guild takes all who apply, the level asked). Mail: a sent mail lands in each receiver's mail box, which is
  * listed by id, read for its bodies, and marked read, received or deleted. Friends: the friend
  * list, the recommendations (the other roles, friends left out), the requests received, a search by
  * user id, an invite and its reply (to accept, refuse, or refuse all, as FriendReply). Chat: a private line
@@ -28,6 +28,9 @@ namespace GameServerStandIn
         public string Broad { get; set; } = "";
         public uint LeaderID { get; set; }
         public uint AutoAgree { get; set; }
+        // The level an applicant needs (the join condition's; GuildQualifiction 1's at the founding).
+        public uint JoinLevel { get; set; } = 1;
+        public List<LeagueLogEntry> Logs { get; set; } = new List<LeagueLogEntry>();
         public List<uint> Members { get; set; } = new List<uint>();
         public List<uint> Applicants { get; set; } = new List<uint>();
     }
@@ -202,7 +205,7 @@ namespace GameServerStandIn
             ack.money = league.Money;
             ack.broad = league.Broad;
             ack.leagueFlag = new NGTLeagueFlag { shape = league.Shape };
-            ack.condition = new NGTCondition();
+            ack.condition = new NGTCondition { lmin = league.JoinLevel, lmax = league.JoinLevel };
             ack.leaderID = league.LeaderID;
             Account leader = d.Store.FindByUserID(league.LeaderID);
             ack.leaderName = leader != null && leader.Role != null ? leader.Role.Name : "";
@@ -395,6 +398,7 @@ namespace GameServerStandIn
             league.Members.Add(account.UserID);
             account.Role.LeagueID = league.Id;
             account.Role.LeaguePosition = PositionMember;
+            GuildHandlers.Log(league, account, GuildHandlers.LogJoined);
         }
 
         /// <summary>
@@ -458,7 +462,8 @@ namespace GameServerStandIn
 
         /// <summary>
         /// The leader accepts an application (the applicant joins, while still in no guild and the
-        /// guild has room) or refuses it (the application goes).
+        /// guild has room) or refuses it (the application goes), or sets the join condition (whether
+        /// the guild takes whoever applies, and the level asked).
         /// </summary>
         static void LeaderOP(Dispatcher d, Connection conn, byte[] body)
         {
@@ -466,6 +471,16 @@ namespace GameServerStandIn
             LeagueState league = LeagueOf(d, conn.Role);
             Account applicant = d.Store.FindByUserID(req.uid);
             GuildProxy.Operation op = (GuildProxy.Operation)req.operation;
+            if (op == GuildProxy.Operation.JoinCondition && league != null && league.LeaderID == conn.Account.UserID && req.condition != null)
+            {
+                d.Store.Change(() =>
+                {
+                    league.AutoAgree = req.autoAgree;
+                    league.JoinLevel = req.condition.lmin;
+                });
+                conn.Send((int)NET_ID_DEFINE.ID.AckLeagueLeaderOP, PkgHelper.RESULT_OK, new NGAckLeagueLeaderOP { operation = req.operation });
+                return;
+            }
             if (league == null || league.LeaderID != conn.Account.UserID || !league.Applicants.Contains(req.uid)
                 || (op != GuildProxy.Operation.Accept && op != GuildProxy.Operation.Refuse)
                 || (op == GuildProxy.Operation.Accept && (applicant.Role.LeagueID != 0 || league.Members.Count >= MaxMembersOf(league))))

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
 using SanGuo.Protocol;
@@ -7,7 +8,8 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Job 14 (the guild finder and lobby from the main city's guild entry, the league proxies beside it)
+    // Job 14 (the guild finder and lobby from the main city's guild entry, the league proxies beside it,
+    // the main window's turntable and back gift)
     // and job 16 (the friend window), through the proxies NetManager registers.
     [Collection("EngineLoop")]
     public class LeagueTests
@@ -60,6 +62,25 @@ namespace SanGuo.Tests
         static void CloseLobby()
         {
             City.Leave(GuildPreLobbyWnd.NAME, "MainWnd/CloseBtn");
+        }
+
+        /// <summary>
+        /// A button whose answer asks for the award state and then the lobby info again (l hears the
+        /// lobby info), pressed; returns once that lobby info is in.
+        /// </summary>
+        static void PressForLobby(Listener l, GameObject button)
+        {
+            int lobbies = l.Bodies(NtfType.kLobbyGuildData).Count;
+            City.Press(button);
+            Assert.True(EngineLoop.RunUntil(() => l.Bodies(NtfType.kLobbyGuildData).Count > lobbies, 10f));
+        }
+
+        /// <summary>The role holds the diamonds, as its purse shows them.</summary>
+        static void Diamonds(uint diamonds)
+        {
+            GameServerStandIn.Role role = GameFixture.Role();
+            GameFixture.Store.Change(() => role.Diamond = diamonds);
+            ((PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME)).playerBaseInfo.diamond = (int)diamonds;
         }
 
         /// <summary>Another player: the account the login tried, with the role its first login makes.</summary>
@@ -118,6 +139,12 @@ namespace SanGuo.Tests
                 Assert.True(EngineLoop.RunUntil(() => lobby.guildSum.text == "[b]2/20[-]", 10f));
                 Assert.Equal("[b]Rivals[-]", lobby.guildName.text);
                 Assert.False(gp.lobbyGuildInfo.colonel);
+                // A member sees the guild's id and leader, and the buy-the-leadership button dimmed
+                // while the leader has not been away long (GuildBase 74 and 104).
+                Assert.Equal("[b]ID " + rival.UserID, lobby.guildId.text);
+                Assert.Equal("[b]Rival", lobby.leaderName.text);
+                Assert.True(lobby.buyColonelBtn.activeSelf);
+                Assert.False(lobby.buyColonelBtn.GetComponent<BoxCollider>().enabled);
                 CloseLobby();
             }
             finally
@@ -138,7 +165,7 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void TheLeaderAcceptsAnApplicationInTheLobbyAndTheMemberWindowListsTheNewMember()
+        public void TheLeaderStopsTakingAllInTheSettingsThenAcceptsTheWaitingApplicationAndSeesItInTheLog()
         {
             GuildProxy gp = InGuild();
             GameServerStandIn.Role role = GameFixture.Role();
@@ -148,17 +175,31 @@ namespace SanGuo.Tests
             Listener l = new Listener("LeagueTests.Accept", NtfType.kLobbyGuildData, NtfType.kApplyOpList, NtfType.kMemberPages);
             try
             {
-                // Another player has applied to the guild, which takes members on the leader's acceptance.
-                GameFixture.Store.Change(() =>
-                {
-                    guild.AutoAgree = 0;
-                    guild.Applicants.Add(rival.UserID);
-                });
+                // The guild takes whoever applies, as the create window founds it. The leader's
+                // settings button shows so; their switch turns it off, and their return button sends
+                // the join condition, after which the lobby is asked again.
+                GameFixture.Store.Change(() => guild.AutoAgree = 1);
                 NewGuildPreLobbyComponent lobby = OpenLobby();
+                City.Press(lobby.guildSettingsBtn);
+                NewGuildSettingWnd setting = lobby.guildSetting;
+                Assert.True(setting.gameObject.activeSelf);
+                Assert.Equal(Game.GetLanguageByKey("GuildHallUI0049"), setting.astrict.text);
+                City.Press(setting.actrictUp);
+                Assert.Equal(Game.GetLanguageByKey("GuildHallUI0052"), setting.astrict.text);
+                PressForLobby(l, setting.returnBtn);
+                Assert.False(setting.gameObject.activeSelf);
+                Assert.Equal(0u, guild.AutoAgree);
+                Assert.Equal(0u, gp.lobbyGuildInfo.serverInfo.autoAgree);
+                CloseLobby();
+
+                // Another player applies: the application waits for the leader. The applications
+                // asked for with the lobby info light the applications button, which shows them in
+                // the member window.
+                GameFixture.Store.Change(() => guild.Applicants.Add(rival.UserID));
+                int applied = l.Bodies(NtfType.kApplyOpList).Count;
+                lobby = OpenLobby();
                 NewGuildMemberManageWnd members = lobby.memberManage;
-                // The applications asked for with the lobby info light the applications button, which
-                // shows them in the member window.
-                Assert.True(EngineLoop.RunUntil(() => l.Has(NtfType.kApplyOpList), 10f));
+                Assert.True(EngineLoop.RunUntil(() => l.Bodies(NtfType.kApplyOpList).Count > applied && gp.guildApplyListInfo.members.Count > 0, 10f));
                 Assert.True(lobby.memberApplyBtn.transform.Find("hint").gameObject.activeSelf);
                 int applies = l.Bodies(NtfType.kApplyOpList).Count;
                 City.Press(lobby.memberApplyBtn);
@@ -196,6 +237,17 @@ namespace SanGuo.Tests
                 Assert.False(members.wrap.transform.GetChild(2).gameObject.activeSelf);
                 City.Press(members.close);
                 Assert.True(lobby.mainWnd.activeSelf);
+
+                // The log button shows the guild's log in place of the lobby: the day, then the
+                // new member's line (GuildLog 1); its backdrop leads back.
+                City.Press(lobby.guildLogBtn);
+                Assert.True(EngineLoop.RunUntil(() => lobby.logWnd.gameObject.activeSelf, 10f));
+                Assert.False(lobby.mainWnd.activeSelf);
+                Transform joined = lobby.logWnd.wrap.transform.Find("1");
+                Assert.Equal("Rival", joined.Find("Name").GetComponent<UILabel>().text);
+                Assert.Equal(Game.GetLanguageByKey("GuildLog1"), joined.Find("Content").GetComponent<UILabel>().text);
+                City.Press(lobby.logWnd.BG);
+                Assert.True(lobby.mainWnd.activeSelf);
                 CloseLobby();
             }
             finally
@@ -204,11 +256,82 @@ namespace SanGuo.Tests
                 Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
                 GameFixture.Store.Change(() =>
                 {
+                    guild.Logs.RemoveAll(e => e.Uid == rival.UserID);
                     guild.Members.Remove(rival.UserID);
                     guild.Applicants.Remove(rival.UserID);
                     guild.AutoAgree = autoAgree;
                     rival.Role.LeagueID = 0;
                 });
+            }
+        }
+
+        [Fact]
+        public void TheLeaderSetsTheGuildsNoticeFlagAndNameInTheSettings()
+        {
+            GuildProxy gp = InGuild();
+            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
+            GameServerStandIn.LeagueState guild = GameFixture.Store.FindByUserID(role.LeagueID).Role.League;
+            string name = guild.Name, broad = guild.Broad;
+            byte shape = guild.Shape;
+            Listener l = new Listener("LeagueTests.Settings", NtfType.kLobbyGuildData, NtfType.kEditLeagueInfo, (int)NET_ID_DEFINE.ID.AckChangeLeagueFlag, NtfType.kChangeLeagueName);
+            try
+            {
+                // The rename's diamonds (GuildBase 42) are at hand.
+                Diamonds(100);
+                // The push switches the notice's echo in the guild chat reads, as the player info window asks them.
+                if (!player.pushDic.ContainsKey(1))
+                {
+                    Listener push = new Listener("LeagueTests.Push", ENotify.TID_SC_GET_PUSH_LIST);
+                    player.SendReqPushList();
+                    Assert.True(EngineLoop.RunUntil(() => push.Has(ENotify.TID_SC_GET_PUSH_LIST), 10f));
+                    push.Remove();
+                }
+                NewGuildPreLobbyComponent lobby = OpenLobby();
+                City.Press(lobby.guildSettingsBtn);
+                NewGuildSettingWnd setting = lobby.guildSetting;
+                // The notice typed and saved shows on the lobby.
+                setting.noticeInput.value = "Meet at nine";
+                City.Press(setting.saveBtn);
+                Assert.True(EngineLoop.RunUntil(() => l.Has(NtfType.kEditLeagueInfo), 10f));
+                Assert.Equal("Meet at nine", guild.Broad);
+                Assert.Equal("Meet at nine", lobby.guildBulletin.text);
+                // The flag button opens the picker, whose third shape becomes the guild's flag.
+                City.Press(setting.compileBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildFlagEditWnd.NAME), 10f));
+                Transform shapes = City.Wnd(GuildFlagEditWnd.NAME).transform.Find("Scroll View/Wrap");
+                City.Press(System.Array.Find(shapes.GetComponentsInChildren<Transform>(true), s => s.name == "2").gameObject);
+                Assert.False(Game.GetUIManager().IsWndOpen(GuildFlagEditWnd.NAME));
+                Assert.True(EngineLoop.RunUntil(() => l.Has((int)NET_ID_DEFINE.ID.AckChangeLeagueFlag), 10f));
+                Assert.Equal(2, guild.Shape);
+                Assert.Equal("Flag003", lobby.badgeSprite.spriteName);
+                Assert.Equal("Flag003", setting.shapeSprite.spriteName);
+                // The rename button's view takes the new name for its price.
+                City.Press(setting.changeNameBtn);
+                Assert.True(setting.changeName.gameObject.activeSelf);
+                setting.changeName.name.value = "Renamed";
+                City.Press(setting.changeName.sureBtn);
+                Assert.True(EngineLoop.RunUntil(() => l.Has(NtfType.kChangeLeagueName), 10f));
+                Assert.Equal("Renamed", guild.Name);
+                Assert.Equal(80u, role.Diamond);
+                Assert.Equal("Renamed", lobby.guildName.text);
+                Assert.False(setting.changeName.gameObject.activeSelf);
+                PressForLobby(l, setting.returnBtn);
+                Assert.False(setting.gameObject.activeSelf);
+                CloseLobby();
+            }
+            finally
+            {
+                l.Remove();
+                Game.GetUIManager().CloseWnd(GuildFlagEditWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
+                GameFixture.Store.Change(() =>
+                {
+                    guild.Name = name;
+                    guild.Broad = broad;
+                    guild.Shape = shape;
+                });
+                gp.lobbyGuildInfo.serverInfo.name = name;
             }
         }
 
@@ -229,8 +352,9 @@ namespace SanGuo.Tests
                 Assert.Empty(lf.leagueStore.wGoods);
                 Assert.Equal(1u, lf.leagueStore.byCanDistribute);
                 Assert.Equal(0u, gp.mStore);
-                // (The store's placeholder holds no way back.)
-                Game.GetUIManager().CloseWnd(GuildStorageWnd.NAME, false);
+                Assert.Equal(Game.GetLanguageByKey("GuildBattleTitle00039"), City.Wnd(GuildStorageWnd.NAME).GetComponent<GuildStorageWndComponent>().m_nullTips.text);
+                PressForLobby(l, City.Wnd(GuildStorageWnd.NAME).transform.Find("CloseBtn").gameObject);
+                Assert.False(Game.GetUIManager().IsWndOpen(GuildStorageWnd.NAME));
                 CloseLobby();
             }
             finally
@@ -238,6 +362,70 @@ namespace SanGuo.Tests
                 l.Remove();
                 Game.GetUIManager().CloseWnd(GuildStorageWnd.NAME, false);
                 Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
+            }
+        }
+
+        [Fact]
+        public void TheLeaderSharesTheStoresGoodsOutToAMemberPickedFromTheWarsScores()
+        {
+            InGuild();
+            LeagueFightProxy lf = (LeagueFightProxy)Facade.Instance.RetrieveProxy(LeagueFightProxy.NAME);
+            GameServerStandIn.Role founder = GameFixture.Store.FindByUserID(GameFixture.Role().LeagueID).Role;
+            GameServerStandIn.Account rival = Rival();
+            uint item = GameServerStandIn.LeagueHandlers.DefendAwardItem;
+            uint had = GameServerStandIn.ShopHandlers.BagCount(rival.Role, item);
+            Listener l = new Listener("LeagueTests.ShareOut", NotifyName.NotifyStorageOpenSucceed, NotifyName.NotifyStorageMemberListSuccceed, NtfType.kLobbyGuildData);
+            try
+            {
+                // The guild's store holds 3 goods the war won, and another player, a member, scored
+                // in the war.
+                GameFixture.Store.Change(() =>
+                {
+                    founder.LeagueStore.Add(new GameServerStandIn.LeagueGoods { Id = item, Count = 3 });
+                    founder.League.Members.Add(rival.UserID);
+                    rival.Role.LeagueID = founder.League.Id;
+                    rival.Role.LeagueWarScore = 10;
+                });
+                NewGuildPreLobbyComponent lobby = OpenLobby();
+                City.Press(lobby.storageBtn);
+                Assert.True(EngineLoop.RunUntil(() => l.Has(NotifyName.NotifyStorageOpenSucceed) && Game.GetUIManager().IsWndOpen(GuildStorageWnd.NAME), 10f));
+                GuildStoDetails detail = City.Wnd(GuildStorageWnd.NAME).GetComponent<GuildStorageWndComponent>().m_guildStoDetail;
+                Assert.True(EngineLoop.RunUntil(() => detail.gameObject.activeSelf && detail.m_num.text.EndsWith("3"), 10f));
+                // The share-out button lists the members who scored; the one picked and confirmed
+                // gets one of the goods, which the store, asked again, no longer holds.
+                City.Press(detail.m_allocation);
+                Assert.True(EngineLoop.RunUntil(() => l.Has(NotifyName.NotifyStorageMemberListSuccceed) && detail.m_memberList.activeSelf, 10f));
+                Transform row = detail.m_memberList.transform.Find("Scroll View/Wrap/0");
+                Assert.Equal("[b]Rival", row.GetComponent<GuildStoMemberItem>().m_name.text);
+                Assert.Equal("[b]10", row.GetComponent<GuildStoMemberItem>().m_contribution.text);
+                Assert.False(detail.m_memberList.transform.Find("Scroll View/Wrap/1").gameObject.activeSelf);
+                City.Press(row.gameObject);
+                HRSceneTipConfirmationWndComponent confirm = null;
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME)
+                    && (confirm = City.Wnd(PlayerTIPConfirmationWnd.NAME).GetComponent<HRSceneTipConfirmationWndComponent>()) != null, 10f));
+                int stores = l.Bodies(NotifyName.NotifyStorageOpenSucceed).Count;
+                City.Press(confirm.transform.Find("Btn1").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => l.Bodies(NotifyName.NotifyStorageOpenSucceed).Count > stores, 10f));
+                Assert.False(detail.m_memberList.activeSelf);
+                Assert.Equal(had + 1, GameServerStandIn.ShopHandlers.BagCount(rival.Role, item));
+                Assert.Equal(2u, lf.leagueStore.wGoods[0].dwCount);
+                Assert.EndsWith("2", detail.m_num.text);
+                PressForLobby(l, City.Wnd(GuildStorageWnd.NAME).transform.Find("CloseBtn").gameObject);
+                CloseLobby();
+            }
+            finally
+            {
+                l.Remove();
+                Game.GetUIManager().CloseWnd(PlayerTIPConfirmationWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(GuildStorageWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
+                GameFixture.Store.Change(() =>
+                {
+                    founder.LeagueStore.Clear();
+                    founder.League.Members.Remove(rival.UserID);
+                    rival.Role.LeagueID = 0;
+                    rival.Role.LeagueWarScore = 0;
+                });
             }
         }
 
@@ -275,6 +463,105 @@ namespace SanGuo.Tests
             finally
             {
                 l.Remove();
+                City.BackToMainScene();
+                Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
+            }
+        }
+
+        /// <summary>The guild war's window, from the lobby's league fight entrance.</summary>
+        static GuildWarMainWndComponent OpenWar(NewGuildPreLobbyComponent lobby)
+        {
+            UICamera.Tap(lobby.leagueFightBtn);
+            GuildWarMainWndComponent war = null;
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildWarMainWnd.NAME)
+                && (war = ((GuildWarMainWnd)Game.GetUIManager().GetWnd(GuildWarMainWnd.NAME)).mGuildWarMainWndCmp) != null, 10f));
+            return war;
+        }
+
+        /// <summary>The war window's close button, which fades back to the city with the guild lobby, closed then.</summary>
+        static void LeaveWar()
+        {
+            City.Press(City.Wnd(GuildWarMainWnd.NAME).transform.Find("CommonPart/TopLeft/CloseBtn").gameObject);
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(GuildWarMainWnd.NAME) && GameFixture.InMainScene()
+                && Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME), 10f));
+            CloseLobby();
+        }
+
+        [Fact]
+        public void TheGuildWarWindowsHistoryButtonShowsTheMembersFights()
+        {
+            InGuild();
+            GameServerStandIn.Role role = GameFixture.Role();
+            try
+            {
+                // The member held a city against another guild two minutes ago.
+                GameFixture.Store.Change(() => role.LeagueWarHistory.Add(new GameServerStandIn.LeagueLogEntry { Type = 1, Time = GameServerStandIn.PlayerStore.Now() - 150, Name = "Testers:Rivals" }));
+                OpenWar(OpenLobby());
+                Transform buttons = City.Wnd(GuildWarMainWnd.NAME).transform.Find("CommonPart/TopLeft");
+                // The history button lists the member's fights (GuildBattleChat 1), with the time since.
+                City.Press(buttons.Find("RefleshButton").gameObject);
+                Transform line = null;
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildWarRecordWnd.NAME)
+                    && (line = City.Wnd(GuildWarRecordWnd.NAME).transform.Find("Grid").GetChild(0)) != null, 10f));
+                Assert.Equal(string.Format(Game.GetLanguageByKey("GuildBattleChat1"), "Testers", "Rivals", "", ""), line.Find("Content").GetComponent<UILabel>().text);
+                Assert.Equal("[b]2" + Game.GetLanguageByKey("GuildBattleTitle00045"), line.Find("Time").GetComponent<UILabel>().text);
+                City.Press(City.Wnd(GuildWarRecordWnd.NAME).transform.Find("CloseBtn").gameObject);
+                Assert.False(Game.GetUIManager().IsWndOpen(GuildWarRecordWnd.NAME));
+                LeaveWar();
+            }
+            finally
+            {
+                GameFixture.Store.Change(() => role.LeagueWarHistory.Clear());
+                Game.GetUIManager().CloseWnd(GuildWarRecordWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(GuildWarMainWnd.NAME, false);
+                City.BackToMainScene();
+                Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
+            }
+        }
+
+        [Fact]
+        public void ADefenceAwardIsTakenFromTheGuildWarWindowOnceAndRefusedASecondTime()
+        {
+            GuildProxy gp = InGuild();
+            GameServerStandIn.Role role = GameFixture.Role();
+            Listener l = new Listener("LeagueTests.Award", (int)MESSAGE_ID.NTF_ID_LF_SELF_INFO, NtfType.kLobbyGuildData, NotifyTypes.ErrorCodeHandle);
+            try
+            {
+                // The guild held city 1 in the war: its defence award waits for the member, which
+                // the lobby's award check lights on the league fight entrance.
+                GameFixture.Store.Change(() => role.LeagueDefendAward = 1);
+                uint items = GameServerStandIn.ShopHandlers.BagCount(role, GameServerStandIn.LeagueHandlers.DefendAwardItem);
+                NewGuildPreLobbyComponent lobby = OpenLobby();
+                Assert.True(EngineLoop.RunUntil(() => gp.mHasAward == 1 && lobby.leagueFightBtn.transform.Find("hint").gameObject.activeSelf, 10f));
+                GuildWarMainWndComponent war = OpenWar(lobby);
+                // The war window's chest shows; it opens the award panel with the city's award
+                // (GuildBattleCity 1), whose button takes it.
+                GameObject box = war.transform.Find("BottomRight/Anchor/Panel/Box").gameObject;
+                Assert.True(EngineLoop.RunUntil(() => box.activeSelf, 10f));
+                City.Press(box);
+                Assert.True(war.boxObj.activeSelf);
+                Assert.NotNull(war.wrap.transform.GetChild(0).Find("Btn"));
+                int heard = l.Heard.Count;
+                City.Press(war.getRewar);
+                Assert.False(war.boxObj.activeSelf);
+                // Tapped again before the answer is in, the chest and the button ask a second time,
+                // which is refused with its error.
+                UICamera.Tap(box);
+                UICamera.Tap(war.getRewar);
+                Assert.True(EngineLoop.RunUntil(() => l.Has(NotifyTypes.ErrorCodeHandle) && l.Heard.Skip(heard).Any(n => n.ID == (int)MESSAGE_ID.NTF_ID_LF_SELF_INFO), 10f));
+                Assert.Equal((int)GameServerStandIn.LeagueHandlers.Refused, l.Bodies(NotifyTypes.ErrorCodeHandle)[0]);
+                Assert.Equal(items + GameServerStandIn.LeagueHandlers.DefendAwardCount, GameServerStandIn.ShopHandlers.BagCount(role, GameServerStandIn.LeagueHandlers.DefendAwardItem));
+                Assert.Equal(0u, role.LeagueDefendAward);
+                // The self info asked after it holds no award: the prompt is cleared.
+                Assert.Equal(0, ((LeagueFightProxy)Facade.Instance.RetrieveProxy(LeagueFightProxy.NAME)).CurrentAwardID);
+                Assert.Equal(0u, gp.mHasAward);
+                LeaveWar();
+            }
+            finally
+            {
+                l.Remove();
+                GameFixture.Store.Change(() => role.LeagueDefendAward = 0);
+                Game.GetUIManager().CloseWnd(GuildWarMainWnd.NAME, false);
                 City.BackToMainScene();
                 Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
             }
@@ -497,7 +784,7 @@ namespace SanGuo.Tests
             LegionCheckpointProxy proxy = (LegionCheckpointProxy)Facade.Instance.RetrieveProxy(LegionCheckpointProxy.NAME);
             GameServerStandIn.Role role = GameFixture.Role();
             GameServerStandIn.Role founder = GameFixture.Store.FindByUserID(role.LeagueID).Role;
-            uint lv = founder.LeaguePvebossLv, saves = role.PvebossSaveCount, bossFights = role.PvebossBossCount;
+            uint lv = founder.LeaguePvebossLv, saves = role.PvebossSaveCount, bossFights = role.PvebossBossCount, damage = role.PvebossDamage;
             Listener l = new Listener("LeagueTests.DungeonFights", (int)NET_ID_DEFINE.ID.AckPvebossBaseInfo, NtfType.kLobbyGuildData);
             try
             {
@@ -548,18 +835,50 @@ namespace SanGuo.Tests
                 Assert.EndsWith((GameServerStandIn.LeagueHandlers.PvebossBossFights - role.PvebossBossCount).ToString(), panel.Find("PanelBg/LessTime").GetComponent<UILabel>().text);
                 City.Press(panel.Find("PanelBg/CloseBossPanel").gameObject);
 
-                // The map's close button leads back to the main city with the guild lobby open on its data.
+                // The ranking button shows the members by the damage dealt to the boss, the log
+                // button the stages won, with their member and stars; each closes by its button.
+                Transform top = comp.mUILegionCheckpointMain.transform.Find("TopRight");
+                City.Press(top.Find("RankingButton1").gameObject);
+                UILabel ranks = null;
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildWarRankWnd.NAME)
+                    && (ranks = City.Wnd(GuildWarRankWnd.NAME).transform.Find("List").GetComponent<UILabel>()).text.Length > 0, 10f));
+                Assert.Equal("1  " + GameFixture.Store.Find("tester").UserID + "  " + role.PvebossDamage, ranks.text);
+                City.Press(City.Wnd(GuildWarRankWnd.NAME).transform.Find("CloseBtn").gameObject);
+                Assert.False(Game.GetUIManager().IsWndOpen(GuildWarRankWnd.NAME));
+                City.Press(top.Find("RankingButton2").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(TopPVPRecordWnd.NAME) && proxy.m_fightSpotLog != null, 10f));
+                Transform log = City.Wnd(TopPVPRecordWnd.NAME).transform.Find("Pve/Wrap");
+                Assert.True(log.parent.gameObject.activeSelf);
+                TopPVPRecordItemLegionPve[] won = log.GetComponentsInChildren<TopPVPRecordItemLegionPve>();
+                Assert.Equal(2, won.Length);
+                Assert.All(won, w => Assert.Equal("[b]" + role.Name, w.m_name.text));
+                Assert.Equal(new[] { "GuildDungeonSpotName12", "GuildDungeonSpotName11" }.Select(k => Game.GetLanguageByKey(k)), won.Select(w => w.m_nodeName.text));
+                City.Press(City.Wnd(TopPVPRecordWnd.NAME).transform.Find("CloseBtn").gameObject);
+                Assert.False(Game.GetUIManager().IsWndOpen(TopPVPRecordWnd.NAME));
+
+                // The leader's reset button, confirmed, resets the dungeon (once, GuildBase 121) and
+                // leads back to the main city with the guild lobby open on its data.
                 Listener back = new Listener("LeagueTests.DungeonLobby", NtfType.kLobbyGuildData);
-                City.Press(comp.mUILegionCheckpointMain.transform.Find("TopLeft/CloseMain").gameObject);
+                City.Press(top.Find("BtnReset").gameObject);
+                HRSceneTipConfirmationWndComponent confirm = null;
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME)
+                    && (confirm = City.Wnd(PlayerTIPConfirmationWnd.NAME).GetComponent<HRSceneTipConfirmationWndComponent>()) != null, 10f));
+                City.Press(confirm.transform.Find("Btn1").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerLegionCheckpointWnd.NAME) && GameFixture.InMainScene()
                     && Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME) && back.Has(NtfType.kLobbyGuildData), 10f));
                 back.Remove();
+                Assert.Equal(0u, founder.LeaguePvebossLv);
+                Assert.Empty(founder.LeaguePvebossSpots);
+                Assert.Equal(1u, founder.LeaguePvebossResets);
                 CloseLobby();
             }
             finally
             {
                 Game.GetUIManager().CloseWnd(PVEResultWnd.NAME, false);
                 Game.GetUIManager().CloseWnd(EmbattleSceneWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(GuildWarRankWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(TopPVPRecordWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(PlayerTIPConfirmationWnd.NAME, false);
                 Game.GetUIManager().CloseWnd(PlayerLegionCheckpointWnd.NAME, false);
                 Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
                 City.BackToMainScene();
@@ -568,8 +887,11 @@ namespace SanGuo.Tests
                     founder.LeaguePvebossLv = lv;
                     founder.LeaguePvebossID = founder.LeaguePvebossHp = founder.LeaguePvebossOriHp = 0;
                     founder.LeaguePvebossSpots.Clear();
+                    founder.LeaguePvebossLog.Clear();
+                    founder.LeaguePvebossResets = 0;
                     role.PvebossSaveCount = saves;
                     role.PvebossBossCount = bossFights;
+                    role.PvebossDamage = damage;
                     role.PvebossFight = role.PvebossResult = null;
                 });
                 // Asked fresh, as the other dungeon tests leave it.
@@ -673,6 +995,87 @@ namespace SanGuo.Tests
             }
             Assert.Equal(new[] { "r9", "r7", "r5" }, proxy.PropFeedRanking.ConvertAll(r => r.roleName));
             Assert.Equal(new[] { "r30", "r20", "r10" }, proxy.PropChallengeRanking.ConvertAll(r => r.roleName));
+        }
+
+        [Fact]
+        public void TheTurntableSpinsForItsDiamondsAndItsPrizeGoesToTheBagAndTheLog()
+        {
+            City.Reach();
+            LegionCheckpointProxy proxy = (LegionCheckpointProxy)Facade.Instance.RetrieveProxy(LegionCheckpointProxy.NAME);
+            PlayerBagProxy bag = (PlayerBagProxy)Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
+            Listener l = new Listener("LeagueTests.Turntable", (int)NET_ID_DEFINE.ID.ID_GSTAckRouletteBaseInfo, (int)NET_ID_DEFINE.ID.ID_GSTAckRouletteLog, (int)NET_ID_DEFINE.ID.ID_GSTAckRoulette);
+            try
+            {
+                Diamonds(100);
+                // The main window's turntable button opens it on its slots' prizes, prices and pool.
+                City.Press(City.Main().activeTableBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTurntableWnd.NAME)
+                    && l.Has((int)NET_ID_DEFINE.ID.ID_GSTAckRouletteBaseInfo) && l.Has((int)NET_ID_DEFINE.ID.ID_GSTAckRouletteLog), 10f));
+                Transform wnd = City.Wnd(PlayerTurntableWnd.NAME).transform;
+                Assert.Equal("[b]×3", wnd.Find("List/3/Pic/Num").GetComponent<UILabel>().text);
+                Assert.Equal("[b]" + Game.GetLanguageByKey("ITEM_71001"), wnd.Find("List/3/Pic/BtnIcon").GetComponent<UIIconManager>().iconName.text);
+                Assert.Equal("[b]20", wnd.Find("BtnTurn1/LabelGold").GetComponent<UILabel>().text);
+                int pool = proxy.mNGAckRouletteBaseInfo.unPrizePool;
+                Assert.Equal("[b]" + pool, wnd.GetComponent<HRSceneTurntableWndComponent>().awardPond.text);
+                // With the wheel's turn skipped, a spin takes its diamonds and lands on a slot,
+                // whose prize goes to the bag and to the log; the pool grows.
+                City.Press(wnd.Find("SkeepBtn").gameObject);
+                Assert.True(wnd.Find("SkeepBtn/Mark").gameObject.activeSelf);
+                int items = bag.GetItemCountByID((int)GameServerStandIn.TurntableHandlers.PrizeItem);
+                int logs = l.Bodies((int)NET_ID_DEFINE.ID.ID_GSTAckRouletteLog).Count;
+                City.Press(wnd.Find("BtnTurn1").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => l.Has((int)NET_ID_DEFINE.ID.ID_GSTAckRoulette)
+                    && l.Bodies((int)NET_ID_DEFINE.ID.ID_GSTAckRouletteLog).Count > logs && bag.GetItemCountByID((int)GameServerStandIn.TurntableHandlers.PrizeItem) > items, 10f));
+                PIDCOUNT won = Assert.Single(proxy.mRouletteList);
+                Assert.Equal(items + (int)won.slot, bag.GetItemCountByID((int)GameServerStandIn.TurntableHandlers.PrizeItem));
+                Assert.Equal(80u, role.Diamond);
+                Assert.Equal("[b]" + (pool + 8), wnd.GetComponent<HRSceneTurntableWndComponent>().awardPond.text);
+                Assert.Contains(string.Format(Game.GetLanguageByKey("LuckyTurntable006"), role.Name, Game.GetLanguageByKey("ITEM_71001")), wnd.Find("PanelShow/LabelList").GetComponent<UILabel>().text);
+                City.Press(wnd.Find("CloseBtn").gameObject);
+                Assert.False(Game.GetUIManager().IsWndOpen(PlayerTurntableWnd.NAME));
+            }
+            finally
+            {
+                l.Remove();
+                Game.GetUIManager().CloseWnd(PlayerTurntableWnd.NAME, false);
+            }
+        }
+
+        [Fact]
+        public void AReturningPlayerTakesAnEarnedLoginGiftFromTheBackGiftWindow()
+        {
+            City.Reach();
+            GameServerStandIn.Role role = GameFixture.Role();
+            Listener l = new Listener("LeagueTests.BackGift", (int)NET_ID_DEFINE.ID.AckBackGift);
+            try
+            {
+                // The role came back a day ago and has earned the first day's login gift (BackLogin 1).
+                GameFixture.Store.Change(() => role.BackGift = new GameServerStandIn.BackGiftState { ActLevel = 10, EndTime = GameServerStandIn.PlayerStore.Now() + 86400, Earned = { 1 } });
+                City.Press(City.Main().backRewardBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerBackGiftWnd.NAME) && l.Has((int)NET_ID_DEFINE.ID.AckBackGift), 10f));
+                Transform wnd = City.Wnd(PlayerBackGiftWnd.NAME).transform;
+                System.Func<string, Transform[]> rows = grid => wnd.Find(grid).GetComponentsInChildren<UILabel>().Select(label => label.transform.parent).ToArray();
+                // The login gifts of its level (BackLogin 1 and 2), the first to claim; the charge
+                // gift (BackPay 1) not earned.
+                Assert.True(EngineLoop.RunUntil(() => rows("Login").Length == 2, 10f));
+                Assert.Equal(new[] { "1", "2" }, rows("Login").Select(r => r.Find("Label").GetComponent<UILabel>().text));
+                Assert.Equal(new[] { true, false }, rows("Login").Select(r => r.Find("GetBtn").gameObject.activeSelf));
+                Assert.False(Assert.Single(rows("Charge")).Find("GetBtn").gameObject.activeSelf);
+                // Its claim button takes it: the gift shows taken.
+                int heard = l.Heard.Count;
+                City.Press(rows("Login")[0].Find("GetBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => l.Heard.Count > heard && !rows("Login")[0].Find("GetBtn").gameObject.activeSelf, 10f));
+                Assert.Equal(new uint[] { 1 }, role.BackGift.Taken);
+                City.Press(wnd.Find("CloseBtn").gameObject);
+                Assert.False(Game.GetUIManager().IsWndOpen(PlayerBackGiftWnd.NAME));
+            }
+            finally
+            {
+                l.Remove();
+                GameFixture.Store.Change(() => role.BackGift = null);
+                Game.GetUIManager().CloseWnd(PlayerBackGiftWnd.NAME, false);
+            }
         }
 
         [Fact]
