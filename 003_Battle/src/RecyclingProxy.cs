@@ -282,12 +282,13 @@ public class RecyclingProxy : NetProxy
     /// <param name="data"></param>
     public void RetrunAckSellHero(NetEventData data)
     {
-        // Same success and failure handling as RetrunAckSellItem, for the hero sale reply.
+        // Same success and failure handling as RetrunAckSellItem, for the hero sale reply; the
+        // recycling window hears both successes under the same id.
         if (data != null)
         {
             if (data.head.uMsgErrno == 0)
             {
-                SendNotification(ProtoIDs.SELL_HEROS);
+                SendNotification(UINoticesDefine.GoToReCyclingUI);
             }
             else
             {

@@ -65,6 +65,7 @@ namespace GameServerStandIn
             BossHandlers.Register(this);
             EmbattleHandlers.Register(this);
             TopArenaHandlers.Register(this);
+            BagHandlers.Register(this);
         }
 
         public void Add(NET_ID_DEFINE.ID request, RequestHandler handler)

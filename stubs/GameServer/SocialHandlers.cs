@@ -333,7 +333,7 @@ namespace GameServerStandIn
             conn.Send((int)NET_ID_DEFINE.ID.AckLeagueDonate, PkgHelper.RESULT_OK, ack);
         }
 
-        static List<LeagueState> Leagues(Dispatcher d)
+        public static List<LeagueState> Leagues(Dispatcher d)
         {
             return d.Store.FindAll(a => a.Role != null && a.Role.League != null).ConvertAll(a => a.Role.League);
         }
@@ -353,20 +353,26 @@ namespace GameServerStandIn
                 {
                     continue;
                 }
-                Account leader = d.Store.FindByUserID(league.LeaderID);
-                NGTLeagueSummary summary = new NGTLeagueSummary();
-                summary.id = league.Id;
-                summary.name = league.Name;
-                summary.leaderName = leader != null && leader.Role != null ? leader.Role.Name : "";
-                summary.level = league.Level;
-                summary.count = league.Members.Count;
-                summary.max_count = MaxMembersOf(league);
-                summary.condition = new NGTCondition();
-                summary.autoAgree = (int)league.AutoAgree;
-                summary.leagueFlag = new NGTLeagueFlag { shape = league.Shape };
-                ack.leagueList.Add(summary);
+                ack.leagueList.Add(LeagueSummary(d, league));
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckProLeagueList, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>A guild as the finder's list and the rank board show it.</summary>
+        public static NGTLeagueSummary LeagueSummary(Dispatcher d, LeagueState league)
+        {
+            Account leader = d.Store.FindByUserID(league.LeaderID);
+            NGTLeagueSummary summary = new NGTLeagueSummary();
+            summary.id = league.Id;
+            summary.name = league.Name;
+            summary.leaderName = leader != null && leader.Role != null ? leader.Role.Name : "";
+            summary.level = league.Level;
+            summary.count = league.Members.Count;
+            summary.max_count = MaxMembersOf(league);
+            summary.condition = new NGTCondition();
+            summary.autoAgree = (int)league.AutoAgree;
+            summary.leagueFlag = new NGTLeagueFlag { shape = league.Shape };
+            return summary;
         }
 
         /// <summary>The guilds the role has applied to.</summary>

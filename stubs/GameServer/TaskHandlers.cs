@@ -6,7 +6,15 @@
  * renewed each day, seven-day tasks of the days since the role was made. A task counts from the
  * role's state (its level, a login); a finished task's reward goes to the role, whose level rises
  * with the experience it gets. Travel: the level's info, its monster's fight (the battle report
- * resolved from the heroes placed) settled on the submit, the level's award and the next level.
+ * resolved from the heroes placed) settled on the submit, the level's award and the next level; its
+ * stage awards (taken once), rank, the records of each level (the least power, the fewest rounds) with
+ * their reports, and the reset of the level's fight. The seven-day shop (a day's bundles bought in
+ * order, each once), the activity seven days' time left and the main screen's module tips (a finished
+ * task raises the task module's, collected when seen). Team rooms: joining one (auto-join takes the
+ * first with room), the leader's kick and reset, the award a beaten boss leaves its members, taken or
+ * given up, and the camp battle sign a join sends (no answer). Home: a building's level-up in a build
+ * queue, sped up for diamonds or cancelled, a queue bought, a hero appointed, the market's trade, the
+ * challenges' sweep and the extortion. The rank window's guild board.
  */
 using System;
 using System.Collections.Generic;
@@ -26,6 +34,9 @@ namespace GameServerStandIn
         public List<RoleTask> Tasks { get; set; } = new List<RoleTask>();
         /// <summary>Day number (days since 1970) the daily tasks were handed out.</summary>
         public uint TaskDay { get; set; }
+        /// <summary>Seven-day shop: bundles bought by day; module tips not yet collected.</summary>
+        public Dictionary<uint, uint> SevenShopBought { get; set; } = new Dictionary<uint, uint>();
+        public List<uint> ModuleTips { get; set; } = new List<uint>();
         /// <summary>Travel: the tower level reached, the heroes fallen on it, whether its award is taken.</summary>
         public uint TravelLevel { get; set; } = 1;
         public List<uint> TravelDeadHeroes { get; set; } = new List<uint>();
@@ -36,6 +47,18 @@ namespace GameServerStandIn
         /// <summary>Team PVE: the team awards left today and the room the role is in (0: none).</summary>
         public uint TeamAwardsLeft { get; set; } = TaskHandlers.TeamAwardsPerDay;
         public uint TeamRoomId { get; set; }
+        /// <summary>Team PVE: the award a beaten boss left the role, waiting to be taken or given up (item, count ...).</summary>
+        public List<uint> TeamReward { get; set; } = new List<uint>();
+        /// <summary>Travel: the stage awards taken (by tower level); the camp battle's sign.</summary>
+        public List<uint> TravelStagesTaken { get; set; } = new List<uint>();
+        public uint CampBattleSign { get; set; }
+        /// <summary>Home: when each building's level-up ends (0: none going on), the cooldown queues bought,
+        /// the heroes appointed (hero id to building id) and the extortions made today.</summary>
+        public Dictionary<uint, uint> HomeBuildEnds { get; set; } = new Dictionary<uint, uint>();
+        public uint HomeCdq { get; set; }
+        public Dictionary<uint, uint> HomeHeroes { get; set; } = new Dictionary<uint, uint>();
+        public int HomeExtorts { get; set; }
+        public uint HomeExtortDay { get; set; }
         /// <summary>Home: building levels by building id, and the stored resources.</summary>
         public Dictionary<uint, uint> HomeBuilds { get; set; } = new Dictionary<uint, uint> { { 1, 1 }, { 2, 1 }, { 3, 1 } };
         public long Wood { get; set; }
@@ -65,6 +88,10 @@ namespace GameServerStandIn
     public class TravelFight
     {
         public uint Monster { get; set; }
+        /// <summary>The heroes' power, the rounds it took and its report, which the level's records keep.</summary>
+        public uint Power { get; set; }
+        public uint Rounds { get; set; }
+        public byte[] Report { get; set; }
         public bool Win { get; set; }
         public List<uint> Fallen { get; set; } = new List<uint>();
     }
@@ -139,6 +166,9 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqDailyTasks, (conn, head, body) => SendTasks(d, conn, Kind.Daily, (int)NET_ID_DEFINE.ID.AckDailyTasks));
             d.Add(NET_ID_DEFINE.ID.ReqSevenDayTasks, (conn, head, body) => SevenDayTasks(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqTaskReward, (conn, head, body) => TaskReward(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqASevenDayTasks, (conn, head, body) => ASevenDayTasks(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqBuySevenDayShop, (conn, head, body) => BuySevenDayShop(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqCollectModuleTips, (conn, head, body) => ModuleTips(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqTravelBasicInfo, (conn, head, body) => TravelBasicInfo(conn));
             d.Add(NET_ID_DEFINE.ID.ReqTravelGetGround, (conn, head, body) => TravelGetGround(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqTravelCommitGround, (conn, head, body) => TravelCommitGround(d, conn));
@@ -153,7 +183,7 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqMonsterDetail, (conn, head, body) => MonsterDetail(conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqGetGround, (conn, head, body) => TeamGetGround(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqCommitGround, (conn, head, body) => TeamCommitGround(d, conn, body));
-            d.Add(NET_ID_DEFINE.ID.ReqFamilyInfo, (conn, head, body) => FamilyInfo(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqFamilyInfo, (conn, head, body) => FamilyInfo(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqFamilyFight, (conn, head, body) => FamilyFight(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqFamilyBCommit, (conn, head, body) => FamilyCommit(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqOfficeInfo, (conn, head, body) => OfficeInfo(conn));
@@ -161,6 +191,27 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqOfficialPosition, (conn, head, body) => OfficePosition(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqRankList, (conn, head, body) => RankList(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqRolesShowInfo, (conn, head, body) => RolesShowInfo(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqTravelStageAwardStatus, (conn, head, body) => TravelStageAwardStatus(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqTravelGetStageAward, (conn, head, body) => TravelGetStageAward(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqTravelRank, (conn, head, body) => TravelRank(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqTravelReportSummary, (conn, head, body) => TravelReportSummary(conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqTravelReport, (conn, head, body) => TravelReport(conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqTravelReset, (conn, head, body) => TravelReset(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqRoomJoin, (conn, head, body) => RoomJoin(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqKickMember, (conn, head, body) => RoomKick(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqReset, (conn, head, body) => RoomReset(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqGetAward, (conn, head, body) => TeamAward(d, conn, true));
+            d.Add(NET_ID_DEFINE.ID.ReqGiveUpAward, (conn, head, body) => TeamAward(d, conn, false));
+            d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleChangeSign, (conn, head, body) => CampBattleSign(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqFamilyLevelup, (conn, head, body) => FamilyBuild(d, conn, body, NET_ID_DEFINE.ID.AckFamilyLevelup));
+            d.Add(NET_ID_DEFINE.ID.ReqFamilySpeed, (conn, head, body) => FamilyBuild(d, conn, body, NET_ID_DEFINE.ID.AckFamilySpeed));
+            d.Add(NET_ID_DEFINE.ID.ReqFamilyCancelUp, (conn, head, body) => FamilyBuild(d, conn, body, NET_ID_DEFINE.ID.AckFamilyCancelUp));
+            d.Add(NET_ID_DEFINE.ID.ReqFamilyBuyCDQ, (conn, head, body) => FamilyBuyCdq(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqFamilyAppoint, (conn, head, body) => FamilyAppoint(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqFamilyMarket, (conn, head, body) => FamilyMarket(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqFamilySweep, (conn, head, body) => FamilyChallenge(d, conn, true));
+            d.Add(NET_ID_DEFINE.ID.ReqFamilyExtort, (conn, head, body) => FamilyChallenge(d, conn, false));
+            d.Add(NET_ID_DEFINE.ID.ReqLeagueList, (conn, head, body) => LeagueRank(d, conn, body));
         }
 
         static TaskDef Def(uint id)
@@ -203,6 +254,10 @@ namespace GameServerStandIn
                 if (task.Count >= def.Target)
                 {
                     task.Status = Done;
+                    if (!role.ModuleTips.Contains(TaskTip))
+                    {
+                        role.ModuleTips.Add(TaskTip);
+                    }
                 }
             }
         }
@@ -255,11 +310,112 @@ namespace GameServerStandIn
             }
             NGAckSevenDayTasks ack = new NGAckSevenDayTasks();
             d.Store.Change(() => { Refresh(role); ack.tasks.AddRange(Items(role, Kind.Seven)); });
+            ack.left_time = SevenDaysLeft(role);
+            ack.today = Math.Min((PlayerStore.Now() - role.CreateTime) / DaySeconds + 1, SevenDays);
+            ack.haveBuyDay.AddRange(BuyDays(role));
+            conn.Send((int)NET_ID_DEFINE.ID.AckSevenDayTasks, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>The activity seven days (the main window's seven-day button): the time left of the
+        /// seven days since the role was made; the stand-in hands out none of its tasks, chests or pot.</summary>
+        static void ASevenDayTasks(Connection conn)
+        {
+            Role role = conn.Role;
+            if (role == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckASevenDayTasks, NoRole, null);
+                return;
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckASevenDayTasks, PkgHelper.RESULT_OK, new NGAckASevenDayTasks { left_time = SevenDaysLeft(role) });
+        }
+
+        /// <summary>The time left of the seven days since the role was made.</summary>
+        static uint SevenDaysLeft(Role role)
+        {
             uint passed = PlayerStore.Now() - role.CreateTime;
             uint total = SevenDays * DaySeconds;
-            ack.left_time = passed < total ? total - passed : 0;
-            ack.today = Math.Min(passed / DaySeconds + 1, SevenDays);
-            conn.Send((int)NET_ID_DEFINE.ID.AckSevenDayTasks, PkgHelper.RESULT_OK, ack);
+            return passed < total ? total - passed : 0;
+        }
+
+        public class Bundle
+        {
+            public uint Day, Index, Coin, Price;
+            public uint[] Items; // item, count, item, count ...
+        }
+
+        /// <summary>The seven-day shop's bundles, as the SevenDayShop rows name them: a day's bundles are
+        /// bought in their order, each once.</summary>
+        public static readonly Bundle[] Bundles =
+        {
+            new Bundle { Day = 1, Index = 1, Coin = CoinDiamond, Price = 20, Items = new uint[] { 30002, 2 } },
+            new Bundle { Day = 1, Index = 2, Coin = CoinDiamond, Price = 30, Items = new uint[] { 30002, 3 } },
+        };
+        /// <summary>A day not yet reached or without a bundle left, or too few diamonds.</summary>
+        public const uint BundleRefused = 3;
+        /// <summary>The task module's tip (the client's ServerSytemType.MODULE_TIPS_TASK).</summary>
+        public const uint TaskTip = 0xCB0C;
+
+        static List<NGTBuyDay> BuyDays(Role role)
+        {
+            List<NGTBuyDay> days = new List<NGTBuyDay>();
+            foreach (KeyValuePair<uint, uint> day in role.SevenShopBought)
+            {
+                days.Add(new NGTBuyDay { taskID = (int)day.Key, count = (int)day.Value });
+            }
+            return days;
+        }
+
+        /// <summary>The day's next bundle (the seven-day window's shop): its price taken, its items given.</summary>
+        static void BuySevenDayShop(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqBuySevenDayShop req = Dispatcher.Read<NGReqBuySevenDayShop>(body);
+            Role role = conn.Role;
+            uint bought = 0;
+            Bundle bundle = null;
+            if (role != null)
+            {
+                role.SevenShopBought.TryGetValue(req.day, out bought);
+                bundle = Array.Find(Bundles, b => b.Day == req.day && b.Index == bought + 1);
+            }
+            if (bundle == null || (PlayerStore.Now() - role.CreateTime) / DaySeconds + 1 < req.day || role.Diamond < bundle.Price)
+            {
+                Log.Line(conn.Name, "   seven-day bundle of day " + req.day + " refused");
+                conn.Send((int)NET_ID_DEFINE.ID.AckBuySevenDayShop, BundleRefused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.Diamond -= bundle.Price;
+                role.SevenShopBought[req.day] = bought + 1;
+                for (int i = 0; i + 1 < bundle.Items.Length; i += 2)
+                {
+                    ShopHandlers.AddToBag(role, bundle.Items[i], (int)bundle.Items[i + 1]);
+                }
+            });
+            Log.Line(conn.Name, "   seven-day bundle " + bundle.Index + " of day " + req.day + " bought");
+            NGAckBuySevenDayShop ack = new NGAckBuySevenDayShop();
+            ack.haveBuyDay.AddRange(BuyDays(role));
+            conn.Send((int)NET_ID_DEFINE.ID.AckBuySevenDayShop, PkgHelper.RESULT_OK, ack);
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
+            for (int i = 0; i + 1 < bundle.Items.Length; i += 2)
+            {
+                ShopHandlers.SendBagChange(conn, role, bundle.Items[i]);
+            }
+        }
+
+        /// <summary>The main screen's module tips: the tips a request names are collected (seen), and the
+        /// answer carries those still waiting (a finished task raises the task module's).</summary>
+        static void ModuleTips(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqCollectModuleTips req = Dispatcher.Read<NGReqCollectModuleTips>(body);
+            Role role = conn.Role;
+            NGAckCollectModuleTips ack = new NGAckCollectModuleTips();
+            if (role != null)
+            {
+                d.Store.Change(() => { Refresh(role); role.ModuleTips.RemoveAll(req.tips.Contains); });
+                ack.tips.AddRange(role.ModuleTips);
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckCollectModuleTips, PkgHelper.RESULT_OK, ack);
         }
 
         static void TaskReward(Dispatcher d, Connection conn, byte[] body)
@@ -387,6 +543,9 @@ namespace GameServerStandIn
             }
             SanGuo.Battle.Report report = BattleResolver.Resolve(heroes, TravelMonster(req.monster), false);
             TravelFight fight = new TravelFight { Monster = req.monster, Win = report.matchs[0].result == SanGuo.Battle.Result.kWin };
+            fight.Power = Power(heroes);
+            fight.Rounds = report.matchs[0].nround;
+            fight.Report = BattleResolver.Serialize(report);
             foreach (KeyValuePair<uint, uint> hp in ActivityHandlers.SelfHpAfter(report))
             {
                 if (hp.Value == 0)
@@ -407,6 +566,10 @@ namespace GameServerStandIn
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckTravelCommitGround, (uint)ERR_NO.ErrBattleListMiss, null);
                 return;
+            }
+            if (fight.Win)
+            {
+                Record(fight, role.Name);
             }
             d.Store.Change(() =>
             {
@@ -473,6 +636,10 @@ namespace GameServerStandIn
             ack.surplusNum = role.TeamAwardsLeft;
             ack.refreshTime = DaySeconds - PlayerStore.Now() % DaySeconds;
             ack.roomId = sRooms.Exists(r => r.Id == role.TeamRoomId) ? role.TeamRoomId : 0;
+            for (int i = 0; i + 1 < role.TeamReward.Count; i += 2)
+            {
+                ack.rewards.Add(new NGTDrop { tid = (int)role.TeamReward[i], count = role.TeamReward[i + 1] });
+            }
             conn.Send((int)NET_ID_DEFINE.ID.AckBasicInfo, PkgHelper.RESULT_OK, ack);
         }
 
@@ -704,6 +871,10 @@ namespace GameServerStandIn
             {
                 room.Beaten[req.monsterID] = uid;
                 room.Wins[uid] = (room.Wins.ContainsKey(uid) ? room.Wins[uid] : 0) + 1;
+                if (Array.TrueForAll(TeamBossMonsters[room.BossId], room.Beaten.ContainsKey))
+                {
+                    BossBeaten(d, room);
+                }
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckCommitGround, PkgHelper.RESULT_OK, null);
             conn.Send((int)NET_ID_DEFINE.ID.AckReleaseTarget, PkgHelper.RESULT_OK, new NGAckReleaseTarget { monsterID = req.monsterID, uid = uid, win = star > 0 ? 1u : 0u });
@@ -712,7 +883,7 @@ namespace GameServerStandIn
 
         // Home (HomeProxy.ReqFamilyInfo): the role's buildings and stores, and the challenges' fights.
 
-        static void FamilyInfo(Connection conn)
+        static void FamilyInfo(Dispatcher d, Connection conn)
         {
             Role role = conn.Role;
             if (role == null)
@@ -721,10 +892,20 @@ namespace GameServerStandIn
                 return;
             }
             NGAckFamilyInfo ack = new NGAckFamilyInfo();
-            foreach (KeyValuePair<uint, uint> build in role.HomeBuilds)
+            d.Store.Change(() =>
             {
-                ack.builds.Add(new TFamilyBuild { id = build.Key, level = (int)build.Value });
+                foreach (uint id in new List<uint>(role.HomeBuilds.Keys))
+                {
+                    ack.builds.Add(Build(role, id));
+                }
+            });
+            ack.ranks.AddRange(ack.builds.FindAll(b => b.endtimes != 0));
+            ack.cdqcnt = Math.Max(role.HomeCdq, 1);
+            foreach (KeyValuePair<uint, uint> hero in role.HomeHeroes)
+            {
+                ack.heroes.Add(new NGTFamilyHero { heroId = hero.Key, buildid = hero.Value });
             }
+            ack.leftoverRakedCount = role.HomeExtortDay == PlayerStore.Now() / DaySeconds ? HomeExtortsPerDay - role.HomeExtorts : HomeExtortsPerDay;
             ack.wood = role.Wood;
             ack.stone = role.Stone;
             ack.iron = role.Iron;
@@ -912,6 +1093,486 @@ namespace GameServerStandIn
                 }
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckRolesShowInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        // Travel's other panels (HRSceneTravelWndComponent): the stage awards, the rank, the records of
+        // each level's monster (the win with the least power and the one in the fewest rounds, whose
+        // reports replay) and the reset of the level's fight.
+
+        /// <summary>The TravelStageAward rows: a tower level passed (its level award taken) opens its award, taken once.</summary>
+        public static readonly Dictionary<uint, uint[]> TravelStageAwards = new Dictionary<uint, uint[]> { { 1, new uint[] { 60001, 1 } } };
+        /// <summary>A stage award not open or taken, a record asked of a level without one, nothing to reset.</summary>
+        public const uint TravelRefused = 1;
+
+        class TravelRecord
+        {
+            public string Name;
+            public uint Power, Rounds;
+            public byte[] Report;
+        }
+
+        /// <summary>The records by tower level: the least power first, the fewest rounds second (server-wide).</summary>
+        static readonly Dictionary<uint, TravelRecord[]> sTravelRecords = new Dictionary<uint, TravelRecord[]>();
+
+        static uint Power(List<FormationUnit> units)
+        {
+            uint power = 0;
+            units.ForEach(u => power += u.Attack * 10 + u.Hp);
+            return power;
+        }
+
+        static void Record(TravelFight fight, string name)
+        {
+            TravelRecord record = new TravelRecord { Name = name, Power = fight.Power, Rounds = fight.Rounds, Report = fight.Report };
+            TravelRecord[] best;
+            if (!sTravelRecords.TryGetValue(fight.Monster, out best))
+            {
+                sTravelRecords[fight.Monster] = new[] { record, record };
+                return;
+            }
+            if (record.Power < best[0].Power)
+            {
+                best[0] = record;
+            }
+            if (record.Rounds < best[1].Rounds)
+            {
+                best[1] = record;
+            }
+        }
+
+        static bool StageOpen(Role role, uint tower)
+        {
+            return TravelStageAwards.ContainsKey(tower) && !role.TravelStagesTaken.Contains(tower)
+                && (role.TravelLevel > tower || (role.TravelLevel == tower && role.TravelGotAward != 0));
+        }
+
+        static void TravelStageAwardStatus(Connection conn)
+        {
+            NGAckTravelStageAwardStatus ack = new NGAckTravelStageAwardStatus();
+            if (conn.Role != null)
+            {
+                ack.got.AddRange(new List<uint>(TravelStageAwards.Keys).FindAll(t => StageOpen(conn.Role, t)));
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckTravelStageAwardStatus, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void TravelGetStageAward(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqTravelGetStageAward req = Dispatcher.Read<NGReqTravelGetStageAward>(body);
+            Role role = conn.Role;
+            if (role == null || !StageOpen(role, req.tower))
+            {
+                Log.Line(conn.Name, "   stage award of level " + req.tower + " refused");
+                conn.Send((int)NET_ID_DEFINE.ID.AckTravelGetStageAward, TravelRefused, null);
+                return;
+            }
+            uint[] award = TravelStageAwards[req.tower];
+            d.Store.Change(() =>
+            {
+                role.TravelStagesTaken.Add(req.tower);
+                for (int i = 0; i + 1 < award.Length; i += 2)
+                {
+                    ShopHandlers.AddToBag(role, award[i], (int)award[i + 1]);
+                }
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckTravelGetStageAward, PkgHelper.RESULT_OK, new NGAckTravelGetStageAward { tower = req.tower });
+            for (int i = 0; i + 1 < award.Length; i += 2)
+            {
+                ShopHandlers.SendBagChange(conn, role, award[i]);
+            }
+        }
+
+        /// <summary>The roles by the tower level reached (ties by user id); their profiles follow on ReqRoleFormsInfo.</summary>
+        static void TravelRank(Dispatcher d, Connection conn)
+        {
+            List<Account> board = d.Store.FindAll(a => a.Role != null);
+            board.Sort((a, b) => a.Role.TravelLevel != b.Role.TravelLevel ? b.Role.TravelLevel.CompareTo(a.Role.TravelLevel) : a.UserID.CompareTo(b.UserID));
+            NGAckTravelRank ack = new NGAckTravelRank();
+            ack.uid.AddRange(board.ConvertAll(a => new IdCount { id = a.UserID, count = a.Role.TravelLevel }));
+            conn.Send((int)NET_ID_DEFINE.ID.AckTravelRank, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>The records of a tower level's monster (its id is the level's number).</summary>
+        static void TravelReportSummary(Connection conn, byte[] body)
+        {
+            NGReqTravelReportSummary req = Dispatcher.Read<NGReqTravelReportSummary>(body);
+            NGAckTravelReportSummary ack = new NGAckTravelReportSummary();
+            TravelRecord[] best;
+            if (sTravelRecords.TryGetValue(req.uid, out best))
+            {
+                ack.monster.Add(new TravelReportSummary { mid = req.uid, powername = best[0].Name, power = best[0].Power, roundname = best[1].Name, round = best[1].Rounds });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckTravelReportSummary, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>A record's report (mode 1: the least power, 2: the fewest rounds), which the battle scene replays.</summary>
+        static void TravelReport(Connection conn, byte[] body)
+        {
+            NGReqTravelReport req = Dispatcher.Read<NGReqTravelReport>(body);
+            TravelRecord[] best;
+            if (!sTravelRecords.TryGetValue(req.tower, out best) || req.monster != req.tower || req.mode < 1 || req.mode > 2)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckTravelReport, TravelRefused, null);
+                return;
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckTravelReport, PkgHelper.RESULT_OK, new NGAckTravelReport { reportBuff = best[req.mode - 1].Report });
+        }
+
+        /// <summary>The level's fight begun again: its monster back, the fallen heroes up (the award stays taken).</summary>
+        static void TravelReset(Dispatcher d, Connection conn)
+        {
+            Role role = conn.Role;
+            if (role == null || (role.TravelBeaten == 0 && role.TravelDeadHeroes.Count == 0))
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckTravelReset, TravelRefused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.TravelBeaten = 0;
+                role.TravelDeadHeroes.Clear();
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckTravelReset, PkgHelper.RESULT_OK, null);
+        }
+
+        // Team PVE's other requests: joining a room (auto-join names none: the first of the boss's rooms
+        // with room for one more and not fighting), the leader's kick and reset, the award a beaten
+        // boss leaves each member (taken for one of the day's awards, or given up).
+
+        public const int TeamRoomSize = 3;
+        /// <summary>The award of a beaten boss (item, count ...).</summary>
+        public static readonly uint[] TeamBossAward = { 60001, 2 };
+
+        static void RoomJoin(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqRoomJoin req = Dispatcher.Read<NGReqRoomJoin>(body);
+            Role role = conn.Role;
+            TeamRoom room = role == null || RoomOf(role) != null ? null : sRooms.Find(r => (req.roomId != 0 ? r.Id == req.roomId : req.bossid == 0 || r.BossId == req.bossid)
+                && !r.Fighting && r.Members.Count < TeamRoomSize);
+            if (room == null)
+            {
+                Log.Line(conn.Name, "   joining room " + req.roomId + " of boss " + req.bossid + " refused");
+                conn.Send((int)NET_ID_DEFINE.ID.AckRoomJoin, RoomRefused, null);
+                return;
+            }
+            room.Members.Add(conn.Account.UserID);
+            d.Store.Change(() => role.TeamRoomId = room.Id);
+            List<TeamRoomMember> joined = new List<TeamRoomMember>();
+            AddMember(d, joined, conn.Account.UserID);
+            Log.Line(conn.Name, "   joins room " + room.Id);
+            conn.Send((int)NET_ID_DEFINE.ID.AckRoomJoin, PkgHelper.RESULT_OK, new NGAckRoomJoin { member = joined[0] });
+        }
+
+        static void RoomKick(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqRoomKick req = Dispatcher.Read<NGReqRoomKick>(body);
+            TeamRoom room = RoomOf(conn.Role);
+            if (room == null || room.Fighting || room.LeaderId != conn.Account.UserID || req.uid == room.LeaderId || !room.Members.Contains(req.uid))
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckKickMember, RoomRefused, null);
+                return;
+            }
+            Account kicked = d.Store.FindByUserID(req.uid);
+            room.Members.Remove(req.uid);
+            room.Ready.Remove(req.uid);
+            d.Store.Change(() => kicked.Role.TeamRoomId = 0);
+            conn.Send((int)NET_ID_DEFINE.ID.AckKickMember, PkgHelper.RESULT_OK, new NGAckRoomKick { uid = req.uid });
+        }
+
+        /// <summary>The leader's reset: the room's fight begins again, every monster back.</summary>
+        static void RoomReset(Dispatcher d, Connection conn)
+        {
+            TeamRoom room = RoomOf(conn.Role);
+            if (room == null || room.LeaderId != conn.Account.UserID)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckReset, RoomRefused, null);
+                return;
+            }
+            room.Fighting = false;
+            room.Ready.Clear();
+            room.Beaten.Clear();
+            room.Wins.Clear();
+            room.Used.Clear();
+            room.Fights.Clear();
+            room.FightStars.Clear();
+            conn.Send((int)NET_ID_DEFINE.ID.AckReset, PkgHelper.RESULT_OK, null);
+        }
+
+        /// <summary>Every monster of the room's boss beaten: each member with an award left today gets one waiting.</summary>
+        static void BossBeaten(Dispatcher d, TeamRoom room)
+        {
+            d.Store.Change(() =>
+            {
+                foreach (uint uid in room.Members)
+                {
+                    Role member = d.Store.FindByUserID(uid).Role;
+                    if (member.TeamAwardsLeft > 0)
+                    {
+                        member.TeamReward = new List<uint>(TeamBossAward);
+                    }
+                }
+            });
+        }
+
+        /// <summary>The waiting award taken (one of the day's awards used, its items given) or given up.</summary>
+        static void TeamAward(Dispatcher d, Connection conn, bool take)
+        {
+            Role role = conn.Role;
+            int ackId = take ? (int)NET_ID_DEFINE.ID.AckGetAward : (int)NET_ID_DEFINE.ID.AckGiveUpAward;
+            if (role == null || role.TeamReward.Count == 0 || (take && role.TeamAwardsLeft == 0))
+            {
+                conn.Send(ackId, RoomRefused, null);
+                return;
+            }
+            List<uint> award = role.TeamReward;
+            d.Store.Change(() =>
+            {
+                role.TeamReward = new List<uint>();
+                if (take)
+                {
+                    role.TeamAwardsLeft--;
+                    for (int i = 0; i + 1 < award.Count; i += 2)
+                    {
+                        ShopHandlers.AddToBag(role, award[i], (int)award[i + 1]);
+                    }
+                }
+            });
+            Log.Line(conn.Name, "   team award " + (take ? "taken" : "given up"));
+            conn.Send(ackId, PkgHelper.RESULT_OK, null);
+            for (int i = 0; take && i + 1 < award.Count; i += 2)
+            {
+                ShopHandlers.SendBagChange(conn, role, award[i]);
+            }
+        }
+
+        /// <summary>The camp battle's sign, which a role joining a team room turns off; the message has no answer.</summary>
+        static void CampBattleSign(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqCampNewBattleChangeSign req = Dispatcher.Read<NGReqCampNewBattleChangeSign>(body);
+            if (conn.Role != null)
+            {
+                d.Store.Change(() => conn.Role.CampBattleSign = (uint)req.on);
+            }
+        }
+
+        // Home's other requests (HRSceneHomeWndComponent, HomeMarketWndComponent, HomeChallengeComp): a
+        // building's level-up in a build queue (HomeBuildingLevel's Time; up to the slot's MaxLevel),
+        // sped up for diamonds (HomeSpeedDiamonds each started HomeSpeedSeconds left) or cancelled, a
+        // queue bought, a hero appointed to a building, the market's trade of one resource for as much
+        // of another, the challenges' sweep (HomeSweepFood food each challenge passed, once each
+        // HomeSweepGap seconds) and the extortion (HomeExtortSilver silver, HomeExtortsPerDay a day).
+
+        public const uint HomeMaxLevel = 2;
+        public const uint HomeLevelSeconds = 600;
+        public const uint HomeSpeedSeconds = 3600;
+        public const uint HomeSpeedDiamonds = 10;
+        public const uint HomeCdqDiamonds = 50;
+        public const uint HomeSweepGap = 3600;
+        public const uint HomeSweepFood = 100;
+        public const uint HomeExtortSilver = 200;
+        public const int HomeExtortsPerDay = 1;
+        public const uint HomeRefused = 2;
+
+        /// <summary>The market's resources by id (HomeMarketWndComponent: wood 19, stone 20, iron 21, food 22).</summary>
+        static long Resource(Role role, uint id, long add)
+        {
+            switch (id)
+            {
+                case 19: return role.Wood += add;
+                case 20: return role.Stone += add;
+                case 21: return role.Iron += add;
+                case 22: return role.Food += add;
+            }
+            return -1;
+        }
+
+        /// <summary>A building as the home shows it; a level-up whose time has come is finished first.</summary>
+        static TFamilyBuild Build(Role role, uint id)
+        {
+            uint end;
+            if (role.HomeBuildEnds.TryGetValue(id, out end) && end != 0 && end <= PlayerStore.Now())
+            {
+                role.HomeBuilds[id]++;
+                role.HomeBuildEnds.Remove(id);
+            }
+            role.HomeBuildEnds.TryGetValue(id, out end);
+            return new TFamilyBuild { id = id, level = (int)role.HomeBuilds[id], endtimes = (int)end };
+        }
+
+        static void FamilyBuild(Dispatcher d, Connection conn, byte[] body, NET_ID_DEFINE.ID ackId)
+        {
+            NGReqFamilyBuild req = Dispatcher.Read<NGReqFamilyBuild>(body);
+            Role role = conn.Role;
+            uint result = HomeRefused;
+            TFamilyBuild build = null;
+            if (role != null && role.HomeBuilds.ContainsKey(req.buildid))
+            {
+                d.Store.Change(() =>
+                {
+                    build = Build(role, req.buildid);
+                    uint now = PlayerStore.Now();
+                    if (ackId == NET_ID_DEFINE.ID.AckFamilyLevelup && build.endtimes == 0 && build.level < HomeMaxLevel
+                        && role.HomeBuildEnds.Count < Math.Max(role.HomeCdq, 1))
+                    {
+                        role.HomeBuildEnds[req.buildid] = now + HomeLevelSeconds;
+                        result = PkgHelper.RESULT_OK;
+                    }
+                    else if (ackId == NET_ID_DEFINE.ID.AckFamilySpeed && build.endtimes != 0)
+                    {
+                        uint cost = ((uint)build.endtimes - now + HomeSpeedSeconds - 1) / HomeSpeedSeconds * HomeSpeedDiamonds;
+                        if (role.Diamond >= cost)
+                        {
+                            role.Diamond -= cost;
+                            role.HomeBuildEnds[req.buildid] = now;
+                            result = PkgHelper.RESULT_OK;
+                        }
+                    }
+                    else if (ackId == NET_ID_DEFINE.ID.AckFamilyCancelUp && build.endtimes != 0)
+                    {
+                        role.HomeBuildEnds.Remove(req.buildid);
+                        result = PkgHelper.RESULT_OK;
+                    }
+                    build = Build(role, req.buildid);
+                });
+            }
+            Log.Line(conn.Name, "   " + ackId + " of building " + req.buildid + (result == PkgHelper.RESULT_OK ? "" : " refused"));
+            if (result != PkgHelper.RESULT_OK)
+            {
+                conn.Send((int)ackId, result, null);
+                return;
+            }
+            conn.Send((int)ackId, PkgHelper.RESULT_OK, new NGAckFamilyBuild { buildid = req.buildid, build = build });
+            if (ackId == NET_ID_DEFINE.ID.AckFamilySpeed)
+            {
+                Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
+            }
+        }
+
+        static void FamilyBuyCdq(Dispatcher d, Connection conn)
+        {
+            Role role = conn.Role;
+            if (role == null || role.Diamond < HomeCdqDiamonds)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckFamilyBuyCDQ, HomeRefused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.Diamond -= HomeCdqDiamonds;
+                role.HomeCdq = Math.Max(role.HomeCdq, 1) + 1;
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckFamilyBuyCDQ, PkgHelper.RESULT_OK, null);
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
+        }
+
+        /// <summary>A hero of the role appointed to a building (up 1) or taken off it (up 0).</summary>
+        static void FamilyAppoint(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqFamilyAppoint req = Dispatcher.Read<NGReqFamilyAppoint>(body);
+            Role role = conn.Role;
+            uint at;
+            bool held = role != null && HeroHandlers.Heroes(role).Exists(h => h.Tid == req.heroId);
+            if (!held || !role.HomeBuilds.ContainsKey(req.buildid) || (req.up != 0) == role.HomeHeroes.TryGetValue(req.heroId, out at))
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckFamilyAppoint, HomeRefused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                if (req.up != 0)
+                {
+                    role.HomeHeroes[req.heroId] = req.buildid;
+                }
+                else
+                {
+                    role.HomeHeroes.Remove(req.heroId);
+                }
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckFamilyAppoint, PkgHelper.RESULT_OK, new NGAckFamilyAppoint { buildid = req.buildid, heroId = req.heroId, up = req.up });
+        }
+
+        static void FamilyMarket(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqFamilyMarket req = Dispatcher.Read<NGReqFamilyMarket>(body);
+            Role role = conn.Role;
+            if (role == null || req.from == req.to || req.count == 0 || Resource(role, req.to, 0) < 0 || Resource(role, req.from, 0) < req.count)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckFamilyMarket, HomeRefused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                Resource(role, req.from, -req.count);
+                Resource(role, req.to, req.count);
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckFamilyMarket, PkgHelper.RESULT_OK, new NGAckFamilyMarket { wood = role.Wood, stone = role.Stone, iron = role.Iron, food = role.Food });
+        }
+
+        /// <summary>The challenges' sweep (food for those passed, once each HomeSweepGap) or the extortion (silver).</summary>
+        static void FamilyChallenge(Dispatcher d, Connection conn, bool sweep)
+        {
+            Role role = conn.Role;
+            int ackId = sweep ? (int)NET_ID_DEFINE.ID.AckFamilySweep : (int)NET_ID_DEFINE.ID.AckFamilyExtort;
+            uint now = PlayerStore.Now();
+            uint passed = role == null ? 0 : role.HomeBattleID - 1;
+            if (role != null && role.HomeExtortDay != now / DaySeconds)
+            {
+                d.Store.Change(() => { role.HomeExtorts = 0; role.HomeExtortDay = now / DaySeconds; });
+            }
+            if (role == null || (sweep ? passed == 0 || now < role.HomeSweepTime + HomeSweepGap : role.HomeExtorts >= HomeExtortsPerDay))
+            {
+                conn.Send(ackId, HomeRefused, null);
+                return;
+            }
+            NGAckFamilyChallenge ack = new NGAckFamilyChallenge();
+            d.Store.Change(() =>
+            {
+                if (sweep)
+                {
+                    role.Food += HomeSweepFood * passed;
+                    role.HomeSweepTime = now;
+                    ack.items.Add(new IdCount { id = 22, count = HomeSweepFood * passed });
+                }
+                else
+                {
+                    role.HomeExtorts++;
+                    role.Silver += HomeExtortSilver;
+                    ack.items.Add(new IdCount { id = ShopHandlers.CoinSilver, count = HomeExtortSilver });
+                }
+            });
+            ack.leftoverRakedCount = HomeExtortsPerDay - role.HomeExtorts;
+            ack.lastSweepGetTime = (int)role.HomeSweepTime;
+            ack.curBattleID = (int)role.HomeBattleID;
+            conn.Send(ackId, PkgHelper.RESULT_OK, ack);
+            if (!sweep)
+            {
+                Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_GOLD, role.Silver);
+            }
+        }
+
+        /// <summary>The rank window's guild tab: every guild, by level and then members' power; mypower is the
+        /// role's guild's.</summary>
+        static void LeagueRank(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqLeagueList req = Dispatcher.Read<NGReqLeagueList>(body);
+            List<NGTLeagueSummary> board = SocialHandlers.Leagues(d).ConvertAll(l =>
+            {
+                NGTLeagueSummary s = SocialHandlers.LeagueSummary(d, l);
+                l.Members.ForEach(m => { Account a = d.Store.FindByUserID(m); s.power += a != null && a.Role != null ? a.Role.Power : 0u; });
+                return s;
+            });
+            board.Sort((a, b) => a.level != b.level ? b.level.CompareTo(a.level) : b.power.CompareTo(a.power));
+            NGAckLeagueList ack = new NGAckLeagueList { page = req.page, totalPage = 1, version = req.version };
+            for (int i = 0; i < board.Count; i++)
+            {
+                board[i].rank = (uint)i + 1;
+                if (conn.Role != null && board[i].id == conn.Role.LeagueID)
+                {
+                    ack.mypower = board[i].power;
+                }
+            }
+            ack.leagueList.AddRange(board);
+            conn.Send((int)NET_ID_DEFINE.ID.AckLeagueList, PkgHelper.RESULT_OK, ack);
         }
     }
 }

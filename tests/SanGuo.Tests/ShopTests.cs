@@ -15,6 +15,8 @@ namespace SanGuo.Tests
     {
         const int SilverPouch = 60001;   // shop 1: 200 silver, 5 per role; use: +100 silver; sells for 50
         const int StaminaFlask = 60002;  // shop 1: 20 diamonds, 2 per role
+        const int FragmentBox = 30002;   // the seven-day shop's first bundle of day 1: two for 20 diamonds; one opens on 10 of hero 104's fragments
+        const int Fragment104 = 1104;    // 20 make hero 104
 
         static PlayerBaseInfo Player { get { return ((PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME)).playerBaseInfo; } }
         static MallProxy Mall { get { return (MallProxy)Facade.Instance.RetrieveProxy(MallProxy.NAME); } }
@@ -419,6 +421,90 @@ namespace SanGuo.Tests
             finally
             {
                 refused.Remove();
+                Game.GetUIManager().CloseWnd(PlayerRecyclingWnd.NAME);
+            }
+        }
+
+        [Fact]
+        public void TheSevenDayBundlesBoxesOpenTogetherIntoFragmentsThatCombineIntoAHeroWhichTheRecyclingWindowRecycles()
+        {
+            GameFixture.LogIn();
+            HeroProxy heroes = (HeroProxy)Facade.Instance.RetrieveProxy(HeroProxy.NAME);
+            TaskProxy tasks = (TaskProxy)Facade.Instance.RetrieveProxy(TaskProxy.NAME);
+            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+            int diamond = Player.diamond;
+            int boxes = Bag.GetItemCountByID(FragmentBox);
+            PackageWndComponent bag = null;
+            HRSceneRecyclingWndComponent recycling = null;
+            try
+            {
+                // The main window's seven-day button opens the window; its shop title shows the day's first bundle, bought by its button.
+                UICamera.Tap(City.Main().fiveOpenBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(SevenTaskWnd.NAME), 10f));
+                SevenTaskWndComponent seven = City.Wnd(SevenTaskWnd.NAME).GetComponent<SevenTaskWndComponent>();
+                GameObject shopTitle = seven.m_titleList.transform.Find("4").gameObject;
+                Assert.True(EngineLoop.RunUntil(() => tasks.isRecvSevenData && UIEventListener.Get(shopTitle).onClick != null, 10f));
+                UICamera.Tap(shopTitle);
+                Assert.True(seven.shopComp.gameObject.activeSelf);
+                Assert.Equal("[b]20", seven.shopComp.m_price.text);
+                UICamera.Tap(seven.shopComp.m_get);
+                Assert.True(EngineLoop.RunUntil(() => Bag.GetItemCountByID(FragmentBox) == boxes + 2 && Player.diamond == diamond - 20, 10f));
+                // Once the bundle has flown to the bag the panel shows the day's second bundle.
+                Assert.True(EngineLoop.RunUntil(() => seven.shopComp.m_price.text == "[b]30", 10f));
+                UICamera.Tap(seven.m_close);
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(SevenTaskWnd.NAME), 10f));
+
+                // The boxes picked in the bag, the counter at two, open on the chosen reward: 2 x 10 fragments.
+                bag = OpenBag();
+                UICamera.Tap(Shown(bag).Find(i => i.tid == FragmentBox).gameObject);
+                PackLeftWndComponent left = bag.leftWnd.GetComponent<PackLeftWndComponent>();
+                UICamera.Tap(left.addCountBtn.gameObject);
+                Assert.Equal("2", left.useCount.text);
+                UICamera.Tap(left.useCountBtn.gameObject);
+                Transform choose = left.mUIItemOpenChoose.transform;
+                Assert.True(choose.gameObject.activeSelf);
+                UICamera.Tap(choose.Find("Grid/0/BtnCloose").gameObject);
+                Assert.Equal(string.Format(Game.GetLanguageByKey("BoxN002"), " " + Game.GetLanguageByKey("ITEM_1104") + " *20"), choose.Find("ChooseLabel").GetComponent<UILabel>().text);
+                UICamera.Tap(choose.Find("BboxUse").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerShowGetGiftAllWnd.NAME), 10f));
+                Transform gains = City.Wnd(PlayerShowGetGiftAllWnd.NAME).transform.Find("SaveGift/Gift");
+                Assert.True(EngineLoop.RunUntil(() => gains.Find("0").gameObject.activeSelf, 10f));
+                Assert.Equal(20, gains.Find("0/BtnIcon").GetComponent<UIIconManager>().outData);
+                Assert.False(gains.Find("1").gameObject.activeSelf);
+                City.Press(City.Wnd(PlayerShowGetGiftAllWnd.NAME).transform.Find("SaveGift/Close").gameObject);
+                Assert.Equal(boxes, Bag.GetItemCountByID(FragmentBox));
+                Assert.Equal(20u, Bag.GetItemNum(Fragment104));
+
+                // The fragment tab lists them; their combine button makes the hero, whose recruit window opens.
+                UICamera.Tap(bag.heroBtn.gameObject);
+                UICamera.Tap(Shown(bag).Find(i => i.tid == Fragment104).gameObject);
+                Assert.True(left.heroCombineObj.activeSelf);
+                UICamera.Tap(left.heroCombineBtn.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(HeroRecruitWnd.NAME) && heroes.GetRecruitHero(104) != null, 10f));
+                Assert.True(EngineLoop.RunUntil(() => Bag.GetItemNum(Fragment104) == 0 && !Shown(bag).Exists(i => i.tid == Fragment104), 10f));
+                Game.GetUIManager().CloseWnd(HeroRecruitWnd.NAME);
+                CloseBag(bag);
+                bag = null;
+
+                // The recycling building's window opens on the heroes; the new hero picked and recycled leaves for jade.
+                int jade = Player.jade;
+                City.TapBuilding("procedure_need_refiningAndChemicals", PlayerRecyclingWnd.NAME);
+                recycling = City.Wnd(PlayerRecyclingWnd.NAME).GetComponent<HRSceneRecyclingWndComponent>();
+                Assert.True(EngineLoop.RunUntil(() => recycling.wrap.updateItemCallback != null && RecycleCell(recycling, 104) != null, 10f));
+                UICamera.Tap(RecycleCell(recycling, 104));
+                UICamera.Tap(recycling.ChooseObj.transform.Find("BtnRefinery").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => heroes.GetRecruitHero(104) == null && Player.jade == jade + 100, 10f));
+                Assert.True(EngineLoop.RunUntil(() => !recycling.mBigBlackBand.activeSelf && RecycleCell(recycling, 104) == null, 10f));
+                UICamera.Tap(recycling.transform.Find("PanelBg/CloseBtn").gameObject);
+                Assert.False(Game.GetUIManager().IsWndOpen(PlayerRecyclingWnd.NAME));
+                City.WalkEnds();
+            }
+            finally
+            {
+                Game.GetUIManager().CloseWnd(SevenTaskWnd.NAME);
+                Game.GetUIManager().CloseWnd(PlayerShowGetGiftAllWnd.NAME);
+                Game.GetUIManager().CloseWnd(HeroRecruitWnd.NAME);
+                if (bag != null) CloseBag(bag);
                 Game.GetUIManager().CloseWnd(PlayerRecyclingWnd.NAME);
             }
         }
