@@ -33,6 +33,7 @@ namespace GameServerStandIn
 
         public const uint JadePerHeroLevel = 100;
         public const uint ArtifactSellSilver = 100;
+        /// <summary>A melted artifact's gain, its Item row's Recycle (coin 17, 10).</summary>
         public const uint ArtifactBenediction = 10;
 
         public class Fragment

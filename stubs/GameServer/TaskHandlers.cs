@@ -13,8 +13,9 @@
  * task raises the task module's, collected when seen). Team rooms: joining one (auto-join takes the
  * first with room), the leader's kick and reset, the award a beaten boss leaves its members, taken or
  * given up, and the camp battle sign a join sends (no answer). Home: a building's level-up in a build
- * queue, sped up for diamonds or cancelled, a queue bought, a hero appointed, the market's trade, the
- * challenges' sweep and the extortion. The rank window's guild board.
+ * queue for its cost, sped up for diamonds or cancelled (part of the cost back), a queue bought, a hero
+ * appointed, the market's trade, the challenges' sweep (the last beaten one's award for each hour passed)
+ * and the extortion. The rank window's guild board (its count on the rank list, the guilds by page).
  */
 using System;
 using System.Collections.Generic;
@@ -1076,6 +1077,11 @@ namespace GameServerStandIn
                     ack.listdata.Add(new TRankListData { rank = rank, uid = a.UserID, score = (uint)a.Role.Level });
                 }
             }
+            else if (req.type == NGReqRankList.Ranktype_RANKS2_ALL)
+            {
+                // The guild board: its count; the guilds themselves come by page (ReqLeagueList).
+                ack.total = (uint)SocialHandlers.Leagues(d).Count;
+            }
             conn.Send((int)NET_ID_DEFINE.ID.AckRankList, PkgHelper.RESULT_OK, ack);
         }
 
@@ -1356,19 +1362,34 @@ namespace GameServerStandIn
         }
 
         // Home's other requests (HRSceneHomeWndComponent, HomeMarketWndComponent, HomeChallengeComp): a
-        // building's level-up in a build queue (HomeBuildingLevel's Time; up to the slot's MaxLevel),
-        // sped up for diamonds (HomeSpeedDiamonds each started HomeSpeedSeconds left) or cancelled, a
-        // queue bought, a hero appointed to a building, the market's trade of one resource for as much
-        // of another, the challenges' sweep (HomeSweepFood food each challenge passed, once each
-        // HomeSweepGap seconds) and the extortion (HomeExtortSilver silver, HomeExtortsPerDay a day).
+        // building's level-up in a build queue, for its cost, sped up for diamonds or cancelled (part of
+        // the cost back), a queue bought, a hero appointed to a building, the market's trade of one
+        // resource for another, the challenges' sweep and the extortion (HomeExtortSilver silver,
+        // HomeExtortsPerDay a day). The values are the shipped rows' the windows show.
 
-        public const uint HomeMaxLevel = 2;
-        public const uint HomeLevelSeconds = 600;
+        public class HomeLevel
+        {
+            public uint Building, Level, Resource, Cost, Seconds;
+        }
+
+        /// <summary>The level-ups, as the HomeBuildingLevel row of the building's type and level names them
+        /// (its UpgradeCost and Time); a building without one is at its last level (the slot's MaxLevel).</summary>
+        public static readonly HomeLevel[] HomeLevels = { new HomeLevel { Building = 2, Level = 1, Resource = 22, Cost = 50, Seconds = 600 } };
+        /// <summary>The speed-up: HomeSpeedDiamonds (HomeBase 3) each started HomeSpeedSeconds (HomeBase 16) left.</summary>
         public const uint HomeSpeedSeconds = 3600;
         public const uint HomeSpeedDiamonds = 10;
+        /// <summary>A cancelled level-up gives back this many thousandths of a percent of its cost (HomeBase 20).</summary>
+        public const uint HomeCancelBack = 50000;
         public const uint HomeCdqDiamonds = 50;
+        /// <summary>The market: HomeMarketRate of one resource for one of another (HomeBase 8), HomeMarketLeast
+        /// at least (HomeBase 18).</summary>
+        public const uint HomeMarketRate = 2;
+        public const uint HomeMarketLeast = 50;
+        /// <summary>The sweep: the last beaten challenge's StandAward (HomeChallenge, resource and count) each
+        /// HomeSweepGap (HomeBase 2) passed since the last sweep, up to HomeSweepCap (HomeBase 15).</summary>
+        public static readonly Dictionary<uint, uint[]> HomeSweepAwards = new Dictionary<uint, uint[]> { { 1, new uint[] { 22, 50 } }, { 2, new uint[] { 22, 100 } }, { 3, new uint[] { 22, 150 } } };
         public const uint HomeSweepGap = 3600;
-        public const uint HomeSweepFood = 100;
+        public const uint HomeSweepCap = 86400;
         public const uint HomeExtortSilver = 200;
         public const int HomeExtortsPerDay = 1;
         public const uint HomeRefused = 2;
@@ -1411,10 +1432,12 @@ namespace GameServerStandIn
                 {
                     build = Build(role, req.buildid);
                     uint now = PlayerStore.Now();
-                    if (ackId == NET_ID_DEFINE.ID.AckFamilyLevelup && build.endtimes == 0 && build.level < HomeMaxLevel
+                    HomeLevel next = Array.Find(HomeLevels, l => l.Building == req.buildid && l.Level == build.level);
+                    if (ackId == NET_ID_DEFINE.ID.AckFamilyLevelup && build.endtimes == 0 && next != null && Resource(role, next.Resource, 0) >= next.Cost
                         && role.HomeBuildEnds.Count < Math.Max(role.HomeCdq, 1))
                     {
-                        role.HomeBuildEnds[req.buildid] = now + HomeLevelSeconds;
+                        Resource(role, next.Resource, -next.Cost);
+                        role.HomeBuildEnds[req.buildid] = now + next.Seconds;
                         result = PkgHelper.RESULT_OK;
                     }
                     else if (ackId == NET_ID_DEFINE.ID.AckFamilySpeed && build.endtimes != 0)
@@ -1429,6 +1452,7 @@ namespace GameServerStandIn
                     }
                     else if (ackId == NET_ID_DEFINE.ID.AckFamilyCancelUp && build.endtimes != 0)
                     {
+                        Resource(role, next.Resource, next.Cost * HomeCancelBack / 100000);
                         role.HomeBuildEnds.Remove(req.buildid);
                         result = PkgHelper.RESULT_OK;
                     }
@@ -1495,7 +1519,7 @@ namespace GameServerStandIn
         {
             NGReqFamilyMarket req = Dispatcher.Read<NGReqFamilyMarket>(body);
             Role role = conn.Role;
-            if (role == null || req.from == req.to || req.count == 0 || Resource(role, req.to, 0) < 0 || Resource(role, req.from, 0) < req.count)
+            if (role == null || req.from == req.to || req.count < HomeMarketLeast || Resource(role, req.to, 0) < 0 || Resource(role, req.from, 0) < req.count)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckFamilyMarket, HomeRefused, null);
                 return;
@@ -1503,23 +1527,24 @@ namespace GameServerStandIn
             d.Store.Change(() =>
             {
                 Resource(role, req.from, -req.count);
-                Resource(role, req.to, req.count);
+                Resource(role, req.to, req.count / HomeMarketRate);
             });
             conn.Send((int)NET_ID_DEFINE.ID.AckFamilyMarket, PkgHelper.RESULT_OK, new NGAckFamilyMarket { wood = role.Wood, stone = role.Stone, iron = role.Iron, food = role.Food });
         }
 
-        /// <summary>The challenges' sweep (food for those passed, once each HomeSweepGap) or the extortion (silver).</summary>
+        /// <summary>The challenges' sweep (the last beaten one's award for each HomeSweepGap passed) or the extortion (silver).</summary>
         static void FamilyChallenge(Dispatcher d, Connection conn, bool sweep)
         {
             Role role = conn.Role;
             int ackId = sweep ? (int)NET_ID_DEFINE.ID.AckFamilySweep : (int)NET_ID_DEFINE.ID.AckFamilyExtort;
             uint now = PlayerStore.Now();
-            uint passed = role == null ? 0 : role.HomeBattleID - 1;
+            uint[] award = null;
+            uint times = role == null || !HomeSweepAwards.TryGetValue(role.HomeBattleID - 1, out award) ? 0 : Math.Min(now - role.HomeSweepTime, HomeSweepCap) / HomeSweepGap;
             if (role != null && role.HomeExtortDay != now / DaySeconds)
             {
                 d.Store.Change(() => { role.HomeExtorts = 0; role.HomeExtortDay = now / DaySeconds; });
             }
-            if (role == null || (sweep ? passed == 0 || now < role.HomeSweepTime + HomeSweepGap : role.HomeExtorts >= HomeExtortsPerDay))
+            if (role == null || (sweep ? times == 0 : role.HomeExtorts >= HomeExtortsPerDay))
             {
                 conn.Send(ackId, HomeRefused, null);
                 return;
@@ -1529,9 +1554,9 @@ namespace GameServerStandIn
             {
                 if (sweep)
                 {
-                    role.Food += HomeSweepFood * passed;
+                    Resource(role, award[0], award[1] * times);
                     role.HomeSweepTime = now;
-                    ack.items.Add(new IdCount { id = 22, count = HomeSweepFood * passed });
+                    ack.items.Add(new IdCount { id = award[0], count = award[1] * times });
                 }
                 else
                 {

@@ -57,9 +57,24 @@ namespace SanGuo.Tests
             City.WalkEnds();
         }
 
-        [Fact]
-        public void TapOnTheRankBuildingOpensTheRankWindowWhoseLevelBoardListsTheRoles()
+        /// <summary>The guild board's shown row of the named guild.</summary>
+        static Transform GuildRow(GameObject wnd, string name)
         {
+            foreach (Transform row in wnd.transform.Find("PanelShowUnionList/List/Wrap"))
+            {
+                if (row.gameObject.activeSelf && row.Find("Item").localScale == Vector3.one && row.Find("Item/LabelName").GetComponent<UILabel>().text == "[b]" + name)
+                {
+                    return row;
+                }
+            }
+            return null;
+        }
+
+        [Fact]
+        public void TapOnTheRankBuildingOpensTheRankWindowWhoseLevelAndGuildBoardsListTheRolesAndTheRolesGuild()
+        {
+            // The role has a guild (made through the guild windows, as LeagueTests do).
+            LeagueTests.InGuild();
             City.Reach();
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
             // The role has picked portrait 2.
@@ -90,6 +105,16 @@ namespace SanGuo.Tests
                 Transform model = wnd.transform.Find("PanelBG/SpriteBG/HeroModel/Camera");
                 Assert.True(EngineLoop.RunUntil(() => model.childCount == 1, 10f));
                 Assert.Equal(new Vector3(0, -50, 0), model.GetChild(0).localPosition);
+
+                // The guild board: the guild list, paged in once the board's count is in, shows the role's guild
+                // tinted as its own, with its leader.
+                UICamera.Tap(wnd.transform.Find("PanelLeft/Button/10").gameObject);
+                Assert.True(wnd.transform.Find("PanelShowUnionList").gameObject.activeSelf);
+                GameServerStandIn.LeagueState guild = GameFixture.Store.FindByUserID(GameFixture.Role().LeagueID).Role.League;
+                Transform guildRow = null;
+                Assert.True(EngineLoop.RunUntil(() => (guildRow = GuildRow(wnd, guild.Name)) != null, 10f));
+                Assert.Equal(new Color(1, 1, 0.6f, 1), guildRow.Find("SpriteBG").GetComponent<UISprite>().color);
+                Assert.Equal(string.Format(Game.GetLanguageByKey("LingKai1015023"), GameFixture.Store.FindByUserID(guild.LeaderID).Role.Name), guildRow.Find("Item/LabelGang").GetComponent<UILabel>().text);
                 City.Leave(PlayerRankingWnd.NAME, "CloseBtn");
             }
             finally

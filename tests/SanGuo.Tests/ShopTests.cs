@@ -426,7 +426,7 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void TheSevenDayBundlesBoxesOpenTogetherIntoFragmentsThatCombineIntoAHeroWhichTheRecyclingWindowRecycles()
+        public void TheSevenDayBundlesBoxesOpenTogetherIntoFragmentsThatCombineIntoAHeroWhichTheRecyclingWindowRecyclesAsItMeltsAnArtifact()
         {
             GameFixture.LogIn();
             HeroProxy heroes = (HeroProxy)Facade.Instance.RetrieveProxy(HeroProxy.NAME);
@@ -495,6 +495,38 @@ namespace SanGuo.Tests
                 UICamera.Tap(recycling.ChooseObj.transform.Find("BtnRefinery").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => heroes.GetRecruitHero(104) == null && Player.jade == jade + 100, 10f));
                 Assert.True(EngineLoop.RunUntil(() => !recycling.mBigBlackBand.activeSelf && RecycleCell(recycling, 104) == null, 10f));
+
+                // A piece the role has drawn besides (as the magic box gives it), which the bag learns.
+                GameServerStandIn.Role role = GameFixture.Role();
+                ArtifactProxy artifacts = (ArtifactProxy)Facade.Instance.RetrieveProxy(ArtifactProxy.NAME);
+                ulong drawn = 0;
+                GameFixture.Store.Change(() => role.Artifacts.Add(new GameServerStandIn.ArtifactPiece { EquipId = drawn = ++role.LastEquipId, ItemId = GameServerStandIn.EquipHandlers.StarterArtifact, Strength = 1 }));
+                ArtifactProxy.SendReqChangeEquip(new List<ulong> { drawn });
+                Assert.True(EngineLoop.RunUntil(() => artifacts.BagArtufactDic.ContainsKey(drawn), 10f));
+                int pieces = artifacts.BagArtufactDic.Count;
+                int benediction = Player.dwEquipBenediction;
+                // The fuse tab lists the bag's pieces with their gain (Item 30001's Recycle); one picked fills a
+                // slot and the total, and its melt, confirmed, leaves the bag for equipment benediction.
+                UICamera.Tap(recycling.transform.Find("PanelBg/WindegetBg/BtnType4").gameObject);
+                Transform fuse = recycling.transform.Find("PlayerFuseWnd");
+                Transform piece = fuse.Find("PanelBg/ScrollView/Items/0");
+                Assert.True(fuse.gameObject.activeSelf && piece.gameObject.activeSelf);
+                Assert.Equal("[b]10", piece.Find("Buy/Gold").GetComponent<UILabel>().text);
+                UICamera.Tap(piece.Find("Buy").gameObject);
+                Assert.True(piece.Find("BuyAn").gameObject.activeSelf && fuse.Find("PanelBg/WindegetBg1/BtnGift0/Icon1/Icon1").gameObject.activeSelf);
+                Assert.Equal("[b]10", fuse.Find("PanelBg/WindegetBg1/Text").GetComponent<UILabel>().text);
+                UICamera.Tap(fuse.Find("PanelBg/WindegetBg1/BtnRefinery").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME), 10f));
+                City.Press(City.Wnd(PlayerTIPConfirmationWnd.NAME).transform.Find("Btn1").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => artifacts.BagArtufactDic.Count == pieces - 1 && Player.dwEquipBenediction == benediction + 10, 10f));
+                // Once the gain has flown, the list is drawn again without the piece and the gain shows.
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerShowGetGiftAllWnd.NAME), 10f));
+                Transform gained = City.Wnd(PlayerShowGetGiftAllWnd.NAME).transform.Find("SaveGift/Gift");
+                Assert.True(EngineLoop.RunUntil(() => gained.Find("0").gameObject.activeSelf, 10f));
+                Assert.Equal(10, gained.Find("0/BtnIcon").GetComponent<UIIconManager>().outData);
+                City.Press(City.Wnd(PlayerShowGetGiftAllWnd.NAME).transform.Find("SaveGift/Close").gameObject);
+                Assert.False(fuse.Find("PanelBg/WindegetBg1/BtnGift0/Icon1/Icon1").gameObject.activeSelf);
+                Assert.Equal(pieces - 1 > 0, piece.gameObject.activeSelf);
                 UICamera.Tap(recycling.transform.Find("PanelBg/CloseBtn").gameObject);
                 Assert.False(Game.GetUIManager().IsWndOpen(PlayerRecyclingWnd.NAME));
                 City.WalkEnds();

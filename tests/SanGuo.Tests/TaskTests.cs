@@ -256,7 +256,7 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void TravelWindowFightsItsLevelsMonstersGoingOnAfterTheAwardUpToTheLastLevelAndLeavesForTheMainScene()
+        public void TravelWindowFightsItsLevelsMonstersTakesTheStageAwardOnceShowsTheRankAndRecordsAndLeavesForTheMainScene()
         {
             GameFixture.LogIn();
             TravelProxy travel = (TravelProxy)Facade.Instance.RetrieveProxy(TravelProxy.NAME);
@@ -301,6 +301,26 @@ namespace SanGuo.Tests
                 Assert.True(EngineLoop.RunUntil(() => tip.Find("PanelShow").gameObject.activeSelf, 10f));
                 City.Press(tip.Find("PanelShow/CloseBtn").gameObject);
                 Assert.False(Game.GetUIManager().IsWndOpen(PlayerBagTipWnd.NAME));
+
+                // The level's award opens its stage award (TravelStageAward 1), marked on its button, whose panel
+                // takes it; a second take, tapped before the answer, is refused: the award comes once.
+                Assert.True(EngineLoop.RunUntil(() => TravelPanel().Find("TopLeft/BtnLeft4/BtnLeft4Spr").gameObject.activeSelf, 10f));
+                UICamera.Tap(TravelPanel().Find("TopLeft/BtnLeft4").gameObject);
+                Transform gift = Game.GetUIManager().GetWnd(PlayerTravelWnd.NAME).WndRootGameobject.transform.Find("GiftShow");
+                Transform stage = gift.Find("PanelShow/Items/0");
+                Assert.True(gift.gameObject.activeSelf && stage.Find("BtnGetGift").gameObject.activeSelf);
+                Assert.False(stage.Find("HasGift").gameObject.activeSelf);
+                SanGuo.Tests.Listener refused = new SanGuo.Tests.Listener("TaskTests.Stage", NotifyTypes.ErrorCodeHandle);
+                UICamera.Tap(stage.Find("BtnGetGift").gameObject);
+                UICamera.Tap(stage.Find("BtnGetGift").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => refused.Has(NotifyTypes.ErrorCodeHandle) && stage.Find("HasGift").gameObject.activeSelf, 10f));
+                refused.Remove();
+                Assert.Equal((int)GameServerStandIn.TaskHandlers.TravelRefused, refused.Bodies(NotifyTypes.ErrorCodeHandle)[0]);
+                Assert.False(stage.Find("BtnGetGift").gameObject.activeSelf);
+                Assert.False(TravelPanel().Find("TopLeft/BtnLeft4/BtnLeft4Spr").gameObject.activeSelf);
+                Assert.Equal(awards + 2, GameServerStandIn.ShopHandlers.BagCount(role, GameServerStandIn.TaskHandlers.TravelLevelAward));
+                UICamera.Tap(gift.Find("BtnCloseGift").gameObject);
+                Assert.False(gift.gameObject.activeSelf);
                 UICamera.Tap(TravelPanel().Find("BtnOutGo").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTravelWnd.NAME) && travel.mNGAckTravelBasicInfo.towerlevel == 2
                     && TravelPanel().Find("TopRight/LabelNum").GetComponent<UILabel>().text == "[b]2" && TravelPanel().Find("1").gameObject.activeSelf, 10f));
@@ -309,6 +329,28 @@ namespace SanGuo.Tests
                 FightTravelMonster(travel, 2);
                 Assert.Equal(2u, role.TravelLevel);
                 Assert.False(TravelPanel().Find("BtnOutGo").gameObject.activeSelf);
+
+                // The rank button lists the roles by the level reached: the role first, on level 2.
+                Transform wnd = Game.GetUIManager().GetWnd(PlayerTravelWnd.NAME).WndRootGameobject.transform;
+                UICamera.Tap(TravelPanel().Find("TopLeft/BtnLeft2").gameObject);
+                Transform first = wnd.Find("RankShow/PanelShow/Items/0");
+                Assert.True(EngineLoop.RunUntil(() => wnd.Find("RankShow").gameObject.activeSelf && first.gameObject.activeSelf, 10f));
+                Assert.Equal("[b]" + role.Name, first.Find("nameLabel").GetComponent<UILabel>().text);
+                Assert.Equal("[b]2", first.Find("layerLabel").GetComponent<UILabel>().text);
+                UICamera.Tap(wnd.Find("RankShow/BtnCloseRank").gameObject);
+                Assert.False(wnd.Find("RankShow").gameObject.activeSelf);
+
+                // The report button shows the level's records: the role's win, with the buttons that replay it.
+                UICamera.Tap(TravelPanel().Find("TopLeft/BtnLeft3").gameObject);
+                Transform record = wnd.Find("ReportShow/PanelShow/Items/0");
+                UILabel holder = record.Find("Name1").GetComponent<UILabel>();
+                Assert.True(EngineLoop.RunUntil(() => record.gameObject.activeSelf && !string.IsNullOrEmpty(holder.text), 10f));
+                Assert.Equal("[b]" + role.Name, holder.text);
+                Assert.True(record.Find("SeeRecord1").gameObject.activeSelf);
+                Assert.Equal("[b]" + travel.mTravelReportSummaryList[0].round, record.Find("Num").GetComponent<UILabel>().text);
+                Assert.False(record.Find("Null").gameObject.activeSelf);
+                UICamera.Tap(wnd.Find("ReportShow/BtnCloseReport").gameObject);
+                Assert.False(wnd.Find("ReportShow").gameObject.activeSelf);
 
                 // Its back button fades back to the main scene.
                 UICamera.Tap(TravelPanel().Find("TopLeft/BtnBack").gameObject);
@@ -322,6 +364,7 @@ namespace SanGuo.Tests
                     role.TravelBeaten = 0;
                     role.TravelGotAward = 0;
                     role.TravelDeadHeroes.Clear();
+                    role.TravelStagesTaken.Clear();
                 });
                 PlayerPrefs.DeleteKey(lineUp);
                 Game.GetUIManager().CloseWnd(PlayerBagTipWnd.NAME, false);
@@ -458,12 +501,12 @@ namespace SanGuo.Tests
                 Assert.Equal(3, home.mHomeDataDic.Count);
                 Assert.Equal(1, home.mHomeDataDic[(uint)HomeProxy.BuildEnum.Military].level);
                 Assert.Equal(0L, home.wood);
-                // Each building shows under its id with its HomeBuildingSlot row's name.
+                // Each building shows under its id with its HomeBuildingSlot row's name, and its level where it has more than one (the wall).
                 for (int id = 1; id <= 3; id++)
                 {
                     Transform build = root.transform.Find("PanelMove/" + id);
                     Assert.True(build.gameObject.activeSelf);
-                    Assert.Equal("[b]" + Game.GetLanguageByKey(SanGuo.DB.DBStore.instance.getHomeBuildingSlot(id).NameLanguage), build.Find("Name").GetComponent<UILabel>().text);
+                    Assert.Equal("[b]" + Game.GetLanguageByKey(SanGuo.DB.DBStore.instance.getHomeBuildingSlot(id).NameLanguage) + (id == 2 ? " Lv.1" : ""), build.Find("Name").GetComponent<UILabel>().text);
                 }
                 UICamera.Tap(root.transform.Find("CloseBtn").gameObject);
                 Assert.False(Game.GetUIManager().IsWndOpen(PlayerHomeWnd.NAME));
@@ -524,6 +567,70 @@ namespace SanGuo.Tests
                 Game.GetUIManager().CloseWnd(EmbattleSceneWnd.NAME);
                 Game.GetUIManager().CloseWnd(PlayerHomeWnd.NAME);
                 City.BackToMainScene();
+            }
+        }
+
+        [Fact]
+        public void HomeSweepsItsBeatenChallengeAndRaisesABuildingForTheFoodWhoseLevelUpIsSpedUp()
+        {
+            GameFixture.LogIn();
+            HomeProxy home = (HomeProxy)Facade.Instance.RetrieveProxy(HomeProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
+            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+            long food = role.Food;
+            // Challenge 1 was beaten two hours ago: two sweeps of its award (HomeChallenge 1: 50 food, HomeBase 2: an hour) wait.
+            GameFixture.Store.Change(() => { role.HomeBattleID = 2; role.HomeSweepTime = GameServerStandIn.PlayerStore.Now() - 2 * 3600 - 60; });
+            try
+            {
+                UICamera.Tap(City.Main().homeBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerHomeWnd.NAME) && home.curBattleID == 2, 10f));
+                Transform wnd = City.Wnd(PlayerHomeWnd.NAME).transform;
+                City.Press(wnd.Find("BtnBattle").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(HomeChallengeWnd.NAME), 10f));
+                HomeChallengeComp challenges = ((HomeChallengeWnd)Game.GetUIManager().GetWnd(HomeChallengeWnd.NAME)).mHomeChallengeComp;
+                Assert.True(EngineLoop.RunUntil(() => challenges.getSweepRewardBtn.activeSelf && challenges.sweepCoinGrid.transform.childCount == 1, 10f));
+                Assert.Equal("[b]100", challenges.sweepCoinGrid.transform.GetChild(0).GetComponentInChildren<UILabel>().text);
+                City.Press(challenges.getSweepRewardBtn);
+                Assert.True(EngineLoop.RunUntil(() => !challenges.getSweepRewardBtn.activeSelf && role.Food == food + 100, 10f));
+                Assert.True(home.lastSweepGetTime > 0 && Game.GetTimeManager().serverTime - home.lastSweepGetTime < 60);
+                City.Press(challenges.closeObj);
+                Assert.False(Game.GetUIManager().IsWndOpen(HomeChallengeWnd.NAME));
+
+                // The home opened again shows the food. The wall's panel offers its level-up for 50 food and 10 minutes
+                // (HomeBuildingLevel 2); its button starts it.
+                UICamera.Tap(wnd.Find("CloseBtn").gameObject);
+                UICamera.Tap(City.Main().homeBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerHomeWnd.NAME) && home.food == food + 100, 10f));
+                wnd = City.Wnd(PlayerHomeWnd.NAME).transform;
+                Transform wall = wnd.Find("PanelMove/2");
+                City.Press(wall.Find("BtnSprite").gameObject);
+                Transform panel = wnd.Find("PanelBuild/BuildType2");
+                Assert.True(panel.gameObject.activeSelf && panel.Find("BtnUpLv").gameObject.activeSelf);
+                Assert.Equal("[b][825B34]50", panel.Find("BtnUpLv/UIGrid/1").GetComponent<UILabel>().text);
+                Assert.Equal("[b][ff9900]" + PublicFunction.TransTimeSecondIntToString(600), panel.Find("BtnUpLv/UIGrid/0").GetComponent<UILabel>().text);
+                UICamera.Tap(panel.Find("BtnUpLv").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => panel.Find("BtnUpLvIng").gameObject.activeSelf && wall.Find("LessTime").gameObject.activeSelf, 10f));
+                Assert.Equal(food + 50, role.Food);
+
+                // Its speed-up, confirmed, costs 10 diamonds (HomeBase 3 an hour or part of one, HomeBase 16) and ends it: level 2, the last.
+                int diamond = Player().diamond;
+                UICamera.Tap(panel.Find("BtnUpLvIng").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME), 10f));
+                City.Press(City.Wnd(PlayerTIPConfirmationWnd.NAME).transform.Find("Btn1").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => home.mHomeDataDic[2].level == 2 && Player().diamond == diamond - 10, 10f));
+                Assert.False(wall.Find("LessTime").gameObject.activeSelf);
+                Assert.EndsWith(" Lv.2", wall.Find("Name").GetComponent<UILabel>().text);
+                Assert.True(panel.Find("BtnMaxLv").gameObject.activeSelf);
+                UICamera.Tap(wnd.Find("PanelBuild/ClosePanelBuild").gameObject);
+                UICamera.Tap(wnd.Find("CloseBtn").gameObject);
+                Assert.False(Game.GetUIManager().IsWndOpen(PlayerHomeWnd.NAME));
+            }
+            finally
+            {
+                GameFixture.Store.Change(() => { role.HomeBattleID = 1; role.HomeSweepTime = 0; role.Food = food; role.HomeBuilds[2] = 1; role.HomeBuildEnds.Clear(); });
+                Game.GetUIManager().CloseWnd(PlayerTIPConfirmationWnd.NAME);
+                Game.GetUIManager().CloseWnd(HomeChallengeWnd.NAME);
+                Game.GetUIManager().CloseWnd(PlayerHomeWnd.NAME);
             }
         }
 
