@@ -65,6 +65,7 @@ namespace GameServerStandIn
             BossHandlers.Register(this);
             EmbattleHandlers.Register(this);
             TopArenaHandlers.Register(this);
+            BagHandlers.Register(this);
             GuildHandlers.Register(this);
             TurntableHandlers.Register(this);
             PromotionHandlers.Register(this);
