@@ -1395,7 +1395,7 @@ public class VIPProxy : NetProxy
     //在线奖励基础信息
     public NGAckOnlineRewardBaseInfo mNGAckOnlineRewardBaseInfo = null;
     //在线奖励基础信息
-    public List<TOnlineRewardRecord> mListOnlineRewardBaseInfo = null;
+    public List<TOnlineRewardRecord> mListOnlineRewardBaseInfo = new List<TOnlineRewardRecord>();
     #endregion
     #region 新增每日首冲
     public NGAckLoginPaySum mListTPPaySum = null;

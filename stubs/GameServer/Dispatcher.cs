@@ -65,6 +65,8 @@ namespace GameServerStandIn
             BossHandlers.Register(this);
             EmbattleHandlers.Register(this);
             TopArenaHandlers.Register(this);
+            GiftHandlers.Register(this);
+            SpecialShopHandlers.Register(this);
         }
 
         public void Add(NET_ID_DEFINE.ID request, RequestHandler handler)

@@ -207,6 +207,7 @@ namespace GameServerStandIn
             SocialHandlers.ShareInfo(conn);
             MallHandlers.SendActiveList(conn);
             ActivityHandlers.SendCampActs(conn);
+            GiftHandlers.OnlineInfo(conn);
         }
 
         static void KeepAlive(Connection conn)

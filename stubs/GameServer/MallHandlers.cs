@@ -11,13 +11,16 @@
  * once the role is in, as no client screen asks for it, with recharge open (status 1): the recharge
  * panel lists the pay items, whose orders the pay page makes (HttpPages) and billing leaves unpaid.
  * The VIP gift list (VIPProxy.SendVIPDatas, NGAckGetVitGiftListAck) answers each VIP level of the
- * shipped Vip rows with its gifts not taken (no claim is answered here) and the day's gift to take.
+ * shipped Vip rows with whether its free gift was taken and whether the day's gift is to take (their claims:
+ * GiftHandlers).
  * The promotions (PromotionsProxy.SendReqGMTActiveList, NGAckGMTActiveList), pushed once the role is
  * in as well, list the activity shop's event (40001), open until a week after the server started,
  * and the diamond lottery's (6001, which shows the main window's lottery button) while the role's
  * lottery runs;
  * the activity shop (ActiveShopProxy.SendReqShopInfo, NGAckActiveShopInfo) answers its goods below
- * and the event's time left.
+ * with how many of each the role bought, and the event's time left; a purchase (ActiveShopProxy.SendReqShoping,
+ * an empty AckActiveShopping) takes the good's diamonds times the count and gives the items into the bag (the
+ * diamonds pushed in GSNtyUpdateRoleInfo, the bag entry in NotifyBagItem), refused beyond the good's limit.
  * The exp shop (SnowManProxy.SendReqExpShopInfo, NGAckExpShopInfo) answers the role's exp to spend and
  * how many of each good it bought; a purchase (SnowManProxy.SendReqExpShoping, answered with an empty
  * AckExpShoping) takes the good's exp cost times the count and gives the item into the bag (pushed in
@@ -111,6 +114,7 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqGetVipGiftList, (conn, head, body) => VipGiftList(conn));
             d.Add(NET_ID_DEFINE.ID.ReqGMTActiveList, (conn, head, body) => SendActiveList(conn));
             d.Add(NET_ID_DEFINE.ID.ReqActiveShopInfo, (conn, head, body) => ActiveShopInfo(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqActiveShopping, (conn, head, body) => ActiveShopBuy(d, conn, body));
         }
 
         public static void SendPayOpen(Connection conn)
@@ -121,10 +125,11 @@ namespace GameServerStandIn
 
         static void VipGiftList(Connection conn)
         {
-            NGAckGetVitGiftListAck ack = new NGAckGetVitGiftListAck { daygift = 1 };
+            Role role = conn.Role;
+            NGAckGetVitGiftListAck ack = new NGAckGetVitGiftListAck { daygift = GiftHandlers.VipDayGiftTaken(role) ? (byte)0 : (byte)1 };
             for (int level = 0; level < VipLevels; level++)
             {
-                ack.len.Add(new NGTGift { level = level, status = 0 });
+                ack.len.Add(new NGTGift { level = level, status = role.VipGiftsTaken.Contains(level) ? 1 : 0 });
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckGetVipGiftList, PkgHelper.RESULT_OK, ack);
         }
@@ -157,9 +162,29 @@ namespace GameServerStandIn
             NGAckActiveShopInfo ack = new NGAckActiveShopInfo { timeOutSeconds = ActiveShopLeft() };
             foreach (ActiveGood good in ActiveGoods)
             {
-                ack.itemList.Add(new NGTActiveShop { itemID = good.ItemID, pricenow = (int)good.Price, perlimitnum = good.PerRole });
+                ack.itemList.Add(new NGTActiveShop { itemID = good.ItemID, pricenow = (int)good.Price, perlimitnum = good.PerRole, personhadbuy = ShopHandlers.Bought(conn.Role, ActiveShopEvent, good.ItemID) });
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckActiveShopInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void ActiveShopBuy(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqActiveShopping req = Dispatcher.Read<NGReqActiveShopping>(body);
+            Role role = conn.Role;
+            int ackId = (int)NET_ID_DEFINE.ID.AckActiveShopping;
+            ActiveGood good = Array.Find(ActiveGoods, g => g.ItemID == req.itemID);
+            Log.Line(conn.Name, "   activity shop buy " + req.itemCount + " x " + req.itemID);
+            // Bought as the shop's goods are, kept under the event's id.
+            uint refused = good == null || req.itemCount == 0 || ActiveShopLeft() == 0 ? ShopHandlers.ErrUnknownGood
+                : ShopHandlers.Purchase(d, role, new ShopHandlers.Good { ShopType = ActiveShopEvent, ItemID = good.ItemID, Coin = ShopHandlers.CoinDiamond, Price = good.Price, Limit = good.PerRole }, req.itemCount);
+            if (refused != 0)
+            {
+                conn.Send(ackId, refused, null);
+                return;
+            }
+            conn.Send(ackId, PkgHelper.RESULT_OK, null);
+            ShopHandlers.SendCoins(conn, role, ShopHandlers.CoinDiamond);
+            ShopHandlers.SendBagChange(conn, role, good.ItemID);
         }
 
         static void GiftRecord(Connection conn, byte[] body)

@@ -1,6 +1,6 @@
 /*
- * Stand-in for the game's servers: the shop and the bag. The shop's goods with what is left to buy
- * (MallProxy.SendShopDatasItems, answered by NGAckShopData) and a purchase (MallProxy.SendShopingFrag,
+ * Stand-in for the game's servers: the shop and the bag. The shop's goods with what is left to buy and the
+ * refreshes or resets the role used there (MallProxy.SendShopDatasItems, answered by NGAckShopData) and a purchase (MallProxy.SendShopingFrag,
  * NGAckShoping), the bag (PlayerBagProxy.SendReqBagItems, NGAckBagList), using an item (PlayerBagProxy.SendUseItem,
  * NGAckUseItem) and selling items (RecyclingProxy.SendGetDayRecyclingDatas, answered with an empty
  * AckSellItem). Whatever a purchase, use or sale changes is pushed after the answer as the client
@@ -68,6 +68,7 @@ namespace GameServerStandIn
         {
             new Good { ShopType = 1, ItemID = 60001, Coin = CoinSilver, Price = 200, Limit = 5 },
             new Good { ShopType = 1, ItemID = 60002, Coin = CoinDiamond, Price = 20, Limit = 2 },
+            new Good { ShopType = 3, ItemID = 60001, Coin = CoinSilver, Price = 100, Limit = 2 },
         };
 
         /// <summary>Items: what one gives when used (currency, amount) and what one sells for in silver.</summary>
@@ -86,7 +87,7 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqSellItem, (conn, head, body) => SellItems(d, conn, body));
         }
 
-        static uint Bought(Role role, uint shopType, uint itemID)
+        public static uint Bought(Role role, uint shopType, uint itemID)
         {
             ShopBought b = role.ShopBought.Find(x => x.ShopType == shopType && x.ItemID == itemID);
             return b == null ? 0 : b.Count;
@@ -95,17 +96,23 @@ namespace GameServerStandIn
         static void ShopList(Connection conn, byte[] body)
         {
             NGReqShopData req = Dispatcher.Read<NGReqShopData>(body);
-            Role role = conn.Role;
+            conn.Send((int)NET_ID_DEFINE.ID.AckGetShopList, PkgHelper.RESULT_OK, ShopData(conn.Role, req.nShopType));
+        }
+
+        /// <summary>A shop's goods with what is left to buy, and the refreshes or resets the role used there.</summary>
+        public static NGAckShopData ShopData(Role role, uint shopType)
+        {
             NGAckShopData ack = new NGAckShopData();
-            ack.nShopType = req.nShopType;
+            ack.nShopType = shopType;
+            ack.nMysteryFreeRefreshUsedCount = role == null ? 0 : SpecialShopHandlers.Resets(role, shopType);
             foreach (Good g in Goods)
             {
-                if (g.ShopType == req.nShopType)
+                if (g.ShopType == shopType)
                 {
                     ack.unItemList.Add(new NGAckShopItems { unItemID = g.ItemID, nBuyCount = g.Limit - (role == null ? 0 : Bought(role, g.ShopType, g.ItemID)) });
                 }
             }
-            conn.Send((int)NET_ID_DEFINE.ID.AckGetShopList, PkgHelper.RESULT_OK, ack);
+            return ack;
         }
 
         static void Buy(Dispatcher d, Connection conn, byte[] body)
@@ -121,16 +128,32 @@ namespace GameServerStandIn
                 return;
             }
             uint count = (uint)req.nBuyCount;
+            uint refused = Purchase(d, role, good, count);
+            if (refused != 0)
+            {
+                conn.Send(ackId, refused, null);
+                return;
+            }
+            NGAckShoping ack = new NGAckShoping { nShopType = good.ShopType, unItemID = good.ItemID, nBuyCount = (int)count };
+            conn.Send(ackId, PkgHelper.RESULT_OK, ack);
+            SendCoins(conn, role, good.Coin);
+            SendBagChange(conn, role, good.ItemID);
+        }
+
+        /// <summary>
+        /// Buys the good: refused (the code returned) beyond what is left of its limit or the currency held;
+        /// else takes the price times the count and puts the items in the bag (0 returned).
+        /// </summary>
+        public static uint Purchase(Dispatcher d, Role role, Good good, uint count)
+        {
             if (Bought(role, good.ShopType, good.ItemID) + count > good.Limit)
             {
-                conn.Send(ackId, ErrLimitReached, null);
-                return;
+                return ErrLimitReached;
             }
             uint cost = good.Price * count;
             if (Coin(role, good.Coin) < cost)
             {
-                conn.Send(ackId, ErrNotEnoughCoin, null);
-                return;
+                return ErrNotEnoughCoin;
             }
             d.Store.Change(() =>
             {
@@ -144,10 +167,7 @@ namespace GameServerStandIn
                 b.Count += count;
                 AddToBag(role, good.ItemID, (int)count);
             });
-            NGAckShoping ack = new NGAckShoping { nShopType = good.ShopType, unItemID = good.ItemID, nBuyCount = (int)count };
-            conn.Send(ackId, PkgHelper.RESULT_OK, ack);
-            SendCoins(conn, role, good.Coin);
-            SendBagChange(conn, role, good.ItemID);
+            return 0;
         }
 
         static void BagList(Connection conn)
@@ -262,7 +282,7 @@ namespace GameServerStandIn
             }
         }
 
-        static uint Coin(Role role, uint coin)
+        public static uint Coin(Role role, uint coin)
         {
             switch (coin)
             {
@@ -283,7 +303,7 @@ namespace GameServerStandIn
             }
         }
 
-        static void SendCoins(Connection conn, Role role, uint coin)
+        public static void SendCoins(Connection conn, Role role, uint coin)
         {
             Dispatcher.SendRoleAttr(conn, (PlayerProxy.RoleAttrType)coin, Coin(role, coin));
         }

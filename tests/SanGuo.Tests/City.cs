@@ -101,6 +101,13 @@ namespace SanGuo.Tests
             EngineLoop.RunUntil(() => GameFixture.InMainScene(), 10f);
         }
 
+        /// <summary>The yes of the confirmation window (VIPProxy.OpenSecondaryConfirmation) once its buttons are wired.</summary>
+        public static void Confirm()
+        {
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME), 10f));
+            Press(Wnd(PlayerTIPConfirmationWnd.NAME).transform.Find("Btn1").gameObject);
+        }
+
         public static void Leave(string wnd, string closePath)
         {
             Leave(wnd, closePath == null ? null : (System.Func<GameObject>)(() => Wnd(wnd).transform.Find(closePath).gameObject));

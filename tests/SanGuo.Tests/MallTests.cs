@@ -217,6 +217,74 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void TheActivityShopsBuyDialogBuysGoodsForDiamonds()
+        {
+            GameFixture.LogIn();
+            GameServerStandIn.Role role = GameFixture.Role();
+            GameFixture.Store.Change(() => role.ShopBought.RemoveAll(b => b.ShopType == GameServerStandIn.MallHandlers.ActiveShopEvent));
+            int diamond = Player.playerBaseInfo.diamond, before = Bag.GetItemCountByID(SilverPouch);
+            try
+            {
+                Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded && City.Main().activeShopBtn.activeSelf, 10f));
+                UICamera.Tap(City.Main().activeShopBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(ActiveShopWnd.NAME), 10f));
+                ActiveShopWndComponent shop = City.Wnd(ActiveShopWnd.NAME).GetComponent<ActiveShopWndComponent>();
+                Transform row = shop.wrap.transform.Find("Row");
+                Assert.True(EngineLoop.RunUntil(() => row.Find("Item0") != null && row.Find("Item0").GetComponent<ActiveShopItem>().itemIndex == 1, 10f));
+                // The pouch (10 diamonds, 3 a role) tapped opens its dialog; two of them bought.
+                UICamera.Tap(row.Find("Item0").gameObject);
+                ActiveShopBuyWnd buy = shop.m_activeShopBuyWnd.GetComponent<ActiveShopBuyWnd>();
+                Assert.True(buy.gameObject.activeSelf);
+                City.Press(buy.m_Add);
+                Assert.Equal("[b]20", buy.m_useExp.text);
+                UICamera.Tap(buy.m_sureBuy);
+                Assert.True(EngineLoop.RunUntil(() => !buy.gameObject.activeSelf && Bag.GetItemCountByID(SilverPouch) == before + 2 && Player.playerBaseInfo.diamond == diamond - 20, 10f));
+                // Once the pouches have flown to the bag, the shop counts them as bought.
+                GameObject flights = City.Wnd(ErrorCodeWnd.NAME);
+                Assert.True(EngineLoop.RunUntil(() => flights.GetComponentsInChildren<ItemCoinCollectComponent>().Length == 0, 10f));
+                Assert.Equal(2u, ((ActiveShopProxy)Facade.Instance.RetrieveProxy(ActiveShopProxy.NAME)).mShopInfo.itemList[1].personhadbuy);
+                UICamera.Tap(shop.m_close);
+                Assert.False(Game.GetUIManager().IsWndOpen(ActiveShopWnd.NAME));
+            }
+            finally
+            {
+                Game.GetUIManager().CloseWnd(ActiveShopWnd.NAME);
+            }
+        }
+
+        [Fact]
+        public void TheOnlineRewardIsTakenOnceItsTimeHasPassedAndTheNextCountsDown()
+        {
+            GameFixture.LogIn();
+            GameServerStandIn.Role role = GameFixture.Role();
+            GameFixture.Store.Change(() => { role.OnlineGearsTaken.Clear(); role.OnlineLast = 0; });
+            int before = Bag.GetItemCountByID(SilverPouch);
+            try
+            {
+                // The first reward (a pouch, no wait) shows its claim button, which takes it and closes the window.
+                Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded && City.Main().ActiveGiftBtn.activeSelf, 10f));
+                City.Press(City.Main().ActiveGiftBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerActiveGiftWnd.NAME), 10f));
+                Transform left = City.Wnd(PlayerActiveGiftWnd.NAME).transform.Find("UISprbgLeft");
+                Assert.True(EngineLoop.RunUntil(() => left.Find("BtnGetGift").gameObject.activeSelf && left.Find("Grid/BtnIcon") != null, 10f));
+                City.Press(left.Find("BtnGetGift").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerActiveGiftWnd.NAME) && Bag.GetItemCountByID(SilverPouch) == before + 1, 10f));
+
+                // Opened again, the next reward (a flask, ten minutes on) counts down, with no claim button.
+                City.Press(City.Main().ActiveGiftBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerActiveGiftWnd.NAME), 10f));
+                left = City.Wnd(PlayerActiveGiftWnd.NAME).transform.Find("UISprbgLeft");
+                Assert.True(EngineLoop.RunUntil(() => Vip.nowOnlineRewardD == 2 && !string.IsNullOrEmpty(left.Find("Time").GetComponent<UILabel>().text), 10f));
+                Assert.False(left.Find("BtnGetGift").gameObject.activeSelf);
+                City.Leave(PlayerActiveGiftWnd.NAME, "CloseBtn");
+            }
+            finally
+            {
+                Game.GetUIManager().CloseWnd(PlayerActiveGiftWnd.NAME, false);
+            }
+        }
+
+        [Fact]
         public void RedeemDialogSendsNoCodeThatIsEmptyOrHoldsASpace()
         {
             GameFixture.LogIn();

@@ -203,6 +203,97 @@ namespace SanGuo.Tests
             Assert.Equal(diamond, Player.diamond);
         }
 
+        [Fact]
+        public void TheShopsResetIsRefusedForWantOfDiamondsThenMakesItsGoodsWholeAndTheMysticShopRefreshes()
+        {
+            GameFixture.LogIn();
+            GameServerStandIn.Role role = GameFixture.Role();
+            // The honour shop's pouch bought up (the reset waits for a good bought), 10 diamonds held.
+            GameFixture.Store.Change(() =>
+            {
+                role.ShopResets.Clear();
+                role.ShopBought.RemoveAll(b => b.ShopType == 3);
+                role.ShopBought.Add(new GameServerStandIn.ShopBought { ShopType = 3, ItemID = SilverPouch, Count = 2 });
+                role.Diamond = 10;
+            });
+            Listener l = new Listener("reset", new[] { NotifyTypes.ErrorCodeHandle, NotifyTips.SHOW_TIPS });
+            try
+            {
+                OpenShop(SilverPouch);
+                Transform root = City.Wnd(PlayerShopWnd.NAME).transform;
+                GameObject refresh = root.Find("RefreshRow/Refresh").gameObject;
+                City.Press(root.Find("PanelBg/WindegetBg/line/BtnSign3").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => PlayerShopWnd.mTypeSign == 3 && MallProxy.GetShopItemDataById(SilverPouch, 3).Count == 0 && MallProxy.pMainShopR, 10f));
+                Assert.True(EngineLoop.RunUntil(() => root.Find("ScrollView/Items/Row/Item/HasNone").gameObject.activeSelf, 10f));
+
+                // The reset, confirmed, asks for 20 diamonds: refused, the error window tells why.
+                UICamera.Tap(refresh);
+                City.Confirm();
+                Assert.True(EngineLoop.RunUntil(() => l.Has(NotifyTypes.ErrorCodeHandle), 10f));
+                Assert.Equal((int)GameServerStandIn.GiftHandlers.ErrNoDiamond, l.Bodies(NotifyTypes.ErrorCodeHandle)[0]);
+                Assert.True(SanGuo.DB.DBStore.instance.ErrorcodeDic().ContainsKey((int)GameServerStandIn.GiftHandlers.ErrNoDiamond));
+                // With 100 the reset takes 20 and the list read again shows the pouch to buy.
+                GameFixture.Store.Change(() => role.Diamond = 100);
+                UICamera.Tap(refresh);
+                City.Confirm();
+                Assert.True(EngineLoop.RunUntil(() => MallProxy.GetShopItemDataById(SilverPouch, 3).Count == 2 && Player.diamond == 80, 10f));
+                Assert.Contains(Game.GetLanguageByKey("Code1000002"), l.Bodies(NotifyTips.SHOW_TIPS));
+                Assert.Equal(1, Mall.mHaveReftimeNum);
+                Assert.True(EngineLoop.RunUntil(() => !root.Find("ScrollView/Items/Row/Item/HasNone").gameObject.activeSelf, 10f));
+
+                // The mystic shop's refresh takes the first refresh's 10; the button then asks the next one's 20.
+                City.Press(root.Find("PanelBg/WindegetBg/line/BtnSign2").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => PlayerShopWnd.mTypeSign == 2 && !HRSceneShopWndComponent.SendSign, 10f));
+                UICamera.Tap(refresh);
+                Assert.True(EngineLoop.RunUntil(() => Player.diamond == 70 && l.Bodies(NotifyTips.SHOW_TIPS).Contains(Game.GetLanguageByKey("Code1000001")), 10f));
+                Assert.Equal(string.Format(Game.GetLanguageByKey("ShopUI00000012"), 20), refresh.transform.Find("Label").GetComponent<UILabel>().text);
+                City.Press(root.Find("PanelBg/WindegetBg/line/BtnSign1").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => PlayerShopWnd.mTypeSign == 1 && !HRSceneShopWndComponent.SendSign, 10f));
+                City.Leave(PlayerShopWnd.NAME, "CloseBtn");
+            }
+            finally
+            {
+                l.Remove();
+                Game.GetUIManager().CloseWnd(PlayerTIPConfirmationWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(PlayerShopWnd.NAME);
+            }
+        }
+
+        [Fact]
+        public void TheVipPagesDayGiftIsTakenOnceADay()
+        {
+            GameFixture.LogIn();
+            MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
+            GameFixture.Store.Change(() => { role.VipDayGiftDay = 0; role.VipGiftsTaken.Clear(); });
+            int pouches = Bag.GetItemCountByID(SilverPouch), flasks = Bag.GetItemCountByID(StaminaFlask);
+            Listener l = new Listener("vipgift", new[] { NotifyTypes.ErrorCodeHandle, NotifyTips.SHOW_TIPS });
+            try
+            {
+                Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+                UICamera.Tap(main.mMainSceneWndComp.tVIPBtn);
+                Transform root = VipWindow();
+                Transform page = root.Find("PanelBuy/Scroll/Wrap/0");
+                Assert.True(EngineLoop.RunUntil(() => page.Find("Side4/Icon1/BtnIcon") != null, 10f));
+                // Level 0's day gift (a pouch and a flask) flies to the bag with its tip.
+                City.Press(page.Find("Side1/GetDayGift").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Bag.GetItemCountByID(SilverPouch) == pouches + 1 && Bag.GetItemCountByID(StaminaFlask) == flasks + 1, 10f));
+                Assert.Contains(string.Format(Game.GetLanguageByKey("VipError10000003"), 0), l.Bodies(NotifyTips.SHOW_TIPS));
+                // Again the same day: refused, the error window tells why.
+                UICamera.Tap(page.Find("Side1/GetDayGift").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => l.Has(NotifyTypes.ErrorCodeHandle), 10f));
+                Assert.Equal((int)GameServerStandIn.GiftHandlers.ErrTaken, l.Bodies(NotifyTypes.ErrorCodeHandle)[0]);
+                Assert.Equal(pouches + 1, Bag.GetItemCountByID(SilverPouch));
+                UICamera.Tap(root.Find("CloseBtn").gameObject);
+                Assert.False(Game.GetUIManager().IsWndOpen(PlayerVIPWnd.NAME));
+            }
+            finally
+            {
+                l.Remove();
+                Game.GetUIManager().CloseWnd(PlayerVIPWnd.NAME);
+            }
+        }
+
         /// <summary>The VIP window's root once it is open and its Start has wired its buttons.</summary>
         static Transform VipWindow()
         {

@@ -1,0 +1,347 @@
+/*
+ * Stand-in for the game's servers: the VIP window's gifts, the sign-in window's gifts, the online reward,
+ * the welfare and the bun.
+ * The VIP window: the pay status (VIPProxy.SendReqPayStatus, NGAckPayStatus) lists no charge (billing answers
+ * unpaid); the free gift of a VIP level (SendGetVIPDatas, AckGetVipGift) and the day's gift (SendGetDayVIPDatas,
+ * AckGetVipDayGift) give their Dropbox items (VipGift rows FreeGiftID and DailyGiftID) into the bag, a level's
+ * gift once, above the role's VIP level refused, the day's gift once a day; a second claim is refused with
+ * ErrTaken, whose description the client's error window shows. The login pay sum (SendReqLoginPaySum,
+ * NGAckLoginPaySum) lists no pay tier, nothing being paid, so its reward (SendReqGetLoginPaySumReward) is refused.
+ * The sign-in window (PlayerGiftWnd): a day's sign or login gift (SendReqActGetGift, AckActGetGift) is kept in
+ * the role's record (MallHandlers' sign-in record) and gives SignItem, a day signed before or not yet come
+ * refused; the pre-sign (SendReqActPreSign) takes the SignPay cost of the role's next one in diamonds; the level
+ * gifts' record (SendReqLevelGiftRecord, NGAckActLevelGiftRecord: the LevelUpReward levels with their state,
+ * 0 to take, 1 taken, and the days since the role was made) and a level gift (SendReqGetLevelGift type 3,
+ * AckGetLevelGift: the row's items, refused below its level or when taken); the fund (SendReqFundStatus,
+ * NGAckFundStatus: whether bought, and each FundLevels level with its diamonds and state, 0 reached, 1 taken,
+ * 2 not yet), its purchase (SendReqBuyFund: FundPrice diamonds, RoleBase 150, refused for want of them or bought
+ * before) and a level's reward once bought and reached (SendReqGetFundReward). The online reward
+ * (SendReqOnlineRewardBaseInfo, NGAckOnlineRewardBaseInfo, also pushed once the role is in, as the main window
+ * shows its button from it: the gears taken, the day the event ends (a week after the server started) and the time of the last claim, or of the
+ * role's making) and its claim (SendReqGetOnlineReward: the ActiveReward row's
+ * items once its Time has passed since the last claim). The welfare (SendReqWareFareStatus, NGAckWareFareStatus:
+ * nothing paid, so its reward is not yet to take, and SendReqWareFareReward is refused). The bun
+ * (SendReqGetBunState, NGAckGetBunState: whether the noon and the evening bun were eaten today, 1 eaten; and
+ * SendReqGetBun: BunPower stamina in the hours of the one not yet eaten, refused outside them).
+ * Whatever a gift gives is pushed after the answer: the bag entries in NotifyBagItem, diamonds and power in
+ * GSNtyUpdateRoleInfo.
+ */
+using System;
+using System.Collections.Generic;
+using SanGuo.Protocol;
+
+namespace GameServerStandIn
+{
+    public partial class Role
+    {
+        public List<int> VipGiftsTaken { get; set; } = new List<int>();
+        public uint VipDayGiftDay { get; set; }
+        public List<int> LoginGiftsTaken { get; set; } = new List<int>();
+        public uint PreSigns { get; set; }
+        public List<int> LevelGiftsTaken { get; set; } = new List<int>();
+        public bool FundBought { get; set; }
+        public List<int> FundTaken { get; set; } = new List<int>();
+        public List<uint> OnlineGearsTaken { get; set; } = new List<uint>();
+        public uint OnlineLast { get; set; }
+        public uint BunNoonDay { get; set; }
+        public uint BunEveningDay { get; set; }
+    }
+
+    public static class GiftHandlers
+    {
+        /// <summary>A gift taken before, a day not yet come or a level not reached (Errorcode row 53776).</summary>
+        public const uint ErrTaken = 0xD210;
+        /// <summary>Diamonds short of the price (Errorcode row 53777).</summary>
+        public const uint ErrNoDiamond = 0xD211;
+
+        /// <summary>VIP levels' gifts (VipGift rows): the Dropbox items of the free and the daily gift.</summary>
+        static readonly uint[][] VipFree = { new uint[] { 60002, 1 }, new uint[] { 60002, 2 } };
+        static readonly uint[][] VipDaily = { new uint[] { 60001, 1, 60002, 1 }, new uint[] { 60001, 2, 60002, 1 } };
+        /// <summary>The role's VIP level: 0, nothing being paid.</summary>
+        public const int RoleVipLevel = 0;
+
+        /// <summary>What a day's sign or login gift gives (LoginActReward rows' ItemReward).</summary>
+        public const uint SignItem = 60001;
+        /// <summary>The pre-signs' diamonds (SignPay rows 1, 2).</summary>
+        static readonly uint[] PreSignCost = { 10, 20 };
+        /// <summary>The level gifts (LevelUpReward rows of type 3): level, item, count.</summary>
+        static readonly uint[][] LevelGifts = { new uint[] { 1, 60002, 1 }, new uint[] { 5, 60002, 2 } };
+        /// <summary>The fund's price (RoleBase 150) and its levels with the diamonds each gives.</summary>
+        public const uint FundPrice = 300;
+        static readonly uint[][] FundLevels = { new uint[] { 15, 100 }, new uint[] { 20, 200 } };
+        /// <summary>The online reward's gears (ActiveReward rows 1, 2): seconds after the last claim, item, count.</summary>
+        static readonly uint[][] OnlineGears = { new uint[] { 0, 60001, 1 }, new uint[] { 600, 60002, 1 } };
+        /// <summary>The online reward's last day (yyyyMMdd): a week after the server started.</summary>
+        static readonly uint sOnlineEnds = uint.Parse(DateTime.Now.AddDays(7).ToString("yyyyMMdd"));
+        /// <summary>The bun's stamina and the hours of the noon and the evening bun.</summary>
+        public const uint BunPower = 30;
+        static readonly int[][] BunHours = { new[] { 12, 14 }, new[] { 18, 20 } };
+
+        public static void Register(Dispatcher d)
+        {
+            d.Add(NET_ID_DEFINE.ID.ReqPayStatus, (conn, head, body) => conn.Send((int)NET_ID_DEFINE.ID.AckPayStatus, PkgHelper.RESULT_OK, new NGAckPayStatus()));
+            d.Add(NET_ID_DEFINE.ID.ReqGetVipGift, (conn, head, body) => VipGift(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqGetVipDayGift, (conn, head, body) => VipDayGift(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqLoginPaySum, (conn, head, body) => conn.Send((int)NET_ID_DEFINE.ID.AckLoginPaySum, PkgHelper.RESULT_OK, new NGAckLoginPaySum()));
+            d.Add(NET_ID_DEFINE.ID.ReqGetLoginPaySumReward, (conn, head, body) => conn.Send((int)NET_ID_DEFINE.ID.AckGetLoginPaySumReward, ErrTaken, null));
+            d.Add(NET_ID_DEFINE.ID.ReqActGetGift, (conn, head, body) => SignGift(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqActPreSign, (conn, head, body) => PreSign(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqLevelGiftRecord, (conn, head, body) => LevelGiftRecord(conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqGetLevelGift, (conn, head, body) => LevelGift(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqFundStatus, (conn, head, body) => FundStatus(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqBuyFund, (conn, head, body) => BuyFund(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqGetFundReward, (conn, head, body) => FundReward(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqOnlineRewardBaseInfo, (conn, head, body) => OnlineInfo(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqGetOnlineReward, (conn, head, body) => OnlineReward(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqWareFareStatus, (conn, head, body) => conn.Send((int)NET_ID_DEFINE.ID.AckWareFareStatus, PkgHelper.RESULT_OK, new NGAckWareFareStatus()));
+            d.Add(NET_ID_DEFINE.ID.ReqWareFareReward, (conn, head, body) => conn.Send((int)NET_ID_DEFINE.ID.AckWareFareReward, ErrTaken, null));
+            d.Add(NET_ID_DEFINE.ID.ReqGetBunState, (conn, head, body) => BunState(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqGetBun, (conn, head, body) => Bun(d, conn));
+        }
+
+        /// <summary>Today as yyyyMMdd.</summary>
+        public static uint Today()
+        {
+            return uint.Parse(DateTime.Now.ToString("yyyyMMdd"));
+        }
+
+        /// <summary>
+        /// Gives the items (item, count pairs) and answers the claim: the answer, then the bag entries.
+        /// </summary>
+        static void Give(Dispatcher d, Connection conn, int ackId, object ack, uint[] items, Action change)
+        {
+            Role role = conn.Role;
+            d.Store.Change(() =>
+            {
+                change();
+                for (int i = 0; i + 1 < items.Length; i += 2)
+                {
+                    ShopHandlers.AddToBag(role, items[i], (int)items[i + 1]);
+                }
+            });
+            conn.Send(ackId, PkgHelper.RESULT_OK, ack);
+            for (int i = 0; i + 1 < items.Length; i += 2)
+            {
+                ShopHandlers.SendBagChange(conn, role, items[i]);
+            }
+        }
+
+        static void VipGift(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqGetVipGift req = Dispatcher.Read<NGReqGetVipGift>(body);
+            Role role = conn.Role;
+            int level = (int)req.level;
+            int ackId = (int)NET_ID_DEFINE.ID.AckGetVipGift;
+            if (level >= VipFree.Length || level > RoleVipLevel || role.VipGiftsTaken.Contains(level))
+            {
+                conn.Send(ackId, ErrTaken, null);
+                return;
+            }
+            Give(d, conn, ackId, null, VipFree[level], () => role.VipGiftsTaken.Add(level));
+        }
+
+        static void VipDayGift(Dispatcher d, Connection conn)
+        {
+            Role role = conn.Role;
+            int ackId = (int)NET_ID_DEFINE.ID.AckGetVipDayGift;
+            uint today = Today();
+            Log.Line(conn.Name, "   VIP day gift, last taken " + role.VipDayGiftDay);
+            if (role.VipDayGiftDay == today)
+            {
+                conn.Send(ackId, ErrTaken, null);
+                return;
+            }
+            Give(d, conn, ackId, null, VipDaily[RoleVipLevel], () => role.VipDayGiftDay = today);
+        }
+
+        /// <summary>Whether the role took today's VIP gift (the gift list's daygift: 1 while it is to take).</summary>
+        public static bool VipDayGiftTaken(Role role)
+        {
+            return role.VipDayGiftDay == Today();
+        }
+
+        static void SignGift(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqActGetGift req = Dispatcher.Read<NGReqActGetGift>(body);
+            Role role = conn.Role;
+            int ackId = (int)NET_ID_DEFINE.ID.AckActGetGift;
+            int day = req.day;
+            List<int> login = role.LoginGiftsTaken;
+            bool monthly = req.type == 0;
+            bool taken = monthly ? role.SignedDays.Exists(s => s.Day == day) : login.Contains(day);
+            int reached = monthly ? DateTime.Now.Day : (int)(PlayerStore.Now() - role.CreateTime) / 86400 + 1;
+            if (taken || day < 1 || day > reached)
+            {
+                conn.Send(ackId, ErrTaken, null);
+                return;
+            }
+            Give(d, conn, ackId, null, new[] { SignItem, 1u }, () =>
+            {
+                if (monthly)
+                {
+                    role.SignedDays.Add(new SignedDay { Day = day, Status = 1 });
+                }
+                else
+                {
+                    login.Add(day);
+                }
+            });
+        }
+
+        static void PreSign(Dispatcher d, Connection conn)
+        {
+            Role role = conn.Role;
+            int ackId = (int)NET_ID_DEFINE.ID.AckActPreSign;
+            if (role.PreSigns >= PreSignCost.Length || role.Diamond < PreSignCost[role.PreSigns])
+            {
+                conn.Send(ackId, ErrNoDiamond, null);
+                return;
+            }
+            d.Store.Change(() => { role.Diamond -= PreSignCost[role.PreSigns]; role.PreSigns++; });
+            conn.Send(ackId, PkgHelper.RESULT_OK, null);
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
+        }
+
+        static void LevelGiftRecord(Connection conn, byte[] body)
+        {
+            Role role = conn.Role;
+            NGAckActLevelGiftRecord ack = new NGAckActLevelGiftRecord { nowday = (PlayerStore.Now() - role.CreateTime) / 86400 + 1 };
+            foreach (uint[] gift in LevelGifts)
+            {
+                ack.lgrecord.Add(new levelgift { level = gift[0], status = role.LevelGiftsTaken.Contains((int)gift[0]) ? 1u : 0u });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckLevelGiftRecord, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void LevelGift(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqActGetLevelGift req = Dispatcher.Read<NGReqActGetLevelGift>(body);
+            Role role = conn.Role;
+            int ackId = (int)NET_ID_DEFINE.ID.AckGetLevelGift;
+            uint[] gift = Array.Find(LevelGifts, g => g[0] == req.Index);
+            if (req.type != 3 || gift == null || role.Level < gift[0] || role.LevelGiftsTaken.Contains((int)gift[0]))
+            {
+                conn.Send(ackId, ErrTaken, null);
+                return;
+            }
+            Give(d, conn, ackId, null, new[] { gift[1], gift[2] }, () => role.LevelGiftsTaken.Add((int)gift[0]));
+        }
+
+        static void FundStatus(Connection conn)
+        {
+            Role role = conn.Role;
+            NGAckFundStatus ack = new NGAckFundStatus { status = role.FundBought ? 1u : 0u };
+            foreach (uint[] level in FundLevels)
+            {
+                STFundReward reward = new STFundReward { level = (int)level[0], status = role.FundTaken.Contains((int)level[0]) ? 1 : role.Level >= level[0] ? 0 : 2 };
+                reward.rewards.Add(new IdCount { id = ShopHandlers.CoinDiamond, count = level[1] });
+                ack.rewards.Add(reward);
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckFundStatus, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void BuyFund(Dispatcher d, Connection conn)
+        {
+            Role role = conn.Role;
+            int ackId = (int)NET_ID_DEFINE.ID.AckBuyFund;
+            if (role.FundBought || role.Diamond < FundPrice)
+            {
+                conn.Send(ackId, role.FundBought ? ErrTaken : ErrNoDiamond, null);
+                return;
+            }
+            d.Store.Change(() => { role.Diamond -= FundPrice; role.FundBought = true; });
+            conn.Send(ackId, PkgHelper.RESULT_OK, null);
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
+        }
+
+        static void FundReward(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqGetFundReward req = Dispatcher.Read<NGReqGetFundReward>(body);
+            Role role = conn.Role;
+            int ackId = (int)NET_ID_DEFINE.ID.AckGetFundReward;
+            uint[] level = Array.Find(FundLevels, l => l[0] == req.level);
+            if (!role.FundBought || level == null || role.Level < level[0] || role.FundTaken.Contains((int)level[0]))
+            {
+                conn.Send(ackId, ErrTaken, null);
+                return;
+            }
+            d.Store.Change(() => { role.Diamond += level[1]; role.FundTaken.Add((int)level[0]); });
+            conn.Send(ackId, PkgHelper.RESULT_OK, null);
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
+        }
+
+        /// <summary>When the role last took an online reward, or was made.</summary>
+        static uint OnlineLast(Role role)
+        {
+            return role.OnlineLast != 0 ? role.OnlineLast : role.CreateTime;
+        }
+
+        public static void OnlineInfo(Connection conn)
+        {
+            Role role = conn.Role;
+            NGAckOnlineRewardBaseInfo ack = new NGAckOnlineRewardBaseInfo { unRemianTimeOutSec = sOnlineEnds, unGetLastTime = OnlineLast(role) };
+            foreach (uint gear in role.OnlineGearsTaken)
+            {
+                ack.RecordList.Add(new TOnlineRewardRecord { unTimeSecondsGear = gear, unStatus = 2 });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckOnlineRewardBaseInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void OnlineReward(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqGetOnlineReward req = Dispatcher.Read<NGReqGetOnlineReward>(body);
+            Role role = conn.Role;
+            int ackId = (int)NET_ID_DEFINE.ID.AckGetOnlineReward;
+            // The gear the client asks for is the ActiveReward row's ID, from 1.
+            uint[] gear = req.unGearID >= 1 && req.unGearID <= OnlineGears.Length ? OnlineGears[req.unGearID - 1] : null;
+            uint now = PlayerStore.Now();
+            if (gear == null || role.OnlineGearsTaken.Contains(gear[0]) || now < OnlineLast(role) + gear[0])
+            {
+                conn.Send(ackId, ErrTaken, null);
+                return;
+            }
+            Give(d, conn, ackId, null, new[] { gear[1], gear[2] }, () => { role.OnlineGearsTaken.Add(gear[0]); role.OnlineLast = now; });
+        }
+
+        /// <summary>The bun of this hour (0 noon, 1 evening), or -1 outside their hours.</summary>
+        static int BunNow()
+        {
+            int hour = DateTime.Now.Hour;
+            return Array.FindIndex(BunHours, h => hour >= h[0] && hour < h[1]);
+        }
+
+        static void BunState(Connection conn)
+        {
+            Role role = conn.Role;
+            uint today = Today();
+            NGAckGetBunState ack = new NGAckGetBunState { bunStateAM = role.BunNoonDay == today ? 1u : 0u, bunStatePM = role.BunEveningDay == today ? 1u : 0u };
+            conn.Send((int)NET_ID_DEFINE.ID.AckGetBunState, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void Bun(Dispatcher d, Connection conn)
+        {
+            Role role = conn.Role;
+            int ackId = (int)NET_ID_DEFINE.ID.AckGetBun;
+            int bun = BunNow();
+            uint today = Today();
+            if (bun < 0 || (bun == 0 ? role.BunNoonDay : role.BunEveningDay) == today)
+            {
+                conn.Send(ackId, ErrTaken, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.Power += BunPower;
+                if (bun == 0)
+                {
+                    role.BunNoonDay = today;
+                }
+                else
+                {
+                    role.BunEveningDay = today;
+                }
+            });
+            conn.Send(ackId, PkgHelper.RESULT_OK, new NGAckGetBun { power = (int)role.Power });
+        }
+    }
+}
