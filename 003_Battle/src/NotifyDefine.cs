@@ -32,6 +32,6 @@ public static class NotifyDefine
     public const int NG_ACK_ACT_ONLINE_REWARD_BASE_INFO = (int)NET_ID_DEFINE.ID.AckOnlineRewardBaseInfo;
     public const int NG_ACK_GET_ONLINE_REWARD = (int)NET_ID_DEFINE.ID.AckGetOnlineReward;
     public const int NG_ACK_WARFAREBUYITEM = 0x7E008F;
-    public const int SET_FLY_GIFT = 0x7E0090;
+    public const int SET_FLY_GIFT = 1114119; // the item fly-in ErrorCodeWnd plays
     public const int NG_ACK_ACT_LevelGiftRecordAll = 0x7E0091;
 }

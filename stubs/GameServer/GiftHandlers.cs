@@ -1,21 +1,26 @@
 /*
- * Stand-in for the game's servers: the VIP window's gifts, the sign-in window's gifts, the online reward,
- * the welfare and the bun.
+ * Stand-in for the game's servers: the VIP window's gifts, the sign-in window's record and gifts, the online
+ * reward, the welfare and the bun.
  * The VIP window: the pay status (VIPProxy.SendReqPayStatus, NGAckPayStatus) lists no charge (billing answers
  * unpaid); the free gift of a VIP level (SendGetVIPDatas, AckGetVipGift) and the day's gift (SendGetDayVIPDatas,
  * AckGetVipDayGift) give their Dropbox items (VipGift rows FreeGiftID and DailyGiftID) into the bag, a level's
  * gift once, above the role's VIP level refused, the day's gift once a day; a second claim is refused with
  * ErrTaken, whose description the client's error window shows. The login pay sum (SendReqLoginPaySum,
  * NGAckLoginPaySum) lists no pay tier, nothing being paid, so its reward (SendReqGetLoginPaySumReward) is refused.
- * The sign-in window (PlayerGiftWnd): a day's sign or login gift (SendReqActGetGift, AckActGetGift) is kept in
- * the role's record (MallHandlers' sign-in record) and gives SignItem, a day signed before or not yet come
- * refused; the pre-sign (SendReqActPreSign) takes the SignPay cost of the role's next one in diamonds; the level
- * gifts' record (SendReqLevelGiftRecord, NGAckActLevelGiftRecord: the LevelUpReward levels with their state,
- * 0 to take, 1 taken, and the days since the role was made) and a level gift (SendReqGetLevelGift type 3,
- * AckGetLevelGift: the row's items, refused below its level or when taken); the fund (SendReqFundStatus,
- * NGAckFundStatus: whether bought, and each FundLevels level with its diamonds and state, 0 reached, 1 taken,
- * 2 not yet), its purchase (SendReqBuyFund: FundPrice diamonds, RoleBase 150, refused for want of them or bought
- * before) and a level's reward once bought and reached (SendReqGetFundReward). The online reward
+ * The sign-in window (PlayerGiftWnd): its record (SendReqActGiftRecord, NGAckActGiftRecord), for the month's
+ * calendar (type 0): the days signed with their state, the signs the role may make (one a day, its days signed
+ * before and its pre-signs), this month (the SignReward rows' Month) with today and its days, and the pre-signs
+ * bought; for the login gifts (type 1): the days taken and the days since the role was made. A calendar day or
+ * a login gift (SendReqActGetGift, AckActGetGift) gives SignItem, a day taken before or beyond the signs or days
+ * reached refused; the pre-sign (SendReqActPreSign) takes the SignPay cost of the role's next one in diamonds;
+ * the level gifts' record (SendReqLevelGiftRecord, NGAckActLevelGiftRecord: the LevelUpReward levels with their
+ * state, 0 not reached, 1 to take, 2 taken, the days since the role was made and the day the level and the pay
+ * gifts end, ActivityBase 5 and 6 days after it) and a level gift (SendReqGetLevelGift type 3, AckGetLevelGift:
+ * the row's items, refused below its level or when taken); the fund (SendReqFundStatus, NGAckFundStatus: whether
+ * bought, and each FundLevels level with its diamonds and state, 0 not reached, 1 to take, 2 taken), its
+ * purchase (SendReqBuyFund: FundPrice diamonds, RoleBase 150, refused for want of them or bought before) and a
+ * level's reward once bought and reached (SendReqGetFundReward). The level gifts' record and the fund's status
+ * are also pushed once the role is in, as the main window shows its gifts button from them. The online reward
  * (SendReqOnlineRewardBaseInfo, NGAckOnlineRewardBaseInfo, also pushed once the role is in, as the main window
  * shows its button from it: the gears taken, the day the event ends (a week after the server started) and the time of the last claim, or of the
  * role's making) and its claim (SendReqGetOnlineReward: the ActiveReward row's
@@ -32,8 +37,18 @@ using SanGuo.Protocol;
 
 namespace GameServerStandIn
 {
+    public class SignedDay
+    {
+        public int Day { get; set; }
+        public int Status { get; set; }
+    }
+
     public partial class Role
     {
+        public List<SignedDay> SignedDays { get; set; } = new List<SignedDay>();
+        /// <summary>The last day (yyyyMMdd) the role signed on its own day, and how many days it did.</summary>
+        public uint SignedOn { get; set; }
+        public int SignDays { get; set; }
         public List<int> VipGiftsTaken { get; set; } = new List<int>();
         public uint VipDayGiftDay { get; set; }
         public List<int> LoginGiftsTaken { get; set; } = new List<int>();
@@ -66,6 +81,8 @@ namespace GameServerStandIn
         static readonly uint[] PreSignCost = { 10, 20 };
         /// <summary>The level gifts (LevelUpReward rows of type 3): level, item, count.</summary>
         static readonly uint[][] LevelGifts = { new uint[] { 1, 60002, 1 }, new uint[] { 5, 60002, 2 } };
+        /// <summary>The days the level gifts and the pay gifts run from the role's making (ActivityBase 5, 6).</summary>
+        const int LevelGiftDays = 7, PayGiftDays = 7;
         /// <summary>The fund's price (RoleBase 150) and its levels with the diamonds each gives.</summary>
         public const uint FundPrice = 300;
         static readonly uint[][] FundLevels = { new uint[] { 15, 100 }, new uint[] { 20, 200 } };
@@ -84,9 +101,10 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqGetVipDayGift, (conn, head, body) => VipDayGift(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqLoginPaySum, (conn, head, body) => conn.Send((int)NET_ID_DEFINE.ID.AckLoginPaySum, PkgHelper.RESULT_OK, new NGAckLoginPaySum()));
             d.Add(NET_ID_DEFINE.ID.ReqGetLoginPaySumReward, (conn, head, body) => conn.Send((int)NET_ID_DEFINE.ID.AckGetLoginPaySumReward, ErrTaken, null));
+            d.Add(NET_ID_DEFINE.ID.ReqActGiftRecord, (conn, head, body) => GiftRecord(conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqActGetGift, (conn, head, body) => SignGift(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqActPreSign, (conn, head, body) => PreSign(d, conn));
-            d.Add(NET_ID_DEFINE.ID.ReqLevelGiftRecord, (conn, head, body) => LevelGiftRecord(conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqLevelGiftRecord, (conn, head, body) => LevelGiftRecord(conn));
             d.Add(NET_ID_DEFINE.ID.ReqGetLevelGift, (conn, head, body) => LevelGift(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqFundStatus, (conn, head, body) => FundStatus(conn));
             d.Add(NET_ID_DEFINE.ID.ReqBuyFund, (conn, head, body) => BuyFund(d, conn));
@@ -160,6 +178,44 @@ namespace GameServerStandIn
             return role.VipDayGiftDay == Today();
         }
 
+        /// <summary>The days since the role was made, from 1.</summary>
+        static uint LoginDays(Role role)
+        {
+            return (PlayerStore.Now() - role.CreateTime) / 86400 + 1;
+        }
+
+        /// <summary>The calendar's signs the role may make: its days signed on, today's unless signed, its pre-signs.</summary>
+        static int SignChances(Role role)
+        {
+            return role.SignDays + (role.SignedOn == Today() ? 0 : 1) + (int)role.PreSigns;
+        }
+
+        static void GiftRecord(Connection conn, byte[] body)
+        {
+            NGReqActGiftRecord req = Dispatcher.Read<NGReqActGiftRecord>(body);
+            Role role = conn.Role;
+            DateTime now = DateTime.Now;
+            bool monthly = req.type == 0;
+            NGAckActGiftRecord ack = new NGAckActGiftRecord
+            {
+                type = req.type,
+                sign_times = monthly ? (uint)SignChances(role) : LoginDays(role),
+                Day = (uint)now.Day,
+                Mon = (uint)now.Month,
+                Days = (uint)DateTime.DaysInMonth(now.Year, now.Month),
+                qian = role.PreSigns,
+            };
+            if (monthly)
+            {
+                role.SignedDays.ForEach(s => ack.sign.Add(new TRewardRecord { day = s.Day, status = s.Status }));
+            }
+            else
+            {
+                role.LoginGiftsTaken.ForEach(day => ack.sign.Add(new TRewardRecord { day = day, status = 1 }));
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckActGiftRecord, PkgHelper.RESULT_OK, ack);
+        }
+
         static void SignGift(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqActGetGift req = Dispatcher.Read<NGReqActGetGift>(body);
@@ -168,8 +224,8 @@ namespace GameServerStandIn
             int day = req.day;
             List<int> login = role.LoginGiftsTaken;
             bool monthly = req.type == 0;
-            bool taken = monthly ? role.SignedDays.Exists(s => s.Day == day) : login.Contains(day);
-            int reached = monthly ? DateTime.Now.Day : (int)(PlayerStore.Now() - role.CreateTime) / 86400 + 1;
+            bool taken = monthly ? role.SignedDays.Exists(s => s.Day == day) || role.SignedDays.Count >= SignChances(role) : login.Contains(day);
+            int reached = monthly ? SignChances(role) : (int)LoginDays(role);
             if (taken || day < 1 || day > reached)
             {
                 conn.Send(ackId, ErrTaken, null);
@@ -177,13 +233,16 @@ namespace GameServerStandIn
             }
             Give(d, conn, ackId, null, new[] { SignItem, 1u }, () =>
             {
-                if (monthly)
-                {
-                    role.SignedDays.Add(new SignedDay { Day = day, Status = 1 });
-                }
-                else
+                if (!monthly)
                 {
                     login.Add(day);
+                    return;
+                }
+                role.SignedDays.Add(new SignedDay { Day = day, Status = 1 });
+                if (role.SignedOn != Today())
+                {
+                    role.SignedOn = Today();
+                    role.SignDays++;
                 }
             });
         }
@@ -202,13 +261,19 @@ namespace GameServerStandIn
             Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
         }
 
-        static void LevelGiftRecord(Connection conn, byte[] body)
+        /// <summary>The role's making day plus the days, as yyyyMMdd.</summary>
+        static uint MadePlus(Role role, int days)
+        {
+            return uint.Parse(DateTimeOffset.FromUnixTimeSeconds(role.CreateTime).LocalDateTime.AddDays(days).ToString("yyyyMMdd"));
+        }
+
+        static void LevelGiftRecord(Connection conn)
         {
             Role role = conn.Role;
-            NGAckActLevelGiftRecord ack = new NGAckActLevelGiftRecord { nowday = (PlayerStore.Now() - role.CreateTime) / 86400 + 1 };
+            NGAckActLevelGiftRecord ack = new NGAckActLevelGiftRecord { nowday = LoginDays(role), endtoday = MadePlus(role, LevelGiftDays), endtoday1 = MadePlus(role, PayGiftDays) };
             foreach (uint[] gift in LevelGifts)
             {
-                ack.lgrecord.Add(new levelgift { level = gift[0], status = role.LevelGiftsTaken.Contains((int)gift[0]) ? 1u : 0u });
+                ack.lgrecord.Add(new levelgift { level = gift[0], status = role.LevelGiftsTaken.Contains((int)gift[0]) ? 2u : role.Level >= gift[0] ? 1u : 0u });
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckLevelGiftRecord, PkgHelper.RESULT_OK, ack);
         }
@@ -233,7 +298,7 @@ namespace GameServerStandIn
             NGAckFundStatus ack = new NGAckFundStatus { status = role.FundBought ? 1u : 0u };
             foreach (uint[] level in FundLevels)
             {
-                STFundReward reward = new STFundReward { level = (int)level[0], status = role.FundTaken.Contains((int)level[0]) ? 1 : role.Level >= level[0] ? 0 : 2 };
+                STFundReward reward = new STFundReward { level = (int)level[0], status = role.FundTaken.Contains((int)level[0]) ? 2 : role.Level >= level[0] ? 1 : 0 };
                 reward.rewards.Add(new IdCount { id = ShopHandlers.CoinDiamond, count = level[1] });
                 ack.rewards.Add(reward);
             }
@@ -276,7 +341,15 @@ namespace GameServerStandIn
             return role.OnlineLast != 0 ? role.OnlineLast : role.CreateTime;
         }
 
-        public static void OnlineInfo(Connection conn)
+        /// <summary>The states the main window shows its gift buttons from, pushed once the role is in.</summary>
+        public static void SendAtLogin(Connection conn)
+        {
+            LevelGiftRecord(conn);
+            FundStatus(conn);
+            OnlineInfo(conn);
+        }
+
+        static void OnlineInfo(Connection conn)
         {
             Role role = conn.Role;
             NGAckOnlineRewardBaseInfo ack = new NGAckOnlineRewardBaseInfo { unRemianTimeOutSec = sOnlineEnds, unGetLastTime = OnlineLast(role) };

@@ -207,7 +207,7 @@ namespace GameServerStandIn
             SocialHandlers.ShareInfo(conn);
             MallHandlers.SendActiveList(conn);
             ActivityHandlers.SendCampActs(conn);
-            GiftHandlers.OnlineInfo(conn);
+            GiftHandlers.SendAtLogin(conn);
         }
 
         static void KeepAlive(Connection conn)

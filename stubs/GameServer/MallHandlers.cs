@@ -1,8 +1,5 @@
 /*
- * Stand-in for the game's servers: the sign-in record, redeem codes, the exp shop. The sign-in record the main
- * scene and the gift window ask for (VIPProxy.SendReqActGiftRecord, answered by NGAckActGiftRecord)
- * is built from the role's signed days: the days signed with their state, how many, today's day of
- * the month and the month's days; no month card is held (billing answers unpaid). A redeem code
+ * Stand-in for the game's servers: redeem codes, the exp shop (the sign-in record: GiftHandlers). A redeem code
  * (PlayerProxy.ReqActCode, NGAckActCode) is looked up in the server's own table of codes below: a
  * known code not yet used by the role gives its items into the bag once (the change pushed in
  * NotifyBagItem after the answer); an unknown code or one the role already used is refused with
@@ -33,12 +30,6 @@ using SanGuo.Protocol;
 
 namespace GameServerStandIn
 {
-    public class SignedDay
-    {
-        public int Day { get; set; }
-        public int Status { get; set; }
-    }
-
     public class ExpShopBought
     {
         public uint ItemID { get; set; }
@@ -47,7 +38,6 @@ namespace GameServerStandIn
 
     public partial class Role
     {
-        public List<SignedDay> SignedDays { get; set; } = new List<SignedDay>();
         public List<string> UsedCodes { get; set; } = new List<string>();
         public List<ExpShopBought> ExpShopBought { get; set; } = new List<ExpShopBought>();
     }
@@ -106,7 +96,6 @@ namespace GameServerStandIn
 
         public static void Register(Dispatcher d)
         {
-            d.Add(NET_ID_DEFINE.ID.ReqActGiftRecord, (conn, head, body) => GiftRecord(conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqActCode, (conn, head, body) => Redeem(conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqPayOpen, (conn, head, body) => SendPayOpen(conn));
             d.Add(NET_ID_DEFINE.ID.ReqExpShopInfo, (conn, head, body) => ExpShopInfo(conn));
@@ -185,25 +174,6 @@ namespace GameServerStandIn
             conn.Send(ackId, PkgHelper.RESULT_OK, null);
             ShopHandlers.SendCoins(conn, role, ShopHandlers.CoinDiamond);
             ShopHandlers.SendBagChange(conn, role, good.ItemID);
-        }
-
-        static void GiftRecord(Connection conn, byte[] body)
-        {
-            NGReqActGiftRecord req = Dispatcher.Read<NGReqActGiftRecord>(body);
-            Role role = conn.Role;
-            DateTime now = DateTime.Now;
-            NGAckActGiftRecord ack = new NGAckActGiftRecord
-            {
-                type = req.type,
-                sign_times = (uint)role.SignedDays.Count,
-                Day = (uint)now.Day,
-                Days = (uint)DateTime.DaysInMonth(now.Year, now.Month),
-            };
-            foreach (SignedDay s in role.SignedDays)
-            {
-                ack.sign.Add(new TRewardRecord { day = s.Day, status = s.Status });
-            }
-            conn.Send((int)NET_ID_DEFINE.ID.AckActGiftRecord, PkgHelper.RESULT_OK, ack);
         }
 
         static void Redeem(Connection conn, byte[] body)

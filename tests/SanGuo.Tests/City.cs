@@ -101,6 +101,13 @@ namespace SanGuo.Tests
             EngineLoop.RunUntil(() => GameFixture.InMainScene(), 10f);
         }
 
+        /// <summary>Waits until the gains flying to the bag (ErrorCodeWnd's ItemCoinCollect copies) have all landed.</summary>
+        public static void Landed()
+        {
+            GameObject flights = Wnd(ErrorCodeWnd.NAME);
+            Assert.True(EngineLoop.RunUntil(() => flights.GetComponentsInChildren<ItemCoinCollectComponent>().Length == 0, 10f), "the gains land");
+        }
+
         /// <summary>The yes of the confirmation window (VIPProxy.OpenSecondaryConfirmation) once its buttons are wired.</summary>
         public static void Confirm()
         {

@@ -57,18 +57,61 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void SignInRecordRoundTrips()
+        public void TheSignInWindowSignsTodayAndItsGiftsTabsGiveTheLoginAndTheLevelGift()
         {
             GameFixture.LogIn();
+            GameServerStandIn.Role role = GameFixture.Role();
+            GameFixture.Store.Change(() => { role.SignedDays.Clear(); role.SignedOn = 0; role.SignDays = 0; role.PreSigns = 0; role.LoginGiftsTaken.Clear(); role.LevelGiftsTaken.Clear(); });
+            int pouches = Bag.GetItemCountByID(SilverPouch), flasks = Bag.GetItemCountByID(StaminaFlask);
             Listener l = new Listener("record", new[] { NotifyDefine.NG_ACK_ACT_GIFTRECORD });
-            // As the main scene asks on start (the monthly sign-in record).
-            VIPProxy.mRewardRecordType = 0;
-            Vip.SendReqActGiftRecord();
-            Assert.True(EngineLoop.RunUntil(() => l.Heard.Count > 0, 10f));
-            l.Remove();
-            Assert.Equal(System.DateTime.Now.Day, VIPProxy.mDay);
-            Assert.Equal(System.DateTime.DaysInMonth(System.DateTime.Now.Year, System.DateTime.Now.Month), VIPProxy.mMonDays);
-            Assert.Equal(Vip.mListRewardRecord.Count, (int)Vip.mRewardRecordNum);
+            try
+            {
+                // The sign button opens this month's calendar, a cell a day, the first one (today's sign) to take.
+                Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+                City.Press(City.Main().signBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerGiftWnd.NAME), 10f));
+                Transform root = City.Wnd(PlayerGiftWnd.NAME).transform, day = root.Find("PanelShow1/Scroll/Items/0");
+                Assert.True(EngineLoop.RunUntil(() => day.Find("Icon1/BtnIcon") != null && !day.Find("An").gameObject.activeSelf, 10f));
+                Assert.True(day.Find("Buy").GetComponent<BoxCollider>().enabled);
+                Assert.Equal(System.DateTime.Now.Month, VIPProxy.mMon);
+                Assert.Equal(System.DateTime.DaysInMonth(System.DateTime.Now.Year, System.DateTime.Now.Month), VIPProxy.mMonDays);
+                Assert.False(root.Find("PanelShow1/Scroll/Items/1/Buy").GetComponent<BoxCollider>().enabled);
+                City.Press(day.Find("Buy").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => day.Find("An").gameObject.activeSelf && Bag.GetItemCountByID(SilverPouch) == pouches + 1, 10f));
+                Assert.False(day.Find("Buy").GetComponent<BoxCollider>().enabled);
+                // Its close button asks for the record again; the gifts button waits for its answer, as a player would.
+                l.Heard.Clear();
+                City.Leave(PlayerGiftWnd.NAME, "CloseBtn");
+                Assert.True(EngineLoop.RunUntil(() => l.Heard.Count > 0, 10f));
+                l.Heard.Clear();
+
+                // The gifts button (shown from the level gifts' record) opens the tabs on the login gifts: the first
+                // day's is taken, the second's not yet come.
+                Assert.True(City.Main().haoliBtn.activeSelf);
+                City.Press(City.Main().haoliBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerGiftWnd.NAME) && l.Heard.Count > 0, 10f));
+                root = City.Wnd(PlayerGiftWnd.NAME).transform;
+                Transform first = root.Find("PanelShow/Scroll/Items/0");
+                Assert.True(first.Find("Buy/Spr").gameObject.activeSelf && !first.Find("Buy/Label").gameObject.activeSelf);
+                Assert.Equal("1", root.Find("PanelShow/Scroll/Items/1").GetComponent<UILabel>().text);
+                Assert.True(root.Find("PanelShow/Scroll/Items/1/Black").gameObject.activeSelf);
+                City.Press(first.Find("Buy").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => first.Find("Buy/Label").gameObject.activeSelf && Bag.GetItemCountByID(SilverPouch) == pouches + 2, 10f));
+
+                // The level gifts' tab: level 1's gift is taken.
+                City.Press(root.Find("PanelBg/WindegetBg/GameObject1/Grid/Typ2").gameObject);
+                Assert.True(first.Find("Buy/Spr").gameObject.activeSelf && !first.Find("Buy/Label").gameObject.activeSelf);
+                City.Press(first.Find("Buy").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => first.Find("Buy/Label").gameObject.activeSelf && Bag.GetItemCountByID(StaminaFlask) == flasks + 1, 10f));
+                Assert.False(first.Find("Buy").GetComponent<BoxCollider>().enabled);
+                City.Landed();
+                City.Leave(PlayerGiftWnd.NAME, "CloseBtn");
+            }
+            finally
+            {
+                l.Remove();
+                Game.GetUIManager().CloseWnd(PlayerGiftWnd.NAME, false);
+            }
         }
 
         [Fact]
@@ -203,8 +246,7 @@ namespace SanGuo.Tests
                 Assert.True(EngineLoop.RunUntil(() => !buy.gameObject.activeSelf && Bag.GetItemCountByID(StaminaFlask) == before + 1, 10f));
                 Assert.Equal(50u, role.Exp);
                 // The flask flies to the bag; the flight's end counts it off the shop's exp.
-                GameObject flights = Game.GetUIManager().GetWnd(ErrorCodeWnd.NAME).WndRootGameobject;
-                Assert.True(EngineLoop.RunUntil(() => flights.GetComponentsInChildren<ItemCoinCollectComponent>().Length == 0, 10f));
+                City.Landed();
                 Assert.Equal("[b]50", shop.m_expLabel.text);
             }
             finally
@@ -240,8 +282,7 @@ namespace SanGuo.Tests
                 UICamera.Tap(buy.m_sureBuy);
                 Assert.True(EngineLoop.RunUntil(() => !buy.gameObject.activeSelf && Bag.GetItemCountByID(SilverPouch) == before + 2 && Player.playerBaseInfo.diamond == diamond - 20, 10f));
                 // Once the pouches have flown to the bag, the shop counts them as bought.
-                GameObject flights = City.Wnd(ErrorCodeWnd.NAME);
-                Assert.True(EngineLoop.RunUntil(() => flights.GetComponentsInChildren<ItemCoinCollectComponent>().Length == 0, 10f));
+                City.Landed();
                 Assert.Equal(2u, ((ActiveShopProxy)Facade.Instance.RetrieveProxy(ActiveShopProxy.NAME)).mShopInfo.itemList[1].personhadbuy);
                 UICamera.Tap(shop.m_close);
                 Assert.False(Game.GetUIManager().IsWndOpen(ActiveShopWnd.NAME));

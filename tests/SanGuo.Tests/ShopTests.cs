@@ -37,8 +37,7 @@ namespace SanGuo.Tests
             Assert.True(EngineLoop.RunUntil(() => l.Heard.Count > 0, 10f));
             l.Remove();
             // A good bought flies to the bag first; its end redraws the shop's list.
-            GameObject flights = Game.GetUIManager().GetWnd(ErrorCodeWnd.NAME).WndRootGameobject;
-            Assert.True(EngineLoop.RunUntil(() => flights.GetComponentsInChildren<ItemCoinCollectComponent>().Length == 0, 10f));
+            City.Landed();
             Game.GetUIManager().CloseWnd(PlayerShopWnd.NAME);
             return l.Has((int)NET_ID_DEFINE.ID.AckShopDataGet);
         }
@@ -260,7 +259,7 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void TheVipPagesDayGiftIsTakenOnceADay()
+        public void TheVipPagesFreeGiftIsTakenOnceAndItsDayGiftOnceADay()
         {
             GameFixture.LogIn();
             MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
@@ -274,16 +273,24 @@ namespace SanGuo.Tests
                 UICamera.Tap(main.mMainSceneWndComp.tVIPBtn);
                 Transform root = VipWindow();
                 Transform page = root.Find("PanelBuy/Scroll/Wrap/0");
-                Assert.True(EngineLoop.RunUntil(() => page.Find("Side4/Icon1/BtnIcon") != null, 10f));
+                Assert.True(EngineLoop.RunUntil(() => page.Find("Side4/Icon1/BtnIcon") != null && page.Find("Side4/Buy1").gameObject.activeSelf, 10f));
+                // Level 0's free gift (a flask) beside its pack flies to the bag; the page, redrawn as it lands, shows it taken.
+                Assert.NotNull(page.Find("Side2/Icon1/BtnIcon"));
+                City.Press(page.Find("Side4/Buy1").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Bag.GetItemCountByID(StaminaFlask) == flasks + 1, 10f));
+                City.Landed();
+                Assert.True(page.Find("Side4/Buy1An1").gameObject.activeSelf);
+                Assert.False(page.Find("Side4/Buy1").gameObject.activeSelf);
                 // Level 0's day gift (a pouch and a flask) flies to the bag with its tip.
                 City.Press(page.Find("Side1/GetDayGift").gameObject);
-                Assert.True(EngineLoop.RunUntil(() => Bag.GetItemCountByID(SilverPouch) == pouches + 1 && Bag.GetItemCountByID(StaminaFlask) == flasks + 1, 10f));
+                Assert.True(EngineLoop.RunUntil(() => Bag.GetItemCountByID(SilverPouch) == pouches + 1 && Bag.GetItemCountByID(StaminaFlask) == flasks + 2, 10f));
                 Assert.Contains(string.Format(Game.GetLanguageByKey("VipError10000003"), 0), l.Bodies(NotifyTips.SHOW_TIPS));
                 // Again the same day: refused, the error window tells why.
                 UICamera.Tap(page.Find("Side1/GetDayGift").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => l.Has(NotifyTypes.ErrorCodeHandle), 10f));
                 Assert.Equal((int)GameServerStandIn.GiftHandlers.ErrTaken, l.Bodies(NotifyTypes.ErrorCodeHandle)[0]);
                 Assert.Equal(pouches + 1, Bag.GetItemCountByID(SilverPouch));
+                City.Landed();
                 UICamera.Tap(root.Find("CloseBtn").gameObject);
                 Assert.False(Game.GetUIManager().IsWndOpen(PlayerVIPWnd.NAME));
             }
@@ -291,6 +298,44 @@ namespace SanGuo.Tests
             {
                 l.Remove();
                 Game.GetUIManager().CloseWnd(PlayerVIPWnd.NAME);
+            }
+        }
+
+        [Fact]
+        public void TheSpecialShopFromItsButtonBuysAGoodForDiamonds()
+        {
+            GameFixture.LogIn();
+            GameServerStandIn.Role role = GameFixture.Role();
+            GameFixture.Store.Change(() => role.ShopBought.RemoveAll(b => b.ShopType == GameServerStandIn.SpecialShopHandlers.SpecialShop));
+            int diamond = Player.diamond, pouches = Bag.GetItemCountByID(SilverPouch);
+            try
+            {
+                // Its list lays the goods out: the pouch first, 5 diamonds, 3 to buy.
+                Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded && City.Main().shopSpecialBtn.activeSelf, 10f));
+                City.Press(City.Main().shopSpecialBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerShopSpecialWnd.NAME), 10f));
+                Transform root = City.Wnd(PlayerShopSpecialWnd.NAME).transform, item = root.Find("ScrollView/Items/Row/Item");
+                string left = "[b]" + Game.GetLanguageByKey("ShopUI00000015");
+                Assert.True(EngineLoop.RunUntil(() => item.gameObject.activeSelf && item.Find("Gold/Text").GetComponent<UILabel>().text == string.Format(left, 3), 10f));
+                Assert.Equal("[b]5", item.Find("Gold/Gold").GetComponent<UILabel>().text);
+
+                // Its buy button opens the buy panel; two of them bought.
+                City.Press(item.Find("Buy").gameObject);
+                HRSceneShopSpecialWndComponent shop = root.GetComponent<HRSceneShopSpecialWndComponent>();
+                Assert.True(shop.mPanelBuy.activeSelf);
+                City.Press(root.Find("PanelBuy/PanelBuy/Add").gameObject);
+                Assert.Equal("[b]10", shop.mBuyText5.text);
+                City.Press(root.Find("PanelBuy/PanelBuy/Yes").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Bag.GetItemCountByID(SilverPouch) == pouches + 2 && Player.diamond == diamond - 10, 10f));
+                // Once the pouches have flown to the bag, the row tells the one left.
+                City.Landed();
+                Assert.Equal(string.Format(left, 1), item.Find("Gold/Text").GetComponent<UILabel>().text);
+                Assert.Equal(string.Format("[b]{0}", diamond - 10), shop.mLabelShowGold.text);
+                City.Leave(PlayerShopSpecialWnd.NAME, "CloseBtn");
+            }
+            finally
+            {
+                Game.GetUIManager().CloseWnd(PlayerShopSpecialWnd.NAME);
             }
         }
 
