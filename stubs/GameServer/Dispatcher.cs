@@ -65,6 +65,8 @@ namespace GameServerStandIn
             BossHandlers.Register(this);
             EmbattleHandlers.Register(this);
             TopArenaHandlers.Register(this);
+            GiftHandlers.Register(this);
+            SpecialShopHandlers.Register(this);
             BagHandlers.Register(this);
             GuildHandlers.Register(this);
             TurntableHandlers.Register(this);

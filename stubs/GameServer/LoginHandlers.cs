@@ -214,6 +214,7 @@ namespace GameServerStandIn
             SocialHandlers.ShareInfo(conn);
             MallHandlers.SendActiveList(conn);
             ActivityHandlers.SendCampActs(conn);
+            GiftHandlers.SendAtLogin(conn);
         }
 
         static void KeepAlive(Connection conn)

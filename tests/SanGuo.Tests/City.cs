@@ -64,16 +64,6 @@ namespace SanGuo.Tests
             UICamera.Tap(button);
         }
 
-        /// <summary>The yes of the confirmation window once its buttons are wired.</summary>
-        public static void Confirm()
-        {
-            HRSceneTipConfirmationWndComponent confirm = null;
-            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME)
-                && (confirm = Wnd(PlayerTIPConfirmationWnd.NAME).GetComponent<HRSceneTipConfirmationWndComponent>()) != null
-                && UIEventListener.Get(confirm.transform.Find("Btn1").gameObject).onClick != null, 10f));
-            UICamera.Tap(confirm.transform.Find("Btn1").gameObject);
-        }
-
         /// <summary>
         /// A fight whose answer the battle scene plays: its reports play to their end (each won, where won
         /// is asked) and the result window comes up with its buttons on the module's branch; returns the
@@ -109,6 +99,20 @@ namespace SanGuo.Tests
             Game.GetScenesManager().ChangeScene(MainScene.NAME);
             Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
             EngineLoop.RunUntil(() => GameFixture.InMainScene(), 10f);
+        }
+
+        /// <summary>Waits until the gains flying to the bag (ErrorCodeWnd's ItemCoinCollect copies) have all landed.</summary>
+        public static void Landed()
+        {
+            GameObject flights = Wnd(ErrorCodeWnd.NAME);
+            Assert.True(EngineLoop.RunUntil(() => flights.GetComponentsInChildren<ItemCoinCollectComponent>().Length == 0, 10f), "the gains land");
+        }
+
+        /// <summary>The yes of the confirmation window (VIPProxy.OpenSecondaryConfirmation) once its buttons are wired.</summary>
+        public static void Confirm()
+        {
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME), 10f));
+            Press(Wnd(PlayerTIPConfirmationWnd.NAME).transform.Find("Btn1").gameObject);
         }
 
         public static void Leave(string wnd, string closePath)
