@@ -605,8 +605,18 @@ namespace SanGuo.Tests
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerShowGetGiftAllWnd.NAME), 10f));
                 Transform gains = City.Wnd(PlayerShowGetGiftAllWnd.NAME).transform.Find("SaveGift/Gift");
                 Assert.True(EngineLoop.RunUntil(() => gains.Find("0").gameObject.activeSelf, 10f));
-                Assert.Equal(20, gains.Find("0/BtnIcon").GetComponent<UIIconManager>().outData);
+                UIIconManager gain = gains.Find("0/BtnIcon").GetComponent<UIIconManager>();
+                Assert.Equal(20, gain.outData);
                 Assert.False(gains.Find("1").gameObject.activeSelf);
+                // The gain's icon carries its item: a tap opens that item's tip, left by its close button.
+                Assert.Equal(Fragment104, gain.tid);
+                UICamera.Tap(gain.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTIPWnd.NAME), 10f));
+                Transform tip = City.Wnd(PlayerTIPWnd.NAME).transform;
+                Assert.True(EngineLoop.RunUntil(() => tip.Find("Name").GetComponent<UILabel>().text.Contains(Game.GetLanguageByKey("ITEM_1104")) && tip.Find("Icon/BtnIcon") != null, 10f));
+                Assert.Equal(Fragment104, tip.Find("Icon/BtnIcon").GetComponent<UIIconManager>().tid);
+                City.Press(tip.Find("CloseBtn").gameObject);
+                Assert.False(Game.GetUIManager().IsWndOpen(PlayerTIPWnd.NAME));
                 City.Press(City.Wnd(PlayerShowGetGiftAllWnd.NAME).transform.Find("SaveGift/Close").gameObject);
                 Assert.Equal(boxes, Bag.GetItemCountByID(FragmentBox));
                 Assert.Equal(20u, Bag.GetItemNum(Fragment104));
