@@ -108,6 +108,14 @@ namespace SanGuo.Tests
             Assert.True(EngineLoop.RunUntil(() => flights.GetComponentsInChildren<ItemCoinCollectComponent>().Length == 0, 10f), "the gains land");
         }
 
+        /// <summary>The role holds the diamonds, as its purse shows them (whatever earlier tests spent).</summary>
+        public static void Diamonds(uint diamonds)
+        {
+            GameServerStandIn.Role role = GameFixture.Role();
+            GameFixture.Store.Change(() => role.Diamond = diamonds);
+            ((PlayerProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME)).playerBaseInfo.diamond = (int)diamonds;
+        }
+
         /// <summary>The yes of the confirmation window (VIPProxy.OpenSecondaryConfirmation) once its buttons are wired.</summary>
         public static void Confirm()
         {

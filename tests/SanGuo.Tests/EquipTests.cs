@@ -444,6 +444,7 @@ namespace SanGuo.Tests
         public void TheMainWindowsLotteryButtonOpensTheLotteryWhichDrawsTwoTiersInTurn()
         {
             GameFixture.LogIn();
+            City.Diamonds(1000);
             LotteryProxy proxy = (LotteryProxy)Facade.Instance.RetrieveProxy(LotteryProxy.NAME);
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
             // The lottery's event (6001) is on: the main window shows its lottery button, which asks for the
@@ -495,6 +496,7 @@ namespace SanGuo.Tests
         public void TheMainWindowsLoginLotteryButtonDrawsItsTiersUntilNoneIsLeft()
         {
             GameFixture.LogIn();
+            City.Diamonds(1000);
             LotteryProxy proxy = (LotteryProxy)Facade.Instance.RetrieveProxy(LotteryProxy.NAME);
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
             // The login lottery's info, as the main window's button asks for it, shows that button (the diamond lottery's
@@ -548,6 +550,7 @@ namespace SanGuo.Tests
         public void TalentCardDrawRoundTrips()
         {
             GameFixture.LogIn();
+            City.Diamonds(1000);
             TalentChooseCardProxy proxy = (TalentChooseCardProxy)Facade.Instance.RetrieveProxy(TalentChooseCardProxy.NAME);
             Heard info = new Heard((int)NET_ID_DEFINE.ID.ID_GSTAckExtractGiftBaseInfo);
             Heard drawn = new Heard((int)NET_ID_DEFINE.ID.ID_GSTAckExtractGift);

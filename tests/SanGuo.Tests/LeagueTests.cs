@@ -75,14 +75,6 @@ namespace SanGuo.Tests
             Assert.True(EngineLoop.RunUntil(() => l.Bodies(NtfType.kLobbyGuildData).Count > lobbies, 10f));
         }
 
-        /// <summary>The role holds the diamonds, as its purse shows them.</summary>
-        static void Diamonds(uint diamonds)
-        {
-            GameServerStandIn.Role role = GameFixture.Role();
-            GameFixture.Store.Change(() => role.Diamond = diamonds);
-            ((PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME)).playerBaseInfo.diamond = (int)diamonds;
-        }
-
         /// <summary>Another player: the account the login tried, with the role its first login makes.</summary>
         static GameServerStandIn.Account Rival()
         {
@@ -278,7 +270,7 @@ namespace SanGuo.Tests
             try
             {
                 // The rename's diamonds (GuildBase 42) are at hand.
-                Diamonds(100);
+                City.Diamonds(100);
                 // The push switches the notice's echo in the guild chat reads, as the player info window asks them.
                 if (!player.pushDic.ContainsKey(1))
                 {
@@ -1007,7 +999,7 @@ namespace SanGuo.Tests
             Listener l = new Listener("LeagueTests.Turntable", (int)NET_ID_DEFINE.ID.ID_GSTAckRouletteBaseInfo, (int)NET_ID_DEFINE.ID.ID_GSTAckRouletteLog, (int)NET_ID_DEFINE.ID.ID_GSTAckRoulette);
             try
             {
-                Diamonds(100);
+                City.Diamonds(100);
                 // The main window's turntable button opens it on its slots' prizes, prices and pool.
                 City.Press(City.Main().activeTableBtn);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTurntableWnd.NAME)

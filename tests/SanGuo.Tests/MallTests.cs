@@ -390,16 +390,16 @@ namespace SanGuo.Tests
             {
                 // The rank's character first, then the arena's: once the arena's is the nearest, the
                 // city leaves the module before, joins the arena's and lists its players.
+                // (The city, shown again once a window is left, looks for the nearest character every two seconds.)
                 City.Enter(false, "NPC12", PlayerRankingWnd.NAME);
-                // (The city looks for the nearest character every two seconds.)
-                Assert.True(EngineLoop.RunUntil(() => role.Module == mall.GetNPCIdFromName("NPC12"), 10f));
                 City.Leave(PlayerRankingWnd.NAME, "CloseBtn");
+                Assert.True(EngineLoop.RunUntil(() => role.Module == mall.GetNPCIdFromName("NPC12"), 10f));
                 City.Enter(true, "NPC2", ArenaWnd.NAME);
+                City.Leave(ArenaWnd.NAME, () => City.Wnd(ArenaWnd.NAME).GetComponent<ArenaWndComponent>().m_close);
                 Assert.True(EngineLoop.RunUntil(() => mall.mClientPersonInfoDic.ContainsKey(visitor.UserID), 10f));
                 Assert.Equal("Visitor", mall.mClientPersonInfoDic[visitor.UserID].Info.name);
                 // The tester is in the arena's module now, where the visitor's own list finds it.
                 Assert.Equal(arena, role.Module);
-                City.Leave(ArenaWnd.NAME, () => City.Wnd(ArenaWnd.NAME).GetComponent<ArenaWndComponent>().m_close);
             }
             finally
             {
