@@ -92,11 +92,11 @@ public class SnowManProxy : NetProxy
     /// Rebuilt from the dictionary only when the line-up reply arrives, so it lags behind
     /// m_SnowRank until then.
     /// </summary>
-    public List<GetStarRankInfo> m_SnowRankinfoList;//雪人排名
+    public List<GetStarRankInfo> m_SnowRankinfoList = new List<GetStarRankInfo>();//雪人排名
     /// <summary>
     /// Holds one entry per uid from the latest rank page; a repeated uid keeps the last entry.
     /// </summary>
-    private Dictionary<uint, GetStarRankInfo> mSnowRankinfoDic;//雪人排名的信息 key为uid
+    private Dictionary<uint, GetStarRankInfo> mSnowRankinfoDic = new Dictionary<uint, GetStarRankInfo>();//雪人排名的信息 key为uid
     private NGAckExpShopInfo m_expShopInfo;//雪人兑换商店
 
     public NGAckGetStarRank SnowRank

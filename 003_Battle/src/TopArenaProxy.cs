@@ -122,6 +122,7 @@ public class TopArenaProxy : NetProxy
         (int)PB.sys.CsCode.MSG_NG_ACK_ROLE_FORMS_INFO,//获取被攻击对方的信息
         (int)PB.sys.CsCode.MSG_NG_ACK_ROLE_SHOW_INFO_LIST,
         (int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_BUY_COUNT,
+        (int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_HEROCION,
     };
 
     public override IList<int> ListMSGInterests()

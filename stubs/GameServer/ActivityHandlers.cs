@@ -2,9 +2,12 @@
  * Stand-in for the game's servers: the timed features. Daily activity fights (their list with the
  * Stand-in for the game's servers: the timed features. Daily activity fights (their list with the
  * fights left today, a stage's fight and its submit), the hero trial (stages of enemies beaten one by
- * one, an enemy's detail, the camp set for its fights, the fight against the current enemy and its
- * submit, the sweep of the stages up to the best point reached), the world boss, the barbarian
- * invasion, the snowman quiz and the
+ * one, an enemy's detail, the camp set for its fights with the camp history (the hp the day's fights
+ * left each hero) sent after it, the fight against the current enemy and its submit, the box of a
+ * cleared stage (its shipped Dropbox row's items to the bag), the revive of a dead hero for diamonds,
+ * the sweep of the stages up to the best point reached, giving their boxes' items; the trial starts
+ * over on the role's first trial request of a new day), the world boss, the barbarian invasion, the
+ * snowman quiz and the
  * camp (faction head counts, joining a camp with the camp's activities pushed after it, campaign, grain
  * convoy, the mines: their list, unlocking, collecting, speeding up and upgrading; the mine fight: the
  * match of an opponent, a mine's defence, its fight answered with the battle report resolved from the
@@ -47,6 +50,15 @@ namespace GameServerStandIn
         public List<uint> TrialCamp { get; set; } = new List<uint>();
         public uint TrialFightEnemy { get; set; }
         public bool TrialFightWon { get; set; }
+        /// <summary>
+        /// Trial: the day it was last started over (ActivityHandlers.Today), the box of the stage cleared
+        /// last (TrialBoxShut, TrialBoxOpened, or 0 once the trial has gone on to the next stage), the hp
+        /// each hero of the camp was left with by its fights (by hero id) and the heroes revived today.
+        /// </summary>
+        public uint TrialDay { get; set; }
+        public uint TrialBox { get; set; }
+        public Dictionary<uint, uint> TrialHp { get; set; } = new Dictionary<uint, uint>();
+        public uint TrialRelives { get; set; }
         public uint WorldBossFights { get; set; } = ActivityHandlers.WorldBossFightsPerDay;
         public uint InvadeFights { get; set; }
         public List<uint> SnowQuestions { get; set; } = new List<uint>();
@@ -97,9 +109,18 @@ namespace GameServerStandIn
         // Enemies of one trial stage (RoleBase 56 in the tables) and their user ids.
         public const uint TrialEnemiesPerStage = 3;
         internal const uint TrialEnemyBase = 900001;
-        // What a swept stage gives: the items of its box (NGAckTrials.unDropBoxID, stage + 1), this
-        // item as many times as the box's id.
+        // The box of trial stage s (from 0) is the shipped Dropbox row TrialBoxBase + s + 1, which
+        // holds TrialBoxItem s + 1 times (rows for the trial's ten stages, TrialBase 22 / TrialBase 7).
+        public const uint TrialBoxBase = 9100;
         public const uint TrialBoxItem = 60001;
+        // The box of the stage cleared last: still shut (the client's OPEN) or opened (its PASS).
+        public const uint TrialBoxShut = 1;
+        public const uint TrialBoxOpened = 2;
+        // NGReqTrials.nType of the request that goes on past an opened box.
+        const byte TrialGoOn = 2;
+        // A revive's diamonds (TrialRebornCost 1) and the revives a day (VipCount 0, privilege 6).
+        public const uint TrialReliveDiamonds = 20;
+        public const uint TrialRelivesPerDay = 1;
         public const uint WorldBossFightsPerDay = 5;
         const uint CampCount = 4;
         // The camp activities open every day (CampProxy: 1 campaign, 3 mines, 4 grain convoy; 5, the
@@ -137,13 +158,16 @@ namespace GameServerStandIn
                     new NGAckGetActiveFightStartList { unActID = Dispatcher.Read<NGReqGetActiveFightStarList>(body).unActID }));
             d.Add(NET_ID_DEFINE.ID.ReqAcitivityBattleGround, (conn, head, body) => ActivityBattleGround(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqAcitivityBattleSubmit, (conn, head, body) => ActivityBattleSubmit(d, conn, body));
-            d.Add(NET_ID_DEFINE.ID.ReqTrials, (conn, head, body) => Trials(conn));
-            d.Add(NET_ID_DEFINE.ID.ReqTrialsItemDetail, (conn, head, body) => TrialsItemDetail(conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqTrials, (conn, head, body) => Trials(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqTrialsItemDetail, (conn, head, body) => TrialsItemDetail(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqTrialsSweet, (conn, head, body) => TrialsSweep(d, conn));
-            d.Add(NET_ID_DEFINE.ID.ReqTrialsStoreData, (conn, head, body) => TrialsStoreData(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqTrialsStoreData, (conn, head, body) => TrialsStoreData(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqTrialsSetCamp, (conn, head, body) => TrialsSetCamp(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqTrialsBattleGround, (conn, head, body) => TrialsBattleGround(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqTrialsBattleSubmit, (conn, head, body) => TrialsBattleSubmit(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqOpenBox, (conn, head, body) => TrialsOpenBox(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqGetTrialsCampHistoryList, (conn, head, body) => TrialsCampHistory(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqTrialsReliveHero, (conn, head, body) => TrialsReliveHero(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqWBossBaseInfo, (conn, head, body) => WorldBoss(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqInvadeStatus, (conn, head, body) => InvadeStatus(conn));
             d.Add(NET_ID_DEFINE.ID.ReqSnowBaseInfo, (conn, head, body) => SnowBaseInfo(conn));
@@ -298,23 +322,73 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// The trial: TrialPoint enemies beaten so far, TrialEnemiesPerStage a stage, and the best point
-        /// reached; the records are the current stage's enemies, beaten ones with state 1.
+        /// The day number the trial starts over on (local days, as the activity lists count them).
         /// </summary>
-        static void Trials(Connection conn)
+        static uint Today()
+        {
+            return (uint)(DateTime.Now.Date.Ticks / TimeSpan.TicksPerDay);
+        }
+
+        /// <summary>
+        /// The role for a trial request: on its first trial request of a new day the trial starts over
+        /// (the current point back to 0, its box, hp and revives with it; the best point is kept).
+        /// </summary>
+        static Role TrialRole(Dispatcher d, Connection conn)
         {
             Role role = conn.Role;
+            uint today = Today();
+            if (role.TrialDay != today)
+            {
+                d.Store.Change(() =>
+                {
+                    role.TrialDay = today;
+                    role.TrialPoint = 0;
+                    role.TrialBox = 0;
+                    role.TrialHp.Clear();
+                    role.TrialRelives = 0;
+                    role.TrialFightEnemy = 0;
+                });
+            }
+            return role;
+        }
+
+        /// <summary>
+        /// The items of trial stage s's box (the shipped Dropbox row TrialBoxBase + s + 1).
+        /// </summary>
+        static IdCount TrialBoxItems(uint stage)
+        {
+            return new IdCount { id = TrialBoxItem, count = stage + 1 };
+        }
+
+        /// <summary>
+        /// The trial: TrialPoint enemies beaten so far, TrialEnemiesPerStage a stage, and the best point
+        /// reached; the records are the enemies of the stage shown, beaten ones with state 1: the stage
+        /// cleared last while its box waits (shut, or opened: box state 1), else the current one. The
+        /// request that goes on past an opened box (nType 2, which the client sends on seeing it) moves
+        /// the trial on to the next stage.
+        /// </summary>
+        static void Trials(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqTrials req = Dispatcher.Read<NGReqTrials>(body);
+            Role role = TrialRole(d, conn);
+            if (req.nType == TrialGoOn && role.TrialBox == TrialBoxOpened)
+            {
+                d.Store.Change(() => role.TrialBox = 0);
+            }
             NGAckTrials ack = new NGAckTrials();
             ack.nHistoryCount = (int)role.TrialPoint;
             ack.lasttpoint = role.TrialBest;
-            uint stage = role.TrialPoint / TrialEnemiesPerStage;
-            ack.unDropBoxID = stage + 1;
+            ack.reliveNum = (int)role.TrialRelives;
+            ack.nBoxState = role.TrialBox == TrialBoxOpened ? 1u : 0u;
+            uint stage = role.TrialPoint / TrialEnemiesPerStage - (role.TrialBox != 0 ? 1u : 0u);
+            ack.unDropBoxID = TrialBoxBase + stage + 1;
             for (uint i = 0; i < TrialEnemiesPerStage; i++)
             {
+                uint point = stage * TrialEnemiesPerStage + i;
                 ack.TrialsRecordList.Add(new TTrialsRecod
                 {
-                    unUserID = TrialEnemyBase + stage * TrialEnemiesPerStage + i,
-                    nState = i < role.TrialPoint % TrialEnemiesPerStage ? 1u : 0u,
+                    unUserID = TrialEnemyBase + point,
+                    nState = point < role.TrialPoint ? 1u : 0u,
                 });
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckTrials, PkgHelper.RESULT_OK, ack);
@@ -336,10 +410,10 @@ namespace GameServerStandIn
         /// An enemy of the role's current stage: its name, level and power (the hp and attack of its
         /// units summed); its formation follows on the formation request the client then sends.
         /// </summary>
-        static void TrialsItemDetail(Connection conn, byte[] body)
+        static void TrialsItemDetail(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqTrialsItemDetail req = Dispatcher.Read<NGReqTrialsItemDetail>(body);
-            Role role = conn.Role;
+            Role role = TrialRole(d, conn);
             uint first = TrialEnemyBase + role.TrialPoint / TrialEnemiesPerStage * TrialEnemiesPerStage;
             if (req.unEnemyUserID < first || req.unEnemyUserID >= first + TrialEnemiesPerStage)
             {
@@ -362,7 +436,7 @@ namespace GameServerStandIn
         /// </summary>
         static void TrialsSweep(Dispatcher d, Connection conn)
         {
-            Role role = conn.Role;
+            Role role = TrialRole(d, conn);
             uint stage = role.TrialPoint / TrialEnemiesPerStage, best = role.TrialBest / TrialEnemiesPerStage;
             if (best <= stage)
             {
@@ -374,14 +448,40 @@ namespace GameServerStandIn
             {
                 for (uint s = stage; s < best; s++)
                 {
-                    ack.rewardList.Add(new IdCount { id = TrialBoxItem, count = s + 1 });
-                    ShopHandlers.AddToBag(role, TrialBoxItem, (int)s + 1);
+                    IdCount items = TrialBoxItems(s);
+                    ack.rewardList.Add(items);
+                    ShopHandlers.AddToBag(role, items.id, (int)items.count);
                 }
                 role.TrialPoint = best * TrialEnemiesPerStage;
+                role.TrialBox = 0;
             });
             Log.Line(conn.Name, "   trial sweep of stages " + stage + "-" + (best - 1));
             conn.Send((int)NET_ID_DEFINE.ID.AckTrialsSweet, PkgHelper.RESULT_OK, ack);
             ShopHandlers.SendBagChange(conn, role, TrialBoxItem);
+        }
+
+        /// <summary>
+        /// The box of the stage cleared last, while still shut: its items go to the bag.
+        /// </summary>
+        static void TrialsOpenBox(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqOpenBox req = Dispatcher.Read<NGReqOpenBox>(body);
+            Role role = TrialRole(d, conn);
+            uint stage = role.TrialPoint / TrialEnemiesPerStage - 1;
+            if (role.TrialBox != TrialBoxShut || req.unBoxID != TrialBoxBase + stage + 1)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckOpenBox, Refused, null);
+                return;
+            }
+            IdCount items = TrialBoxItems(stage);
+            d.Store.Change(() =>
+            {
+                role.TrialBox = TrialBoxOpened;
+                ShopHandlers.AddToBag(role, items.id, (int)items.count);
+            });
+            Log.Line(conn.Name, "   trial box " + req.unBoxID + " opened");
+            conn.Send((int)NET_ID_DEFINE.ID.AckOpenBox, PkgHelper.RESULT_OK, null);
+            ShopHandlers.SendBagChange(conn, role, items.id);
         }
 
         /// <summary>
@@ -390,27 +490,76 @@ namespace GameServerStandIn
         static void TrialsSetCamp(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqTrialsSetCamp req = Dispatcher.Read<NGReqTrialsSetCamp>(body);
-            Role role = conn.Role;
+            Role role = TrialRole(d, conn);
             d.Store.Change(() => role.TrialCamp = new List<uint>(req.userCamp));
             conn.Send((int)NET_ID_DEFINE.ID.AckTrialsSetCamp, PkgHelper.RESULT_OK, null);
         }
 
         /// <summary>
+        /// The hp a hero has in the trial: what its fights left it today, else all of it.
+        /// </summary>
+        static uint TrialHpOf(Role role, HeroState hero)
+        {
+            uint hp;
+            return role.TrialHp.TryGetValue(hero.Tid, out hp) ? hp : hero.Hp;
+        }
+
+        /// <summary>
         /// The role's heroes in the trial's camp, each in its slot (npos from 1) with its hp.
         /// </summary>
-        static void TrialsStoreData(Connection conn)
+        static void TrialsStoreData(Dispatcher d, Connection conn)
         {
-            Role role = conn.Role;
+            Role role = TrialRole(d, conn);
             NGAckTrialsStoreData ack = new NGAckTrialsStoreData();
             for (int i = 0; i < role.TrialCamp.Count; i++)
             {
                 HeroState hero = TrialHero(role, role.TrialCamp[i]);
                 if (hero != null)
                 {
-                    ack.vecAttr.Add(new TTrialsAttr { unHeroTid = hero.Tid, npos = (byte)(i + 1), nCurHp = hero.Hp, nOriHp = hero.Hp, nLevel = (int)hero.Level });
+                    ack.vecAttr.Add(new TTrialsAttr { unHeroTid = hero.Tid, npos = (byte)(i + 1), nCurHp = TrialHpOf(role, hero), nOriHp = hero.Hp, nLevel = (int)hero.Level });
                 }
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckTrialsStoreData, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// The heroes that have fought in the trial today with the hp their fights left them (0: dead).
+        /// </summary>
+        static void TrialsCampHistory(Dispatcher d, Connection conn)
+        {
+            Role role = TrialRole(d, conn);
+            NGAckGetTrialsCampHistoryList ack = new NGAckGetTrialsCampHistoryList();
+            foreach (KeyValuePair<uint, uint> hp in role.TrialHp)
+            {
+                ack.vecCampHistroyList.Add(new TTrialsCampHistory { unHeroID = hp.Key, unCurHP = hp.Value });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckGetTRialsCampHistoryList, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// A dead hero of the trial revived, with all its hp, for TrialReliveDiamonds; refused for a
+        /// hero not dead, past the day's revives, or for want of diamonds.
+        /// </summary>
+        static void TrialsReliveHero(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqTrialsReliveHero req = Dispatcher.Read<NGReqTrialsReliveHero>(body);
+            Role role = TrialRole(d, conn);
+            uint hp;
+            if (!role.TrialHp.TryGetValue(req.heroID, out hp) || hp != 0 || role.TrialRelives >= TrialRelivesPerDay)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckTrialsReliveHero, Refused, null);
+                return;
+            }
+            if (!ArenaHandlers.PayDiamonds(d, conn, role, TrialReliveDiamonds, (int)NET_ID_DEFINE.ID.AckTrialsReliveHero, () =>
+            {
+                role.TrialHp.Remove(req.heroID);
+                role.TrialRelives++;
+            }))
+            {
+                return;
+            }
+            Log.Line(conn.Name, "   trial hero " + req.heroID + " revived");
+            conn.Send((int)NET_ID_DEFINE.ID.AckTrialsReliveHero, PkgHelper.RESULT_OK, new NGAckTrialsReliveHero { heroID = req.heroID });
         }
 
         static HeroState TrialHero(Role role, uint id)
@@ -421,12 +570,13 @@ namespace GameServerStandIn
         /// <summary>
         /// The fight against the current enemy (HeroTrialProxy.SendReqTrialsBattleGround, once the
         /// line-up's camp is set): resolved at once (BattleResolver) from the camp's heroes against the
-        /// enemy's units, kept for the role, and answered with its battle report.
+        /// enemy's units, kept for the role with the hp it leaves the heroes, and answered with its
+        /// battle report.
         /// </summary>
         static void TrialsBattleGround(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqTrialsBattleGround req = Dispatcher.Read<NGReqTrialsBattleGround>(body);
-            Role role = conn.Role;
+            Role role = TrialRole(d, conn);
             List<FormationUnit> heroes = HeroHandlers.Placed(role, role.TrialCamp);
             if (req.unEnemyUserID != TrialEnemyBase + role.TrialPoint || heroes.Count == 0)
             {
@@ -440,19 +590,23 @@ namespace GameServerStandIn
             {
                 role.TrialFightEnemy = (uint)req.unEnemyUserID;
                 role.TrialFightWon = win;
+                foreach (KeyValuePair<uint, uint> hp in SelfHpAfter(report))
+                {
+                    role.TrialHp[hp.Key] = hp.Value;
+                }
             });
             conn.Send((int)NET_ID_DEFINE.ID.AckTrialsBattleGround, PkgHelper.RESULT_OK, report);
         }
 
         /// <summary>
         /// The submit that follows the played fight settles it: a win moves the trial to the next enemy
-        /// and keeps the best point reached; the result goes out as the battle notify, then the camp's
-        /// state notice the result window waits for.
+        /// and keeps the best point reached, and the win that clears a stage leaves its box shut; the
+        /// result goes out as the battle notify, then the camp's state notice the result window waits for.
         /// </summary>
         static void TrialsBattleSubmit(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqTrialsBattleSubmit req = Dispatcher.Read<NGReqTrialsBattleSubmit>(body);
-            Role role = conn.Role;
+            Role role = TrialRole(d, conn);
             if (role.TrialFightEnemy == 0 || req.unEnemyUserID != role.TrialFightEnemy)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckTrialsBattleSubmit, Refused, null);
@@ -466,6 +620,10 @@ namespace GameServerStandIn
                 {
                     role.TrialPoint++;
                     role.TrialBest = Math.Max(role.TrialBest, role.TrialPoint);
+                    if (role.TrialPoint % TrialEnemiesPerStage == 0)
+                    {
+                        role.TrialBox = TrialBoxShut;
+                    }
                 }
             });
             conn.Send((int)NET_ID_DEFINE.ID.AckTrialsBattleSubmit, PkgHelper.RESULT_OK, null);
@@ -479,13 +637,15 @@ namespace GameServerStandIn
             NGAckWBossBaseInfo ack = new NGAckWBossBaseInfo
             {
                 bossid = 1,
-                lv = 1,
+                lv = BossHandlers.WorldBossLevel,
                 hp = BossHandlers.WorldBossHpLeft(d.Store),
                 orihp = BossHandlers.WorldBossHp,
                 curDamage = role.WorldBossDamage,
                 remainfightcount = role.WorldBossFights,
                 remainTimeSec = 0,
+                buytimes = role.WorldBossBuys,
             };
+            ack.GifList.AddRange(BossHandlers.WorldBossGifts(role));
             conn.Send((int)NET_ID_DEFINE.ID.AckWBossBaseInfo, PkgHelper.RESULT_OK, ack);
         }
 

@@ -14,6 +14,17 @@
  * heroes placed against the boss (the protocol holds no message for it), and its commit settles it:
  * the boss's hp (what all roles' damage leaves of it) and the role's damage grow by the damage the
  * report carries, and the result goes out as the battle notify the result window waits for.
+ * The invasion's fights leave the heroes their hp: one left with none is dead for BarbarianBase 6's
+ * seconds (the pre-battle's kill list and the hero-dead list the line-up asks for after it give the
+ * seconds each has left) unless revived before (one hero, or all with hero id 0) for BarbarianBase 6's
+ * diamonds each, refused for want of them. A fight award (BarbarianTimesAward, by the fights it
+ * asks) is taken once the role has made its fights, once. The invasion's event
+ * barbarians: none stand here. The world boss's damage ranking ranks the roles that have hurt the boss,
+ * a page at a time, with the role's own rank in every page (the client takes its place from it); a buy
+ * of fights adds one for the diamonds of the role's next purchase (WorldBossBase 902), refused past them
+ * or for want of diamonds; the reward of the boss's level (WorldBossLevelRewardShow) is to take (1) once
+ * the role has hurt the boss, and taken (2) gives its items to the bag. The snowman's ranking ranks the
+ * roles that have drawn its questions by their score (EmbattleHandlers.StarRanks).
  */
 using System.Collections.Generic;
 using SanGuo.Protocol;
@@ -51,6 +62,13 @@ namespace GameServerStandIn
         /// </summary>
         public uint WorldBossDamage { get; set; }
         public uint? WorldBossFight { get; set; }
+        /// <summary>
+        /// The invasion's dead heroes with the time each died; the world boss's fights bought and boss
+        /// levels whose reward the role has taken.
+        /// </summary>
+        public Dictionary<uint, uint> InvadeDead { get; set; } = new Dictionary<uint, uint>();
+        public uint WorldBossBuys { get; set; }
+        public List<uint> WorldBossRewards { get; set; } = new List<uint>();
     }
 
     public static class BossHandlers
@@ -61,13 +79,34 @@ namespace GameServerStandIn
         public const uint WorldBossHp = 1000000;
         // The world boss (WorldBoss 1's monster) as the fight stand-in reads it, but for its hp.
         const uint WorldBossMonster = 9001;
+        public const uint WorldBossLevel = 1;
         const uint WorldBossAttack = 600;
         const uint WorldBossSpeed = 10;
         // The errno of a refused request.
         const uint Refused = 1;
+        // How long a hero of the invasion stays dead and a revive's diamonds (BarbarianBase 6), the
+        // fight counts of the fight awards (BarbarianTimesAward), the world boss's fights for sale
+        // (WorldBossBase 902) and its level reward's items (WorldBossLevelRewardShow 1: boss 1, level 1).
+        public const uint InvadeDeadSeconds = 300;
+        public const uint InvadeReviveDiamonds = 10;
+        public static readonly uint[] InvadeAwardFights = { 1, 3 };
+        static readonly uint[] WorldBossFightPrices = { 10, 20, 50 };
+        public const uint WorldBossRewardItem = 60001;
+        public const uint WorldBossRewardCount = 2;
 
         public static void Register(Dispatcher d)
         {
+            d.Add(NET_ID_DEFINE.ID.ReqInvadeHeroDead, (conn, head, body) => InvadeHeroDead(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqInvadeBuyAlive, (conn, head, body) => InvadeBuyAlive(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqInvadeGetFightAward, (conn, head, body) => InvadeGetFightAward(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqInvadeEventInfo, (conn, head, body) =>
+                conn.Send((int)NET_ID_DEFINE.ID.AckInvadeEventInfo, PkgHelper.RESULT_OK, new NGAckInvadeEventInfo()));
+            d.Add(NET_ID_DEFINE.ID.ReqWBSSDamangeRank, (conn, head, body) => WorldBossRank(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqWBSSBuyFightTimes, (conn, head, body) => WorldBossBuyFights(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqWBSSReward, (conn, head, body) => WorldBossReward(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqSnowRank, (conn, head, body) =>
+                conn.Send((int)NET_ID_DEFINE.ID.AckSnowRank, PkgHelper.RESULT_OK, EmbattleHandlers.StarRanks(d, Dispatcher.Read<NGReqGetStarRank>(body).pageindex,
+                    r => r.SnowQuestions.Count > 0, r => r.SnowScore)));
             d.Add(NET_ID_DEFINE.ID.ReqInvadeOpen, (conn, head, body) => InvadeOpen(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqInvadeBasicInfo, (conn, head, body) => InvadeBasicInfo(conn));
             d.Add(NET_ID_DEFINE.ID.ReqInvadeWaveInfo, (conn, head, body) => InvadeWaveInfo(conn, body));
@@ -172,6 +211,7 @@ namespace GameServerStandIn
                 return;
             }
             NGAckInvadePreBattle ack = new NGAckInvadePreBattle();
+            ack.kill.AddRange(InvadeKills(conn.Role));
             List<FormationUnit> units = InvadeMonsters(wave.WaveID);
             for (int i = 0; i < units.Count; i++)
             {
@@ -202,6 +242,13 @@ namespace GameServerStandIn
             {
                 role.InvadeBattle = new InvadeBattle { Mid = req.mid, Star = report.star };
                 role.InvadeFights++;
+                foreach (KeyValuePair<uint, uint> hp in ActivityHandlers.SelfHpAfter(report))
+                {
+                    if (hp.Value == 0)
+                    {
+                        role.InvadeDead[hp.Key] = PlayerStore.Now();
+                    }
+                }
             });
             conn.Send((int)NET_ID_DEFINE.ID.AckInvadeGetGround, PkgHelper.RESULT_OK, report);
         }
@@ -234,6 +281,135 @@ namespace GameServerStandIn
             NGAckInvadeFightAwardStatus ack = new NGAckInvadeFightAwardStatus { fightnum = role.InvadeFights };
             ack.fightaward.AddRange(role.InvadeAwards);
             conn.Send((int)NET_ID_DEFINE.ID.AckInvadeFightAwardStatus, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// The role's heroes dead in the invasion, each with the seconds it stays dead.
+        /// </summary>
+        static List<TInvadeHeroKill> InvadeKills(Role role)
+        {
+            List<TInvadeHeroKill> kills = new List<TInvadeHeroKill>();
+            uint now = PlayerStore.Now();
+            foreach (KeyValuePair<uint, uint> dead in role.InvadeDead)
+            {
+                if (dead.Value + InvadeDeadSeconds > now)
+                {
+                    kills.Add(new TInvadeHeroKill { hid = dead.Key, Killtime = dead.Value + InvadeDeadSeconds - now });
+                }
+            }
+            return kills;
+        }
+
+        static void InvadeHeroDead(Connection conn)
+        {
+            NGAckInvadeHeroDeadList ack = new NGAckInvadeHeroDeadList();
+            ack.kill.AddRange(InvadeKills(conn.Role));
+            conn.Send((int)NET_ID_DEFINE.ID.AckInvadeHeroDead, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void InvadeBuyAlive(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqInvadeBuyAlive req = Dispatcher.Read<NGReqInvadeBuyAlive>(body);
+            Role role = conn.Role;
+            List<uint> heroes = InvadeKills(role).ConvertAll(k => k.hid).FindAll(h => req.hid == 0 || h == req.hid);
+            if (heroes.Count == 0)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckInvadeBuyAlive, Refused, null);
+                return;
+            }
+            if (ArenaHandlers.PayDiamonds(d, conn, role, InvadeReviveDiamonds * (uint)heroes.Count, (int)NET_ID_DEFINE.ID.AckInvadeBuyAlive,
+                () => heroes.ForEach(h => role.InvadeDead.Remove(h))))
+            {
+                Log.Line(conn.Name, "   invasion heroes revived: " + heroes.Count);
+                conn.Send((int)NET_ID_DEFINE.ID.AckInvadeBuyAlive, PkgHelper.RESULT_OK, new NGAckInvadeBuyAlive { hid = req.hid });
+            }
+        }
+
+        static void InvadeGetFightAward(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqInvadeGetFightAward req = Dispatcher.Read<NGReqInvadeGetFightAward>(body);
+            Role role = conn.Role;
+            if (System.Array.IndexOf(InvadeAwardFights, req.fightnum) < 0 || role.InvadeFights < req.fightnum || role.InvadeAwards.Contains(req.fightnum))
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckInvadeGetFightAward, Refused, null);
+                return;
+            }
+            d.Store.Change(() => role.InvadeAwards.Add(req.fightnum));
+            conn.Send((int)NET_ID_DEFINE.ID.AckInvadeGetFightAward, PkgHelper.RESULT_OK, new NGAckInvadeGetFightAward { fightnum = req.fightnum });
+        }
+
+        /// <summary>
+        /// A page of the world boss's damage ranking, with the role's own entry added where the page
+        /// lacks it (rank 0 while it has done no damage).
+        /// </summary>
+        static void WorldBossRank(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqWBSSDamangeRank req = Dispatcher.Read<NGReqWBSSDamangeRank>(body);
+            NGAckWBSSDamangeRank ack = new NGAckWBSSDamangeRank { pageindex = req.pageindex };
+            ack.getstarrank.AddRange(EmbattleHandlers.StarRanks(d, req.pageindex, r => r.WorldBossDamage > 0, r => r.WorldBossDamage).starrankList);
+            uint self = conn.Account.UserID;
+            if (!ack.getstarrank.Exists(r => r.uid == self))
+            {
+                TGetStarRank own = EmbattleHandlers.StarRanks(d, 0, r => r.WorldBossDamage > 0, r => r.WorldBossDamage).starrankList.Find(r => r.uid == self);
+                ack.getstarrank.Add(own ?? new TGetStarRank { uid = self });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckWBSSDamangeRank, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void WorldBossBuyFights(Dispatcher d, Connection conn)
+        {
+            Role role = conn.Role;
+            if (role.WorldBossBuys >= WorldBossFightPrices.Length)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckWBSSBuyFightTimes, Refused, null);
+                return;
+            }
+            if (ArenaHandlers.PayDiamonds(d, conn, role, WorldBossFightPrices[role.WorldBossBuys], (int)NET_ID_DEFINE.ID.AckWBSSBuyFightTimes, () =>
+            {
+                role.WorldBossBuys++;
+                role.WorldBossFights++;
+            }))
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckWBSSBuyFightTimes, PkgHelper.RESULT_OK, new NGAckWBSSBuyFightTimes());
+            }
+        }
+
+        /// <summary>
+        /// The boss levels' rewards as the base info lists them: the boss's level, to take (1) once the
+        /// role has hurt the boss, taken (2).
+        /// </summary>
+        public static List<IdCount> WorldBossGifts(Role role)
+        {
+            List<IdCount> gifts = new List<IdCount>();
+            if (role.WorldBossDamage > 0)
+            {
+                gifts.Add(new IdCount { id = WorldBossLevel, count = role.WorldBossRewards.Contains(WorldBossLevel) ? 2u : 1u });
+            }
+            return gifts;
+        }
+
+        static void WorldBossReward(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqWBSSReward req = Dispatcher.Read<NGReqWBSSReward>(body);
+            Role role = conn.Role;
+            List<uint> levels = req.lv.FindAll(lv => WorldBossGifts(role).Exists(g => g.id == lv && g.count == 1));
+            if (levels.Count == 0)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckWBSSReward, Refused, null);
+                return;
+            }
+            NGAckWBSSReward ack = new NGAckWBSSReward();
+            d.Store.Change(() =>
+            {
+                foreach (uint lv in levels)
+                {
+                    role.WorldBossRewards.Add(lv);
+                    ShopHandlers.AddToBag(role, WorldBossRewardItem, (int)WorldBossRewardCount);
+                    ack.reward.Add(new IdCount { id = WorldBossRewardItem, count = WorldBossRewardCount });
+                }
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckWBSSReward, PkgHelper.RESULT_OK, ack);
+            ShopHandlers.SendBagChange(conn, role, WorldBossRewardItem);
         }
 
         /// <summary>

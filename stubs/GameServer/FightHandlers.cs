@@ -7,9 +7,9 @@
  * (SanGuo.Battle.Report written by BattleSerializer). A won challenge against a better rank takes
  * that rank. Ranks no player holds are kept by defenders whose role id is the rank itself (and
  * whose name is made from it). The star tower (GetStarProxy): its base info (layer, monsters
- * beaten, sweeps made) and the sweep of a layer.
- * The top arena's self info (TopArenaProxy.SendReqTopArenaSelfInfo): rank, challenges left and the
- * role's teams (TopArenaHandlers.Teams).
+ * beaten, sweeps made, the layers' awards: EmbattleHandlers.Gifts) and the sweep of a layer.
+ * The top arena's self info (TopArenaProxy.SendReqTopArenaSelfInfo): rank, challenges left and bought,
+ * the hero coins to collect and the role's teams (TopArenaHandlers).
  */
 using System;
 using System.Collections.Generic;
@@ -98,6 +98,7 @@ namespace GameServerStandIn
                 {
                     role.TopArenaRank = ArenaFirstRank + (uint)ranked;
                     role.TopArenaFightsLeft = TopArenaFights;
+                    role.TopArenaCoinSince = PlayerStore.Now();
                 });
             }
             NGTopArenaAckSelfInfo ack = new NGTopArenaAckSelfInfo();
@@ -105,6 +106,8 @@ namespace GameServerStandIn
             ack.byZoneId = (byte)ArenaFirstZone;
             ack.dwUserRank = role.TopArenaRank;
             ack.canUseCount = role.TopArenaFightsLeft;
+            ack.hadBuyCount = role.TopArenaBuys;
+            ack.dwPointCanAward = (int)TopArenaHandlers.CoinsToCollect(role);
             ack.vecTeams.AddRange(TopArenaHandlers.Teams(role));
             Log.Line(conn.Name, "   top arena rank " + ack.dwUserRank + ", " + ack.canUseCount + " fights left");
             conn.Send((int)NET_ID_DEFINE.ID.TopArenaAckSelfInfo, PkgHelper.RESULT_OK, ack);
@@ -136,6 +139,7 @@ namespace GameServerStandIn
             NGAckGetStarBaseInfo ack = new NGAckGetStarBaseInfo();
             ack.unCurLayer = role.StarLayer;
             ack.unRemainSweetCount = role.StarSweeps;
+            ack.vecGift.AddRange(EmbattleHandlers.Gifts(role));
             for (uint i = 1; i <= StarMonstersPerLayer; i++)
             {
                 uint id = role.StarLayer * 10 + i;
@@ -210,6 +214,7 @@ namespace GameServerStandIn
             ack.zone = role.ArenaZone;
             ack.rank = role.ArenaRank;
             ack.leftFightTimes = role.ArenaFightsLeft;
+            ack.payTimes = role.ArenaPayTimes;
             for (uint rank = role.ArenaRank > ArenaTargets ? role.ArenaRank - ArenaTargets : 1; rank < role.ArenaRank; rank++)
             {
                 Account holder = RankHolder(d, role.ArenaZone, rank);

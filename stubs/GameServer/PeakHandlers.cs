@@ -2,8 +2,9 @@
  * Stand-in for the game's servers: the peak arena's progress (PeakednessArenaProxy.SendReqProgress)
  * and the arena's fight record (ArenaProxy.SendReqArenaResultList). The peak arena here is in its
  * sign-up stage, which closes at the end of the week (Monday 00:00 UTC); no sign-up is answered, so
- * no role has joined. The arena record holds the fights a role made or was challenged in
- * (FightHandlers.ArenaBattle adds them), each with a number and its report; a record request gets
+ * no role has joined, and the last season's ranking (PeakednessArenaProxy.SendLastInfo) holds no
+ * one. The arena record holds the fights a role made or was challenged in (FightHandlers.ArenaBattle
+ * adds them), each with a number and its report; a record request gets
  * those newer than the number it passes as version.
  */
 using System;
@@ -47,6 +48,9 @@ namespace GameServerStandIn
         {
             d.Add(NET_ID_DEFINE.ID.ReqProgress, (conn, head, body) => Progress(conn));
             d.Add(NET_ID_DEFINE.ID.ReqArenaReports, (conn, head, body) => ArenaReports(d, conn, body));
+            // The last season's ranking: no season has been fought here, so it holds no one.
+            d.Add(NET_ID_DEFINE.ID.ReqLastInfo, (conn, head, body) =>
+                conn.Send((int)NET_ID_DEFINE.ID.AckLastInfo, PkgHelper.RESULT_OK, new NGAckLastInfo()));
         }
 
         static void Progress(Connection conn)

@@ -11,7 +11,14 @@
  * challenges left, one battle report a team of the request that holds heroes, resolved against the
  * target's formation (the one shown under each form id); more rounds won than lost win the fight,
  * and a won fight against a better rank takes that rank. A challenge without challenges left, or
- * without a hero in its teams, is refused.
+ * without a hero in its teams, is refused. Each challenge goes into the fight log of both sides (a
+ * player's), with its reports: the log (TopArenaProxy.SendReqTopArenaFightLog) lists it and a replay
+ * (SendReqTopArenaFightReport) gives its reports. The ranking (SendReqTopArenaRank) gives a page of
+ * the zone's ranks, TopArenaRankPage a page, down to the last rank a role holds, each held by its
+ * player or its defenders. A rank within PeakArenaReward 1's earns its hero coins an hour (the self
+ * info's points to collect); their claim (SendReqTopArenaHeroCoin) takes them. A buy of challenges
+ * (SendReqTopArenaBuyFightCount) adds them for the diamonds of the role's next purchase
+ * (PeakArenaAddTimesCost), refused for want of them.
  */
 using System.Collections.Generic;
 using SanGuo.Battle;
@@ -25,6 +32,26 @@ namespace GameServerStandIn
         /// Top arena: the teams the role saved, six hero ids under each form id.
         /// </summary>
         public Dictionary<uint, ulong[]> TopArenaTeams { get; set; } = new Dictionary<uint, ulong[]>();
+        /// <summary>
+        /// Top arena: the challenges bought, when the hero coins not yet taken began to count, the coins
+        /// taken, and the fight log, oldest first.
+        /// </summary>
+        public uint TopArenaBuys { get; set; }
+        public uint TopArenaCoinSince { get; set; }
+        public uint TopArenaCoins { get; set; }
+        public List<TopArenaRecord> TopArenaLog { get; set; } = new List<TopArenaRecord>();
+    }
+
+    public class TopArenaRecord
+    {
+        public uint Index { get; set; }
+        public uint Time { get; set; }
+        public uint OpponentID { get; set; }
+        public bool Attacked { get; set; }
+        public bool Won { get; set; }
+        /// <summary>The role's rank after the fight.</summary>
+        public uint Rank { get; set; }
+        public List<byte[]> Reports { get; set; } = new List<byte[]>();
     }
 
     public static class TopArenaHandlers
@@ -36,6 +63,155 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.TopArenaReqFightTarget, (conn, head, body) => FightTarget(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.TopArenaReqTeamInfo, (conn, head, body) => TeamInfo(conn, body));
             d.Add(NET_ID_DEFINE.ID.TopArenaReqSaveTeamInfo, (conn, head, body) => SaveTeamInfo(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.TopArenaReqRank, (conn, head, body) => Rank(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.TopArenaReqFightLog, (conn, head, body) => FightLog(conn));
+            d.Add(NET_ID_DEFINE.ID.TopArenaReqFightReport, (conn, head, body) => FightReport(conn, body));
+            d.Add(NET_ID_DEFINE.ID.TopArenaReqHeroCoin, (conn, head, body) => HeroCoin(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqTopArenaBuyFightCount, (conn, head, body) => BuyFightCount(d, conn, body));
+        }
+
+        /// <summary>
+        /// Ranks a page of the ranking holds (as the role's own zone's list pages them).
+        /// </summary>
+        public const uint TopArenaRankPage = 6;
+        /// <summary>
+        /// Fights a role's log keeps.
+        /// </summary>
+        public const int TopArenaLogKept = 10;
+        /// <summary>
+        /// The ranks that earn hero coins and the coins of an hour (PeakArenaReward 1).
+        /// </summary>
+        public const uint CoinRanks = 1000;
+        public const uint CoinsPerHour = 10;
+        /// <summary>
+        /// Diamonds of the n-th challenge bought, the last for every later one (PeakArenaAddTimesCost).
+        /// </summary>
+        static readonly uint[] ChallengePrices = { 10, 20, 50 };
+
+        /// <summary>
+        /// The hero coins the role may collect: those of the whole hours since they began to count.
+        /// </summary>
+        public static uint CoinsToCollect(Role role)
+        {
+            return role.TopArenaRank != 0 && role.TopArenaRank <= CoinRanks ? (PlayerStore.Now() - role.TopArenaCoinSince) / 3600 * CoinsPerHour : 0;
+        }
+
+        static void HeroCoin(Dispatcher d, Connection conn)
+        {
+            Role role = conn.Role;
+            uint coins = CoinsToCollect(role);
+            if (coins == 0)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.TopArenaAckHeroCoin, (uint)ERR_NO.ErrBattleListMiss, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.TopArenaCoins += coins;
+                role.TopArenaCoinSince += coins / CoinsPerHour * 3600;
+            });
+            Log.Line(conn.Name, "   top arena hero coins taken: " + coins);
+            conn.Send((int)NET_ID_DEFINE.ID.TopArenaAckHeroCoin, PkgHelper.RESULT_OK, null);
+        }
+
+        static void BuyFightCount(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqTopArenaBuyFightCount req = Dispatcher.Read<NGReqTopArenaBuyFightCount>(body);
+            Role role = conn.Role;
+            uint cost = 0;
+            for (uint i = 0; i < req.buycount; i++)
+            {
+                cost += ArenaHandlers.Price(ChallengePrices, role.TopArenaBuys + i);
+            }
+            if (ArenaHandlers.PayDiamonds(d, conn, role, cost, (int)NET_ID_DEFINE.ID.AckTopArenaBuyFightCount, () =>
+            {
+                role.TopArenaBuys += req.buycount;
+                role.TopArenaFightsLeft += req.buycount;
+            }))
+            {
+                Log.Line(conn.Name, "   top arena challenges bought: " + role.TopArenaFightsLeft + " left");
+                conn.Send((int)NET_ID_DEFINE.ID.AckTopArenaBuyFightCount, PkgHelper.RESULT_OK, new NGAckTopArenaBuyFightCount { buycount = req.buycount });
+            }
+        }
+
+        /// <summary>
+        /// A page of the ranking of the role's zone (the only one ranked here); another zone has none.
+        /// </summary>
+        static void Rank(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGTopArenaReqRank req = Dispatcher.Read<NGTopArenaReqRank>(body);
+            NGTopArenaAckRank ack = new NGTopArenaAckRank { byZoneId = req.byZoneId, dwCurrentPage = req.dwCurrentPage };
+            if (req.byZoneId == FightHandlers.ArenaFirstZone)
+            {
+                uint last = 0;
+                foreach (Account a in d.Store.FindAll(a => a.Role != null))
+                {
+                    last = System.Math.Max(last, a.Role.TopArenaRank);
+                }
+                ack.dwMaxPage = last == 0 ? 0 : (last - 1) / TopArenaRankPage;
+                for (uint rank = req.dwCurrentPage * TopArenaRankPage + 1; rank <= last && rank <= (req.dwCurrentPage + 1) * TopArenaRankPage; rank++)
+                {
+                    Account holder = RankHolder(d, rank);
+                    ack.vecRankInfo.Add(new TopArenaTargetInfo { dwRank = rank, dwUserId = holder != null ? holder.UserID : rank });
+                }
+            }
+            Log.Line(conn.Name, "   top arena ranking zone " + req.byZoneId + " page " + req.dwCurrentPage + ": " + ack.vecRankInfo.Count + " ranks");
+            conn.Send((int)NET_ID_DEFINE.ID.TopArenaAckRank, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void FightLog(Connection conn)
+        {
+            NGTopArenaAckFightLog ack = new NGTopArenaAckFightLog();
+            foreach (TopArenaRecord r in conn.Role.TopArenaLog)
+            {
+                ack.vecFightLog.Add(new TopArenaFightLog { dwIndex = r.Index, dwTime = r.Time, strUserId = r.OpponentID, byBeAttack = r.Attacked ? 1 : 0, byWin = r.Won ? 1 : 0, dwRank = (int)r.Rank });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.TopArenaAckFightLog, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void FightReport(Connection conn, byte[] body)
+        {
+            NGTopArenaReqFightReport req = Dispatcher.Read<NGTopArenaReqFightReport>(body);
+            TopArenaRecord record = conn.Role.TopArenaLog.Find(r => r.Index == req.dwIndex);
+            if (record == null)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.TopArenaAckFightReport, (uint)ERR_NO.ErrBattleListMiss, null);
+                return;
+            }
+            NGTopArenaAckFightReport ack = new NGTopArenaAckFightReport();
+            ack.reports.AddRange(record.Reports);
+            Log.Line(conn.Name, "   top arena fight " + req.dwIndex + " replayed");
+            conn.Send((int)NET_ID_DEFINE.ID.TopArenaAckFightReport, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// A challenge goes into the log of the challenger and of a player challenged.
+        /// </summary>
+        static void RecordFight(Account attacker, Account defender, uint targetId, bool won, List<byte[]> reports)
+        {
+            foreach (Account a in new[] { attacker, defender })
+            {
+                if (a == null || a.Role == null)
+                {
+                    continue;
+                }
+                List<TopArenaRecord> log = a.Role.TopArenaLog;
+                bool attacked = a == defender;
+                log.Add(new TopArenaRecord
+                {
+                    Index = log.Count > 0 ? log[log.Count - 1].Index + 1 : 1,
+                    Time = PlayerStore.Now(),
+                    OpponentID = attacked ? attacker.UserID : targetId,
+                    Attacked = attacked,
+                    Won = won != attacked,
+                    Rank = a.Role.TopArenaRank,
+                    Reports = reports,
+                });
+                if (log.Count > TopArenaLogKept)
+                {
+                    log.RemoveAt(0);
+                }
+            }
         }
 
         /// <summary>
@@ -187,6 +363,7 @@ namespace GameServerStandIn
                     }
                     role.TopArenaRank = theirRank;
                 }
+                RecordFight(conn.Account, enemyIsPlayer ? opponent : null, req.dwTargetUserId, ack.bWin, ack.reports);
             });
             Log.Line(conn.Name, "   top arena fight against " + req.dwTargetUserId + ": " + ack.reports.Count + " rounds, " + won + " won, " + lost + " lost");
             conn.Send((int)NET_ID_DEFINE.ID.TopArenaAckFightTarget, PkgHelper.RESULT_OK, ack);

@@ -298,64 +298,180 @@ namespace SanGuo.Tests
             return TrialWnd(stage);
         }
 
+        /// <summary>
+        /// The role's trial state, put back after a test.
+        /// </summary>
+        static System.Action KeepTrial(GameServerStandIn.Role role)
+        {
+            uint point = role.TrialPoint, best = role.TrialBest, day = role.TrialDay, box = role.TrialBox, relives = role.TrialRelives, diamonds = role.Diamond;
+            List<uint> camp = new List<uint>(role.TrialCamp);
+            Dictionary<uint, uint> hp = new Dictionary<uint, uint>(role.TrialHp);
+            return () => GameFixture.Store.Change(() =>
+            {
+                role.TrialPoint = point;
+                role.TrialBest = best;
+                role.TrialDay = day;
+                role.TrialBox = box;
+                role.TrialRelives = relives;
+                role.Diamond = diamonds;
+                role.TrialCamp = camp;
+                role.TrialHp = hp;
+            });
+        }
+
         [Fact]
-        public void TrialFightsTwoEnemiesInARowFromItsLineUpAndSweepsTheStagesUpToItsBest()
+        public void TrialFightsAStageFromItsLineUpOpensItsBoxAndOnANewDaySweepsTheStagesUpToItsBestOnce()
         {
             GameFixture.LogIn();
             HeroTrialProxy proxy = Proxy<HeroTrialProxy>(HeroTrialProxy.NAME);
             GameServerStandIn.Role role = GameFixture.Role();
-            uint point = role.TrialPoint, best = role.TrialBest;
-            List<uint> camp = new List<uint>(role.TrialCamp);
-            uint boxes = GameServerStandIn.ShopHandlers.BagCount(role, GameServerStandIn.ActivityHandlers.TrialBoxItem);
+            System.Action restore = KeepTrial(role);
+            PlayerBagProxy bag = Proxy<PlayerBagProxy>(PlayerBagProxy.NAME);
+            uint item = GameServerStandIn.ActivityHandlers.TrialBoxItem;
             try
             {
+                // Begun over on the day's first trial request: the window opens on the first enemy.
+                GameFixture.Store.Change(() =>
+                {
+                    role.TrialDay = 0;
+                    role.TrialBest = 0;
+                });
                 Listener stage = Listen(MessageDefine.SC_HANDLE_HERO_STENGTH, MessageDefine.SC_HANDLE_HERO_STENGTH_INFO);
                 City.Enter(true, "NPC4", HeroTrialWnd.NAME);
                 UI_HeroTrailWndComponent view = TrialWnd(stage);
                 ulong first = proxy.trialTollgate.currentEmeny;
+                Assert.Equal(first, proxy.trialTollgate.trialsRecordList[0].unUserID);
 
                 // The first enemy beaten, the trial stands on the next one, the best point with it.
                 view = TrialFight(view);
                 Assert.Equal(first + 1, proxy.trialTollgate.currentEmeny);
                 Assert.Equal(1, proxy.trialTollgate.trialsInfo.nHistoryCount);
                 Assert.Equal(1u, proxy.trialTollgate.trialsInfo.lasttpoint);
-                // The line-up opens again on the camp it set: the second enemy is fought with it.
+                // The line-up opens again on the camp it set: the second enemy is fought with it, then the
+                // third, which clears the stage: it stays shown, its enemies beaten and its box (the stage's
+                // shipped Dropbox row) to open.
                 view = TrialFight(view);
                 Assert.Equal(first + 2, proxy.trialTollgate.currentEmeny);
-                Assert.Equal(2u, proxy.trialTollgate.trialsInfo.lasttpoint);
+                view = TrialFight(view);
+                HeroTrialProxy.TrialTollgate cleared = proxy.trialTollgate;
+                Assert.True(cleared.accomplish);
+                Assert.Equal(HeroTrialProxy.DropPrizeBox.OpenSate.OPEN, cleared.box.openSate);
+                Assert.Equal(SanGuo.DB.DBStore.instance.getDropbox((int)GameServerStandIn.ActivityHandlers.TrialBoxBase + 1), cleared.box.box);
 
-                // With the best point two stages past the current one (as after a trial begun again), the
-                // sweep clears those stages and gives each stage's box: the trial stands at the best stage.
+                // The box's tap opens it: its row's items reach the bag.
+                int held = bag.GetItemCountByID((int)item);
+                Listener opened = Listen(MessageDefine.SC_HANDLE_HERO_STRENGTH_BATTLE_END);
+                UICamera.Tap(view.treasureBox.mBoxBtn);
+                Assert.True(EngineLoop.RunUntil(() => opened.Heard.Count > 0 && bag.GetItemCountByID((int)item) > held, 10f));
+                opened.Remove();
+                Assert.Equal(HeroTrialProxy.DropPrizeBox.OpenSate.CUT, cleared.box.openSate);
+                Assert.Equal(held + cleared.box.box.Items[0].count, bag.GetItemCountByID((int)item));
+
+                // A day later (the role's stored day set back) with the best point two stages on, the sweep
+                // begins the trial over and clears the stages up to the best point, giving each stage's box
+                // row: the trial stands at the best stage. A second sweep finds no stage left and is refused.
                 GameFixture.Store.Change(() =>
                 {
-                    role.TrialPoint = 0;
+                    role.TrialDay--;
                     role.TrialBest = 2 * GameServerStandIn.ActivityHandlers.TrialEnemiesPerStage;
                 });
+                held = bag.GetItemCountByID((int)item);
                 Listener sweep = Listen(MessageDefine.SC_HANDLE_HERO_STRENGTH_SCAN_SUCCESS);
                 UICamera.Tap(view.mSweepBtn);
                 Assert.True(EngineLoop.RunUntil(() => sweep.Heard.Count > 0, 10f));
-                sweep.Remove();
                 List<string> counts = new List<string>();
-                foreach (Transform item in view.treasureBox.mRewardGrid.transform)
+                foreach (Transform reward in view.treasureBox.mRewardGrid.transform)
                 {
-                    Assert.NotNull(item.GetComponentInChildren<UIIconManager>());
-                    counts.Add(item.Find("Count").GetComponent<UILabel>().text);
+                    Assert.NotNull(reward.GetComponentInChildren<UIIconManager>());
+                    counts.Add(reward.Find("Count").GetComponent<UILabel>().text);
                 }
                 Assert.Equal(new[] { "1", "2" }, counts);
                 Assert.Equal(role.TrialBest, role.TrialPoint);
-                Assert.Equal(boxes + 3, GameServerStandIn.ShopHandlers.BagCount(role, GameServerStandIn.ActivityHandlers.TrialBoxItem));
+                Assert.True(EngineLoop.RunUntil(() => bag.GetItemCountByID((int)item) == held + 3, 10f));
+                sweep.Heard.Clear();
+                UICamera.Tap(view.mSweepBtn);
+                EngineLoop.RunSeconds(0.5f);
+                sweep.Remove();
+                Assert.Empty(sweep.Heard);
 
                 UICamera.Tap(view.closeBtn.gameObject);
                 Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(HeroTrialWnd.NAME) && GameFixture.InMainScene(), 10f));
             }
             finally
             {
-                GameFixture.Store.Change(() =>
+                restore();
+                City.BackToMainScene();
+            }
+        }
+
+        [Fact]
+        public void TrialLineUpRevivesAHeroTheDaysFightsLeftDeadForItsDiamonds()
+        {
+            GameFixture.LogIn();
+            HeroTrialProxy proxy = Proxy<HeroTrialProxy>(HeroTrialProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
+            System.Action restore = KeepTrial(role);
+            try
+            {
+                Listener stage = Listen(MessageDefine.SC_HANDLE_HERO_STENGTH, MessageDefine.SC_HANDLE_HERO_STENGTH_INFO);
+                City.Enter(true, "NPC4", HeroTrialWnd.NAME);
+                UI_HeroTrailWndComponent view = TrialWnd(stage);
+                // A hero the day's fights left without hp, as a lost fight leaves it; the line-up learns it
+                // from the camp history sent after its camp is set, here by its close button.
+                uint dead = GameServerStandIn.HeroHandlers.Heroes(role)[0].Tid;
+                GameFixture.Store.Change(() => role.TrialHp[dead] = 0);
+                UI_TrialFightWnd lineUp = view.fightWnd;
+                Tap(view.mFightBtn);
+                Listener history = Listen(MessageDefine.SC_HANDLE_HERO_STENGTH_INFO);
+                Tap(lineUp.close);
+                Assert.True(EngineLoop.RunUntil(() => history.Heard.Count > 0 && proxy.trialOneselfHeroList[dead].isDie, 10f));
+                history.Remove();
+
+                // Opened again, the line-up shows the hero dead; its tap offers the revive (TrialRebornCost 1),
+                // refused by the client without the diamonds for it.
+                Tap(view.mFightBtn);
+                GameObject card = null;
+                foreach (Transform c in lineUp.wrapContent.transform)
                 {
-                    role.TrialPoint = point;
-                    role.TrialBest = best;
-                    role.TrialCamp = camp;
-                });
+                    if (c.gameObject.activeSelf && c.GetComponent<TrialHeroItem>().uid == dead)
+                    {
+                        card = c.gameObject;
+                    }
+                }
+                Assert.True(card.GetComponent<TrialHeroItem>().die.gameObject.activeSelf);
+                PlayerProxy player = Proxy<PlayerProxy>(PlayerProxy.NAME);
+                GameFixture.Store.Change(() => role.Diamond = 0);
+                player.playerBaseInfo.diamond = 0;
+                ErrorCodeWndComponent errors = City.Wnd(ErrorCodeWnd.NAME).GetComponent<ErrorCodeWndComponent>();
+                errors.ClearTipsText();
+                Listener revived = Listen(MessageDefine.SC_HANDLE_HERO_STENGTH_INFO, (int)NET_ID_DEFINE.ID.AckTrialsReliveHero);
+                UICamera.Tap(card);
+                CampTests.Confirm();
+                Assert.True(EngineLoop.RunUntil(() => errors.tempTextTipsObj != null, 10f));
+                EngineLoop.RunSeconds(0.3f);
+                Assert.Empty(revived.Heard);
+
+                // With them it is sent: the hero comes back with all its hp, for the revive's diamonds.
+                uint diamonds = 100;
+                GameFixture.Store.Change(() => role.Diamond = diamonds);
+                player.playerBaseInfo.diamond = (int)diamonds;
+                UICamera.Tap(card);
+                CampTests.Confirm();
+                Assert.True(EngineLoop.RunUntil(() => !proxy.trialOneselfHeroList[dead].isDie, 10f));
+                revived.Remove();
+                Assert.Equal(diamonds - (uint)SanGuo.DB.DBStore.instance.getTrialRebornCost(1).CoinCost, role.Diamond);
+                Assert.False(role.TrialHp.ContainsKey(dead));
+                Assert.Equal(1, proxy.trialTollgate.reliveCount);
+                errors.ClearTipsText();
+
+                Tap(lineUp.close);
+                UICamera.Tap(view.closeBtn.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(HeroTrialWnd.NAME) && GameFixture.InMainScene(), 10f));
+            }
+            finally
+            {
+                restore();
+                City.BackToMainScene();
             }
         }
 
@@ -428,6 +544,10 @@ namespace SanGuo.Tests
             Assert.False(SnowManProxy.haveAns);
             Assert.Equal(string.Format(Game.GetLanguageByKey("Snowman10000002"), 1), tips.text);
             Assert.Equal(30u, proxy.SnowBaseInfo.curremaintime);
+
+            // The ranking button: the roles with their quiz drawn by their score, the role's line among them.
+            UICamera.Tap(wnd.WndRootGameobject.GetComponent<SnowManWndComponent>().m_rank);
+            TowerTests.RankShowsTheRole(() => proxy.SnowRank, GameFixture.Role().SnowScore);
 
             Game.GetUIManager().CloseWnd(SnowManWnd.NAME);
             EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(SnowManWnd.NAME), 2f);

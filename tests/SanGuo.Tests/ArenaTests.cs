@@ -160,5 +160,68 @@ namespace SanGuo.Tests
             UICamera.Tap(cmp.m_close);
             Assert.False(Game.GetUIManager().IsWndOpen(ArenaWnd.NAME));
         }
+        /// <summary>
+        /// A buy button tapped and confirmed: the server refuses for want of diamonds (Errorcode 4), whose
+        /// tip shows.
+        /// </summary>
+        internal static void RefusedForWantOfDiamonds(GameObject buy)
+        {
+            ErrorCodeWndComponent errors = City.Wnd(ErrorCodeWnd.NAME).GetComponent<ErrorCodeWndComponent>();
+            errors.ClearTipsText();
+            UICamera.Tap(buy);
+            CampTests.Confirm();
+            Assert.True(EngineLoop.RunUntil(() => errors.tempTextTipsObj != null, 10f));
+            Assert.Equal(Game.GetLanguageByKey("Des0x4"), errors.tempTextTipsObj.GetComponent<TextTipsComponent>().contentLabel.text);
+            errors.ClearTipsText();
+        }
+
+        [Fact]
+        public void AFightBoughtAddsOneForItsDiamondsAndTheNextIsRefusedWithItsTipWithoutThem()
+        {
+            GameFixture.LogIn();
+            ArenaProxy arena = Facade.Instance.RetrieveProxy(ArenaProxy.NAME) as ArenaProxy;
+            Role role = GameFixture.Role();
+            uint diamonds = role.Diamond, bought = role.ArenaPayTimes;
+            GameFixture.Store.Change(() =>
+            {
+                role.Diamond = 100;
+                role.ArenaPayTimes = 0;
+            });
+            ArenaWndComponent cmp = OpenArena(arena);
+            uint fights = role.ArenaFightsLeft;
+            Listener paid = new Listener("ArenaTests", (int)NotificationType.ArenaPayTimes);
+            try
+            {
+                // The add button, confirmed, buys a fight for the first price of ArenaBase 42 (10): the
+                // window counts one fight more.
+                UICamera.Tap(cmp.addTimesBtn);
+                CampTests.Confirm();
+                Assert.True(EngineLoop.RunUntil(() => paid.Heard.Count > 0, 10f));
+                Assert.Equal(fights + 1, arena.PropArenaBaseInfo.remainderCount);
+                Assert.Equal(string.Format(Game.GetLanguageByKey("NewArena00001"), "[-][5e2e09]" + (fights + 1)), cmp.m_promotedValue.text);
+                Assert.Equal(fights + 1, role.ArenaFightsLeft);
+                Assert.Equal(90u, role.Diamond);
+
+                // The next costs 20: with fewer diamonds it is refused (Errorcode 4, its tip) and no fight added.
+                GameFixture.Store.Change(() => role.Diamond = 15);
+                RefusedForWantOfDiamonds(cmp.addTimesBtn);
+                Assert.Single(paid.Heard);
+                Assert.Equal(fights + 1, role.ArenaFightsLeft);
+                Assert.Equal(15u, role.Diamond);
+                UICamera.Tap(cmp.m_close);
+                Assert.False(Game.GetUIManager().IsWndOpen(ArenaWnd.NAME));
+            }
+            finally
+            {
+                paid.Remove();
+                GameFixture.Store.Change(() =>
+                {
+                    role.Diamond = diamonds;
+                    role.ArenaPayTimes = bought;
+                    role.ArenaFightsLeft = fights;
+                });
+                Game.GetUIManager().CloseWnd(ArenaWnd.NAME);
+            }
+        }
     }
 }

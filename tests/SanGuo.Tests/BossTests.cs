@@ -18,7 +18,7 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void BreakoutWndOpensFromTheMainSceneOnTheCastleAndTheFightsMadeInTheInvasion()
+        public void BreakoutWndOpensFromTheMainSceneOnTheCastleAndTheFightsMadeInTheInvasionAndTakesTheirAwards()
         {
             GameFixture.LogIn();
             InvadeProxy proxy = (InvadeProxy)Facade.Instance.RetrieveProxy(InvadeProxy.NAME);
@@ -26,8 +26,17 @@ namespace SanGuo.Tests
             // The main scene's invasion button (BarbarianBase 15: open from level 1): the status, then the
             // window, which asks for the map and the fight awards on start.
             MainSceneWnd main = (MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
+            uint fights = role.InvadeFights;
+            List<uint> awards = role.InvadeAwards;
             try
             {
+                // Three fights made in the invasion, no fight award taken (BarbarianTimesAward: after 1 and 3).
+                GameFixture.Store.Change(() =>
+                {
+                    role.InvadeFights = 3;
+                    role.InvadeAwards = new List<uint>();
+                });
                 // The button answers only once the login's first data are all in.
                 Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded && UIEventListener.Get(main.mMainSceneWndComp.barbarianBreakoutBtn).onClick != null, 10f));
                 UICamera.Tap(main.mMainSceneWndComp.barbarianBreakoutBtn);
@@ -41,13 +50,26 @@ namespace SanGuo.Tests
                 Assert.Equal(string.Format("{0}/{1}", GameServerStandIn.BossHandlers.InvadeCastleHp, SanGuo.DB.DBStore.instance.getBarbarianBase(3).Value[0]), Child<UILabel>(root, "CityHp").text);
                 Assert.Empty(data.GetMapEnemyDataDic);
                 Assert.Equal("0", Child<UILabel>(root, "WaveNum").text);
-                Assert.Equal(GameFixture.Role().InvadeFights.ToString(), Child<UILabel>(root, "FightNum").text);
-                Assert.False(Child<Transform>(root, "AwardBtn/Tip").gameObject.activeSelf);
+                Assert.Equal("3", Child<UILabel>(root, "FightNum").text);
+                // Both awards are to take: the award button takes one a tap, and its tip goes with the last.
+                GameObject tip = Child<Transform>(root, "AwardBtn/Tip").gameObject;
+                Assert.True(tip.activeSelf);
+                UICamera.Tap(Child<Transform>(root, "AwardBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => data.GetFightAwardDic[1] == InvadeProxy.InvadeData.FightAwardEnum.Get, 10f));
+                Assert.True(tip.activeSelf);
+                UICamera.Tap(Child<Transform>(root, "AwardBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => !tip.activeSelf, 10f));
+                Assert.Equal(new List<uint>(GameServerStandIn.BossHandlers.InvadeAwardFights), role.InvadeAwards);
                 // Its close button leads back to the main city.
                 City.Leave(PlayerBreakoutWnd.NAME, "CloseBtn");
             }
             finally
             {
+                GameFixture.Store.Change(() =>
+                {
+                    role.InvadeFights = fights;
+                    role.InvadeAwards = awards;
+                });
                 window.Remove();
                 LeaveBreakout();
             }
@@ -142,12 +164,12 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void InvasionOpenedInTheGuildLobbyIsFoughtFromAWaveOnItsMapAWinTakingABarbarianOffTheWave()
+        public void InvasionOpenedInTheGuildLobbyIsFoughtFromAWaveOnItsMapADeadHeroRevivedAndAWinTakingABarbarianOffTheWave()
         {
             LeagueTests.InGuild();
             InvadeProxy proxy = (InvadeProxy)Facade.Instance.RetrieveProxy(InvadeProxy.NAME);
             GameServerStandIn.Role role = GameFixture.Role();
-            uint fights = role.InvadeFights;
+            uint fights = role.InvadeFights, diamonds = role.Diamond;
             string lineUp = ((PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME)).playerBaseInfo.userID + "InvadeForm";
             Listener heard = new Listener("BossTests", InvadeProto.ACK_INVADE_OPEN, ID.ACK_INVADE_BASIC_INFO.GetMessageId(), ID.ACK_INVADE_WAVE_INFO.GetMessageId());
             try
@@ -166,12 +188,20 @@ namespace SanGuo.Tests
                 Assert.Equal("3", Child<UILabel>(root, "Lines/1/Enemy_1_1/Count").text);
 
                 // A tap on the wave lists its barbarians; the first one's attack button opens the line-up
-                // against its units, with the main formation's heroes placed.
+                // against its units, with the main formation's heroes placed but for a dead one.
                 UICamera.Tap(Child<Transform>(root, "Lines/1/Enemy_1_1").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => heard.Has(ID.ACK_INVADE_WAVE_INFO.GetMessageId()), 10f));
                 Transform grid = Child<Transform>(root, "NPCWnd/Grid");
                 Assert.True(grid.parent.gameObject.activeSelf);
                 Assert.Equal(3, grid.childCount);
+                // A hero an earlier fight of the invasion left dead (as a lost fight leaves it).
+                uint dead = GameServerStandIn.HeroHandlers.Heroes(role)[0].Tid;
+                GameFixture.Store.Change(() =>
+                {
+                    role.InvadeDead[dead] = GameServerStandIn.PlayerStore.Now();
+                    role.Diamond = 100;
+                });
+                ((PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME)).playerBaseInfo.diamond = 100;
                 UICamera.Tap(grid.GetChild(0).Find("Atk").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(AttackEmbattleWnd.NAME), 10f));
                 AttackEmbattleWnd embattle = (AttackEmbattleWnd)Facade.Instance.RetrieveMediator(AttackEmbattleWnd.NAME);
@@ -179,13 +209,26 @@ namespace SanGuo.Tests
                 List<ulong> placed = GameServerStandIn.HeroHandlers.Form(role, GameServerStandIn.HeroHandlers.MainForm).Ids;
                 for (int i = 0; i < 6; i++)
                 {
-                    Assert.Equal(placed[i], Child<EmbattleFormationPos>(wnd, "Attack/Hero_" + (i + 1)).muid);
+                    Assert.Equal(placed[i] == dead ? 0 : placed[i], Child<EmbattleFormationPos>(wnd, "Attack/Hero_" + (i + 1)).muid);
                 }
                 Assert.NotNull(Child<EmbattleFormationPos>(wnd, "Defend/Hero_1").item);
+                // The pre-battle names the dead hero: the revive-all button asks BarbarianBase 6's diamonds
+                // for it and, confirmed, revives it.
+                Assert.Equal("[b]" + GameServerStandIn.BossHandlers.InvadeReviveDiamonds, Child<UILabel>(wnd, "MainPal/AllResurgenceBtn/Gold").text);
+                Listener revived = new Listener("BossTests", InvadeProto.ACK_INVADE_BATTLE_BUY_ALIVE);
+                UICamera.Tap(Child<Transform>(wnd, "MainPal/AllResurgenceBtn/AllResurgenceBtn").gameObject);
+                CampTests.Confirm();
+                Assert.True(EngineLoop.RunUntil(() => revived.Heard.Count > 0, 10f));
+                revived.Remove();
+                Assert.Empty(role.InvadeDead);
+                Assert.Equal(100u - GameServerStandIn.BossHandlers.InvadeReviveDiamonds, role.Diamond);
+                Assert.False(proxy.GetInvadeData.GetHeroDataList.Exists(h => h.GetDie));
 
                 // Its fight button: the barbarian's report plays and is committed; the result's continue
                 // leads back to the map, the wave a barbarian fewer and the fight counted.
+                // With a hero fewer than the line-up takes (the revived one not placed) it asks first.
                 City.Press(Child<Transform>(wnd, "MainPal/ChallengeBtn").gameObject);
+                CampTests.Confirm();
                 PVEUIResultWndComponent result = City.Played(SERVER_MODULE_ID.ID_MODULE_INVADE_BATTLE);
                 heard.Heard.Clear();
                 UICamera.Tap(result.nextCoustomBtn.gameObject);
@@ -207,6 +250,8 @@ namespace SanGuo.Tests
                     role.InvadeWaves.Clear();
                     role.InvadeBattle = null;
                     role.InvadeFights = fights;
+                    role.InvadeDead.Clear();
+                    role.Diamond = diamonds;
                 });
                 PlayerPrefs.DeleteKey(lineUp);
                 Game.GetUIManager().CloseWnd(AttackEmbattleWnd.NAME);
@@ -446,6 +491,75 @@ namespace SanGuo.Tests
             finally
             {
                 proxy.NextOpenTime = next;
+            }
+        }
+        [Fact]
+        public void WorldBossRanksTheDamageSellsAFightOnceAndGivesTheRewardOfTheLevelTheRoleHurt()
+        {
+            GameFixture.LogIn();
+            WorldBossProxy proxy = (WorldBossProxy)Facade.Instance.RetrieveProxy(WorldBossProxy.NAME);
+            PlayerBagProxy bag = (PlayerBagProxy)Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
+            uint fights = role.WorldBossFights, damage = role.WorldBossDamage, buys = role.WorldBossBuys, diamonds = role.Diamond;
+            List<uint> rewards = role.WorldBossRewards;
+            try
+            {
+                // The boss hurt by the role's fights, none of its fights bought yet.
+                GameFixture.Store.Change(() =>
+                {
+                    role.WorldBossDamage = 5000;
+                    role.WorldBossBuys = 0;
+                    role.WorldBossRewards = new List<uint>();
+                    role.Diamond = 100;
+                });
+                ClockAt(SanGuo.DB.DBStore.instance.getWorldBossBase(1).Value[0] + 1800);
+                GameObject root = OpenWorldBossWnd();
+
+                // The ranking button: the roles by the damage they did, the role's own row with its damage.
+                Click(root, "PanelBg/Right/TopLeft/BtnLeft2");
+                Assert.True(EngineLoop.RunUntil(() => Child<Transform>(root, "RankShow").gameObject.activeSelf, 10f));
+                Assert.Equal(5000u, proxy.SelfWorldBossRankInfo.Score);
+                Assert.Equal("[b]5000", Child<UILabel>(root, "RankShow/PanelRankBg/Item/LabelFraction").text);
+                Assert.Equal("[b]" + role.Name, Child<UILabel>(root, "RankShow/PanelRankBg/Item/LabelName").text);
+                Click(root, "RankShow/BtnCloseRank");
+                Assert.False(Child<Transform>(root, "RankShow").gameObject.activeSelf);
+
+                // The buy button, confirmed, buys a fight for WorldBossBase 902's first price: one more shown.
+                // The next, with fewer diamonds than its price, is refused with its tip.
+                Click(root, "PanelBg/Right/BtnBuyTime");
+                CampTests.Confirm();
+                Assert.True(EngineLoop.RunUntil(() => Child<UILabel>(root, "PanelBg/Right/Lesstime").text == "[b]" + (fights + 1), 10f));
+                Assert.Equal(100u - (uint)SanGuo.DB.DBStore.instance.getWorldBossBase(902).Value[0], role.Diamond);
+                GameFixture.Store.Change(() => role.Diamond = 5);
+                ArenaTests.RefusedForWantOfDiamonds(Child<Transform>(root, "PanelBg/Right/BtnBuyTime").gameObject);
+                Assert.Equal(fights + 1, role.WorldBossFights);
+
+                // The rewards button: the boss level's reward (WorldBossLevelRewardShow 1) to take; its button
+                // takes it, its items reach the bag and the row shows it taken.
+                int held = bag.GetItemCountByID((int)GameServerStandIn.BossHandlers.WorldBossRewardItem);
+                Click(root, "PanelBg/Right/TopLeft/BtnLeft3");
+                GameObject row = Child<Transform>(root, "GiftShow/PanelShow/Items/0").gameObject;
+                Assert.True(row.transform.Find("BtnGetGift").gameObject.activeSelf);
+                UICamera.Tap(row.transform.Find("BtnGetGift").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => row.transform.Find("HasGift").gameObject.activeSelf, 10f));
+                Assert.False(row.transform.Find("BtnGetGift").gameObject.activeSelf);
+                int count = SanGuo.DB.DBStore.instance.getWorldBossLevelRewardShow(1).ServerReward[0].count;
+                Assert.True(EngineLoop.RunUntil(() => bag.GetItemCountByID((int)GameServerStandIn.BossHandlers.WorldBossRewardItem) == held + count, 10f));
+                Click(root, "GiftShow/BtnCloseGift");
+                Click(root, "CloseBtn");
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerWorldBossWnd.NAME), 5f));
+            }
+            finally
+            {
+                GameFixture.Store.Change(() =>
+                {
+                    role.WorldBossFights = fights;
+                    role.WorldBossDamage = damage;
+                    role.WorldBossBuys = buys;
+                    role.WorldBossRewards = rewards;
+                    role.Diamond = diamonds;
+                });
+                CloseWorldBossWnds();
             }
         }
     }

@@ -19,7 +19,7 @@ namespace SanGuo.Tests
         /// <summary>
         /// The yes of the confirmation window once its buttons are wired.
         /// </summary>
-        static void Confirm()
+        internal static void Confirm()
         {
             HRSceneTipConfirmationWndComponent confirm = null;
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME)

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using CALNEREN.Patterns;
 using UnityEngine;
 using Xunit;
@@ -108,6 +110,109 @@ namespace SanGuo.Tests
             City.Leave(TopArenaMainWnd.NAME, () => City.Wnd(TopArenaMainWnd.NAME).GetComponent<TopArenaMainWndComponent>().close);
         }
 
+        /// <summary>
+        /// The rounds of the fight playing, each ended on its result window: its next button plays the
+        /// following round, the menu button of the last leads back.
+        /// </summary>
+        static void PlayRounds(BattleScene battle)
+        {
+            TopBattleOneEndWndComponent end = null;
+            bool last = false;
+            while (!last)
+            {
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(TopBattleOneEndWnd.NAME)
+                    && (end = ((TopBattleOneEndWnd)Facade.Instance.RetrieveMediator(TopBattleOneEndWnd.NAME)).resultWndComp) != null
+                    && end.buttonPanel.activeSelf, 10f));
+                last = battle.AllReportsPlayed;
+                Assert.Equal(last, end.menuBtn.gameObject.activeSelf);
+                GameObject button = last ? end.menuBtn.gameObject : end.nextBtn.gameObject;
+                UICamera.Tap(button);
+            }
+        }
+
+        /// <summary>
+        /// The fight's end notice over the top arena window, closed by its button.
+        /// </summary>
+        static void CloseEndNotice()
+        {
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(TopArenaEndWnd.NAME), 10f));
+            TopArenaEndWndComponent notice = ((TopArenaEndWnd)Facade.Instance.RetrieveMediator(TopArenaEndWnd.NAME)).WndRootGameobject.GetComponent<TopArenaEndWndComponent>();
+            Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(notice.closeBtn).onClick != null, 10f));
+            UICamera.Tap(notice.closeBtn);
+        }
+
+        [Fact]
+        public void TopArenaWindowTakesItsHeroCoinsBuysAChallengeOnceAndAsksForTheRankingThatHoldsTheRole()
+        {
+            GameFixture.LogIn();
+            TopArenaProxy top = Facade.Instance.RetrieveProxy(TopArenaProxy.NAME) as TopArenaProxy;
+            OpenMain(top);
+            CloseMain();
+            GameServerStandIn.Role role = GameFixture.Role();
+            uint rank = role.TopArenaRank, since = role.TopArenaCoinSince, coins = role.TopArenaCoins, fights = role.TopArenaFightsLeft, buys = role.TopArenaBuys, diamonds = role.Diamond;
+            try
+            {
+                // Ranked 5th for two hours and more (PeakArenaReward 1: 10 coins an hour): the window shows 20
+                // hero coins to take, which its get button takes.
+                GameFixture.Store.Change(() =>
+                {
+                    role.TopArenaRank = 5;
+                    role.TopArenaCoinSince = GameServerStandIn.PlayerStore.Now() - 2 * 3600 - 60;
+                    role.TopArenaBuys = 0;
+                    role.Diamond = 100;
+                });
+                TopArenaMainWndComponent main = OpenMain(top);
+                Assert.Equal("[b]20", main.severEarnings.text);
+                UICamera.Tap(main.getBtn);
+                Assert.True(EngineLoop.RunUntil(() => main.severEarnings.text == "[b]0", 10f));
+                Assert.False(main.getBtn.GetComponent<BoxCollider>().enabled);
+                Assert.Equal(coins + 20, role.TopArenaCoins);
+
+                // The buy button, confirmed, buys a challenge for PeakArenaAddTimesCost 1's diamonds: the
+                // window counts one more. The next, with fewer diamonds than it costs, is refused with its tip.
+                uint left = top.CanCount;
+                UICamera.Tap(main.buySumBtn);
+                CampTests.Confirm();
+                Assert.True(EngineLoop.RunUntil(() => top.CanCount == left + 1 && main.fightCount.text == "[b]" + (left + 1), 10f));
+                Assert.Equal(100u - (uint)SanGuo.DB.DBStore.instance.getPeakArenaAddTimesCost(1).CoinCost, role.Diamond);
+                GameFixture.Store.Change(() => role.Diamond = 5);
+                ArenaTests.RefusedForWantOfDiamonds(main.buySumBtn);
+                Assert.Equal(left + 1, top.CanCount);
+                Assert.Equal(left + 1, role.TopArenaFightsLeft);
+
+                // The ranking button: the zone's first page, its roles' show info in, shows a row a rank, the
+                // role's name on its rank's row.
+                uint self = ((PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME)).playerBaseInfo.userID;
+                top.CTopArenaRankInfo = null;
+                UICamera.Tap(main.rankBtn);
+                TopPVPRankWnd ranks = null;
+                Assert.True(EngineLoop.RunUntil(() => top.CTopArenaRankInfo != null && (ranks = Facade.Instance.RetrieveMediator(TopPVPRankWnd.NAME) as TopPVPRankWnd) != null
+                    && ranks.WndRootGameobject != null && ranks.WndRootGameobject.activeSelf, 10f));
+                Assert.Equal(new uint[] { 1, 2, 3, 4, 5 }, top.CTopArenaRankInfo.arenaRankList.ConvertAll(r => r.vecRankInfo.dwRank).Take(5));
+                Assert.Equal(self, top.CTopArenaRankInfo.arenaRankList[4].vecRankInfo.dwUserId);
+                TopPVPRankWndComponent list = ranks.WndRootGameobject.GetComponent<TopPVPRankWndComponent>();
+                TopPVPRankItem row = list.m_puiWarp.transform.GetChild(4).GetComponent<TopPVPRankItem>();
+                Assert.Equal("[b]5", row.m_rank.text);
+                Assert.Equal("[b]" + role.Name, row.m_name.text);
+                UICamera.Tap(list.m_closeBtn);
+                Assert.False(Game.GetUIManager().IsWndOpen(TopPVPRankWnd.NAME));
+                CloseMain();
+            }
+            finally
+            {
+                Game.GetUIManager().CloseWnd(TopPVPRankWnd.NAME);
+                Game.GetUIManager().CloseWnd(TopArenaMainWnd.NAME);
+                GameFixture.Store.Change(() =>
+                {
+                    role.TopArenaRank = rank;
+                    role.TopArenaCoinSince = since;
+                    role.TopArenaFightsLeft = fights;
+                    role.TopArenaBuys = buys;
+                    role.Diamond = diamonds;
+                });
+            }
+        }
+
         static void SetFightsLeft(uint fights)
         {
             GameServerStandIn.Role role = GameFixture.Role();
@@ -130,36 +235,44 @@ namespace SanGuo.Tests
                 UICamera.Tap(lineUp.combatBtn);
                 BattleScene battle = Game.GetScenesManager().GetBattleScene();
                 Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
+                uint target = top.CurrentPlayerData.targetInfo.dwUserId;
 
                 // Each round ends on its result window: its next button plays the following round,
                 // and the menu button of the last one leads back to the main city with the top arena
                 // open, which shows the fight's end notice and one challenge fewer.
-                TopBattleOneEndWndComponent end = null;
-                bool last = false;
-                while (!last)
-                {
-                    Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(TopBattleOneEndWnd.NAME)
-                        && (end = ((TopBattleOneEndWnd)Facade.Instance.RetrieveMediator(TopBattleOneEndWnd.NAME)).resultWndComp) != null
-                        && end.buttonPanel.activeSelf, 10f));
-                    last = battle.AllReportsPlayed;
-                    Assert.Equal(last, end.menuBtn.gameObject.activeSelf);
-                    GameObject button = last ? end.menuBtn.gameObject : end.nextBtn.gameObject;
-                    UICamera.Tap(button);
-                }
+                PlayRounds(battle);
                 Assert.Equal(top.TopArenaSelfInfo.vecTeams.FindAll(t => t.vecTeamHero.id2 != 0).Count, battle.ReportResults.Count);
+                List<byte[]> reports = new List<byte[]>(battle.Reports);
                 Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && Game.GetUIManager().IsWndOpen(TopArenaMainWnd.NAME)
                     && top.CanCount == fights - 1 && Game.GetUIManager().IsWndOpen(TopArenaEndWnd.NAME), 10f));
                 TopArenaMainWnd main = Facade.Instance.RetrieveMediator(TopArenaMainWnd.NAME) as TopArenaMainWnd;
                 Assert.Equal("[b]" + (fights - 1), main.mTopArenaMainWnd.fightCount.text);
+                CloseEndNotice();
 
-                TopArenaEndWndComponent notice = ((TopArenaEndWnd)Facade.Instance.RetrieveMediator(TopArenaEndWnd.NAME)).WndRootGameobject.GetComponent<TopArenaEndWndComponent>();
-                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(notice.closeBtn).onClick != null, 10f));
-                UICamera.Tap(notice.closeBtn);
+                // The record button: the fight log, newest first, holds the fight against its target; the
+                // row's replay button plays its rounds again.
+                TopPVPRecordWndComponent log = null;
+                top.FightLogDataList = null;
+                UICamera.Tap(main.mTopArenaMainWnd.fightLogBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(TopPVPRecordWnd.NAME) && top.FightLogDataList != null
+                    && (log = City.Wnd(TopPVPRecordWnd.NAME).GetComponent<TopPVPRecordWndComponent>()).m_background1.activeSelf
+                    && log.m_puiwarp1.maxNum == top.FightLogDataList.Count && top.FightLogDataList.TrueForAll(l => l.showInfo.roleId != 0), 10f));
+                TopPVPRecordItem row = log.m_puiwarp1.transform.GetChild(0).GetComponent<TopPVPRecordItem>();
+                TopArenaProxy.FightLogData newest = top.FightLogDataList.Find(l => l.fightLog.dwIndex == top.FightLogDataList.ConvertAll(x => x.fightLog.dwIndex).Max());
+                Assert.Equal(target, newest.fightLog.strUserId);
+                Assert.Equal("[b]" + newest.showInfo.roleName, row.m_name.text);
+                City.Press(row.m_seeresult);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME) && battle.Reports.Count > 0, 10f));
+                Assert.Equal(reports, battle.Reports);
+                PlayRounds(battle);
+                Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && Game.GetUIManager().IsWndOpen(TopArenaMainWnd.NAME), 10f));
                 CloseMain();
             }
             finally
             {
+                Game.GetUIManager().CloseWnd(TopPVPRecordWnd.NAME);
                 Game.GetUIManager().CloseWnd(TopArenaMainWnd.NAME);
+                City.BackToMainScene();
                 SetFightsLeft(fights);
                 GameFixture.Store.Change(() => GameFixture.Role().TopArenaRank = rank);
             }
