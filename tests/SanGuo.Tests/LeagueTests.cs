@@ -835,7 +835,7 @@ namespace SanGuo.Tests
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildWarRankWnd.NAME)
                     && (ranks = City.Wnd(GuildWarRankWnd.NAME).transform.Find("List").GetComponent<UILabel>()).text.Length > 0, 10f));
                 Assert.Equal("1  " + GameFixture.Store.Find("tester").UserID + "  " + role.PvebossDamage, ranks.text);
-                City.Press(City.Wnd(GuildWarRankWnd.NAME).transform.Find("CloseBtn").gameObject);
+                City.Press(City.Wnd(GuildWarRankWnd.NAME).transform.Find("Close").gameObject);
                 Assert.False(Game.GetUIManager().IsWndOpen(GuildWarRankWnd.NAME));
                 City.Press(top.Find("RankingButton2").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(TopPVPRecordWnd.NAME) && proxy.m_fightSpotLog != null, 10f));
@@ -845,7 +845,7 @@ namespace SanGuo.Tests
                 Assert.Equal(2, won.Length);
                 Assert.All(won, w => Assert.Equal("[b]" + role.Name, w.m_name.text));
                 Assert.Equal(new[] { "GuildDungeonSpotName12", "GuildDungeonSpotName11" }.Select(k => Game.GetLanguageByKey(k)), won.Select(w => w.m_nodeName.text));
-                City.Press(City.Wnd(TopPVPRecordWnd.NAME).transform.Find("CloseBtn").gameObject);
+                City.Press(City.Wnd(TopPVPRecordWnd.NAME).transform.Find("Close").gameObject);
                 Assert.False(Game.GetUIManager().IsWndOpen(TopPVPRecordWnd.NAME));
 
                 // The leader's reset button, confirmed, resets the dungeon (once, GuildBase 121) and
