@@ -232,7 +232,7 @@ namespace GameServerStandIn
         /// <summary>
         /// A new artifact in the role's bag: the starter artifact at strengthen level 1.
         /// </summary>
-        internal static ArtifactPiece NewArtifact(Role role)
+        public static ArtifactPiece NewArtifact(Role role)
         {
             ArtifactPiece p = new ArtifactPiece { EquipId = ++role.LastEquipId, ItemId = StarterArtifact, Strength = 1 };
             role.Artifacts.Add(p);

@@ -127,7 +127,7 @@ namespace GameServerStandIn
         /// <summary>
         /// A new treasure of the item: green, level 1, attack 100.
         /// </summary>
-        static TreasureItem NewTreasure(Role role, uint itemId)
+        public static TreasureItem NewTreasure(Role role, uint itemId)
         {
             TreasureItem t = new TreasureItem { Uid = ++role.LastTreasureUid, ItemId = itemId, Color = 1, Level = 1, Attack = 100 };
             role.Treasures.Add(t);

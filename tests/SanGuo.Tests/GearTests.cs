@@ -8,7 +8,8 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Job 7: hero equipment (EquipmentProxy, the upgrade popup UpgradeWnd) and treasures (TreasureProxy).
+    // Job 7: hero equipment (EquipmentProxy, the upgrade popup UpgradeWnd), treasures (TreasureProxy) and the fuse
+    // window (PlayerFuseWnd).
     [Collection("EngineLoop")]
     public class GearTests
     {
@@ -230,6 +231,92 @@ namespace SanGuo.Tests
                 ui.CloseWnd(HeroTreasureWnd.NAME);
                 ui.CloseWnd(SelectTreasureWnd.NAME);
                 HeroTests.CloseHeroScreen();
+            }
+        }
+
+        [Fact]
+        public void TheBagsMergeButtonOpensTheFuseWindowWhichCompoundsThreeArtifactsAndMeltsATreasure()
+        {
+            City.Reach();
+            GameServerStandIn.Role role = GameFixture.Role();
+            ArtifactProxy artifacts = (ArtifactProxy)Facade.Instance.RetrieveProxy(ArtifactProxy.NAME);
+            TreasureProxy treasures = (TreasureProxy)Facade.Instance.RetrieveProxy(TreasureProxy.NAME);
+            UIManager ui = Game.GetUIManager();
+            // Three pieces and a treasure besides (as draws give them), which the proxies learn, and the compound's silver.
+            List<ulong> fresh = new List<ulong>();
+            uint fusion = role.Fusion;
+            GameFixture.Store.Change(() =>
+            {
+                for (int i = 0; i < GameServerStandIn.FuseHandlers.CompoundPieces; i++)
+                {
+                    fresh.Add(GameServerStandIn.EquipHandlers.NewArtifact(role).EquipId);
+                }
+                GameServerStandIn.GearHandlers.Treasures(role);
+                GameServerStandIn.GearHandlers.NewTreasure(role, GameServerStandIn.GearHandlers.StarterTreasure);
+                role.Silver += GameServerStandIn.FuseHandlers.CompoundSilver;
+            });
+            ArtifactProxy.SendReqChangeEquip(fresh);
+            treasures.SendReqGetCimeliaList();
+            Assert.True(EngineLoop.RunUntil(() => fresh.TrueForAll(artifacts.BagArtufactDic.ContainsKey)
+                && treasures.GetAllTreasureList().Count == role.Treasures.FindAll(t => t.Hero == 0).Count, 10f));
+            int pieces = artifacts.BagArtufactDic.Count, melted = treasures.GetAllTreasureList().Count;
+            Listener heard = new Listener("fuse", NotifyTypes.TipsMessage);
+            try
+            {
+                // The main window's bag, its artifact tab and the picked piece's merge button open the fuse window.
+                UICamera.Tap(City.Main().bagButton);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(PlayerBagWnd.NAME), 10f));
+                PackageWndComponent bag = City.Wnd(PlayerBagWnd.NAME).GetComponent<PackageWndComponent>();
+                City.Press(bag.ArtifactBtn.gameObject);
+                City.Press(bag.transform.Find("ArtifactObject/PanelBG/TopNode/BtnMerge").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(PlayerFuseWnd.NAME) && !ui.IsWndOpen(PlayerBagWnd.NAME), 10f));
+                Transform fuse = City.Wnd(PlayerFuseWnd.NAME).transform;
+                Transform slots = fuse.Find("PanelBg/WindegetBg1"), row = fuse.Find("PanelShow1/ScrollView/Items/0/Item");
+
+                // The treasure tab lists the treasures; one picked shows its coin, and its melt adds that coin.
+                City.Press(fuse.Find("PanelBg/BtnChoose5").gameObject);
+                City.Press(row.Find("Buy1").gameObject);
+                Assert.EndsWith("[b]50", slots.Find("BtnRefinery/Cost").GetComponent<UILabel>().text);
+                UICamera.Tap(slots.Find("BtnRefinery").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => treasures.GetFusion == fusion + 50 && treasures.GetAllTreasureList().Count == melted - 1, 10f));
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(PlayerShowGetGiftAllWnd.NAME), 10f));
+                City.Press(City.Wnd(PlayerShowGetGiftAllWnd.NAME).transform.Find("SaveGift/Close").gameObject);
+                Assert.False(slots.Find("BtnGift0/Icon1/Icon1").gameObject.activeSelf);
+
+                // Back on the artifacts, a piece picked fills a slot; refining it alone asks for the colour's three.
+                City.Press(fuse.Find("PanelBg/BtnChoose1").gameObject);
+                City.Press(row.Find("Buy1").gameObject);
+                Assert.True(row.Find("BuyAn").gameObject.activeSelf && slots.Find("BtnGift0/Icon1/Icon1").gameObject.activeSelf);
+                Assert.Equal("1000", slots.Find("BtnRefinery/Cost").GetComponent<UILabel>().text);
+                UICamera.Tap(slots.Find("BtnRefinery").gameObject);
+                Assert.Equal(string.Format(Game.GetLanguageByKey("Artifact00134"), 3), Assert.Single(heard.Bodies(NotifyTypes.TipsMessage)));
+                // The fill button picks two more; the refine makes one new piece of the three, shown once the skull has turned.
+                UICamera.Tap(slots.Find("BtnRefineryAdd").gameObject);
+                Assert.True(slots.Find("BtnGift2/Icon1/Icon1").gameObject.activeSelf);
+                UICamera.Tap(slots.Find("BtnRefinery").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => artifacts.BagArtufactDic.Count == pieces - 2 && slots.Find("BoneIng").gameObject.activeSelf, 10f));
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(PlayerBagTipWnd.NAME), 10f));
+                RecyclingProxy made = (RecyclingProxy)Facade.Instance.RetrieveProxy(RecyclingProxy.NAME);
+                Assert.Equal(GameServerStandIn.EquipHandlers.StarterArtifact, Assert.Single(made.mRecyclingGoodsList).tid);
+                Assert.True(slots.Find("Bone").gameObject.activeSelf && !slots.Find("BtnGift0/Icon1/Icon1").gameObject.activeSelf);
+                ui.CloseWnd(PlayerBagTipWnd.NAME);
+
+                // The close button leads back to the bag, on its artifacts.
+                UICamera.Tap(fuse.Find("CloseBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(PlayerFuseWnd.NAME) && ui.IsWndOpen(PlayerBagWnd.NAME), 10f));
+                City.Press(City.Wnd(PlayerBagWnd.NAME).GetComponent<PackageWndComponent>().closeBtn.gameObject);
+                Assert.False(ui.IsWndOpen(PlayerBagWnd.NAME));
+            }
+            finally
+            {
+                heard.Remove();
+                ui.CloseWnd(PlayerShowGetGiftAllWnd.NAME);
+                ui.CloseWnd(PlayerBagTipWnd.NAME);
+                ui.CloseWnd(PlayerFuseWnd.NAME);
+                ui.CloseWnd(PlayerBagWnd.NAME);
+                GameFixture.Store.Change(() => role.Fusion = fusion);
+                treasures.SendReqGetCimeliaList();
+                EngineLoop.RunUntil(() => treasures.GetFusion == fusion, 10f);
             }
         }
 
