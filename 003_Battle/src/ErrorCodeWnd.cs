@@ -304,7 +304,7 @@ public class ErrorCodeWnd : BaseWnd
         VIPProxy.OpenSecondaryConfirmation(GetConfirmationTitle(), text, yesClick, NoClick, true, 0, yesText, noText);
     }
 
-    public static void OpenSecondaryConfirmationhook(string text, Callbackhook yesClick, Callbackhook NoClick = null, bool bol = true, int lesstime = 0, bool hook = false)
+    public static void OpenSecondaryConfirmationhook(string text, Callbackhook yesClick, Callbackhook NoClick = null, bool bol = true, int lesstime = 0, bool hook = true)
     {
         VIPProxy.OpenSecondaryConfirmation(GetConfirmationTitle(), text, yesClick, NoClick, bol, lesstime, hook);
     }

@@ -12,10 +12,13 @@
  * order, each once), the activity seven days' time left and the main screen's module tips (a finished
  * task raises the task module's, collected when seen). Team rooms: joining one (auto-join takes the
  * first with room), the leader's kick and reset, the award a beaten boss leaves its members, taken or
- * given up, and the camp battle sign a join sends (no answer). Home: a building's level-up in a build
- * queue for its cost, sped up for diamonds or cancelled (part of the cost back), a queue bought, a hero
- * appointed, the market's trade, the challenges' sweep (the last beaten one's award for each hour passed)
- * and the extortion. The rank window's guild board (its count on the rank list, the guilds by page).
+ * given up, and the camp battle sign a join sends (no answer); another player's room is made, joined
+ * and left as its requests would (OpenRoom, JoinRoom, LeaveRoom, which the tests call). Home: a
+ * building's level-up in a build queue for its cost, sped up for diamonds or cancelled (part of the
+ * cost back), a queue bought, a hero appointed, the market's trade (the market is building 4), the
+ * challenges' sweep (the last beaten one's award for each hour passed) and the extortion (two hours'
+ * sweep at once, for its item or diamonds). The rank window's guild board (its count on the rank list,
+ * the guilds by page).
  */
 using System;
 using System.Collections.Generic;
@@ -60,8 +63,8 @@ namespace GameServerStandIn
         public Dictionary<uint, uint> HomeHeroes { get; set; } = new Dictionary<uint, uint>();
         public int HomeExtorts { get; set; }
         public uint HomeExtortDay { get; set; }
-        /// <summary>Home: building levels by building id, and the stored resources.</summary>
-        public Dictionary<uint, uint> HomeBuilds { get; set; } = new Dictionary<uint, uint> { { 1, 1 }, { 2, 1 }, { 3, 1 } };
+        /// <summary>Home: building levels by building id (the HomeBuildingSlot rows; 4 is the market), and the stored resources.</summary>
+        public Dictionary<uint, uint> HomeBuilds { get; set; } = new Dictionary<uint, uint> { { 1, 1 }, { 2, 1 }, { 3, 1 }, { 4, 1 } };
         public long Wood { get; set; }
         public long Stone { get; set; }
         public long Iron { get; set; }
@@ -682,6 +685,36 @@ namespace GameServerStandIn
             conn.Send((int)NET_ID_DEFINE.ID.AckRoomList, PkgHelper.RESULT_OK, ack);
         }
 
+        /// <summary>A room for the boss made by the role of the account, its leader (a room made, as another player makes one too).</summary>
+        public static TeamRoom OpenRoom(PlayerStore store, Account leader, uint bossId)
+        {
+            TeamRoom room = new TeamRoom { Id = sNextRoomId++, BossId = bossId, LeaderId = leader.UserID };
+            room.Members.Add(leader.UserID);
+            sRooms.Add(room);
+            store.Change(() => leader.Role.TeamRoomId = room.Id);
+            return room;
+        }
+
+        /// <summary>The role of the account out of its room: the last one out closes it, a leader's going hands it on.</summary>
+        public static void LeaveRoom(PlayerStore store, Account account)
+        {
+            TeamRoom room = RoomOf(account.Role);
+            if (room == null)
+            {
+                return;
+            }
+            room.Members.Remove(account.UserID);
+            if (room.Members.Count == 0)
+            {
+                sRooms.Remove(room);
+            }
+            else if (room.LeaderId == account.UserID)
+            {
+                room.LeaderId = room.Members[0];
+            }
+            store.Change(() => account.Role.TeamRoomId = 0);
+        }
+
         static void RoomCreate(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqRoomCreate req = Dispatcher.Read<NGReqRoomCreate>(body);
@@ -692,10 +725,7 @@ namespace GameServerStandIn
                 conn.Send((int)NET_ID_DEFINE.ID.AckRoomCreate, RoomRefused, null);
                 return;
             }
-            TeamRoom room = new TeamRoom { Id = sNextRoomId++, BossId = req.bossid, LeaderId = conn.Account.UserID };
-            room.Members.Add(conn.Account.UserID);
-            sRooms.Add(room);
-            d.Store.Change(() => role.TeamRoomId = room.Id);
+            TeamRoom room = OpenRoom(d.Store, conn.Account, req.bossid);
             Log.Line(conn.Name, "   room " + room.Id + " for boss " + room.BossId);
             conn.Send((int)NET_ID_DEFINE.ID.AckRoomCreate, PkgHelper.RESULT_OK, new NGAckRoomCreate { roomId = room.Id });
         }
@@ -737,23 +767,12 @@ namespace GameServerStandIn
 
         static void RoomLeave(Dispatcher d, Connection conn)
         {
-            Role role = conn.Role;
-            TeamRoom room = role == null ? null : sRooms.Find(r => r.Id == role.TeamRoomId);
-            if (room == null)
+            if (RoomOf(conn.Role) == null)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckRoomLeave, RoomRefused, null);
                 return;
             }
-            room.Members.Remove(conn.Account.UserID);
-            if (room.Members.Count == 0)
-            {
-                sRooms.Remove(room);
-            }
-            else if (room.LeaderId == conn.Account.UserID)
-            {
-                room.LeaderId = room.Members[0];
-            }
-            d.Store.Change(() => role.TeamRoomId = 0);
+            LeaveRoom(d.Store, conn.Account);
             conn.Send((int)NET_ID_DEFINE.ID.AckRoomLeave, PkgHelper.RESULT_OK, new NGAckRoomLeave { uid = conn.Account.UserID });
         }
 
@@ -1249,20 +1268,30 @@ namespace GameServerStandIn
         /// <summary>The award of a beaten boss (item, count ...).</summary>
         public static readonly uint[] TeamBossAward = { 60001, 2 };
 
+        /// <summary>The role of the account (in no room) into the room named, or with no room named into the first
+        /// of the boss's rooms (any boss's for boss 0) not fighting and with room for one more; null where none is.</summary>
+        public static TeamRoom JoinRoom(PlayerStore store, Account account, uint roomId, uint bossId)
+        {
+            TeamRoom room = RoomOf(account.Role) != null ? null : sRooms.Find(r => (roomId != 0 ? r.Id == roomId : bossId == 0 || r.BossId == bossId)
+                && !r.Fighting && r.Members.Count < TeamRoomSize);
+            if (room != null)
+            {
+                room.Members.Add(account.UserID);
+                store.Change(() => account.Role.TeamRoomId = room.Id);
+            }
+            return room;
+        }
+
         static void RoomJoin(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqRoomJoin req = Dispatcher.Read<NGReqRoomJoin>(body);
-            Role role = conn.Role;
-            TeamRoom room = role == null || RoomOf(role) != null ? null : sRooms.Find(r => (req.roomId != 0 ? r.Id == req.roomId : req.bossid == 0 || r.BossId == req.bossid)
-                && !r.Fighting && r.Members.Count < TeamRoomSize);
+            TeamRoom room = conn.Role == null ? null : JoinRoom(d.Store, conn.Account, req.roomId, req.bossid);
             if (room == null)
             {
                 Log.Line(conn.Name, "   joining room " + req.roomId + " of boss " + req.bossid + " refused");
                 conn.Send((int)NET_ID_DEFINE.ID.AckRoomJoin, RoomRefused, null);
                 return;
             }
-            room.Members.Add(conn.Account.UserID);
-            d.Store.Change(() => role.TeamRoomId = room.Id);
             List<TeamRoomMember> joined = new List<TeamRoomMember>();
             AddMember(d, joined, conn.Account.UserID);
             Log.Line(conn.Name, "   joins room " + room.Id);
@@ -1364,8 +1393,8 @@ namespace GameServerStandIn
         // Home's other requests (HRSceneHomeWndComponent, HomeMarketWndComponent, HomeChallengeComp): a
         // building's level-up in a build queue, for its cost, sped up for diamonds or cancelled (part of
         // the cost back), a queue bought, a hero appointed to a building, the market's trade of one
-        // resource for another, the challenges' sweep and the extortion (HomeExtortSilver silver,
-        // HomeExtortsPerDay a day). The values are the shipped rows' the windows show.
+        // resource for another (at the market building), the challenges' sweep and the extortion (the sweep's
+        // award for HomeExtortTime at once, HomeExtortsPerDay a day). The values are the shipped rows' the windows show.
 
         public class HomeLevel
         {
@@ -1390,7 +1419,11 @@ namespace GameServerStandIn
         public static readonly Dictionary<uint, uint[]> HomeSweepAwards = new Dictionary<uint, uint[]> { { 1, new uint[] { 22, 50 } }, { 2, new uint[] { 22, 100 } }, { 3, new uint[] { 22, 150 } } };
         public const uint HomeSweepGap = 3600;
         public const uint HomeSweepCap = 86400;
-        public const uint HomeExtortSilver = 200;
+        /// <summary>The extortion: HomeExtortTime's sweeps (HomeBase 11) of the same award at once, for one
+        /// HomeExtortItem (HomeBase 6) where the role holds one, else for HomeExtortDiamonds (HomeBase 7).</summary>
+        public const uint HomeExtortTime = 7200;
+        public const uint HomeExtortItem = 11;
+        public const uint HomeExtortDiamonds = 20;
         public const int HomeExtortsPerDay = 1;
         public const uint HomeRefused = 2;
 
@@ -1532,19 +1565,22 @@ namespace GameServerStandIn
             conn.Send((int)NET_ID_DEFINE.ID.AckFamilyMarket, PkgHelper.RESULT_OK, new NGAckFamilyMarket { wood = role.Wood, stone = role.Stone, iron = role.Iron, food = role.Food });
         }
 
-        /// <summary>The challenges' sweep (the last beaten one's award for each HomeSweepGap passed) or the extortion (silver).</summary>
+        /// <summary>The challenges' sweep (the last beaten one's award for each HomeSweepGap passed) or the extortion
+        /// (that award for HomeExtortTime at once, for the extortion's item or diamonds).</summary>
         static void FamilyChallenge(Dispatcher d, Connection conn, bool sweep)
         {
             Role role = conn.Role;
             int ackId = sweep ? (int)NET_ID_DEFINE.ID.AckFamilySweep : (int)NET_ID_DEFINE.ID.AckFamilyExtort;
             uint now = PlayerStore.Now();
             uint[] award = null;
-            uint times = role == null || !HomeSweepAwards.TryGetValue(role.HomeBattleID - 1, out award) ? 0 : Math.Min(now - role.HomeSweepTime, HomeSweepCap) / HomeSweepGap;
+            uint times = role == null || !HomeSweepAwards.TryGetValue(role.HomeBattleID - 1, out award) ? 0
+                : sweep ? Math.Min(now - role.HomeSweepTime, HomeSweepCap) / HomeSweepGap : HomeExtortTime / HomeSweepGap;
+            bool item = role != null && ShopHandlers.BagCount(role, HomeExtortItem) > 0;
             if (role != null && role.HomeExtortDay != now / DaySeconds)
             {
                 d.Store.Change(() => { role.HomeExtorts = 0; role.HomeExtortDay = now / DaySeconds; });
             }
-            if (role == null || (sweep ? times == 0 : role.HomeExtorts >= HomeExtortsPerDay))
+            if (times == 0 || (!sweep && (role.HomeExtorts >= HomeExtortsPerDay || (!item && role.Diamond < HomeExtortDiamonds))))
             {
                 conn.Send(ackId, HomeRefused, null);
                 return;
@@ -1552,26 +1588,36 @@ namespace GameServerStandIn
             NGAckFamilyChallenge ack = new NGAckFamilyChallenge();
             d.Store.Change(() =>
             {
+                Resource(role, award[0], award[1] * times);
+                ack.items.Add(new IdCount { id = award[0], count = award[1] * times });
                 if (sweep)
                 {
-                    Resource(role, award[0], award[1] * times);
                     role.HomeSweepTime = now;
-                    ack.items.Add(new IdCount { id = award[0], count = award[1] * times });
                 }
                 else
                 {
                     role.HomeExtorts++;
-                    role.Silver += HomeExtortSilver;
-                    ack.items.Add(new IdCount { id = ShopHandlers.CoinSilver, count = HomeExtortSilver });
+                    if (item)
+                    {
+                        ShopHandlers.AddToBag(role, HomeExtortItem, -1);
+                    }
+                    else
+                    {
+                        role.Diamond -= HomeExtortDiamonds;
+                    }
                 }
             });
             ack.leftoverRakedCount = HomeExtortsPerDay - role.HomeExtorts;
             ack.lastSweepGetTime = (int)role.HomeSweepTime;
             ack.curBattleID = (int)role.HomeBattleID;
             conn.Send(ackId, PkgHelper.RESULT_OK, ack);
-            if (!sweep)
+            if (!sweep && item)
             {
-                Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_GOLD, role.Silver);
+                ShopHandlers.SendBagChange(conn, role, HomeExtortItem);
+            }
+            else if (!sweep)
+            {
+                Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
             }
         }
 

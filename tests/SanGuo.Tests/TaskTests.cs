@@ -373,22 +373,16 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void TeamRoomMadeFromTheLobbyFightsAMonsterFromItsLineUpAndIsLeftByItsButton()
+        public void TeamRoomMadeFromTheLobbyFightsAMonsterFromItsLineUpIsResetAndKicksAMemberAndIsLeftByItsButton()
         {
-            GameFixture.LogIn();
+            City.Reach();
             TeamPVEProxy team = (TeamPVEProxy)Facade.Instance.RetrieveProxy(TeamPVEProxy.NAME);
-            bool listed = false;
-            Listener roomList = new Listener((int)RES.RES_GS_PVE_ROOM_LIST, () => listed = true);
-            Facade.Instance.RegisterMediator(roomList);
+            GameServerStandIn.Account mate = GameFixture.Store.Find("neighbour");
             try
             {
                 // The main scene's team button asks for the basic info (which asks for the room list) and opens the lobby.
-                MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
-                Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
-                UICamera.Tap(main.mMainSceneWndComp.teamPVEBtn);
-                Assert.True(EngineLoop.RunUntil(() => listed && Game.GetUIManager().IsWndOpen(TeamPVERoomLobbyWnd.NAME), 10f));
+                Transform lobby = OpenTeamLobby();
                 Assert.Equal((int)GameServerStandIn.TaskHandlers.TeamAwardsPerDay, team.TeamChallenge.SurplusNum);
-                Transform lobby = Game.GetUIManager().GetWnd(TeamPVERoomLobbyWnd.NAME).WndRootGameobject.transform;
                 // No room yet: the empty-list mark shows. The boss list shows boss 7 (TeamChallengeLevel), picked by its row.
                 Assert.True(lobby.Find("RoomWnd/NullRoom").gameObject.activeSelf);
                 Transform boss = lobby.Find("BossLevel/BossLevelPanel/Grid/Row0");
@@ -422,11 +416,12 @@ namespace SanGuo.Tests
                 Assert.False(room.Find("MovePanel/Boss/2").gameObject.activeSelf);
                 Assert.True(room.Find("UIPanel/Bottom/BtnStart").gameObject.activeSelf);
 
-                // The leader's start begins the room's fight; a monster's place opens the line-up against it,
-                // where the three heroes are placed and the challenge sent.
+                // A second player joins and is ready; the leader's start begins the room's fight, whose room shows
+                // both. A monster's place opens the line-up against it, where the three heroes are placed and the challenge sent.
+                GameServerStandIn.TaskHandlers.JoinRoom(GameFixture.Store, mate, team.TeamChallenge.Room.RoomID, 0).Ready.Add(mate.UserID);
                 UICamera.Tap(room.Find("UIPanel/Bottom/BtnStart").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => team.TeamChallenge.Room.RoomStatue == TeamRoomData.RoomState.Figth
-                    && room.Find("UIPanel/BottomLeft/BtnReset").gameObject.activeSelf, 10f));
+                    && room.Find("UIPanel/BottomLeft/BtnReset").gameObject.activeSelf && room.Find("UIPanel/BottomRight/1/Data").gameObject.activeSelf, 10f));
                 UICamera.Tap(room.Find("MovePanel/Boss/0/BtnChooseBoss").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(AttackEmbattleWnd.NAME), 10f));
                 AttackEmbattleWndComponent lineUp = ((AttackEmbattleWnd)Game.GetUIManager().GetWnd(AttackEmbattleWnd.NAME)).mAttackEmbattleWndCom;
@@ -456,19 +451,27 @@ namespace SanGuo.Tests
                 EngineLoop.RunSeconds(1f);
                 Assert.False(Game.GetUIManager().IsWndOpen(AttackEmbattleWnd.NAME));
 
+                // The leader's reset, confirmed, brings the monster back and the room back to waiting for the start.
+                City.Press(room.Find("UIPanel/BottomLeft/BtnReset").gameObject);
+                City.Confirm();
+                Assert.True(EngineLoop.RunUntil(() => room.Find("UIPanel/Bottom/BtnStart").gameObject.activeSelf && room.Find("MovePanel/Boss/0/hp").gameObject.activeSelf, 10f));
+                Assert.False(team.TeamChallenge.Room.ChallengePoint.GetMonsterInID(701).DieBl);
+                Assert.False(room.Find("UIPanel/BottomLeft/BtnReset").gameObject.activeSelf);
+
+                // The other member's data button shows the leader its kick button, which, confirmed, sends the member off.
+                UICamera.Tap(room.Find("UIPanel/BottomRight/1/Data/BtnData").gameObject);
+                Assert.True(room.Find("TipsPanel/BtnOut").gameObject.activeSelf);
+                UICamera.Tap(room.Find("TipsPanel/BtnOut").gameObject);
+                City.Confirm();
+                Assert.True(EngineLoop.RunUntil(() => room.Find("UIPanel/BottomRight/1/Invite").gameObject.activeSelf && team.TeamChallenge.Room.MemberList.Count == 1, 10f));
+                Assert.Equal(0u, mate.Role.TeamRoomId);
+
                 // Its close button asks, and the yes leaves the room back to the main scene.
-                UICamera.Tap(room.Find("UIPanel/TopLeft/BtnClose").gameObject);
-                HRSceneTipConfirmationWndComponent confirm = null;
-                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME)
-                    && (confirm = Game.GetUIManager().GetWnd(PlayerTIPConfirmationWnd.NAME).WndRootGameobject.GetComponent<HRSceneTipConfirmationWndComponent>()) != null
-                    && UIEventListener.Get(confirm.transform.Find("Btn1").gameObject).onClick != null, 10f));
-                UICamera.Tap(confirm.transform.Find("Btn1").gameObject);
-                Assert.True(EngineLoop.RunUntil(() => team.TeamChallenge.Room.RoomID == 0 && !Game.GetUIManager().IsWndOpen(PlayerTeamStrongholdWnd.NAME) && GameFixture.InMainScene(), 10f));
-                Assert.Equal(0u, GameFixture.Role().TeamRoomId);
+                LeaveTeamRoom(team, room);
             }
             finally
             {
-                Facade.Instance.RemoveMediator(roomList.MediatorName);
+                GameServerStandIn.TaskHandlers.LeaveRoom(GameFixture.Store, mate);
                 TeamPVEProxy.SendRoomLeave();
                 EngineLoop.RunUntil(() => team.TeamChallenge.Room.RoomID == 0, 10f);
                 Game.GetUIManager().CloseWnd(PlayerTeamStrongholdWnd.NAME);
@@ -481,10 +484,111 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void HomeButtonOpensTheHomeWhichAsksForItsBuildingsAndStores()
+        public void TeamLobbysAwardIsTakenOrGivenUpAndItsAutoJoinEntersAnotherPlayersRoom()
+        {
+            City.Reach();
+            TeamPVEProxy team = (TeamPVEProxy)Facade.Instance.RetrieveProxy(TeamPVEProxy.NAME);
+            PlayerBagProxy bag = (PlayerBagProxy)Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
+            GameServerStandIn.Account mate = GameFixture.Store.Find("neighbour");
+            uint[] award = GameServerStandIn.TaskHandlers.TeamBossAward;
+            // Another player's room for boss 7; the award a boss beaten before left the tester; the camp battle's sign on.
+            GameServerStandIn.TaskHandlers.OpenRoom(GameFixture.Store, mate, 7);
+            GameFixture.Store.Change(() => { role.TeamReward = new List<uint>(award); role.CampBattleSign = 1; });
+            int held = bag.GetItemCountByID((int)award[0]);
+            try
+            {
+                // The lobby lists the room under its leader's name and shows the award button; the award's
+                // confirmation lists the award, and its yes takes it: one of the day's awards used, the items in the bag.
+                Transform lobby = OpenTeamLobby();
+                Transform row = lobby.Find("RoomWnd/RoomWndPanel/Grid/Row0");
+                Assert.True(row.gameObject.activeSelf);
+                Assert.Equal("[b]Neighbour" + Game.GetLanguageByKey("TeamChallenge00064"), row.Find("Name").GetComponent<UILabel>().text);
+                GameObject awardBtn = lobby.Find("BG/AwardBtn").gameObject;
+                Assert.True(awardBtn.activeSelf);
+                City.Press(awardBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(TipsConsumWnd.NAME), 10f));
+                Assert.Single(City.Wnd(TipsConsumWnd.NAME).transform.Find("Consum").GetComponentsInChildren<UIIconManager>());
+                City.Press(City.Wnd(TipsConsumWnd.NAME).transform.Find("YesBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => !awardBtn.activeSelf && bag.GetItemCountByID((int)award[0]) == held + (int)award[1], 10f));
+                string awardsLeft = "[b]" + Game.GetLanguageByKey("TeamChallenge00015");
+                Assert.Equal(awardsLeft + (GameServerStandIn.TaskHandlers.TeamAwardsPerDay - 1), lobby.Find("BG/AwardNum").GetComponent<UILabel>().text);
+
+                // Another award, seen on the lobby opened again, is given up by the confirmation's no: the day's awards stay.
+                City.Press(lobby.Find("BG/Close").gameObject);
+                GameFixture.Store.Change(() => role.TeamReward = new List<uint>(award));
+                lobby = OpenTeamLobby();
+                awardBtn = lobby.Find("BG/AwardBtn").gameObject;
+                City.Press(awardBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(TipsConsumWnd.NAME), 10f));
+                City.Press(City.Wnd(TipsConsumWnd.NAME).transform.Find("NoBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => !awardBtn.activeSelf && role.TeamReward.Count == 0, 10f));
+                Assert.Equal(held + (int)award[1], bag.GetItemCountByID((int)award[0]));
+                Assert.Equal(awardsLeft + (GameServerStandIn.TaskHandlers.TeamAwardsPerDay - 1), lobby.Find("BG/AwardNum").GetComponent<UILabel>().text);
+
+                // The auto-join enters the other player's room, whose window shows its leader and the tester,
+                // who waits for the leader's start; the join turned the camp battle's sign off.
+                City.Press(lobby.Find("Btns/AutoAddRoom").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => team.TeamChallenge.Room.MemberList.Count == 2 && Game.GetUIManager().IsWndOpen(PlayerTeamStrongholdWnd.NAME), 10f));
+                Transform room = City.Wnd(PlayerTeamStrongholdWnd.NAME).transform;
+                Assert.True(EngineLoop.RunUntil(() => room.Find("UIPanel/BottomRight/1/Data").gameObject.activeSelf, 10f));
+                Assert.Equal("[b]Neighbour", room.Find("UIPanel/BottomRight/0/Data/Name").GetComponent<UILabel>().text);
+                Assert.Equal("[b]" + role.Name, room.Find("UIPanel/BottomRight/1/Data/Name").GetComponent<UILabel>().text);
+                Assert.True(room.Find("UIPanel/Bottom/Ready").gameObject.activeSelf);
+                Assert.False(room.Find("UIPanel/Bottom/BtnStart").gameObject.activeSelf);
+                Assert.Equal(0u, role.CampBattleSign);
+
+                // Its close button, confirmed, leaves the room to the other player.
+                LeaveTeamRoom(team, room);
+                Assert.NotEqual(0u, mate.Role.TeamRoomId);
+            }
+            finally
+            {
+                GameServerStandIn.TaskHandlers.LeaveRoom(GameFixture.Store, mate);
+                if (role.TeamRoomId != 0)
+                {
+                    TeamPVEProxy.SendRoomLeave();
+                    EngineLoop.RunUntil(() => team.TeamChallenge.Room.RoomID == 0, 10f);
+                }
+                GameFixture.Store.Change(() => { role.TeamReward.Clear(); role.TeamAwardsLeft = GameServerStandIn.TaskHandlers.TeamAwardsPerDay; });
+                Game.GetUIManager().CloseWnd(TipsConsumWnd.NAME);
+                Game.GetUIManager().CloseWnd(PlayerTIPConfirmationWnd.NAME);
+                Game.GetUIManager().CloseWnd(PlayerTeamStrongholdWnd.NAME);
+                Game.GetUIManager().CloseWnd(TeamPVERoomLobbyWnd.NAME, false);
+                City.BackToMainScene();
+            }
+        }
+
+        /// <summary>The room window's close button, confirmed: the role is out of the room, back in the main scene.</summary>
+        static void LeaveTeamRoom(TeamPVEProxy team, Transform room)
+        {
+            City.Press(room.Find("UIPanel/TopLeft/BtnClose").gameObject);
+            City.Confirm();
+            Assert.True(EngineLoop.RunUntil(() => team.TeamChallenge.Room.RoomID == 0 && !Game.GetUIManager().IsWndOpen(PlayerTeamStrongholdWnd.NAME) && GameFixture.InMainScene(), 10f));
+            Assert.Equal(0u, GameFixture.Role().TeamRoomId);
+        }
+
+        /// <summary>The main window's team button: the lobby opens on the room list the basic info asks for.</summary>
+        static Transform OpenTeamLobby()
+        {
+            bool listed = false;
+            Listener roomList = new Listener((int)RES.RES_GS_PVE_ROOM_LIST, () => listed = true);
+            Facade.Instance.RegisterMediator(roomList);
+            UICamera.Tap(City.Main().teamPVEBtn);
+            Assert.True(EngineLoop.RunUntil(() => listed && Game.GetUIManager().IsWndOpen(TeamPVERoomLobbyWnd.NAME), 10f));
+            Facade.Instance.RemoveMediator(roomList.MediatorName);
+            return City.Wnd(TeamPVERoomLobbyWnd.NAME).transform;
+        }
+
+        [Fact]
+        public void HomeButtonOpensTheHomeWhichAsksForItsBuildingsAndStoresAndItsMarketTradesFoodForWood()
         {
             GameFixture.LogIn();
             HomeProxy home = (HomeProxy)Facade.Instance.RetrieveProxy(HomeProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
+            long food = role.Food;
+            // A hundred food in store (as sweeps bring it), no wood.
+            GameFixture.Store.Change(() => { role.Food = 100; role.Wood = 0; });
             MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
             Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
             bool arrived = false;
@@ -498,22 +602,44 @@ namespace SanGuo.Tests
                 GameObject root = Game.GetUIManager().GetWnd(PlayerHomeWnd.NAME).WndRootGameobject;
                 Assert.Equal("[b]" + Player().playerBaseInfo.silver, root.transform.Find("PanelBg/TopRight/Sliver/Sliver").GetComponent<UILabel>().text);
                 Assert.Equal("[b]0/0", root.transform.Find("PanelBg/TopRight/UIGrid/BtnWood/Num").GetComponent<UILabel>().text);
-                Assert.Equal(3, home.mHomeDataDic.Count);
+                Assert.Equal(4, home.mHomeDataDic.Count);
                 Assert.Equal(1, home.mHomeDataDic[(uint)HomeProxy.BuildEnum.Military].level);
                 Assert.Equal(0L, home.wood);
                 // Each building shows under its id with its HomeBuildingSlot row's name, and its level where it has more than one (the wall).
-                for (int id = 1; id <= 3; id++)
+                for (int id = 1; id <= 4; id++)
                 {
                     Transform build = root.transform.Find("PanelMove/" + id);
                     Assert.True(build.gameObject.activeSelf);
                     Assert.Equal("[b]" + Game.GetLanguageByKey(SanGuo.DB.DBStore.instance.getHomeBuildingSlot(id).NameLanguage) + (id == 2 ? " Lv.1" : ""), build.Find("Name").GetComponent<UILabel>().text);
                 }
+
+                // The market's button opens the market on the stores, at the rate of HomeBase 8. Food given and wood
+                // taken offer the least trade (HomeBase 18: 50 food) for 25 wood; the trade button makes it.
+                City.Press(root.transform.Find("PanelMove/4/BtnSprite").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(HomeMarketWnd.NAME), 10f));
+                HomeMarketWndComponent market = City.Wnd(HomeMarketWnd.NAME).GetComponent<HomeMarketWndComponent>();
+                Assert.True(EngineLoop.RunUntil(() => market.foodCount.text == "[b]100", 10f));
+                Assert.Equal("[b]0", market.woodCount.text);
+                Assert.Equal("[b]2:1", market.percent.text);
+                City.Press(market.foodL);
+                City.Press(market.woodR);
+                Assert.True(market.curCost.activeSelf);
+                Assert.True(EngineLoop.RunUntil(() => market.curRightCount.text == "[b]25", 10f));
+                Assert.Equal("[b]50", market.curLeftCount.text);
+                City.Press(market.sureBtn);
+                Assert.True(EngineLoop.RunUntil(() => market.foodCount.text == "[b]50" && market.woodCount.text == "[b]25", 10f));
+                Assert.False(market.curCost.activeSelf);
+                Assert.Equal(25L, role.Wood);
+                City.Press(market.closeBtn);
+                Assert.False(Game.GetUIManager().IsWndOpen(HomeMarketWnd.NAME));
                 UICamera.Tap(root.transform.Find("CloseBtn").gameObject);
                 Assert.False(Game.GetUIManager().IsWndOpen(PlayerHomeWnd.NAME));
             }
             finally
             {
                 Facade.Instance.RemoveMediator(listener.MediatorName);
+                GameFixture.Store.Change(() => { role.Food = food; role.Wood = 0; });
+                Game.GetUIManager().CloseWnd(HomeMarketWnd.NAME);
                 Game.GetUIManager().CloseWnd(PlayerHomeWnd.NAME);
             }
         }
@@ -571,7 +697,7 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void HomeSweepsItsBeatenChallengeAndRaisesABuildingForTheFoodWhoseLevelUpIsSpedUp()
+        public void HomeSweepsAndExtortsItsBeatenChallengeAndRaisesABuildingForTheFoodWhoseLevelUpIsSpedUp()
         {
             GameFixture.LogIn();
             HomeProxy home = (HomeProxy)Facade.Instance.RetrieveProxy(HomeProxy.NAME);
@@ -593,6 +719,20 @@ namespace SanGuo.Tests
                 City.Press(challenges.getSweepRewardBtn);
                 Assert.True(EngineLoop.RunUntil(() => !challenges.getSweepRewardBtn.activeSelf && role.Food == food + 100, 10f));
                 Assert.True(home.lastSweepGetTime > 0 && Game.GetTimeManager().serverTime - home.lastSweepGetTime < 60);
+
+                // The raid button shows the extortion, once a day: two hours' sweep at once (HomeBase 11: 100 food) for
+                // 20 diamonds (HomeBase 7, as no HomeBase 6 item is held); its button takes them and shows the gains.
+                City.Diamonds(100);
+                City.Press(challenges.rakedBtn);
+                Assert.True(challenges.rakedPannel.activeSelf && challenges.rakedYBIcon.gameObject.activeSelf);
+                Assert.Equal("[b]20", challenges.costLabel.text);
+                Assert.Equal("[b]" + Game.GetLanguageByKey("HomeChallenge0001", 1), challenges.countLabel.text);
+                City.Press(challenges.getRakedBtn.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerShowGetGiftAllWnd.NAME) && Player().diamond == 80, 10f));
+                Assert.Equal(food + 200, role.Food);
+                Assert.Equal("[b]" + Game.GetLanguageByKey("HomeChallenge0001", 0), challenges.countLabel.text);
+                City.Press(City.Wnd(PlayerShowGetGiftAllWnd.NAME).transform.Find("SaveGift/Close").gameObject);
+                City.Press(challenges.rakedCloseBtn);
                 City.Press(challenges.closeObj);
                 Assert.False(Game.GetUIManager().IsWndOpen(HomeChallengeWnd.NAME));
 
@@ -600,7 +740,7 @@ namespace SanGuo.Tests
                 // (HomeBuildingLevel 2); its button starts it.
                 UICamera.Tap(wnd.Find("CloseBtn").gameObject);
                 UICamera.Tap(City.Main().homeBtn);
-                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerHomeWnd.NAME) && home.food == food + 100, 10f));
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerHomeWnd.NAME) && home.food == food + 200, 10f));
                 wnd = City.Wnd(PlayerHomeWnd.NAME).transform;
                 Transform wall = wnd.Find("PanelMove/2");
                 City.Press(wall.Find("BtnSprite").gameObject);
@@ -610,7 +750,7 @@ namespace SanGuo.Tests
                 Assert.Equal("[b][ff9900]" + PublicFunction.TransTimeSecondIntToString(600), panel.Find("BtnUpLv/UIGrid/0").GetComponent<UILabel>().text);
                 UICamera.Tap(panel.Find("BtnUpLv").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => panel.Find("BtnUpLvIng").gameObject.activeSelf && wall.Find("LessTime").gameObject.activeSelf, 10f));
-                Assert.Equal(food + 50, role.Food);
+                Assert.Equal(food + 150, role.Food);
 
                 // Its speed-up, confirmed, costs 10 diamonds (HomeBase 3 an hour or part of one, HomeBase 16) and ends it: level 2, the last.
                 int diamond = Player().diamond;
@@ -627,7 +767,8 @@ namespace SanGuo.Tests
             }
             finally
             {
-                GameFixture.Store.Change(() => { role.HomeBattleID = 1; role.HomeSweepTime = 0; role.Food = food; role.HomeBuilds[2] = 1; role.HomeBuildEnds.Clear(); });
+                GameFixture.Store.Change(() => { role.HomeBattleID = 1; role.HomeSweepTime = 0; role.HomeExtorts = 0; role.Food = food; role.HomeBuilds[2] = 1; role.HomeBuildEnds.Clear(); });
+                Game.GetUIManager().CloseWnd(PlayerShowGetGiftAllWnd.NAME);
                 Game.GetUIManager().CloseWnd(PlayerTIPConfirmationWnd.NAME);
                 Game.GetUIManager().CloseWnd(HomeChallengeWnd.NAME);
                 Game.GetUIManager().CloseWnd(PlayerHomeWnd.NAME);
