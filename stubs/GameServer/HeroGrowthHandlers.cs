@@ -6,17 +6,20 @@
  * (SendReqBuyHeroFashion) and worn (SendReqWearHeroFashion), the role's skins for the portraits
  * (SendReqFashionIcon, NGAckFashionICon), the lent hero picked (FriendProxy.SendReqEmployChange) and
  * the friend heroes of a fight's line-up (SendReqEmployForm, answered with the friend heroes placed),
+ * a soul's level-up (HeroProxy.SendReqHeroFightSoulUp, NGAckFightSoulLevelUp with the soul's new level),
  * the break-through to the next rank (SendReqHeroBreakUp, NGAckHeroEvolve), the gift skills' auto
  * level-up (SendReqGiftAutoLevelUp, NGAckGiftAutoLevelUp with the gifts raised), the arms' level-up
  * (SendReqHeroArmsLevelUp, NGAckHeroArmsLevelUp) and skill choice (SendReqHeroArmsSkillSel) and the
  * awakening (SendReqHeroAwake, NGAckHeroAwake).
  * A star costs the hero's fragments that the shipped HeroStar row of its star names (GiftItemClient);
- * hero 101's first star is in the bag from the start. A rebirth costs a rebirth voucher (RoleBase 243)
- * or else the diamonds of RoleBase 237; the hero goes back to level 1 and the crystals its levels took
- * come back as exp items (HeroExp RecycleExp of its level, the item of Coin 10), as the client counts
- * them in the window it shows. The skin on offer is the shipped HeroSkin row: hero 103's look 1031 for
- * 50 diamonds (refused with fewer). A friend
- * hero of a line-up is the hero its friend lends.
+ * hero 101's first star is in the bag from the start, and so are hero 103's fragments to its top star (5,
+ * Hero MaxStar; its rows lead there, the other heroes' to star 3) and its soul's first level. A soul (Hero
+ * SoulSkill: hero 103's soul 1) rises for the fragments of HeroSoulSec Stone once the hero stands at its top
+ * star. A rebirth costs a rebirth voucher (RoleBase 243) or else the diamonds of RoleBase 237; the hero goes
+ * back to level 1 and the crystals its levels took come back as exp items (HeroExp RecycleExp of its level,
+ * the item of Coin 10), as the client counts them in the window it shows. The skin on offer is the shipped
+ * HeroSkin row: hero 103's look 1031 for 50 diamonds (refused with fewer). A friend hero of a line-up is the
+ * hero its friend lends; the form accepted is kept as the friend heroes of the role's next fight.
  * Rank 0 leads to rank 1, the last (HeroEvolution). A hero's one gift (Hero GiftID 1001) rises from
  * level 0 to 2 for the silver of each level (HeroGiftCost), as far as the silver goes. Its arms start
  * at level 1 with skill 1; level 2 takes 10 arms stones (Arms CostMaterial, item 60005) and opens
@@ -24,6 +27,7 @@
  * Pushes after an answer as the shop does: the changed currencies and bag entries.
  */
 using System.Collections.Generic;
+using System.Linq;
 using SanGuo.Protocol;
 
 namespace GameServerStandIn
@@ -33,6 +37,8 @@ namespace GameServerStandIn
         public bool StarterFragsGiven { get; set; }
         /// <summary>The skins the role owns, by skin id.</summary>
         public List<uint> Fashions { get; set; } = new List<uint>();
+        /// <summary>The friend heroes of the role's next fight: the places of the last form accepted.</summary>
+        public List<MsgEmployForm> EmployForm { get; set; } = new List<MsgEmployForm>();
     }
 
     public static class HeroGrowthHandlers
@@ -47,12 +53,19 @@ namespace GameServerStandIn
         public const uint ErrItemShort = 18;
         public const uint ErrArmsSkill = 19;
         public const uint ErrSilverShort = 20;
+        public const uint ErrSoul = 21;
         /// <summary>The code whose branch makes the client read its friends' data again (FriendProxy).</summary>
         public const uint ErrEmployForm = (uint)NET_ID_DEFINE.ID.ReqEmployForm;
 
         /// <summary>Fragments that take a hero from star s to s + 1, at s - 1 (HeroStar GiftItemClient).</summary>
-        public static readonly uint[] StarFrags = { 10, 20 };
+        public static readonly uint[] StarFrags = { 10, 20, 30, 40 };
         public const uint StarterFragHero = 101;
+        /// <summary>The hero whose star rows lead to its top star (Hero MaxStar), its soul (Hero SoulSkill) and the
+        /// fragments a soul level takes (HeroSoulSec Stone, index: the level reached); 2 is the last.</summary>
+        public const uint SoulHero = 103;
+        public const uint TopStar = 5;
+        public const uint Soul = 1;
+        public static readonly uint[] SoulStones = { 0, 10, 20 };
         public const uint RebirthDiamond = 20;
         public const uint RebirthVoucher = 60004;
         public const uint ExpItem = 60003;
@@ -88,6 +101,7 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqHeroArmsSkillSel, (conn, head, body) => ArmsSkillSel(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqHeroAwake, (conn, head, body) => Awake(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqGiftAutoLevelUp, (conn, head, body) => GiftAutoLevelUp(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqHeroFightSoulUpLevel, (conn, head, body) => SoulUp(d, conn, body));
         }
 
         /// <summary>The fragment item of a hero (Hero Frag).</summary>
@@ -103,6 +117,7 @@ namespace GameServerStandIn
             {
                 role.StarterFragsGiven = true;
                 ShopHandlers.AddToBag(role, Frag(StarterFragHero), (int)StarFrags[0]);
+                ShopHandlers.AddToBag(role, Frag(SoulHero), StarFrags.Sum(f => (int)f) + (int)SoulStones[1]);
             }
         }
 
@@ -128,7 +143,7 @@ namespace GameServerStandIn
             HeroState hero = Hero(role, req.uid);
             int ackId = (int)NET_ID_DEFINE.ID.AckHeroStarUp;
             uint result = hero == null ? HeroHandlers.ErrHeroUnknown
-                : hero.Star > StarFrags.Length ? ErrStarMax
+                : hero.Star >= (hero.Tid == SoulHero ? TopStar : 3) ? ErrStarMax
                 : ShopHandlers.BagCount(role, Frag(hero.Tid)) < StarFrags[hero.Star - 1] ? ErrFragShort
                 : PkgHelper.RESULT_OK;
             if (Refused(conn, ackId, result))
@@ -144,6 +159,33 @@ namespace GameServerStandIn
             // The bag first: the answer redraws the star bar from the fragments held.
             ShopHandlers.SendBagChange(conn, role, Frag(hero.Tid));
             conn.Send(ackId, PkgHelper.RESULT_OK, new NGAckHeroStarUp { uid = hero.Tid, star = hero.Star });
+        }
+
+        /// <summary>The soul's next level for the hero's fragments, once the hero stands at its top star.</summary>
+        static void SoulUp(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqFightSoulLevelUp req = Dispatcher.Read<NGReqFightSoulLevelUp>(body);
+            Role role = conn.Role;
+            HeroState hero = Hero(role, req.dwHeroId);
+            int ackId = (int)NET_ID_DEFINE.ID.AckHeroFightSoulUpLevel;
+            uint level = hero == null ? 0 : hero.Souls.GetValueOrDefault(Soul);
+            uint result = hero == null ? HeroHandlers.ErrHeroUnknown
+                : hero.Tid != SoulHero || req.dwSkillId != Soul || hero.Star < TopStar ? ErrSoul
+                : level + 1 >= SoulStones.Length ? ErrLast
+                : ShopHandlers.BagCount(role, Frag(hero.Tid)) < SoulStones[level + 1] ? ErrFragShort
+                : PkgHelper.RESULT_OK;
+            if (Refused(conn, ackId, result))
+            {
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                ShopHandlers.AddToBag(role, Frag(hero.Tid), -(int)SoulStones[level + 1]);
+                hero.Souls[Soul] = level + 1;
+            });
+            Log.Line(conn.Name, "   hero " + hero.Tid + " soul " + Soul + " to level " + (level + 1));
+            ShopHandlers.SendBagChange(conn, role, Frag(hero.Tid));
+            conn.Send(ackId, PkgHelper.RESULT_OK, new NGAckFightSoulLevelUp { dwHeroId = hero.Tid, dwSkillId = Soul, dwCurrentLevel = level + 1 });
         }
 
         /// <summary>
@@ -438,6 +480,7 @@ namespace GameServerStandIn
                 conn.Send((int)NET_ID_DEFINE.ID.AckEmployForm, ErrEmployForm, null);
                 return;
             }
+            d.Store.Change(() => role.EmployForm = ack.mefs);
             conn.Send((int)NET_ID_DEFINE.ID.AckEmployForm, PkgHelper.RESULT_OK, ack);
         }
     }

@@ -6,7 +6,7 @@
  * The heroes are the role's formation units at first, the hero's uuid being its template id as the
  * client takes it. The main formation is the heroes' places (Pos 1-6, 0 for none) and the role's
  * Formation, which the fight stand-in reads, is rebuilt from it on each save; other formation types
- * are kept as they are saved. A hero's card carries the skin it wears, its rank, awakening, arms and gifts'
+ * are kept as they are saved. A hero's card carries the skin it wears, its rank, awakening, arms, gifts' and souls'
  * levels (HeroGrowthHandlers); a hero's arms start at level 1 with its first skill.
  * Level-up rule as the client checks it (HeroData.HeroLevelUpBl): the hero stays below the role's
  * level, and a level costs the experience it needs in exp crystals (the role's soul), one crystal
@@ -41,6 +41,8 @@ namespace GameServerStandIn
         public uint ArmsSkill { get; set; } = 1;
         /// <summary>Its gifts' levels, by gift id (none raised yet: level 0).</summary>
         public Dictionary<uint, uint> Gifts { get; set; } = new Dictionary<uint, uint>();
+        /// <summary>Its souls' levels, by soul type (HeroGrowthHandlers).</summary>
+        public Dictionary<uint, uint> Souls { get; set; } = new Dictionary<uint, uint>();
     }
 
     public class FormState
@@ -124,6 +126,10 @@ namespace GameServerStandIn
             foreach (KeyValuePair<uint, uint> gift in hero.Gifts)
             {
                 card.gifts.Add(new IDCCampRes { id = gift.Key, count = gift.Value });
+            }
+            foreach (KeyValuePair<uint, uint> soul in hero.Souls)
+            {
+                card.umapSkillLevel.Add(new IDCCampRes { id = soul.Key, count = soul.Value });
             }
             return card;
         }

@@ -8,7 +8,8 @@ using Xunit;
 namespace SanGuo.Tests
 {
     // Jobs 9 and 12: the formation window (EmbattleSceneWnd) opened where the game opens it,
-    // a hero placed as its hero list places one or dragged from slot to slot, and its fight button.
+    // a hero placed as its hero list places one or dragged from slot to slot, and its fight button;
+    // the campaign line-up with a friend's lent hero.
     [Collection("EngineLoop")]
     public class EmbattleTests
     {
@@ -246,6 +247,93 @@ namespace SanGuo.Tests
             EngineLoop.RunFrames(3);
             Click(PublicFunction.GetComponentByLocalPath<Transform>(tower.WndRootGameobject, "MainPanel/TopLeft/BtnBack").gameObject);
             Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerGetStarWnd.NAME) && GameFixture.InMainScene(), 10f));
+        }
+
+        [Fact]
+        public void CampaignLineUpFightsWithAFriendsLentHeroDraggedToASlotOnceTheFriendStillLendsIt()
+        {
+            City.Reach();
+            Role role = GameFixture.Role();
+            FriendProxy friends = Facade.Instance.RetrieveProxy(FriendProxy.NAME) as FriendProxy;
+            PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+            uint self = player.playerBaseInfo.userID;
+            uint power = role.Power;
+            // A friend who lends hero 103 (and holds 102), and the campaign at its first stage with the stamina of a
+            // fight, as the role's purse shows it.
+            Account ally = GameFixture.Store.Register("ally", "secret");
+            GameFixture.Store.CreateRole(ally, "Ally", 1);
+            GameFixture.Store.Change(() =>
+            {
+                ally.Role.Heroes.Add(new HeroState { Tid = 103, Level = 3, Star = 1 });
+                ally.Role.Heroes.Add(new HeroState { Tid = 102, Level = 3, Star = 1 });
+                ally.Role.EmployHero = 103;
+                ally.Role.Friends.Add(self);
+                role.Friends.Add(ally.UserID);
+                role.PveChapters = new List<PveChapter> { new PveChapter { ChapterID = 1, SceneID = 101 } };
+                role.PvePassChapters.Clear();
+                role.PveScenes.Clear();
+                role.Power = PveHandlers.SceneStamina;
+            });
+            player.playerBaseInfo.power = (int)PveHandlers.SceneStamina;
+            try
+            {
+                // The friend window loads the friends' data with the hero the friend lends.
+                UICamera.Tap(SocialTests.OpenFriends().m_closeBtn);
+                Assert.True(EngineLoop.RunUntil(() => friends.FrEmployHero.Exists(h => h.heroData.uid == ally.UserID), 10f));
+                PveTests.ChapterList();
+                ChapterSceneWndComponent stage = PveTests.OpenStage();
+                NEWEmbattleWndComponent wnd = PveTests.OpenFormation(stage);
+
+                // The role's own 103 taken off its slot (a hero stands once in a line-up), the friend's row places
+                // the lent 103, which is dragged to the last slot.
+                EmbattleFormationPos own = System.Array.Find(wnd.efp, p => p.muid == 103);
+                if (own != null)
+                {
+                    Click(own.gameObject);
+                }
+                UI_EmbattleHeroItem lent = System.Array.Find(wnd.friendWrap.GetComponentsInChildren<UI_EmbattleHeroItem>(), i => i.playerID == ally.UserID);
+                Click(lent.gameObject);
+                EmbattleFormationPos placed = System.Array.Find(wnd.efp, p => p.playerID == ally.UserID);
+                Assert.Equal(103ul, placed.muid);
+                UICamera.Drag(placed.gameObject, new Vector2(0, -120), wnd.efp[5].gameObject);
+                Assert.Equal(ally.UserID, wnd.efp[5].playerID);
+                Assert.Equal(0ul, placed.muid);
+
+                // Meanwhile the friend lends 102: the fight button's form is refused, the client asks for its friends'
+                // data again, which brings the hero now lent, and no fight starts.
+                GameFixture.Store.Change(() => ally.Role.EmployHero = 102);
+                Listener observed = new Listener("EmbattleTests", (int)CommandID.CMD_MSG_EMPLOY_ACK_OBSERVE);
+                Click(wnd.combatBtn);
+                Assert.True(EngineLoop.RunUntil(() => observed.Heard.Count > 0 && !wnd.clickLock, 10f));
+                observed.Remove();
+                Assert.Equal(102u, friends.FrEmployHero.Find(h => h.heroData.uid == ally.UserID).heroData.heroid);
+                Assert.Empty(role.EmployForm);
+                Assert.True(Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME) && !Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME));
+
+                // Lending 103 again, the form is accepted with the friend's hero on the last slot and the fight plays.
+                GameFixture.Store.Change(() => ally.Role.EmployHero = 103);
+                Click(wnd.combatBtn);
+                PVEUIResultWndComponent result = City.Played(SERVER_MODULE_ID.ID_MODULE_CARBON);
+                MsgEmployForm form = Assert.Single(role.EmployForm);
+                Assert.Equal(new ulong[] { ally.UserID, 103, 5 }, new ulong[] { form.uid, form.heroID, (ulong)form.pos });
+                // The result's continue leads back to the world map, whose windows are left by their buttons.
+                Click(result.nextCoustomBtn.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME) && !Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME), 10f));
+                Click(wnd.close);
+                Click(stage.closeBtn.gameObject);
+                PveTests.BackToMainScene();
+            }
+            finally
+            {
+                GameFixture.Store.Change(() =>
+                {
+                    role.Friends.Remove(ally.UserID);
+                    ally.Role.Friends.Remove(self);
+                    role.Power = power;
+                });
+                player.playerBaseInfo.power = (int)power;
+                City.BackToMainScene();
+            }
         }
     }
 }

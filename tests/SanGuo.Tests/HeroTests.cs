@@ -370,6 +370,55 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void AHeroStarredUpToItsTopStarShowsTheSoulButtonWhoseWindowRaisesItsSoulForItsFragments()
+        {
+            HeroProxy proxy = Proxy();
+            Role role = GameFixture.Role();
+            PlayerBagProxy bag = (PlayerBagProxy)Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME);
+            uint frag = HeroGrowthHandlers.Frag(HeroGrowthHandlers.SoulHero);
+            UIManager ui = Game.GetUIManager();
+            try
+            {
+                // Hero 103's star button, each star's cost confirmed, takes it star by star to its top star.
+                UI_CurrentHeroInfo info = OpenHeroScreen(HeroGrowthHandlers.SoulHero).currentHeroInfo;
+                RecruitHero hero = proxy.GetRecruitHero(HeroGrowthHandlers.SoulHero);
+                for (uint star = hero.Star; star < HeroGrowthHandlers.TopStar; star++)
+                {
+                    City.Press(info.starBtn);
+                    Confirm(TipsConsumWnd.NAME, "YesBtn");
+                    Assert.True(EngineLoop.RunUntil(() => proxy.GetRecruitHero(HeroGrowthHandlers.SoulHero).Star == star + 1 && !ui.IsWndOpen(TipsConsumWnd.NAME), 10f));
+                }
+                // There the star button gives way to the soul button, which shows the soul's level.
+                Assert.True(EngineLoop.RunUntil(() => info.heroSoulBtn.activeSelf && !info.starBtn.activeSelf, 10f));
+                Assert.Equal(Game.GetLanguageByKey("HeroSoulShow001") + " 0", info.heroSoulBtn.transform.Find("Label").GetComponent<UILabel>().text);
+                Assert.Equal(HeroGrowthHandlers.SoulStones[1], bag.GetItemNum(frag));
+
+                // Its window lists the soul at level 0 of 2 with the fragments its next level takes; the soul's
+                // button spends them on level 1, which the row and the window's soul level show.
+                City.Press(info.heroSoulBtn);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(HeroSoulWnd.NAME), 10f));
+                HeroSoulWndComponent soul = City.Wnd(HeroSoulWnd.NAME).GetComponent<HeroSoulWndComponent>();
+                Transform row = soul.PUIWC.transform.GetChild(0);
+                UILabel level = row.Find("Level").GetComponent<UILabel>();
+                Assert.Equal("[b]0/2", level.text);
+                Assert.Equal("[b]" + HeroGrowthHandlers.SoulStones[1], row.Find("DebrisNum").GetComponent<UILabel>().text);
+                City.Press(row.Find("Btn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => level.text == "[b]1/2", 10f));
+                Assert.EndsWith(Game.GetLanguageByKey("Upgrade000002") + "1", soul.heroSoulLv.text);
+                Assert.Equal(0u, bag.GetItemNum(frag));
+                Assert.Equal(1u, role.Heroes.Find(h => h.Tid == HeroGrowthHandlers.SoulHero).Souls[HeroGrowthHandlers.Soul]);
+                City.Press(soul.closeBtn);
+                Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(HeroSoulWnd.NAME), 10f));
+            }
+            finally
+            {
+                ui.CloseWnd(TipsConsumWnd.NAME);
+                ui.CloseWnd(HeroSoulWnd.NAME);
+                CloseHeroScreen();
+            }
+        }
+
+        [Fact]
         public void TheHeroScreensBreakThroughSkillArmsAwakeAndSkinButtonsRaiseTheHeroes()
         {
             HeroProxy proxy = Proxy();

@@ -18,7 +18,7 @@ namespace SanGuo.Tests
         /// <summary>
         /// The chapter list as the world map asks for it after a fight.
         /// </summary>
-        static NGAckChapterList ChapterList()
+        internal static NGAckChapterList ChapterList()
         {
             PVEProxy pve = Pve();
             pve.SendReqChapterList(true);
@@ -31,7 +31,7 @@ namespace SanGuo.Tests
         /// the map's camera shows it and its chapter point pressed: the chapter's stage window on its
         /// newest open stage.
         /// </summary>
-        static ChapterSceneWndComponent OpenStage()
+        internal static ChapterSceneWndComponent OpenStage()
         {
             bool opened = !Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME);
             if (opened)
@@ -60,7 +60,7 @@ namespace SanGuo.Tests
         /// <summary>
         /// The stage window's fight button: the formation window on that stage.
         /// </summary>
-        static NEWEmbattleWndComponent OpenFormation(ChapterSceneWndComponent stage)
+        internal static NEWEmbattleWndComponent OpenFormation(ChapterSceneWndComponent stage)
         {
             UICamera.Tap(stage.battleBtn.gameObject);
             EmbattleSceneWnd wnd = null;
@@ -100,7 +100,7 @@ namespace SanGuo.Tests
         /// <summary>
         /// Back to the main city with the world map's return button.
         /// </summary>
-        static void BackToMainScene()
+        internal static void BackToMainScene()
         {
             PVEUIWnd map = Facade.Instance.RetrieveMediator(PVEUIWnd.NAME) as PVEUIWnd;
             GameObject back = map.WndRootGameobject.GetComponent<StateWndComponentEx>().returnBtn.gameObject;
