@@ -307,6 +307,7 @@ namespace SanGuo.Tests
         public void TheSpecialShopFromItsButtonBuysAGoodForDiamonds()
         {
             GameFixture.LogIn();
+            City.Diamonds(100);
             GameServerStandIn.Role role = GameFixture.Role();
             GameFixture.Store.Change(() => role.ShopBought.RemoveAll(b => b.ShopType == GameServerStandIn.SpecialShopHandlers.SpecialShop));
             int diamond = Player.diamond, pouches = Bag.GetItemCountByID(SilverPouch);
