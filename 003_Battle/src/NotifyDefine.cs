@@ -15,7 +15,7 @@ public static class NotifyDefine
     public const int GET_VIP_GIT = (int)NET_ID_DEFINE.ID.AckGetVipGift;
     public const int GET_VIP_DAYGIT = (int)NET_ID_DEFINE.ID.AckGetVipDayGift;
     public const int GET_VIP_DATA_LIST = (int)NET_ID_DEFINE.ID.AckGetVipGiftList;
-    public const int VIP_SHOP_ITEM_BUY = 0x7E0086;
+    public const int VIP_SHOP_ITEM_BUY = (int)NET_ID_DEFINE.ID.AckShopDataGet;
     public const int NG_ACK_ACT_GETGIFT = (int)NET_ID_DEFINE.ID.AckActGetGift;
     public const int NG_ACK_ACT_GIFTRECORD = (int)NET_ID_DEFINE.ID.AckActGiftRecord;
     public const int NG_ACK_PAY_OPEN = (int)NET_ID_DEFINE.ID.AckPayOpen;

@@ -24,10 +24,17 @@
  * (SendReqOnlineRewardBaseInfo, NGAckOnlineRewardBaseInfo, also pushed once the role is in, as the main window
  * shows its button from it: the gears taken, the day the event ends (a week after the server started) and the time of the last claim, or of the
  * role's making) and its claim (SendReqGetOnlineReward: the ActiveReward row's
- * items once its Time has passed since the last claim). The welfare (SendReqWareFareStatus, NGAckWareFareStatus:
- * nothing paid, so its reward is not yet to take, and SendReqWareFareReward is refused). The bun
- * (SendReqGetBunState, NGAckGetBunState: whether the noon and the evening bun were eaten today, 1 eaten; and
- * SendReqGetBun: BunPower stamina in the hours of the one not yet eaten, refused outside them).
+ * items once its Time has passed since the last claim). The VIP page's pack of a level (VIPProxy.SendShopingFrag,
+ * a purchase in shop 1 of the Shopitem row whose Limit[1] is the level: its ShopItemID, a Dropbox, for its
+ * CostValue in diamonds), answered with NGAckShoping: the Dropbox's items into the bag, once, refused above the
+ * role's VIP level or bought before (ErrTaken) and for want of diamonds (ErrNoDiamond); the gift list tells it
+ * bought (VipGiftStatus). The welfare (SendReqWareFareStatus, NGAckWareFareStatus: reached once what the
+ * role recharged, WareFarePaid, comes to WareFareNeed, which billing leaving it unpaid never does; its
+ * progress, the days left of the pay gifts' run and the diamonds it gives a day) and its reward
+ * (SendReqWareFareReward, NGAckWareFareReward: the diamonds, once a day while it runs, refused unless reached).
+ * The bun (SendReqGetBunState, NGAckGetBunState: whether the noon and the evening bun were eaten today, 1 eaten;
+ * and SendReqGetBun: BunPower stamina in the hours of the one not yet eaten, refused outside them; the hours are
+ * the client's, RoleBase 139 and 140, in the game's zone).
  * Whatever a gift gives is pushed after the answer: the bag entries in NotifyBagItem, diamonds and power in
  * GSNtyUpdateRoleInfo.
  */
@@ -60,6 +67,10 @@ namespace GameServerStandIn
         public uint OnlineLast { get; set; }
         public uint BunNoonDay { get; set; }
         public uint BunEveningDay { get; set; }
+        public List<int> VipPacksBought { get; set; } = new List<int>();
+        /// <summary>What the role recharged toward the welfare (billing answers unpaid), and the day it last took its reward.</summary>
+        public uint WareFarePaid { get; set; }
+        public uint WareFareDay { get; set; }
     }
 
     public static class GiftHandlers
@@ -90,9 +101,20 @@ namespace GameServerStandIn
         static readonly uint[][] OnlineGears = { new uint[] { 0, 60001, 1 }, new uint[] { 600, 60002, 1 } };
         /// <summary>The online reward's last day (yyyyMMdd): a week after the server started.</summary>
         static readonly uint sOnlineEnds = uint.Parse(DateTime.Now.AddDays(7).ToString("yyyyMMdd"));
-        /// <summary>The bun's stamina and the hours of the noon and the evening bun.</summary>
+        /// <summary>The bun's stamina.</summary>
         public const uint BunPower = 30;
-        static readonly int[][] BunHours = { new[] { 12, 14 }, new[] { 18, 20 } };
+        /// <summary>
+        /// The hours of the noon and the evening bun as the client reads them (RoleBase 139 and 140's Value:
+        /// from, to, each with its hour before the colon), in the game's zone (GameEntry.timeZone, hours east
+        /// of UTC), in which the client tells the hour of the server's time.
+        /// </summary>
+        public static readonly string[] BunTimes = { "12:00,16:00", "18:00,23:00" };
+        const int GameTimeZone = 8;
+        /// <summary>The VIP levels' packs (Shopitem rows 11, 12): the pack (ShopItemID), its diamonds, its Dropbox's items.</summary>
+        static readonly uint[][] VipPacks = { new uint[] { 9001, 50, 60001, 1, 60002, 1 }, new uint[] { 9011, 50, 60001, 2, 60002, 1 } };
+        /// <summary>The welfare: what the role recharges to reach it (the Pay row's Part) and the diamonds it gives a day.</summary>
+        public const uint WareFareNeed = 6;
+        const uint WareFareDiamonds = 60;
 
         public static void Register(Dispatcher d)
         {
@@ -111,8 +133,8 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqGetFundReward, (conn, head, body) => FundReward(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqOnlineRewardBaseInfo, (conn, head, body) => OnlineInfo(conn));
             d.Add(NET_ID_DEFINE.ID.ReqGetOnlineReward, (conn, head, body) => OnlineReward(d, conn, body));
-            d.Add(NET_ID_DEFINE.ID.ReqWareFareStatus, (conn, head, body) => conn.Send((int)NET_ID_DEFINE.ID.AckWareFareStatus, PkgHelper.RESULT_OK, new NGAckWareFareStatus()));
-            d.Add(NET_ID_DEFINE.ID.ReqWareFareReward, (conn, head, body) => conn.Send((int)NET_ID_DEFINE.ID.AckWareFareReward, ErrTaken, null));
+            d.Add(NET_ID_DEFINE.ID.ReqWareFareStatus, (conn, head, body) => WareFareStatus(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqWareFareReward, (conn, head, body) => WareFareReward(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqGetBunState, (conn, head, body) => BunState(conn));
             d.Add(NET_ID_DEFINE.ID.ReqGetBun, (conn, head, body) => Bun(d, conn));
         }
@@ -170,6 +192,41 @@ namespace GameServerStandIn
                 return;
             }
             Give(d, conn, ackId, null, VipDaily[RoleVipLevel], () => role.VipDayGiftDay = today);
+        }
+
+        /// <summary>
+        /// A level's state in the gift list: 0 nothing taken, 1 its free gift taken, 3 its pack bought, 2 both.
+        /// </summary>
+        public static int VipGiftStatus(Role role, int level)
+        {
+            bool free = role.VipGiftsTaken.Contains(level), pack = role.VipPacksBought.Contains(level);
+            return free ? (pack ? 2 : 1) : (pack ? 3 : 0);
+        }
+
+        /// <summary>
+        /// A VIP level's pack bought from the VIP page (a purchase in shop 1 of the pack): its diamonds taken and
+        /// its items given. False for a purchase of anything else.
+        /// </summary>
+        public static bool BuyVipPack(Dispatcher d, Connection conn, NGReqShoping req)
+        {
+            int level = Array.FindIndex(VipPacks, p => p[0] == req.unItemID);
+            if (req.nShopType != 1 || level < 0)
+            {
+                return false;
+            }
+            Role role = conn.Role;
+            uint[] pack = VipPacks[level];
+            int ackId = (int)NET_ID_DEFINE.ID.AckShopDataGet;
+            bool taken = level > RoleVipLevel || role.VipPacksBought.Contains(level);
+            if (taken || role.Diamond < pack[1])
+            {
+                conn.Send(ackId, taken ? ErrTaken : ErrNoDiamond, null);
+                return true;
+            }
+            NGAckShoping ack = new NGAckShoping { nShopType = 1, unItemID = pack[0], nBuyCount = 1 };
+            Give(d, conn, ackId, ack, pack[2..], () => { role.Diamond -= pack[1]; role.VipPacksBought.Add(level); });
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
+            return true;
         }
 
         /// <summary>Whether the role took today's VIP gift (the gift list's daygift: 1 while it is to take).</summary>
@@ -335,6 +392,44 @@ namespace GameServerStandIn
             Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
         }
 
+        /// <summary>The days the pay gifts still run (PayGiftDays from the role's making), today counted.</summary>
+        static int PayGiftDaysLeft(Role role)
+        {
+            return Math.Max(0, PayGiftDays + 1 - (int)LoginDays(role));
+        }
+
+        static void WareFareStatus(Connection conn)
+        {
+            Role role = conn.Role;
+            NGAckWareFareStatus ack = new NGAckWareFareStatus
+            {
+                status = role.WareFarePaid >= WareFareNeed ? 1u : 0u,
+                rewardStatus = role.WareFareDay == Today() ? 1u : 0u,
+                current = (int)role.WareFarePaid,
+                need = (int)WareFareNeed,
+                leftDays = PayGiftDaysLeft(role),
+            };
+            ack.items.Add(new IdCount { id = ShopHandlers.CoinDiamond, count = WareFareDiamonds });
+            conn.Send((int)NET_ID_DEFINE.ID.AckWareFareStatus, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void WareFareReward(Dispatcher d, Connection conn)
+        {
+            Role role = conn.Role;
+            int ackId = (int)NET_ID_DEFINE.ID.AckWareFareReward;
+            uint today = Today();
+            if (role.WareFarePaid < WareFareNeed || role.WareFareDay == today || PayGiftDaysLeft(role) == 0)
+            {
+                conn.Send(ackId, ErrTaken, null);
+                return;
+            }
+            NGAckWareFareReward ack = new NGAckWareFareReward();
+            ack.items.Add(new IdCount { id = ShopHandlers.CoinDiamond, count = WareFareDiamonds });
+            d.Store.Change(() => { role.Diamond += WareFareDiamonds; role.WareFareDay = today; });
+            conn.Send(ackId, PkgHelper.RESULT_OK, ack);
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
+        }
+
         /// <summary>When the role last took an online reward, or was made.</summary>
         static uint OnlineLast(Role role)
         {
@@ -379,8 +474,12 @@ namespace GameServerStandIn
         /// <summary>The bun of this hour (0 noon, 1 evening), or -1 outside their hours.</summary>
         static int BunNow()
         {
-            int hour = DateTime.Now.Hour;
-            return Array.FindIndex(BunHours, h => hour >= h[0] && hour < h[1]);
+            int hour = DateTime.UtcNow.AddHours(GameTimeZone).Hour;
+            return Array.FindIndex(BunTimes, t =>
+            {
+                string[] span = t.Split(',');
+                return hour >= int.Parse(span[0].Split(':')[0]) && hour < int.Parse(span[1].Split(':')[0]);
+            });
         }
 
         static void BunState(Connection conn)

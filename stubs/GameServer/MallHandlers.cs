@@ -8,8 +8,8 @@
  * once the role is in, as no client screen asks for it, with recharge open (status 1): the recharge
  * panel lists the pay items, whose orders the pay page makes (HttpPages) and billing leaves unpaid.
  * The VIP gift list (VIPProxy.SendVIPDatas, NGAckGetVitGiftListAck) answers each VIP level of the
- * shipped Vip rows with whether its free gift was taken and whether the day's gift is to take (their claims:
- * GiftHandlers).
+ * shipped Vip rows with whether its free gift was taken and its pack bought and whether the day's gift is to
+ * take (their claims and the pack: GiftHandlers).
  * The promotions (PromotionsProxy.SendReqGMTActiveList, NGAckGMTActiveList), pushed once the role is
  * in as well, list the promotion kinds (PromotionHandlers), the activity shop's event (40001), open until a week after the server started,
  * and the diamond lottery's (6001, which shows the main window's lottery button) while the role's
@@ -118,7 +118,7 @@ namespace GameServerStandIn
             NGAckGetVitGiftListAck ack = new NGAckGetVitGiftListAck { daygift = GiftHandlers.VipDayGiftTaken(role) ? (byte)0 : (byte)1 };
             for (int level = 0; level < VipLevels; level++)
             {
-                ack.len.Add(new NGTGift { level = level, status = role.VipGiftsTaken.Contains(level) ? 1 : 0 });
+                ack.len.Add(new NGTGift { level = level, status = GiftHandlers.VipGiftStatus(role, level) });
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckGetVipGiftList, PkgHelper.RESULT_OK, ack);
         }

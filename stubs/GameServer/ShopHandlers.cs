@@ -1,7 +1,7 @@
 /*
  * Stand-in for the game's servers: the shop and the bag. The shop's goods with what is left to buy and the
  * refreshes or resets the role used there (MallProxy.SendShopDatasItems, answered by NGAckShopData) and a purchase (MallProxy.SendShopingFrag,
- * NGAckShoping), the bag (PlayerBagProxy.SendReqBagItems, NGAckBagList), using an item (PlayerBagProxy.SendUseItem,
+ * NGAckShoping; a VIP level's pack: GiftHandlers), the bag (PlayerBagProxy.SendReqBagItems, NGAckBagList), using an item (PlayerBagProxy.SendUseItem,
  * NGAckUseItem) and selling items (RecyclingProxy.SendGetDayRecyclingDatas, answered with an empty
  * AckSellItem). Whatever a purchase, use or sale changes is pushed after the answer as the client
  * takes it: the changed currencies in GSNtyUpdateRoleInfo, the changed bag entries (count 0 for an
@@ -122,6 +122,10 @@ namespace GameServerStandIn
             int ackId = (int)NET_ID_DEFINE.ID.AckShopDataGet;
             Good good = Array.Find(Goods, g => g.ShopType == (uint)req.nShopType && g.ItemID == req.unItemID);
             Log.Line(conn.Name, "   buy " + req.nBuyCount + " x " + req.unItemID + " in shop " + req.nShopType);
+            if (role != null && good == null && GiftHandlers.BuyVipPack(d, conn, req))
+            {
+                return;
+            }
             if (role == null || good == null || req.nBuyCount <= 0)
             {
                 conn.Send(ackId, ErrUnknownGood, null);

@@ -326,6 +326,66 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void TheWelfareButtonShowsWhatTheRoleRechargedTowardItAndUnpaidOnlyItsTopUp()
+        {
+            GameFixture.LogIn();
+            try
+            {
+                // The main window asks for the welfare's status and shows its button; billing unpaid, the role has
+                // recharged nothing of the 6 it needs: the progress view, its claim not shown.
+                Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded && City.Main().wareFareBtn.activeSelf, 10f));
+                City.Press(City.Main().wareFareBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(WareFareWnd.NAME), 10f));
+                WareFareWndComponent wnd = City.Wnd(WareFareWnd.NAME).GetComponent<WareFareWndComponent>();
+                Assert.True(wnd.buyNode.activeSelf);
+                Assert.False(wnd.rewardNode.activeSelf);
+                Assert.Equal("[b]0/" + GameServerStandIn.GiftHandlers.WareFareNeed, wnd.buyProgressBar.progressLabel.text);
+
+                // Its top-up button leaves for the VIP window's recharge panel.
+                City.Press(wnd.goToBuyBtn.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(WareFareWnd.NAME) && Game.GetUIManager().IsWndOpen(PlayerVIPWnd.NAME), 10f));
+                HRSceneVIPWndComponent vip = City.Wnd(PlayerVIPWnd.NAME).GetComponent<HRSceneVIPWndComponent>();
+                Assert.True(EngineLoop.RunUntil(() => vip.PanelRecharge.activeSelf, 10f));
+                City.Leave(PlayerVIPWnd.NAME, "CloseBtn");
+            }
+            finally
+            {
+                Game.GetUIManager().CloseWnd(WareFareWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(PlayerVIPWnd.NAME);
+                VIPProxy.mPanelRechargeSign = false;
+            }
+        }
+
+        [Fact]
+        public void TheBunInItsHoursShowsAndItsCharacterGivesItsStamina()
+        {
+            GameFixture.LogIn();
+            GameServerStandIn.Role role = GameFixture.Role();
+            GameFixture.Store.Change(() => role.BunNoonDay = 0);
+            uint power = role.Power;
+            // The noon bun's hours (RoleBase 139, read by the client and the stand-in) set to the whole day, as a row may ship them: now among them.
+            SanGuo.DB.RoleBase noon = SanGuo.DB.DBStore.instance.getRoleBase(139);
+            string hours = noon.Value;
+            noon.Value = GameServerStandIn.GiftHandlers.BunTimes[0] = "0:00,24:00";
+            try
+            {
+                // The bun's state asked again, as the city asks it when the bun's character loads: not eaten, its button shows.
+                City.Reach();
+                Player.SendReqGetBunState();
+                Assert.True(EngineLoop.RunUntil(() => City.Main().barbecueBtn.activeSelf, 10f));
+                // The button walks the player to the bun's character, whose bun gives its stamina; the button goes.
+                City.TapWalkButton(City.Main().barbecueBtn);
+                Assert.True(EngineLoop.RunUntil(() => Player.playerBaseInfo.power == power + GameServerStandIn.GiftHandlers.BunPower && Player.bunState.bunStateAM == 1, 10f));
+                Assert.False(City.Main().barbecueBtn.activeSelf);
+                City.WalkEnds();
+            }
+            finally
+            {
+                noon.Value = GameServerStandIn.GiftHandlers.BunTimes[0] = hours;
+            }
+        }
+
+        [Fact]
         public void ThePromotionsButtonListsTheKindsInTheirTablesOrderWithTheRolesFigures()
         {
             GameFixture.LogIn();

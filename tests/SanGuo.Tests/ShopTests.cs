@@ -304,6 +304,45 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void TheVipPagesPackIsRefusedShortOfItsDiamondsThenBoughtOnce()
+        {
+            GameFixture.LogIn();
+            GameServerStandIn.Role role = GameFixture.Role();
+            GameFixture.Store.Change(() => role.VipPacksBought.Clear());
+            City.Diamonds(49);
+            int pouches = Bag.GetItemCountByID(SilverPouch), flasks = Bag.GetItemCountByID(StaminaFlask);
+            Listener l = new Listener("vippack", new[] { NotifyTips.SHOW_TIPS, (int)NET_ID_DEFINE.ID.AckShopDataGet });
+            try
+            {
+                Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+                UICamera.Tap(City.Main().tVIPBtn);
+                Transform page = VipWindow().Find("PanelBuy/Scroll/Wrap/0");
+                GameObject buy = page.Find("Side2/Buy1").gameObject;
+                // Level 0's pack (Shopitem 11: Dropbox 9001, a pouch and a flask) shows its diamonds and its buy button.
+                Assert.True(EngineLoop.RunUntil(() => page.Find("Side2/Icon2/BtnIcon") != null && buy.activeSelf, 10f));
+                Assert.Equal("[b][4E9E12]50", page.Find("Side2/Text2").GetComponent<UILabel>().text);
+                // With 49 diamonds the client says they are short and asks nothing.
+                City.Press(buy);
+                Assert.Contains(Game.GetLanguageByKey("BagUIName00000007"), l.Bodies(NotifyTips.SHOW_TIPS));
+                EngineLoop.RunSeconds(0.3f);
+                Assert.False(l.Has((int)NET_ID_DEFINE.ID.AckShopDataGet));
+                // With 100 it is bought: its items fly to the bag and the page, redrawn as they land, shows it bought.
+                City.Diamonds(100);
+                City.Press(buy);
+                Assert.True(EngineLoop.RunUntil(() => Bag.GetItemCountByID(SilverPouch) == pouches + 1 && Bag.GetItemCountByID(StaminaFlask) == flasks + 1 && Player.diamond == 50, 10f));
+                City.Landed();
+                Assert.True(page.Find("Side2/Buy1An").gameObject.activeSelf);
+                Assert.False(buy.activeSelf);
+                City.Leave(PlayerVIPWnd.NAME, "CloseBtn");
+            }
+            finally
+            {
+                l.Remove();
+                Game.GetUIManager().CloseWnd(PlayerVIPWnd.NAME);
+            }
+        }
+
+        [Fact]
         public void TheSpecialShopFromItsButtonBuysAGoodForDiamonds()
         {
             GameFixture.LogIn();
