@@ -744,6 +744,7 @@ namespace SanGuo.Tests
         public void TheMainWindowsLimitedRecruitPicksHeroesAndItsFirstBoxOpensAfterAPick()
         {
             GameFixture.LogIn();
+            City.Diamonds(1000);
             Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
             HeroRecruitProxy proxy = (HeroRecruitProxy)Facade.Instance.RetrieveProxy(HeroRecruitProxy.NAME);
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
