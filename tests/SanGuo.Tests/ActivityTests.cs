@@ -446,7 +446,7 @@ namespace SanGuo.Tests
                 errors.ClearTipsText();
                 Listener revived = Listen(MessageDefine.SC_HANDLE_HERO_STENGTH_INFO, (int)NET_ID_DEFINE.ID.AckTrialsReliveHero);
                 UICamera.Tap(card);
-                CampTests.Confirm();
+                City.Confirm();
                 Assert.True(EngineLoop.RunUntil(() => errors.tempTextTipsObj != null, 10f));
                 EngineLoop.RunSeconds(0.3f);
                 Assert.Empty(revived.Heard);
@@ -456,7 +456,7 @@ namespace SanGuo.Tests
                 GameFixture.Store.Change(() => role.Diamond = diamonds);
                 player.playerBaseInfo.diamond = (int)diamonds;
                 UICamera.Tap(card);
-                CampTests.Confirm();
+                City.Confirm();
                 Assert.True(EngineLoop.RunUntil(() => !proxy.trialOneselfHeroList[dead].isDie, 10f));
                 revived.Remove();
                 Assert.Equal(diamonds - (uint)SanGuo.DB.DBStore.instance.getTrialRebornCost(1).CoinCost, role.Diamond);

@@ -169,7 +169,7 @@ namespace SanGuo.Tests
             ErrorCodeWndComponent errors = City.Wnd(ErrorCodeWnd.NAME).GetComponent<ErrorCodeWndComponent>();
             errors.ClearTipsText();
             UICamera.Tap(buy);
-            CampTests.Confirm();
+            City.Confirm();
             Assert.True(EngineLoop.RunUntil(() => errors.tempTextTipsObj != null, 10f));
             Assert.Equal(Game.GetLanguageByKey("Des0x4"), errors.tempTextTipsObj.GetComponent<TextTipsComponent>().contentLabel.text);
             errors.ClearTipsText();
@@ -195,7 +195,7 @@ namespace SanGuo.Tests
                 // The add button, confirmed, buys a fight for the first price of ArenaBase 42 (10): the
                 // window counts one fight more.
                 UICamera.Tap(cmp.addTimesBtn);
-                CampTests.Confirm();
+                City.Confirm();
                 Assert.True(EngineLoop.RunUntil(() => paid.Heard.Count > 0, 10f));
                 Assert.Equal(fights + 1, arena.PropArenaBaseInfo.remainderCount);
                 Assert.Equal(string.Format(Game.GetLanguageByKey("NewArena00001"), "[-][5e2e09]" + (fights + 1)), cmp.m_promotedValue.text);

@@ -217,7 +217,7 @@ namespace SanGuo.Tests
                 Assert.Equal("[b]" + GameServerStandIn.BossHandlers.InvadeReviveDiamonds, Child<UILabel>(wnd, "MainPal/AllResurgenceBtn/Gold").text);
                 Listener revived = new Listener("BossTests", InvadeProto.ACK_INVADE_BATTLE_BUY_ALIVE);
                 UICamera.Tap(Child<Transform>(wnd, "MainPal/AllResurgenceBtn/AllResurgenceBtn").gameObject);
-                CampTests.Confirm();
+                City.Confirm();
                 Assert.True(EngineLoop.RunUntil(() => revived.Heard.Count > 0, 10f));
                 revived.Remove();
                 Assert.Empty(role.InvadeDead);
@@ -228,7 +228,7 @@ namespace SanGuo.Tests
                 // leads back to the map, the wave a barbarian fewer and the fight counted.
                 // With a hero fewer than the line-up takes (the revived one not placed) it asks first.
                 City.Press(Child<Transform>(wnd, "MainPal/ChallengeBtn").gameObject);
-                CampTests.Confirm();
+                City.Confirm();
                 PVEUIResultWndComponent result = City.Played(SERVER_MODULE_ID.ID_MODULE_INVADE_BATTLE);
                 heard.Heard.Clear();
                 UICamera.Tap(result.nextCoustomBtn.gameObject);
@@ -527,7 +527,7 @@ namespace SanGuo.Tests
                 // The buy button, confirmed, buys a fight for WorldBossBase 902's first price: one more shown.
                 // The next, with fewer diamonds than its price, is refused with its tip.
                 Click(root, "PanelBg/Right/BtnBuyTime");
-                CampTests.Confirm();
+                City.Confirm();
                 Assert.True(EngineLoop.RunUntil(() => Child<UILabel>(root, "PanelBg/Right/Lesstime").text == "[b]" + (fights + 1), 10f));
                 Assert.Equal(100u - (uint)SanGuo.DB.DBStore.instance.getWorldBossBase(902).Value[0], role.Diamond);
                 GameFixture.Store.Change(() => role.Diamond = 5);

@@ -17,18 +17,6 @@ namespace SanGuo.Tests
         }
 
         /// <summary>
-        /// The yes of the confirmation window once its buttons are wired.
-        /// </summary>
-        internal static void Confirm()
-        {
-            HRSceneTipConfirmationWndComponent confirm = null;
-            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME)
-                && (confirm = Wnd<HRSceneTipConfirmationWndComponent>(PlayerTIPConfirmationWnd.NAME)) != null
-                && UIEventListener.Get(confirm.transform.Find("Btn1").gameObject).onClick != null, 10f));
-            UICamera.Tap(confirm.transform.Find("Btn1").gameObject);
-        }
-
-        /// <summary>
         /// The camp main window's card of an activity (CampProxy's activity ids: 3 the mines, 5 the camp battle).
         /// </summary>
         static GameObject Card(int act)
@@ -118,7 +106,7 @@ namespace SanGuo.Tests
                 UICamera.Tap(choice.transform.Find("2/Choose1").gameObject);
                 Assert.Equal(2, choice.mCamp);
                 UICamera.Tap(choice.transform.Find("Choose11").gameObject);
-                Confirm();
+                City.Confirm();
                 Assert.True(EngineLoop.RunUntil(() => l.Has((int)NoticeType.NGAckCampJoin) && Game.GetUIManager().IsWndOpen(PlayerCampMainWnd.NAME)
                     && l.Has((int)NoticeType.NGAckCampActs), 10f));
                 Assert.False(Game.GetUIManager().IsWndOpen(PlayerCampWnd.NAME));

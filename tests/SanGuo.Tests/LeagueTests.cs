@@ -392,11 +392,8 @@ namespace SanGuo.Tests
                 Assert.Equal("[b]10", row.GetComponent<GuildStoMemberItem>().m_contribution.text);
                 Assert.False(detail.m_memberList.transform.Find("Scroll View/Wrap/1").gameObject.activeSelf);
                 City.Press(row.gameObject);
-                HRSceneTipConfirmationWndComponent confirm = null;
-                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME)
-                    && (confirm = City.Wnd(PlayerTIPConfirmationWnd.NAME).GetComponent<HRSceneTipConfirmationWndComponent>()) != null, 10f));
                 int stores = l.Bodies(NotifyName.NotifyStorageOpenSucceed).Count;
-                City.Press(confirm.transform.Find("Btn1").gameObject);
+                City.Confirm();
                 Assert.True(EngineLoop.RunUntil(() => l.Bodies(NotifyName.NotifyStorageOpenSucceed).Count > stores, 10f));
                 Assert.False(detail.m_memberList.activeSelf);
                 Assert.Equal(had + 1, GameServerStandIn.ShopHandlers.BagCount(rival.Role, item));
@@ -852,10 +849,7 @@ namespace SanGuo.Tests
                 // leads back to the main city with the guild lobby open on its data.
                 Listener back = new Listener("LeagueTests.DungeonLobby", NtfType.kLobbyGuildData);
                 City.Press(top.Find("BtnReset").gameObject);
-                HRSceneTipConfirmationWndComponent confirm = null;
-                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME)
-                    && (confirm = City.Wnd(PlayerTIPConfirmationWnd.NAME).GetComponent<HRSceneTipConfirmationWndComponent>()) != null, 10f));
-                City.Press(confirm.transform.Find("Btn1").gameObject);
+                City.Confirm();
                 Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerLegionCheckpointWnd.NAME) && GameFixture.InMainScene()
                     && Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME) && back.Has(NtfType.kLobbyGuildData), 10f));
                 back.Remove();

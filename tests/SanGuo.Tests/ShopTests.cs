@@ -702,8 +702,7 @@ namespace SanGuo.Tests
                 Assert.True(piece.Find("BuyAn").gameObject.activeSelf && fuse.Find("PanelBg/WindegetBg1/BtnGift0/Icon1/Icon1").gameObject.activeSelf);
                 Assert.Equal("[b]10", fuse.Find("PanelBg/WindegetBg1/Text").GetComponent<UILabel>().text);
                 UICamera.Tap(fuse.Find("PanelBg/WindegetBg1/BtnRefinery").gameObject);
-                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME), 10f));
-                City.Press(City.Wnd(PlayerTIPConfirmationWnd.NAME).transform.Find("Btn1").gameObject);
+                City.Confirm();
                 Assert.True(EngineLoop.RunUntil(() => artifacts.BagArtufactDic.Count == pieces - 1 && Player.dwEquipBenediction == benediction + 10, 10f));
                 // Once the gain has flown, the list is drawn again without the piece and the gain shows.
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerShowGetGiftAllWnd.NAME), 10f));

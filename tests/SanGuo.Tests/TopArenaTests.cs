@@ -172,7 +172,7 @@ namespace SanGuo.Tests
                 // window counts one more. The next, with fewer diamonds than it costs, is refused with its tip.
                 uint left = top.CanCount;
                 UICamera.Tap(main.buySumBtn);
-                CampTests.Confirm();
+                City.Confirm();
                 Assert.True(EngineLoop.RunUntil(() => top.CanCount == left + 1 && main.fightCount.text == "[b]" + (left + 1), 10f));
                 Assert.Equal(100u - (uint)SanGuo.DB.DBStore.instance.getPeakArenaAddTimesCost(1).CoinCost, role.Diamond);
                 GameFixture.Store.Change(() => role.Diamond = 5);

@@ -136,7 +136,7 @@ namespace SanGuo.Tests
                 // The reset button, confirmed, opens the layer's beaten monster again.
                 info.Heard.Clear();
                 UICamera.Tap(Child<Transform>(root, "Bottom/BtnDown2").gameObject);
-                CampTests.Confirm();
+                City.Confirm();
                 Assert.True(EngineLoop.RunUntil(() => info.Heard.Count > 0, 10f));
                 info.Remove();
                 Assert.Empty(role.StarBeaten);
