@@ -346,7 +346,6 @@ public class PackageWndComponent : MonoBehaviour {
 
 
         
-        BuildArtifactByWrap();
         if (ArtifactDatas.size > 0)
         {
             mArtifactObject = (GameObject)PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "ArtifactObject").gameObject;
@@ -362,6 +361,7 @@ public class PackageWndComponent : MonoBehaviour {
             mTreasureObject = (GameObject)PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "TreasureObject").gameObject;
             mTreasureObject.gameObject.SetActive(false);
         }
+        BuildArtifactByWrap();
     }
 
     public void OnClickArtifactBtn(GameObject obj)

@@ -19,12 +19,11 @@ namespace SanGuo.DB
       get { return _ID; }
       set { _ID = value; }
     }
-    private int _CostValue;
-    [ProtoMember(2, IsRequired = true, Name=@"CostValue", DataFormat = DataFormat.TwosComplement)]
-    public int CostValue
+    private readonly List<int> _CostValue = new List<int>();
+    [ProtoMember(2, Name=@"CostValue", DataFormat = DataFormat.TwosComplement)]
+    public List<int> CostValue
     {
       get { return _CostValue; }
-      set { _CostValue = value; }
     }
     private int _Count;
     [ProtoMember(3, IsRequired = true, Name=@"Count", DataFormat = DataFormat.TwosComplement)]

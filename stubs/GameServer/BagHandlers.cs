@@ -32,6 +32,7 @@ namespace GameServerStandIn
         public const uint Refused = 1;
 
         public const uint JadePerHeroLevel = 100;
+        /// <summary>An artifact's sale, its Item row's RecycleItem (silver, 100).</summary>
         public const uint ArtifactSellSilver = 100;
         /// <summary>A melted artifact's gain, its Item row's Recycle (coin 17, 10).</summary>
         public const uint ArtifactBenediction = 10;
@@ -71,10 +72,9 @@ namespace GameServerStandIn
             NGAckLucky ack = new NGAckLucky();
             if (conn.Role != null)
             {
-                foreach (KeyValuePair<uint, uint> luck in conn.Role.Lucky)
-                {
-                    ack.lucklist.Add(new IdCount { id = luck.Key, count = luck.Value });
-                }
+                // The compound's colour, 0 until a compound stores it.
+                uint luck;
+                ack.lucklist.Add(new IdCount { id = FuseHandlers.CompoundColour, count = conn.Role.Lucky.TryGetValue(FuseHandlers.CompoundColour, out luck) ? luck : 0 });
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckLucky, PkgHelper.RESULT_OK, ack);
         }

@@ -685,7 +685,7 @@ namespace GameServerStandIn
         /// <summary>
         /// The diamond lottery's info, or with login the login lottery's.
         /// </summary>
-        static void LotteryInfo(Connection conn, bool login)
+        internal static void LotteryInfo(Connection conn, bool login)
         {
             Role role = conn.Role;
             int ackId = (int)(login ? NET_ID_DEFINE.ID.AckGetLoginLotteryInfo : NET_ID_DEFINE.ID.AckGetLotteryInfo);

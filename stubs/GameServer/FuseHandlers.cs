@@ -1,7 +1,8 @@
 /*
  * Stand-in for the game's servers: the fuse window (HRSceneFuseWndComponent, PlayerFuseWnd). The artifacts' compound
  * (ArtifactProxy.SendReqCompound, NGReqEquipCompound with the pieces chosen): as many unworn pieces as the colour's
- * ArtifactUpgrade row's Num, for its CostResource silver, make one new artifact (SuccessRate 100000: it never fails);
+ * ArtifactUpgrade row's Num, for its CostResource silver, make one new artifact (SuccessRate 100000: it never fails, and
+ * a success sets the colour's luck to 0, as the client sets it);
  * the pieces go (pushed as deleted, NGAckDelEquipOneOrMore), the new one comes (pushed as pieces again) and
  * NGAckEquipCompound names it. The treasures' fusion (TreasureProxy.SendReqCimeliaFusion, NGReqCimeliaFusion): each
  * unworn treasure chosen melts into the fusion coin of its TreasureRecycle row (colour 1, by level); NGAckCimeliaFusion
@@ -24,6 +25,7 @@ namespace GameServerStandIn
         /// <summary>
         /// The compound as the ArtifactUpgrade row of colour 1 says.
         /// </summary>
+        public const uint CompoundColour = 1;
         public const int CompoundPieces = 3;
         public const uint CompoundSilver = 1000;
 
@@ -80,6 +82,7 @@ namespace GameServerStandIn
             d.Store.Change(() =>
             {
                 role.Silver -= CompoundSilver;
+                role.Lucky[CompoundColour] = 0;
                 role.Artifacts.RemoveAll(a => used.Contains(a));
                 made = EquipHandlers.NewArtifact(role);
             });

@@ -1,8 +1,9 @@
 /*
  * Stand-in for the game's lobby and game servers: the login flow. Lobby login and register
  * (GameLobbyProxy; results as LoginWnd reads them, LobbyError), game-server login and relogin
- * (GameServerProxy; GameError), role creation, the init info pushed once the role is in, keep-alive
- * and logout.
+ * (GameServerProxy; GameError), role creation, the init info pushed once the role is in (with what the
+ * main window reads before any of its buttons asks: the push switches, the seven-day tasks, the login
+ * lottery's info and the promotions), keep-alive and logout.
  */
 using System;
 using System.Net;
@@ -131,7 +132,7 @@ namespace GameServerStandIn
                 return;
             }
             conn.Send(ackId, (uint)GameError.ERROR_LOGINGAME_RESID_SUCCESS, null);
-            SendInitInfo(conn, account);
+            SendInitInfo(d, conn, account);
             MountHandlers.SendMount(d, conn);
             PveHandlers.ChapterList(d, conn);
         }
@@ -170,7 +171,7 @@ namespace GameServerStandIn
             }
             d.Store.CreateRole(account, roleName, req.selectID);
             conn.Send((int)NET_ID_DEFINE.ID.AckCreateRole, (uint)CreateError.ERROR_CREATEAVATOR_RESID_SUCCESS, null);
-            SendInitInfo(conn, account);
+            SendInitInfo(d, conn, account);
             MountHandlers.SendMount(d, conn);
             PveHandlers.ChapterList(d, conn);
         }
@@ -185,7 +186,7 @@ namespace GameServerStandIn
         /// The role's base info, pushed after a game-server login with a role and after creation
         /// (PlayerBaseInfo is built from it).
         /// </summary>
-        public static void SendInitInfo(Connection conn, Account account)
+        public static void SendInitInfo(Dispatcher d, Connection conn, Account account)
         {
             InitInfoGate.Wait();
             Role role = account.Role;
@@ -212,6 +213,9 @@ namespace GameServerStandIn
             conn.Send((int)NET_ID_DEFINE.ID.GSNtyLoginInitInfo, PkgHelper.RESULT_OK, info);
             MallHandlers.SendPayOpen(conn);
             SocialHandlers.ShareInfo(conn);
+            PlayerHandlers.PushList(conn);
+            TaskHandlers.SevenDayTasks(d, conn);
+            EquipHandlers.LotteryInfo(conn, true);
             MallHandlers.SendActiveList(conn);
             ActivityHandlers.SendCampActs(conn);
             GiftHandlers.SendAtLogin(conn);

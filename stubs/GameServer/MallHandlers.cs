@@ -11,9 +11,9 @@
  * shipped Vip rows with whether its free gift was taken and its pack bought and whether the day's gift is to
  * take (their claims and the pack: GiftHandlers).
  * The promotions (PromotionsProxy.SendReqGMTActiveList, NGAckGMTActiveList), pushed once the role is
- * in as well, list the promotion kinds (PromotionHandlers), the activity shop's event (40001), open until a week after the server started,
- * and the diamond lottery's (6001, which shows the main window's lottery button) while the role's
- * lottery runs;
+ * in as well, list the promotion kinds (PromotionHandlers), the activity shop's event (40001) and the turntable's (10001), open
+ * until a week after the server started, and the diamond lottery's (6001, which shows the main window's lottery button) and the
+ * limited recruit's (7001) while the role's lottery runs;
  * the activity shop (ActiveShopProxy.SendReqShopInfo, NGAckActiveShopInfo) answers its goods below
  * with how many of each the role bought, and the event's time left; a purchase (ActiveShopProxy.SendReqShoping,
  * an empty AckActiveShopping) takes the good's diamonds times the count and gives the items into the bag (the
@@ -80,6 +80,9 @@ namespace GameServerStandIn
         public const uint ActiveShopSeconds = 7 * 86400;
         /// <summary>The diamond lottery's event.</summary>
         public const uint LotteryEvent = 6001;
+        /// <summary>The limited recruit's and the turntable's events.</summary>
+        public const uint LimitRecruitEvent = 7001;
+        public const uint TurntableEvent = 10001;
         static readonly uint sStarted = PlayerStore.Now();
 
         public class ActiveGood
@@ -133,16 +136,18 @@ namespace GameServerStandIn
 
         /// <summary>
         /// The events on now, each opened by the day (passday 1) for the seconds it has left (timetag 2):
-        /// the promotion kinds, the activity shop's and the role's lottery.
+        /// the promotion kinds, the activity shop's and the turntable's, the role's lottery and limited recruit.
         /// </summary>
         public static void SendActiveList(Connection conn)
         {
             NGAckGMTActiveList ack = new NGAckGMTActiveList();
             ack.Opactlist.Add(new TopActive { activeID = ActiveShopEvent, passday = 1, timetag = 2, timesec = ActiveShopLeft() });
+            ack.Opactlist.Add(new TopActive { activeID = TurntableEvent, passday = 1, timetag = 2, timesec = ActiveShopLeft() });
             if (conn.Role != null)
             {
                 ack.Opactlist.InsertRange(0, PromotionHandlers.Listed(conn.Role, ActiveShopLeft()));
                 ack.Opactlist.Add(new TopActive { activeID = LotteryEvent, passday = 1, timetag = 2, timesec = (uint)Math.Max(EquipHandlers.LotteryRemain(conn.Role), 0) });
+                ack.Opactlist.Add(new TopActive { activeID = LimitRecruitEvent, passday = 1, timetag = 2, timesec = (uint)Math.Max(EquipHandlers.LotteryRemain(conn.Role), 0) });
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckGMTActiveList, PkgHelper.RESULT_OK, ack);
         }

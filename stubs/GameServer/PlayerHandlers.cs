@@ -3,7 +3,8 @@
  * the first rename, while the role still has the name it was created with, is free; later ones take
  * diamonds), changing the portrait (PlayerProxy.ReqModPic), the push switches of the settings panel
  * (PlayerProxy.SendReqPushList / SengReqEnablePush: switch id and 1 on, 0 off; the list names every switch the
- * server keeps, ids from 1, as the settings panel reads it, each on until the player sets it), and the guide progress
+ * server keeps, ids from 1, as the settings panel reads it, each on until the player sets it; pushed at login too, as the
+ * chat reads it), and the guide progress
  * buffer that GuideProxy reads and records under its key (ReqGetBuffByKey / ReqRecordBuffByKey).
  */
 using System.Collections.Generic;
@@ -114,7 +115,7 @@ namespace GameServerStandIn
             conn.Send((int)NET_ID_DEFINE.ID.AckModPic, PkgHelper.RESULT_OK, new NGAckModPic { picID = req.picID });
         }
 
-        static void PushList(Connection conn)
+        internal static void PushList(Connection conn)
         {
             Account account = conn.Account;
             if (account == null || account.Role == null)

@@ -6,7 +6,7 @@
  * AckSellItem). Whatever a purchase, use or sale changes is pushed after the answer as the client
  * takes it: the changed currencies in GSNtyUpdateRoleInfo, the changed bag entries (count 0 for an
  * entry gone) in NotifyBagItem.
- * The server's own catalogue of goods and items is below; the shipped Shopitem and Item rows name
+ * The server's own catalogue of goods and items is below; the shipped Shopitem (the mystic shop's: Mysticshop) and Item rows name
  * the same goods, prices, limits and effects. A purchase costs the price times the count in the
  * price's currency and is refused beyond what is left of the good's limit or the currency held; a
  * use takes the items and gives each item's effect in its currency; a sale takes the items and
@@ -69,6 +69,7 @@ namespace GameServerStandIn
             new Good { ShopType = 1, ItemID = 60001, Coin = CoinSilver, Price = 200, Limit = 5 },
             new Good { ShopType = 1, ItemID = 60002, Coin = CoinDiamond, Price = 20, Limit = 2 },
             new Good { ShopType = 3, ItemID = 60001, Coin = CoinSilver, Price = 100, Limit = 2 },
+            new Good { ShopType = 2, ItemID = 60002, Coin = CoinDiamond, Price = 10, Limit = 1 },
         };
 
         /// <summary>Items: what one gives when used (currency, amount) and what one sells for in silver.</summary>

@@ -304,7 +304,7 @@ namespace GameServerStandIn
             }
         }
 
-        static void SevenDayTasks(Dispatcher d, Connection conn)
+        internal static void SevenDayTasks(Dispatcher d, Connection conn)
         {
             Role role = conn.Role;
             if (role == null)

@@ -1,7 +1,8 @@
 /*
  * Stand-in for the game's servers: the top arena's match list (TopArenaProxy.SendReqTopArenaTarget:
  * the ranks just above the role's top arena rank, each held by the player of that rank or by
- * defenders whose role id is the rank itself) and the show info (a defender named as the arena's are)
+ * defenders whose role id is the rank itself) and the show info (a defender named as the arena's are; the portrait a
+ * player's, a defender's its first hero)
  * and formations of asked roles (ReqRoleFormsInfo, sent by TopArenaProxy.SendReqFormsInfoList among others), one formation per
  * asked form id. The role's own teams (sent with its self info and asked by fight type with
  * TopArenaProxy.SendReqTopArenaTeamInfo): the teams it saved (TopArenaProxy.SendReqArenaSaveTeamInfo,
@@ -424,11 +425,13 @@ namespace GameServerStandIn
                 {
                     info.showInfo.roleName = account.Role.Name;
                     info.showInfo.level = account.Role.Level;
+                    info.showInfo.avatarId = account.Role.PicID;
                 }
                 else
                 {
                     info.showInfo.roleName = FightHandlers.DefenderName(asked.dwUserId);
                     info.showInfo.level = 1;
+                    info.showInfo.avatarId = units.Count > 0 ? units[0].Tid : 0;
                 }
                 if (req.byShowInfoOnly == 0)
                 {

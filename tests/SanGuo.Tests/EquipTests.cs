@@ -447,10 +447,14 @@ namespace SanGuo.Tests
             City.Diamonds(1000);
             LotteryProxy proxy = (LotteryProxy)Facade.Instance.RetrieveProxy(LotteryProxy.NAME);
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
-            // The lottery's event (6001) is on: the main window shows its lottery button, which asks for the
-            // lottery's info and opens the window.
+            // The lottery's event (6001) is on: once the login lottery is over (as its window's count-down ends it), the
+            // main window shows its lottery button, which asks for the lottery's info and opens the window.
             MainSceneWndComponent main = City.Main();
-            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded && main.lotteryBtn.activeSelf, 10f));
+            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded && main.loginLotteryBtn.activeSelf, 10f));
+            proxy.loginLotteryOpen = false;
+            main.handleLoginLotteryBtn();
+            main.handleLotteryBtn();
+            Assert.True(main.lotteryBtn.activeSelf);
             City.Press(main.lotteryBtn);
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(LotteryWnd.NAME) && proxy.lotteryInfo != null, 10f));
             LotteryWndComponent comp = City.Wnd(LotteryWnd.NAME).GetComponent<LotteryWndComponent>();
@@ -489,6 +493,10 @@ namespace SanGuo.Tests
             {
                 Facade.Instance.RemoveMediator(won.MediatorName);
                 Game.GetUIManager().CloseWnd(LotteryWnd.NAME);
+                // On again, as the login brought it.
+                proxy.loginLotteryOpen = true;
+                main.handleLoginLotteryBtn();
+                main.handleLotteryBtn();
             }
         }
 
@@ -499,12 +507,10 @@ namespace SanGuo.Tests
             City.Diamonds(1000);
             LotteryProxy proxy = (LotteryProxy)Facade.Instance.RetrieveProxy(LotteryProxy.NAME);
             PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
-            // The login lottery's info, as the main window's button asks for it, shows that button (the diamond lottery's
-            // shows while it is off); the button asks again and opens the lottery window on the login lottery.
+            // The login lottery's info, which the login brings, shows the main window's login lottery button (the diamond
+            // lottery's shows while it is off); the button asks again and opens the lottery window on the login lottery.
             MainSceneWndComponent main = City.Main();
-            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
-            proxy.SendReqGetLoginLotteryInfo();
-            Assert.True(EngineLoop.RunUntil(() => main.loginLotteryBtn.activeSelf, 10f));
+            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded && main.loginLotteryBtn.activeSelf, 10f));
             City.Press(main.loginLotteryBtn);
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(LotteryWnd.NAME) && proxy.loginLotteryInfo != null, 10f));
             LotteryWndComponent comp = City.Wnd(LotteryWnd.NAME).GetComponent<LotteryWndComponent>();
@@ -539,10 +545,6 @@ namespace SanGuo.Tests
             {
                 heard.Remove();
                 Game.GetUIManager().CloseWnd(LotteryWnd.NAME);
-                // Off again, as its window's count-down ends it.
-                proxy.loginLotteryOpen = false;
-                main.handleLoginLotteryBtn();
-                main.handleLotteryBtn();
             }
         }
 
@@ -756,7 +758,8 @@ namespace SanGuo.Tests
             GameFixture.Store.Change(() => role.DrawnHeroes = new List<uint>(GameServerStandIn.EquipHandlers.RecruitPool));
             try
             {
-                // The main window's limited recruit button opens the recruit window on the limited recruit's panel.
+                // The main window's limited recruit button, shown while its event (7001) is on, opens the recruit window on the limited recruit's panel.
+                Assert.True(EngineLoop.RunUntil(() => City.Main().starPavilionBtn.activeSelf, 10f));
                 City.Press(City.Main().starPavilionBtn);
                 Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(HeroRecruitWnd.NAME) && proxy.activeRecInfo != null, 10f));
                 HeroRecruitWndComponent wnd = ((HeroRecruitWnd)Facade.Instance.RetrieveMediator(HeroRecruitWnd.NAME)).heroRecruitWndComp;

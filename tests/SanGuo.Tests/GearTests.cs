@@ -301,9 +301,22 @@ namespace SanGuo.Tests
                 Assert.True(slots.Find("Bone").gameObject.activeSelf && !slots.Find("BtnGift0/Icon1/Icon1").gameObject.activeSelf);
                 ui.CloseWnd(PlayerBagTipWnd.NAME);
 
-                // The close button leads back to the bag, on its artifacts.
+                // The close button leads back to the bag, on its artifacts, with no error logged.
+                List<string> errors = new List<string>();
+                Application.LogCallback logged = (condition, stack, type) => { if (type == LogType.Error || type == LogType.Exception) errors.Add(condition); };
+                Application.logMessageReceived += logged;
                 UICamera.Tap(fuse.Find("CloseBtn").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(PlayerFuseWnd.NAME) && ui.IsWndOpen(PlayerBagWnd.NAME), 10f));
+                EngineLoop.Step();
+                Application.logMessageReceived -= logged;
+                Assert.Empty(errors);
+                // The picked piece's sell button takes it for its Item row's RecycleItem silver.
+                PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+                Transform sell = City.Wnd(PlayerBagWnd.NAME).transform.Find("ArtifactObject/PanelBG/TopNode/BtnSell");
+                Assert.True(EngineLoop.RunUntil(() => sell.GetComponent<BoxCollider>().enabled, 10f));
+                int silver = player.silver, held = artifacts.BagArtufactDic.Count;
+                City.Press(sell.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => artifacts.BagArtufactDic.Count == held - 1 && player.silver == silver + SanGuo.DB.DBStore.instance.getItem(30001).RecycleItem[0].count, 10f));
                 City.Press(City.Wnd(PlayerBagWnd.NAME).GetComponent<PackageWndComponent>().closeBtn.gameObject);
                 Assert.False(ui.IsWndOpen(PlayerBagWnd.NAME));
             }

@@ -994,7 +994,8 @@ namespace SanGuo.Tests
             try
             {
                 City.Diamonds(100);
-                // The main window's turntable button opens it on its slots' prizes, prices and pool.
+                // The main window's turntable button, shown while its event (10001) is on, opens it on its slots' prizes, prices and pool.
+                Assert.True(EngineLoop.RunUntil(() => City.Main().activeTableBtn.activeSelf, 10f));
                 City.Press(City.Main().activeTableBtn);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTurntableWnd.NAME)
                     && l.Has((int)NET_ID_DEFINE.ID.ID_GSTAckRouletteBaseInfo) && l.Has((int)NET_ID_DEFINE.ID.ID_GSTAckRouletteLog), 10f));

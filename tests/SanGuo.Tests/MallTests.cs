@@ -405,14 +405,15 @@ namespace SanGuo.Tests
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PromotionsWnd.NAME)
                     && promotions.accDiamondUse.costsum == 120 && promotions.SingleDay.costsum == 30 && promotions.RecruitList.recruitData.Count == 2, 10f));
 
-                // Each kind the stand-in lists, then the activity shop's and the lottery's events, in the Turn
-                // order of their DB/ToolResult rows; no ToolResult lookup is missed on the way.
+                // Each kind the stand-in lists, then the activity shop's, the lottery's, the limited recruit's and the
+                // turntable's events, in the Turn order of their DB/ToolResult rows; no ToolResult lookup is missed on the way.
                 List<int> listed = promotions.TopAcTiveData.ConvertAll(d => (int)d.m_TopActive.activeID);
                 List<int> byTurn = new List<int>(listed);
                 byTurn.Sort((a, b) => SanGuo.DB.DBStore.instance.getToolResult(a).Turn - SanGuo.DB.DBStore.instance.getToolResult(b).Turn);
-                Assert.Equal(GameServerStandIn.PromotionHandlers.Kinds.Length + 2, listed.Count);
+                Assert.Equal(GameServerStandIn.PromotionHandlers.Kinds.Length + 4, listed.Count);
                 Assert.Equal(byTurn, listed);
-                Assert.Equal(new[] { (int)SanGuo.DB.ToolResult.EnumKeys.DayData, 40001, 6001 }, new[] { listed[0], listed[listed.Count - 2], listed[listed.Count - 1] });
+                Assert.Equal((int)SanGuo.DB.ToolResult.EnumKeys.DayData, listed[0]);
+                Assert.Equal(new[] { 40001, 6001, 7001, 10001 }, listed.GetRange(listed.Count - 4, 4));
                 Assert.Empty(logged);
 
                 // The role's figures: the days it came in, and the recruit tiers against the heroes it recruited.

@@ -242,9 +242,12 @@ namespace SanGuo.Tests
                 Assert.Equal(1, Mall.mHaveReftimeNum);
                 Assert.True(EngineLoop.RunUntil(() => !root.Find("ScrollView/Items/Row/Item/HasNone").gameObject.activeSelf, 10f));
 
-                // The mystic shop's refresh takes the first refresh's 10; the button then asks the next one's 20.
+                // The mystic shop shows its good at its Mysticshop row's price; its refresh takes the first refresh's 10;
+                // the button then asks the next one's 20.
                 City.Press(root.Find("PanelBg/WindegetBg/line/BtnSign2").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => PlayerShopWnd.mTypeSign == 2 && !HRSceneShopWndComponent.SendSign, 10f));
+                Assert.True(EngineLoop.RunUntil(() => MallProxy.GetShopItemDataById(StaminaFlask, 2) != null
+                    && root.Find("ScrollView/Items/Row/Item/Gold/Gold").GetComponent<UILabel>().text == "[b]" + SanGuo.DB.DBStore.instance.getMysticshop(1).CostValue[1], 10f));
                 UICamera.Tap(refresh);
                 Assert.True(EngineLoop.RunUntil(() => Player.diamond == 70 && l.Bodies(NotifyTips.SHOW_TIPS).Contains(Game.GetLanguageByKey("Code1000001")), 10f));
                 Assert.Equal(string.Format(Game.GetLanguageByKey("ShopUI00000012"), 20), refresh.transform.Find("Label").GetComponent<UILabel>().text);
@@ -492,10 +495,10 @@ namespace SanGuo.Tests
             Listener list = new Listener("promotions", new[] { GlobalSendNotification.MsgReqGMTActiveList });
             try
             {
-                // The promotion kinds, the activity shop's and the lottery's events are on: both buttons show.
+                // The promotion kinds, the activity shop's, the turntable's, the lottery's and the limited recruit's events are on: both buttons show.
                 Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded && comp.promotionsBtn.activeSelf && comp.activeShopBtn.activeSelf, 10f));
                 PromotionsProxy promotions = (PromotionsProxy)Facade.Instance.RetrieveProxy(PromotionsProxy.NAME);
-                Assert.Equal(2 + GameServerStandIn.PromotionHandlers.Kinds.Length, promotions.PromotionsNum);
+                Assert.Equal(4 + GameServerStandIn.PromotionHandlers.Kinds.Length, promotions.PromotionsNum);
                 Assert.True(promotions.PromotionISOpenDic[40001]);
 
                 // The promotions button opens the window and asks for the list again; its prompt
@@ -615,6 +618,7 @@ namespace SanGuo.Tests
             try
             {
                 // The main window's seven-day button opens the window; its shop title shows the day's first bundle, bought by its button.
+                Assert.True(EngineLoop.RunUntil(() => City.Main().fiveOpenBtn.activeSelf, 10f));
                 UICamera.Tap(City.Main().fiveOpenBtn);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(SevenTaskWnd.NAME), 10f));
                 SevenTaskWndComponent seven = City.Wnd(SevenTaskWnd.NAME).GetComponent<SevenTaskWndComponent>();

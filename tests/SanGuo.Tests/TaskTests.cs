@@ -178,9 +178,9 @@ namespace SanGuo.Tests
         public void SevenDayTasksShowInTheirWindowAndARewardRoundTrips()
         {
             GameFixture.LogIn();
-            // The main scene's seven-day button opens the window and asks for the tasks.
+            // The main scene's seven-day button, shown from the seven-day tasks the login brings, opens the window and asks for the tasks.
             MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
-            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
+            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded && main.mMainSceneWndComp.fiveOpenBtn.activeSelf, 10f));
             UICamera.Tap(main.mMainSceneWndComp.fiveOpenBtn);
             SevenTaskWndComponent wnd = null;
             try

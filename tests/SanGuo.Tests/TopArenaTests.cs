@@ -28,13 +28,14 @@ namespace SanGuo.Tests
             {
                 Assert.True(t.targetInfo.dwRank < rank && t.targetInfo.dwRank >= rank - 4);
             }
-            // Each row names its rival, the defenders of a rank no player holds as well.
+            // Each row names its rival, the defenders of a rank no player holds as well, and shows its portrait.
             TopPVPRivalWndComponent rivals = City.Wnd(TopPVPRivalWnd.NAME).GetComponent<TopPVPRivalWndComponent>();
             Assert.True(EngineLoop.RunUntil(() => rivals.gameObject.activeSelf && rivals.m_puiWrap.transform.GetChild(0).GetComponent<TopPVPRivalItem>().userid != 0, 10f));
             foreach (TopPVPRivalItem row in rivals.m_puiWrap.GetComponentsInChildren<TopPVPRivalItem>())
             {
                 Assert.NotEmpty(top.TargetInfoDic[row.userid].showInfo.roleName);
                 Assert.Equal("[b]" + top.TargetInfoDic[row.userid].showInfo.roleName, row.m_name.text);
+                Assert.NotNull(row.m_icon.transform.Find("IconPrefab(Clone)"));
             }
             City.Press(rivals.m_closeBtn);
             Assert.False(Game.GetUIManager().IsWndOpen(TopPVPRivalWnd.NAME));
