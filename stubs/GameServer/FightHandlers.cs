@@ -225,8 +225,8 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// Show info and formation of each asked role: a player's role, or the defenders of the
-        /// rank a role id below the first user id stands for (or of a trial enemy or a mine defender).
+        /// Show info (with the portrait: a player's, a defender's first hero) and formation of each asked role: a player's
+        /// role, or the defenders of the rank a role id below the first user id stands for (or of a trial enemy or a mine defender).
         /// </summary>
         static void RolesFormInfo(Dispatcher d, Connection conn, byte[] body)
         {
@@ -252,11 +252,13 @@ namespace GameServerStandIn
                     info.showInfo.level = account.Role.Level;
                     info.showInfo.arenaZoneId = account.Role.ArenaZone;
                     info.showInfo.arenaZoneRank = account.Role.ArenaRank;
+                    info.showInfo.avatarId = account.Role.PicID;
                 }
                 else
                 {
                     info.showInfo.roleName = DefenderName(roleId);
                     info.showInfo.level = 1;
+                    info.showInfo.avatarId = units.Count > 0 ? units[0].Tid : 0;
                     info.showInfo.arenaZoneId = ArenaFirstZone;
                     info.showInfo.arenaZoneRank = roleId;
                 }
