@@ -2,7 +2,9 @@
  * View of PlayerBreakoutWnd, the barbarian invasion map. Enemy waves stand on three lines as
  * markers named "Enemy_<line>_<wave>"; clicking one asks InvadeProxy for that wave's enemies, which
  * the enemy window lists (UIBreakoutNPCItem). The city hp, wave, timers and fight awards come from
- * InvadeProxy's InvadeData; PlayerBreakoutWnd forwards the proxy's notifications here.
+ * InvadeProxy's InvadeData; PlayerBreakoutWnd forwards the proxy's notifications here. The guard and
+ * rank buttons open BarbarianBreakoutDetailesWnd on its view and ask for its list; the event button
+ * asks for the event barbarians, which the enemy window lists as it lists a wave's.
  */
 using System.Collections.Generic;
 using CALNEREN.Patterns;
@@ -42,6 +44,9 @@ public class HRSceneBreakoutWndComponent : MonoBehaviour
     public GameObject mAwardBtn;
     public GameObject mAwardTip;
     public GameObject mCloseBtn;
+    public GameObject mGuardBtn;
+    public GameObject mRankBtn;
+    public GameObject mEventBtn;
 
     private Dictionary<string, GameObject> mEnemyMarks = new Dictionary<string, GameObject>();
     private List<GameObject> mNPCItems = new List<GameObject>();
@@ -55,6 +60,9 @@ public class HRSceneBreakoutWndComponent : MonoBehaviour
     {
         if (mAwardBtn != null) UIEventListener.Get(mAwardBtn).onClick = DealClickUIButton;
         if (mCloseBtn != null) UIEventListener.Get(mCloseBtn).onClick = DealClickUIButton;
+        if (mGuardBtn != null) UIEventListener.Get(mGuardBtn).onClick = DealClickUIButton;
+        if (mRankBtn != null) UIEventListener.Get(mRankBtn).onClick = DealClickUIButton;
+        if (mEventBtn != null) UIEventListener.Get(mEventBtn).onClick = DealClickUIButton;
         Proxy.SendInvadeBasicInfo();
         Proxy.SendInvadeFightAwardStatus();
     }
@@ -244,8 +252,10 @@ public class HRSceneBreakoutWndComponent : MonoBehaviour
     }
 
     /// <summary>
-    /// A wave marker asks for its enemies; the award button takes the first award the fight count
-    /// has reached; the close button leads back to the main city.
+    /// A wave marker asks for its enemies and the event button for the event barbarians; the guard
+    /// and rank buttons open the details window on the defending friends or the damage ranking; the
+    /// award button takes the first award the fight count has reached; the close button leaves the
+    /// invasion and leads back to the main city.
     /// </summary>
     public void DealClickUIButton(GameObject clickBtn)
     {
@@ -262,8 +272,22 @@ public class HRSceneBreakoutWndComponent : MonoBehaviour
         else if (mCloseBtn != null && clickBtn == mCloseBtn)
         {
             Game.GetAudioManager().PlayUIAudio(700007);
+            Proxy.SendInvadeLeave();
             Game.GetUIManager().CloseWnd(PlayerBreakoutWnd.NAME);
             Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
+        }
+        else if (mEventBtn != null && clickBtn == mEventBtn)
+        {
+            Game.GetAudioManager().PlayUIAudio(1001);
+            Proxy.SendInvadeEventInfo();
+        }
+        else if ((mGuardBtn != null && clickBtn == mGuardBtn) || (mRankBtn != null && clickBtn == mRankBtn))
+        {
+            bool guard = clickBtn == mGuardBtn;
+            Game.GetAudioManager().PlayUIAudio(1001);
+            Game.GetUIManager().OpenWnd(BarbarianBreakoutDetailesWnd.NAME, false, true,
+                guard ? BarbarianBreakoutDetailesWnd.Type.FREND : BarbarianBreakoutDetailesWnd.Type.KILLLIST, EUILayer.MaxLayer);
+            Proxy.SendInvadeFriendAndRank((byte)(guard ? InvadeProxy.InvadeData.RankEnum.guard : InvadeProxy.InvadeData.RankEnum.rank));
         }
         else if (mAwardBtn != null && clickBtn == mAwardBtn)
         {

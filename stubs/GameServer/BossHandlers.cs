@@ -18,8 +18,14 @@
  * seconds (the pre-battle's kill list and the hero-dead list the line-up asks for after it give the
  * seconds each has left) unless revived before (one hero, or all with hero id 0) for BarbarianBase 6's
  * diamonds each, refused for want of them. A fight award (BarbarianTimesAward, by the fights it
- * asks) is taken once the role has made its fights, once. The invasion's event
- * barbarians: none stand here. The world boss's damage ranking ranks the roles that have hurt the boss,
+ * asks) is taken once the role has made its fights, once. A barbarian is one unit, the hero of its level (101 for
+ * level 1, ...) with the hp, attack and speed of its shipped Hero row, as the line-up shows it. The
+ * invasion's event barbarians (the shipped BarbarianMonster rows, one each, their id the barbarian's id) stand
+ * beside the waves from the invasion's opening; each is fought as a wave's barbarian is, a win taking it off.
+ * The damage the role's committed invasion fights dealt is kept with the time of the last: the guard list
+ * gives the role's friends among the defenders (the roles that have fought in the invasion), the rank list
+ * every role that has dealt damage, each with its damage as the kill count (the client orders them). The
+ * leave is answered while the role is in the invasion (a wave stands), refused otherwise. The world boss's damage ranking ranks the roles that have hurt the boss,
  * a page at a time, with the role's own rank in every page (the client takes its place from it); a buy
  * of fights adds one for the diamonds of the role's next purchase (WorldBossBase 902), refused past them
  * or for want of diamonds; the reward of the boss's level (WorldBossLevelRewardShow) is to take (1) once
@@ -43,6 +49,7 @@ namespace GameServerStandIn
     {
         public uint Mid { get; set; }
         public uint Star { get; set; }
+        public uint Damage { get; set; }
     }
 
     public partial class Role
@@ -57,6 +64,13 @@ namespace GameServerStandIn
         /// Fight counts of the invasion's fight awards the role has taken.
         /// </summary>
         public List<uint> InvadeAwards { get; set; } = new List<uint>();
+        /// <summary>
+        /// The invasion's event barbarians standing (their BarbarianMonster ids), and the damage the
+        /// role's invasion fights dealt with the time of the last.
+        /// </summary>
+        public List<uint> InvadeEvents { get; set; } = new List<uint>();
+        public uint InvadeDamage { get; set; }
+        public uint InvadeDamageTime { get; set; }
         /// <summary>
         /// The damage the role has done to the world boss, and that of its fight given and not yet committed.
         /// </summary>
@@ -76,6 +90,15 @@ namespace GameServerStandIn
         public const uint InvadeCastleHp = 10000;
         // The barbarians of each wave (the shipped Barbarian rows 1-3's Amount); wave w stands on line w.
         public static readonly uint[] InvadeWaveAmounts = { 3, 5, 5 };
+        // The event barbarians: the shipped BarbarianMonster rows' ids.
+        public static readonly uint[] InvadeEventMonsters = { 1, 2, 3 };
+        // A barbarian of level 1, 2, 3: the Hero rows 101, 102, 103 (HP, Atk, Speed).
+        static readonly FormationUnit[] InvadeUnits =
+        {
+            new FormationUnit { Tid = 101, Hp = 1200, Attack = 180, Speed = 30 },
+            new FormationUnit { Tid = 102, Hp = 900, Attack = 240, Speed = 40 },
+            new FormationUnit { Tid = 103, Hp = 1500, Attack = 120, Speed = 20 },
+        };
         public const uint WorldBossHp = 1000000;
         // The world boss (WorldBoss 1's monster) as the fight stand-in reads it, but for its hp.
         const uint WorldBossMonster = 9001;
@@ -99,8 +122,10 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqInvadeHeroDead, (conn, head, body) => InvadeHeroDead(conn));
             d.Add(NET_ID_DEFINE.ID.ReqInvadeBuyAlive, (conn, head, body) => InvadeBuyAlive(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqInvadeGetFightAward, (conn, head, body) => InvadeGetFightAward(d, conn, body));
-            d.Add(NET_ID_DEFINE.ID.ReqInvadeEventInfo, (conn, head, body) =>
-                conn.Send((int)NET_ID_DEFINE.ID.AckInvadeEventInfo, PkgHelper.RESULT_OK, new NGAckInvadeEventInfo()));
+            d.Add(NET_ID_DEFINE.ID.ReqInvadeEventInfo, (conn, head, body) => InvadeEventInfo(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqInvadeFriendAndRank, (conn, head, body) => InvadeFriendAndRank(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqInvadeLeave, (conn, head, body) =>
+                conn.Send((int)NET_ID_DEFINE.ID.AckInvadeLeave, conn.Role.InvadeWaves.Count > 0 ? PkgHelper.RESULT_OK : Refused, null));
             d.Add(NET_ID_DEFINE.ID.ReqWBSSDamangeRank, (conn, head, body) => WorldBossRank(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqWBSSBuyFightTimes, (conn, head, body) => WorldBossBuyFights(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqWBSSReward, (conn, head, body) => WorldBossReward(d, conn, body));
@@ -132,6 +157,7 @@ namespace GameServerStandIn
                 {
                     role.InvadeWaves.Add(new InvadeWave { Line = wave, WaveID = wave, Alive = InvadeWaveAmounts[wave - 1], Born = PlayerStore.Now() });
                 }
+                role.InvadeEvents = new List<uint>(InvadeEventMonsters);
             });
             conn.Send((int)NET_ID_DEFINE.ID.AckInvadeOpen, PkgHelper.RESULT_OK, null);
         }
@@ -170,15 +196,68 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// A barbarian's units (the starting heroes' ones, as the line-up shows them): the later the
-        /// wave, the stronger.
+        /// The level of a barbarian standing (its wave, or an event barbarian's row), or 0.
         /// </summary>
-        static List<FormationUnit> InvadeMonsters(uint waveID)
+        static uint InvadeLevel(Role role, uint mid)
         {
-            List<FormationUnit> units = new List<FormationUnit>();
-            units.Add(new FormationUnit { Tid = 101, Level = waveID, Hp = 200 + waveID * 100, Attack = 40 + waveID * 20, Speed = 25 });
-            units.Add(new FormationUnit { Tid = 102, Level = waveID, Hp = 200 + waveID * 100, Attack = 40 + waveID * 20, Speed = 15 });
-            return units;
+            InvadeWave wave = InvadeWaveOf(role, mid);
+            if (wave != null)
+            {
+                return wave.WaveID;
+            }
+            return role.InvadeWaves.Count > 0 && role.InvadeEvents.Contains(mid) ? mid : 0;
+        }
+
+        /// <summary>
+        /// A barbarian's unit (its level's Hero row, as the line-up shows it).
+        /// </summary>
+        static List<FormationUnit> InvadeMonsters(uint level)
+        {
+            FormationUnit u = InvadeUnits[level - 1];
+            return new List<FormationUnit> { new FormationUnit { Tid = u.Tid, Level = level, Hp = u.Hp, Attack = u.Attack, Speed = u.Speed } };
+        }
+
+        static TInvadeMonster InvadeMonster(uint level, uint mid)
+        {
+            List<FormationUnit> units = InvadeMonsters(level);
+            uint hp = 0;
+            units.ForEach(u => hp += u.Hp);
+            return new TInvadeMonster { fightid = level, level = level, hp = hp, maxhp = hp, mid = mid };
+        }
+
+        /// <summary>
+        /// The event barbarians standing while the invasion is under way; the client names them and
+        /// gives their icons from their BarbarianMonster rows.
+        /// </summary>
+        static void InvadeEventInfo(Connection conn)
+        {
+            Role role = conn.Role;
+            NGAckInvadeEventInfo ack = new NGAckInvadeEventInfo();
+            if (role.InvadeWaves.Count > 0)
+            {
+                role.InvadeEvents.ForEach(id => ack.monster.Add(InvadeMonster(id, id)));
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckInvadeEventInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// The guard list (type 1): the role's friends that have fought in the invasion; the rank list
+        /// (type 2): the roles whose invasion fights dealt damage. Each with its damage and last fight's time.
+        /// </summary>
+        static void InvadeFriendAndRank(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqInvadeFriendAndRank req = Dispatcher.Read<NGReqInvadeFriendAndRank>(body);
+            Role self = conn.Role;
+            NGAckInvadeFriendAndRank ack = new NGAckInvadeFriendAndRank();
+            foreach (Account account in d.Store.FindAll(a => a.Role != null))
+            {
+                Role role = account.Role;
+                if (req.type == 1 ? self.Friends.Contains(account.UserID) && role.InvadeFights > 0 : role.InvadeDamage > 0)
+                {
+                    ack.list.Add(new InvadeRankInfo { uid = account.UserID, killnum = (int)role.InvadeDamage, killtime = (int)role.InvadeDamageTime });
+                }
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckInvadeFriendAndRank, PkgHelper.RESULT_OK, ack);
         }
 
         static void InvadeWaveInfo(Connection conn, byte[] body)
@@ -191,12 +270,11 @@ namespace GameServerStandIn
                 return;
             }
             NGAckInvadeWaveInfo ack = new NGAckInvadeWaveInfo();
-            List<FormationUnit> units = InvadeMonsters(wave.WaveID);
             for (uint i = 1; i <= wave.Alive; i++)
             {
-                uint hp = 0;
-                units.ForEach(u => hp += u.Hp);
-                ack.monsters.Add(new TInvadeMonster { fightid = wave.WaveID, level = wave.WaveID, hp = hp, maxhp = hp, pic = units[0].Tid, mid = InvadeMid(wave, i) });
+                TInvadeMonster monster = InvadeMonster(wave.WaveID, InvadeMid(wave, i));
+                monster.pic = InvadeUnits[wave.WaveID - 1].Tid;
+                ack.monsters.Add(monster);
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckInvadeWaveInfo, PkgHelper.RESULT_OK, ack);
         }
@@ -204,15 +282,15 @@ namespace GameServerStandIn
         static void InvadePreBattle(Connection conn, byte[] body)
         {
             NGReqInvadePreBattle req = Dispatcher.Read<NGReqInvadePreBattle>(body);
-            InvadeWave wave = InvadeWaveOf(conn.Role, req.mid);
-            if (wave == null)
+            uint level = InvadeLevel(conn.Role, req.mid);
+            if (level == 0)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckInvadePreBattle, Refused, null);
                 return;
             }
             NGAckInvadePreBattle ack = new NGAckInvadePreBattle();
             ack.kill.AddRange(InvadeKills(conn.Role));
-            List<FormationUnit> units = InvadeMonsters(wave.WaveID);
+            List<FormationUnit> units = InvadeMonsters(level);
             for (int i = 0; i < units.Count; i++)
             {
                 ack.enemy.Add(new InvadeMonsterHero { hid = units[i].Tid, level = (ushort)units[i].Level, hp = units[i].Hp, maxHp = units[i].Hp, pos = i + 1 });
@@ -229,18 +307,19 @@ namespace GameServerStandIn
         {
             NGReqInvadeGetGround req = Dispatcher.Read<NGReqInvadeGetGround>(body);
             Role role = conn.Role;
-            InvadeWave wave = InvadeWaveOf(role, req.mid);
+            uint level = InvadeLevel(role, req.mid);
             List<FormationUnit> heroes = HeroHandlers.Placed(role, req.heros);
-            if (wave == null || heroes.Count == 0)
+            if (level == 0 || heroes.Count == 0)
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckInvadeGetGround, Refused, null);
                 return;
             }
-            SanGuo.Battle.Report report = BattleResolver.Resolve(heroes, InvadeMonsters(wave.WaveID), false);
+            SanGuo.Battle.Report report = BattleResolver.Resolve(heroes, InvadeMonsters(level), false);
             Log.Line(conn.Name, "   invasion fight " + req.mid + ": " + report.matchs[0].result);
+            uint damage = SelfDamage(report);
             d.Store.Change(() =>
             {
-                role.InvadeBattle = new InvadeBattle { Mid = req.mid, Star = report.star };
+                role.InvadeBattle = new InvadeBattle { Mid = req.mid, Star = report.star, Damage = damage };
                 role.InvadeFights++;
                 foreach (KeyValuePair<uint, uint> hp in ActivityHandlers.SelfHpAfter(report))
                 {
@@ -265,10 +344,16 @@ namespace GameServerStandIn
             d.Store.Change(() =>
             {
                 role.InvadeBattle = null;
+                role.InvadeDamage += fight.Damage;
+                role.InvadeDamageTime = PlayerStore.Now();
                 InvadeWave wave = InvadeWaveOf(role, fight.Mid);
                 if (fight.Star > 0 && wave != null && --wave.Alive == 0)
                 {
                     role.InvadeWaves.Remove(wave);
+                }
+                else if (fight.Star > 0 && wave == null)
+                {
+                    role.InvadeEvents.Remove(fight.Mid);
                 }
             });
             conn.Send((int)NET_ID_DEFINE.ID.AckInvadeCommitGround, PkgHelper.RESULT_OK, null);
@@ -438,6 +523,21 @@ namespace GameServerStandIn
             }
             FormationUnit boss = new FormationUnit { Tid = WorldBossMonster, Level = 1, Hp = hp, Attack = WorldBossAttack, Speed = WorldBossSpeed };
             SanGuo.Battle.Report report = BattleResolver.Resolve(heroes, new List<FormationUnit> { boss }, false);
+            uint damage = SelfDamage(report);
+            Log.Line(conn.Name, "   world boss fight: " + damage + " damage");
+            d.Store.Change(() =>
+            {
+                role.WorldBossFights--;
+                role.WorldBossFight = damage;
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckFightwbossBattleGround, PkgHelper.RESULT_OK, report);
+        }
+
+        /// <summary>
+        /// The damage the own side (the match's first form) dealt in a report.
+        /// </summary>
+        static uint SelfDamage(SanGuo.Battle.Report report)
+        {
             uint damage = 0;
             foreach (SanGuo.Battle.UnitStat stat in report.stats.stats)
             {
@@ -446,13 +546,7 @@ namespace GameServerStandIn
                     damage += stat.hurt_hp;
                 }
             }
-            Log.Line(conn.Name, "   world boss fight: " + damage + " damage");
-            d.Store.Change(() =>
-            {
-                role.WorldBossFights--;
-                role.WorldBossFight = damage;
-            });
-            conn.Send((int)NET_ID_DEFINE.ID.AckFightwbossBattleGround, PkgHelper.RESULT_OK, report);
+            return damage;
         }
 
         static void WorldBossCommit(Dispatcher d, Connection conn)

@@ -259,6 +259,115 @@ namespace SanGuo.Tests
             }
         }
 
+        [Fact]
+        public void InvasionMapShowsTheDefendingFriendsAndTheDamageRankFightsAnEventBarbarianAndIsLeft()
+        {
+            LeagueTests.InGuild();
+            InvadeProxy proxy = (InvadeProxy)Facade.Instance.RetrieveProxy(InvadeProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
+            uint fights = role.InvadeFights, damage = role.InvadeDamage;
+            uint self = ((PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME)).playerBaseInfo.userID;
+            // A friend who has fought in the invasion and dealt more damage than the role will.
+            GameServerStandIn.Account guard = GameFixture.Store.Register("guard", "secret");
+            GameFixture.Store.CreateRole(guard, "Guard", 1);
+            GameFixture.Store.Change(() =>
+            {
+                guard.Role.InvadeFights = 2;
+                guard.Role.InvadeDamage = 1000000;
+                guard.Role.Friends.Add(self);
+                role.Friends.Add(guard.UserID);
+                role.InvadeDamage = 0;
+            });
+            Listener heard = new Listener("BossTests", InvadeProto.ACK_INVADE_OPEN, ID.ACK_INVADE_BASIC_INFO.GetMessageId(), InvadeProto.ACK_INVADE_ENEMY_EVENT_INFO);
+            try
+            {
+                NewGuildPreLobbyComponent lobby = LeagueTests.OpenLobby();
+                City.Press(lobby.transform.Find("MainWnd/entranceBtns/OpenInvadeBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => heard.Has(InvadeProto.ACK_INVADE_OPEN), 10f));
+                City.Press(lobby.transform.Find("MainWnd/entranceBtns/InvadeBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerBreakoutWnd.NAME) && heard.Has(ID.ACK_INVADE_BASIC_INFO.GetMessageId()), 10f));
+                GameObject root = City.Wnd(PlayerBreakoutWnd.NAME);
+
+                // The guard button: the details window's garrison shows the defending friend.
+                City.Press(root.transform.Find("GuardBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(BarbarianBreakoutDetailesWnd.NAME)
+                    && Child<UILabel>(City.Wnd(BarbarianBreakoutDetailesWnd.NAME), "Garrison/Scroll/Wrap/Row0/Item/LabelName").text == "[b]Guard", 10f));
+                GameObject details = City.Wnd(BarbarianBreakoutDetailesWnd.NAME);
+                Assert.False(Child<Transform>(details, "KillList").gameObject.activeSelf);
+                Assert.True(Child<Transform>(details, "Garrison").gameObject.activeSelf);
+                Assert.False(Child<Transform>(details, "Garrison/Scroll/Wrap/Row1").gameObject.activeSelf);
+                Assert.Equal(1, proxy.GetInvadeData.GetFriendNum);
+                City.Press(Child<Transform>(details, "Garrison/CloseBtn").gameObject);
+                Assert.False(Game.GetUIManager().IsWndOpen(BarbarianBreakoutDetailesWnd.NAME));
+
+                // The event button lists the event barbarians (BarbarianMonster rows, named from them); the
+                // first one's attack opens the line-up, whose fight plays and is committed.
+                City.Press(root.transform.Find("EventBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => heard.Has(InvadeProto.ACK_INVADE_ENEMY_EVENT_INFO), 10f));
+                Transform grid = Child<Transform>(root, "NPCWnd/Grid");
+                Assert.Equal(GameServerStandIn.BossHandlers.InvadeEventMonsters.Length, grid.childCount);
+                Assert.Equal("[b]" + Game.GetLanguageByKey(SanGuo.DB.DBStore.instance.getBarbarianMonster(3).Name), Child<UILabel>(grid.GetChild(0).gameObject, "Name").text);
+                UICamera.Tap(grid.GetChild(0).Find("Atk").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(AttackEmbattleWnd.NAME), 10f));
+                GameObject wnd = ((AttackEmbattleWnd)Facade.Instance.RetrieveMediator(AttackEmbattleWnd.NAME)).WndRootGameobject;
+                // The battle scene that hears the fight's answer (as City.Played has it), then the fight button;
+                // with fewer heroes placed than the line-up takes it asks first.
+                Game.GetScenesManager().GetBattleScene();
+                City.Press(Child<Transform>(wnd, "MainPal/ChallengeBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME) || Game.GetUIManager().IsWndOpen(InvadeBattleWnd.NAME), 10f));
+                if (Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME))
+                {
+                    City.Confirm();
+                }
+                PVEUIResultWndComponent result = City.Played(SERVER_MODULE_ID.ID_MODULE_INVADE_BATTLE);
+                heard.Heard.Clear();
+                UICamera.Tap(result.nextCoustomBtn.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerBreakoutWnd.NAME) && heard.Has(ID.ACK_INVADE_BASIC_INFO.GetMessageId()), 10f));
+                Assert.Equal(new List<uint> { 1, 2 }, role.InvadeEvents);
+                Assert.True(role.InvadeDamage > 0);
+                root = City.Wnd(PlayerBreakoutWnd.NAME);
+                heard.Heard.Clear();
+                City.Press(root.transform.Find("EventBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => heard.Has(InvadeProto.ACK_INVADE_ENEMY_EVENT_INFO) && Child<Transform>(root, "NPCWnd/Grid").childCount == 2, 10f));
+
+                // The rank button: the kill list by damage, the friend first and the role second with its damage.
+                heard.Heard.Clear();
+                City.Press(root.transform.Find("RankBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(BarbarianBreakoutDetailesWnd.NAME)
+                    && Child<UILabel>(City.Wnd(BarbarianBreakoutDetailesWnd.NAME), "KillList/Scroll/Wrap/Row1/Item/LabelName").text == "[b]" + role.Name, 10f));
+                details = City.Wnd(BarbarianBreakoutDetailesWnd.NAME);
+                Assert.Equal("[b]Guard", Child<UILabel>(details, "KillList/Scroll/Wrap/Row0/Item/LabelName").text);
+                Assert.Equal("[b]" + role.Name, Child<UILabel>(details, "KillList/Scroll/Wrap/Row1/Item/LabelName").text);
+                Assert.Equal("Sanguo_UI_Bleitai_nb2", Child<UISprite>(details, "KillList/Scroll/Wrap/Row1/Item/SpriteTop").spriteName);
+                Assert.Equal("[b]2", Child<UILabel>(details, "KillList/MySelf/Item/LabelTop").text);
+                Assert.Equal("[b]" + role.InvadeDamage, Child<UILabel>(details, "KillList/MySelf/Item/killValue").text);
+                City.Press(Child<Transform>(details, "KillList/CloseBtn").gameObject);
+
+                // The close button leaves the invasion: its answer takes the role out of it.
+                Assert.True(proxy.GetInvadeData.GetIsJoin);
+                City.Leave(PlayerBreakoutWnd.NAME, "CloseBtn");
+                Assert.True(EngineLoop.RunUntil(() => !proxy.GetInvadeData.GetIsJoin, 10f));
+            }
+            finally
+            {
+                heard.Remove();
+                GameFixture.Store.Change(() =>
+                {
+                    role.InvadeWaves.Clear();
+                    role.InvadeEvents.Clear();
+                    role.InvadeBattle = null;
+                    role.InvadeFights = fights;
+                    role.InvadeDamage = damage;
+                    role.InvadeDead.Clear();
+                    role.Friends.Remove(guard.UserID);
+                });
+                Game.GetUIManager().CloseWnd(BarbarianBreakoutDetailesWnd.NAME);
+                Game.GetUIManager().CloseWnd(AttackEmbattleWnd.NAME);
+                LeaveBreakout();
+                City.BackToMainScene();
+            }
+        }
+
         const int BossInfo = (int)NET_ID_DEFINE.ID.AckWBossBaseInfo;
         const int BossFight = (int)NET_ID_DEFINE.ID.AckFightwbossBattleGround;
 
