@@ -432,6 +432,62 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void APromotionKindsTabShowsTheRolesFigureAndItsTiersAndItsAwardIsTakenOnceReachedAndRefusedBefore()
+        {
+            GameFixture.LogIn();
+            GameServerStandIn.Role role = GameFixture.Role();
+            uint spent = role.DiamondsSpent, today = role.SpentToday, day = role.SpentDay;
+            List<string> taken = role.PromotionsTaken;
+            PlayerBagProxy bag = (PlayerBagProxy)Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME);
+            GameServerStandIn.PromotionHandlers.Tier first = GameServerStandIn.PromotionHandlers.CostTiers[0];
+            GameServerStandIn.PromotionHandlers.Tier second = GameServerStandIn.PromotionHandlers.CostTiers[1];
+            Listener errors = new Listener("promotions", new[] { NotifyTypes.ErrorCodeHandle });
+            try
+            {
+                // Diamonds spent as play would have spent them: past the first tier of the spending kind, short of the second.
+                GameFixture.Store.Change(() => { role.DiamondsSpent = first.Need + 20; role.SpentToday = 30; role.SpentDay = GameServerStandIn.PlayerStore.Now() / 86400; role.PromotionsTaken = new List<string>(); });
+                MainSceneWndComponent main = City.Main();
+                Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded && main.promotionsBtn.activeSelf, 10f));
+                UICamera.Tap(main.promotionsBtn);
+                Transform root = null;
+                string costSum = ((int)SanGuo.DB.ToolResult.EnumKeys.CostSum).ToString();
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PromotionsWnd.NAME) && (root = City.Wnd(PromotionsWnd.NAME).transform).Find("Grid/" + costSum) != null, 10f));
+
+                // The spending kind's tab: the diamonds spent, its tiers, the first reached and the second not.
+                City.Press(root.Find("Grid/" + costSum).gameObject);
+                Assert.True(EngineLoop.RunUntil(() => root.Find("Figure").GetComponent<UILabel>().text == (first.Need + 20).ToString() && root.Find("Awards/" + second.Need) != null, 10f));
+                Assert.Equal("1", root.Find("Awards/" + first.Need + "/State").GetComponent<UILabel>().text);
+                Assert.Equal("0", root.Find("Awards/" + second.Need + "/State").GetComponent<UILabel>().text);
+                // The second's award is refused with its tip; the first's goes to the bag and its row shows it taken.
+                int held = bag.GetItemCountByID((int)first.ItemID);
+                City.Press(root.Find("Awards/" + second.Need + "/AwardBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => errors.Has(NotifyTypes.ErrorCodeHandle), 10f));
+                Assert.Equal((int)GameServerStandIn.GiftHandlers.ErrTaken, errors.Bodies(NotifyTypes.ErrorCodeHandle)[0]);
+                Assert.Empty(role.PromotionsTaken);
+                City.Press(root.Find("Awards/" + first.Need + "/AwardBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => root.Find("Awards/" + first.Need) != null && root.Find("Awards/" + first.Need + "/State").GetComponent<UILabel>().text == "2", 10f));
+                Assert.Equal(held + (int)first.Count, bag.GetItemCountByID((int)first.ItemID));
+
+                // The daily login's tab: the days the role came in; the accumulated charge's: nothing recharged,
+                // billing leaving it unpaid, no tier reached.
+                City.Press(root.Find("Grid/" + (int)SanGuo.DB.ToolResult.EnumKeys.DayData).gameObject);
+                Assert.Equal(role.LoginDays.ToString(), root.Find("Figure").GetComponent<UILabel>().text);
+                City.Press(root.Find("Grid/" + (int)SanGuo.DB.ToolResult.EnumKeys.AccChargeSum).gameObject);
+                Assert.Equal("0", root.Find("Figure").GetComponent<UILabel>().text);
+                Assert.True(EngineLoop.RunUntil(() => root.Find("Awards/" + GameServerStandIn.PromotionHandlers.ChargeTiers[0].Need) != null, 10f));
+                Assert.Equal("0", root.Find("Awards/" + GameServerStandIn.PromotionHandlers.ChargeTiers[0].Need + "/State").GetComponent<UILabel>().text);
+                City.Press(City.Wnd(PromotionsWnd.NAME).GetComponent<PromotionsWndComponent>().closeBtn);
+                Assert.False(Game.GetUIManager().IsWndOpen(PromotionsWnd.NAME));
+            }
+            finally
+            {
+                errors.Remove();
+                GameFixture.Store.Change(() => { role.DiamondsSpent = spent; role.SpentToday = today; role.SpentDay = day; role.PromotionsTaken = taken; });
+                Game.GetUIManager().CloseWnd(PromotionsWnd.NAME);
+            }
+        }
+
+        [Fact]
         public void ASecondPlayerAtTheArenasCharacterIsAmongTheCitysPlayersWhenTheTesterWalksThere()
         {
             City.Reach();
