@@ -233,7 +233,7 @@ public class PromotionsWndComponent : MonoBehaviour
                 {
                     NGAckEquipBuyRankInfo info = proxy.EquipBuyRankInfo;
                     figure = info.rankInfos.Count.ToString();
-                    rows.Add(Row(type, info.awardFlag, () => PromotionsProxy.SendReqEquipBuyRankAward()));
+                    rows.Add(Row(type, info.awardFlag != 0 ? 2u : 0u, () => PromotionsProxy.SendReqEquipBuyRankAward()));
                 }
                 break;
             case PromotionsProxy.PromotionsType.PlaySumDays:
@@ -244,10 +244,15 @@ public class PromotionsWndComponent : MonoBehaviour
                 }
                 break;
             case PromotionsProxy.PromotionsType.Exchange:
-                foreach (STExchange exchange in proxy.ExchangeRecord.items)
                 {
-                    uint id = exchange.ID;
-                    rows.Add(Row(exchange.ID, 0, () => PromotionsProxy.SendReqExchangeItem(id, null)));
+                    // An exchange is to take (1) while the bag holds its cost.
+                    PlayerBagProxy bag = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
+                    foreach (STExchange exchange in proxy.ExchangeRecord.items)
+                    {
+                        uint id = exchange.ID;
+                        bool held = exchange.CostItem.TrueForAll(c => bag.GetItemCountByID((int)c.id) >= c.count);
+                        rows.Add(Row(exchange.ID, held ? 1u : 0u, () => PromotionsProxy.SendReqExchangeItem(id, null)));
+                    }
                 }
                 break;
             case PromotionsProxy.PromotionsType.ChargeRankInfo:

@@ -68,7 +68,7 @@ namespace GameServerStandIn
         public uint BunNoonDay { get; set; }
         public uint BunEveningDay { get; set; }
         public List<int> VipPacksBought { get; set; } = new List<int>();
-        /// <summary>What the role recharged toward the welfare (billing answers unpaid), and the day it last took its reward.</summary>
+        /// <summary>What the role recharged (the welfare and the promotions' charge kinds read it; billing answers unpaid), and the day the welfare's reward was last taken.</summary>
         public uint WareFarePaid { get; set; }
         public uint WareFareDay { get; set; }
     }

@@ -83,8 +83,8 @@ namespace GameServerStandIn
         public static void Register(Dispatcher d)
         {
             d.Add(NET_ID_DEFINE.ID.ReqGetDailyLogin, (conn, head, body) => DailyLogin(conn, body));
-            d.Add(NET_ID_DEFINE.ID.ReqGetCostSum, (conn, head, body) => CostSum(conn, NET_ID_DEFINE.ID.AckGetCostSum, conn.Role.DiamondsSpent));
-            d.Add(NET_ID_DEFINE.ID.ReqSingleDayCostSum, (conn, head, body) => CostSum(conn, NET_ID_DEFINE.ID.AckSingleDayCostSum, SpentToday(conn.Role)));
+            d.Add(NET_ID_DEFINE.ID.ReqGetCostSum, (conn, head, body) => CostSum(conn, NET_ID_DEFINE.ID.AckGetCostSum, conn.Role.DiamondsSpent, "cost", CostTiers));
+            d.Add(NET_ID_DEFINE.ID.ReqSingleDayCostSum, (conn, head, body) => CostSum(conn, NET_ID_DEFINE.ID.AckSingleDayCostSum, SpentToday(conn.Role), DayKind("cost"), DayCostTiers));
             d.Add(NET_ID_DEFINE.ID.ReqGetRecruit, (conn, head, body) => Recruit(conn));
             d.Add(NET_ID_DEFINE.ID.ReqPraiseCommentInfo, (conn, head, body) => PraiseCommentInfo(conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqAccCharge, (conn, head, body) => conn.Send((int)NET_ID_DEFINE.ID.AckAccCharge, PkgHelper.RESULT_OK, Charge(conn.Role, "acc")));
@@ -231,13 +231,12 @@ namespace GameServerStandIn
             conn.Send((int)NET_ID_DEFINE.ID.AckGetDailyLogin, PkgHelper.RESULT_OK, ack);
         }
 
-        static void CostSum(Connection conn, NET_ID_DEFINE.ID ackId, uint spent)
+        static void CostSum(Connection conn, NET_ID_DEFINE.ID ackId, uint spent, string kind, Tier[] tiers)
         {
-            bool today = ackId == NET_ID_DEFINE.ID.AckSingleDayCostSum;
             NGAckGetCostSum ack = new NGAckGetCostSum { costsum = spent };
-            foreach (Tier tier in today ? DayCostTiers : CostTiers)
+            foreach (Tier tier in tiers)
             {
-                NGTCostSumData data = new NGTCostSumData { costsum = (int)tier.Need, status = Status(conn.Role, today ? DayKind("cost") : "cost", tier, spent) };
+                NGTCostSumData data = new NGTCostSumData { costsum = (int)tier.Need, status = Status(conn.Role, kind, tier, spent) };
                 data.itemarray.AddRange(Items(tier));
                 ack.costSumInfo.Add(data);
             }
