@@ -40,6 +40,12 @@ public class ScenesManager : MonoBehaviour
 		mRoot = root != null ? root : gameObject;
 	}
 
+	void Start()
+	{
+		// The battle scene hears the fights' answers from the start, whichever feature fights first.
+		GetBattleScene();
+	}
+
 	private T GetOrCreate<T>(string sceneName) where T : Component
 	{
 		if (mRoot == null)

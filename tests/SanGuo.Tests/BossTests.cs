@@ -310,9 +310,7 @@ namespace SanGuo.Tests
                 UICamera.Tap(grid.GetChild(0).Find("Atk").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(AttackEmbattleWnd.NAME), 10f));
                 GameObject wnd = ((AttackEmbattleWnd)Facade.Instance.RetrieveMediator(AttackEmbattleWnd.NAME)).WndRootGameobject;
-                // The battle scene that hears the fight's answer (as City.Played has it), then the fight button;
-                // with fewer heroes placed than the line-up takes it asks first.
-                Game.GetScenesManager().GetBattleScene();
+                // The fight button; with fewer heroes placed than the line-up takes it asks first.
                 City.Press(Child<Transform>(wnd, "MainPal/ChallengeBtn").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME) || Game.GetUIManager().IsWndOpen(InvadeBattleWnd.NAME), 10f));
                 if (Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME))
