@@ -1,7 +1,8 @@
 /*
- * The "find a guild" tab of the guild pre-lobby (GuildPreWndComponent). ShowFindList lays out one
- * copy of the row template per guild a search found, named and labelled by guild id, under
- * listRoot; ShowProList lays out one per recommended guild, each shown by the row's
+ * The "find a guild" tab of the guild pre-lobby (GuildPreWndComponent). Its find button searches
+ * for the name or id typed in its input (GuildProxy.SendReqFindGuild). ShowFindList lays out one
+ * copy of the row template per guild a search found, named by guild id under listRoot and shown
+ * from the recommended list where it holds the guild (else labelled by its id); ShowProList lays out one per recommended guild, each shown by the row's
  * GuildPreRankItemComponent (its apply button among them). hasShow tells the lobby a list was drawn
  * once, so it need not ask again.
  */
@@ -13,8 +14,26 @@ public class GuildPreFindComponent : MonoBehaviour
 {
     public bool hasShow = false;
     public Transform listRoot;
+    public UIInput nameInput;
+    public GameObject findBtn;
 
     private List<GameObject> mRows = new List<GameObject>();
+
+    void Start()
+    {
+        UIEventListener.Get(findBtn).onClick = OnClickFind;
+    }
+
+    private void OnClickFind(GameObject go)
+    {
+        string name = nameInput.value.Trim();
+        if (name.Length == 0)
+        {
+            return;
+        }
+        Game.GetAudioManager().PlayUIAudio(700038);
+        (CALNEREN.Patterns.Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy).SendReqFindGuild(name);
+    }
 
     public void ShowFindList(NGAckFindLeague msg, GameObject proItem)
     {
@@ -29,10 +48,15 @@ public class GuildPreFindComponent : MonoBehaviour
             GameObject row = NGUITools.AddChild(root.gameObject, proItem);
             row.name = msg.leagueList[i].ToString();
             row.SetActive(true);
-            UILabel label = row.GetComponentInChildren<UILabel>();
-            if (label != null)
+            NGAckProLeagueList pro = (CALNEREN.Patterns.Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy).proGuildList;
+            NGTLeagueSummary found = pro == null ? null : pro.leagueList.Find(l => l.id == msg.leagueList[i]);
+            if (found != null)
             {
-                label.text = msg.leagueList[i].ToString();
+                row.GetComponent<GuildPreRankItemComponent>().Show(found);
+            }
+            else
+            {
+                row.GetComponentInChildren<UILabel>().text = msg.leagueList[i].ToString();
             }
             mRows.Add(row);
         }

@@ -1,8 +1,8 @@
 /*
  * The skill tab of the hero screen (HeroSceneWndComponent). It lists the hero's gift skills with
- * their levels, one label per skill slot; the auto button asks the server to raise the shown
- * hero's gifts as far as they go. A hero not yet recruited (InitDHeroSkill) shows its skills but
- * cannot upgrade them.
+ * their levels, one label per skill slot; each slot's level-up button asks the server to raise
+ * that one gift a level, the auto button to raise the shown hero's gifts as far as they go. A hero
+ * not yet recruited (InitDHeroSkill) shows its skills but cannot upgrade them.
  */
 using UnityEngine;
 using System.Collections.Generic;
@@ -11,6 +11,7 @@ public class HeroSkillWndComponent : MonoBehaviour
 {
     public UILabel[] skillLevelLabels;
     public GameObject autoUpgradeBtn;
+    public GameObject[] upgradeBtns;
 
     private List<HeroSkill> mSkills = new List<HeroSkill>();
     private int mHeroUid;
@@ -21,6 +22,10 @@ public class HeroSkillWndComponent : MonoBehaviour
         if (autoUpgradeBtn != null)
         {
             UIEventListener.Get(autoUpgradeBtn).onClick = MSGAutoSkillUpgrade;
+        }
+        for (int i = 0; upgradeBtns != null && i < upgradeBtns.Length; i++)
+        {
+            UIEventListener.Get(upgradeBtns[i]).onClick = MSGSkillUpgrade;
         }
     }
 
@@ -57,6 +62,10 @@ public class HeroSkillWndComponent : MonoBehaviour
             }
             bool has = i < skills.Count;
             skillLevelLabels[i].gameObject.SetActive(has);
+            if (upgradeBtns != null && i < upgradeBtns.Length)
+            {
+                upgradeBtns[i].SetActive(has && mRecruited);
+            }
             if (has)
             {
                 skillLevelLabels[i].text = skills[i].Level.ToString();
@@ -72,5 +81,16 @@ public class HeroSkillWndComponent : MonoBehaviour
         }
         Game.GetAudioManager().PlayUIAudio(1001);
         HeroProxy.SendReqGiftAutoLevelUp((uint)mHeroUid);
+    }
+
+    public void MSGSkillUpgrade(GameObject go)
+    {
+        int index = System.Array.IndexOf(upgradeBtns, go);
+        if (!mRecruited || index < 0 || index >= mSkills.Count)
+        {
+            return;
+        }
+        Game.GetAudioManager().PlayUIAudio(1001);
+        HeroProxy.SendReqGiftLevelUp((uint)mHeroUid, (uint)mSkills[index].GiftID);
     }
 }

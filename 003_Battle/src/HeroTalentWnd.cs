@@ -29,6 +29,11 @@ public class HeroTalentWnd : BaseWnd
             mTalentCpm.RefreshItem();
         }
     }
+    public override void OnRefresh()
+    {
+        base.OnRefresh();
+        mTalentCpm.RefreshItem();
+    }
     protected override void OnOpen(object transData)
     {
         base.OnOpen(transData);

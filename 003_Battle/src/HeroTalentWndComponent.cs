@@ -1,10 +1,13 @@
 /*
  * The hero talent and awakening pop-up (HeroTalentWnd): the hero's talent level and experience and
- * its awakening level; the awake button asks the server to awaken the hero while a next level
- * exists and its needs are met. Refresh redraws after an awakening answer (isUp: the level rose);
- * RefreshItem after items were bought or used.
+ * its awakening level; the level-up button asks the server to raise the talent (HeroProxy
+ * SendReqTalentLevelUp, no items used), the awake button opens the awakening window (HeroAwakeWnd)
+ * while a next awakening level exists. Refresh redraws after the talent's answer (isUp: the level
+ * rose); RefreshItem after items were bought or used, or a window above it closed.
  */
 using UnityEngine;
+using System.Collections.Generic;
+using SanGuo.DB;
 
 public class HeroTalentWndComponent : MonoBehaviour
 {
@@ -12,6 +15,7 @@ public class HeroTalentWndComponent : MonoBehaviour
     public UILabel talentExpLabel;
     public UILabel awakeLevelLabel;
     public GameObject awakeBtn;
+    public GameObject levelUpBtn;
     public GameObject awakeUpEffect;
 
     private TalentData mTalent;
@@ -22,6 +26,10 @@ public class HeroTalentWndComponent : MonoBehaviour
         if (awakeBtn != null)
         {
             UIEventListener.Get(awakeBtn).onClick = OnClickAwake;
+        }
+        if (levelUpBtn != null)
+        {
+            UIEventListener.Get(levelUpBtn).onClick = OnClickLevelUp;
         }
     }
 
@@ -70,14 +78,20 @@ public class HeroTalentWndComponent : MonoBehaviour
         }
     }
 
+    private void OnClickLevelUp(GameObject go)
+    {
+        Game.GetAudioManager().PlayUIAudio(1001);
+        HeroProxy.SendReqTalentLevelUp((uint)mHeroID, new List<IDCount>());
+    }
+
     private void OnClickAwake(GameObject go)
     {
-        if (mTalent == null || mTalent.IsAwakeMax || !mTalent.IsAwakeUpgrade)
+        if (mTalent == null || mTalent.IsAwakeMax)
         {
             Game.GetAudioManager().PlayUIAudio(1002);
             return;
         }
         Game.GetAudioManager().PlayUIAudio(1001);
-        HeroProxy.SendReqHeroAwake((uint)mHeroID);
+        Game.GetUIManager().OpenWnd(HeroAwakeWnd.NAME, true, true, mHeroID, EUILayer.MaxLayer);
     }
 }

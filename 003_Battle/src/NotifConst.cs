@@ -26,7 +26,7 @@ public static class NotifConst
     public const int SRV_RESPSTONEPETLEVELUP = 0x7E0118;
     public const int SRV_RESPASSISTANTSKILLLEVELUP = (int)NET_ID_DEFINE.ID.AckGiftAutoLevelUp; // the gift skills raised (HeroProxy passes the answer on under its id)
     public const int SRV_RESPHEROREMOVEASSISTSKILL = 0x7E011A;
-    public const int SRV_RESPASSISTANTSKILLSETTLEUP = 0x7E011B;
+    public const int SRV_RESPASSISTANTSKILLSETTLEUP = (int)NET_ID_DEFINE.ID.AckGiftLevelUp; // one gift skill raised a level (HeroProxy passes the answer on under its id)
     public const int HERO_INFO_NTY = 0x7E011C;
     public const int HERO_INFO_UPSOUL_NTY = 0x7E011D;
     public const int HEROSKILL_INFO_NTY = 0x7E011E;

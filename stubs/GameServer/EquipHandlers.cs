@@ -1,7 +1,8 @@
 /*
  * Stand-in for the game's servers: equipment and draws. Artifacts (ArtifactProxy: the list, one or
  * more pieces again, wearing and taking off, strengthen, inherit, the star step, the wash and its save or
- * drop), relics (RelicsProxy: the list, strengthen, the grade step and the unlock of the locked relic), hero
+ * drop, the automatic wash: washes of the chosen type, each rolled as the wash rolls, until one betters a
+ * chosen property, which is kept, or the stones or silver for another run out), relics (RelicsProxy: the list, strengthen, the grade step and the unlock of the locked relic), hero
  * recruiting and the magic box whose boxes give artifacts (HeroRecruitProxy: info and draws), the main
  * window's limited recruit (HeroRecruitProxy: its info, its one and ten picks and its boxes), the
  * diamond lottery and the login lottery (LotteryProxy: info and a draw each) and the talent card draw
@@ -10,6 +11,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using SanGuo.Protocol;
 
 namespace GameServerStandIn
@@ -209,6 +211,7 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqEquipStar, (conn, head, body) => EquipStar(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqEquipWash, (conn, head, body) => EquipWash(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqEquipSaveWashProperty, (conn, head, body) => SaveWash(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqEquipAutoWash, (conn, head, body) => AutoWash(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqRelicsInfo, (conn, head, body) => RelicsInfo(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqRelicsStrong, (conn, head, body) => RelicsStrong(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqRelicsGrade, (conn, head, body) => RelicsGrade(d, conn, body));
@@ -479,6 +482,59 @@ namespace GameServerStandIn
             NGAckEquipWash ack = new NGAckEquipWash { qwEquipId = p.EquipId, dwWashType = req.dwWashType };
             ack.vecProperty.AddRange(Steel(p.WashRolled));
             conn.Send((int)NET_ID_DEFINE.ID.AckEquipWash, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// Washes of the asked type, each paid and rolled as one wash is, until a roll betters one of the chosen
+        /// properties (that batch is kept, replacing the piece's values) or another wash can't be paid; refused
+        /// when not even one can. The answer lists every batch rolled, the kept one flagged.
+        /// </summary>
+        static void AutoWash(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqEquipAutoWash req = Dispatcher.Read<NGReqEquipAutoWash>(body);
+            Role role = conn.Role;
+            ArtifactPiece p = role != null ? role.Artifacts.Find(a => a.EquipId == req.qwEquipId) : null;
+            int ackId = (int)NET_ID_DEFINE.ID.AckEquipAutoWash;
+            if (p == null || req.dwWashType < 1 || req.dwWashType > WashStones.Length || req.vecPropId.Count == 0)
+            {
+                conn.Send(ackId, role == null ? ErrNoRole : ErrNoPiece, null);
+                return;
+            }
+            int stones = WashStones[req.dwWashType - 1];
+            uint silver = req.dwWashType == 1 ? WashSilver : 0;
+            if (ShopHandlers.BagCount(role, WashStone) < stones || role.Silver < silver)
+            {
+                conn.Send(ackId, ErrNotEnough, null);
+                return;
+            }
+            NGAckEquipAutoWash ack = new NGAckEquipAutoWash { qwEquipId = p.EquipId };
+            d.Store.Change(() =>
+            {
+                bool kept = false;
+                while (!kept && ShopHandlers.BagCount(role, WashStone) >= stones && role.Silver >= silver)
+                {
+                    ShopHandlers.AddToBag(role, WashStone, -stones);
+                    role.Silver -= silver;
+                    List<WashValue> rolled = new List<WashValue>();
+                    foreach (uint[] max in WashMax)
+                    {
+                        rolled.Add(new WashValue { Id = max[0], Count = (uint)sRandom.Next(1, (int)max[1] + 1) });
+                    }
+                    kept = rolled.Exists(r => req.vecPropId.Contains(r.Id) && r.Count > p.Wash.Where(v => v.Id == r.Id).Select(v => v.Count).FirstOrDefault());
+                    if (kept)
+                    {
+                        p.Wash.RemoveAll(v => rolled.Exists(r => r.Id == v.Id));
+                        p.Wash.AddRange(rolled);
+                    }
+                    AutoWashValInfo batch = new AutoWashValInfo { bySaveFlag = kept ? 1u : 0u };
+                    batch.vecProperty.AddRange(Steel(rolled));
+                    ack.vecPropVal.Add(batch);
+                }
+            });
+            Log.Line(conn.Name, "   auto wash of artifact " + p.EquipId + ": " + ack.vecPropVal.Count + " washes");
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_GOLD, role.Silver);
+            ShopHandlers.SendBagChange(conn, role, WashStone);
+            conn.Send(ackId, PkgHelper.RESULT_OK, ack);
         }
 
         /// <summary>

@@ -8,7 +8,8 @@
  * the friend heroes of a fight's line-up (SendReqEmployForm, answered with the friend heroes placed),
  * a soul's level-up (HeroProxy.SendReqHeroFightSoulUp, NGAckFightSoulLevelUp with the soul's new level),
  * the break-through to the next rank (SendReqHeroBreakUp, NGAckHeroEvolve), the gift skills' auto
- * level-up (SendReqGiftAutoLevelUp, NGAckGiftAutoLevelUp with the gifts raised), the arms' level-up
+ * level-up (SendReqGiftAutoLevelUp, NGAckGiftAutoLevelUp with the gifts raised) and one gift's level-up
+ * (SendReqGiftLevelUp, NGAckGiftLevelUp), the talent's level-up (SendReqTalentLevelUp, NGAckTalentLevelUp), the arms' level-up
  * (SendReqHeroArmsLevelUp, NGAckHeroArmsLevelUp) and skill choice (SendReqHeroArmsSkillSel) and the
  * awakening (SendReqHeroAwake, NGAckHeroAwake).
  * A star costs the hero's fragments that the shipped HeroStar row of its star names (GiftItemClient);
@@ -21,7 +22,9 @@
  * HeroSkin row: hero 103's look 1031 for 50 diamonds (refused with fewer). A friend hero of a line-up is the
  * hero its friend lends; the form accepted is kept as the friend heroes of the role's next fight.
  * Rank 0 leads to rank 1, the last (HeroEvolution). A hero's one gift (Hero GiftID 1001) rises from
- * level 0 to 2 for the silver of each level (HeroGiftCost), as far as the silver goes. Its arms start
+ * level 0 to 2 for the silver of each level (HeroGiftCost), as far as the silver goes, or one level at a
+ * time (refused short of its silver). Its talent (Talent rows of type 0) rises from level 0 to 1 for 300
+ * silver (RecycleItem, what its levels took), no items used. Its arms start
  * at level 1 with skill 1; level 2 takes 10 arms stones (Arms CostMaterial, item 60005) and opens
  * skill 2 (ArmsProp, ArmsSkill UnlockLevel). Awakening level 1 takes 500 silver (Awake Coin).
  * Pushes after an answer as the shop does: the changed currencies and bag entries.
@@ -85,6 +88,8 @@ namespace GameServerStandIn
         /// <summary>Each hero's gift (Hero GiftID) and the silver a level of it takes (HeroGiftCost Currency, index: the level reached).</summary>
         public const uint Gift = 1001;
         public static readonly uint[] GiftSilver = { 0, 100, 100 };
+        /// <summary>The silver a talent level takes (Talent RecycleItem, index: the level reached); 1 is the last.</summary>
+        public static readonly uint[] TalentSilver = { 0, 300 };
 
         public static void Register(Dispatcher d)
         {
@@ -101,6 +106,8 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqHeroArmsSkillSel, (conn, head, body) => ArmsSkillSel(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqHeroAwake, (conn, head, body) => Awake(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqGiftAutoLevelUp, (conn, head, body) => GiftAutoLevelUp(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqGiftLevelUp, (conn, head, body) => GiftLevelUp(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqTalentLevelUp, (conn, head, body) => TalentLevelUp(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqHeroFightSoulUpLevel, (conn, head, body) => SoulUp(d, conn, body));
         }
 
@@ -304,6 +311,61 @@ namespace GameServerStandIn
             NGAckGiftAutoLevelUp ack = new NGAckGiftAutoLevelUp { dwHeroID = hero.Tid };
             ack.giftS.Add(new THeroGiftLevel { dwGiftId = Gift, dwGiftLv = level });
             conn.Send(ackId, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>The hero's gift raised one level for its silver.</summary>
+        static void GiftLevelUp(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqGiftLevelUp req = Dispatcher.Read<NGReqGiftLevelUp>(body);
+            Role role = conn.Role;
+            HeroState hero = Hero(role, req.dwHeroID);
+            int ackId = (int)NET_ID_DEFINE.ID.AckGiftLevelUp;
+            uint level = 0;
+            if (hero != null)
+            {
+                hero.Gifts.TryGetValue(req.dwGiftId, out level);
+            }
+            uint result = hero == null || req.dwGiftId != Gift ? HeroHandlers.ErrHeroUnknown
+                : level + 1 >= GiftSilver.Length ? ErrLast
+                : role.Silver < GiftSilver[level + 1] ? ErrSilverShort
+                : PkgHelper.RESULT_OK;
+            if (Refused(conn, ackId, result))
+            {
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.Silver -= GiftSilver[++level];
+                hero.Gifts[Gift] = level;
+            });
+            Log.Line(conn.Name, "   hero " + hero.Tid + " gift " + Gift + " to level " + level);
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_GOLD, role.Silver);
+            conn.Send(ackId, PkgHelper.RESULT_OK, new NGAckGiftLevelUp { dwHeroID = hero.Tid, dwGiftId = Gift, dwGiftLv = level });
+        }
+
+        /// <summary>The hero's talent raised one level for its silver.</summary>
+        static void TalentLevelUp(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqTalentLevelUp req = Dispatcher.Read<NGReqTalentLevelUp>(body);
+            Role role = conn.Role;
+            HeroState hero = Hero(role, req.heroID);
+            int ackId = (int)NET_ID_DEFINE.ID.AckTalentLevelUp;
+            uint result = hero == null ? HeroHandlers.ErrHeroUnknown
+                : hero.TalentLv + 1 >= TalentSilver.Length ? ErrLast
+                : role.Silver < TalentSilver[hero.TalentLv + 1] ? ErrSilverShort
+                : PkgHelper.RESULT_OK;
+            if (Refused(conn, ackId, result))
+            {
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.Silver -= TalentSilver[hero.TalentLv + 1];
+                hero.TalentLv++;
+            });
+            Log.Line(conn.Name, "   hero " + hero.Tid + " talent to level " + hero.TalentLv);
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_GOLD, role.Silver);
+            conn.Send(ackId, PkgHelper.RESULT_OK, new NGAckTalentLevelUp { heroID = hero.Tid, talentLv = hero.TalentLv });
         }
 
         /// <summary>The crystals that took a hero from level 1 to its level (HeroExp RecycleExp).</summary>

@@ -34,9 +34,10 @@ namespace GameServerStandIn
         public uint Speed { get; set; }
         /// <summary>The skin the hero wears, 0 for its own look.</summary>
         public uint Fashion { get; set; }
-        /// <summary>Its rank (HeroEvolution), awakening, arms level and arms skill (HeroGrowthHandlers).</summary>
+        /// <summary>Its rank (HeroEvolution), awakening, talent, arms level and arms skill (HeroGrowthHandlers).</summary>
         public uint Evolution { get; set; }
         public uint AwakeLv { get; set; }
+        public uint TalentLv { get; set; }
         public uint ArmsLevel { get; set; } = 1;
         public uint ArmsSkill { get; set; } = 1;
         /// <summary>Its gifts' levels, by gift id (none raised yet: level 0).</summary>
@@ -121,6 +122,7 @@ namespace GameServerStandIn
             card.dwFashionId = hero.Fashion;
             card.evolveid = hero.Evolution;
             card.awakeLv = hero.AwakeLv;
+            card.talentLv = hero.TalentLv;
             card.armslevel = hero.ArmsLevel;
             card.armsSkill = hero.ArmsSkill;
             foreach (KeyValuePair<uint, uint> gift in hero.Gifts)

@@ -2,7 +2,8 @@
  * Stand-in for the game's servers: guilds (leagues) and the social features. A role founds a guild
  * (ReqCreateLeague) whose state the founder's role keeps; lobby info, the member pages, the day's
  * donation counts and donations (silver or diamonds for the guild's fund and exp and the member's
- * contribution) are answered from it. The guild finder lists the other guilds the server holds; a role
+ * contribution) are answered from it. The guild finder lists the other guilds the server holds and
+ * searches them by a typed id or a part of their name (an empty answer where none has it); a role
  * in no guild applies to one (a guild that agrees to all takes it in at once), the applications are
  * listed to the guild (and to the applicant, by guild), and the leader accepts or refuses each and sets the join condition (whether the guild takes all who apply, the level asked). Mail: a sent mail lands in each receiver's mail box, which is
  * listed by id, read for its bodies, and marked read, received or deleted. Friends: the friend
@@ -135,6 +136,7 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqLeagueInfo, (conn, head, body) => LeagueInfo(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqLeagueDonate, (conn, head, body) => Donate(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqProLeagueList, (conn, head, body) => ProLeagueList(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqFindLeague, (conn, head, body) => FindLeague(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqUserLeagueApplyList, (conn, head, body) => UserApplyList(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqLeagueMemberOP, (conn, head, body) => MemberOP(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqLeagueApplyList, (conn, head, body) => ApplyList(d, conn));
@@ -373,6 +375,22 @@ namespace GameServerStandIn
                 ack.leagueList.Add(LeagueSummary(d, league));
             }
             conn.Send((int)NET_ID_DEFINE.ID.AckProLeagueList, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>The other guilds whose id is the typed text or whose name holds it.</summary>
+        static void FindLeague(Dispatcher d, Connection conn, byte[] body)
+        {
+            string name = Dispatcher.Read<NGReqFindLeague>(body).name ?? "";
+            NGAckFindLeague ack = new NGAckFindLeague();
+            foreach (LeagueState league in Leagues(d))
+            {
+                if (conn.Role != null && league.Id != conn.Role.LeagueID && name.Length > 0
+                    && (league.Id.ToString() == name || league.Name.IndexOf(name, StringComparison.OrdinalIgnoreCase) >= 0))
+                {
+                    ack.leagueList.Add(league.Id);
+                }
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckFindLeague, PkgHelper.RESULT_OK, ack);
         }
 
         /// <summary>A guild as the finder's list and the rank board show it.</summary>

@@ -437,10 +437,19 @@ namespace SanGuo.Tests
                 Assert.True(EngineLoop.RunUntil(() => proxy.GetRecruitHero(102).EvolutionID == 1
                     && info.name.text == "[b]" + CommonDefine.NameColor(1, name + " +1") + "[-]", 10f));
 
-                // The skill tab's auto button raises the hero's gift as far as its levels go, for their silver.
+                // The skill tab's row button raises the gift one level for its silver (refused short of it);
+                // the auto button raises it as far as its levels go.
                 City.Press(comp.skillTypeBtn);
                 UILabel gift = comp.heroSkillwnd.skillLevelLabels[0];
                 Assert.Equal("0", gift.text);
+                GameFixture.Store.Change(() => role.Silver = HeroGrowthHandlers.GiftSilver[1] - 1);
+                City.Press(comp.heroSkillwnd.upgradeBtns[0]);
+                Assert.True(EngineLoop.RunUntil(() => refused.Heard.Count > 0, 10f));
+                Assert.Equal((int)HeroGrowthHandlers.ErrSilverShort, refused.Heard[0].Body);
+                refused.Heard.Clear();
+                GameFixture.Store.Change(() => role.Silver = silver);
+                City.Press(comp.heroSkillwnd.upgradeBtns[0]);
+                Assert.True(EngineLoop.RunUntil(() => gift.text == "1", 10f));
                 City.Press(comp.heroSkillwnd.autoUpgradeBtn);
                 Assert.True(EngineLoop.RunUntil(() => gift.text == "2", 10f));
 
@@ -465,17 +474,33 @@ namespace SanGuo.Tests
                 City.Press(second.Find("SelBtn").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => proxy.GetRecruitHero(102).GetHeroArms.GetArmsSkillID == 2 && !ui.IsWndOpen(HeroArmsSkillSelWnd.NAME), 10f));
 
-                // The talent tab's button opens the talent window, whose awake button awakens the hero for its silver.
+                // The talent tab's button opens the talent window: its level-up button raises the talent for its
+                // silver (refused short of it); its awake button opens the awakening window, whose button awakens
+                // the hero for its silver.
                 City.Press(comp.talentBtn);
                 City.Press(comp.heroTalentWnd.talentBtn);
                 Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(HeroTalentWnd.NAME), 10f));
                 HeroTalentWndComponent talent = City.Wnd(HeroTalentWnd.NAME).GetComponent<HeroTalentWndComponent>();
+                Assert.Equal("0", talent.talentLevelLabel.text);
+                uint left = role.Silver;
+                refused.Heard.Clear();
+                GameFixture.Store.Change(() => role.Silver = HeroGrowthHandlers.TalentSilver[1] - 1);
+                City.Press(talent.levelUpBtn);
+                Assert.True(EngineLoop.RunUntil(() => refused.Heard.Count > 0, 10f));
+                Assert.Equal((int)HeroGrowthHandlers.ErrSilverShort, refused.Heard[0].Body);
+                GameFixture.Store.Change(() => role.Silver = left);
+                City.Press(talent.levelUpBtn);
+                Assert.True(EngineLoop.RunUntil(() => talent.talentLevelLabel.text == "1", 10f));
                 Assert.Equal("0", talent.awakeLevelLabel.text);
                 City.Press(talent.awakeBtn);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(HeroAwakeWnd.NAME), 10f));
+                City.Press(City.Wnd(HeroAwakeWnd.NAME).transform.Find("ConsumeNum/AwakeBtn").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(UpgradeWnd.NAME) && City.Wnd(UpgradeWnd.NAME).activeSelf, 10f));
+                Assert.False(ui.IsWndOpen(HeroAwakeWnd.NAME));
                 Assert.Equal(name, City.Wnd(UpgradeWnd.NAME).GetComponent<UI_UpgradeWnd>().heroNameLabel.text);
                 Assert.Equal(1, proxy.GetRecruitHero(102).HeroTalentData.AwakeLevel);
-                Assert.Equal(silver - HeroGrowthHandlers.GiftSilver[1] - HeroGrowthHandlers.GiftSilver[2] - HeroGrowthHandlers.AwakeSilver[1], role.Silver);
+                Assert.Equal("1", talent.awakeLevelLabel.text);
+                Assert.Equal(silver - HeroGrowthHandlers.GiftSilver[1] - HeroGrowthHandlers.GiftSilver[2] - HeroGrowthHandlers.TalentSilver[1] - HeroGrowthHandlers.AwakeSilver[1], role.Silver);
                 City.Press(City.Wnd(UpgradeWnd.NAME).GetComponent<UI_UpgradeWnd>().closeBtn);
 
                 // Hero 103's skin button shows its looks; the one on offer shows its price, and its buy
@@ -502,6 +527,7 @@ namespace SanGuo.Tests
             {
                 refused.Remove();
                 GameFixture.Store.Change(() => role.Diamond = diamond);
+                ui.CloseWnd(HeroAwakeWnd.NAME);
                 ui.CloseWnd(HeroTalentWnd.NAME);
                 ui.CloseWnd(HeroArmsSkillSelWnd.NAME);
                 ui.CloseWnd(HeroArmsUpGradeWnd.NAME);

@@ -73,6 +73,28 @@ namespace SanGuo.Protocol {
   
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGReqEquipAutoWash")]
   public class NGReqEquipAutoWash : pb::IExtensible {
+    private uint _dwWashType = default(uint);
+    private ulong _qwEquipId = default(ulong);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"dwWashType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint dwWashType
+    {
+      get { return _dwWashType; }
+      set { _dwWashType = value; }
+    }
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"qwEquipId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(ulong))]
+    public ulong qwEquipId
+    {
+      get { return _qwEquipId; }
+      set { _qwEquipId = value; }
+    }
+    private readonly scg::List<uint> _vecPropId = new scg::List<uint>();
+    [global::ProtoBuf.ProtoMember(3, Name=@"vecPropId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public scg::List<uint> vecPropId
+    {
+      get { return _vecPropId; }
+    }
     private pb::IExtension extensionObject;
     pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
       { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
