@@ -208,7 +208,7 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void TheWornArtifactsStarButtonRaisesItsStarAndItsWashIsKeptOnSave()
+        public void TheWornArtifactsStarButtonRaisesItsStarItsWashIsKeptOnSaveAndItsAutoWashKeepsAChosenPropertysBetterRoll()
         {
             GameFixture.LogIn();
             Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
@@ -265,6 +265,27 @@ namespace SanGuo.Tests
                 Assert.Equal("4", BaseWnd.GetWndByName(ItemCoinGetWnd.NAME).WndRootGameobject.GetComponent<ItemGetWndComponent>().countLabel.text);
                 Assert.False(ui.IsWndOpen(HeroArtifactSaveWashWnd.NAME));
                 ui.CloseWnd(ItemCoinGetWnd.NAME);
+
+                // The auto wash of the first type for the chosen life, at its most already: each of the four
+                // stones is washed, none kept. With three stones more and attack chosen too, at 0, the first is kept.
+                GameServerStandIn.ArtifactPiece held = GameFixture.Role().Artifacts.Find(a => a.EquipId == piece.ServerEquipInfo.qwEquipId);
+                GameFixture.Store.Change(() => held.Wash = new List<GameServerStandIn.WashValue> { new GameServerStandIn.WashValue { Id = 9, Count = 0 }, new GameServerStandIn.WashValue { Id = 6, Count = 500 } });
+                UICamera.Tap(wnd.washWnd.consumeIconPar1.GetComponentInChildren<UIIconManager>().gameObject);
+                City.Press(wnd.washWnd.autoWashBtn);
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(ArtifactAutoWashWnd.NAME), 10f));
+                ArtifactAutoWashWndComp auto = City.Wnd(ArtifactAutoWashWnd.NAME).GetComponent<ArtifactAutoWashWndComp>();
+                UICamera.Tap(auto.propertyToggles[1].gameObject);
+                City.Press(auto.washBtn);
+                Assert.True(EngineLoop.RunUntil(() => auto.resultLabel.text == "0/4", 10f));
+                Assert.True(EngineLoop.RunUntil(() => bag.GetItemCountByID(washStone) == 0, 10f));
+                GameFixture.Store.Change(() => GameServerStandIn.ShopHandlers.AddToBag(GameFixture.Role(), (uint)washStone, 3));
+                UICamera.Tap(auto.propertyToggles[0].gameObject);
+                UICamera.Tap(auto.washBtn);
+                Assert.True(EngineLoop.RunUntil(() => auto.resultLabel.text == "1/1", 10f));
+                Assert.Equal(held.Wash.Find(v => v.Id == 9).Count, piece.ServerEquipInfo.vecSteelInfo.Find(v => v.dwId == 9).dwCount);
+                Assert.True(piece.ServerEquipInfo.vecSteelInfo.Find(v => v.dwId == 9).dwCount > 0);
+                City.Press(auto.closeBtn);
+                Assert.False(ui.IsWndOpen(ArtifactAutoWashWnd.NAME));
                 UICamera.Tap(wnd.close);
                 UICamera.Tap(OpenArtifactSlot(screen).mainWnd.dischargeBtn);
                 Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(HeroArtifactWnd.NAME) && screen.heroArtifactWnd.slotLabels[0].text == string.Empty, 10f));
@@ -272,6 +293,7 @@ namespace SanGuo.Tests
             finally
             {
                 ui.CloseWnd(ItemCoinGetWnd.NAME);
+                ui.CloseWnd(ArtifactAutoWashWnd.NAME);
                 ui.CloseWnd(UpgradeWnd.NAME);
                 ui.CloseWnd(HeroArtifactSaveWashWnd.NAME);
                 ui.CloseWnd(SelectArtifactWnd.NAME);

@@ -120,6 +120,30 @@ namespace SanGuo.Tests
                 Assert.Equal("[b]1/20", row.num.text);
                 Assert.Equal(Game.GetLanguageByKey("GuildCreateUI0035"), row.condition.text);
                 Assert.True(row.addBtn.gameObject.activeInHierarchy);
+                // The find button searches by the typed name: the guild's row again; a name no guild has
+                // empties the list with the not-found prompt.
+                Listener found = new Listener("LeagueTests.Find", NtfType.kFindGuildList, NtfType.kSendPromptMsg);
+                try
+                {
+                    pre.findGuildWnd.nameInput.value = "rival";
+                    City.Press(pre.findGuildWnd.findBtn);
+                    Assert.True(EngineLoop.RunUntil(() => found.Has(NtfType.kFindGuildList), 10f));
+                    row = pre.findGuildWnd.listRoot.Find(rival.UserID.ToString()).GetComponent<GuildPreRankItemComponent>();
+                    Assert.Equal("Rivals", row.teamName.text);
+                    pre.findGuildWnd.nameInput.value = "Nobody";
+                    UICamera.Tap(pre.findGuildWnd.findBtn);
+                    Assert.True(EngineLoop.RunUntil(() => found.Has(NtfType.kSendPromptMsg), 10f));
+                    Assert.Equal(Game.GetLanguageByKey("GuildCreateUI0040"), found.Bodies(NtfType.kSendPromptMsg)[0]);
+                    Assert.True(EngineLoop.RunUntil(() => pre.findGuildWnd.listRoot.Find(rival.UserID.ToString()) == null, 10f));
+                    pre.findGuildWnd.nameInput.value = rival.UserID.ToString();
+                    UICamera.Tap(pre.findGuildWnd.findBtn);
+                    Assert.True(EngineLoop.RunUntil(() => pre.findGuildWnd.listRoot.Find(rival.UserID.ToString()) != null, 10f));
+                    row = pre.findGuildWnd.listRoot.Find(rival.UserID.ToString()).GetComponent<GuildPreRankItemComponent>();
+                }
+                finally
+                {
+                    found.Remove();
+                }
                 // Applied to, it takes the user in: the finder gives way to the guild's lobby.
                 UICamera.Tap(row.addBtn.gameObject);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME) && gp.lobbyGuildInfo != null
