@@ -755,20 +755,16 @@ public class HeroProxy : NetProxy
     }
 
     /// <summary>
-    /// 修改武将时装信息中的skinID 和 武将天赋ID
+    /// 修改武将时装信息中的skinID
     /// </summary>
     /// <param name="heroID"></param>
     /// <param name="primaryKey"></param>
     public void AlterHeroFashion(uint heroID, uint primaryKey)
     {
         // The uint hero id widens to ulong for the lookup, and unknown heroes are ignored.
-        if (heroBaseInfo.ContainsKey(heroID))
+        if (mHeroDataDic.ContainsKey(heroID))
         {
-            HeroBaseInfo info = heroBaseInfo[heroID];
-            info.skinID = primaryKey;
-            // skin_Gift_ID is copied from the skinHeroGift already held; no new gift is looked up
-            // for primaryKey here.
-            info.skin_Gift_ID = (uint)info.skinHeroGift.GiftID;
+            mHeroDataDic[heroID].SkinID = primaryKey;
         }
     }
 

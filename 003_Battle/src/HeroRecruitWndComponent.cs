@@ -184,6 +184,8 @@ public class HeroRecruitWndComponent : MonoBehaviour
         purplewnd.SetActive(true);
         NGTRecruitHero hero = new NGTRecruitHero();
         hero.tid = (uint)heroId;
+        // A combined hero is new to the role (status 1): no fragments come of it.
+        hero.status = 1;
         purplewnd.GetComponent<ShowPurpleHeroInfo>().ShowPurPleInfo(hero, true, 0);
     }
 

@@ -588,7 +588,7 @@ public class HeroSceneWndComponent : MonoBehaviour {
         }
         heroData.profession = CommonDefine.jobIcon (rcti.Job) [0];
         heroData.star = info.Star;
-        heroData.id = (int) info.SkinID;
+        heroData.id = (int) info.Uid;
         heroData.is_leader = false;
         heroData.curExp = info.HeroCurExp;
         heroData.curExpMax = info.HeroExpMax;

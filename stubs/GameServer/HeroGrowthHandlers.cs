@@ -3,7 +3,7 @@
  * hero the role lends its friends. The star-up (HeroProxy.SendReqHeroStarUp, answered by
  * NGAckHeroStarUp), the rebirth (SendReqHeroRebirth, NGAckHeroRebirth with the reborn hero's card),
  * the skins of a hero on offer and owned (SendReqHeroFashionInfo, NGAckFashionBuyInfo), a skin bought
- * (SendReqBuyHeroFashion) and worn (SendReqWearHeroFashion), the role's skins for the portraits
+ * (SendReqBuyHeroFashion) and worn (SendReqWearHeroFashion, its own look as none), the role's skins for the portraits
  * (SendReqFashionIcon, NGAckFashionICon), the lent hero picked (FriendProxy.SendReqEmployChange) and
  * the friend heroes of a fight's line-up (SendReqEmployForm, answered with the friend heroes placed),
  * a soul's level-up (HeroProxy.SendReqHeroFightSoulUp, NGAckFightSoulLevelUp with the soul's new level),
@@ -482,12 +482,14 @@ namespace GameServerStandIn
             Role role = conn.Role;
             HeroState hero = Hero(role, req.dwHeroID);
             int ackId = (int)NET_ID_DEFINE.ID.AckWearHeroFashion;
-            if (hero == null || (req.dwFashionID != 0 && !role.Fashions.Contains(req.dwFashionID)))
+            // The hero's own look (its id, or 0) is worn as no skin.
+            uint fashion = hero != null && req.dwFashionID == hero.Tid ? 0 : req.dwFashionID;
+            if (hero == null || (fashion != 0 && !role.Fashions.Contains(fashion)))
             {
                 conn.Send(ackId, hero == null ? HeroHandlers.ErrHeroUnknown : ErrFashion, null);
                 return;
             }
-            d.Store.Change(() => hero.Fashion = req.dwFashionID);
+            d.Store.Change(() => hero.Fashion = fashion);
             conn.Send(ackId, PkgHelper.RESULT_OK, new NGAckWearHeroFashion { dwHeroID = req.dwHeroID, dwFashionID = req.dwFashionID });
         }
 

@@ -518,10 +518,18 @@ namespace SanGuo.Tests
                 City.Press(buy);
                 Assert.True(EngineLoop.RunUntil(() => !buy.activeSelf && role.Fashions.Contains(HeroGrowthHandlers.Skin), 10f));
                 Assert.Equal(diamond, role.Diamond);
-                // Its own look again, and the close button leads back to the hero.
-                City.Press(comp.skinWrapContent.transform.Find("0/BtnIcon").gameObject);
+                // The close button leads back to the hero wearing the look: the skin button opens on it. Its own
+                // look again, worn the same way.
                 City.Press(comp.heroSkinPar.transform.Find("CloseBtn").gameObject);
                 Assert.True(comp.heroMainPar.activeSelf);
+                Assert.True(EngineLoop.RunUntil(() => proxy.GetRecruitHero(103).SkinID == HeroGrowthHandlers.Skin, 10f));
+                City.Press(comp.skinBtn);
+                UILabel look = comp.heroSkinPar.transform.Find("Name/Label").GetComponent<UILabel>();
+                Assert.True(EngineLoop.RunUntil(() => comp.heroSkinPar.activeSelf
+                    && look.text == Game.GetLanguageByKey(SanGuo.DB.DBStore.instance.getHero((int)HeroGrowthHandlers.Skin).NameID), 10f));
+                City.Press(comp.skinWrapContent.transform.Find("0/BtnIcon").gameObject);
+                City.Press(comp.heroSkinPar.transform.Find("CloseBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => proxy.GetRecruitHero(103).SkinID == 103 && role.Heroes.Find(h => h.Tid == 103).Fashion == 0, 10f));
             }
             finally
             {
