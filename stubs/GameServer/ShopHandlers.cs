@@ -69,6 +69,7 @@ namespace GameServerStandIn
             new Good { ShopType = 1, ItemID = 60001, Coin = CoinSilver, Price = 200, Limit = 5 },
             new Good { ShopType = 1, ItemID = 60002, Coin = CoinDiamond, Price = 20, Limit = 2 },
             new Good { ShopType = 3, ItemID = 60001, Coin = CoinSilver, Price = 100, Limit = 2 },
+            new Good { ShopType = 1, ItemID = 60005, Coin = CoinSilver, Price = 100, Limit = 10 },
         };
 
         /// <summary>Items: what one gives when used (currency, amount) and what one sells for in silver.</summary>

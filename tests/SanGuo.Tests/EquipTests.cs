@@ -784,6 +784,8 @@ namespace SanGuo.Tests
                 HeroRecruitWndComponent wnd = ((HeroRecruitWnd)Facade.Instance.RetrieveMediator(HeroRecruitWnd.NAME)).heroRecruitWndComp;
                 LimitRecruitWndComponent limit = wnd.limitRecruitWnd.GetComponent<LimitRecruitWndComponent>();
                 Assert.True(EngineLoop.RunUntil(() => limit.gameObject.activeSelf && UIEventListener.Get(limit.oneBtn).onClick != null, 10f));
+                // The legend hero's portrait (its Hero row's AngerIcon).
+                Assert.True(EngineLoop.RunUntil(() => limit.heroSpr.mainTexture != null && limit.heroSpr.mainTexture.name == "AngerIcon_103", 10f));
                 int price = proxy.activeRecInfo.onceprice, diamonds = player.diamond, picks = proxy.activeTotalPickCount;
                 Assert.Equal("[b][ffdb00]" + price, limit.diaUseOne.text);
                 GameObject box = limit.m_grid.transform.Find("1").gameObject;
