@@ -16,8 +16,11 @@
  * an activity's stage (the request PVEProxy keeps), the star tower's layer and monster, the trial's
  * current enemy, the world boss, the invasion, the guild dungeon's stage or boss chosen on its map,
  * a home challenge, a team PVE room's monster, a travel level and a camp mine (CampResProxy keeps
- * its report); a grain convoy's rob (CampGrainProxy keeps its answer) has no submit. The result
- * window's branch for that module then shows the settled result and leads back to the feature. A top arena fight's reports are its rounds: each round ends on the top
+ * its report); a grain convoy's rob (CampGrainProxy keeps its answer) has no submit. The battle's
+ * end action waits for the submit's answer (the battle notify with the settled result, or a refusal),
+ * so the result window's branch for that module finds the settled result and leads back to the
+ * feature. A tower or travel record's replay is marked on its proxy (isShowFightReport): its result
+ * window leads straight back to its window. A top arena fight's reports are its rounds: each round ends on the top
  * arena's round result window, whose next button plays the following round and whose menu button,
  * after the last one, leads back to the top arena.
  */
@@ -49,12 +52,18 @@ public class BattleScene : SceneBase, IMediator
         (int)NET_ID_DEFINE.ID.AckTravelGetGround,
         (int)ProtoIndexs.GSTAckBattleCampRes,
         NotificationNames.CAMP_GRAIN_START_ROB_FIGHT,
+        PacketDefine.NtfBattleDrop,
+        NotifyTypes.ErrorCodeHandle,
     };
     /// <summary>
     /// The submit of the fight in play (its module's own call), made with the last report once its
     /// fights end.
     /// </summary>
     private System.Action<byte[]> mSubmit;
+    /// <summary>
+    /// Set while the submit made at the fights' end waits for its answer, which ends the battle.
+    /// </summary>
+    private bool mAwaitingResult;
 
     private List<byte[]> mReports = new List<byte[]>();
     private bool mSelfIsAttacker = true;
@@ -117,6 +126,16 @@ public class BattleScene : SceneBase, IMediator
 
     public void HandleNotification(INotification notification)
     {
+        if (notification.ID == PacketDefine.NtfBattleDrop || notification.ID == NotifyTypes.ErrorCodeHandle)
+        {
+            // The submit's answer: the settled result is in (or the submit was refused), the battle ends.
+            if (mAwaitingResult)
+            {
+                mAwaitingResult = false;
+                PlayReport(mReports.Count);
+            }
+            return;
+        }
         if (notification.ID == GameNotify.NTF_TOP_BATTLE_END_CONTINUE)
         {
             PlayReport(BattleGlobal.curReportIdx + 1);
@@ -361,11 +380,15 @@ public class BattleScene : SceneBase, IMediator
 
     public void EnterStarFightReport(byte[] report)
     {
+        GetPVEProxy().openFightModule = SERVER_MODULE_ID.ID_MODULE_STAR_FIGHT;
+        ((GetStarProxy)Facade.Instance.RetrieveProxy(GetStarProxy.NAME)).isShowFightReport = true;
         PlayReports(new List<byte[]> { report }, true);
     }
 
     public void EnterTravelFightReport(byte[] report)
     {
+        GetPVEProxy().openFightModule = SERVER_MODULE_ID.ID_MODULE_TRAVEL_FIGHT;
+        ((TravelProxy)Facade.Instance.RetrieveProxy(TravelProxy.NAME)).isShowFightReport = true;
         PlayReports(new List<byte[]> { report }, true);
     }
 
@@ -517,7 +540,9 @@ public class BattleScene : SceneBase, IMediator
             {
                 System.Action<byte[]> submit = mSubmit;
                 mSubmit = null;
+                mAwaitingResult = true;
                 submit(mReports[idx]);
+                return;
             }
             if (pveProxy != null && pveProxy.openFightModule == SERVER_MODULE_ID.ID_MODULE_TOPARENA)
             {
@@ -549,6 +574,7 @@ public class BattleScene : SceneBase, IMediator
         // The results of the last battle go as soon as new reports are kept, not once the scene is in;
         // so does a fight's submit that was never made.
         mSubmit = submit;
+        mAwaitingResult = false;
         mReportResults.Clear();
         mAllReportsPlayed = false;
         mReports = new List<byte[]>();

@@ -375,6 +375,11 @@ namespace GameServerStandIn
             {
                 d.Store.Change(() => role.TrialBox = 0);
             }
+            SendTrials(conn, role);
+        }
+
+        static void SendTrials(Connection conn, Role role)
+        {
             NGAckTrials ack = new NGAckTrials();
             ack.nHistoryCount = (int)role.TrialPoint;
             ack.lasttpoint = role.TrialBest;
@@ -461,7 +466,8 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// The box of the stage cleared last, while still shut: its items go to the bag.
+        /// The box of the stage cleared last, while still shut: its items go to the bag, and the trial's
+        /// state follows with the box opened.
         /// </summary>
         static void TrialsOpenBox(Dispatcher d, Connection conn, byte[] body)
         {
@@ -482,6 +488,8 @@ namespace GameServerStandIn
             Log.Line(conn.Name, "   trial box " + req.unBoxID + " opened");
             conn.Send((int)NET_ID_DEFINE.ID.AckOpenBox, PkgHelper.RESULT_OK, null);
             ShopHandlers.SendBagChange(conn, role, items.id);
+            // The trial's state with the box opened, on which the client goes on to the next stage.
+            SendTrials(conn, role);
         }
 
         /// <summary>

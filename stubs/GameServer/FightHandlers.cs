@@ -7,7 +7,7 @@
  * (SanGuo.Battle.Report written by BattleSerializer). A won challenge against a better rank takes
  * that rank. Ranks no player holds are kept by defenders whose role id is the rank itself (and
  * whose name is made from it). The star tower (GetStarProxy): its base info (layer, monsters
- * beaten, sweeps made, the layers' awards: EmbattleHandlers.Gifts) and the sweep of a layer.
+ * beaten, sweeps made, the layers' awards: EmbattleHandlers.Gifts) and the sweep of the layers below.
  * The top arena's self info (TopArenaProxy.SendReqTopArenaSelfInfo): rank, challenges left and bought,
  * the hero coins to collect and the role's teams (TopArenaHandlers).
  */
@@ -150,7 +150,8 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// A sweep beats every monster left on the current layer.
+        /// A sweep clears again the layers below the current one (as the sweep window lists their
+        /// awards): the current layer's monsters stay as they stand, to be fought.
         /// </summary>
         static void StarSweep(Dispatcher d, Connection conn)
         {
@@ -159,18 +160,7 @@ namespace GameServerStandIn
             {
                 return;
             }
-            d.Store.Change(() =>
-            {
-                for (uint i = 1; i <= StarMonstersPerLayer; i++)
-                {
-                    uint id = role.StarLayer * 10 + i;
-                    if (!role.StarBeaten.Contains(id))
-                    {
-                        role.StarBeaten.Add(id);
-                    }
-                }
-                role.StarSweeps++;
-            });
+            d.Store.Change(() => role.StarSweeps++);
             conn.Send((int)NET_ID_DEFINE.ID.AckGetStarSweet, PkgHelper.RESULT_OK, new NGAckGetStarSweet());
         }
 

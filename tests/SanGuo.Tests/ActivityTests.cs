@@ -366,6 +366,9 @@ namespace SanGuo.Tests
                 opened.Remove();
                 Assert.Equal(HeroTrialProxy.DropPrizeBox.OpenSate.CUT, cleared.box.openSate);
                 Assert.Equal(held + cleared.box.box.Items[0].count, bag.GetItemCountByID((int)item));
+                // The trial's state follows with the box opened: the window goes on to the next stage, on its first enemy.
+                Assert.True(EngineLoop.RunUntil(() => proxy.trialTollgate != cleared && view.mEnemyBtn.activeSelf && !view.mClearanceObj.activeSelf, 10f));
+                Assert.Equal(first + 3, proxy.trialTollgate.currentEmeny);
 
                 // A day later (the role's stored day set back) with the best point two stages on, the sweep
                 // begins the trial over and clears the stages up to the best point, giving each stage's box

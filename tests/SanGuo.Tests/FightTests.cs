@@ -11,7 +11,7 @@ namespace SanGuo.Tests
     public class FightTests
     {
         [Fact]
-        public void StarTowerSweepBeatsTheLayerAndUsesTheVipAllowance()
+        public void StarTowerSweepUsesTheVipAllowanceAndLeavesTheLayersMonstersToFight()
         {
             GameFixture.LogIn();
             GetStarProxy star = Facade.Instance.RetrieveProxy(GetStarProxy.NAME) as GetStarProxy;
@@ -36,8 +36,11 @@ namespace SanGuo.Tests
             Assert.Equal(0, star.GetSweepGetStarLessTime());
             Assert.False(star.CanSweepGetStar());
 
+            // The sweep clears the layers below: the current layer's monsters stay open, as the window shows them.
+            NGAckGetStarBaseInfo swept = star.mGetStarBaseInfo;
             star.SendAckGetStarBaseInfo();
-            Assert.True(EngineLoop.RunUntil(() => star.mGetStarBaseInfo.vecMonster.TrueForAll(m => m.unMosterStatus == 2), 10f));
+            Assert.True(EngineLoop.RunUntil(() => star.mGetStarBaseInfo != swept, 10f));
+            Assert.True(star.mGetStarBaseInfo.vecMonster.TrueForAll(m => m.unMosterStatus == FightHandlers.StarMonsterOpen));
             Assert.Equal(1u, star.mGetStarBaseInfo.unRemainSweetCount);
             GameFixture.Store.Change(() =>
             {

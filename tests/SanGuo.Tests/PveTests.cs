@@ -372,7 +372,7 @@ namespace SanGuo.Tests
             PlayerGetStarWnd wnd = null;
             GameObject sweep = null;
             Assert.True(EngineLoop.RunUntil(() => (wnd = Facade.Instance.RetrieveMediator(PlayerGetStarWnd.NAME) as PlayerGetStarWnd) != null
-                && wnd.WndRootGameobject != null && star.mGetStarBaseInfo != null && star.mGetStarNowFloor == 2
+                && wnd.WndRootGameobject != null && star.mGetStarBaseInfo != null && star.mGetStarNowFloor == 2 && star.mGetStarNowFloorShow == 2
                 && UIEventListener.Get(sweep = PublicFunction.GetComponentByLocalPath<Transform>(wnd.WndRootGameobject, "Bottom/BtnDown1").gameObject).onClick != null, 10f));
             Assert.Equal(2, star.mGetStarNowFloorShow);
             Assert.True(sweep.GetComponent<BoxCollider>().enabled);
@@ -387,11 +387,13 @@ namespace SanGuo.Tests
             UICamera.Tap(yes);
             Assert.False(Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME));
 
-            // The answer beats the layer's monsters; the tower climbs and then opens the sweep window.
+            // The answer clears the layers below: the tower climbs to the layer and then opens the sweep window.
             GetStarSweepWnd result = null;
             Assert.True(EngineLoop.RunUntil(() => (result = Facade.Instance.RetrieveMediator(GetStarSweepWnd.NAME) as GetStarSweepWnd) != null
                 && Game.GetUIManager().IsWndOpen(GetStarSweepWnd.NAME), 10f));
-            Assert.Equal(new uint[] { 21, 22, 23 }, role.StarBeaten.ToArray());
+            // The layer's monsters stay to be fought, as the window shows them.
+            Assert.Empty(role.StarBeaten);
+            Assert.True(star.mGetStarBaseInfo.vecMonster.TrueForAll(m => m.unMosterStatus == FightHandlers.StarMonsterOpen));
             Assert.Equal(1u, role.StarSweeps);
             GetStarSweepWndComponent shown = result.WndRootGameobject.GetComponent<GetStarSweepWndComponent>();
             // The rewards of the layers below (TowerNormalAward 1's win award; the VIP award needs

@@ -349,8 +349,20 @@ namespace SanGuo.Tests
                 Assert.True(record.Find("SeeRecord1").gameObject.activeSelf);
                 Assert.Equal("[b]" + travel.mTravelReportSummaryList[0].round, record.Find("Num").GetComponent<UILabel>().text);
                 Assert.False(record.Find("Null").gameObject.activeSelf);
-                UICamera.Tap(wnd.Find("ReportShow/BtnCloseReport").gameObject);
-                Assert.False(wnd.Find("ReportShow").gameObject.activeSelf);
+                // Its replay plays the win; its result window leads straight back to the travel window on level 2.
+                UICamera.Tap(record.Find("SeeRecord1").gameObject);
+                BattleScene battle = Game.GetScenesManager().GetBattleScene();
+                Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f));
+                Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 20f));
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME) && Game.GetScenesManager().IsSceneLoaded(TravelScene.NAME)
+                    && Game.GetUIManager().IsWndOpen(PlayerTravelWnd.NAME) && TravelPanel().Find("TopRight/LabelNum").GetComponent<UILabel>().text == "[b]2", 10f));
+                Assert.False(travel.isShowFightReport);
+
+                // The reset button, confirmed, brings the level's beaten monster back.
+                City.Press(Game.GetUIManager().GetWnd(PlayerTravelWnd.NAME).WndRootGameobject.transform.Find("Bottom/BtnDown2").gameObject);
+                City.Confirm();
+                Assert.True(EngineLoop.RunUntil(() => travel.mNGAckTravelBasicInfo.monster[0].count == 0 && TravelPanel().Find("1").gameObject.activeSelf, 10f));
+                Assert.Equal(0u, role.TravelBeaten);
 
                 // Its back button fades back to the main scene.
                 UICamera.Tap(TravelPanel().Find("TopLeft/BtnBack").gameObject);

@@ -158,8 +158,14 @@ namespace SanGuo.Tests
                 BattleScene battle = Game.GetScenesManager().GetBattleScene();
                 Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME) && battle.Reports.Count > 0, 10f));
                 Assert.Equal(report, battle.Reports[0]);
-                // It plays to its end and its result window comes up; the cleanup leaves the battle for the city.
-                Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed && Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME), 20f));
+                // It plays to its end; its result window leads straight back to the tower, whose log opens again.
+                Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 20f));
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME) && Game.GetScenesManager().IsSceneLoaded(GetStarScene.NAME)
+                    && Game.GetUIManager().IsWndOpen(PlayerGetStarWnd.NAME) && Game.GetUIManager().IsWndOpen(TopPVPRecordWnd.NAME)
+                    && (log = City.Wnd(TopPVPRecordWnd.NAME).GetComponent<TopPVPRecordWndComponent>()).m_background2.activeSelf && log.m_puiwarp2.maxNum == 3, 10f));
+                Assert.False(proxy.isShowFightReport);
+                // (The tower's monsters come into its scene before the cleanup leaves it.)
+                Assert.True(EngineLoop.RunUntil(() => PublicFunction.GetComponentByLocalPath<Transform>(null, "Scene/3/Hero") != null, 10f));
             }
             finally
             {
