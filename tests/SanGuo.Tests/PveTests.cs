@@ -360,6 +360,7 @@ namespace SanGuo.Tests
             uint layer = role.StarLayer == 0 ? 1 : role.StarLayer;
             List<uint> beaten = new List<uint>(role.StarBeaten);
             uint sweeps = role.StarSweeps;
+            List<StarRecord> records = new List<StarRecord>(role.StarRecords);
             GameFixture.Store.Change(() =>
             {
                 role.StarLayer = 2;
@@ -409,11 +410,33 @@ namespace SanGuo.Tests
 
             UICamera.Tap(shown.m_close);
             Assert.False(Game.GetUIManager().IsWndOpen(GetStarSweepWnd.NAME));
+
+            // The layer's first monster, fought from the window with the heroes placed from the list, is
+            // the server's to fight too: the fight is played and committed, and its result leads back to the tower.
+            City.Press(PublicFunction.GetComponentByLocalPath<Transform>(wnd.WndRootGameobject, "MainPanel/1/BtnNPC").gameObject);
+            EmbattleSceneWnd embattle = null;
+            Assert.True(EngineLoop.RunUntil(() => (embattle = Facade.Instance.RetrieveMediator(EmbattleSceneWnd.NAME) as EmbattleSceneWnd) != null
+                && embattle.mEmbattleSceneWndCom != null, 10f));
+            NEWEmbattleWndComponent formation = embattle.mEmbattleSceneWndCom;
+            foreach (ulong uid in new List<ulong>(((HeroProxy)Facade.Instance.RetrieveProxy(HeroProxy.NAME)).HeroDataDic.Keys))
+            {
+                UICamera.Tap(EmbattleTests.ListItem(formation, uid));
+            }
+            UICamera.Tap(formation.combatBtn);
+            PVEUIResultWndComponent fought = City.Played(SERVER_MODULE_ID.ID_MODULE_STAR_FIGHT);
+            Assert.Equal(new uint[] { 21 }, role.StarBeaten.ToArray());
+            UICamera.Tap(fought.nextCoustomBtn.gameObject);
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME) && Game.GetScenesManager().IsSceneLoaded(GetStarScene.NAME)
+                && (wnd = Facade.Instance.RetrieveMediator(PlayerGetStarWnd.NAME) as PlayerGetStarWnd) != null && wnd.WndRootGameobject != null
+                && PublicFunction.GetComponentByLocalPath<Transform>(null, "Scene/3/Hero") != null, 10f));
+            PlayerPrefs.DeleteKey(string.Format("{0}{1}{2}", 1, SanGuo.DB.DBStore.instance.getTower(21).AvailableHeroNum,
+                ((PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME)).playerBaseInfo.userID));
             GameFixture.Store.Change(() =>
             {
                 role.StarLayer = layer;
                 role.StarBeaten = beaten;
                 role.StarSweeps = sweeps;
+                role.StarRecords = records;
             });
             GameObject back = PublicFunction.GetComponentByLocalPath<Transform>(wnd.WndRootGameobject, "MainPanel/TopLeft/BtnBack").gameObject;
             UICamera.Tap(back);
