@@ -3,7 +3,7 @@
  * fights left today, a stage's fight and its submit), the hero trial (stages of enemies beaten one by
  * one, an enemy's detail, the camp set for its fights with the camp history (the hp the day's fights
  * left each hero) sent after it, the fight against the current enemy and its submit, the box of a
- * cleared stage (its shipped Dropbox row's items to the bag), the revive of a dead hero for diamonds,
+ * cleared stage (its shipped Dropbox row's items to the bag, the trial's state after it), the revive of a dead hero for diamonds,
  * the sweep of the stages up to the best point reached, giving their boxes' items; the trial starts
  * over on the role's first trial request of a new day), the world boss, the barbarian invasion, the
  * snowman quiz and the
