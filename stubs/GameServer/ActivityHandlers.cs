@@ -3,7 +3,7 @@
  * fights left today, a stage's fight and its submit), the hero trial (stages of enemies beaten one by
  * one, an enemy's detail, the camp set for its fights with the camp history (the hp the day's fights
  * left each hero) sent after it, the fight against the current enemy and its submit, the box of a
- * cleared stage (its shipped Dropbox row's items to the bag), the revive of a dead hero for diamonds,
+ * cleared stage (its shipped Dropbox row's items to the bag, the trial's state after it), the revive of a dead hero for diamonds,
  * the sweep of the stages up to the best point reached, giving their boxes' items; the trial starts
  * over on the role's first trial request of a new day), the world boss, the barbarian invasion, the
  * snowman quiz and the
@@ -375,6 +375,11 @@ namespace GameServerStandIn
             {
                 d.Store.Change(() => role.TrialBox = 0);
             }
+            SendTrials(conn, role);
+        }
+
+        static void SendTrials(Connection conn, Role role)
+        {
             NGAckTrials ack = new NGAckTrials();
             ack.nHistoryCount = (int)role.TrialPoint;
             ack.lasttpoint = role.TrialBest;
@@ -461,7 +466,8 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// The box of the stage cleared last, while still shut: its items go to the bag.
+        /// The box of the stage cleared last, while still shut: its items go to the bag, and the trial's
+        /// state follows with the box opened.
         /// </summary>
         static void TrialsOpenBox(Dispatcher d, Connection conn, byte[] body)
         {
@@ -482,6 +488,8 @@ namespace GameServerStandIn
             Log.Line(conn.Name, "   trial box " + req.unBoxID + " opened");
             conn.Send((int)NET_ID_DEFINE.ID.AckOpenBox, PkgHelper.RESULT_OK, null);
             ShopHandlers.SendBagChange(conn, role, items.id);
+            // The trial's state with the box opened, on which the client goes on to the next stage.
+            SendTrials(conn, role);
         }
 
         /// <summary>
