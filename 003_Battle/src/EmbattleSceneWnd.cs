@@ -41,6 +41,7 @@ public class EmbattleSceneWnd : BaseWnd
     private List<int> mListNotification = new List<int>()
     {
         Notifications.HERO_FRIENDHERO_LIST,
+        (int)SanGuo.Protocol.CommandID.CMD_MSG_EMPLOY_ACK_OBSERVE,
         Notifications.HERO_BATTLE_TURN,
     };
 
@@ -56,7 +57,8 @@ public class EmbattleSceneWnd : BaseWnd
         {
             return;
         }
-        if (notification.ID == Notifications.HERO_FRIENDHERO_LIST)
+        // The friend list comes before the heroes its friends lend (their observe answer follows it).
+        if (notification.ID == Notifications.HERO_FRIENDHERO_LIST || notification.ID == (int)SanGuo.Protocol.CommandID.CMD_MSG_EMPLOY_ACK_OBSERVE)
         {
             mEmbattleSceneWndCom.RefreshFriendHero();
         }

@@ -270,7 +270,7 @@ public class HomeProxy : NetProxy
 		curBattleID = ack.curBattleID;
 	}
 
-	/// <summary>Replaces a building, and its entry in the build queues.</summary>
+	/// <summary>Replaces a building, and its entry in the build queues: a level-up started joins them, one ended leaves them.</summary>
 	private void SetBuild(TFamilyBuild build)
 	{
 		if (build == null)
@@ -278,12 +278,18 @@ public class HomeProxy : NetProxy
 			return;
 		}
 		mHomeDataDic[build.id] = build;
-		for (int i = 0; i < mHomeRanksList.Count; i++)
+		int at = mHomeRanksList.FindIndex(b => b.id == build.id);
+		if (at >= 0 && build.endtimes != 0)
 		{
-			if (mHomeRanksList[i].id == build.id)
-			{
-				mHomeRanksList[i] = build;
-			}
+			mHomeRanksList[at] = build;
+		}
+		else if (at >= 0)
+		{
+			mHomeRanksList.RemoveAt(at);
+		}
+		else if (build.endtimes != 0)
+		{
+			mHomeRanksList.Add(build);
 		}
 	}
 

@@ -82,6 +82,10 @@ namespace GameServerStandIn
             finally
             {
                 Log.Line(Name, "closed");
+                if (Account != null && Account.Online == this)
+                {
+                    Account.Online = null;
+                }
                 mClient.Close();
             }
         }

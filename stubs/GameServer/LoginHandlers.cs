@@ -120,6 +120,7 @@ namespace GameServerStandIn
                 return;
             }
             conn.Account = account;
+            account.Online = conn;
             if (relogin)
             {
                 conn.Send(ackId, PkgHelper.RESULT_OK, null);

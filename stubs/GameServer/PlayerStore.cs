@@ -55,6 +55,9 @@ namespace GameServerStandIn
         public uint SessionID { get; set; }
         public uint UserKey { get; set; }
         public Role Role { get; set; }
+        /// <summary>The game server connection the account is logged in on (not kept): what another player does reaches it there.</summary>
+        [System.Text.Json.Serialization.JsonIgnore]
+        public Connection Online { get; set; }
     }
 
     public class PlayerStore

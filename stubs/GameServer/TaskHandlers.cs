@@ -800,8 +800,9 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// A member's ready flag (the room window's start button sends the leader's): the leader's, with
-        /// every other member ready, starts the room's fight, whose room information follows.
+        /// A member's ready flag (the room window's start button sends the leader's; a member has no button
+        /// of its own, it waits for the leader's start): the leader's starts the room's fight, whose room
+        /// information follows to every member.
         /// </summary>
         static void RoomReady(Dispatcher d, Connection conn, byte[] body)
         {
@@ -818,12 +819,16 @@ namespace GameServerStandIn
             {
                 room.Ready.Add(uid);
             }
-            room.Fighting = uid == room.LeaderId && req.status != 0 && room.Members.TrueForAll(m => room.Ready.Contains(m));
+            room.Fighting = uid == room.LeaderId && req.status != 0;
             Log.Line(conn.Name, "   room " + room.Id + (room.Fighting ? " fights" : " ready " + req.status));
             conn.Send((int)NET_ID_DEFINE.ID.AckRoomReady, PkgHelper.RESULT_OK, new NGAckRoomReady { uid = uid, status = req.status });
-            if (room.Fighting)
+            foreach (uint member in room.Fighting ? room.Members : new List<uint>())
             {
-                RoomInfo(d, conn);
+                Connection online = d.Store.FindByUserID(member).Online;
+                if (online != null)
+                {
+                    RoomInfo(d, online);
+                }
             }
         }
 
@@ -1269,7 +1274,8 @@ namespace GameServerStandIn
         public static readonly uint[] TeamBossAward = { 60001, 2 };
 
         /// <summary>The role of the account (in no room) into the room named, or with no room named into the first
-        /// of the boss's rooms (any boss's for boss 0) not fighting and with room for one more; null where none is.</summary>
+        /// of the boss's rooms (any boss's for boss 0) not fighting and with room for one more; null where none is.
+        /// The other members hear the join.</summary>
         public static TeamRoom JoinRoom(PlayerStore store, Account account, uint roomId, uint bossId)
         {
             TeamRoom room = RoomOf(account.Role) != null ? null : sRooms.Find(r => (roomId != 0 ? r.Id == roomId : bossId == 0 || r.BossId == bossId)
@@ -1278,6 +1284,15 @@ namespace GameServerStandIn
             {
                 room.Members.Add(account.UserID);
                 store.Change(() => account.Role.TeamRoomId = room.Id);
+                TeamRoomMember joined = new TeamRoomMember { uid = account.UserID, name = account.Role.Name, level = (uint)account.Role.Level, pic = account.Role.PicID };
+                foreach (uint uid in room.Members)
+                {
+                    Connection online = store.FindByUserID(uid).Online;
+                    if (uid != account.UserID && online != null)
+                    {
+                        online.Send((int)NET_ID_DEFINE.ID.AckRoomJoin, PkgHelper.RESULT_OK, new NGAckRoomJoin { member = joined });
+                    }
+                }
             }
             return room;
         }

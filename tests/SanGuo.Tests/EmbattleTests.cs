@@ -250,7 +250,7 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void CampaignLineUpFightsWithAFriendsLentHeroDraggedToASlotOnceTheFriendStillLendsIt()
+        public void CampaignLineUpFightsWithAFriendsLentHeroDraggedToASlotAndTheHeroTheFriendLendsNow()
         {
             City.Reach();
             Role role = GameFixture.Role();
@@ -307,15 +307,19 @@ namespace SanGuo.Tests
                 Assert.True(EngineLoop.RunUntil(() => observed.Heard.Count > 0 && !wnd.clickLock, 10f));
                 observed.Remove();
                 Assert.Equal(102u, friends.FrEmployHero.Find(h => h.heroData.uid == ally.UserID).heroData.heroid);
+                // The friend's row shows the hero lent now.
+                Assert.Equal(102ul, System.Array.Find(wnd.friendWrap.GetComponentsInChildren<UI_EmbattleHeroItem>(), i => i.playerID == ally.UserID).uid);
                 Assert.Empty(role.EmployForm);
                 Assert.True(Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME) && !Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME));
 
-                // Lending 103 again, the form is accepted with the friend's hero on the last slot and the fight plays.
-                GameFixture.Store.Change(() => ally.Role.EmployHero = 103);
+                // The role's own 102 taken off its slot, the line-up not full is confirmed: the form is accepted with the
+                // friend's 102 on the last slot and the fight plays.
+                Click(System.Array.Find(wnd.efp, p => p.muid == 102 && p.playerID == 0).gameObject);
                 Click(wnd.combatBtn);
+                City.Confirm();
                 PVEUIResultWndComponent result = City.Played(SERVER_MODULE_ID.ID_MODULE_CARBON);
                 MsgEmployForm form = Assert.Single(role.EmployForm);
-                Assert.Equal(new ulong[] { ally.UserID, 103, 5 }, new ulong[] { form.uid, form.heroID, (ulong)form.pos });
+                Assert.Equal(new ulong[] { ally.UserID, 102, 5 }, new ulong[] { form.uid, form.heroID, (ulong)form.pos });
                 // The result's continue leads back to the world map, whose windows are left by their buttons.
                 Click(result.nextCoustomBtn.gameObject);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME) && !Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME), 10f));

@@ -416,9 +416,11 @@ namespace SanGuo.Tests
                 Assert.False(room.Find("MovePanel/Boss/2").gameObject.activeSelf);
                 Assert.True(room.Find("UIPanel/Bottom/BtnStart").gameObject.activeSelf);
 
-                // A second player joins and is ready; the leader's start begins the room's fight, whose room shows
-                // both. A monster's place opens the line-up against it, where the three heroes are placed and the challenge sent.
-                GameServerStandIn.TaskHandlers.JoinRoom(GameFixture.Store, mate, team.TeamChallenge.Room.RoomID, 0).Ready.Add(mate.UserID);
+                // A second player joins, which the leader hears: the room shows the member. The leader's start begins
+                // the room's fight. A monster's place opens the line-up against it, where the three heroes are placed and the challenge sent.
+                GameServerStandIn.TaskHandlers.JoinRoom(GameFixture.Store, mate, team.TeamChallenge.Room.RoomID, 0);
+                Assert.True(EngineLoop.RunUntil(() => room.Find("UIPanel/BottomRight/1/Data").gameObject.activeSelf && team.TeamChallenge.Room.MemberList.Count == 2, 10f));
+                Assert.Equal("[b]Neighbour", room.Find("UIPanel/BottomRight/1/Data/Name").GetComponent<UILabel>().text);
                 UICamera.Tap(room.Find("UIPanel/Bottom/BtnStart").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => team.TeamChallenge.Room.RoomStatue == TeamRoomData.RoomState.Figth
                     && room.Find("UIPanel/BottomLeft/BtnReset").gameObject.activeSelf && room.Find("UIPanel/BottomRight/1/Data").gameObject.activeSelf, 10f));
