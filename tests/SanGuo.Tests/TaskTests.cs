@@ -583,7 +583,7 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void HomeButtonOpensTheHomeWhichAsksForItsBuildingsAndStoresAndItsMarketTradesFoodForWood()
+        public void HomeButtonOpensTheHomeWhichAsksForItsBuildingsAndStoresItsMarketTradesFoodForWoodAndItsProductionBuildingTakesAHero()
         {
             GameFixture.LogIn();
             HomeProxy home = (HomeProxy)Facade.Instance.RetrieveProxy(HomeProxy.NAME);
@@ -604,11 +604,11 @@ namespace SanGuo.Tests
                 GameObject root = Game.GetUIManager().GetWnd(PlayerHomeWnd.NAME).WndRootGameobject;
                 Assert.Equal("[b]" + Player().playerBaseInfo.silver, root.transform.Find("PanelBg/TopRight/Sliver/Sliver").GetComponent<UILabel>().text);
                 Assert.Equal("[b]0/0", root.transform.Find("PanelBg/TopRight/UIGrid/BtnWood/Num").GetComponent<UILabel>().text);
-                Assert.Equal(4, home.mHomeDataDic.Count);
+                Assert.Equal(5, home.mHomeDataDic.Count);
                 Assert.Equal(1, home.mHomeDataDic[(uint)HomeProxy.BuildEnum.Military].level);
                 Assert.Equal(0L, home.wood);
                 // Each building shows under its id with its HomeBuildingSlot row's name, and its level where it has more than one (the wall).
-                for (int id = 1; id <= 4; id++)
+                for (int id = 1; id <= 5; id++)
                 {
                     Transform build = root.transform.Find("PanelMove/" + id);
                     Assert.True(build.gameObject.activeSelf);
@@ -634,13 +634,33 @@ namespace SanGuo.Tests
                 Assert.Equal(25L, role.Wood);
                 City.Press(market.closeBtn);
                 Assert.False(Game.GetUIManager().IsWndOpen(HomeMarketWnd.NAME));
+
+                // The production building's (5) panel offers its heroes' places; the first opens the heroes to appoint, where a
+                // hero's tap appoints it: the list closes, the place shows the hero and the building's gain (HomeBuildingType 5: 10%
+                // a hero). The place's tap takes the hero off.
+                City.Press(root.transform.Find("PanelMove/5/BtnSprite").gameObject);
+                Transform works = root.transform.Find("PanelBuild/BuildType1");
+                Assert.True(works.gameObject.activeSelf && works.Find("BtnHero1").gameObject.activeSelf && works.Find("BtnMaxLv").gameObject.activeSelf);
+                Assert.False(works.Find("BtnHero1/hero").gameObject.activeSelf);
+                City.Press(works.Find("BtnHero1").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(HomeCommissionedWnd.NAME), 10f));
+                Transform first = City.Wnd(HomeCommissionedWnd.NAME).transform.Find("Scroll View/Items/0/Icon");
+                City.Press(first.gameObject);
+                uint hero = uint.Parse(first.GetComponent<UILabel>().text);
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(HomeCommissionedWnd.NAME) && works.Find("BtnHero1/hero").gameObject.activeSelf, 10f));
+                Assert.Equal(5u, role.HomeHeroes[hero]);
+                Assert.Equal(string.Format(Game.GetLanguageByKey("HomeChallenge0013"), 10), works.Find("buff").GetComponent<UILabel>().text);
+                City.Press(works.Find("BtnHero1").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => !works.Find("BtnHero1/hero").gameObject.activeSelf && !role.HomeHeroes.ContainsKey(hero), 10f));
+                UICamera.Tap(root.transform.Find("PanelBuild/ClosePanelBuild").gameObject);
                 UICamera.Tap(root.transform.Find("CloseBtn").gameObject);
                 Assert.False(Game.GetUIManager().IsWndOpen(PlayerHomeWnd.NAME));
             }
             finally
             {
                 Facade.Instance.RemoveMediator(listener.MediatorName);
-                GameFixture.Store.Change(() => { role.Food = food; role.Wood = 0; });
+                GameFixture.Store.Change(() => { role.Food = food; role.Wood = 0; role.HomeHeroes.Clear(); });
+                Game.GetUIManager().CloseWnd(HomeCommissionedWnd.NAME);
                 Game.GetUIManager().CloseWnd(HomeMarketWnd.NAME);
                 Game.GetUIManager().CloseWnd(PlayerHomeWnd.NAME);
             }
@@ -666,6 +686,8 @@ namespace SanGuo.Tests
                 HomeChallengeComp challenges = ((HomeChallengeWnd)Game.GetUIManager().GetWnd(HomeChallengeWnd.NAME)).mHomeChallengeComp;
                 Assert.Equal("[b]" + Game.GetLanguageByKey("HomeChallengePreName1"), challenges.curUnLockBtn.GetComponentInChildren<UILabel>().text);
                 Assert.False(challenges.sweepBtn.activeSelf);
+                // No challenge beaten yet: no sweep's reward is due.
+                Assert.False(challenges.getSweepRewardBtn.activeSelf);
                 UICamera.Tap(challenges.battleBtn);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME), 10f));
 
@@ -753,6 +775,20 @@ namespace SanGuo.Tests
                 UICamera.Tap(panel.Find("BtnUpLv").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => panel.Find("BtnUpLvIng").gameObject.activeSelf && wall.Find("LessTime").gameObject.activeSelf, 10f));
                 Assert.Equal(food + 150, role.Food);
+                // The first build queue shows it; its cancel, confirmed, gives half the cost back (HomeBase 20) and frees the queue.
+                Transform queue = wnd.Find("PanelBg/TopLeft/Ranks1");
+                Assert.True(queue.Find("Doing").gameObject.activeSelf && !queue.Find("Idle").gameObject.activeSelf);
+                Assert.Equal("[b]" + Game.GetLanguageByKey(SanGuo.DB.DBStore.instance.getHomeBuildingSlot(2).NameLanguage) + " Lv.2", queue.Find("Doing/Name").GetComponent<UILabel>().text);
+                City.Press(panel.Find("BtnUpLvIng/BtnNoUpLvIng").gameObject);
+                City.Confirm();
+                Assert.True(EngineLoop.RunUntil(() => queue.Find("Idle").gameObject.activeSelf && panel.Find("BtnUpLv").gameObject.activeSelf, 10f));
+                Assert.False(queue.Find("Doing").gameObject.activeSelf);
+                Assert.False(wall.Find("LessTime").gameObject.activeSelf);
+                Assert.Equal(food + 175, role.Food);
+                // Started again, it fills the queue anew.
+                UICamera.Tap(panel.Find("BtnUpLv").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => panel.Find("BtnUpLvIng").gameObject.activeSelf && queue.Find("Doing").gameObject.activeSelf, 10f));
+                Assert.Equal(food + 125, role.Food);
 
                 // Its speed-up, confirmed, costs 10 diamonds (HomeBase 3 an hour or part of one, HomeBase 16) and ends it: level 2, the last.
                 int diamond = Player().diamond;
@@ -763,13 +799,22 @@ namespace SanGuo.Tests
                 Assert.False(wall.Find("LessTime").gameObject.activeSelf);
                 Assert.EndsWith(" Lv.2", wall.Find("Name").GetComponent<UILabel>().text);
                 Assert.True(panel.Find("BtnMaxLv").gameObject.activeSelf);
+                Assert.True(queue.Find("Idle").gameObject.activeSelf);
+                // The second queue's add button, confirmed, buys it for 50 diamonds (HomeWorkingSlot 2): the third offers itself next.
+                Transform second = wnd.Find("PanelBg/TopLeft/Ranks2");
+                Assert.True(second.Find("Add").gameObject.activeSelf);
+                City.Press(second.Find("Add/BtnAdd1").gameObject);
+                City.Confirm();
+                Assert.True(EngineLoop.RunUntil(() => second.Find("Idle").gameObject.activeSelf && wnd.Find("PanelBg/TopLeft/Ranks3/Add").gameObject.activeSelf, 10f));
+                Assert.Equal(2u, role.HomeCdq);
+                Assert.Equal(diamond - 60, Player().diamond);
                 UICamera.Tap(wnd.Find("PanelBuild/ClosePanelBuild").gameObject);
                 UICamera.Tap(wnd.Find("CloseBtn").gameObject);
                 Assert.False(Game.GetUIManager().IsWndOpen(PlayerHomeWnd.NAME));
             }
             finally
             {
-                GameFixture.Store.Change(() => { role.HomeBattleID = 1; role.HomeSweepTime = 0; role.HomeExtorts = 0; role.Food = food; role.HomeBuilds[2] = 1; role.HomeBuildEnds.Clear(); });
+                GameFixture.Store.Change(() => { role.HomeBattleID = 1; role.HomeSweepTime = 0; role.HomeExtorts = 0; role.Food = food; role.HomeBuilds[2] = 1; role.HomeBuildEnds.Clear(); role.HomeCdq = 0; });
                 Game.GetUIManager().CloseWnd(PlayerShowGetGiftAllWnd.NAME);
                 Game.GetUIManager().CloseWnd(PlayerTIPConfirmationWnd.NAME);
                 Game.GetUIManager().CloseWnd(HomeChallengeWnd.NAME);
