@@ -11,14 +11,15 @@
  * their reports, and the reset of the level's fight. The seven-day shop (a day's bundles bought in
  * order, each once), the activity seven days' time left and the main screen's module tips (a finished
  * task raises the task module's, collected when seen). Team rooms: joining one (auto-join takes the
- * first with room; the other members hear the join), the leader's start (the room's fight for every member), the leader's kick and reset, the award a beaten boss leaves its members, taken or
- * given up, and the camp battle sign a join sends (no answer); another player's room is made, joined
- * and left as its requests would (OpenRoom, JoinRoom, LeaveRoom, which the tests call). Home: a
+ * first with room; the other members hear the join), the leader's start (the room's fight for every
+ * member), the leader's kick and reset, the award a beaten boss leaves its members, taken or given
+ * up, and the camp battle sign a join sends (no answer); another player's room is made, joined and
+ * left as its requests would (OpenRoom, JoinRoom, LeaveRoom, which the tests call). Home: a
  * building's level-up in a build queue for its cost, sped up for diamonds or cancelled (part of the
- * cost back), a queue bought, a hero appointed (building 5 produces), the market's trade (the market is building 4), the
- * challenges' sweep (the last beaten one's award for each hour passed) and the extortion (two hours'
- * sweep at once, for its item or diamonds). The rank window's guild board (its count on the rank list,
- * the guilds by page).
+ * cost back), a queue bought, a hero appointed (building 5 produces), the market's trade (the market
+ * is building 4), the challenges' sweep (the last beaten one's award for each hour passed) and the
+ * extortion (two hours' sweep at once, for its item or diamonds). The rank window's guild board (its
+ * count on the rank list, the guilds by page).
  */
 using System;
 using System.Collections.Generic;

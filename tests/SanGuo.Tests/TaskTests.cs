@@ -728,6 +728,7 @@ namespace SanGuo.Tests
             GameServerStandIn.Role role = GameFixture.Role();
             Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
             long food = role.Food;
+            uint diamonds = role.Diamond;
             // Challenge 1 was beaten two hours ago: two sweeps of its award (HomeChallenge 1: 50 food, HomeBase 2: an hour) wait.
             GameFixture.Store.Change(() => { role.HomeBattleID = 2; role.HomeSweepTime = GameServerStandIn.PlayerStore.Now() - 2 * 3600 - 60; });
             try
@@ -815,6 +816,7 @@ namespace SanGuo.Tests
             finally
             {
                 GameFixture.Store.Change(() => { role.HomeBattleID = 1; role.HomeSweepTime = 0; role.HomeExtorts = 0; role.Food = food; role.HomeBuilds[2] = 1; role.HomeBuildEnds.Clear(); role.HomeCdq = 0; });
+                City.Diamonds(diamonds);
                 Game.GetUIManager().CloseWnd(PlayerShowGetGiftAllWnd.NAME);
                 Game.GetUIManager().CloseWnd(PlayerTIPConfirmationWnd.NAME);
                 Game.GetUIManager().CloseWnd(HomeChallengeWnd.NAME);
