@@ -721,7 +721,7 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void HomeSweepsAndExtortsItsBeatenChallengeAndRaisesABuildingForTheFoodWhoseLevelUpIsSpedUp()
+        public void HomeSweepsAndExtortsItsBeatenChallengeAndRaisesABuildingForTheFoodWhoseLevelUpIsSeenInTheQueueCancelledStartedAgainAndSpedUpAndBuysAQueue()
         {
             GameFixture.LogIn();
             HomeProxy home = (HomeProxy)Facade.Instance.RetrieveProxy(HomeProxy.NAME);
