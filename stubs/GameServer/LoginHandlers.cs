@@ -121,6 +121,7 @@ namespace GameServerStandIn
                 return;
             }
             conn.Account = account;
+            account.Online = conn;
             if (relogin)
             {
                 conn.Send(ackId, PkgHelper.RESULT_OK, null);

@@ -11,14 +11,15 @@
  * their reports, and the reset of the level's fight. The seven-day shop (a day's bundles bought in
  * order, each once), the activity seven days' time left and the main screen's module tips (a finished
  * task raises the task module's, collected when seen). Team rooms: joining one (auto-join takes the
- * first with room), the leader's kick and reset, the award a beaten boss leaves its members, taken or
- * given up, and the camp battle sign a join sends (no answer); another player's room is made, joined
- * and left as its requests would (OpenRoom, JoinRoom, LeaveRoom, which the tests call). Home: a
+ * first with room; the other members hear the join), the leader's start (the room's fight for every
+ * member), the leader's kick and reset, the award a beaten boss leaves its members, taken or given
+ * up, and the camp battle sign a join sends (no answer); another player's room is made, joined and
+ * left as its requests would (OpenRoom, JoinRoom, LeaveRoom, which the tests call). Home: a
  * building's level-up in a build queue for its cost, sped up for diamonds or cancelled (part of the
- * cost back), a queue bought, a hero appointed, the market's trade (the market is building 4), the
- * challenges' sweep (the last beaten one's award for each hour passed) and the extortion (two hours'
- * sweep at once, for its item or diamonds). The rank window's guild board (its count on the rank list,
- * the guilds by page).
+ * cost back), a queue bought, a hero appointed (building 5 produces), the market's trade (the market
+ * is building 4), the challenges' sweep (the last beaten one's award for each hour passed) and the
+ * extortion (two hours' sweep at once, for its item or diamonds). The rank window's guild board (its
+ * count on the rank list, the guilds by page).
  */
 using System;
 using System.Collections.Generic;
@@ -63,8 +64,8 @@ namespace GameServerStandIn
         public Dictionary<uint, uint> HomeHeroes { get; set; } = new Dictionary<uint, uint>();
         public int HomeExtorts { get; set; }
         public uint HomeExtortDay { get; set; }
-        /// <summary>Home: building levels by building id (the HomeBuildingSlot rows; 4 is the market), and the stored resources.</summary>
-        public Dictionary<uint, uint> HomeBuilds { get; set; } = new Dictionary<uint, uint> { { 1, 1 }, { 2, 1 }, { 3, 1 }, { 4, 1 } };
+        /// <summary>Home: building levels by building id (the HomeBuildingSlot rows; 4 is the market, 5 a production building heroes are appointed to), and the stored resources.</summary>
+        public Dictionary<uint, uint> HomeBuilds { get; set; } = new Dictionary<uint, uint> { { 1, 1 }, { 2, 1 }, { 3, 1 }, { 4, 1 }, { 5, 1 } };
         public long Wood { get; set; }
         public long Stone { get; set; }
         public long Iron { get; set; }
@@ -800,8 +801,9 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// A member's ready flag (the room window's start button sends the leader's): the leader's, with
-        /// every other member ready, starts the room's fight, whose room information follows.
+        /// A member's ready flag (the room window's start button sends the leader's; a member has no button
+        /// of its own, it waits for the leader's start): the leader's starts the room's fight, whose room
+        /// information follows to every member.
         /// </summary>
         static void RoomReady(Dispatcher d, Connection conn, byte[] body)
         {
@@ -818,12 +820,16 @@ namespace GameServerStandIn
             {
                 room.Ready.Add(uid);
             }
-            room.Fighting = uid == room.LeaderId && req.status != 0 && room.Members.TrueForAll(m => room.Ready.Contains(m));
+            room.Fighting = uid == room.LeaderId && req.status != 0;
             Log.Line(conn.Name, "   room " + room.Id + (room.Fighting ? " fights" : " ready " + req.status));
             conn.Send((int)NET_ID_DEFINE.ID.AckRoomReady, PkgHelper.RESULT_OK, new NGAckRoomReady { uid = uid, status = req.status });
-            if (room.Fighting)
+            foreach (uint member in room.Fighting ? room.Members : new List<uint>())
             {
-                RoomInfo(d, conn);
+                Connection online = d.Store.FindByUserID(member).Online;
+                if (online != null)
+                {
+                    RoomInfo(d, online);
+                }
             }
         }
 
@@ -1269,7 +1275,8 @@ namespace GameServerStandIn
         public static readonly uint[] TeamBossAward = { 60001, 2 };
 
         /// <summary>The role of the account (in no room) into the room named, or with no room named into the first
-        /// of the boss's rooms (any boss's for boss 0) not fighting and with room for one more; null where none is.</summary>
+        /// of the boss's rooms (any boss's for boss 0) not fighting and with room for one more; null where none is.
+        /// The other members hear the join.</summary>
         public static TeamRoom JoinRoom(PlayerStore store, Account account, uint roomId, uint bossId)
         {
             TeamRoom room = RoomOf(account.Role) != null ? null : sRooms.Find(r => (roomId != 0 ? r.Id == roomId : bossId == 0 || r.BossId == bossId)
@@ -1278,6 +1285,15 @@ namespace GameServerStandIn
             {
                 room.Members.Add(account.UserID);
                 store.Change(() => account.Role.TeamRoomId = room.Id);
+                TeamRoomMember joined = new TeamRoomMember { uid = account.UserID, name = account.Role.Name, level = (uint)account.Role.Level, pic = account.Role.PicID };
+                foreach (uint uid in room.Members)
+                {
+                    Connection online = store.FindByUserID(uid).Online;
+                    if (uid != account.UserID && online != null)
+                    {
+                        online.Send((int)NET_ID_DEFINE.ID.AckRoomJoin, PkgHelper.RESULT_OK, new NGAckRoomJoin { member = joined });
+                    }
+                }
             }
             return room;
         }
