@@ -3,6 +3,8 @@
  * (mUILegionWarCommonPart) keeps the countdowns, the revive panel and the chat; this component
  * forwards to it and answers the clicks the 3D city camera passes on: the three buildings ask
  * LeagueFightProxy for the players at that strong point, any other name goes to the shared panel.
+ * The stand button puts the player at the strong point whose players were shown last (the statue
+ * info, whose answer the proxy follows by asking for the points and that list again).
  */
 using CALNEREN.Patterns;
 using UnityEngine;
@@ -15,6 +17,25 @@ public class HRSceneLegionCityBattleWndComponent : MonoBehaviour
     /// Labels over the buildings; they follow the camera's zoom.
     /// </summary>
     public GameObject[] cityLabelS;
+
+    public GameObject statueBtn;
+
+    void Start()
+    {
+        if (statueBtn != null)
+        {
+            UIEventListener.Get(statueBtn).onClick = OnClickStatue;
+        }
+    }
+
+    private void OnClickStatue(GameObject go)
+    {
+        LeagueFightProxy proxy = Facade.Instance.RetrieveProxy(LeagueFightProxy.NAME) as LeagueFightProxy;
+        if (proxy.userList != null)
+        {
+            LeagueFightProxy.SendReqUserStatueInfo(proxy.userList.byCityId, proxy.userList.byStrongPoint, 1);
+        }
+    }
 
     public void InitDataMainScene()
     {

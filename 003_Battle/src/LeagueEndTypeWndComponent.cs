@@ -1,6 +1,7 @@
 /*
  * The view of LeagueEndTypeWnd: the league battle's end text (LeagueFightProxy.EndTest), which
- * RefreshWnd replaces, and a button that closes the window.
+ * RefreshWnd replaces, and a button that closes the window and answers the prompt (the proxy's
+ * WhenClickYes runs the step it left for the prompt's confirm).
  */
 using UnityEngine;
 
@@ -34,5 +35,7 @@ public class LeagueEndTypeWndComponent : MonoBehaviour
     {
         Game.GetAudioManager().PlayUIAudio(700007);
         Game.GetUIManager().CloseWnd(LeagueEndTypeWnd.NAME);
+        LeagueFightProxy proxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(LeagueFightProxy.NAME) as LeagueFightProxy;
+        proxy.WhenClickYes();
     }
 }

@@ -129,7 +129,7 @@ public class LeagueFightProxy : NetProxy
     //战场据点信息
     private NGAckInnerCityInfo m_InnerCityInfo;
     //用户复活
-    private NGAckUserDead m_UserDead;
+    private NGAckUserDead m_UserDead = new NGAckUserDead();
     //城池状态
     private NGAckCityChange m_CityChange;
     //战报信息
@@ -509,12 +509,12 @@ public class LeagueFightProxy : NetProxy
     /// <summary>
     /// 据点信息
     /// </summary>
-    Dictionary<int, STStrongPointInfo> pointInfoDic;
+    Dictionary<int, STStrongPointInfo> pointInfoDic = new Dictionary<int, STStrongPointInfo>();
 
     /// <summary>
     /// 复活倒计时
     /// </summary>
-    private System.Timers.Timer reviveTimer;
+    private System.Timers.Timer reviveTimer = new System.Timers.Timer();
 
     /// <summary>
     /// Keyed by strong point id. It is cleared and refilled in place on each inner-city reply, so
@@ -681,6 +681,9 @@ public class LeagueFightProxy : NetProxy
         (int)MESSAGE_ID.NTF_ID_LF_REVIVE,             //复活
         (int)MESSAGE_ID.NTF_ID_LF_LEAGUE_LEADER_INFO,  //军团成员信息
         (int)MESSAGE_ID.NTF_ID_LF_AWARD_DEFEND,
+        (int)MESSAGE_ID.NNTF_ID_LF_USER_STATUE_INFO,
+        (int)MESSAGE_ID.NTF_ID_LF_FIGHT_TARGET,
+        (int)MESSAGE_ID.NTF_ID_LF_BUY_ALIVE,
 
         //退出军团战场
         (int)MESSAGE_ID.NTF_ID_LF_LEAVE_CITY,
@@ -2050,10 +2053,10 @@ public class LeagueFightProxy : NetProxy
     private void TimerCountdown()
     {
 
-        // A new System.Timers.Timer is made for each death and fires TimerTick every 1000 ms on a
-        // thread-pool thread, not on Unity's main thread.
-        reviveTimer = new System.Timers.Timer();
+        // The last death's timer is disposed and a new System.Timers.Timer made for each death; it
+        // fires TimerTick every 1000 ms on a thread-pool thread, not on Unity's main thread.
         reviveTimer.Dispose();
+        reviveTimer = new System.Timers.Timer();
         //实例化Timer类，设置间隔时间为1000毫秒（1秒）
         reviveTimer.Interval = 1000;
         //到达时间的时候执行事件

@@ -17,8 +17,8 @@ public static class NotifyDef
     public const int Sever_OnePressed_Quench = (int)NET_ID_DEFINE.ID.AckEquipGemInsert; // EquipmentProxy passes the gem inlay answer on under its id
     public const int SeverAutoSell_Success = 0x7E007C;
     public const int ForGuide = 0x7E007D;
-    public const int NG_ACK_LF_DATA = 0x7E007E;
-    public const int NG_ACK_LFPLAYINFO = 0x7E007F;
-    public const int UPDATE_LIFE = 0x7E0080;
-    public const int UPDATE_OCCUPY_CITY = 0x7E0081;
+    public const int NG_ACK_LF_DATA = (int)NET_ID_DEFINE.ID.LFAckCityInfo; // LeagueFightProxy passes the city info on under its id
+    public const int NG_ACK_LFPLAYINFO = (int)NET_ID_DEFINE.ID.LFAckUserList; // and the user list
+    public const int UPDATE_LIFE = (int)NET_ID_DEFINE.ID.LFAckUserAlive; // and the revive
+    public const int UPDATE_OCCUPY_CITY = (int)NET_ID_DEFINE.ID.LFAckUserDead; // and the death, whose revive panel the war part shows
 }

@@ -1,6 +1,8 @@
 /*
  * The view of LeagueBattleWnd: the outcome of a league city fight (LeagueFightProxy's fight
- * target answer), won or lost, and a button that closes the window.
+ * target answer), won or lost, and a button that closes the window. The answer's battle report
+ * plays in the battle scene (the fight settled by the server with its answer: no submit follows),
+ * whose result window leads back to the city.
  */
 using UnityEngine;
 using SanGuo.Protocol;
@@ -29,6 +31,10 @@ public class UI_LeagueBattleWnd : MonoBehaviour
         if (loseObj != null)
         {
             loseObj.SetActive(!win);
+        }
+        if (data != null && data.battle != null)
+        {
+            Game.GetScenesManager().GetBattleScene().EnterPVP(data.battle, true, false);
         }
     }
 

@@ -9,9 +9,19 @@
  * follows the played fight: a stage's stars kept for the member to save, the boss's hp less the damage
  * dealt), the save of a stage's stars (a few a day; once the guild's stars reach the difficulty's
  * mark the boss comes out), the stages won (each with its member and stars), the members by the damage
- * they dealt the boss, and the leader's reset of the dungeon (a few in all); the member's guild war state
- * (no city chosen: the war's cities and their stages are not kept here; a city whose defence award waits
- * for the member is listed with it), the award taken once (its goods to the bag), the member's fight
+ * they dealt the boss, and the leader's reset of the dungeon (a few in all); the guild war: the war's
+ * cities (the shipped GuildBattleCity rows: city 1 fought at its gate, city 2 in its inner city), each in
+ * its step with the seconds left of it (WarStepSeconds, a day), defended by another guild (the first of the
+ * stand-in's other guilds unless one is set), the member's state (the city it is in, a city whose defence
+ * award waits for it); a city's info at the gate (the member's side, hp and the gate) and the user list of
+ * a strong point (at the gate the defending guild's members not yet beaten, with their main line-ups' power
+ * and hp; in the inner city the members standing at the point), the inner city's points and the member's
+ * stand at one (its statue); the fight against a defender, answered with the battle report resolved from
+ * the member's main line-up against the defender's and settled at once: a win takes the defender off the
+ * gate (the gate falls to the inner city with the last, its change pushed), a loss kills the member (its
+ * death pushed with the revive's price, WarRevive diamonds a death), and the revive bought for those
+ * diamonds (refused short of them, or alive); a city's wrong step is refused with ERROR_LF_ERROR_STATUS;
+ * the award taken once (its goods to the bag), the member's fight
  * history, the war's ranking (the guilds, or the guild's members, by the members' war scores) and
  * the other guilds' lobby info it asks for, and leaving a city; the leader's share-out of the store's goods
  * to a member. A role without a guild is refused. Beside them, the friend window's employ data: the hero
@@ -36,8 +46,29 @@ namespace GameServerStandIn
         public uint Damage { get; set; }
     }
 
+    /// <summary>A guild war city: its step (LeagueFightProxy.CityStep) and its end, its defenders.</summary>
+    public class WarCity
+    {
+        public byte Id { get; set; }
+        public byte Step { get; set; }
+        public uint StepEnd { get; set; }
+        public byte InnerCity { get; set; }
+        // The defending guild (its founder's user id), 0 for the first of the other guilds.
+        public uint DefendLeague { get; set; }
+        public uint GateHp { get; set; }
+        // The defenders beaten at the gate.
+        public List<uint> Beaten { get; set; } = new List<uint>();
+    }
+
     public partial class Role
     {
+        // The guild war city the member is in (0 for none), the strong point it stands at in the inner
+        // city (0 for none), its deaths and the time it lies dead until.
+        public byte LeagueWarCity { get; set; }
+        public byte LeagueWarPoint { get; set; }
+        public uint LeagueWarDeaths { get; set; }
+        public uint LeagueWarDeadUntil { get; set; }
+
         // Kept with the guild's founder, for the whole guild.
         public int LeagueBossEnergy { get; set; }
         public int LeagueBossHp { get; set; }
@@ -93,6 +124,34 @@ namespace GameServerStandIn
         // A guild war city's defence award (GuildBattleCity 1's ConquerAward).
         public const uint DefendAwardItem = 71001;
         public const uint DefendAwardCount = 2;
+        // The guild war's steps (LeagueFightProxy.CityStep), how long one lasts, the gate's hp, the
+        // seconds a dead member lies dead, the revive's diamonds a death and the gate's monster.
+        public const byte StepGate = 1, StepInnercity = 3;
+        public const uint WarStepSeconds = 86400;
+        public const uint GateHpMax = 10000;
+        public const uint WarReviveSeconds = 300;
+        public const uint WarRevive = 20;
+        public const uint GateMonster = 9001;
+        public const byte InnerPoints = 3;
+        static List<WarCity> sCities;
+
+        /// <summary>The war's cities, as the GuildBattleCity rows give them, each started at its step.</summary>
+        public static List<WarCity> Cities
+        {
+            get
+            {
+                if (sCities == null)
+                {
+                    uint end = PlayerStore.Now() + WarStepSeconds;
+                    sCities = new List<WarCity>
+                    {
+                        new WarCity { Id = 1, Step = StepGate, StepEnd = end, GateHp = GateHpMax },
+                        new WarCity { Id = 2, Step = StepInnercity, StepEnd = end, InnerCity = 1 },
+                    };
+                }
+                return sCities;
+            }
+        }
 
         public static void Register(Dispatcher d)
         {
@@ -110,7 +169,13 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.LFReqSelfInfo, (conn, head, body) => WarSelfInfo(d, conn));
             d.Add(NET_ID_DEFINE.ID.LFReqAwardDefend, (conn, head, body) => AwardDefend(d, conn, Dispatcher.Read<NGLFReqAwardDefend>(body).byCityId));
             d.Add(NET_ID_DEFINE.ID.LFReqFightHistory, (conn, head, body) => Answer(d, conn, NET_ID_DEFINE.ID.LFAckFightHistory, () => FightHistory(conn.Role)));
-            d.Add(NET_ID_DEFINE.ID.LFReqLeaveCity, (conn, head, body) => Answer(d, conn, NET_ID_DEFINE.ID.LFAckLeaveCity, () => null));
+            d.Add(NET_ID_DEFINE.ID.LFReqLeaveCity, (conn, head, body) => LeaveCity(d, conn));
+            d.Add(NET_ID_DEFINE.ID.LFReqCityInfo, (conn, head, body) => CityInfo(d, conn, Dispatcher.Read<NGReqCityInfo>(body).byCityId));
+            d.Add(NET_ID_DEFINE.ID.LFReqInnerCityInfo, (conn, head, body) => InnerCityInfo(d, conn, Dispatcher.Read<NGReqInnerCityInfo>(body).byCityId));
+            d.Add(NET_ID_DEFINE.ID.LFReqUserList, (conn, head, body) => UserList(d, conn, Dispatcher.Read<NGReqUserList>(body)));
+            d.Add(NET_ID_DEFINE.ID.LFReqUserStatueInfo, (conn, head, body) => UserStatue(d, conn, Dispatcher.Read<NGReqUserStatueInfo>(body)));
+            d.Add(NET_ID_DEFINE.ID.LFReqFightTarget, (conn, head, body) => FightTarget(d, conn, Dispatcher.Read<NGReqFightTarget>(body)));
+            d.Add(NET_ID_DEFINE.ID.LFReqBuyAlive, (conn, head, body) => BuyAlive(d, conn, Dispatcher.Read<LFReqBuyAlive>(body)));
             d.Add(NET_ID_DEFINE.ID.LFReqLeagueFightRank, (conn, head, body) => WarRank(d, conn, Dispatcher.Read<NGReqLeagueFightRank>(body)));
             d.Add(NET_ID_DEFINE.ID.ReqLeagueLobbyInfoOther, (conn, head, body) => LobbyInfoOther(d, conn, Dispatcher.Read<NGReqLeagueLobbyInfoOther>(body)));
             d.Add(NET_ID_DEFINE.ID.LFReqLeagueStoreDistribute, (conn, head, body) => StoreDistribute(d, conn, Dispatcher.Read<NGReqLeagueStoreDistribute>(body)));
@@ -356,12 +421,300 @@ namespace GameServerStandIn
                 conn.Send((int)NET_ID_DEFINE.ID.LFAckSelfInfo, Refused, null);
                 return;
             }
-            NGAckSelfInfo ack = new NGAckSelfInfo();
-            if (conn.Role.LeagueDefendAward != 0)
+            Role role = conn.Role;
+            NGAckSelfInfo ack = new NGAckSelfInfo { byCityId = role.LeagueWarCity };
+            foreach (WarCity city in Cities)
             {
-                ack.wCity.Add(new STCityInfo { byCityId = (byte)conn.Role.LeagueDefendAward, byHasDefendAward = 1 });
+                Role defender = Defender(d, conn, city);
+                ack.wCity.Add(new STCityInfo
+                {
+                    byCityId = city.Id, byCityStep = city.Step, byInnerCity = city.InnerCity, byHasDefendAward = role.LeagueDefendAward == city.Id ? 1 : 0,
+                    dwUserNum = (uint)d.Store.CountRoles(r => r.LeagueWarCity == city.Id), dwDefendLegueId = defender == null ? 0 : (int)defender.League.Id,
+                    wLeagueName = defender == null ? "" : defender.League.Name, dwGateCurrenHp = (int)city.GateHp, dwGateMaxHp = (int)GateHpMax,
+                });
+                if (city.Id == role.LeagueWarCity || ack.dwCountDown == 0)
+                {
+                    ack.dwCountDown = CountDown(city);
+                }
+            }
+            if (role.LeagueDefendAward != 0 && !Cities.Exists(c => c.Id == role.LeagueDefendAward))
+            {
+                ack.wCity.Add(new STCityInfo { byCityId = (byte)role.LeagueDefendAward, byHasDefendAward = 1 });
             }
             conn.Send((int)NET_ID_DEFINE.ID.LFAckSelfInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        static uint CountDown(WarCity city)
+        {
+            uint now = PlayerStore.Now();
+            return city.StepEnd > now ? city.StepEnd - now : 0;
+        }
+
+        /// <summary>The founder of the guild defending a city: the one set, or the first guild not the member's.</summary>
+        static Role Defender(Dispatcher d, Connection conn, WarCity city)
+        {
+            Account founder = city.DefendLeague != 0 ? d.Store.FindByUserID(city.DefendLeague)
+                : d.Store.FindAll(a => a.Role != null && a.Role.League != null && a.UserID != conn.Role.LeagueID).Find(a => true);
+            return founder != null && founder.Role != null && founder.Role.League != null ? founder.Role : null;
+        }
+
+        /// <summary>The city asked for while it is at one of the steps, or null with ERROR_LF_ERROR_STATUS sent as the answer.</summary>
+        static WarCity CityAt(Dispatcher d, Connection conn, uint id, NET_ID_DEFINE.ID answer, params byte[] steps)
+        {
+            if (Founder(d, conn, answer) == null)
+            {
+                return null;
+            }
+            WarCity city = Cities.Find(c => c.Id == id);
+            if (city == null || System.Array.IndexOf(steps, city.Step) < 0)
+            {
+                conn.Send((int)answer, (uint)ERROR_ID.ERROR_LF_ERROR_STATUS, null);
+                return null;
+            }
+            return city;
+        }
+
+        static List<FormationUnit> MainLineUp(Role role)
+        {
+            return HeroHandlers.Placed(role, HeroHandlers.Form(role, HeroHandlers.MainForm).Ids.ConvertAll(id => (uint)id));
+        }
+
+        static uint Power(List<FormationUnit> heroes)
+        {
+            uint power = 0;
+            heroes.ForEach(h => power += h.Attack + h.Hp / 10);
+            return power;
+        }
+
+        static uint Hp(List<FormationUnit> heroes)
+        {
+            uint hp = 0;
+            heroes.ForEach(h => hp += h.Hp);
+            return hp;
+        }
+
+        /// <summary>The member's line-up hp: none while it lies dead.</summary>
+        static uint HpLeft(Role role)
+        {
+            return role.LeagueWarDeadUntil > PlayerStore.Now() ? 0 : Hp(MainLineUp(role));
+        }
+
+        /// <summary>The gate's defenders: the defending guild's members not yet beaten.</summary>
+        static List<Account> GateDefenders(Dispatcher d, Connection conn, WarCity city)
+        {
+            Role founder = Defender(d, conn, city);
+            return founder == null ? new List<Account>() : Members(d, founder).FindAll(a => !city.Beaten.Contains(a.UserID));
+        }
+
+        /// <summary>A city at its gate: the member enters it; its side, hp, the gate and the countdowns.</summary>
+        static void CityInfo(Dispatcher d, Connection conn, uint id)
+        {
+            WarCity city = CityAt(d, conn, id, NET_ID_DEFINE.ID.LFAckCityInfo, StepGate);
+            if (city == null)
+            {
+                return;
+            }
+            Role role = conn.Role;
+            Role defender = Defender(d, conn, city);
+            d.Store.Change(() => role.LeagueWarCity = city.Id);
+            uint max = Hp(MainLineUp(role));
+            conn.Send((int)NET_ID_DEFINE.ID.LFAckCityInfo, PkgHelper.RESULT_OK, new NGAckCityInfo
+            {
+                byCityId = city.Id, byCityStep = city.Step, dwCountDown = CountDown(city), dwLeagueRank = 1, dwUserRank = 1,
+                dwCurrentHp = HpLeft(role), dwHpMax = max, byAttackOrDefend = defender != null && defender.League.Id == role.LeagueID ? 1u : 0u,
+                dwAttackNum = (uint)city.Beaten.Count, dwGateHp = city.GateHp, dwGateHpMax = GateHpMax, dwNextAttackCountDown = 60, dwGateMonsterId = GateMonster,
+            });
+        }
+
+        /// <summary>A city in its inner city: the member enters it; its strong points and whether it stands at none.</summary>
+        static void InnerCityInfo(Dispatcher d, Connection conn, uint id)
+        {
+            WarCity city = CityAt(d, conn, id, NET_ID_DEFINE.ID.LFAckInnerCityInfo, 2, StepInnercity);
+            if (city == null)
+            {
+                return;
+            }
+            Role role = conn.Role;
+            d.Store.Change(() => role.LeagueWarCity = city.Id);
+            NGAckInnerCityInfo ack = new NGAckInnerCityInfo
+            {
+                byCityId = city.Id, dwCountDown = CountDown(city), dwLeagueRank = 1, dwUserRank = 1, dwCurrentHp = HpLeft(role), dwHpMax = Hp(MainLineUp(role)),
+                dwInnerStartCountDown = city.Step == 2 ? CountDown(city) : 0, bySelfState = role.LeagueWarPoint == 0 ? 1u : 0u,
+            };
+            for (int point = 1; point <= InnerPoints; point++)
+            {
+                ack.wStrongPoint.Add(new STStrongPointInfo { byPointID = point });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.LFAckInnerCityInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>
+        /// A strong point's users, one page: at the gate (point 0) its defenders, in the inner city the
+        /// members standing at the point (whom a member standing nowhere may join).
+        /// </summary>
+        static void UserList(Dispatcher d, Connection conn, NGReqUserList req)
+        {
+            WarCity city = CityAt(d, conn, req.byCityId, NET_ID_DEFINE.ID.LFAckUserList, StepGate, 2, StepInnercity);
+            if (city == null)
+            {
+                return;
+            }
+            Role role = conn.Role;
+            Role defender = Defender(d, conn, city);
+            NGAckUserList ack = new NGAckUserList
+            {
+                byCityId = city.Id, byStrongPoint = req.byStrongPoint, byPage = req.byPage, byMaxPage = req.byPage, byStep = city.Step,
+                byAttackOrDefend = (byte)(defender != null && defender.League.Id == role.LeagueID ? 1 : 0),
+                byCanStand = (byte)(city.Step != StepGate && req.byStrongPoint != 0 && role.LeagueWarPoint == 0 ? 1 : 0),
+            };
+            List<Account> users = city.Step == StepGate ? GateDefenders(d, conn, city)
+                : d.Store.FindAll(a => a.Role != null && a.Role.LeagueWarCity == city.Id && a.Role.LeagueWarPoint == req.byStrongPoint && req.byStrongPoint != 0);
+            foreach (Account user in users)
+            {
+                List<FormationUnit> heroes = MainLineUp(user.Role);
+                ack.wUserList.Add(new STLFUserInfo { dwUserId = user.UserID, dwPower = Power(heroes), dwCurrentHp = (int)HpLeft(user.Role), dwMaxHp = Hp(heroes) });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.LFAckUserList, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>The member stands at a strong point of a city in its inner city (type 1), or leaves it (type 0).</summary>
+        static void UserStatue(Dispatcher d, Connection conn, NGReqUserStatueInfo req)
+        {
+            WarCity city = CityAt(d, conn, req.byCityId, NET_ID_DEFINE.ID.LFAckUserStatueInfo, 2, StepInnercity);
+            if (city == null)
+            {
+                return;
+            }
+            Role role = conn.Role;
+            if (req.byStrongPointId < 1 || req.byStrongPointId > InnerPoints || role.LeagueWarCity != city.Id || HpLeft(role) == 0)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.LFAckUserStatueInfo, Refused, null);
+                return;
+            }
+            d.Store.Change(() => role.LeagueWarPoint = req.byType == 0 ? (byte)0 : req.byStrongPointId);
+            Log.Line(conn.Name, "   guild war city " + city.Id + ": stands at point " + role.LeagueWarPoint);
+            conn.Send((int)NET_ID_DEFINE.ID.LFAckUserStatueInfo, PkgHelper.RESULT_OK, null);
+        }
+
+        /// <summary>
+        /// The fight against a gate's defender (or its monster), resolved at once from the member's main
+        /// line-up against the defender's and settled with the answer: a win takes the defender off the
+        /// gate, the last one beaten moves the city to its inner city; a loss kills the member.
+        /// </summary>
+        static void FightTarget(Dispatcher d, Connection conn, NGReqFightTarget req)
+        {
+            WarCity city = CityAt(d, conn, req.byCityId, NET_ID_DEFINE.ID.LFAckFightTarget, StepGate);
+            if (city == null)
+            {
+                return;
+            }
+            Role role = conn.Role;
+            Account target = GateDefenders(d, conn, city).Find(a => a.UserID == req.dwTargetUserId);
+            List<FormationUnit> heroes = MainLineUp(role);
+            List<FormationUnit> enemy = target != null ? MainLineUp(target.Role)
+                : req.dwMonsterId == GateMonster ? new List<FormationUnit> { new FormationUnit { Tid = 301, Level = 1, Hp = 1000, Attack = 100, Speed = 10 } } : null;
+            if (enemy == null || heroes.Count == 0 || role.LeagueWarCity != city.Id || HpLeft(role) == 0)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.LFAckFightTarget, Refused, null);
+                return;
+            }
+            SanGuo.Battle.Report report = BattleResolver.Resolve(heroes, enemy, target != null);
+            bool win = report.matchs[0].result == SanGuo.Battle.Result.kWin;
+            Log.Line(conn.Name, "   guild war city " + city.Id + " fight " + (target != null ? target.UserID : req.dwMonsterId) + ": " + (win ? "won" : "lost"));
+            bool fallen = false;
+            d.Store.Change(() =>
+            {
+                if (win && target != null)
+                {
+                    city.Beaten.Add(target.UserID);
+                    role.LeagueWarScore++;
+                    fallen = GateDefenders(d, conn, city).Count == 0;
+                }
+                else if (win)
+                {
+                    city.GateHp -= System.Math.Min(city.GateHp, GateHpMax / 10);
+                    fallen = city.GateHp == 0;
+                }
+                if (!win)
+                {
+                    role.LeagueWarDeaths++;
+                    role.LeagueWarDeadUntil = PlayerStore.Now() + WarReviveSeconds;
+                }
+                if (fallen)
+                {
+                    city.Step = StepInnercity;
+                    city.InnerCity = 1;
+                    city.StepEnd = PlayerStore.Now() + WarStepSeconds;
+                }
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.LFAckFightTarget, PkgHelper.RESULT_OK, new NGAckLFFightTarget { win = win, dwTargetUserId = req.dwTargetUserId, dwTargetCopyId = req.dwTargetCopyId, battle = BattleResolver.Serialize(report) });
+            conn.Send((int)NET_ID_DEFINE.ID.NotifyBattleDrop, PkgHelper.RESULT_OK, new NGBattleNotify { star = (byte)report.star, battleType = (uint)SERVER_MODULE_ID.ID_MODULE_LEAGUE_FIGHT });
+            NGNtyTrialsCurCampInfo camp = new NGNtyTrialsCurCampInfo();
+            foreach (KeyValuePair<uint, uint> hp in ActivityHandlers.SelfHpAfter(report))
+            {
+                camp.curCampInfoList.Add(new TTrialsCurCampHero { tid = hp.Key, curHP = hp.Value });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.TrialsNtyCurCampInfo, PkgHelper.RESULT_OK, camp);
+            if (!win)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.LFAckUserDead, PkgHelper.RESULT_OK, new NGAckUserDead
+                {
+                    dwCountDown = WarReviveSeconds, byBeAttack = target != null ? 1u : 0u, strAttackName = target != null ? target.Role.Name : "", dwBuyAliveNum = WarRevive * role.LeagueWarDeaths,
+                });
+            }
+            if (fallen)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.LFAckCityChange, PkgHelper.RESULT_OK, new NGAckCityChange { byCityId = city.Id, byStepBefore = StepGate, byStepAfter = StepInnercity, byType = 1 });
+            }
+        }
+
+        /// <summary>
+        /// A dead member's revive for its diamonds (WarRevive a death; refused short of them, or alive):
+        /// its revive is pushed after the answer.
+        /// </summary>
+        static void BuyAlive(Dispatcher d, Connection conn, LFReqBuyAlive req)
+        {
+            Role role = conn.Role;
+            if (Founder(d, conn, NET_ID_DEFINE.ID.LFAckBuyAlive) == null)
+            {
+                return;
+            }
+            uint price = WarRevive * role.LeagueWarDeaths;
+            if (role.LeagueWarDeadUntil <= PlayerStore.Now() || req.byUseItem != 0 || role.LeagueWarCity != req.byCityId)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.LFAckBuyAlive, Refused, null);
+                return;
+            }
+            if (role.Diamond < price)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.LFAckBuyAlive, PlayerHandlers.NotEnoughDiamond, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.Diamond -= price;
+                role.LeagueWarDeadUntil = 0;
+            });
+            Log.Line(conn.Name, "   guild war revive for " + price + " diamonds");
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
+            conn.Send((int)NET_ID_DEFINE.ID.LFAckBuyAlive, PkgHelper.RESULT_OK, null);
+            conn.Send((int)NET_ID_DEFINE.ID.LFAckUserAlive, PkgHelper.RESULT_OK, null);
+        }
+
+        /// <summary>The member leaves its city, and the strong point it stood at.</summary>
+        static void LeaveCity(Dispatcher d, Connection conn)
+        {
+            if (Founder(d, conn, NET_ID_DEFINE.ID.LFAckLeaveCity) == null)
+            {
+                return;
+            }
+            Role role = conn.Role;
+            d.Store.Change(() =>
+            {
+                role.LeagueWarCity = 0;
+                role.LeagueWarPoint = 0;
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.LFAckLeaveCity, PkgHelper.RESULT_OK, null);
         }
 
         /// <summary>An answer to a member of a guild; a role without one is refused.</summary>

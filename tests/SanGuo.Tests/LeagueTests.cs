@@ -337,7 +337,7 @@ namespace SanGuo.Tests
             {
                 NewGuildPreLobbyComponent lobby = OpenLobby();
                 gp.mStore = 1;
-                UICamera.Tap(lobby.storageBtn);
+                City.Press(lobby.storageBtn);
                 Assert.True(EngineLoop.RunUntil(() => l.Has(NotifyName.NotifyStorageOpenSucceed) && Game.GetUIManager().IsWndOpen(GuildStorageWnd.NAME), 10f));
                 // The founder leads the guild and hands its goods out; an empty store clears the
                 // store prompt.
@@ -435,13 +435,14 @@ namespace SanGuo.Tests
                 Assert.Equal(LeagueFightProxy.CityStep.SelectCity, lf.playerCityStep);
                 Assert.Equal(0u, gp.mHasAward);
                 // The level's camera flies in and opens the guild war's main window, whose city
-                // label shows no fight for a city the self info does not hold.
+                // label shows city 1 fought at its gate by another guild.
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildWarMainWnd.NAME)
                     && ((GuildWarMainWnd)Game.GetUIManager().GetWnd(GuildWarMainWnd.NAME)).mGuildWarMainWndCmp != null, 10f));
                 Transform city = ((GuildWarMainWnd)Game.GetUIManager().GetWnd(GuildWarMainWnd.NAME)).mGuildWarMainWndCmp.cityLabelS[0].transform;
+                Assert.True(EngineLoop.RunUntil(() => city.Find("EmbattleType").gameObject.activeSelf, 10f));
                 Assert.True(city.Find("CityName").gameObject.activeSelf);
-                Assert.False(city.Find("EmbattleType").gameObject.activeSelf);
-                Assert.False(city.Find("Battle").gameObject.activeSelf);
+                Assert.True(city.Find("Battle").gameObject.activeSelf);
+                Assert.False(city.Find("Shield").gameObject.activeSelf);
 
                 // The war window's close button fades back to the main city with the guild lobby open.
                 City.Press(Game.GetUIManager().GetWnd(GuildWarMainWnd.NAME).WndRootGameobject.transform.Find("CommonPart/TopLeft/CloseBtn").gameObject);
@@ -474,6 +475,161 @@ namespace SanGuo.Tests
             Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(GuildWarMainWnd.NAME) && GameFixture.InMainScene()
                 && Game.GetUIManager().IsWndOpen(GuildPreLobbyWnd.NAME), 10f));
             CloseLobby();
+        }
+
+        /// <summary>
+        /// A city's model on the war window's map tapped from the map's camera, once the window lets
+        /// a city be entered (its wait counted down: a tap before it shows the wait's notice).
+        /// </summary>
+        static void TapWarCity(string model, System.Func<bool> entered)
+        {
+            Listener notices = new Listener("LeagueTests.WarCity", ErrorCodeWnd.ErrorCodeWndCmd);
+            try
+            {
+                Camera map = GameObject.Find("MapCamera").transform.Find("Main Camera").GetComponent<Camera>();
+                while (!entered())
+                {
+                    int heard = notices.Heard.Count;
+                    Input.Tap(map.WorldToScreenPoint(GameObject.Find(model).transform.position));
+                    Assert.True(EngineLoop.RunUntil(() => notices.Heard.Count > heard || entered(), 10f), model + " is entered");
+                }
+            }
+            finally
+            {
+                notices.Remove();
+            }
+        }
+
+        /// <summary>The legion war level's building tapped from the city's camera.</summary>
+        static void TapWarBuilding(string name)
+        {
+            Input.Tap(Camera.main.WorldToScreenPoint(GameObject.Find(name).transform.position));
+        }
+
+        [Fact]
+        public void AMemberStandsInAnInnerCityAndAttacksAGatesDefendersDyingOnceAndBuyingTheRevive()
+        {
+            InGuild();
+            LeagueFightProxy lf = (LeagueFightProxy)Facade.Instance.RetrieveProxy(LeagueFightProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
+            GameServerStandIn.Account rival = Rival();
+            GameServerStandIn.Account strong = GameFixture.Store.Find("rival2") ?? GameFixture.Store.Register("rival2", "guarded");
+            if (strong.Role == null)
+            {
+                GameFixture.Store.CreateRole(strong, "Rival2", 3);
+            }
+            Listener l = new Listener("LeagueTests.WarCities", (int)MESSAGE_ID.NTF_ID_LF_USERLIST, ErrorCodeWnd.ErrorCodeWndCmd);
+            try
+            {
+                // Another guild holds the war's cities: a weak member and a strong one.
+                GameFixture.Store.Change(() =>
+                {
+                    rival.Role.League = new GameServerStandIn.LeagueState { Id = rival.UserID, Name = "Rivals", LeaderID = rival.UserID, Members = { rival.UserID, strong.UserID } };
+                    rival.Role.LeagueID = strong.Role.LeagueID = rival.UserID;
+                    GameServerStandIn.HeroHandlers.Heroes(rival.Role).ForEach(h => h.Hp = h.Attack = 1);
+                    GameServerStandIn.HeroHandlers.Heroes(strong.Role).ForEach(h => h.Hp = h.Attack = 1000000);
+                    GameServerStandIn.LeagueHandlers.Cities.ForEach(c => c.DefendLeague = rival.UserID);
+                });
+                // The war window lists city 1 fought at its gate and city 2 in its inner city.
+                GuildWarMainWndComponent war = OpenWar(OpenLobby());
+                Assert.True(EngineLoop.RunUntil(() => war.cityLabelS[1].transform.Find("Battle").gameObject.activeSelf, 10f));
+                Assert.True(war.cityLabelS[0].transform.Find("Battle").gameObject.activeSelf);
+
+                // City 2's model enters its inner city; a strong point tapped shows its players, none yet,
+                // and the stand button puts the member there: the point, asked again, holds it.
+                TapWarCity("scene2_guildbattle", () => Game.GetUIManager().IsWndOpen(PlayerLegionCityBattleWnd.NAME));
+                Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(LegionWarScene.NAME)
+                    && City.Wnd(PlayerLegionCityBattleWnd.NAME).GetComponent<HRSceneLegionCityBattleWndComponent>() != null, 10f));
+                Transform inner = City.Wnd(PlayerLegionCityBattleWnd.NAME).transform;
+                TapWarBuilding("SG_Env_bingying");
+                Assert.True(EngineLoop.RunUntil(() => lf.userList != null && lf.userList.byCityId == 2 && lf.userList.byStrongPoint == (byte)LeagueFightProxy.PointType.Barracks, 10f));
+                Assert.Empty(lf.userList.wUserList);
+                Assert.Equal(1, lf.userList.byCanStand);
+                City.Press(inner.Find("StatueBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => lf.userList.wUserList.Count == 1 && lf.innerCityInfo.bySelfState == 0, 10f));
+                Assert.Equal(GameFixture.Store.Find("tester").UserID, lf.userList.wUserList[0].dwUserId);
+                Assert.Equal((byte)LeagueFightProxy.PointType.Barracks, role.LeagueWarPoint);
+
+                // Its close button, confirmed, leaves the city for the war window (the end notice's
+                // button answered).
+                City.Press(inner.Find("Panel/CommonPart/TopLeft/CloseBtn").gameObject);
+                City.Confirm();
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(LeagueEndTypeWnd.NAME), 10f));
+                City.Press(City.Wnd(LeagueEndTypeWnd.NAME).transform.Find("CloseBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildWarMainWnd.NAME)
+                    && (war = ((GuildWarMainWnd)Game.GetUIManager().GetWnd(GuildWarMainWnd.NAME)).mGuildWarMainWndCmp) != null, 10f));
+                Assert.Equal(0, role.LeagueWarCity);
+                Assert.Equal(0, role.LeagueWarPoint);
+
+                // City 1's model enters its gate, whose window lists the defenders.
+                TapWarCity("scene1_guildbattle", () => Game.GetUIManager().IsWndOpen(LeagueCityWnd.NAME));
+                Transform gate = City.Wnd(LeagueCityWnd.NAME).transform;
+                Transform wrap = gate.Find("offensivePar/Scroll View/Wrap");
+                System.Func<int, string> defender = row => wrap.GetChild(row).gameObject.activeSelf && wrap.GetChild(row).Find("NPC").gameObject.activeSelf
+                    ? wrap.GetChild(row).Find("NPC/Name").GetComponent<UILabel>().text : null;
+                Assert.True(EngineLoop.RunUntil(() => defender(0) == "[b]Rival" && defender(1) == "[b]Rival2", 10f));
+
+                // The weak one's challenge plays its fight, won: the gate, back, lists the strong one alone.
+                City.Press(wrap.Find("0/NPC/Buy").gameObject);
+                PVEUIResultWndComponent result = City.Played(SERVER_MODULE_ID.ID_MODULE_LEAGUE_FIGHT);
+                UICamera.Tap(result.nextCoustomBtn.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(LeagueCityWnd.NAME) && (gate = City.Wnd(LeagueCityWnd.NAME).transform) != null
+                    && (wrap = gate.Find("offensivePar/Scroll View/Wrap")) != null && defender(0) == "[b]Rival2" && !wrap.GetChild(1).gameObject.activeSelf, 10f));
+
+                // The strong one's fight is lost: the member dies, and the gate shows the revive panel.
+                City.Press(wrap.Find("0/NPC/Buy").gameObject);
+                result = City.Played(SERVER_MODULE_ID.ID_MODULE_LEAGUE_FIGHT, false);
+                UICamera.Tap(result.nextCoustomBtn.gameObject);
+                Transform revive = null;
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(LeagueCityWnd.NAME)
+                    && (revive = City.Wnd(LeagueCityWnd.NAME).transform.Find("CommonPart/Resurrection")).gameObject.activeSelf, 10f));
+                uint price = lf.userDead.dwBuyAliveNum;
+                Assert.Equal(GameServerStandIn.LeagueHandlers.WarRevive * role.LeagueWarDeaths, price);
+
+                // Its revive is refused short of the diamonds, then bought with them: the panel goes.
+                City.Diamonds(price - 1);
+                int notices = l.Bodies(ErrorCodeWnd.ErrorCodeWndCmd).Count;
+                City.Press(revive.Find("BtnResurrection").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => l.Bodies(ErrorCodeWnd.ErrorCodeWndCmd).Count > notices, 10f));
+                Assert.Equal(price - 1, role.Diamond);
+                Assert.True(revive.gameObject.activeSelf);
+                City.Diamonds(price);
+                City.Press(revive.Find("BtnResurrection").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => !revive.gameObject.activeSelf && role.Diamond == 0 && role.LeagueWarDeadUntil == 0, 10f));
+
+                // Its close button, confirmed, leaves the gate for the war window, whose ranking button
+                // shows the war's ranking.
+                City.Press(City.Wnd(LeagueCityWnd.NAME).transform.Find("CommonPart/TopLeft/CloseBtn").gameObject);
+                City.Confirm();
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(LeagueEndTypeWnd.NAME), 10f));
+                City.Press(City.Wnd(LeagueEndTypeWnd.NAME).transform.Find("CloseBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildWarMainWnd.NAME)
+                    && ((GuildWarMainWnd)Game.GetUIManager().GetWnd(GuildWarMainWnd.NAME)).mGuildWarMainWndCmp != null && !Game.GetUIManager().IsWndOpen(LeagueCityWnd.NAME), 10f));
+                City.Press(City.Wnd(GuildWarMainWnd.NAME).transform.Find("CommonPart/TopLeft/RankingButton").gameObject);
+                UILabel ranks = null;
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildWarRankWnd.NAME)
+                    && (ranks = City.Wnd(GuildWarRankWnd.NAME).transform.Find("List").GetComponent<UILabel>()).text.Contains(role.Name), 10f));
+                City.Press(City.Wnd(GuildWarRankWnd.NAME).transform.Find("Close").gameObject);
+                LeaveWar();
+            }
+            finally
+            {
+                l.Remove();
+                City.BackToMainScene();
+                GameFixture.Store.Change(() =>
+                {
+                    rival.Role.League = null;
+                    rival.Role.LeagueID = strong.Role.LeagueID = 0;
+                    role.LeagueWarCity = role.LeagueWarPoint = 0;
+                    role.LeagueWarDeadUntil = 0;
+                    role.LeagueWarScore = 0;
+                    GameServerStandIn.LeagueHandlers.Cities.ForEach(c =>
+                    {
+                        c.DefendLeague = 0;
+                        c.Beaten.Clear();
+                    });
+                });
+            }
         }
 
         [Fact]

@@ -683,6 +683,15 @@ namespace SanGuo.Protocol {
       get { return _dwTargetCopyId; }
       set { _dwTargetCopyId = value; }
     }
+    // The fight's battle report, which the fight's window plays in the battle scene (UI_LeagueBattleWnd).
+    private byte[] _battle = null;
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"battle", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public byte[] battle
+    {
+      get { return _battle; }
+      set { _battle = value; }
+    }
     private pb::IExtension extensionObject;
     pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
       { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
