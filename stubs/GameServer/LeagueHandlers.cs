@@ -20,7 +20,9 @@
  * the member's main line-up against the defender's and settled at once: a win takes the defender off the
  * gate (the gate falls to the inner city with the last, its change pushed), a loss kills the member (its
  * death pushed with the revive's price, WarRevive diamonds a death), and the revive bought for those
- * diamonds (refused short of them, or alive); a city's wrong step is refused with ERROR_LF_ERROR_STATUS;
+ * diamonds (refused short of them, or alive); an inner city whose time is up taken by the guild with the
+ * most members standing at its points (its change pushed; the defence award waiting for its members, the
+ * conquer award in its store); a city's wrong step is refused with ERROR_LF_ERROR_STATUS;
  * the award taken once (its goods to the bag), the member's fight
  * history, the war's ranking (the guilds, or the guild's members, by the members' war scores) and
  * the other guilds' lobby info it asks for, and leaving a city; the leader's share-out of the store's goods
@@ -121,12 +123,14 @@ namespace GameServerStandIn
         public const uint PvebossBossHp = 10000;
         // The leader's resets of the dungeon (GuildBase 121).
         public const uint PvebossResets = 1;
-        // A guild war city's defence award (GuildBattleCity 1's ConquerAward).
+        // A guild war city's defence award (GuildBattleCity 1's ConquerAward), and each city's count
+        // of it (GuildBattleCity 1 and 2).
         public const uint DefendAwardItem = 71001;
         public const uint DefendAwardCount = 2;
+        public static readonly uint[] ConquerAwardCounts = { 0, DefendAwardCount, 3 };
         // The guild war's steps (LeagueFightProxy.CityStep), how long one lasts, the gate's hp, the
         // seconds a dead member lies dead, the revive's diamonds a death and the gate's monster.
-        public const byte StepGate = 1, StepInnercity = 3;
+        public const byte StepGate = 1, StepInnercity = 3, StepOver = 4;
         public const uint WarStepSeconds = 86400;
         public const uint GateHpMax = 10000;
         public const uint WarReviveSeconds = 300;
@@ -421,6 +425,7 @@ namespace GameServerStandIn
                 conn.Send((int)NET_ID_DEFINE.ID.LFAckSelfInfo, Refused, null);
                 return;
             }
+            Settle(d, conn);
             Role role = conn.Role;
             NGAckSelfInfo ack = new NGAckSelfInfo { byCityId = role.LeagueWarCity };
             foreach (WarCity city in Cities)
@@ -444,6 +449,58 @@ namespace GameServerStandIn
             conn.Send((int)NET_ID_DEFINE.ID.LFAckSelfInfo, PkgHelper.RESULT_OK, ack);
         }
 
+        /// <summary>
+        /// An inner city whose time is up is taken by the guild with the most members standing at its
+        /// points: the city's defence award waits for that guild's members and its conquer award goes
+        /// to the guild's store; the standing members leave their points, and a member in the city
+        /// hears the change (the city taken, or lost).
+        /// </summary>
+        static void Settle(Dispatcher d, Connection conn)
+        {
+            foreach (WarCity city in Cities)
+            {
+                if (city.Step != StepInnercity || CountDown(city) > 0)
+                {
+                    continue;
+                }
+                List<Account> standing = d.Store.FindAll(a => a.Role != null && a.Role.LeagueWarCity == city.Id && a.Role.LeagueWarPoint != 0);
+                uint taker = 0;
+                int most = 0;
+                foreach (Account a in standing)
+                {
+                    int count = standing.FindAll(b => b.Role.LeagueID == a.Role.LeagueID).Count;
+                    if (count > most)
+                    {
+                        most = count;
+                        taker = a.Role.LeagueID;
+                    }
+                }
+                Account founder = d.Store.FindByUserID(taker);
+                d.Store.Change(() =>
+                {
+                    city.Step = StepOver;
+                    city.StepEnd = PlayerStore.Now() + WarStepSeconds;
+                    standing.ForEach(a => a.Role.LeagueWarPoint = 0);
+                    if (founder != null && founder.Role != null && founder.Role.League != null)
+                    {
+                        city.DefendLeague = taker;
+                        Members(d, founder.Role).ForEach(m => m.Role.LeagueDefendAward = city.Id);
+                        LeagueGoods goods = founder.Role.LeagueStore.Find(g => g.Id == DefendAwardItem);
+                        if (goods == null)
+                        {
+                            founder.Role.LeagueStore.Add(goods = new LeagueGoods { Id = DefendAwardItem });
+                        }
+                        goods.Count += ConquerAwardCounts[city.Id];
+                    }
+                });
+                Log.Line(conn.Name, "   guild war city " + city.Id + " taken by guild " + taker);
+                if (conn.Role.LeagueWarCity == city.Id)
+                {
+                    conn.Send((int)NET_ID_DEFINE.ID.LFAckCityChange, PkgHelper.RESULT_OK, new NGAckCityChange { byCityId = city.Id, byStepBefore = StepInnercity, byStepAfter = StepOver, byType = taker == conn.Role.LeagueID ? 3u : 4u });
+                }
+            }
+        }
+
         static uint CountDown(WarCity city)
         {
             uint now = PlayerStore.Now();
@@ -465,6 +522,7 @@ namespace GameServerStandIn
             {
                 return null;
             }
+            Settle(d, conn);
             WarCity city = Cities.Find(c => c.Id == id);
             if (city == null || System.Array.IndexOf(steps, city.Step) < 0)
             {
@@ -728,7 +786,7 @@ namespace GameServerStandIn
 
         /// <summary>
         /// The defence award waiting for the member at the city asked: the city's conquer award
-        /// (GuildBattleCity 1's ConquerAward) goes to the bag, once; a city without one is refused.
+        /// (its GuildBattleCity row's ConquerAward) goes to the bag, once; a city without one is refused.
         /// </summary>
         static void AwardDefend(Dispatcher d, Connection conn, uint city)
         {
@@ -738,10 +796,11 @@ namespace GameServerStandIn
                 conn.Send((int)NET_ID_DEFINE.ID.LFAckAwardDefend, Refused, null);
                 return;
             }
+            uint count = city < ConquerAwardCounts.Length ? ConquerAwardCounts[city] : DefendAwardCount;
             d.Store.Change(() =>
             {
                 role.LeagueDefendAward = 0;
-                ShopHandlers.AddToBag(role, DefendAwardItem, (int)DefendAwardCount);
+                ShopHandlers.AddToBag(role, DefendAwardItem, (int)count);
             });
             Log.Line(conn.Name, "   guild war defence award of city " + city + " taken");
             ShopHandlers.SendBagChange(conn, role, DefendAwardItem);

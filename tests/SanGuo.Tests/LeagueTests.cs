@@ -507,7 +507,7 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void AMemberStandsInAnInnerCityAndAttacksAGatesDefendersDyingOnceAndBuyingTheRevive()
+        public void AMemberTakesAnInnerCityByStandingThereAndAttacksAGatesDefendersDyingOnceAndBuyingTheRevive()
         {
             InGuild();
             LeagueFightProxy lf = (LeagueFightProxy)Facade.Instance.RetrieveProxy(LeagueFightProxy.NAME);
@@ -518,7 +518,7 @@ namespace SanGuo.Tests
             {
                 GameFixture.Store.CreateRole(strong, "Rival2", 3);
             }
-            Listener l = new Listener("LeagueTests.WarCities", (int)MESSAGE_ID.NTF_ID_LF_USERLIST, ErrorCodeWnd.ErrorCodeWndCmd);
+            Listener l = new Listener("LeagueTests.WarCities", ErrorCodeWnd.ErrorCodeWndCmd, NtfType.kLobbyGuildData, (int)MESSAGE_ID.NTF_ID_LF_SELF_INFO);
             try
             {
                 // Another guild holds the war's cities: a weak member and a strong one.
@@ -550,15 +550,31 @@ namespace SanGuo.Tests
                 Assert.Equal(GameFixture.Store.Find("tester").UserID, lf.userList.wUserList[0].dwUserId);
                 Assert.Equal((byte)LeagueFightProxy.PointType.Barracks, role.LeagueWarPoint);
 
-                // Its close button, confirmed, leaves the city for the war window (the end notice's
-                // button answered).
-                City.Press(inner.Find("Panel/CommonPart/TopLeft/CloseBtn").gameObject);
-                City.Confirm();
+                // The inner city's time (a day) runs out: the stand button, pressed again, hears the city
+                // taken by the member's guild, whose store holds the city's conquer award (GuildBattleCity 2);
+                // the end notice's button leads back to the war window, whose chest gives the member the
+                // city's defence award.
+                GameServerStandIn.Role founder = GameFixture.Store.FindByUserID(role.LeagueID).Role;
+                uint item = GameServerStandIn.LeagueHandlers.DefendAwardItem;
+                uint items = GameServerStandIn.ShopHandlers.BagCount(role, item);
+                GameFixture.Store.Change(() => GameServerStandIn.LeagueHandlers.Cities[1].StepEnd = GameServerStandIn.PlayerStore.Now() - 1);
+                City.Press(inner.Find("StatueBtn").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(LeagueEndTypeWnd.NAME), 10f));
+                Assert.False(Game.GetUIManager().IsWndOpen(PlayerLegionCityBattleWnd.NAME));
+                Assert.Equal(2u, role.LeagueDefendAward);
+                Assert.Equal(3u, founder.LeagueStore.Find(g => g.Id == item).Count);
                 City.Press(City.Wnd(LeagueEndTypeWnd.NAME).transform.Find("CloseBtn").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildWarMainWnd.NAME)
                     && (war = ((GuildWarMainWnd)Game.GetUIManager().GetWnd(GuildWarMainWnd.NAME)).mGuildWarMainWndCmp) != null, 10f));
-                Assert.Equal(0, role.LeagueWarCity);
+                GameObject box = war.transform.Find("BottomRight/Anchor/Panel/Box").gameObject;
+                Assert.True(EngineLoop.RunUntil(() => box.activeSelf, 10f));
+                City.Press(box);
+                Assert.True(war.boxObj.activeSelf);
+                int selves = l.Bodies((int)MESSAGE_ID.NTF_ID_LF_SELF_INFO).Count;
+                City.Press(war.getRewar);
+                // (The self info asked after it brings the war's level in again.)
+                Assert.True(EngineLoop.RunUntil(() => GameServerStandIn.ShopHandlers.BagCount(role, item) == items + 3 && role.LeagueDefendAward == 0
+                    && l.Bodies((int)MESSAGE_ID.NTF_ID_LF_SELF_INFO).Count > selves && Game.GetScenesManager().IsSceneLoaded(GuildWarMainScene.NAME), 10f));
                 Assert.Equal(0, role.LeagueWarPoint);
 
                 // City 1's model enters its gate, whose window lists the defenders.
@@ -611,13 +627,38 @@ namespace SanGuo.Tests
                     && (ranks = City.Wnd(GuildWarRankWnd.NAME).transform.Find("List").GetComponent<UILabel>()).text.Contains(role.Name), 10f));
                 City.Press(City.Wnd(GuildWarRankWnd.NAME).transform.Find("Close").gameObject);
                 LeaveWar();
+
+                // The store's share-out gives the member, who scored in the war, one of the award's goods.
+                NewGuildPreLobbyComponent lobby = OpenLobby();
+                City.Press(lobby.storageBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(GuildStorageWnd.NAME), 10f));
+                GuildStoDetails detail = City.Wnd(GuildStorageWnd.NAME).GetComponent<GuildStorageWndComponent>().m_guildStoDetail;
+                Assert.True(EngineLoop.RunUntil(() => detail.gameObject.activeSelf && detail.m_num.text.EndsWith("3"), 10f));
+                City.Press(detail.m_allocation);
+                Transform member = detail.m_memberList.transform.Find("Scroll View/Wrap/0");
+                Assert.True(EngineLoop.RunUntil(() => detail.m_memberList.activeSelf && member.GetComponent<GuildStoMemberItem>().m_name.text == "[b]" + role.Name, 10f));
+                City.Press(member.gameObject);
+                City.Confirm();
+                Assert.True(EngineLoop.RunUntil(() => GameServerStandIn.ShopHandlers.BagCount(role, item) == items + 4 && detail.m_num.text.EndsWith("2"), 10f));
+                PressForLobby(l, City.Wnd(GuildStorageWnd.NAME).transform.Find("CloseBtn").gameObject);
+                CloseLobby();
             }
             finally
             {
                 l.Remove();
+                Game.GetUIManager().CloseWnd(PlayerTIPConfirmationWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(LeagueEndTypeWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(GuildWarRankWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(GuildStorageWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
                 City.BackToMainScene();
+                GameServerStandIn.Role founder = GameFixture.Store.FindByUserID(role.LeagueID).Role;
                 GameFixture.Store.Change(() =>
                 {
+                    founder.LeagueStore.Clear();
+                    role.LeagueDefendAward = 0;
+                    GameServerStandIn.LeagueHandlers.Cities[1].Step = GameServerStandIn.LeagueHandlers.StepInnercity;
+                    GameServerStandIn.LeagueHandlers.Cities[1].StepEnd = GameServerStandIn.PlayerStore.Now() + GameServerStandIn.LeagueHandlers.WarStepSeconds;
                     rival.Role.League = null;
                     rival.Role.LeagueID = strong.Role.LeagueID = 0;
                     role.LeagueWarCity = role.LeagueWarPoint = 0;
