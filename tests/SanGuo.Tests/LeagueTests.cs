@@ -513,11 +513,9 @@ namespace SanGuo.Tests
             LeagueFightProxy lf = (LeagueFightProxy)Facade.Instance.RetrieveProxy(LeagueFightProxy.NAME);
             GameServerStandIn.Role role = GameFixture.Role();
             GameServerStandIn.Account rival = Rival();
-            GameServerStandIn.Account strong = GameFixture.Store.Find("rival2") ?? GameFixture.Store.Register("rival2", "guarded");
-            if (strong.Role == null)
-            {
-                GameFixture.Store.CreateRole(strong, "Rival2", 3);
-            }
+            GameServerStandIn.Account strong = GameFixture.Store.Find("neighbour");
+            // The heroes' hp and attack as they were, restored after the test.
+            List<uint[]> heroes = new[] { rival, strong }.SelectMany(a => GameServerStandIn.HeroHandlers.Heroes(a.Role)).Select(h => new[] { h.Hp, h.Attack }).ToList();
             Listener l = new Listener("LeagueTests.WarCities", ErrorCodeWnd.ErrorCodeWndCmd, NtfType.kLobbyGuildData, (int)MESSAGE_ID.NTF_ID_LF_SELF_INFO);
             try
             {
@@ -583,14 +581,14 @@ namespace SanGuo.Tests
                 Transform wrap = gate.Find("offensivePar/Scroll View/Wrap");
                 System.Func<int, string> defender = row => wrap.GetChild(row).gameObject.activeSelf && wrap.GetChild(row).Find("NPC").gameObject.activeSelf
                     ? wrap.GetChild(row).Find("NPC/Name").GetComponent<UILabel>().text : null;
-                Assert.True(EngineLoop.RunUntil(() => defender(0) == "[b]Rival" && defender(1) == "[b]Rival2", 10f));
+                Assert.True(EngineLoop.RunUntil(() => defender(0) == "[b]Rival" && defender(1) == "[b]Neighbour", 10f));
 
                 // The weak one's challenge plays its fight, won: the gate, back, lists the strong one alone.
                 City.Press(wrap.Find("0/NPC/Buy").gameObject);
                 PVEUIResultWndComponent result = City.Played(SERVER_MODULE_ID.ID_MODULE_LEAGUE_FIGHT);
                 UICamera.Tap(result.nextCoustomBtn.gameObject);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(LeagueCityWnd.NAME) && (gate = City.Wnd(LeagueCityWnd.NAME).transform) != null
-                    && (wrap = gate.Find("offensivePar/Scroll View/Wrap")) != null && defender(0) == "[b]Rival2" && !wrap.GetChild(1).gameObject.activeSelf, 10f));
+                    && (wrap = gate.Find("offensivePar/Scroll View/Wrap")) != null && defender(0) == "[b]Neighbour" && !wrap.GetChild(1).gameObject.activeSelf, 10f));
 
                 // The strong one's fight is lost: the member dies, and the gate shows the revive panel.
                 City.Press(wrap.Find("0/NPC/Buy").gameObject);
@@ -661,6 +659,12 @@ namespace SanGuo.Tests
                     GameServerStandIn.LeagueHandlers.Cities[1].StepEnd = GameServerStandIn.PlayerStore.Now() + GameServerStandIn.LeagueHandlers.WarStepSeconds;
                     rival.Role.League = null;
                     rival.Role.LeagueID = strong.Role.LeagueID = 0;
+                    List<GameServerStandIn.HeroState> all = new[] { rival, strong }.SelectMany(a => GameServerStandIn.HeroHandlers.Heroes(a.Role)).ToList();
+                    for (int i = 0; i < all.Count; i++)
+                    {
+                        all[i].Hp = heroes[i][0];
+                        all[i].Attack = heroes[i][1];
+                    }
                     role.LeagueWarCity = role.LeagueWarPoint = 0;
                     role.LeagueWarDeadUntil = 0;
                     role.LeagueWarScore = 0;
