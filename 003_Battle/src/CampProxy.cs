@@ -669,8 +669,8 @@ public class CampProxy : NetProxy
 
     //大转盘 结果
     public uint RetrunAckTurnRollid;//填充结果
-    public List<NGReqActGetGiftBonus> mNGReqActGetGiftitems;
-    public List<NGReqActGetGiftBonus> mNGReqActGetGiftBonus;
+    public List<NGReqActGetGiftBonus> mNGReqActGetGiftitems = new List<NGReqActGetGiftBonus>();
+    public List<NGReqActGetGiftBonus> mNGReqActGetGiftBonus = new List<NGReqActGetGiftBonus>();
     public int mTurnRoll;
     public bool mBianType;
     public void SetFlyGift(ErrorCodeWnd.ItemCoinCollect dat)

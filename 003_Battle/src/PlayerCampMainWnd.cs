@@ -1,6 +1,7 @@
 /*
  * Faction main window: the activity list comes from CampProxy's activity answers, the office
- * summary from the title notice, the coin labels from the player's coin update.
+ * summary from the title notice, the coin labels from the player's coin update; the turntable's items
+ * answer opens the turntable.
  */
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
@@ -16,6 +17,7 @@ public class PlayerCampMainWnd : BaseWnd
         (int)NoticeType.NGAckCampActs,
         (int)NoticeType.NGAckCampCloseActs,
         (int)NoticeType.NGNtySelfTitle,
+        (int)NoticeType.NGAckCampTurnItems,
         25118,
     };
 
@@ -38,6 +40,10 @@ public class PlayerCampMainWnd : BaseWnd
         else if (notification.ID == (int)NoticeType.NGNtySelfTitle || notification.ID == 25118)
         {
             mMainSceneWndComp.RefreshGolds();
+        }
+        else if (notification.ID == (int)NoticeType.NGAckCampTurnItems)
+        {
+            mMainSceneWndComp.OpenWndPlayerCampTurntableWnd();
         }
     }
 

@@ -123,9 +123,9 @@ namespace GameServerStandIn
         public const uint TrialRelivesPerDay = 1;
         public const uint WorldBossFightsPerDay = 5;
         const uint CampCount = 4;
-        // The camp activities open every day (CampProxy: 1 campaign, 3 mines, 4 grain convoy; 5, the
-        // camp battle, keeps its own hours).
-        static readonly int[] CampActs = { 1, 3, 4 };
+        // The camp activities open every day (CampProxy: 1 campaign, 2 turntable, 3 mines, 4 grain convoy;
+        // 5, the camp battle, keeps its own hours).
+        static readonly int[] CampActs = { 1, 2, 3, 4 };
         // The mines' upgrades as the shipped MineProduction rows give them, by the mine's type (its id
         // over 100, as MineUnlock numbers them) and level: the silver it costs and the role level it
         // asks; the last level has no upgrade.

@@ -20,7 +20,11 @@
  * FlopExpend in diamonds, and is refused with none left, a card flipped already or a stage not the
  * role's; the mark passes the stage (the last one clears the campaign, which starts again from the
  * first); the one-click flip turns the cards in order until the mark or the tries' end. The clearance
- * reward is taken once the campaign is cleared, and refused before.
+ * reward is taken once the campaign is cleared, and refused before. The turntable (camp activity 2):
+ * its eight slots (TurnPrizes: shipped Item rows, each with its stock for the role), the seconds to
+ * the day's end it stays open and the role's rolls; a roll, free the first time and TurnCost of the
+ * contribution after (refused short of it, or with the stock spent), wins a slot by its stock, the
+ * prize going to the bag and to the winners' log, which is answered after the version the client has.
  */
 using System;
 using System.Collections.Generic;
@@ -73,6 +77,9 @@ namespace GameServerStandIn
         public uint CampThroughUsed { get; set; }
         public bool CampThroughCleared { get; set; }
         public uint CampMerit { get; set; }
+        /// <summary>The turntable: the rolls made and the stock the slots have left (null before the first look).</summary>
+        public uint TurnCount { get; set; }
+        public List<uint> TurnStock { get; set; }
     }
 
     public static class CampHandlers
@@ -105,7 +112,15 @@ namespace GameServerStandIn
         public const int MeritPerCard = 10;
         const uint Refused = 1;
 
+        // The turntable's slots 1 to 8: the prize (an item of the shipped Item table) and its stock, and
+        // a roll's cost in contribution after the first (the window's own check).
+        public static readonly uint[] TurnPrizes = { 60001, 60002, 1101, 1102, 1103, 30002, 31001, 31002 };
+        public static readonly uint[] TurnStock = { 5, 3, 2, 2, 2, 1, 3, 3 };
+        public const uint TurnCost = 50;
+
         static readonly List<GrainCart> sConvoy = new List<GrainCart>();
+        static readonly List<CampTurnEvent> sTurnEvents = new List<CampTurnEvent>();
+        static readonly Random sRandom = new Random();
 
         public static void Register(Dispatcher d)
         {
@@ -120,6 +135,63 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqStartCampThrough, (conn, head, body) => StartCampThrough(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqGetClearanceReward, (conn, head, body) => ClearanceReward(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleOnePointData, (conn, head, body) => OnePointData(conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqCampTurnItems, (conn, head, body) => TurnItems(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqCampTurnEvent, (conn, head, body) => TurnEvents(conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqCampTurnRoll, (conn, head, body) => TurnRoll(d, conn));
+        }
+
+        /// <summary>The turntable's slots with the role's stock left; the version moves with every roll.</summary>
+        static void TurnItems(Dispatcher d, Connection conn)
+        {
+            Role role = conn.Role;
+            d.Store.Change(() => role.TurnStock = role.TurnStock ?? new List<uint>(TurnStock));
+            NGAckCampTurnItems ack = new NGAckCampTurnItems { version = role.TurnCount + 1, turnCount = role.TurnCount, closeTimeout = 86400 - PlayerStore.Now() % 86400 };
+            for (int i = 0; i < TurnPrizes.Length; i++)
+            {
+                ack.showItems.Add(new CampTurnItem { itemId = TurnPrizes[i], itemCount = role.TurnStock[i], position = (uint)i + 1 });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckCampTurnItems, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>The winners' log after the version (the lines the client has).</summary>
+        static void TurnEvents(Connection conn, byte[] body)
+        {
+            uint version = Dispatcher.Read<NGReqCampTurnEvent>(body).version;
+            NGAckCampTurnEvent ack = new NGAckCampTurnEvent { version = (uint)sTurnEvents.Count };
+            ack.events.AddRange(sTurnEvents.GetRange((int)Math.Min(version, (uint)sTurnEvents.Count), sTurnEvents.Count - (int)Math.Min(version, (uint)sTurnEvents.Count)));
+            conn.Send((int)NET_ID_DEFINE.ID.AckCampTurnEvent, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>A roll: a slot won by its stock, its prize to the bag; refused short of the cost or the stock.</summary>
+        static void TurnRoll(Dispatcher d, Connection conn)
+        {
+            Role role = conn.Role;
+            uint cost = role.TurnCount == 0 ? 0 : TurnCost;
+            uint stock = 0;
+            (role.TurnStock ?? new List<uint>()).ForEach(n => stock += n);
+            if (role.CampID == 0 || stock == 0 || role.CampMerit < cost)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckCampTurnRoll, Refused, null);
+                return;
+            }
+            int slot = 0;
+            for (int pick = sRandom.Next((int)stock); pick >= role.TurnStock[slot]; slot++)
+            {
+                pick -= (int)role.TurnStock[slot];
+            }
+            d.Store.Change(() =>
+            {
+                role.CampMerit -= cost;
+                role.TurnCount++;
+                role.TurnStock[slot]--;
+                ShopHandlers.AddToBag(role, TurnPrizes[slot], 1);
+            });
+            sTurnEvents.Add(new CampTurnEvent { roleName = role.Name, itemId = TurnPrizes[slot] });
+            NGAckCampTurnRoll ack = new NGAckCampTurnRoll { position = (uint)slot + 1 };
+            ack.items.Add(new NGReqActGetGiftBonus { id = (int)TurnPrizes[slot], count = 1 });
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_NATION_CONTRIBUTE, role.CampMerit);
+            ShopHandlers.SendBagChange(conn, role, TurnPrizes[slot]);
+            conn.Send((int)NET_ID_DEFINE.ID.AckCampTurnRoll, PkgHelper.RESULT_OK, ack);
         }
 
         /// <summary>A point of the camp battle map: one of its cities (the camps' capitals) is answered.</summary>

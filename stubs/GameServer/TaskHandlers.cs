@@ -155,6 +155,8 @@ namespace GameServerStandIn
             new TaskDef { Id = 100001, Kind = Kind.Main, Goal = Goal.Level, Target = 1, Next = 100002, Rewards = new uint[] { CoinDiamond, 20, CoinExp, 150 } },
             new TaskDef { Id = 100002, Kind = Kind.Main, Goal = Goal.Level, Target = 3, Rewards = new uint[] { CoinDiamond, 30 } },
             new TaskDef { Id = 200001, Kind = Kind.Daily, Goal = Goal.Login, Target = 1, Rewards = new uint[] { CoinDiamond, 5 } },
+            // A daily task whose go button leads to the camp's turntable (Task 200002, JumpUI ID_MODULE_CAMP_TURN).
+            new TaskDef { Id = 200002, Kind = Kind.Daily, Goal = Goal.Level, Target = 99, Rewards = new uint[] { CoinDiamond, 5 } },
             new TaskDef { Id = 300001, Kind = Kind.Seven, Goal = Goal.Level, Target = 1, Rewards = new uint[] { CoinDiamond, 10 } },
         };
 

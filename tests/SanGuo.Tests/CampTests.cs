@@ -89,6 +89,7 @@ namespace SanGuo.Tests
             CampGrainProxy grain = (CampGrainProxy)Facade.Instance.RetrieveProxy(CampGrainProxy.NAME);
             GameServerStandIn.Role role = GameFixture.Role();
             uint silver = role.Silver;
+            int level = role.Level;
             Listener l = new Listener("CampTests.Camp", (int)NoticeType.NGAckCampRolesNum, (int)NoticeType.NGAckCampJoin, (int)NoticeType.NGAckCampActs,
                 (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_INIT_DATA_RESULT, (int)ProtoIndexs.NGAckMineList, (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_POINT_DATA_RESULT);
             try
@@ -223,6 +224,44 @@ namespace SanGuo.Tests
                 Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(CampGrainWnd.NAME) && GameFixture.InMainScene()
                     && Wnd<HRSceneCampMainWndComponent>(PlayerCampMainWnd.NAME) != null, 10f));
                 City.Leave(PlayerCampMainWnd.NAME, "CloseBtn");
+
+                // The daily task that leads to the camp's turntable (its go button shows from level 6): the jump
+                // opens the camp main window and asks for the turntable's items, whose answer opens the turntable.
+                GameFixture.Store.Change(() => role.Level = System.Math.Max(role.Level, 6));
+                player.playerBaseInfo.level = role.Level;
+                UICamera.Tap(City.Main().taskBtn);
+                TaskSingleTask task = null;
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(TaskWnd.NAME) && (task = System.Array.Find(City.Wnd(TaskWnd.NAME).GetComponentsInChildren<TaskSingleTask>(),
+                    r => r.m_taskName.text == Game.GetLanguageByKey("Task200002"))) != null && task.m_goBtn.activeSelf, 10f));
+                UICamera.Tap(task.m_goBtn);
+                HRSceneCampTurntableWndComponent wheel = null;
+                Assert.True(EngineLoop.RunUntil(() => (wheel = Wnd<HRSceneCampTurntableWndComponent>(PlayerCampTurntableWnd.NAME)) != null
+                    && UIEventListener.Get(wheel.transform.Find("BtnShowTip").gameObject).onClick != null, 10f));
+                Assert.True(Game.GetUIManager().IsWndOpen(PlayerCampMainWnd.NAME));
+                Assert.Equal("[b]" + GameServerStandIn.CampHandlers.TurnStock[0], wheel.transform.Find("BtnShow/Goods1/Tips").GetComponent<UILabel>().text);
+                // The first roll is free: the wheel stops on the slot won, whose prize is in the bag and in the winners' log.
+                UICamera.Tap(wheel.transform.Find("BtnShowTip").gameObject);
+                UILabel log = wheel.transform.Find("SpriteBG/LabelText1").GetComponent<UILabel>();
+                Assert.True(EngineLoop.RunUntil(() => role.TurnCount == 1 && log.gameObject.activeSelf && camp.mTurnEventListInfo.Exists(e => e.roleName == role.Name), 30f));
+                uint won = GameServerStandIn.CampHandlers.TurnPrizes[wheel.Signs];
+                Assert.True(GameServerStandIn.ShopHandlers.BagCount(role, won) > 0);
+                // The next costs contribution: short of it the roll is refused with its tip and nothing turns.
+                GameFixture.Store.Change(() => role.CampMerit = 0);
+                player.playerBaseInfo.nationContribute = 0;
+                errors.ClearTipsText();
+                UICamera.Tap(wheel.transform.Find("BtnShowTip").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => errors.tempTextTipsObj != null, 10f));
+                Assert.Equal(Game.GetLanguageByKey("BagUIName00000007"), errors.tempTextTipsObj.GetComponent<TextTipsComponent>().contentLabel.text);
+                EngineLoop.RunUntil(() => role.TurnCount > 1, 1f);
+                Assert.Equal(1u, role.TurnCount);
+                // With its cost held the second roll is made and paid.
+                GameFixture.Store.Change(() => role.CampMerit = GameServerStandIn.CampHandlers.TurnCost);
+                player.playerBaseInfo.nationContribute = (int)GameServerStandIn.CampHandlers.TurnCost;
+                UICamera.Tap(wheel.transform.Find("BtnShowTip").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => role.TurnCount == 2 && player.playerBaseInfo.nationContribute == 0 && camp.mTurnEventListInfo.FindAll(e => e.roleName == role.Name).Count == 2, 30f));
+                Assert.Equal(0u, role.CampMerit);
+                UICamera.Tap(wheel.transform.Find("CloseBtn").gameObject);
+                Assert.False(Game.GetUIManager().IsWndOpen(PlayerCampTurntableWnd.NAME));
             }
             finally
             {
@@ -236,6 +275,8 @@ namespace SanGuo.Tests
                 Game.GetUIManager().CloseWnd(PlayerCampNewBattleWnd.NAME, false);
                 Game.GetUIManager().CloseWnd(CampResWnd.NAME, false);
                 Game.GetUIManager().CloseWnd(PlayerTIPConfirmationWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(PlayerCampTurntableWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(TaskWnd.NAME, false);
                 // Back to a role in no camp, as the other camp tests find it.
                 GameFixture.Store.Change(() =>
                 {
@@ -248,8 +289,12 @@ namespace SanGuo.Tests
                     role.CampThroughUsed = 0;
                     role.CampMerit = 0;
                     role.CampCards.Clear();
+                    role.TurnCount = 0;
+                    role.TurnStock = null;
+                    role.Level = level;
                 });
                 player.playerBaseInfo.campID = 0;
+                player.playerBaseInfo.level = level;
                 Game.GetScenesManager().ChangeScene(MainScene.NAME, null);
                 Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
                 EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(MainScene.NAME), 10f);
