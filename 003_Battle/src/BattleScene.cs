@@ -16,7 +16,8 @@
  * an activity's stage (the request PVEProxy keeps), the star tower's layer and monster, the trial's
  * current enemy, the world boss, the invasion, the guild dungeon's stage or boss chosen on its map,
  * a home challenge, a team PVE room's monster, a travel level and a camp mine (CampResProxy keeps
- * its report); a grain convoy's rob (CampGrainProxy keeps its answer) has no submit. The result
+ * its report); a grain convoy's rob (CampGrainProxy keeps its answer) and a camp battle map's provocation
+ * (the report its answer carries) have no submit. The result
  * window's branch for that module then shows the settled result and leads back to the feature. A top arena fight's reports are its rounds: each round ends on the top
  * arena's round result window, whose next button plays the following round and whose menu button,
  * after the last one, leads back to the top arena.
@@ -49,6 +50,7 @@ public class BattleScene : SceneBase, IMediator
         (int)NET_ID_DEFINE.ID.AckTravelGetGround,
         (int)ProtoIndexs.GSTAckBattleCampRes,
         NotificationNames.CAMP_GRAIN_START_ROB_FIGHT,
+        (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_PROVOCATION_RESULT,
     };
     /// <summary>
     /// The submit of the fight in play (its module's own call), made with the last report once its
@@ -148,6 +150,13 @@ public class BattleScene : SceneBase, IMediator
             CampGrainProxy campGrainProxy = Facade.Instance.RetrieveProxy(CampGrainProxy.NAME) as CampGrainProxy;
             pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_CAMP_GRAIN;
             PlayFight(campGrainProxy.PropCampGrainRob.battle, null);
+            return;
+        }
+        if (notification.ID == (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_PROVOCATION_RESULT && pveProxy != null)
+        {
+            // The camp battle map's provocation, settled by the server with its answer: no submit follows.
+            pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_CAMP_BATTLE;
+            PlayFight(notification.Body as byte[], null);
             return;
         }
         if (data == null || data.head.uMsgErrno != 0 || data.buf == null || pveProxy == null)

@@ -1,7 +1,10 @@
 /*
  * Camp new battle window (opened from the camp main window, the main scene and PVE results). On open
  * its view, HRSceneCampNewBattleWndComponent, asks for the battle map and redraws it when the map
- * arrives.
+ * arrives; PlayerCampNewBattleProxy's other results go to the view too: a team's data redraws the
+ * map, a point's data shows the point, a hit, a phantom put or taken off and a team's full hp ask for
+ * the map again, the ranking, the tasks and the phantoms show in their panels (a gift's answer is
+ * followed by its task's). A provocation's report is the battle scene's.
  */
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
@@ -13,7 +16,15 @@ public class PlayerCampNewBattleWnd : BaseWnd
     public static string NAME = "PlayerCampNewBattleWnd";
 
     private HRSceneCampNewBattleWndComponent mCampNewBattleWndComp;
-    private List<int> mListNotification = new List<int>() { (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_INIT_DATA_RESULT };
+    private List<int> mListNotification = new List<int>()
+    {
+        (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_INIT_DATA_RESULT, (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_GROUP_DATA_RESULT,
+        (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_POINT_DATA_RESULT, (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_HIT_RESULT,
+        (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_PUTPHANTOM_RESULT, (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_FULL_HP_RESULT,
+        (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_RANK_RESULT, (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_NATIONAL_TASK_RESULT,
+        (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_SELF_TASK_DATA_RESULT, (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_GHOST_INFO_RESULT,
+        (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_DELETE_GHOST_RESULT,
+    };
 
     public override IList<int> ListNotificationInterests()
     {
@@ -23,9 +34,40 @@ public class PlayerCampNewBattleWnd : BaseWnd
     public override void HandleNotification(INotification notification)
     {
         base.HandleNotification(notification);
-        if (notification.ID == (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_INIT_DATA_RESULT && mCampNewBattleWndComp != null)
+        if (mCampNewBattleWndComp == null)
         {
-            mCampNewBattleWndComp.RefreshMap();
+            return;
+        }
+        switch (notification.ID)
+        {
+            case (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_INIT_DATA_RESULT:
+            case (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_GROUP_DATA_RESULT:
+                mCampNewBattleWndComp.RefreshMap();
+                break;
+            case (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_POINT_DATA_RESULT:
+                mCampNewBattleWndComp.ShowPoint(notification.Body as NGAckCampNewBattleOnePointData);
+                break;
+            case (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_HIT_RESULT:
+            case (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_PUTPHANTOM_RESULT:
+            case (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_FULL_HP_RESULT:
+                mCampNewBattleWndComp.RefreshPoint();
+                break;
+            case (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_RANK_RESULT:
+                mCampNewBattleWndComp.ShowRank();
+                break;
+            case (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_NATIONAL_TASK_RESULT:
+                mCampNewBattleWndComp.ShowNationalTask(notification.Body as NGAckCampNewBattleNationalTask);
+                break;
+            case (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_SELF_TASK_DATA_RESULT:
+                mCampNewBattleWndComp.ShowSelfTask(notification.Body as NGAckCampNewBattleSelfTaskData);
+                break;
+            case (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_GHOST_INFO_RESULT:
+                mCampNewBattleWndComp.ShowGhosts();
+                break;
+            case (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_DELETE_GHOST_RESULT:
+                mCampNewBattleWndComp.ShowGhosts();
+                mCampNewBattleWndComp.Init();
+                break;
         }
     }
 

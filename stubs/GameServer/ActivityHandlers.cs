@@ -183,7 +183,6 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqMineLevelUp, (conn, head, body) => MineLevelUp(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqMineSpeedUp, (conn, head, body) => MineSpeedUp(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqCampJoin, (conn, head, body) => CampJoin(d, conn, body));
-            d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleInitData, (conn, head, body) => CampNewBattleInitData(conn));
             d.Add(NET_ID_DEFINE.ID.ReqMatchMine, (conn, head, body) => MatchMine(conn));
             d.Add(NET_ID_DEFINE.ID.ReqGroundCampRes, (conn, head, body) => GroundCampRes(conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqBattleCampRes, (conn, head, body) => BattleCampRes(d, conn, body));
@@ -932,27 +931,6 @@ namespace GameServerStandIn
             }
             d.Store.Change(() => mine.SpeedTime = Math.Max(mine.SpeedTime, PlayerStore.Now()) + MineSpeedUpSeconds);
             conn.Send((int)NET_ID_DEFINE.ID.AckMineSpeedUp, PkgHelper.RESULT_OK, new NGAckMineSpeedUp { mineid = mine.ID, speedtime = mine.SpeedTime });
-        }
-
-        /// <summary>
-        /// The camp battle map: each camp holds its capital (city id = camp id); the role's one team
-        /// stands in its camp's capital.
-        /// </summary>
-        static void CampNewBattleInitData(Connection conn)
-        {
-            Role role = conn.Role;
-            NGAckCampNewBattleInitData ack = new NGAckCampNewBattleInitData();
-            for (uint camp = 1; camp <= CampCount; camp++)
-            {
-                ack.city.Add(new CityStatus { id = camp, camp = camp });
-            }
-            if (role.CampID != 0)
-            {
-                Teamstatus team = new Teamstatus { formid = 1 };
-                team.path.Add((uint)role.CampID);
-                ack.team.Add(team);
-            }
-            conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleInitData, PkgHelper.RESULT_OK, ack);
         }
 
         static uint MineDefender(Role role)

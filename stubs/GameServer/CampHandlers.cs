@@ -13,8 +13,20 @@
  * role's rob count; on a win the cart's robbed count, a GrainRobPercent part of its grain taken and
  * added to the role's score); the result goes out as the battle notify the result window shows.
  * The convoy's rankings: the camps by their roles' scores, the roles of the role's camp by theirs,
- * and the role's own score and place. The camp battle map's point: a city of the map (the camps'
- * capitals, CityStatus ids 1 to 4) is answered, any other refused. The camp campaign's card flips: a
+ * and the role's own score and place. The camp battle map (MapCities: the camps' capitals 1 to 4 and
+ * the points between): each city's camp, and the teams on it: the roles' camp teams (the line-up's
+ * forms 60 to 62 with a hero placed, standing on their camp's capital until put elsewhere) and the
+ * stand-in's defender of each camp (the mine defender's heroes) on its capital. A team is put on a
+ * city (a phantom, counted for the role; refused for a team not formed or a city off the map); a hit
+ * takes the city a team of the role stands on where no enemy team stands (refused otherwise, or for
+ * the role's own camp's city); a provocation fights an enemy team with a team of the role, answered
+ * with the battle report resolved from the two teams' heroes and settled at once (a win sends the
+ * enemy team home, or off the map for a defender, and scores for the role; the role's team comes out
+ * of any fight at half its hp), its result sent as the battle notify the result window shows; the
+ * ranking of the roles by that score; the national task (its gift waits once the role's camp holds a
+ * city besides its capital, taken once), the self task (taken, done by a hit, its gift taken once); a
+ * team's full hp (refused at full hp or short of FullHpDiamonds); the phantoms put and one taken off
+ * (the team back to its capital). The camp campaign's card flips: a
  * stage's ten cards hide its mark (at card MarkCard) and merit cards (MeritPerCard of the merit, CampBase
  * 31's coin, each); a flip takes one of the role's tries and, past the first stage, the stage's
  * FlopExpend in diamonds, and is refused with none left, a card flipped already or a stage not the
@@ -80,6 +92,17 @@ namespace GameServerStandIn
         /// <summary>The turntable: the rolls made and the stock the slots have left (null before the first look).</summary>
         public uint TurnCount { get; set; }
         public List<uint> TurnStock { get; set; }
+        /// <summary>
+        /// The camp battle map: the cities the role's camp teams were put on and their hp (percent) by
+        /// form id, the phantoms put, the score, the national task's gift taken, the self task (0 none,
+        /// 1 taken, 2 done, 3 its gift taken).
+        /// </summary>
+        public Dictionary<uint, uint> CampTeamCity { get; set; } = new Dictionary<uint, uint>();
+        public Dictionary<uint, uint> CampTeamHp { get; set; } = new Dictionary<uint, uint>();
+        public uint CampGhosts { get; set; }
+        public uint CampBattleScore { get; set; }
+        public bool CampNationGiftTaken { get; set; }
+        public uint CampSelfTask { get; set; }
     }
 
     public static class CampHandlers
@@ -118,6 +141,21 @@ namespace GameServerStandIn
         public static readonly uint[] TurnStock = { 5, 3, 2, 2, 2, 1, 3, 3 };
         public const uint TurnCost = 50;
 
+        // The camp battle map: its cities (1 to 4 the camps' capitals, whose camp holds them at first)
+        // and their camp; the camp teams (the line-up's forms 60 to 62); a city under two camps' teams
+        // is at war (CityStatus 2); a defender team's form; the national task's gift (diamonds); a
+        // team's full hp; the self task's id and gift (contribution).
+        public static readonly uint[] MapCities = { 1, 2, 3, 4, 5, 6 };
+        static readonly Dictionary<uint, uint> sCityCamp = new Dictionary<uint, uint>();
+        static readonly HashSet<uint> sDefendersBeaten = new HashSet<uint>();
+        public static readonly uint[] CampTeams = { 60, 61, 62 };
+        const uint CityAtWar = 2;
+        const uint DefenderForm = 60;
+        public const uint NationGiftDiamonds = 20;
+        public const uint FullHpDiamonds = 10;
+        const uint SelfTaskId = 1;
+        public const uint SelfTaskMerit = 20;
+
         static readonly List<GrainCart> sConvoy = new List<GrainCart>();
         static readonly List<CampTurnEvent> sTurnEvents = new List<CampTurnEvent>();
         static readonly Random sRandom = new Random();
@@ -134,7 +172,21 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqCampActSelfRank, (conn, head, body) => ActSelfRank(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqStartCampThrough, (conn, head, body) => StartCampThrough(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqGetClearanceReward, (conn, head, body) => ClearanceReward(d, conn));
-            d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleOnePointData, (conn, head, body) => OnePointData(conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleInitData, (conn, head, body) => MapData(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleOnePointData, (conn, head, body) => OnePointData(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleOneGroupData, (conn, head, body) => OneGroupData(conn, Dispatcher.Read<NGReqCampNewBattleOneGroupData>(body).formid));
+            d.Add(NET_ID_DEFINE.ID.ReqCampNewBattlePutPhantom, (conn, head, body) => PutPhantom(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleHit, (conn, head, body) => Hit(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleProvocation, (conn, head, body) => Provocation(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleRank, (conn, head, body) => MapRank(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleNationalTask, (conn, head, body) => NationalTask(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleNationalTaskGetGift, (conn, head, body) => NationalTaskGift(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleSelfTaskGet, (conn, head, body) => SelfTaskGet(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleSelfTaskData, (conn, head, body) => conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleSelfTaskData, PkgHelper.RESULT_OK, new NGAckCampNewBattleSelfTaskData { taskid = conn.Role.CampSelfTask == 0 || conn.Role.CampSelfTask == 3 ? 0 : SelfTaskId }));
+            d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleSelfTaskGetGift, (conn, head, body) => SelfTaskGift(d, conn));
+            d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleFullHp, (conn, head, body) => FullHp(d, conn, body));
+            d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleGhostInfo, (conn, head, body) => GhostInfo(conn));
+            d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleDeleteGhost, (conn, head, body) => DeleteGhost(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqCampTurnItems, (conn, head, body) => TurnItems(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqCampTurnEvent, (conn, head, body) => TurnEvents(conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqCampTurnRoll, (conn, head, body) => TurnRoll(d, conn));
@@ -194,11 +246,304 @@ namespace GameServerStandIn
             conn.Send((int)NET_ID_DEFINE.ID.AckCampTurnRoll, PkgHelper.RESULT_OK, ack);
         }
 
-        /// <summary>A point of the camp battle map: one of its cities (the camps' capitals) is answered.</summary>
-        static void OnePointData(Connection conn, byte[] body)
+        /// <summary>A team on the map: its owner, form, camp and city.</summary>
+        class MapTeam
+        {
+            public uint Uid;
+            public uint FormId;
+            public string Name;
+            public uint Camp;
+            public uint City;
+        }
+
+        /// <summary>A city's camp: its own first (a capital's camp, none for the others).</summary>
+        static uint CityCamp(uint city)
+        {
+            uint camp;
+            return sCityCamp.TryGetValue(city, out camp) ? camp : city <= CampCount ? city : 0;
+        }
+
+        /// <summary>The role's camp teams: the forms 60 to 62 with a hero placed.</summary>
+        static List<uint> Teams(Role role)
+        {
+            return new List<uint>(CampTeams).FindAll(f => HeroHandlers.Form(role, f).Ids.Exists(id => id != 0));
+        }
+
+        static uint TeamCity(Role role, uint form)
+        {
+            uint city;
+            return role.CampTeamCity.TryGetValue(form, out city) ? city : (uint)role.CampID;
+        }
+
+        /// <summary>Every team on the map: the roles' camp teams and the defenders not beaten.</summary>
+        static List<MapTeam> MapTeams(Dispatcher d)
+        {
+            List<MapTeam> teams = new List<MapTeam>();
+            foreach (Account a in d.Store.FindAll(a => a.Role != null && a.Role.CampID != 0))
+            {
+                Teams(a.Role).ForEach(f => teams.Add(new MapTeam { Uid = a.UserID, FormId = f, Name = a.Role.Name, Camp = (uint)a.Role.CampID, City = TeamCity(a.Role, f) }));
+            }
+            for (uint camp = 1; camp <= CampCount; camp++)
+            {
+                if (!sDefendersBeaten.Contains(camp))
+                {
+                    teams.Add(new MapTeam { Uid = ActivityHandlers.MineDefenderBase + camp, FormId = DefenderForm, Name = FightHandlers.DefenderName(ActivityHandlers.MineDefenderBase + camp), Camp = camp, City = camp });
+                }
+            }
+            return teams;
+        }
+
+        static CityStatus City(List<MapTeam> teams, uint city)
+        {
+            List<MapTeam> on = teams.FindAll(t => t.City == city);
+            return new CityStatus { id = city, camp = CityCamp(city), status = on.Exists(t => t.Camp != on[0].Camp) ? CityAtWar : 1 };
+        }
+
+        static Teamstatus Team(Role role, uint form)
+        {
+            Teamstatus team = new Teamstatus { formid = form };
+            team.path.Add(TeamCity(role, form));
+            return team;
+        }
+
+        /// <summary>The map: its cities, the role's camp teams and the phantoms it put.</summary>
+        static void MapData(Dispatcher d, Connection conn)
+        {
+            Role role = conn.Role;
+            List<MapTeam> teams = MapTeams(d);
+            NGAckCampNewBattleInitData ack = new NGAckCampNewBattleInitData { ghostnr = role.CampGhosts };
+            Array.ForEach(MapCities, c => ack.city.Add(City(teams, c)));
+            if (role.CampID != 0)
+            {
+                Teams(role).ForEach(f => ack.team.Add(Team(role, f)));
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleInitData, PkgHelper.RESULT_OK, ack);
+        }
+
+        static bool OnMap(uint city)
+        {
+            return Array.IndexOf(MapCities, city) >= 0;
+        }
+
+        /// <summary>A point of the map: its camp, state and the teams on it.</summary>
+        static void OnePointData(Dispatcher d, Connection conn, byte[] body)
         {
             uint city = Dispatcher.Read<NGReqCampNewBattleOnePointData>(body).cityid;
-            conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleOnePointData, city >= 1 && city <= CampCount ? PkgHelper.RESULT_OK : Refused, new NGAckCampNewBattleOnePointData());
+            if (!OnMap(city))
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleOnePointData, Refused, null);
+                return;
+            }
+            List<MapTeam> teams = MapTeams(d);
+            CityStatus status = City(teams, city);
+            NGAckCampNewBattleOnePointData ack = new NGAckCampNewBattleOnePointData { cityid = city, camp = status.camp, status = status.status };
+            teams.FindAll(t => t.City == city).ForEach(t => ack.teams.Add(new CampNewBattlePointTeam { uid = t.Uid, formid = t.FormId, name = t.Name, camp = t.Camp }));
+            conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleOnePointData, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void OneGroupData(Connection conn, uint form)
+        {
+            if (conn.Role.CampID == 0 || !Teams(conn.Role).Contains(form))
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleOneGroupData, Refused, null);
+                return;
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleOneGroupData, PkgHelper.RESULT_OK, new NGAckCampNewBattleOneGroupData { team = Team(conn.Role, form) });
+        }
+
+        static void PutPhantom(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqCampNewBattlePutPhantom req = Dispatcher.Read<NGReqCampNewBattlePutPhantom>(body);
+            Role role = conn.Role;
+            if (role.CampID == 0 || !Teams(role).Contains(req.formid) || !OnMap(req.cityid))
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattlePutPhantom, Refused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.CampTeamCity[req.formid] = req.cityid;
+                role.CampGhosts++;
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattlePutPhantom, PkgHelper.RESULT_OK, new NGAckCampNewBattlePutPhantom { ghostnr = role.CampGhosts, cityid = req.cityid });
+        }
+
+        /// <summary>A city taken by the role's team on it, where no enemy team stands.</summary>
+        static void Hit(Dispatcher d, Connection conn, byte[] body)
+        {
+            uint city = Dispatcher.Read<NGReqCampNewBattleHit>(body).cityid;
+            Role role = conn.Role;
+            List<MapTeam> on = MapTeams(d).FindAll(t => t.City == city);
+            if (role.CampID == 0 || CityCamp(city) == role.CampID || !on.Exists(t => t.Uid == conn.Account.UserID) || on.Exists(t => t.Camp != role.CampID))
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleHit, Refused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                sCityCamp[city] = (uint)role.CampID;
+                role.CampBattleScore++;
+                role.CampSelfTask = role.CampSelfTask == 1 ? 2 : role.CampSelfTask;
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleHit, PkgHelper.RESULT_OK, new NGAckCampNewBattleHit());
+        }
+
+        /// <summary>
+        /// A fight of the role's team against an enemy team, settled at once: a win sends the enemy team
+        /// home (a defender off the map) and scores; the role's team comes out at half its hp.
+        /// </summary>
+        static void Provocation(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqCampNewBattleProvocation req = Dispatcher.Read<NGReqCampNewBattleProvocation>(body);
+            Role role = conn.Role;
+            MapTeam target = MapTeams(d).Find(t => t.Uid == req.targetuid && t.FormId == req.targetteamid);
+            if (role.CampID == 0 || !Teams(role).Contains(req.ackformid) || target == null || target.Camp == role.CampID)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleProvocation, Refused, null);
+                return;
+            }
+            Account enemy = d.Store.FindByUserID(target.Uid);
+            List<FormationUnit> heroes = HeroHandlers.Placed(role, HeroHandlers.Form(role, req.ackformid).Ids.ConvertAll(id => (uint)id));
+            List<FormationUnit> enemies = enemy == null || enemy.Role == null ? ActivityHandlers.MineDefenders(target.Uid) : HeroHandlers.Placed(enemy.Role, HeroHandlers.Form(enemy.Role, target.FormId).Ids.ConvertAll(id => (uint)id));
+            SanGuo.Battle.Report report = BattleResolver.Resolve(heroes, enemies, true);
+            Log.Line(conn.Name, "   camp battle provocation of " + target.Uid + ": " + report.matchs[0].result);
+            d.Store.Change(() =>
+            {
+                uint hp;
+                role.CampTeamHp[req.ackformid] = (role.CampTeamHp.TryGetValue(req.ackformid, out hp) ? hp : 100) / 2;
+                if (report.star > 0)
+                {
+                    role.CampBattleScore++;
+                    if (enemy == null || enemy.Role == null)
+                    {
+                        sDefendersBeaten.Add(target.Camp);
+                    }
+                    else
+                    {
+                        enemy.Role.CampTeamCity.Remove(target.FormId);
+                    }
+                }
+            });
+            conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleProvocation, PkgHelper.RESULT_OK, new NGAckCampNewBattleProvocation { report = BattleResolver.Serialize(report) });
+            conn.Send((int)NET_ID_DEFINE.ID.NotifyBattleDrop, PkgHelper.RESULT_OK, new NGBattleNotify { star = (byte)report.star, battleType = (uint)SERVER_MODULE_ID.ID_MODULE_CAMP_BATTLE });
+        }
+
+        /// <summary>The roles in a camp by their camp battle score.</summary>
+        static void MapRank(Dispatcher d, Connection conn)
+        {
+            List<Account> roles = d.Store.FindAll(a => a.Role != null && a.Role.CampID != 0);
+            roles.Sort((a, b) => b.Role.CampBattleScore.CompareTo(a.Role.CampBattleScore));
+            NGAckCampNewBattleRank ack = new NGAckCampNewBattleRank();
+            roles.ForEach(a => ack.list.Add(new CampNewBattleRankData { id = a.UserID, score = a.Role.CampBattleScore }));
+            conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleRank, PkgHelper.RESULT_OK, ack);
+        }
+
+        /// <summary>The national task: 0 under way, 1 its gift waiting (the camp holds a city besides its capital), 2 taken.</summary>
+        static uint NationStatus(Role role)
+        {
+            bool held = Array.Exists(MapCities, c => c != role.CampID && CityCamp(c) == role.CampID);
+            return role.CampNationGiftTaken ? 2u : held ? 1u : 0u;
+        }
+
+        static void NationalTask(Connection conn)
+        {
+            conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleNationalTask, PkgHelper.RESULT_OK, new NGAckCampNewBattleNationalTask { status = NationStatus(conn.Role) });
+        }
+
+        static void NationalTaskGift(Dispatcher d, Connection conn)
+        {
+            Role role = conn.Role;
+            if (NationStatus(role) != 1)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleNationalTaskGetGift, Refused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.CampNationGiftTaken = true;
+                role.Diamond += NationGiftDiamonds;
+            });
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
+            conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleNationalTaskGetGift, PkgHelper.RESULT_OK, null);
+        }
+
+        static void SelfTaskGet(Dispatcher d, Connection conn)
+        {
+            Role role = conn.Role;
+            if (role.CampID == 0 || role.CampSelfTask != 0)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleSelfTaskGet, Refused, null);
+                return;
+            }
+            d.Store.Change(() => role.CampSelfTask = 1);
+            conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleSelfTaskGet, PkgHelper.RESULT_OK, null);
+        }
+
+        static void SelfTaskGift(Dispatcher d, Connection conn)
+        {
+            Role role = conn.Role;
+            if (role.CampSelfTask != 2)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleSelfTaskGetGift, Refused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.CampSelfTask = 3;
+                role.CampMerit += SelfTaskMerit;
+            });
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_NATION_CONTRIBUTE, role.CampMerit);
+            conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleSelfTaskGetGift, PkgHelper.RESULT_OK, null);
+        }
+
+        static void FullHp(Dispatcher d, Connection conn, byte[] body)
+        {
+            uint form = Dispatcher.Read<NGAckCampNewBattleFullHp>(body).formid;
+            Role role = conn.Role;
+            uint hp;
+            if (!Teams(role).Contains(form) || !role.CampTeamHp.TryGetValue(form, out hp) || hp >= 100 || role.Diamond < FullHpDiamonds)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleFullHp, Refused, null);
+                return;
+            }
+            d.Store.Change(() =>
+            {
+                role.CampTeamHp.Remove(form);
+                role.Diamond -= FullHpDiamonds;
+            });
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_DIAMOND, role.Diamond);
+            conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleFullHp, PkgHelper.RESULT_OK, new NGAckCampNewBattleFullHp { formid = form });
+        }
+
+        /// <summary>The phantoms: the role's teams put on a city.</summary>
+        static void GhostInfo(Connection conn)
+        {
+            NGAckCampNewBattleGhostInfo ack = new NGAckCampNewBattleGhostInfo();
+            foreach (uint form in conn.Role.CampTeamCity.Keys)
+            {
+                ack.GhostList.Add(new CampNewBattleGhostData { teamid = form });
+            }
+            conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleGhostInfo, PkgHelper.RESULT_OK, ack);
+        }
+
+        static void DeleteGhost(Dispatcher d, Connection conn, byte[] body)
+        {
+            uint form = Dispatcher.Read<NGReqCampNewBattleDeleteGhost>(body).teamid;
+            Role role = conn.Role;
+            if (!role.CampTeamCity.ContainsKey(form))
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleDeleteGhost, Refused, null);
+                return;
+            }
+            d.Store.Change(() => role.CampTeamCity.Remove(form));
+            conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleDeleteGhost, PkgHelper.RESULT_OK, new NGAckCampNewBattleDeleteGhost { teamid = form });
+        }
+
+        /// <summary>The map as it starts: each capital its camp's, every defender on it (a test's cleanup).</summary>
+        public static void ResetMap()
+        {
+            sCityCamp.Clear();
+            sDefendersBeaten.Clear();
         }
 
         /// <summary>The roles of a camp, the highest score first.</summary>

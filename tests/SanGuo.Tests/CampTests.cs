@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using CALNEREN.Patterns;
 using SanGuo.Protocol;
 using UnityEngine;
@@ -46,6 +47,46 @@ namespace SanGuo.Tests
         {
             TapMap("BtnClose");
             Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerCampNewBattleWnd.NAME) && GameFixture.InMainScene(), 10f));
+        }
+
+        static GameObject Panel(HRSceneCampNewBattleWndComponent map, string path)
+        {
+            return map.transform.Find("Panel/" + path).gameObject;
+        }
+
+        /// <summary>
+        /// A camp team formed: its button on the map opens its line-up, where heroes of the list are placed and
+        /// saved with the fight button (after the confirmation); the team then stands on the map.
+        /// </summary>
+        static void FormTeam(HRSceneCampNewBattleWndComponent map, uint form, params ulong[] heroes)
+        {
+            PlayerPrefs.DeleteKey(((PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME)).playerBaseInfo.userID + form.ToString());
+            UICamera.Tap(Panel(map, "Teams/Team" + form));
+            EmbattleSceneWnd lineUp = null;
+            Assert.True(EngineLoop.RunUntil(() => (lineUp = Facade.Instance.RetrieveMediator(EmbattleSceneWnd.NAME) as EmbattleSceneWnd) != null
+                && Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME) && lineUp.mEmbattleSceneWndCom != null && EmbattleTests.ListItem(lineUp.mEmbattleSceneWndCom, heroes[0]) != null, 10f));
+            Assert.Equal((EmbattleProxy.EmbattleType)form, lineUp.mEmbattleSceneWndCom.embattleType);
+            foreach (ulong hero in heroes)
+            {
+                UICamera.Tap(EmbattleTests.ListItem(lineUp.mEmbattleSceneWndCom, hero));
+            }
+            City.Press(lineUp.mEmbattleSceneWndCom.combatBtn);
+            City.Confirm();
+            PlayerCampNewBattleProxy battle = (PlayerCampNewBattleProxy)Facade.Instance.RetrieveProxy(PlayerCampNewBattleProxy.NAME);
+            Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME) && battle.mTeamstatusDic.ContainsKey(form), 10f));
+        }
+
+        /// <summary>
+        /// A camp team chosen by its button and put on a point of the map, the point's panel showing it there.
+        /// </summary>
+        static void PutTeam(HRSceneCampNewBattleWndComponent map, uint form, string point)
+        {
+            UICamera.Tap(Panel(map, "Teams/Team" + form));
+            TapMap(point);
+            Assert.True(EngineLoop.RunUntil(() => map.mPointData != null && map.mPointData.cityid.ToString() == point && Panel(map, "Point").activeSelf, 10f));
+            UICamera.Tap(Panel(map, "Point/BtnPut"));
+            Assert.True(EngineLoop.RunUntil(() => map.mSelfPointDic.ContainsKey(uint.Parse(point)) && map.mSelfPointDic[uint.Parse(point)] == form
+                && map.mPointData.teams.Exists(t => t.formid == form), 10f));
         }
 
         /// <summary>
@@ -128,11 +169,26 @@ namespace SanGuo.Tests
                 UICamera.Tap(Card(5));
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerCampNewBattleWnd.NAME) && l.Has((int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_INIT_DATA_RESULT), 10f));
                 Assert.False(Game.GetUIManager().IsWndOpen(PlayerCampMainWnd.NAME));
-                // The role's team stands in its camp's capital.
-                Assert.True(Wnd<HRSceneCampNewBattleWndComponent>(PlayerCampNewBattleWnd.NAME).mSelfPointDic.ContainsKey(2));
-                // A point of the map (camp 1's capital) asks for its data, which the map's proxy passes on.
-                TapMap("1");
-                Assert.True(EngineLoop.RunUntil(() => l.Has((int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_POINT_DATA_RESULT), 10f));
+                // A new member has no camp team yet: two are formed from their buttons' line-ups, of its heroes, and
+                // stand in the camp's capital.
+                HRSceneCampNewBattleWndComponent map = Wnd<HRSceneCampNewBattleWndComponent>(PlayerCampNewBattleWnd.NAME);
+                PlayerCampNewBattleProxy battle = (PlayerCampNewBattleProxy)Facade.Instance.RetrieveProxy(PlayerCampNewBattleProxy.NAME);
+                Assert.Empty(map.mSelfPointDic);
+                List<ulong> heroes = new List<ulong>(((HeroProxy)Facade.Instance.RetrieveProxy(HeroProxy.NAME)).HeroDataDic.Keys);
+                FormTeam(map, 60, heroes[0]);
+                FormTeam(map, 61, heroes[1], heroes[2]);
+                Assert.True(EngineLoop.RunUntil(() => map.mSelfPointDic.ContainsKey(2) && map.transform.Find("Panel/Teams/Team61/Label").GetComponent<UILabel>().text == "2", 10f));
+
+                // Team 60 is put on point 5, between the camps, and takes it with a hit; team 61 is put on camp 3's
+                // capital, where that camp's defender stands: the point is at war, and its hit is refused.
+                PutTeam(map, 60, "5");
+                UICamera.Tap(Panel(map, "Point/BtnHit"));
+                Assert.True(EngineLoop.RunUntil(() => battle.mMapPoinDic[5].camp == 2, 10f));
+                PutTeam(map, 61, "3");
+                Assert.True(EngineLoop.RunUntil(() => map.mPointData.teams.Count == 2 && Panel(map, "Point/Battle").activeSelf, 10f));
+                Assert.Equal(2u, role.CampGhosts);
+                UICamera.Tap(Panel(map, "Point/BtnHit"));
+                Assert.False(EngineLoop.RunUntil(() => battle.mMapPoinDic[3].camp == 2, 1f));
                 CloseMap();
 
                 // The city's camp entry opens the camp main window for a member, where the mines' card
@@ -262,6 +318,47 @@ namespace SanGuo.Tests
                 Assert.Equal(0u, role.CampMerit);
                 UICamera.Tap(wheel.transform.Find("CloseBtn").gameObject);
                 Assert.False(Game.GetUIManager().IsWndOpen(PlayerCampTurntableWnd.NAME));
+
+                // Back on the map from the camp battle's card, camp 3's capital shows its defender's row, which team 61
+                // provokes: the fight plays in the battle scene, whose result leads back to the map, where the defender
+                // is gone and team 61 has half its hp.
+                UICamera.Tap(Card(5));
+                Assert.True(EngineLoop.RunUntil(() => (map = Wnd<HRSceneCampNewBattleWndComponent>(PlayerCampNewBattleWnd.NAME)) != null && map.mSelfPointDic.ContainsKey(3), 10f));
+                UICamera.Tap(Panel(map, "Teams/Team61"));
+                TapMap("3");
+                Assert.True(EngineLoop.RunUntil(() => map.mPointData != null && map.mPointData.cityid == 3 && map.mPointData.teams.Count == 2, 10f));
+                CampNewBattlePointTeam defender = map.mPointData.teams.Find(t => t.camp == 3);
+                UICamera.Tap(map.transform.Find("Panel/Point/Teams/" + map.mPointData.teams.IndexOf(defender) + "/BtnProvoke").gameObject);
+                PVEUIResultWndComponent fight = City.Played(SERVER_MODULE_ID.ID_MODULE_CAMP_BATTLE);
+                Assert.Equal(50u, role.CampTeamHp[61]);
+                int maps = l.Bodies((int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_INIT_DATA_RESULT).Count;
+                UICamera.Tap(fight.nextCoustomBtn.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(MainScene.NAME) && l.Bodies((int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_INIT_DATA_RESULT).Count > maps
+                    && (map = Wnd<HRSceneCampNewBattleWndComponent>(PlayerCampNewBattleWnd.NAME)) != null && map.mSelfPointDic.ContainsKey(3), 10f));
+                TapMap("3");
+                Assert.True(EngineLoop.RunUntil(() => map.mPointData != null && map.mPointData.cityid == 3 && map.mPointData.teams.Count == 1, 10f));
+
+                // The rank shows the role first, by its hit and its win.
+                UICamera.Tap(Panel(map, "BtnRank"));
+                Assert.True(EngineLoop.RunUntil(() => Panel(map, "Rank").activeSelf && Panel(map, "Rank/Self").GetComponent<UILabel>().text == "1", 10f));
+                Assert.Equal(role.Name, Panel(map, "Rank/List/0/Name").GetComponent<UILabel>().text);
+
+                // The national task's gift waits while the camp holds point 5: taken once, its button then hides.
+                int diamonds = player.playerBaseInfo.diamond;
+                UICamera.Tap(Panel(map, "BtnTask"));
+                Assert.True(EngineLoop.RunUntil(() => Panel(map, "Task").activeSelf && Panel(map, "Task/BtnNationalGift").activeSelf, 10f));
+                UICamera.Tap(Panel(map, "Task/BtnNationalGift"));
+                Assert.True(EngineLoop.RunUntil(() => !Panel(map, "Task/BtnNationalGift").activeSelf
+                    && player.playerBaseInfo.diamond == diamonds + (int)GameServerStandIn.CampHandlers.NationGiftDiamonds, 10f));
+
+                // Team 61's full hp, for its diamonds.
+                UICamera.Tap(Panel(map, "Teams/Team61"));
+                UICamera.Tap(Panel(map, "BtnFullHp"));
+                Assert.True(EngineLoop.RunUntil(() => !role.CampTeamHp.ContainsKey(61) && battle.fullHpformid == 61
+                    && player.playerBaseInfo.diamond == diamonds + (int)(GameServerStandIn.CampHandlers.NationGiftDiamonds - GameServerStandIn.CampHandlers.FullHpDiamonds), 10f));
+                // The map's close button leaves it (for the main scene the fight's result went back to).
+                TapMap("BtnClose");
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerCampNewBattleWnd.NAME), 10f));
             }
             finally
             {
@@ -292,12 +389,20 @@ namespace SanGuo.Tests
                     role.TurnCount = 0;
                     role.TurnStock = null;
                     role.Level = level;
+                    role.Forms.RemoveAll(f => f.Type >= 60 && f.Type <= 62);
+                    role.CampTeamCity.Clear();
+                    role.CampTeamHp.Clear();
+                    role.CampGhosts = 0;
+                    role.CampBattleScore = 0;
+                    role.CampNationGiftTaken = false;
+                    GameServerStandIn.CampHandlers.ResetMap();
                 });
                 player.playerBaseInfo.campID = 0;
                 player.playerBaseInfo.level = level;
                 Game.GetScenesManager().ChangeScene(MainScene.NAME, null);
                 Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
-                EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(MainScene.NAME), 10f);
+                // (The camp battle's result left the city without its window, which comes up again wired.)
+                EngineLoop.RunUntil(() => GameFixture.InMainScene() && UIEventListener.Get(City.Main().mineBtn).onClick != null, 10f);
             }
         }
 

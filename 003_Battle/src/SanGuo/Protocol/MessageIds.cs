@@ -374,7 +374,7 @@ namespace SanGuo.Protocol
 
     public static class PRO_GSPROTOCAL
     {
-        public const int NGSaveForm = (int)NET_ID_DEFINE.ID.AckMatrixForm;
+        public const int NGSaveForm = (int)NET_ID_DEFINE.ID.AckHeroSaveCamp;
         public const int NGG_GET_STAR_RICH_RANKING = (int)NET_ID_DEFINE.ID.ReqRoleFormsInfo;
         public const int NTY_GET_STAR_RICH_RANKING_RESULT = (int)NET_ID_DEFINE.ID.AckRoleFormsInfo;
         public const int NGG_CAMP_NEW_BATTLE_INIT_DATA = (int)NET_ID_DEFINE.ID.ReqCampNewBattleInitData;

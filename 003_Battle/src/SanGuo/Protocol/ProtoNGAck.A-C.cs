@@ -918,6 +918,14 @@ namespace SanGuo.Protocol {
   
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGAckCampNewBattleNationalTask")]
   public class NGAckCampNewBattleNationalTask : pb::IExtensible {
+    private uint _status = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"status", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint status
+    {
+      get { return _status; }
+      set { _status = value; }
+    }
     private pb::IExtension extensionObject;
     pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
       { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -940,6 +948,36 @@ namespace SanGuo.Protocol {
   
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGAckCampNewBattleOnePointData")]
   public class NGAckCampNewBattleOnePointData : pb::IExtensible {
+    private uint _cityid = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"cityid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint cityid
+    {
+      get { return _cityid; }
+      set { _cityid = value; }
+    }
+    private uint _camp = default(uint);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"camp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint camp
+    {
+      get { return _camp; }
+      set { _camp = value; }
+    }
+    private uint _status = default(uint);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"status", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint status
+    {
+      get { return _status; }
+      set { _status = value; }
+    }
+    private readonly scg::List<CampNewBattlePointTeam> _teams = new scg::List<CampNewBattlePointTeam>();
+    [global::ProtoBuf.ProtoMember(4, Name=@"teams", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public scg::List<CampNewBattlePointTeam> teams
+    {
+      get { return _teams; }
+    }
     private pb::IExtension extensionObject;
     pb::IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
       { return pb::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -947,10 +985,10 @@ namespace SanGuo.Protocol {
   
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NGAckCampNewBattleProvocation")]
   public class NGAckCampNewBattleProvocation : pb::IExtensible {
-    private uint _report = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"report", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint report
+    private byte[] _report = null;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"report", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public byte[] report
     {
       get { return _report; }
       set { _report = value; }
