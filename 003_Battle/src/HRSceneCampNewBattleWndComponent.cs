@@ -4,7 +4,8 @@
  * teams (mFriendPointDic), and answers the map clicks UICampNewBattleMove passes on and the taps of
  * its panel's buttons (DealClickUIButton, by name): a camp team's button chooses the team, or opens
  * its line-up while it is not formed; a point shows its camp, state and teams (Point), where the
- * chosen team is put (BtnPut), hits the city (BtnHit) or provokes an enemy team (a row's
+ * chosen team is put (BtnPut) or moves to (BtnMove: the proxy completes the route from where the
+ * team stands), hits the city (BtnHit) or provokes an enemy team (a row's
  * BtnProvoke; the fight plays in the battle scene); the rank, the national and self tasks with
  * their gifts, the chosen team's full hp and the phantoms put (each taken off by its row's
  * BtnDelete). The mediator hands it the proxy's results.
@@ -214,6 +215,13 @@ public class HRSceneCampNewBattleWndComponent : MonoBehaviour
         }
         else if (name.Equals("BtnPut"))
             PlayerCampNewBattleProxy.SendReqCampNewBattlePutPhantom(mSelectForm, mSelectCity);
+        else if (name.Equals("BtnMove"))
+        {
+            NGReqCampNewBattleStartFind route = new NGReqCampNewBattleStartFind();
+            route.formid = mSelectForm;
+            route.path.Add(mSelectCity);
+            mPlayerCampNewBattleProxy.SendReqCampNewBattleStartFind(route);
+        }
         else if (name.Equals("BtnHit"))
             PlayerCampNewBattleProxy.SendReqCampNewBattleHit(mSelectCity);
         else if (name.Equals("BtnProvoke"))

@@ -17,7 +17,8 @@
  * the points between): each city's camp, and the teams on it: the roles' camp teams (the line-up's
  * forms 60 to 62 with a hero placed, standing on their camp's capital until put elsewhere) and the
  * stand-in's defender of each camp (the mine defender's heroes) on its capital. A team is put on a
- * city (a phantom, counted for the role; refused for a team not formed or a city off the map); a hit
+ * city (a phantom, counted for the role; refused for a team not formed or a city off the map), or moves
+ * along the map's roads (MapRoads) from where it stands to its route's first city, at once; a hit
  * takes the city a team of the role stands on where no enemy team stands (refused otherwise, or for
  * the role's own camp's city); a provocation fights an enemy team with a team of the role, answered
  * with the battle report resolved from the two teams' heroes and settled at once (a win sends the
@@ -146,6 +147,8 @@ namespace GameServerStandIn
         // is at war (CityStatus 2); a defender team's form; the national task's gift (diamonds); a
         // team's full hp; the self task's id and gift (contribution).
         public static readonly uint[] MapCities = { 1, 2, 3, 4, 5, 6 };
+        // Its roads (the shipped CampBattleSpotLine rows).
+        static readonly uint[][] MapRoads = { new uint[] { 1, 5 }, new uint[] { 2, 5 }, new uint[] { 3, 5 }, new uint[] { 4, 5 }, new uint[] { 5, 6 }, new uint[] { 2, 6 } };
         static readonly Dictionary<uint, uint> sCityCamp = new Dictionary<uint, uint>();
         static readonly HashSet<uint> sDefendersBeaten = new HashSet<uint>();
         public static readonly uint[] CampTeams = { 60, 61, 62 };
@@ -175,6 +178,7 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleInitData, (conn, head, body) => MapData(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleOnePointData, (conn, head, body) => OnePointData(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleOneGroupData, (conn, head, body) => OneGroupData(conn, Dispatcher.Read<NGReqCampNewBattleOneGroupData>(body).formid));
+            d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleStartFind, (conn, head, body) => StartFind(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqCampNewBattlePutPhantom, (conn, head, body) => PutPhantom(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleHit, (conn, head, body) => Hit(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleProvocation, (conn, head, body) => Provocation(d, conn, body));
@@ -366,6 +370,31 @@ namespace GameServerStandIn
                 role.CampGhosts++;
             });
             conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattlePutPhantom, PkgHelper.RESULT_OK, new NGAckCampNewBattlePutPhantom { ghostnr = role.CampGhosts, cityid = req.cityid });
+        }
+
+        /// <summary>
+        /// A team's move along its route (from the last point, where it stands, to the first, over roads
+        /// of the map), made at once.
+        /// </summary>
+        static void StartFind(Dispatcher d, Connection conn, byte[] body)
+        {
+            NGReqCampNewBattleStartFind req = Dispatcher.Read<NGReqCampNewBattleStartFind>(body);
+            Role role = conn.Role;
+            List<uint> path = req.path;
+            bool road = path.Count > 1 && path[path.Count - 1] == TeamCity(role, req.formid) && path[0] != path[path.Count - 1];
+            for (int i = 0; road && i + 1 < path.Count; i++)
+            {
+                road = Array.Exists(MapRoads, r => (r[0] == path[i] && r[1] == path[i + 1]) || (r[1] == path[i] && r[0] == path[i + 1]));
+            }
+            if (role.CampID == 0 || !Teams(role).Contains(req.formid) || !road)
+            {
+                conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleStartFind, Refused, null);
+                return;
+            }
+            d.Store.Change(() => role.CampTeamCity[req.formid] = path[0]);
+            NGAckCampNewBattleStartFind ack = new NGAckCampNewBattleStartFind { formid = req.formid };
+            ack.path.AddRange(path);
+            conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleStartFind, PkgHelper.RESULT_OK, ack);
         }
 
         /// <summary>A city taken by the role's team on it, where no enemy team stands.</summary>

@@ -779,7 +779,7 @@ namespace SanGuo.Tests
             Assert.True(EngineLoop.RunUntil(() => window.Heard.Count > 0, 10f));
             Facade.Instance.RemoveMediator(window.MediatorName);
 
-            Assert.Equal(4, proxy.mNGAckCampNewBattleInitData.city.Count);
+            Assert.Equal(GameServerStandIn.CampHandlers.MapCities.Length, proxy.mNGAckCampNewBattleInitData.city.Count);
             Assert.Equal(2u, proxy.mMapPoinDic[2].camp);
             // A role in no camp has no team on the map.
             PlayerCampNewBattleWnd wnd = (PlayerCampNewBattleWnd)Facade.Instance.RetrieveMediator(PlayerCampNewBattleWnd.NAME);

@@ -184,6 +184,12 @@ namespace SanGuo.Tests
                 PutTeam(map, 60, "5");
                 UICamera.Tap(Panel(map, "Point/BtnHit"));
                 Assert.True(EngineLoop.RunUntil(() => battle.mMapPoinDic[5].camp == 2, 10f));
+                // Team 60 moves on from point 5 to point 6, on the road between them.
+                TapMap("6");
+                Assert.True(EngineLoop.RunUntil(() => map.mPointData.cityid == 6, 10f));
+                UICamera.Tap(Panel(map, "Point/BtnMove"));
+                Assert.True(EngineLoop.RunUntil(() => map.mSelfPointDic.ContainsKey(6) && map.mSelfPointDic[6] == 60 && !map.mSelfPointDic.ContainsKey(5), 10f));
+                Assert.Equal(6u, role.CampTeamCity[60]);
                 PutTeam(map, 61, "3");
                 Assert.True(EngineLoop.RunUntil(() => map.mPointData.teams.Count == 2 && Panel(map, "Point/Battle").activeSelf, 10f));
                 Assert.Equal(2u, role.CampGhosts);
