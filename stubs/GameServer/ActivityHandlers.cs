@@ -123,9 +123,9 @@ namespace GameServerStandIn
         public const uint TrialRelivesPerDay = 1;
         public const uint WorldBossFightsPerDay = 5;
         const uint CampCount = 4;
-        // The camp activities open every day (CampProxy: 1 campaign, 3 mines, 4 grain convoy; 5, the
-        // camp battle, keeps its own hours).
-        static readonly int[] CampActs = { 1, 3, 4 };
+        // The camp activities open every day (CampProxy: 1 campaign, 2 turntable, 3 mines, 4 grain convoy;
+        // 5, the camp battle, keeps its own hours).
+        static readonly int[] CampActs = { 1, 2, 3, 4 };
         // The mines' upgrades as the shipped MineProduction rows give them, by the mine's type (its id
         // over 100, as MineUnlock numbers them) and level: the silver it costs and the role level it
         // asks; the last level has no upgrade.
@@ -183,7 +183,6 @@ namespace GameServerStandIn
             d.Add(NET_ID_DEFINE.ID.ReqMineLevelUp, (conn, head, body) => MineLevelUp(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqMineSpeedUp, (conn, head, body) => MineSpeedUp(d, conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqCampJoin, (conn, head, body) => CampJoin(d, conn, body));
-            d.Add(NET_ID_DEFINE.ID.ReqCampNewBattleInitData, (conn, head, body) => CampNewBattleInitData(conn));
             d.Add(NET_ID_DEFINE.ID.ReqMatchMine, (conn, head, body) => MatchMine(conn));
             d.Add(NET_ID_DEFINE.ID.ReqGroundCampRes, (conn, head, body) => GroundCampRes(conn, body));
             d.Add(NET_ID_DEFINE.ID.ReqBattleCampRes, (conn, head, body) => BattleCampRes(d, conn, body));
@@ -940,27 +939,6 @@ namespace GameServerStandIn
             }
             d.Store.Change(() => mine.SpeedTime = Math.Max(mine.SpeedTime, PlayerStore.Now()) + MineSpeedUpSeconds);
             conn.Send((int)NET_ID_DEFINE.ID.AckMineSpeedUp, PkgHelper.RESULT_OK, new NGAckMineSpeedUp { mineid = mine.ID, speedtime = mine.SpeedTime });
-        }
-
-        /// <summary>
-        /// The camp battle map: each camp holds its capital (city id = camp id); the role's one team
-        /// stands in its camp's capital.
-        /// </summary>
-        static void CampNewBattleInitData(Connection conn)
-        {
-            Role role = conn.Role;
-            NGAckCampNewBattleInitData ack = new NGAckCampNewBattleInitData();
-            for (uint camp = 1; camp <= CampCount; camp++)
-            {
-                ack.city.Add(new CityStatus { id = camp, camp = camp });
-            }
-            if (role.CampID != 0)
-            {
-                Teamstatus team = new Teamstatus { formid = 1 };
-                team.path.Add((uint)role.CampID);
-                ack.team.Add(team);
-            }
-            conn.Send((int)NET_ID_DEFINE.ID.AckCampNewBattleInitData, PkgHelper.RESULT_OK, ack);
         }
 
         static uint MineDefender(Role role)
