@@ -197,6 +197,11 @@ public class HRSceneCampNewBattleWndComponent : MonoBehaviour
         {
             Game.GetAudioManager().PlayUIAudio(700007);
             Game.GetUIManager().CloseWnd(PlayerCampNewBattleWnd.NAME);
+            // As the grain convoy's window leaves: the main window again, where a fight's result closed it.
+            if (!Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME))
+            {
+                Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
+            }
             return;
         }
         Game.GetAudioManager().PlayUIAudio(1001);

@@ -197,7 +197,7 @@ public class PromotionsProxy : NetProxy
     /// Role display info keyed by roleId, filled by HandleEquipBuyRankUserInfo. Entries are only
     /// ever added, so the first info received for a roleId is the one kept.
     /// </summary>
-    private Dictionary<uint, RoleShowInfo> mEquipBuyRankRoleInfo;
+    private Dictionary<uint, RoleShowInfo> mEquipBuyRankRoleInfo = new Dictionary<uint, RoleShowInfo>();
 
     /// <summary>
     /// Returned as-is by ListMSGInterests, so this list alone decides which notification ids reach

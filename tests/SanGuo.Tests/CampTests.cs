@@ -405,9 +405,8 @@ namespace SanGuo.Tests
                 });
                 player.playerBaseInfo.campID = 0;
                 player.playerBaseInfo.level = level;
-                Game.GetScenesManager().ChangeScene(MainScene.NAME, null);
-                Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
-                // (The camp battle's result left the city without its window, which comes up again wired.)
+                // (Where the test stopped short of the map's close, the city comes back with its window, wired.)
+                City.BackToMainScene();
                 EngineLoop.RunUntil(() => GameFixture.InMainScene() && UIEventListener.Get(City.Main().mineBtn).onClick != null, 10f);
             }
         }
