@@ -8,6 +8,8 @@
  *   --host A        SANGUO_SERVER_HOST    default 127.0.0.1 (listen address, and the game-server
  *                                         address given to the client)
  *   --state FILE    SANGUO_SERVER_STATE   default none (player state kept in memory only)
+ *   --peak-stage S  SANGUO_PEAK_STAGE_SECONDS  default none (a peak arena season fills the week);
+ *                                         S seconds a stage of the season (PeakHandlers)
  *   --print-serverlist                    print the server list text for these settings and exit
  */
 using System;
@@ -25,6 +27,7 @@ namespace GameServerStandIn
         public string Host = "127.0.0.1";
         public string StateFile;
         public bool PrintServerList;
+        public int PeakStageSeconds;
 
         public static ServerSettings FromArgs(string[] args)
         {
@@ -44,6 +47,11 @@ namespace GameServerStandIn
             {
                 s.StateFile = env;
             }
+            env = Environment.GetEnvironmentVariable("SANGUO_PEAK_STAGE_SECONDS");
+            if (!string.IsNullOrEmpty(env))
+            {
+                s.PeakStageSeconds = int.Parse(env);
+            }
             for (int i = 0; i < args.Length; i++)
             {
                 switch (args[i])
@@ -56,6 +64,9 @@ namespace GameServerStandIn
                         break;
                     case "--state":
                         s.StateFile = args[++i];
+                        break;
+                    case "--peak-stage":
+                        s.PeakStageSeconds = int.Parse(args[++i]);
                         break;
                     case "--print-serverlist":
                         s.PrintServerList = true;
@@ -80,7 +91,7 @@ namespace GameServerStandIn
             catch (Exception e)
             {
                 Console.Error.WriteLine(e.Message);
-                Console.Error.WriteLine("usage: GameServer [--port N] [--host A] [--state FILE] [--print-serverlist]");
+                Console.Error.WriteLine("usage: GameServer [--port N] [--host A] [--state FILE] [--peak-stage S] [--print-serverlist]");
                 return 2;
             }
 

@@ -436,6 +436,7 @@ namespace GameServerStandIn
                     {
                         RoleFormInfoWithPowerStar form = new RoleFormInfoWithPowerStar();
                         form.dwFormId = formId;
+                        form.form.AddRange(PeakHandlers.SignedUpForm(asked.dwUserId, formId));
                         foreach (FormationUnit u in units)
                         {
                             form.heros.Add(new HeroShowInfo { tid = u.Tid, level = (int)u.Level });

@@ -27,6 +27,11 @@ namespace SanGuo.Tests
             EngineLoop.RealTime = true;
             // The server stand-in on the port that the shipped Config.xml names, or on SANGUO_SERVER_PORT
             // with a copy of StreamingAssets whose addresses name that port.
+            // The peak arena's stages last seconds (a season in minutes), unless the run names their length.
+            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("SANGUO_PEAK_STAGE_SECONDS")))
+            {
+                Environment.SetEnvironmentVariable("SANGUO_PEAK_STAGE_SECONDS", PeakStageSeconds.ToString());
+            }
             ServerSettings settings = ServerSettings.FromArgs(new string[0]);
             if (settings.Port != ServerSettings.DefaultPort)
             {
@@ -48,6 +53,8 @@ namespace SanGuo.Tests
         }
 
         public static bool LoginWndOpened;
+        // A peak arena stage's length: above the client's 5 seconds between progress requests.
+        public const int PeakStageSeconds = 8;
         // The server stand-in's player state, for tests that set a role up the way play would.
         public static PlayerStore Store;
 
