@@ -7,8 +7,8 @@
  * seasons counted from the server's start; without the setting a season fills the week from Monday
  * 00:00 UTC. The progress gives the stage and its time left. The sign-up (SendSingUp) keeps the
  * line-ups sent, refused outside the sign-up or without a hero. The melee sets each of its field
- * (the signed-up roles, the stand-in's other roles, and defenders of the arena's first ranks up to
- * eight) against each other one, each fight resolved from the two line-ups into a report; its rank
+ * (the signed-up roles, the stand-in's other roles, and defenders of the arena's ranks from the
+ * second up to eight) against each other one, each fight resolved from the two line-ups into a report; its rank
  * (SendReqRace1Rank) orders the field by the fights won, its summary (SendReqRace1Summary) gives the
  * fights after an index. The first eight of the rank play the final group (GROUPF1) in three
  * rounds, one a stage from the groups' first round on (SendReqGroupInfo); a pair's fights
@@ -236,8 +236,8 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// The melee: the signed-up roles, the other roles with heroes, defenders of the first arena
-        /// ranks up to the group's size; each attacks each other one, and the rank orders them by
+        /// The melee: the signed-up roles, the other roles with heroes, defenders of the arena's ranks
+        /// from the second up to the group's size; each attacks each other one, and the rank orders them by
         /// the fights won (the field's order among equals).
         /// </summary>
         static void FightMelee(Dispatcher d, PeakSeason season)
@@ -250,7 +250,8 @@ namespace GameServerStandIn
                     field.Add(a.UserID);
                 }
             }
-            for (uint rank = 1; field.Count < GroupSize; rank++)
+            // (From rank 2: the client's brackets read 0 as an empty place and 1 as no winner yet.)
+            for (uint rank = 2; field.Count < GroupSize; rank++)
             {
                 field.Add(rank);
             }
@@ -310,6 +311,7 @@ namespace GameServerStandIn
             for (int i = 0; i < pairs.Count; i += 2)
             {
                 season.GroupFights.Add(Fight(d, season, pairs[i], pairs[i + 1], FinalGroup));
+                Log.Line("peak", "   group fight " + pairs[i] + " against " + pairs[i + 1]);
             }
             if (season.GroupFights.Count == GroupSize - 1)
             {
@@ -471,6 +473,7 @@ namespace GameServerStandIn
                     }
                 }
             }
+            Log.Line(conn.Name, "   peak arena fights of " + req.atkuid + " and " + req.defuid + ": " + (ack.race1logs.Count + ack.race2logs.Count));
             conn.Send((int)NET_ID_DEFINE.ID.AckUserLog, PkgHelper.RESULT_OK, ack);
         }
 

@@ -3,7 +3,7 @@
  * the ranks just above the role's top arena rank, each held by the player of that rank or by
  * defenders whose role id is the rank itself) and the show info (a defender named as the arena's are)
  * and formations of asked roles (ReqRoleFormsInfo, sent by TopArenaProxy.SendReqFormsInfoList among others), one formation per
- * asked form id. The role's own teams (sent with its self info and asked by fight type with
+ * asked form id (a peak arena form also with the hero ids the role signed up with, PeakHandlers.SignedUpForm). The role's own teams (sent with its self info and asked by fight type with
  * TopArenaProxy.SendReqTopArenaTeamInfo): the teams it saved (TopArenaProxy.SendReqArenaSaveTeamInfo,
  * sent by the line-up window's save), else for the 1v1 forms its heroes in place order, one a form
  * in its second place as the line-up window puts it, and empty teams for the others. The challenge

@@ -22,7 +22,8 @@ namespace SanGuo.Tests
             UICamera.Tap(main.topMatchBtn);
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PeakednessLobbyWnd.NAME), 10f));
             PeakednessArenaProxy.PeakednessLobby.UIStateData state = peak.PeakednessLobbyData.GetUIState;
-            Assert.True(EngineLoop.RunUntil(() => state.GetStateType == PeakednessArenaProxy.PeakednessLobby.UIProgressType.signup, 10f));
+            // (The season's stages go round; the lobby follows them until the sign-up comes.)
+            Assert.True(EngineLoop.RunUntil(() => state.GetStateType == PeakednessArenaProxy.PeakednessLobby.UIProgressType.signup, Season()));
             // The sign-up stage runs to a deadline ahead of the server time; the main scene, told of
             // the progress, shows the button's top entry and its effect.
             Assert.True(state.GetTime > Game.GetTimeManager().serverTime);
@@ -32,6 +33,144 @@ namespace SanGuo.Tests
 
             // The lobby's close button leads back to the main city.
             City.Leave(PeakednessLobbyWnd.NAME, "CloseBtn");
+        }
+
+        /// <summary>A whole season of the stand-in, its stages as short as the run sets them, and some time over.</summary>
+        static float Season()
+        {
+            return 11 * int.Parse(System.Environment.GetEnvironmentVariable("SANGUO_PEAK_STAGE_SECONDS"));
+        }
+
+        static GameObject Lobby(string path)
+        {
+            return City.Wnd(PeakednessLobbyWnd.NAME).transform.Find(path).gameObject;
+        }
+
+        [Fact]
+        public void PeakSeasonFromTheLobbySignsUpBetsReplaysAFightAndEndsWithItsChampion()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
+            PeakednessArenaProxy peak = Facade.Instance.RetrieveProxy(PeakednessArenaProxy.NAME) as PeakednessArenaProxy;
+            PeakednessArenaProxy.PeakednessLobby lobby = peak.PeakednessLobbyData;
+            PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+            uint self = player.playerBaseInfo.userID;
+            GameServerStandIn.Role role = GameFixture.Role();
+            uint silver = role.Silver;
+            float stage = Season() / 11;
+            // The lobby's answers of this season (it shows the last season's until they come).
+            Listener answers = null;
+            try
+            {
+                UICamera.Tap(City.Main().topMatchBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PeakednessLobbyWnd.NAME), 10f));
+                PeakednessLobbyWndComponent cmp = City.Wnd(PeakednessLobbyWnd.NAME).GetComponent<PeakednessLobbyWndComponent>();
+                // The sign-up (with time enough in it): its button opens the line-up, a tap on the list's first
+                // hero places it in the first form, the save sends the forms and the role has joined.
+                Assert.True(EngineLoop.RunUntil(() => lobby.GetUIState.GetStateType == PeakednessArenaProxy.PeakednessLobby.UIProgressType.signup
+                    && lobby.GetUIState.GetTime - Game.GetTimeManager().serverTime > stage / 2 && cmp.signUpBtn.activeSelf, 2 * Season()));
+                Assert.False(lobby.IsJoin);
+                City.Press(cmp.signUpBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PeakednessEmbattleWnd.NAME), 10f));
+                PeakednessEmbattleWndComponent lineUp = City.Wnd(PeakednessEmbattleWnd.NAME).GetComponent<PeakednessEmbattleWndComponent>();
+                City.Press(lineUp.wrap.transform.Find("Row0/Item").gameObject);
+                Assert.NotNull(lineUp.efpOne[0].item);
+                City.Press(lineUp.saveBtn);
+                Assert.True(EngineLoop.RunUntil(() => lobby.IsJoin && !Game.GetUIManager().IsWndOpen(PeakednessEmbattleWnd.NAME), 10f));
+                answers = new Listener("PeakTests", ProtocolVar.PROTOCOL_ID_W2S_CLT2PK_ACK_RACE1_SUMMARY, ProtocolVar.PROTOCOL_ID_W2S_CLT2PK_ACK_GROUP_INFO);
+
+                // The melee: its rank holds the role, a row each, and its summary a line a fight.
+                Assert.True(EngineLoop.RunUntil(() => lobby.GetUIState.GetStateType == PeakednessArenaProxy.PeakednessLobby.UIProgressType.race1
+                    && answers.Has(ProtocolVar.PROTOCOL_ID_W2S_CLT2PK_ACK_RACE1_SUMMARY) && lobby.Race1Rank.Exists(r => r.uid == self) && cmp.summaryLabel.text.Length > 0, 2 * stage));
+                Assert.Equal(lobby.Race1Rank.Count, cmp.rankGrid.transform.childCount);
+                // (The lobby keeps the last 50 lines of it.)
+                Assert.Equal(System.Math.Min(50, lobby.Race1Rank.Count * (lobby.Race1Rank.Count - 1)), lobby.LogBuchList().Count);
+
+                // The bets: the big bet is refused for want of silver (nothing is sent), the small one taken
+                // for its silver; the change moves it to another of the field; the bet info lists it.
+                Assert.True(EngineLoop.RunUntil(() => lobby.GetUIState.GetStateType == PeakednessArenaProxy.PeakednessLobby.UIProgressType.trenuidle
+                    && cmp.betBtn.activeSelf, 3 * stage));
+                GameFixture.Store.Change(() => role.Silver = 1000);
+                player.playerBaseInfo.silver = 1000;
+                City.Press(cmp.betBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PeakednessBetWnd.NAME), 10f));
+                Transform row = City.Wnd(PeakednessBetWnd.NAME).transform.Find("Bet/BetPanel/Grid/0");
+                Assert.True(EngineLoop.RunUntil(() => row.gameObject.activeSelf, 10f));
+                uint first = uint.Parse(row.GetComponent<UILabel>().text);
+                City.Press(row.Find("Down/BigBtn").gameObject);
+                City.Press(row.Find("Down/LittleBtn").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => lobby.GetBetInfoList.Count == 1 && !Game.GetUIManager().IsWndOpen(PeakednessBetWnd.NAME), 10f));
+                Assert.Equal(new uint[] { first, 0 }, new[] { lobby.GetBetInfoList[0].uid, lobby.GetBetInfoList[0].level });
+                Assert.Equal(0u, role.Silver);
+                Assert.True(EngineLoop.RunUntil(() => cmp.changeBtn.activeSelf, 10f));
+                City.Press(cmp.changeBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PeakednessBetWnd.NAME), 10f));
+                row = City.Wnd(PeakednessBetWnd.NAME).transform.Find("Bet/BetPanel/Grid/0");
+                Assert.True(EngineLoop.RunUntil(() => row.gameObject.activeSelf && row.Find("Exchange").gameObject.activeSelf, 10f));
+                uint second = uint.Parse(row.GetComponent<UILabel>().text);
+                Assert.NotEqual(first, second);
+                City.Press(row.Find("Exchange").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => lobby.GetBetInfoList[0].uid == second && !Game.GetUIManager().IsWndOpen(PeakednessBetWnd.NAME), 10f));
+                City.Press(cmp.betInfoBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PeakednessBetInfoWnd.NAME)
+                    && City.Wnd(PeakednessBetInfoWnd.NAME).GetComponent<PeakednessBetInfoComponent>().betGrid.transform.childCount == 1, 10f));
+                City.Press(City.Wnd(PeakednessBetInfoWnd.NAME).transform.Find("CloseBtn").gameObject);
+
+                // The groups: a decided match's log button opens its fights, whose replay plays the report
+                // in the battle scene.
+                GameObject log = null;
+                Assert.True(EngineLoop.RunUntil(() => lobby.GetUIState.GetStateType == PeakednessArenaProxy.PeakednessLobby.UIProgressType.trenu
+                    && answers.Has(ProtocolVar.PROTOCOL_ID_W2S_CLT2PK_ACK_GROUP_INFO) && (log = FirstActive(cmp.matchGrid.transform, "LogBtn")) != null, 3 * stage));
+                City.Press(log);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PeakednessBattlelogWnd.NAME)
+                    && FirstActive(City.Wnd(PeakednessBattlelogWnd.NAME).GetComponent<PeakednessBattleLogWndComponent>().logGrid.transform, "Replay") != null, 10f));
+                City.Press(FirstActive(City.Wnd(PeakednessBattlelogWnd.NAME).GetComponent<PeakednessBattleLogWndComponent>().logGrid.transform, "Replay"));
+                BattleScene battle = Game.GetScenesManager().GetBattleScene();
+                Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME) && battle.Reports.Count > 0, 10f));
+                Assert.Equal(SERVER_MODULE_ID.ID_MODULE_TOP_MATCH, ((PVEProxy)Facade.Instance.RetrieveProxy(PVEProxy.NAME)).openFightModule);
+                Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 30f));
+                City.BackToMainScene();
+
+                // After the final, the lobby (opened again) shows the last ranking's first three and the
+                // champion's show info, which the main window reads too.
+                Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene(), 10f));
+                UICamera.Tap(City.Main().topMatchBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PeakednessLobbyWnd.NAME)
+                    && lobby.GetUIState.GetStateType == PeakednessArenaProxy.PeakednessLobby.UIProgressType.idle
+                    && lobby.GetLastRankList.Count >= 3 && lobby.GetChampionInfo != null, Season()));
+                cmp = City.Wnd(PeakednessLobbyWnd.NAME).GetComponent<PeakednessLobbyWndComponent>();
+                Assert.Equal(lobby.GetLastRankList[0], lobby.GetChampionInfo.roleId);
+                // (The champion is the winner of this season's final, the group's seventh match.)
+                PeakednessArenaProxy.PeakednessLobby.GruopEmbattleData final = lobby.GroupEmbattleDic[PeakednessArenaProxy.PeakednessLobby.GroupType.GROUPF1][PeakednessArenaProxy.PeakednessLobby.GruopEmbattleType.seven];
+                Assert.Equal((uint)final.GetWinID, lobby.GetChampionInfo.roleId);
+                Assert.True(EngineLoop.RunUntil(() => cmp.topLabels[0].text == lobby.GetChampionInfo.roleName, 10f));
+                City.Leave(PeakednessLobbyWnd.NAME, "CloseBtn");
+            }
+            finally
+            {
+                if (answers != null)
+                {
+                    answers.Remove();
+                }
+                Game.GetUIManager().CloseWnd(PeakednessBattlelogWnd.NAME);
+                Game.GetUIManager().CloseWnd(PeakednessLobbyWnd.NAME);
+                City.BackToMainScene();
+                GameFixture.Store.Change(() => role.Silver = silver);
+                player.playerBaseInfo.silver = (int)silver;
+            }
+        }
+
+        static GameObject FirstActive(Transform grid, string child)
+        {
+            for (int i = 0; i < grid.childCount; i++)
+            {
+                Transform c = grid.GetChild(i).Find(child);
+                if (grid.GetChild(i).gameObject.activeSelf && c != null && c.gameObject.activeSelf)
+                {
+                    return c.gameObject;
+                }
+            }
+            return null;
         }
 
         [Fact]

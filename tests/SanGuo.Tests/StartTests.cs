@@ -54,7 +54,7 @@ namespace SanGuo.Tests
 
         public static bool LoginWndOpened;
         // A peak arena stage's length: above the client's 5 seconds between progress requests.
-        public const int PeakStageSeconds = 8;
+        public const int PeakStageSeconds = 10;
         // The server stand-in's player state, for tests that set a role up the way play would.
         public static PlayerStore Store;
 
