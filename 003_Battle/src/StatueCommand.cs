@@ -4,9 +4,10 @@
  * the message to the proxies under that id and they pass it on to the windows under the same one.
  * A tip text goes to ErrorCodeWnd (1114117), an item fly-in to 1114119, a scene-loading fade to
  * TopLoadingWnd (1245186). The rest are raised by the client itself and take ids from 0x7E0001 up,
- * clear of the message ids.
+ * clear of the message ids. The king's statue is the peak arena champion's: the proxy raises
+ * PEAKEDNESS_ALTAR_PLAYERINFO once the champion's show info has come.
  */
 public static class StatueCommand
 {
-    public const int PlayerKingStatue = 0x7E0102;
+    public const int PlayerKingStatue = GameConst.PEAKEDNESS_ALTAR_PLAYERINFO;
 }

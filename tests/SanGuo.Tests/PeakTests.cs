@@ -128,22 +128,26 @@ namespace SanGuo.Tests
                 BattleScene battle = Game.GetScenesManager().GetBattleScene();
                 Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME) && battle.Reports.Count > 0, 10f));
                 Assert.Equal(SERVER_MODULE_ID.ID_MODULE_TOP_MATCH, ((PVEProxy)Facade.Instance.RetrieveProxy(PVEProxy.NAME)).openFightModule);
-                Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 30f));
+                // (The played report ends on the result window, which the test leaves for the city.)
+                Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed && Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME), 30f));
                 City.BackToMainScene();
 
                 // After the final, the lobby (opened again) shows the last ranking's first three and the
-                // champion's show info, which the main window reads too.
+                // champion's show info, which the main window's statue shows too.
                 Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene(), 10f));
                 UICamera.Tap(City.Main().topMatchBtn);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PeakednessLobbyWnd.NAME)
                     && lobby.GetUIState.GetStateType == PeakednessArenaProxy.PeakednessLobby.UIProgressType.idle
                     && lobby.GetLastRankList.Count >= 3 && lobby.GetChampionInfo != null, Season()));
                 cmp = City.Wnd(PeakednessLobbyWnd.NAME).GetComponent<PeakednessLobbyWndComponent>();
-                Assert.Equal(lobby.GetLastRankList[0], lobby.GetChampionInfo.roleId);
+                RoleShowInfo champion = lobby.GetChampionInfo;
+                Assert.Equal(lobby.GetLastRankList[0], champion.roleId);
                 // (The champion is the winner of this season's final, the group's seventh match.)
                 PeakednessArenaProxy.PeakednessLobby.GruopEmbattleData final = lobby.GroupEmbattleDic[PeakednessArenaProxy.PeakednessLobby.GroupType.GROUPF1][PeakednessArenaProxy.PeakednessLobby.GruopEmbattleType.seven];
-                Assert.Equal((uint)final.GetWinID, lobby.GetChampionInfo.roleId);
-                Assert.True(EngineLoop.RunUntil(() => cmp.topLabels[0].text == lobby.GetChampionInfo.roleName, 10f));
+                Assert.Equal((uint)final.GetWinID, champion.roleId);
+                Assert.True(EngineLoop.RunUntil(() => cmp.topLabels[0].text == champion.roleName, 10f));
+                Transform statue = City.Main().m_StatueT;
+                Assert.True(EngineLoop.RunUntil(() => statue.gameObject.activeSelf && statue.Find("Name").GetComponent<UILabel>().text == champion.roleName, 10f));
                 City.Leave(PeakednessLobbyWnd.NAME, "CloseBtn");
             }
             finally
