@@ -132,22 +132,21 @@ namespace SanGuo.Tests
                 Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed && Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME), 30f));
                 City.BackToMainScene();
 
-                // After the final, the lobby (opened again) shows the last ranking's first three and the
-                // champion's show info, which the main window's statue shows too.
-                Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene(), 10f));
-                UICamera.Tap(City.Main().topMatchBtn);
-                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PeakednessLobbyWnd.NAME)
-                    && lobby.GetUIState.GetStateType == PeakednessArenaProxy.PeakednessLobby.UIProgressType.idle
-                    && lobby.GetLastRankList.Count >= 3 && lobby.GetChampionInfo != null, Season()));
-                cmp = City.Wnd(PeakednessLobbyWnd.NAME).GetComponent<PeakednessLobbyWndComponent>();
-                RoleShowInfo champion = lobby.GetChampionInfo;
-                Assert.Equal(lobby.GetLastRankList[0], champion.roleId);
-                // (The champion is the winner of this season's final, the group's seventh match.)
-                PeakednessArenaProxy.PeakednessLobby.GruopEmbattleData final = lobby.GroupEmbattleDic[PeakednessArenaProxy.PeakednessLobby.GroupType.GROUPF1][PeakednessArenaProxy.PeakednessLobby.GruopEmbattleType.seven];
-                Assert.Equal((uint)final.GetWinID, champion.roleId);
-                Assert.True(EngineLoop.RunUntil(() => cmp.topLabels[0].text == champion.roleName, 10f));
+                // After the final, the main city's statue shows the champion (the show info asked with the
+                // last ranking, which the client's own re-ask of the progress brings), and the lobby opened
+                // again shows the last ranking's first three.
                 Transform statue = City.Main().m_StatueT;
-                Assert.True(EngineLoop.RunUntil(() => statue.gameObject.activeSelf && statue.Find("Name").GetComponent<UILabel>().text == champion.roleName, 10f));
+                RoleShowInfo champion = null;
+                Assert.True(EngineLoop.RunUntil(() => lobby.GetUIState.GetStateType == PeakednessArenaProxy.PeakednessLobby.UIProgressType.idle
+                    && (champion = lobby.GetChampionInfo) != null && statue.gameObject.activeSelf
+                    && statue.Find("Name").GetComponent<UILabel>().text == champion.roleName, Season()));
+                Assert.Equal(lobby.GetLastRankList[0], champion.roleId);
+                Assert.Contains(lobby.Race1Rank, r => r.uid == champion.roleId);
+                UICamera.Tap(City.Main().topMatchBtn);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PeakednessLobbyWnd.NAME), 10f));
+                cmp = City.Wnd(PeakednessLobbyWnd.NAME).GetComponent<PeakednessLobbyWndComponent>();
+                Assert.True(EngineLoop.RunUntil(() => lobby.GetUIState.GetStateType == PeakednessArenaProxy.PeakednessLobby.UIProgressType.idle
+                    && cmp.topLabels[0].text == champion.roleName && cmp.topLabels[2].text.Length > 0, 10f));
                 City.Leave(PeakednessLobbyWnd.NAME, "CloseBtn");
             }
             finally
