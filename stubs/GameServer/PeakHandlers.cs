@@ -167,6 +167,19 @@ namespace GameServerStandIn
             left = (uint)Math.Max(1, (state == PeakRest ? cycle : (i + 1) * sStageSeconds) - at);
             if (number != sSeason.Number)
             {
+                // A season no one asked about to its end is fought out before the next begins.
+                if (sSeason.Number >= 0)
+                {
+                    if (sSeason.Field == null)
+                    {
+                        FightMelee(d, sSeason);
+                    }
+                    while (Round(sSeason) < 3)
+                    {
+                        FightRound(d, sSeason);
+                    }
+                    sLastRanking = sSeason.Ranking;
+                }
                 sSeason = new PeakSeason { Number = number };
             }
             if (state == PeakSignUp)
