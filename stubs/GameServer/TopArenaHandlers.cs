@@ -4,7 +4,7 @@
  * defenders whose role id is the rank itself) and the show info (a defender named as the arena's are; the portrait a
  * player's, a defender's its first hero)
  * and formations of asked roles (ReqRoleFormsInfo, sent by TopArenaProxy.SendReqFormsInfoList among others), one formation per
- * asked form id. The role's own teams (sent with its self info and asked by fight type with
+ * asked form id (a peak arena form also with the hero ids the role signed up with, PeakHandlers.SignedUpForm). The role's own teams (sent with its self info and asked by fight type with
  * TopArenaProxy.SendReqTopArenaTeamInfo): the teams it saved (TopArenaProxy.SendReqArenaSaveTeamInfo,
  * sent by the line-up window's save), else for the 1v1 forms its heroes in place order, one a form
  * in its second place as the line-up window puts it, and empty teams for the others. The challenge
@@ -439,6 +439,7 @@ namespace GameServerStandIn
                     {
                         RoleFormInfoWithPowerStar form = new RoleFormInfoWithPowerStar();
                         form.dwFormId = formId;
+                        form.form.AddRange(PeakHandlers.SignedUpForm(asked.dwUserId, formId));
                         foreach (FormationUnit u in units)
                         {
                             form.heros.Add(new HeroShowInfo { tid = u.Tid, level = (int)u.Level });
