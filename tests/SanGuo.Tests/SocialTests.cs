@@ -142,10 +142,16 @@ namespace SanGuo.Tests
         /// </summary>
         internal static FriendWndComponent OpenFriends()
         {
-            Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));
-            MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
+            // The city shown (a test before may have left it for a scene just now) and its menu open, once
+            // the main window's Start has wired its buttons.
+            City.Reach();
+            MainSceneWndComponent main = City.Main();
+            if (!main.menuSpr.gameObject.activeSelf)
+            {
+                City.Press(main.menuBtn);
+            }
             Listener l = new Listener("SocialTests.Friends", (int)CommandID.CMD_MSG_FRIEND_ACK_DATA);
-            UICamera.Tap(main.mMainSceneWndComp.menuSpr.transform.Find("好友").gameObject);
+            City.Press(main.menuSpr.transform.Find("好友").gameObject);
             Assert.True(EngineLoop.RunUntil(() => l.Has((int)CommandID.CMD_MSG_FRIEND_ACK_DATA) && Game.GetUIManager().IsWndOpen(FriendWnd.NAME)
                 && Game.GetUIManager().GetWnd(FriendWnd.NAME).WndRootGameobject.activeSelf, 10f));
             l.Remove();
