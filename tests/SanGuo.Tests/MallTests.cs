@@ -453,9 +453,11 @@ namespace SanGuo.Tests
                 // city leaves the module before, joins the arena's and lists its players.
                 // (The city, shown again once a window is left, looks for the nearest character every two seconds.)
                 City.Enter(false, "NPC12", PlayerRankingWnd.NAME);
+                Kept();
                 City.Leave(PlayerRankingWnd.NAME, "CloseBtn");
                 Assert.True(EngineLoop.RunUntil(() => role.Module == mall.GetNPCIdFromName("NPC12"), 10f));
                 City.Enter(true, "NPC2", ArenaWnd.NAME);
+                Kept();
                 City.Leave(ArenaWnd.NAME, () => City.Wnd(ArenaWnd.NAME).GetComponent<ArenaWndComponent>().m_close);
                 Assert.True(EngineLoop.RunUntil(() => mall.mClientPersonInfoDic.ContainsKey(visitor.UserID), 10f));
                 Assert.Equal("Visitor", mall.mClientPersonInfoDic[visitor.UserID].Info.name);
@@ -469,6 +471,17 @@ namespace SanGuo.Tests
                 Game.GetUIManager().CloseWnd(PlayerRankingWnd.NAME);
                 Game.GetUIManager().CloseWnd(ArenaWnd.NAME);
             }
+        }
+
+        /// <summary>
+        /// The city, shown again once a window is left, puts the player back where it last stored the player's
+        /// place (AgentLocomotion.mMainSelfVector, every half second), which may lie on the walk before the
+        /// character: the window opened on arrival is left once the place stored is where the player stands.
+        /// </summary>
+        static void Kept()
+        {
+            Transform player = CameraWay.pCameraWay.NPC.transform;
+            Assert.True(EngineLoop.RunUntil(() => AgentLocomotion.mMainSelfVector[Player.playerBaseInfo.userID] == player.localPosition, 10f));
         }
 
         [Fact]
