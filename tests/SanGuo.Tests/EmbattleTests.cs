@@ -245,6 +245,8 @@ namespace SanGuo.Tests
             Assert.True(EngineLoop.RunUntil(() => restored.Heard.Count > 0, 10f));
             restored.Remove();
             EngineLoop.RunFrames(3);
+            // (The rewards' flights end on the tower's wheel, which turns to the next layer: the tower is left once they have landed.)
+            City.Landed();
             Click(PublicFunction.GetComponentByLocalPath<Transform>(tower.WndRootGameobject, "MainPanel/TopLeft/BtnBack").gameObject);
             Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerGetStarWnd.NAME) && GameFixture.InMainScene(), 10f));
         }

@@ -310,6 +310,8 @@ namespace SanGuo.Tests
                 Assert.True(EngineLoop.RunUntil(() => left.Find("BtnGetGift").gameObject.activeSelf && left.Find("Grid/BtnIcon") != null, 10f));
                 City.Press(left.Find("BtnGetGift").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerActiveGiftWnd.NAME) && Bag.GetItemCountByID(SilverPouch) == before + 1, 10f));
+                // (The claim's answer asks for the reward's info again, which comes before the window is opened again.)
+                Assert.True(EngineLoop.RunUntil(() => Vip.nowOnlineRewardD == 2, 10f));
 
                 // Opened again, the next reward (a flask, ten minutes on) counts down, with no claim button.
                 City.Press(City.Main().ActiveGiftBtn);
