@@ -775,9 +775,15 @@ namespace SanGuo.Tests
             PlayerBagProxy bag = (PlayerBagProxy)Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME);
             GameServerStandIn.Role role = GameFixture.Role();
             List<uint> drawn = role.DrawnHeroes;
+            int since = role.LegendSinceHero;
             UIManager ui = Game.GetUIManager();
-            // A role that has drawn every hero of the pool: each pick brings a hero's fragments.
-            GameFixture.Store.Change(() => role.DrawnHeroes = new List<uint>(GameServerStandIn.EquipHandlers.RecruitPool));
+            // A role that has drawn every hero of the pool but the legend hero, one pick short of its guaranteed pick.
+            GameFixture.Store.Change(() =>
+            {
+                role.DrawnHeroes = new List<uint>(GameServerStandIn.EquipHandlers.RecruitPool);
+                role.DrawnHeroes.Remove(GameServerStandIn.EquipHandlers.LegendHero);
+                role.LegendSinceHero = GameServerStandIn.EquipHandlers.LegendGuarantee - 1;
+            });
             try
             {
                 // The main window's limited recruit button, shown while its event (7001) is on, opens the recruit window on the limited recruit's panel.
@@ -794,12 +800,20 @@ namespace SanGuo.Tests
                 GameObject box = limit.m_grid.transform.Find("1").gameObject;
                 Assert.False(box.transform.Find("light").gameObject.activeSelf);
 
-                // One pick shows the hero's fragments on the one-hero page, whose again button picks once more.
+                // The pick brings the legend hero whole: the new hero's panel shows it with its portrait, and a tap, once it
+                // takes taps, leads to the one-hero page with its card, whose again button picks once more.
                 UICamera.Tap(limit.oneBtn);
-                Assert.True(EngineLoop.RunUntil(() => wnd.one.activeSelf && proxy.activeRec != null, 10f));
+                Assert.True(EngineLoop.RunUntil(() => wnd.purplewnd.activeSelf && proxy.activeRec != null, 10f));
                 TLegendRecruitReward got = proxy.activeRec.rewardlist[0];
-                string name = "[b]" + Game.GetLanguageByKey(SanGuo.DB.DBStore.instance.getItem((int)got.heroid).ItemName) + "X" + got.count;
-                Assert.True(EngineLoop.RunUntil(() => System.Array.Exists(wnd.one.GetComponentsInChildren<HeroInfo>(), c => c.gameObject.activeSelf && c.name.text == name), 10f));
+                Assert.Equal(GameServerStandIn.EquipHandlers.LegendHero, got.heroid);
+                string name = "[b]" + Game.GetLanguageByKey(SanGuo.DB.DBStore.instance.getHero((int)got.heroid).NameID);
+                ShowPurpleHeroInfo purple = wnd.purplewnd.GetComponent<ShowPurpleHeroInfo>();
+                Assert.True(EngineLoop.RunUntil(() => purple.name.gameObject.activeSelf && purple.name.text == name
+                    && purple.heroSpr.mainTexture != null && purple.heroSpr.mainTexture.name == "AngerIcon_103", 10f));
+                EngineLoop.RunSeconds(2.1f);
+                UICamera.Tap(purple.texture.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => !wnd.purplewnd.activeSelf && wnd.one.activeSelf
+                    && System.Array.Exists(wnd.one.GetComponentsInChildren<HeroInfo>(), c => c.gameObject.activeSelf && c.name.text == name), 10f));
                 Assert.True(EngineLoop.RunUntil(() => player.diamond == diamonds - price, 10f));
                 ShowOneHeroWndComponent one = wnd.one.GetComponent<ShowOneHeroWndComponent>();
                 UICamera.Tap(one.againBtn);
@@ -823,7 +837,7 @@ namespace SanGuo.Tests
             }
             finally
             {
-                GameFixture.Store.Change(() => role.DrawnHeroes = drawn);
+                GameFixture.Store.Change(() => { role.DrawnHeroes = drawn; role.LegendSinceHero = since; });
                 ui.CloseWnd(HeroRecruitWnd.NAME);
             }
         }
