@@ -11,7 +11,7 @@
  * mark the boss comes out), the stages won (each with its member and stars), the members by the damage
  * they dealt the boss, and the leader's reset of the dungeon (a few in all); the guild war: the war's
  * cities (the shipped GuildBattleCity rows: city 1 fought at its gate, city 2 in its inner city), each in
- * its step with the seconds left of it (WarStepSeconds, a day), defended by another guild (the first of the
+ * its step with the seconds left of it (WarStepSeconds, a day by default), defended by another guild (the first of the
  * stand-in's other guilds unless one is set), the member's state (the city it is in, a city whose defence
  * award waits for it); a city's info at the gate (the member's side, hp and the gate) and the user list of
  * a strong point (at the gate the defending guild's members not yet beaten, with their main line-ups' power
@@ -128,10 +128,11 @@ namespace GameServerStandIn
         public const uint DefendAwardItem = 71001;
         public const uint DefendAwardCount = 2;
         public static readonly uint[] ConquerAwardCounts = { 0, DefendAwardCount, 3 };
-        // The guild war's steps (LeagueFightProxy.CityStep), how long one lasts, the gate's hp, the
-        // seconds a dead member lies dead, the revive's diamonds a death and the gate's monster.
+        // The guild war's steps (LeagueFightProxy.CityStep), how long one lasts (a day unless the
+        // settings say), the gate's hp, the seconds a dead member lies dead, the revive's diamonds a
+        // death and the gate's monster.
         public const byte StepGate = 1, StepInnercity = 3, StepOver = 4;
-        public const uint WarStepSeconds = 86400;
+        public static uint WarStepSeconds = 86400;
         public const uint GateHpMax = 10000;
         public const uint WarReviveSeconds = 300;
         public const uint WarRevive = 20;
@@ -159,6 +160,10 @@ namespace GameServerStandIn
 
         public static void Register(Dispatcher d)
         {
+            if (d.Settings.WarStepSeconds > 0)
+            {
+                WarStepSeconds = (uint)d.Settings.WarStepSeconds;
+            }
             d.Add(NET_ID_DEFINE.ID.ReqLeagueFlagInfo, (conn, head, body) => FlagInfo(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqLeagueBossMonster, (conn, head, body) => BossMonster(d, conn));
             d.Add(NET_ID_DEFINE.ID.ReqLeagueMainInfo, (conn, head, body) => MainInfo(d, conn));

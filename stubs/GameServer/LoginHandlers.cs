@@ -207,6 +207,7 @@ namespace GameServerStandIn
             info.soul = role.Soul;
             info.heroCount = role.Formation.Count;
             info.campID = (uint)role.CampID;
+            info.leagueID = role.LeagueID;
             info.stRecoverTime = new TRecoverTime();
             info.stRecoverTime.recoverStartTime = PlayerStore.Now();
             info.stRecoverTime.apRecoverGap = RecoverGap;

@@ -10,6 +10,8 @@
  *   --state FILE    SANGUO_SERVER_STATE   default none (player state kept in memory only)
  *   --peak-stage S  SANGUO_PEAK_STAGE_SECONDS  default none (a peak arena season fills the week);
  *                                         S seconds a stage of the season (PeakHandlers)
+ *   --war-step S    SANGUO_WAR_STEP_SECONDS  default none (a guild war city's step lasts a day);
+ *                                         S seconds a step of the guild war's cities (LeagueHandlers)
  *   --print-serverlist                    print the server list text for these settings and exit
  */
 using System;
@@ -28,6 +30,7 @@ namespace GameServerStandIn
         public string StateFile;
         public bool PrintServerList;
         public int PeakStageSeconds;
+        public int WarStepSeconds;
 
         public static ServerSettings FromArgs(string[] args)
         {
@@ -52,6 +55,11 @@ namespace GameServerStandIn
             {
                 s.PeakStageSeconds = int.Parse(env);
             }
+            env = Environment.GetEnvironmentVariable("SANGUO_WAR_STEP_SECONDS");
+            if (!string.IsNullOrEmpty(env))
+            {
+                s.WarStepSeconds = int.Parse(env);
+            }
             for (int i = 0; i < args.Length; i++)
             {
                 switch (args[i])
@@ -67,6 +75,9 @@ namespace GameServerStandIn
                         break;
                     case "--peak-stage":
                         s.PeakStageSeconds = int.Parse(args[++i]);
+                        break;
+                    case "--war-step":
+                        s.WarStepSeconds = int.Parse(args[++i]);
                         break;
                     case "--print-serverlist":
                         s.PrintServerList = true;
@@ -91,7 +102,7 @@ namespace GameServerStandIn
             catch (Exception e)
             {
                 Console.Error.WriteLine(e.Message);
-                Console.Error.WriteLine("usage: GameServer [--port N] [--host A] [--state FILE] [--peak-stage S] [--print-serverlist]");
+                Console.Error.WriteLine("usage: GameServer [--port N] [--host A] [--state FILE] [--peak-stage S] [--war-step S] [--print-serverlist]");
                 return 2;
             }
 

@@ -551,6 +551,8 @@ namespace SanGuo.Tests
                     GameServerStandIn.HeroHandlers.Heroes(rival.Role).ForEach(h => h.Hp = h.Attack = 1);
                     GameServerStandIn.HeroHandlers.Heroes(strong.Role).ForEach(h => h.Hp = h.Attack = 1000000);
                     GameServerStandIn.LeagueHandlers.Cities.ForEach(c => c.DefendLeague = rival.UserID);
+                    GameServerStandIn.LeagueHandlers.Cities[1].Step = GameServerStandIn.LeagueHandlers.StepInnercity;
+                    GameServerStandIn.LeagueHandlers.Cities[1].StepEnd = GameServerStandIn.PlayerStore.Now() + GameServerStandIn.LeagueHandlers.WarStepSeconds;
                 });
                 // The war window lists city 1 fought at its gate and city 2 in its inner city.
                 GuildWarMainWndComponent war = OpenWar(OpenLobby());
@@ -572,14 +574,14 @@ namespace SanGuo.Tests
                 Assert.Equal(GameFixture.Store.Find("tester").UserID, lf.userList.wUserList[0].dwUserId);
                 Assert.Equal((byte)LeagueFightProxy.PointType.Barracks, role.LeagueWarPoint);
 
-                // The inner city's time (a day) runs out: the stand button, pressed again, hears the city
-                // taken by the member's guild, whose store holds the city's conquer award (GuildBattleCity 2);
-                // the end notice's button leads back to the war window, whose chest gives the member the
-                // city's defence award.
+                // The inner city's step (its length the stand-in's setting) runs out: the stand button, pressed
+                // again, hears the city taken by the member's guild, whose store holds the city's conquer award
+                // (GuildBattleCity 2); the end notice's button leads back to the war window, whose chest gives
+                // the member the city's defence award.
                 GameServerStandIn.Role founder = GameFixture.Store.FindByUserID(role.LeagueID).Role;
                 uint item = GameServerStandIn.LeagueHandlers.DefendAwardItem;
                 uint items = GameServerStandIn.ShopHandlers.BagCount(role, item);
-                GameFixture.Store.Change(() => GameServerStandIn.LeagueHandlers.Cities[1].StepEnd = GameServerStandIn.PlayerStore.Now() - 1);
+                Assert.True(EngineLoop.RunUntil(() => GameServerStandIn.PlayerStore.Now() >= GameServerStandIn.LeagueHandlers.Cities[1].StepEnd, GameServerStandIn.LeagueHandlers.WarStepSeconds + 1));
                 City.Press(inner.Find("StatueBtn").gameObject);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(LeagueEndTypeWnd.NAME), 10f));
                 Assert.False(Game.GetUIManager().IsWndOpen(PlayerLegionCityBattleWnd.NAME));
@@ -623,6 +625,7 @@ namespace SanGuo.Tests
                     && (revive = City.Wnd(LeagueCityWnd.NAME).transform.Find("CommonPart/Resurrection")).gameObject.activeSelf, 10f));
                 uint price = lf.userDead.dwBuyAliveNum;
                 Assert.Equal(GameServerStandIn.LeagueHandlers.WarRevive * role.LeagueWarDeaths, price);
+                Assert.Equal("[b]" + price, revive.Find("BtnResurrection/Gold").GetComponent<UILabel>().text);
 
                 // Its revive is refused short of the diamonds, then bought with them: the panel goes.
                 City.Diamonds(price - 1);
@@ -679,8 +682,6 @@ namespace SanGuo.Tests
                 {
                     founder.LeagueStore.Clear();
                     role.LeagueDefendAward = 0;
-                    GameServerStandIn.LeagueHandlers.Cities[1].Step = GameServerStandIn.LeagueHandlers.StepInnercity;
-                    GameServerStandIn.LeagueHandlers.Cities[1].StepEnd = GameServerStandIn.PlayerStore.Now() + GameServerStandIn.LeagueHandlers.WarStepSeconds;
                     rival.Role.League = null;
                     rival.Role.LeagueID = strong.Role.LeagueID = 0;
                     List<GameServerStandIn.HeroState> all = new[] { rival, strong }.SelectMany(a => GameServerStandIn.HeroHandlers.Heroes(a.Role)).ToList();

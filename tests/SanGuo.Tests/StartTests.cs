@@ -32,6 +32,11 @@ namespace SanGuo.Tests
             {
                 Environment.SetEnvironmentVariable("SANGUO_PEAK_STAGE_SECONDS", PeakStageSeconds.ToString());
             }
+            // A guild war city's step likewise, unless the run names its length.
+            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("SANGUO_WAR_STEP_SECONDS")))
+            {
+                Environment.SetEnvironmentVariable("SANGUO_WAR_STEP_SECONDS", WarStepSeconds.ToString());
+            }
             ServerSettings settings = ServerSettings.FromArgs(new string[0]);
             if (settings.Port != ServerSettings.DefaultPort)
             {
@@ -55,6 +60,8 @@ namespace SanGuo.Tests
         public static bool LoginWndOpened;
         // A peak arena stage's length: above the client's 5 seconds between progress requests.
         public const int PeakStageSeconds = 10;
+        // A guild war city's step: long enough for a member to walk into the inner city and stand there.
+        public const int WarStepSeconds = 15;
         // The server stand-in's player state, for tests that set a role up the way play would.
         public static PlayerStore Store;
 
