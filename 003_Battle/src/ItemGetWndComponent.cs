@@ -1,6 +1,7 @@
 /*
  * The view of ItemCoinGetWnd (and of the hero fragment panel): the icon, name, description and
- * bag count of the item or coin the player lacks; OnRefresh redraws the last one shown.
+ * bag count of the item or coin the player lacks; OnRefresh redraws the last one shown. Its close
+ * button closes ItemCoinGetWnd.
  */
 using CALNEREN.Patterns;
 using UnityEngine;
@@ -12,10 +13,19 @@ public class ItemGetWndComponent : MonoBehaviour
     public UILabel nameLabel;
     public UILabel desLabel;
     public UILabel countLabel;
+    public GameObject closeBtn;
 
     private Item mItem;
     private Coin mCoin;
     private GameObject mIcon;
+
+    void Start()
+    {
+        if (closeBtn != null)
+        {
+            UIEventListener.Get(closeBtn).onClick = (GameObject go) => Game.GetUIManager().CloseWnd(ItemCoinGetWnd.NAME);
+        }
+    }
 
     public void ShowItemGetInfo(Item item)
     {

@@ -335,6 +335,13 @@ public class PVEUIResultWndComponent : MonoBehaviour
                 Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
                 Game.GetUIManager().OpenWnd(ArenaWnd.NAME, true, true, null, EUILayer.MaxLayer);
                 break;
+            case SERVER_MODULE_ID.ID_MODULE_TOP_MATCH:
+                Game.GetAudioManager().PlayBackgroundMusic(101);
+                Game.GetUIManager().CloseAllWndExceptTop();
+                Game.GetScenesManager().ChangeScene(MainScene.NAME);
+                Game.GetUIManager().OpenWnd(MainSceneWnd.NAME, false, false, null, EUILayer.MaxLayer);
+                Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_TOP_MATCH);
+                break;
             case SERVER_MODULE_ID.ID_MODULE_TRIALS:
                 Game.GetUIManager().CloseAllWndExceptTop();              
                 // HeroTrialScene receives fightWin as a scene argument. The music id is parsed
@@ -755,6 +762,7 @@ public class PVEUIResultWndComponent : MonoBehaviour
         else if (proxy.openFightModule == SERVER_MODULE_ID.ID_MODULE_CAMP_MINE
             || proxy.openFightModule == SERVER_MODULE_ID.ID_MODULE_CAMP_GRAIN
             || proxy.openFightModule == SERVER_MODULE_ID.ID_MODULE_ARENA
+            || proxy.openFightModule == SERVER_MODULE_ID.ID_MODULE_TOP_MATCH
             || proxy.openFightModule == SERVER_MODULE_ID.ID_MODULE_CAMP_BATTLE
             || proxy.openFightModule == SERVER_MODULE_ID.ID_MODULE_LEAGUE_BEAST
             || proxy.openFightModule == SERVER_MODULE_ID.ID_MODULE_LEAGUE_FIGHT

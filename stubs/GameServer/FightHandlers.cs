@@ -56,6 +56,10 @@ namespace GameServerStandIn
         /// How many ranks just above the player's the match list offers.
         /// </summary>
         public const uint ArenaTargets = 4;
+        /// <summary>
+        /// The portrait of a fighter without a player behind it: a RoleAvatar row, as a new player's.
+        /// </summary>
+        public const uint DefenderAvatar = 1;
 
         /// <summary>
         /// Monsters on each star tower layer, with ids layer * 10 + 1 on; one still to fight has status 1,
@@ -215,7 +219,7 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// Show info (with the portrait: a player's, a defender's first hero) and formation of each asked role: a player's
+        /// Show info (with the portrait: a player's, or the defenders') and formation of each asked role: a player's
         /// role, or the defenders of the rank a role id below the first user id stands for (or of a trial enemy or a mine defender).
         /// </summary>
         static void RolesFormInfo(Dispatcher d, Connection conn, byte[] body)
@@ -248,7 +252,7 @@ namespace GameServerStandIn
                 {
                     info.showInfo.roleName = DefenderName(roleId);
                     info.showInfo.level = 1;
-                    info.showInfo.avatarId = units.Count > 0 ? units[0].Tid : 0;
+                    info.showInfo.avatarId = DefenderAvatar;
                     info.showInfo.arenaZoneId = ArenaFirstZone;
                     info.showInfo.arenaZoneRank = roleId;
                 }

@@ -2,7 +2,7 @@
  * Stand-in for the game's servers: the top arena's match list (TopArenaProxy.SendReqTopArenaTarget:
  * the ranks just above the role's top arena rank, each held by the player of that rank or by
  * defenders whose role id is the rank itself) and the show info (a defender named as the arena's are; the portrait a
- * player's, a defender's its first hero)
+ * player's, a defender's FightHandlers.DefenderAvatar)
  * and formations of asked roles (ReqRoleFormsInfo, sent by TopArenaProxy.SendReqFormsInfoList among others), one formation per
  * asked form id (a peak arena form also with the hero ids the role signed up with, PeakHandlers.SignedUpForm). The role's own teams (sent with its self info and asked by fight type with
  * TopArenaProxy.SendReqTopArenaTeamInfo): the teams it saved (TopArenaProxy.SendReqArenaSaveTeamInfo,
@@ -431,7 +431,7 @@ namespace GameServerStandIn
                 {
                     info.showInfo.roleName = FightHandlers.DefenderName(asked.dwUserId);
                     info.showInfo.level = 1;
-                    info.showInfo.avatarId = units.Count > 0 ? units[0].Tid : 0;
+                    info.showInfo.avatarId = FightHandlers.DefenderAvatar;
                 }
                 if (req.byShowInfoOnly == 0)
                 {

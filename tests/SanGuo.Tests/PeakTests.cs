@@ -96,6 +96,10 @@ namespace SanGuo.Tests
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PeakednessBetWnd.NAME), 10f));
                 Transform row = City.Wnd(PeakednessBetWnd.NAME).transform.Find("Bet/BetPanel/Grid/0");
                 Assert.True(EngineLoop.RunUntil(() => row.gameObject.activeSelf, 10f));
+                // (The big bet is more than the role has: the coin window opens, and its button closes it.)
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(ItemCoinGetWnd.NAME), 10f));
+                City.Press(City.Wnd(ItemCoinGetWnd.NAME).transform.Find("CloseBtn").gameObject);
+                Assert.False(Game.GetUIManager().IsWndOpen(ItemCoinGetWnd.NAME));
                 uint first = uint.Parse(row.GetComponent<UILabel>().text);
                 City.Press(row.Find("Down/BigBtn").gameObject);
                 City.Press(row.Find("Down/LittleBtn").gameObject);
@@ -128,9 +132,15 @@ namespace SanGuo.Tests
                 BattleScene battle = Game.GetScenesManager().GetBattleScene();
                 Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME) && battle.Reports.Count > 0, 10f));
                 Assert.Equal(SERVER_MODULE_ID.ID_MODULE_TOP_MATCH, ((PVEProxy)Facade.Instance.RetrieveProxy(PVEProxy.NAME)).openFightModule);
-                // (The played report ends on the result window, which the test leaves for the city.)
-                Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed && Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME), 30f));
-                City.BackToMainScene();
+                // The played report's result window (a lost fight's through its menu button) leads back to the lobby.
+                Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 30f));
+                if (!battle.ReportResults[0])
+                {
+                    City.Press(City.Played(SERVER_MODULE_ID.ID_MODULE_TOP_MATCH, false).menuBtn.gameObject);
+                }
+                Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && !Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME)
+                    && Game.GetUIManager().IsWndOpen(PeakednessLobbyWnd.NAME), 10f));
+                City.Leave(PeakednessLobbyWnd.NAME, "CloseBtn");
 
                 // After the final, the main city's statue shows the champion (the show info asked with the
                 // last ranking, which the client's own re-ask of the progress brings), and the lobby opened
@@ -139,7 +149,8 @@ namespace SanGuo.Tests
                 RoleShowInfo champion = null;
                 Assert.True(EngineLoop.RunUntil(() => lobby.GetUIState.GetStateType == PeakednessArenaProxy.PeakednessLobby.UIProgressType.idle
                     && (champion = lobby.GetChampionInfo) != null && statue.gameObject.activeSelf
-                    && statue.Find("Name").GetComponent<UILabel>().text == champion.roleName, Season()));
+                    && statue.Find("Name").GetComponent<UILabel>().text == champion.roleName
+                    && PublicFunction.GetComponentByLocalPath<Transform>(null, "OtherBuild/Statue/Player").childCount > 0, Season()));
                 Assert.Equal(lobby.GetLastRankList[0], champion.roleId);
                 Assert.Contains(lobby.Race1Rank, r => r.uid == champion.roleId);
                 UICamera.Tap(City.Main().topMatchBtn);
