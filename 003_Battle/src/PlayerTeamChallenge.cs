@@ -395,8 +395,11 @@ public class PlayerTeamChallenge
         Facade.Instance.SendNotification(NTF_TEAM_PLAYER_DATA_REFRESH);
     }
 
+    // the player kicked by the leader is out of the room window too
     public void AckRoomKick(uint uid)
     {
+        if (uid == MyUid())
+            Game.GetUIManager().CloseWnd(PlayerTeamStrongholdWnd.NAME, false);
         MemberLeft(uid);
     }
 

@@ -1319,17 +1319,34 @@ namespace GameServerStandIn
         static void RoomKick(Dispatcher d, Connection conn, byte[] body)
         {
             NGReqRoomKick req = Dispatcher.Read<NGReqRoomKick>(body);
-            TeamRoom room = RoomOf(conn.Role);
-            if (room == null || room.Fighting || room.LeaderId != conn.Account.UserID || req.uid == room.LeaderId || !room.Members.Contains(req.uid))
+            if (conn.Role == null || !KickMember(d.Store, conn.Account, req.uid))
             {
                 conn.Send((int)NET_ID_DEFINE.ID.AckKickMember, RoomRefused, null);
-                return;
             }
-            Account kicked = d.Store.FindByUserID(req.uid);
-            room.Members.Remove(req.uid);
-            room.Ready.Remove(req.uid);
-            d.Store.Change(() => kicked.Role.TeamRoomId = 0);
-            conn.Send((int)NET_ID_DEFINE.ID.AckKickMember, PkgHelper.RESULT_OK, new NGAckRoomKick { uid = req.uid });
+        }
+
+        /// <summary>The leader's kick of another member of its room, not while it fights: the member is out, and hears it
+        /// with the room's members. False where the kick is refused.</summary>
+        public static bool KickMember(PlayerStore store, Account leader, uint uid)
+        {
+            TeamRoom room = RoomOf(leader.Role);
+            if (room == null || room.Fighting || room.LeaderId != leader.UserID || uid == room.LeaderId || !room.Members.Contains(uid))
+            {
+                return false;
+            }
+            Account kicked = store.FindByUserID(uid);
+            room.Members.Remove(uid);
+            room.Ready.Remove(uid);
+            store.Change(() => kicked.Role.TeamRoomId = 0);
+            foreach (uint heard in new List<uint>(room.Members) { uid })
+            {
+                Connection online = store.FindByUserID(heard).Online;
+                if (online != null)
+                {
+                    online.Send((int)NET_ID_DEFINE.ID.AckKickMember, PkgHelper.RESULT_OK, new NGAckRoomKick { uid = uid });
+                }
+            }
+            return true;
         }
 
         /// <summary>The leader's reset: the room's fight begins again, every monster back.</summary>

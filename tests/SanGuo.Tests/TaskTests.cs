@@ -552,8 +552,9 @@ namespace SanGuo.Tests
                 Assert.False(room.Find("UIPanel/Bottom/BtnStart").gameObject.activeSelf);
                 Assert.Equal(0u, role.CampBattleSign);
 
-                // Its close button, confirmed, leaves the room to the other player.
-                LeaveTeamRoom(team, room);
+                // The leader kicks the tester, who hears it: its room window closes on the city, the room left to the other player.
+                Assert.True(GameServerStandIn.TaskHandlers.KickMember(GameFixture.Store, mate, Player().playerBaseInfo.userID));
+                Assert.True(EngineLoop.RunUntil(() => team.TeamChallenge.Room.RoomID == 0 && !Game.GetUIManager().IsWndOpen(PlayerTeamStrongholdWnd.NAME) && GameFixture.InMainScene(), 10f));
                 Assert.NotEqual(0u, mate.Role.TeamRoomId);
             }
             finally
