@@ -55,6 +55,7 @@ public class PlayerProxy : NetProxy
 		RA_DIAMOND = CoinType.DIAMOND,
 		RA_GOLD = CoinType.GOLD,
 		RA_AP = CoinType.AP,
+		RA_MAINHEROEXP = CoinType.MAINHEROEXP,
 		RA_EXPLOIT = CoinType.EXPLOIT,
 		RA_HONOUR = CoinType.HONOUR,
 		RA_STAMINA = CoinType.STAMINA,
@@ -209,6 +210,7 @@ public class PlayerProxy : NetProxy
 		case RoleAttrType.RA_DIAMOND: info.diamond = value; break;
 		case RoleAttrType.RA_GOLD: info.silver = value; break;
 		case RoleAttrType.RA_AP: info.power = value; break;
+		case RoleAttrType.RA_MAINHEROEXP: info.curLevelExp = value; break;
 		case RoleAttrType.RA_EXPLOIT: info.exploit = value; break;
 		case RoleAttrType.RA_HONOUR: info.honour = value; break;
 		case RoleAttrType.RA_STAMINA: info.stamina = value; break;

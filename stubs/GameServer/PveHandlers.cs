@@ -8,7 +8,9 @@
  * here at once from the role's formation against the stage's monsters (BattleResolver, as the arena
  * does), and the answer's body is its battle report, which the battle scene plays. The submit that
  * follows the played fight (PVEProxy.SendReqCarbonBattleSubmit) settles the fight kept for the
- * role: it counts on its scene; a win takes the stage's stamina, keeps the better star count and,
+ * role: it counts on its scene; a win takes the stage's stamina, gives the role exp for it (levelling
+ * it up as a task's exp does; sent before the notify, whose result window shows the leader's exp
+ * bar), keeps the better star count and,
  * won at the frontier, opens the next scene (after a chapter's last one the chapter is passed and
  * the next chapter opens at its first scene). Its result goes out as the battle notify the result
  * window waits for, followed by the employ data's change notice (the fight used the friend heroes'
@@ -84,6 +86,10 @@ namespace GameServerStandIn
         /// </summary>
         public const byte SceneStars = 3;
         public const uint SceneStamina = 6;
+        /// <summary>
+        /// The role's exp a stamina spent on a won fight gives (RoleExp.ExpGetPerSpirit, the same at every level).
+        /// </summary>
+        public const uint ExpPerStamina = 50;
         /// <summary>
         /// Fights allowed on the scenes with reset prices (Scene.FightMaxTimes), and their prices
         /// (Scene.FightResetDiamond).
@@ -228,6 +234,7 @@ namespace GameServerStandIn
                 return;
             }
             bool won = fight.Star > 0;
+            int oldLevel = role.Level;
             d.Store.Change(() =>
             {
                 role.PveFight = null;
@@ -238,6 +245,7 @@ namespace GameServerStandIn
                     return;
                 }
                 role.Power -= Math.Min(role.Power, SceneStamina);
+                TaskHandlers.Give(role, TaskHandlers.CoinExp, SceneStamina * ExpPerStamina);
                 if (fight.Star > scene.Star)
                 {
                     scene.Star = fight.Star;
@@ -265,6 +273,7 @@ namespace GameServerStandIn
             if (won)
             {
                 Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_AP, role.Power);
+                TaskHandlers.SendRoleAttrs(conn, role, oldLevel);
             }
             NGBattleNotify result = new NGBattleNotify();
             result.star = fight.Star;

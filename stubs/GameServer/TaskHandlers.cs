@@ -485,7 +485,7 @@ namespace GameServerStandIn
         }
 
         /// <summary>
-        /// The role's changed values (PlayerProxy reads diamond and level from GSNtyUpdateRoleInfo)
+        /// The role's changed values (PlayerProxy reads diamond, level and exp from GSNtyUpdateRoleInfo)
         /// and, when the level rose, the level-up push PlayerLvUpProxy keeps.
         /// </summary>
         public static void SendRoleAttrs(Connection conn, Role role, int oldLevel)
@@ -493,6 +493,7 @@ namespace GameServerStandIn
             NGNtyUpdateRoleInfo info = new NGNtyUpdateRoleInfo();
             info.attrs.Add(new NGTRoleAttrValue { type = 1, value = (int)role.Diamond });
             info.attrs.Add(new NGTRoleAttrValue { type = 100, value = role.Level });
+            info.attrs.Add(new NGTRoleAttrValue { type = 4, value = (int)role.Exp });
             conn.Send((int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo, PkgHelper.RESULT_OK, info);
             if (role.Level > oldLevel)
             {

@@ -131,6 +131,7 @@ namespace SanGuo.Tests
             GameServerStandIn.Role role = GameFixture.Role();
             uint silver = role.Silver;
             int level = role.Level;
+            uint exp = role.Exp, power = role.Power;
             Listener l = new Listener("CampTests.Camp", (int)NoticeType.NGAckCampRolesNum, (int)NoticeType.NGAckCampJoin, (int)NoticeType.NGAckCampActs,
                 (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_INIT_DATA_RESULT, (int)ProtoIndexs.NGAckMineList, (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_POINT_DATA_RESULT);
             try
@@ -287,10 +288,32 @@ namespace SanGuo.Tests
                     && Wnd<HRSceneCampMainWndComponent>(PlayerCampMainWnd.NAME) != null, 10f));
                 City.Leave(PlayerCampMainWnd.NAME, "CloseBtn");
 
-                // The daily task that leads to the camp's turntable (its go button shows from level 6): the jump
+                // The daily task that leads to the camp's turntable (its go button shows from level 6): the role gets
+                // there in the campaign, its stage won again until the wins' exp has levelled it up; then the jump
                 // opens the camp main window and asks for the turntable's items, whose answer opens the turntable.
-                GameFixture.Store.Change(() => role.Level = System.Math.Max(role.Level, 6));
-                player.playerBaseInfo.level = role.Level;
+                GameFixture.Store.Change(() => role.Power = 5 * GameServerStandIn.PveHandlers.SceneStamina);
+                player.playerBaseInfo.power = (int)role.Power;
+                PveTests.ChapterList();
+                ChapterSceneWndComponent stage = PveTests.OpenStage();
+                NEWEmbattleWndComponent formation = PveTests.OpenFormation(stage);
+                while (player.level < 6)
+                {
+                    Assert.True(EngineLoop.RunUntil(() => !formation.clickLock, 10f));
+                    UICamera.Tap(formation.combatBtn);
+                    // (A line-up not full is confirmed.)
+                    EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME) || Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME), 10f);
+                    if (Game.GetUIManager().IsWndOpen(PlayerTIPConfirmationWnd.NAME))
+                    {
+                        City.Confirm();
+                    }
+                    PVEUIResultWndComponent win = City.Played(SERVER_MODULE_ID.ID_MODULE_CARBON);
+                    PveTests.LeaderExp(win);
+                    UICamera.Tap(win.nextCoustomBtn.gameObject);
+                    Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME) && !Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME), 10f));
+                }
+                UICamera.Tap(formation.close);
+                UICamera.Tap(stage.closeBtn.gameObject);
+                PveTests.BackToMainScene();
                 UICamera.Tap(City.Main().taskBtn);
                 TaskSingleTask task = null;
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(TaskWnd.NAME) && (task = System.Array.Find(City.Wnd(TaskWnd.NAME).GetComponentsInChildren<TaskSingleTask>(),
@@ -395,6 +418,8 @@ namespace SanGuo.Tests
                     role.TurnCount = 0;
                     role.TurnStock = null;
                     role.Level = level;
+                    role.Exp = exp;
+                    role.Power = power;
                     role.Forms.RemoveAll(f => f.Type >= 60 && f.Type <= 62);
                     role.CampTeamCity.Clear();
                     role.CampTeamHp.Clear();
@@ -405,6 +430,8 @@ namespace SanGuo.Tests
                 });
                 player.playerBaseInfo.campID = 0;
                 player.playerBaseInfo.level = level;
+                player.playerBaseInfo.curLevelExp = (int)exp;
+                player.playerBaseInfo.power = (int)power;
                 // (Where the test stopped short of the map's close, the city comes back with its window, wired.)
                 City.BackToMainScene();
                 EngineLoop.RunUntil(() => GameFixture.InMainScene() && UIEventListener.Get(City.Main().mineBtn).onClick != null, 10f);

@@ -322,6 +322,7 @@ namespace SanGuo.Tests
                 PVEUIResultWndComponent result = City.Played(SERVER_MODULE_ID.ID_MODULE_CARBON);
                 MsgEmployForm form = Assert.Single(role.EmployForm);
                 Assert.Equal(new ulong[] { ally.UserID, 102, 5 }, new ulong[] { form.uid, form.heroID, (ulong)form.pos });
+                PveTests.LeaderExp(result);
                 // The result's continue leads back to the world map, whose windows are left by their buttons.
                 Click(result.nextCoustomBtn.gameObject);
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME) && !Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME), 10f));

@@ -29,11 +29,12 @@ namespace SanGuo.Tests
         /// <summary>
         /// The hero's level-up answer (or its error code) after the hero screen's level-up panel's
         /// one-level (maxLv 0) or as-far-as-it-goes (1) button, with the role's level set for the
-        /// request and put back to 1 after it.
+        /// request and put back after it.
         /// </summary>
         static Listener LevelUp(ulong uid, int maxLv, int roleLevel)
         {
             Role role = GameFixture.Role();
+            int level = role.Level;
             Listener listener = new Listener("HeroTests", UIEvent.NGAckHeroLevelUp, NotifyTypes.ErrorCodeHandle);
             GameFixture.Store.Change(() => role.Level = roleLevel);
             try
@@ -49,7 +50,7 @@ namespace SanGuo.Tests
             finally
             {
                 CloseHeroScreen();
-                GameFixture.Store.Change(() => role.Level = 1);
+                GameFixture.Store.Change(() => role.Level = level);
                 listener.Remove();
             }
             return listener;
@@ -553,6 +554,7 @@ namespace SanGuo.Tests
             Dictionary<uint, uint> levels = new Dictionary<uint, uint>();
             role.Heroes.ForEach(h => levels[h.Tid] = h.Level);
             uint roleLevel = System.Math.Max(levels[101], levels[103]) + 3;
+            int oldRoleLevel = role.Level;
             GameFixture.Store.Change(() => role.Level = (int)roleLevel);
             try
             {
@@ -595,7 +597,7 @@ namespace SanGuo.Tests
             finally
             {
                 CloseHeroScreen();
-                GameFixture.Store.Change(() => role.Level = 1);
+                GameFixture.Store.Change(() => role.Level = oldRoleLevel);
             }
         }
     }

@@ -84,6 +84,7 @@ namespace SanGuo.Tests
             Assert.Contains(Object.FindObjectsOfType<BattleResultWinComponent>(), w => w.flyStar != null
                 && System.Array.FindAll(w.flyStar.stars, s => s.activeSelf).Length == 3);
             Assert.True(result.bgSprite.gameObject.activeSelf);
+            LeaderExp(result);
             // The statistics button shows what each side's units dealt and healed, its close hides them.
             City.Press(result.statisticsBtn.gameObject);
             BattleStatisticsComponent stats = result.statisticsPanel.GetComponent<BattleStatisticsComponent>();
@@ -95,6 +96,31 @@ namespace SanGuo.Tests
             UICamera.Tap(result.nextCoustomBtn.gameObject);
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME) && !Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME), 10f));
             Assert.True(Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME) && Game.GetUIManager().IsWndOpen(PVESceneWnd.NAME));
+        }
+
+        /// <summary>
+        /// A campaign win's leader exp bar fills from the role's exp before the fight to its exp now, which the
+        /// stage's stamina gave; where the role levelled up, the bar's end opens the level-up popup, closed by its
+        /// button.
+        /// </summary>
+        internal static void LeaderExp(PVEUIResultWndComponent result)
+        {
+            PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+            PVEProxy.BattleResultInfo.HeroInfo leader = Pve().battleReultInfo.leader;
+            Assert.Equal(new[] { (uint)player.level, (uint)player.curLevelExp }, new[] { leader.curLevel, leader.curExp });
+            Assert.Equal(GameFixture.Role().Level, player.level);
+            Assert.True(leader.curLevel > leader.lastLevel || leader.curExp == leader.lastExp + PveHandlers.SceneStamina * PveHandlers.ExpPerStamina);
+            UIProgressBar bar = result.leaderAttachObj.GetComponentInChildren<BattleHeroExpProgress>().progress;
+            Assert.True(EngineLoop.RunUntil(() => bar.value == (float)leader.curExp / leader.curMaxExp, 10f));
+            if (leader.curLevel > leader.lastLevel)
+            {
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(UpgradeWnd.NAME), 10f));
+                UI_UpgradeWnd popup = BaseWnd.GetWndByName(UpgradeWnd.NAME).WndRootGameobject.GetComponent<UI_UpgradeWnd>();
+                Assert.Equal("[b]" + leader.lastLevel + " → " + leader.curLevel, popup.levelLabel.text);
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(popup.closeBtn).onClick != null, 10f));
+                UICamera.Tap(popup.closeBtn);
+                Assert.False(Game.GetUIManager().IsWndOpen(UpgradeWnd.NAME));
+            }
         }
 
         /// <summary>
