@@ -105,6 +105,12 @@ namespace SanGuo.Tests
                 Transform model = wnd.transform.Find("PanelBG/SpriteBG/HeroModel/Camera");
                 Assert.True(EngineLoop.RunUntil(() => model.childCount == 1, 10f));
                 Assert.Equal(new Vector3(0, -50, 0), model.GetChild(0).localPosition);
+                // The row's portrait opens the ranked role's panel on its role info.
+                City.Press(row.Find("Item/SpriteIcon/Choose").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerRPGWnd.NAME)
+                    && City.Wnd(PlayerRPGWnd.NAME).transform.Find("RoleData/mName").GetComponent<UILabel>().text == "[b]" + GameFixture.Role().Name, 10f));
+                City.Press(City.Wnd(PlayerRPGWnd.NAME).transform.Find("Btn/No").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerRPGWnd.NAME), 10f));
 
                 // The guild board: the guild list, paged in once the board's count is in, shows the role's guild
                 // tinted as its own, with its leader.
@@ -121,6 +127,7 @@ namespace SanGuo.Tests
             {
                 GameFixture.Store.Change(() => GameFixture.Role().PicID = pic);
                 Game.GetUIManager().CloseWnd(PlayerRankingWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(PlayerRPGWnd.NAME, false);
             }
 
             // The tap also sent the player walking to where it hit the city; the walk goes on with the city

@@ -521,6 +521,21 @@ namespace SanGuo.Tests
                 Assert.Equal("Visitor", mall.mClientPersonInfoDic[visitor.UserID].Info.name);
                 // The tester is in the arena's module now, where the visitor's own list finds it.
                 Assert.Equal(arena, role.Module);
+
+                // The visitor's character walks the city under its uid, its name over it; a tap on it opens its
+                // panel, whose portrait opens the player's role panel on its role info.
+                string uid = visitor.UserID.ToString();
+                City.TapCity("OtherPlayers/" + uid);
+                Assert.Equal("Visitor", Text(City.Main().gameObject, "UIOtherPlayers/" + uid + "/Name"));
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerOtherPlayersWnd.NAME), 10f));
+                Transform panel = City.Wnd(PlayerOtherPlayersWnd.NAME).transform;
+                Assert.True(EngineLoop.RunUntil(() => panel.Find("PanelWnd1/Icon/BtnIcon") != null, 10f));
+                Assert.Equal("[b]Visitor", Text(panel.gameObject, "PanelWnd1/Name"));
+                City.Press(panel.Find("PanelWnd1/Icon/BtnIcon").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerRPGWnd.NAME) && !Game.GetUIManager().IsWndOpen(PlayerOtherPlayersWnd.NAME)
+                    && Text(City.Wnd(PlayerRPGWnd.NAME), "RoleData/mName") == "[b]Visitor", 10f));
+                City.Press(City.Wnd(PlayerRPGWnd.NAME).transform.Find("Btn/No").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerRPGWnd.NAME), 10f));
             }
             finally
             {
@@ -528,6 +543,10 @@ namespace SanGuo.Tests
                 GameFixture.Store.Change(() => visitor.Role.Module = 0);
                 Game.GetUIManager().CloseWnd(PlayerRankingWnd.NAME);
                 Game.GetUIManager().CloseWnd(ArenaWnd.NAME);
+                Game.GetUIManager().CloseWnd(PlayerOtherPlayersWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(PlayerRPGWnd.NAME, false);
+                // The tap on the character stopped the player on a path to where it stands; its next walk starts it again.
+                CameraWay.pCameraWay.NPC.GetComponent<UnityEngine.AI.NavMeshAgent>().isStopped = false;
             }
         }
 
