@@ -160,7 +160,8 @@ namespace UnityEngine.AI
 
 		internal override void EngineUpdate()
 		{
-			if (!m_HasPath || isStopped || !updatePosition) { velocity = Vector3.zero; return; }
+			// (A stopped agent still ends a path it stands at the end of.)
+			if (!m_HasPath || (isStopped && remainingDistance > stoppingDistance) || !updatePosition) { velocity = Vector3.zero; return; }
 			Vector3 pos = transform.position;
 			Vector3 to = m_Destination - pos;
 			to.y = 0f;

@@ -545,8 +545,6 @@ namespace SanGuo.Tests
                 Game.GetUIManager().CloseWnd(ArenaWnd.NAME);
                 Game.GetUIManager().CloseWnd(PlayerOtherPlayersWnd.NAME, false);
                 Game.GetUIManager().CloseWnd(PlayerRPGWnd.NAME, false);
-                // The tap on the character stopped the player on a path to where it stands; its next walk starts it again.
-                CameraWay.pCameraWay.NPC.GetComponent<UnityEngine.AI.NavMeshAgent>().isStopped = false;
             }
         }
 
