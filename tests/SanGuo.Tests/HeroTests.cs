@@ -429,7 +429,8 @@ namespace SanGuo.Tests
             Listener refused = new Listener("HeroTests", NotifyTypes.ErrorCodeHandle);
             try
             {
-                // The equipment tab's break-through button takes hero 102 to rank 1: its name turns green, "+1".
+                // The equipment tab's break-through button takes hero 102 to rank 1: its name turns green, "+1";
+                // the rank-up popup shows a second later, closed by its button.
                 HeroSceneWndComponent comp = OpenHeroScreen(102);
                 UI_CurrentHeroInfo info = comp.currentHeroInfo;
                 City.Press(comp.equipTypeBtn);
@@ -437,6 +438,9 @@ namespace SanGuo.Tests
                 string name = Game.GetLanguageByKey(proxy.GetRecruitHero(102).NAMEID);
                 Assert.True(EngineLoop.RunUntil(() => proxy.GetRecruitHero(102).EvolutionID == 1
                     && info.name.text == "[b]" + CommonDefine.NameColor(1, name + " +1") + "[-]", 10f));
+                Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(UpgradeWnd.NAME) && City.Wnd(UpgradeWnd.NAME).activeSelf, 10f));
+                City.Press(City.Wnd(UpgradeWnd.NAME).GetComponent<UI_UpgradeWnd>().closeBtn);
+                Assert.False(ui.IsWndOpen(UpgradeWnd.NAME));
 
                 // The skill tab's row button raises the gift one level for its silver (refused short of it);
                 // the auto button raises it as far as its levels go.
