@@ -11,9 +11,10 @@
  * their reports, and the reset of the level's fight. The seven-day shop (a day's bundles bought in
  * order, each once), the activity seven days' time left and the main screen's module tips (a finished
  * task raises the task module's, collected when seen). Team rooms: joining one (auto-join takes the
- * first with room; the other members hear the join), the leader's start (the room's fight for every
- * member), the leader's kick and reset, the award a beaten boss leaves its members, taken or given
- * up, and the camp battle sign a join sends (no answer); another player's room is made, joined and
+ * first with room; the other members hear the join), leaving one (the other members hear it), the
+ * leader's start (the room's fight for every member), the leader's kick and reset, the award a beaten
+ * boss leaves its members, taken or given up, and the camp battle sign a join sends (no answer);
+ * another player's room is made, joined and
  * left as its requests would (OpenRoom, JoinRoom, LeaveRoom, which the tests call). Home: a
  * building's level-up in a build queue for its cost, sped up for diamonds or cancelled (part of the
  * cost back), a queue bought, a hero appointed (building 5 produces), the market's trade (the market
@@ -699,7 +700,8 @@ namespace GameServerStandIn
             return room;
         }
 
-        /// <summary>The role of the account out of its room: the last one out closes it, a leader's going hands it on.</summary>
+        /// <summary>The role of the account out of its room, which the room's other members hear: the last one out closes it,
+        /// a leader's going hands it on.</summary>
         public static void LeaveRoom(PlayerStore store, Account account)
         {
             TeamRoom room = RoomOf(account.Role);
@@ -708,6 +710,14 @@ namespace GameServerStandIn
                 return;
             }
             room.Members.Remove(account.UserID);
+            foreach (uint uid in room.Members)
+            {
+                Connection online = store.FindByUserID(uid).Online;
+                if (online != null)
+                {
+                    online.Send((int)NET_ID_DEFINE.ID.AckRoomLeave, PkgHelper.RESULT_OK, new NGAckRoomLeave { uid = account.UserID });
+                }
+            }
             if (room.Members.Count == 0)
             {
                 sRooms.Remove(room);

@@ -479,6 +479,11 @@ namespace SanGuo.Tests
                 City.Confirm();
                 Assert.True(EngineLoop.RunUntil(() => room.Find("UIPanel/BottomRight/1/Invite").gameObject.activeSelf && team.TeamChallenge.Room.MemberList.Count == 1, 10f));
                 Assert.Equal(0u, mate.Role.TeamRoomId);
+                // The member joins again and leaves on its own, which the leader hears: its place is free again.
+                GameServerStandIn.TaskHandlers.JoinRoom(GameFixture.Store, mate, team.TeamChallenge.Room.RoomID, 0);
+                Assert.True(EngineLoop.RunUntil(() => room.Find("UIPanel/BottomRight/1/Data").gameObject.activeSelf && team.TeamChallenge.Room.MemberList.Count == 2, 10f));
+                GameServerStandIn.TaskHandlers.LeaveRoom(GameFixture.Store, mate);
+                Assert.True(EngineLoop.RunUntil(() => room.Find("UIPanel/BottomRight/1/Invite").gameObject.activeSelf && team.TeamChallenge.Room.MemberList.Count == 1, 10f));
 
                 // Its close button asks, and the yes leaves the room back to the main scene.
                 LeaveTeamRoom(team, room);
