@@ -120,24 +120,26 @@ namespace SanGuo.Tests
                     && City.Wnd(PeakednessBetInfoWnd.NAME).GetComponent<PeakednessBetInfoComponent>().betGrid.transform.childCount == 1, 10f));
                 City.Press(City.Wnd(PeakednessBetInfoWnd.NAME).transform.Find("CloseBtn").gameObject);
 
-                // The groups: a decided match's log button opens its fights, whose replay plays the report
-                // in the battle scene.
+                // The groups: the role, last of the melee with its one hero, defends the first round's match
+                // against the melee's first. The match's log button opens its fight, the attacker's win, whose
+                // replay plays the report in the battle scene as the role's loss.
                 GameObject log = null;
                 Assert.True(EngineLoop.RunUntil(() => lobby.GetUIState.GetStateType == PeakednessArenaProxy.PeakednessLobby.UIProgressType.trenu
-                    && answers.Has(ProtocolVar.PROTOCOL_ID_W2S_CLT2PK_ACK_GROUP_INFO) && (log = FirstActive(cmp.matchGrid.transform, "LogBtn")) != null, 3 * stage));
+                    && answers.Has(ProtocolVar.PROTOCOL_ID_W2S_CLT2PK_ACK_GROUP_INFO) && (log = DefendedLog(cmp.matchGrid.transform, role.Name)) != null, 3 * stage));
                 City.Press(log);
+                PeakednessBattleLogWndComponent fights = null;
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PeakednessBattlelogWnd.NAME)
-                    && FirstActive(City.Wnd(PeakednessBattlelogWnd.NAME).GetComponent<PeakednessBattleLogWndComponent>().logGrid.transform, "Replay") != null, 10f));
-                City.Press(FirstActive(City.Wnd(PeakednessBattlelogWnd.NAME).GetComponent<PeakednessBattleLogWndComponent>().logGrid.transform, "Replay"));
+                    && FirstActive((fights = City.Wnd(PeakednessBattlelogWnd.NAME).GetComponent<PeakednessBattleLogWndComponent>()).logGrid.transform, "Replay") != null, 10f));
+                GameObject replay = FirstActive(fights.logGrid.transform, "Replay");
+                Assert.True(replay.transform.parent.Find("Win").gameObject.activeSelf);
+                City.Press(replay);
                 BattleScene battle = Game.GetScenesManager().GetBattleScene();
                 Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME) && battle.Reports.Count > 0, 10f));
                 Assert.Equal(SERVER_MODULE_ID.ID_MODULE_TOP_MATCH, ((PVEProxy)Facade.Instance.RetrieveProxy(PVEProxy.NAME)).openFightModule);
-                // The played report's result window (a lost fight's through its menu button) leads back to the lobby.
+                // The lost fight's result window: its menu button leads back to the lobby.
                 Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 30f));
-                if (!battle.ReportResults[0])
-                {
-                    City.Press(City.Played(SERVER_MODULE_ID.ID_MODULE_TOP_MATCH, false).menuBtn.gameObject);
-                }
+                Assert.Equal(new[] { false }, battle.ReportResults);
+                City.Press(City.Played(SERVER_MODULE_ID.ID_MODULE_TOP_MATCH, false).menuBtn.gameObject);
                 Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && !Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME)
                     && Game.GetUIManager().IsWndOpen(PeakednessLobbyWnd.NAME), 10f));
                 City.Leave(PeakednessLobbyWnd.NAME, "CloseBtn");
@@ -172,6 +174,20 @@ namespace SanGuo.Tests
                 GameFixture.Store.Change(() => role.Silver = silver);
                 player.playerBaseInfo.silver = (int)silver;
             }
+        }
+
+        /// <summary>The log button of a decided group match whose defender the row names name.</summary>
+        static GameObject DefendedLog(Transform grid, string name)
+        {
+            for (int i = 0; i < grid.childCount; i++)
+            {
+                Transform row = grid.GetChild(i);
+                if (row.gameObject.activeSelf && row.Find("Def").GetComponent<UILabel>().text == name && row.Find("LogBtn").gameObject.activeSelf)
+                {
+                    return row.Find("LogBtn").gameObject;
+                }
+            }
+            return null;
         }
 
         static GameObject FirstActive(Transform grid, string child)

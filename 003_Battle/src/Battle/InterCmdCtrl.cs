@@ -5,8 +5,9 @@
  * HpAngerCheckAction, buff effects through ParseBuffEffect, rounds on the HUD); the Executor runs
  * it frame by frame and its last event pulls the next action. A fight end places the next
  * fight's forms; the end of all fights records the result, runs a CalculateAccountAction with
- * the report's stats and calls the battle data's allFightEndDel. It is the command center the
- * Executor asks for the next tree.
+ * the report's stats and calls the battle data's allFightEndDel, both with the result from the
+ * role's side (the battle data's selfIsAttacker). It is the command center the Executor asks for
+ * the next tree.
  */
 using System.Collections.Generic;
 using SanGuo.Battle;
@@ -315,16 +316,18 @@ namespace Battle
             mLastResult = result;
             mFightResults.Add(result);
             BattleGlobal.FightEnd = true;
+            // The report's result is its attacker's; a fight the role defended is won where the attacker's is not.
+            bool win = (result == Result.kWin) == (mBattleData == null || mBattleData.selfIsAttacker);
             // The fight is settled first: its stats, split by the side of the units, go to the battle
             // data's calculateAccountDel before allFightEndDel goes on.
             CalculateAccountAction calculateAc = new CalculateAccountAction();
-            calculateAc.win = result == Result.kWin;
+            calculateAc.win = win;
             calculateAc.fightStats = FightStats.FromStats(mSource.GetStats(), uid => mUnitDic.ContainsKey(uid) && mUnitDic[uid].isSelf);
             calculateAc.calculateAccountDel = mBattleData != null ? mBattleData.calculateAccountDel : null;
             calculateAc.DoAction(mBattleSceneSys, mBattleHudSys, null);
             if (mBattleData != null && mBattleData.allFightEndDel != null)
             {
-                mBattleData.allFightEndDel(result == Result.kWin);
+                mBattleData.allFightEndDel(win);
             }
         }
 
