@@ -13,7 +13,8 @@
  * target's formation (the one shown under each form id); more rounds won than lost win the fight,
  * and a won fight against a better rank takes that rank. A challenge without challenges left, or
  * without a hero in its teams, is refused. Each challenge goes into the fight log of both sides (a
- * player's), with its reports: the log (TopArenaProxy.SendReqTopArenaFightLog) lists it and a replay
+ * player's), with its reports: the log (TopArenaProxy.SendReqTopArenaFightLog) lists it (byBeAttack 1
+ * where the role made the challenge, as the client reads it: the replay's side) and a replay
  * (SendReqTopArenaFightReport) gives its reports. The ranking (SendReqTopArenaRank) gives a page of
  * the zone's ranks, TopArenaRankPage a page, down to the last rank a role holds, each held by its
  * player or its defenders. A rank within PeakArenaReward 1's earns its hero coins an hour (the self
@@ -165,7 +166,7 @@ namespace GameServerStandIn
             NGTopArenaAckFightLog ack = new NGTopArenaAckFightLog();
             foreach (TopArenaRecord r in conn.Role.TopArenaLog)
             {
-                ack.vecFightLog.Add(new TopArenaFightLog { dwIndex = r.Index, dwTime = r.Time, strUserId = r.OpponentID, byBeAttack = r.Attacked ? 1 : 0, byWin = r.Won ? 1 : 0, dwRank = (int)r.Rank });
+                ack.vecFightLog.Add(new TopArenaFightLog { dwIndex = r.Index, dwTime = r.Time, strUserId = r.OpponentID, byBeAttack = r.Attacked ? 0 : 1, byWin = r.Won ? 1 : 0, dwRank = (int)r.Rank });
             }
             conn.Send((int)NET_ID_DEFINE.ID.TopArenaAckFightLog, PkgHelper.RESULT_OK, ack);
         }

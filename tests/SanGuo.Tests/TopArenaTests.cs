@@ -244,6 +244,7 @@ namespace SanGuo.Tests
                 PlayRounds(battle);
                 Assert.Equal(top.TopArenaSelfInfo.vecTeams.FindAll(t => t.vecTeamHero.id2 != 0).Count, battle.ReportResults.Count);
                 List<byte[]> reports = new List<byte[]>(battle.Reports);
+                List<bool> results = new List<bool>(battle.ReportResults);
                 Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && Game.GetUIManager().IsWndOpen(TopArenaMainWnd.NAME)
                     && top.CanCount == fights - 1 && Game.GetUIManager().IsWndOpen(TopArenaEndWnd.NAME), 10f));
                 TopArenaMainWnd main = Facade.Instance.RetrieveMediator(TopArenaMainWnd.NAME) as TopArenaMainWnd;
@@ -251,7 +252,7 @@ namespace SanGuo.Tests
                 CloseEndNotice();
 
                 // The record button: the fight log, newest first, holds the fight against its target; the
-                // row's replay button plays its rounds again.
+                // row's replay button plays its rounds again, from the role's side as fought.
                 TopPVPRecordWndComponent log = null;
                 top.FightLogDataList = null;
                 UICamera.Tap(main.mTopArenaMainWnd.fightLogBtn);
@@ -266,6 +267,7 @@ namespace SanGuo.Tests
                 Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME) && battle.Reports.Count > 0, 10f));
                 Assert.Equal(reports, battle.Reports);
                 PlayRounds(battle);
+                Assert.Equal(results, battle.ReportResults);
                 Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && Game.GetUIManager().IsWndOpen(TopArenaMainWnd.NAME), 10f));
                 CloseMain();
             }
