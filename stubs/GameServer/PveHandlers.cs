@@ -10,18 +10,18 @@
  * follows the played fight (PVEProxy.SendReqCarbonBattleSubmit) settles the fight kept for the
  * role: it counts on its scene; a win takes the stage's stamina, gives the role exp for it (levelling
  * it up as a task's exp does; sent before the notify, whose result window shows the leader's exp
- * bar), keeps the better star count and,
+ * bar) and the stage's coins (listed on the notify), keeps the better star count and,
  * won at the frontier, opens the next scene (after a chapter's last one the chapter is passed and
  * the next chapter opens at its first scene). Its result goes out as the battle notify the result
  * window waits for, followed by the employ data's change notice (the fight used the friend heroes'
  * form the formation window set before it), on which the client loads its friends' data again. A
  * sweep (PVEProxy.SendReqPVESweep) of a scene won with all its stars runs the count asked for, each
- * run taking the stage's stamina and counting as a fight, one drop entry a run. A scene with reset
- * prices allows a number of fights (and sweep runs); a reset of its fights
- * (PVEProxy.SendReqSceneReset) takes the price of that reset in diamonds, one price a reset.
+ * run taking the stage's stamina, counting as a fight and giving a win's exp and coins, one drop entry
+ * a run listing them. A scene with reset prices allows a number of fights (and sweep runs); a reset
+ * of its fights (PVEProxy.SendReqSceneReset) takes the price of that reset in diamonds, one price a reset.
  * Chapters and scenes follow the shipped Chapter and Scene rows: chapter c holds the scenes
- * c * 100 + 1 to c * 100 + 3, each rated 3 stars and costing 6 stamina; scene 103 allows 3 fights
- * and is reset for 10, then 20 diamonds.
+ * c * 100 + 1 to c * 100 + 3, each rated 3 stars, costing 6 stamina and giving 100 silver; scene 103
+ * allows 3 fights and is reset for 10, then 20 diamonds.
  */
 using System;
 using System.Collections.Generic;
@@ -90,6 +90,11 @@ namespace GameServerStandIn
         /// The role's exp a stamina spent on a won fight gives (RoleExp.ExpGetPerSpirit, the same at every level).
         /// </summary>
         public const uint ExpPerStamina = 50;
+        /// <summary>
+        /// The coins a won fight gives (the first entry of Scene.NumGet: silver, coin 2).
+        /// </summary>
+        public const uint SceneCoin = (uint)PlayerProxy.RoleAttrType.RA_GOLD;
+        public const uint SceneCoins = 100;
         /// <summary>
         /// Fights allowed on the scenes with reset prices (Scene.FightMaxTimes), and their prices
         /// (Scene.FightResetDiamond).
@@ -246,6 +251,7 @@ namespace GameServerStandIn
                 }
                 role.Power -= Math.Min(role.Power, SceneStamina);
                 TaskHandlers.Give(role, TaskHandlers.CoinExp, SceneStamina * ExpPerStamina);
+                role.Silver += SceneCoins;
                 if (fight.Star > scene.Star)
                 {
                     scene.Star = fight.Star;
@@ -273,11 +279,16 @@ namespace GameServerStandIn
             if (won)
             {
                 Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_AP, role.Power);
+                Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_GOLD, role.Silver);
                 TaskHandlers.SendRoleAttrs(conn, role, oldLevel);
             }
             NGBattleNotify result = new NGBattleNotify();
             result.star = fight.Star;
             result.battleType = (uint)SERVER_MODULE_ID.ID_MODULE_CARBON;
+            if (won)
+            {
+                result.currencysInfo.Add(new NGBattleCurrency { type = SceneCoin, value = SceneCoins });
+            }
             conn.Send((int)NET_ID_DEFINE.ID.NotifyBattleDrop, PkgHelper.RESULT_OK, result);
             conn.Send((int)NET_ID_DEFINE.ID.NtyEmployResetAck, PkgHelper.RESULT_OK, null);
         }
@@ -299,18 +310,25 @@ namespace GameServerStandIn
                 conn.Send((int)NET_ID_DEFINE.ID.AckPVESweep, (uint)ERR_NO.ErrBattleListMiss, null);
                 return;
             }
+            int oldLevel = role.Level;
             d.Store.Change(() =>
             {
                 role.Power -= cost;
                 scene.Fights += req.count;
+                TaskHandlers.Give(role, TaskHandlers.CoinExp, SceneStamina * ExpPerStamina * req.count);
+                role.Silver += SceneCoins * req.count;
             });
             NGAckPVESweepDrop ack = new NGAckPVESweepDrop();
             for (int i = 0; i < req.count; i++)
             {
-                ack.dropList.Add(new NGPVEDropItem());
+                NGPVEDropItem run = new NGPVEDropItem { role_exp = SceneStamina * ExpPerStamina };
+                run.coinDrops.Add(new NGTPVEDrop { tid = SceneCoin, count = SceneCoins });
+                ack.dropList.Add(run);
             }
             Log.Line(conn.Name, "   sweep of " + req.chapterID + "/" + req.sceneID + " x" + req.count + ", stamina left " + role.Power);
             Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_AP, role.Power);
+            Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_GOLD, role.Silver);
+            TaskHandlers.SendRoleAttrs(conn, role, oldLevel);
             conn.Send((int)NET_ID_DEFINE.ID.AckPVESweep, PkgHelper.RESULT_OK, ack);
         }
 

@@ -5,7 +5,7 @@
  * HeroOfficeProxy, RankProxy). The role's tasks are kept with it: main tasks in a chain, daily tasks
  * renewed each day, seven-day tasks of the days since the role was made. A task counts from the
  * role's state (its level, a login); a finished task's reward goes to the role, whose level rises
- * with the experience it gets. Travel: the level's info, its monster's fight (the battle report
+ * with the experience it gets up to the last level, where its experience stays full. Travel: the level's info, its monster's fight (the battle report
  * resolved from the heroes placed) settled on the submit, the level's award and the next level; its
  * stage awards (taken once), rank, the records of each level (the least power, the fewest rounds) with
  * their reports, and the reset of the level's fight. The seven-day shop (a day's bundles bought in
@@ -166,6 +166,9 @@ namespace GameServerStandIn
         {
             return (uint)(100 * level);
         }
+
+        /// <summary>The role's last level (RoleBase 1, the last RoleExp row).</summary>
+        public const int MaxLevel = 8;
 
         public static void Register(Dispatcher d)
         {
@@ -466,7 +469,10 @@ namespace GameServerStandIn
             }
         }
 
-        /// <summary>A coin reward to the role; experience raises its level while it covers ExpNeed.</summary>
+        /// <summary>
+        /// A coin reward to the role; experience raises its level while it covers ExpNeed, up to
+        /// MaxLevel, whose experience stays full (as the client shows a role at its last level).
+        /// </summary>
         public static void Give(Role role, uint coin, uint count)
         {
             if (coin == CoinDiamond)
@@ -476,10 +482,14 @@ namespace GameServerStandIn
             else if (coin == CoinExp)
             {
                 role.Exp += count;
-                while (role.Exp >= ExpNeed(role.Level))
+                while (role.Level < MaxLevel && role.Exp >= ExpNeed(role.Level))
                 {
                     role.Exp -= ExpNeed(role.Level);
                     role.Level++;
+                }
+                if (role.Level == MaxLevel)
+                {
+                    role.Exp = ExpNeed(MaxLevel);
                 }
             }
         }

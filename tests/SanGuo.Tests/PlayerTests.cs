@@ -93,7 +93,7 @@ namespace SanGuo.Tests
         /// <summary>
         /// The player info window as the main scene's portrait opens it, once its view has started.
         /// </summary>
-        static PlayerInfoWndComponent OpenPlayerInfo()
+        internal static PlayerInfoWndComponent OpenPlayerInfo()
         {
             MainSceneWnd main = (MainSceneWnd)Game.GetUIManager().GetWnd(MainSceneWnd.NAME);
             Assert.True(EngineLoop.RunUntil(() => PlayerProxy.allInitDataLoaded, 10f));

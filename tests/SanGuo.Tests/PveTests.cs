@@ -72,11 +72,13 @@ namespace SanGuo.Tests
 
         /// <summary>
         /// The formation window's fight button: the friend form's answer turns to the fight, whose
-        /// report plays in the battle scene to the result window; its continue goes back to the world
-        /// map, the stage and formation windows still open above it.
+        /// report plays in the battle scene to the result window, which lists the stage's coins the win
+        /// gave; its continue goes back to the world map, the stage and formation windows still open above it.
         /// </summary>
         static void Fight(NEWEmbattleWndComponent formation)
         {
+            Role role = GameFixture.Role();
+            uint silver = role.Silver;
             UICamera.Tap(formation.combatBtn);
             PVEUIResultWndComponent result = City.Played(SERVER_MODULE_ID.ID_MODULE_CARBON);
             Assert.Equal(3, Pve().battleReultInfo.star);
@@ -85,6 +87,11 @@ namespace SanGuo.Tests
                 && System.Array.FindAll(w.flyStar.stars, s => s.activeSelf).Length == 3);
             Assert.True(result.bgSprite.gameObject.activeSelf);
             LeaderExp(result);
+            Assert.Equal(silver + PveHandlers.SceneCoins, role.Silver);
+            Assert.Equal((int)role.Silver, (Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy).silver);
+            UIIconManager coins = Assert.Single(result.rewardAttachObj.GetComponentsInChildren<UIIconManager>());
+            Assert.Equal(PveHandlers.SceneCoin.ToString(), coins.name);
+            Assert.Equal("[b]" + PveHandlers.SceneCoins + "[-]", coins.quantity.text);
             // The statistics button shows what each side's units dealt and healed, its close hides them.
             City.Press(result.statisticsBtn.gameObject);
             BattleStatisticsComponent stats = result.statisticsPanel.GetComponent<BattleStatisticsComponent>();
@@ -99,17 +106,17 @@ namespace SanGuo.Tests
         }
 
         /// <summary>
-        /// A campaign win's leader exp bar fills from the role's exp before the fight to its exp now, which the
-        /// stage's stamina gave; where the role levelled up, the bar's end opens the level-up popup, closed by its
-        /// button.
+        /// A campaign (or activity) win's leader exp bar fills from the role's exp before the fight to its exp now,
+        /// which the stage's stamina gave (exp); at the last level (RoleBase 1) the role's exp shows full. Where the
+        /// role levelled up, the bar's end opens the level-up popup, closed by its button.
         /// </summary>
-        internal static void LeaderExp(PVEUIResultWndComponent result)
+        internal static void LeaderExp(PVEUIResultWndComponent result, uint exp = PveHandlers.SceneStamina * PveHandlers.ExpPerStamina)
         {
             PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
             PVEProxy.BattleResultInfo.HeroInfo leader = Pve().battleReultInfo.leader;
             Assert.Equal(new[] { (uint)player.level, (uint)player.curLevelExp }, new[] { leader.curLevel, leader.curExp });
             Assert.Equal(GameFixture.Role().Level, player.level);
-            Assert.True(leader.curLevel > leader.lastLevel || leader.curExp == leader.lastExp + PveHandlers.SceneStamina * PveHandlers.ExpPerStamina);
+            Assert.True(leader.curLevel > leader.lastLevel || leader.curExp == (leader.curLevel == TaskHandlers.MaxLevel ? leader.curMaxExp : leader.lastExp + exp));
             UIProgressBar bar = result.leaderAttachObj.GetComponentInChildren<BattleHeroExpProgress>().progress;
             Assert.True(EngineLoop.RunUntil(() => bar.value == (float)leader.curExp / leader.curMaxExp, 10f));
             if (leader.curLevel > leader.lastLevel)
@@ -143,18 +150,21 @@ namespace SanGuo.Tests
             // The new role's chapter list came with the login, before anything asked for it.
             Assert.True(GameFixture.LoginChapterLists > 0);
 
-            // The campaign as a new role starts it, with stamina for three fights; the role's stamina
-            // is put back at the end.
+            // The campaign as a new role starts it, with a new role's stamina (ten fights) and the
+            // diamonds of the last stage's two resets; the role's stamina and diamonds are put back at
+            // the end, its level stays where the fights took it.
             PVEProxy pve = Pve();
+            PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
             Role role = GameFixture.Role();
-            uint power = role.Power;
+            uint power = role.Power, diamonds = role.Diamond;
             GameFixture.Store.Change(() =>
             {
                 role.PveChapters = new List<PveChapter> { new PveChapter { ChapterID = 1, SceneID = 101 } };
                 role.PvePassChapters.Clear();
                 role.PveScenes.Clear();
-                role.Power = 3 * PveHandlers.SceneStamina;
+                role.Power = 10 * PveHandlers.SceneStamina;
             });
+            City.Diamonds(30);
             ChapterList();
 
             // The world map's chapter opens its stage window on the first stage; its fight button opens
@@ -162,6 +172,8 @@ namespace SanGuo.Tests
             // click on its row does.
             ChapterSceneWndComponent stage = OpenStage();
             Assert.Equal(101, stage.mSceneInfo.scene.ID);
+            // It shows the coins a win gives (the Scene row's first NumGet entry).
+            Assert.Equal("[b]" + PveHandlers.SceneCoins, stage.coinLabel.text);
             NEWEmbattleWndComponent formation = OpenFormation(stage);
             EmbattleFormationPos slot = System.Array.Find(formation.efp, p => p.muid != 0);
             ulong uid = slot.muid;
@@ -208,10 +220,85 @@ namespace SanGuo.Tests
             Assert.Contains(ChapterList().sceneStars, s => s.id == 102 && s.count == 3);
             Assert.Equal(103u, role.PveChapters.Find(c => c.ChapterID == 1).SceneID);
 
+            // The chapter's last stage (three fights, then resets for diamonds), won once, leaves two fights,
+            // which the role, at the sweep level by now (RoleBase ROLE_ID_SWEEP_LEVEL), sweeps from the stage
+            // window: the sweep window lists each fight's exp and coins, which the role gets.
             UICamera.Tap(formation.close);
             UICamera.Tap(stage.closeBtn.gameObject);
+            stage = OpenStage();
+            Assert.Equal(103, stage.mSceneInfo.scene.ID);
+            formation = OpenFormation(stage);
+            Fight(formation);
+            UICamera.Tap(formation.close);
+            UICamera.Tap(stage.closeBtn.gameObject);
+            stage = OpenStage();
+            Assert.True(player.level >= int.Parse(SanGuo.DB.DBStore.instance.getRoleBase((int)RoleBaseID.ROLE_ID_SWEEP_LEVEL).Value));
+            System.Func<uint> allExp = () =>
+            {
+                uint sum = role.Exp;
+                for (int l = 1; l < role.Level; l++)
+                {
+                    sum += TaskHandlers.ExpNeed(l);
+                }
+                return sum;
+            };
+            uint exp = allExp(), silver = role.Silver;
+            int level = role.Level;
+            UICamera.Tap(stage.sweepBtn.gameObject);
+            PVESweepDropWndComponent drops = null;
+            Assert.True(EngineLoop.RunUntil(() => (drops = stage.transform.parent.GetComponentInChildren<PVESweepDropWndComponent>()) != null
+                && UIEventListener.Get(drops.bgSprite.gameObject).onClick != null, 10f));
+            Assert.Equal(2, drops.tableItems.transform.childCount);
+            foreach (Transform run in drops.tableItems.transform)
+            {
+                Assert.Equal("[b]" + PveHandlers.SceneStamina * PveHandlers.ExpPerStamina, run.Find("info/RoleExp").GetComponent<UILabel>().text);
+                Assert.Equal("[b]" + PveHandlers.SceneCoins, run.Find("info/coin").GetComponent<UILabel>().text);
+            }
+            Assert.Equal(exp + 2 * PveHandlers.SceneStamina * PveHandlers.ExpPerStamina, allExp());
+            Assert.Equal(silver + 2 * PveHandlers.SceneCoins, role.Silver);
+            Assert.Equal(new[] { role.Level, (int)role.Exp, (int)role.Silver }, new[] { player.level, player.curLevelExp, player.silver });
+            Assert.Equal(3, pve.GetSceneBySceneID(103).curFightCount);
+            // (The sweep window shows the level-up popup of a sweep that levelled the role up.)
+            if (role.Level > level)
+            {
+                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(UpgradeWnd.NAME), 10f));
+                UI_UpgradeWnd popup = BaseWnd.GetWndByName(UpgradeWnd.NAME).WndRootGameobject.GetComponent<UI_UpgradeWnd>();
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(popup.closeBtn).onClick != null, 10f));
+                UICamera.Tap(popup.closeBtn);
+            }
+            UICamera.Tap(drops.bgSprite.gameObject);
+            Assert.True(drops == null);
+
+            // Won again until the last level (RoleBase 1), the stage's fights reset for diamonds where its
+            // window offers it; the last win's leader bar ends full.
+            while (player.level < TaskHandlers.MaxLevel)
+            {
+                UICamera.Tap(stage.closeBtn.gameObject);
+                stage = OpenStage();
+                if (stage.resetBtn.gameObject.activeSelf)
+                {
+                    UICamera.Tap(stage.resetBtn.gameObject);
+                    Assert.True(EngineLoop.RunUntil(() => !stage.resetBtn.gameObject.activeSelf, 10f));
+                }
+                formation = OpenFormation(stage);
+                Fight(formation);
+                UICamera.Tap(formation.close);
+            }
+            // The last level is the client's level cap and the last RoleExp row, its exp full: the stage window
+            // shows the exp a fight gives at it, the role panel's bar the full exp.
+            Assert.Equal(((HeroProxy)Facade.Instance.RetrieveProxy(HeroProxy.NAME)).roleMaxLevel, player.level);
+            Assert.Equal(player.curLevelExpMax, player.curLevelExp);
+            UICamera.Tap(stage.closeBtn.gameObject);
+            stage = OpenStage();
+            Assert.Equal("[b]" + PveHandlers.SceneStamina * PveHandlers.ExpPerStamina, stage.roleExpLabel.text);
+            UICamera.Tap(stage.closeBtn.gameObject);
             BackToMainScene();
+            PlayerInfoWndComponent info = PlayerTests.OpenPlayerInfo();
+            Assert.Equal("[b]" + player.curLevelExpMax + "/" + player.curLevelExpMax, info.roleInfocomp.levelSlider.GetComponentInChildren<UILabel>().text);
+            UICamera.Tap(info.closeBtn.gameObject);
+            Assert.False(Game.GetUIManager().IsWndOpen(PlayerInfoWnd.NAME));
             GameFixture.Store.Change(() => role.Power = power);
+            City.Diamonds(diamonds);
         }
 
         [Fact]
