@@ -1,7 +1,8 @@
 /*
  * The battle scene as ScenesManager switches it. The Enter… fight methods send the fight's
  * request (its battle ground) through the feature's proxy, marking the fight on PVEProxy where
- * the result handling needs it. The report methods (EnterPVP, EnterCampRes, the …Report ones and
+ * the result handling needs it (an activity fight, as a campaign one, with the role's exp before it
+ * for the result's leader bar). The report methods (EnterPVP, EnterCampRes, the …Report ones and
  * RePlayWithLoaclData) keep the finished battle reports and switch to this scene to show them.
  * Once the scene is entered, the kept reports play one after another: each becomes a battle
  * source (BattleSourceImpl over the report) that InterCmdCtrl plays on the battle scene until all
@@ -300,6 +301,7 @@ public class BattleScene : SceneBase, IMediator
         PVEProxy pveProxy = GetPVEProxy();
         if (pveProxy != null)
         {
+            pveProxy.RecordPreFightInfo();
             pveProxy.SendReqAcitivityBattleGround(activityID, fightID, form);
         }
     }

@@ -1,8 +1,9 @@
 /*
  * Stand-in for the game's servers: the timed features. Daily activity fights (their list with the
- * fights left today, a stage's fight and its submit), the hero trial (stages of enemies beaten one by
- * one, an enemy's detail, the camp set for its fights with the camp history (the hp the day's fights
- * left each hero) sent after it, the fight against the current enemy and its submit, the box of a
+ * fights left today, a stage's fight and its submit, a win giving the role exp for its stamina), the
+ * hero trial (stages of enemies beaten one by one, an enemy's detail, the camp set for its fights with
+ * the camp history (the hp the day's fights left each hero) sent after it, the fight against the
+ * current enemy and its submit, the box of a
  * cleared stage (its shipped Dropbox row's items to the bag, the trial's state after it), the revive of a dead hero for diamonds,
  * the sweep of the stages up to the best point reached, giving their boxes' items; the trial starts
  * over on the role's first trial request of a new day), the world boss, the barbarian invasion, the
@@ -284,8 +285,9 @@ namespace GameServerStandIn
 
         /// <summary>
         /// The submit that follows the played fight settles the fight kept for the role: it takes one of
-        /// the activity's fights today, and a win its stamina; its result goes out as the battle notify
-        /// the result window waits for.
+        /// the activity's fights today, and a win its stamina, giving the role exp for it as a campaign
+        /// fight does (sent before the notify, whose result window shows the leader's exp bar); its
+        /// result goes out as the battle notify the result window waits for.
         /// </summary>
         static void ActivityBattleSubmit(Dispatcher d, Connection conn, byte[] body)
         {
@@ -297,6 +299,7 @@ namespace GameServerStandIn
                 conn.Send((int)NET_ID_DEFINE.ID.AckAcitivityBattleSubmit, Refused, null);
                 return;
             }
+            int oldLevel = role.Level;
             d.Store.Change(() =>
             {
                 role.ActivityBattle = null;
@@ -310,12 +313,14 @@ namespace GameServerStandIn
                 if (fight.Star > 0)
                 {
                     role.Power -= Math.Min(role.Power, ActivityStamina);
+                    TaskHandlers.Give(role, TaskHandlers.CoinExp, ActivityStamina * PveHandlers.ExpPerStamina);
                 }
             });
             conn.Send((int)NET_ID_DEFINE.ID.AckAcitivityBattleSubmit, PkgHelper.RESULT_OK, null);
             if (fight.Star > 0)
             {
                 Dispatcher.SendRoleAttr(conn, PlayerProxy.RoleAttrType.RA_AP, role.Power);
+                TaskHandlers.SendRoleAttrs(conn, role, oldLevel);
             }
             conn.Send((int)NET_ID_DEFINE.ID.NotifyBattleDrop, PkgHelper.RESULT_OK, new NGBattleNotify { star = (byte)fight.Star, battleType = (uint)SERVER_MODULE_ID.ID_MODULE_ACITIVITY_BATTLE });
         }

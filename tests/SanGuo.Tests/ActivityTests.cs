@@ -107,6 +107,21 @@ namespace SanGuo.Tests
             return City.Wnd(ActivityWnd.NAME).GetComponent<UI_ActivityWndComponent>();
         }
 
+        /// <summary>The role at a level with its exp, as the server keeps it and the client shows it.</summary>
+        static void SetLevel(int level, uint exp)
+        {
+            GameServerStandIn.Role role = GameFixture.Role();
+            GameFixture.Store.Change(() =>
+            {
+                role.Level = level;
+                role.Exp = exp;
+            });
+            PlayerBaseInfo info = Proxy<PlayerProxy>(PlayerProxy.NAME).playerBaseInfo;
+            info.level = level;
+            info.curLevelExp = (int)exp;
+            info.curLevelExpMax = SanGuo.DB.DBStore.instance.getRoleExp(level).ExpNeed;
+        }
+
         static void Tap(GameObject button)
         {
             // (A panel binds its buttons in its Start, once shown.)
@@ -120,8 +135,11 @@ namespace SanGuo.Tests
             GameFixture.LogIn();
             ActivityProxy proxy = Proxy<ActivityProxy>(ActivityProxy.NAME);
             GameServerStandIn.Role role = GameFixture.Role();
-            uint power = role.Power;
+            uint power = role.Power, exp = role.Exp;
+            int level = role.Level;
             List<GameServerStandIn.ActivityFights> fights = role.ActivityFights.ConvertAll(f => new GameServerStandIn.ActivityFights { ActID = f.ActID, Remain = f.Remain });
+            // The role a level below its last (where its exp shows full and the leader bar stays), with no exp yet.
+            SetLevel(GameServerStandIn.TaskHandlers.MaxLevel - 1, 0);
             // The line-up opens on the one kept for the activity under the role's id (the main
             // formation's key for activity 1): a new user has none.
             string kept = Proxy<PlayerProxy>(PlayerProxy.NAME).playerBaseInfo.userID + "1";
@@ -129,38 +147,49 @@ namespace SanGuo.Tests
             PlayerPrefs.DeleteKey(kept);
             try
             {
-                UI_ActivityWndComponent view = EnterActivities();
+                EnterActivities();
                 int left = proxy.ActivityCurrentBaseDic[0].fightNum;
-                // The first activity's button, then its first stage's: the stage's introduction.
-                Tap(view.activityBtns[0]);
-                Assert.True(view.fightPanel.activeSelf);
-                Tap(view.fightBtns[0]);
-                Assert.True(view.fightIntroduceWnd.gameObject.activeSelf);
-                Assert.Equal("[b]" + GameServerStandIn.ActivityHandlers.ActivityStamina + "[-]", view.fightIntroduceWnd.spiritExpend.text);
+                // Twice, each fight won moving the leader bar by the role exp its introduction shows.
+                for (int i = 1; i <= 2; i++)
+                {
+                    // The first activity's button, then its first stage's: the stage's introduction.
+                    UI_ActivityWndComponent view = City.Wnd(ActivityWnd.NAME).GetComponent<UI_ActivityWndComponent>();
+                    Tap(view.activityBtns[0]);
+                    Assert.True(view.fightPanel.activeSelf);
+                    Tap(view.fightBtns[0]);
+                    Assert.True(view.fightIntroduceWnd.gameObject.activeSelf);
+                    Assert.Equal("[b]" + GameServerStandIn.ActivityHandlers.ActivityStamina + "[-]", view.fightIntroduceWnd.spiritExpend.text);
+                    uint shown = uint.Parse(view.fightIntroduceWnd.roleExpLabel.text.Substring("[b]".Length));
+                    Assert.Equal(GameServerStandIn.ActivityHandlers.ActivityStamina * GameServerStandIn.PveHandlers.ExpPerStamina, shown);
 
-                // Its line-up button: the line-up panel lists the heroes; a hero's card places it.
-                Tap(view.fightIntroduceWnd.embattleBtn);
-                UI_ActivityEmbattleWnd lineUp = view.activityEmbattleWnd;
-                Assert.True(lineUp.gameObject.activeSelf);
-                GameObject card = lineUp.wrap.transform.GetChild(0).Find("Item").gameObject;
-                Tap(card);
-                Assert.Equal("1/3", lineUp.sumLab.text);
-                Assert.NotNull(System.Array.Find(lineUp.efp, p => p.item != null));
+                    // Its line-up button: the line-up panel lists the heroes; a hero's card places it.
+                    Tap(view.fightIntroduceWnd.embattleBtn);
+                    UI_ActivityEmbattleWnd lineUp = view.activityEmbattleWnd;
+                    Assert.True(lineUp.gameObject.activeSelf);
+                    GameObject card = lineUp.wrap.transform.GetChild(0).Find("Item").gameObject;
+                    Tap(card);
+                    Assert.Equal("1/3", lineUp.sumLab.text);
+                    Assert.NotNull(System.Array.Find(lineUp.efp, p => p.item != null));
 
-                // The fight button: the stage's report plays, its submit brings the result, and the
-                // result's continue leads back to the activity list with one fight fewer.
-                Tap(lineUp.combatBtn);
-                PVEUIResultWndComponent result = City.Played(SERVER_MODULE_ID.ID_MODULE_ACITIVITY_BATTLE);
-                Listener list = Listen(ProtocolIdentifier.CMD_GetActivityList);
-                UICamera.Tap(result.nextCoustomBtn.gameObject);
-                Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && Game.GetUIManager().IsWndOpen(ActivityWnd.NAME) && list.Heard.Count > 0, 10f));
-                list.Remove();
-                Assert.Equal(left - 1, proxy.ActivityCurrentBaseDic[0].fightNum);
-                Assert.Equal(power - GameServerStandIn.ActivityHandlers.ActivityStamina, role.Power);
+                    // The fight button: the stage's report plays, its submit brings the result, whose leader
+                    // bar moves by that exp, and the result's continue leads back to the activity list with
+                    // one fight fewer.
+                    Tap(lineUp.combatBtn);
+                    PVEUIResultWndComponent result = City.Played(SERVER_MODULE_ID.ID_MODULE_ACITIVITY_BATTLE);
+                    PveTests.LeaderExp(result, shown);
+                    Assert.Equal(i * shown, role.Exp);
+                    Listener list = Listen(ProtocolIdentifier.CMD_GetActivityList);
+                    UICamera.Tap(result.nextCoustomBtn.gameObject);
+                    Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && Game.GetUIManager().IsWndOpen(ActivityWnd.NAME) && list.Heard.Count > 0, 10f));
+                    list.Remove();
+                    Assert.Equal(left - i, proxy.ActivityCurrentBaseDic[0].fightNum);
+                    Assert.Equal(power - i * GameServerStandIn.ActivityHandlers.ActivityStamina, role.Power);
+                }
                 City.Leave(ActivityWnd.NAME, "CloseBtn");
             }
             finally
             {
+                SetLevel(level, exp);
                 GameFixture.Store.Change(() =>
                 {
                     role.Power = power;
