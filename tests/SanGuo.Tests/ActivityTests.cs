@@ -107,21 +107,6 @@ namespace SanGuo.Tests
             return City.Wnd(ActivityWnd.NAME).GetComponent<UI_ActivityWndComponent>();
         }
 
-        /// <summary>The role at a level with its exp, as the server keeps it and the client shows it.</summary>
-        static void SetLevel(int level, uint exp)
-        {
-            GameServerStandIn.Role role = GameFixture.Role();
-            GameFixture.Store.Change(() =>
-            {
-                role.Level = level;
-                role.Exp = exp;
-            });
-            PlayerBaseInfo info = Proxy<PlayerProxy>(PlayerProxy.NAME).playerBaseInfo;
-            info.level = level;
-            info.curLevelExp = (int)exp;
-            info.curLevelExpMax = SanGuo.DB.DBStore.instance.getRoleExp(level).ExpNeed;
-        }
-
         static void Tap(GameObject button)
         {
             // (A panel binds its buttons in its Start, once shown.)
@@ -139,7 +124,7 @@ namespace SanGuo.Tests
             int level = role.Level;
             List<GameServerStandIn.ActivityFights> fights = role.ActivityFights.ConvertAll(f => new GameServerStandIn.ActivityFights { ActID = f.ActID, Remain = f.Remain });
             // The role a level below its last (where its exp shows full and the leader bar stays), with no exp yet.
-            SetLevel(GameServerStandIn.TaskHandlers.MaxLevel - 1, 0);
+            City.Level(GameServerStandIn.TaskHandlers.MaxLevel - 1, 0);
             // The line-up opens on the one kept for the activity under the role's id (the main
             // formation's key for activity 1): a new user has none.
             string kept = Proxy<PlayerProxy>(PlayerProxy.NAME).playerBaseInfo.userID + "1";
@@ -189,7 +174,7 @@ namespace SanGuo.Tests
             }
             finally
             {
-                SetLevel(level, exp);
+                City.Level(level, exp);
                 GameFixture.Store.Change(() =>
                 {
                     role.Power = power;

@@ -417,8 +417,6 @@ namespace SanGuo.Tests
                     role.CampCards.Clear();
                     role.TurnCount = 0;
                     role.TurnStock = null;
-                    role.Level = level;
-                    role.Exp = exp;
                     role.Power = power;
                     role.Forms.RemoveAll(f => f.Type >= 60 && f.Type <= 62);
                     role.CampTeamCity.Clear();
@@ -429,8 +427,7 @@ namespace SanGuo.Tests
                     GameServerStandIn.CampHandlers.ResetMap();
                 });
                 player.playerBaseInfo.campID = 0;
-                player.playerBaseInfo.level = level;
-                player.playerBaseInfo.curLevelExp = (int)exp;
+                City.Level(level, exp);
                 player.playerBaseInfo.power = (int)power;
                 // (Where the test stopped short of the map's close, the city comes back with its window, wired.)
                 City.BackToMainScene();

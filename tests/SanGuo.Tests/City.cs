@@ -116,6 +116,21 @@ namespace SanGuo.Tests
             ((PlayerProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME)).playerBaseInfo.diamond = (int)diamonds;
         }
 
+        /// <summary>The role at a level with its exp, as the server keeps it and the client shows it.</summary>
+        public static void Level(int level, uint exp)
+        {
+            GameServerStandIn.Role role = GameFixture.Role();
+            GameFixture.Store.Change(() =>
+            {
+                role.Level = level;
+                role.Exp = exp;
+            });
+            PlayerBaseInfo info = ((PlayerProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME)).playerBaseInfo;
+            info.level = level;
+            info.curLevelExp = (int)exp;
+            info.curLevelExpMax = SanGuo.DB.DBStore.instance.getRoleExp(level).ExpNeed;
+        }
+
         /// <summary>The yes of the confirmation window (VIPProxy.OpenSecondaryConfirmation) once its buttons are wired.</summary>
         public static void Confirm()
         {

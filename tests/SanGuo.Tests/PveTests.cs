@@ -121,13 +121,19 @@ namespace SanGuo.Tests
             Assert.True(EngineLoop.RunUntil(() => bar.value == (float)leader.curExp / leader.curMaxExp, 10f));
             if (leader.curLevel > leader.lastLevel)
             {
-                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(UpgradeWnd.NAME), 10f));
-                UI_UpgradeWnd popup = BaseWnd.GetWndByName(UpgradeWnd.NAME).WndRootGameobject.GetComponent<UI_UpgradeWnd>();
-                Assert.Equal("[b]" + leader.lastLevel + " → " + leader.curLevel, popup.levelLabel.text);
-                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(popup.closeBtn).onClick != null, 10f));
-                UICamera.Tap(popup.closeBtn);
-                Assert.False(Game.GetUIManager().IsWndOpen(UpgradeWnd.NAME));
+                LevelUpClosed(leader.lastLevel, leader.curLevel);
             }
+        }
+
+        /// <summary>The level-up popup, from the level before to the level now, closed by its button.</summary>
+        static void LevelUpClosed(uint from, uint to)
+        {
+            Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(UpgradeWnd.NAME), 10f));
+            UI_UpgradeWnd popup = BaseWnd.GetWndByName(UpgradeWnd.NAME).WndRootGameobject.GetComponent<UI_UpgradeWnd>();
+            Assert.Equal("[b]" + from + " → " + to, popup.levelLabel.text);
+            Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(popup.closeBtn).onClick != null, 10f));
+            UICamera.Tap(popup.closeBtn);
+            Assert.False(Game.GetUIManager().IsWndOpen(UpgradeWnd.NAME));
         }
 
         /// <summary>
@@ -261,10 +267,7 @@ namespace SanGuo.Tests
             // (The sweep window shows the level-up popup of a sweep that levelled the role up.)
             if (role.Level > level)
             {
-                Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(UpgradeWnd.NAME), 10f));
-                UI_UpgradeWnd popup = BaseWnd.GetWndByName(UpgradeWnd.NAME).WndRootGameobject.GetComponent<UI_UpgradeWnd>();
-                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(popup.closeBtn).onClick != null, 10f));
-                UICamera.Tap(popup.closeBtn);
+                LevelUpClosed((uint)level, (uint)role.Level);
             }
             UICamera.Tap(drops.bgSprite.gameObject);
             Assert.True(drops == null);
