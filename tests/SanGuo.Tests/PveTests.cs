@@ -228,7 +228,9 @@ namespace SanGuo.Tests
 
             // The chapter's last stage (three fights, then resets for diamonds), won once, leaves two fights,
             // which the role, at the sweep level by now (RoleBase ROLE_ID_SWEEP_LEVEL), sweeps from the stage
-            // window: the sweep window lists each fight's exp and coins, which the role gets.
+            // window: the sweep window lists each fight's exp and coins, which the role gets; past two fights
+            // (after a reset from the window) its last row sums them up. Its close shows the stage's fights
+            // used up at once.
             UICamera.Tap(formation.close);
             UICamera.Tap(stage.closeBtn.gameObject);
             stage = OpenStage();
@@ -248,29 +250,42 @@ namespace SanGuo.Tests
                 }
                 return sum;
             };
-            uint exp = allExp(), silver = role.Silver;
-            int level = role.Level;
-            UICamera.Tap(stage.sweepBtn.gameObject);
-            PVESweepDropWndComponent drops = null;
-            Assert.True(EngineLoop.RunUntil(() => (drops = stage.transform.parent.GetComponentInChildren<PVESweepDropWndComponent>()) != null
-                && UIEventListener.Get(drops.bgSprite.gameObject).onClick != null, 10f));
-            Assert.Equal(2, drops.tableItems.transform.childCount);
-            foreach (Transform run in drops.tableItems.transform)
+            System.Action<uint, string> sweep = (uint fights, string nextReset) =>
             {
-                Assert.Equal("[b]" + PveHandlers.SceneStamina * PveHandlers.ExpPerStamina, run.Find("info/RoleExp").GetComponent<UILabel>().text);
-                Assert.Equal("[b]" + PveHandlers.SceneCoins, run.Find("info/coin").GetComponent<UILabel>().text);
-            }
-            Assert.Equal(exp + 2 * PveHandlers.SceneStamina * PveHandlers.ExpPerStamina, allExp());
-            Assert.Equal(silver + 2 * PveHandlers.SceneCoins, role.Silver);
-            Assert.Equal(new[] { role.Level, (int)role.Exp, (int)role.Silver }, new[] { player.level, player.curLevelExp, player.silver });
-            Assert.Equal(3, pve.GetSceneBySceneID(103).curFightCount);
-            // (The sweep window shows the level-up popup of a sweep that levelled the role up.)
-            if (role.Level > level)
-            {
-                LevelUpClosed((uint)level, (uint)role.Level);
-            }
-            UICamera.Tap(drops.bgSprite.gameObject);
-            Assert.True(drops == null);
+                uint exp = allExp(), silver = role.Silver;
+                int level = role.Level;
+                UICamera.Tap(stage.sweepBtn.gameObject);
+                PVESweepDropWndComponent drops = null;
+                Assert.True(EngineLoop.RunUntil(() => (drops = stage.transform.parent.GetComponentInChildren<PVESweepDropWndComponent>()) != null
+                    && UIEventListener.Get(drops.bgSprite.gameObject).onClick != null, 10f));
+                Transform table = drops.tableItems.transform;
+                Assert.Equal(fights > 2 ? fights + 1 : fights, (uint)table.childCount);
+                for (int i = 0; i < table.childCount; i++)
+                {
+                    uint runs = i < fights ? 1 : fights;
+                    Assert.Equal("[b]" + runs * PveHandlers.SceneStamina * PveHandlers.ExpPerStamina, table.GetChild(i).Find("info/RoleExp").GetComponent<UILabel>().text);
+                    Assert.Equal("[b]" + runs * PveHandlers.SceneCoins, table.GetChild(i).Find("info/coin").GetComponent<UILabel>().text);
+                }
+                // (At the last level the exp stays full.)
+                Assert.Equal(role.Level == TaskHandlers.MaxLevel ? TaskHandlers.ExpNeed(role.Level) : exp + fights * PveHandlers.SceneStamina * PveHandlers.ExpPerStamina,
+                    role.Level == TaskHandlers.MaxLevel ? role.Exp : allExp());
+                Assert.Equal(silver + fights * PveHandlers.SceneCoins, role.Silver);
+                Assert.Equal(new[] { role.Level, (int)role.Exp, (int)role.Silver }, new[] { player.level, player.curLevelExp, player.silver });
+                Assert.Equal(3, pve.GetSceneBySceneID(103).curFightCount);
+                // (The sweep window shows the level-up popup of a sweep that levelled the role up.)
+                if (role.Level > level)
+                {
+                    LevelUpClosed((uint)level, (uint)role.Level);
+                }
+                UICamera.Tap(drops.bgSprite.gameObject);
+                Assert.True(drops == null);
+                Assert.Equal("[b]0/3", stage.resetCountLabel.text);
+                Assert.EndsWith(nextReset, stage.resetBtnLabel.text);
+            };
+            sweep(2, "10");
+            UICamera.Tap(stage.resetBtn.gameObject);
+            Assert.True(EngineLoop.RunUntil(() => stage.resetCountLabel.text == "[b]3/3", 10f));
+            sweep(3, "20");
 
             // Won again until the last level (RoleBase 1), the stage's fights reset for diamonds where its
             // window offers it; the last win's leader bar ends full.
