@@ -252,7 +252,7 @@ namespace SanGuo.Tests
             };
             System.Action<uint, string> sweep = (uint fights, string nextReset) =>
             {
-                uint exp = allExp(), silver = role.Silver;
+                uint exp = allExp(), silver = role.Silver, runExp = PveHandlers.SceneStamina * PveHandlers.ExpPerStamina;
                 int level = role.Level;
                 UICamera.Tap(stage.sweepBtn.gameObject);
                 PVESweepDropWndComponent drops = null;
@@ -263,12 +263,18 @@ namespace SanGuo.Tests
                 for (int i = 0; i < table.childCount; i++)
                 {
                     uint runs = i < fights ? 1 : fights;
-                    Assert.Equal("[b]" + runs * PveHandlers.SceneStamina * PveHandlers.ExpPerStamina, table.GetChild(i).Find("info/RoleExp").GetComponent<UILabel>().text);
+                    Assert.Equal("[b]" + runs * runExp, table.GetChild(i).Find("info/RoleExp").GetComponent<UILabel>().text);
                     Assert.Equal("[b]" + runs * PveHandlers.SceneCoins, table.GetChild(i).Find("info/coin").GetComponent<UILabel>().text);
                 }
                 // (At the last level the exp stays full.)
-                Assert.Equal(role.Level == TaskHandlers.MaxLevel ? TaskHandlers.ExpNeed(role.Level) : exp + fights * PveHandlers.SceneStamina * PveHandlers.ExpPerStamina,
-                    role.Level == TaskHandlers.MaxLevel ? role.Exp : allExp());
+                if (role.Level == TaskHandlers.MaxLevel)
+                {
+                    Assert.Equal(TaskHandlers.ExpNeed(role.Level), role.Exp);
+                }
+                else
+                {
+                    Assert.Equal(exp + fights * runExp, allExp());
+                }
                 Assert.Equal(silver + fights * PveHandlers.SceneCoins, role.Silver);
                 Assert.Equal(new[] { role.Level, (int)role.Exp, (int)role.Silver }, new[] { player.level, player.curLevelExp, player.silver });
                 Assert.Equal(3, pve.GetSceneBySceneID(103).curFightCount);
