@@ -104,7 +104,7 @@ public class AIMainSceneOtherPlayers : MonoBehaviour {
 		{
 			if (mCameraWay != null && null != mCameraWay.mMainSceneNPC)
 			{
-				GameObject walkToOBJ = mCameraWay.mMainSceneNPC[UnityEngine.Random.Range(0, mCameraWay.mMainSceneNPC.Count - 1)];
+				GameObject walkToOBJ = mCameraWay.mMainSceneNPC[UnityEngine.Random.Range(0, mCameraWay.mMainSceneNPC.Count)];
 				if (null != walkToOBJ)
 				{
 					// The first departure comes after a random 1 to 20 seconds.
@@ -214,6 +214,7 @@ public class AIMainSceneOtherPlayers : MonoBehaviour {
 			}
 			
 			anim = PublicFunction.GetComponentByLocalPath<Animation>(heroModel.gameObject, "Mesh");
+			AnimationSetup();
 		}
 	}
 	
