@@ -133,6 +133,7 @@ public class ASevenTaskBoxWndComponent : MonoBehaviour {
             }
         }
        
+        mRewards = null;
         if(taskProxy.aSevenTaskReward.ContainsKey(mRewardLevel))
         {
             mRewards = taskProxy.aSevenTaskReward[mRewardLevel];
