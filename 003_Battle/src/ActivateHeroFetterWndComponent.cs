@@ -27,6 +27,8 @@ public class ActivateHeroFetterWndComponent : MonoBehaviour {
     public void Init(int heroID)
     {
         this.heroID = heroID;
+        fetterIndex = 0;
+        heroIndex = 0;
         InitObj();
         HeroProxy heroProxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
         if (heroProxy.FetterHeroList.Count > 0)
