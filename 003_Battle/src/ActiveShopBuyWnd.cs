@@ -354,7 +354,7 @@ public class ActiveShopBuyWnd : MonoBehaviour {
             ChooseUseNum = Mathf.Min(vipLimit, ran);
         }
         // A result of 0, as when the diamonds cannot cover one unit, resets the quantity to 1 and
-        // skips RefreshBuyCount.
+        // then redraws it with RefreshBuyCount.
         if (ChooseUseNum != 0)
         {
             RefreshBuyCount();
@@ -362,6 +362,7 @@ public class ActiveShopBuyWnd : MonoBehaviour {
         else
         {
             ChooseUseNum = 1;
+            RefreshBuyCount();
         }
     }
 
