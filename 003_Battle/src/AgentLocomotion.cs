@@ -63,6 +63,8 @@ public class AgentLocomotion : MonoBehaviour
     private string UpdateAnimationShowString;
     public float smoothTime = 0.3f;
     public float smoothTime1 = 0.3f;
+    private float mFlyVelocity;
+    private float mFlyVelocity1;
     private float speedThreshold = 0.1f;
     public bool StartFollow;
     public Transform HandLook;
@@ -116,7 +118,9 @@ public class AgentLocomotion : MonoBehaviour
             StartAnimationShow = 0;
             AnimationSetup();
             StartCoroutine(AnimationStateMachine());
-            if (PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "Player").childCount == 0)
+            var playerRoot = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "Player");
+            if (playerRoot != null && playerRoot.childCount == 0 && mPlayerProxy != null &&
+                mPlayerProxy.playerBaseInfo != null)
             {
                 BuildTransfiguration();
             }
@@ -130,14 +134,16 @@ public class AgentLocomotion : MonoBehaviour
                 player.startsign = true;
             }
             StartCoroutine(BuildScene());
-            if (mMainSelfVector != null && mMainSelfVector.ContainsKey(mPlayerProxy.playerBaseInfo.userID))
+            if (mMainSelfVector != null && mPlayerProxy != null && mPlayerProxy.playerBaseInfo != null &&
+                mMainSelfVector.ContainsKey(mPlayerProxy.playerBaseInfo.userID))
             {
                 gameObject.transform.localPosition = mMainSelfVector[mPlayerProxy.playerBaseInfo.userID];
             }
         }
-        catch
+        catch (Exception e)
         {
             Debug.LogWarning("Some thing Error I dont know");
+            Debug.LogException(e);
         }
     }
 
@@ -482,6 +488,8 @@ public class AgentLocomotion : MonoBehaviour
                 }
                 oldtransform = transform.localPosition; //保存滑动前主角的位置
                 StartFlySignNum = 0.5f;
+                mFlyVelocity = 0;
+                mFlyVelocity1 = 0;
                 //计算滑动方向
                 MathFandx(Input.mousePosition.x - ClickFlyVector.x, Input.mousePosition.y - ClickFlyVector.y);
                 var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
@@ -761,6 +769,7 @@ public class AgentLocomotion : MonoBehaviour
         agent.enabled = false;
         agent.enabled = true;
         print("当前坐标a = " + transform.position);
+        CancelInvoke("fiveSecondRuneverytime");
         InvokeRepeating("fiveSecondRuneverytime", 0, 0.5f);
     }
 
@@ -1067,49 +1076,49 @@ public class AgentLocomotion : MonoBehaviour
                 transform.localEulerAngles = new Vector3(0, 180, 0);
                 transform.localPosition = new Vector3(transform.localPosition.x,
                 transform.localPosition.y,
-                    Mathf.SmoothDamp(transform.localPosition.z, oldtransform.z + Move_dan, ref smoothTime, 0.4f));
+                    Mathf.SmoothDamp(transform.localPosition.z, oldtransform.z + Move_dan, ref mFlyVelocity, 0.4f));
                 break;
             case EnumFly.Down:
                 transform.localEulerAngles = new Vector3(0, 0, 0);
                 transform.localPosition = new Vector3(transform.localPosition.x,
                     transform.localPosition.y,
-                    Mathf.SmoothDamp(transform.localPosition.z, oldtransform.z - Move_dan, ref smoothTime, 0.4f));
+                    Mathf.SmoothDamp(transform.localPosition.z, oldtransform.z - Move_dan, ref mFlyVelocity, 0.4f));
                 break;
             case EnumFly.Left:
                 transform.localEulerAngles = new Vector3(0, 90, 0);
-                transform.localPosition = new Vector3(Mathf.SmoothDamp(transform.localPosition.x, oldtransform.x - Move_dan, ref smoothTime, 0.4f),
+                transform.localPosition = new Vector3(Mathf.SmoothDamp(transform.localPosition.x, oldtransform.x - Move_dan, ref mFlyVelocity, 0.4f),
                     transform.localPosition.y,
                     transform.localPosition.z);
                 break;
             case EnumFly.Right:
                 transform.localEulerAngles = new Vector3(0, 270, 0);
-                transform.localPosition = new Vector3(Mathf.SmoothDamp(transform.localPosition.x, oldtransform.x + Move_dan, ref smoothTime, 0.4f),
+                transform.localPosition = new Vector3(Mathf.SmoothDamp(transform.localPosition.x, oldtransform.x + Move_dan, ref mFlyVelocity, 0.4f),
                     transform.localPosition.y,
                     transform.localPosition.z);
                 break;
             case EnumFly.LeftUp:
                 transform.localEulerAngles = new Vector3(0, 135, 0);
-                transform.localPosition = new Vector3(Mathf.SmoothDamp(transform.localPosition.x, oldtransform.x - Move_dou, ref smoothTime, 0.4f),
+                transform.localPosition = new Vector3(Mathf.SmoothDamp(transform.localPosition.x, oldtransform.x - Move_dou, ref mFlyVelocity, 0.4f),
                     transform.localPosition.y,
-                    Mathf.SmoothDamp(transform.localPosition.z, oldtransform.z + Move_dou, ref smoothTime1, 0.4f));
+                    Mathf.SmoothDamp(transform.localPosition.z, oldtransform.z + Move_dou, ref mFlyVelocity1, 0.4f));
                 break;
             case EnumFly.LeftDown:
                 transform.localEulerAngles = new Vector3(0, 45, 0);
-                transform.localPosition = new Vector3(Mathf.SmoothDamp(transform.localPosition.x, oldtransform.x - Move_dou, ref smoothTime, 0.4f),
+                transform.localPosition = new Vector3(Mathf.SmoothDamp(transform.localPosition.x, oldtransform.x - Move_dou, ref mFlyVelocity, 0.4f),
                     transform.localPosition.y,
-                    Mathf.SmoothDamp(transform.localPosition.z, oldtransform.z - Move_dou, ref smoothTime1, 0.4f));
+                    Mathf.SmoothDamp(transform.localPosition.z, oldtransform.z - Move_dou, ref mFlyVelocity1, 0.4f));
                 break;
             case EnumFly.RightUp:
                 transform.localEulerAngles = new Vector3(0, 225, 0);
-                transform.localPosition = new Vector3(Mathf.SmoothDamp(transform.localPosition.x, oldtransform.x + Move_dou, ref smoothTime, 0.4f),
+                transform.localPosition = new Vector3(Mathf.SmoothDamp(transform.localPosition.x, oldtransform.x + Move_dou, ref mFlyVelocity, 0.4f),
                     transform.localPosition.y,
-                    Mathf.SmoothDamp(transform.localPosition.z, oldtransform.z + Move_dou, ref smoothTime1, 0.4f));
+                    Mathf.SmoothDamp(transform.localPosition.z, oldtransform.z + Move_dou, ref mFlyVelocity1, 0.4f));
                 break;
             case EnumFly.RightDown:
                 transform.localEulerAngles = new Vector3(0, 315, 0);
-                transform.localPosition = new Vector3(Mathf.SmoothDamp(transform.localPosition.x, oldtransform.x + Move_dou, ref smoothTime, 0.4f),
+                transform.localPosition = new Vector3(Mathf.SmoothDamp(transform.localPosition.x, oldtransform.x + Move_dou, ref mFlyVelocity, 0.4f),
                     transform.localPosition.y,
-                    Mathf.SmoothDamp(transform.localPosition.z, oldtransform.z - Move_dou, ref smoothTime1, 0.4f));
+                    Mathf.SmoothDamp(transform.localPosition.z, oldtransform.z - Move_dou, ref mFlyVelocity1, 0.4f));
                 break;
             default:
                 Debug.Log("mEnumFly is error" + mEnumFly);
