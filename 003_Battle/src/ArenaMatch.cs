@@ -83,6 +83,10 @@ public class ArenaMatch : MonoBehaviour
         {
             fristAri = script;
         }
+        else if (fristAri == script)
+        {
+            fristAri = null;
+        }
     }
 
     public void ClickFristPK()
