@@ -338,9 +338,9 @@ public class ArenaProxy : NetProxy
     }
 
     /// <summary>
-    /// New reports are appended to the cache, which is trimmed by removing entries from the front
-    /// until it fits SaveArenaReportNum, then sorted newest first by timeStamp. For example, with a
-    /// limit of 10, 8 cached and 5 new, the first three of the 13 entries are removed before
+    /// New reports are appended to the cache, which is sorted newest first by timeStamp, then
+    /// trimmed by removing entries from the end until it fits SaveArenaReportNum. For example, with
+    /// a limit of 10, 8 cached and 5 new, the three oldest of the 13 entries are removed after
     /// sorting.
     /// </summary>
     void handleAckArenaReports(INotification notification)
@@ -362,13 +362,13 @@ public class ArenaProxy : NetProxy
                 NGTArenaResult btResult = sc.arenaResults[i];
                 m_arenaResults.Add(btResult);
             }
-            while (m_arenaResults.Count > SaveArenaReportNum)
-            {
-                m_arenaResults.RemoveAt(0);
-            }
-            
             if (m_arenaResults.Count > 1)
                 m_arenaResults.Sort((NGTArenaResult v1, NGTArenaResult v2) => { return (int)(v2.timeStamp - v1.timeStamp); });
+
+            while (m_arenaResults.Count > SaveArenaReportNum)
+            {
+                m_arenaResults.RemoveAt(m_arenaResults.Count - 1);
+            }
         }
         // Raised even when the reply held no new reports, so views still refresh.
         SendNotification(GSCmdDefine.ACK_ARENA_REPORTS);
@@ -376,8 +376,8 @@ public class ArenaProxy : NetProxy
 
     /// <summary>
     /// Records the zone's version, remembers the zone in lastZoneId and asks for the listed roles'
-    /// formations tagged plus 11. lastZoneId holds one zone, so the formation reply is filed under
-    /// the zone of the latest non-empty ranks reply. With no roles the zone's cache is left as it
+    /// formations tagged plus 11. The requested role IDs are kept per zone, so the formation reply
+    /// is filed under the zone whose roles it holds. With no roles the zone's cache is left as it
     /// is.
     /// </summary>
     void handleAckArenaRanks(INotification notification)
@@ -394,6 +394,7 @@ public class ArenaProxy : NetProxy
         if (sc.roles.Count > 0)
         {
             lastZoneId = sc.zoneId;
+            m_pendingZoneRoles[sc.zoneId] = sc.roles;
             SendRolesFormInfo(sc.roles, (uint)FormInfoType.ID_MODULE_ARENA + 11,11);
         }
         else
@@ -527,6 +528,7 @@ public class ArenaProxy : NetProxy
         }
         else if (sc.sessionId == (uint)ArenaProxy.FormInfoType.ID_MODULE_ARENA + 11)
         {
+            lastZoneId = FindRanksZone(sc.roles);
             if (!m_arenaZoneRanks.ContainsKey(lastZoneId))
             {
                 m_arenaZoneRanks[lastZoneId] = new List<NGTRoleFormInfo>();
@@ -706,6 +708,25 @@ public class ArenaProxy : NetProxy
     /// plus 11 branch of handleAckRolesFormInfo.
     /// </summary>
     uint lastZoneId;
+
+    Dictionary<uint, List<uint>> m_pendingZoneRoles = new Dictionary<uint, List<uint>>();
+
+    private uint FindRanksZone(List<NGTRoleFormInfo> roles)
+    {
+        if (roles.Count > 0)
+        {
+            foreach (KeyValuePair<uint, List<uint>> kv in m_pendingZoneRoles)
+            {
+                if (kv.Value.Contains(roles[0].showInfo.roleId))
+                {
+                    uint zoneId = kv.Key;
+                    m_pendingZoneRoles.Remove(zoneId);
+                    return zoneId;
+                }
+            }
+        }
+        return lastZoneId;
+    }
 
     public void SendReqPayFighttimes()
     {
