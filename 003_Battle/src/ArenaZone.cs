@@ -62,6 +62,7 @@ public class ArenaZone : MonoBehaviour
 		}
 		//显示自己所在大区的颜色
 		getLabel(m_zones[zoneId-1].transform).color = m_selectColor;
+		m_paths[zoneId-1].SetActive(true);
 	}
 	
 	private UILabel getLabel(Transform t)
