@@ -665,10 +665,11 @@ public class ArtifactInheritItemWnd : MonoBehaviour
 					GameObject proObject =(GameObject) Instantiate(addSkill.gameObject) ;
 					proObject.transform.parent=disPar.transform;
 					proObject.transform.localScale=Vector3.one;
-					proObject.transform.localPosition=new Vector3(0,0);
+					proObject.transform.localPosition=new Vector3(0,high);
 					UILabel skilName =PublicFunction.GetComponentByLocalPath<UILabel>(proObject, "Name");
 					UILabel skillD = PublicFunction.GetComponentByLocalPath<UILabel>(proObject, "Desc");
 					skilName.text = string.Format("[b]{0} {1}{2}",  Game.GetLanguageByKey(skill.NameID), Game.GetLanguageByKey("Upgrade000002"), skill.SkillLevel);
+					skillD.text=Game.GetLanguageByKey(skill.DescID);
 					labelList.Add(proObject);
 				}
 			}
@@ -680,7 +681,7 @@ public class ArtifactInheritItemWnd : MonoBehaviour
 					GameObject proObject =(GameObject) Instantiate(exclusiveSkill.gameObject) ;
 					proObject.transform.parent=disPar.transform;
 					proObject.transform.localScale=Vector3.one;
-					proObject.transform.localPosition=new Vector3(0,0);
+					proObject.transform.localPosition=new Vector3(0,high);
 					UILabel skillD = PublicFunction.GetComponentByLocalPath<UILabel>(proObject, "Desc");
 					skillD.text=Game.GetLanguageByKey(skill.DescID);
 					labelList.Add(proObject);
