@@ -451,7 +451,7 @@ public class ArtifactMainWnd : MonoBehaviour
             ts.to = Vector3.one * 1.4f;
             level.color = new Color(mOriLevelColor.r, mOriLevelColor.g, mOriLevelColor.b, 1f);
             int count = 0;
-            ts.AddOnFinished(new EventDelegate(
+            ts.SetOnFinished(new EventDelegate(
                 delegate()
                 {
                     level.text = Game.GetLanguageByKey("EquipUI000053", info.ServerEquipInfo.dwStrength);
@@ -556,7 +556,7 @@ public class ArtifactMainWnd : MonoBehaviour
                     UILabel value = PublicFunction.GetComponentByLocalPath<UILabel>(go, "PropertyValue");
                     name.text =
                         Game.GetLanguageByKey(
-                            Game.GetLanguageByKey(CommonDefine.PropertyType((int)property.Key).name));
+                            CommonDefine.PropertyType((int)property.Key).name);
                     name.color = new Color32(109, 74, 42, 255);
                     value.text = string.Format("[b]{0}", property.Value);
                     go.transform.parent = propertyPar;
@@ -612,13 +612,15 @@ public class ArtifactMainWnd : MonoBehaviour
                 if (skill != null)
                 {
                     GameObject go = (GameObject)GameObject.Instantiate(this.addSkill.gameObject);
+                    go.gameObject.SetActive(true);
                     go.transform.parent = disPar.transform;
                     go.transform.localScale = Vector3.one;
-                    go.transform.localPosition = Vector3.zero;
+                    go.transform.localPosition = new Vector3(0, h);
                     UILabel skillName = PublicFunction.GetComponentByLocalPath<UILabel>(go, "Name");
                     UILabel desc = PublicFunction.GetComponentByLocalPath<UILabel>(go, "Desc");
 
                     skillName.text = string.Format("[b]{0} {1}{2}", Game.GetLanguageByKey(skill.NameID), Game.GetLanguageByKey("Upgrade000002"), skill.SkillLevel);
+                    desc.text = Game.GetLanguageByKey(skill.DescID);
                     labelList.Add(go);
                 }
             }
