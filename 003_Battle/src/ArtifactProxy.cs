@@ -338,13 +338,20 @@ public class ArtifactProxy : NetProxy
             }
         }
 
+        HeroProxy keyHeroProxy = ((HeroProxy)base.Facade.RetrieveProxy(HeroProxy.NAME));
         //计算全部属性
         for (int i = 0; i < msg.vecEquipList.Count; i++)
         {
             //计算属性
-            string propertyName = string.Format("{0}{1}{2}", msg.vecEquipList[i].dwItemId, msg.vecEquipList[i].dwStrength, msg.vecEquipList[i].dwStar);
-            // The cache key is the three numbers joined as text: item 1001, strength 5 and star 2
-            // give "100152".
+            int wearerLevel = 0;
+            if (msg.vecEquipList[i].dwHeroId != 0)
+            {
+                RecruitHero wearer = keyHeroProxy.GetRecruitHero(msg.vecEquipList[i].dwHeroId);
+                wearerLevel = wearer != null ? (int)wearer.Level : -1;
+            }
+            string propertyName = string.Format("{0}_{1}_{2}_{3}", msg.vecEquipList[i].dwItemId, msg.vecEquipList[i].dwStrength, msg.vecEquipList[i].dwStar, wearerLevel);
+            // The cache key joins item, strength, star and wearer level with underscores: item
+            // 1001, strength 5 and star 2 in the bag give "1001_5_2_0".
             EquipBase artifact = new EquipBase();
             // Only pieces with an empty vecSteelInfo go through the template cache. Pieces with
             // rerolled stats are always computed in full.
@@ -352,8 +359,8 @@ public class ArtifactProxy : NetProxy
             {
                 // On a hit, the cached dictionaries are passed in by reference (1 = initial, 2 =
                 // max, 3 = all), so every piece built from the same key shares those dictionary
-                // objects. This overload only looks up the strengthen and star rows and does not
-                // refresh the can-strengthen and can-star flags.
+                // objects. This overload only looks up the strengthen and star rows and refreshes
+                // the can-strengthen and can-star flags.
                 if (propertyTemplateDic.ContainsKey(propertyName))
                 {
                     artifact.InitEquipBase(msg.vecEquipList[i], propertyTemplateDic[propertyName][1], propertyTemplateDic[propertyName][2], propertyTemplateDic[propertyName][3]);
@@ -479,6 +486,7 @@ public class ArtifactProxy : NetProxy
                         // The worn map and the hero receive two separate EquipBase objects built
                         // from the same StEquipInfo instance. Edits to ServerEquipInfo show
                         // through both, while each object holds its own computed stats.
+                        DelHeroArtifact(heroArtifactDic[msg.vecEquipList[i].qwEquipId]);
                         heroArtifactDic[msg.vecEquipList[i].qwEquipId] = new EquipBase(msg.vecEquipList[i]);
                         AddHeroArtifact(new EquipBase(msg.vecEquipList[i]));
                     }
@@ -649,9 +657,9 @@ public class ArtifactProxy : NetProxy
             }
             NGAckEquipWash msg = new NGAckEquipWash();
             CommonFunc.ReadMSGByStream(msg, data.buf);
-            heroArtifactDic[msg.qwEquipId].ServerEquipInfo.vecSteelInfoTemp.Clear();
             if (heroArtifactDic.ContainsKey(msg.qwEquipId))
             {
+                heroArtifactDic[msg.qwEquipId].ServerEquipInfo.vecSteelInfoTemp.Clear();
                 heroArtifactDic[msg.qwEquipId].WashType = (int)msg.dwWashType;
                 // The pending list was emptied just above, so every entry of the reply ends up
                 // appended in reply order.
@@ -985,7 +993,7 @@ public class ArtifactProxy : NetProxy
                     heroArtifactDic[msg.qwEquipId].ServerEquipInfo.dwHeroId = 0;
                     if (bagArtufactDic.ContainsKey(msg.qwEquipId))
                     {
-                        bagArtufactDic[msg.qwEquipId] = bagArtufactDic[msg.qwEquipId];
+                        bagArtufactDic[msg.qwEquipId] = heroArtifactDic[msg.qwEquipId];
                     }
                     else
                     {
@@ -1004,8 +1012,8 @@ public class ArtifactProxy : NetProxy
     //请求卸下武将装备返回
     private void HandleAckTakeOffHeroEquip(NetEventData data)
     {
-        // Take-off-all reply. Local state changes only when the reply's hero matches the hero of
-        // the last SendReqWearHeroAllEquip call; otherwise only the notification is sent. Each of
+        // Take-off-all reply. Local state changes for the reply's hero when that hero is known;
+        // otherwise only the notification is sent. Each of
         // that hero's pieces goes to the bag with hero and position zeroed, the hero's map is
         // emptied, and the hero's stats are recomputed.
         if (data != null && data.head.uMsgErrno == (uint)ProtocolErrno.eNgNoErr)
@@ -1014,7 +1022,7 @@ public class ArtifactProxy : NetProxy
             CommonFunc.ReadMSGByStream(msg, data.buf);
             HeroProxy heroProxy = ((HeroProxy)base.Facade.RetrieveProxy(HeroProxy.NAME));
             PlayerProxy playerProxy = (this.Facade.RetrieveProxy(PlayerProxy.NAME)) as PlayerProxy;
-            if (heroProxy != null && lastWearHeroAllEquipInfo != null && msg.heroID == lastWearHeroAllEquipInfo.heroID && heroProxy.HeroDataDic.ContainsKey(msg.heroID))
+            if (heroProxy != null && heroProxy.HeroDataDic.ContainsKey(msg.heroID))
             {
                 RecruitHero recruitHero = heroProxy.GetRecruitHero(msg.heroID);
                 foreach (KeyValuePair<ulong, ArtifactProxy.EquipBase> pair in recruitHero.ArtifactBaseDic)
@@ -1315,8 +1323,7 @@ public class ArtifactProxy : NetProxy
     /// <param name="heroID">武将id</param>
     public void SendReqTakeOffEquip(uint heroID)
     {
-        // Only sends the request. Local pieces move when the reply arrives, and only if
-        // lastWearHeroAllEquipInfo already names the same hero.
+        // Only sends the request. Local pieces move when the reply arrives.
         NGRepTakeOffTheHeroEquip msg = new NGRepTakeOffTheHeroEquip() { heroID = heroID };
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
         Game.GetNetManager().SendProtocolToGS(stream, ProtoConstant.MSG_REP_TAKE_OFF_EQUIP, NetworkProto.SVR_TYPE_SVR);
@@ -1849,9 +1856,8 @@ public class ArtifactProxy : NetProxy
 
         public void InitEquipBase(StEquipInfo info, Dictionary<HeroProperty, HeroPropertyData> newInitialPro, Dictionary<HeroProperty, HeroPropertyData> maxPro, Dictionary<HeroProperty, HeroPropertyData> allPro)
         {
-            // Takes the precomputed stat sets as given and only looks up the strengthen and star
-            // rows. Unlike the other overload, it does not run RefreshArtifact, so both flags keep
-            // their previous values.
+            // Takes the precomputed stat sets as given, looks up the strengthen and star rows and
+            // refreshes both flags through RefreshArtifact.
             serverEquipInfo = info;
             artifact = DBStore.instance.getArtifact((int)info.dwItemId);
             newAllProperty = allPro;
@@ -1862,6 +1868,7 @@ public class ArtifactProxy : NetProxy
             {
                 itemID = (int)info.dwItemId;
                 SetBaseProperty();
+                RefreshArtifact();
             }
 
         }
@@ -1933,12 +1940,16 @@ public class ArtifactProxy : NetProxy
             // star.
             SetBaseProperty();
             // The top rows are taken as the last key in each table's enumeration order: the last
-            // strengthen level for this piece's StrengthenId, and the last entry of the whole star
-            // table.
+            // strengthen level for this piece's StrengthenId, and the highest star row found for
+            // this piece's StarId.
             List<int> list = new List<int>(DBStore.instance.getArtifactStrengthenDicByType(artifact.StrengthenId).Keys);
             ArtifactStrengthen tempStren = DBStore.instance.getArtifactStrengthenbyTypeAndLevel(artifact.StrengthenId, list[list.Count - 1]);
             List<int> starList = new List<int>(DBStore.instance.ArtifactStarDic().Keys);
             ArtifactStar tempStar = DBStore.instance.getArtifactStar(starList[starList.Count - 1]);
+            for (int s = 0; DBStore.instance.getArtifactStarbyTypeAndStar(artifact.StarId, s) != null; s++)
+            {
+                tempStar = DBStore.instance.getArtifactStarbyTypeAndStar(artifact.StarId, s);
+            }
 
             newInitialPro = CalculateProperty.GetInstance().ArtifactDasisPrpperty(artifact, strengthen, star);
             maxPro = CalculateProperty.GetInstance().ArtifactDasisPrpperty(artifact, tempStren, tempStar);
