@@ -425,20 +425,24 @@ public class ArtifactStarWnd : MonoBehaviour
     /// <summary>
     /// The checks run in order: system unlock level, then strength against the next row's
     /// requirement, then currency, then the item for the current type. Each failure shows its own
-    /// tip, except the currency check, which leaves that to ErrorCodeWnd. The next-star row is
-    /// dereferenced without a null check.
+    /// tip, except the currency check, which leaves that to ErrorCodeWnd. A missing next-star row
+    /// makes the click do nothing.
     /// </summary>
     private void MSGUpgradeStar(GameObject go)
     {
         Game.GetAudioManager().PlayUIAudio(AudioConst.Button_Lvup);
         PlayerBagProxy mPBProxy = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
         ArtifactStar artityStar = (DBStore.instance as DBStore).getArtifactStarbyTypeAndStar(mEquipBase.Artifact.StarId, (int)mEquipBase.ServerEquipInfo.dwStar + 1);
+        if (artityStar == null)
+        {
+            return;
+        }
 
         if (CommonDefine.PlayerLevelSatisfy(UpdateSytemType.UP_NEWEQUIP_STAR))
         {
             if (mEquipBase.ServerEquipInfo.dwStrength >= artityStar.RequiredStrengthenLevel)
             {
-                if (ErrorCodeWnd.PlayerInfoCoin(artityStar.CostResourse[0].id, artityStar.CostResourse[0].count))
+                if (artityStar.CostResourse.Count == 0 || ErrorCodeWnd.PlayerInfoCoin(artityStar.CostResourse[0].id, artityStar.CostResourse[0].count))
                 {
                     if (type == 1)
                     {
@@ -464,7 +468,7 @@ public class ArtifactStarWnd : MonoBehaviour
                     }
                     else
                     {
-                        if (mPBProxy.GetItemCountByID(artityStar.CostItem2[0].id) >= artityStar.CostItem2[0].count)
+                        if (artityStar.CostItem2.Count == 0 || mPBProxy.GetItemCountByID(artityStar.CostItem2[0].id) >= artityStar.CostItem2[0].count)
                         {
                             if (!msgBL)
                             {
@@ -531,6 +535,10 @@ public class ArtifactStarWnd : MonoBehaviour
         Game.GetAudioManager().PlayUIAudio(AudioConst.Button_Lvup);
         PlayerBagProxy mPBProxy = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
         ArtifactStar artityStar = (DBStore.instance as DBStore).getArtifactStarbyTypeAndStar(mEquipBase.Artifact.StarId, (int)mEquipBase.ServerEquipInfo.dwStar + 1);
+        if (artityStar == null)
+        {
+            return;
+        }
 
         if (mEquipBase.ServerEquipInfo.dwStrength >= artityStar.RequiredStrengthenLevel)
         {
