@@ -219,9 +219,9 @@ public class ArtifactWashSaveWnd : MonoBehaviour
 
         List<uint> keyList = new List<uint>(propertyDic.Keys);
 
-        // Past the last stat, including when propertyDic is empty, the buttons are wired, so they
-        // respond only after all rows have finished.
-        if (index < keyList.Count)
+        // Past the last stat or the last label row, including when propertyDic is empty, the
+        // buttons are wired, so they respond only after all rows have finished.
+        if (index < keyList.Count && index < propertyName.Length)
         {
             Property property = propertyDic[keyList[index]];
             MoveValueTo((int)property.nValue, (int)property.cValue, index);
