@@ -146,7 +146,7 @@ public class ArtifactWashWnd : MonoBehaviour
         #endregion
 
         #region //洗炼材料需2
-        if (info.Artifact.WashId1.Count > 0)
+        if (info.Artifact.WashId2.Count > 0)
         {
             SanGuo.DB.ArtifactWash artifactWash = SanGuo.DB.DBStore.instance.getArtifactWash(info.Artifact.WashId2[0].count);
 
@@ -177,7 +177,7 @@ public class ArtifactWashWnd : MonoBehaviour
         #endregion
 
         #region //洗炼材料需3
-        if (info.Artifact.WashId1.Count > 0)
+        if (info.Artifact.WashId3.Count > 0)
         {
             SanGuo.DB.ArtifactWash artifactWash = SanGuo.DB.DBStore.instance.getArtifactWash(info.Artifact.WashId3[0].count);
 
@@ -271,7 +271,7 @@ public class ArtifactWashWnd : MonoBehaviour
         {
             case 1:
                 SanGuo.DB.ArtifactWash artifactWashOne = SanGuo.DB.DBStore.instance.getArtifactWash(mEquipBase.Artifact.WashId1[0].count);
-                if (bagProxy.GetItemCountByID(artifactWashOne.CostItem[0].id) < artifactWashOne.CostItem[0].count)
+                if (artifactWashOne.CostItem.Count > 0 && bagProxy.GetItemCountByID(artifactWashOne.CostItem[0].id) < artifactWashOne.CostItem[0].count)
                 {
                     ErrorCodeWnd.ItemAndHeroFragGet(artifactWashOne.CostItem[0].id, artifactWashOne.CostItem[0].count);
                     return false;
