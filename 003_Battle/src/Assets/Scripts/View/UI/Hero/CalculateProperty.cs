@@ -487,7 +487,7 @@ namespace Assets.Scripts.View.UI.Hero
 			
 			if(Game.Instance().propertyDebug)
 			{
-				if(Game.Instance().DebugHeroID == heroId)
+				if(Game.Instance().DebugHeroID == 0)
 				{
 					ShowLogProperty(heroId, basisProperty, modueID.heroBase);
 				}
@@ -2722,7 +2722,16 @@ namespace Assets.Scripts.View.UI.Hero
 			{
 				for(int i = 0; i < office.Count; i++)
 				{
-					CalculateHeroOfficeTeam(office1LV,office[i].GetOfficID,office[i].GetOfficLv,heroLevel);
+					Dictionary<HeroProperty ,HeroPropertyData> teamLV = CalculateHeroOfficeTeam(new Dictionary<HeroProperty, HeroPropertyData>(),office[i].GetOfficID,office[i].GetOfficLv,heroLevel);
+					foreach(KeyValuePair<HeroProperty, HeroPropertyData> pair in teamLV)
+					{
+						HeroPropertyData sum = office1LV.ContainsKey(pair.Key) ? office1LV[pair.Key] : new HeroPropertyData();
+						sum.ABSProperty += pair.Value.ABSProperty;
+						sum.AllProperty += pair.Value.AllProperty;
+						sum.HeroPercentageProperty += pair.Value.HeroPercentageProperty;
+						sum.PercentageProperty += pair.Value.PercentageProperty;
+						office1LV[pair.Key] = sum;
+					}
 					if(office[i].GetOfficHeroId == heroID)
 					{
 						office2LV = CalculateHeroOfficeAppoint(office2LV,office[i].GetOfficID,office[i].GetOfficLv,heroLevel);
