@@ -151,7 +151,7 @@ namespace Assets.Scripts.View.UI.TeamRoomPVE
         {
             // Scans every row, so when several rows share a PlayerNum the last one wins. With no
             // match, the reward from an earlier call is returned, or null.
-            if (rewardList.Count > 0)
+            if (rewardList != null && rewardList.Count > 0)
             {
                 for (int i = 0; i < rewardList.Count; i++)
                 {
@@ -471,11 +471,10 @@ namespace Assets.Scripts.View.UI.TeamRoomPVE
         //获取一个匹配玩家等级的关卡信息
         public TeamChallengeLevel ChallengePlayerLevel(int level)
         {
-            // Picks the stage with the highest RequiredLevel not above level, starting from a
-            // newly created record. Example: stages needing 10, 20 and 30 with level 25 give the
-            // 20 stage, as long as the new record's RequiredLevel is below 10. If no stage
-            // qualifies, the new record is returned.
-            TeamChallengeLevel maxLevel = new TeamChallengeLevel();
+            // Picks the stage with the highest RequiredLevel not above level. Example: stages
+            // needing 10, 20 and 30 with level 25 give the 20 stage. If no stage qualifies, null
+            // is returned.
+            TeamChallengeLevel maxLevel = null;
             foreach (var pair in DBStore.instance.TeamChallengeLevelDic())
             {
                 if (maxLevel == null)
