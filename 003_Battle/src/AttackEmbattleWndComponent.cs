@@ -3016,7 +3016,8 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			}
 			else if (friendEmbattleHeros[i] != 0 )
 			{
-				Hero he = DBStore.instance.getHero((int)friendEmbattleHeros[i]);
+				NGTEmployHero fh = GainFriendHero((uint)friendEmbattleHeros[i]);
+				Hero he = fh != null ? DBStore.instance.getHero((int)fh.heroid) : null;
 				if (he != null)
 				{
 					if (he.Job == type && he.HeroID != tid)
