@@ -197,8 +197,26 @@ public class BarbarianBreakoutDetailesWndComponent : MonoBehaviour
         }
     }
 
+    private int GetRankIndex(int index)
+    {
+        int shown = 0;
+        for (int i = 0; i < invadeProxy.GetInvadeData.GetRankInfo.Count; i++)
+        {
+            if (invadeProxy.GetInvadeData.GetRaceRankPlayer.ContainsKey(invadeProxy.GetInvadeData.GetRankInfo[i].uid))
+            {
+                if (shown == index)
+                {
+                    return i;
+                }
+                shown++;
+            }
+        }
+        return index;
+    }
+
     private void InitGarrisonItemData(GameObject item, int index)
     {
+        index = GetRankIndex(index);
         UILabel Level = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Item/Level");
         UILabel Hero = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Item/LabelName");
         UILabel killTimes = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Item/killValue");
@@ -227,6 +245,7 @@ public class BarbarianBreakoutDetailesWndComponent : MonoBehaviour
 
     private void InitKillItemData(GameObject item, int index)
     {
+        index = GetRankIndex(index);
         UILabel Level = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Item/Level");
         UILabel Hero = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Item/LabelName");
         UILabel killTimes = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Item/killValue");
