@@ -84,7 +84,7 @@ public class ActionTree
             {
                 if (curAction.willCheck)
                 {
-                    Debug.LogError(string.Format("Type = {0} , debugString = {1}", curAction.GetType().ToString(), curAction.GetType().ToString()));
+                    Debug.LogError(string.Format("Type = {0} , debugString = {1}", curAction.GetType().ToString(), curActionId));
                 }
                 continue;
             }
