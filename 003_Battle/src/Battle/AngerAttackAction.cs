@@ -24,7 +24,10 @@ class AngerAttackAction : HudAction
     public new void ActionDelegate<T>(T arg0)
     {
         base.ActionDelegate(arg0);
-        mBS.BattleResumeEffect(-1);
+        if (mBS != null)
+        {
+            mBS.BattleResumeEffect(-1);
+        }
         NotifyActionEventHappen(GetEndEvent());
     }
 
