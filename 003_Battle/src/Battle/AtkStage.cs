@@ -772,7 +772,10 @@ namespace Battle
                                 break;
 
                             case HitTimePoint.TriggeredByAtkEffectArriveEvent:
-                                allTargetHitTimePoint = atkDestEffectEndEvtDic[(i + 1)];
+                                if (targetID != atkInfo.atk.attacker)
+                                {
+                                    allTargetHitTimePoint = atkDestEffectEndEvtDic[(i + 1)];
+                                }
                                 break;
                         }
                     }
@@ -968,7 +971,7 @@ namespace Battle
                                     currShow1stNumAfterGetUnit = false;
                                     hp2AbsorbeNum += UnityEngine.Mathf.Abs(prop.value);
 
-                                    hp2AbsorbeNum += absorbeNum;
+                                    hp2AbsorbeNum += UnityEngine.Mathf.Abs(absorbeNum);
 
                                     showHp = true;
                                 }
@@ -1296,10 +1299,10 @@ namespace Battle
                                         RoleBase angerWordRole = DBStore.instance.getRoleBase(214);
                                         if (angerWordRole != null)
                                         {
-                                            unitEx.anger = atkInfo.battleAction.CreateChangeAngerHudActionTree(effectParentEvtValue, (int)targetID, unitEx.anger, prop.value, unitEx.maxAnger, null);
+                                            unitEx_otherDamage.anger = atkInfo.battleAction.CreateChangeAngerHudActionTree(effectParentEvtValue, (int)dc.unit, unitEx_otherDamage.anger, prop.value, unitEx_otherDamage.maxAnger, null);
                                             SgnBeforeZero zero = SgnBeforeZero.Positive;
-                                            effectParentEvtValue = atkInfo.battleAction.CreateFlyWordAction(effectParentEvtValue, (int)targetID, angerWordRole.Value, prop.value, true,
-                                                zero, BattleGlobal.flyWordStyle_Status, true, (int)targetID, 100, FlyWorldGradientType.Buff, false, 0.0f);
+                                            effectParentEvtValue = atkInfo.battleAction.CreateFlyWordAction(effectParentEvtValue, (int)dc.unit, angerWordRole.Value, prop.value, true,
+                                                zero, BattleGlobal.flyWordStyle_Status, true, (int)dc.unit, 100, FlyWorldGradientType.Buff, false, 0.0f);
                                         }
                                     }
                                 }
@@ -1458,7 +1461,7 @@ namespace Battle
                                         else
                                         {
                                             ChangeHpParam changeParam = new ChangeHpParam();
-                                            changeParam.actorId = (int)targetID;
+                                            changeParam.actorId = (int)eff.unit;
                                             changeParam.originHp = unitEx1.hp;
                                             changeParam.deltaAbsorbHP = 0;
                                             changeParam.absorbHP = unitEx1.absorbHP;
@@ -2350,7 +2353,7 @@ namespace Battle
             foreach (Guard guard in atk.guards)
             {
                 damageResult.Remove(guard.unit);
-                damageResult.Add(guard.guarder, new System.Collections.Generic.List<SanGuo.Battle.Damage>());
+                damageResult[guard.guarder] = new System.Collections.Generic.List<SanGuo.Battle.Damage>();
             }
 
             System.Collections.Generic.List<Damage> dmgList = atk.damages;
