@@ -216,7 +216,7 @@ namespace Battle
             mCameraNeedUpdateInRotateMode = true;
 
             mIsChangingTrans = false;
-            mCamZoom = CameraZoom.CreateGameObj(sceneResMgr.transform, mCachedTrans, 10.0f, 9.0f, 15.0f);
+            mCamZoom = CameraZoom.CreateGameObj(sceneResMgr != null ? sceneResMgr.transform : null, mCachedTrans, 10.0f, 9.0f, 15.0f);
             mCamZoom.Open();
 
             mIsRotating = false;
@@ -380,9 +380,9 @@ namespace Battle
                 mCameraAngleLimity = maxAngleObj.transform.localEulerAngles.y;
             }
             mTargetAngle = Mathf.Clamp(mAngle, -mCameraAngleLimit, mCameraAngleLimity);
-            transform.parent.localEulerAngles = new Vector3(transform.parent.localRotation.x,
-                Mathf.Clamp(transform.parent.localRotation.y, -mCameraAngleLimit, mCameraAngleLimity),
-                transform.parent.localRotation.z);
+            transform.parent.localEulerAngles = new Vector3(transform.parent.localEulerAngles.x,
+                Mathf.Clamp(Mathf.DeltaAngle(0.0f, transform.parent.localEulerAngles.y), -mCameraAngleLimit, mCameraAngleLimity),
+                transform.parent.localEulerAngles.z);
         }
         public void SetParentAngleToZero()
         {
@@ -445,7 +445,7 @@ namespace Battle
         public void RotateBattleCamera(float angle)
         {
             mTargetAngle = angle + mAngle;
-            mTargetAngle = Mathf.Clamp(mTargetAngle, -mCameraAngleLimit - mMinCameraAdjustAngle, mMinCameraAdjustAngle + mCameraAngleLimity);
+            mTargetAngle = Mathf.Clamp(mTargetAngle, -mCameraAngleLimit - mMinCameraAdjustAngle, mMaxCameraAdjustAngle + mCameraAngleLimity);
         }
         public void OnMouseUp()
         {
@@ -900,6 +900,11 @@ namespace Battle
             if (!mIsInSpecialMode)
             {
                 CameraActionFinishDelegate cameraActionFinishDelegate = userData as CameraActionFinishDelegate;
+                if (cameraActionFinishDelegate != null && cameraActionFinishDelegate == mChangePosFinishDel)
+                {
+                    mChangePosFinishDel = null;
+                    return;
+                }
                 if (cameraActionFinishDelegate != null)
                 {
                     cameraActionFinishDelegate();
@@ -914,6 +919,10 @@ namespace Battle
             mCamAnimState = null;
 
             CameraActionFinishDelegate cameraActionFinishDel = userData as CameraActionFinishDelegate;
+            if (cameraActionFinishDel != null && cameraActionFinishDel == mChangePosFinishDel)
+            {
+                mChangePosFinishDel = null;
+            }
             if (cameraActionFinishDel != null)
             {
                 cameraActionFinishDel();
