@@ -32,6 +32,9 @@ namespace Battle
 		Dictionary<int, CameraCfg> mCamCfgDict;
 		FinishDelegate mLoadFinishDel;
         object mLoadFinishUserData;
+		bool mLoading = false;
+		List<FinishDelegate> mPendingDels = new List<FinishDelegate>();
+		List<object> mPendingUserData = new List<object>();
 
 		private BattleCameraCfgMgr ()
 		{
@@ -51,6 +54,13 @@ namespace Battle
 				return;
 			}
 			
+			if(mLoading)
+			{
+				mPendingDels.Add(del);
+				mPendingUserData.Add(userData);
+				return;
+			}
+			mLoading = true;
 			mLoadFinishDel = del;
             mLoadFinishUserData = userData;
 			Game.GetResourceManager().LoadResByKey("BattleCamCfgList", onLoadCfgListTextFinish, null);
@@ -78,6 +88,7 @@ namespace Battle
 		private void onLoadFinish(Dictionary<string, Object> objDic, object userData)
 		{
 			mCamCfgDict = new Dictionary<int, CameraCfg>();
+			mLoading = false;
 			foreach(var pair in objDic)
 			{  
 				GameObject go = pair.Value as GameObject;
@@ -104,6 +115,16 @@ namespace Battle
                 mLoadFinishDel = null;
                 mLoadFinishUserData = null;
             }
+
+			List<FinishDelegate> pendingDels = new List<FinishDelegate>(mPendingDels);
+			List<object> pendingUserData = new List<object>(mPendingUserData);
+			mPendingDels.Clear();
+			mPendingUserData.Clear();
+			for (int i = 0; i < pendingDels.Count; i++)
+			{
+				if (pendingDels[i] != null)
+					pendingDels[i](pendingUserData[i]);
+			}
 		}
 
 		/// <summary>
