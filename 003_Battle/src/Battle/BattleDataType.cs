@@ -166,6 +166,10 @@ namespace Battle
         /// An empty config, returned for names that are missing from the dictionary.
         /// </summary>
         private ActorEffectCfg mDefaultActorEffectCfg = null;
+        /// <summary>
+        /// Persistent root that holds every config object; destroyed by Unload.
+        /// </summary>
+        private GameObject mActorEffectCfgRoot = null;
 
 
         private ActorEffectCfgMgr()
@@ -186,10 +190,13 @@ namespace Battle
 
         /// <summary>
         /// Hold the caller's callback and state across the asynchronous load; onLoadFinish calls
-        /// them and then clears them. Only one pending callback is held at a time.
+        /// them and then clears them. Callers that arrive while the load is in flight wait in
+        /// mPendingCallbacks.
         /// </summary>
         private FinishDelegate mTmpDel;
         private System.Object mTmpUserData;
+        private bool mIsLoading = false;
+        private List<KeyValuePair<FinishDelegate, System.Object>> mPendingCallbacks = new List<KeyValuePair<FinishDelegate, System.Object>>();
 
         public void Load(FinishDelegate del, System.Object userData)
         {
@@ -205,6 +212,13 @@ namespace Battle
                 return;
             }
 
+            if (mIsLoading)
+            {
+                mPendingCallbacks.Add(new KeyValuePair<FinishDelegate, System.Object>(del, userData));
+                return;
+            }
+            mIsLoading = true;
+
             mTmpDel = del;
             mTmpUserData = userData;
 
@@ -215,16 +229,16 @@ namespace Battle
 
         private void onLoadFinish(string key, UnityEngine.Object obj, System.Object userData)
         {
-            // Parks all configs under a root below SceneResMgr, creating that object if the scene
-            // has none, and marks them to survive scene loads.
+            // Parks all configs under a top-level root and marks them to survive scene loads;
+            // SceneResMgr is still created if the scene has none.
             GameObject actorEffectCfgRoot = new GameObject("ActorEffectCfgRoot");
             GameObject sceneResMgrObj = GameObject.Find("SceneResMgr");
             if (sceneResMgrObj == null)
             {
                 sceneResMgrObj = new GameObject("SceneResMgr");
             }
-            actorEffectCfgRoot.transform.parent = sceneResMgrObj.transform;
             GameObject.DontDestroyOnLoad(actorEffectCfgRoot);
+            mActorEffectCfgRoot = actorEffectCfgRoot;
             Transform rootTrans = actorEffectCfgRoot.transform;
 
             mActorEffectCfgDict = new Dictionary<string, ActorEffectCfg>();
@@ -262,11 +276,21 @@ namespace Battle
             br.Close();
             ms.Close();
             // The callback runs only after the whole asset has been parsed.
+            mIsLoading = false;
             if (mTmpDel != null)
             {
                 mTmpDel(mTmpUserData);
                 mTmpDel = null;
                 mTmpUserData = null;
+            }
+            List<KeyValuePair<FinishDelegate, System.Object>> pending = new List<KeyValuePair<FinishDelegate, System.Object>>(mPendingCallbacks);
+            mPendingCallbacks.Clear();
+            foreach (KeyValuePair<FinishDelegate, System.Object> pair in pending)
+            {
+                if (pair.Key != null)
+                {
+                    pair.Key(pair.Value);
+                }
             }
         }
 
@@ -296,6 +320,12 @@ namespace Battle
 
             GameObject.Destroy(mDefaultActorEffectCfg.gameObject);
             mDefaultActorEffectCfg = null;
+
+            if (mActorEffectCfgRoot != null)
+            {
+                GameObject.Destroy(mActorEffectCfgRoot);
+                mActorEffectCfgRoot = null;
+            }
         }
 
         public ActorEffectCfg GetActorEffectCfg(string actorEffectId)
