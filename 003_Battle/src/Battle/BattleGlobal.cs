@@ -163,7 +163,7 @@ namespace Battle
 
             skillElemThatForbidMainActorSkillDic = new SortedDictionary<SkillElemBigSmallType, ForbidSkillInfo>();
             skillElemThatForbidMainActorSkillDic.Add(new SkillElemBigSmallType(2, 1), new ForbidSkillInfo(true, true));       //禁止所有技能
-            skillElemThatForbidMainActorSkillDic.Add(new SkillElemBigSmallType(2,2), new ForbidSkillInfo(false, true));       //禁止战技
+            skillElemThatForbidMainActorSkillDic.Add(new SkillElemBigSmallType(2,2), new ForbidSkillInfo(true, false));       //禁止战技
             skillElemThatForbidMainActorSkillDic.Add(new SkillElemBigSmallType(2,3), new ForbidSkillInfo(false, true));       //禁止主动技
 
             effectNameAndResNameDic = new StringDictionary();       //战斗中用到的特效名字映射至全路径
