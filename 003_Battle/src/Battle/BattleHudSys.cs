@@ -337,6 +337,7 @@ namespace Battle
             BloodAngryPart.UnloadAsset();
             FlyFigure.UnloadAsset();
             FlyText.UnloadAsset();
+            FlySpecialFigure.UnloadAsset();
             Resources.UnloadUnusedAssets();
         }
 
@@ -1200,7 +1201,7 @@ namespace Battle
                 if (isForever)
                 {
                     this.mRunningForeverFlyFigureDict.Add(idWhenForever, item);
-                    item.ShowAt3DPos(flyFigureParam, this.mCam, followTrans, offset, flyWordStyle, depth, false, null);
+                    item.ShowAt3DPos(flyFigureParam, this.mCam, followTrans, offset, flyWordStyle, depth, true, null);
                 }
                 else
                 {
