@@ -32,6 +32,7 @@ namespace Battle
 
         public delegate void LoadFinishDelegate();
         private LoadFinishDelegate mLoadFinishDel;
+        private Dictionary<Dictionary<string, List<int>>, LoadFinishDelegate> mLoadFinishDelDic = new Dictionary<Dictionary<string, List<int>>, LoadFinishDelegate>();
 
         private Dictionary<int, AudioClip> mSoundAssetDic;
         /// <summary>
@@ -87,7 +88,7 @@ namespace Battle
             // With no known ids the callback runs at once, synchronously, and no load is started.
             if (keyList.Count > 0)
             {
-                mLoadFinishDel = loadFinishDel;
+                mLoadFinishDelDic[keyIdListDic] = loadFinishDel;
                 // keyIdListDic travels as userData so onLoadFinish can fan each loaded asset back
                 // out to its ids.
                 Game.GetResourceManager().LoadResListByKeys(keyList, onLoadFinish, keyIdListDic);
@@ -121,8 +122,12 @@ namespace Battle
                 }
             }
 
-            if (mLoadFinishDel != null)
-                mLoadFinishDel();
+            if (mLoadFinishDelDic.TryGetValue(resultDic, out mLoadFinishDel))
+            {
+                mLoadFinishDelDic.Remove(resultDic);
+                if (mLoadFinishDel != null)
+                    mLoadFinishDel();
+            }
         }
 
         /// <summary>
