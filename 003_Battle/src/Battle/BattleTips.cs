@@ -54,7 +54,7 @@ namespace Battle
         {
             if (!this.gameObject.activeSelf)
             {
-                for (int i = 0; i < buffList.Count; i++)
+                for (int i = 0; i < buffList.Count && i < mItemList.Count && i < MaxCacheCount; i++)
                 {
                     BuffList data = DBStore.instance.getBuffList((int)buffList[i]);
                     if (data != null)
