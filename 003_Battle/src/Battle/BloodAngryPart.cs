@@ -17,7 +17,11 @@ namespace Battle
                 {
                     return -1;
                 }
-                return 1;
+                if (x.z < y.z)
+                {
+                    return 1;
+                }
+                return 0;
             }
         }
 
