@@ -237,7 +237,7 @@ namespace Battle
                         mFadeAbsorbHPTween.FinishChanging();
                     object hpTemp = new object();
                     hpTemp = hpAbsorbPercent;
-                    float fadeTime = hpAbsorbPercent / msFadeSpeed;
+                    float fadeTime = absorbHurt / msFadeSpeed;
                     mFadeAbsorbHPTween.from = mPercent - mAbsorbHPPercent;
                     mFadeAbsorbHPTween.to = mPercent - mAbsorbHPPercent + absorbHurt;
                     mFadeAbsorbHPTween.Start(fadeTime,true, UTween.TweenMode.Linear, onFadeAbsorbHPFinish, hpTemp);
@@ -291,7 +291,7 @@ namespace Battle
                 mFadeAbsorbHPTween.Update();
                 if (mFadeAbsorbHPTween.current > 0)
                 {
-                    mAbsorbHPPercent -= mFadeAbsorbHPTween.current;
+                    mAbsorbHPPercent = mPercent - mFadeAbsorbHPTween.current;
                     msTmpVec4.Set(mPercent - mAbsorbHPPercent, 0f, mPercent, 1f);
                     mHPAbsorbSprite.drawRegion = msTmpVec4;
                 }
@@ -350,7 +350,7 @@ namespace Battle
                 if (modeladd != null && mAbsorbHPPercent == 0 || modeladdbol == true)
                 {
                     modeladdbol = false;
-                    BattleEffect efx = PublicFunction.GetComponentByLocalPath<BattleEffect>(modeladd.gameObject, "KEY_EffectRoot/SkillEffect23161SkillEffect23161(Clone)");
+                    BattleEffect efx = modeladd != null ? PublicFunction.GetComponentByLocalPath<BattleEffect>(modeladd.gameObject, "KEY_EffectRoot/SkillEffect23161SkillEffect23161(Clone)") : null;
                     if (efx != null)
                     {
                         efx.DoDestroy();
