@@ -263,6 +263,7 @@ namespace Battle
         {
             set
             {
+                mDepth = value;
                 foreach (var spr in spriteArr)
                 {
                     spr.depth = value;
