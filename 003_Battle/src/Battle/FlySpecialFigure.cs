@@ -44,6 +44,7 @@ namespace Battle
             Fly(cam, followTrans, offset, flyWordStyle, alwaysFollow, del);
 
             mFlySpecialFigure.spriteName = textSpriteName;
+            mFlySpecialFigure.depth = spriteDepth;
         }
     }
 }
