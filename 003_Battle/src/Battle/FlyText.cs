@@ -68,7 +68,7 @@ namespace Battle
 
             if (FontStyle.BoldAndItalic != fontStyle)
             {
-                mFlyTextWorld.fontStyle = FontStyle.Normal;
+                mFlyTextWorld.fontStyle = fontStyle;
             }
 
             if (applyCustomGradient)
