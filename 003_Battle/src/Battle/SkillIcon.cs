@@ -88,6 +88,7 @@ namespace Battle
             mTmpVec3.Set(scale, scale, 1.0f);
             mCachedTrans.localScale = mTmpVec3;
             mRecordWidthDirty = true;
+            mIsScaling = false;
         }
 
         public void StartScale(float destScale, float time, ScaleFinishDelegate del, object userData)
