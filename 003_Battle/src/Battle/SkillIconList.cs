@@ -78,7 +78,7 @@ namespace Battle
 
         public void DoReset()
         {
-            for(int i = 1; i < skillIconList.Count; i++)
+            for(int i = 0; i < skillIconList.Count; i++)
             {
                 skillIconList[i].SetScale(1.0f);
             }
@@ -147,6 +147,7 @@ namespace Battle
             {
                 needFinish = true;
                 mIsChanging = false;
+                mScaleFinishCount = 0;
             }
             else
             {
@@ -164,6 +165,10 @@ namespace Battle
                 {
                     skillIconList[mBigIconIdx].StartScale(1.0f, changeTime, ScaleFinish, null);
                 }
+            }
+            else if(!needFinish)
+            {
+                mScaleFinishCount = 1;
             }
 
             mBigIconIdx = (mBigIconIdx + 1) % mActiveCount;
