@@ -374,8 +374,8 @@ namespace Battle
                 showSayTipAc.actorId = actorExternId;
                 // Text comes from the language table by the node's key.
                 showSayTipAc.text = Game.GetLanguageByKey(tipsNode.lanID);
-                // Display time is twice the node's showTime: a showTime of 1.5 gives 3.
-                showSayTipAc.timeSpan = tipsNode.showTime*2f;
+                // Display time is the node's showTime scaled by the InitNode's say-tip time factor.
+                showSayTipAc.timeSpan = tipsNode.showTime*mSayTipTimeFactor;
                 rootEvt.AddTriggeredAction(showSayTipAc);
                 childEvt = showSayTipAc.GetShowFinishEvent();//跟通常的单链Action不一样，显示冒泡要按显示和消退分为两个Event，因为下一个节点要在显示结束才真正触发
                 
@@ -789,9 +789,10 @@ namespace Battle
                         {
                             // The plot id is kept if it is not a key of mBattleActorIdDic. For
                             // example, 5 stays 5 when free; if 5 is taken, ids from
-                            // Util.rand.Next(10000, 15000) are drawn until one is not a key.
+                            // Util.rand.Next(10000, 15000) are drawn until one is neither a key nor
+                            // an id already given to another plot role.
                             externRoleId.newExternId = externRoleId.oldExternId;
-                            while(mBattleActorIdDic.ContainsKey(externRoleId.newExternId))
+                            while(mBattleActorIdDic.ContainsKey(externRoleId.newExternId) || storyLineNewAndOldExternIdDic.ContainsKey(externRoleId.newExternId))
                             {
                                 externRoleId.newExternId = Util.rand.Next(10000, 15000);
                             }
