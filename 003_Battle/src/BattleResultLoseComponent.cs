@@ -1,8 +1,8 @@
 /*
  * Plays the defeat presentation. Show activates the lose object, hides the two character
  * animations, starts the shield loop, switches the camera's move and rotate tween events back on
- * and shows the background. The end callback is stored and then called at once inside Show;
- * _playShieldLoopAnim runs the same steps after a delay.
+ * and shows the background. The end callback is stored; _playShieldLoopAnim runs these last
+ * steps after a delay and then calls it.
  */
 using System.Collections;
 using System.Collections.Generic;
@@ -69,21 +69,8 @@ public class BattleResultLoseComponent : MonoBehaviour
 			rotateTweenEvent.enabled = false;
 		}
 
-		shieldObjAnim.Play("Loop");
-		if (moveTweenEvent != null)
-		{
-			moveTweenEvent.enabled = true;
-		}
-		if (rotateTweenEvent != null)
-		{
-			rotateTweenEvent.enabled = true;
-		}
-		bgObj.SetActive(true);
-
-		// The callback is called right away, before the animations have played.
-		if (mCallBack != null) {
-			mCallBack();
-		}
+		// The callback is called by the coroutine once the animations have started.
+		StartCoroutine(_playShieldLoopAnim(0f));
 	}
 
 	private IEnumerator _playShieldLoopAnim(float delayTime)
