@@ -78,7 +78,7 @@ public class BufHud : UnityEngine.MonoBehaviour
 			{
 		    gameObject.transform.parent.GetComponent<Battle.BloodAngryPart>().angryHud.mForeGround.color=new UnityEngine.Color(0.0f,0.0f,0.0f,1.0f);
 			}
-			else
+			else if(!mUsedIconInfoDic.ContainsKey(iconId))
 			{
 			gameObject.transform.parent.GetComponent<Battle.BloodAngryPart>().angryHud.mForeGround.color=new UnityEngine.Color(1.0f,1.0f,1.0f,1.0f);
 			}
@@ -139,7 +139,7 @@ public class BufHud : UnityEngine.MonoBehaviour
         {
             var iconId = mWaitingIconIdQueue.Dequeue();
             IconInfo info;
-            if (mUsedIconInfoDic.TryGetValue(iconId, out info))
+            if (mUsedIconInfoDic.TryGetValue(iconId, out info) && !info.isShowing)
             {
                 info.icon = mIconStack.Pop();
                 info.icon.spriteName = iconId;
@@ -233,6 +233,7 @@ public class BufHud : UnityEngine.MonoBehaviour
             mIconStack.Clear();
             foreach (var icon in iconArr)
             {
+                NGUITools.SetActiveSelf(icon.cachedGameObject, false);
                 mIconStack.Push(icon);
             }
             mDirty = false;
