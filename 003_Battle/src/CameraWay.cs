@@ -418,15 +418,13 @@ public class CameraWay : MonoBehaviour
                 for (int i = 0; i < hit.Length; i++)
                 {
                     Renderer rendererColID = hit[i].collider.gameObject.GetComponent<Renderer>();
-                    // Stops checking the remaining hits at the first collider that has no
-                    // Renderer.
-                    if (rendererColID == null) break;
+                    // Skips any collider that has no Renderer and goes on with the remaining hits.
+                    if (rendererColID == null) continue;
                     if (rendererColID.gameObject.name != "SG_Env_MainScene_Snow")
                     {
-                        // A renderer is recorded only while the list is empty, so at most one
-                        // renderer is kept for restoring, even though every non-snow hit is faded
-                        // to alpha 0.5.
-                        if (colliderObject.Count == 0)
+                        // Every non-snow hit is recorded once for restoring and faded to alpha
+                        // 0.5.
+                        if (!colliderObject.Contains(rendererColID))
                         {
                             colliderObject.Add(rendererColID);
                         }
