@@ -55,6 +55,7 @@ public class CampProxy : NetProxy
                 CommonFunc.ReadMSGByStream(msgBody, data.buf);
                 if (CampScores_version001 != msgBody.version)
                 {
+                    CampScores_version001 = msgBody.version;
                     CampScoresData = msgBody.scores;
                     mWeekListInfo2.Clear();
                     List<uint> RoleIds = new List<uint>();
@@ -105,6 +106,7 @@ public class CampProxy : NetProxy
                 CommonFunc.ReadMSGByStream(msgBody, data.buf);
                 if (CampTitles_version001 != msgBody.version)
                 {
+                    CampTitles_version001 = msgBody.version;
                     CampTitlesData = msgBody.titles;
                     mWeekListInfo1.Clear();
                     List<uint> RoleIds = new List<uint>();
@@ -431,6 +433,7 @@ public class CampProxy : NetProxy
                 PlayerBaseInfo playerbaseinfo = playerProxy.playerBaseInfo;
                 playerbaseinfo.campID = msgBody.campId;
                 this.mTurnEventListInfo.Clear();
+                TurnEvent_version0 = 0;
                 SendNotification((int)NoticeType.NGAckCampJoin);
                 ChatProxy chatProxy = Facade.RetrieveProxy(ChatProxy.NAME) as ChatProxy;
                 chatProxy.RemovemGSTNotifyChatListAll(7);
