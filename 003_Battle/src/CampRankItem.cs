@@ -60,6 +60,7 @@ public class CampRankItem : MonoBehaviour
 
         if (rank == 0)
         {
+            m_rank.text = "";
             m_norank.text = "[b]";
         }
         else
@@ -122,7 +123,7 @@ public class CampRankItem : MonoBehaviour
         //查找prefab
         Transform iconTrans = iconPar.transform;
         bool findIcon = false;
-        for (int i = 0; i < iconTrans.childCount; i++)
+        for (int i = iconTrans.childCount - 1; i >= 0; i--)
         {
             GameObject go = iconTrans.GetChild(i).gameObject;
             if (go.name == "IconPrefab(Clone)")
