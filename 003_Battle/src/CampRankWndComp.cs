@@ -54,7 +54,8 @@ public class CampRankWndComp : MonoBehaviour
         itemsData = rankinfo;
         // Sorting by campId ascending puts the lowest id on m_weibtn and the highest on m_qunbtn;
         // any count other than 4 leaves the tab scores as they were.
-        campinfo.Sort(CompareListAct);
+        if (campinfo != null)
+            campinfo.Sort(CompareListAct);
         if (campinfo != null && campinfo.Count == 4)
         {
             m_weibtn.GetComponent<CampRankBtn>().Init(actID,campinfo[0].score);
