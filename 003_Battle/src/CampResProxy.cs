@@ -447,8 +447,8 @@ public class CampResProxy : NetProxy
 				mMineRewardList = msg.Rewards;
 				this.SendNotification ((int)ProtoIndexs.GSTAckMineReward);
 				if (mMineInfoDic.ContainsKey (msg.mid)) {
-					mMineInfoDic [mSendReqSpeedMinemid].last_item_time = msg.last_item_time;
-					mMineInfoDic [mSendReqSpeedMinemid].last_reward_time = msg.last_reward_time;
+					mMineInfoDic [msg.mid].last_item_time = msg.last_item_time;
+					mMineInfoDic [msg.mid].last_reward_time = msg.last_reward_time;
 				}
 			} else {
 				SendReqMineInfo ();
@@ -536,7 +536,7 @@ public class CampResProxy : NetProxy
 						mMineInfoDic [mSendReqSpeedMinemid].last_item_time = (uint)Game.GetTimeManager ().serverTimeLkTest;
 					}
 				}
-				if (freeUpLvtimeNum >=0 && mSendReqSpeedMinetype == 1) {
+				if (freeUpLvtimeNum >0 && mSendReqSpeedMinetype == 1) {
 					freeUpLvtimeNum--;
 				}
 
