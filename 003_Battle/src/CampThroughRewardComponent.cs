@@ -106,6 +106,14 @@ itemCoinCollect.playItemScale = false;
 itemCoinCollect.playEndCallBack = new ErrorCodeWnd.ItemCoinCollect.PlayEndCallBack(this.CollectBack);
 PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
 int level = playerProxy.level;
+for (int j = this.rewardAttachObj.transform.childCount - 1; j >= 0; j--)
+{
+Transform child = this.rewardAttachObj.transform.GetChild(j);
+if (child != this.rewardItemObj.transform)
+{
+UnityEngine.Object.Destroy(child.gameObject);
+}
+}
 for (int i = CampThroughProxy.startThroughID; i <= CampThroughProxy.endThroughID; i++)
 {
 CampThroughItem campThroughItembyLevelAndThrough = DBStore.instance.getCampThroughItembyLevelAndThrough(level, i);
