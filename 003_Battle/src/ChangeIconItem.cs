@@ -74,7 +74,7 @@ public class ChangeIconItem : MonoBehaviour
             iconTransform.localScale = Vector3.one;
             // Renamed so the search loop above finds this icon on the next InitItemData call.
             tempObject.name = "IconPrefab(Clone)";
-            tempObject.AddComponent<UIDragScrollView>();
+            if (tempObject.GetComponent<UIDragScrollView>() == null) tempObject.AddComponent<UIDragScrollView>();
 
             HeroProxy heroproxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
             RecruitHero recruitHero = heroproxy.GetRecruitHero(data);
