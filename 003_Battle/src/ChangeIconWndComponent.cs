@@ -430,10 +430,10 @@ public class ChangeIconWndComponent : MonoBehaviour
                 // subtracted from the recorded shift.
                 if (Long2 == 0)
                 {
-                    item.transform.parent.localPosition += new Vector3(0, TestsWrap.itemSize.y);
+                    item.transform.parent.localPosition += new Vector3(0, (int)TestsWrap.itemSize.y);
                     lastItemPosition1 -= (int)TestsWrap.itemSize.y;
                 }
-                item.transform.parent.localPosition += new Vector3(0, -TipsT);
+                item.transform.parent.localPosition += new Vector3(0, -(int)TipsT);
                 lastItemPosition1 += (int)TipsT;
                 // Each rank row is pushed further down by EachTipsT per preceding rank cell.
                 // Example with TipsT 40, EachTipsT 2, rank index 5 and heroes present: the shift
