@@ -99,6 +99,7 @@ public class ChangeNameWndComponent : MonoBehaviour {
 	}
 
 	public void ShowWnd(bool isGuide){
+		this.isGuide = isGuide;
 		proxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
 		if(isGuide){
 			Game.GetAudioManager().PlayUIAudio(900001);
