@@ -82,8 +82,8 @@ public class ChapterPointBoxWndComponent : MonoBehaviour
     {
         Game.GetAudioManager().PlayUIAudio(1001);
         PVEProxy pveProxy = Facade.Instance.RetrieveProxy(PVEProxy.NAME) as PVEProxy;
-        // Uses the box stored by ShowReward.
-        uint dropboxId = (uint)mBoxInfo.box.DropboxID;
+        // Uses the box stored by ShowSceneReward or ShowReward, whichever ran last.
+        uint dropboxId = isSceneBox ? (uint)mScene.scene.ExBox : (uint)mBoxInfo.box.DropboxID;
         pveProxy.SendOpenChapterBox(dropboxId);
     }
 
@@ -137,7 +137,7 @@ public class ChapterPointBoxWndComponent : MonoBehaviour
                 Facade.Instance.SendNotification(1114119, itemCoinCollect);
             }
         }
-        if (null != mBoxInfo)
+        if (!isSceneBox && null != mBoxInfo)
         {
             // Writing PASS into the shared ChapterPrizeBox makes the map chest draw as claimed the
             // next time ShowPrizeBox runs for it.
@@ -156,6 +156,7 @@ public class ChapterPointBoxWndComponent : MonoBehaviour
         ChapterPointBoxComponent pointBoxComp)
     {
         mScene = scene;
+        isSceneBox = true;
         mRewards = rewards;
         mPointBoxComp = pointBoxComp;
 
@@ -276,6 +277,7 @@ public class ChapterPointBoxWndComponent : MonoBehaviour
         }
 
         mBoxInfo = boxInfo;
+        isSceneBox = false;
         List<Transform> list = gridItemSet.GetChildList();
         foreach (Transform t in list)
         {
