@@ -227,7 +227,7 @@ public class ChapterSceneWndComponent : MonoBehaviour {
 		{
 			sweepInfoObj.SetActive(true);
 		}
-		else
+		else if(sweepInfoObj != null)
 		{
 			sweepInfoObj.SetActive(false);
 		}
@@ -397,6 +397,10 @@ public class ChapterSceneWndComponent : MonoBehaviour {
 					willGetRewardLabel.gameObject.SetActive(false);
 				}
 			}
+			else if(willGetRewardLabel != null)
+			{
+				willGetRewardLabel.gameObject.SetActive(true);
+			}
 		}
 		else
 		{
@@ -427,7 +431,7 @@ public class ChapterSceneWndComponent : MonoBehaviour {
 
 	public void OnClickOneSweepBtn(GameObject go)
 	{
-		_clickSweep (1);
+		_clickSweep (Mathf.Min(1, mShowSweepCount));
 	}
 
 	/// <summary>
