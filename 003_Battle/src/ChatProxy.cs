@@ -259,11 +259,9 @@ public class ChatProxy : NetProxy
         text = text.Substring(0, tempa);
 
         string Str = string.Format(Game.GetLanguageByKey("TelmeLio1015002"), text);
-        // The ellipsis depends on the byte count under Encoding.Default, not the character count.
-        // With a limit of 100, a 100-character ASCII text gets "...". A shorter text whose
-        // characters take several bytes each in that encoding also gets it once its bytes reach
-        // 100.
-        if (System.Text.Encoding.Default.GetBytes(text).Length >= Length)
+        // The ellipsis depends on the character count. With a limit of 100, a text of 100
+        // characters or more gets "...".
+        if (text.Length >= Length)
         {
             Str += "...";
         }
@@ -459,7 +457,7 @@ public class ChatProxy : NetProxy
 
         bool topBool = false;
 
-        // A message whose sender is this player ends the handler before anything is stored. Own
+        // A message whose sender is this player is skipped and not stored. Own
         // messages already reach the list through MyselfChatData or RetrunAckChat.
         for (int i = 0; i < msg.msg.Count; i++)
         {
@@ -469,7 +467,7 @@ public class ChatProxy : NetProxy
             //自己发送的数据，屏蔽
             if (msg.msg[i].user.id == pinfo.userID)
             { 
-                return;
+                continue;
             }
 
             int hbint = msg.msg[i].text.IndexOf("[lyky");
@@ -492,17 +490,26 @@ public class ChatProxy : NetProxy
                 TChatMsgLK ct = new ChatProxy.TChatMsgLK();
                 TChatMsg tg = new TChatMsg();
 
-                // A sender found in mBlackNameList ends the handler at once. Filtering therefore
-                // depends on the blacklist having been loaded, which SendReqChatLog requests.
+                // A message from this player or from a sender found in mBlackNameList is skipped.
+                // Filtering therefore depends on the blacklist having been loaded, which
+                // SendReqChatLog requests.
                 tg = msg.msg[i];
+
+                PlayerProxy selfProxy = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+                bool blocked = tg.user.id == selfProxy.playerBaseInfo.userID;
 
                 //先判断消息是否在黑名单中
                 for (int j = 0; j < mBlackNameList.Count; j++)
                 {
                     if (mBlackNameList[j].id == tg.user.id)
                     {
-                        return;
+                        blocked = true;
+                        break;
                     }
+                }
+                if (blocked)
+                {
+                    continue;
                 }
 
                 ct.data = tg;
@@ -512,7 +519,7 @@ public class ChatProxy : NetProxy
                 // Channel 6 is shown only as popup text and is never stored.
                 if (ct.Type == 6)
                 {//飘字提示
-                    Facade.SendNotification(Com.Game.Module.UnityPopupText.NAME, string.Format(tg.text));
+                    Facade.SendNotification(Com.Game.Module.UnityPopupText.NAME, tg.text);
                     return;
                 }
 
@@ -691,12 +698,12 @@ public class ChatProxy : NetProxy
                     BarbarianIsOpen = false;
                 }
 
-                // A type missing from ChatNoticeDic is logged and ends the handler. The barbarian
+                // A type missing from ChatNoticeDic is logged and skipped. The barbarian
                 // flag above has already changed by then.
                 if (!DBStore.instance.ChatNoticeDic().ContainsKey((int)msg.mTChatNotice[i].type))
                 {
                     UnityEngine.Debug.LogWarning("收到异常的系统公告，type = " + msg.mTChatNotice[i].type);
-                    return;
+                    continue;
                 }
 
                 // The channel comes from the notice table rather than the message.
