@@ -70,7 +70,8 @@ public static class CollectError
         form.AddField("deviceId", SystemInfo.deviceUniqueIdentifier);
         form.AddField("platform", (int)Application.platform);
         form.AddField("operatingSystem", SystemInfo.operatingSystem);
-        form.AddField("cacheErr", StringFromBase64String(GetLocalError()));
+        string sentErr = GetLocalError();
+        form.AddField("cacheErr", StringFromBase64String(sentErr));
         form.AddField("playerid", userId);
         form.AddField("account", account);
         form.AddField("area", gameServerType);
@@ -80,7 +81,21 @@ public static class CollectError
         // On failure the stored log is kept, so the next successful send includes it.
         if (string.IsNullOrEmpty(www.error))
         {
-            ClearLocalError();
+            // Errors saved while the request was in flight stay stored for the next send.
+            string localErr = GetLocalError();
+            if (localErr == sentErr)
+            {
+                ClearLocalError();
+            }
+            else if (!string.IsNullOrEmpty(sentErr) && !string.IsNullOrEmpty(localErr))
+            {
+                string sent = StringFromBase64String(sentErr) + "\n\n";
+                string current = StringFromBase64String(localErr);
+                if (current.StartsWith(sent, StringComparison.Ordinal))
+                {
+                    PlayerPrefs.SetString("CollectError_cacheErr", StringToBase64String(current.Substring(sent.Length)));
+                }
+            }
         }
     }
 
