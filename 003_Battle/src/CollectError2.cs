@@ -90,8 +90,9 @@ public static class CollectError2
     }
 
     /// <summary>
-    /// Posts the caller's errorInfos rather than reading the file. Today's file is deleted only
-    /// when the request returns no error.
+    /// Posts the caller's errorInfos rather than reading the file. The file of the day the request
+    /// went out is deleted only when the request returns no error and nothing was appended to it
+    /// meanwhile.
     /// </summary>
     public static IEnumerator SendLocalErrorToServer(string userId, string account, int gameServerType, string errorInfos)
     {
@@ -103,11 +104,13 @@ public static class CollectError2
         form.AddField("playerid", userId);
         form.AddField("account", account);
         form.AddField("area", gameServerType);
+        string path = ErrorFileNamePath;
+        long sentLength = File.Exists(path) ? new FileInfo(path).Length : -1;
         WWW www = new WWW(httpUrl, form);
         yield return www;
-        if (string.IsNullOrEmpty(www.error))
+        if (string.IsNullOrEmpty(www.error) && File.Exists(path) && new FileInfo(path).Length == sentLength)
         {
-            DeleteFile();
+            File.Delete(path);
         }
     }
 
