@@ -1027,12 +1027,14 @@ public class CommonDefine
     /// </summary>
     public static int SortHeroList(RecruitHero a, RecruitHero b)
     {
-        // While GuideProxy.inHeroGuide is set, hero 10020004 is placed ahead when it arrives as a.
-        // The reverse pairing falls through to the normal keys.
+        // While GuideProxy.inHeroGuide is set, hero 10020004 is placed ahead whether it arrives as
+        // a or as b.
         if (GuideProxy.inHeroGuide)
         {
             if (a.HeroDB.HeroID == 10020004 && b.HeroDB.HeroID != 10020004)
                 return -1;
+            if (b.HeroDB.HeroID == 10020004 && a.HeroDB.HeroID != 10020004)
+                return 1;
         }
         if (a.MaxFight != b.MaxFight)
         {
@@ -1499,14 +1501,19 @@ public class CommonDefine
             int month = int.Parse(new string(new char[] { timeChar[4], timeChar[5], }));
             int day = int.Parse(new string(new char[] { timeChar[6], timeChar[7], }));
             int count = 0;
-            // A later year counts the days left in the server's year, including today, plus the
-            // days of the target year before the target day. Example: server on day 20 of month
+            // A later year counts the days left in the server's year, including today, the full
+            // years in between, plus the days of the target year before the target day. Example:
+            // server on day 20 of month
             // 11, target day 5 of month 1: lastYear gives 31 + (30 − 19) = 42 and currentYear
             // gives 0 + 4, so 46 days.
             if (year > dt.Year)
             {
                 count = lastYear(dt.Year, dt.Month, dt.Day - 1);
-                count += currentYear(dt.Year, month - 1, day - 1);
+                for (int y = dt.Year + 1; y < year; y++)
+                {
+                    count += AllMonthDay(1, 12, y);
+                }
+                count += currentYear(year, month - 1, day - 1);
             }
             if (year < dt.Year)
             {
@@ -1558,7 +1565,11 @@ public class CommonDefine
             if (year > dt.Year)
             {
                 count = lastYear(dt.Year, dt.Month, dt.Day - 1);
-                count += currentYear(dt.Year, month - 1, day - 1);
+                for (int y = dt.Year + 1; y < year; y++)
+                {
+                    count += AllMonthDay(1, 12, y);
+                }
+                count += currentYear(year, month - 1, day - 1);
             }
             if (year < dt.Year)
             {
@@ -1696,7 +1707,7 @@ public class CommonDefine
             case 1:
                 return 31;//31
             case 2:
-                // February alone depends on year. The callers pass the server's year here.
+                // February alone depends on year. The callers pass the year whose months are counted.
                 if (YearDayBissextile(year))
                 {
                     return 29;//29
@@ -1944,9 +1955,9 @@ public class CommonDefine
         //够合成 直接计算消耗的物品的合成消耗物品
         if (itemDic.ContainsKey(tid))
         {
-            // The bag covers it: the recorded amount becomes count, replacing any earlier figure
+            // The bag covers it: count is added to the amount already recorded
             // for tid.
-            itemDic[tid] = count;
+            itemDic[tid] += count;
         }
         else
         {
