@@ -22,7 +22,7 @@ public class DJLoginWndComponent : MonoBehaviour {
 		for(int i = 0; i < loginBtns.Count; i++)
 		{
 			int loginType = 3;
-			int.TryParse(loginBtns[i].name, out loginType);
+			if(!int.TryParse(loginBtns[i].name, out loginType)) loginType = 3;
 			UIEventListener.Get(loginBtns[i]).onClick = delegate(GameObject go){
 				Game.GetSDKProxy().LoginEx(loginType);
 			};
