@@ -79,6 +79,7 @@ public class DynamicResLoad
 		{
 			return;
 		}
+		_newThreadEnd = false;
 		_newThread = new Thread(new ThreadStart(_ThreadCallback));
 		_newThread.IsBackground = true;
 		_newThread.Start();
@@ -88,7 +89,7 @@ public class DynamicResLoad
 	{
 		while (true)
 		{
-			if (_newThreadEnd) { break; }
+			if (_newThreadEnd || _newThread != Thread.CurrentThread) { break; }
 			_ToReadStream();
 			Thread.Sleep(20);
 		}
@@ -102,7 +103,13 @@ public class DynamicResLoad
 		}
 		catch (Exception e)
 		{
-			Debug.LogWarning("_TryLoad" + _loadDic[_loadList[0]] + " Error/" + e);
+			if (_requestState == WebRequestState.LOADING)
+			{
+				_requestState = WebRequestState.EXCEPTION;
+				S_Stream.Reset();
+				S_Stream.Size = 0;
+			}
+			Debug.LogWarning("_TryLoad" + (_loadList.Count > 0 ? _loadDic[_loadList[0]] : "") + " Error/" + e);
 		}
 	}
 
@@ -195,8 +202,12 @@ public class DynamicResLoad
 	public void LoadEnd()
 	{
 		_newThreadEnd = true;
+		_newThread = null;
 		_requestState = WebRequestState.NONE;
 		_loadList.Clear();
+		_loadDic.Clear();
+		if (_stream != null) { _stream.Close(); }
+		if (_webResponse != null) { _webResponse.Close(); }
 		_webRequest = null;
 		_webResponse = null;
 	}
@@ -311,7 +322,20 @@ public class WebLoadStream
 	public void Read(Stream stream)
 	{
 		if (_size == _loadedLength) { return; }
-		_loadedLength += stream.Read(_mem, _loadedLength, _size - _loadedLength);
+		if (_size < 0)
+		{
+			if (_loadedLength == _mem.Length)
+			{
+				Array.Resize(ref _mem, _mem.Length * 2);
+			}
+			int count = stream.Read(_mem, _loadedLength, _mem.Length - _loadedLength);
+			if (count == 0) { _size = _loadedLength; return; }
+			_loadedLength += count;
+			return;
+		}
+		int read = stream.Read(_mem, _loadedLength, _size - _loadedLength);
+		if (read == 0) { throw new IOException("Stream ended before all data was read"); }
+		_loadedLength += read;
 	}
 
 	/// <summary>
