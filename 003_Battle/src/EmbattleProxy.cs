@@ -265,6 +265,8 @@ public class EmbattleProxy : NetProxy
 				HeroProxy _HeroProxy = Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
 				foreach (var item in _HeroProxy.HeroDataDic)
 				{
+					if (item.Value.ServerInfo.pos != 0)
+						pv += item.Value.MaxFight;
 				}
 
 				player.playerBaseInfo.battlePower = (uint)pv;
@@ -603,6 +605,7 @@ public class EmbattleProxy : NetProxy
 		switch (type)
 		{
 		case EmbattleType.kMainFormId:
+			if (mainEmbattle == null) break;
 			List<ulong> oaMainEmbattle = new List<ulong>() { mainEmbattle.heros.id1, mainEmbattle.heros.id2, mainEmbattle.heros.id3, mainEmbattle.heros.id4, mainEmbattle.heros.id5, mainEmbattle.heros.id6 };
 			oaEmbattle = oaMainEmbattle;
 			if (oaEmbattle.Contains(uid))
@@ -943,7 +946,7 @@ public class EmbattleProxy : NetProxy
 		msg.pos = pos;
 
 		MemoryStream stream = CommonFunc.GetMSGStream<NGReqHeroLeveCamp>(msg);
-		Game.GetNetManager().SendProtocolToGS(stream, 45319, 4);
+		Game.GetNetManager().SendProtocolToGS(stream, 45317, 4);
 
 		msg = null;
 		stream = null;
