@@ -339,6 +339,10 @@ public class EquipmentBaseInfo
             spFlag = false;
         }
 
+        if (PBP.packItems.Count == 0 && equip.PlateCostItems.Count > 0)
+        {
+            enoughCostItem = false;
+        }
         foreach (var item in PBP.packItems)
         {
             for (int i = 0; i < equip.PlateCostItems.Count; i++)
