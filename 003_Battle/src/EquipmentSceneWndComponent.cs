@@ -303,9 +303,8 @@ public class EquipmentSceneWndComponent : MonoBehaviour
                     itemS[i].transform.localScale = Vector3.one * 0.9f;
                     quip.transform.localScale = Vector3.one;
                     bg.transform.localScale = Vector3.one * 1.2f;
-                    // currentEquip is read from the sorted list by position here, while the match
-                    // test uses Pos.
-                    currentEquip = equipList[index];
+                    // currentEquip is the sorted list entry whose Pos matched.
+                    currentEquip = equipList[i];
                     ShowEquipData(currentEquip);
                     bg.gameObject.SetActive(true);
                 }
@@ -479,10 +478,10 @@ public class EquipmentSceneWndComponent : MonoBehaviour
         starObj = obj;
         // The spacing is 15 around each sprite's own width.
         SetStar(starObj, star, 15);
-        // Sprites at indices 0 to star stay visible, so star = 2 shows three sprites.
+        // Sprites at indices 0 to star - 1 stay visible, so star = 2 shows two sprites.
         for (int i = 0; i < starObj.Count; i++)
         {
-            if (i > star)
+            if (i >= star)
             {
                 starObj[i].gameObject.SetActive(false);
             }
@@ -519,9 +518,9 @@ public class EquipmentSceneWndComponent : MonoBehaviour
             }
             else
             {
-                // For even counts w / 2 is integer division; with 15 it adds 7, so starSum = 2
-                // gives addx = -15.5.
-                float addx = -((starObj[0].width * starObj[0].transform.localScale.x + w) / 2) * (starSum) / 2 + w / 2;
+                // For even counts the offset adds half a step; with step 22.5, starSum = 2 gives
+                // addx = -11.25.
+                float addx = -((starObj[0].width * starObj[0].transform.localScale.x + w) / 2) * (starSum) / 2 + ((starObj[0].width * starObj[0].transform.localScale.x + w) / 2) / 2;
                 for (int i = 0; i < starObj.Count; i++)
                 {
                     starObj[i].transform.localPosition = new Vector3(addx + ((starObj[0].width * starObj[0].transform.localScale.x + w) / 2) * i, 0);
@@ -791,10 +790,11 @@ public class EquipmentSceneWndComponent : MonoBehaviour
             }
             else
             {
-                // This message does not return, so the checks below may post a second one.
+                // This message ends the handler, so the checks below do not post a second one.
                 if (currentEquip.EquipDB.PlateNewID == 0)
                 {
                     Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("FateTitle00105"));
+                    return;
                 }
                 HeroProxy hero = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
                 // A hero below the equipment's PlateOpenLevel stops here with the level message.
