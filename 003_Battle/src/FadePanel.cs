@@ -151,9 +151,9 @@ public class FadePanel : MonoBehaviour
         alpha = from * (1f - factor) + to * factor;
         SetAlpha(alpha);
 
-		// The fade also ends when factor is 0, which happens if no real time has passed since
+		// The fade ends when factor reaches 1, that is once the full duration has passed since
 		// Start.
-		if (factor == 1.0f || factor == 0.0f)
+		if (factor == 1.0f)
         {
             if (Callback != null)
             {
