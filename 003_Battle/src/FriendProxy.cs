@@ -411,7 +411,7 @@ public class FriendProxy: NetProxy
 				switch ((FriendReply)ack.cmd)
 				{
 					case FriendReply.Agree://同意
-						if (!m_friendDic.ContainsKey(handleReplyUID))
+						if (!m_friendDic.ContainsKey(handleReplyUID) && m_applyDic.ContainsKey(handleReplyUID))
 						{
 							// The accepted inviter's data becomes the friend entry, and only when
 							// no entry for that uid exists yet.
