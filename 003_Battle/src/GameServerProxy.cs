@@ -140,7 +140,7 @@ public class GameServerProxy : NetProxy
     {
         byte[] bBuff = new byte[fixedLen];
         byte[] strBytes = System.Text.Encoding.UTF8.GetBytes(str);
-        Buffer.BlockCopy(strBytes, 0, bBuff, 0, strBytes.Length);
+        Buffer.BlockCopy(strBytes, 0, bBuff, 0, Math.Min(strBytes.Length, fixedLen));
         return bBuff;
     }
 
