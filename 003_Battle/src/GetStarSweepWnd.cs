@@ -14,7 +14,7 @@ public class GetStarSweepWnd : BaseWnd
 {
     public static string NAME = "GetStarSweepWnd";
     GetStarSweepWndComponent getStarSweepWndComp;
-    private List<int> mListNotification = new List<int>();
+    private List<int> mListNotification = new List<int>() { MessageID.ChouWnd_OpenStarHeroListRet };
 
     public GetStarSweepWnd()
         : base(NAME)
