@@ -535,16 +535,15 @@ public class GuideProxy : NetProxy
 				hashtable = json2.hashtableFromJson();
 			}
 		}
-		// This runs after the server merge but before the local comparison, so it can be lost if
-		// the local table replaces the current one.
-		if (playerProxy.level > GuideProxy.FORCE_GUIDE_LEVEL)
-		{
-			this.guideDataTable[this.forceGuideEndStrKey] = true;
-		}
 		if (hashtable != null && Convert.ToUInt32(hashtable[this.forceGuideIDStrKey]) > Convert.ToUInt32(this.guideDataTable[this.forceGuideIDStrKey]))
 		{
 			this.guideDataTable = hashtable;
 			this.SaveGuideStepInfo();
+		}
+		// This runs after the local comparison, so it applies to whichever table is kept.
+		if (playerProxy.level > GuideProxy.FORCE_GUIDE_LEVEL)
+		{
+			this.guideDataTable[this.forceGuideEndStrKey] = true;
 		}
 		// With no active step, a compulsory guide is chosen now and notification 1310729 is sent.
 		if (this.topForceGuideStep == null)
@@ -623,6 +622,18 @@ public class GuideProxy : NetProxy
 				if (!nGTGuideData.nf_funcs.Contains(num3))
 				{
 					nGTGuideData.nf_funcs.Add(num3);
+				}
+			}
+		}
+		ArrayList arrayList4 = this.guideDataTable[this.fightSkillsGuideStrKey] as ArrayList;
+		if (arrayList4 != null)
+		{
+			foreach (string current4 in arrayList4)
+			{
+				uint num4 = Convert.ToUInt32(current4);
+				if (!nGTGuideData.fightSkills.Contains(num4))
+				{
+					nGTGuideData.fightSkills.Add(num4);
 				}
 			}
 		}
