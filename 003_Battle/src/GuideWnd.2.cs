@@ -91,7 +91,9 @@ public partial class GuideWnd : BaseWnd
                     mGuideHandTips.SetActive(true);
                     mGuideHandTips.GetComponent<UI_GuideHandTips>().SetSubGuideStep(subGuideStep, false, Vector2.zero, true, () =>
                     {
-                        heroSceneWnd.mHeroSceneWndComp.heroArtifactWnd.MSGOpenArtifactMainWnd(new GameObject("1"));
+                        GameObject artifactGo = new GameObject("1");
+                        heroSceneWnd.mHeroSceneWndComp.heroArtifactWnd.MSGOpenArtifactMainWnd(artifactGo);
+                        GameObject.Destroy(artifactGo);
                         ToNextGuide();
                     });
                 }
@@ -511,6 +513,7 @@ public partial class GuideWnd : BaseWnd
                             GameObject go = new GameObject();
                             go.name = "1";
                             farmWnd.OpenLandWnd(go);
+                            GameObject.Destroy(go);
                             guideProxy.ReadyForGuide();
                             ClearAllWnd();
                         }
@@ -646,7 +649,9 @@ public partial class GuideWnd : BaseWnd
                         mGuideHandTips.GetComponent<UI_GuideHandTips>().SetSubGuideStep(subGuideStep, false, Vector2.zero, true,
                                                                                         () =>
                                                                                         {
-                                                                                            equipmentWnd.mEquipWndComp.MSGGemPut(new GameObject(equipmentWnd.mEquipWndComp.guideGemID.ToString()));
+                                                                                            GameObject gemGo = new GameObject(equipmentWnd.mEquipWndComp.guideGemID.ToString());
+                                                                                            equipmentWnd.mEquipWndComp.MSGGemPut(gemGo);
+                                                                                            GameObject.Destroy(gemGo);
                                                                                             ToNextGuide();
                                                                                         });
                     }
