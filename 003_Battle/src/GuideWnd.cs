@@ -136,7 +136,7 @@ public partial class GuideWnd : BaseWnd
                 if (mHandleSubGuideStepDic.ContainsKey(guideProxy.topForceGuideStep.guideID))
                 {
                     exist = true;
-                    if (lastSubGuideID != subGuideStep.ID)
+                    if (subGuideStep != null && lastSubGuideID != subGuideStep.ID)
                     {
                         mHandleSubGuideStepDic[guideProxy.topForceGuideStep.guideID](guideProxy, subGuideStep);
                     }
@@ -577,6 +577,7 @@ public partial class GuideWnd : BaseWnd
                         {
                             GameObject go = new GameObject("BtnRefineryAdd");
                             wnd.mMainSceneWndComp.DealClickUIButton(go);
+                            GameObject.Destroy(go);
                             ToNextGuide();
                         }
                     });
@@ -595,6 +596,7 @@ public partial class GuideWnd : BaseWnd
                     {
                         GameObject go = new GameObject("BtnRefinery");
                         wnd.mMainSceneWndComp.DealClickUIButton(go);
+                        GameObject.Destroy(go);
                         ToNextGuide();
                     }
                 });
