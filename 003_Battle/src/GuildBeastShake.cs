@@ -29,6 +29,7 @@ public class GuildBeastShake : MonoBehaviour {
 			{
 				isShake = false;
 				m_thisT.localEulerAngles = Vector3.zero;
+				return;
 			}
 
 			// PingPong on Time.time * 1000 oscillates very fast, so the icon jitters rather than
