@@ -153,7 +153,7 @@ public class GuildLogWnd : MonoBehaviour {
                 {
                     rob = string.Format("[url={0}]{1}", (int)data.params2, Game.GetLanguageByKey(item.ItemName));
                     str = Game.GetLanguageByKey(DBStore.instance.getGuildLog((int)data.type).Language,
-                       Game.GetLanguageByKey(DBStore.instance.getGuildChapter((int)data.params1).Name), Game.GetLanguageByKey(item.ItemName), data.params3);
+                       Game.GetLanguageByKey(DBStore.instance.getGuildChapter((int)data.params1).Name), rob, data.params3);
                 }
                 break;
             case GuildProxy.EnumGuildLog.LOG_TYPE12:
@@ -163,7 +163,7 @@ public class GuildLogWnd : MonoBehaviour {
                 if (item1 != null)
                 {
                     rob = string.Format("[url={0}]{1}", (int)data.params1, Game.GetLanguageByKey(item1.ItemName));
-                    str = Game.GetLanguageByKey(DBStore.instance.getGuildLog((int)data.type).Language, Game.GetLanguageByKey(item1.ItemName), data.params2);
+                    str = Game.GetLanguageByKey(DBStore.instance.getGuildLog((int)data.type).Language, rob, data.params2);
                 }
                 break;
             case GuildProxy.EnumGuildLog.LOG_TYPE13:
@@ -187,8 +187,8 @@ public class GuildLogWnd : MonoBehaviour {
                 }
                 if (item2 != null)
                 {
-                    rob = string.Format("[url={0}]{1}", (int)data.params2, Game.GetLanguageByKey(item2.ItemName));
-                    str = Game.GetLanguageByKey(DBStore.instance.getGuildLog((int)data.type).Language, data.params2, Game.GetLanguageByKey(item2.ItemName), ss2);
+                    rob = string.Format("[url={0}]{1}", (int)data.params1, Game.GetLanguageByKey(item2.ItemName));
+                    str = Game.GetLanguageByKey(DBStore.instance.getGuildLog((int)data.type).Language, data.params2, rob, ss2);
                 }
                 break;
             default:
@@ -282,7 +282,9 @@ public class GuildLogWnd : MonoBehaviour {
         else
         {
             BG.gameObject.SetActive(true);
-            bgchage++;
+            bgchage = 0;
+            for (int j = index; j >= 0 && logList[j].type != 1; j--)
+                bgchage++;
             time.GetComponent<UILabel>().text= info.time;
             GuildmemberName.GetComponent<UILabel>().text= info.name;
             content.GetComponent<UILabel>().text = info.content;
