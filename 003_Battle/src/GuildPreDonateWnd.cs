@@ -199,8 +199,8 @@ public class GuildPreDonateWnd : MonoBehaviour {
 	void MSGMoneyDonate(GameObject go)
 	{
 		Game.GetAudioManager().PlayUIAudio(PlayerProxy._AudioType.AT_DONATION_BUTTON, 0f);
-		// Only a count of exactly 0 stops here with the tooltip.
-		if (moneysum == 0)
+		// A count of 0 or below stops here with the tooltip.
+		if (moneysum <= 0)
 		{
 			Facade.Instance.SendNotification(NotifyDefine.Tooltip, Game.GetLanguageByKey("GuildHallUI0021"));
 			return;
@@ -222,7 +222,7 @@ public class GuildPreDonateWnd : MonoBehaviour {
 	void MSGGoldDonate(GameObject go)
 	{
 		Game.GetAudioManager().PlayUIAudio(PlayerProxy._AudioType.AT_DONATION_BUTTON, 0f);
-		if (goldsum == 0)
+		if (goldsum <= 0)
 		{
 			Game.GetAudioManager().PlayUIAudio(PlayerProxy._AudioType.AT_BUTTON_ERROR, 0f);
 			
