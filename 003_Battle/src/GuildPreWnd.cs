@@ -96,11 +96,9 @@ public class GuildPreWnd : BaseWnd
             }
             if (notification.ID == NtfType.kRefuseJoinLeague)        //被拒绝申请进入的消息
             {
-                Game.GetUIManager().CloseWnd(GuildPreWnd.NAME, false);
-                // Handled the same way as an accepted join: close this window, open the lobby and
-                // show the same prompt.
-                Game.GetUIManager().OpenWnd(GuildPreLobbyWnd.NAME, true, true, null, EUILayer.MaxLayer);
-                Facade.SendNotification(NtfType.kSendPromptMsg, Game.GetLanguageByKey("GuildHallUI0056"));
+                // Handled the same way as a refused application reply: this window stays open and
+                // the refusal prompt is shown.
+                Facade.SendNotification(NtfType.kSendPromptMsg, Game.GetLanguageByKey("GuildCreateUI0026"));
             }
 
             if (notification.ID == NtfType.KMovedOutlLeague)
