@@ -114,9 +114,9 @@ public class GuildPreWndComponent : MonoBehaviour
         // tab click.
         lastClickBtn = findGuildBtn;
 
-        createGuildLabel.color = new Color32(255, 227, 104, 255);
+        createGuildLabel.color = new Color32(80, 53, 42, 255);
         rankGuildLabel.color = new Color32(80, 53, 42, 255);
-        findGuildLabel.color = new Color32(80, 53, 42, 255);
+        findGuildLabel.color = new Color32(255, 227, 104, 255);
         UIEventListener.Get(bg.gameObject).onClick = OnClickCloseBtn;
         UIEventListener.Get(createGuildBtn.gameObject).onClick = OnClickCreateGuildMenuBtn;
         UIEventListener.Get(findGuildBtn.gameObject).onClick = OnClickFindGuildMenuBtn;
@@ -163,7 +163,7 @@ public class GuildPreWndComponent : MonoBehaviour
         // Requests the next page only while curPage is below the last page index, totalPage - 1.
         if (curPage < guildProxy.totalPage - 1)
         {
-            guildProxy.SendReqGuildList(curPage + 1);
+            guildProxy.SendReqGuildList(++curPage);
         }
     }
     /// <summary>
@@ -297,21 +297,18 @@ public class GuildPreWndComponent : MonoBehaviour
         }
         else
         {
-            // Only a row that starts a page sends the request: with a page size of 10, index 20
-            // asks for page 20 / 10 = 2, while index 23 sends nothing.
-            if ((index)%num == 0)
-            {
-                proxy.SendReqGuildList((uint)index / (uint)num);
-                
-            }
-            // Null placeholders for this key and the page-size keys before it mark those rows as
-            // pending, so filling them again does not resend the request. For index 20 and page
-            // size 10 these are keys 21 down to 12.
+            // The first row of a page to be filled sends the request for its page: with a page
+            // size of 10, index 23 asks for page 23 / 10 = 2.
+            proxy.SendReqGuildList((uint)index / (uint)num);
+            // Null placeholders for every key of this row's page mark those rows as pending, so
+            // filling them again does not resend the request. For index 23 and page size 10
+            // these are keys 21 to 30.
+            int pageStart = index - index % num;
             for (int i = 0; i < num; i++)
             {
-                if (!proxy.guildPages.ContainsKey((uint)(index - i)+1))
+                if (!proxy.guildPages.ContainsKey((uint)(pageStart + i)+1))
                 {
-                    proxy.guildPages.Add((uint)(index - i) + 1, null);
+                    proxy.guildPages.Add((uint)(pageStart + i) + 1, null);
                 }
             }
             if (!proxy.guildPages.ContainsKey((uint)(index)+1))
