@@ -670,6 +670,7 @@ public class GuildProxy : NetProxy
 			{
 				SendReqGuildApplyList();
 			}
+			OPID = Operation.none;
 			ShowGuildPrompt();
 			SendNotification((int)PROTOCAL.SMSG_LOBBYINFO_ACK);
 		}
@@ -681,6 +682,8 @@ public class GuildProxy : NetProxy
 		{
 			NGAckLeagueList msg = new NGAckLeagueList();
 			CommonFunc.ReadMSGByStream<NGAckLeagueList>(msg,data.buf);
+			guildPages[msg.page] = msg;
+			totalPage = msg.totalPage;
 
 
 			SendNotification((int)PROTOCAL.SMSG_LEAGUE_LIST_ACK,msg.page);
@@ -847,9 +850,9 @@ public class GuildProxy : NetProxy
 	{
 		NGReqLeagueMemberList guildList = new NGReqLeagueMemberList();
 		guildList.page = page;
-		if( guildPages.ContainsKey(page))
+		if( guildMemberPagesDic.ContainsKey(page))
 		{
-			guildList.version = guildPages[page].version;
+			guildList.version = (uint)guildMemberPagesDic[page].version;
 		}
 		else
 		{
