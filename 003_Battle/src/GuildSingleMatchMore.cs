@@ -86,6 +86,7 @@ public class GuildSingleMatchMore : MonoBehaviour
             UnityEngine.Object.Destroy(m_heroIcons[i]);
             m_heroIcons[i] = null;
         }
+        m_heroIcons.Clear();
     }
 
     /// <summary>
@@ -97,9 +98,9 @@ public class GuildSingleMatchMore : MonoBehaviour
         Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME);
 
         // The chat window is found by a fixed path under this panel's great-grandparent, so this
-        // call depends on that hierarchy. The whisper name is the label text, including the bold
+        // call depends on that hierarchy. The whisper name is the label text, without the bold
         // markup added in PlayerInfoMore.
-        PublicFunction.GetComponentByLocalPath<HRSceneChatWndComponent>(transform.parent.parent.parent.gameObject, "MainSceneWnd/MainSceneWnd(Clone)_SanguoWnd/Chat Button/PlayerChatWnd").SetWhisperGoal((int)uid, mName.text);
+        PublicFunction.GetComponentByLocalPath<HRSceneChatWndComponent>(transform.parent.parent.parent.gameObject, "MainSceneWnd/MainSceneWnd(Clone)_SanguoWnd/Chat Button/PlayerChatWnd").SetWhisperGoal((int)uid, NGUIText.StripSymbols(mName.text));
     }
     /// <summary>
     /// 界面关闭

@@ -50,7 +50,7 @@ public static class NGUIText
 	}
 
 	/// <summary>The text with its markup tags removed.</summary>
-	internal static string StripSymbols(string text)
+	public static string StripSymbols(string text)
 	{
 		if (string.IsNullOrEmpty(text)) return text;
 		StringBuilder sb = new StringBuilder(text.Length);
