@@ -79,6 +79,7 @@ public class HRSceneActiveGiftWndComponent:MonoBehaviour
 	public void InitPropsList()
 	{
 		idcountlist.Clear();
+		foreach(GameObject o in objlist) NGUITools.Destroy(o);
 		objlist.Clear();
 		// Re-enables the claim button that a previous claim click disabled.
 		mBtnGetGift.GetComponent<BoxCollider>().enabled = true;
