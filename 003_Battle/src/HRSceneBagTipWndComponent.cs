@@ -79,9 +79,10 @@ public class HRSceneBagTipWndComponent : MonoBehaviour
                 boxspr3.gameObject.SetActive(true);
                 boxspr4.gameObject.SetActive(true);
             }
-            else if (fot < 2.5)
+            else
             {
                 boxspr1.gameObject.SetActive(false);
+                boxspr2.gameObject.SetActive(true);
                 boxspr3.gameObject.SetActive(true);
                 boxspr4.gameObject.SetActive(true);
                 wrap.transform.parent.parent.gameObject.SetActive(true);
