@@ -430,9 +430,9 @@ public class HRSceneCampMainWndComponent : MonoBehaviour
         // name to find the entry, so a stale name would open the wrong activity.
         item.name = index.ToString();
 
-        // With no proxy or an empty list, the item keeps whatever it showed before, apart from its
-        // new name.
-        if (proxy == null || proxy.mActIdList.Count == 0) return;
+        // With no proxy, an empty list or an index past the list end, the item keeps whatever it
+        // showed before, apart from its new name.
+        if (proxy == null || proxy.mActIdList.Count == 0 || index >= proxy.mActIdList.Count) return;
 
         // This local info is the activity entry and hides the player info field. The level checks
         // below use this.info to reach the player. The index must be below mActIdList.Count.
@@ -480,6 +480,7 @@ public class HRSceneCampMainWndComponent : MonoBehaviour
         }
         else
         {
+            PublicFunction.GetComponentByLocalPath<BoxCollider>(item.gameObject, "Choose1").enabled = true;
             An.SetActive(false);
         }
         // The grain card also locks when IsOpenGrainInTime(0) is false, even if its score is
