@@ -1813,6 +1813,7 @@ public class HRSceneFuseWndComponent : MonoBehaviour
                         PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg2/BtnMap{0}/Icon1/Icon1", i)).gameObject.DestoryTargeAllChildren();
                         DoAporBoxSet();
                         Game.GetAudioManager().PlayUIAudio(1002);
+                        return;
                     }
                     //参数0背包所有，1合成，2封号
 
