@@ -113,8 +113,8 @@ public class HRSceneGiftWndComponent : MonoBehaviour
     private List<DailySumPayReward> mDailySumPayRewardList = new List<DailySumPayReward>();
     /// <summary>
     /// Snapshot of VIP level and experience taken just before a sign-in claim.
-    /// InitDataPUIWrapContent compares the refreshed values against it. Both start at 0 until the
-    /// first claim.
+    /// InitDataPUIWrapContent compares the refreshed values against it. Start takes the first
+    /// snapshot and each comparison renews it.
     /// </summary>
     protected int OldVip;
     protected int OldVipExe;     
@@ -161,6 +161,8 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         proxy1 = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         info = proxy1.playerBaseInfo;
         proxy = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
+        OldVip = info.vipLevel;
+        OldVipExe = info.vipExp;
  
         timeaddflo = 99;
         // Ask the server for the cumulative top-up and gift records. The tab builders, RePath and
@@ -341,7 +343,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
                 mLessLab = PublicFunction.GetComponentByLocalPath<UILabel>(mLessTran.gameObject, "LessLab");
             }
         }
-        if (mLessTran != null && mLessTime != null && mLessDay != null)
+        if (mLessTran != null && mLessTime != null && mLessDay != null && proxy.mNGAckActLevelGiftRecord.endtoday > 0)
         {
             // endtoday is read as decimal digits: year from the first four, month from the next
             // two, day from the two after that. It must therefore have at least eight digits. The
@@ -373,7 +375,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
                     mLessDay.text = null;
                     // When the server day matches the end day, label TimeLimit006 is used;
                     // otherwise TimeLimit005.
-                    if (now.Day == end.Day)
+                    if (now.Date == end.Date)
                     {
                         mLessLab.text = Game.GetLanguageByKey("TimeLimit006");
                     }
@@ -398,7 +400,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
                     // TimeLimit005 with no day text. hh 5 gives TimeLimit006 and a day count of 7
                     // − 5 = 2. hh 2 gives TimeLimit005 and 7 − 2 − 4 = 1. On the end day,
                     // TimeLimit006 wins regardless.
-                    if (now.Day == end.Day)
+                    if (now.Date == end.Date)
                     {
                         mLessLab.text = Game.GetLanguageByKey("TimeLimit006");
                         mLessDay.text = null;
@@ -431,7 +433,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
     {
         // Public redraw hook for after data changes. Mode 1 refreshes the shared tab list and the
         // claimable markers. Mode 0 refreshes the calendar and compares VIP values with the
-        // snapshot taken at the last sign-in claim.
+        // last snapshot.
         if (VIPProxy.mRewardRecordType == 1)
         {
             mGameObjectItems.RefreshList();
@@ -440,8 +442,8 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         else if (VIPProxy.mRewardRecordType == 0)
         {
             mGameObjectItems1.RefreshList();
-            // OldVip and OldVipExe are set only by a sign-in claim and start at 0. Before any
-            // claim, any non-zero level or experience passes these checks.
+            // OldVip and OldVipExe come from Start, the last sign-in claim or the last
+            // comparison here.
             if (info.vipLevel > OldVip)
             {
                 VipLevelUp(info.vipLevel);
@@ -452,6 +454,8 @@ public class HRSceneGiftWndComponent : MonoBehaviour
                 // +30.
                 VipExp(info.vipExp - OldVipExe);
             }
+            OldVip = info.vipLevel;
+            OldVipExe = info.vipExp;
         }
     }
 
@@ -2237,6 +2241,11 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         {
             UIEventListener Listener = UIEventListener.Get(bc.gameObject);
             Listener.onClick = DealClickUIButton;
+        }
+        // The hero background keeps its own click handler in calendar mode.
+        if (VIPProxy.mRewardRecordType == 0)
+        {
+            UIEventListener.Get(PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, "PanelBg/WindegetBg/GameObject2/SpriteBG111").gameObject).onClick = OnClick;
         }
     }
 }
