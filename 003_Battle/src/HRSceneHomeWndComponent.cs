@@ -811,8 +811,8 @@ public class HRSceneHomeWndComponent : MonoBehaviour {
         Game.GetAudioManager().PlayUIAudio(1001);
         mPanelBuff.gameObject.SetActive(true);
         PUIWrapContent mPanelBuffShow = mPanelBuff.gameObject.GetComponentByLocalPath<PUIWrapContent>("PanelBuffShow/Items");
-        mPanelBuff.gameObject.GetComponentByLocalPath<UILabel>("PanelBuffShow/STR/Tips").text = string.Format(Game.GetLanguageByKey("HomeChallenge0026"), (int)(HomeBuildingTypeDic[(int)buildid].SpeWorkRate / 1000f));
-        mHeroBuffShowList = HomeBuildingTypeDic[(int)buildid].SpeHeroList;
+        mPanelBuff.gameObject.GetComponentByLocalPath<UILabel>("PanelBuffShow/STR/Tips").text = string.Format(Game.GetLanguageByKey("HomeChallenge0026"), (int)(HomeBuildingTypeDic[HomeBuildingSlotDic[(int)buildid].BuildingTypeId].SpeWorkRate / 1000f));
+        mHeroBuffShowList = HomeBuildingTypeDic[HomeBuildingSlotDic[(int)buildid].BuildingTypeId].SpeHeroList;
         PublicFunction.SetPUIWrapContent(mPanelBuffShow, false, mHeroBuffShowList.Count, 2, DealClickUIButton, InitDataBackBuff);
     }
     private void InitDataBackBuff(GameObject obj, int index)
