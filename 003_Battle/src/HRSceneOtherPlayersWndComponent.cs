@@ -65,9 +65,16 @@ public class HRSceneOtherPlayersWndComponent : MonoBehaviour
         }
 
 
-        PublicFunction.GetComponentByLocalPath<UILabel>(PanelWnd1.gameObject, "Name").text = string.Format("[b]{0}", info.name);
-        PublicFunction.GetComponentByLocalPath<UILabel>(PanelWnd2.gameObject, "Name").text = string.Format("[b]{0}", info.name);
-        PublicFunction.GetComponentByLocalPath<UILabel>(PanelWnd2.gameObject, "ID").text = string.Format("[b]ID: {0}", info.uid);
+        if (info != null)
+        {
+            PublicFunction.GetComponentByLocalPath<UILabel>(PanelWnd1.gameObject, "Name").text = string.Format("[b]{0}", info.name);
+            PublicFunction.GetComponentByLocalPath<UILabel>(PanelWnd2.gameObject, "Name").text = string.Format("[b]{0}", info.name);
+            PublicFunction.GetComponentByLocalPath<UILabel>(PanelWnd2.gameObject, "ID").text = string.Format("[b]ID: {0}", info.uid);
+        }
+        else
+        {
+            Debug.LogWarning("获取玩家信息失败 name = " + PlayerOtherPlayersWnd.mOnClickOtherPlayerName);
+        }
 
         name = null;
     }
