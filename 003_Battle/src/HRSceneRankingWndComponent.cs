@@ -604,6 +604,7 @@ public class HRSceneRankingWndComponent : MonoBehaviour
                     if (mNowChoose == 15)
                     {
                         // The load is asynchronous; SetHeroModel receives the result.
+                        avatarId = (int)proxy.GetRankDatas(mNowChoose, (uint)(index + 1)).ud;
                         Game.GetResourceManager().LoadResByKey(GetModel((int)proxy.GetRankDatas(mNowChoose, (uint)(index + 1)).ud), SetHeroModel, null);
                     }
                     else
@@ -883,9 +884,9 @@ public class HRSceneRankingWndComponent : MonoBehaviour
         }
         else
         {
-            // Only buttons 1, 15 and 16 hide the guild panel first. Any other button brings back
+            // Every numbered button hides the guild panel first. Any other collider brings back
             // the narrow layout only if that panel is already hidden.
-            if (clickBtn.name.Equals("1") || clickBtn.name.Equals("15") || clickBtn.name.Equals("16"))
+            if (clickBtn.name.Equals("1") || clickBtn.name.Equals("15") || clickBtn.name.Equals("16") || objlist.Exists(o => clickBtn.name.Equals(o.name)))
             {
                 PanelShowUnionList.SetActive(false);
             }
