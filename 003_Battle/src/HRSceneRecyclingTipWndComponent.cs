@@ -29,14 +29,14 @@ public class HRSceneRecyclingTipWndComponent : MonoBehaviour
         mheroDic = DBStore.instance.HeroDic();
         int Acolor = 0;
         int Bcolor = 0;
-        if (mitemdic[a.tid] != null)
+        if (mitemdic.ContainsKey(a.tid) && mitemdic[a.tid] != null)
         { Acolor = mitemdic[a.tid].ItemColor; }
-        else if (mheroDic[a.tid] != null)
+        else if (mheroDic.ContainsKey(a.tid) && mheroDic[a.tid] != null)
         { Acolor = mheroDic[a.tid].ItemColor; }
 
-        if (mitemdic[b.tid] != null)
+        if (mitemdic.ContainsKey(b.tid) && mitemdic[b.tid] != null)
         { Bcolor = mitemdic[b.tid].ItemColor; }
-        else if (mheroDic[b.tid] != null)
+        else if (mheroDic.ContainsKey(b.tid) && mheroDic[b.tid] != null)
         { Bcolor = mheroDic[b.tid].ItemColor; }
 
         return Acolor.CompareTo(Bcolor);
