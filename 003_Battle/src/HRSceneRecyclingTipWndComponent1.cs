@@ -154,7 +154,11 @@ public class HRSceneRecyclingTipWndComponent1 : MonoBehaviour
 
         temp.GetComponent<UIIconManager>().SetIconCount(info.count);
         temp.GetComponent<UIIconManager>().ActiveIconName(true);
-        temp.GetComponent<UIIconManager>().SetIconName(Game.GetLanguageByKey(DBStore.instance.ItemDic()[info.tid].ItemName));
+        Item itemData;
+        if (DBStore.instance.ItemDic().TryGetValue(info.tid, out itemData))
+        {
+            temp.GetComponent<UIIconManager>().SetIconName(Game.GetLanguageByKey(itemData.ItemName));
+        }
     }
 
 	private void DealClickUIButton(GameObject clickBtn)
