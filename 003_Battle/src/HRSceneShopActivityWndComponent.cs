@@ -1228,6 +1228,7 @@ public class HRSceneShopActivityWndComponent : MonoBehaviour
         else
         {
             Debug.LogWarning(tempShopItem.ShopItemID);
+            return;
         }
         iconSprite.spriteName = mShopXml[tempShopItem.ShopItemID].ItemIcon;
 
