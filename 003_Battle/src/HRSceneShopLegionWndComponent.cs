@@ -1360,8 +1360,17 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
     /// </summary>
     void InitItemDataMain(GameObject item, int index)
     {
-        StartCoroutine(InitItemDataMain1(item, index));
+        Coroutine running;
+        if (mRowFills.TryGetValue(item, out running) && running != null)
+        {
+            StopCoroutine(running);
+        }
+        mRowFills[item] = StartCoroutine(InitItemDataMain1(item, index));
     }
+    /// <summary>
+    /// The fill coroutine last started for each row object, so a newer fill replaces an older one.
+    /// </summary>
+    private Dictionary<GameObject, Coroutine> mRowFills = new Dictionary<GameObject, Coroutine>();
     /// <summary>
     /// Fills one wrap row. The child named Item is the first slot, and siblings named Item0, Item1
     /// and so on are the following slots, cloned from it on demand.
@@ -1517,12 +1526,12 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
             {
                 mIcons.atlas = Game.GetResourceManager().GetIconAtlasByKey(mShopXml[data.ShopItemID].ItemIcon);
             }
+            mIcons.spriteName = mShopXml[data.ShopItemID].ItemIcon;
         }
         else
         {
             Debug.LogWarning(data.ShopItemID);
         }
-        mIcons.spriteName = mShopXml[data.ShopItemID].ItemIcon;
         switch (data.CostValue[0])
         {
             case 1:
@@ -1630,7 +1639,10 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
         {
             mLabelGoldText1.text = string.Format("[b]" + Game.GetLanguageByKey("ShopUI00000007"), data.Count);
         }
-        mLabelName.text = string.Format("[b]{0}",Game.GetLanguageByKey( mShopXml[data.ShopItemID].ItemName));
+        if (mShopXml.ContainsKey(data.ShopItemID))
+        {
+            mLabelName.text = string.Format("[b]{0}",Game.GetLanguageByKey( mShopXml[data.ShopItemID].ItemName));
+        }
         PlayerShopWnd.AddColourWithLabel(mLabelName, data.ShopItemID);
     }
     /// <summary>
