@@ -841,6 +841,7 @@ public class HRSceneShopWndComponent : MonoBehaviour
         else
         {
             Debug.LogWarning(data.ShopItemID);
+            return;
         }
         icon.spriteName = mShopXml[data.ShopItemID].ItemIcon;
         Gold.spriteName = DBStore.instance.getCoin(data.CostValue[0]).CoinIcon;
@@ -1111,7 +1112,7 @@ public class HRSceneShopWndComponent : MonoBehaviour
             switch (itd.Limit[0])
             {
                 case 1:
-                    RoleAttrUnenoughByType(PlayerProxy.RoleAttrType.RA_VIP_LEVEL, itd.Limit[1]);
+                    if (RoleAttrUnenoughByType(PlayerProxy.RoleAttrType.RA_VIP_LEVEL, itd.Limit[1])) return;
                     break;
                 case 3:
                     if (proxy.playerBaseInfo.level < itd.Limit[1])
@@ -1125,34 +1126,34 @@ public class HRSceneShopWndComponent : MonoBehaviour
         }
         if (gShopItemWhithClick.CostValue[0] == 1)
         {
-            RoleAttrUnenoughByType(PlayerProxy.RoleAttrType.RA_DIAMOND, gShopItemWhithClick.CostValue[1] * ChooseUseNum);
+            if (RoleAttrUnenoughByType(PlayerProxy.RoleAttrType.RA_DIAMOND, gShopItemWhithClick.CostValue[1] * ChooseUseNum)) return;
             PlayerProxy proxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
             proxy.SetDiamondUse(PlayerProxy.DiamondUse.DIAMOND_SHOP, 1,
                 gShopItemWhithClick.CostValue[1] * ChooseUseNum, gShopItemWhithClick.ShopItemID);
         }
         else if (gShopItemWhithClick.CostValue[0] == 2)
         {
-            RoleAttrUnenoughByType(PlayerProxy.RoleAttrType.RA_GOLD, gShopItemWhithClick.CostValue[1] * ChooseUseNum);
+            if (RoleAttrUnenoughByType(PlayerProxy.RoleAttrType.RA_GOLD, gShopItemWhithClick.CostValue[1] * ChooseUseNum)) return;
         }
         else if (gShopItemWhithClick.CostValue[0] == 6)
         {
-            RoleAttrUnenoughByType(PlayerProxy.RoleAttrType.RA_HONOUR, gShopItemWhithClick.CostValue[1] * ChooseUseNum);
+            if (RoleAttrUnenoughByType(PlayerProxy.RoleAttrType.RA_HONOUR, gShopItemWhithClick.CostValue[1] * ChooseUseNum)) return;
         }
         else if (gShopItemWhithClick.CostValue[0] == 12)
         {
-            RoleAttrUnenoughByType(PlayerProxy.RoleAttrType.RA_GONG, gShopItemWhithClick.CostValue[1] * ChooseUseNum);
+            if (RoleAttrUnenoughByType(PlayerProxy.RoleAttrType.RA_GONG, gShopItemWhithClick.CostValue[1] * ChooseUseNum)) return;
         }
         else if (gShopItemWhithClick.CostValue[0] == 5)
         {
-            RoleAttrUnenoughByType(PlayerProxy.RoleAttrType.RA_EXPLOIT, gShopItemWhithClick.CostValue[1] * ChooseUseNum);
+            if (RoleAttrUnenoughByType(PlayerProxy.RoleAttrType.RA_EXPLOIT, gShopItemWhithClick.CostValue[1] * ChooseUseNum)) return;
         }
         else if (gShopItemWhithClick.CostValue[0] == 11)
         {
-            RoleAttrUnenoughByType(PlayerProxy.RoleAttrType.RA_NATION_CONTRIBUTE, gShopItemWhithClick.CostValue[1] * ChooseUseNum);
+            if (RoleAttrUnenoughByType(PlayerProxy.RoleAttrType.RA_NATION_CONTRIBUTE, gShopItemWhithClick.CostValue[1] * ChooseUseNum)) return;
         }
         else if (gShopItemWhithClick.CostValue[0] == 8)
         {
-            RoleAttrUnenoughByType(PlayerProxy.RoleAttrType.RA_JADE, gShopItemWhithClick.CostValue[1] * ChooseUseNum);
+            if (RoleAttrUnenoughByType(PlayerProxy.RoleAttrType.RA_JADE, gShopItemWhithClick.CostValue[1] * ChooseUseNum)) return;
         }
 
         int itemId = 0;
@@ -1388,13 +1389,14 @@ public class HRSceneShopWndComponent : MonoBehaviour
         }
     }
 
-    void RoleAttrUnenoughByType(PlayerProxy.RoleAttrType type, int need)
+    bool RoleAttrUnenoughByType(PlayerProxy.RoleAttrType type, int need)
     {
         if (!ErrorCodeWnd.PlayerInfoCheck(type, need, false))
         {
             Game.GetAudioManager().PlayUIAudio(1002);
-            return;
+            return true;
         }
+        return false;
     }
 
     void RefreshShopByType(int type, GameObject clickBtn)
