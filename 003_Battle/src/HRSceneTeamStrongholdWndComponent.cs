@@ -705,6 +705,10 @@ public class HRSceneTeamStrongholdWndComponent : MonoBehaviour
             // The holder starts at the member's world position. It tweens to 2 units in front of
             // the boss on z, over distance times RunSpeed seconds: a distance of 10 with RunSpeed
             // 0.3 takes 3 seconds.
+            if (Temp.GetComponent<TweenPosition>() != null)
+            {
+                DestroyImmediate(Temp.GetComponent<TweenPosition>());
+            }
             TweenPosition mTween = Temp.AddComponent<TweenPosition>();
             Temp.transform.position = fromGameObject.transform.position;
             mTween.from = fromGameObject.transform.localPosition;
