@@ -219,7 +219,7 @@ public class HRSceneTipWndComponent:MonoBehaviour {
                 if (mBtnGo == null)
                 {
                     Debug.Log("Icon 异常，id = " + mID);
-                    return;
+                    continue;
                 }
                 mBtnGo.transform.parent = go.transform;
                 mBtnGo.transform.localPosition = Vector3.zero;
