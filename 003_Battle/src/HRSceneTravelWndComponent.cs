@@ -388,6 +388,7 @@ public class HRSceneTravelWndComponent : MonoBehaviour
         EventDelegate _onComplete = new EventDelegate();
         _onComplete.target =this;
         _onComplete.methodName = "GoNextLevel";
+        _onComplete.oneShot = true;
         _targetPosition.onFinished.Add(_onComplete);
         mSelfAnimationList.ForEach(x =>
         {

@@ -14,6 +14,9 @@ public class EventDelegate
 	[SerializeField] string mMethodName;
 	Callback mCachedCallback;
 
+	/// <summary>Taken off its list once the list fires it.</summary>
+	public bool oneShot;
+
 	public EventDelegate() { }
 
 	public EventDelegate(Callback call) { mCachedCallback = call; }
@@ -62,14 +65,16 @@ public class EventDelegate
 		return (object)mTarget != null && ReferenceEquals(mTarget, callback.Target) && mMethodName == callback.Method.Name;
 	}
 
-	/// <summary>Fires every delegate of the list, as the list stood when firing began.</summary>
+	/// <summary>Fires every delegate of the list, as the list stood when firing began; a one-shot one leaves the list.</summary>
 	public static void Execute(List<EventDelegate> list)
 	{
 		if (list == null) return;
 		EventDelegate[] snapshot = list.ToArray();
 		for (int i = 0; i < snapshot.Length; ++i)
 		{
-			if (snapshot[i] != null) snapshot[i].Execute();
+			if (snapshot[i] == null) continue;
+			snapshot[i].Execute();
+			if (snapshot[i].oneShot) list.Remove(snapshot[i]);
 		}
 	}
 
