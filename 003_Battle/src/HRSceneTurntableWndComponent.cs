@@ -361,6 +361,7 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
 
     void InitData()
     {
+        InitStarHaveNum();
         InitSkeepBtn();
         InitAwardPond();
         InitBtnShow();
@@ -557,9 +558,13 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
         // default position.
         UIIconManager bagGrid = PublicFunction.GetComponentByLocalPath<UIIconManager>(gameObject, string.Format("List/{0}/Pic/BtnIcon", now));
 
-        // Always flies the first result entry, so in a two-entry result the special award's entry
-        // must not be first.
+        // Flies the first result entry, or in a two-entry result the entry that is not the
+        // special award.
         PIDCOUNT count = proxy.mRouletteList[0];
+        if (proxy.mRouletteList.Count == 2 && count.slot == specialslotID)
+        {
+            count = proxy.mRouletteList[1];
+        }
 
         CampProxy campp = (CampProxy)Facade.Instance.RetrieveProxy(CampProxy.NAME);
         ErrorCodeWnd.ItemCoinCollect collect = new ErrorCodeWnd.ItemCoinCollect();
@@ -747,10 +752,10 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
         if (clickBtn.name.Equals("BtnTurn1"))
         {
             //请求服务器
-            isOnClickOnce = true;
-            // isOnClickOnce and the effect reset run even when startZ then returns early.
-            effects.SetActive(false);
+            // isOnClickOnce and the effect reset run only when no spin is in progress.
             if (startZ) return;
+            isOnClickOnce = true;
+            effects.SetActive(false);
 
             // Blocks the draw only when there are no tickets and the diamond check fails for the
             // once price.
@@ -778,10 +783,10 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
         }
         if (clickBtn.name.Equals("BtnTurn10"))
         {
-            isOnClickOnce = false;
-            effects.SetActive(false);
             //10次请求服务器
             if (startZ) return;
+            isOnClickOnce = false;
+            effects.SetActive(false);
             if (havenum <= 0 && !ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_DIAMOND, (int)proxy.mNGAckRouletteBaseInfo.unTenPrice))
             {
                 Game.GetAudioManager().PlayUIAudio(1002);
