@@ -1021,6 +1021,10 @@ public class HRSceneVIPWndComponent : MonoBehaviour {
 		// click, which parses it to open the item tip.
 		for(int i=0;i<dayIconList0.Count;i++)
 		{
+			if(DBStore.instance.DropboxDic()[mVIPGiftDic[mVIPXml.Level].DailyGiftID].Items.Count-1 < i)
+			{
+				break;
+			}
 			int id = DBStore.instance.DropboxDic()[mVIPGiftDic[mVIPXml.Level].DailyGiftID].Items[i].id;
 			int id1 = DBStore.instance.DropboxDic()[mVIPGiftDic[mVIPXml.Level].DailyGiftID].Items[i].count;
 			
@@ -1094,11 +1098,6 @@ public class HRSceneVIPWndComponent : MonoBehaviour {
 			} 
 		}
 		
-		// The Move collider is enabled only when the privilege label's drawingDimensions.y exceeds
-		// 300; the label is then put back at y 136.
-		item.gameObject.GetComponentByLocalPath<BoxCollider>("Side3/Move").enabled = item.gameObject.GetComponentByLocalPath<UILabel>("Side3/Text1/Text1").drawingDimensions.y > 300;
-		item.gameObject.GetComponentByLocalPath<UILabel>("Side3/Text1/Text1").transform.localPosition = new Vector3(0, 136 , 0);
-		
 		// Privilege text: each privilege with a count above 0 whose VipBase Reveal is 1 adds its
 		// language format filled with the count, then every VipShow entry for this level appends
 		// its language text.
@@ -1117,6 +1116,11 @@ public class HRSceneVIPWndComponent : MonoBehaviour {
 				mPrivilege.text += string.Format ( Game.GetLanguageByKey(mVIPShowList[i].Language));
 			}
 		}
+		
+		// The Move collider is enabled only when the privilege label's drawingDimensions.y exceeds
+		// 300; the label is then put back at y 136.
+		item.gameObject.GetComponentByLocalPath<BoxCollider>("Side3/Move").enabled = item.gameObject.GetComponentByLocalPath<UILabel>("Side3/Text1/Text1").drawingDimensions.y > 300;
+		item.gameObject.GetComponentByLocalPath<UILabel>("Side3/Text1/Text1").transform.localPosition = new Vector3(0, 136 , 0);
 
 		// Level 0 shows the name label instead of the Z prefix tag.
 		if(mVIPXml.Level > 0)
@@ -1562,6 +1566,7 @@ public class HRSceneVIPWndComponent : MonoBehaviour {
 			{
 				VIPShow.maxNum = GetMaxVIP();
 				VIPShow.Reset(false);
+				oncebol = false;
 			}
 			else
 			{
