@@ -188,6 +188,7 @@ public class HRSceneWorldBossWndComponent : MonoBehaviour
         Transform Readyobj = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, "PanelReady");
         
         ReadyLab = PublicFunction.GetComponentByLocalPath<UILabel>(Readyobj.gameObject, "ReadyLab");
+        CancelInvoke("oneOneRun");
         if ((int)sNGAckWBossBaseInfo.remainTimeSec > 0) {//还有时间战斗
             opentime = (int)(sNGAckWBossBaseInfo.remainTimeSec);
             InvokeRepeating("oneOneRun", 0f, 1f);
