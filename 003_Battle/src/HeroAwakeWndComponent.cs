@@ -214,15 +214,18 @@ public class HeroAwakeWndComponent : MonoBehaviour
 
 	void InitConsumeItem(List<IDCount> item)
 	{
-		// Old icon cells are detached before destroying them. Destroy is deferred to the end of
-		// the frame, so detaching keeps them out of the grid's Reposition below.
+		// Old icon cells are detached, and those not reused below are destroyed. Destroy is deferred
+		// to the end of the frame, so detaching keeps them out of the grid's Reposition below.
 		List<Transform> itemCellLis = consumeItemPar.GetChildList();
 		if (itemCellLis.Count > 0)
 		{
 			for (int i = 0; i < itemCellLis.Count; i++)
 			{
 				itemCellLis[i].parent = null;
-				Destroy(itemCellLis[i].gameObject);
+				if (i >= item.Count || i >= itemCellLis.Count - 1)
+				{
+					Destroy(itemCellLis[i].gameObject);
+				}
 			}
 		}
 
