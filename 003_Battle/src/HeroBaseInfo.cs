@@ -181,7 +181,7 @@ public class HeroBaseInfo
         // stays 0.
         heroProperty = CommonDefine.CalculateHeroBasisData(skinID, info.level, skinHeroGift, info.umapSkillLevel, (int)grade, star);
 
-        name = SetHeroName((int)info.uuid);
+        name = SetHeroName((int)info.tid);
         if (heroProperty.ContainsKey(HeroProperty.Fight))
         {
             heroFighting = heroProperty[HeroProperty.Fight];
@@ -1036,7 +1036,7 @@ public class HeroBaseInfo
         recycleItem.type = type;
         // Every call adds a new entry to recycleItemList, while the typed list below keeps one
         // entry per tid.
-        info.recycleItemList.Add(recycleItem);
+        info.recycleItemList.Add(new RecycleItem { tid = tid, count = count, type = type });
 
         switch (type)
         {
