@@ -244,6 +244,14 @@ using Assets.Scripts.View.UI.Hero;
                    }
 
                }
+               else
+               {
+                   return false;
+               }
+           }
+           else
+           {
+               return false;
            }
            if (EquipLevelMax(serverEquip) == false)
            {
