@@ -11,7 +11,7 @@ public class HeroFragConvertWnd : BaseWnd
     /// <summary>
     /// 监听消息队列
     /// </summary>
-    private List<int> mListNotification = null;
+    private List<int> mListNotification = new List<int>() { CEvent.Refresh_Team_Member };
 
     public  HeroFragTransComponent heroFragCmp;
 
