@@ -32,6 +32,10 @@ public class HeroModelInfo : MonoBehaviour
     {
         if (heroObj != null)
         {
+            if (heroModel != null && heroModel == heroObj && heroModel.transform.parent != null)
+            {
+                heroObj = heroModel.transform.parent.gameObject;
+            }
             NGUITools.DestroyImmediate(heroModel);
             GameObject model = Instantiate(obj) as GameObject;
             float jhighSet = model.transform.localScale.x;
