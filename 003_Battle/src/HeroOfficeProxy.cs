@@ -434,7 +434,7 @@ public class HeroOfficeProxy : NetProxy
                     {
                         // Looks up the config row one level above the entry's current row; that
                         // next-level row holds the requirements being checked.
-                        Office nextLevel =((DBStore)DBStore.instance).getOfficebyOfficeIDAndLevel(officBasicList[i].GetOfficDB.ID, officBasicList[i].GetOfficDB.Level + 1);
+                        Office nextLevel =((DBStore)DBStore.instance).getOfficebyOfficeIDAndLevel(officBasicList[i].GetOfficDB.OfficeID, officBasicList[i].GetOfficDB.Level + 1);
                         if (nextLevel != null)
                         {
                             if (nextLevel.NeedPrestigeLv > prostigeLv&& officBasicList[i].GetOfficHeroId != 0)
