@@ -1087,9 +1087,9 @@ public class HeroProxy : NetProxy
         recruit = mHeroDataDic[id];
         recruit.UpHeroStar(id, star);
         int meCount = 0;
-        EmbattlePower();
         PlayerProxy playerProxy = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         playerProxy.playerBaseInfo.battlePower = (uint)meCount;
+        EmbattlePower();
     }
     /// <summary>
     /// 武将进阶服务器消息驱动修改武将数据
@@ -1462,8 +1462,6 @@ public class HeroProxy : NetProxy
 
             HeroUpgrade();
             EquipUpgrade();
-
-            SendNotification((int)UIEvent.NGAckDelHero);
         }
 
         if (notification.ID == (int)UIEvent.ReqAckChangeFragConvert)
@@ -1595,6 +1593,9 @@ public class HeroProxy : NetProxy
                 break;
             case (int)UIEvent.NGAckHeroArmsSkillSel:
                 HandleAckHeroArmsSkillID(data);//武将神兵更换传记
+                break;
+            case (int)UIEvent.NGAckBagList:
+                HandleAckBagList(data);
                 break;
         }
 
@@ -1896,15 +1897,15 @@ public class HeroProxy : NetProxy
         foreach (TPackItem tPackItem in msg.items)
         {
             Item item = DBStore.instance.getItem((int)tPackItem.tid);
-            // Known fragments get the new count and are marked recruited; new ones take isRecruit
-            // from whether their tid is a key in mHeroBaseInfo, and take clientInfo from the hero
-            // the item combines into.
+            // Known and new fragments take isRecruit from whether their tid is a key in
+            // mHeroBaseInfo; known ones also get the new count, and new ones take clientInfo from
+            // the hero the item combines into.
             if (item != null && item.ItemType == 4)   // 碎片物品
             {
                 if (mHeroFragmentItem.ContainsKey(tPackItem.tid))
                 {
                     mHeroFragmentItem[tPackItem.tid].serverInfo.count = tPackItem.count;
-                    mHeroFragmentItem[tPackItem.tid].isRecruit = true;
+                    mHeroFragmentItem[tPackItem.tid].isRecruit = mHeroBaseInfo.ContainsKey((ulong)tPackItem.tid);
                 }
                 else
                 {
