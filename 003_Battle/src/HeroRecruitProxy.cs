@@ -260,11 +260,11 @@ public class HeroRecruitProxy : NetProxy
                     // Sorted ascending, then expanded to one entry per rank. For example, with
                     // ranks 1, 3, 5: rank 1 is added and j becomes 1; rank 2 gets a clone of the
                     // rank-1 award relabelled 2; rank 3 is added and j becomes 2; rank 4 clones
-                    // rank 3; rank 5 is added and j stays 2. Gaps clone index j-1, so the list is
-                    // expected to start at rank 1.
+                    // rank 3; rank 5 is added and j stays 2. Gaps clone index j-1, or index 0 for
+                    // ranks below the lowest award.
                     msg.rankaward.Sort(SortRankawardList);
                     int j = 0;
-                    for (int i = 0; i < msg.rankaward[msg.rankaward.Count - 1].rank; i++)
+                    for (int i = 0; msg.rankaward.Count > 0 && i < msg.rankaward[msg.rankaward.Count - 1].rank; i++)
                     {
                         if ((i + 1) == msg.rankaward[j].rank)
                         {
@@ -280,7 +280,7 @@ public class HeroRecruitProxy : NetProxy
                         TLegendRankAward l = new TLegendRankAward();
                         // DeepClone gives an independent copy, so changing its rank leaves the
                         // server's entry untouched.
-                        l = ProtoBuf.Serializer.DeepClone(msg.rankaward[j-1]);    
+                        l = ProtoBuf.Serializer.DeepClone(msg.rankaward[Math.Max(j - 1, 0)]);    
                         l.rank = (uint)(i + 1);
                         rankAward.Add(l);
                     }        
@@ -378,7 +378,7 @@ public class HeroRecruitProxy : NetProxy
                             break;
                         case 2:
                             if(mSliverTotal > 0)
-                                mSliverTotal -= 10;
+                                mSliverTotal = Math.Max(mSliverTotal - 10, 0);
                             break;
                         case 3:
                             mMagicalRareRemainTime -= 1;
@@ -418,7 +418,8 @@ public class HeroRecruitProxy : NetProxy
     public int CheckRecruitUpdate()
     {
         // Returns 1 when info has arrived and last_time is 0, and 0 otherwise. After a recruit,
-        // last_time is 99999, so this stays 0 until fresh info arrives.
+        // last_time is 99999, so this stays 0 until fresh info arrives or the pending countdown
+        // ends.
         int activeCount = 0;
         if (heroRecInfo != null && isRecData)
         {
@@ -487,6 +488,8 @@ public class HeroRecruitProxy : NetProxy
     /// </summary>
     private void ReruitCallBack()
     {
+        if (heroRecInfo != null)
+            heroRecInfo.last_time = 0;
         SetRecruitPrompt();
     }
 
@@ -569,7 +572,7 @@ public class HeroRecruitProxy : NetProxy
 
     /// <summary>
     /// The dot shows when the box is open and either a voucher is held or a free countdown from the
-    /// last info reply is at or below 0.
+    /// last info reply has run out.
     /// </summary>
     private bool MagicalBoxPrompt()
     {
@@ -592,15 +595,19 @@ public class HeroRecruitProxy : NetProxy
     }
 
     /// <summary>
-    /// Both timer callbacks only recompute the treasure-box dot.
+    /// Both timer callbacks mark their countdown as run out and recompute the treasure-box dot.
     /// </summary>
     private void MagicalSilverTimerTick()
     {
+        if (magicalBoxInfo != null)
+            magicalBoxInfo.freeSilverSeconds = 0;
         SetMagicalBoxPrompt();
     }
 
     private void MagicalDiamTimerTick()
     {
+        if (magicalBoxInfo != null)
+            magicalBoxInfo.freeDiamSeconds = 0;
         SetMagicalBoxPrompt();
     }
 
