@@ -205,7 +205,7 @@ public class HeroSceneWndComponent : MonoBehaviour {
         SelectHero (currentIndex, false);
         // Builds the skin list and shows or hides the skin button, using the hero's currently worn
         // SkinID as the starting skin.
-        SelectHeroSkinList (currentID, (int) heroProxy.GetRecruitHero ((ulong) currentID).SkinID);
+        SelectHeroSkinList ((int) this.currentID, (int) heroProxy.GetRecruitHero (this.currentID).SkinID);
 
     }
 
@@ -1148,21 +1148,20 @@ public class HeroSceneWndComponent : MonoBehaviour {
                     RefreshHeroSkin ();
                 }
             } else {
-                // For any other skin, each entry in vecFashionHas is checked in turn. A matching
-                // id sends the wear request when the skin changed, and every other entry calls
-                // RefreshHeroSkin. An empty list, or an unchanged skin, calls RefreshHeroSkin
-                // instead.
+                // For any other skin, vecFashionHas is searched for it. When it is listed and the
+                // skin changed, the wear request is sent; otherwise RefreshHeroSkin runs once. An
+                // empty list also calls RefreshHeroSkin.
                 if (info.vecFashionHas.Count > 0) {
+                    bool owned = false;
                     for (int i = 0; i < info.vecFashionHas.Count; i++) {
-                        if (skinID != cSkinID) {
-                            if (info.vecFashionHas[i].dwFashionId == skinID) {
-                                HeroProxy.SendReqWearHeroFashion ((uint) currentID, (uint) skinID);
-                            } else {
-                                RefreshHeroSkin ();
-                            }
-                        } else {
-                            RefreshHeroSkin ();
+                        if (info.vecFashionHas[i].dwFashionId == skinID) {
+                            owned = true;
                         }
+                    }
+                    if (skinID != cSkinID && owned) {
+                        HeroProxy.SendReqWearHeroFashion ((uint) currentID, (uint) skinID);
+                    } else {
+                        RefreshHeroSkin ();
                     }
 
                 } else {
