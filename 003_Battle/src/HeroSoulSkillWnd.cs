@@ -147,7 +147,7 @@ public class HeroSoulSkillWnd : MonoBehaviour {
             nextSkill.SetDirty();
             ShowNextlabel(300, 5);
         }
-        else if (level != MaxLv)
+        else if (level < MaxLv)
         {
             if (getGrowthData(nextHeroSoulSecDB.Growth))
             {
