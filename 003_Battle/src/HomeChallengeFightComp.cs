@@ -338,6 +338,11 @@ public class HomeChallengeFightComp : MonoBehaviour
         }
         if (showType == 1)
         {
+            myTP = moveObj.GetComponent<TweenPosition>();
+            if (myTP != null)
+            {
+                DestroyImmediate(myTP);
+            }
             myTP = moveObj.AddComponent<TweenPosition>();
             moveObj.gameObject.transform.localEulerAngles += new Vector3(0, 180, 0);
             myTP.from = to;
@@ -384,7 +389,7 @@ public class HomeChallengeFightComp : MonoBehaviour
             atkObj = selfHeroGO;
             hitObj = enemyHeroGO;
             attackAnim = selfHomeEffect.AttackAction;
-            attackedAnim = selfHomeEffect.AttackedAction;
+            attackedAnim = enemyHomeEffect.AttackedAction;
             if( selfAttackEffect!= null )
                  attakEffet = Instantiate(selfAttackEffect) as GameObject;
             PlayEffectSound(selfHomeEffect.AttackEffect);
@@ -433,14 +438,14 @@ public class HomeChallengeFightComp : MonoBehaviour
         }
         else
         {
-            atkWaitTime = selfHomeEffect.Delay;
+            atkWaitTime = isSelf ? selfHomeEffect.Delay : enemyHomeEffect.Delay;
         }
         yield return new WaitForSeconds(atkWaitTime);
         if (isSelf)
         {
             if( selfHittingEffect != null )
                  hitEffect = Instantiate(selfHittingEffect) as GameObject;
-            PlayEffectSound(enemyHomeEffect.AttackedEffect);
+            PlayEffectSound(selfHomeEffect.AttackedEffect);
         }
         else
         {
@@ -463,7 +468,7 @@ public class HomeChallengeFightComp : MonoBehaviour
                 x.CrossFade("Die");
             });
             hitLength = hitAnim[0].GetClip("Die").length;
-            PlayAnimSound(isSelf, "Die");
+            PlayAnimSound(!isSelf, "Die");
         }
         else
         {
@@ -471,7 +476,7 @@ public class HomeChallengeFightComp : MonoBehaviour
             {
                 x.CrossFade(attackedAnim);
             });
-            PlayAnimSound(isSelf, attackedAnim);
+            PlayAnimSound(!isSelf, attackedAnim);
         }
         if (atkWaitTime + hitLength < durTime)
         {
