@@ -218,7 +218,7 @@ public class HomeMarketWndComponent : MonoBehaviour
 		obj.GetComponent<UISprite>().color = initColor;
 		obj.transform.Find("Icon").GetComponent<UISprite>().color = Color.white;
 		obj.transform.Find("Name").GetComponent<UILabel>().color = new Color32((byte)90, (byte)57, (byte)25, (byte)255);
-		if(obj.transform.Find("Count").gameObject != null)
+		if(obj.transform.Find("Count") != null)
 		{
 			obj.transform.Find("Count").GetComponent<UILabel>().color = new Color32((byte)198, (byte)98, (byte)10, (byte)255);
 		}
@@ -233,7 +233,7 @@ public class HomeMarketWndComponent : MonoBehaviour
 		obj.GetComponent<UISprite>().color = selectedColor;
 		obj.transform.Find("Icon").GetComponent<UISprite>().color = Color.white;
 		obj.transform.Find("Name").GetComponent<UILabel>().color = new Color32((byte)90, (byte)57, (byte)25, (byte)255);
-		if(obj.transform.Find("Count").gameObject != null)
+		if(obj.transform.Find("Count") != null)
 		{
 			obj.transform.Find("Count").GetComponent<UILabel>().color = new Color32((byte)198, (byte)98, (byte)10, (byte)255);
 		}
@@ -246,7 +246,7 @@ public class HomeMarketWndComponent : MonoBehaviour
 		obj.GetComponent<UISprite>().color = new Color32((byte)211, (byte)211, (byte)211, (byte)255);
 		obj.transform.Find("Icon").GetComponent<UISprite>().color = new Color32((byte)0,(byte) 0, (byte)0, (byte)255);
 		obj.transform.Find("Name").GetComponent<UILabel>().color = new Color32((byte)120, (byte)120, (byte)120, (byte)255);
-		if(obj.transform.Find("Count").gameObject != null)
+		if(obj.transform.Find("Count") != null)
 		{
 			obj.transform.Find("Count").GetComponent<UILabel>().color = new Color32((byte)120, (byte)120, (byte)120, (byte)255);
 		}
