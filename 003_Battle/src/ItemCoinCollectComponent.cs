@@ -231,6 +231,11 @@ public class ItemCoinCollectComponent : MonoBehaviour
 					this.mFlyItems.Add(gameObject);
 				}
 			}
+			if (this.mFlyItems.Count == 0)
+			{
+				this.ShowBagSpriteOutEnd(null);
+				return;
+			}
 			this.ShowBagSpriteIn();
 		}
 	}
