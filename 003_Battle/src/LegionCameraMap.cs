@@ -18,6 +18,8 @@ public class LegionCameraMap : MonoBehaviour {
     public GameObject m_majorSelectObject;
     /*帮会主场景下载完毕后镜头移动的时间*/
     public float m_time;
+    /*入场镜头移动是否已结束*/
+    private bool m_moveOver = false;
 
     /// <summary>
     /// Ppose:初始化
@@ -50,6 +52,7 @@ public class LegionCameraMap : MonoBehaviour {
     private void adjustComplete()
     {
         Debug.Log("Move Over!");
+        m_moveOver = true;
         ToLegionSceneFadeInSceneLoadingEnd();
     }
 
@@ -99,7 +102,7 @@ public class LegionCameraMap : MonoBehaviour {
 
     private void myOnMouseDown1()
     {
-        if (m_majorSelectObject.transform.localEulerAngles.z != -5)
+        if (!m_moveOver)
         {
 
             // Skips the fly-in. It stops the rotation tween and removes the path tween so neither
