@@ -216,7 +216,7 @@ public class LegionCameraMove : MonoBehaviour {
 
         float newScale = scale;
         go.transform.parent = modelPar1.transform;
-        go.transform.localRotation = new Quaternion(0, 0, 0, 0);
+        go.transform.localRotation = Quaternion.identity;
         go.transform.localPosition = Vector3.zero;
 
         go.transform.localScale = new Vector3(newScale, newScale, newScale);
@@ -239,7 +239,7 @@ public class LegionCameraMove : MonoBehaviour {
         float newScale = 1f;
 
         go.transform.parent = modelPar1.transform;
-        go.transform.localRotation = new Quaternion(0, 0, 0, 0);
+        go.transform.localRotation = Quaternion.identity;
         go.transform.localPosition = Vector3.zero;
         mountModel1 = go;
         // The hero is reparented to the mount's actorMeshPosPoint and its local pose is zeroed, so
