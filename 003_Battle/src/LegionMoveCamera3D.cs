@@ -256,7 +256,7 @@ public class LegionMoveCamera3D : MonoBehaviour
         float dist = Mathf.Clamp(m_currDist + minus, m_minDist, m_maxDist);
         float result = dist - m_currDist;
         Camera c = PublicFunction.GetComponentByLocalPath<Camera>(this.gameObject, "Main Camera");
-        c.fieldOfView += minus;
+        c.fieldOfView += result;
         m_currDist = dist;
         float UIsize = 0;
 
