@@ -121,7 +121,12 @@ public class LegionMoveCamera3DMap : MonoBehaviour
                 {
                     if (Input.touchCount > 1)
                     { //多点触控事件  
-                        if (Input.GetTouch(0).phase == TouchPhase.Moved || Input.GetTouch(1).phase == TouchPhase.Moved)
+                        if (Input.GetTouch(0).phase == TouchPhase.Began || Input.GetTouch(1).phase == TouchPhase.Began)
+                        {
+                            oldPosition1 = Input.GetTouch(0).position;
+                            oldPosition2 = Input.GetTouch(1).position;
+                        }
+                        else if (Input.GetTouch(0).phase == TouchPhase.Moved || Input.GetTouch(1).phase == TouchPhase.Moved)
                         { //移动两个手指时
                             Vector2 tempPosition1 = Input.GetTouch(0).position;
                             Vector2 tempPosition2 = Input.GetTouch(1).position;
