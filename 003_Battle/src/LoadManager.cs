@@ -30,12 +30,15 @@ public class LoadManager
 
     public LoadRes Load(string path, ResType type, LoadResCallback callback)
     {
-        GameObject obj = NGUITools.AddChild(null);
         string _name = ConvertToAssetBundleName(path);
         if (streamVerSionData.MyVersionStreamPool.ContainsKey(_name)) {
-            callback.Invoke(streamVerSionData.OutStreamObj(_name));
+            if (callback != null)
+            {
+                callback.Invoke(streamVerSionData.OutStreamObj(_name));
+            }
             return null;
         }
+        GameObject obj = NGUITools.AddChild(null);
         obj.name = _name.Replace('.', '_');
         LoadRes comp = obj.AddComponent<LoadRes>();
         comp.Path = path;
@@ -51,6 +54,10 @@ public class LoadManager
     public UnityEngine.Object Load(string path, ResType type)
     {
         LoadRes res = Load(path, type, null);
+        if (res == null)
+        {
+            return streamVerSionData.OutStreamObj(ConvertToAssetBundleName(path));
+        }
         return res.Data;
     }
 
