@@ -394,6 +394,7 @@ public class LoginWnd : BaseWnd
 		//下发主角数据
 		if (data.head.uMsgErrno == (uint)GameError.ERROR_LOGINGAME_RESID_SUCCESS)
 		{
+			loginTimeDown = false;
 			//UI顺序修改
 			UIPanel myPanel = WndRootGameobject.GetComponent<UIPanel>();
 			myPanel.depth = 1000;
@@ -414,6 +415,7 @@ public class LoginWnd : BaseWnd
 		if(data.head.uMsgErrno == (uint)GameError.ERROR_LOGINGAME_RESID_SUCCESS_FIRST)
 		{
 			Debug.Log("ERROR_LOGINGAME_RESID_SUCCESS_FIRST ");
+			loginTimeDown = false;
 
 			#region 登录后直接进入主界面
 			//设置角色名
