@@ -136,6 +136,7 @@ public class LotteryEffectWnd : MonoBehaviour
     private bool startCountDown;
     private float countDown = 0;
     private int diamCount;
+    private RenderTexture m_renderTex;
 
     private void Start()
     {
@@ -164,7 +165,15 @@ public class LotteryEffectWnd : MonoBehaviour
         // Centres the texture on the UI root origin and makes it cover the whole root: a 1280x720
         // root gives x from -640 to 640 and y from -360 to 360.
         m_texture.SetRect(-Ui.x/2, -Ui.y/2, Ui.x, Ui.y);
-        var tex = new RenderTexture((int) Ui.x, (int) Ui.y, LayerMask.NameToLayer("Player"));
+        if (m_renderTex != null)
+        {
+            m_camera.targetTexture = null;
+            m_texture.mainTexture = null;
+            m_renderTex.Release();
+            Destroy(m_renderTex);
+        }
+        var tex = new RenderTexture((int) Ui.x, (int) Ui.y, 24);
+        m_renderTex = tex;
         tex.name = "HerorecruitThreeD";
         m_texture.mainTexture = tex;
         m_camera.targetTexture = tex;
