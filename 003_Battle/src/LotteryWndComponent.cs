@@ -123,7 +123,7 @@ public class LotteryWndComponent : MonoBehaviour
 
         if (risingid == 1)
         {
-            bg_day.gameObject.SetActive(false);
+            bg_day.gameObject.SetActive(true);
             bg_night.gameObject.SetActive(false);
             // Sizes the chosen background 8 units larger than the UI root in both directions.
             bg_day.SetDimensions((int)UISize.x + 8, (int)UISize.y + 8);
@@ -131,7 +131,7 @@ public class LotteryWndComponent : MonoBehaviour
         else if (risingid == 2)
         {
             bg_day.gameObject.SetActive(false);
-            bg_night.gameObject.SetActive(false);
+            bg_night.gameObject.SetActive(true);
             bg_night.SetDimensions((int)UISize.x + 8, (int)UISize.y + 8);
         }
     }
