@@ -65,6 +65,7 @@ public class MagicalBookWndComp : MonoBehaviour {
 
 	public void InitData(){
         ArtifactProxy proxy = Facade.Instance.RetrieveProxy(ArtifactProxy.NAME) as ArtifactProxy;
+		itemData.Clear();
 		itemData.AddRange (proxy.AllArtifactDic.Values);
         // Walks backwards so that RemoveAt does not shift entries that have not been checked yet.
         for (int i = itemData.Count - 1; i >= 0; i--) {
