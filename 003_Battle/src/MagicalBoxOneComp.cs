@@ -122,6 +122,7 @@ public class MagicalBoxOneComp : MonoBehaviour{
         if (isNomal)
         {
              obj.GetComponent<UISprite>().spriteName = "Icon_2";
+             obj.transform.localScale = new Vector3(1f, 1f, 1f);
              if (obj != null)
              {
                  obj.SetActive(true);
