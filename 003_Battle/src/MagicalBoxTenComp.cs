@@ -119,7 +119,7 @@ public class MagicalBoxTenComp : MonoBehaviour
             }
             else
             {
-                Transform child = cItem.transform.GetChild(i).GetChild(0);
+                Transform child = cItem.transform.GetChild(i).childCount > 0 ? cItem.transform.GetChild(i).GetChild(0) : null;
                 if (child != null)
                 {
                     DestroyImmediate(child.gameObject);
