@@ -744,6 +744,8 @@ public class MagicalBoxWndComponent : MonoBehaviour
         if (isDiamFirst)
         {
             HeroRecruitProxy.SendReqMagicalBox(5, 0);
+            isDiamFirst = false;
+            sendNews = true;
         }
         else
         {
