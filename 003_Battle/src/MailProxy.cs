@@ -130,8 +130,9 @@ public class MailProxy : NetProxy
     /// <summary>
     /// Applies a server-confirmed operation to each listed mail held locally, skipping ID 0 and
     /// unknown IDs. Delete always removes the mail. Read and receive remove it when the matching
-    /// eDeleteOn bit is set in its tag, and otherwise set its status to the operation value.
-    /// Example: tag 16 with a read removes the mail; tag 32 with a read sets status to 1.
+    /// eDeleteOn bit is set in its tag; otherwise a read adds the kRead bit to its status and a
+    /// receive sets its status to kRecv.
+    /// Example: tag 16 with a read removes the mail; tag 32 with a read sets the kRead bit.
     /// </summary>
     private void HandleOperateMail(NetEventData data)
     {
@@ -157,9 +158,9 @@ public class MailProxy : NetProxy
                             }
                             else
                             {
-                                // The assignment replaces the whole status, so a mail at kRecv (2)
-                                // becomes 1 after a read.
-                                mails[item].status = (uint)MailOperateType.kRead;
+                                // The read bit is added, so a mail at kRecv (2)
+                                // becomes 3 after a read.
+                                mails[item].status |= (uint)MailOperateType.kRead;
                             }
                             break;
                         case MailOperateType.kRecv:
