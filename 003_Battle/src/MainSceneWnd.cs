@@ -931,6 +931,7 @@ public class MainSceneWnd : BaseWnd
         {
             mMainSceneWndComp.ClickName(obj);
         }
+        GameObject.Destroy(obj);
     }
 
     /// <summary>
