@@ -211,7 +211,7 @@ public class MainSceneWndComponent : MonoBehaviour
         if(build != null)
         {
             Transform tStatue = PublicFunction.GetComponentByLocalPath<Transform>(build.gameObject, "Statue");
-            if (tStatue != null || !tStatue.gameObject.activeSelf)
+            if (tStatue != null)
             {
                 mPlayer = PublicFunction.GetComponentByLocalPath<Transform>(tStatue.gameObject, "Player").gameObject;
                 var tProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
