@@ -82,7 +82,14 @@ public class MajorCityClick : MonoBehaviour
 			MainSceneWndComponent.TweenColbol = false;
 			Hashtable h = new Hashtable();
 			h.Add("time", m_time);
-			h.Add("path", iTweenPath.GetPath( (size.y/size.x <= 3/4f)  ? "MajorCamera_34" : "MajorCamera_34"));
+			Vector3[] camPath = iTweenPath.GetPath("MajorCamera_34");
+			// Taller screens reuse the 3:4 path but end at the same spot as the non-3:4 snap.
+			if(camPath != null && camPath.Length > 0 && size.y/size.x > 3/4f)
+			{
+				camPath = (Vector3[])camPath.Clone();
+				camPath[camPath.Length - 1] = m_cameraNo34Pos;
+			}
+			h.Add("path", camPath);
 			h.Add("islocal", true);
 			// iTween calls adjustComplete by name on this object when the move ends, so this
 			// string must match the method name.
