@@ -405,7 +405,7 @@ public class MallProxy : NetProxy
             // 重置商店购买次数时需要重置商店购买数量信息
             if (serverinfo.nShopType != 2)
             {
-                mShopDatas = DBStore.instance.ShopitemDic();
+                mShopDatas = PublicFunction.Clone(DBStore.instance.ShopitemDic());
             }
             if (serverinfo.nShopType == 2)
             {
