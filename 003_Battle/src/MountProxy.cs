@@ -353,19 +353,19 @@ public class MountProxy : NetProxy
         {
             if (item.Value.equip != null)
             {
-                MountBaseInfo.MountEquipData equipdata = new MountBaseInfo.MountEquipData();
+                MountBaseInfo.MountEquipData equipdata = item.Value;
                 equipdata.equip = item.Value.equip;
                 tempdata.Add(item.Key, equipdata);
             }
             else if (item.Key > ((DBStore)DBStore.instance).getMounts(tid).EquipCount)
             {
-                MountBaseInfo.MountEquipData equipdata = new MountBaseInfo.MountEquipData();
+                MountBaseInfo.MountEquipData equipdata = item.Value;
                 equipdata.equip = null;
                 tempdata.Add(item.Key, equipdata);
             }
             else
             {
-                MountBaseInfo.MountEquipData equipdata = new MountBaseInfo.MountEquipData();
+                MountBaseInfo.MountEquipData equipdata = item.Value;
                 equipdata.equip = null;
                 tempdata.Add(item.Key, equipdata);
             }
