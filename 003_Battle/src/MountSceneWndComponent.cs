@@ -232,7 +232,6 @@ public class MountSceneWndComponent : MonoBehaviour {
                     break;
             }
             Game.GetAudioManager().PlayUIAudio(1002,0);
-            Facade.Instance.SendNotification(1114117,Game.GetLanguageByKeyValue("MountsUI00000020",new string[]{"xx","x"}));
             return;
         }
 
