@@ -252,7 +252,7 @@ public class NCPAction : MonoBehaviour
             // This runs after parenting, so the loaded model's transforms are relabelled too.
             if (!string.IsNullOrEmpty(Layer))
             {
-                Transform[] allChildren = this.gameObject.GetComponentsInChildren<Transform>();
+                Transform[] allChildren = this.gameObject.GetComponentsInChildren<Transform>(true);
                 foreach (Transform child in allChildren)
                 {
                     child.gameObject.layer = LayerMask.NameToLayer(Layer);
