@@ -309,7 +309,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         combatBtn = PublicFunction.GetComponentByLocalPath<Transform>(towerWnd, "Lift/CombatBtn").gameObject;
         wrap = PublicFunction.GetComponentByLocalPath<PUIWrapContent>(towerWnd, "Right/Scroll View/Items");
         close = PublicFunction.GetComponentByLocalPath<Transform>(towerWnd, "BG/Close").gameObject;
-        bg = PublicFunction.GetComponentByLocalPath<UISprite>(mainWnd, "BG/BG");
+        bg = PublicFunction.GetComponentByLocalPath<UISprite>(towerWnd, "BG/BG");
         fight = PublicFunction.GetComponentByLocalPath<UILabel>(towerWnd, "Lift/BG/Fight/Fight");
         speed = PublicFunction.GetComponentByLocalPath<UILabel>(towerWnd, "Lift/BG/Speed/Speed");
         limit = PublicFunction.GetComponentByLocalPath<UILabel>(towerWnd, "Right/Limit");
@@ -390,6 +390,8 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         {
             if (a.HeroDB.HeroID == 10020004 && b.HeroDB.HeroID != 10020004)
                 return -1;
+            if (b.HeroDB.HeroID == 10020004 && a.HeroDB.HeroID != 10020004)
+                return 1;
         }
 
         //上阵中的武将排最前面, 与武将属性等级品质无关
@@ -554,12 +556,12 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         ClassifyHeroType(heroSortList);
         SelectType(type);
 
+        MaxSum = tower.AvailableHeroNum;
         sumLab.text = string.Format("{0}/{1}", sum, MaxSum);
         ShowFight();
         ShowSpeed();
         originalFight = (int)totalForce;
         originalSpeed = totalSpeed;
-        MaxSum = tower.AvailableHeroNum;
         limit.text = string.Format("{0}{1}", Game.GetLanguageByKey("FormRestrict100014"), Game.GetLanguageByKey(tower.TeamLimitDesLanguage));
 
         ShowNoIcon();
@@ -684,12 +686,12 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         ClassifyHeroType(heroSortList);
         SelectType(type);
 
+        MaxSum = travelMonster.AvailableHeroNum;
         sumLab.text = string.Format("{0}/{1}", sum, MaxSum);
         ShowFight();
         ShowSpeed();
         originalFight = (int)totalForce;
         originalSpeed = totalSpeed;
-        MaxSum = travelMonster.AvailableHeroNum;
         limit.text = Game.GetLanguageByKey(travelMonster.TeamLimitDesLanguage);
 
         ShowNoIcon();
@@ -1513,6 +1515,8 @@ public class NEWEmbattleWndComponent : MonoBehaviour
     #region 活动布阵武将
     void SetActivityEmbattle()
     {
+        sum = 0;
+        allSum = 0;
         HeroProxy heroproxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
 
         PlayerProxy playerPorxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
@@ -2930,6 +2934,10 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                 }
             }
         }
+        if (embattleType == EmbattleProxy.EmbattleType.Activity)
+        {
+            SelectActrictHero(friendHeroList, (int)mData.value1);
+        }
         if (friendHeroList.Count > 0)
         {
             noFriend.gameObject.SetActive(false);
@@ -3254,6 +3262,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
 
     private void MSGSaveMain(GameObject go)
     {
+        clickLock = false;
         for (int i = 0; i < mineEmbattleHeros.Count; i++)
         {
             if (mineEmbattleHeros[i] != 0)
@@ -3288,8 +3297,8 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         if (sum >= MaxSum || allSum >= 6)
         {
             Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_Equips_Compound_Unsuccess);
-            sum = MaxSum;
-            allSum = MaxSum;
+            sum = Math.Min(sum, MaxSum);
+            allSum = Math.Min(allSum, 6);
             if (MaxSum == 6 || allSum == 6)
             {
                 Facade.Instance.SendNotification(WndMsg.SHOW_ERROR_MSG, Game.GetLanguageByKey("FormEro000003"));
@@ -3893,6 +3902,9 @@ public class NEWEmbattleWndComponent : MonoBehaviour
 
     private void RefreshEmbattleHero(ulong fid, int fpos, ulong tid, int tpos, EmbattleProxy.HeroType fheroType, EmbattleProxy.HeroType theroType)
     {
+        int oldArrow = curArrow;
+        int oldSpear = curSpear;
+        int oldKnight = curknight;
         HeroProxy heroproxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
         if (efp[fpos - 1].item != null)
         {
@@ -3944,6 +3956,9 @@ public class NEWEmbattleWndComponent : MonoBehaviour
             }
 
         }
+        curArrow = oldArrow;
+        curSpear = oldSpear;
+        curknight = oldKnight;
         Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Select);
     }
 
