@@ -326,6 +326,12 @@ public class NetManager : MonoBehaviour
         {
             Debug.LogWarning("<Connect HTTP error> Error.Message = " + ex.Message);
         }
+        if (www == null)
+        {
+            if (failID != 0)
+                NotifyObservers(new CALNEREN.Patterns.Notification(failID));
+            yield break;
+        }
         yield return www;
 
         if (www.error == null)
@@ -350,6 +356,12 @@ public class NetManager : MonoBehaviour
         catch (Exception ex)
         {
             Debug.LogWarning("<Connect HTTP error> Error.Message = " + ex.Message);
+        }
+        if (www == null)
+        {
+            if (failID != 0)
+                NotifyObservers(new CALNEREN.Patterns.Notification(failID));
+            yield break;
         }
         yield return www;
 
@@ -669,14 +681,14 @@ public class NetManager : MonoBehaviour
     {
         if (reqMsgDic.Count > 0)
         {
-            foreach (MessageItem item in reqMsgDic.Values)
+            foreach (MessageItem item in new List<MessageItem>(reqMsgDic.Values))
             {
                 SendProtocolToGS(item.protoMS, item.msgID, item.msgType);
             }
         }
         if (failMsgQueue.Count > 0)
         {
-            while (failMsgQueue.Count > 0)
+            for (int n = failMsgQueue.Count; n > 0; n--)
             {
                 MessageItem item = failMsgQueue.Dequeue();
                 SendProtocolToGS(item.protoMS, item.msgID, item.msgType);
@@ -693,7 +705,7 @@ public class NetManager : MonoBehaviour
         }
         if (reconnetCoroutine != null)
         {
-            StopCoroutine(reconnectGS());
+            StopCoroutine(reconnetCoroutine);
             reconnetCoroutine = null;
             isReconnecting = false;
         }
@@ -715,7 +727,7 @@ public class NetManager : MonoBehaviour
             }
             if (reconnetCoroutine != null)
             {
-                StopCoroutine(reconnectGS());
+                StopCoroutine(reconnetCoroutine);
                 reconnetCoroutine = null;
                 isReconnecting = false;
             }
