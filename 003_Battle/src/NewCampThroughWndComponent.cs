@@ -495,7 +495,7 @@ public class NewCampThroughWndComponent : MonoBehaviour
 				ts.style = UITweener.Style.Once;
 				ts.duration = 0.25f;
 				ts.SetOnFinished (new EventDelegate.Callback (() => {
-					nowYuanBaoLabel.text = diamondStr;
+					nowYuanBaoLabel.text = "[b]" + playerProxy.diamond;
 					DestroyImmediate (ts);}
 				));
 
@@ -509,6 +509,10 @@ public class NewCampThroughWndComponent : MonoBehaviour
 				ts1.SetOnFinished (new EventDelegate.Callback (() => {
 					DestroyImmediate (ts1);}
 				));
+			}
+			else
+			{
+				nowYuanBaoLabel.text = diamondStr;
 			}
 		} else {
 				nowYuanBaoLabel.text = diamondStr;
