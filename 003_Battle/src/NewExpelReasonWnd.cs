@@ -39,6 +39,10 @@ public class NewExpelReasonWnd : MonoBehaviour {
     public void SetExpelData(GuildProxy.GuildMemberInfo.GuildMemberData info)
     {
         type = 4;
+        Reason1(false);
+        Reason2(false);
+        Reason3(false);
+        Reason4(true);
         this.gameObject.SetActive(true);
         uid = info.serverInfo.uid;
         name.text = Game.GetLanguageByKey("GuildHallUI0068", info.serverInfo.name);
