@@ -90,6 +90,7 @@ public class NewGuildMemberPanel : MonoBehaviour
 		}
 		else
 		{
+			brainmanBtn.gameObject.SetActive(false);
 			deputyHeadBtn.gameObject.SetActive(false);
 			memberBtn.gameObject.SetActive(false);
 			expelBtn.gameObject.SetActive(true);
