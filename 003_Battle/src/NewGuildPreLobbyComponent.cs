@@ -661,9 +661,9 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
 
         var guildProxy = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
         memberManage.InitWrap();
-        // Uses permission key 2, while ServerGuildMemberList uses key 1, for the same
+        // Uses permission key 1, as ServerGuildMemberList does, for the same
         // refreshGuildMember flag.
-        if (guildProxy.lobbyGuildInfo.tleaderPermissionDic[2])
+        if (guildProxy.lobbyGuildInfo.tleaderPermissionDic[1])
         {
             memberManage.refreshGuildMember(mMeminfo, mdata, true);
         }
