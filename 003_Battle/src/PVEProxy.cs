@@ -137,13 +137,17 @@ public class PVEProxy : NetProxy
         #region IComparer<ChapterScene> Members
 
         /// <summary>
-        /// Same ordering rule as ChapterInfo.Compare, applied to scene.ID.
+        /// Orders by ascending scene.ID: returns 1 when x's id is larger, 0 when equal, -1 otherwise.
         /// </summary>
         public int Compare(ChapterScene x, ChapterScene y)
         {
             if (x.scene.ID > y.scene.ID)
             {
                 return 1;
+            }
+            if (x.scene.ID == y.scene.ID)
+            {
+                return 0;
             }
 
             return -1;
