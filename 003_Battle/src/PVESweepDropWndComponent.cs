@@ -596,6 +596,13 @@ public class PVESweepDropWndComponent : MonoBehaviour
 		heroExp.text = "[b]"+dropItem.hero_exp.ToString();
 
 		UILabel coin = itemObject.transform.Find("info/coin").gameObject.GetComponent<UILabel>();
+		for (int i = 0; i < dropItem.coinDrops.Count; ++i)
+		{
+			if (dropItem.coinDrops[i].tid == 2 && dropItem.coinDrops[i].count != 0)
+			{
+				coin.text = "[b]"+dropItem.coinDrops[i].count.ToString();
+			}
+		}
 
 		var iconNumber = 0;
 		for (int i = 0; i < dropItem.drops.Count; ++i)
