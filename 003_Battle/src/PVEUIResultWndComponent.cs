@@ -574,7 +574,8 @@ public class PVEUIResultWndComponent : MonoBehaviour
             loseGoBtnsPanel.gameObject.SetActive(false);
             rewardPanel.gameObject.SetActive(false);
             buttonPanel.gameObject.SetActive(false);
-            winLoseTitleObj.gameObject.SetActive(false);
+            if (winLoseTitleObj != null)
+                winLoseTitleObj.gameObject.SetActive(false);
 
         }
         else
@@ -1094,7 +1095,7 @@ public class PVEUIResultWndComponent : MonoBehaviour
                     worldBossDemageObj.gameObject.SetActive(true);
                     worldBossDemageLabel.text = "[b][i]0";
                     float time = 2f;
-                    int curDemage = 0;
+                    float curDemage = 0;
                     // After a 2 second delay, the label jumps to the exact total, and the record
                     // marker appears when the total exceeds the curDamage WorldBossProxy holds.
                     // The second delegate counts up by one third of the total per second of
@@ -1122,14 +1123,14 @@ public class PVEUIResultWndComponent : MonoBehaviour
                     {
                         if (canClickBtn)
                         {
-                            curDemage = (int)(curDemage + ((demage / 3f) * Time.unscaledDeltaTime));
+                            curDemage = curDemage + ((demage / 3f) * Time.unscaledDeltaTime);
                             if (curDemage > demage)
                             {
                                 curDemage = demage;
                             }
                             if (worldBossIsHighLabel != null && worldBossIsHighLabel.gameObject != null)
                             {
-                                worldBossDemageLabel.text = "[b][i]" + curDemage.ToString();
+                                worldBossDemageLabel.text = "[b][i]" + ((int)curDemage).ToString();
                             }
                         }
                     });
