@@ -347,15 +347,14 @@ public class PVEWorldMapMoveComponent:MonoBehaviour
                 isOperateMain = false;
                 //增加地图穿透转动效果
                 float xTarget = mainCamera.gameObject.transform.localPosition.x;
-                // Past the right edge the target starts at max_x2 and still takes the fling in the
-                // else branch. With m_axisX 0.5 and m_speed 40 it lands at 980. Past the left edge
-                // the target is exactly max_x1.
+                // Past the right edge the target is exactly max_x2, past the left edge it is
+                // exactly max_x1, and otherwise the fling is applied in the else branch.
                 if (mainCamera.gameObject.transform.localPosition.x > max_x2)
                 {
                     xTarget = max_x2;
                 }
 
-                if (mainCamera.gameObject.transform.localPosition.x < max_x1)
+                else if (mainCamera.gameObject.transform.localPosition.x < max_x1)
                 {
                     xTarget = max_x1;
                 }
@@ -382,6 +381,10 @@ public class PVEWorldMapMoveComponent:MonoBehaviour
                     }
                 }
             }
+        }
+        else
+        {
+            isOperateMain = false;
         }
     }
 
