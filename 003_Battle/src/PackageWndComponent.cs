@@ -597,9 +597,9 @@ public class PackageWndComponent : MonoBehaviour {
         }
         if (index == LKlastSelectedItemID)
         {
-            if (proxy.mDicHasNewItemInBag.ContainsKey(lastSelectedItemID))
+            if (proxy.mDicHasNewItemInBag.ContainsKey((uint)pkItem.ItemID))
             {
-                proxy.mDicHasNewItemInBag.Remove(lastSelectedItemID);
+                proxy.mDicHasNewItemInBag.Remove((uint)pkItem.ItemID);
             }
             item.GetComponentInChildren<UIIconManager>().checkedFrame.gameObject.SetActive(true);
 
