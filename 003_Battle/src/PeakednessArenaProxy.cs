@@ -427,7 +427,7 @@ public class PeakednessArenaProxy : NetProxy
     }
 
     /// <summary>
-    /// Time of the last progress request, or of the last deferred one; shared by every caller since
+    /// Time of the last progress request; shared by every caller since
     /// it is static.
     /// </summary>
     private static double sendTime;
@@ -437,14 +437,13 @@ public class PeakednessArenaProxy : NetProxy
     /// </summary>
     public static void SendReqProgress()
     {
-        // Calls less than 5 apart are deferred: a retry is scheduled 5 later and the window
-        // restarts. Example: a send at serverTime 100 and a call at 102 give 2 < 5, so a retry is
-        // queued and sendTime becomes 102; the retry at 107 sees 5, which is not below 5, and
+        // Calls less than 5 after the last send are deferred: a retry is scheduled 5 later.
+        // Example: a send at serverTime 100 and a call at 102 give 2 < 5, so a retry is
+        // queued; the retry at 107 sees 7, which is not below 5, and
         // sends.
         if (Game.GetTimeManager().serverTime - sendTime < 5)
         {
             Game.GetTimeManager().AddCallback(SendReqProgress, 5);
-            sendTime = Game.GetTimeManager().serverTime;
             return;
         }
         sendTime = Game.GetTimeManager().serverTime;
@@ -904,7 +903,7 @@ public class PeakednessArenaProxy : NetProxy
                     {
                         j++;
                         uint atkID = list[i];
-                        uint difID = list[i + 1];
+                        uint difID = i + 1 < list.Count ? list[i + 1] : 0;
                         groupList.Add((uint)SelectEmbattleEmbattle(group, atkID, difID, j, dic));
                     }
                     // Set only after the round is built, so GamRouds shows how far the bracket
@@ -915,7 +914,7 @@ public class PeakednessArenaProxy : NetProxy
                 groupList.Clear();
                 // The third round needs at least a quarter of the members as winners and is only
                 // built for GROUPF1.
-                if (group.groupid == (uint)GroupType.GROUPF1 && !list.Contains((uint)1) && list.Count >= group.members.Count / 4 && list.Count != 1)
+                if (group.groupid == (uint)GroupType.GROUPF1 && !list.Contains((uint)1) && list.Count >= group.members.Count / 4 && list.Count > 1)
                 {
                     for (i = 0; i < list.Count; i += 2)
                     {
@@ -1352,7 +1351,7 @@ public class PeakednessArenaProxy : NetProxy
                         {
                             SendReqProgress();
                         }, (float)msg.openTime);
-                        uistate.SetTime(msg.openTime);
+                        uistate.SetTime(msg.openTime + Game.GetTimeManager().serverTime);
                     }
                     break;
                 case 7:
