@@ -1357,14 +1357,14 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 				isMeet=true;
 				noEmabttleBl =true;
 				needcount=ap.JoinJob[i].count;
-				// Only multi-troop mode counts already placed heroes, by looking up each entry of
-				// the formation on show, cast to int, with getHero. In one-on-one mode havecount
+				// Only multi-troop mode counts already placed heroes, by looking up the database
+				// hero of each owned uid in the formation on show. In one-on-one mode havecount
 				// stays 0, so any listed job with a count above 0 passes.
 				if(embattleFightType!=PeakednessArenaProxy.PeakednessLobby.PeakednessMode.one){//多兵阵型
 					ulong[] CurrPos = currentEmbattlePos [(uint)embattleType];
 					for(int j=0;j<CurrPos.Length;j++){
-						if(SanGuo.DB.DBStore.instance.getHero ((int)CurrPos[j])!=null){
-							if( SanGuo.DB.DBStore.instance.getHero ((int)CurrPos[j]).Job == ap.JoinJob[i].id){
+						if(heroSortDic.ContainsKey(CurrPos[j]) && SanGuo.DB.DBStore.instance.getHero (heroSortDic[CurrPos[j]].heroBase.HeroDB.HeroID)!=null){
+							if( SanGuo.DB.DBStore.instance.getHero (heroSortDic[CurrPos[j]].heroBase.HeroDB.HeroID).Job == ap.JoinJob[i].id){
 								havecount++;
 							}
 						}
