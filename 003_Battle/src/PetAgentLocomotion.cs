@@ -59,6 +59,7 @@ public class PetAgentLocomotion : MonoBehaviour
         // Speed depends on the XZ distance d between the localPositions. If d > 8 the speed is 12;
         // if 3.5 < d ≤ 8 it is 10; if 1.5 < d ≤ 3.5 it is 6; if d ≤ 1.5 the agent stops. At d = 5,
         // for example, the agent is sent toward the player at speed 10.
+        agent.isStopped = false;
         if (GetDistance(this.gameObject.transform.localPosition, player.transform.localPosition) > 8)
         {
             agent.speed = 12;
@@ -130,6 +131,11 @@ public class PetAgentLocomotion : MonoBehaviour
         {
             UpdateAnimationBlend();
             yield return new WaitForSeconds(0);
+            if (agent.isOnOffMeshLink)
+            {
+                locoState = SelectLinkAnimation();
+                yield break;
+            }
         }
         while (agent.remainingDistance != 0);
 
