@@ -36,6 +36,7 @@ public class PlayerActiveGiftWnd : BaseWnd {
         GameObject button = new GameObject();
         button.name = "BtnGetGift";
         mMainSceneWndComp.DealClickUIButton(button);
+        GameObject.Destroy(button);
     }
 
     protected override void OnOpen(object transData) {
