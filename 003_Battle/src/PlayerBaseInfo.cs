@@ -53,6 +53,7 @@ public class PlayerBaseInfo
     public int campScore = 0;
     public int campGrainCar = 0;
     public int guildFlagLevel = 0;
+    public uint fodder = 0;             // 饲料
 	public int dwHeroCoin = 0;			// 许愿池
     // 购买次数记录
     public byte powerBuyCount = 0;
@@ -122,7 +123,7 @@ public class PlayerBaseInfo
 
         resurrection        = info.resurrection;
 
-        lastStaminaUpdateTime = info.fodder;            //饲料
+        fodder = info.fodder;            //饲料
 
 
         nationContribute    = (int)info.nationContribute;
