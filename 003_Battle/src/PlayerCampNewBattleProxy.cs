@@ -419,6 +419,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
         if (data.head.uMsgErrno != 0)
         {
             Debug.LogWarning("失败：" + data.head.uMsgErrno);
+            hassend = false;
             return;
         }
         NGAckCampNewBattleOneGroupData back = new NGAckCampNewBattleOneGroupData();
@@ -959,7 +960,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
                 // 71400.
                 if (earlytime != 0 && Game.GetTimeManager().serverRemainTime() % 86400 > (opentime - earlytime))
                 {
-                    mNewBattleIsOpen.earlyopentime = opentime - Game.GetTimeManager().serverRemainTime();
+                    mNewBattleIsOpen.earlyopentime = opentime - Game.GetTimeManager().serverRemainTime() % 86400;
                 }
                 return mNewBattleIsOpen;
             }
@@ -1037,7 +1038,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
                     // Each axis moves by `precent` times the difference between the two nodes. The
                     // 10000 from `addpos` is added to both sides, so it cancels:
                     // (x2+10000)-(x1+10000) = x2-x1.
-                    back = mnow.transform.position += new Vector3(precent * (addpos(mnext.position.x) - addpos(mnow.position.x)), precent * (addpos(mnext.position.y) - addpos(mnow.position.y)), precent * (addpos(mnext.position.z) - addpos(mnow.position.z)));
+                    back = mnow.transform.position + new Vector3(precent * (addpos(mnext.position.x) - addpos(mnow.position.x)), precent * (addpos(mnext.position.y) - addpos(mnow.position.y)), precent * (addpos(mnext.position.z) - addpos(mnow.position.z)));
                     if (hasgo == 0)
                     {
                         back = mnow.position;
