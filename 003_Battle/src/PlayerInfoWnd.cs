@@ -297,6 +297,7 @@ public class AudioSetWndComponent : MonoBehaviour
     }
     void InitItem(GameObject item, int index)
     {
+        UIEventListener.Get(item).onClick -= OnclickSelectedLanguageBtn;
         UIEventListener.Get(item).onClick += OnclickSelectedLanguageBtn;
         item.GetComponent<LanguageSelectedComponent>().ShowItemDetails(languageList[index], index);
 
