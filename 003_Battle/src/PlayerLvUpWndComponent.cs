@@ -155,6 +155,8 @@ public class PlayerLvUpWndComponent : MonoBehaviour
 
         if (dic.Count> 1)
             SetMountModel(userData.ToString(), dic[1]);
+        else
+            Invoke("CutAnimation", 0f);
     }
 
     void SetHeroModel(string id, UnityEngine.Object obj, object userData = null)
@@ -215,11 +217,19 @@ public class PlayerLvUpWndComponent : MonoBehaviour
                 // it never called.
                 Invoke("CutAnimation", ftime);
             }
+            else
+            {
+                Invoke("CutAnimation", 0f);
+            }
 
             if (go != null && go.transform.Find("Mesh").GetComponent<Animation>().GetClip("SpeIdle") != null)
             {
                 go.transform.Find("Mesh").GetComponent<Animation>().CrossFade("SpeIdle");
             }
+        }
+        else
+        {
+            Invoke("CutAnimation", 0f);
         }
     }
     /// <summary>
