@@ -114,6 +114,12 @@ public class PrizeMailItemComponent : MonoBehaviour
             wrap.transform.localPosition = new Vector3(0, -detail.localSize.y, 0);
             this.InitPropsList(item.attachs);
         }
+        else
+        {
+            this.itemList.Clear();
+            mListData = new List<NGTMailAttach>();
+            this.artifactCount = 0;
+        }
         
 
         // 附件为空
@@ -485,7 +491,18 @@ public class PrizeMailItemComponent : MonoBehaviour
 	/// </summary>
 	private void InitItemData(GameObject item, int index)
 	{
-		itemList.Add(item);
+		for (int i = 0; i < itemList.Count; i++)
+		{
+			if (itemList[i] == item)
+			{
+				itemList[i] = null;
+			}
+		}
+		while (itemList.Count <= index)
+		{
+			itemList.Add(null);
+		}
+		itemList[index] = item;
 		NGTMailAttach attach = mListData[index];
 
         item.GetComponent<MailAwardItem>().InitItemData(attach);
@@ -509,7 +526,7 @@ public class PrizeMailItemComponent : MonoBehaviour
 
 			for (int i = 0; i < mListData.Count; i++)
 			{
-				if(i < itemList.Count)
+				if(i < itemList.Count && itemList[i] != null)
 				{
 					ErrorCodeWnd.ItemCoinCollectInfo info = new  ErrorCodeWnd.ItemCoinCollectInfo();
 					
