@@ -601,7 +601,7 @@ public class ArtifactInheritItemWnd : MonoBehaviour
 					proObject.SetActive(true);
 					UILabel proName=PublicFunction.GetComponentByLocalPath<UILabel>(proObject, "PropertyName");
 					UILabel proValue=PublicFunction.GetComponentByLocalPath<UILabel>(proObject, "PropertyValue");
-					proName.text=Game.GetLanguageByKey(Game.GetLanguageByKey(CommonDefine.PropertyType((int)proerty.Key).name));
+					proName.text=Game.GetLanguageByKey(CommonDefine.PropertyType((int)proerty.Key).name);
 					proName.color=new Color32(109,74,42,255);
 					proValue.text=string.Format("[b]{0}",proerty.Value);
 
