@@ -3991,7 +3991,8 @@ public class NEWEmbattleWndComponent : MonoBehaviour
             }
             else if (friendEmbattleHeros[i] != 0)
             {
-                SanGuo.DB.Hero heroDB = SanGuo.DB.DBStore.instance.getHero((int)friendEmbattleHeros[i]);
+                SanGuo.Protocol.NGTEmployHero friendHero = GainFriendHero((uint)friendEmbattleHeros[i]);
+                SanGuo.DB.Hero heroDB = friendHero != null ? SanGuo.DB.DBStore.instance.getHero((int)friendHero.heroid) : null;
                 if (heroDB != null)
                 {
                     if (heroDB.Job == type && heroDB.HeroID != tid)
