@@ -230,10 +230,11 @@ namespace SanGuo.Tests
                 Assert.True(arena.arenaResultInfos[i - 1].timeStamp >= arena.arenaResultInfos[i].timeStamp);
             }
 
-            // The zone tab marks the role's zone (from the match list) in its colour.
+            // The zone tab marks the role's zone (from the match list) in its colour and shows its marker.
             UICamera.Tap(cmp.m_tabZoneBg);
             ArenaZone zone = cmp.m_arenaZone;
             Assert.Equal(zone.m_selectColor, zone.m_zones[arena.PropArenaBaseInfo.zone - 1].transform.Find("ZoneName").GetComponent<UILabel>().color);
+            Assert.True(zone.m_paths[arena.PropArenaBaseInfo.zone - 1].activeSelf);
 
             UICamera.Tap(cmp.m_close);
             Assert.False(Game.GetUIManager().IsWndOpen(ArenaWnd.NAME));
