@@ -161,6 +161,85 @@ namespace SanGuo.Tests
             Assert.False(Game.GetUIManager().IsWndOpen(ArenaWnd.NAME));
         }
         /// <summary>
+        /// A challenge of the defenders of a rank below the role's, sent while no arena window is open.
+        /// </summary>
+        static void ArenaFight(ArenaProxy arena)
+        {
+            Listener battle = new Listener("ArenaTests", (int)NotificationType.ArenaBattle);
+            arena.SendReqArenaBattle(200, 200, 0);
+            bool fought = EngineLoop.RunUntil(() => battle.Heard.Count > 0, 10f);
+            battle.Remove();
+            Assert.True(fought);
+        }
+
+        /// <summary>
+        /// The arena opened on its record tab, its reports answered; returns the kept fights' report ids.
+        /// </summary>
+        static List<ulong> RecordTab(ArenaProxy arena)
+        {
+            ArenaWndComponent cmp = OpenArena(arena);
+            Listener reports = new Listener("ArenaTests", (int)NotificationType.ArenaReports);
+            UICamera.Tap(cmp.m_tabRecordBg);
+            bool heard = EngineLoop.RunUntil(() => reports.Heard.Count > 0, 10f);
+            reports.Remove();
+            Assert.True(heard);
+            UICamera.Tap(cmp.m_close);
+            List<ulong> ids = arena.arenaResultInfos.ConvertAll(r => r.reportID);
+            ids.Sort();
+            return ids;
+        }
+
+        static List<ulong> KeptReports(Role role)
+        {
+            List<ulong> ids = role.ArenaRecords.ConvertAll(r => r.ReportID);
+            ids.Sort();
+            return ids;
+        }
+
+        static void NextSecond()
+        {
+            long now = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            Assert.True(EngineLoop.RunUntil(() => System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() > now, 2f));
+        }
+
+        [Fact]
+        public void RecordTabKeepsTheNewestFightsWhenAFightPassesItsLimit()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
+            ArenaProxy arena = Facade.Instance.RetrieveProxy(ArenaProxy.NAME) as ArenaProxy;
+            Role role = GameFixture.Role();
+            // The role's place in the arena is given on its first visit.
+            RecordTab(arena);
+            uint fights = role.ArenaFightsLeft;
+            GameFixture.Store.Change(() => role.ArenaFightsLeft = (uint)arena.SaveArenaReportNum + 1);
+            try
+            {
+                // As many fights as the record keeps (ArenaBase 5), the first a second before the others:
+                // the record tab lists them all.
+                NextSecond();
+                ArenaFight(arena);
+                NextSecond();
+                for (int i = 1; i < arena.SaveArenaReportNum; i++)
+                {
+                    ArenaFight(arena);
+                }
+                Assert.Equal(arena.SaveArenaReportNum, role.ArenaRecords.Count);
+                Assert.Equal(KeptReports(role), RecordTab(arena));
+
+                // One fight more, a second later: the oldest drops out of the list, the newer ones stay.
+                NextSecond();
+                ArenaFight(arena);
+                Assert.Equal(KeptReports(role), RecordTab(arena));
+            }
+            finally
+            {
+                GameFixture.Store.Change(() => role.ArenaFightsLeft = fights);
+                Game.GetUIManager().CloseWnd(ArenaWnd.NAME);
+            }
+        }
+
+        /// <summary>
         /// A buy button tapped and confirmed: the server refuses for want of diamonds (Errorcode 4), whose
         /// tip shows.
         /// </summary>
