@@ -26,6 +26,8 @@ namespace Battle
 
         private FinishDelegate mLoadFinishDel;
         private object mLoadFinishUserData;
+        private bool mIsLoading = false;
+        private List<KeyValuePair<FinishDelegate, object>> mPendingCallbacks = new List<KeyValuePair<FinishDelegate, object>>();
 
         public void Load(FinishDelegate del, object userData)
         {
@@ -37,6 +39,13 @@ namespace Battle
                 }
                 return;
             }
+
+            if (mIsLoading)
+            {
+                mPendingCallbacks.Add(new KeyValuePair<FinishDelegate, object>(del, userData));
+                return;
+            }
+            mIsLoading = true;
 
             mLoadFinishDel = del;
             mLoadFinishUserData = userData;
@@ -69,11 +78,21 @@ namespace Battle
                 mMultiSegmentFlyDict.Add(gameObj.name, multiSegmentFly);
             }
 
+            mIsLoading = false;
             if (mLoadFinishDel != null)
             {
                 mLoadFinishDel(mLoadFinishUserData);
                 mLoadFinishDel = null;
                 mLoadFinishUserData = null;
+            }
+            var pending = new List<KeyValuePair<FinishDelegate, object>>(mPendingCallbacks);
+            mPendingCallbacks.Clear();
+            foreach (var pair in pending)
+            {
+                if (pair.Key != null)
+                {
+                    pair.Key(pair.Value);
+                }
             }
         }
 
