@@ -518,20 +518,17 @@ public class HRSceneRankingWndComponent : MonoBehaviour
             }
             else
             {
-                // Only a row whose index is a multiple of the page size sends a request, for page
-                // index / pageSize. With a page size of 10, index 20 asks for page 2.
-                if (index % pageSize == 0)
-                {
-                    proxy.SendReqGuildList((uint)(index / pageSize));
-                }
-                // Marks the pageSize ranks ending at this row as pending, so later rows in that
-                // range do not ask again. Index 20 with a page size of 10 marks ranks 21 down to
-                // 12.
+                // The first row of a page to be filled sends the request for its page, index /
+                // pageSize. With a page size of 10, index 23 asks for page 2.
+                proxy.SendReqGuildList((uint)(index / pageSize));
+                // Marks the pageSize ranks of this row's page as pending, so later rows in that
+                // range do not ask again. Index 23 with a page size of 10 marks ranks 21 to 30.
+                int pageStart = index - index % pageSize;
                 for (int i = 0; i < pageSize; i++)
                 {
-                    if (!proxy.guildPages.ContainsKey((uint)(index - i + 1)))
+                    if (!proxy.guildPages.ContainsKey((uint)(pageStart + i + 1)))
                     {
-                        proxy.guildPages.Add((uint)(index - i + 1), null);
+                        proxy.guildPages.Add((uint)(pageStart + i + 1), null);
                     }
                 }
                 if (!proxy.guildPages.ContainsKey((uint)(index + 1)))
