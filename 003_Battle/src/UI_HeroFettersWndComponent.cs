@@ -84,7 +84,7 @@ public class UI_HeroFettersWndComponent : MonoBehaviour {
         SetStar(starObj, hf.FettersStar, 15);
         for (int i = 0; i < starObj.Count; i++) {
 
-            if (i > hf.FettersStar) {
+            if (i >= hf.FettersStar) {
                 starObj[i].gameObject.SetActive(false);
             } else {
                 starObj[i].gameObject.SetActive(true);
@@ -132,7 +132,7 @@ public class UI_HeroFettersWndComponent : MonoBehaviour {
     /// Runs only for 1 to starObj.Count stars and always places all six sprites. The step is half
     /// of (sprite width times x scale plus w): width 30, scale 1 and w 15 give 22.5. An odd count
     /// of 3 starts at -(1 * 22.5) = -22.5, so the positions are -22.5, 0 and 22.5. An even count of
-    /// 2 starts at -(22.5 * 1) + 7 = -15.5, because w / 2 is integer division.
+    /// 2 starts half a step in, at -(22.5 * 1) + 11.25 = -11.25.
     /// </summary>
     private void SetStar(List<UISprite> starObj, int starSum, int w) {
         if (starSum > 0 && starSum <= starObj.Count) {
@@ -147,7 +147,7 @@ public class UI_HeroFettersWndComponent : MonoBehaviour {
                     starObj[i].transform.localPosition = new Vector3(X + ((starObj[0].width * starObj[0].transform.localScale.x + w) / 2f) * i, 0);
                 }
             } else {
-                float X = -((float)(starObj[0].width * starObj[0].transform.localScale.x + w) / 2f * (float)starSum / 2f) + w / 2;
+                float X = -((float)(starObj[0].width * starObj[0].transform.localScale.x + w) / 2f * (float)starSum / 2f) + (starObj[0].width * starObj[0].transform.localScale.x + w) / 2f / 2f;
                 for (int i = 0; i < starObj.Count; i++) {
 
                     starObj[i].transform.localPosition = new Vector3(X + ((starObj[0].width * starObj[0].transform.localScale.x + w) / 2f) * i, 0);
