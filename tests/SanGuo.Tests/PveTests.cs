@@ -651,5 +651,71 @@ namespace SanGuo.Tests
             UICamera.Tap(close);
             BackToMainScene();
         }
+
+        [Fact]
+        public void OneSweepOfAThreeStarStageWithItsFightsUsedUpOnlyTipsTheCap()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 10f));
+            Role role = GameFixture.Role();
+            // The role at the sweep level (RoleBase ROLE_ID_SWEEP_LEVEL) at least, chapter 1 at its last
+            // scene (103: 3 fights), won with three stars and its three fights made.
+            int level = role.Level;
+            uint exp = role.Exp;
+            int sweepLevel = int.Parse(SanGuo.DB.DBStore.instance.getRoleBase((int)RoleBaseID.ROLE_ID_SWEEP_LEVEL).Value);
+            ChapterList();
+            PveChapter chapter = role.PveChapters.Find(c => c.ChapterID == 1);
+            uint frontier = chapter != null ? chapter.SceneID : 0;
+            PveScene kept = role.PveScenes.Find(s => s.SceneID == 103);
+            PveScene scene = new PveScene { SceneID = 103, Star = PveHandlers.SceneStars, Fights = 3 };
+            GameFixture.Store.Change(() =>
+            {
+                if (chapter != null)
+                {
+                    chapter.SceneID = 103;
+                }
+                role.PveScenes.Remove(kept);
+                role.PveScenes.Add(scene);
+            });
+            try
+            {
+                if (level < sweepLevel)
+                {
+                    City.Level(sweepLevel, 0);
+                }
+                ChapterList();
+                ChapterSceneWndComponent stage = OpenStage();
+                Assert.Equal(103, stage.mSceneInfo.scene.ID);
+                Assert.Equal("[b]0/3", stage.resetCountLabel.text);
+
+                // The one-sweep button, as the sweep button: the cap's tip, and no sweep asked for.
+                Listener tips = new Listener("PveTests", 1114117);
+                UICamera.Tap(stage.oneSweepBtn.gameObject);
+                tips.Remove();
+                Assert.Equal(new object[] { Game.GetLanguageByKey("CustomsPointUI00000021") }, tips.Bodies(1114117));
+                Assert.False(PlayerBagProxy.isInSweep);
+                Assert.True(stage.sweepHasShow);
+
+                UICamera.Tap(stage.closeBtn.gameObject);
+                BackToMainScene();
+            }
+            finally
+            {
+                City.Level(level, exp);
+                GameFixture.Store.Change(() =>
+                {
+                    if (chapter != null)
+                    {
+                        chapter.SceneID = frontier;
+                    }
+                    role.PveScenes.Remove(scene);
+                    if (kept != null)
+                    {
+                        role.PveScenes.Add(kept);
+                    }
+                });
+                ChapterList();
+            }
+        }
     }
 }
