@@ -7,7 +7,7 @@ public class HeroAwakeWnd : BaseWnd
 {
     public static string NAME = "HeroAwakeWnd";
     public HeroAwakeWndComponent mAwakeCpm = null;
-    private List<int> mListNotification = null;
+    private List<int> mListNotification = new List<int>() { CEvent.RefreshHeroViewInfo };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;
