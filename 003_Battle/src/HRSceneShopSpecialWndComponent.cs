@@ -252,12 +252,19 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
             mLabelShowText.enabled = true;
         }
     }
+    // The fill coroutine last started for each row object, so a newer fill replaces an older one.
+    private Dictionary<GameObject, Coroutine> mRowFills = new Dictionary<GameObject, Coroutine>();
     /// <summary>
     /// 初始化
     /// </summary>
     private void InitItemDataMain(GameObject item, int index)
     {
-        StartCoroutine(InitItemDataMain1(item, index));
+        Coroutine running;
+        if (mRowFills.TryGetValue(item, out running) && running != null)
+        {
+            StopCoroutine(running);
+        }
+        mRowFills[item] = StartCoroutine(InitItemDataMain1(item, index));
     }
     private IEnumerator InitItemDataMain1(GameObject item, int index)
     {
