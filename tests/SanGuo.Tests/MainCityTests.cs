@@ -121,6 +121,10 @@ namespace SanGuo.Tests
                 Assert.True(EngineLoop.RunUntil(() => (guildRow = GuildRow(wnd, guild.Name)) != null, 10f));
                 Assert.Equal(new Color(1, 1, 0.6f, 1), guildRow.Find("SpriteBG").GetComponent<UISprite>().color);
                 Assert.Equal(string.Format(Game.GetLanguageByKey("LingKai1015023"), GameFixture.Store.FindByUserID(guild.LeaderID).Role.Name), guildRow.Find("Item/LabelGang").GetComponent<UILabel>().text);
+                // The level board again: the guild list gives way to the roles' list.
+                UICamera.Tap(wnd.transform.Find("PanelLeft/Button/2").gameObject);
+                Assert.False(wnd.transform.Find("PanelShowUnionList").gameObject.activeSelf);
+                Assert.True(wnd.transform.Find("PanelBG/SpriteBG/List").gameObject.activeSelf);
                 City.Leave(PlayerRankingWnd.NAME, "CloseBtn");
             }
             finally
