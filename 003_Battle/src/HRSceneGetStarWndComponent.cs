@@ -658,7 +658,7 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
         float size = tempModel.transform.lossyScale.x;
         float scale = size;
         tempModel.transform.parent = modelPar1.transform;
-        tempModel.transform.localRotation = new Quaternion(0, 0, 0, 0);
+        tempModel.transform.localRotation = Quaternion.identity;
         tempModel.transform.localPosition = Vector3.zero;
         tempModel.transform.localScale = new Vector3(scale, scale, scale);
 
@@ -676,7 +676,7 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
         float size = tempModel.transform.localScale.x;
         float scale = 1;
         tempModel.transform.parent = modelPar1.transform;
-        tempModel.transform.localRotation = new Quaternion(0, 0, 0, 0);
+        tempModel.transform.localRotation = Quaternion.identity;
         tempModel.transform.localPosition = Vector3.zero;
         mountModel1 = tempModel;
         // The hero is moved onto the mount's actorMeshPosPoint and zeroed there, so it rides the
