@@ -469,7 +469,7 @@ public class UI_LeagueCityWnd : MonoBehaviour {
 		float factor = 2f;
 		
 		model.transform.parent = modelPar.transform;
-		model.transform.localRotation = new Quaternion(0f,0f,0f,0f);
+		model.transform.localRotation = Quaternion.identity;
 		model.transform.localPosition = Vector3.zero;
 		model.transform.localScale = new Vector3(factor,factor,factor);
 
@@ -510,7 +510,7 @@ public class UI_LeagueCityWnd : MonoBehaviour {
 		float factor = 2f;
 		
 		model.transform.parent = modelPar1.transform;
-		model.transform.localRotation = new Quaternion(0f,0f,0f,0f);
+		model.transform.localRotation = Quaternion.identity;
 		model.transform.localPosition = Vector3.zero;
 		model.transform.localScale = new Vector3(factor,factor,factor);
 		
@@ -536,7 +536,7 @@ public class UI_LeagueCityWnd : MonoBehaviour {
 		float factor = 2f;
 
 		model.transform.parent = modelPar.transform;
-		model.transform.localRotation = new Quaternion(0f,0f,0f,0f);
+		model.transform.localRotation = Quaternion.identity;
 		model.transform.localPosition = Vector3.zero;
 	
 
@@ -591,7 +591,7 @@ public class UI_LeagueCityWnd : MonoBehaviour {
 		float factor = 1f;
 		
 		model.transform.parent = modelPar1.transform;
-		model.transform.localRotation = new Quaternion(0f,0f,0f,0f);
+		model.transform.localRotation = Quaternion.identity;
 		model.transform.localPosition = Vector3.zero;
 		
 		
