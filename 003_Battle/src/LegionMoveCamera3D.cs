@@ -187,8 +187,14 @@ public class LegionMoveCamera3D : MonoBehaviour
             {
                 #region 手机缩放城市视角
                 // With two fingers, a growing distance between them zooms in and a shrinking one
-                // zooms out. One step is taken per frame in which either finger moved.
-                if (Input.GetTouch(0).phase == TouchPhase.Moved || Input.GetTouch(1).phase == TouchPhase.Moved)
+                // zooms out. One step is taken per frame in which either finger moved; a finger
+                // that just came down only records where both fingers start.
+                if (Input.GetTouch(0).phase == TouchPhase.Began || Input.GetTouch(1).phase == TouchPhase.Began)
+                {
+                    oldPosition1 = Input.GetTouch(0).position;
+                    oldPosition2 = Input.GetTouch(1).position;
+                }
+                else if (Input.GetTouch(0).phase == TouchPhase.Moved || Input.GetTouch(1).phase == TouchPhase.Moved)
                 {
 
                     //获取本次两指的位置  
