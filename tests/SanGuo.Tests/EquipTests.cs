@@ -675,6 +675,42 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void TheMagicBoxsFreeFirstDiamondTenTappedTwiceBeforeItsAnswerIsAskedOnce()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
+            GameServerStandIn.Role role = GameFixture.Role();
+            UIManager ui = Game.GetUIManager();
+            MagicalBoxWndComponent comp = OpenMagicBox();
+            Heard used = new Heard(MSG.TEQUIP_MAGICALBOX);
+            Facade.Instance.RegisterMediator(used);
+            Listener refused = new Listener("EquipTests", NotifyTypes.ErrorCodeHandle);
+            uint draws = role.MagicalDiamDraws;
+            try
+            {
+                // The role's first diamond ten is free, as its button says; a second tap before the answer asks
+                // nothing more: the ten boxes open once and no free ten is refused.
+                Assert.True(comp.m_firstFreeTenR.gameObject.activeSelf);
+                UICamera.Tap(comp.m_tenR);
+                UICamera.Tap(comp.m_tenR);
+                Assert.True(EngineLoop.RunUntil(() => used.Count > 0 && comp.m_tenShowWnd.activeSelf, 10f));
+                EngineLoop.RunSeconds(1f);
+                Assert.Equal(1, used.Count);
+                Assert.Empty(refused.Heard);
+                Assert.Equal(draws + 10, role.MagicalDiamDraws);
+                UICamera.Tap(comp.m_close);
+                Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(MagicalBoxWnd.NAME) && GameFixture.InMainScene(), 10f));
+            }
+            finally
+            {
+                refused.Remove();
+                Facade.Instance.RemoveMediator(used.MediatorName);
+                GameFixture.Store.Change(() => role.MagicalFirstTenUsed = false);
+                ui.CloseWnd(MagicalBoxWnd.NAME);
+            }
+        }
+
+        [Fact]
         public void RecruitDrawShowsTheNewHeroThenItsCardInTheRecruitWindow()
         {
             GameFixture.LogIn();
