@@ -252,6 +252,58 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void TowerMonstersFormationClosesOnATapOnItsOwnBackground()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
+            Role role = GameFixture.Role();
+            GetStarProxy proxy = Facade.Instance.RetrieveProxy(GetStarProxy.NAME) as GetStarProxy;
+            // Layer 1 with its first monster still to fight; the role's tower state is put back at the end.
+            uint layer = role.StarLayer;
+            List<uint> beaten = new List<uint>(role.StarBeaten);
+            GameFixture.Store.Change(() =>
+            {
+                role.StarLayer = 1;
+                role.StarBeaten = new List<uint>();
+            });
+            try
+            {
+                Listener info = new Listener("EmbattleTests", NetEvent.S_NGAckGetStarBaseInfo);
+                City.Enter(true, "NPC10", PlayerGetStarWnd.NAME);
+                PlayerGetStarWnd tower = null;
+                Assert.True(EngineLoop.RunUntil(() => (tower = Facade.Instance.RetrieveMediator(PlayerGetStarWnd.NAME) as PlayerGetStarWnd) != null
+                    && tower.WndRootGameobject != null && info.Heard.Count > 0, 10f));
+                info.Remove();
+                Click(PublicFunction.GetComponentByLocalPath<Transform>(tower.WndRootGameobject, "MainPanel/1/BtnNPC").gameObject);
+                EmbattleSceneWnd embattle = null;
+                Assert.True(EngineLoop.RunUntil(() => (embattle = Facade.Instance.RetrieveMediator(EmbattleSceneWnd.NAME) as EmbattleSceneWnd) != null
+                    && embattle.mEmbattleSceneWndCom != null && Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME), 10f));
+                NEWEmbattleWndComponent wnd = embattle.mEmbattleSceneWndCom;
+                Assert.Equal(EmbattleProxy.EmbattleType.TowerFormId, wnd.embattleType);
+
+                // The tower panel shows over its own background (the main panel is hidden); a tap on that
+                // background closes the formation and leaves the tower's window.
+                GameObject bg = PublicFunction.GetComponentByLocalPath<Transform>(wnd.gameObject, "TowerWnd/BG/BG").gameObject;
+                Assert.True(bg.activeInHierarchy);
+                Click(bg);
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(EmbattleSceneWnd.NAME), 5f));
+                Assert.True(Game.GetUIManager().IsWndOpen(PlayerGetStarWnd.NAME));
+                Click(PublicFunction.GetComponentByLocalPath<Transform>(tower.WndRootGameobject, "MainPanel/TopLeft/BtnBack").gameObject);
+                Assert.True(EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(PlayerGetStarWnd.NAME) && GameFixture.InMainScene(), 10f));
+            }
+            finally
+            {
+                GameFixture.Store.Change(() =>
+                {
+                    role.StarLayer = layer;
+                    role.StarBeaten = beaten;
+                });
+                Game.GetUIManager().CloseWnd(EmbattleSceneWnd.NAME);
+                City.BackToMainScene();
+            }
+        }
+
+        [Fact]
         public void CampaignLineUpFightsWithAFriendsLentHeroDraggedToASlotAndTheHeroTheFriendLendsNow()
         {
             City.Reach();
