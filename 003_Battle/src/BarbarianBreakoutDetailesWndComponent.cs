@@ -155,7 +155,7 @@ public class BarbarianBreakoutDetailesWndComponent : MonoBehaviour
         Transform t = iconPar.transform;
         bool isSet = false;
 
-        for (int i = 0; i < t.childCount; ++i)
+        for (int i = t.childCount - 1; i >= 0; --i)
         {
             GameObject child = t.GetChild(i).gameObject;
 
