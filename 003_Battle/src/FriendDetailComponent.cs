@@ -125,7 +125,7 @@ public class FriendDetailComponent : MonoBehaviour
 		bool reUse = false;
 		// A child already named IconPrefab(Clone) is refilled for the new hero, and every other
 		// child is destroyed. If several such children exist, the last one refilled is used.
-		for (int i = 0; i < parTr.childCount; ++i)
+		for (int i = parTr.childCount - 1; i >= 0; --i)
 		{
 			GameObject child = parTr.GetChild(i).gameObject;
 			if (child.name == "IconPrefab(Clone)")
