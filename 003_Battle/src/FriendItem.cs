@@ -264,7 +264,7 @@ public class FriendItem : MonoBehaviour
 		bool reUse = false;
 		// Same reuse rule as the detail panel: a child named IconPrefab(Clone) is refilled, and
 		// other children are destroyed.
-		for (int i = 0; i < parTr.childCount; ++i)
+		for (int i = parTr.childCount - 1; i >= 0; --i)
 		{
 			GameObject child = parTr.GetChild(i).gameObject;
 			if (child.name == "IconPrefab(Clone)")
