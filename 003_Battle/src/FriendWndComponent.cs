@@ -355,7 +355,7 @@ public class FriendWndComponent : MonoBehaviour{
 
             // Keeps a child named "IconPrefab(Clone)" and refills it with the current hero, while
             // every other child of m_icon is destroyed.
-            for(int i=0;i<trans.childCount;i++)
+            for(int i=trans.childCount-1;i>=0;i--)
             {
                 GameObject childObj= trans.GetChild(i).gameObject;
 
