@@ -624,7 +624,7 @@ public class GetStarSweepWndComponent : MonoBehaviour
 		
         bool tag = false;
 
-        for (int i = 0; i < transform.childCount; i++)
+        for (int i = transform.childCount - 1; i >= 0; i--)
         {
             GameObject tempObj = transform.GetChild(i).gameObject;
 			
