@@ -72,7 +72,7 @@ public class GuildStoMemberItem : MonoBehaviour
         GameObject heroGameObject = null;
         Transform trans = iconPar.transform;
         bool hasIcon = false;
-        for (int index = 0; index < trans.childCount; index++)
+        for (int index = trans.childCount - 1; index >= 0; index--)
         {
             GameObject child = trans.GetChild(index).gameObject;
             if (child.name == "IconPrefab(Clone)")
