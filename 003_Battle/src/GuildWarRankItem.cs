@@ -297,7 +297,7 @@ public class GuildWarRankItem : MonoBehaviour {
 		GameObject icon = null;
 		Transform iconPrefabTra = iconPar.transform;
 		bool status = false;
-		for(int i=0; i<iconPrefabTra.childCount; i++){
+		for(int i=iconPrefabTra.childCount-1; i>=0; i--){
 			GameObject child = iconPrefabTra.GetChild(i).gameObject;
 			if(child.name =="IconPrefab(Clone)"){
 				icon = Game.GetResourceManager().GetIconByKey( child, heroId, iconType, 10, IconSize.Fine);
