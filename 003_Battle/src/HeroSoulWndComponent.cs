@@ -112,7 +112,7 @@ public class HeroSoulWndComponent : MonoBehaviour
 
         Transform parent = iconPar.transform;
         bool iconIsCreated = false;
-        for (int size = 0; size < parent.childCount; size++)
+        for (int size = parent.childCount - 1; size >= 0; size--)
         {
             GameObject child = parent.GetChild(size).gameObject;
             if (child.name == "IconPrefab(Clone)")
