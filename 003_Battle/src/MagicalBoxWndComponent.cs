@@ -520,7 +520,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
         GameObject goIcon = null;
         Transform tran = iconPar.transform;
         bool isFindIcon = false;
-        for (int i = 0; i < tran.childCount; i++)
+        for (int i = tran.childCount - 1; i >= 0; i--)
         {
             GameObject go = tran.GetChild(i).gameObject;
             if (go.name == "IconPrefab(Clone)")
