@@ -189,7 +189,7 @@ public class SevenTaskShopComp : MonoBehaviour
         GameObject go = null;
         Transform trans = iconPar.transform;
         bool flagHasIcon = false;
-        for (int j = 0; j < trans.childCount; j++)
+        for (int j = trans.childCount - 1; j >= 0; j--)
         {
             GameObject tempGo = trans.GetChild(j).gameObject;
             if (tempGo.name == "IconPrefab(Clone)")
