@@ -66,7 +66,7 @@ public class SnowManQuestionWndComponent : MonoBehaviour
         }
         haveSendAns = false;
         questionTID = data.ques[(int)queIndex - 1];
-        for (int i = 0; i < m_itemIcon.transform.childCount; i++)
+        for (int i = m_itemIcon.transform.childCount - 1; i >= 0; i--)
         {
             DestroyImmediate(m_itemIcon.transform.GetChild(i).gameObject);
         }
@@ -206,7 +206,7 @@ public class SnowManQuestionWndComponent : MonoBehaviour
             m_light.spriteName = string.Empty;
             m_result.text = string.Empty;
 
-            for (int i = 0; i < m_itemIcon.transform.childCount; i++)
+            for (int i = m_itemIcon.transform.childCount - 1; i >= 0; i--)
             {
                 DestroyImmediate(m_itemIcon.transform.GetChild(i).gameObject);
             }
