@@ -234,7 +234,7 @@ public class TeamInviteFriendWndComponent : MonoBehaviour
 
         Transform t = iconPar.transform;
         bool hasCreateOne = false;
-        for (int i = 0; i < t.childCount; i++)
+        for (int i = t.childCount - 1; i >= 0; i--)
         {
             GameObject go = t.GetChild(i).gameObject;
             // Only a child named IconPrefab(Clone) is reused, the name this method gives at its
