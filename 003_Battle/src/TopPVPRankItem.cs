@@ -230,7 +230,7 @@ public class TopPVPRankItem : MonoBehaviour {
         bool isNeedCreate = false;
         // An existing icon child is handed back to the resource manager for reuse and every other
         // child is destroyed, so a recycled row never shows two avatars.
-        for (int i = 0; i < par.childCount; ++i)
+        for (int i = par.childCount - 1; i >= 0; --i)
         {
             GameObject obj = par.GetChild(i).gameObject;
             if (obj.name == "IconPrefab(Clone)")
