@@ -73,7 +73,7 @@ public class TopPVPRecordItemLegionPve : MonoBehaviour {
 		GameObject icon = null;		
 		Transform iconTransform = iconPar.transform;
 		bool isExist = false;
-		for (int j = 0; j < iconTransform.childCount; j++)
+		for (int j = iconTransform.childCount - 1; j >= 0; j--)
 		{
 			GameObject child = iconTransform.GetChild(j).gameObject; 
 			// An existing icon child with this name is refilled in place. Every other child under
