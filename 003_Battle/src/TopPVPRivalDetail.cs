@@ -156,7 +156,7 @@ public class TopPVPRivalDetail : MonoBehaviour {
 		GameObject icon = null;		
 		Transform iconTransform = iconPar.transform;
 		bool isExist = false;
-		for (int j = 0; j < iconTransform.childCount; j++)
+		for (int j = iconTransform.childCount - 1; j >= 0; j--)
 		{
 			GameObject child = iconTransform.GetChild(j).gameObject; 
 			if (child.name == "IconPrefab(Clone)")
