@@ -66,7 +66,7 @@ public class TopPVPRivalItem : MonoBehaviour
         bool iffind = false;
         // A child named "IconPrefab(Clone)" is refreshed with the new hero and every other child
         // is destroyed, so a recycled row reuses its icon instead of piling up new ones.
-        for (int i = 0; i < trans.childCount; i++)
+        for (int i = trans.childCount - 1; i >= 0; i--)
         {
             GameObject o = trans.GetChild(i).gameObject;
             if (o.name == "IconPrefab(Clone)")
