@@ -52,7 +52,7 @@ public class TreasureItem:MonoBehaviour{
         GameObject icon = null;
         Transform trans = iconPar.transform;
         bool isExitChild = false;
-        for (int i = 0; i < trans.childCount; i++)
+        for (int i = trans.childCount - 1; i >= 0; i--)
         {
             GameObject obj = trans.GetChild(i).gameObject;
             if (obj.name == "IconPrefab(Clone)")
