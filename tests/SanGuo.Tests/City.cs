@@ -170,15 +170,18 @@ namespace SanGuo.Tests
             }
             // The city shows with the player's model in it.
             Assert.True(EngineLoop.RunUntil(() => GameObject.Find(name) != null && CameraWay.pCameraWay.NPC.GetComponent<AgentLocomotion>().anim != null, 10f));
-            // Aimed once the camera, which eases after the player and a drag, shows the object where it showed a frame before.
+            // Aimed once the camera, which eases after the player and a drag, shows the object where it showed a frame before,
+            // and nothing stands before it there (the city's other players walk about).
             Vector3 seen = new Vector3(float.NaN, 0f, 0f);
             Assert.True(EngineLoop.RunUntil(() =>
             {
-                Vector3 point = Camera.main.WorldToScreenPoint(GameObject.Find(name).transform.position);
+                Transform target = GameObject.Find(name).transform;
+                Vector3 point = Camera.main.WorldToScreenPoint(target.position);
                 bool still = point == seen;
                 seen = point;
-                return still;
-            }, 10f));
+                RaycastHit hit;
+                return still && Physics.Raycast(Camera.main.ScreenPointToRay(point), out hit) && hit.transform.IsChildOf(target);
+            }, 30f));
             Input.Tap(seen);
         }
 
