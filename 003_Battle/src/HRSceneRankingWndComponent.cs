@@ -518,20 +518,17 @@ public class HRSceneRankingWndComponent : MonoBehaviour
             }
             else
             {
-                // Only a row whose index is a multiple of the page size sends a request, for page
-                // index / pageSize. With a page size of 10, index 20 asks for page 2.
-                if (index % pageSize == 0)
-                {
-                    proxy.SendReqGuildList((uint)(index / pageSize));
-                }
-                // Marks the pageSize ranks ending at this row as pending, so later rows in that
-                // range do not ask again. Index 20 with a page size of 10 marks ranks 21 down to
-                // 12.
+                // The first row of a page to be filled sends the request for its page, index /
+                // pageSize. With a page size of 10, index 23 asks for page 2.
+                proxy.SendReqGuildList((uint)(index / pageSize));
+                // Marks the pageSize ranks of this row's page as pending, so later rows in that
+                // range do not ask again. Index 23 with a page size of 10 marks ranks 21 to 30.
+                int pageStart = index - index % pageSize;
                 for (int i = 0; i < pageSize; i++)
                 {
-                    if (!proxy.guildPages.ContainsKey((uint)(index - i + 1)))
+                    if (!proxy.guildPages.ContainsKey((uint)(pageStart + i + 1)))
                     {
-                        proxy.guildPages.Add((uint)(index - i + 1), null);
+                        proxy.guildPages.Add((uint)(pageStart + i + 1), null);
                     }
                 }
                 if (!proxy.guildPages.ContainsKey((uint)(index + 1)))
@@ -604,6 +601,7 @@ public class HRSceneRankingWndComponent : MonoBehaviour
                     if (mNowChoose == 15)
                     {
                         // The load is asynchronous; SetHeroModel receives the result.
+                        avatarId = (int)proxy.GetRankDatas(mNowChoose, (uint)(index + 1)).ud;
                         Game.GetResourceManager().LoadResByKey(GetModel((int)proxy.GetRankDatas(mNowChoose, (uint)(index + 1)).ud), SetHeroModel, null);
                     }
                     else
@@ -883,9 +881,9 @@ public class HRSceneRankingWndComponent : MonoBehaviour
         }
         else
         {
-            // Only buttons 1, 15 and 16 hide the guild panel first. Any other button brings back
+            // Every numbered button hides the guild panel first. Any other collider brings back
             // the narrow layout only if that panel is already hidden.
-            if (clickBtn.name.Equals("1") || clickBtn.name.Equals("15") || clickBtn.name.Equals("16"))
+            if (clickBtn.name.Equals("1") || clickBtn.name.Equals("15") || clickBtn.name.Equals("16") || objlist.Exists(o => clickBtn.name.Equals(o.name)))
             {
                 PanelShowUnionList.SetActive(false);
             }
