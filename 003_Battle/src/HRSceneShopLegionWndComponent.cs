@@ -1360,12 +1360,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
     /// </summary>
     void InitItemDataMain(GameObject item, int index)
     {
-        Coroutine running;
-        if (mRowFills.TryGetValue(item, out running) && running != null)
-        {
-            StopCoroutine(running);
-        }
-        mRowFills[item] = StartCoroutine(InitItemDataMain1(item, index));
+        PublicFunction.RestartCoroutine(this, mRowFills, item, InitItemDataMain1(item, index));
     }
     /// <summary>
     /// The fill coroutine last started for each row object, so a newer fill replaces an older one.

@@ -259,12 +259,7 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
     /// </summary>
     private void InitItemDataMain(GameObject item, int index)
     {
-        Coroutine running;
-        if (mRowFills.TryGetValue(item, out running) && running != null)
-        {
-            StopCoroutine(running);
-        }
-        mRowFills[item] = StartCoroutine(InitItemDataMain1(item, index));
+        PublicFunction.RestartCoroutine(this, mRowFills, item, InitItemDataMain1(item, index));
     }
     private IEnumerator InitItemDataMain1(GameObject item, int index)
     {

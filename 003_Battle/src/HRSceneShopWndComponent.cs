@@ -705,12 +705,7 @@ public class HRSceneShopWndComponent : MonoBehaviour
     private Dictionary<GameObject, Coroutine> mRowFills = new Dictionary<GameObject, Coroutine>();
     private void InitItemDataMain(GameObject item, int index)
     {
-        Coroutine running;
-        if (mRowFills.TryGetValue(item, out running) && running != null)
-        {
-            StopCoroutine(running);
-        }
-        mRowFills[item] = StartCoroutine(InitItemDataMain1(item, index));
+        PublicFunction.RestartCoroutine(this, mRowFills, item, InitItemDataMain1(item, index));
     }
 
     IEnumerator InitItemDataMain1(GameObject item, int index)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography;
@@ -1094,6 +1095,20 @@ public static class PublicFunction
             return num;
         }
         return 0;
+    }
+
+    /// <summary>
+    /// Starts routine on owner for key, first stopping the one last started there for the same key
+    /// (a wrap row refilled while its previous fill still runs).
+    /// </summary>
+    public static void RestartCoroutine(MonoBehaviour owner, Dictionary<GameObject, Coroutine> running, GameObject key, IEnumerator routine)
+    {
+        Coroutine last;
+        if (running.TryGetValue(key, out last) && last != null)
+        {
+            owner.StopCoroutine(last);
+        }
+        running[key] = owner.StartCoroutine(routine);
     }
 
     /// <summary>
