@@ -1946,9 +1946,10 @@ public class ArtifactProxy : NetProxy
             ArtifactStrengthen tempStren = DBStore.instance.getArtifactStrengthenbyTypeAndLevel(artifact.StrengthenId, list[list.Count - 1]);
             List<int> starList = new List<int>(DBStore.instance.ArtifactStarDic().Keys);
             ArtifactStar tempStar = DBStore.instance.getArtifactStar(starList[starList.Count - 1]);
-            for (int s = 0; DBStore.instance.getArtifactStarbyTypeAndStar(artifact.StarId, s) != null; s++)
+            ArtifactStar starRow;
+            for (int s = 0; (starRow = DBStore.instance.getArtifactStarbyTypeAndStar(artifact.StarId, s)) != null; s++)
             {
-                tempStar = DBStore.instance.getArtifactStarbyTypeAndStar(artifact.StarId, s);
+                tempStar = starRow;
             }
 
             newInitialPro = CalculateProperty.GetInstance().ArtifactDasisPrpperty(artifact, strengthen, star);
