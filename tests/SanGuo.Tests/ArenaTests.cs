@@ -126,13 +126,8 @@ namespace SanGuo.Tests
             PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
             Role role = GameFixture.Store.FindByUserID(player.playerBaseInfo.userID).Role;
 
-            // A fight for the record: a challenge of the defenders of a rank below the role's, sent
-            // while no arena window is open, so its answer only lands in the proxy.
-            Listener battle = new Listener("ArenaTests", (int)NotificationType.ArenaBattle);
-            arena.SendReqArenaBattle(200, 200, 0);
-            bool fought = EngineLoop.RunUntil(() => battle.Heard.Count > 0, 10f);
-            battle.Remove();
-            Assert.True(fought);
+            // A fight for the record, whose answer only lands in the proxy.
+            ArenaFight(arena);
 
             // The record tab asks with the version it holds: each kept fight is listed once.
             ArenaWndComponent cmp = OpenArena(arena);
@@ -161,7 +156,8 @@ namespace SanGuo.Tests
             Assert.False(Game.GetUIManager().IsWndOpen(ArenaWnd.NAME));
         }
         /// <summary>
-        /// A challenge of the defenders of a rank below the role's, sent while no arena window is open.
+        /// A challenge of the defenders of a rank below the role's, sent while no arena window is open,
+        /// so its answer only lands in the proxy.
         /// </summary>
         static void ArenaFight(ArenaProxy arena)
         {

@@ -128,6 +128,18 @@ namespace SanGuo.Tests
             Assert.True(EngineLoop.RunUntil(GameFixture.InMainScene, 5f));
         }
 
+        /// <summary>The tower's window, entered from the second menu, with its base info answered.</summary>
+        static PlayerGetStarWnd OpenTower()
+        {
+            Listener info = new Listener("EmbattleTests", NetEvent.S_NGAckGetStarBaseInfo);
+            City.Enter(true, "NPC10", PlayerGetStarWnd.NAME);
+            PlayerGetStarWnd tower = null;
+            Assert.True(EngineLoop.RunUntil(() => (tower = Facade.Instance.RetrieveMediator(PlayerGetStarWnd.NAME) as PlayerGetStarWnd) != null
+                && tower.WndRootGameobject != null && info.Heard.Count > 0, 10f));
+            info.Remove();
+            return tower;
+        }
+
         [Fact]
         public void TowerMonsterOpensAnEmptyFormationWhoseFightWithADraggedHeroBeatsTheLastMonsterAndClimbsALayer()
         {
@@ -144,12 +156,7 @@ namespace SanGuo.Tests
                 role.StarLayer = 1;
                 role.StarBeaten = new List<uint> { 11, 12 };
             });
-            Listener info = new Listener("EmbattleTests", NetEvent.S_NGAckGetStarBaseInfo);
-            City.Enter(true, "NPC10", PlayerGetStarWnd.NAME);
-            PlayerGetStarWnd tower = null;
-            Assert.True(EngineLoop.RunUntil(() => (tower = Facade.Instance.RetrieveMediator(PlayerGetStarWnd.NAME) as PlayerGetStarWnd) != null
-                && tower.WndRootGameobject != null && info.Heard.Count > 0, 10f));
-            info.Remove();
+            PlayerGetStarWnd tower = OpenTower();
             TCurMonsterList monster = proxy.mGetStarBaseInfo.vecMonster.Find(m => m.unMosterID == 13);
             Assert.Equal(FightHandlers.StarMonsterOpen, monster.unMosterStatus);
             int who = proxy.mGetStarBaseInfo.vecMonster.IndexOf(monster) + 1;
@@ -268,12 +275,7 @@ namespace SanGuo.Tests
             });
             try
             {
-                Listener info = new Listener("EmbattleTests", NetEvent.S_NGAckGetStarBaseInfo);
-                City.Enter(true, "NPC10", PlayerGetStarWnd.NAME);
-                PlayerGetStarWnd tower = null;
-                Assert.True(EngineLoop.RunUntil(() => (tower = Facade.Instance.RetrieveMediator(PlayerGetStarWnd.NAME) as PlayerGetStarWnd) != null
-                    && tower.WndRootGameobject != null && info.Heard.Count > 0, 10f));
-                info.Remove();
+                PlayerGetStarWnd tower = OpenTower();
                 Click(PublicFunction.GetComponentByLocalPath<Transform>(tower.WndRootGameobject, "MainPanel/1/BtnNPC").gameObject);
                 EmbattleSceneWnd embattle = null;
                 Assert.True(EngineLoop.RunUntil(() => (embattle = Facade.Instance.RetrieveMediator(EmbattleSceneWnd.NAME) as EmbattleSceneWnd) != null
