@@ -76,7 +76,7 @@ public static class PublicFunction
     /// </summary>
     public static bool IsNumAndEnChAndChineseCh(string input)
     {
-        string pattern = @"^[A-Za-z0-9\一-\龥]+$";
+        string pattern = @"^[A-Za-z0-9一-龥]+$";
         Regex regex = new Regex(pattern);
         return regex.IsMatch(input);
     }
@@ -214,7 +214,10 @@ public static class PublicFunction
                 for(int i = 0, imax = comps.Length; i < imax; i++)
                 {
                     T comp = comps[i];
-                    list.Add(comp);
+                    if (comp != mainComp)
+                    {
+                        list.Add(comp);
+                    }
                 }
             }
         }
@@ -243,7 +246,10 @@ public static class PublicFunction
                 for (int i = 0, imax = comps.Length; i < imax; i++)
                 {
                     T comp = comps[i];
-                    list.Add(comp);
+                    if (comp != mainComp)
+                    {
+                        list.Add(comp);
+                    }
                 }
             }
         }
