@@ -155,6 +155,7 @@ public class RankProxy : NetProxy
             NGAckLeagueList msg = new NGAckLeagueList();
             CommonFunc.ReadMSGByStream<NGAckLeagueList>(msg, data.buf);
             mypower = msg.mypower;
+            versi1 = msg.version;
             // Upserts by rank, so a refresh replaces the entry at the same rank instead of adding
             // a duplicate.
             for (int i = 0; i < msg.leagueList.Count; i++)
