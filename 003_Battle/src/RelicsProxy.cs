@@ -237,6 +237,7 @@ public class RelicsProxy : NetProxy
         public void RelicsUnlock()
         {
             isOpen = true;
+            isActivate = false;
             strengthProList.Clear();
             if (relicsDB.Elements.Count>0)
             {
@@ -295,6 +296,7 @@ public class RelicsProxy : NetProxy
                                 if (strengthProList[j].level == sub[i].level)
                                 {                      
                                     strengthProList[j].addNeed = sub[i].curexp - strengthProList[j].need;
+                                    strengthProList[j].addLevel = 0;
                                 }
                                 else
                                 {
