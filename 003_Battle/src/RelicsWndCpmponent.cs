@@ -526,6 +526,8 @@ public class RelicsWndCpmponent : MonoBehaviour {
 					labelNeedObj.gameObject.SetActive (true);
 					if(i + 1 < relics.Count){
 						LockORCondition (labelNeedObj, relics [i],relics[i + 1]);
+					}else{
+						LockAndCondition (labelNeedObj, relics [i]);
 					}
 				}
 				lockConditionPar.GetComponent<UIGrid> ().Reposition ();
@@ -1074,6 +1076,9 @@ public class RelicsWndCpmponent : MonoBehaviour {
 			}
 			if (strengthProList.Count > 0) {
 				for (int i = 0; i < strengthProList.Count; i++) {
+					if(strengthProList[i].level >= currentRelics.RelicsDB.LevelMax){
+						continue;
+					}
 					RelicsStrength relicsStrength = DBStore.instance.getRelicsStrengthbyTypeAndLevel ((int)strengthProList[i].type, (int)strengthProList[i].level);
 					strengthProList[i].need += (uint)currentRelics.RelicsDB.GetExp;
 					if(strengthProList[i].need >= relicsStrength.ExpNeed){
