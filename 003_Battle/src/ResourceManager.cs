@@ -310,8 +310,10 @@ public class ResourceManager : MonoBehaviour
 						string loadPath = "file:///" + Application.persistentDataPath + "/" + info.path + djResPostfix;
                         WWW www = new WWW(loadPath);
                         yield return www;
-                        objs.Add(key, www.assetBundle.mainAsset);
-                        www.assetBundle.Unload(false);
+                        AssetBundle bundle = www.error == null ? www.assetBundle : null;
+                        objs.Add(key, bundle != null ? bundle.mainAsset : null);
+                        if (bundle != null)
+                            bundle.Unload(false);
                     }
                 }
             }
@@ -360,14 +362,16 @@ public class ResourceManager : MonoBehaviour
             Debug.Log("start _loadResByPath" + loadPath);
             WWW www = new WWW(loadPath);
             yield return www;
-            if (www.error == null 
-				&& www.assetBundle.mainAsset != null)
+            AssetBundle bundle = www.error == null ? www.assetBundle : null;
+            if (bundle != null 
+				&& bundle.mainAsset != null)
             {
                 Debug.Log("end _loadResByPath" + loadPath);
             }
-            oneResLoadInfo.resObj = www.assetBundle.mainAsset;
+            oneResLoadInfo.resObj = bundle != null ? bundle.mainAsset : null;
             oneResLoadInfo.isLoadEnd = true;     
-            www.assetBundle.Unload(false);
+            if (bundle != null)
+                bundle.Unload(false);
             www = null;
         }
     }
@@ -495,6 +499,7 @@ public class ResourceManager : MonoBehaviour
         if (wwwVersionList.error == null)
         {
             string result = wwwVersionList.text;
+            bool parseOk = true;
             if (!string.IsNullOrEmpty(result))
             {
                 SecurityElement rootElement = null;
@@ -504,6 +509,7 @@ public class ResourceManager : MonoBehaviour
                 }
                 catch (Exception ex)
                 {
+                    parseOk = false;
                     Debug.Log("load xml fail " + ex.Message);
                 }
                 if (rootElement != null && rootElement.Children != null)
@@ -582,7 +588,7 @@ public class ResourceManager : MonoBehaviour
                     }
                 }
             }
-            checkUpdateEnd = true;
+            checkUpdateEnd = parseOk;
         }
         else
         {
@@ -634,6 +640,10 @@ public class ResourceManager : MonoBehaviour
                     oldVersionArr = null;
                     return false;
                 }
+            }
+            else if (newVersionArr[i] > 0)
+            {
+                return true;
             }
         }
         return false;
@@ -708,6 +718,7 @@ public class ResourceManager : MonoBehaviour
             File.WriteAllBytes(fileName, www.bytes);
             //更新信息
             _updateAndSaveDataResInfo(resInfo);
+            www.Dispose();
             www = null;
             _updateNextRes();  //更新下一个
 
@@ -716,6 +727,7 @@ public class ResourceManager : MonoBehaviour
         else
         {
             Debug.LogWarning(string.Format(" loadPath {0}  version  {1}", loadPath, resInfo.strVersion));
+            www.Dispose();
             Facade.Instance.SendNotification(1048592);
         }
     }
@@ -1135,10 +1147,11 @@ public class ResourceManager : MonoBehaviour
                 mountObj.gameObject.layer = 9;
             }
         }
-		MountCfg M_MOunt=mountObj.GetComponent<MountCfg>();
+		MountCfg M_MOunt = mountObj != null ? mountObj.GetComponent<MountCfg>() : null;
 		if (M_MOunt==null)
 		{
 			Debug.LogError(">>>>>>>>>>>>>>>");
+			return obj;
 		}
         heroObj.transform.parent =mountObj.GetComponent<MountCfg>().actorMeshPosPoint ;
         heroObj.transform.localPosition = Util.zeroVec3;
@@ -1166,6 +1179,7 @@ public class ResourceManager : MonoBehaviour
         if (www.error != null)
         {
             Debug.LogError("LoadTexture Failed!+" + ID+"//"+www.error);
+            info.isLoadEnd = true;
         }
         else
         {   
