@@ -69,9 +69,10 @@ public class RoleInfoWndComponent : MonoBehaviour {
     public void ReFresh (PlayerBaseInfo info) {
         // The share button is hidden first and only shown again when the share proxy has share
         // info whose shareOpen is nonzero.
-        shareBtn.SetActive (false);
+        if (shareBtn != null)
+            shareBtn.SetActive (false);
         FBShareProxy fbShareProxy = Facade.Instance.RetrieveProxy (FBShareProxy.NAME) as FBShareProxy;
-        if (fbShareProxy.ackShareInfo != null && fbShareProxy.ackShareInfo.shareOpen != 0)
+        if (shareBtn != null && fbShareProxy.ackShareInfo != null && fbShareProxy.ackShareInfo.shareOpen != 0)
             shareBtn.SetActive (true);
         HandelIconBtn ();
         levelSlider.showFGValue = 0.006f;
@@ -128,6 +129,7 @@ public class RoleInfoWndComponent : MonoBehaviour {
             // Plain assignment rather than += keeps repeated ReFresh calls from stacking the same
             // handler.
             UIEventListener.Get (changeNameBtn).onClick = OnclickChangeNameBtn;
+            changeNameBtn.GetComponentInChildren<UISprite> ().alpha = 1f;
         } else
             changeNameBtn.GetComponentInChildren<UISprite> ().alpha = 0.5f;
         ShowLeaguePicture (info.leagueID);
