@@ -89,17 +89,17 @@ public class SceneWorldBoss : MonoBehaviour
                 WalkWait = -999;
 
 
-                // With int arguments, Random.Range excludes its upper bound, so with 4 cities the
-                // pick is 1, 2 or 3. Up to two redraws try to avoid the current city, and a third
-                // match is kept.
-                int now = Random.Range(1, WorldBossCityDic.Count);
+                // With int arguments, Random.Range excludes its upper bound, so with 4 cities an
+                // upper bound of Count + 1 gives a pick of 1 to 4. Up to two redraws try to avoid
+                // the current city, and a third match is kept.
+                int now = Random.Range(1, WorldBossCityDic.Count + 1);
                 if (NowChooseBossType == now)
                 {
-                    now = Random.Range(1, WorldBossCityDic.Count);
+                    now = Random.Range(1, WorldBossCityDic.Count + 1);
                 }
                 if (NowChooseBossType == now)
                 {
-                    now = Random.Range(1, WorldBossCityDic.Count);
+                    now = Random.Range(1, WorldBossCityDic.Count + 1);
                 }
                 NowChooseBossType = now;
                
@@ -203,7 +203,7 @@ public class SceneWorldBoss : MonoBehaviour
             // drive.
             anim = PublicFunction.GetComponentByLocalPath<Animation>(heroModel.gameObject, "Mesh");
 
-            NowChooseBossType = Random.Range(1, WorldBossCityDic.Count);
+            NowChooseBossType = Random.Range(1, WorldBossCityDic.Count + 1);
 
             agent.SetDestination(GetAttackPoint(NowChooseBossType).transform.localPosition);
             agent.transform.localPosition = GetAttackPoint(NowChooseBossType).transform.localPosition;
@@ -325,6 +325,7 @@ public class SceneWorldBoss : MonoBehaviour
     {
 
         havatk = true;
+        int atkCity = NowChooseBossType;
         locoState = "Locomotion_Atk";
 
 
@@ -382,10 +383,10 @@ public class SceneWorldBoss : MonoBehaviour
 
         if (Game.GetUIManager().IsJustOpenMainSceneWnd())
         {
-            Game.GetAudioManager().PlayUIAudio(WorldBossCityDic[NowChooseBossType].Sound2);
+            Game.GetAudioManager().PlayUIAudio(WorldBossCityDic[atkCity].Sound2);
         }
 
-        BuildEff(WorldBossCityDic[NowChooseBossType].HitEffect);
+        BuildEff(WorldBossCityDic[atkCity].HitEffect);
 
         // havatk is cleared only here, so an arrival during the StoneLastTime wait cannot start a
         // second attack.
