@@ -72,6 +72,10 @@ public class SelectTreasureWndComponent : MonoBehaviour
     public void MSGSendSrver(GameObject go)
     {
         Game.GetAudioManager().PlayUIAudio(700013, 0f);
+        if (treasureProxy.GetTreasureDataInUID((uint)currentkey) == null)
+        {
+            return;
+        }
         if (type == 1)
         {
             SanGuo.Protocol.NGReqCimeliaReplace message = new NGReqCimeliaReplace();
@@ -408,6 +412,10 @@ public class SelectTreasureWndComponent : MonoBehaviour
         {
             label.text = Game.GetLanguageByKey(skillDb.DescID);
             label.gameObject.SetActive(true);
+        }
+        else
+        {
+            label.gameObject.SetActive(false);
         }
         label.transform.parent = propertyPar.transform;
         label.transform.localScale = Vector3.one;
