@@ -112,7 +112,7 @@ public class SetToggleComponent : MonoBehaviour {
         if (index == 3) {
             toggleSp.spriteName = "SG2_UI_BSet_kaiguan3";
             if (togstate) {
-                toggleSp.transform.localRotation = new Quaternion (0, 0, 0, 0); 
+                toggleSp.transform.localRotation = Quaternion.identity; 
                 if (perfect != null && smooth != null) {
                     perfect.color = new Color (1, 1, 1);
                     perfect.effectStyle = UILabel.Effect.Outline;
@@ -170,7 +170,7 @@ public class SetToggleComponent : MonoBehaviour {
             // as false and rotated.
             if (toggleSp.transform.localRotation == rotation180) {
                 nowState = true;
-                toggleSp.transform.localRotation = new Quaternion (0, 0, 0, 0); 
+                toggleSp.transform.localRotation = Quaternion.identity; 
                 if (perfect != null && smooth != null) {
                     perfect.color = new Color (1, 1, 1);
                     perfect.effectStyle = UILabel.Effect.Outline;
