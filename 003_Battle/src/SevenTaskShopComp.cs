@@ -99,7 +99,7 @@ public class SevenTaskShopComp : MonoBehaviour
             DestroyImmediate(tran.gameObject);
         }
 
-        for (int i = 0; i < seven.Item.Count; i++)
+        for (int i = 0; seven != null && i < seven.Item.Count; i++)
         {
             GameObject itemobj = Instantiate(m_item) as GameObject;
 
@@ -160,7 +160,7 @@ public class SevenTaskShopComp : MonoBehaviour
 
         // This check runs after the getall branch and overrides its label, collider and colour
         // whenever the player's VIP level is below the bundle's requirement.
-        if(seven.RequiredVipLevel > 0)
+        if(seven != null && seven.RequiredVipLevel > 0)
         {
             PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
 
