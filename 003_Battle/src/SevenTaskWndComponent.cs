@@ -177,8 +177,6 @@ public class SevenTaskWndComponent : MonoBehaviour
 
                     if (hot != null)
                     {
-                        // refreshDayData runs after RefreshHotDot in Init and onClickDay, so this
-                        // hide wins over any dot RefreshHotDot turned on for a locked day.
                         hot.SetActive(false);
                     }
                 }
@@ -364,7 +362,7 @@ public class SevenTaskWndComponent : MonoBehaviour
                     getcount += taskProxy.GetHotDot(false, (curClickDayID - 1) * 3 + i - 7, false, 0);
                 }
 
-                if (getcount > 0)
+                if (getcount > 0 && (i >= 8 || i <= curDay))
                 {
                     hot.SetActive(true);
                 }
