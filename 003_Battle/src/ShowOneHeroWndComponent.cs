@@ -189,7 +189,7 @@ public class ShowOneHeroWndComponent : MonoBehaviour
                 InitOneShow();
                 recruitComp.purplewnd.GetComponent<ShowPurpleHeroInfo>().ShowPurPleInfo(oneInfo);
             }
-            else
+            else if (cItem != null)
             {
                 // Otherwise the record is displayed on the cloned avatar built in ShowOne.
                 cItem.GetComponent<HeroInfo>().ShowHeroInfo(oneInfo, false);
@@ -207,7 +207,7 @@ public class ShowOneHeroWndComponent : MonoBehaviour
         Vector2 uiSize = Game.GetUIManager().GetUIRootSize();
         ShowPurpleHeroInfo comp = recruitComp.purplewnd.GetComponent<ShowPurpleHeroInfo>();
         comp.texture.SetRect(-uiSize.x / 2, -6755 - uiSize.y / 2, uiSize.x, uiSize.y);
-        RenderTexture renderTexture = new RenderTexture((int)uiSize.x, (int)uiSize.y, LayerMask.GetMask("Player"));
+        RenderTexture renderTexture = new RenderTexture((int)uiSize.x, (int)uiSize.y, 24);
         renderTexture.name = "PurpleRecruit";
         comp.texture.mainTexture = renderTexture;
         comp.camera.targetTexture = renderTexture;
