@@ -145,7 +145,7 @@ public class ShowPurpleHeroInfo : MonoBehaviour
         // The rect is sized to the UI root; the fixed vertical offset is applied as given.
         texture.SetRect(-uisize.x / 2, -uisize.y / 2 - 6755, uisize.x, uisize.y);
         RenderTexture tex = new RenderTexture((int)uisize.x, (int)uisize.y,
-                                            LayerMask.GetMask("Player"));
+                                            24);
         tex.name = "PurpleRecruit";
         texture.mainTexture = tex;
         // The camera renders into the same texture the UITexture shows, so the 3D model appears
@@ -419,8 +419,7 @@ public class ShowPurpleHeroInfo : MonoBehaviour
     {
         SetObjActive(true);
 
-        // The quality 3 branch does not start the CheckTime polling, so its timeout and tap close
-        // depend on CheckTime being started elsewhere.
+        // Both branches start the CheckTime polling, which drives the timeout and tap close.
         if (heroInfo.Quality == 3)
         {
             light.gameObject.SetActive(true);
@@ -428,6 +427,7 @@ public class ShowPurpleHeroInfo : MonoBehaviour
             flyStar.GetComponent<FlyStarAnimComponent>().Show(heroInfo.StartStar);
             congratulation.gameObject.SetActive(true);
             congratulation.text = "[b]" + Game.GetLanguageByKey("RecruitUI00000013");
+            InvokeRepeating("CheckTime", 0, 0.03f);
         }
         else
         {
