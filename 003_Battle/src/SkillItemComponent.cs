@@ -215,6 +215,9 @@ public class SkillItemComponent : MonoBehaviour
             skillData.level = 0;
             skillData.openstate = SkillTreeProxy.RoleSkill.OpenSate.CLOSE;
             skillData.stree = null;
+            skillData.curskill = new Skill();
+            skillData.nextskill = new Skill();
+            return skillData;
         }
         else
         {
