@@ -109,9 +109,12 @@ public class SkillItemDragMove : MonoBehaviour
                         {
                             Destroy(sprite.gameObject);
                         }
+                        else
+                        {
+                            // Depth 7 lifts the dragged icon over lower-depth widgets.
+                            sprite.depth = 7;
+                        }
                     }
-                    // Depth 7 lifts the dragged icon over lower-depth widgets.
-                    clone.GetComponentInChildren<UISprite>().depth = 7;
                     UICamera.currentTouch.dragged = clone;
                 }
                 else
