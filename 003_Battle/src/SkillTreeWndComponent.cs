@@ -368,7 +368,7 @@ public class SkillTreeWndComponent : MonoBehaviour
         if (upPointCount == 0)
         {
             //操作完成之后将所有技能的状态全部刷新，确保由于数据问题造成的UI问题
-            for (int i = 0; i < skillItem.Count; i++)
+            for (int i = 0; i < skillItem.Count && i < roleskilllist.Count; i++)
             {
                 skillItem[i].GetComponent<SkillItemComponent>().ShowSkillItem(this.roleskilllist[i]);
             }
