@@ -178,19 +178,21 @@ public class SnowManProxy : NetProxy
                     SnowmanBase snowman = DBStore.instance.getSnowmanBase(5);
                     int.TryParse(snowman.Value, out sendNum);
 
-                    for (int i = 0; i < sendNum; i++)
+                    for (int i = 0; i < sendNum && i < DBStore.instance.SnowmanQuestionDic().Count; i++)
                     {
                         // Unity's integer Random.Range excludes its upper bound, so with 40
-                        // entries in the question table the offset runs from 1 to 39 and the id
-                        // from 11000001 to 11000039.
-                        uint ques = (uint) (Random.Range(1, DBStore.instance.mSnowmanQuestionDic.Count) + 11000000);
+                        // entries in the question table an upper bound of Count + 1 gives an
+                        // offset from 1 to 40 and an id from 11000001 to 11000040.
+                        uint ques = (uint) (Random.Range(1, DBStore.instance.SnowmanQuestionDic().Count + 1) + 11000000);
 
-                        // Runs at most once: a new id is added and an id already drawn is skipped,
-                        // so the list never holds duplicates and can end up shorter than sendNum.
-                        while (!msnowQuesList.Contains(ques))
+                        // An id already drawn is drawn again until it is new, so the list never
+                        // holds duplicates and ends up with sendNum entries, or with every question
+                        // when the table holds fewer.
+                        while (msnowQuesList.Contains(ques))
                         {
-                            msnowQuesList.Add(ques);
+                            ques = (uint) (Random.Range(1, DBStore.instance.SnowmanQuestionDic().Count + 1) + 11000000);
                         }
+                        msnowQuesList.Add(ques);
                     }
                     // The start reply later copies this same list into the base info, so the list
                     // must stay unchanged until then.
@@ -325,7 +327,6 @@ public class SnowManProxy : NetProxy
                     if (ackInfo.questionid == curAnsQuesID)
                     {
                         m_curAnsResult = ackInfo;
-                        SendNotification(((int) GMsgID.NG_ACK_SNOW_ANW_QUESTION));
                     }
                     SendNotification(((int) GMsgID.NG_ACK_SNOW_ANW_QUESTION));
                 }
