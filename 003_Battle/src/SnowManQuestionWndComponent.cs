@@ -87,7 +87,7 @@ public class SnowManQuestionWndComponent : MonoBehaviour
         question = DBStore.instance.getSnowmanQuestion((int)questionTID);
         for (int i = 1; i < 5; i++)
         {
-            int ansIndex = UnityEngine.Random.Range(1, answerIDList.Count);
+            int ansIndex = UnityEngine.Random.Range(1, answerIDList.Count + 1);
             questionDic[i] = answerIDList[ansIndex - 1];
             answerIDList.Remove(answerIDList[ansIndex - 1]);
         }
