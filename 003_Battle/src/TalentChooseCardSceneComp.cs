@@ -307,7 +307,7 @@ public class TalentChooseCardSceneComp : MonoBehaviour
         if (spe <= 1)
         {
             locoState = "IEnumerator_Archery2Last";
-            yield return null;
+            yield break;
         }
         do
         {
