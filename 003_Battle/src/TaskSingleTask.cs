@@ -77,7 +77,7 @@ public class TaskSingleTask: MonoBehaviour
 			{
 				m_taskIcon.atlas = atlas;
 				m_taskIcon.spriteName = theProtoTask.TaskIcon;
-				UIEventListener.Get(atlas.gameObject).onClick = OnClickRewardIcon;
+				UIEventListener.Get(m_taskIcon.gameObject).onClick = OnClickRewardIcon;
 			}
 
 			m_taskName.text = Game.GetLanguageByKey(theProtoTask.TaskName);
