@@ -292,7 +292,7 @@ public class TeamPVELobbyComponent : MonoBehaviour
         }
         if(playerIconList.Count< tcl.MaxPlayerNum)
         {
-            for (int i = room.MemberList.Count; i < tcl.MaxPlayerNum; i++)
+            for (int i = playerIconList.Count; i < tcl.MaxPlayerNum; i++)
             {
                 GameObject go1 = Game.GetResourceManager().GetIconByKey(null, (int)playerProxy.playerBaseInfo.playerPicID, IconType.PlayerIcon, 10, IconSize.Thick);
                 go1.transform.parent = PlayerPar.transform;
