@@ -57,10 +57,10 @@ public class TopArenaEmbattleWnd : BaseWnd
     protected override void OnOpen(object transData)
     {
         base.OnOpen(transData);
-        mTopArenaMainWnd = WndRootGameobject.GetComponent<TopArenaEmbattleWndComponent>();
 
         if (WndRootGameobject != null)
         {
+            mTopArenaMainWnd = WndRootGameobject.GetComponent<TopArenaEmbattleWndComponent>();
             if (mTopArenaMainWnd != null)
             {
                 WndRootGameobject.SetActive(true);
@@ -118,7 +118,8 @@ public class TopArenaEmbattleWnd : BaseWnd
         }
         else
         {
-            WndRootGameobject.SetActive(false);
+            // There is no root object to hide.
+            mTopArenaMainWnd = null;
         }
 
         AddEventListener();
