@@ -242,6 +242,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         // dictionaries are recreated on each call, and the hero proxy is fetched first because
         // CEmbattlePos reads it.
         heroproxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
+        topArenaProxy = Facade.Instance.RetrieveProxy(TopArenaProxy.NAME) as TopArenaProxy;
         enemyId = enemy;
         if (pattern == EmbattleType.Attack && enemy == 0ul)
         {
@@ -249,7 +250,6 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
             enemyId = a[0];
         }
         embattleFightType = type;
-        topArenaProxy = Facade.Instance.RetrieveProxy(TopArenaProxy.NAME) as TopArenaProxy;
         TopArenateamInfoDic = new Dictionary<TopArenaProxy.FightType, TopArenaType>(topArenaProxy.TopArenateamInfoDic);
         embattlePattern = pattern;
         currentEmbattle = new Dictionary<uint, TopArenaOneTeam>();
