@@ -125,11 +125,13 @@ public class TopPVPRankWndComponent : MonoBehaviour {
             
             num = 5;
             PAGNUMMine = 6;
+            selfRankID = (int)proxy.TopArenaSelfInfo.dwUserRank;
         }
         else
         {
             num = 7;
             PAGNUMMine =8;
+            selfRankID = -1;
         }
         // Rank data is merged only when the stored response belongs to the requested zone;
         // otherwise the list is built from what dicdata already holds.
