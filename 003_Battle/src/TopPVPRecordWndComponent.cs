@@ -64,6 +64,7 @@ public class TopPVPRecordWndComponent : MonoBehaviour
 		dataList2.Clear();
 		dataList2.AddRange(record);
 		monsterID.Clear();
+		if(pro.mGetStarBaseInfo!=null)
 		foreach(TCurMonsterList item in pro.mGetStarBaseInfo.vecMonster)
 		{
 			monsterID.Add(item.unMosterID);
@@ -98,6 +99,7 @@ public class TopPVPRecordWndComponent : MonoBehaviour
         {
             // Records are stored in reverse, so the last entry in SpotLogList becomes row 0. With
             // three entries the keys run 2, 1, 0.
+            dicdata.Clear();
             int index = record.SpotLogList.Count-1;
             foreach(TLPVESPOTRecord info in record.SpotLogList)
             {
