@@ -72,7 +72,7 @@ public class TopPVPRivalDetail : MonoBehaviour {
 		// onClickClose. That must therefore run before InitDetail is called again.
 		cloneObjList.Clear();
 		embattleData.Clear();
-		embattleData = data.targetEmbattleList;
+		embattleData.AddRange(data.targetEmbattleList);
 		
 		//设置竞技场比武类型展示信息
 		PeakArenaFormat typeData = DBStore.instance.getPeakArenaFormat(type);
@@ -293,7 +293,7 @@ public class TopPVPRivalDetail : MonoBehaviour {
 				InstanIcon(iconList, iconObj, out icon, out iconHideObj, i, sum);
 				UISprite heroIcon=PublicFunction.GetComponentByLocalPath<UISprite>(iconHideObj.gameObject,"Icon");
 				UISprite bg=PublicFunction.GetComponentByLocalPath<UISprite> (iconHideObj.gameObject, "BG");
-				icon.gameObject.SetActive(false);
+				heroIcon.gameObject.SetActive(false);
 				bg.spriteName="SG2_UI_Meiwujiang";
 				((Transform)iconHideObj).gameObject.SetActive(true);
 			}
@@ -356,8 +356,8 @@ public class TopPVPRivalDetail : MonoBehaviour {
 		}
 		else
 		{
-			// The mask is shown only for form indices below typeHeroCount.
-			if(i < typeHeroCount)
+			// The mask is shown only for slot indices below typeHeroCount.
+			if(iconcount < typeHeroCount)
 			{
 				UISprite heroIcon=PublicFunction.GetComponentByLocalPath<UISprite>(hideObj.gameObject,"Icon");
 				UISprite bg=PublicFunction.GetComponentByLocalPath<UISprite> (hideObj.gameObject, "BG");
