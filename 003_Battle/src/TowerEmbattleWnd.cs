@@ -10,7 +10,7 @@ public class TowerEmbattleWnd:BaseWnd
     protected override void OnOpen(object transData)
     {
         base.OnOpen (transData);
-        mTowerWndCom = WndRootGameobject.GetComponent<TowerEmbattleWndComponent>();
+        mTowerWndCom = WndRootGameobject != null ? WndRootGameobject.GetComponent<TowerEmbattleWndComponent>() : null;
         if(WndRootGameobject!=null&&mTowerWndCom!=null)
         {
             WndRootGameobject.SetActive(true);
