@@ -81,8 +81,8 @@ public class TowerEmbattleWndComponent : MonoBehaviour
     List<int> overdueTid = new List<int>();
 	private HeroProxy heroProxy;
     /// <summary>
-    /// Power value the label last settled on. Only FightMoveOver changes it, so each tween runs
-    /// from this value to the new total.
+    /// Power value the label last settled on. SetEmbattleHeroIcon and FightMoveOver change it, so
+    /// each tween runs from this value to the new total.
     /// </summary>
     private int originalFight = 0;
 
@@ -131,10 +131,9 @@ public class TowerEmbattleWndComponent : MonoBehaviour
 		heroProxy = (HeroProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy (HeroProxy.NAME);
 		// A new list is built because dictionary values cannot be sorted in place.
 		heroSortList =new List<RecruitHero>(heroProxy.HeroDataDic.Values);//克隆hero的数据
-        // The first pass moves unavailable heroes behind available ones using SortHeroOverdue. The
-        // second pass then orders the whole list with CommonDefine.SortHeroList.
-        heroSortList.Sort(SortHeroOverdue);
-	    heroSortList.Sort(CommonDefine.SortHeroList);//排序
+        // SortHeroOverdue moves unavailable heroes behind available ones, and
+        // CommonDefine.SortHeroList orders the heroes within each group.
+        heroSortList.Sort((left, right) => SortHeroOverdue(left, right) != 0 ? SortHeroOverdue(left, right) : CommonDefine.SortHeroList(left, right));//排序
 		MaxSum= tower.AvailableHeroNum;
 
         // Must run before the two draw calls. It fills embattleTid, which SetEmbattleHeroIcon
@@ -337,6 +336,7 @@ public class TowerEmbattleWndComponent : MonoBehaviour
     void SetEmbattleHeroIcon(ulong[] embattleTid)
     {
         sum = 0;
+        totalForce = 0;
         for (int i = 0; i < embattleTid.Length; i++)
         {
             // Every slot gets a back reference to this window and the MSGUnBattle click, even an
@@ -350,8 +350,9 @@ public class TowerEmbattleWndComponent : MonoBehaviour
 				totalForce += heroProxy.GetRecruitHero (embattleTid[i]).MaxFight;
 			} 
 		}
-		// The label is set directly here with no tween, and originalFight is left as it is.
+		// The label is set directly here with no tween, and originalFight takes the shown total.
 		fight.text = string.Format ("[b]{0}[-]", totalForce);
+		originalFight = (int)totalForce;
 		ShowNoIcon();
 	}
 
