@@ -503,6 +503,7 @@ public class TravelProxy : NetProxy
                 CommonFunc.ReadMSGByStream<NGAckRoleFormsInfo>(mdata, data.buf);
                 if (mdata.dwSessionId == 64512u)
                 {
+                    mTravelRankDic.Clear();
                     foreach (var item in mdata.vecShowInfoWithForms)
                     {
                         mTravelRankDic[item.showInfo.roleId] = item;
