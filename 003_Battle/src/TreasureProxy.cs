@@ -435,7 +435,6 @@ public class TreasureProxy : NetProxy{
         }
         else
         {
-            tempList.Add(basic.GetTreasureUID);
             dataDic.Add((NameGrade)basic.GetTreasureColor, tempList);
         }
     }
