@@ -167,6 +167,14 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
                     {
                         if (bl == true)
                         {
+                            for (int i = 0; i < nextDB.CostItem.Count; i++)
+                            {
+                                if (!ErrorCodeWnd.playerBagCheckJudge(nextDB.CostItem[i].id, nextDB.CostItem[i].count))
+                                {
+                                    Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("EquipUI000025"));
+                                    return;
+                                }
+                            }
                             ErrorCodeWnd.OpenSecondaryConfirmation(Game.GetLanguageByKey("Treasure0022"), () =>
                             {
                                 treasureProxy.SendReqCimeliaUpgrade(msg);
@@ -593,7 +601,7 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
             nextitem.name = "nextObjPar";
             nextitem.gameObject.SetActive(true);
             width = 10;
-            InitPropertyObj(nextnextproperty, data.GetTreasureLevelDB.SkillId, valueObj, nextitem.transform, ref width);
+            InitPropertyObj(nextnextproperty, nextDB.SkillId, valueObj, nextitem.transform, ref width);
         }
         else if (currentTr != null)
         {
@@ -899,7 +907,10 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
         }
         UIGrid grid = PublicFunction.GetComponentByLocalPath<UIGrid>(consumeItemPar.gameObject, "ItemPar");
         List<Transform> childList = grid.GetChildList();
-        ShowCostItemNum(childList[childList.Count - 1]);
+        if (childList.Count > 0)
+        {
+            ShowCostItemNum(childList[childList.Count - 1]);
+        }
     }
     #endregion
 
