@@ -190,7 +190,7 @@ public class UIBreakoutMove : MonoBehaviour {
 		if(x>Right+SetAddRoApp(true,false)){
 			smoothTimex=(System.Math.Abs((System.Math.Abs(x))-System.Math.Abs((Right+SetAddRoApp(true,false)))))/10;
 		}else if(x<Left+SetAddRoApp(false,false)){
-			smoothTimex=(System.Math.Abs(System.Math.Abs((Left+SetAddRoApp(false,false))))-System.Math.Abs((x)))/10;
+			smoothTimex=(System.Math.Abs((System.Math.Abs(x))-System.Math.Abs((Left+SetAddRoApp(false,false)))))/10;
 		}else{
 			smoothTimex=0;
 		}
@@ -201,7 +201,7 @@ public class UIBreakoutMove : MonoBehaviour {
 		if(y>Up+SetAddRoApp(true,true)){
 			smoothTimey=(System.Math.Abs((System.Math.Abs(y))-System.Math.Abs((Up+SetAddRoApp(true,true)))))/10;
 		}else if(y<Down+SetAddRoApp(false,true)){
-			smoothTimey=(System.Math.Abs(System.Math.Abs((Down+SetAddRoApp(false,true))))-System.Math.Abs((y)))/10;
+			smoothTimey=(System.Math.Abs((System.Math.Abs(y))-System.Math.Abs((Down+SetAddRoApp(false,true)))))/10;
 		}else{
 			smoothTimey=0;
 		}
