@@ -79,6 +79,15 @@ public class UIBreakoutNPCItem : MonoBehaviour {
 		// Remaining seconds are the first value of configuration entry 9 minus the seconds since
 		// the lock. For example, 300 with 120 elapsed shows 180.
 		HaveTime = DBStore.instance.BarbarianBaseDic()[9].Value[0]-((int)Game.GetTimeManager().serverTime-mListEnemyData.GetLockTime);
+		if(HaveTime<=0)
+		{
+			CancelInvoke("OneDoInitTime");
+			sSign.text = null;
+			sSignPic.spriteName = "SG2_UI_NM_gongji";
+			sSignPic.transform.localPosition = new Vector3(88,0,0);
+			sAtk.enabled = true;
+			return;
+		}
 		sSign.text = string.Format("[b][ff2020]{0}" ,PublicFunction.TransTimeSecondIntToStringRemoveHour(HaveTime));
 	}
 
