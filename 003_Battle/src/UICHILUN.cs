@@ -32,6 +32,7 @@ public class UICHILUN : MonoBehaviour {
     {
         GameObject go = GameObject.Instantiate(leftandright, leftandright.transform.localPosition, Quaternion.identity) as GameObject;
         go.transform.parent = leftandright.transform.parent;
+        go.transform.localPosition = leftandright.transform.localPosition;
         go.transform.localScale = leftandright.transform.localScale;
         go.SetActive(true);
         GameObject.Destroy(go, sLife * 0.97f + 1f);
