@@ -155,12 +155,17 @@ public class UICampNewBattleMove : MonoBehaviour
 
                 if (Input.touchCount > 1)
                 {
-                    if (Input.GetTouch(0).phase == TouchPhase.Moved || Input.GetTouch(1).phase == TouchPhase.Moved)
+                    if (Input.GetTouch(0).phase == TouchPhase.Began || Input.GetTouch(1).phase == TouchPhase.Began)
+                    {
+                        oldPosition1 = Input.GetTouch(0).position;
+                        oldPosition2 = Input.GetTouch(1).position;
+                    }
+                    else if (Input.GetTouch(0).phase == TouchPhase.Moved || Input.GetTouch(1).phase == TouchPhase.Moved)
                     {
                         Vector2 newP1 = Input.GetTouch(0).position;
                         Vector2 newP2 = Input.GetTouch(1).position;
-                        // On the first pinch frame the stored positions are both zero, so the pair
-                        // always counts as spreading and zooms in.
+                        // The stored positions are reset when a finger of the pair lands, so the
+                        // first moving frame compares against the spread of this gesture.
                         if (isEnlarge(oldPosition1, oldPosition2, newP1, newP2))
                         {
                             if (m_currDist > m_minDist)
