@@ -22,7 +22,7 @@ public class UIChatFind : MonoBehaviour
     private GameObject mIcon;
     private GameObject BigBG;
     /// <summary>
-    /// Set by BtnFindYes and cleared only by Init. While it is true, every result SetNPCData sees
+    /// Set by BtnFindYes and cleared by Init and BtnFind. While it is true, every result SetNPCData sees
     /// is treated as a request to start a chat.
     /// </summary>
     private bool isSend;
@@ -228,8 +228,8 @@ public class UIChatFind : MonoBehaviour
                 Game.GetAudioManager().PlayUIAudio(1001);
                 List<uint> sms = new List<uint>();
                 sms.Add(roleid);
-                // BtnFind leaves isSend unchanged, so the reply only fills the card, unless
-                // BtnFindYes was pressed earlier and Init has not run since.
+                // BtnFind clears isSend, so the reply only fills the card.
+                isSend = false;
                 RankProxy.SendRolesShowInfo(sms, 41217u);
             }
         }
