@@ -274,6 +274,12 @@ public class UILegionCheckpointMain : MonoBehaviour
 	/// </summary>
 	private void SetHeroModel(string id, UnityEngine.Object obj, object userData = null)
 	{
+		// Unity's == reports a destroyed object as null, so a load that completes after the
+		// camera node is gone does nothing.
+		if (this == null || heroModel1 == null)
+		{
+			return;
+		}
 		PublicFunction.DestoryTargeAllChildren(heroModel1);
 
 		if (obj != null)
