@@ -281,7 +281,7 @@ public class UIManager : MonoBehaviour, IMediator {
 				{
 					li.Remove(objA);
                     Destroy(objA.transform.parent.gameObject);
-					break;
+					return true;
 				}
 			}
 		}
