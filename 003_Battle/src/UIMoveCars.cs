@@ -5,7 +5,7 @@
  * countdown and the wave number are written to the Time and Num labels that sit beside obj1[0].
  * Each frame, Update compares every obj1 object with the obj2 object of the same index, picks one
  * of eight headings, and sets that sprite's flip and animation prefix. The wave record reaches the
- * countdown through mdata, which GetHaveRunWay assigns.
+ * countdown through mdata, which InitData and GetHaveRunWay assign.
  */
 using UnityEngine;
 using System.Collections.Generic;
@@ -100,7 +100,7 @@ public class UIMoveCars : MonoBehaviour
                         SetAtlas(DBStore.instance.BarbarianDic()[mMapEnemyData.GetWaveidx].Model);
                         // A unit whose staggered start is still later than server time keeps the
                         // unstaggered timing from the first loop.
-                        if (Game.GetTimeManager().serverTime - mMapEnemyData.GetBronTime - n * jiangetime < 0)
+                        if ((Game.GetTimeManager() != null ? Game.GetTimeManager().serverTime : moniTime) - mMapEnemyData.GetBronTime - n * jiangetime < 0)
                         {
                             continue;
                         }
@@ -119,9 +119,10 @@ public class UIMoveCars : MonoBehaviour
         mName = PublicFunction.GetComponentByLocalPath<UILabel>(obj1[0].transform.parent.gameObject, "Num");
         mName.text = string.Format("[b]{0}", mMapEnemyData.GetWaveidx);
 
-        // Starts the countdown from the remaining lifetime; mdata was set by the GetHaveRunWay
-        // calls above.
-        Setlifetime(mdata.GetDieTime - Game.GetTimeManager().serverTime);
+        // Starts the countdown from the remaining lifetime; mdata is set here as well as by the
+        // GetHaveRunWay calls above.
+        mdata = data;
+        Setlifetime(mdata.GetDieTime - (Game.GetTimeManager() != null ? Game.GetTimeManager().serverTime : moniTime));
     }
 
     void SetAtlas(string typename)
@@ -175,7 +176,7 @@ public class UIMoveCars : MonoBehaviour
         {
             return (moniTime - data.GetBronTime - flo + hasgoTime) / (data.GetDieTime - data.GetBronTime);
         }
-        // The only place mdata is set; OneDoInitTime and the countdown start at the end of
+        // Sets mdata, as InitData does; OneDoInitTime and the countdown start at the end of
         // InitData read it.
         mdata = data;
         double time1 = (Game.GetTimeManager().serverTime - data.GetBronTime - flo + hasgoTime);
@@ -218,7 +219,7 @@ public class UIMoveCars : MonoBehaviour
         // rather than subtracting one.
         if (mTime != null && lifetime > 0)
         {
-            lifetime = mdata.GetDieTime - Game.GetTimeManager().serverTime;
+            lifetime = mdata.GetDieTime - (Game.GetTimeManager() != null ? Game.GetTimeManager().serverTime : moniTime);
             if (lifetime <= 0)
             {
                 lifetime = 0;
@@ -245,7 +246,7 @@ public class UIMoveCars : MonoBehaviour
                 UISpriteAnimation ani = obj1[i].GetComponent<UISpriteAnimation>();
                 if (sp == null || ani == null)
                 {
-                    return;
+                    continue;
                 }
                 // Leftward headings reuse the rightward prefixes with a horizontal flip; Up, Down
                 // and the rightward headings are unflipped.
