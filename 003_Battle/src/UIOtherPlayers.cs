@@ -34,6 +34,7 @@ public class UIOtherPlayers : MonoBehaviour {
 	/// </summary>
 	List<Transform> OtherPlayersUIList=new List<Transform>();
 	Dictionary<int,GameObject> OtherPlayersUIDic=new Dictionary<int,GameObject>();
+	Coroutine mCloneUIsAlongCoroutine;
 	// Use this for initialization
 	void Start () {
 		mMallProxy=Facade.Instance.RetrieveProxy(MallProxy.NAME) as MallProxy;
@@ -91,7 +92,9 @@ public class UIOtherPlayers : MonoBehaviour {
 				}
 				OtherPlayersUIList.Clear();
 				OtherPlayersUIDic.Clear();
-				StartCoroutine(CloneUIsAlong(mCameraWay.m_modelTransforms));
+				if(mCloneUIsAlongCoroutine != null)
+					StopCoroutine(mCloneUIsAlongCoroutine);
+				mCloneUIsAlongCoroutine = StartCoroutine(CloneUIsAlong(mCameraWay.m_modelTransforms));
 			}
 		}
 	}
@@ -137,9 +140,14 @@ public class UIOtherPlayers : MonoBehaviour {
 		mCloneUI.gameObject.SetActive(true);
 		mCloneUI.name = tran.gameObject.name;
 
-		// The model's name must parse as a uint that is a key of mClientPersonInfoDic. Otherwise
-		// Parse or the lookup throws, and no tag is recorded.
-		PublicFunction.GetComponentByLocalPath<UILabel>(mCloneUI,"Name").text = string.Format("[b]{0}",mMallProxy.mClientPersonInfoDic[uint.Parse(mCloneUI.name)].Info.name);
+		// The name comes from mClientPersonInfoDic under the model's name parsed as a uint. A tag
+		// whose model is not found there is still recorded, with no name, so the tags stay paired
+		// by index with CameraWay's models.
+		uint personId;
+		string personName = string.Empty;
+		if(uint.TryParse(mCloneUI.name, out personId) && mMallProxy.mClientPersonInfoDic.ContainsKey(personId))
+			personName = mMallProxy.mClientPersonInfoDic[personId].Info.name;
+		PublicFunction.GetComponentByLocalPath<UILabel>(mCloneUI,"Name").text = string.Format("[b]{0}",personName);
 		PublicFunction.GetComponentByLocalPath<Transform>(mCloneUI,"Name").localPosition = new Vector3(0,115,0);
 		
 		PublicFunction.GetComponentByLocalPath<UILabel>(mCloneUI,"Name").text = PublicFunction.GetComponentByLocalPath<UILabel>(mCloneUI,"Name").text.Replace("[b]",string.Empty);
@@ -301,11 +309,11 @@ public class UIOtherPlayers : MonoBehaviour {
 				if(mCameraWay!=null)
 				{
 					AgentLocomotion mAgentLocomotion=mCameraWay.NPC.GetComponent<AgentLocomotion>();	
-					// Absolute x and z are compared separately against a limit of 3 units, so
-					// signs are ignored. An x of -10 against a point at 12 gives |10 - 12| = 2,
-					// which counts as arrived.
-					if(MathAbs(MathAbs(mAgentLocomotion.transform.localPosition.x)-MathAbs(CameraWay.MainSceneNPCWay[item].x))<=3
-					   &&MathAbs(MathAbs(mAgentLocomotion.transform.localPosition.z)-MathAbs(CameraWay.MainSceneNPCWay[item].z))<=3)
+					// The x and z offsets are compared separately against a limit of 3 units. An
+					// x of -10 against a point at 12 gives |-10 - 12| = 22,
+					// which does not count as arrived.
+					if(MathAbs(mAgentLocomotion.transform.localPosition.x-CameraWay.MainSceneNPCWay[item].x)<=3
+					   &&MathAbs(mAgentLocomotion.transform.localPosition.z-CameraWay.MainSceneNPCWay[item].z)<=3)
 					{
 						mAgentLocomotion.GetComponent<NavMeshAgent>().Stop();
 						if(PublicFunction.ShowLogSign)
