@@ -201,7 +201,6 @@ public class UIShowRankWorldBoss : MonoBehaviour
             // entry's Id is sent in the info request.
             int mID = int.Parse(clickBtn.transform.parent.name);
 
-            Game.GetAudioManager().PlayUIAudio(1001, 0f);
             // The player window is opened on the top layer before the chat proxy request for the
             // player's info is sent.
             Game.GetUIManager().OpenWnd(PlayerRPGWnd.NAME, true, false, null, EUILayer.MaxLayer);
