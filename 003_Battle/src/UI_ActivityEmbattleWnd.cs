@@ -195,6 +195,10 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
         {
             if (efp[i].item != null)
                 DestroyImmediate(efp[i].item);
+            efp[i].muid = 0;
+            efp[i].mtid = 0;
+            efp[i].GetComponent<ActivityEmbattleItemMove>().uid = 0;
+            efp[i].GetComponent<ActivityEmbattleItemMove>().tid = 0;
         }
         this.activityID = activityID;
         this.actFightID = actFightID;
@@ -1225,6 +1229,8 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
             efp[go.GetComponent<UI_EmbattleHeroItem>().pos - 1].item = null;
             efp[go.GetComponent<UI_EmbattleHeroItem>().pos - 1].muid = 0;
             efp[go.GetComponent<UI_EmbattleHeroItem>().pos - 1].mtid = 0;
+            efp[go.GetComponent<UI_EmbattleHeroItem>().pos - 1].GetComponent<ActivityEmbattleItemMove>().uid = 0;
+            efp[go.GetComponent<UI_EmbattleHeroItem>().pos - 1].GetComponent<ActivityEmbattleItemMove>().tid = 0;
             efp[go.GetComponent<UI_EmbattleHeroItem>().pos - 1].EffOne(oneTime);
             SaveEmbatle[go.GetComponent<UI_EmbattleHeroItem>().pos - 1] = 0;
             sum--;
