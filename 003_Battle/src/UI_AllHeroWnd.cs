@@ -51,6 +51,7 @@ public class UI_AllHeroWnd : MonoBehaviour
 
 
     private Dictionary<ulong, UI_IllustratedHandbookHeroItem> IHHeroItemDic = new Dictionary<ulong, UI_IllustratedHandbookHeroItem>();
+    private Dictionary<GameObject, Coroutine> cloneRoutines = new Dictionary<GameObject, Coroutine>();
 
     /// <summary>
     /// Owned heroes split by HeroDB.Job, refilled by ClassifyHeroType on every load. A hero whose
@@ -176,9 +177,8 @@ public class UI_AllHeroWnd : MonoBehaviour
         HeroProxy heroProxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;  //HeroProxyData
         ShowIHHero(heroProxy.HeroDataDic);
         ShowFragmentHero(heroProxy.DRecruitHeroDic);
-        // This path does not recompute Long1, Long2 or the row count, so the wrap redraws with the
-        // sizes from the last SelectType.
-        TestsWrap.RefreshList();
+        // Reapplies the current filter so Long1, Long2 and the row count match the reloaded data.
+        SelectType(typeId);
     }
 
     /// <summary>
@@ -432,8 +432,8 @@ public class UI_AllHeroWnd : MonoBehaviour
     }
 
     /// <summary>
-    /// Does nothing while the window is inactive. It reloads the data and resets the wrap without
-    /// recomputing the row count, so Long1, Long2 and maxNum stay as the last SelectType left them.
+    /// Does nothing while the window is inactive. It reloads the data and reapplies the current
+    /// filter, so Long1, Long2 and maxNum match the reloaded data.
     /// </summary>
     public void Refresh()
     {
@@ -442,7 +442,7 @@ public class UI_AllHeroWnd : MonoBehaviour
             HeroProxy heroProxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;  //HeroProxyData
             ShowIHHero(heroProxy.HeroDataDic);
             ShowFragmentHero(heroProxy.DRecruitHeroDic);
-            TestsWrap.Reset(false);
+            SelectType(typeId);
 
             // Uses the same scroll rule as TestsWrapVod. Scrolling is turned off for these exact
             // pairs of an empty section and a row total, and turned on in every other case.
@@ -597,7 +597,14 @@ public class UI_AllHeroWnd : MonoBehaviour
     void InitItemDataMainTest(GameObject item, int index)
     {
         if(this.gameObject.activeSelf)
-            this.StartCoroutine(CloneItem(item, index));
+        {
+            Coroutine running;
+            if (cloneRoutines.TryGetValue(item, out running) && running != null)
+            {
+                this.StopCoroutine(running);
+            }
+            cloneRoutines[item] = this.StartCoroutine(CloneItem(item, index));
+        }
     }
 
     /// <summary>
@@ -654,9 +661,6 @@ public class UI_AllHeroWnd : MonoBehaviour
                     clone.name = "Item" + i;
                     intlist[i] = true;
                     objlist.Add(clone);
-                    // Yields before wiring clicks, so the remaining clones are made in later
-                    // frames and a new row can briefly be incomplete.
-                    yield return 0.1f;
                     // Every collider under the clone sends taps to MSGClickHeroIcon.
                     BoxCollider[] mColliders = clone.gameObject.GetComponentsInChildren<BoxCollider>();
                     foreach (BoxCollider mCollider in mColliders)
@@ -664,6 +668,9 @@ public class UI_AllHeroWnd : MonoBehaviour
                         UIEventListener mClickTemple = UIEventListener.Get(mCollider.gameObject);
                         mClickTemple.onClick = MSGClickHeroIcon;
                     }
+                    // Yields after wiring clicks, so the remaining clones are made in later
+                    // frames and a new row can briefly be incomplete.
+                    yield return 0.1f;
                 }
             }
 
