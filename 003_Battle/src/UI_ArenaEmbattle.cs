@@ -218,6 +218,7 @@ public class UI_ArenaEmbattle : MonoBehaviour
                                                     };
         heroSortDic.Clear();
         sum = 0;
+        Array.Clear(embattleTid, 0, embattleTid.Length);
         // MainEmbattlePos is 1-based, so a hero with position 3 is written to embattleTid[2]. Only
         // positions up to 6 pass the bound check.
         for (int i = 0; i < heros.Count; i++)
@@ -951,16 +952,16 @@ public class UI_ArenaEmbattle : MonoBehaviour
     /// <param name="go">点击物体.</param>
     public void MSGChallenge(GameObject go)
     {
-        List<uint> embattleChallenge;
-        List<uint> heros = new List<uint>();
-        // Each Uid passes through uint on its way into form, so only the low 32 bits of a Uid
-        // reach the saved formation.
-        heros.Add((uint)embattleTid[0]);
-        heros.Add((uint)embattleTid[1]);
-        heros.Add((uint)embattleTid[2]);
-        heros.Add((uint)embattleTid[3]);
-        heros.Add((uint)embattleTid[4]);
-        heros.Add((uint)embattleTid[5]);
+        List<ulong> embattleChallenge;
+        List<ulong> heros = new List<ulong>();
+        // Each Uid is kept as a full ulong on its way into form, so the whole Uid reaches the
+        // saved formation.
+        heros.Add(embattleTid[0]);
+        heros.Add(embattleTid[1]);
+        heros.Add(embattleTid[2]);
+        heros.Add(embattleTid[3]);
+        heros.Add(embattleTid[4]);
+        heros.Add(embattleTid[5]);
         embattleChallenge = heros;
         ulong[] form = new ulong[6];
         for (int i = 0; i < embattleChallenge.Count; i++)
