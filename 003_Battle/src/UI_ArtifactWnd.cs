@@ -42,6 +42,7 @@ public class UI_ArtifactWnd : MonoBehaviour
         mHeroID = heroID;
         mPos = pos;
         HeroProxy heroProxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
+        equipBase = null;
 
         foreach (KeyValuePair<ulong, ArtifactProxy.EquipBase> kvp in heroProxy.GetRecruitHero((ulong)heroID).ArtifactBaseDic)
         {
