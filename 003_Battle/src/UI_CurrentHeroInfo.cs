@@ -566,6 +566,7 @@ public class UI_CurrentHeroInfo : MonoBehaviour
 			EventDelegate eventDelegate = new EventDelegate();
 			eventDelegate.target = this;
 			eventDelegate.methodName = "MoveOver";
+			eventDelegate.oneShot = true;
 			TweenPosition component = Eff3.GetComponent<TweenPosition>();
 			component.from = new Vector3(130f, -513f);
 			component.to = starS[star].transform.localPosition + starS[star].transform.parent.localPosition + starS[star].transform.parent.parent.localPosition - Eff3.transform.parent.transform.localPosition - Eff3.transform.parent.parent.transform.localPosition;
