@@ -213,7 +213,7 @@ public class UI_EquipGodCast : MonoBehaviour {
             int value = (int)(castData.fighting - originalFight);
             // iTween calls MoveFightValue by its name each frame, so renaming that method breaks
             // the animation.
-            iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", value, "time", 0.5, "onupdate", "MoveFightValue"));
+            iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", value, "time", 0.5, "onupdate", "MoveFightValue", "oncomplete", "ResetOriginalFight"));
         }
         else
         {
@@ -254,6 +254,10 @@ public class UI_EquipGodCast : MonoBehaviour {
         // Clears itemBl if any required item id is not a key in packItems, or if a pack entry with
         // that item id holds fewer than the required count. The break leaves both loops at the
         // first shortage.
+        if (packP.packItems.Count == 0 && equip.PlateCostItems.Count > 0)
+        {
+            itemBl = false;
+        }
         foreach (KeyValuePair<uint, PlayerBagProxy.PackItem> item in packP.packItems)
         {
             
@@ -431,6 +435,11 @@ public class UI_EquipGodCast : MonoBehaviour {
         int val = (int)a;
         fighting.text = (originalFight + val).ToString();
 
+    }
+
+    private void ResetOriginalFight()
+    {
+        originalFight = 0;
     }
 
     /// <summary>
