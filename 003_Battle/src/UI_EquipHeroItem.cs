@@ -51,7 +51,7 @@ public class UI_EquipHeroItem : MonoBehaviour {
         // Star 2 uses its own frame sprite, and every other value uses the default frame.
         if (data.star == 2)
         {
-            iconFrame.spriteName = "SG_UI_BGeneral_EquipBar)BAI";
+            iconFrame.spriteName = "SG_UI_BGeneral_EquipBar_BAI";
         }
         else
         {
