@@ -110,10 +110,12 @@ public class UI_EquipIntensify : MonoBehaviour {
 		if(data.lv>=((SanGuo.DB.DBStore) SanGuo.DB.DBStore.instance).getEquip(data.tid).LevelLimit ){
 				//已强化到上限
 				OpenEquipIntensify(data);
+				CloseEquipImtensify(data);
 				 open.gameObject.SetActive (false);
 				 close.gameObject.SetActive (true);
 			}else{
 				OpenEquipIntensify(data);
+				originalFight=0;
 				 open.gameObject.SetActive (true);
 				 close.gameObject.SetActive (false);
 			}
@@ -139,7 +141,8 @@ public class UI_EquipIntensify : MonoBehaviour {
 				"from"   ,0,
 				"to"     ,fightValue,
 				"time"   ,0.5,
-				"onupdate","MoveMaxFightValue"
+				"onupdate","MoveMaxFightValue",
+				"oncomplete","ResetOriginalFight"
 			));
 		}else{
 			closeFight.text=data.fighting.ToString();
@@ -159,6 +162,7 @@ public class UI_EquipIntensify : MonoBehaviour {
 		part=data.part;
 		lv=data.lv;
 		tid=data.tid;
+		fight=(float)data.fighting;
 		//实例化图标
 		go=Game.GetResourceManager().GetIconByKey(go,data.tid,IconType.EquipIcon,10,IconSize.Fine);
 		go.transform.parent=this.icon.transform;
@@ -244,6 +248,9 @@ public class UI_EquipIntensify : MonoBehaviour {
 	private void MoveMaxFightValue(float a){
 		int dif=(int)a;
 		closeFight.text=(originalFight+dif).ToString();
+	}
+	private void ResetOriginalFight(){
+		originalFight=0;
 	}
 	//强化
 	public void Intensify(GameObject go){
