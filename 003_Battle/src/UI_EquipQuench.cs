@@ -130,7 +130,7 @@ public class UI_EquipQuench : MonoBehaviour {
             }
 			if(quenchCrit.Contains(true)==false){
                 quenchBtn.GetComponent<BoxCollider>().enabled = true;
-                TweenScale.Begin(quenchBtn.gameObject, 0.2f, Vector3.Scale(quenchBtn.transform.localScale, Vector3.one));
+                TweenScale.Begin(quenchBtn.gameObject, 0.2f, Vector3.one);
                 TweenAlpha.Begin(quenchBtnLabel.gameObject,0.2f,1,0);
                 TweenAlpha.Begin(quenchBtnSp.gameObject,0.2f,1,0);
 			}
@@ -139,6 +139,7 @@ public class UI_EquipQuench : MonoBehaviour {
             quenchBtnLabel.alpha = 1;
             quenchBtnSp.alpha = 1;
 		}
+		tenQuenchBtn.GetComponent<BoxCollider>().enabled=true;
 		float boxColTime=0;
 		for(int i=0;i<this.quenchItems.Length;i++){
 			if(i<data.info.quenches.Count){
@@ -204,10 +205,12 @@ public class UI_EquipQuench : MonoBehaviour {
 						"from"   ,0,
 						"to"     ,fightValue,
 						"time"   ,0.5,
-						"onupdate","MoveFrightValue"
+						"onupdate","MoveFrightValue",
+						"oncomplete","ResetOriginalFight"
 					));
 				}else{
 					fighting.text=string.Format("[b]{0}[-]",data.info.equipFighing);
+					originalFight=0;
 				}
 			}else{
 				fighting.text=string.Format("[b]{0}[-]",data.info.equipFighing);
@@ -241,6 +244,9 @@ public class UI_EquipQuench : MonoBehaviour {
 		int value=(int)a;
         fighting.text = string.Format("[b]{0}[-]", (originalFight + value));
 
+	}
+	private void ResetOriginalFight(){
+		originalFight=0;
 	}
 	/// <summary>
 	/// 设置图标信息
@@ -371,7 +377,7 @@ public class UI_EquipQuench : MonoBehaviour {
 	}
 	public void MSGTenEquipQuench(GameObject go){
 		isQuench=true;
-		tenQuenchBtn.GetComponent<BoxCollider>().enabled=true;
+		tenQuenchBtn.GetComponent<BoxCollider>().enabled=false;
 		Dictionary<int,SanGuo.DB.EquipBase> equipBase=((SanGuo.DB.DBStore)SanGuo.DB.DBStore.instance).EquipBaseDic();
 		if(lockBl==false){
 			Game.GetAudioManager().PlayUIAudio( 1002 );
