@@ -208,7 +208,7 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 			case 6:{
 				MountsEquip mountsEquip = DBStore.instance.getMountsEquip(tid);
 
-				maxObj =  Game.GetResourceManager().GetIconByKey(maxObj, tid, IconType.GemIcon, 10, IconSize.Fine);
+				maxObj =  Game.GetResourceManager().GetIconByKey(maxObj, tid, IconType.MountEquipIcon, 10, IconSize.Fine);
 				maxObj.transform.parent = maxObjPar;
 				maxObj.transform.localPosition = Vector3.zero;
 				maxObj.transform.localScale = Vector3.one;
@@ -834,6 +834,13 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 			maxBtn.GetComponent<BoxCollider>().enabled = true;
 			maxBtn.GetComponent<UI_MountButton>().SetButtonSp(false);
 			addBtn.GetComponent<UI_MountButton>().SetButtonSp(false);
+		}
+		else
+		{
+			addBtn.GetComponent<BoxCollider>().enabled = false;
+			maxBtn.GetComponent<BoxCollider>().enabled = false;
+			maxBtn.GetComponent<UI_MountButton>().SetButtonSp(true);
+			addBtn.GetComponent<UI_MountButton>().SetButtonSp(true);
 		}
 	}
 
