@@ -97,16 +97,16 @@ public class UI_HeroArmsSkillSelWnd : MonoBehaviour {
 					{
 						if(needShowSkill[i] == skillId)
 						{
-						needHeight-=ShowSkillItem(skill,true,true,needHeight,type);
+						needHeight-=ShowSkillItem(skill,true,true,needHeight,type,dBl);
 						}
 						else
 						{
-						needHeight-=ShowSkillItem(skill,true,false,needHeight,type);
+						needHeight-=ShowSkillItem(skill,true,false,needHeight,type,dBl);
 						}
 					}
 					else
 					{
-					needHeight-=ShowSkillItem(skill,false,false,needHeight,type);
+					needHeight-=ShowSkillItem(skill,false,false,needHeight,type,dBl);
 					}
 				}
 				
