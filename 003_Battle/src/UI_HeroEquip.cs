@@ -402,16 +402,18 @@ public class UI_HeroEquip : MonoBehaviour
         ShowEquip(hero.HeroEquipList);
         ShowBreak(hero.ShowHeroEvolutionBl());
         autoUnGem.gameObject.SetActive(IsGemAuto(hero.HeroEquipList));
-        autoGemEquipBtn.gameObject.SetActive(IsShowAutoEquipGem(hero.HeroEquipList));
-        // The final visibility of the auto-inlay button depends on whether the player level
-        // unlocks the gem system.
-        if (CommonDefine.PlayerLevelSatisfy(UpdateSytemType.UP_NEWEQUIP_GEM, 0))     //宝石升级
+        if (autoGemEquipBtn != null)
         {
-            autoGemEquipBtn.gameObject.SetActive(true);
-        }
-        else
-        {
-            autoGemEquipBtn.gameObject.SetActive(false);
+            // The auto-inlay button shows where a socket is open or filled and the player level
+            // unlocks the gem system.
+            if (CommonDefine.PlayerLevelSatisfy(UpdateSytemType.UP_NEWEQUIP_GEM, 0))     //宝石升级
+            {
+                autoGemEquipBtn.gameObject.SetActive(IsShowAutoEquipGem(hero.HeroEquipList));
+            }
+            else
+            {
+                autoGemEquipBtn.gameObject.SetActive(false);
+            }
         }
     }
 
