@@ -286,9 +286,8 @@ public class UI_HeroExceed : MonoBehaviour {
         // leaves the field unchanged.
         bool satisfy = false;
         lvbl = false;
-        // Starts true so that required items with no matching bag entry do not fail the check.
-        // Only a matching entry with fewer items than required sets it false; for example, needing
-        // 3 of an id while holding 2 gives false.
+        // Starts true; a matching entry with fewer items than required sets it false, for example
+        // needing 3 of an id while holding 2, and so does a required item with no bag entry.
         itembl = true;
         starBl = false;
         copperBl = false;
@@ -319,6 +318,15 @@ public class UI_HeroExceed : MonoBehaviour {
             if (!itembl) {
                 break;
             }
+        }
+        for (int i = 0; itembl && i < item.Count; i++) {
+            bool owned = item[i].count == 0;
+            foreach (KeyValuePair<uint, PlayerBagProxy.PackItem> pair in bagitem) {
+                if (item[i].id == pair.Value.clientInfo.ItemID) {
+                    owned = true;
+                }
+            }
+            itembl = owned;
         }
 
 
@@ -369,7 +377,7 @@ public class UI_HeroExceed : MonoBehaviour {
         // The local GameObject shares the field's name, so the cached cost is written through
         // this.
         GameObject starCopperNum = PublicFunction.GetComponentByLocalPath<Transform>(starCopper, "Num").gameObject;
-        if (heroStar.Cost.Count > 0) {
+        if (heroStar != null && heroStar.Cost.Count > 0) {
             starCopperNum.GetComponent<UILabel>().text = string.Format("[b]{0}", heroStar.Cost[0].count);
             starCopper.SetActive(true);
             this.starCopperNum = heroStar.Cost[0].count;
@@ -446,7 +454,7 @@ public class UI_HeroExceed : MonoBehaviour {
                                     heroStarWnd.SetActive(true);
                                     heroSoulWnd.SetActive(false);
                                 } else {
-                                    SetHeroSoul((int)info.heroUid);
+                                    SetHeroSoul((int)info.tid);
                                     heroStarWnd.SetActive(false);
                                     heroSoulWnd.SetActive(true);
                                 }
@@ -507,7 +515,7 @@ public class UI_HeroExceed : MonoBehaviour {
                                     heroStarWnd.SetActive(true);
                                     heroSoulWnd.SetActive(false);
                                 } else {
-                                    SetHeroSoul((int)info.heroUid);
+                                    SetHeroSoul((int)info.tid);
                                     heroStarWnd.SetActive(false);
                                     heroSoulWnd.SetActive(true);
                                 }
@@ -550,7 +558,7 @@ public class UI_HeroExceed : MonoBehaviour {
 
         // costBl is updated only when the row has a cost entry; otherwise it keeps its previous
         // value.
-        if (hs.Cost.Count > 0) {
+        if (hs != null && hs.Cost.Count > 0) {
             costBl = pp.silver < hs.Cost[0].count ? false : true;//英雄金币是否满足消耗;
         }
 
