@@ -185,6 +185,7 @@ public class UI_MountCentreWnd : MonoBehaviour {
                 SanGuo.DB.Skin sk = DBStore.instance.getSkin(skin);
                 mountModel.transform.Find("Mesh").GetComponent<Animation>().CrossFade("Choose");
                 float tt = mountModel.transform.Find("Mesh").GetComponent<Animation>().GetClip("Choose").length;
+                CancelInvoke("CutAnimation");
                 Invoke("CutAnimation", tt);
                 if (sk != null && DBStore.instance.getSound(sk.ModelSoundID) != null)
                 {
