@@ -380,9 +380,11 @@ public class UI_MountPreviewWnd : MonoBehaviour
     {
         // One mount model lives under modelPar; the previous one is destroyed before the new copy
         // is placed.
+        Skin skin = DBStore.instance.getSkin(tid);
+        if (skin.Model != id)
+            return;
         NGUITools.DestroyImmediate(mountModel);
         GameObject go = Instantiate(obj) as GameObject;
-        Skin skin = DBStore.instance.getSkin(tid);
 
 
         mountModel = go;
