@@ -193,7 +193,7 @@ public class UI_MountRightWnd : MonoBehaviour
     {
         // Shows minfo.grow and stops the scale tweens.
         growLb.text = string.Format("[b]{0}[-]", minfo.grow);
-        for (int i = 0; i < tweenS.Length; i++)
+        for (int i = 0; tweenS != null && i < tweenS.Length; i++)
         { tweenS[i].enabled = false; }
     }
 
