@@ -39,12 +39,20 @@ public class UI_MountUpgradeWnd : MonoBehaviour {
     private int mountId;
     private int skinId;
     private GameObject mountObj;
+    private RenderTexture mountRenderTexture;
 
     // Use this for initialization
     private void Start() { }
 
     // Update is called once per frame
     private void Update() { }
+
+    private void OnDestroy() {
+        if (mountRenderTexture != null) {
+            mountRenderTexture.Release();
+            Destroy(mountRenderTexture);
+        }
+    }
 
     /// <summary>
     /// tid is the mount table id, but skinId comes from the proxy's mountBaseInfo, not from tid.
@@ -65,8 +73,13 @@ public class UI_MountUpgradeWnd : MonoBehaviour {
         bg_purple.SetRect(-(roit.x + 8) / 2, -6755 - (roit.y + 8) / 2, roit.x + 8, roit.y + 8);
         renderTex.SetRect(-(roit.x + 8) / 2, -6755 - (roit.y + 8) / 2, roit.x + 8, roit.y + 8);
         // The camera draws into this texture and renderTex displays it, so the 3D mount appears
-        // inside the NGUI window; a new texture is created on every call.
+        // inside the NGUI window; a new texture is created on every call and the previous one released.
+        if (mountRenderTexture != null) {
+            mountRenderTexture.Release();
+            Destroy(mountRenderTexture);
+        }
         RenderTexture renderTexture = new RenderTexture((int)roit.x + 8, (int)roit.y + 8, 6);
+        mountRenderTexture = renderTexture;
         renderTex.mainTexture = renderTexture;
         camera.targetTexture = renderTexture;
 
@@ -97,8 +110,8 @@ public class UI_MountUpgradeWnd : MonoBehaviour {
         iTween.MoveTo(model.gameObject, table);
 
         // Loading runs alongside the 0.04 s move; if the model arrives after the move ends,
-        // CheckAniOver finds mountObj null and skips the Choose animation, the sound and the
-        // scheduling of CutAnimation.
+        // CheckAniOver finds mountObj null and skips the Choose animation and the sound, calling
+        // CutAnimation at once.
         Game.GetResourceManager().LoadResByKey(DBStore.instance.getSkin(skinId).Model, SetMountModel);
     }
 
@@ -139,6 +152,9 @@ public class UI_MountUpgradeWnd : MonoBehaviour {
             // place the close handler on bg is set.
             Invoke("CutAnimation", animationtime); //停止动画
         }
+        else {
+            CutAnimation();
+        }
         ShowStar(DBStore.instance.getMounts(this.mountId).Star);
         name.text = Game.GetLanguageByKey(DBStore.instance.getSkin(skinId).Language);  //语言包换name
         name.gameObject.SetActive(true);
@@ -150,7 +166,7 @@ public class UI_MountUpgradeWnd : MonoBehaviour {
         if (mountObj != null) {
             mountObj.transform.Find("Mesh").GetComponent<Animation>().CrossFade("Idle"); //不选择宝甲的时候播放出idle动画
         }
-        // Closing becomes possible only after the Choose animation has run.
+        // Closing becomes possible after the Choose animation has run, or at once when it cannot play.
         UIEventListener.Get(this.bg).onClick = this.OnCloseUpgradeWnd;
     }
 
