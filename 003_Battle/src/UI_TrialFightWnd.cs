@@ -270,13 +270,14 @@ public class UI_TrialFightWnd : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Re-reads the hireable friend heroes, appending them to friendHeroList, and reconciles the
+	/// Re-reads the hireable friend heroes, rebuilding friendHeroList, and reconciles the
 	/// lineup with that list. It also clears bl, so the challenge button works again.
 	/// </summary>
 	public void RefreshFriendHero()
 	{
 		this.bl = false;
 		FriendProxy friendProxy = Facade.Instance.RetrieveProxy(FriendProxy.NAME) as FriendProxy;
+		this.friendHeroList.Clear();
 		if (friendProxy.FrEmployHero.Count > 0)
 		{
 			for (int i = 0; i < friendProxy.FrEmployHero.Count; i++)
@@ -448,8 +449,16 @@ public class UI_TrialFightWnd : MonoBehaviour
 	/// </summary>
 	private void ShowMyembattle(List<HeroTrialProxy.TrialOneselfHero> info)
 	{
-		// Only mineEmbattleHeros is reset here. friendEmbattleHeros keeps its entries until a
-		// later placement overwrites them.
+		// Both lineup lists are reset here.
+		this.friendEmbattleHeros = new List<ulong>
+		{
+			0uL,
+			0uL,
+			0uL,
+			0uL,
+			0uL,
+			0uL
+		};
 		this.mineEmbattleHeros = new List<ulong>
 		{
 			0uL,
@@ -1434,11 +1443,19 @@ public class UI_TrialFightWnd : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Entries with unHeroTid 0 are skipped, and the slot at their position keeps whatever card it
-	/// already held. npos is one-based, so npos 6 fills enemyEFP[5].
+	/// Every slot is emptied first, and entries with unHeroTid 0 are skipped, so the slot at their
+	/// position stays empty. npos is one-based, so npos 6 fills enemyEFP[5].
 	/// </summary>
 	private void ShowEnemyIcon(List<TTrialsAttr> info)
 	{
+		for (int j = 0; j < this.enemyEFP.Length; j++)
+		{
+			if (this.enemyEFP[j].item != null)
+			{
+				UnityEngine.Object.DestroyImmediate(this.enemyEFP[j].item);
+				this.enemyEFP[j].item = null;
+			}
+		}
 		for (int i = 0; i < info.Count; i++)
 		{
 			if (info[i].unHeroTid != 0u)
@@ -1720,8 +1737,8 @@ public class UI_TrialFightWnd : MonoBehaviour
 
 	/// <summary>
 	/// For each slot, an own entry takes precedence, and the friend entry is read only when the own
-	/// entry is 0. Each value is looked up in the hero table directly as an id; ids that are not
-	/// found, or that match tid, are not counted.
+	/// entry is 0. An own value is looked up in the hero table directly as an id, and a friend value
+	/// through its hire's hero id; ids that are not found, or that match tid, are not counted.
 	/// </summary>
 	private int CalculateEmbattleHeroTypeCount(int type, int count, int tid)
 	{
@@ -1737,7 +1754,8 @@ public class UI_TrialFightWnd : MonoBehaviour
 			}
 			else if (this.friendEmbattleHeros[i] != 0uL)
 			{
-				Hero hero2 = DBStore.instance.getHero((int)this.friendEmbattleHeros[i]);
+				NGTEmployHero employHero = this.GainFriendHero((uint)this.friendEmbattleHeros[i]);
+				Hero hero2 = (employHero != null) ? DBStore.instance.getHero((int)employHero.heroid) : null;
 				if (hero2 != null && hero2.Job == type && hero2.HeroID != tid)
 				{
 					count++;
