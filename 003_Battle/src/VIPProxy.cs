@@ -495,7 +495,7 @@ public class VIPProxy : NetProxy
         }
         VIPProxy.mYesText = yesText;
         VIPProxy.mNoText = noText;
-        OpenSecondaryConfirmation(tip, text, yesClick, NoClick, bol, 0, null, null);
+        OpenSecondaryConfirmation(tip, text, yesClick, NoClick, bol, 0, yesText, noText);
     }
 
     public static void OpenConsumConfirmation(TipsConsumWnd.TipsConsumData data,
@@ -1190,6 +1190,7 @@ public class VIPProxy : NetProxy
                     isBuyFund = false;
                 }
                 mListFundStatus = m_NGAckFundStatus.rewards;
+                act4 = false;
                 for (int i = 0; i < m_NGAckFundStatus.rewards.Count; i++)
                 {
                     if (m_NGAckFundStatus.rewards[i].status == 0 || m_NGAckFundStatus.rewards[i].status == 1)
