@@ -80,7 +80,7 @@ public class WareFareProgress : MonoBehaviour
 
         if (progressSprite != null)
         {
-            progressSprite.width = (int)(totalWidth * progress / 100);
+            progressSprite.width = (int)(totalWidth * this.progress / 100);
         }
     }
 }
