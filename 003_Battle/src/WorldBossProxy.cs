@@ -362,8 +362,11 @@ public class WorldBossProxy : NetProxy
 				CommonFunc.ReadMSGByStream<NGAckRoleFormsInfo>(value,data.buf);
 				if(value.dwSessionId == 64000)
 				{
-					SelfWorldBossRankInfo.info = value.vecShowInfoWithForms[0].showInfo;
-					value.vecShowInfoWithForms.RemoveAt(0);
+					if(SelfWorldBossRankInfo != null && value.vecShowInfoWithForms.Count > 0 && value.vecShowInfoWithForms[0].dwUserId == SelfWorldBossRankInfo.Id)
+					{
+						SelfWorldBossRankInfo.info = value.vecShowInfoWithForms[0].showInfo;
+						value.vecShowInfoWithForms.RemoveAt(0);
+					}
 					value.vecShowInfoWithForms.ForEach(x=>{mWorldBossRankInfoDic[x.dwUserId].info = x.showInfo;});		
 					this.SendNotification(64009);
 				}
