@@ -28,6 +28,7 @@ namespace SanGuo.DB {
     	    	// if it exists, so no old bytes outlive the new data. The file is opened before
     	    	// serialization, so if GetMSGStream throws, an empty file is left in place.
     	    	FileStream file = File.Open(path + "/MonsterStrength.pro", FileMode.Create);
+    	    	try {
     	    	// The list is read at this moment, so the file captures the table as it stands
     	    	// now. Later edits to the list reach disk only when this method runs again.
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listMonsterStrength);
@@ -43,10 +44,12 @@ namespace SanGuo.DB {
     	    	// binary is a separate copy, so closing the memory stream first cannot change what
     	    	// was written.
     	    	stream.Close();
+    	    	stream = null;
+    	    	} finally {
     	    	// Closing the FileStream flushes its buffer. Until then the file on disk may be
     	    	// incomplete, and this handle keeps it open with no sharing.
     	    	file.Close();
-    	    	stream = null;
+    	    	}
     	    	file = null;
     	}
     	
@@ -59,12 +62,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeMounts(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/Mounts.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listMounts);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -78,12 +84,15 @@ namespace SanGuo.DB {
     	    	// The file name is a literal string, so renaming the list field leaves this name
     	    	// unchanged unless both are edited.
     	    	FileStream file = File.Open(path + "/MountsEquip.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listMountsEquip);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -94,12 +103,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeMountsEquipment(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/MountsEquipment.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listMountsEquipment);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -111,12 +123,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeMountsStar(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/MountsStar.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listMountsStar);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -128,12 +143,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeMountsTrain(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/MountsTrain.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listMountsTrain);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -145,12 +163,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeMysticshop(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/Mysticshop.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listMysticshop);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -162,14 +183,17 @@ namespace SanGuo.DB {
     	public void SelfSerializeMysticshopRefreshCost(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/MysticshopRefreshCost.pro", FileMode.Create);
+    	    	try {
     	    	// Only this one list is touched, so the other tables in dbStoreList are neither
     	    	// read nor written by this call.
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listMysticshopRefreshCost);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -180,12 +204,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeNPC(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/NPC.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listNPC);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -197,12 +224,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeOffice(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/Office.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listOffice);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -214,12 +244,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeOfficeBase(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/OfficeBase.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listOfficeBase);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -231,12 +264,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeOfficePrestigeLevel(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/OfficePrestigeLevel.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listOfficePrestigeLevel);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -248,12 +284,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeOfficeType(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/OfficeType.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listOfficeType);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -265,12 +304,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeParameters(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/Parameters.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listParameters);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -282,14 +324,17 @@ namespace SanGuo.DB {
     	public void SelfSerializePay(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/Pay.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listPay);
     	    	var binary = stream.ToArray();
     	    	// The whole array is handed to Write in one call, so the file gets all of the
     	    	// table's bytes or the call throws.
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -301,12 +346,15 @@ namespace SanGuo.DB {
     	public void SelfSerializePeakArena(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/PeakArena.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listPeakArena);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -319,12 +367,15 @@ namespace SanGuo.DB {
     	public void SelfSerializePeakArenaAddTimesCost(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/PeakArenaAddTimesCost.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listPeakArenaAddTimesCost);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -335,12 +386,15 @@ namespace SanGuo.DB {
     	public void SelfSerializePeakArenaBase(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/PeakArenaBase.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listPeakArenaBase);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -352,12 +406,15 @@ namespace SanGuo.DB {
     	public void SelfSerializePeakArenaFormat(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/PeakArenaFormat.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listPeakArenaFormat);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -368,12 +425,15 @@ namespace SanGuo.DB {
     	public void SelfSerializePeakArenaMatch(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/PeakArenaMatch.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listPeakArenaMatch);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -384,12 +444,15 @@ namespace SanGuo.DB {
     	public void SelfSerializePeakArenaReward(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/PeakArenaReward.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listPeakArenaReward);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -400,12 +463,15 @@ namespace SanGuo.DB {
     	public void SelfSerializePlot(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/Plot.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listPlot);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -416,14 +482,17 @@ namespace SanGuo.DB {
     	public void SelfSerializePlotRole(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/PlotRole.pro", FileMode.Create);
+    	    	try {
     	    	// Serialization happens entirely in memory before any byte reaches the file, so
     	    	// the file is written in one pass after the stream is complete.
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listPlotRole);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -435,12 +504,15 @@ namespace SanGuo.DB {
     	public void SelfSerializePowerSet(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/PowerSet.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listPowerSet);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -451,12 +523,15 @@ namespace SanGuo.DB {
     	public void SelfSerializePrologueSubtitle(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/PrologueSubtitle.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listPrologueSubtitle);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -467,12 +542,15 @@ namespace SanGuo.DB {
     	public void SelfSerializePromotionsBase(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/PromotionsBase.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listPromotionsBase);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -483,12 +561,15 @@ namespace SanGuo.DB {
     	public void SelfSerializePropTransformation(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/PropTransformation.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listPropTransformation);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -499,12 +580,15 @@ namespace SanGuo.DB {
     	public void SelfSerializePushMessages(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/PushMessages.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listPushMessages);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -515,12 +599,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeQuenchProp(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/QuenchProp.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listQuenchProp);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -531,12 +618,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeQuestionRank(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/QuestionRank.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listQuestionRank);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -547,12 +637,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeRanking(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/Ranking.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listRanking);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -564,12 +657,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeRecruitBase(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/RecruitBase.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listRecruitBase);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -580,12 +676,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeRecruitShowList(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/RecruitShowList.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listRecruitShowList);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -596,14 +695,17 @@ namespace SanGuo.DB {
     	public void SelfSerializeRelicsStrength(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/RelicsStrength.pro", FileMode.Create);
+    	    	try {
     	    	// GetMSGStream receives the list object itself and hands back a fresh
     	    	// MemoryStream, which this method then owns and closes.
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listRelicsStrength);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -614,12 +716,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeRelicsTask(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/RelicsTask.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listRelicsTask);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -630,12 +735,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeRelicsUpgrade(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/RelicsUpgrade.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listRelicsUpgrade);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -646,12 +754,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeRising(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/Rising.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listRising);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -663,12 +774,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeRoleAvatar(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/RoleAvatar.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listRoleAvatar);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -679,12 +793,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeRoleBase(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/RoleBase.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listRoleBase);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -695,12 +812,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeRoleExp(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/RoleExp.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listRoleExp);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -711,12 +831,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeRoleModel(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/RoleModel.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listRoleModel);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -727,12 +850,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeRoleNameBase(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/RoleNameBase.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listRoleNameBase);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -743,14 +869,17 @@ namespace SanGuo.DB {
     	public void SelfSerializeRules(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/Rules.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listRules);
     	    	// The copied array is written as is, so the file holds exactly the bytes
     	    	// GetMSGStream produced.
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -761,12 +890,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeRulesAward(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/RulesAward.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listRulesAward);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -777,12 +909,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeScene(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/Scene.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listScene);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -793,12 +928,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeSevenDayShop(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/SevenDayShop.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listSevenDayShop);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -809,12 +947,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeSevenDayTask(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/SevenDayTask.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listSevenDayTask);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -825,12 +966,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeShareBase(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/ShareBase.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listShareBase);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -841,12 +985,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeShieldWord(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/ShieldWord.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listShieldWord);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -858,12 +1005,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeShopReset(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/ShopReset.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listShopReset);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -874,14 +1024,17 @@ namespace SanGuo.DB {
     	public void SelfSerializeShopitem(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/Shopitem.pro", FileMode.Create);
+    	    	try {
     	    	// Each call builds a new stream and array, so back-to-back calls never reuse
     	    	// buffers between tables.
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listShopitem);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -892,12 +1045,15 @@ namespace SanGuo.DB {
     	public void SelfSerializeShopturn(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/Shopturn.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listShopturn);
     	    	var binary = stream.ToArray();
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     	
@@ -909,14 +1065,17 @@ namespace SanGuo.DB {
     	public void SelfSerializeSignPay(){
     	    	string path = CheckDBTempDir();
     	    	FileStream file = File.Open(path + "/SignPay.pro", FileMode.Create);
+    	    	try {
     	    	MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listSignPay);
     	    	var binary = stream.ToArray();
     	    	// The write completes before either Close, so closing only releases the handles
     	    	// and flushes what was already written.
     	    	file.Write(binary, 0, binary.Length);
     	    	stream.Close();
-    	    	file.Close();
     	    	stream = null;
+    	    	} finally {
+    	    	file.Close();
+    	    	}
     	    	file = null;
     	}
     }
