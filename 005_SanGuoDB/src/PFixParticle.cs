@@ -224,17 +224,17 @@ public class PFixParticle : MonoBehaviour
 
             if (widget != null && widget.drawCall != null)
             {
-                if (renderQueue != widget.drawCall.renderQueue)
+                if (renderQueue != widget.drawCall.sortingOrder + 1)
                 {
-                    renderQueue = widget.drawCall.sortingOrder;
+                    renderQueue = widget.drawCall.sortingOrder + 1;
                     isChange = true;
                 }
             }
             else if (panel != null)
             {
-                if (renderQueue != panel.startingRenderQueue)
+                if (renderQueue != panel.sortingOrder + 1)
                 {
-                    renderQueue = panel.sortingOrder;
+                    renderQueue = panel.sortingOrder + 1;
                     isChange = true;
                 }
             }
