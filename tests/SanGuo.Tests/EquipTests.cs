@@ -463,6 +463,45 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void TheRelicsWindowsOneClickStrengthenRaisesTheOtherSlotsWhileOneIsAtItsLastLevel()
+        {
+            GameFixture.LogIn();
+            Assert.True(EngineLoop.RunUntil(() => GameFixture.InMainScene() && PlayerProxy.allInitDataLoaded, 10f));
+            RelicsProxy proxy = (RelicsProxy)Facade.Instance.RetrieveProxy(RelicsProxy.NAME);
+            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+            UIManager ui = Game.GetUIManager();
+            List<GameServerStandIn.RelicsSlot> slots = GameFixture.Role().Relics[0].Slots;
+            // Relic 1's first slot at its last level (LevelMax 3), its second at level 1.
+            GameFixture.Store.Change(() => GameFixture.Role().Relics[0].Slots = new List<GameServerStandIn.RelicsSlot>
+            {
+                new GameServerStandIn.RelicsSlot { SlotID = slots[0].SlotID, Level = 3 },
+                new GameServerStandIn.RelicsSlot { SlotID = slots[1].SlotID, Level = 1 },
+            });
+            try
+            {
+                GameObject wnd = OpenRelics();
+                GameObject auto = wnd.transform.Find("UnLock/RelicsUpgradeObj/AutoStreng").gameObject;
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(auto).onClick != null
+                    && RelicSlotRows(wnd).SequenceEqual(new[] { "[b]3 [b]10/10", "[b]1 [b]0/10" }), 10f));
+                int silver = player.silver;
+
+                // Four steps of 5 exp take the second slot to level 3; the first stays at its last level.
+                UICamera.Tap(auto);
+                Assert.True(EngineLoop.RunUntil(() => RelicSlotRows(wnd).SequenceEqual(new[] { "[b]3 [b]10/10", "[b]3 [b]10/10" }), 10f));
+                Assert.True(EngineLoop.RunUntil(() => player.silver == silver - 200, 10f));
+                UICamera.Tap(wnd.transform.Find("BG/Close").gameObject);
+                Assert.False(ui.IsWndOpen(RelicsWnd.NAME));
+            }
+            finally
+            {
+                ui.CloseWnd(RelicsWnd.NAME);
+                GameFixture.Store.Change(() => GameFixture.Role().Relics[0].Slots = slots);
+                RelicsProxy.SendReqRelicsInfo();
+                EngineLoop.RunUntil(() => proxy.ServerBase.First(r => r.relicsid == 1).relicsSubList[0].level == slots[0].Level, 10f);
+            }
+        }
+
+        [Fact]
         public void TheMainWindowsLotteryButtonOpensTheLotteryWhichDrawsTwoTiersInTurn()
         {
             GameFixture.LogIn();
