@@ -319,7 +319,11 @@ public class SevenTaskWndComponent : MonoBehaviour
             SevenDayShop shoptemp = DBStore.instance.getSevenDayShopbyDayAndIndex(curClickDayID, (int)sdic[(uint)curClickDayID].count + 1);
 
 
-            if (shoptemp.RequiredVipLevel > 0)
+            if (shoptemp == null)
+            {
+                canget = false;
+            }
+            else if (shoptemp.RequiredVipLevel > 0)
             {
                 PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
 
