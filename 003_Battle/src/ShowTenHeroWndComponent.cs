@@ -254,7 +254,7 @@ public class ShowTenHeroWndComponent : MonoBehaviour
         ShowPurpleHeroInfo whScript = mainwndComp.purplewnd.GetComponent<ShowPurpleHeroInfo>();
 
         whScript.texture.SetRect(-screenSize.x / 2, -6755f - screenSize.y / 2, screenSize.x, screenSize.y);
-        RenderTexture targetRT = new RenderTexture((int)screenSize.x, (int)screenSize.y, LayerMask.GetMask("Player"));
+        RenderTexture targetRT = new RenderTexture((int)screenSize.x, (int)screenSize.y, 24);
         targetRT.name = "PurpleRecruit";
         whScript.texture.mainTexture = targetRT;
         whScript.camera.targetTexture = targetRT;
