@@ -297,6 +297,34 @@ namespace SanGuo.Tests
             Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(HeroSceneWnd.NAME) && !ui.IsWndOpen(AllHeroWnd.NAME) && GameFixture.InMainScene(), 10f));
         }
 
+        [Fact]
+        public void AJobFilterTappedWhileTheHeroListStillFillsItsRowShowsEachSlotOnce()
+        {
+            Proxy();
+            UIManager ui = Game.GetUIManager();
+            MainSceneWndComponent main = ((MainSceneWnd)Facade.Instance.RetrieveMediator(MainSceneWnd.NAME)).mMainSceneWndComp;
+            UICamera.Tap(main.heroBtn);
+            Assert.True(EngineLoop.RunUntil(() => ui.IsWndOpen(AllHeroWnd.NAME), 10f));
+            UI_AllHeroWnd list = BaseWnd.GetWndByName(AllHeroWnd.NAME).WndRootGameobject.GetComponent<UI_AllHeroWnd>();
+            try
+            {
+                // The row makes its slots a frame each; the attack filter is tapped as soon as it takes taps.
+                Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(list.atkTypeBtn.gameObject).onClick != null, 10f));
+                UICamera.Tap(list.atkTypeBtn.gameObject);
+                EngineLoop.RunSeconds(1f);
+                // Five slots a row, the attacker 102 alone shown.
+                UI_FragmentHeroItem[] slots = list.TestsWrap.transform.GetChild(0).Find("Item").GetComponentsInChildren<UI_FragmentHeroItem>(true);
+                Assert.Equal(5, slots.Length);
+                UI_FragmentHeroItem shown = Assert.Single(System.Array.FindAll(slots, s => s.gameObject.activeInHierarchy));
+                Assert.Equal(102, shown.uid);
+            }
+            finally
+            {
+                UICamera.Tap(list.close);
+                Assert.True(EngineLoop.RunUntil(() => !ui.IsWndOpen(AllHeroWnd.NAME) && GameFixture.InMainScene(), 10f));
+            }
+        }
+
         /// <summary>A window's button (by its path) tapped once the window is up and the button wired.</summary>
         static void Confirm(string wnd, string yes)
         {
