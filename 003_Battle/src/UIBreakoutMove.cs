@@ -121,8 +121,14 @@ public class UIBreakoutMove : MonoBehaviour {
 	       	if (Input.touchCount > 1) 
 			{
 					// A pinch zooms in when the fingers spread and zooms out otherwise, judged
-					// against the finger positions stored from the previous moved frame.
-					if (Input.GetTouch(0).phase == TouchPhase.Moved || Input.GetTouch(1).phase == TouchPhase.Moved)
+					// against the finger positions stored from the previous moved frame, or from
+					// the frame a finger of the pair landed.
+					if (Input.GetTouch(0).phase == TouchPhase.Began || Input.GetTouch(1).phase == TouchPhase.Began)
+					{
+						oldPosition1 = Input.GetTouch(0).position;
+						oldPosition2 = Input.GetTouch(1).position;
+					}
+					else if (Input.GetTouch(0).phase == TouchPhase.Moved || Input.GetTouch(1).phase == TouchPhase.Moved)
 					{	//双指操作放大缩小
 						 Vector2 nowPosition1 = Input.GetTouch(0).position;
                        	 Vector2 nowPosition2 = Input.GetTouch(1).position;
@@ -138,8 +144,7 @@ public class UIBreakoutMove : MonoBehaviour {
                       		 		 setCamPos(false);
 							}
                           
-						 // These positions are stored for comparison on the next frame. On the
-						 // very first pinch they are still zero.
+						 // These positions are stored for comparison on the next frame.
 						 oldPosition1 = nowPosition1;
                        	 oldPosition2 = nowPosition2;
 					}
