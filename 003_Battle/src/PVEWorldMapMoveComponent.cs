@@ -170,7 +170,12 @@ public class PVEWorldMapMoveComponent:MonoBehaviour
             {
                 if (Input.touchCount > 1)//双指缩放
                 {
-                    if (Input.GetTouch(0).phase == TouchPhase.Moved || Input.GetTouch(1).phase == TouchPhase.Moved)
+                    if (Input.GetTouch(0).phase == TouchPhase.Began || Input.GetTouch(1).phase == TouchPhase.Began)
+                    {
+                        oldPosition1 = Input.GetTouch(0).position;
+                        oldPosition2 = Input.GetTouch(1).position;
+                    }
+                    else if (Input.GetTouch(0).phase == TouchPhase.Moved || Input.GetTouch(1).phase == TouchPhase.Moved)
                     {
                         Vector2 nowPosition1 = Input.GetTouch(0).position;
                         Vector2 nowPosition2 = Input.GetTouch(1).position;
