@@ -482,9 +482,14 @@ public class CameraWay : MonoBehaviour
             if (Input.touchCount > 1)
             {
                 // A pinch is handled only on frames where one of the first two touches has moved.
-                // The old positions start at zero, so the first pinch frame compares against the
-                // origin.
-                if (Input.GetTouch(0).phase == TouchPhase.Moved || Input.GetTouch(1).phase == TouchPhase.Moved)
+                // The old positions are set when a finger of the pair lands, so the first moving
+                // frame compares against the spread of this gesture.
+                if (Input.GetTouch(0).phase == TouchPhase.Began || Input.GetTouch(1).phase == TouchPhase.Began)
+                {
+                    oldPosition1 = Input.GetTouch(0).position;
+                    oldPosition2 = Input.GetTouch(1).position;
+                }
+                else if (Input.GetTouch(0).phase == TouchPhase.Moved || Input.GetTouch(1).phase == TouchPhase.Moved)
                 {
                     Vector3 tempPos1 = Input.GetTouch(0).position;
                     Vector3 tempPos2 = Input.GetTouch(1).position;
