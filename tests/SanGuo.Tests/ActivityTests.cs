@@ -626,6 +626,28 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void SnowManQuizHoldsAsManyDifferentQuestionsAsSnowmanBaseFiveSaysOrEveryQuestionOfAShorterTable()
+        {
+            GameFixture.LogIn();
+            SnowManProxy proxy = Proxy<SnowManProxy>(SnowManProxy.NAME);
+            Listener window = Listen(MessageID.OpenSnowManWnd);
+            // The main city's snowman building; a role without questions draws and reports them first.
+            City.TapBuilding("procedure_need_Snowman", SnowManWnd.NAME);
+            Assert.True(EngineLoop.RunUntil(() => window.Heard.Count > 0, 10f));
+            window.Remove();
+            int configured = int.Parse(SanGuo.DB.DBStore.instance.getSnowmanBase(5).Value);
+            int questions = SanGuo.DB.DBStore.instance.SnowmanQuestionDic().Count;
+            List<uint> drawn = new List<uint>(proxy.SnowBaseInfo.ques);
+            Assert.Equal(System.Math.Min(configured, questions), drawn.Count);
+            Assert.Equal(drawn.Count, new HashSet<uint>(drawn).Count);
+            Assert.All(drawn, q => Assert.NotNull(SanGuo.DB.DBStore.instance.getSnowmanQuestion((int)q)));
+
+            Game.GetUIManager().CloseWnd(SnowManWnd.NAME);
+            EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(SnowManWnd.NAME), 2f);
+            City.WalkEnds();
+        }
+
+        [Fact]
         public void CampDatasGiveHeadCountsAndTheCampaignStageWithItsTableBounds()
         {
             GameFixture.LogIn();
