@@ -190,6 +190,48 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void ActivityLineUpLeftWithoutAFightOpensAgainEmptyAndItsEmptiedSlotTakesNoHeroOff()
+        {
+            GameFixture.LogIn();
+            // No line-up kept for activity 1, so the line-up opens empty each time.
+            string kept = Proxy<PlayerProxy>(PlayerProxy.NAME).playerBaseInfo.userID + "1";
+            string keptTeam = PlayerPrefs.GetString(kept);
+            PlayerPrefs.DeleteKey(kept);
+            try
+            {
+                // The first stage's line-up: a hero's card places it in a slot.
+                UI_ActivityWndComponent view = EnterActivities();
+                Tap(view.activityBtns[0]);
+                Tap(view.fightBtns[0]);
+                Tap(view.fightIntroduceWnd.embattleBtn);
+                UI_ActivityEmbattleWnd lineUp = view.activityEmbattleWnd;
+                Tap(lineUp.wrap.transform.GetChild(0).Find("Item").gameObject);
+                EmbattleFormationPos slot = System.Array.Find(lineUp.efp, p => p.item != null);
+                Assert.StartsWith("1/", lineUp.sumLab.text);
+
+                // Its close button goes back to the stage's introduction without a fight; opened again, the
+                // line-up is empty, and a tap on the slot the hero stood in takes nobody off.
+                Tap(lineUp.close);
+                Assert.True(view.fightIntroduceWnd.gameObject.activeSelf);
+                Tap(view.fightIntroduceWnd.embattleBtn);
+                Assert.True(slot.item == null);
+                string count = lineUp.sumLab.text;
+                Assert.StartsWith("0/", count);
+                UICamera.Tap(slot.gameObject);
+                Assert.Equal(count, lineUp.sumLab.text);
+            }
+            finally
+            {
+                if (keptTeam != string.Empty)
+                {
+                    PlayerPrefs.SetString(kept, keptTeam);
+                }
+                Game.GetUIManager().CloseWnd(ActivityWnd.NAME);
+                EngineLoop.RunUntil(() => !Game.GetUIManager().IsWndOpen(ActivityWnd.NAME), 2f);
+            }
+        }
+
+        [Fact]
         public void HeroTrialSceneOpensHeroTrialWndOnTheStageWithItsCurrentEnemyAndLeavesForTheMainScene()
         {
             GameFixture.LogIn();

@@ -195,6 +195,8 @@ namespace SanGuo.Tests
                 TopPVPRankItem row = list.m_puiWarp.transform.GetChild(4).GetComponent<TopPVPRankItem>();
                 Assert.Equal("[b]5", row.m_rank.text);
                 Assert.Equal("[b]" + role.Name, row.m_name.text);
+                // The role's own row is the one tinted.
+                Assert.Equal((Color)new Color32(206, 236, 165, 255), row.m_backgroud.color);
                 UICamera.Tap(list.m_closeBtn);
                 Assert.False(Game.GetUIManager().IsWndOpen(TopPVPRankWnd.NAME));
                 CloseMain();
