@@ -227,5 +227,41 @@ namespace SanGuo.Tests
                 audio.isPlayMusic = music;
             }
         }
+
+        [Fact]
+        public void TheBattleEffectSwitchTurnedOnShowsItsSpriteUnturned()
+        {
+            GameFixture.LogIn();
+            GameConfig.GraphicPerformanceMode mode = GameConfig.Instance.graphicPerformanceMode;
+            PlayerInfoWndComponent info = OpenPlayerInfo();
+            Listener listed = new Listener("PlayerTests", ENotify.TID_SC_GET_PUSH_LIST);
+            try
+            {
+                // The battle effect switch off (the smooth mode) shows its sprite half a turn round.
+                GameConfig.Instance.graphicPerformanceMode = GameConfig.GraphicPerformanceMode.Smooth;
+                UICamera.Tap(info.systemSettingBtn.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => listed.Has(ENotify.TID_SC_GET_PUSH_LIST), 10f));
+                AudioSetWndComponent settings = info.setWnd.GetComponent<AudioSetWndComponent>();
+                SetToggleComponent effect = settings.battleeffTog.GetComponent<SetToggleComponent>();
+                Assert.True(effect.toggleSp.transform.localRotation == new Quaternion(0, 180, 0, 0));
+
+                // Turned on, it is shown on as the tab opens again: the sprite stands unturned.
+                UICamera.Tap(settings.battleeffTog);
+                Assert.Equal(GameConfig.GraphicPerformanceMode.Perfect, GameConfig.Instance.graphicPerformanceMode);
+                listed.Heard.Clear();
+                UICamera.Tap(info.playerInfoBtn.gameObject);
+                UICamera.Tap(info.systemSettingBtn.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => listed.Has(ENotify.TID_SC_GET_PUSH_LIST), 10f));
+                Assert.True(effect.toggleSp.transform.localRotation == Quaternion.identity);
+                UICamera.Tap(info.closeBtn.gameObject);
+                Assert.False(Game.GetUIManager().IsWndOpen(PlayerInfoWnd.NAME));
+            }
+            finally
+            {
+                listed.Remove();
+                Game.GetUIManager().CloseWnd(PlayerInfoWnd.NAME, false);
+                GameConfig.Instance.graphicPerformanceMode = mode;
+            }
+        }
     }
 }
