@@ -817,132 +817,165 @@ namespace SanGuo.DB
 		public void SelfSerializeASevenDayScoreAward(){
 			string dbDir = CheckDBTempDir();
 			FileStream file = File.Open(dbDir+"/ASevenDayScoreAward.pro",FileMode.Create);  
+			try {
 			MemoryStream memStream = CommonFunc.GetMSGStream(instance.dbStoreList.listASevenDayScoreAward);
 			byte[] msg = memStream.ToArray();   
 			file.Write(msg, 0, msg.Length);
 			memStream.Close();
-			file.Close();
 			memStream = null;
+			} finally {
+			file.Close();
+			}
 			file = null;
 		}
 		
 		public void SelfSerializeASevenDayTask(){
 			string dbDir = CheckDBTempDir();
 			FileStream file = File.Open(dbDir+"/ASevenDayTask.pro",FileMode.Create);  
+			try {
 			MemoryStream memStream = CommonFunc.GetMSGStream(instance.dbStoreList.listASevenDayTask);
 			byte[] msg = memStream.ToArray();   
 			file.Write(msg, 0, msg.Length);
 			memStream.Close();
-			file.Close();
 			memStream = null;
+			} finally {
+			file.Close();
+			}
 			file = null;
 		}
 		
 		public void SelfSerializeASevenDayTaskFinishAward(){
 			string dbDir = CheckDBTempDir();
 			FileStream file = File.Open(dbDir+"/ASevenDayTaskFinishAward.pro",FileMode.Create);  
+			try {
 			MemoryStream memStream = CommonFunc.GetMSGStream(instance.dbStoreList.listASevenDayTaskFinishAward);
 			byte[] msg = memStream.ToArray();   
 			file.Write(msg, 0, msg.Length);
 			memStream.Close();
-			file.Close();
 			memStream = null;
+			} finally {
+			file.Close();
+			}
 			file = null;
 		}
 		
 		public void SelfSerializeActiveReward(){
 			string dbDir = CheckDBTempDir();
 			FileStream file = File.Open(dbDir+"/ActiveReward.pro",FileMode.Create);  
+			try {
 			MemoryStream memStream = CommonFunc.GetMSGStream(instance.dbStoreList.listActiveReward);
 			byte[] msg = memStream.ToArray();   
 			file.Write(msg, 0, msg.Length);
 			memStream.Close();
-			file.Close();
 			memStream = null;
+			} finally {
+			file.Close();
+			}
 			file = null;
 		}
 		
 		public void SelfSerializeActivity(){
 			string dbDir = CheckDBTempDir();
 			FileStream file = File.Open(dbDir+"/Activity.pro",FileMode.Create);  
+			try {
 			MemoryStream memStream = CommonFunc.GetMSGStream(instance.dbStoreList.listActivity);
 			byte[] msg = memStream.ToArray();   
 			file.Write(msg, 0, msg.Length);
 			memStream.Close();
-			file.Close();
 			memStream = null;
+			} finally {
+			file.Close();
+			}
 			file = null;
 		}
 		
 		public void SelfSerializeActivityBase(){
 			string dbDir = CheckDBTempDir();
 			FileStream file = File.Open(dbDir+"/ActivityBase.pro",FileMode.Create);  
+			try {
 			MemoryStream memStream = CommonFunc.GetMSGStream(instance.dbStoreList.listActivityBase);
 			byte[] msg = memStream.ToArray();   
 			file.Write(msg, 0, msg.Length);
 			memStream.Close();
-			file.Close();
 			memStream = null;
+			} finally {
+			file.Close();
+			}
 			file = null;
 		}
 		
 		public void SelfSerializeActivityFight(){
 			string dbDir = CheckDBTempDir();
 			FileStream file = File.Open(dbDir+"/ActivityFight.pro",FileMode.Create);  
+			try {
 			MemoryStream memStream = CommonFunc.GetMSGStream(instance.dbStoreList.listActivityFight);
 			byte[] msg = memStream.ToArray();   
 			file.Write(msg, 0, msg.Length);
 			memStream.Close();
-			file.Close();
 			memStream = null;
+			} finally {
+			file.Close();
+			}
 			file = null;
 		}
 		
 		public void SelfSerializeActivityOpen(){
 			string dbDir = CheckDBTempDir();
 			FileStream file = File.Open(dbDir+"/ActivityOpen.pro",FileMode.Create);  
+			try {
 			MemoryStream memStream = CommonFunc.GetMSGStream(instance.dbStoreList.listActivityOpen);
 			byte[] msg = memStream.ToArray();   
 			file.Write(msg, 0, msg.Length);
 			memStream.Close();
-			file.Close();
 			memStream = null;
+			} finally {
+			file.Close();
+			}
 			file = null;
 		}
 		
 		public void SelfSerializeAllRank(){
 			string dbDir = CheckDBTempDir();
 			FileStream file = File.Open(dbDir+"/AllRank.pro",FileMode.Create);  
+			try {
 			MemoryStream memStream = CommonFunc.GetMSGStream(instance.dbStoreList.listAllRank);
 			byte[] msg = memStream.ToArray();   
 			file.Write(msg, 0, msg.Length);
 			memStream.Close();
-			file.Close();
 			memStream = null;
+			} finally {
+			file.Close();
+			}
 			file = null;
 		}
 		
 		public void SelfSerializeArena(){
 			string dbDir = CheckDBTempDir();
 			FileStream file = File.Open(dbDir+"/Arena.pro",FileMode.Create);  
+			try {
 			MemoryStream memStream = CommonFunc.GetMSGStream(instance.dbStoreList.listArena);
 			byte[] msg = memStream.ToArray();   
 			file.Write(msg, 0, msg.Length);
 			memStream.Close();
-			file.Close();
 			memStream = null;
+			} finally {
+			file.Close();
+			}
 			file = null;
 		}
 		
 		public void SelfSerializeArenaBase(){
 			string dbDir = CheckDBTempDir();
 			FileStream file = File.Open(dbDir+"/ArenaBase.pro",FileMode.Create);  
+			try {
 			MemoryStream memStream = CommonFunc.GetMSGStream(instance.dbStoreList.listArenaBase);
 			byte[] msg = memStream.ToArray();   
 			file.Write(msg, 0, msg.Length);
 			memStream.Close();
-			file.Close();
 			memStream = null;
+			} finally {
+			file.Close();
+			}
 			file = null;
 		}
 	}
