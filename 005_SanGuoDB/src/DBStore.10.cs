@@ -24,6 +24,7 @@ public  partial  class DBStore{
       // FileMode.Create makes a new file or truncates an existing one, so an older 1000-byte file
       // that now receives 300 bytes ends up exactly 300 bytes long, with no stale tail.
       var __fs=global::System.IO.File.Open(__tempDir+"/DailySumPayReward.pro",global::System.IO.FileMode.Create);
+      try {
       // The file is opened before serialization starts, so if this call throws, the file has
       // already been created or truncated and is left empty.
       var __ms=CF.GetMSGStream<List<DailySumPayReward>>(DBStore.instance.dbStoreList.listDailySumPayReward);
@@ -34,10 +35,12 @@ public  partial  class DBStore{
       // reach the file. An empty array gives count 0 and an empty but existing file.
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
+      __ms=null;
       // The file holds its data reliably only after Close has flushed it, so another reader that
       // opens the .pro file before this line can see partial content.
+      } finally {
       __fs.Close();
-      __ms=null;
+      }
       __fs=null;
     }
     
@@ -50,12 +53,15 @@ public  partial  class DBStore{
       // setup call in this code is needed before any method here.
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/DailyTask.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<DailyTask>>(DBStore.instance.dbStoreList.listDailyTask);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -68,12 +74,15 @@ public  partial  class DBStore{
       // The path is joined with a forward slash, which the .NET file APIs accept on Windows as
       // well as on Unity's other platforms.
       var __fs=global::System.IO.File.Open(__tempDir+"/DepreFactor.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<DepreFactor>>(DBStore.instance.dbStoreList.listDepreFactor);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -84,14 +93,17 @@ public  partial  class DBStore{
     public void SelfSerializeDrawing(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/Drawing.pro",global::System.IO.FileMode.Create);
+      try {
       // The generic argument must match the list's element type. Here List<Drawing> matches
       // listDrawing, so the call compiles only while that field stays a List<Drawing>.
       var __ms=CF.GetMSGStream<List<Drawing>>(DBStore.instance.dbStoreList.listDrawing);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -102,14 +114,17 @@ public  partial  class DBStore{
     public void SelfSerializeDropbox(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/Dropbox.pro",global::System.IO.FileMode.Create);
+      try {
       // The byte array taken from this stream in the next step means the whole table is held twice
       // in memory for a moment. A 5 MB table briefly needs about 10 MB.
       var __ms=CF.GetMSGStream<List<Dropbox>>(DBStore.instance.dbStoreList.listDropbox);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -120,14 +135,17 @@ public  partial  class DBStore{
     public void SelfSerializeEmail(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/Email.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<Email>>(DBStore.instance.dbStoreList.listEmail);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       // Closing the serialization stream first is harmless to the write, since the bytes were
       // already copied into __datas and sent to the file.
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -139,12 +157,15 @@ public  partial  class DBStore{
     public void SelfSerializeEquip(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/Equip.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<Equip>>(DBStore.instance.dbStoreList.listEquip);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -155,14 +176,17 @@ public  partial  class DBStore{
     public void SelfSerializeEquipBase(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/EquipBase.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<EquipBase>>(DBStore.instance.dbStoreList.listEquipBase);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
+      __ms=null;
       // The file handle stays open, and the file locked for other writers, from Open until this
       // Close.
+      } finally {
       __fs.Close();
-      __ms=null;
+      }
       __fs=null;
     }
     
@@ -173,12 +197,15 @@ public  partial  class DBStore{
     public void SelfSerializeEquipCoinCost(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/EquipCoinCost.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<EquipCoinCost>>(DBStore.instance.dbStoreList.listEquipCoinCost);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -189,12 +216,15 @@ public  partial  class DBStore{
     public void SelfSerializeEquipMaterialGroup(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/EquipMaterialGroup.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<EquipMaterialGroup>>(DBStore.instance.dbStoreList.listEquipMaterialGroup);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -205,12 +235,15 @@ public  partial  class DBStore{
     public void SelfSerializeEquipRecycle(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/EquipRecycle.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<EquipRecycle>>(DBStore.instance.dbStoreList.listEquipRecycle);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -221,12 +254,15 @@ public  partial  class DBStore{
     public void SelfSerializeErrorcode(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/Errorcode.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<Errorcode>>(DBStore.instance.dbStoreList.listErrorcode);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -237,12 +273,15 @@ public  partial  class DBStore{
     public void SelfSerializeEventRecruit(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/EventRecruit.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<EventRecruit>>(DBStore.instance.dbStoreList.listEventRecruit);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -253,12 +292,15 @@ public  partial  class DBStore{
     public void SelfSerializeExchange(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/Exchange.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<Exchange>>(DBStore.instance.dbStoreList.listExchange);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -269,12 +311,15 @@ public  partial  class DBStore{
     public void SelfSerializeExchangeBase(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/ExchangeBase.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<ExchangeBase>>(DBStore.instance.dbStoreList.listExchangeBase);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -285,12 +330,15 @@ public  partial  class DBStore{
     public void SelfSerializeFemaleFirstName(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/FemaleFirstName.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<FemaleFirstName>>(DBStore.instance.dbStoreList.listFemaleFirstName);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -301,12 +349,15 @@ public  partial  class DBStore{
     public void SelfSerializeFightBorn(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/FightBorn.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<FightBorn>>(DBStore.instance.dbStoreList.listFightBorn);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -317,12 +368,15 @@ public  partial  class DBStore{
     public void SelfSerializeFightGuide(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/FightGuide.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<FightGuide>>(DBStore.instance.dbStoreList.listFightGuide);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -333,12 +387,15 @@ public  partial  class DBStore{
     public void SelfSerializeFightSet(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/FightSet.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<FightSet>>(DBStore.instance.dbStoreList.listFightSet);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -349,12 +406,15 @@ public  partial  class DBStore{
     public void SelfSerializeForge(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/Forge.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<Forge>>(DBStore.instance.dbStoreList.listForge);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -365,12 +425,15 @@ public  partial  class DBStore{
     public void SelfSerializeForm(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/Form.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<Form>>(DBStore.instance.dbStoreList.listForm);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -381,12 +444,15 @@ public  partial  class DBStore{
     public void SelfSerializeFormRestrict(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/FormRestrict.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<FormRestrict>>(DBStore.instance.dbStoreList.listFormRestrict);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -397,12 +463,15 @@ public  partial  class DBStore{
     public void SelfSerializeFragConvert(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/FragConvert.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<FragConvert>>(DBStore.instance.dbStoreList.listFragConvert);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -413,12 +482,15 @@ public  partial  class DBStore{
     public void SelfSerializeFunction(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/Function.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<Function>>(DBStore.instance.dbStoreList.listFunction);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -428,12 +500,15 @@ public  partial  class DBStore{
     public void SelfSerializeFunctionOpen(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/FunctionOpen.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<FunctionOpen>>(DBStore.instance.dbStoreList.listFunctionOpen);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -444,12 +519,15 @@ public  partial  class DBStore{
     public void SelfSerializeFund(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/Fund.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<Fund>>(DBStore.instance.dbStoreList.listFund);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -460,12 +538,15 @@ public  partial  class DBStore{
     public void SelfSerializeGem(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/Gem.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<Gem>>(DBStore.instance.dbStoreList.listGem);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -475,12 +556,15 @@ public  partial  class DBStore{
     public void SelfSerializeGemCellType(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/GemCellType.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<GemCellType>>(DBStore.instance.dbStoreList.listGemCellType);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -491,12 +575,15 @@ public  partial  class DBStore{
     public void SelfSerializeGrowing(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/Growing.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<Growing>>(DBStore.instance.dbStoreList.listGrowing);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -507,12 +594,15 @@ public  partial  class DBStore{
     public void SelfSerializeGuideStep(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/GuideStep.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<GuideStep>>(DBStore.instance.dbStoreList.listGuideStep);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -522,12 +612,15 @@ public  partial  class DBStore{
     public void SelfSerializeGuideSubStep(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/GuideSubStep.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<GuideSubStep>>(DBStore.instance.dbStoreList.listGuideSubStep);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -538,12 +631,15 @@ public  partial  class DBStore{
     public void SelfSerializeGuildBase(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/GuildBase.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<GuildBase>>(DBStore.instance.dbStoreList.listGuildBase);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -553,12 +649,15 @@ public  partial  class DBStore{
     public void SelfSerializeGuildBattleChat(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/GuildBattleChat.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<GuildBattleChat>>(DBStore.instance.dbStoreList.listGuildBattleChat);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -569,12 +668,15 @@ public  partial  class DBStore{
     public void SelfSerializeGuildBattleCity(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/GuildBattleCity.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<GuildBattleCity>>(DBStore.instance.dbStoreList.listGuildBattleCity);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -585,12 +687,15 @@ public  partial  class DBStore{
     public void SelfSerializeGuildBattlePersonRank(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/GuildBattlePersonRank.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<GuildBattlePersonRank>>(DBStore.instance.dbStoreList.listGuildBattlePersonRank);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -600,12 +705,15 @@ public  partial  class DBStore{
     public void SelfSerializeGuildBattleRank(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/GuildBattleRank.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<GuildBattleRank>>(DBStore.instance.dbStoreList.listGuildBattleRank);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -616,12 +724,15 @@ public  partial  class DBStore{
     public void SelfSerializeGuildBattleSeverPersonRank(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/GuildBattleSeverPersonRank.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<GuildBattleSeverPersonRank>>(DBStore.instance.dbStoreList.listGuildBattleSeverPersonRank);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -632,12 +743,15 @@ public  partial  class DBStore{
     public void SelfSerializeGuildChapter(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/GuildChapter.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<GuildChapter>>(DBStore.instance.dbStoreList.listGuildChapter);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -647,12 +761,15 @@ public  partial  class DBStore{
     public void SelfSerializeGuildChapterFight(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/GuildChapterFight.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<GuildChapterFight>>(DBStore.instance.dbStoreList.listGuildChapterFight);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -663,12 +780,15 @@ public  partial  class DBStore{
     public void SelfSerializeGuildDungeon(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/GuildDungeon.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<GuildDungeon>>(DBStore.instance.dbStoreList.listGuildDungeon);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -678,12 +798,15 @@ public  partial  class DBStore{
     public void SelfSerializeGuildDungeonAward(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/GuildDungeonAward.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<GuildDungeonAward>>(DBStore.instance.dbStoreList.listGuildDungeonAward);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -693,12 +816,15 @@ public  partial  class DBStore{
     public void SelfSerializeGuildDungeonBoss(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/GuildDungeonBoss.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<GuildDungeonBoss>>(DBStore.instance.dbStoreList.listGuildDungeonBoss);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -708,12 +834,15 @@ public  partial  class DBStore{
     public void SelfSerializeGuildDungeonSpot(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/GuildDungeonSpot.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<GuildDungeonSpot>>(DBStore.instance.dbStoreList.listGuildDungeonSpot);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -723,12 +852,15 @@ public  partial  class DBStore{
     public void SelfSerializeGuildFlag(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/GuildFlag.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<GuildFlag>>(DBStore.instance.dbStoreList.listGuildFlag);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -738,12 +870,15 @@ public  partial  class DBStore{
     public void SelfSerializeGuildFlagLv(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/GuildFlagLv.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<GuildFlagLv>>(DBStore.instance.dbStoreList.listGuildFlagLv);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -753,12 +888,15 @@ public  partial  class DBStore{
     public void SelfSerializeGuildLog(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/GuildLog.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<GuildLog>>(DBStore.instance.dbStoreList.listGuildLog);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -768,12 +906,15 @@ public  partial  class DBStore{
     public void SelfSerializeGuildLv(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/GuildLv.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<GuildLv>>(DBStore.instance.dbStoreList.listGuildLv);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -783,12 +924,15 @@ public  partial  class DBStore{
     public void SelfSerializeGuildMember(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/GuildMember.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<GuildMember>>(DBStore.instance.dbStoreList.listGuildMember);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -799,12 +943,15 @@ public  partial  class DBStore{
     public void SelfSerializeGuildQualifiction(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/GuildQualifiction.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<GuildQualifiction>>(DBStore.instance.dbStoreList.listGuildQualifiction);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -815,12 +962,15 @@ public  partial  class DBStore{
     public void SelfSerializeHero(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/Hero.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<Hero>>(DBStore.instance.dbStoreList.listHero);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -830,12 +980,15 @@ public  partial  class DBStore{
     public void SelfSerializeHeroBase(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/HeroBase.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<HeroBase>>(DBStore.instance.dbStoreList.listHeroBase);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -846,12 +999,15 @@ public  partial  class DBStore{
     public void SelfSerializeHeroEvolution(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/HeroEvolution.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<HeroEvolution>>(DBStore.instance.dbStoreList.listHeroEvolution);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
     
@@ -862,12 +1018,15 @@ public  partial  class DBStore{
     public void SelfSerializeHeroEvolutionColor(){
       var __tempDir=CheckDBTempDir();
       var __fs=global::System.IO.File.Open(__tempDir+"/HeroEvolutionColor.pro",global::System.IO.FileMode.Create);
+      try {
       var __ms=CF.GetMSGStream<List<HeroEvolutionColor>>(DBStore.instance.dbStoreList.listHeroEvolutionColor);
       var __datas=__ms.ToArray();
       __fs.Write(__datas,0,__datas.Length);
       __ms.Close();
-      __fs.Close();
       __ms=null;
+      } finally {
+      __fs.Close();
+      }
       __fs=null;
     }
 }
