@@ -15,6 +15,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "HeroExp" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HeroExp>>(instance.dbStoreList.listHeroExp);
 			//3.从内存中导出到硬盘上。。
@@ -22,8 +23,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeHeroFetters()
@@ -31,6 +34,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "HeroFetters" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HeroFetters>>(instance.dbStoreList.listHeroFetters);
 			//3.从内存中导出到硬盘上。。
@@ -38,8 +42,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeHeroGift()
@@ -47,6 +53,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "HeroGift" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HeroGift>>(instance.dbStoreList.listHeroGift);
 			//3.从内存中导出到硬盘上。。
@@ -54,8 +61,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeHeroGiftCost()
@@ -63,6 +72,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "HeroGiftCost" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HeroGiftCost>>(instance.dbStoreList.listHeroGiftCost);
 			//3.从内存中导出到硬盘上。。
@@ -70,8 +80,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeHeroGiftProp()
@@ -79,6 +91,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "HeroGiftProp" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HeroGiftProp>>(instance.dbStoreList.listHeroGiftProp);
 			//3.从内存中导出到硬盘上。。
@@ -86,8 +99,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeHeroGiftSkill()
@@ -95,6 +110,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "HeroGiftSkill" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HeroGiftSkill>>(instance.dbStoreList.listHeroGiftSkill);
 			//3.从内存中导出到硬盘上。。
@@ -102,8 +118,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeHeroLabel()
@@ -111,6 +129,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "HeroLabel" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HeroLabel>>(instance.dbStoreList.listHeroLabel);
 			//3.从内存中导出到硬盘上。。
@@ -118,8 +137,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeHeroRecycle()
@@ -127,6 +148,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "HeroRecycle" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HeroRecycle>>(instance.dbStoreList.listHeroRecycle);
 			//3.从内存中导出到硬盘上。。
@@ -134,8 +156,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeHeroSkin()
@@ -143,6 +167,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "HeroSkin" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HeroSkin>>(instance.dbStoreList.listHeroSkin);
 			//3.从内存中导出到硬盘上。。
@@ -150,8 +175,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeHeroSoul()
@@ -159,6 +186,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "HeroSoul" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HeroSoul>>(instance.dbStoreList.listHeroSoul);
 			//3.从内存中导出到硬盘上。。
@@ -166,8 +194,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeHeroSoulSec()
@@ -175,6 +205,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "HeroSoulSec" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HeroSoulSec>>(instance.dbStoreList.listHeroSoulSec);
 			//3.从内存中导出到硬盘上。。
@@ -182,8 +213,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeHeroStar()
@@ -191,6 +224,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "HeroStar" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HeroStar>>(instance.dbStoreList.listHeroStar);
 			//3.从内存中导出到硬盘上。。
@@ -198,8 +232,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeHeroStarRecycle()
@@ -207,6 +243,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "HeroStarRecycle" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HeroStarRecycle>>(instance.dbStoreList.listHeroStarRecycle);
 			//3.从内存中导出到硬盘上。。
@@ -214,8 +251,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeHomeArmyCost()
@@ -223,6 +262,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "HomeArmyCost" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HomeArmyCost>>(instance.dbStoreList.listHomeArmyCost);
 			//3.从内存中导出到硬盘上。。
@@ -230,8 +270,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeHomeBase()
@@ -239,6 +281,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "HomeBase" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HomeBase>>(instance.dbStoreList.listHomeBase);
 			//3.从内存中导出到硬盘上。。
@@ -246,8 +289,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeHomeBuildingLevel()
@@ -255,6 +300,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "HomeBuildingLevel" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HomeBuildingLevel>>(instance.dbStoreList.listHomeBuildingLevel);
 			//3.从内存中导出到硬盘上。。
@@ -262,8 +308,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeHomeBuildingSlot()
@@ -271,6 +319,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "HomeBuildingSlot" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HomeBuildingSlot>>(instance.dbStoreList.listHomeBuildingSlot);
 			//3.从内存中导出到硬盘上。。
@@ -278,8 +327,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeHomeBuildingType()
@@ -287,6 +338,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "HomeBuildingType" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HomeBuildingType>>(instance.dbStoreList.listHomeBuildingType);
 			//3.从内存中导出到硬盘上。。
@@ -294,8 +346,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeHomeChallenge()
@@ -303,6 +357,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "HomeChallenge" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HomeChallenge>>(instance.dbStoreList.listHomeChallenge);
 			//3.从内存中导出到硬盘上。。
@@ -310,8 +365,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeHomeFightEffect()
@@ -319,6 +376,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "HomeFightEffect" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HomeFightEffect>>(instance.dbStoreList.listHomeFightEffect);
 			//3.从内存中导出到硬盘上。。
@@ -326,8 +384,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeHomeWorkingSlot()
@@ -335,6 +395,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "HomeWorkingSlot" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HomeWorkingSlot>>(instance.dbStoreList.listHomeWorkingSlot);
 			//3.从内存中导出到硬盘上。。
@@ -342,8 +403,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeIntroduce()
@@ -351,6 +414,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "Introduce" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<Introduce>>(instance.dbStoreList.listIntroduce);
 			//3.从内存中导出到硬盘上。。
@@ -358,8 +422,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeItem()
@@ -367,6 +433,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "Item" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<Item>>(instance.dbStoreList.listItem);
 			//3.从内存中导出到硬盘上。。
@@ -374,8 +441,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeKickOutReason()
@@ -383,6 +452,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "KickOutReason" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<KickOutReason>>(instance.dbStoreList.listKickOutReason);
 			//3.从内存中导出到硬盘上。。
@@ -390,8 +460,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeLanguage()
@@ -399,6 +471,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "Language" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<Language>>(instance.dbStoreList.listLanguage);
 			//3.从内存中导出到硬盘上。。
@@ -406,8 +479,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeLanguageCN()
@@ -415,6 +490,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "LanguageCN" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LanguageCN>>(instance.dbStoreList.listLanguageCN);
 			//3.从内存中导出到硬盘上。。
@@ -422,8 +498,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeLanguageEN()
@@ -431,6 +509,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "LanguageEN" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LanguageEN>>(instance.dbStoreList.listLanguageEN);
 			//3.从内存中导出到硬盘上。。
@@ -438,8 +517,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeLanguageKR()
@@ -447,6 +528,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "LanguageKR" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LanguageKR>>(instance.dbStoreList.listLanguageKR);
 			//3.从内存中导出到硬盘上。。
@@ -454,8 +536,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeLanguageTA()
@@ -463,6 +547,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "LanguageTA" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LanguageTA>>(instance.dbStoreList.listLanguageTA);
 			//3.从内存中导出到硬盘上。。
@@ -470,8 +555,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeLanguageTW()
@@ -479,6 +566,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "LanguageTW" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LanguageTW>>(instance.dbStoreList.listLanguageTW);
 			//3.从内存中导出到硬盘上。。
@@ -486,8 +574,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeLanguageVT()
@@ -495,6 +585,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "LanguageVT" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LanguageVT>>(instance.dbStoreList.listLanguageVT);
 			//3.从内存中导出到硬盘上。。
@@ -502,8 +593,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeLastName()
@@ -511,6 +604,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "LastName" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LastName>>(instance.dbStoreList.listLastName);
 			//3.从内存中导出到硬盘上。。
@@ -518,8 +612,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeLegendRecruitRank()
@@ -527,6 +623,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "LegendRecruitRank" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LegendRecruitRank>>(instance.dbStoreList.listLegendRecruitRank);
 			//3.从内存中导出到硬盘上。。
@@ -534,8 +631,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeLegendRecruitTimes()
@@ -543,6 +642,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "LegendRecruitTimes" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LegendRecruitTimes>>(instance.dbStoreList.listLegendRecruitTimes);
 			//3.从内存中导出到硬盘上。。
@@ -550,8 +650,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeLevelUpReward()
@@ -559,6 +661,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "LevelUpReward" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LevelUpReward>>(instance.dbStoreList.listLevelUpReward);
 			//3.从内存中导出到硬盘上。。
@@ -566,8 +669,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeLoadingHero()
@@ -575,6 +680,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "LoadingHero" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LoadingHero>>(instance.dbStoreList.listLoadingHero);
 			//3.从内存中导出到硬盘上。。
@@ -582,8 +688,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeLoadingTips()
@@ -591,6 +699,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "LoadingTips" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LoadingTips>>(instance.dbStoreList.listLoadingTips);
 			//3.从内存中导出到硬盘上。。
@@ -598,8 +707,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeLoginActReward()
@@ -607,6 +718,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "LoginActReward" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LoginActReward>>(instance.dbStoreList.listLoginActReward);
 			//3.从内存中导出到硬盘上。。
@@ -614,8 +726,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeLoginLottery()
@@ -623,6 +737,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "LoginLottery" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LoginLottery>>(instance.dbStoreList.listLoginLottery);
 			//3.从内存中导出到硬盘上。。
@@ -630,8 +745,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeLoginLotteryBase()
@@ -639,6 +756,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "LoginLotteryBase" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LoginLotteryBase>>(instance.dbStoreList.listLoginLotteryBase);
 			//3.从内存中导出到硬盘上。。
@@ -646,8 +764,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeLottery()
@@ -655,6 +775,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "Lottery" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<Lottery>>(instance.dbStoreList.listLottery);
 			//3.从内存中导出到硬盘上。。
@@ -662,8 +783,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeLotteryBase()
@@ -671,6 +794,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "LotteryBase" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LotteryBase>>(instance.dbStoreList.listLotteryBase);
 			//3.从内存中导出到硬盘上。。
@@ -678,8 +802,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeLuckyTurntable()
@@ -687,6 +813,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "LuckyTurntable" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LuckyTurntable>>(instance.dbStoreList.listLuckyTurntable);
 			//3.从内存中导出到硬盘上。。
@@ -694,8 +821,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeLuckyTurntableBase()
@@ -703,6 +832,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "LuckyTurntableBase" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LuckyTurntableBase>>(instance.dbStoreList.listLuckyTurntableBase);
 			//3.从内存中导出到硬盘上。。
@@ -710,8 +840,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeMaleFirstName()
@@ -719,6 +851,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "MaleFirstName" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<MaleFirstName>>(instance.dbStoreList.listMaleFirstName);
 			//3.从内存中导出到硬盘上。。
@@ -726,8 +859,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeMineBase()
@@ -735,6 +870,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "MineBase" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<MineBase>>(instance.dbStoreList.listMineBase);
 			//3.从内存中导出到硬盘上。。
@@ -742,8 +878,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeMineProduction()
@@ -751,6 +889,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "MineProduction" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<MineProduction>>(instance.dbStoreList.listMineProduction);
 			//3.从内存中导出到硬盘上。。
@@ -758,8 +897,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeMineSpeed()
@@ -767,6 +908,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "MineSpeed" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<MineSpeed>>(instance.dbStoreList.listMineSpeed);
 			//3.从内存中导出到硬盘上。。
@@ -774,8 +916,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeMineUnlock()
@@ -783,6 +927,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "MineUnlock" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<MineUnlock>>(instance.dbStoreList.listMineUnlock);
 			//3.从内存中导出到硬盘上。。
@@ -790,8 +935,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeModelSound()
@@ -799,6 +946,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "ModelSound" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<ModelSound>>(instance.dbStoreList.listModelSound);
 			//3.从内存中导出到硬盘上。。
@@ -806,8 +954,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeMonsterBase()
@@ -815,6 +965,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "MonsterBase" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<MonsterBase>>(instance.dbStoreList.listMonsterBase);
 			//3.从内存中导出到硬盘上。。
@@ -822,8 +973,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
 		public void SelfSerializeMonsterProperty()
@@ -831,6 +984,7 @@ namespace SanGuo.DB
 			string dbTempDir = CheckDBTempDir();
             //1.获取要写入到的目标文件:
             FileStream fs = File.Open(dbTempDir+ "/" + "MonsterProperty" + ".pro", FileMode.Create);
+			try {
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<MonsterProperty>>(instance.dbStoreList.listMonsterProperty);
 			//3.从内存中导出到硬盘上。。
@@ -838,8 +992,10 @@ namespace SanGuo.DB
 			fs.Write(msgBufffer,0,msgBufffer.Length);
 			
 			msgStream.Close();
-			fs.Close ();
 			msgStream = null;
+			} finally {
+			fs.Close ();
+			}
 			fs= null;
 		}
         #endregion
