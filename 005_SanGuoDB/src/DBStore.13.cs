@@ -30,6 +30,7 @@ namespace SanGuo.DB
             // overload opens with read/write access and no sharing, so another open of the same
             // file fails until Close.
             FileStream destination = File.Open($"{str}/SignReward.pro", FileMode.Create);
+            try {
             // The list is read through instance rather than this, so the data saved is whatever
             // the object referred to by instance holds, not necessarily the object this method is
             // called on.
@@ -44,10 +45,12 @@ namespace SanGuo.DB
             // The memory stream can be closed first because its bytes were already copied into the
             // array.
             streamData.Close();
+            streamData = null;
             // Closing the FileStream flushes its buffer to disk and releases the handle, after
             // which the file can be opened again by another call.
+            } finally {
             destination.Close();
-            streamData = null;
+            }
             destination = null;
         }
         /// <summary>
@@ -58,12 +61,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/Skill.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<Skill>>(instance.dbStoreList.listSkill);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -75,12 +81,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/SkillBase.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SkillBase>>(instance.dbStoreList.listSkillBase);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -91,12 +100,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/SkillElement.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SkillElement>>(instance.dbStoreList.listSkillElement);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -107,12 +119,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/SkillGift.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SkillGift>>(instance.dbStoreList.listSkillGift);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -123,12 +138,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/SkillPoint.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SkillPoint>>(instance.dbStoreList.listSkillPoint);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -140,12 +158,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/SkillSound.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SkillSound>>(instance.dbStoreList.listSkillSound);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -157,12 +178,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/SkillTree.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SkillTree>>(instance.dbStoreList.listSkillTree);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -173,12 +197,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/Skin.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<Skin>>(instance.dbStoreList.listSkin);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -190,12 +217,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/SnowmanBase.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SnowmanBase>>(instance.dbStoreList.listSnowmanBase);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -207,12 +237,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/SnowmanQuestion.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SnowmanQuestion>>(instance.dbStoreList.listSnowmanQuestion);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -223,12 +256,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/SoulCost.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SoulCost>>(instance.dbStoreList.listSoulCost);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -239,12 +275,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/SoulSkill.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SoulSkill>>(instance.dbStoreList.listSoulSkill);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -255,12 +294,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/Sound.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<Sound>>(instance.dbStoreList.listSound);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -271,12 +313,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/SoundGroup.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SoundGroup>>(instance.dbStoreList.listSoundGroup);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -287,12 +332,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/SpeBase.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SpeBase>>(instance.dbStoreList.listSpeBase);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -303,12 +351,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/SpeRefCost.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SpeRefCost>>(instance.dbStoreList.listSpeRefCost);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -319,12 +370,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/SpiritPurchase.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SpiritPurchase>>(instance.dbStoreList.listSpiritPurchase);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -335,12 +389,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/StaminaPurchase.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<StaminaPurchase>>(instance.dbStoreList.listStaminaPurchase);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -351,12 +408,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/StaminaReward.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<StaminaReward>>(instance.dbStoreList.listStaminaReward);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -367,12 +427,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/StarCondition.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<StarCondition>>(instance.dbStoreList.listStarCondition);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -384,12 +447,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/SysSwitch.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SysSwitch>>(instance.dbStoreList.listSysSwitch);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -400,12 +466,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/Talent.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<Talent>>(instance.dbStoreList.listTalent);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -415,12 +484,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/TalentBase.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TalentBase>>(instance.dbStoreList.listTalentBase);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -432,12 +504,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/TalentDrawChooseItem.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TalentDrawChooseItem>>(instance.dbStoreList.listTalentDrawChooseItem);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -448,12 +523,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/TalentDrawFirst.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TalentDrawFirst>>(instance.dbStoreList.listTalentDrawFirst);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -464,12 +542,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/TalentSkill.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TalentSkill>>(instance.dbStoreList.listTalentSkill);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -479,14 +560,17 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/Task.pro", FileMode.Create);
+            try {
             // System.Threading.Tasks is not imported in this file, so Task in this type argument
             // is not the threading type.
             MemoryStream streamData = CommonFunc.GetMSGStream<List<Task>>(instance.dbStoreList.listTask);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -497,12 +581,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/TaskType.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TaskType>>(instance.dbStoreList.listTaskType);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -513,12 +600,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/TeamChallengeLevel.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TeamChallengeLevel>>(instance.dbStoreList.listTeamChallengeLevel);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -529,12 +619,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/TeamChallengeLevelSearch.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TeamChallengeLevelSearch>>(instance.dbStoreList.listTeamChallengeLevelSearch);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -545,12 +638,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/TeamChallengeMonster.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TeamChallengeMonster>>(instance.dbStoreList.listTeamChallengeMonster);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -561,12 +657,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/TeamChallengePrecious.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TeamChallengePrecious>>(instance.dbStoreList.listTeamChallengePrecious);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -577,12 +676,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/TeamChallengeReward.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TeamChallengeReward>>(instance.dbStoreList.listTeamChallengeReward);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -593,12 +695,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/ToolResult.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<ToolResult>>(instance.dbStoreList.listToolResult);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -609,12 +714,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/TopCupReward.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TopCupReward>>(instance.dbStoreList.listTopCupReward);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -625,12 +733,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/Tower.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<Tower>>(instance.dbStoreList.listTower);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -640,12 +751,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/TowerAward.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TowerAward>>(instance.dbStoreList.listTowerAward);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -656,12 +770,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/TowerNormalAward.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TowerNormalAward>>(instance.dbStoreList.listTowerNormalAward);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -672,12 +789,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/Travel.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<Travel>>(instance.dbStoreList.listTravel);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -687,12 +807,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/TravelAward.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TravelAward>>(instance.dbStoreList.listTravelAward);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -703,12 +826,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/TravelBase.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TravelBase>>(instance.dbStoreList.listTravelBase);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -719,12 +845,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/TravelGroupQueue.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TravelGroupQueue>>(instance.dbStoreList.listTravelGroupQueue);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -735,12 +864,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/TravelGroupShow.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TravelGroupShow>>(instance.dbStoreList.listTravelGroupShow);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -751,12 +883,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/TravelMonster.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TravelMonster>>(instance.dbStoreList.listTravelMonster);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -766,12 +901,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/TravelStageAward.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TravelStageAward>>(instance.dbStoreList.listTravelStageAward);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -782,12 +920,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/Treasure.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<Treasure>>(instance.dbStoreList.listTreasure);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -797,12 +938,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/TreasureBase.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TreasureBase>>(instance.dbStoreList.listTreasureBase);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -812,12 +956,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/TreasureLevel.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TreasureLevel>>(instance.dbStoreList.listTreasureLevel);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -828,12 +975,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/TreasureProperty.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TreasureProperty>>(instance.dbStoreList.listTreasureProperty);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -844,12 +994,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/TreasureRecycle.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TreasureRecycle>>(instance.dbStoreList.listTreasureRecycle);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -860,12 +1013,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/TreasureUpgradeReward.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TreasureUpgradeReward>>(instance.dbStoreList.listTreasureUpgradeReward);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
         /// <summary>
@@ -876,12 +1032,15 @@ namespace SanGuo.DB
         {
             string str = this.CheckDBTempDir();
             FileStream destination = File.Open($"{str}/TrialBase.pro", FileMode.Create);
+            try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TrialBase>>(instance.dbStoreList.listTrialBase);
             byte[] bytes = streamData.ToArray();
             destination.Write(bytes, 0, bytes.Length);
             streamData.Close();
-            destination.Close();
             streamData = null;
+            } finally {
+            destination.Close();
+            }
             destination = null;
         }
     }
