@@ -13,13 +13,16 @@ namespace SanGuo.DB
         public void SelfSerializeTrialRebornCost() {
             string strTempPath = CheckDBTempDir();
             var fs = File.Open(strTempPath + "/TrialRebornCost.pro", FileMode.Create);
+            try {
             
             var stream = CommonFunc.GetMSGStream( instance.dbStoreList.listTrialRebornCost );
             var buf = stream.ToArray();
             fs.Write( buf, 0, buf.Length );
             stream.Close();
-            fs.Close();
             stream = null;
+            } finally {
+            fs.Close();
+            }
             fs = null;
         }
         /// <summary>
@@ -28,13 +31,16 @@ namespace SanGuo.DB
         public void SelfSerializeTrialmove() {
             string strTempPath = CheckDBTempDir();
             var fs = File.Open(strTempPath + "/Trialmove.pro", FileMode.Create);
+            try {
             
             var stream = CommonFunc.GetMSGStream( instance.dbStoreList.listTrialmove );
             var buf = stream.ToArray();
             fs.Write( buf, 0, buf.Length );
             stream.Close();
-            fs.Close();
             stream = null;
+            } finally {
+            fs.Close();
+            }
             fs = null;
         }
         /// <summary>
@@ -43,13 +49,16 @@ namespace SanGuo.DB
         public void SelfSerializeUpgrade() {
             string strTempPath = CheckDBTempDir();
             var fs = File.Open(strTempPath + "/Upgrade.pro", FileMode.Create);
+            try {
             
             var stream = CommonFunc.GetMSGStream( instance.dbStoreList.listUpgrade );
             var buf = stream.ToArray();
             fs.Write( buf, 0, buf.Length );
             stream.Close();
-            fs.Close();
             stream = null;
+            } finally {
+            fs.Close();
+            }
             fs = null;
         }
         /// <summary>
@@ -58,13 +67,16 @@ namespace SanGuo.DB
         public void SelfSerializeVip() {
             string strTempPath = CheckDBTempDir();
             var fs = File.Open(strTempPath + "/Vip.pro", FileMode.Create);
+            try {
             
             var stream = CommonFunc.GetMSGStream( instance.dbStoreList.listVip );
             var buf = stream.ToArray();
             fs.Write( buf, 0, buf.Length );
             stream.Close();
-            fs.Close();
             stream = null;
+            } finally {
+            fs.Close();
+            }
             fs = null;
         }
         /// <summary>
@@ -73,13 +85,16 @@ namespace SanGuo.DB
         public void SelfSerializeVipBase() {
             string strTempPath = CheckDBTempDir();
             var fs = File.Open(strTempPath + "/VipBase.pro", FileMode.Create);
+            try {
             
             var stream = CommonFunc.GetMSGStream( instance.dbStoreList.listVipBase );
             var buf = stream.ToArray();
             fs.Write( buf, 0, buf.Length );
             stream.Close();
-            fs.Close();
             stream = null;
+            } finally {
+            fs.Close();
+            }
             fs = null;
         }
         /// <summary>
@@ -88,13 +103,16 @@ namespace SanGuo.DB
         public void SelfSerializeVipCount() {
             string strTempPath = CheckDBTempDir();
             var fs = File.Open(strTempPath + "/VipCount.pro", FileMode.Create);
+            try {
             
             var stream = CommonFunc.GetMSGStream( instance.dbStoreList.listVipCount );
             var buf = stream.ToArray();
             fs.Write( buf, 0, buf.Length );
             stream.Close();
-            fs.Close();
             stream = null;
+            } finally {
+            fs.Close();
+            }
             fs = null;
         }
         /// <summary>
@@ -103,13 +121,16 @@ namespace SanGuo.DB
         public void SelfSerializeVipGift() {
             string strTempPath = CheckDBTempDir();
             var fs = File.Open(strTempPath + "/VipGift.pro", FileMode.Create);
+            try {
             
             var stream = CommonFunc.GetMSGStream( instance.dbStoreList.listVipGift );
             var buf = stream.ToArray();
             fs.Write( buf, 0, buf.Length );
             stream.Close();
-            fs.Close();
             stream = null;
+            } finally {
+            fs.Close();
+            }
             fs = null;
         }
         /// <summary>
@@ -118,13 +139,16 @@ namespace SanGuo.DB
         public void SelfSerializeVipMounts() {
             string strTempPath = CheckDBTempDir();
             var fs = File.Open(strTempPath + "/VipMounts.pro", FileMode.Create);
+            try {
             
             var stream = CommonFunc.GetMSGStream( instance.dbStoreList.listVipMounts );
             var buf = stream.ToArray();
             fs.Write( buf, 0, buf.Length );
             stream.Close();
-            fs.Close();
             stream = null;
+            } finally {
+            fs.Close();
+            }
             fs = null;
         }
         /// <summary>
@@ -133,13 +157,16 @@ namespace SanGuo.DB
         public void SelfSerializeVipShow() {
             string strTempPath = CheckDBTempDir();
             var fs = File.Open(strTempPath + "/VipShow.pro", FileMode.Create);
+            try {
             
             var stream = CommonFunc.GetMSGStream( instance.dbStoreList.listVipShow );
             var buf = stream.ToArray();
             fs.Write( buf, 0, buf.Length );
             stream.Close();
-            fs.Close();
             stream = null;
+            } finally {
+            fs.Close();
+            }
             fs = null;
         }
         /// <summary>
@@ -148,13 +175,16 @@ namespace SanGuo.DB
         public void SelfSerializeWeather() {
             string strTempPath = CheckDBTempDir();
             var fs = File.Open(strTempPath + "/Weather.pro", FileMode.Create);
+            try {
             
             var stream = CommonFunc.GetMSGStream( instance.dbStoreList.listWeather );
             var buf = stream.ToArray();
             fs.Write( buf, 0, buf.Length );
             stream.Close();
-            fs.Close();
             stream = null;
+            } finally {
+            fs.Close();
+            }
             fs = null;
         }
         /// <summary>
@@ -163,13 +193,16 @@ namespace SanGuo.DB
         public void SelfSerializeWorldBoss() {
             string strTempPath = CheckDBTempDir();
             var fs = File.Open(strTempPath + "/WorldBoss.pro", FileMode.Create);
+            try {
             
             var stream = CommonFunc.GetMSGStream( instance.dbStoreList.listWorldBoss );
             var buf = stream.ToArray();
             fs.Write( buf, 0, buf.Length );
             stream.Close();
-            fs.Close();
             stream = null;
+            } finally {
+            fs.Close();
+            }
             fs = null;
         }
         /// <summary>
@@ -178,13 +211,16 @@ namespace SanGuo.DB
         public void SelfSerializeWorldBossBase() {
             string strTempPath = CheckDBTempDir();
             var fs = File.Open(strTempPath + "/WorldBossBase.pro", FileMode.Create);
+            try {
             
             var stream = CommonFunc.GetMSGStream( instance.dbStoreList.listWorldBossBase );
             var buf = stream.ToArray();
             fs.Write( buf, 0, buf.Length );
             stream.Close();
-            fs.Close();
             stream = null;
+            } finally {
+            fs.Close();
+            }
             fs = null;
         }
         /// <summary>
@@ -193,13 +229,16 @@ namespace SanGuo.DB
         public void SelfSerializeWorldBossCity() {
             string strTempPath = CheckDBTempDir();
             var fs = File.Open(strTempPath + "/WorldBossCity.pro", FileMode.Create);
+            try {
             
             var stream = CommonFunc.GetMSGStream( instance.dbStoreList.listWorldBossCity );
             var buf = stream.ToArray();
             fs.Write( buf, 0, buf.Length );
             stream.Close();
-            fs.Close();
             stream = null;
+            } finally {
+            fs.Close();
+            }
             fs = null;
         }
         /// <summary>
@@ -208,13 +247,16 @@ namespace SanGuo.DB
         public void SelfSerializeWorldBossLevel() {
             string strTempPath = CheckDBTempDir();
             var fs = File.Open(strTempPath + "/WorldBossLevel.pro", FileMode.Create);
+            try {
             
             var stream = CommonFunc.GetMSGStream( instance.dbStoreList.listWorldBossLevel );
             var buf = stream.ToArray();
             fs.Write( buf, 0, buf.Length );
             stream.Close();
-            fs.Close();
             stream = null;
+            } finally {
+            fs.Close();
+            }
             fs = null;
         }
         /// <summary>
@@ -223,13 +265,16 @@ namespace SanGuo.DB
         public void SelfSerializeWorldBossLevelRewardShow() {
             string strTempPath = CheckDBTempDir();
             var fs = File.Open(strTempPath + "/WorldBossLevelRewardShow.pro", FileMode.Create);
+            try {
             
             var stream = CommonFunc.GetMSGStream( instance.dbStoreList.listWorldBossLevelRewardShow );
             var buf = stream.ToArray();
             fs.Write( buf, 0, buf.Length );
             stream.Close();
-            fs.Close();
             stream = null;
+            } finally {
+            fs.Close();
+            }
             fs = null;
         }
         /// <summary>
@@ -238,13 +283,16 @@ namespace SanGuo.DB
         public void SelfSerializeWorldBossRankReward() {
             string strTempPath = CheckDBTempDir();
             var fs = File.Open(strTempPath + "/WorldBossRankReward.pro", FileMode.Create);
+            try {
             
             var stream = CommonFunc.GetMSGStream( instance.dbStoreList.listWorldBossRankReward );
             var buf = stream.ToArray();
             fs.Write( buf, 0, buf.Length );
             stream.Close();
-            fs.Close();
             stream = null;
+            } finally {
+            fs.Close();
+            }
             fs = null;
         }
         /// <summary>
@@ -253,13 +301,16 @@ namespace SanGuo.DB
         public void SelfSerializerelics() {
             string strTempPath = CheckDBTempDir();
             var fs = File.Open(strTempPath + "/relics.pro", FileMode.Create);
+            try {
             
             var stream = CommonFunc.GetMSGStream( instance.dbStoreList.listrelics );
             var buf = stream.ToArray();
             fs.Write( buf, 0, buf.Length );
             stream.Close();
-            fs.Close();
             stream = null;
+            } finally {
+            fs.Close();
+            }
             fs = null;
         }
 		/// <summary>
