@@ -121,8 +121,14 @@ public class UIBreakoutMove : MonoBehaviour {
 	       	if (Input.touchCount > 1) 
 			{
 					// A pinch zooms in when the fingers spread and zooms out otherwise, judged
-					// against the finger positions stored from the previous moved frame.
-					if (Input.GetTouch(0).phase == TouchPhase.Moved || Input.GetTouch(1).phase == TouchPhase.Moved)
+					// against the finger positions stored from the previous moved frame, or from
+					// the frame a finger of the pair landed.
+					if (Input.GetTouch(0).phase == TouchPhase.Began || Input.GetTouch(1).phase == TouchPhase.Began)
+					{
+						oldPosition1 = Input.GetTouch(0).position;
+						oldPosition2 = Input.GetTouch(1).position;
+					}
+					else if (Input.GetTouch(0).phase == TouchPhase.Moved || Input.GetTouch(1).phase == TouchPhase.Moved)
 					{	//双指操作放大缩小
 						 Vector2 nowPosition1 = Input.GetTouch(0).position;
                        	 Vector2 nowPosition2 = Input.GetTouch(1).position;
@@ -138,8 +144,7 @@ public class UIBreakoutMove : MonoBehaviour {
                       		 		 setCamPos(false);
 							}
                           
-						 // These positions are stored for comparison on the next frame. On the
-						 // very first pinch they are still zero.
+						 // These positions are stored for comparison on the next frame.
 						 oldPosition1 = nowPosition1;
                        	 oldPosition2 = nowPosition2;
 					}
@@ -190,7 +195,7 @@ public class UIBreakoutMove : MonoBehaviour {
 		if(x>Right+SetAddRoApp(true,false)){
 			smoothTimex=(System.Math.Abs((System.Math.Abs(x))-System.Math.Abs((Right+SetAddRoApp(true,false)))))/10;
 		}else if(x<Left+SetAddRoApp(false,false)){
-			smoothTimex=(System.Math.Abs(System.Math.Abs((Left+SetAddRoApp(false,false))))-System.Math.Abs((x)))/10;
+			smoothTimex=(System.Math.Abs((System.Math.Abs(x))-System.Math.Abs((Left+SetAddRoApp(false,false)))))/10;
 		}else{
 			smoothTimex=0;
 		}
@@ -201,7 +206,7 @@ public class UIBreakoutMove : MonoBehaviour {
 		if(y>Up+SetAddRoApp(true,true)){
 			smoothTimey=(System.Math.Abs((System.Math.Abs(y))-System.Math.Abs((Up+SetAddRoApp(true,true)))))/10;
 		}else if(y<Down+SetAddRoApp(false,true)){
-			smoothTimey=(System.Math.Abs(System.Math.Abs((Down+SetAddRoApp(false,true))))-System.Math.Abs((y)))/10;
+			smoothTimey=(System.Math.Abs((System.Math.Abs(y))-System.Math.Abs((Down+SetAddRoApp(false,true)))))/10;
 		}else{
 			smoothTimey=0;
 		}
