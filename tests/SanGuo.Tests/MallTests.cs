@@ -526,7 +526,9 @@ namespace SanGuo.Tests
                 // panel, whose portrait opens the player's role panel on its role info.
                 string uid = visitor.UserID.ToString();
                 City.TapCity("OtherPlayers/" + uid);
-                Assert.Equal("Visitor", Text(City.Main().gameObject, "UIOtherPlayers/" + uid + "/Name"));
+                // The name tags are built again one a frame whenever the city starts them over.
+                Assert.True(EngineLoop.RunUntil(() => City.Main().transform.Find("UIOtherPlayers/" + uid + "/Name") != null
+                    && Text(City.Main().gameObject, "UIOtherPlayers/" + uid + "/Name") == "Visitor", 10f));
                 Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PlayerOtherPlayersWnd.NAME), 10f));
                 Transform panel = City.Wnd(PlayerOtherPlayersWnd.NAME).transform;
                 Assert.True(EngineLoop.RunUntil(() => panel.Find("PanelWnd1/Icon/BtnIcon") != null, 10f));
