@@ -133,7 +133,11 @@ public class TowerEmbattleWndComponent : MonoBehaviour
 		heroSortList =new List<RecruitHero>(heroProxy.HeroDataDic.Values);//克隆hero的数据
         // SortHeroOverdue moves unavailable heroes behind available ones, and
         // CommonDefine.SortHeroList orders the heroes within each group.
-        heroSortList.Sort((left, right) => SortHeroOverdue(left, right) != 0 ? SortHeroOverdue(left, right) : CommonDefine.SortHeroList(left, right));//排序
+        heroSortList.Sort((left, right) =>
+        {
+            int overdue = SortHeroOverdue(left, right);
+            return overdue != 0 ? overdue : CommonDefine.SortHeroList(left, right);
+        });//排序
 		MaxSum= tower.AvailableHeroNum;
 
         // Must run before the two draw calls. It fills embattleTid, which SetEmbattleHeroIcon

@@ -597,14 +597,7 @@ public class UI_AllHeroWnd : MonoBehaviour
     void InitItemDataMainTest(GameObject item, int index)
     {
         if(this.gameObject.activeSelf)
-        {
-            Coroutine running;
-            if (cloneRoutines.TryGetValue(item, out running) && running != null)
-            {
-                this.StopCoroutine(running);
-            }
-            cloneRoutines[item] = this.StartCoroutine(CloneItem(item, index));
-        }
+            PublicFunction.RestartCoroutine(this, cloneRoutines, item, CloneItem(item, index));
     }
 
     /// <summary>

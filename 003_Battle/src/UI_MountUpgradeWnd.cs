@@ -48,6 +48,10 @@ public class UI_MountUpgradeWnd : MonoBehaviour {
     private void Update() { }
 
     private void OnDestroy() {
+        ReleaseMountRenderTexture();
+    }
+
+    private void ReleaseMountRenderTexture() {
         if (mountRenderTexture != null) {
             mountRenderTexture.Release();
             Destroy(mountRenderTexture);
@@ -74,10 +78,7 @@ public class UI_MountUpgradeWnd : MonoBehaviour {
         renderTex.SetRect(-(roit.x + 8) / 2, -6755 - (roit.y + 8) / 2, roit.x + 8, roit.y + 8);
         // The camera draws into this texture and renderTex displays it, so the 3D mount appears
         // inside the NGUI window; a new texture is created on every call and the previous one released.
-        if (mountRenderTexture != null) {
-            mountRenderTexture.Release();
-            Destroy(mountRenderTexture);
-        }
+        ReleaseMountRenderTexture();
         RenderTexture renderTexture = new RenderTexture((int)roit.x + 8, (int)roit.y + 8, 6);
         mountRenderTexture = renderTexture;
         renderTex.mainTexture = renderTexture;
