@@ -14,9 +14,9 @@ static class Program
 		int frames = 0;
 		float seconds = 20f;
 		if (Environment.GetEnvironmentVariable("ENGINE_DATA_PATH") == null)
-			EngineLoop.DataPath = "003_Battle/data";
+			EngineLoop.DataPath = "data";
 		if (Environment.GetEnvironmentVariable("ENGINE_RESOURCES_PATH") == null)
-			EngineLoop.ResourcesPath = "003_Battle/data/Resources" + Path.PathSeparator + "005_SanGuoDB/data";
+			EngineLoop.ResourcesPath = "data/Resources";
 		if (Environment.GetEnvironmentVariable("ENGINE_PERSISTENT_DATA_PATH") == null)
 			EngineLoop.PersistentDataPath = Path.Combine(Path.GetTempPath(), "SanGuoClient");
 		EngineLoop.RealTime = true;

@@ -65,12 +65,12 @@ namespace SanGuo.Tests
         public void ShippedTablesLoadFromTheirXml()
         {
             string dir = AppContext.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "005_SanGuoDB")))
+            while (!File.Exists(Path.Combine(dir, "SanGuo.sln")))
             {
                 dir = Path.GetDirectoryName(dir);
             }
             string saved = EngineLoop.ResourcesPath;
-            EngineLoop.ResourcesPath = Path.Combine(dir, "005_SanGuoDB", "data");
+            EngineLoop.ResourcesPath = Path.Combine(dir, "data", "Resources");
             try
             {
                 DBStoreEx store = new DBStoreEx();

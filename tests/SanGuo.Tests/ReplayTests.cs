@@ -17,7 +17,7 @@ namespace SanGuo.Tests
             // loads the battle level with its HUD and plays the report action by action, then its end
             // action opens the result window.
             BattleScene battle = Game.GetScenesManager().GetBattleScene();
-            battle.RePlayWithLoaclData(Path.Combine(GameFixture.Root(), "003_Battle/data/FightReportData.bytes"));
+            battle.RePlayWithLoaclData(Path.Combine(GameFixture.Root(), "data/FightReportData.bytes"));
             Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().GetBattleScene().AllReportsPlayed, 30f));
             Assert.Equal(new[] { true }, battle.ReportResults);
             Assert.True(EngineLoop.RunUntil(() => Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME), 10f));

@@ -20,9 +20,9 @@ namespace SanGuo.Tests
         public GameFixture()
         {
             string root = Root();
-            EngineLoop.DataPath = Path.Combine(root, "003_Battle/data");
-            EngineLoop.StreamingAssetsPath = Path.Combine(root, "003_Battle/data/StreamingAssets");
-            EngineLoop.ResourcesPath = Path.Combine(root, "003_Battle/data/Resources") + Path.PathSeparator + Path.Combine(root, "005_SanGuoDB/data");
+            EngineLoop.DataPath = Path.Combine(root, "data");
+            EngineLoop.StreamingAssetsPath = Path.Combine(root, "data/StreamingAssets");
+            EngineLoop.ResourcesPath = Path.Combine(root, "data/Resources");
             EngineLoop.PersistentDataPath = Path.Combine(Path.GetTempPath(), "SanGuoTests-" + Guid.NewGuid().ToString("N"));
             EngineLoop.RealTime = true;
             // The server stand-in on the port that the shipped Config.xml names, or on SANGUO_SERVER_PORT
