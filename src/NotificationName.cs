@@ -1,5 +1,5 @@
 /*
- * Notification ids under the names these files use: GuideWnd.7, MagicalBoxTenComp, UI_HeroFragmentData, UI_HeroRebirthWnd.
+ * Notification ids under the names these files use: GuideWnd.ClickGuide, MagicalBoxTenComp, UI_HeroFragmentData, UI_HeroRebirthWnd.
  * A member naming a server message takes that message's NET_ID_DEFINE.ID value: NetManager hands
  * the message to the proxies under that id and they pass it on to the windows under the same one.
  * A tip text goes to ErrorCodeWnd (1114117), an item fly-in to 1114119, a scene-loading fade to
