@@ -7,7 +7,7 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Jobs 12, 13 and 15: activities and the trial, world boss, invasion and snowman, and the camp,
+    // Activities and the trial, world boss, invasion and snowman, and the camp,
     // through their windows' buttons where the game shows them, else through the proxy as the program
     // registers it, against the server stand-in.
     [Collection("EngineLoop")]

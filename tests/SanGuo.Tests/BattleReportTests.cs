@@ -5,7 +5,7 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Job 1: battle reports through the precompiled BattleSerializer.
+    // Battle reports through the precompiled BattleSerializer.
     public class BattleReportTests
     {
         private static readonly BattleSerializer Model = new BattleSerializer();

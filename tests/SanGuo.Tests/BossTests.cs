@@ -7,7 +7,7 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Job 13: the invasion window, the world boss window and its fight, each from where the game starts it,
+    // The invasion window, the world boss window and its fight, each from where the game starts it,
     // through the proxies as the program registers them, against the server stand-in.
     [Collection("EngineLoop")]
     public class BossTests

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Job 15: the camp, through its windows: the camp choice, the camp main window, the camp battle
+    // The camp, through its windows: the camp choice, the camp main window, the camp battle
     // map, the mine window with a mine's pop-out menu and the grain convoy.
     [Collection("EngineLoop")]
     public class CampTests

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Jobs 9 and 12: the formation window (EmbattleSceneWnd) opened where the game opens it,
+    // The formation window (EmbattleSceneWnd) opened where the game opens it,
     // a hero placed as its hero list places one or dragged from slot to slot, and its fight button;
     // the campaign line-up with a friend's lent hero.
     [Collection("EngineLoop")]

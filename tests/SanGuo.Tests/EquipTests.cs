@@ -9,7 +9,7 @@ using HeroProperty = CommonDefine.HeroProperty;
 
 namespace SanGuo.Tests
 {
-    // Job 7: artifacts (ArtifactProxy, ArtifactSwitchWnd) and relics (RelicsProxy); job 8: the hero recruit draw
+    // Artifacts (ArtifactProxy, ArtifactSwitchWnd) and relics (RelicsProxy); the hero recruit draw
     // (HeroRecruitProxy, HeroRecruitWnd), the magic box, the lottery (LotteryProxy, LotteryWnd), the talent card draw and
     // the treasure box (TreasureProxy, TreasureDrawCardWnd).
     [Collection("EngineLoop")]

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Job 7: hero equipment (EquipmentProxy, the upgrade popup UpgradeWnd), treasures (TreasureProxy) and the fuse
+    // Hero equipment (EquipmentProxy, the upgrade popup UpgradeWnd), treasures (TreasureProxy) and the fuse
     // window (PlayerFuseWnd).
     [Collection("EngineLoop")]
     public class GearTests

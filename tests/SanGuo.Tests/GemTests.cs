@@ -7,7 +7,7 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Job 7: gems in the hero's equipment (EquipmentProxy, the equipment window EquipmentWnd).
+    // Gems in the hero's equipment (EquipmentProxy, the equipment window EquipmentWnd).
     [Collection("EngineLoop")]
     public class GemTests
     {

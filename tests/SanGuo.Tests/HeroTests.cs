@@ -12,8 +12,8 @@ using PropertyData = Assets.Scripts.View.UI.Hero.CalculateProperty.HeroPropertyD
 
 namespace SanGuo.Tests
 {
-    // Job 6: heroes. The hero list the login asks for, a level-up round trip, and the property and
-    // fight-power sums the hero screens show. Job 9: the main formation read and saved.
+    // Heroes. The hero list the login asks for, a level-up round trip, and the property and
+    // fight-power sums the hero screens show. The main formation read and saved.
     [Collection("EngineLoop")]
     public class HeroTests
     {

@@ -8,9 +8,9 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Job 14 (the guild finder and lobby from the main city's guild entry, the league proxies beside it,
-    // the main window's turntable and back gift)
-    // and job 16 (the friend window), through the proxies NetManager registers.
+    // The guild finder and lobby from the main city's guild entry, the league proxies beside it,
+    // the main window's turntable and back gift
+    // and the friend window, through the proxies NetManager registers.
     [Collection("EngineLoop")]
     public class LeagueTests
     {

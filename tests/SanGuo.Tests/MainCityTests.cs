@@ -4,7 +4,7 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Issue 18: the main city's menu, its level and its buildings; job 20's rank window (issue 22).
+    // The main city's menu, its level and its buildings; the rank window.
     [Collection("EngineLoop")]
     public class MainCityTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Jobs 17 (the shop window's list, the sign-in record, the exp shop, the promotions, the city's other players) and 22 (redeem codes) against the server stand-in.
+    // The shop window's list, the sign-in record, the exp shop, the promotions, the city's other players and redeem codes against the server stand-in.
     [Collection("EngineLoop")]
     public class MallTests
     {

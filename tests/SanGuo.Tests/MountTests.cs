@@ -7,7 +7,7 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Job 7: the mount (MountProxy, MountWnd).
+    // The mount (MountProxy, MountWnd).
     [Collection("EngineLoop")]
     public class MountTests
     {

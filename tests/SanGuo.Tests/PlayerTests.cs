@@ -7,7 +7,7 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Job 21: the guide; job 22: the player's settings, from the windows that send them.
+    // The guide; the player's settings, from the windows that send them.
     [Collection("EngineLoop")]
     public class PlayerTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Jobs 17 (shops, VIP, recharge, promotions) and 18 (bag and recycling, the bag window) against the server stand-in.
+    // Shops, VIP, recharge, promotions, and the bag and recycling with the bag window, against the server stand-in.
     [Collection("EngineLoop")]
     public class ShopTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Jobs 14 (guild) and 16 (friends with their blacklist, chat, mail, share), through the proxies NetManager registers.
+    // The guild and friends with their blacklist, chat, mail and share, through the proxies NetManager registers.
     [Collection("EngineLoop")]
     public class SocialTests
     {

@@ -105,7 +105,7 @@ namespace SanGuo.Tests
         }
 
         /// <summary>
-        /// Job 4, run once for every test that needs a role in the main scene, through the login window's
+        /// Run once for every test that needs a role in the main scene, through the login window's
         /// account panel and start panel: an empty password is refused on the panel; a wrong password is
         /// refused with its tip and the retry box, whose OK button tries again; the switch button leads back
         /// to the account panel, and the test account, unknown to the server, is registered, its role made
@@ -179,7 +179,7 @@ namespace SanGuo.Tests
             Assert.True(EngineLoop.RunUntil(() => errors.tempTextTipsObj != null, 10f));
             EmptyNameTip = errors.tempTextTipsObj.GetComponent<TextTipsComponent>().contentLabel.text;
 
-            // Job 21, here because an open compulsory step turns other flows (the fight result) to the
+            // The guide, here because an open compulsory step turns other flows (the fight result) to the
             // guide: the progress asked for at login opens the level's step, whose first tip shows by
             // itself once the main city is reached; each tap on the tip moves on to the next sub-step,
             // and past the last one the step ends.

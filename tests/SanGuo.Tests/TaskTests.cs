@@ -6,7 +6,7 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Job 19: tasks, seven-day tasks and the level-up; job 20: travel, team PVE, home, offices (the rank window: MainCityTests).
+    // Tasks, seven-day tasks and the level-up; travel, team PVE, home, offices (the rank window: MainCityTests).
     [Collection("EngineLoop")]
     public class TaskTests
     {

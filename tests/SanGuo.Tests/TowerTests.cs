@@ -7,7 +7,7 @@ using Xunit;
 
 namespace SanGuo.Tests
 {
-    // Job 12: the tower window, opened from the main city's menu and fed by its proxy as the
+    // The tower window, opened from the main city's menu and fed by its proxy as the
     // program registers it, against the server stand-in.
     [Collection("EngineLoop")]
     public class TowerTests
