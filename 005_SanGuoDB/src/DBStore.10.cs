@@ -20,28 +20,28 @@ public  partial  class DBStore{
     public void SelfSerializeDailySumPayReward(){
       // The returned string is used only as a folder prefix: the path is that prefix, a slash and
       // the table's file name, so a prefix of Data gives Data/DailySumPayReward.pro.
-      var __tempDir=CheckDBTempDir();
+      var tempDir=CheckDBTempDir();
       // FileMode.Create makes a new file or truncates an existing one, so an older 1000-byte file
       // that now receives 300 bytes ends up exactly 300 bytes long, with no stale tail.
-      var __fs=global::System.IO.File.Open(__tempDir+"/DailySumPayReward.pro",global::System.IO.FileMode.Create);
+      var fs=global::System.IO.File.Open(tempDir+"/DailySumPayReward.pro",global::System.IO.FileMode.Create);
       try {
       // The file is opened before serialization starts, so if this call throws, the file has
       // already been created or truncated and is left empty.
-      var __ms=CF.GetMSGStream<List<DailySumPayReward>>(DBStore.instance.dbStoreList.listDailySumPayReward);
+      var ms=CF.GetMSGStream<List<DailySumPayReward>>(DBStore.instance.dbStoreList.listDailySumPayReward);
       // ToArray copies the serialized bytes into one array, so a single Write call can move them
       // all.
-      var __datas=__ms.ToArray();
+      var datas=ms.ToArray();
       // Offset 0 and count Length cover the whole array: for 300 bytes, indexes 0 through 299
       // reach the file. An empty array gives count 0 and an empty but existing file.
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       // The file holds its data reliably only after Close has flushed it, so another reader that
       // opens the .pro file before this line can see partial content.
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -51,18 +51,18 @@ public  partial  class DBStore{
     public void SelfSerializeDailyTask(){
       // CheckDBTempDir is called afresh in every method rather than once and cached, so no earlier
       // setup call in this code is needed before any method here.
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/DailyTask.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/DailyTask.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<DailyTask>>(DBStore.instance.dbStoreList.listDailyTask);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<DailyTask>>(DBStore.instance.dbStoreList.listDailyTask);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -70,20 +70,20 @@ public  partial  class DBStore{
     /// only parts that differ from the neighbouring methods.
     /// </summary>
     public void SelfSerializeDepreFactor(){
-      var __tempDir=CheckDBTempDir();
+      var tempDir=CheckDBTempDir();
       // The path is joined with a forward slash, which the .NET file APIs accept on Windows as
       // well as on Unity's other platforms.
-      var __fs=global::System.IO.File.Open(__tempDir+"/DepreFactor.pro",global::System.IO.FileMode.Create);
+      var fs=global::System.IO.File.Open(tempDir+"/DepreFactor.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<DepreFactor>>(DBStore.instance.dbStoreList.listDepreFactor);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<DepreFactor>>(DBStore.instance.dbStoreList.listDepreFactor);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -91,20 +91,20 @@ public  partial  class DBStore{
     /// is serialized and the exception reaches the caller.
     /// </summary>
     public void SelfSerializeDrawing(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/Drawing.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/Drawing.pro",global::System.IO.FileMode.Create);
       try {
       // The generic argument must match the list's element type. Here List<Drawing> matches
       // listDrawing, so the call compiles only while that field stays a List<Drawing>.
-      var __ms=CF.GetMSGStream<List<Drawing>>(DBStore.instance.dbStoreList.listDrawing);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<Drawing>>(DBStore.instance.dbStoreList.listDrawing);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -112,20 +112,20 @@ public  partial  class DBStore{
     /// every other method.
     /// </summary>
     public void SelfSerializeDropbox(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/Dropbox.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/Dropbox.pro",global::System.IO.FileMode.Create);
       try {
       // The byte array taken from this stream in the next step means the whole table is held twice
       // in memory for a moment. A 5 MB table briefly needs about 10 MB.
-      var __ms=CF.GetMSGStream<List<Dropbox>>(DBStore.instance.dbStoreList.listDropbox);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<Dropbox>>(DBStore.instance.dbStoreList.listDropbox);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -133,20 +133,20 @@ public  partial  class DBStore{
     /// the second call truncates and rewrites the file from the unchanged list.
     /// </summary>
     public void SelfSerializeEmail(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/Email.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/Email.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<Email>>(DBStore.instance.dbStoreList.listEmail);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
+      var ms=CF.GetMSGStream<List<Email>>(DBStore.instance.dbStoreList.listEmail);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
       // Closing the serialization stream first is harmless to the write, since the bytes were
-      // already copied into __datas and sent to the file.
-      __ms.Close();
-      __ms=null;
+      // already copied into datas and sent to the file.
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -155,18 +155,18 @@ public  partial  class DBStore{
     /// each other.
     /// </summary>
     public void SelfSerializeEquip(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/Equip.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/Equip.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<Equip>>(DBStore.instance.dbStoreList.listEquip);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<Equip>>(DBStore.instance.dbStoreList.listEquip);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -174,20 +174,20 @@ public  partial  class DBStore{
     /// open between calls.
     /// </summary>
     public void SelfSerializeEquipBase(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/EquipBase.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/EquipBase.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<EquipBase>>(DBStore.instance.dbStoreList.listEquipBase);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<EquipBase>>(DBStore.instance.dbStoreList.listEquipBase);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       // The file handle stays open, and the file locked for other writers, from Open until this
       // Close.
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -195,18 +195,18 @@ public  partial  class DBStore{
     /// contents at the moment GetMSGStream runs.
     /// </summary>
     public void SelfSerializeEquipCoinCost(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/EquipCoinCost.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/EquipCoinCost.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<EquipCoinCost>>(DBStore.instance.dbStoreList.listEquipCoinCost);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<EquipCoinCost>>(DBStore.instance.dbStoreList.listEquipCoinCost);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -214,18 +214,18 @@ public  partial  class DBStore{
     /// reflected in EquipMaterialGroup.pro until the method runs again.
     /// </summary>
     public void SelfSerializeEquipMaterialGroup(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/EquipMaterialGroup.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/EquipMaterialGroup.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<EquipMaterialGroup>>(DBStore.instance.dbStoreList.listEquipMaterialGroup);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<EquipMaterialGroup>>(DBStore.instance.dbStoreList.listEquipMaterialGroup);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -233,18 +233,18 @@ public  partial  class DBStore{
     /// in the same folder.
     /// </summary>
     public void SelfSerializeEquipRecycle(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/EquipRecycle.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/EquipRecycle.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<EquipRecycle>>(DBStore.instance.dbStoreList.listEquipRecycle);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<EquipRecycle>>(DBStore.instance.dbStoreList.listEquipRecycle);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -252,18 +252,18 @@ public  partial  class DBStore{
     /// the string must be spelled the same way to keep this table in its own file.
     /// </summary>
     public void SelfSerializeErrorcode(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/Errorcode.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/Errorcode.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<Errorcode>>(DBStore.instance.dbStoreList.listErrorcode);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<Errorcode>>(DBStore.instance.dbStoreList.listErrorcode);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -271,18 +271,18 @@ public  partial  class DBStore{
     /// on another thread while GetMSGStream reads it.
     /// </summary>
     public void SelfSerializeEventRecruit(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/EventRecruit.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/EventRecruit.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<EventRecruit>>(DBStore.instance.dbStoreList.listEventRecruit);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<EventRecruit>>(DBStore.instance.dbStoreList.listEventRecruit);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -290,18 +290,18 @@ public  partial  class DBStore{
     /// method writes from its own list.
     /// </summary>
     public void SelfSerializeExchange(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/Exchange.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/Exchange.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<Exchange>>(DBStore.instance.dbStoreList.listExchange);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<Exchange>>(DBStore.instance.dbStoreList.listExchange);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -309,18 +309,18 @@ public  partial  class DBStore{
     /// by Open in place, truncated or partly filled.
     /// </summary>
     public void SelfSerializeExchangeBase(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/ExchangeBase.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/ExchangeBase.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<ExchangeBase>>(DBStore.instance.dbStoreList.listExchangeBase);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<ExchangeBase>>(DBStore.instance.dbStoreList.listExchangeBase);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -328,18 +328,18 @@ public  partial  class DBStore{
     /// lookup built from it elsewhere.
     /// </summary>
     public void SelfSerializeFemaleFirstName(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/FemaleFirstName.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/FemaleFirstName.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<FemaleFirstName>>(DBStore.instance.dbStoreList.listFemaleFirstName);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<FemaleFirstName>>(DBStore.instance.dbStoreList.listFemaleFirstName);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -347,18 +347,18 @@ public  partial  class DBStore{
     /// independent of the others.
     /// </summary>
     public void SelfSerializeFightBorn(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/FightBorn.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/FightBorn.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<FightBorn>>(DBStore.instance.dbStoreList.listFightBorn);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<FightBorn>>(DBStore.instance.dbStoreList.listFightBorn);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -366,18 +366,18 @@ public  partial  class DBStore{
     /// ToArray needs the finished stream and Write needs the open file.
     /// </summary>
     public void SelfSerializeFightGuide(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/FightGuide.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/FightGuide.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<FightGuide>>(DBStore.instance.dbStoreList.listFightGuide);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<FightGuide>>(DBStore.instance.dbStoreList.listFightGuide);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -385,18 +385,18 @@ public  partial  class DBStore{
     /// other methods.
     /// </summary>
     public void SelfSerializeFightSet(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/FightSet.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/FightSet.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<FightSet>>(DBStore.instance.dbStoreList.listFightSet);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<FightSet>>(DBStore.instance.dbStoreList.listFightSet);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -404,18 +404,18 @@ public  partial  class DBStore{
     /// exactly 1200 bytes long because Create truncates first.
     /// </summary>
     public void SelfSerializeForge(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/Forge.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/Forge.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<Forge>>(DBStore.instance.dbStoreList.listForge);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<Forge>>(DBStore.instance.dbStoreList.listForge);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -423,18 +423,18 @@ public  partial  class DBStore{
     /// next method.
     /// </summary>
     public void SelfSerializeForm(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/Form.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/Form.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<Form>>(DBStore.instance.dbStoreList.listForm);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<Form>>(DBStore.instance.dbStoreList.listForm);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -442,18 +442,18 @@ public  partial  class DBStore{
     /// whatever the list holds is written as it stands.
     /// </summary>
     public void SelfSerializeFormRestrict(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/FormRestrict.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/FormRestrict.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<FormRestrict>>(DBStore.instance.dbStoreList.listFormRestrict);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<FormRestrict>>(DBStore.instance.dbStoreList.listFormRestrict);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -461,18 +461,18 @@ public  partial  class DBStore{
     /// together when a method like this is added for another table.
     /// </summary>
     public void SelfSerializeFragConvert(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/FragConvert.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/FragConvert.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<FragConvert>>(DBStore.instance.dbStoreList.listFragConvert);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<FragConvert>>(DBStore.instance.dbStoreList.listFragConvert);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -480,36 +480,36 @@ public  partial  class DBStore{
     /// separate files.
     /// </summary>
     public void SelfSerializeFunction(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/Function.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/Function.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<Function>>(DBStore.instance.dbStoreList.listFunction);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<Function>>(DBStore.instance.dbStoreList.listFunction);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
     /// Writes the FunctionOpen table, replacing FunctionOpen.pro each time it runs.
     /// </summary>
     public void SelfSerializeFunctionOpen(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/FunctionOpen.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/FunctionOpen.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<FunctionOpen>>(DBStore.instance.dbStoreList.listFunctionOpen);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<FunctionOpen>>(DBStore.instance.dbStoreList.listFunctionOpen);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -517,18 +517,18 @@ public  partial  class DBStore{
     /// shared store and not from fields of this object.
     /// </summary>
     public void SelfSerializeFund(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/Fund.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/Fund.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<Fund>>(DBStore.instance.dbStoreList.listFund);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<Fund>>(DBStore.instance.dbStoreList.listFund);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -536,36 +536,36 @@ public  partial  class DBStore{
     /// share one .pro.
     /// </summary>
     public void SelfSerializeGem(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/Gem.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/Gem.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<Gem>>(DBStore.instance.dbStoreList.listGem);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<Gem>>(DBStore.instance.dbStoreList.listGem);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
     /// Writes listGemCellType to GemCellType.pro with a single Write of the whole serialized array.
     /// </summary>
     public void SelfSerializeGemCellType(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/GemCellType.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/GemCellType.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<GemCellType>>(DBStore.instance.dbStoreList.listGemCellType);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<GemCellType>>(DBStore.instance.dbStoreList.listGemCellType);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -573,18 +573,18 @@ public  partial  class DBStore{
     /// call.
     /// </summary>
     public void SelfSerializeGrowing(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/Growing.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/Growing.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<Growing>>(DBStore.instance.dbStoreList.listGrowing);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<Growing>>(DBStore.instance.dbStoreList.listGrowing);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -592,36 +592,36 @@ public  partial  class DBStore{
     /// sub-step table can be rewritten apart.
     /// </summary>
     public void SelfSerializeGuideStep(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/GuideStep.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/GuideStep.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<GuideStep>>(DBStore.instance.dbStoreList.listGuideStep);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<GuideStep>>(DBStore.instance.dbStoreList.listGuideStep);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
     /// Writes the GuideSubStep table to GuideSubStep.pro.
     /// </summary>
     public void SelfSerializeGuideSubStep(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/GuideSubStep.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/GuideSubStep.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<GuideSubStep>>(DBStore.instance.dbStoreList.listGuideSubStep);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<GuideSubStep>>(DBStore.instance.dbStoreList.listGuideSubStep);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -629,36 +629,36 @@ public  partial  class DBStore{
     /// named after its type.
     /// </summary>
     public void SelfSerializeGuildBase(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/GuildBase.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/GuildBase.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<GuildBase>>(DBStore.instance.dbStoreList.listGuildBase);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<GuildBase>>(DBStore.instance.dbStoreList.listGuildBase);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
     /// Writes the GuildBattleChat table to GuildBattleChat.pro.
     /// </summary>
     public void SelfSerializeGuildBattleChat(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/GuildBattleChat.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/GuildBattleChat.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<GuildBattleChat>>(DBStore.instance.dbStoreList.listGuildBattleChat);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<GuildBattleChat>>(DBStore.instance.dbStoreList.listGuildBattleChat);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -666,18 +666,18 @@ public  partial  class DBStore{
     /// files they produce.
     /// </summary>
     public void SelfSerializeGuildBattleCity(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/GuildBattleCity.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/GuildBattleCity.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<GuildBattleCity>>(DBStore.instance.dbStoreList.listGuildBattleCity);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<GuildBattleCity>>(DBStore.instance.dbStoreList.listGuildBattleCity);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -685,36 +685,36 @@ public  partial  class DBStore{
     /// down, which has its own list and file.
     /// </summary>
     public void SelfSerializeGuildBattlePersonRank(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/GuildBattlePersonRank.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/GuildBattlePersonRank.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<GuildBattlePersonRank>>(DBStore.instance.dbStoreList.listGuildBattlePersonRank);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<GuildBattlePersonRank>>(DBStore.instance.dbStoreList.listGuildBattlePersonRank);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
     /// Writes listGuildBattleRank to GuildBattleRank.pro.
     /// </summary>
     public void SelfSerializeGuildBattleRank(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/GuildBattleRank.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/GuildBattleRank.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<GuildBattleRank>>(DBStore.instance.dbStoreList.listGuildBattleRank);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<GuildBattleRank>>(DBStore.instance.dbStoreList.listGuildBattleRank);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -722,18 +722,18 @@ public  partial  class DBStore{
     /// field and file name alike, and must stay consistent across all three.
     /// </summary>
     public void SelfSerializeGuildBattleSeverPersonRank(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/GuildBattleSeverPersonRank.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/GuildBattleSeverPersonRank.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<GuildBattleSeverPersonRank>>(DBStore.instance.dbStoreList.listGuildBattleSeverPersonRank);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<GuildBattleSeverPersonRank>>(DBStore.instance.dbStoreList.listGuildBattleSeverPersonRank);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -741,36 +741,36 @@ public  partial  class DBStore{
     /// to its own file.
     /// </summary>
     public void SelfSerializeGuildChapter(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/GuildChapter.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/GuildChapter.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<GuildChapter>>(DBStore.instance.dbStoreList.listGuildChapter);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<GuildChapter>>(DBStore.instance.dbStoreList.listGuildChapter);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
     /// Writes the GuildChapterFight table to GuildChapterFight.pro.
     /// </summary>
     public void SelfSerializeGuildChapterFight(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/GuildChapterFight.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/GuildChapterFight.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<GuildChapterFight>>(DBStore.instance.dbStoreList.listGuildChapterFight);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<GuildChapterFight>>(DBStore.instance.dbStoreList.listGuildChapterFight);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -778,162 +778,162 @@ public  partial  class DBStore{
     /// files.
     /// </summary>
     public void SelfSerializeGuildDungeon(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/GuildDungeon.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/GuildDungeon.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<GuildDungeon>>(DBStore.instance.dbStoreList.listGuildDungeon);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<GuildDungeon>>(DBStore.instance.dbStoreList.listGuildDungeon);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
     /// Writes the GuildDungeonAward table to GuildDungeonAward.pro.
     /// </summary>
     public void SelfSerializeGuildDungeonAward(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/GuildDungeonAward.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/GuildDungeonAward.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<GuildDungeonAward>>(DBStore.instance.dbStoreList.listGuildDungeonAward);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<GuildDungeonAward>>(DBStore.instance.dbStoreList.listGuildDungeonAward);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
     /// Writes listGuildDungeonBoss to GuildDungeonBoss.pro.
     /// </summary>
     public void SelfSerializeGuildDungeonBoss(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/GuildDungeonBoss.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/GuildDungeonBoss.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<GuildDungeonBoss>>(DBStore.instance.dbStoreList.listGuildDungeonBoss);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<GuildDungeonBoss>>(DBStore.instance.dbStoreList.listGuildDungeonBoss);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
     /// Writes the GuildDungeonSpot table into GuildDungeonSpot.pro.
     /// </summary>
     public void SelfSerializeGuildDungeonSpot(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/GuildDungeonSpot.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/GuildDungeonSpot.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<GuildDungeonSpot>>(DBStore.instance.dbStoreList.listGuildDungeonSpot);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<GuildDungeonSpot>>(DBStore.instance.dbStoreList.listGuildDungeonSpot);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
     /// Writes listGuildFlag. GuildFlagLv, written next, is a separate table and file.
     /// </summary>
     public void SelfSerializeGuildFlag(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/GuildFlag.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/GuildFlag.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<GuildFlag>>(DBStore.instance.dbStoreList.listGuildFlag);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<GuildFlag>>(DBStore.instance.dbStoreList.listGuildFlag);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
     /// Writes the GuildFlagLv table to GuildFlagLv.pro.
     /// </summary>
     public void SelfSerializeGuildFlagLv(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/GuildFlagLv.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/GuildFlagLv.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<GuildFlagLv>>(DBStore.instance.dbStoreList.listGuildFlagLv);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<GuildFlagLv>>(DBStore.instance.dbStoreList.listGuildFlagLv);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
     /// Writes listGuildLog to GuildLog.pro, rewriting the whole file rather than appending to it.
     /// </summary>
     public void SelfSerializeGuildLog(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/GuildLog.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/GuildLog.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<GuildLog>>(DBStore.instance.dbStoreList.listGuildLog);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<GuildLog>>(DBStore.instance.dbStoreList.listGuildLog);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
     /// Writes the GuildLv table to GuildLv.pro.
     /// </summary>
     public void SelfSerializeGuildLv(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/GuildLv.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/GuildLv.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<GuildLv>>(DBStore.instance.dbStoreList.listGuildLv);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<GuildLv>>(DBStore.instance.dbStoreList.listGuildLv);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
     /// Writes listGuildMember to GuildMember.pro.
     /// </summary>
     public void SelfSerializeGuildMember(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/GuildMember.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/GuildMember.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<GuildMember>>(DBStore.instance.dbStoreList.listGuildMember);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<GuildMember>>(DBStore.instance.dbStoreList.listGuildMember);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -941,18 +941,18 @@ public  partial  class DBStore{
     /// field and file name.
     /// </summary>
     public void SelfSerializeGuildQualifiction(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/GuildQualifiction.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/GuildQualifiction.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<GuildQualifiction>>(DBStore.instance.dbStoreList.listGuildQualifiction);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<GuildQualifiction>>(DBStore.instance.dbStoreList.listGuildQualifiction);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -960,36 +960,36 @@ public  partial  class DBStore{
     /// to their own files.
     /// </summary>
     public void SelfSerializeHero(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/Hero.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/Hero.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<Hero>>(DBStore.instance.dbStoreList.listHero);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<Hero>>(DBStore.instance.dbStoreList.listHero);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
     /// Writes the HeroBase table to HeroBase.pro.
     /// </summary>
     public void SelfSerializeHeroBase(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/HeroBase.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/HeroBase.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<HeroBase>>(DBStore.instance.dbStoreList.listHeroBase);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<HeroBase>>(DBStore.instance.dbStoreList.listHeroBase);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -997,18 +997,18 @@ public  partial  class DBStore{
     /// the next method writes.
     /// </summary>
     public void SelfSerializeHeroEvolution(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/HeroEvolution.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/HeroEvolution.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<HeroEvolution>>(DBStore.instance.dbStoreList.listHeroEvolution);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<HeroEvolution>>(DBStore.instance.dbStoreList.listHeroEvolution);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
     
     /// <summary>
@@ -1016,18 +1016,18 @@ public  partial  class DBStore{
     /// exception is the only way a failed write shows up.
     /// </summary>
     public void SelfSerializeHeroEvolutionColor(){
-      var __tempDir=CheckDBTempDir();
-      var __fs=global::System.IO.File.Open(__tempDir+"/HeroEvolutionColor.pro",global::System.IO.FileMode.Create);
+      var tempDir=CheckDBTempDir();
+      var fs=global::System.IO.File.Open(tempDir+"/HeroEvolutionColor.pro",global::System.IO.FileMode.Create);
       try {
-      var __ms=CF.GetMSGStream<List<HeroEvolutionColor>>(DBStore.instance.dbStoreList.listHeroEvolutionColor);
-      var __datas=__ms.ToArray();
-      __fs.Write(__datas,0,__datas.Length);
-      __ms.Close();
-      __ms=null;
+      var ms=CF.GetMSGStream<List<HeroEvolutionColor>>(DBStore.instance.dbStoreList.listHeroEvolutionColor);
+      var datas=ms.ToArray();
+      fs.Write(datas,0,datas.Length);
+      ms.Close();
+      ms=null;
       } finally {
-      __fs.Close();
+      fs.Close();
       }
-      __fs=null;
+      fs=null;
     }
 }
 

@@ -19,8 +19,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HeroExp>>(instance.dbStoreList.listHeroExp);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -38,8 +38,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HeroFetters>>(instance.dbStoreList.listHeroFetters);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -57,8 +57,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HeroGift>>(instance.dbStoreList.listHeroGift);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -76,8 +76,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HeroGiftCost>>(instance.dbStoreList.listHeroGiftCost);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -95,8 +95,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HeroGiftProp>>(instance.dbStoreList.listHeroGiftProp);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -114,8 +114,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HeroGiftSkill>>(instance.dbStoreList.listHeroGiftSkill);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -133,8 +133,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HeroLabel>>(instance.dbStoreList.listHeroLabel);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -152,8 +152,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HeroRecycle>>(instance.dbStoreList.listHeroRecycle);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -171,8 +171,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HeroSkin>>(instance.dbStoreList.listHeroSkin);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -190,8 +190,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HeroSoul>>(instance.dbStoreList.listHeroSoul);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -209,8 +209,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HeroSoulSec>>(instance.dbStoreList.listHeroSoulSec);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -228,8 +228,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HeroStar>>(instance.dbStoreList.listHeroStar);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -247,8 +247,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HeroStarRecycle>>(instance.dbStoreList.listHeroStarRecycle);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -266,8 +266,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HomeArmyCost>>(instance.dbStoreList.listHomeArmyCost);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -285,8 +285,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HomeBase>>(instance.dbStoreList.listHomeBase);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -304,8 +304,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HomeBuildingLevel>>(instance.dbStoreList.listHomeBuildingLevel);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -323,8 +323,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HomeBuildingSlot>>(instance.dbStoreList.listHomeBuildingSlot);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -342,8 +342,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HomeBuildingType>>(instance.dbStoreList.listHomeBuildingType);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -361,8 +361,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HomeChallenge>>(instance.dbStoreList.listHomeChallenge);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -380,8 +380,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HomeFightEffect>>(instance.dbStoreList.listHomeFightEffect);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -399,8 +399,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<HomeWorkingSlot>>(instance.dbStoreList.listHomeWorkingSlot);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -418,8 +418,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<Introduce>>(instance.dbStoreList.listIntroduce);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -437,8 +437,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<Item>>(instance.dbStoreList.listItem);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -456,8 +456,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<KickOutReason>>(instance.dbStoreList.listKickOutReason);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -475,8 +475,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<Language>>(instance.dbStoreList.listLanguage);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -494,8 +494,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LanguageCN>>(instance.dbStoreList.listLanguageCN);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -513,8 +513,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LanguageEN>>(instance.dbStoreList.listLanguageEN);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -532,8 +532,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LanguageKR>>(instance.dbStoreList.listLanguageKR);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -551,8 +551,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LanguageTA>>(instance.dbStoreList.listLanguageTA);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -570,8 +570,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LanguageTW>>(instance.dbStoreList.listLanguageTW);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -589,8 +589,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LanguageVT>>(instance.dbStoreList.listLanguageVT);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -608,8 +608,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LastName>>(instance.dbStoreList.listLastName);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -627,8 +627,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LegendRecruitRank>>(instance.dbStoreList.listLegendRecruitRank);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -646,8 +646,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LegendRecruitTimes>>(instance.dbStoreList.listLegendRecruitTimes);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -665,8 +665,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LevelUpReward>>(instance.dbStoreList.listLevelUpReward);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -684,8 +684,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LoadingHero>>(instance.dbStoreList.listLoadingHero);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -703,8 +703,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LoadingTips>>(instance.dbStoreList.listLoadingTips);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -722,8 +722,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LoginActReward>>(instance.dbStoreList.listLoginActReward);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -741,8 +741,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LoginLottery>>(instance.dbStoreList.listLoginLottery);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -760,8 +760,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LoginLotteryBase>>(instance.dbStoreList.listLoginLotteryBase);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -779,8 +779,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<Lottery>>(instance.dbStoreList.listLottery);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -798,8 +798,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LotteryBase>>(instance.dbStoreList.listLotteryBase);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -817,8 +817,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LuckyTurntable>>(instance.dbStoreList.listLuckyTurntable);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -836,8 +836,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<LuckyTurntableBase>>(instance.dbStoreList.listLuckyTurntableBase);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -855,8 +855,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<MaleFirstName>>(instance.dbStoreList.listMaleFirstName);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -874,8 +874,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<MineBase>>(instance.dbStoreList.listMineBase);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -893,8 +893,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<MineProduction>>(instance.dbStoreList.listMineProduction);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -912,8 +912,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<MineSpeed>>(instance.dbStoreList.listMineSpeed);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -931,8 +931,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<MineUnlock>>(instance.dbStoreList.listMineUnlock);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -950,8 +950,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<ModelSound>>(instance.dbStoreList.listModelSound);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -969,8 +969,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<MonsterBase>>(instance.dbStoreList.listMonsterBase);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;
@@ -988,8 +988,8 @@ namespace SanGuo.DB
 			//2.序列化到一个内存中。。
 			MemoryStream msgStream = CommonFunc.GetMSGStream<List<MonsterProperty>>(instance.dbStoreList.listMonsterProperty);
 			//3.从内存中导出到硬盘上。。
-			byte[] msgBufffer = msgStream.ToArray ();
-			fs.Write(msgBufffer,0,msgBufffer.Length);
+			byte[] msgBuffer = msgStream.ToArray ();
+			fs.Write(msgBuffer,0,msgBuffer.Length);
 			
 			msgStream.Close();
 			msgStream = null;

@@ -23,13 +23,13 @@ namespace SanGuo.DB
         {
             // The folder is looked up again on every call rather than cached, and the path is
             // joined with a single forward slash, so a folder of Temp gives Temp/SignReward.pro.
-            string str = this.CheckDBTempDir();
+            string tempDir = this.CheckDBTempDir();
             // FileMode.Create makes a new file or truncates an existing one to zero length, so the
             // old table is gone as soon as this line runs, before the list is serialized.
             // File.Open throws DirectoryNotFoundException if the folder does not exist. This
             // overload opens with read/write access and no sharing, so another open of the same
             // file fails until Close.
-            FileStream destination = File.Open($"{str}/SignReward.pro", FileMode.Create);
+            FileStream destination = File.Open($"{tempDir}/SignReward.pro", FileMode.Create);
             try {
             // The list is read through instance rather than this, so the data saved is whatever
             // the object referred to by instance holds, not necessarily the object this method is
@@ -59,8 +59,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeSkill()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/Skill.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/Skill.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<Skill>>(instance.dbStoreList.listSkill);
             byte[] bytes = streamData.ToArray();
@@ -79,8 +79,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeSkillBase()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/SkillBase.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/SkillBase.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SkillBase>>(instance.dbStoreList.listSkillBase);
             byte[] bytes = streamData.ToArray();
@@ -98,8 +98,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeSkillElement()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/SkillElement.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/SkillElement.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SkillElement>>(instance.dbStoreList.listSkillElement);
             byte[] bytes = streamData.ToArray();
@@ -117,8 +117,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeSkillGift()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/SkillGift.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/SkillGift.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SkillGift>>(instance.dbStoreList.listSkillGift);
             byte[] bytes = streamData.ToArray();
@@ -136,8 +136,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeSkillPoint()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/SkillPoint.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/SkillPoint.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SkillPoint>>(instance.dbStoreList.listSkillPoint);
             byte[] bytes = streamData.ToArray();
@@ -156,8 +156,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeSkillSound()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/SkillSound.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/SkillSound.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SkillSound>>(instance.dbStoreList.listSkillSound);
             byte[] bytes = streamData.ToArray();
@@ -176,8 +176,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeSkillTree()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/SkillTree.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/SkillTree.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SkillTree>>(instance.dbStoreList.listSkillTree);
             byte[] bytes = streamData.ToArray();
@@ -195,8 +195,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeSkin()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/Skin.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/Skin.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<Skin>>(instance.dbStoreList.listSkin);
             byte[] bytes = streamData.ToArray();
@@ -215,8 +215,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeSnowmanBase()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/SnowmanBase.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/SnowmanBase.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SnowmanBase>>(instance.dbStoreList.listSnowmanBase);
             byte[] bytes = streamData.ToArray();
@@ -235,8 +235,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeSnowmanQuestion()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/SnowmanQuestion.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/SnowmanQuestion.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SnowmanQuestion>>(instance.dbStoreList.listSnowmanQuestion);
             byte[] bytes = streamData.ToArray();
@@ -254,8 +254,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeSoulCost()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/SoulCost.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/SoulCost.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SoulCost>>(instance.dbStoreList.listSoulCost);
             byte[] bytes = streamData.ToArray();
@@ -273,8 +273,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeSoulSkill()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/SoulSkill.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/SoulSkill.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SoulSkill>>(instance.dbStoreList.listSoulSkill);
             byte[] bytes = streamData.ToArray();
@@ -292,8 +292,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeSound()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/Sound.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/Sound.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<Sound>>(instance.dbStoreList.listSound);
             byte[] bytes = streamData.ToArray();
@@ -311,8 +311,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeSoundGroup()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/SoundGroup.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/SoundGroup.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SoundGroup>>(instance.dbStoreList.listSoundGroup);
             byte[] bytes = streamData.ToArray();
@@ -330,8 +330,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeSpeBase()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/SpeBase.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/SpeBase.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SpeBase>>(instance.dbStoreList.listSpeBase);
             byte[] bytes = streamData.ToArray();
@@ -349,8 +349,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeSpeRefCost()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/SpeRefCost.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/SpeRefCost.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SpeRefCost>>(instance.dbStoreList.listSpeRefCost);
             byte[] bytes = streamData.ToArray();
@@ -368,8 +368,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeSpiritPurchase()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/SpiritPurchase.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/SpiritPurchase.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SpiritPurchase>>(instance.dbStoreList.listSpiritPurchase);
             byte[] bytes = streamData.ToArray();
@@ -387,8 +387,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeStaminaPurchase()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/StaminaPurchase.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/StaminaPurchase.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<StaminaPurchase>>(instance.dbStoreList.listStaminaPurchase);
             byte[] bytes = streamData.ToArray();
@@ -406,8 +406,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeStaminaReward()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/StaminaReward.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/StaminaReward.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<StaminaReward>>(instance.dbStoreList.listStaminaReward);
             byte[] bytes = streamData.ToArray();
@@ -425,8 +425,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeStarCondition()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/StarCondition.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/StarCondition.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<StarCondition>>(instance.dbStoreList.listStarCondition);
             byte[] bytes = streamData.ToArray();
@@ -445,8 +445,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeSysSwitch()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/SysSwitch.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/SysSwitch.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<SysSwitch>>(instance.dbStoreList.listSysSwitch);
             byte[] bytes = streamData.ToArray();
@@ -464,8 +464,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTalent()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/Talent.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/Talent.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<Talent>>(instance.dbStoreList.listTalent);
             byte[] bytes = streamData.ToArray();
@@ -482,8 +482,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTalentBase()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/TalentBase.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/TalentBase.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TalentBase>>(instance.dbStoreList.listTalentBase);
             byte[] bytes = streamData.ToArray();
@@ -502,8 +502,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTalentDrawChooseItem()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/TalentDrawChooseItem.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/TalentDrawChooseItem.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TalentDrawChooseItem>>(instance.dbStoreList.listTalentDrawChooseItem);
             byte[] bytes = streamData.ToArray();
@@ -521,8 +521,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTalentDrawFirst()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/TalentDrawFirst.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/TalentDrawFirst.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TalentDrawFirst>>(instance.dbStoreList.listTalentDrawFirst);
             byte[] bytes = streamData.ToArray();
@@ -540,8 +540,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTalentSkill()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/TalentSkill.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/TalentSkill.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TalentSkill>>(instance.dbStoreList.listTalentSkill);
             byte[] bytes = streamData.ToArray();
@@ -558,8 +558,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTask()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/Task.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/Task.pro", FileMode.Create);
             try {
             // System.Threading.Tasks is not imported in this file, so Task in this type argument
             // is not the threading type.
@@ -579,8 +579,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTaskType()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/TaskType.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/TaskType.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TaskType>>(instance.dbStoreList.listTaskType);
             byte[] bytes = streamData.ToArray();
@@ -598,8 +598,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTeamChallengeLevel()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/TeamChallengeLevel.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/TeamChallengeLevel.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TeamChallengeLevel>>(instance.dbStoreList.listTeamChallengeLevel);
             byte[] bytes = streamData.ToArray();
@@ -617,8 +617,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTeamChallengeLevelSearch()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/TeamChallengeLevelSearch.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/TeamChallengeLevelSearch.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TeamChallengeLevelSearch>>(instance.dbStoreList.listTeamChallengeLevelSearch);
             byte[] bytes = streamData.ToArray();
@@ -636,8 +636,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTeamChallengeMonster()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/TeamChallengeMonster.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/TeamChallengeMonster.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TeamChallengeMonster>>(instance.dbStoreList.listTeamChallengeMonster);
             byte[] bytes = streamData.ToArray();
@@ -655,8 +655,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTeamChallengePrecious()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/TeamChallengePrecious.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/TeamChallengePrecious.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TeamChallengePrecious>>(instance.dbStoreList.listTeamChallengePrecious);
             byte[] bytes = streamData.ToArray();
@@ -674,8 +674,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTeamChallengeReward()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/TeamChallengeReward.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/TeamChallengeReward.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TeamChallengeReward>>(instance.dbStoreList.listTeamChallengeReward);
             byte[] bytes = streamData.ToArray();
@@ -693,8 +693,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeToolResult()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/ToolResult.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/ToolResult.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<ToolResult>>(instance.dbStoreList.listToolResult);
             byte[] bytes = streamData.ToArray();
@@ -712,8 +712,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTopCupReward()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/TopCupReward.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/TopCupReward.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TopCupReward>>(instance.dbStoreList.listTopCupReward);
             byte[] bytes = streamData.ToArray();
@@ -731,8 +731,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTower()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/Tower.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/Tower.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<Tower>>(instance.dbStoreList.listTower);
             byte[] bytes = streamData.ToArray();
@@ -749,8 +749,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTowerAward()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/TowerAward.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/TowerAward.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TowerAward>>(instance.dbStoreList.listTowerAward);
             byte[] bytes = streamData.ToArray();
@@ -768,8 +768,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTowerNormalAward()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/TowerNormalAward.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/TowerNormalAward.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TowerNormalAward>>(instance.dbStoreList.listTowerNormalAward);
             byte[] bytes = streamData.ToArray();
@@ -787,8 +787,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTravel()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/Travel.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/Travel.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<Travel>>(instance.dbStoreList.listTravel);
             byte[] bytes = streamData.ToArray();
@@ -805,8 +805,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTravelAward()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/TravelAward.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/TravelAward.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TravelAward>>(instance.dbStoreList.listTravelAward);
             byte[] bytes = streamData.ToArray();
@@ -824,8 +824,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTravelBase()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/TravelBase.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/TravelBase.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TravelBase>>(instance.dbStoreList.listTravelBase);
             byte[] bytes = streamData.ToArray();
@@ -843,8 +843,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTravelGroupQueue()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/TravelGroupQueue.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/TravelGroupQueue.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TravelGroupQueue>>(instance.dbStoreList.listTravelGroupQueue);
             byte[] bytes = streamData.ToArray();
@@ -862,8 +862,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTravelGroupShow()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/TravelGroupShow.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/TravelGroupShow.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TravelGroupShow>>(instance.dbStoreList.listTravelGroupShow);
             byte[] bytes = streamData.ToArray();
@@ -881,8 +881,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTravelMonster()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/TravelMonster.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/TravelMonster.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TravelMonster>>(instance.dbStoreList.listTravelMonster);
             byte[] bytes = streamData.ToArray();
@@ -899,8 +899,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTravelStageAward()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/TravelStageAward.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/TravelStageAward.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TravelStageAward>>(instance.dbStoreList.listTravelStageAward);
             byte[] bytes = streamData.ToArray();
@@ -918,8 +918,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTreasure()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/Treasure.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/Treasure.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<Treasure>>(instance.dbStoreList.listTreasure);
             byte[] bytes = streamData.ToArray();
@@ -936,8 +936,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTreasureBase()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/TreasureBase.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/TreasureBase.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TreasureBase>>(instance.dbStoreList.listTreasureBase);
             byte[] bytes = streamData.ToArray();
@@ -954,8 +954,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTreasureLevel()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/TreasureLevel.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/TreasureLevel.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TreasureLevel>>(instance.dbStoreList.listTreasureLevel);
             byte[] bytes = streamData.ToArray();
@@ -973,8 +973,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTreasureProperty()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/TreasureProperty.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/TreasureProperty.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TreasureProperty>>(instance.dbStoreList.listTreasureProperty);
             byte[] bytes = streamData.ToArray();
@@ -992,8 +992,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTreasureRecycle()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/TreasureRecycle.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/TreasureRecycle.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TreasureRecycle>>(instance.dbStoreList.listTreasureRecycle);
             byte[] bytes = streamData.ToArray();
@@ -1011,8 +1011,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTreasureUpgradeReward()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/TreasureUpgradeReward.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/TreasureUpgradeReward.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TreasureUpgradeReward>>(instance.dbStoreList.listTreasureUpgradeReward);
             byte[] bytes = streamData.ToArray();
@@ -1030,8 +1030,8 @@ namespace SanGuo.DB
         /// </summary>
         public void SelfSerializeTrialBase()
         {
-            string str = this.CheckDBTempDir();
-            FileStream destination = File.Open($"{str}/TrialBase.pro", FileMode.Create);
+            string tempDir = this.CheckDBTempDir();
+            FileStream destination = File.Open($"{tempDir}/TrialBase.pro", FileMode.Create);
             try {
             MemoryStream streamData = CommonFunc.GetMSGStream<List<TrialBase>>(instance.dbStoreList.listTrialBase);
             byte[] bytes = streamData.ToArray();

@@ -6,1503 +6,1503 @@ namespace SanGuo.DB
     {
         public HomeBuildingSlot getHomeBuildingSlot(int id)
         {
-            HomeBuildingSlot v = null;
+            HomeBuildingSlot tbData = null;
 
             if (mHomeBuildingSlotDic.Count == 0)
             {
                 LoadHomeBuildingSlot();
             }
 
-            mHomeBuildingSlotDic.TryGetValue(id, out v);
+            mHomeBuildingSlotDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in HomeBuildingSlot", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public HomeBuildingType getHomeBuildingType(int id)
         {
-            HomeBuildingType v = null;
+            HomeBuildingType tbData = null;
 
             if (mHomeBuildingTypeDic.Count == 0)
             {
                 LoadHomeBuildingType();
             }
 
-            mHomeBuildingTypeDic.TryGetValue(id, out v);
+            mHomeBuildingTypeDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in HomeBuildingType", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public HomeChallenge getHomeChallenge(int id)
         {
-            HomeChallenge v = null;
+            HomeChallenge tbData = null;
 
             if (mHomeChallengeDic.Count == 0)
             {
                 LoadHomeChallenge();
             }
 
-            mHomeChallengeDic.TryGetValue(id, out v);
+            mHomeChallengeDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in HomeChallenge", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public HomeFightEffect getHomeFightEffect(string id)
         {
-            HomeFightEffect v = null;
+            HomeFightEffect tbData = null;
 
             if (mHomeFightEffectDic.Count == 0)
             {
                 LoadHomeFightEffect();
             }
 
-            mHomeFightEffectDic.TryGetValue(id, out v);
+            mHomeFightEffectDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in HomeFightEffect", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public HomeWorkingSlot getHomeWorkingSlot(int id)
         {
-            HomeWorkingSlot v = null;
+            HomeWorkingSlot tbData = null;
 
             if (mHomeWorkingSlotDic.Count == 0)
             {
                 LoadHomeWorkingSlot();
             }
 
-            mHomeWorkingSlotDic.TryGetValue(id, out v);
+            mHomeWorkingSlotDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in HomeWorkingSlot", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public Introduce getIntroduce(int id)
         {
-            Introduce v = null;
+            Introduce tbData = null;
 
             if (mIntroduceDic.Count == 0)
             {
                 LoadIntroduce();
             }
 
-            mIntroduceDic.TryGetValue(id, out v);
+            mIntroduceDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Introduce", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public Item getItem(int id)
         {
-            Item v = null;
+            Item tbData = null;
 
             if (mItemDic.Count == 0)
             {
                 LoadItem();
             }
 
-            mItemDic.TryGetValue(id, out v);
+            mItemDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Item", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public KickOutReason getKickOutReason(int id)
         {
-            KickOutReason v = null;
+            KickOutReason tbData = null;
 
             if (mKickOutReasonDic.Count == 0)
             {
                 LoadKickOutReason();
             }
 
-            mKickOutReasonDic.TryGetValue(id, out v);
+            mKickOutReasonDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in KickOutReason", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public Language getLanguage(string id)
         {
-            Language v = null;
+            Language tbData = null;
 
             if (mLanguageDic.Count == 0)
             {
                 LoadLanguage();
             }
 
-            mLanguageDic.TryGetValue(id, out v);
+            mLanguageDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Language", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public LanguageCN getLanguageCN(string id)
         {
-            LanguageCN v = null;
+            LanguageCN tbData = null;
 
             if (mLanguageCNDic.Count == 0)
             {
                 LoadLanguageCN();
             }
 
-            mLanguageCNDic.TryGetValue(id, out v);
+            mLanguageCNDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in LanguageCN", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public LanguageEN getLanguageEN(string id)
         {
-            LanguageEN v = null;
+            LanguageEN tbData = null;
 
             if (mLanguageENDic.Count == 0)
             {
                 LoadLanguageEN();
             }
 
-            mLanguageENDic.TryGetValue(id, out v);
+            mLanguageENDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in LanguageEN", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public LanguageKR getLanguageKR(string id)
         {
-            LanguageKR v = null;
+            LanguageKR tbData = null;
 
             if (mLanguageKRDic.Count == 0)
             {
                 LoadLanguageKR();
             }
 
-            mLanguageKRDic.TryGetValue(id, out v);
+            mLanguageKRDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in LanguageKR", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public LanguageTA getLanguageTA(string id)
         {
-            LanguageTA v = null;
+            LanguageTA tbData = null;
 
             if (mLanguageTADic.Count == 0)
             {
                 LoadLanguageTA();
             }
 
-            mLanguageTADic.TryGetValue(id, out v);
+            mLanguageTADic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in LanguageTA", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public LanguageTW getLanguageTW(string id)
         {
-            LanguageTW v = null;
+            LanguageTW tbData = null;
 
             if (mLanguageTWDic.Count == 0)
             {
                 LoadLanguageTW();
             }
 
-            mLanguageTWDic.TryGetValue(id, out v);
+            mLanguageTWDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in LanguageTW", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public LanguageVT getLanguageVT(string id)
         {
-            LanguageVT v = null;
+            LanguageVT tbData = null;
 
             if (mLanguageVTDic.Count == 0)
             {
                 LoadLanguageVT();
             }
 
-            mLanguageVTDic.TryGetValue(id, out v);
+            mLanguageVTDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in LanguageVT", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public LastName getLastName(int id)
         {
-            LastName v = null;
+            LastName tbData = null;
 
             if (mLastNameDic.Count == 0)
             {
                 LoadLastName();
             }
 
-            mLastNameDic.TryGetValue(id, out v);
+            mLastNameDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in LastName", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public LegendRecruitRank getLegendRecruitRank(int id)
         {
-            LegendRecruitRank v = null;
+            LegendRecruitRank tbData = null;
 
             if (mLegendRecruitRankDic.Count == 0)
             {
                 LoadLegendRecruitRank();
             }
 
-            mLegendRecruitRankDic.TryGetValue(id, out v);
+            mLegendRecruitRankDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in LegendRecruitRank", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public LegendRecruitTimes getLegendRecruitTimes(int id)
         {
-            LegendRecruitTimes v = null;
+            LegendRecruitTimes tbData = null;
 
             if (mLegendRecruitTimesDic.Count == 0)
             {
                 LoadLegendRecruitTimes();
             }
 
-            mLegendRecruitTimesDic.TryGetValue(id, out v);
+            mLegendRecruitTimesDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in LegendRecruitTimes", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public LevelUpReward getLevelUpReward(int id)
         {
-            LevelUpReward v = null;
+            LevelUpReward tbData = null;
 
             if (mLevelUpRewardDic.Count == 0)
             {
                 LoadLevelUpReward();
             }
 
-            mLevelUpRewardDic.TryGetValue(id, out v);
+            mLevelUpRewardDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in LevelUpReward", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public LoadingHero getLoadingHero(int id)
         {
-            LoadingHero v = null;
+            LoadingHero tbData = null;
 
             if (mLoadingHeroDic.Count == 0)
             {
                 LoadLoadingHero();
             }
 
-            mLoadingHeroDic.TryGetValue(id, out v);
+            mLoadingHeroDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in LoadingHero", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public LoadingTips getLoadingTips(int id)
         {
-            LoadingTips v = null;
+            LoadingTips tbData = null;
 
             if (mLoadingTipsDic.Count == 0)
             {
                 LoadLoadingTips();
             }
 
-            mLoadingTipsDic.TryGetValue(id, out v);
+            mLoadingTipsDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in LoadingTips", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public LoginActReward getLoginActReward(int id)
         {
-            LoginActReward v = null;
+            LoginActReward tbData = null;
 
             if (mLoginActRewardDic.Count == 0)
             {
                 LoadLoginActReward();
             }
 
-            mLoginActRewardDic.TryGetValue(id, out v);
+            mLoginActRewardDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in LoginActReward", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public LoginLottery getLoginLottery(int id)
         {
-            LoginLottery v = null;
+            LoginLottery tbData = null;
 
             if (mLoginLotteryDic.Count == 0)
             {
                 LoadLoginLottery();
             }
 
-            mLoginLotteryDic.TryGetValue(id, out v);
+            mLoginLotteryDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in LoginLottery", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public LoginLotteryBase getLoginLotteryBase(int id)
         {
-            LoginLotteryBase v = null;
+            LoginLotteryBase tbData = null;
 
             if (mLoginLotteryBaseDic.Count == 0)
             {
                 LoadLoginLotteryBase();
             }
 
-            mLoginLotteryBaseDic.TryGetValue(id, out v);
+            mLoginLotteryBaseDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in LoginLotteryBase", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public Lottery getLottery(int id)
         {
-            Lottery v = null;
+            Lottery tbData = null;
 
             if (mLotteryDic.Count == 0)
             {
                 LoadLottery();
             }
 
-            mLotteryDic.TryGetValue(id, out v);
+            mLotteryDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Lottery", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public LotteryBase getLotteryBase(int id)
         {
-            LotteryBase v = null;
+            LotteryBase tbData = null;
 
             if (mLotteryBaseDic.Count == 0)
             {
                 LoadLotteryBase();
             }
 
-            mLotteryBaseDic.TryGetValue(id, out v);
+            mLotteryBaseDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in LotteryBase", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public LuckyTurntable getLuckyTurntable(int id)
         {
-            LuckyTurntable v = null;
+            LuckyTurntable tbData = null;
 
             if (mLuckyTurntableDic.Count == 0)
             {
                 LoadLuckyTurntable();
             }
 
-            mLuckyTurntableDic.TryGetValue(id, out v);
+            mLuckyTurntableDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in LuckyTurntable", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public LuckyTurntableBase getLuckyTurntableBase(int id)
         {
-            LuckyTurntableBase v = null;
+            LuckyTurntableBase tbData = null;
 
             if (mLuckyTurntableBaseDic.Count == 0)
             {
                 LoadLuckyTurntableBase();
             }
 
-            mLuckyTurntableBaseDic.TryGetValue(id, out v);
+            mLuckyTurntableBaseDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in LuckyTurntableBase", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public MaleFirstName getMaleFirstName(int id)
         {
-            MaleFirstName v = null;
+            MaleFirstName tbData = null;
 
             if (mMaleFirstNameDic.Count == 0)
             {
                 LoadMaleFirstName();
             }
 
-            mMaleFirstNameDic.TryGetValue(id, out v);
+            mMaleFirstNameDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in MaleFirstName", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public MineBase getMineBase(int id)
         {
-            MineBase v = null;
+            MineBase tbData = null;
 
             if (mMineBaseDic.Count == 0)
             {
                 LoadMineBase();
             }
 
-            mMineBaseDic.TryGetValue(id, out v);
+            mMineBaseDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in MineBase", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public MineProduction getMineProduction(int id)
         {
-            MineProduction v = null;
+            MineProduction tbData = null;
 
             if (mMineProductionDic.Count == 0)
             {
                 LoadMineProduction();
             }
 
-            mMineProductionDic.TryGetValue(id, out v);
+            mMineProductionDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in MineProduction", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public MineSpeed getMineSpeed(int id)
         {
-            MineSpeed v = null;
+            MineSpeed tbData = null;
 
             if (mMineSpeedDic.Count == 0)
             {
                 LoadMineSpeed();
             }
 
-            mMineSpeedDic.TryGetValue(id, out v);
+            mMineSpeedDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in MineSpeed", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public MineUnlock getMineUnlock(int id)
         {
-            MineUnlock v = null;
+            MineUnlock tbData = null;
 
             if (mMineUnlockDic.Count == 0)
             {
                 LoadMineUnlock();
             }
 
-            mMineUnlockDic.TryGetValue(id, out v);
+            mMineUnlockDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in MineUnlock", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public ModelSound getModelSound(string id)
         {
-            ModelSound v = null;
+            ModelSound tbData = null;
 
             if (mModelSoundDic.Count == 0)
             {
                 LoadModelSound();
             }
 
-            mModelSoundDic.TryGetValue(id, out v);
+            mModelSoundDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in ModelSound", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public MonsterBase getMonsterBase(int id)
         {
-            MonsterBase v = null;
+            MonsterBase tbData = null;
 
             if (mMonsterBaseDic.Count == 0)
             {
                 LoadMonsterBase();
             }
 
-            mMonsterBaseDic.TryGetValue(id, out v);
+            mMonsterBaseDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in MonsterBase", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public MonsterProperty getMonsterProperty(int id)
         {
-            MonsterProperty v = null;
+            MonsterProperty tbData = null;
 
             if (mMonsterPropertyDic.Count == 0)
             {
                 LoadMonsterProperty();
             }
 
-            mMonsterPropertyDic.TryGetValue(id, out v);
+            mMonsterPropertyDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in MonsterProperty", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public MonsterStrength getMonsterStrength(int id)
         {
-            MonsterStrength v = null;
+            MonsterStrength tbData = null;
 
             if (mMonsterStrengthDic.Count == 0)
             {
                 LoadMonsterStrength();
             }
 
-            mMonsterStrengthDic.TryGetValue(id, out v);
+            mMonsterStrengthDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in MonsterStrength", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public Mounts getMounts(int id)
         {
-            Mounts v = null;
+            Mounts tbData = null;
 
             if (mMountsDic.Count == 0)
             {
                 LoadMounts();
             }
 
-            mMountsDic.TryGetValue(id, out v);
+            mMountsDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Mounts", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public MountsEquip getMountsEquip(int id)
         {
-            MountsEquip v = null;
+            MountsEquip tbData = null;
 
             if (mMountsEquipDic.Count == 0)
             {
                 LoadMountsEquip();
             }
 
-            mMountsEquipDic.TryGetValue(id, out v);
+            mMountsEquipDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in MountsEquip", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public MountsEquipment getMountsEquipment(int id)
         {
-            MountsEquipment v = null;
+            MountsEquipment tbData = null;
 
             if (mMountsEquipmentDic.Count == 0)
             {
                 LoadMountsEquipment();
             }
 
-            mMountsEquipmentDic.TryGetValue(id, out v);
+            mMountsEquipmentDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in MountsEquipment", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public MountsStar getMountsStar(int id)
         {
-            MountsStar v = null;
+            MountsStar tbData = null;
 
             if (mMountsStarDic.Count == 0)
             {
                 LoadMountsStar();
             }
 
-            mMountsStarDic.TryGetValue(id, out v);
+            mMountsStarDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in MountsStar", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public MountsTrain getMountsTrain(int id)
         {
-            MountsTrain v = null;
+            MountsTrain tbData = null;
 
             if (mMountsTrainDic.Count == 0)
             {
                 LoadMountsTrain();
             }
 
-            mMountsTrainDic.TryGetValue(id, out v);
+            mMountsTrainDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in MountsTrain", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public Mysticshop getMysticshop(int id)
         {
-            Mysticshop v = null;
+            Mysticshop tbData = null;
 
             if (mMysticshopDic.Count == 0)
             {
                 LoadMysticshop();
             }
 
-            mMysticshopDic.TryGetValue(id, out v);
+            mMysticshopDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Mysticshop", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public MysticshopRefreshCost getMysticshopRefreshCost(int id)
         {
-            MysticshopRefreshCost v = null;
+            MysticshopRefreshCost tbData = null;
 
             if (mMysticshopRefreshCostDic.Count == 0)
             {
                 LoadMysticshopRefreshCost();
             }
 
-            mMysticshopRefreshCostDic.TryGetValue(id, out v);
+            mMysticshopRefreshCostDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in MysticshopRefreshCost", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public NPC getNPC(int id)
         {
-            NPC v = null;
+            NPC tbData = null;
 
             if (mNPCDic.Count == 0)
             {
                 LoadNPC();
             }
 
-            mNPCDic.TryGetValue(id, out v);
+            mNPCDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in NPC", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public Office getOffice(int id)
         {
-            Office v = null;
+            Office tbData = null;
 
             if (mOfficeDic.Count == 0)
             {
                 LoadOffice();
             }
 
-            mOfficeDic.TryGetValue(id, out v);
+            mOfficeDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Office", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public OfficeBase getOfficeBase(int id)
         {
-            OfficeBase v = null;
+            OfficeBase tbData = null;
 
             if (mOfficeBaseDic.Count == 0)
             {
                 LoadOfficeBase();
             }
 
-            mOfficeBaseDic.TryGetValue(id, out v);
+            mOfficeBaseDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in OfficeBase", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public OfficePrestigeLevel getOfficePrestigeLevel(int id)
         {
-            OfficePrestigeLevel v = null;
+            OfficePrestigeLevel tbData = null;
 
             if (mOfficePrestigeLevelDic.Count == 0)
             {
                 LoadOfficePrestigeLevel();
             }
 
-            mOfficePrestigeLevelDic.TryGetValue(id, out v);
+            mOfficePrestigeLevelDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in OfficePrestigeLevel", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public OfficeType getOfficeType(int id)
         {
-            OfficeType v = null;
+            OfficeType tbData = null;
 
             if (mOfficeTypeDic.Count == 0)
             {
                 LoadOfficeType();
             }
 
-            mOfficeTypeDic.TryGetValue(id, out v);
+            mOfficeTypeDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in OfficeType", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public Parameters getParameters(int id)
         {
-            Parameters v = null;
+            Parameters tbData = null;
 
             if (mParametersDic.Count == 0)
             {
                 LoadParameters();
             }
 
-            mParametersDic.TryGetValue(id, out v);
+            mParametersDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Parameters", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public Pay getPay(int id)
         {
-            Pay v = null;
+            Pay tbData = null;
 
             if (mPayDic.Count == 0)
             {
                 LoadPay();
             }
 
-            mPayDic.TryGetValue(id, out v);
+            mPayDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Pay", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public PeakArena getPeakArena(int id)
         {
-            PeakArena v = null;
+            PeakArena tbData = null;
 
             if (mPeakArenaDic.Count == 0)
             {
                 LoadPeakArena();
             }
 
-            mPeakArenaDic.TryGetValue(id, out v);
+            mPeakArenaDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in PeakArena", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public PeakArenaAddTimesCost getPeakArenaAddTimesCost(int id)
         {
-            PeakArenaAddTimesCost v = null;
+            PeakArenaAddTimesCost tbData = null;
 
             if (mPeakArenaAddTimesCostDic.Count == 0)
             {
                 LoadPeakArenaAddTimesCost();
             }
 
-            mPeakArenaAddTimesCostDic.TryGetValue(id, out v);
+            mPeakArenaAddTimesCostDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in PeakArenaAddTimesCost", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public PeakArenaBase getPeakArenaBase(int id)
         {
-            PeakArenaBase v = null;
+            PeakArenaBase tbData = null;
 
             if (mPeakArenaBaseDic.Count == 0)
             {
                 LoadPeakArenaBase();
             }
 
-            mPeakArenaBaseDic.TryGetValue(id, out v);
+            mPeakArenaBaseDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in PeakArenaBase", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public PeakArenaFormat getPeakArenaFormat(int id)
         {
-            PeakArenaFormat v = null;
+            PeakArenaFormat tbData = null;
 
             if (mPeakArenaFormatDic.Count == 0)
             {
                 LoadPeakArenaFormat();
             }
 
-            mPeakArenaFormatDic.TryGetValue(id, out v);
+            mPeakArenaFormatDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in PeakArenaFormat", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public PeakArenaMatch getPeakArenaMatch(int id)
         {
-            PeakArenaMatch v = null;
+            PeakArenaMatch tbData = null;
 
             if (mPeakArenaMatchDic.Count == 0)
             {
                 LoadPeakArenaMatch();
             }
 
-            mPeakArenaMatchDic.TryGetValue(id, out v);
+            mPeakArenaMatchDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in PeakArenaMatch", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public PeakArenaReward getPeakArenaReward(int id)
         {
-            PeakArenaReward v = null;
+            PeakArenaReward tbData = null;
 
             if (mPeakArenaRewardDic.Count == 0)
             {
                 LoadPeakArenaReward();
             }
 
-            mPeakArenaRewardDic.TryGetValue(id, out v);
+            mPeakArenaRewardDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in PeakArenaReward", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public Plot getPlot(int id)
         {
-            Plot v = null;
+            Plot tbData = null;
 
             if (mPlotDic.Count == 0)
             {
                 LoadPlot();
             }
 
-            mPlotDic.TryGetValue(id, out v);
+            mPlotDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Plot", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public PlotRole getPlotRole(int id)
         {
-            PlotRole v = null;
+            PlotRole tbData = null;
 
             if (mPlotRoleDic.Count == 0)
             {
                 LoadPlotRole();
             }
 
-            mPlotRoleDic.TryGetValue(id, out v);
+            mPlotRoleDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in PlotRole", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public PowerSet getPowerSet(int id)
         {
-            PowerSet v = null;
+            PowerSet tbData = null;
 
             if (mPowerSetDic.Count == 0)
             {
                 LoadPowerSet();
             }
 
-            mPowerSetDic.TryGetValue(id, out v);
+            mPowerSetDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in PowerSet", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public PrologueSubtitle getPrologueSubtitle(int id)
         {
-            PrologueSubtitle v = null;
+            PrologueSubtitle tbData = null;
 
             if (mPrologueSubtitleDic.Count == 0)
             {
                 LoadPrologueSubtitle();
             }
 
-            mPrologueSubtitleDic.TryGetValue(id, out v);
+            mPrologueSubtitleDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in PrologueSubtitle", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public PromotionsBase getPromotionsBase(int id)
         {
-            PromotionsBase v = null;
+            PromotionsBase tbData = null;
 
             if (mPromotionsBaseDic.Count == 0)
             {
                 LoadPromotionsBase();
             }
 
-            mPromotionsBaseDic.TryGetValue(id, out v);
+            mPromotionsBaseDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in PromotionsBase", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public PropTransformation getPropTransformation(int id)
         {
-            PropTransformation v = null;
+            PropTransformation tbData = null;
 
             if (mPropTransformationDic.Count == 0)
             {
                 LoadPropTransformation();
             }
 
-            mPropTransformationDic.TryGetValue(id, out v);
+            mPropTransformationDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in PropTransformation", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public PushMessages getPushMessages(int id)
         {
-            PushMessages v = null;
+            PushMessages tbData = null;
 
             if (mPushMessagesDic.Count == 0)
             {
                 LoadPushMessages();
             }
 
-            mPushMessagesDic.TryGetValue(id, out v);
+            mPushMessagesDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in PushMessages", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public QuenchProp getQuenchProp(int id)
         {
-            QuenchProp v = null;
+            QuenchProp tbData = null;
 
             if (mQuenchPropDic.Count == 0)
             {
                 LoadQuenchProp();
             }
 
-            mQuenchPropDic.TryGetValue(id, out v);
+            mQuenchPropDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in QuenchProp", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public QuestionRank getQuestionRank(int id)
         {
-            QuestionRank v = null;
+            QuestionRank tbData = null;
 
             if (mQuestionRankDic.Count == 0)
             {
                 LoadQuestionRank();
             }
 
-            mQuestionRankDic.TryGetValue(id, out v);
+            mQuestionRankDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in QuestionRank", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public Ranking getRanking(int id)
         {
-            Ranking v = null;
+            Ranking tbData = null;
 
             if (mRankingDic.Count == 0)
             {
                 LoadRanking();
             }
 
-            mRankingDic.TryGetValue(id, out v);
+            mRankingDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Ranking", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public RecruitBase getRecruitBase(int id)
         {
-            RecruitBase v = null;
+            RecruitBase tbData = null;
 
             if (mRecruitBaseDic.Count == 0)
             {
                 LoadRecruitBase();
             }
 
-            mRecruitBaseDic.TryGetValue(id, out v);
+            mRecruitBaseDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in RecruitBase", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public RecruitShowList getRecruitShowList(int id)
         {
-            RecruitShowList v = null;
+            RecruitShowList tbData = null;
 
             if (mRecruitShowListDic.Count == 0)
             {
                 LoadRecruitShowList();
             }
 
-            mRecruitShowListDic.TryGetValue(id, out v);
+            mRecruitShowListDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in RecruitShowList", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public RelicsStrength getRelicsStrength(int id)
         {
-            RelicsStrength v = null;
+            RelicsStrength tbData = null;
 
             if (mRelicsStrengthDic.Count == 0)
             {
                 LoadRelicsStrength();
             }
 
-            mRelicsStrengthDic.TryGetValue(id, out v);
+            mRelicsStrengthDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in RelicsStrength", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public RelicsTask getRelicsTask(int id)
         {
-            RelicsTask v = null;
+            RelicsTask tbData = null;
 
             if (mRelicsTaskDic.Count == 0)
             {
                 LoadRelicsTask();
             }
 
-            mRelicsTaskDic.TryGetValue(id, out v);
+            mRelicsTaskDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in RelicsTask", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public RelicsUpgrade getRelicsUpgrade(int id)
         {
-            RelicsUpgrade v = null;
+            RelicsUpgrade tbData = null;
 
             if (mRelicsUpgradeDic.Count == 0)
             {
                 LoadRelicsUpgrade();
             }
 
-            mRelicsUpgradeDic.TryGetValue(id, out v);
+            mRelicsUpgradeDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in RelicsUpgrade", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public Rising getRising(int id)
         {
-            Rising v = null;
+            Rising tbData = null;
 
             if (mRisingDic.Count == 0)
             {
                 LoadRising();
             }
 
-            mRisingDic.TryGetValue(id, out v);
+            mRisingDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Rising", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public RoleAvatar getRoleAvatar(int id)
         {
-            RoleAvatar v = null;
+            RoleAvatar tbData = null;
 
             if (mRoleAvatarDic.Count == 0)
             {
                 LoadRoleAvatar();
             }
 
-            mRoleAvatarDic.TryGetValue(id, out v);
+            mRoleAvatarDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in RoleAvatar", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public RoleBase getRoleBase(int id)
         {
-            RoleBase v = null;
+            RoleBase tbData = null;
 
             if (mRoleBaseDic.Count == 0)
             {
                 LoadRoleBase();
             }
 
-            mRoleBaseDic.TryGetValue(id, out v);
+            mRoleBaseDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in RoleBase", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public RoleExp getRoleExp(int id)
         {
-            RoleExp v = null;
+            RoleExp tbData = null;
 
             if (mRoleExpDic.Count == 0)
             {
                 LoadRoleExp();
             }
 
-            mRoleExpDic.TryGetValue(id, out v);
+            mRoleExpDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in RoleExp", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public RoleModel getRoleModel(int id)
         {
-            RoleModel v = null;
+            RoleModel tbData = null;
 
             if (mRoleModelDic.Count == 0)
             {
                 LoadRoleModel();
             }
 
-            mRoleModelDic.TryGetValue(id, out v);
+            mRoleModelDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in RoleModel", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public RoleNameBase getRoleNameBase(int id)
         {
-            RoleNameBase v = null;
+            RoleNameBase tbData = null;
 
             if (mRoleNameBaseDic.Count == 0)
             {
                 LoadRoleNameBase();
             }
 
-            mRoleNameBaseDic.TryGetValue(id, out v);
+            mRoleNameBaseDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in RoleNameBase", id));
             }
 
-            return v;
+            return tbData;
         }
 
         public Rules getRules(int id)
         {
-            Rules v = null;
+            Rules tbData = null;
 
             if (mRulesDic.Count == 0)
             {
                 LoadRules();
             }
 
-            mRulesDic.TryGetValue(id, out v);
+            mRulesDic.TryGetValue(id, out tbData);
 
-            if (v == null)
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Rules", id));
             }
 
-            return v;
+            return tbData;
         }
     }
 }

@@ -6,1202 +6,1202 @@ namespace SanGuo.DB
     {
         public RulesAward getRulesAward(int id)
         {
-            RulesAward __entity = null;
+            RulesAward tbData = null;
             if (mRulesAwardDic.Count == 0)
             {
                 LoadRulesAward();
             }
-            mRulesAwardDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mRulesAwardDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in RulesAward", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public Scene getScene(int id)
         {
-            Scene __entity = null;
+            Scene tbData = null;
             if (mSceneDic.Count == 0)
             {
                 LoadScene();
             }
-            mSceneDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mSceneDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Scene", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public SevenDayShop getSevenDayShop(int id)
         {
-            SevenDayShop __entity = null;
+            SevenDayShop tbData = null;
             if (mSevenDayShopDic.Count == 0)
             {
                 LoadSevenDayShop();
             }
-            mSevenDayShopDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mSevenDayShopDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in SevenDayShop", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public SevenDayTask getSevenDayTask(int id)
         {
-            SevenDayTask __entity = null;
+            SevenDayTask tbData = null;
             if (mSevenDayTaskDic.Count == 0)
             {
                 LoadSevenDayTask();
             }
-            mSevenDayTaskDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mSevenDayTaskDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in SevenDayTask", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public ShareBase getShareBase(int id)
         {
-            ShareBase __entity = null;
+            ShareBase tbData = null;
             if (mShareBaseDic.Count == 0)
             {
                 LoadShareBase();
             }
-            mShareBaseDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mShareBaseDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in ShareBase", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public ShieldWord getShieldWord(int id)
         {
-            ShieldWord __entity = null;
+            ShieldWord tbData = null;
             if (mShieldWordDic.Count == 0)
             {
                 LoadShieldWord();
             }
-            mShieldWordDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mShieldWordDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in ShieldWord", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public ShopReset getShopReset(int id)
         {
-            ShopReset __entity = null;
+            ShopReset tbData = null;
             if (mShopResetDic.Count == 0)
             {
                 LoadShopReset();
             }
-            mShopResetDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mShopResetDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in ShopReset", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public Shopitem getShopitem(int id)
         {
-            Shopitem __entity = null;
+            Shopitem tbData = null;
             if (mShopitemDic.Count == 0)
             {
                 LoadShopitem();
             }
-            mShopitemDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mShopitemDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Shopitem", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public Shopturn getShopturn(int id)
         {
-            Shopturn __entity = null;
+            Shopturn tbData = null;
             if (mShopturnDic.Count == 0)
             {
                 LoadShopturn();
             }
-            mShopturnDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mShopturnDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Shopturn", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public SignPay getSignPay(int id)
         {
-            SignPay __entity = null;
+            SignPay tbData = null;
             if (mSignPayDic.Count == 0)
             {
                 LoadSignPay();
             }
-            mSignPayDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mSignPayDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in SignPay", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public SignReward getSignReward(int id)
         {
-            SignReward __entity = null;
+            SignReward tbData = null;
             if (mSignRewardDic.Count == 0)
             {
                 LoadSignReward();
             }
-            mSignRewardDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mSignRewardDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in SignReward", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public Skill getSkill(int id)
         {
-            Skill __entity = null;
+            Skill tbData = null;
             if (mSkillDic.Count == 0)
             {
                 LoadSkill();
             }
-            mSkillDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mSkillDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Skill", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public SkillBase getSkillBase(int id)
         {
-            SkillBase __entity = null;
+            SkillBase tbData = null;
             if (mSkillBaseDic.Count == 0)
             {
                 LoadSkillBase();
             }
-            mSkillBaseDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mSkillBaseDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in SkillBase", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public SkillElement getSkillElement(int id)
         {
-            SkillElement __entity = null;
+            SkillElement tbData = null;
             if (mSkillElementDic.Count == 0)
             {
                 LoadSkillElement();
             }
-            mSkillElementDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mSkillElementDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in SkillElement", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public SkillGift getSkillGift(int id)
         {
-            SkillGift __entity = null;
+            SkillGift tbData = null;
             if (mSkillGiftDic.Count == 0)
             {
                 LoadSkillGift();
             }
-            mSkillGiftDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mSkillGiftDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in SkillGift", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public SkillPoint getSkillPoint(int id)
         {
-            SkillPoint __entity = null;
+            SkillPoint tbData = null;
             if (mSkillPointDic.Count == 0)
             {
                 LoadSkillPoint();
             }
-            mSkillPointDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mSkillPointDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in SkillPoint", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public SkillSound getSkillSound(string id)
         {
-            SkillSound __entity = null;
+            SkillSound tbData = null;
             if (mSkillSoundDic.Count == 0)
             {
                 LoadSkillSound();
             }
-            mSkillSoundDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mSkillSoundDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in SkillSound", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public SkillTree getSkillTree(int id)
         {
-            SkillTree __entity = null;
+            SkillTree tbData = null;
             if (mSkillTreeDic.Count == 0)
             {
                 LoadSkillTree();
             }
-            mSkillTreeDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mSkillTreeDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in SkillTree", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public Skin getSkin(int id)
         {
-            Skin __entity = null;
+            Skin tbData = null;
             if (mSkinDic.Count == 0)
             {
                 LoadSkin();
             }
-            mSkinDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mSkinDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Skin", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public SnowmanBase getSnowmanBase(int id)
         {
-            SnowmanBase __entity = null;
+            SnowmanBase tbData = null;
             if (mSnowmanBaseDic.Count == 0)
             {
                 LoadSnowmanBase();
             }
-            mSnowmanBaseDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mSnowmanBaseDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in SnowmanBase", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public SnowmanQuestion getSnowmanQuestion(int id)
         {
-            SnowmanQuestion __entity = null;
+            SnowmanQuestion tbData = null;
             if (mSnowmanQuestionDic.Count == 0)
             {
                 LoadSnowmanQuestion();
             }
-            mSnowmanQuestionDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mSnowmanQuestionDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in SnowmanQuestion", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public SoulCost getSoulCost(int id)
         {
-            SoulCost __entity = null;
+            SoulCost tbData = null;
             if (mSoulCostDic.Count == 0)
             {
                 LoadSoulCost();
             }
-            mSoulCostDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mSoulCostDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in SoulCost", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public SoulSkill getSoulSkill(int id)
         {
-            SoulSkill __entity = null;
+            SoulSkill tbData = null;
             if (mSoulSkillDic.Count == 0)
             {
                 LoadSoulSkill();
             }
-            mSoulSkillDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mSoulSkillDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in SoulSkill", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public Sound getSound(int id)
         {
-            Sound __entity = null;
+            Sound tbData = null;
             if (mSoundDic.Count == 0)
             {
                 LoadSound();
             }
-            mSoundDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mSoundDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Sound", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public SoundGroup getSoundGroup(int id)
         {
-            SoundGroup __entity = null;
+            SoundGroup tbData = null;
             if (mSoundGroupDic.Count == 0)
             {
                 LoadSoundGroup();
             }
-            mSoundGroupDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mSoundGroupDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in SoundGroup", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public SpeBase getSpeBase(int id)
         {
-            SpeBase __entity = null;
+            SpeBase tbData = null;
             if (mSpeBaseDic.Count == 0)
             {
                 LoadSpeBase();
             }
-            mSpeBaseDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mSpeBaseDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in SpeBase", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public SpeRefCost getSpeRefCost(int id)
         {
-            SpeRefCost __entity = null;
+            SpeRefCost tbData = null;
             if (mSpeRefCostDic.Count == 0)
             {
                 LoadSpeRefCost();
             }
-            mSpeRefCostDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mSpeRefCostDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in SpeRefCost", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public SpiritPurchase getSpiritPurchase(int id)
         {
-            SpiritPurchase __entity = null;
+            SpiritPurchase tbData = null;
             if (mSpiritPurchaseDic.Count == 0)
             {
                 LoadSpiritPurchase();
             }
-            mSpiritPurchaseDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mSpiritPurchaseDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in SpiritPurchase", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public StaminaPurchase getStaminaPurchase(int id)
         {
-            StaminaPurchase __entity = null;
+            StaminaPurchase tbData = null;
             if (mStaminaPurchaseDic.Count == 0)
             {
                 LoadStaminaPurchase();
             }
-            mStaminaPurchaseDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mStaminaPurchaseDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in StaminaPurchase", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public StaminaReward getStaminaReward(int id)
         {
-            StaminaReward __entity = null;
+            StaminaReward tbData = null;
             if (mStaminaRewardDic.Count == 0)
             {
                 LoadStaminaReward();
             }
-            mStaminaRewardDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mStaminaRewardDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in StaminaReward", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public StarCondition getStarCondition(int id)
         {
-            StarCondition __entity = null;
+            StarCondition tbData = null;
             if (mStarConditionDic.Count == 0)
             {
                 LoadStarCondition();
             }
-            mStarConditionDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mStarConditionDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in StarCondition", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public SysSwitch getSysSwitch(int id)
         {
-            SysSwitch __entity = null;
+            SysSwitch tbData = null;
             if (mSysSwitchDic.Count == 0)
             {
                 LoadSysSwitch();
             }
-            mSysSwitchDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mSysSwitchDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in SysSwitch", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public Talent getTalent(int id)
         {
-            Talent __entity = null;
+            Talent tbData = null;
             if (mTalentDic.Count == 0)
             {
                 LoadTalent();
             }
-            mTalentDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTalentDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Talent", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public TalentBase getTalentBase(int id)
         {
-            TalentBase __entity = null;
+            TalentBase tbData = null;
             if (mTalentBaseDic.Count == 0)
             {
                 LoadTalentBase();
             }
-            mTalentBaseDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTalentBaseDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in TalentBase", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public TalentDrawChooseItem getTalentDrawChooseItem(int id)
         {
-            TalentDrawChooseItem __entity = null;
+            TalentDrawChooseItem tbData = null;
             if (mTalentDrawChooseItemDic.Count == 0)
             {
                 LoadTalentDrawChooseItem();
             }
-            mTalentDrawChooseItemDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTalentDrawChooseItemDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in TalentDrawChooseItem", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public TalentDrawFirst getTalentDrawFirst(int id)
         {
-            TalentDrawFirst __entity = null;
+            TalentDrawFirst tbData = null;
             if (mTalentDrawFirstDic.Count == 0)
             {
                 LoadTalentDrawFirst();
             }
-            mTalentDrawFirstDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTalentDrawFirstDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in TalentDrawFirst", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public TalentSkill getTalentSkill(int id)
         {
-            TalentSkill __entity = null;
+            TalentSkill tbData = null;
             if (mTalentSkillDic.Count == 0)
             {
                 LoadTalentSkill();
             }
-            mTalentSkillDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTalentSkillDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in TalentSkill", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public Task getTask(int id)
         {
-            Task __entity = null;
+            Task tbData = null;
             if (mTaskDic.Count == 0)
             {
                 LoadTask();
             }
-            mTaskDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTaskDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Task", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public TaskType getTaskType(int id)
         {
-            TaskType __entity = null;
+            TaskType tbData = null;
             if (mTaskTypeDic.Count == 0)
             {
                 LoadTaskType();
             }
-            mTaskTypeDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTaskTypeDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in TaskType", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public TeamChallengeLevel getTeamChallengeLevel(int id)
         {
-            TeamChallengeLevel __entity = null;
+            TeamChallengeLevel tbData = null;
             if (mTeamChallengeLevelDic.Count == 0)
             {
                 LoadTeamChallengeLevel();
             }
-            mTeamChallengeLevelDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTeamChallengeLevelDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in TeamChallengeLevel", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public TeamChallengeLevelSearch getTeamChallengeLevelSearch(int id)
         {
-            TeamChallengeLevelSearch __entity = null;
+            TeamChallengeLevelSearch tbData = null;
             if (mTeamChallengeLevelSearchDic.Count == 0)
             {
                 LoadTeamChallengeLevelSearch();
             }
-            mTeamChallengeLevelSearchDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTeamChallengeLevelSearchDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in TeamChallengeLevelSearch", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public TeamChallengeMonster getTeamChallengeMonster(int id)
         {
-            TeamChallengeMonster __entity = null;
+            TeamChallengeMonster tbData = null;
             if (mTeamChallengeMonsterDic.Count == 0)
             {
                 LoadTeamChallengeMonster();
             }
-            mTeamChallengeMonsterDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTeamChallengeMonsterDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in TeamChallengeMonster", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public TeamChallengePrecious getTeamChallengePrecious(int id)
         {
-            TeamChallengePrecious __entity = null;
+            TeamChallengePrecious tbData = null;
             if (mTeamChallengePreciousDic.Count == 0)
             {
                 LoadTeamChallengePrecious();
             }
-            mTeamChallengePreciousDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTeamChallengePreciousDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in TeamChallengePrecious", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public TeamChallengeReward getTeamChallengeReward(int id)
         {
-            TeamChallengeReward __entity = null;
+            TeamChallengeReward tbData = null;
             if (mTeamChallengeRewardDic.Count == 0)
             {
                 LoadTeamChallengeReward();
             }
-            mTeamChallengeRewardDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTeamChallengeRewardDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in TeamChallengeReward", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public ToolResult getToolResult(int id)
         {
-            ToolResult __entity = null;
+            ToolResult tbData = null;
             if (mToolResultDic.Count == 0)
             {
                 LoadToolResult();
             }
-            mToolResultDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mToolResultDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in ToolResult", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public TopCupReward getTopCupReward(int id)
         {
-            TopCupReward __entity = null;
+            TopCupReward tbData = null;
             if (mTopCupRewardDic.Count == 0)
             {
                 LoadTopCupReward();
             }
-            mTopCupRewardDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTopCupRewardDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in TopCupReward", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public Tower getTower(int id)
         {
-            Tower __entity = null;
+            Tower tbData = null;
             if (mTowerDic.Count == 0)
             {
                 LoadTower();
             }
-            mTowerDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTowerDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Tower", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public TowerAward getTowerAward(int id)
         {
-            TowerAward __entity = null;
+            TowerAward tbData = null;
             if (mTowerAwardDic.Count == 0)
             {
                 LoadTowerAward();
             }
-            mTowerAwardDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTowerAwardDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in TowerAward", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public TowerNormalAward getTowerNormalAward(int id)
         {
-            TowerNormalAward __entity = null;
+            TowerNormalAward tbData = null;
             if (mTowerNormalAwardDic.Count == 0)
             {
                 LoadTowerNormalAward();
             }
-            mTowerNormalAwardDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTowerNormalAwardDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in TowerNormalAward", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public Travel getTravel(int id)
         {
-            Travel __entity = null;
+            Travel tbData = null;
             if (mTravelDic.Count == 0)
             {
                 LoadTravel();
             }
-            mTravelDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTravelDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Travel", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public TravelAward getTravelAward(int id)
         {
-            TravelAward __entity = null;
+            TravelAward tbData = null;
             if (mTravelAwardDic.Count == 0)
             {
                 LoadTravelAward();
             }
-            mTravelAwardDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTravelAwardDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in TravelAward", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public TravelBase getTravelBase(int id)
         {
-            TravelBase __entity = null;
+            TravelBase tbData = null;
             if (mTravelBaseDic.Count == 0)
             {
                 LoadTravelBase();
             }
-            mTravelBaseDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTravelBaseDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in TravelBase", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public TravelGroupQueue getTravelGroupQueue(int id)
         {
-            TravelGroupQueue __entity = null;
+            TravelGroupQueue tbData = null;
             if (mTravelGroupQueueDic.Count == 0)
             {
                 LoadTravelGroupQueue();
             }
-            mTravelGroupQueueDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTravelGroupQueueDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in TravelGroupQueue", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public TravelGroupShow getTravelGroupShow(int id)
         {
-            TravelGroupShow __entity = null;
+            TravelGroupShow tbData = null;
             if (mTravelGroupShowDic.Count == 0)
             {
                 LoadTravelGroupShow();
             }
-            mTravelGroupShowDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTravelGroupShowDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in TravelGroupShow", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public TravelMonster getTravelMonster(int id)
         {
-            TravelMonster __entity = null;
+            TravelMonster tbData = null;
             if (mTravelMonsterDic.Count == 0)
             {
                 LoadTravelMonster();
             }
-            mTravelMonsterDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTravelMonsterDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in TravelMonster", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public TravelStageAward getTravelStageAward(int id)
         {
-            TravelStageAward __entity = null;
+            TravelStageAward tbData = null;
             if (mTravelStageAwardDic.Count == 0)
             {
                 LoadTravelStageAward();
             }
-            mTravelStageAwardDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTravelStageAwardDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in TravelStageAward", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public Treasure getTreasure(int id)
         {
-            Treasure __entity = null;
+            Treasure tbData = null;
             if (mTreasureDic.Count == 0)
             {
                 LoadTreasure();
             }
-            mTreasureDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTreasureDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Treasure", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public TreasureBase getTreasureBase(int id)
         {
-            TreasureBase __entity = null;
+            TreasureBase tbData = null;
             if (mTreasureBaseDic.Count == 0)
             {
                 LoadTreasureBase();
             }
-            mTreasureBaseDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTreasureBaseDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in TreasureBase", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public TreasureLevel getTreasureLevel(int id)
         {
-            TreasureLevel __entity = null;
+            TreasureLevel tbData = null;
             if (mTreasureLevelDic.Count == 0)
             {
                 LoadTreasureLevel();
             }
-            mTreasureLevelDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTreasureLevelDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in TreasureLevel", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public TreasureProperty getTreasureProperty(int id)
         {
-            TreasureProperty __entity = null;
+            TreasureProperty tbData = null;
             if (mTreasurePropertyDic.Count == 0)
             {
                 LoadTreasureProperty();
             }
-            mTreasurePropertyDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTreasurePropertyDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in TreasureProperty", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public TreasureRecycle getTreasureRecycle(int id)
         {
-            TreasureRecycle __entity = null;
+            TreasureRecycle tbData = null;
             if (mTreasureRecycleDic.Count == 0)
             {
                 LoadTreasureRecycle();
             }
-            mTreasureRecycleDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTreasureRecycleDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in TreasureRecycle", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public TreasureUpgradeReward getTreasureUpgradeReward(int id)
         {
-            TreasureUpgradeReward __entity = null;
+            TreasureUpgradeReward tbData = null;
             if (mTreasureUpgradeRewardDic.Count == 0)
             {
                 LoadTreasureUpgradeReward();
             }
-            mTreasureUpgradeRewardDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTreasureUpgradeRewardDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in TreasureUpgradeReward", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public TrialBase getTrialBase(int id)
         {
-            TrialBase __entity = null;
+            TrialBase tbData = null;
             if (mTrialBaseDic.Count == 0)
             {
                 LoadTrialBase();
             }
-            mTrialBaseDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTrialBaseDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in TrialBase", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public TrialRebornCost getTrialRebornCost(int id)
         {
-            TrialRebornCost __entity = null;
+            TrialRebornCost tbData = null;
             if (mTrialRebornCostDic.Count == 0)
             {
                 LoadTrialRebornCost();
             }
-            mTrialRebornCostDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTrialRebornCostDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in TrialRebornCost", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public Trialmove getTrialmove(int id)
         {
-            Trialmove __entity = null;
+            Trialmove tbData = null;
             if (mTrialmoveDic.Count == 0)
             {
                 LoadTrialmove();
             }
-            mTrialmoveDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mTrialmoveDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Trialmove", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public Upgrade getUpgrade(int id)
         {
-            Upgrade __entity = null;
+            Upgrade tbData = null;
             if (mUpgradeDic.Count == 0)
             {
                 LoadUpgrade();
             }
-            mUpgradeDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mUpgradeDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Upgrade", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public Vip getVip(int id)
         {
-            Vip __entity = null;
+            Vip tbData = null;
             if (mVipDic.Count == 0)
             {
                 LoadVip();
             }
-            mVipDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mVipDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Vip", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public VipBase getVipBase(int id)
         {
-            VipBase __entity = null;
+            VipBase tbData = null;
             if (mVipBaseDic.Count == 0)
             {
                 LoadVipBase();
             }
-            mVipBaseDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mVipBaseDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in VipBase", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public VipCount getVipCount(int id)
         {
-            VipCount __entity = null;
+            VipCount tbData = null;
             if (mVipCountDic.Count == 0)
             {
                 LoadVipCount();
             }
-            mVipCountDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mVipCountDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in VipCount", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public VipGift getVipGift(int id)
         {
-            VipGift __entity = null;
+            VipGift tbData = null;
             if (mVipGiftDic.Count == 0)
             {
                 LoadVipGift();
             }
-            mVipGiftDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mVipGiftDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in VipGift", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public VipMounts getVipMounts(int id)
         {
-            VipMounts __entity = null;
+            VipMounts tbData = null;
             if (mVipMountsDic.Count == 0)
             {
                 LoadVipMounts();
             }
-            mVipMountsDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mVipMountsDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in VipMounts", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public VipShow getVipShow(int id)
         {
-            VipShow __entity = null;
+            VipShow tbData = null;
             if (mVipShowDic.Count == 0)
             {
                 LoadVipShow();
             }
-            mVipShowDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mVipShowDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in VipShow", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public Weather getWeather(int id)
         {
-            Weather __entity = null;
+            Weather tbData = null;
             if (mWeatherDic.Count == 0)
             {
                 LoadWeather();
             }
-            mWeatherDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mWeatherDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Weather", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public WorldBoss getWorldBoss(int id)
         {
-            WorldBoss __entity = null;
+            WorldBoss tbData = null;
             if (mWorldBossDic.Count == 0)
             {
                 LoadWorldBoss();
             }
-            mWorldBossDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mWorldBossDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in WorldBoss", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public WorldBossBase getWorldBossBase(int id)
         {
-            WorldBossBase __entity = null;
+            WorldBossBase tbData = null;
             if (mWorldBossBaseDic.Count == 0)
             {
                 LoadWorldBossBase();
             }
-            mWorldBossBaseDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mWorldBossBaseDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in WorldBossBase", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public WorldBossCity getWorldBossCity(int id)
         {
-            WorldBossCity __entity = null;
+            WorldBossCity tbData = null;
             if (mWorldBossCityDic.Count == 0)
             {
                 LoadWorldBossCity();
             }
-            mWorldBossCityDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mWorldBossCityDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in WorldBossCity", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public WorldBossLevel getWorldBossLevel(int id)
         {
-            WorldBossLevel __entity = null;
+            WorldBossLevel tbData = null;
             if (mWorldBossLevelDic.Count == 0)
             {
                 LoadWorldBossLevel();
             }
-            mWorldBossLevelDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mWorldBossLevelDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in WorldBossLevel", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public WorldBossLevelRewardShow getWorldBossLevelRewardShow(int id)
         {
-            WorldBossLevelRewardShow __entity = null;
+            WorldBossLevelRewardShow tbData = null;
             if (mWorldBossLevelRewardShowDic.Count == 0)
             {
                 LoadWorldBossLevelRewardShow();
             }
-            mWorldBossLevelRewardShowDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mWorldBossLevelRewardShowDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in WorldBossLevelRewardShow", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public WorldBossRankReward getWorldBossRankReward(int id)
         {
-            WorldBossRankReward __entity = null;
+            WorldBossRankReward tbData = null;
             if (mWorldBossRankRewardDic.Count == 0)
             {
                 LoadWorldBossRankReward();
             }
-            mWorldBossRankRewardDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mWorldBossRankRewardDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in WorldBossRankReward", id));
             }
-            return __entity;
+            return tbData;
         }
 
         public relics getrelics(int id)
         {
-            relics __entity = null;
+            relics tbData = null;
             if (mrelicsDic.Count == 0)
             {
                 Loadrelics();
             }
-            mrelicsDic.TryGetValue(id, out __entity);
-            if (__entity == null)
+            mrelicsDic.TryGetValue(id, out tbData);
+            if (tbData == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in relics", id));
             }
-            return __entity;
+            return tbData;
         }
     }
 }
