@@ -135,13 +135,13 @@ public class PFixParticle : MonoBehaviour
 
             // includeInactive is true, so disabled effects also get the order and show correctly
             // once they are enabled.
-            ParticleAnimator[] arr = GetComponentsInChildren<ParticleAnimator>(true);
+            ParticleAnimator[] arrParticleAnimator = GetComponentsInChildren<ParticleAnimator>(true);
 
-            if (arr != null && arr.Length > 0)
+            if (arrParticleAnimator != null && arrParticleAnimator.Length > 0)
             {
-                for (int i = 0, max = arr.Length; i < max; i++)
+                for (int i = 0, max = arrParticleAnimator.Length; i < max; i++)
                 {
-                    ParticleAnimator item = arr[i];
+                    ParticleAnimator item = arrParticleAnimator[i];
                     item.GetComponent<Renderer>().sortingOrder = renderQueue;
                     mListParticleSystem.Add(item);
                 }

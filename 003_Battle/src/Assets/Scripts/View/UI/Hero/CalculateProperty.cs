@@ -548,146 +548,146 @@ namespace Assets.Scripts.View.UI.Hero
 
 		private void ShowLogProperty(int heroID,Dictionary<HeroProperty, int> heroProperty)
 		{
-			string s = heroID.ToString();
-			s += "总属性：";
+			string log = heroID.ToString();
+			log += "总属性：";
 			foreach(HeroProperty temp in heroProperty.Keys)
 			{
 				if(heroProperty[temp] != 0)
 				{
-					s += ((int)temp) + "|" + heroProperty[temp]+";";
+					log += ((int)temp) + "|" + heroProperty[temp]+";";
 				}
 			}
-			Game.GetUIManager().debug(s);
+			Game.GetUIManager().debug(log);
 		}
 
 		private void ShowLogProperty(int heroID,Dictionary<HeroProperty, HeroPropertyData> heroProperty, modueID type)
 		{
-			string s = heroID.ToString() + "绝对值";
-			string s2 = heroID.ToString() + "基础百分比";
-			string s3 = heroID.ToString() + "百分比";
-			string s4 = heroID.ToString() + "基础值";
+			string allLog = heroID.ToString() + "绝对值";
+			string heroPercentLog = heroID.ToString() + "基础百分比";
+			string percentLog = heroID.ToString() + "百分比";
+			string absLog = heroID.ToString() + "基础值";
 			switch(type)
 			{
 				case modueID.artifact:
-					s += "神兵：";
-					s2 += "神兵：";
-					s3 += "神兵：";
-					s4 += "神兵：";
+					allLog += "神兵：";
+					heroPercentLog += "神兵：";
+					percentLog += "神兵：";
+					absLog += "神兵：";
 					break;
 				case modueID.equip:
-					s += "天命：";
-					s2 += "天命：";
-					s3 += "天命：";
-					s4 += "天命：";
+					allLog += "天命：";
+					heroPercentLog += "天命：";
+					percentLog += "天命：";
+					absLog += "天命：";
 					break;
 				case modueID.evolution:
-					s += "突破：";
-					s2 += "突破：";
-					s3 += "突破：";
-					s4 += "突破：";
+					allLog += "突破：";
+					heroPercentLog += "突破：";
+					percentLog += "突破：";
+					absLog += "突破：";
 					break;
 				case modueID.fetters:
-					s += "羁绊：";
-					s2 += "羁绊：";
-					s3 += "羁绊：";
-					s4 += "羁绊：";
+					allLog += "羁绊：";
+					heroPercentLog += "羁绊：";
+					percentLog += "羁绊：";
+					absLog += "羁绊：";
 					break;
 				case modueID.hero:
-					s += "武将基础：";
-					s2 += "武将基础：";
-					s3 += "武将基础：";
-					s4 += "武将基础：";
+					allLog += "武将基础：";
+					heroPercentLog += "武将基础：";
+					percentLog += "武将基础：";
+					absLog += "武将基础：";
 					break;
 				case modueID.relics:
-					s += "神器：";
-					s2 += "神器：";
-					s3 += "神器：";
-					s4 += "神器：";
+					allLog += "神器：";
+					heroPercentLog += "神器：";
+					percentLog += "神器：";
+					absLog += "神器：";
 					break;
 				case modueID.skill:
-					s += "技能：";
-					s2 += "技能：";
-					s3 += "技能：";
-					s4 += "技能：";
+					allLog += "技能：";
+					heroPercentLog += "技能：";
+					percentLog += "技能：";
+					absLog += "技能：";
 					break;
 				case modueID.talent:
-					s += "天赋：";
-					s2 += "天赋：";
-					s3 += "天赋：";
-					s4 += "天赋：";
+					allLog += "天赋：";
+					heroPercentLog += "天赋：";
+					percentLog += "天赋：";
+					absLog += "天赋：";
 					break;
 				case modueID.heroBase:
-					s += "武将百分比：";
-					s2 += "武将百分比：";
-					s3 += "武将百分比：";
-					s4 += "武将百分比：";
+					allLog += "武将百分比：";
+					heroPercentLog += "武将百分比：";
+					percentLog += "武将百分比：";
+					absLog += "武将百分比：";
 					break;
 				case modueID.offic:
-					s += "武将官职：";
-					s2 += "武将官职：";
-					s3 += "武将官职：";
-					s4 += "武将官职：";
+					allLog += "武将官职：";
+					heroPercentLog += "武将官职：";
+					percentLog += "武将官职：";
+					absLog += "武将官职：";
 					break;
 				case modueID.All:
-					s += "总属性：";
-					s2 += "总属性：";
-					s3 += "总属性：";
-					s4 += "总属性：";
+					allLog += "总属性：";
+					heroPercentLog += "总属性：";
+					percentLog += "总属性：";
+					absLog += "总属性：";
 					break;
 				case modueID.soul:
-					s += "武将战魂：";
-					s2 += "武将战魂：";
-					s3 += "武将战魂：";
-					s4 += "武将战魂：";
+					allLog += "武将战魂：";
+					heroPercentLog += "武将战魂：";
+					percentLog += "武将战魂：";
+					absLog += "武将战魂：";
 					break;
 				case modueID.treasure:
-					s += "武将宝物：   ";
-					s2 += "武将宝物：  ";
-					s3 += "武将宝物：   ";
-					s4 += "武将宝物：   ";
+					allLog += "武将宝物：   ";
+					heroPercentLog += "武将宝物：  ";
+					percentLog += "武将宝物：   ";
+					absLog += "武将宝物：   ";
 					break;
 				case modueID.home:
-					s += "武将家园：   ";
-					s2 += "武将家园：  ";
-					s3 += "武将家园：   ";
-					s4 += "武将家园：   ";
+					allLog += "武将家园：   ";
+					heroPercentLog += "武将家园：  ";
+					percentLog += "武将家园：   ";
+					absLog += "武将家园：   ";
 					break;
 			}
 			foreach(HeroProperty temp in heroProperty.Keys)
 			{
 				if(heroProperty[temp].AllProperty != 0)
 				{
-					s += ((int)temp) + "|" + heroProperty[temp].AllProperty+";";
+					allLog += ((int)temp) + "|" + heroProperty[temp].AllProperty+";";
 				}
 			}
-			Game.GetUIManager().debug(s);
+			Game.GetUIManager().debug(allLog);
 			
 			foreach(HeroProperty temp in heroProperty.Keys)
 			{
 				if(heroProperty[temp].AllProperty != 0)
 				{
-					s4 += ((int)temp) + "|" + heroProperty[temp].ABSProperty+";";
+					absLog += ((int)temp) + "|" + heroProperty[temp].ABSProperty+";";
 				}
 			}
-			Game.GetUIManager().debug(s4);
+			Game.GetUIManager().debug(absLog);
 			
 			foreach(HeroProperty temp in heroProperty.Keys)
 			{
 				if(heroProperty[temp].HeroPercentageProperty != 0)
 				{
-					s2 += ((int)temp) + "|" + heroProperty[temp].HeroPercentageProperty+";";
+					heroPercentLog += ((int)temp) + "|" + heroProperty[temp].HeroPercentageProperty+";";
 				}
 			}
-			Game.GetUIManager().debug(s2);
+			Game.GetUIManager().debug(heroPercentLog);
 			
 			foreach(HeroProperty temp in heroProperty.Keys)
 			{
 				if(heroProperty[temp].PercentageProperty != 0)
 				{
-					s3 += ((int)temp) + "|" + heroProperty[temp].PercentageProperty+";";
+					percentLog += ((int)temp) + "|" + heroProperty[temp].PercentageProperty+";";
 				}
 			}
-			Game.GetUIManager().debug(s3);
+			Game.GetUIManager().debug(percentLog);
 		}
 
 		public Dictionary<HeroProperty,int> CalculateHeroProperty(Dictionary<HeroProperty,HeroPropertyData> heroProperty)
@@ -739,16 +739,16 @@ namespace Assets.Scripts.View.UI.Hero
 
 		private HeroPropertyData AccumulationProperty(Dictionary<HeroProperty,HeroPropertyData>data,Dictionary<HeroProperty,HeroPropertyData>value,HeroProperty heroType)
 		{
-			HeroPropertyData v = new HeroPropertyData();
+			HeroPropertyData sum = new HeroPropertyData();
 			if(data != null)
 			{
 				if(data.Count > 0)
 				{
 					if(data.ContainsKey(heroType))
 					{
-						v.AllProperty = data[heroType].AllProperty;
-						v.ABSProperty = data[heroType].ABSProperty;
-						v.PercentageProperty = data[heroType].PercentageProperty;
+						sum.AllProperty = data[heroType].AllProperty;
+						sum.ABSProperty = data[heroType].ABSProperty;
+						sum.PercentageProperty = data[heroType].PercentageProperty;
 					}
 				}
 			}
@@ -758,13 +758,13 @@ namespace Assets.Scripts.View.UI.Hero
 				{
 					if(value.ContainsKey(heroType))
 					{
-						v.AllProperty += value[heroType].AllProperty;
-						v.ABSProperty += value[heroType].ABSProperty;
-						v.PercentageProperty += value[heroType].PercentageProperty;
+						sum.AllProperty += value[heroType].AllProperty;
+						sum.ABSProperty += value[heroType].ABSProperty;
+						sum.PercentageProperty += value[heroType].PercentageProperty;
 					}
 				}
 			}
-			return v;
+			return sum;
 		}
 
 		private HeroPropertyData AccumulationPercentageProperty(Dictionary<HeroProperty,HeroPropertyData>heroProperty, Dictionary<HeroProperty,HeroPropertyData> heroDataProperty,

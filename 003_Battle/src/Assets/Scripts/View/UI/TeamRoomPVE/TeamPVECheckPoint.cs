@@ -145,9 +145,9 @@ namespace Assets.Scripts.View.UI.TeamRoomPVE
         /// <summary>
         /// 获取相应人数奖励
         /// </summary>
-        /// <param name="num"></param>
+        /// <param name="playerNum"></param>
         /// <returns></returns>
-        public TeamChallengeReward GetRewardListInNum(int num)
+        public TeamChallengeReward GetRewardListInNum(int playerNum)
         {
             // Scans every row, so when several rows share a PlayerNum the last one wins. With no
             // match, the reward from an earlier call is returned, or null.
@@ -155,7 +155,7 @@ namespace Assets.Scripts.View.UI.TeamRoomPVE
             {
                 for (int i = 0; i < rewardList.Count; i++)
                 {
-                    if (rewardList[i].PlayerNum == num)
+                    if (rewardList[i].PlayerNum == playerNum)
                     {
                         rewardDB = rewardList[i];
                     }
