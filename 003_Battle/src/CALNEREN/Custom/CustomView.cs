@@ -36,8 +36,7 @@ public class CustomView : View, IView
 		IList<IObserver> notifyObservers = null;
 		if ( m_observerMap.ContainsKey( notification.ID ) )
 		{
-			IList<IObserver> observers = m_observerMap[ notification.ID ];
-			notifyObservers = new List<IObserver>(observers);
+			notifyObservers = new List<IObserver>(m_observerMap[ notification.ID ]);
 		}
 		
 		if ( null != notifyObservers )
