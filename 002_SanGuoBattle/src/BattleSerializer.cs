@@ -34,9 +34,9 @@ namespace SanGuo.Battle
         /// </summary>
         protected override int GetKeyImpl(System.Type type)
         {
-            int num;
-            if (knownTypes.TryGetValue(type, out num))
-                return num;
+            int key;
+            if (knownTypes.TryGetValue(type, out key))
+                return key;
             // -1 tells TypeModel that this model has no entry for the type, so values of that type
             // are not routed to Serialize or Deserialize in this class.
             return -1;
@@ -454,9 +454,9 @@ namespace SanGuo.Battle
                 {
                     while (enumerator.MoveNext())
                     {
-                        uint num = enumerator.Current;
+                        uint randnum = enumerator.Current;
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
-                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(randnum, dest);
                     }
                 }
                 finally
@@ -517,27 +517,27 @@ namespace SanGuo.Battle
         /// </summary>
         private static SanGuo.Battle.Action Read(SanGuo.Battle.Action value, global::ProtoBuf.ProtoReader source)
         {
-            int num1;
+            int fieldNumber;
             // The field number picks a case; the wire type is not checked here. Each case reads
             // its payload in the encoding the writer uses, except the repeated uint cases, which
             // branch on the wire type.
-            while ((num1 = source.ReadFieldHeader()) > 0)
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num1)
+                switch (fieldNumber)
                 {
                     case 1:
                         if (value == null)
                         {
-                            SanGuo.Battle.Action action2 = new SanGuo.Battle.Action();
+                            SanGuo.Battle.Action newAction = new SanGuo.Battle.Action();
                             // NoteObject registers the instance with the reader as soon as it
                             // exists, before any of its fields are filled.
-                            global::ProtoBuf.ProtoReader.NoteObject(action2, source);
-                            value = action2;
+                            global::ProtoBuf.ProtoReader.NoteObject(newAction, source);
+                            value = newAction;
                         }
                         // The raw int is range-checked before the cast, so a value outside 0 to 4
                         // throws rather than being stored as an undefined enum member.
-                        int num2 = source.ReadInt32();
-                        switch (num2)
+                        int typeValue = source.ReadInt32();
+                        switch (typeValue)
                         {
                             case 0:
                             case 1:
@@ -546,19 +546,19 @@ namespace SanGuo.Battle
                             case 4:
                                 break;
                             default:
-                                source.ThrowEnumException(typeof(SanGuo.Battle.Action.eType), num2);
+                                source.ThrowEnumException(typeof(SanGuo.Battle.Action.eType), typeValue);
                                 break;
                         }
                         // The cast happens only after the check has passed; ThrowEnumException
                         // does not return for invalid values.
-                        value.type = (SanGuo.Battle.Action.eType)num2;
+                        value.type = (SanGuo.Battle.Action.eType)typeValue;
                         continue;
                     case 4:
                         if (value == null)
                         {
-                            SanGuo.Battle.Action action1 = new SanGuo.Battle.Action();
-                            global::ProtoBuf.ProtoReader.NoteObject(action1, source);
-                            value = action1;
+                            SanGuo.Battle.Action newAction = new SanGuo.Battle.Action();
+                            global::ProtoBuf.ProtoReader.NoteObject(newAction, source);
+                            value = newAction;
                         }
                         System.Collections.Generic.List<SanGuo.Battle.Attack> attacks = value.attacks;
                         if (attacks == null)
@@ -567,7 +567,7 @@ namespace SanGuo.Battle
                         // only while it repeats field 4. Example: headers 4, 4, 9 read two attacks
                         // in this loop, and field 9 is then handled on the next pass of the outer
                         // loop.
-                        int num3 = source.FieldNumber;
+                        int attacksField = source.FieldNumber;
                         do
                         {
                             System.Collections.Generic.List<SanGuo.Battle.Attack> attackList = attacks;
@@ -581,40 +581,40 @@ namespace SanGuo.Battle
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             attackList.Add(attack);
                         }
-                        while (source.TryReadFieldHeader(num3));
+                        while (source.TryReadFieldHeader(attacksField));
                         continue;
                     case 5:
                         if (value == null)
                         {
-                            SanGuo.Battle.Action action1 = new SanGuo.Battle.Action();
-                            global::ProtoBuf.ProtoReader.NoteObject(action1, source);
-                            value = action1;
+                            SanGuo.Battle.Action newAction = new SanGuo.Battle.Action();
+                            global::ProtoBuf.ProtoReader.NoteObject(newAction, source);
+                            value = newAction;
                         }
-                        System.Collections.Generic.List<SanGuo.Battle.BuffEffect> buffEffects1 = value.effects;
-                        if (buffEffects1 == null)
-                            buffEffects1 = new System.Collections.Generic.List<SanGuo.Battle.BuffEffect>();
-                        int num4 = source.FieldNumber;
+                        System.Collections.Generic.List<SanGuo.Battle.BuffEffect> effects = value.effects;
+                        if (effects == null)
+                            effects = new System.Collections.Generic.List<SanGuo.Battle.BuffEffect>();
+                        int effectsField = source.FieldNumber;
                         do
                         {
-                            System.Collections.Generic.List<SanGuo.Battle.BuffEffect> buffEffectList = buffEffects1;
+                            System.Collections.Generic.List<SanGuo.Battle.BuffEffect> buffEffectList = effects;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             SanGuo.Battle.BuffEffect buffEffect = BattleSerializer.Read((SanGuo.Battle.BuffEffect)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             buffEffectList.Add(buffEffect);
                         }
-                        while (source.TryReadFieldHeader(num4));
+                        while (source.TryReadFieldHeader(effectsField));
                         continue;
                     case 6:
                         if (value == null)
                         {
-                            SanGuo.Battle.Action action1 = new SanGuo.Battle.Action();
-                            global::ProtoBuf.ProtoReader.NoteObject(action1, source);
-                            value = action1;
+                            SanGuo.Battle.Action newAction = new SanGuo.Battle.Action();
+                            global::ProtoBuf.ProtoReader.NoteObject(newAction, source);
+                            value = newAction;
                         }
                         System.Collections.Generic.List<SanGuo.Battle.Check> checks = value.checks;
                         if (checks == null)
                             checks = new System.Collections.Generic.List<SanGuo.Battle.Check>();
-                        int num5 = source.FieldNumber;
+                        int checksField = source.FieldNumber;
                         do
                         {
                             System.Collections.Generic.List<SanGuo.Battle.Check> checkList = checks;
@@ -623,7 +623,7 @@ namespace SanGuo.Battle
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             checkList.Add(check);
                         }
-                        while (source.TryReadFieldHeader(num5));
+                        while (source.TryReadFieldHeader(checksField));
                         continue;
                     case 7:
                         if (value == null)
@@ -653,12 +653,12 @@ namespace SanGuo.Battle
                         // Unpacked path: this varint's header was already consumed by the outer
                         // loop, and TryReadFieldHeader then pulls in any directly following
                         // field-7 values.
-                        int num6 = source.FieldNumber;
+                        int randnumField = source.FieldNumber;
                         do
                         {
                             uintList.Add(source.ReadUInt32());
                         }
-                        while (source.TryReadFieldHeader(num6));
+                        while (source.TryReadFieldHeader(randnumField));
                         continue;
                     case 8:
                         if (value == null)
@@ -666,19 +666,19 @@ namespace SanGuo.Battle
                             value = new SanGuo.Battle.Action();
                             global::ProtoBuf.ProtoReader.NoteObject(value, source);
                         }
-                        System.Collections.Generic.List<PassiveEffect> passiveEffects1 = value.passives;
-                        if (passiveEffects1 == null)
-                            passiveEffects1 = new System.Collections.Generic.List<SanGuo.Battle.PassiveEffect>();
-                        int num7 = source.FieldNumber;
+                        System.Collections.Generic.List<PassiveEffect> passives = value.passives;
+                        if (passives == null)
+                            passives = new System.Collections.Generic.List<SanGuo.Battle.PassiveEffect>();
+                        int passivesField = source.FieldNumber;
                         do
                         {
-                            System.Collections.Generic.List<SanGuo.Battle.PassiveEffect> passiveEffectList = passiveEffects1;
+                            System.Collections.Generic.List<SanGuo.Battle.PassiveEffect> passiveEffectList = passives;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             SanGuo.Battle.PassiveEffect passiveEffect = BattleSerializer.Read((SanGuo.Battle.PassiveEffect)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             passiveEffectList.Add(passiveEffect);
                         }
-                        while (source.TryReadFieldHeader(num7));
+                        while (source.TryReadFieldHeader(passivesField));
                         continue;
                     case 9:
                         if (value == null)
@@ -688,8 +688,7 @@ namespace SanGuo.Battle
                         }
                         // A plain unsigned varint. If field 9 occurs more than once, the last
                         // occurrence wins.
-                        uint num8 = source.ReadUInt32();
-                        value.attack_speed = num8;
+                        value.attack_speed = source.ReadUInt32();
                         continue;
                     case 10:
                         if (value == null)
@@ -697,15 +696,14 @@ namespace SanGuo.Battle
                             value = new SanGuo.Battle.Action();
                             global::ProtoBuf.ProtoReader.NoteObject(value, source);
                         }
-                        uint num9 = source.ReadUInt32();
-                        value.defend_speed = num9;
+                        value.defend_speed = source.ReadUInt32();
                         continue;
                     default:
                         if (value == null)
                         {
-                            SanGuo.Battle.Action action1 = new SanGuo.Battle.Action();
-                            global::ProtoBuf.ProtoReader.NoteObject(action1, source);
-                            value = action1;
+                            SanGuo.Battle.Action newAction = new SanGuo.Battle.Action();
+                            global::ProtoBuf.ProtoReader.NoteObject(newAction, source);
+                            value = newAction;
                         }
                         // Field numbers 2 and 3, and anything above 10, land here. The whole raw
                         // field is copied into the object's extension storage so that
@@ -752,8 +750,8 @@ namespace SanGuo.Battle
         /// </summary>
         private static SanGuo.Battle.Action.eType Read(SanGuo.Battle.Action.eType value, global::ProtoBuf.ProtoReader source)
         {
-            int num = source.ReadInt32();
-            switch (num)
+            int enumValue = source.ReadInt32();
+            switch (enumValue)
             {
                 case 0:
                 case 1:
@@ -762,10 +760,10 @@ namespace SanGuo.Battle
                 case 4:
                     break;
                 default:
-                    source.ThrowEnumException(typeof(SanGuo.Battle.Action.eType), num);
+                    source.ThrowEnumException(typeof(SanGuo.Battle.Action.eType), enumValue);
                     break;
             }
-            return (SanGuo.Battle.Action.eType)num;
+            return (SanGuo.Battle.Action.eType)enumValue;
         }
 
         /// <summary>
@@ -813,9 +811,9 @@ namespace SanGuo.Battle
                 {
                     while (enumerator.MoveNext())
                     {
-                        uint num = enumerator.Current;
+                        uint cooperator = enumerator.Current;
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
-                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(cooperator, dest);
                     }
                 }
                 finally
@@ -864,9 +862,9 @@ namespace SanGuo.Battle
                 {
                     while (enumerator.MoveNext())
                     {
-                        uint num = enumerator.Current;
+                        uint target = enumerator.Current;
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
-                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(target, dest);
                     }
                 }
                 finally
@@ -896,9 +894,9 @@ namespace SanGuo.Battle
                 {
                     while (enumerator.MoveNext())
                     {
-                        uint num = enumerator.Current;
+                        uint stateBuff = enumerator.Current;
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
-                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(stateBuff, dest);
                     }
                 }
                 finally
@@ -968,22 +966,22 @@ namespace SanGuo.Battle
         /// </summary>
         private static Attack Read(Attack value, global::ProtoBuf.ProtoReader source)
         {
-            int num1;
-            while ((num1 = source.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num1)
+                switch (fieldNumber)
                 {
                     case 1:
                         if (value == null)
                         {
-                            Attack attack2 = new Attack();
-                            global::ProtoBuf.ProtoReader.NoteObject(attack2, source);
-                            value = attack2;
+                            Attack newAttack = new Attack();
+                            global::ProtoBuf.ProtoReader.NoteObject(newAttack, source);
+                            value = newAttack;
                         }
                         // Same 1 to 10 check as the writer, so a stream value of 0 throws here
                         // rather than being stored.
-                        int num2 = source.ReadInt32();
-                        switch (num2)
+                        int typeValue = source.ReadInt32();
+                        switch (typeValue)
                         {
                             case 1:
                             case 2:
@@ -997,29 +995,28 @@ namespace SanGuo.Battle
                             case 10:
                                 break;
                             default:
-                                source.ThrowEnumException(typeof(SanGuo.Battle.Attack.eType), num2);
+                                source.ThrowEnumException(typeof(SanGuo.Battle.Attack.eType), typeValue);
                                 break;
                         }
-                        value.type = (SanGuo.Battle.Attack.eType)num2;
+                        value.type = (SanGuo.Battle.Attack.eType)typeValue;
                         continue;
                     case 2:
                         if (value == null)
                         {
-                            SanGuo.Battle.Attack attack1 = new SanGuo.Battle.Attack();
-                            global::ProtoBuf.ProtoReader.NoteObject(attack1, source);
-                            value = attack1;
+                            SanGuo.Battle.Attack newAttack = new SanGuo.Battle.Attack();
+                            global::ProtoBuf.ProtoReader.NoteObject(newAttack, source);
+                            value = newAttack;
                         }
                         // attacker is an unsigned varint; a negative-looking value cannot occur
                         // because uint has no sign.
-                        uint num3 = source.ReadUInt32();
-                        value.attacker = num3;
+                        value.attacker = source.ReadUInt32();
                         continue;
                     case 3:
                         if (value == null)
                         {
-                            Attack attack1 = new Attack();
-                            global::ProtoBuf.ProtoReader.NoteObject(attack1, source);
-                            value = attack1;
+                            Attack newAttack = new Attack();
+                            global::ProtoBuf.ProtoReader.NoteObject(newAttack, source);
+                            value = newAttack;
                         }
                         System.Collections.Generic.List<uint> cooperators = value.cooperators;
                         if (cooperators == null)
@@ -1034,37 +1031,36 @@ namespace SanGuo.Battle
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             continue;
                         }
-                        int num4 = source.FieldNumber;
+                        int cooperatorsField = source.FieldNumber;
                         do
                         {
                             cooperators.Add(source.ReadUInt32());
                         }
-                        while (source.TryReadFieldHeader(num4));
+                        while (source.TryReadFieldHeader(cooperatorsField));
                         continue;
                     case 4:
                         if (value == null)
                         {
-                            Attack attack1 = new Attack();
-                            global::ProtoBuf.ProtoReader.NoteObject(attack1, source);
-                            value = attack1;
+                            Attack newAttack = new Attack();
+                            global::ProtoBuf.ProtoReader.NoteObject(newAttack, source);
+                            value = newAttack;
                         }
-                        uint num5 = source.ReadUInt32();
-                        value.skill = num5;
+                        value.skill = source.ReadUInt32();
                         continue;
                     case 5:
                         if (value == null)
                         {
-                            SanGuo.Battle.Attack attack1 = new SanGuo.Battle.Attack();
-                            global::ProtoBuf.ProtoReader.NoteObject(attack1, source);
-                            value = attack1;
+                            SanGuo.Battle.Attack newAttack = new SanGuo.Battle.Attack();
+                            global::ProtoBuf.ProtoReader.NoteObject(newAttack, source);
+                            value = newAttack;
                         }
-                        System.Collections.Generic.List<Damage> damages1 = value.damages;
-                        if (damages1 == null)
-                            damages1 = new System.Collections.Generic.List<SanGuo.Battle.Damage>();
-                        int num6 = source.FieldNumber;
+                        System.Collections.Generic.List<Damage> damages = value.damages;
+                        if (damages == null)
+                            damages = new System.Collections.Generic.List<SanGuo.Battle.Damage>();
+                        int damagesField = source.FieldNumber;
                         do
                         {
-                            System.Collections.Generic.List<SanGuo.Battle.Damage> damageList = damages1;
+                            System.Collections.Generic.List<SanGuo.Battle.Damage> damageList = damages;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             // Each damage is decoded fresh from null inside its own sub-item. Its
                             // own nested damageother entries recurse back into this same
@@ -1073,47 +1069,46 @@ namespace SanGuo.Battle
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             damageList.Add(damage);
                         }
-                        while (source.TryReadFieldHeader(num6));
+                        while (source.TryReadFieldHeader(damagesField));
                         continue;
                     case 8:
                         if (value == null)
                         {
-                            Attack attack1 = new Attack();
-                            global::ProtoBuf.ProtoReader.NoteObject(attack1, source);
-                            value = attack1;
+                            Attack newAttack = new Attack();
+                            global::ProtoBuf.ProtoReader.NoteObject(newAttack, source);
+                            value = newAttack;
                         }
-                        System.Collections.Generic.List<uint> uintList1 = value.targets;
-                        if (uintList1 == null)
-                            uintList1 = new System.Collections.Generic.List<uint>();
+                        System.Collections.Generic.List<uint> targets = value.targets;
+                        if (targets == null)
+                            targets = new System.Collections.Generic.List<uint>();
                         // targets handle both encodings: WireType.String means a packed block,
                         // anything else is a single unpacked value.
                         if (source.WireType == global::ProtoBuf.WireType.String)
                         {
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
-                                uintList1.Add(source.ReadUInt32());
+                                targets.Add(source.ReadUInt32());
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             continue;
                         }
-                        int num7 = source.FieldNumber;
+                        int targetsField = source.FieldNumber;
                         do
                         {
-                            uintList1.Add(source.ReadUInt32());
+                            targets.Add(source.ReadUInt32());
                         }
-                        while (source.TryReadFieldHeader(num7));
+                        while (source.TryReadFieldHeader(targetsField));
                         continue;
                     case 9:
                         if (value == null)
                         {
-                            Attack attack1 = new Attack();
-                            global::ProtoBuf.ProtoReader.NoteObject(attack1, source);
-                            value = attack1;
+                            Attack newAttack = new Attack();
+                            global::ProtoBuf.ProtoReader.NoteObject(newAttack, source);
+                            value = newAttack;
                         }
                         // Hint tells the reader that this varint was ZigZag-encoded, so ReadInt32
                         // decodes it back. Without it, a written -5 (stored as 9) would read as 9.
                         source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                        int num8 = source.ReadInt32();
-                        value.hp = num8;
+                        value.hp = source.ReadInt32();
                         continue;
                     case 10:
                         if (value == null)
@@ -1121,86 +1116,85 @@ namespace SanGuo.Battle
                             value = new Attack();
                             global::ProtoBuf.ProtoReader.NoteObject(value, source);
                         }
-                        System.Collections.Generic.List<uint> uintList2 = value.stateBuffs;
-                        if (uintList2 == null)
-                            uintList2 = new System.Collections.Generic.List<uint>();
+                        System.Collections.Generic.List<uint> stateBuffs = value.stateBuffs;
+                        if (stateBuffs == null)
+                            stateBuffs = new System.Collections.Generic.List<uint>();
                         if (source.WireType == global::ProtoBuf.WireType.String)
                         {
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
-                                uintList2.Add(source.ReadUInt32());
+                                stateBuffs.Add(source.ReadUInt32());
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             continue;
                         }
-                        int num9 = source.FieldNumber;
+                        int stateBuffsField = source.FieldNumber;
                         do
                         {
-                            uintList2.Add(source.ReadUInt32());
+                            stateBuffs.Add(source.ReadUInt32());
                         }
-                        while (source.TryReadFieldHeader(num9));
+                        while (source.TryReadFieldHeader(stateBuffsField));
                         continue;
                     case 11:
                         if (value == null)
                         {
-                            Attack attack2 = new Attack();
-                            global::ProtoBuf.ProtoReader.NoteObject(attack2, source);
-                            value = attack2;
+                            Attack newAttack = new Attack();
+                            global::ProtoBuf.ProtoReader.NoteObject(newAttack, source);
+                            value = newAttack;
                         }
-                        System.Collections.Generic.List<Guard> guards1 = value.guards;
-                        if (guards1 == null)
-                            guards1 = new System.Collections.Generic.List<SanGuo.Battle.Guard>();
-                        int num10 = source.FieldNumber;
+                        System.Collections.Generic.List<Guard> guards = value.guards;
+                        if (guards == null)
+                            guards = new System.Collections.Generic.List<SanGuo.Battle.Guard>();
+                        int guardsField = source.FieldNumber;
                         do
                         {
-                            System.Collections.Generic.List<SanGuo.Battle.Guard> guardList = guards1;
+                            System.Collections.Generic.List<SanGuo.Battle.Guard> guardList = guards;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             // Each guard is decoded from null, so repeated guards never merge.
                             SanGuo.Battle.Guard guard = BattleSerializer.Read((SanGuo.Battle.Guard)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             guardList.Add(guard);
                         }
-                        while (source.TryReadFieldHeader(num10));
+                        while (source.TryReadFieldHeader(guardsField));
                         continue;
                     case 12:
                         if (value == null)
                         {
-                            Attack attack1 = new Attack();
-                            global::ProtoBuf.ProtoReader.NoteObject(attack1, source);
-                            value = attack1;
+                            Attack newAttack = new Attack();
+                            global::ProtoBuf.ProtoReader.NoteObject(newAttack, source);
+                            value = newAttack;
                         }
                         // The same hint for anger. Writer and reader must agree on SignedVariant
                         // for fields 9 and 12, or the signs are lost.
                         source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                        int num11 = source.ReadInt32();
-                        value.anger = num11;
+                        value.anger = source.ReadInt32();
                         continue;
                     case 13:
                         if (value == null)
                         {
-                            Attack attack1 = new Attack();
-                            global::ProtoBuf.ProtoReader.NoteObject(attack1, source);
-                            value = attack1;
+                            Attack newAttack = new Attack();
+                            global::ProtoBuf.ProtoReader.NoteObject(newAttack, source);
+                            value = newAttack;
                         }
-                        System.Collections.Generic.List<PassiveEffect> passiveEffects1 = value.passiveEffects;
-                        if (passiveEffects1 == null)
-                            passiveEffects1 = new System.Collections.Generic.List<SanGuo.Battle.PassiveEffect>();
-                        int num12 = source.FieldNumber;
+                        System.Collections.Generic.List<PassiveEffect> passiveEffects = value.passiveEffects;
+                        if (passiveEffects == null)
+                            passiveEffects = new System.Collections.Generic.List<SanGuo.Battle.PassiveEffect>();
+                        int passiveEffectsField = source.FieldNumber;
                         do
                         {
-                            System.Collections.Generic.List<SanGuo.Battle.PassiveEffect> passiveEffectList = passiveEffects1;
+                            System.Collections.Generic.List<SanGuo.Battle.PassiveEffect> passiveEffectList = passiveEffects;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             SanGuo.Battle.PassiveEffect passiveEffect = BattleSerializer.Read((SanGuo.Battle.PassiveEffect)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             passiveEffectList.Add(passiveEffect);
                         }
-                        while (source.TryReadFieldHeader(num12));
+                        while (source.TryReadFieldHeader(passiveEffectsField));
                         continue;
                     default:
                         if (value == null)
                         {
-                            Attack attack1 = new Attack();
-                            global::ProtoBuf.ProtoReader.NoteObject(attack1, source);
-                            value = attack1;
+                            Attack newAttack = new Attack();
+                            global::ProtoBuf.ProtoReader.NoteObject(newAttack, source);
+                            value = newAttack;
                         }
                         // Unknown fields are copied intact, including their wire type, so the
                         // length-delimited data of a field 6 or 7 is preserved byte for byte.
@@ -1246,8 +1240,8 @@ namespace SanGuo.Battle
         /// </summary>
         private static Attack.eType Read(Attack.eType value, global::ProtoBuf.ProtoReader source)
         {
-            int num = source.ReadInt32();
-            switch (num)
+            int enumValue = source.ReadInt32();
+            switch (enumValue)
             {
                 case 1:
                 case 2:
@@ -1261,10 +1255,10 @@ namespace SanGuo.Battle
                 case 10:
                     break;
                 default:
-                    source.ThrowEnumException(typeof(SanGuo.Battle.Attack.eType), num);
+                    source.ThrowEnumException(typeof(SanGuo.Battle.Attack.eType), enumValue);
                     break;
             }
-            return (SanGuo.Battle.Attack.eType)num;
+            return (SanGuo.Battle.Attack.eType)enumValue;
         }
 
         /// <summary>
@@ -1296,32 +1290,31 @@ namespace SanGuo.Battle
         /// </summary>
         private static BuffAttach Read(BuffAttach value, global::ProtoBuf.ProtoReader source)
         {
-            int num;
-            while ((num = source.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num)
+                switch (fieldNumber)
                 {
                     case 1:
                         if (value == null)
                         {
-                            BuffAttach buffAttach2 = new BuffAttach();
-                            global::ProtoBuf.ProtoReader.NoteObject(buffAttach2, source);
-                            value = buffAttach2;
+                            BuffAttach newBuffAttach = new BuffAttach();
+                            global::ProtoBuf.ProtoReader.NoteObject(newBuffAttach, source);
+                            value = newBuffAttach;
                         }
                         // A later field 1 overwrites an earlier buff value.
-                        uint num1 = source.ReadUInt32();
-                        value.buff = num1;
+                        value.buff = source.ReadUInt32();
                         continue;
                     case 2:
                         if (value == null)
                         {
-                            BuffAttach buffAttach1 = new BuffAttach();
-                            global::ProtoBuf.ProtoReader.NoteObject(buffAttach1, source);
-                            value = buffAttach1;
+                            BuffAttach newBuffAttach = new BuffAttach();
+                            global::ProtoBuf.ProtoReader.NoteObject(newBuffAttach, source);
+                            value = newBuffAttach;
                         }
-                        Property property1 = value.change;
+                        Property change = value.change;
                         global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        Property property2 = BattleSerializer.Read(property1, source);
+                        Property property2 = BattleSerializer.Read(change, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
                         Property property3 = property2;
                         if (property3 != null)
@@ -1335,9 +1328,9 @@ namespace SanGuo.Battle
                     default:
                         if (value == null)
                         {
-                            BuffAttach buffAttach1 = new BuffAttach();
-                            global::ProtoBuf.ProtoReader.NoteObject(buffAttach1, source);
-                            value = buffAttach1;
+                            BuffAttach newBuffAttach = new BuffAttach();
+                            global::ProtoBuf.ProtoReader.NoteObject(newBuffAttach, source);
+                            value = newBuffAttach;
                         }
                         // Any field other than 1 or 2 is kept as extension data on the BuffAttach.
                         source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
@@ -1360,23 +1353,23 @@ namespace SanGuo.Battle
         {
             if (value.GetType() != typeof(BuffChange))
                 global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(BuffChange), value.GetType());
-            BuffChange.eType eType1 = value.type;
+            BuffChange.eType type = value.type;
             // Comparing the enum with the literal 0 is allowed in C# without a cast, and skips the
             // header for the default value.
-            if (eType1 != 0)
+            if (type != 0)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 // Only values 1 and 2 reach this switch in practice because 0 was filtered above.
                 // Any other non-zero value throws after the header is written.
-                switch ((int)eType1)
+                switch ((int)type)
                 {
                     case 0:
                     case 1:
                     case 2:
-                        global::ProtoBuf.ProtoWriter.WriteInt32((int)eType1, dest);
+                        global::ProtoBuf.ProtoWriter.WriteInt32((int)type, dest);
                         break;
                     default:
-                        global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, eType1);
+                        global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, type);
                         break;
                 }
             }
@@ -1430,45 +1423,45 @@ namespace SanGuo.Battle
         /// </summary>
         private static BuffChange Read(BuffChange value, global::ProtoBuf.ProtoReader source)
         {
-            int num1;
-            while ((num1 = source.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num1)
+                switch (fieldNumber)
                 {
                     case 1:
                         if (value == null)
                         {
-                            BuffChange buffChange2 = new BuffChange();
-                            global::ProtoBuf.ProtoReader.NoteObject(buffChange2, source);
-                            value = buffChange2;
+                            BuffChange newBuffChange = new BuffChange();
+                            global::ProtoBuf.ProtoReader.NoteObject(newBuffChange, source);
+                            value = newBuffChange;
                         }
                         // Enum check 0 to 2. Write(BuffChange) never emits 0, but an explicit 0 in
                         // the input is still accepted and stored.
-                        int num2 = source.ReadInt32();
-                        switch (num2)
+                        int typeValue = source.ReadInt32();
+                        switch (typeValue)
                         {
                             case 0:
                             case 1:
                             case 2:
                                 break;
                             default:
-                                source.ThrowEnumException(typeof(SanGuo.Battle.BuffChange.eType), num2);
+                                source.ThrowEnumException(typeof(SanGuo.Battle.BuffChange.eType), typeValue);
                                 break;
                         }
-                        value.type = (SanGuo.Battle.BuffChange.eType)num2;
+                        value.type = (SanGuo.Battle.BuffChange.eType)typeValue;
                         continue;
                     case 2:
                         if (value == null)
                         {
-                            BuffChange buffChange1 = new BuffChange();
-                            global::ProtoBuf.ProtoReader.NoteObject(buffChange1, source);
-                            value = buffChange1;
+                            BuffChange newBuffChange = new BuffChange();
+                            global::ProtoBuf.ProtoReader.NoteObject(newBuffChange, source);
+                            value = newBuffChange;
                         }
-                        BuffAttach buffAttach1 = value.attach;
+                        BuffAttach attach = value.attach;
                         global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // The existing attach object, or null, is filled from the sub-item bounded
                         // by token1.
-                        BuffAttach buffAttach2 = BattleSerializer.Read(buffAttach1, source);
+                        BuffAttach buffAttach2 = BattleSerializer.Read(attach, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
                         BuffAttach buffAttach3 = buffAttach2;
                         if (buffAttach3 != null)
@@ -1480,14 +1473,14 @@ namespace SanGuo.Battle
                     case 3:
                         if (value == null)
                         {
-                            BuffChange buffChange1 = new BuffChange();
-                            global::ProtoBuf.ProtoReader.NoteObject(buffChange1, source);
-                            value = buffChange1;
+                            BuffChange newBuffChange = new BuffChange();
+                            global::ProtoBuf.ProtoReader.NoteObject(newBuffChange, source);
+                            value = newBuffChange;
                         }
-                        BuffDetach buffDetach1 = value.detach;
+                        BuffDetach detach = value.detach;
                         global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // Same fill-in-place rule for detach.
-                        BuffDetach buffDetach2 = BattleSerializer.Read(buffDetach1, source);
+                        BuffDetach buffDetach2 = BattleSerializer.Read(detach, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
                         BuffDetach buffDetach3 = buffDetach2;
                         if (buffDetach3 != null)
@@ -1499,31 +1492,31 @@ namespace SanGuo.Battle
                     case 4:
                         if (value == null)
                         {
-                            BuffChange buffChange1 = new BuffChange();
-                            global::ProtoBuf.ProtoReader.NoteObject(buffChange1, source);
-                            value = buffChange1;
+                            BuffChange newBuffChange = new BuffChange();
+                            global::ProtoBuf.ProtoReader.NoteObject(newBuffChange, source);
+                            value = newBuffChange;
                         }
-                        System.Collections.Generic.List<BuffEffect> buffEffects1 = value.effects;
-                        if (buffEffects1 == null)
-                            buffEffects1 = new System.Collections.Generic.List<SanGuo.Battle.BuffEffect>();
-                        int num4 = source.FieldNumber;
+                        System.Collections.Generic.List<BuffEffect> effects = value.effects;
+                        if (effects == null)
+                            effects = new System.Collections.Generic.List<SanGuo.Battle.BuffEffect>();
+                        int effectsField = source.FieldNumber;
                         do
                         {
-                            System.Collections.Generic.List<SanGuo.Battle.BuffEffect> buffEffectList = buffEffects1;
+                            System.Collections.Generic.List<SanGuo.Battle.BuffEffect> buffEffectList = effects;
                             global::ProtoBuf.SubItemToken token3 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             // Each effect starts from null inside its own sub-item.
                             SanGuo.Battle.BuffEffect buffEffect = BattleSerializer.Read((SanGuo.Battle.BuffEffect)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token3, source);
                             buffEffectList.Add(buffEffect);
                         }
-                        while (source.TryReadFieldHeader(num4));
+                        while (source.TryReadFieldHeader(effectsField));
                         continue;
                     default:
                         if (value == null)
                         {
-                            BuffChange buffChange1 = new BuffChange();
-                            global::ProtoBuf.ProtoReader.NoteObject(buffChange1, source);
-                            value = buffChange1;
+                            BuffChange newBuffChange = new BuffChange();
+                            global::ProtoBuf.ProtoReader.NoteObject(newBuffChange, source);
+                            value = newBuffChange;
                         }
                         source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
                         continue;
@@ -1561,18 +1554,18 @@ namespace SanGuo.Battle
         /// </summary>
         private static BuffChange.eType Read(BuffChange.eType value, global::ProtoBuf.ProtoReader source)
         {
-            int num = source.ReadInt32();
-            switch (num)
+            int enumValue = source.ReadInt32();
+            switch (enumValue)
             {
                 case 0:
                 case 1:
                 case 2:
                     break;
                 default:
-                    source.ThrowEnumException(typeof(SanGuo.Battle.BuffChange.eType), num);
+                    source.ThrowEnumException(typeof(SanGuo.Battle.BuffChange.eType), enumValue);
                     break;
             }
-            return (SanGuo.Battle.BuffChange.eType)num;
+            return (SanGuo.Battle.BuffChange.eType)enumValue;
         }
 
         /// <summary>
@@ -1596,9 +1589,9 @@ namespace SanGuo.Battle
                 {
                     while (enumerator.MoveNext())
                     {
-                        uint num = enumerator.Current;
+                        uint buff = enumerator.Current;
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
-                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(buff, dest);
                     }
                 }
                 finally
@@ -1615,27 +1608,26 @@ namespace SanGuo.Battle
         /// </summary>
         private static BuffDetach Read(BuffDetach value, global::ProtoBuf.ProtoReader source)
         {
-            int num1;
-            while ((num1 = source.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num1)
+                switch (fieldNumber)
                 {
                     case 1:
                         if (value == null)
                         {
-                            BuffDetach buffDetach2 = new BuffDetach();
-                            global::ProtoBuf.ProtoReader.NoteObject(buffDetach2, source);
-                            value = buffDetach2;
+                            BuffDetach newBuffDetach = new BuffDetach();
+                            global::ProtoBuf.ProtoReader.NoteObject(newBuffDetach, source);
+                            value = newBuffDetach;
                         }
-                        uint num2 = source.ReadUInt32();
-                        value.elem = num2;
+                        value.elem = source.ReadUInt32();
                         continue;
                     case 2:
                         if (value == null)
                         {
-                            BuffDetach buffDetach1 = new BuffDetach();
-                            global::ProtoBuf.ProtoReader.NoteObject(buffDetach1, source);
-                            value = buffDetach1;
+                            BuffDetach newBuffDetach = new BuffDetach();
+                            global::ProtoBuf.ProtoReader.NoteObject(newBuffDetach, source);
+                            value = newBuffDetach;
                         }
                         System.Collections.Generic.List<uint> uintList = value.buffs;
                         if (uintList == null)
@@ -1650,19 +1642,19 @@ namespace SanGuo.Battle
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             continue;
                         }
-                        int num3 = source.FieldNumber;
+                        int buffsField = source.FieldNumber;
                         do
                         {
                             uintList.Add(source.ReadUInt32());
                         }
-                        while (source.TryReadFieldHeader(num3));
+                        while (source.TryReadFieldHeader(buffsField));
                         continue;
                     default:
                         if (value == null)
                         {
-                            BuffDetach buffDetach1 = new BuffDetach();
-                            global::ProtoBuf.ProtoReader.NoteObject(buffDetach1, source);
-                            value = buffDetach1;
+                            BuffDetach newBuffDetach = new BuffDetach();
+                            global::ProtoBuf.ProtoReader.NoteObject(newBuffDetach, source);
+                            value = newBuffDetach;
                         }
                         source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
                         continue;
@@ -1763,43 +1755,41 @@ namespace SanGuo.Battle
         /// </summary>
         private static BuffEffect Read(BuffEffect value, global::ProtoBuf.ProtoReader source)
         {
-            int num1;
-            while ((num1 = source.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num1)
+                switch (fieldNumber)
                 {
                     case 1:
                         if (value == null)
                         {
-                            BuffEffect buffEffect2 = new BuffEffect();
-                            global::ProtoBuf.ProtoReader.NoteObject(buffEffect2, source);
-                            value = buffEffect2;
+                            BuffEffect newBuffEffect = new BuffEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(newBuffEffect, source);
+                            value = newBuffEffect;
                         }
-                        uint num2 = source.ReadUInt32();
-                        value.unit = num2;
+                        value.unit = source.ReadUInt32();
                         continue;
                     case 2:
                         if (value == null)
                         {
-                            BuffEffect buffEffect1 = new BuffEffect();
-                            global::ProtoBuf.ProtoReader.NoteObject(buffEffect1, source);
-                            value = buffEffect1;
+                            BuffEffect newBuffEffect = new BuffEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(newBuffEffect, source);
+                            value = newBuffEffect;
                         }
-                        uint num3 = source.ReadUInt32();
-                        value.buff = num3;
+                        value.buff = source.ReadUInt32();
                         continue;
                     case 4:
                         if (value == null)
                         {
-                            BuffEffect buffEffect1 = new BuffEffect();
-                            global::ProtoBuf.ProtoReader.NoteObject(buffEffect1, source);
-                            value = buffEffect1;
+                            BuffEffect newBuffEffect = new BuffEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(newBuffEffect, source);
+                            value = newBuffEffect;
                         }
-                        Property property1 = value.change;
+                        Property change = value.change;
                         global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // change is filled in place, so two field-4 entries combine into one
                         // Property.
-                        Property property2 = BattleSerializer.Read(property1, source);
+                        Property property2 = BattleSerializer.Read(change, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
                         Property property3 = property2;
                         if (property3 != null)
@@ -1811,45 +1801,44 @@ namespace SanGuo.Battle
                     case 5:
                         if (value == null)
                         {
-                            BuffEffect buffEffect1 = new BuffEffect();
-                            global::ProtoBuf.ProtoReader.NoteObject(buffEffect1, source);
-                            value = buffEffect1;
+                            BuffEffect newBuffEffect = new BuffEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(newBuffEffect, source);
+                            value = newBuffEffect;
                         }
                         // Same 0-or-2 check as the writer. A stream value of 1 throws here.
-                        int num4 = source.ReadInt32();
-                        switch (num4)
+                        int statusValue = source.ReadInt32();
+                        switch (statusValue)
                         {
                             case 0:
                             case 2:
                                 break;
                             default:
-                                source.ThrowEnumException(typeof(SanGuo.Battle.Status), num4);
+                                source.ThrowEnumException(typeof(SanGuo.Battle.Status), statusValue);
                                 break;
                         }
-                        value.status = (SanGuo.Battle.Status)num4;
+                        value.status = (SanGuo.Battle.Status)statusValue;
                         continue;
                     case 6:
                         if (value == null)
                         {
-                            BuffEffect buffEffect1 = new BuffEffect();
-                            global::ProtoBuf.ProtoReader.NoteObject(buffEffect1, source);
-                            value = buffEffect1;
+                            BuffEffect newBuffEffect = new BuffEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(newBuffEffect, source);
+                            value = newBuffEffect;
                         }
-                        bool flag = source.ReadBoolean();
-                        value.detach = flag;
+                        value.detach = source.ReadBoolean();
                         continue;
                     case 7:
                         if (value == null)
                         {
-                            BuffEffect buffEffect1 = new BuffEffect();
-                            global::ProtoBuf.ProtoReader.NoteObject(buffEffect1, source);
-                            value = buffEffect1;
+                            BuffEffect newBuffEffect = new BuffEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(newBuffEffect, source);
+                            value = newBuffEffect;
                         }
-                        Rebirth rebirth1 = value.rebirth;
+                        Rebirth rebirth = value.rebirth;
                         global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // rebirth is filled in place from the existing value, or created when it
                         // is null.
-                        Rebirth rebirth2 = BattleSerializer.Read(rebirth1, source);
+                        Rebirth rebirth2 = BattleSerializer.Read(rebirth, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
                         Rebirth rebirth3 = rebirth2;
                         if (rebirth3 != null)
@@ -1861,31 +1850,31 @@ namespace SanGuo.Battle
                     case 8:
                         if (value == null)
                         {
-                            BuffEffect buffEffect1 = new BuffEffect();
-                            global::ProtoBuf.ProtoReader.NoteObject(buffEffect1, source);
-                            value = buffEffect1;
+                            BuffEffect newBuffEffect = new BuffEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(newBuffEffect, source);
+                            value = newBuffEffect;
                         }
-                        System.Collections.Generic.List<OtherChange> otherChanges1 = value.OtherChanges;
-                        if (otherChanges1 == null)
-                            otherChanges1 = new System.Collections.Generic.List<SanGuo.Battle.OtherChange>();
-                        int num6 = source.FieldNumber;
+                        System.Collections.Generic.List<OtherChange> OtherChanges = value.OtherChanges;
+                        if (OtherChanges == null)
+                            OtherChanges = new System.Collections.Generic.List<SanGuo.Battle.OtherChange>();
+                        int OtherChangesField = source.FieldNumber;
                         do
                         {
-                            System.Collections.Generic.List<SanGuo.Battle.OtherChange> otherChangeList = otherChanges1;
+                            System.Collections.Generic.List<SanGuo.Battle.OtherChange> otherChangeList = OtherChanges;
                             global::ProtoBuf.SubItemToken token3 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             // Each OtherChange is decoded from null inside its own sub-item.
                             SanGuo.Battle.OtherChange otherChange = BattleSerializer.Read((SanGuo.Battle.OtherChange)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token3, source);
                             otherChangeList.Add(otherChange);
                         }
-                        while (source.TryReadFieldHeader(num6));
+                        while (source.TryReadFieldHeader(OtherChangesField));
                         continue;
                     default:
                         if (value == null)
                         {
-                            BuffEffect buffEffect1 = new BuffEffect();
-                            global::ProtoBuf.ProtoReader.NoteObject(buffEffect1, source);
-                            value = buffEffect1;
+                            BuffEffect newBuffEffect = new BuffEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(newBuffEffect, source);
+                            value = newBuffEffect;
                         }
                         source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
                         continue;
@@ -1925,47 +1914,44 @@ namespace SanGuo.Battle
         /// </summary>
         private static Check Read(Check value, global::ProtoBuf.ProtoReader source)
         {
-            int num;
-            while ((num = source.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num)
+                switch (fieldNumber)
                 {
                     case 1:
                         if (value == null)
                         {
-                            Check check2 = new Check();
-                            global::ProtoBuf.ProtoReader.NoteObject(check2, source);
-                            value = check2;
+                            Check newCheck = new Check();
+                            global::ProtoBuf.ProtoReader.NoteObject(newCheck, source);
+                            value = newCheck;
                         }
-                        uint num1 = source.ReadUInt32();
-                        value.unit = num1;
+                        value.unit = source.ReadUInt32();
                         continue;
                     case 2:
                         if (value == null)
                         {
-                            Check check1 = new Check();
-                            global::ProtoBuf.ProtoReader.NoteObject(check1, source);
-                            value = check1;
+                            Check newCheck = new Check();
+                            global::ProtoBuf.ProtoReader.NoteObject(newCheck, source);
+                            value = newCheck;
                         }
-                        uint num2 = source.ReadUInt32();
-                        value.hp = num2;
+                        value.hp = source.ReadUInt32();
                         continue;
                     case 3:
                         if (value == null)
                         {
-                            Check check1 = new Check();
-                            global::ProtoBuf.ProtoReader.NoteObject(check1, source);
-                            value = check1;
+                            Check newCheck = new Check();
+                            global::ProtoBuf.ProtoReader.NoteObject(newCheck, source);
+                            value = newCheck;
                         }
-                        uint num3 = source.ReadUInt32();
-                        value.anger = num3;
+                        value.anger = source.ReadUInt32();
                         continue;
                     default:
                         if (value == null)
                         {
-                            Check check1 = new Check();
-                            global::ProtoBuf.ProtoReader.NoteObject(check1, source);
-                            value = check1;
+                            Check newCheck = new Check();
+                            global::ProtoBuf.ProtoReader.NoteObject(newCheck, source);
+                            value = newCheck;
                         }
                         source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
                         continue;
@@ -2030,19 +2016,19 @@ namespace SanGuo.Battle
             }
             // Damage.eType accepts 0, 2 and 1000. 0 is omitted, and 1000 takes a two-byte varint,
             // E8 07.
-            Damage.eType eType1 = value.type;
-            if (eType1 != 0)
+            Damage.eType type = value.type;
+            if (type != 0)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
-                switch ((int)eType1)
+                switch ((int)type)
                 {
                     case 0:
                     case 2:
                     case 1000:
-                        global::ProtoBuf.ProtoWriter.WriteInt32((int)eType1, dest);
+                        global::ProtoBuf.ProtoWriter.WriteInt32((int)type, dest);
                         break;
                     default:
-                        global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, eType1);
+                        global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, type);
                         break;
                 }
             }
@@ -2090,9 +2076,9 @@ namespace SanGuo.Battle
                 {
                     while (enumerator.MoveNext())
                     {
-                        uint num = enumerator.Current;
+                        uint stateBuff = enumerator.Current;
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
-                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(stateBuff, dest);
                     }
                 }
                 finally
@@ -2137,127 +2123,125 @@ namespace SanGuo.Battle
         /// </summary>
         private static Damage Read(Damage value, global::ProtoBuf.ProtoReader source)
         {
-            int num1;
-            while ((num1 = source.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num1)
+                switch (fieldNumber)
                 {
                     case 1:
                         if (value == null)
                         {
-                            Damage damage2 = new Damage();
-                            global::ProtoBuf.ProtoReader.NoteObject(damage2, source);
-                            value = damage2;
+                            Damage newDamage = new Damage();
+                            global::ProtoBuf.ProtoReader.NoteObject(newDamage, source);
+                            value = newDamage;
                         }
-                        uint num2 = source.ReadUInt32();
-                        value.unit = num2;
+                        value.unit = source.ReadUInt32();
                         continue;
                     case 2:
                         if (value == null)
                         {
-                            Damage damage1 = new Damage();
-                            global::ProtoBuf.ProtoReader.NoteObject(damage1, source);
-                            value = damage1;
+                            Damage newDamage = new Damage();
+                            global::ProtoBuf.ProtoReader.NoteObject(newDamage, source);
+                            value = newDamage;
                         }
-                        System.Collections.Generic.List<Property> props1 = value.props;
-                        if (props1 == null)
-                            props1 = new System.Collections.Generic.List<SanGuo.Battle.Property>();
-                        int num3 = source.FieldNumber;
+                        System.Collections.Generic.List<Property> props = value.props;
+                        if (props == null)
+                            props = new System.Collections.Generic.List<SanGuo.Battle.Property>();
+                        int propsField = source.FieldNumber;
                         do
                         {
-                            System.Collections.Generic.List<SanGuo.Battle.Property> propertyList = props1;
+                            System.Collections.Generic.List<SanGuo.Battle.Property> propertyList = props;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             // Each Property is decoded from null inside its own sub-item.
                             SanGuo.Battle.Property property = BattleSerializer.Read((SanGuo.Battle.Property)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             propertyList.Add(property);
                         }
-                        while (source.TryReadFieldHeader(num3));
+                        while (source.TryReadFieldHeader(propsField));
                         continue;
                     case 3:
                         if (value == null)
                         {
-                            Damage damage1 = new Damage();
-                            global::ProtoBuf.ProtoReader.NoteObject(damage1, source);
-                            value = damage1;
+                            Damage newDamage = new Damage();
+                            global::ProtoBuf.ProtoReader.NoteObject(newDamage, source);
+                            value = newDamage;
                         }
                         // Status check 0 or 2, as for BuffEffect.
-                        int num4 = source.ReadInt32();
-                        switch (num4)
+                        int statusValue = source.ReadInt32();
+                        switch (statusValue)
                         {
                             case 0:
                             case 2:
                                 break;
                             default:
-                                source.ThrowEnumException(typeof(SanGuo.Battle.Status), num4);
+                                source.ThrowEnumException(typeof(SanGuo.Battle.Status), statusValue);
                                 break;
                         }
-                        value.status = (SanGuo.Battle.Status)num4;
+                        value.status = (SanGuo.Battle.Status)statusValue;
                         continue;
                     case 5:
                         if (value == null)
                         {
-                            Damage damage1 = new Damage();
-                            global::ProtoBuf.ProtoReader.NoteObject(damage1, source);
-                            value = damage1;
+                            Damage newDamage = new Damage();
+                            global::ProtoBuf.ProtoReader.NoteObject(newDamage, source);
+                            value = newDamage;
                         }
                         // Damage.eType check: 0, 2 or 1000. Values such as 1 or 999 throw.
-                        int num5 = source.ReadInt32();
-                        switch (num5)
+                        int typeValue = source.ReadInt32();
+                        switch (typeValue)
                         {
                             case 0:
                             case 2:
                             case 1000:
                                 break;
                             default:
-                                source.ThrowEnumException(typeof(SanGuo.Battle.Damage.eType), num5);
+                                source.ThrowEnumException(typeof(SanGuo.Battle.Damage.eType), typeValue);
                                 break;
                         }
-                        value.type = (SanGuo.Battle.Damage.eType)num5;
+                        value.type = (SanGuo.Battle.Damage.eType)typeValue;
                         continue;
                     case 6:
                         if (value == null)
                         {
-                            Damage damage1 = new Damage();
-                            global::ProtoBuf.ProtoReader.NoteObject(damage1, source);
-                            value = damage1;
+                            Damage newDamage = new Damage();
+                            global::ProtoBuf.ProtoReader.NoteObject(newDamage, source);
+                            value = newDamage;
                         }
                         // A later field 6 overwrites an earlier crit value.
-                        bool flag1 = source.ReadBoolean();
-                        value.crit = flag1;
+                        value.crit = source.ReadBoolean();
                         continue;
                     case 7:
                         if (value == null)
                         {
-                            Damage damage1 = new Damage();
-                            global::ProtoBuf.ProtoReader.NoteObject(damage1, source);
-                            value = damage1;
+                            Damage newDamage = new Damage();
+                            global::ProtoBuf.ProtoReader.NoteObject(newDamage, source);
+                            value = newDamage;
                         }
-                        System.Collections.Generic.List<BuffChange> buffChanges1 = value.buffs;
-                        if (buffChanges1 == null)
-                            buffChanges1 = new System.Collections.Generic.List<SanGuo.Battle.BuffChange>();
-                        int num7 = source.FieldNumber;
+                        System.Collections.Generic.List<BuffChange> buffs = value.buffs;
+                        if (buffs == null)
+                            buffs = new System.Collections.Generic.List<SanGuo.Battle.BuffChange>();
+                        int buffsField = source.FieldNumber;
                         do
                         {
-                            System.Collections.Generic.List<SanGuo.Battle.BuffChange> buffChangeList = buffChanges1;
+                            System.Collections.Generic.List<SanGuo.Battle.BuffChange> buffChangeList = buffs;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             SanGuo.Battle.BuffChange buffChange = BattleSerializer.Read((SanGuo.Battle.BuffChange)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             buffChangeList.Add(buffChange);
                         }
-                        while (source.TryReadFieldHeader(num7));
+                        while (source.TryReadFieldHeader(buffsField));
                         continue;
                     case 8:
                         if (value == null)
                         {
-                            Damage damage1 = new Damage();
-                            global::ProtoBuf.ProtoReader.NoteObject(damage1, source);
-                            value = damage1;
+                            Damage newDamage = new Damage();
+                            global::ProtoBuf.ProtoReader.NoteObject(newDamage, source);
+                            value = newDamage;
                         }
-                        Rebirth rebirth1 = value.rebirth;
+                        Rebirth rebirth = value.rebirth;
                         global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // rebirth is filled in place, as in BuffEffect.
-                        Rebirth rebirth2 = BattleSerializer.Read(rebirth1, source);
+                        Rebirth rebirth2 = BattleSerializer.Read(rebirth, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
                         Rebirth rebirth3 = rebirth2;
                         if (rebirth3 != null)
@@ -2269,9 +2253,9 @@ namespace SanGuo.Battle
                     case 9:
                         if (value == null)
                         {
-                            Damage damage1 = new Damage();
-                            global::ProtoBuf.ProtoReader.NoteObject(damage1, source);
-                            value = damage1;
+                            Damage newDamage = new Damage();
+                            global::ProtoBuf.ProtoReader.NoteObject(newDamage, source);
+                            value = newDamage;
                         }
                         System.Collections.Generic.List<uint> uintList = value.stateBuffs;
                         if (uintList == null)
@@ -2285,37 +2269,36 @@ namespace SanGuo.Battle
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             continue;
                         }
-                        int num8 = source.FieldNumber;
+                        int stateBuffsField = source.FieldNumber;
                         do
                         {
                             uintList.Add(source.ReadUInt32());
                         }
-                        while (source.TryReadFieldHeader(num8));
+                        while (source.TryReadFieldHeader(stateBuffsField));
                         continue;
                     case 10:
                         if (value == null)
                         {
-                            Damage damage1 = new Damage();
-                            global::ProtoBuf.ProtoReader.NoteObject(damage1, source);
-                            value = damage1;
+                            Damage newDamage = new Damage();
+                            global::ProtoBuf.ProtoReader.NoteObject(newDamage, source);
+                            value = newDamage;
                         }
-                        bool flag2 = source.ReadBoolean();
-                        value.parry = flag2;
+                        value.parry = source.ReadBoolean();
                         continue;
                     case 11:
                         if (value == null)
                         {
-                            Damage damage1 = new Damage();
-                            global::ProtoBuf.ProtoReader.NoteObject(damage1, source);
-                            value = damage1;
+                            Damage newDamage = new Damage();
+                            global::ProtoBuf.ProtoReader.NoteObject(newDamage, source);
+                            value = newDamage;
                         }
-                        System.Collections.Generic.List<Damage> damages1 = value.damageother;
-                        if (damages1 == null)
-                            damages1 = new System.Collections.Generic.List<SanGuo.Battle.Damage>();
-                        int num10 = source.FieldNumber;
+                        System.Collections.Generic.List<Damage> damageother = value.damageother;
+                        if (damageother == null)
+                            damageother = new System.Collections.Generic.List<SanGuo.Battle.Damage>();
+                        int damageotherField = source.FieldNumber;
                         do
                         {
-                            System.Collections.Generic.List<SanGuo.Battle.Damage> damageList = damages1;
+                            System.Collections.Generic.List<SanGuo.Battle.Damage> damageList = damageother;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             // Each nested Damage starts from null, so it is a new object distinct
                             // from its parent even though both have the same type.
@@ -2323,14 +2306,14 @@ namespace SanGuo.Battle
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             damageList.Add(otherDamage);
                         }
-                        while (source.TryReadFieldHeader(num10));
+                        while (source.TryReadFieldHeader(damageotherField));
                         continue;
                     default:
                         if (value == null)
                         {
-                            Damage damage1 = new Damage();
-                            global::ProtoBuf.ProtoReader.NoteObject(damage1, source);
-                            value = damage1;
+                            Damage newDamage = new Damage();
+                            global::ProtoBuf.ProtoReader.NoteObject(newDamage, source);
+                            value = newDamage;
                         }
                         source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
                         continue;
@@ -2367,18 +2350,18 @@ namespace SanGuo.Battle
         /// </summary>
         private static Damage.eType Read(Damage.eType value, global::ProtoBuf.ProtoReader source)
         {
-            int num = source.ReadInt32();
-            switch (num)
+            int enumValue = source.ReadInt32();
+            switch (enumValue)
             {
                 case 0:
                 case 2:
                 case 1000:
                     break;
                 default:
-                    source.ThrowEnumException(typeof(SanGuo.Battle.Damage.eType), num);
+                    source.ThrowEnumException(typeof(SanGuo.Battle.Damage.eType), enumValue);
                     break;
             }
-            return (SanGuo.Battle.Damage.eType)num;
+            return (SanGuo.Battle.Damage.eType)enumValue;
         }
 
         /// <summary>
@@ -2416,38 +2399,38 @@ namespace SanGuo.Battle
         /// </summary>
         private static FightEnd Read(FightEnd value, global::ProtoBuf.ProtoReader source)
         {
-            int num1;
-            while ((num1 = source.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num1)
+                switch (fieldNumber)
                 {
                     case 1:
                         if (value == null)
                         {
-                            FightEnd fightEnd2 = new FightEnd();
-                            global::ProtoBuf.ProtoReader.NoteObject(fightEnd2, source);
-                            value = fightEnd2;
+                            FightEnd newFightEnd = new FightEnd();
+                            global::ProtoBuf.ProtoReader.NoteObject(newFightEnd, source);
+                            value = newFightEnd;
                         }
                         // Result check 0 to 2 before the cast.
-                        int num2 = source.ReadInt32();
-                        switch (num2)
+                        int resultValue = source.ReadInt32();
+                        switch (resultValue)
                         {
                             case 0:
                             case 1:
                             case 2:
                                 break;
                             default:
-                                source.ThrowEnumException(typeof(SanGuo.Battle.Result), num2);
+                                source.ThrowEnumException(typeof(SanGuo.Battle.Result), resultValue);
                                 break;
                         }
-                        value.result = (SanGuo.Battle.Result)num2;
+                        value.result = (SanGuo.Battle.Result)resultValue;
                         continue;
                     default:
                         if (value == null)
                         {
-                            FightEnd fightEnd1 = new FightEnd();
-                            global::ProtoBuf.ProtoReader.NoteObject(fightEnd1, source);
-                            value = fightEnd1;
+                            FightEnd newFightEnd = new FightEnd();
+                            global::ProtoBuf.ProtoReader.NoteObject(newFightEnd, source);
+                            value = newFightEnd;
                         }
                         source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
                         continue;
@@ -2476,9 +2459,9 @@ namespace SanGuo.Battle
                 {
                     while (enumerator.MoveNext())
                     {
-                        uint num = enumerator.Current;
+                        uint unit = enumerator.Current;
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
-                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(unit, dest);
                     }
                 }
                 finally
@@ -2494,17 +2477,17 @@ namespace SanGuo.Battle
         /// </summary>
         private static Form Read(Form value, global::ProtoBuf.ProtoReader source)
         {
-            int num1;
-            while ((num1 = source.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num1)
+                switch (fieldNumber)
                 {
                     case 1:
                         if (value == null)
                         {
-                            Form form2 = new Form();
-                            global::ProtoBuf.ProtoReader.NoteObject(form2, source);
-                            value = form2;
+                            Form newForm = new Form();
+                            global::ProtoBuf.ProtoReader.NoteObject(newForm, source);
+                            value = newForm;
                         }
                         System.Collections.Generic.List<uint> uintList = value.units;
                         if (uintList == null)
@@ -2518,19 +2501,19 @@ namespace SanGuo.Battle
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             continue;
                         }
-                        int num2 = source.FieldNumber;
+                        int unitsField = source.FieldNumber;
                         do
                         {
                             uintList.Add(source.ReadUInt32());
                         }
-                        while (source.TryReadFieldHeader(num2));
+                        while (source.TryReadFieldHeader(unitsField));
                         continue;
                     default:
                         if (value == null)
                         {
-                            Form form1 = new Form();
-                            global::ProtoBuf.ProtoReader.NoteObject(form1, source);
-                            value = form1;
+                            Form newForm = new Form();
+                            global::ProtoBuf.ProtoReader.NoteObject(newForm, source);
+                            value = newForm;
                         }
                         source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
                         continue;
@@ -2590,9 +2573,9 @@ namespace SanGuo.Battle
                 {
                     while (enumerator.MoveNext())
                     {
-                        uint num = enumerator.Current;
+                        uint skill = enumerator.Current;
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
-                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(skill, dest);
                     }
                 }
                 finally
@@ -2608,9 +2591,9 @@ namespace SanGuo.Battle
                 {
                     while (enumerator.MoveNext())
                     {
-                        uint num = enumerator.Current;
+                        uint skillElement = enumerator.Current;
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
-                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(skillElement, dest);
                     }
                 }
                 finally
@@ -2677,107 +2660,106 @@ namespace SanGuo.Battle
         /// </summary>
         private static GroundInfo Read(GroundInfo value, global::ProtoBuf.ProtoReader source)
         {
-            int num1;
-            while ((num1 = source.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num1)
+                switch (fieldNumber)
                 {
                     case 1:
                         if (value == null)
                         {
-                            GroundInfo groundInfo2 = new GroundInfo();
-                            global::ProtoBuf.ProtoReader.NoteObject(groundInfo2, source);
-                            value = groundInfo2;
+                            GroundInfo newGroundInfo = new GroundInfo();
+                            global::ProtoBuf.ProtoReader.NoteObject(newGroundInfo, source);
+                            value = newGroundInfo;
                         }
-                        uint num2 = source.ReadUInt32();
-                        value.scene_id = num2;
+                        value.scene_id = source.ReadUInt32();
                         continue;
                     case 2:
                         if (value == null)
                         {
-                            GroundInfo groundInfo1 = new GroundInfo();
-                            global::ProtoBuf.ProtoReader.NoteObject(groundInfo1, source);
-                            value = groundInfo1;
+                            GroundInfo newGroundInfo = new GroundInfo();
+                            global::ProtoBuf.ProtoReader.NoteObject(newGroundInfo, source);
+                            value = newGroundInfo;
                         }
-                        System.Collections.Generic.List<SanGuo.Battle.Unit> battleUnitList1 = value.units;
-                        if (battleUnitList1 == null)
-                            battleUnitList1 = new System.Collections.Generic.List<SanGuo.Battle.Unit>();
-                        int num3 = source.FieldNumber;
+                        System.Collections.Generic.List<SanGuo.Battle.Unit> units = value.units;
+                        if (units == null)
+                            units = new System.Collections.Generic.List<SanGuo.Battle.Unit>();
+                        int unitsField = source.FieldNumber;
                         do
                         {
-                            System.Collections.Generic.List<SanGuo.Battle.Unit> battleUnitList2 = battleUnitList1;
+                            System.Collections.Generic.List<SanGuo.Battle.Unit> battleUnitList2 = units;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             // Each Unit is decoded from null within its own sub-item.
                             SanGuo.Battle.Unit battleUnit = BattleSerializer.Read((SanGuo.Battle.Unit)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             battleUnitList2.Add(battleUnit);
                         }
-                        while (source.TryReadFieldHeader(num3));
+                        while (source.TryReadFieldHeader(unitsField));
                         continue;
                     case 3:
                         if (value == null)
                         {
-                            GroundInfo groundInfo1 = new GroundInfo();
-                            global::ProtoBuf.ProtoReader.NoteObject(groundInfo1, source);
-                            value = groundInfo1;
+                            GroundInfo newGroundInfo = new GroundInfo();
+                            global::ProtoBuf.ProtoReader.NoteObject(newGroundInfo, source);
+                            value = newGroundInfo;
                         }
-                        System.Collections.Generic.List<uint> uintList1 = value.skills;
-                        if (uintList1 == null)
-                            uintList1 = new System.Collections.Generic.List<uint>();
+                        System.Collections.Generic.List<uint> skills = value.skills;
+                        if (skills == null)
+                            skills = new System.Collections.Generic.List<uint>();
                         // skills accept packed or unpacked input.
                         if (source.WireType == global::ProtoBuf.WireType.String)
                         {
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
-                                uintList1.Add(source.ReadUInt32());
+                                skills.Add(source.ReadUInt32());
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             continue;
                         }
-                        int num4 = source.FieldNumber;
+                        int skillsField = source.FieldNumber;
                         do
                         {
-                            uintList1.Add(source.ReadUInt32());
+                            skills.Add(source.ReadUInt32());
                         }
-                        while (source.TryReadFieldHeader(num4));
+                        while (source.TryReadFieldHeader(skillsField));
                         continue;
                     case 4:
                         if (value == null)
                         {
-                            GroundInfo groundInfo1 = new GroundInfo();
-                            global::ProtoBuf.ProtoReader.NoteObject(groundInfo1, source);
-                            value = groundInfo1;
+                            GroundInfo newGroundInfo = new GroundInfo();
+                            global::ProtoBuf.ProtoReader.NoteObject(newGroundInfo, source);
+                            value = newGroundInfo;
                         }
-                        System.Collections.Generic.List<uint> uintList2 = value.skill_elements;
-                        if (uintList2 == null)
-                            uintList2 = new System.Collections.Generic.List<uint>();
+                        System.Collections.Generic.List<uint> skill_elements = value.skill_elements;
+                        if (skill_elements == null)
+                            skill_elements = new System.Collections.Generic.List<uint>();
                         // skill_elements likewise.
                         if (source.WireType == global::ProtoBuf.WireType.String)
                         {
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
-                                uintList2.Add(source.ReadUInt32());
+                                skill_elements.Add(source.ReadUInt32());
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             continue;
                         }
-                        int num5 = source.FieldNumber;
+                        int skill_elementsField = source.FieldNumber;
                         do
                         {
-                            uintList2.Add(source.ReadUInt32());
+                            skill_elements.Add(source.ReadUInt32());
                         }
-                        while (source.TryReadFieldHeader(num5));
+                        while (source.TryReadFieldHeader(skill_elementsField));
                         continue;
                     case 5:
                         if (value == null)
                         {
-                            GroundInfo groundInfo1 = new GroundInfo();
-                            global::ProtoBuf.ProtoReader.NoteObject(groundInfo1, source);
-                            value = groundInfo1;
+                            GroundInfo newGroundInfo = new GroundInfo();
+                            global::ProtoBuf.ProtoReader.NoteObject(newGroundInfo, source);
+                            value = newGroundInfo;
                         }
-                        Form form1 = value.firstReportSelfForm;
+                        Form firstReportSelfForm = value.firstReportSelfForm;
                         global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // firstReportSelfForm is filled in place, so two field-5 entries combine
                         // their id lists.
-                        Form form2 = BattleSerializer.Read(form1, source);
+                        Form form2 = BattleSerializer.Read(firstReportSelfForm, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
                         Form form3 = form2;
                         if (form3 != null)
@@ -2789,61 +2771,58 @@ namespace SanGuo.Battle
                     case 6:
                         if (value == null)
                         {
-                            GroundInfo groundInfo1 = new GroundInfo();
-                            global::ProtoBuf.ProtoReader.NoteObject(groundInfo1, source);
-                            value = groundInfo1;
+                            GroundInfo newGroundInfo = new GroundInfo();
+                            global::ProtoBuf.ProtoReader.NoteObject(newGroundInfo, source);
+                            value = newGroundInfo;
                         }
-                        System.Collections.Generic.List<Form> forms1 = value.enemyForms;
-                        if (forms1 == null)
-                            forms1 = new System.Collections.Generic.List<SanGuo.Battle.Form>();
-                        int num7 = source.FieldNumber;
+                        System.Collections.Generic.List<Form> enemyForms = value.enemyForms;
+                        if (enemyForms == null)
+                            enemyForms = new System.Collections.Generic.List<SanGuo.Battle.Form>();
+                        int enemyFormsField = source.FieldNumber;
                         do
                         {
-                            System.Collections.Generic.List<SanGuo.Battle.Form> formList = forms1;
+                            System.Collections.Generic.List<SanGuo.Battle.Form> formList = enemyForms;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             // Each enemy Form is decoded from null.
                             SanGuo.Battle.Form form = BattleSerializer.Read((SanGuo.Battle.Form)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             formList.Add(form);
                         }
-                        while (source.TryReadFieldHeader(num7));
+                        while (source.TryReadFieldHeader(enemyFormsField));
                         continue;
                     case 7:
                         if (value == null)
                         {
-                            GroundInfo groundInfo1 = new GroundInfo();
-                            global::ProtoBuf.ProtoReader.NoteObject(groundInfo1, source);
-                            value = groundInfo1;
+                            GroundInfo newGroundInfo = new GroundInfo();
+                            global::ProtoBuf.ProtoReader.NoteObject(newGroundInfo, source);
+                            value = newGroundInfo;
                         }
-                        uint num8 = source.ReadUInt32();
-                        value.attack_speed = num8;
+                        value.attack_speed = source.ReadUInt32();
                         continue;
                     case 8:
                         if (value == null)
                         {
-                            GroundInfo groundInfo1 = new GroundInfo();
-                            global::ProtoBuf.ProtoReader.NoteObject(groundInfo1, source);
-                            value = groundInfo1;
+                            GroundInfo newGroundInfo = new GroundInfo();
+                            global::ProtoBuf.ProtoReader.NoteObject(newGroundInfo, source);
+                            value = newGroundInfo;
                         }
-                        uint num9 = source.ReadUInt32();
-                        value.defend_speed = num9;
+                        value.defend_speed = source.ReadUInt32();
                         continue;
                     case 9:
                         if (value == null)
                         {
-                            GroundInfo groundInfo1 = new GroundInfo();
-                            global::ProtoBuf.ProtoReader.NoteObject(groundInfo1, source);
-                            value = groundInfo1;
+                            GroundInfo newGroundInfo = new GroundInfo();
+                            global::ProtoBuf.ProtoReader.NoteObject(newGroundInfo, source);
+                            value = newGroundInfo;
                         }
-                        uint num10 = source.ReadUInt32();
-                        value.MaxRound = num10;
+                        value.MaxRound = source.ReadUInt32();
                         continue;
                     default:
                         if (value == null)
                         {
-                            GroundInfo groundInfo1 = new GroundInfo();
-                            global::ProtoBuf.ProtoReader.NoteObject(groundInfo1, source);
-                            value = groundInfo1;
+                            GroundInfo newGroundInfo = new GroundInfo();
+                            global::ProtoBuf.ProtoReader.NoteObject(newGroundInfo, source);
+                            value = newGroundInfo;
                         }
                         source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
                         continue;
@@ -2884,47 +2863,44 @@ namespace SanGuo.Battle
         /// </summary>
         private static Guard Read(Guard value, global::ProtoBuf.ProtoReader source)
         {
-            int num;
-            while ((num = source.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num)
+                switch (fieldNumber)
                 {
                     case 1:
                         if (value == null)
                         {
-                            Guard guard2 = new Guard();
-                            global::ProtoBuf.ProtoReader.NoteObject(guard2, source);
-                            value = guard2;
+                            Guard newGuard = new Guard();
+                            global::ProtoBuf.ProtoReader.NoteObject(newGuard, source);
+                            value = newGuard;
                         }
-                        uint num1 = source.ReadUInt32();
-                        value.unit = num1;
+                        value.unit = source.ReadUInt32();
                         continue;
                     case 2:
                         if (value == null)
                         {
-                            Guard guard1 = new Guard();
-                            global::ProtoBuf.ProtoReader.NoteObject(guard1, source);
-                            value = guard1;
+                            Guard newGuard = new Guard();
+                            global::ProtoBuf.ProtoReader.NoteObject(newGuard, source);
+                            value = newGuard;
                         }
-                        uint num2 = source.ReadUInt32();
-                        value.elem = num2;
+                        value.elem = source.ReadUInt32();
                         continue;
                     case 3:
                         if (value == null)
                         {
-                            Guard guard1 = new Guard();
-                            global::ProtoBuf.ProtoReader.NoteObject(guard1, source);
-                            value = guard1;
+                            Guard newGuard = new Guard();
+                            global::ProtoBuf.ProtoReader.NoteObject(newGuard, source);
+                            value = newGuard;
                         }
-                        uint num3 = source.ReadUInt32();
-                        value.guarder = num3;
+                        value.guarder = source.ReadUInt32();
                         continue;
                     default:
                         if (value == null)
                         {
-                            Guard guard1 = new Guard();
-                            global::ProtoBuf.ProtoReader.NoteObject(guard1, source);
-                            value = guard1;
+                            Guard newGuard = new Guard();
+                            global::ProtoBuf.ProtoReader.NoteObject(newGuard, source);
+                            value = newGuard;
                         }
                         source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
                         continue;
@@ -2966,37 +2942,35 @@ namespace SanGuo.Battle
         /// </summary>
         private static Health Read(Health value, global::ProtoBuf.ProtoReader source)
         {
-            int num;
-            while ((num = source.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num)
+                switch (fieldNumber)
                 {
                     case 1:
                         if (value == null)
                         {
-                            Health health2 = new Health();
-                            global::ProtoBuf.ProtoReader.NoteObject(health2, source);
-                            value = health2;
+                            Health newHealth = new Health();
+                            global::ProtoBuf.ProtoReader.NoteObject(newHealth, source);
+                            value = newHealth;
                         }
-                        uint num1 = source.ReadUInt32();
-                        value.hp = num1;
+                        value.hp = source.ReadUInt32();
                         continue;
                     case 2:
                         if (value == null)
                         {
-                            Health health1 = new Health();
-                            global::ProtoBuf.ProtoReader.NoteObject(health1, source);
-                            value = health1;
+                            Health newHealth = new Health();
+                            global::ProtoBuf.ProtoReader.NoteObject(newHealth, source);
+                            value = newHealth;
                         }
-                        uint num2 = source.ReadUInt32();
-                        value.anger = num2;
+                        value.anger = source.ReadUInt32();
                         continue;
                     default:
                         if (value == null)
                         {
-                            Health health1 = new Health();
-                            global::ProtoBuf.ProtoReader.NoteObject(health1, source);
-                            value = health1;
+                            Health newHealth = new Health();
+                            global::ProtoBuf.ProtoReader.NoteObject(newHealth, source);
+                            value = newHealth;
                         }
                         source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
                         continue;
@@ -3098,101 +3072,99 @@ namespace SanGuo.Battle
         /// </summary>
         private static Match Read(Match value, global::ProtoBuf.ProtoReader source)
         {
-            int num1;
-            while ((num1 = source.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num1)
+                switch (fieldNumber)
                 {
                     case 2:
                         if (value == null)
                         {
-                            Match match2 = new Match();
-                            global::ProtoBuf.ProtoReader.NoteObject(match2, source);
-                            value = match2;
+                            Match newMatch = new Match();
+                            global::ProtoBuf.ProtoReader.NoteObject(newMatch, source);
+                            value = newMatch;
                         }
-                        System.Collections.Generic.List<Form> forms1 = value.forms;
-                        if (forms1 == null)
-                            forms1 = new System.Collections.Generic.List<SanGuo.Battle.Form>();
-                        int num3 = source.FieldNumber;
+                        System.Collections.Generic.List<Form> forms = value.forms;
+                        if (forms == null)
+                            forms = new System.Collections.Generic.List<SanGuo.Battle.Form>();
+                        int formsField = source.FieldNumber;
                         do
                         {
-                            System.Collections.Generic.List<SanGuo.Battle.Form> formList = forms1;
+                            System.Collections.Generic.List<SanGuo.Battle.Form> formList = forms;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             SanGuo.Battle.Form form = BattleSerializer.Read((SanGuo.Battle.Form)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             formList.Add(form);
                         }
-                        while (source.TryReadFieldHeader(num3));
+                        while (source.TryReadFieldHeader(formsField));
                         continue;
                     case 3:
                         if (value == null)
                         {
-                            Match match1 = new Match();
-                            global::ProtoBuf.ProtoReader.NoteObject(match1, source);
-                            value = match1;
+                            Match newMatch = new Match();
+                            global::ProtoBuf.ProtoReader.NoteObject(newMatch, source);
+                            value = newMatch;
                         }
-                        uint num4 = source.ReadUInt32();
-                        value.nround = num4;
+                        value.nround = source.ReadUInt32();
                         continue;
                     case 4:
                         if (value == null)
                         {
-                            Match match1 = new Match();
-                            global::ProtoBuf.ProtoReader.NoteObject(match1, source);
-                            value = match1;
+                            Match newMatch = new Match();
+                            global::ProtoBuf.ProtoReader.NoteObject(newMatch, source);
+                            value = newMatch;
                         }
-                        System.Collections.Generic.List<SanGuo.Battle.Action> battleActionList1 = value.actions;
-                        if (battleActionList1 == null)
-                            battleActionList1 = new System.Collections.Generic.List<SanGuo.Battle.Action>();
-                        int num6 = source.FieldNumber;
+                        System.Collections.Generic.List<SanGuo.Battle.Action> actions = value.actions;
+                        if (actions == null)
+                            actions = new System.Collections.Generic.List<SanGuo.Battle.Action>();
+                        int actionsField = source.FieldNumber;
                         do
                         {
-                            System.Collections.Generic.List<SanGuo.Battle.Action> battleActionList2 = battleActionList1;
+                            System.Collections.Generic.List<SanGuo.Battle.Action> battleActionList2 = actions;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             // Each Action is decoded from null within its sub-item.
                             SanGuo.Battle.Action action = BattleSerializer.Read((SanGuo.Battle.Action)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             battleActionList2.Add(action);
                         }
-                        while (source.TryReadFieldHeader(num6));
+                        while (source.TryReadFieldHeader(actionsField));
                         continue;
                     case 5:
                         if (value == null)
                         {
-                            Match match1 = new Match();
-                            global::ProtoBuf.ProtoReader.NoteObject(match1, source);
-                            value = match1;
+                            Match newMatch = new Match();
+                            global::ProtoBuf.ProtoReader.NoteObject(newMatch, source);
+                            value = newMatch;
                         }
                         // Result check before the cast, as in FightEnd.
-                        int num7 = source.ReadInt32();
-                        switch (num7)
+                        int resultValue = source.ReadInt32();
+                        switch (resultValue)
                         {
                             case 0:
                             case 1:
                             case 2:
                                 break;
                             default:
-                                source.ThrowEnumException(typeof(SanGuo.Battle.Result), num7);
+                                source.ThrowEnumException(typeof(SanGuo.Battle.Result), resultValue);
                                 break;
                         }
-                        value.result = (SanGuo.Battle.Result)num7;
+                        value.result = (SanGuo.Battle.Result)resultValue;
                         continue;
                     case 6:
                         if (value == null)
                         {
-                            Match match1 = new Match();
-                            global::ProtoBuf.ProtoReader.NoteObject(match1, source);
-                            value = match1;
+                            Match newMatch = new Match();
+                            global::ProtoBuf.ProtoReader.NoteObject(newMatch, source);
+                            value = newMatch;
                         }
-                        uint num8 = source.ReadUInt32();
-                        value.isBoss = num8;
+                        value.isBoss = source.ReadUInt32();
                         continue;
                     default:
                         if (value == null)
                         {
-                            Match match1 = new Match();
-                            global::ProtoBuf.ProtoReader.NoteObject(match1, source);
-                            value = match1;
+                            Match newMatch = new Match();
+                            global::ProtoBuf.ProtoReader.NoteObject(newMatch, source);
+                            value = newMatch;
                         }
                         source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
                         continue;
@@ -3247,49 +3219,48 @@ namespace SanGuo.Battle
         /// </summary>
         private static OtherChange Read(OtherChange value, global::ProtoBuf.ProtoReader source)
         {
-            int num1;
-            while ((num1 = source.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num1)
+                switch (fieldNumber)
                 {
                     case 1:
                         if (value == null)
                         {
-                            OtherChange otherChange2 = new OtherChange();
-                            global::ProtoBuf.ProtoReader.NoteObject(otherChange2, source);
-                            value = otherChange2;
+                            OtherChange newOtherChange = new OtherChange();
+                            global::ProtoBuf.ProtoReader.NoteObject(newOtherChange, source);
+                            value = newOtherChange;
                         }
-                        uint num2 = source.ReadUInt32();
-                        value.unit = num2;
+                        value.unit = source.ReadUInt32();
                         continue;
                     case 2:
                         if (value == null)
                         {
-                            OtherChange otherChange1 = new OtherChange();
-                            global::ProtoBuf.ProtoReader.NoteObject(otherChange1, source);
-                            value = otherChange1;
+                            OtherChange newOtherChange = new OtherChange();
+                            global::ProtoBuf.ProtoReader.NoteObject(newOtherChange, source);
+                            value = newOtherChange;
                         }
-                        System.Collections.Generic.List<Property> change1 = value.change;
-                        if (change1 == null)
-                            change1 = new System.Collections.Generic.List<SanGuo.Battle.Property>();
-                        int num3 = source.FieldNumber;
+                        System.Collections.Generic.List<Property> change = value.change;
+                        if (change == null)
+                            change = new System.Collections.Generic.List<SanGuo.Battle.Property>();
+                        int changeField = source.FieldNumber;
                         do
                         {
-                            System.Collections.Generic.List<SanGuo.Battle.Property> propertyList = change1;
+                            System.Collections.Generic.List<SanGuo.Battle.Property> propertyList = change;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             // Each Property is decoded from null.
                             SanGuo.Battle.Property property = BattleSerializer.Read((SanGuo.Battle.Property)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             propertyList.Add(property);
                         }
-                        while (source.TryReadFieldHeader(num3));
+                        while (source.TryReadFieldHeader(changeField));
                         continue;
                     default:
                         if (value == null)
                         {
-                            OtherChange otherChange1 = new OtherChange();
-                            global::ProtoBuf.ProtoReader.NoteObject(otherChange1, source);
-                            value = otherChange1;
+                            OtherChange newOtherChange = new OtherChange();
+                            global::ProtoBuf.ProtoReader.NoteObject(newOtherChange, source);
+                            value = newOtherChange;
                         }
                         source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
                         continue;
@@ -3359,42 +3330,40 @@ namespace SanGuo.Battle
         /// </summary>
         private static PassiveEffect Read(PassiveEffect value, global::ProtoBuf.ProtoReader source)
         {
-            int num1;
-            while ((num1 = source.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num1)
+                switch (fieldNumber)
                 {
                     case 1:
                         if (value == null)
                         {
-                            PassiveEffect passiveEffect2 = new PassiveEffect();
-                            global::ProtoBuf.ProtoReader.NoteObject(passiveEffect2, source);
-                            value = passiveEffect2;
+                            PassiveEffect newPassiveEffect = new PassiveEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(newPassiveEffect, source);
+                            value = newPassiveEffect;
                         }
-                        uint num2 = source.ReadUInt32();
-                        value.unit = num2;
+                        value.unit = source.ReadUInt32();
                         continue;
                     case 2:
                         if (value == null)
                         {
-                            PassiveEffect passiveEffect1 = new PassiveEffect();
-                            global::ProtoBuf.ProtoReader.NoteObject(passiveEffect1, source);
-                            value = passiveEffect1;
+                            PassiveEffect newPassiveEffect = new PassiveEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(newPassiveEffect, source);
+                            value = newPassiveEffect;
                         }
-                        uint num3 = source.ReadUInt32();
-                        value.elem = num3;
+                        value.elem = source.ReadUInt32();
                         continue;
                     case 3:
                         if (value == null)
                         {
-                            PassiveEffect passiveEffect1 = new PassiveEffect();
-                            global::ProtoBuf.ProtoReader.NoteObject(passiveEffect1, source);
-                            value = passiveEffect1;
+                            PassiveEffect newPassiveEffect = new PassiveEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(newPassiveEffect, source);
+                            value = newPassiveEffect;
                         }
-                        Property property1 = value.change;
+                        Property change = value.change;
                         global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // change is filled in place.
-                        Property property2 = BattleSerializer.Read(property1, source);
+                        Property property2 = BattleSerializer.Read(change, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
                         Property property3 = property2;
                         if (property3 != null)
@@ -3406,35 +3375,33 @@ namespace SanGuo.Battle
                     case 4:
                         if (value == null)
                         {
-                            PassiveEffect passiveEffect1 = new PassiveEffect();
-                            global::ProtoBuf.ProtoReader.NoteObject(passiveEffect1, source);
-                            value = passiveEffect1;
+                            PassiveEffect newPassiveEffect = new PassiveEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(newPassiveEffect, source);
+                            value = newPassiveEffect;
                         }
-                        uint num4 = source.ReadUInt32();
-                        value.type = num4;
+                        value.type = source.ReadUInt32();
                         continue;
                     case 5:
                         if (value == null)
                         {
-                            PassiveEffect passiveEffect1 = new PassiveEffect();
-                            global::ProtoBuf.ProtoReader.NoteObject(passiveEffect1, source);
-                            value = passiveEffect1;
+                            PassiveEffect newPassiveEffect = new PassiveEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(newPassiveEffect, source);
+                            value = newPassiveEffect;
                         }
-                        uint num5 = source.ReadUInt32();
-                        value.isAttacker = num5;
+                        value.isAttacker = source.ReadUInt32();
                         continue;
                     case 6:
                         if (value == null)
                         {
-                            PassiveEffect passiveEffect1 = new PassiveEffect();
-                            global::ProtoBuf.ProtoReader.NoteObject(passiveEffect1, source);
-                            value = passiveEffect1;
+                            PassiveEffect newPassiveEffect = new PassiveEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(newPassiveEffect, source);
+                            value = newPassiveEffect;
                         }
-                        BuffChange buffChange1 = value.buffChange;
+                        BuffChange buffChange = value.buffChange;
                         global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // buffChange is filled in place, so its effects list and its attach or
                         // detach children are decoded by Read(BuffChange).
-                        BuffChange buffChange2 = BattleSerializer.Read(buffChange1, source);
+                        BuffChange buffChange2 = BattleSerializer.Read(buffChange, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
                         BuffChange buffChange3 = buffChange2;
                         if (buffChange3 != null)
@@ -3446,9 +3413,9 @@ namespace SanGuo.Battle
                     default:
                         if (value == null)
                         {
-                            PassiveEffect passiveEffect1 = new PassiveEffect();
-                            global::ProtoBuf.ProtoReader.NoteObject(passiveEffect1, source);
-                            value = passiveEffect1;
+                            PassiveEffect newPassiveEffect = new PassiveEffect();
+                            global::ProtoBuf.ProtoReader.NoteObject(newPassiveEffect, source);
+                            value = newPassiveEffect;
                         }
                         source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
                         continue;
@@ -3492,49 +3459,46 @@ namespace SanGuo.Battle
         /// </summary>
         private static Property Read(Property value, global::ProtoBuf.ProtoReader source)
         {
-            int num1;
-            while ((num1 = source.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num1)
+                switch (fieldNumber)
                 {
                     case 1:
                         if (value == null)
                         {
-                            Property property2 = new Property();
-                            global::ProtoBuf.ProtoReader.NoteObject(property2, source);
-                            value = property2;
+                            Property newProperty = new Property();
+                            global::ProtoBuf.ProtoReader.NoteObject(newProperty, source);
+                            value = newProperty;
                         }
-                        uint num2 = source.ReadUInt32();
-                        value.prop = num2;
+                        value.prop = source.ReadUInt32();
                         continue;
                     case 3:
                         if (value == null)
                         {
-                            Property property1 = new Property();
-                            global::ProtoBuf.ProtoReader.NoteObject(property1, source);
-                            value = property1;
+                            Property newProperty = new Property();
+                            global::ProtoBuf.ProtoReader.NoteObject(newProperty, source);
+                            value = newProperty;
                         }
-                        bool flag = source.ReadBoolean();
-                        value.hurt = flag;
+                        value.hurt = source.ReadBoolean();
                         continue;
                     case 4:
                         if (value == null)
                         {
-                            Property property1 = new Property();
-                            global::ProtoBuf.ProtoReader.NoteObject(property1, source);
-                            value = property1;
+                            Property newProperty = new Property();
+                            global::ProtoBuf.ProtoReader.NoteObject(newProperty, source);
+                            value = newProperty;
                         }
                         // Without this hint, a written -100 would read back as 199.
                         source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                        int num3 = source.ReadInt32();
-                        value.value = num3;
+                        value.value = source.ReadInt32();
                         continue;
                     default:
                         if (value == null)
                         {
-                            Property property1 = new Property();
-                            global::ProtoBuf.ProtoReader.NoteObject(property1, source);
-                            value = property1;
+                            Property newProperty = new Property();
+                            global::ProtoBuf.ProtoReader.NoteObject(newProperty, source);
+                            value = newProperty;
                         }
                         source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
                         continue;
@@ -3575,8 +3539,8 @@ namespace SanGuo.Battle
         /// </summary>
         private static Property.eType Read(Property.eType value, global::ProtoBuf.ProtoReader source)
         {
-            int num = source.ReadInt32();
-            switch (num)
+            int enumValue = source.ReadInt32();
+            switch (enumValue)
             {
                 case 0:
                 case 6: case 7: case 8: case 9: case 10: case 11: case 12:
@@ -3586,10 +3550,10 @@ namespace SanGuo.Battle
                 case 500: case 501: case 502: case 503: case 504: case 505: case 506: case 507:
                     break;
                 default:
-                    source.ThrowEnumException(typeof(SanGuo.Battle.Property.eType), num);
+                    source.ThrowEnumException(typeof(SanGuo.Battle.Property.eType), enumValue);
                     break;
             }
-            return (SanGuo.Battle.Property.eType)num;
+            return (SanGuo.Battle.Property.eType)enumValue;
         }
 
         /// <summary>
@@ -3620,37 +3584,35 @@ namespace SanGuo.Battle
         /// </summary>
         private static Rebirth Read(Rebirth value, global::ProtoBuf.ProtoReader source)
         {
-            int num1;
-            while ((num1 = source.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num1)
+                switch (fieldNumber)
                 {
                     case 1:
                         if (value == null)
                         {
-                            Rebirth rebirth2 = new Rebirth();
-                            global::ProtoBuf.ProtoReader.NoteObject(rebirth2, source);
-                            value = rebirth2;
+                            Rebirth newRebirth = new Rebirth();
+                            global::ProtoBuf.ProtoReader.NoteObject(newRebirth, source);
+                            value = newRebirth;
                         }
-                        uint num2 = source.ReadUInt32();
-                        value.elem = num2;
+                        value.elem = source.ReadUInt32();
                         continue;
                     case 2:
                         if (value == null)
                         {
-                            Rebirth rebirth1 = new Rebirth();
-                            global::ProtoBuf.ProtoReader.NoteObject(rebirth1, source);
-                            value = rebirth1;
+                            Rebirth newRebirth = new Rebirth();
+                            global::ProtoBuf.ProtoReader.NoteObject(newRebirth, source);
+                            value = newRebirth;
                         }
-                        uint num3 = source.ReadUInt32();
-                        value.hp = num3;
+                        value.hp = source.ReadUInt32();
                         continue;
                     default:
                         if (value == null)
                         {
-                            Rebirth rebirth1 = new Rebirth();
-                            global::ProtoBuf.ProtoReader.NoteObject(rebirth1, source);
-                            value = rebirth1;
+                            Rebirth newRebirth = new Rebirth();
+                            global::ProtoBuf.ProtoReader.NoteObject(newRebirth, source);
+                            value = newRebirth;
                         }
                         source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
                         continue;
@@ -3780,25 +3742,25 @@ namespace SanGuo.Battle
         /// </summary>
         private static Report Read(Report value, global::ProtoBuf.ProtoReader source)
         {
-            int num1;
-            while ((num1 = source.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num1)
+                switch (fieldNumber)
                 {
                     case 1:
                         if (value == null)
                         {
-                            Report report2 = new Report();
-                            global::ProtoBuf.ProtoReader.NoteObject(report2, source);
-                            value = report2;
+                            Report newReport = new Report();
+                            global::ProtoBuf.ProtoReader.NoteObject(newReport, source);
+                            value = newReport;
                         }
-                        System.Collections.Generic.List<Match> matchs1 = value.matchs;
-                        if (matchs1 == null)
-                            matchs1 = new System.Collections.Generic.List<SanGuo.Battle.Match>();
-                        int num3 = source.FieldNumber;
+                        System.Collections.Generic.List<Match> matchs = value.matchs;
+                        if (matchs == null)
+                            matchs = new System.Collections.Generic.List<SanGuo.Battle.Match>();
+                        int matchsField = source.FieldNumber;
                         do
                         {
-                            System.Collections.Generic.List<SanGuo.Battle.Match> matchList = matchs1;
+                            System.Collections.Generic.List<SanGuo.Battle.Match> matchList = matchs;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             // Each Match is decoded from null and carries its own forms and
                             // actions.
@@ -3806,24 +3768,23 @@ namespace SanGuo.Battle
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             matchList.Add(match);
                         }
-                        while (source.TryReadFieldHeader(num3));
+                        while (source.TryReadFieldHeader(matchsField));
                         continue;
                     case 2:
                         if (value == null)
                         {
-                            Report report1 = new Report();
-                            global::ProtoBuf.ProtoReader.NoteObject(report1, source);
-                            value = report1;
+                            Report newReport = new Report();
+                            global::ProtoBuf.ProtoReader.NoteObject(newReport, source);
+                            value = newReport;
                         }
-                        uint num4 = source.ReadUInt32();
-                        value.scene_id = num4;
+                        value.scene_id = source.ReadUInt32();
                         continue;
                     case 3:
                         if (value == null)
                         {
-                            Report report1 = new Report();
-                            global::ProtoBuf.ProtoReader.NoteObject(report1, source);
-                            value = report1;
+                            Report newReport = new Report();
+                            global::ProtoBuf.ProtoReader.NoteObject(newReport, source);
+                            value = newReport;
                         }
                         // A null string is not stored, so scene_name keeps its prior value.
                         string str = source.ReadString();
@@ -3836,29 +3797,28 @@ namespace SanGuo.Battle
                     case 4:
                         if (value == null)
                         {
-                            Report report1 = new Report();
-                            global::ProtoBuf.ProtoReader.NoteObject(report1, source);
-                            value = report1;
+                            Report newReport = new Report();
+                            global::ProtoBuf.ProtoReader.NoteObject(newReport, source);
+                            value = newReport;
                         }
                         // ReadUInt64 pairs with WriteUInt64, so the full 64-bit range is
                         // preserved.
-                        ulong num5 = source.ReadUInt64();
-                        value.id = num5;
+                        value.id = source.ReadUInt64();
                         continue;
                     case 5:
                         if (value == null)
                         {
-                            Report report1 = new Report();
-                            global::ProtoBuf.ProtoReader.NoteObject(report1, source);
-                            value = report1;
+                            Report newReport = new Report();
+                            global::ProtoBuf.ProtoReader.NoteObject(newReport, source);
+                            value = newReport;
                         }
-                        System.Collections.Generic.List<SanGuo.Battle.Unit> battleUnitList1 = value.units;
-                        if (battleUnitList1 == null)
-                            battleUnitList1 = new System.Collections.Generic.List<SanGuo.Battle.Unit>();
-                        int num7 = source.FieldNumber;
+                        System.Collections.Generic.List<SanGuo.Battle.Unit> units = value.units;
+                        if (units == null)
+                            units = new System.Collections.Generic.List<SanGuo.Battle.Unit>();
+                        int unitsField = source.FieldNumber;
                         do
                         {
-                            System.Collections.Generic.List<SanGuo.Battle.Unit> battleUnitList2 = battleUnitList1;
+                            System.Collections.Generic.List<SanGuo.Battle.Unit> battleUnitList2 = units;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             // Report units are decoded exactly like GroundInfo units, by
                             // Read(Unit).
@@ -3866,30 +3826,29 @@ namespace SanGuo.Battle
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             battleUnitList2.Add(battleUnit);
                         }
-                        while (source.TryReadFieldHeader(num7));
+                        while (source.TryReadFieldHeader(unitsField));
                         continue;
                     case 6:
                         if (value == null)
                         {
-                            Report report1 = new Report();
-                            global::ProtoBuf.ProtoReader.NoteObject(report1, source);
-                            value = report1;
+                            Report newReport = new Report();
+                            global::ProtoBuf.ProtoReader.NoteObject(newReport, source);
+                            value = newReport;
                         }
-                        uint num8 = source.ReadUInt32();
-                        value.star = num8;
+                        value.star = source.ReadUInt32();
                         continue;
                     case 7:
                         if (value == null)
                         {
-                            Report report1 = new Report();
-                            global::ProtoBuf.ProtoReader.NoteObject(report1, source);
-                            value = report1;
+                            Report newReport = new Report();
+                            global::ProtoBuf.ProtoReader.NoteObject(newReport, source);
+                            value = newReport;
                         }
-                        Stats stats1 = value.stats;
+                        Stats stats = value.stats;
                         global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // stats is filled in place, so two field-7 entries combine their UnitStat
                         // lists.
-                        Stats stats2 = BattleSerializer.Read(stats1, source);
+                        Stats stats2 = BattleSerializer.Read(stats, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
                         Stats stats3 = stats2;
                         if (stats3 != null)
@@ -3901,39 +3860,36 @@ namespace SanGuo.Battle
                     case 8:
                         if (value == null)
                         {
-                            Report report1 = new Report();
-                            global::ProtoBuf.ProtoReader.NoteObject(report1, source);
-                            value = report1;
+                            Report newReport = new Report();
+                            global::ProtoBuf.ProtoReader.NoteObject(newReport, source);
+                            value = newReport;
                         }
-                        uint num9 = source.ReadUInt32();
-                        value.attack_speed = num9;
+                        value.attack_speed = source.ReadUInt32();
                         continue;
                     case 9:
                         if (value == null)
                         {
-                            Report report1 = new Report();
-                            global::ProtoBuf.ProtoReader.NoteObject(report1, source);
-                            value = report1;
+                            Report newReport = new Report();
+                            global::ProtoBuf.ProtoReader.NoteObject(newReport, source);
+                            value = newReport;
                         }
-                        uint num10 = source.ReadUInt32();
-                        value.defend_speed = num10;
+                        value.defend_speed = source.ReadUInt32();
                         continue;
                     case 10:
                         if (value == null)
                         {
-                            Report report1 = new Report();
-                            global::ProtoBuf.ProtoReader.NoteObject(report1, source);
-                            value = report1;
+                            Report newReport = new Report();
+                            global::ProtoBuf.ProtoReader.NoteObject(newReport, source);
+                            value = newReport;
                         }
-                        uint num11 = source.ReadUInt32();
-                        value.MaxRound = num11;
+                        value.MaxRound = source.ReadUInt32();
                         continue;
                     default:
                         if (value == null)
                         {
-                            Report report1 = new Report();
-                            global::ProtoBuf.ProtoReader.NoteObject(report1, source);
-                            value = report1;
+                            Report newReport = new Report();
+                            global::ProtoBuf.ProtoReader.NoteObject(newReport, source);
+                            value = newReport;
                         }
                         source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
                         continue;
@@ -3970,18 +3926,18 @@ namespace SanGuo.Battle
         /// </summary>
         private static Result Read(Result value, global::ProtoBuf.ProtoReader source)
         {
-            int num = source.ReadInt32();
-            switch (num)
+            int enumValue = source.ReadInt32();
+            switch (enumValue)
             {
                 case 0:
                 case 1:
                 case 2:
                     break;
                 default:
-                    source.ThrowEnumException(typeof(SanGuo.Battle.Result), num);
+                    source.ThrowEnumException(typeof(SanGuo.Battle.Result), enumValue);
                     break;
             }
-            return (SanGuo.Battle.Result)num;
+            return (SanGuo.Battle.Result)enumValue;
         }
 
         /// <summary>
@@ -4019,22 +3975,22 @@ namespace SanGuo.Battle
         /// </summary>
         private static Stats Read(Stats value, global::ProtoBuf.ProtoReader source)
         {
-            int num1;
-            while ((num1 = source.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num1)
+                switch (fieldNumber)
                 {
                     case 1:
                         if (value == null)
                         {
-                            Stats stats2 = new Stats();
-                            global::ProtoBuf.ProtoReader.NoteObject(stats2, source);
-                            value = stats2;
+                            Stats newStats = new Stats();
+                            global::ProtoBuf.ProtoReader.NoteObject(newStats, source);
+                            value = newStats;
                         }
                         System.Collections.Generic.List<SanGuo.Battle.UnitStat> unitStatList1 = value.stats;
                         if (unitStatList1 == null)
                             unitStatList1 = new System.Collections.Generic.List<SanGuo.Battle.UnitStat>();
-                        int num3 = source.FieldNumber;
+                        int statsField = source.FieldNumber;
                         do
                         {
                             System.Collections.Generic.List<SanGuo.Battle.UnitStat> unitStatList2 = unitStatList1;
@@ -4044,14 +4000,14 @@ namespace SanGuo.Battle
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             unitStatList2.Add(unitStat);
                         }
-                        while (source.TryReadFieldHeader(num3));
+                        while (source.TryReadFieldHeader(statsField));
                         continue;
                     default:
                         if (value == null)
                         {
-                            Stats stats1 = new Stats();
-                            global::ProtoBuf.ProtoReader.NoteObject(stats1, source);
-                            value = stats1;
+                            Stats newStats = new Stats();
+                            global::ProtoBuf.ProtoReader.NoteObject(newStats, source);
+                            value = newStats;
                         }
                         source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
                         continue;
@@ -4087,17 +4043,17 @@ namespace SanGuo.Battle
         /// </summary>
         private static Status Read(Status value, global::ProtoBuf.ProtoReader source)
         {
-            int num = source.ReadInt32();
-            switch (num)
+            int enumValue = source.ReadInt32();
+            switch (enumValue)
             {
                 case 0:
                 case 2:
                     break;
                 default:
-                    source.ThrowEnumException(typeof(SanGuo.Battle.Status), num);
+                    source.ThrowEnumException(typeof(SanGuo.Battle.Status), enumValue);
                     break;
             }
-            return (SanGuo.Battle.Status)num;
+            return (SanGuo.Battle.Status)enumValue;
         }
 
         /// <summary>
@@ -4113,18 +4069,18 @@ namespace SanGuo.Battle
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteUInt32(uid, dest);
             // Unit.eType accepts 1 to 4, so a Unit with type 0 throws here.
-            Unit.eType eType1 = value.type;
+            Unit.eType type = value.type;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
-            switch ((int)eType1)
+            switch ((int)type)
             {
                 case 1:
                 case 2:
                 case 3:
                 case 4:
-                    global::ProtoBuf.ProtoWriter.WriteInt32((int)eType1, dest);
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)type, dest);
                     break;
                 default:
-                    global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, eType1);
+                    global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, type);
                     break;
             }
             uint tid = value.tid;
@@ -4167,9 +4123,9 @@ namespace SanGuo.Battle
                 {
                     while (enumerator.MoveNext())
                     {
-                        uint num = enumerator.Current;
+                        uint angerSkill = enumerator.Current;
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
-                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(angerSkill, dest);
                     }
                 }
                 finally
@@ -4221,9 +4177,9 @@ namespace SanGuo.Battle
                 {
                     while (enumerator.MoveNext())
                     {
-                        uint num = enumerator.Current;
+                        uint passiveElement = enumerator.Current;
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Variant, dest);
-                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(passiveElement, dest);
                     }
                 }
                 finally
@@ -4265,9 +4221,9 @@ namespace SanGuo.Battle
                 {
                     while (enumerator.MoveNext())
                     {
-                        uint num = enumerator.Current;
+                        uint openSkill = enumerator.Current;
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.Variant, dest);
-                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(openSkill, dest);
                     }
                 }
                 finally
@@ -4283,9 +4239,9 @@ namespace SanGuo.Battle
                 {
                     while (enumerator.MoveNext())
                     {
-                        uint num = enumerator.Current;
+                        uint deadSkill = enumerator.Current;
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(18, global::ProtoBuf.WireType.Variant, dest);
-                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(deadSkill, dest);
                     }
                 }
                 finally
@@ -4301,9 +4257,9 @@ namespace SanGuo.Battle
                 {
                     while (enumerator.MoveNext())
                     {
-                        uint num = enumerator.Current;
+                        uint figthsoulSkill = enumerator.Current;
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.Variant, dest);
-                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(figthsoulSkill, dest);
                     }
                 }
                 finally
@@ -4319,9 +4275,9 @@ namespace SanGuo.Battle
                 {
                     while (enumerator.MoveNext())
                     {
-                        uint num = enumerator.Current;
+                        uint label = enumerator.Current;
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(20, global::ProtoBuf.WireType.Variant, dest);
-                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(label, dest);
                     }
                 }
                 finally
@@ -4344,9 +4300,9 @@ namespace SanGuo.Battle
                 {
                     while (enumerator.MoveNext())
                     {
-                        uint num = enumerator.Current;
+                        uint artifactskill = enumerator.Current;
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(22, global::ProtoBuf.WireType.Variant, dest);
-                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(artifactskill, dest);
                     }
                 }
                 finally
@@ -4394,9 +4350,9 @@ namespace SanGuo.Battle
                 {
                     while (enumerator.MoveNext())
                     {
-                        uint num = enumerator.Current;
+                        uint cimeliaSkill = enumerator.Current;
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(28, global::ProtoBuf.WireType.Variant, dest);
-                        global::ProtoBuf.ProtoWriter.WriteUInt32(num, dest);
+                        global::ProtoBuf.ProtoWriter.WriteUInt32(cimeliaSkill, dest);
                     }
                 }
                 finally
@@ -4413,31 +4369,30 @@ namespace SanGuo.Battle
         /// </summary>
         private static Unit Read(Unit value, global::ProtoBuf.ProtoReader source)
         {
-            int num1;
-            while ((num1 = source.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num1)
+                switch (fieldNumber)
                 {
                     case 1:
                         if (value == null)
                         {
-                            Unit unit2 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit2, source);
-                            value = unit2;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
-                        uint num2 = source.ReadUInt32();
-                        value.uid = num2;
+                        value.uid = source.ReadUInt32();
                         continue;
                     case 2:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
                         // Unit.eType check 1 to 4, so a stream value of 0 throws.
-                        int num3 = source.ReadInt32();
-                        switch (num3)
+                        int typeValue = source.ReadInt32();
+                        switch (typeValue)
                         {
                             case 1:
                             case 2:
@@ -4445,27 +4400,26 @@ namespace SanGuo.Battle
                             case 4:
                                 break;
                             default:
-                                source.ThrowEnumException(typeof(SanGuo.Battle.Unit.eType), num3);
+                                source.ThrowEnumException(typeof(SanGuo.Battle.Unit.eType), typeValue);
                                 break;
                         }
-                        value.type = (SanGuo.Battle.Unit.eType)num3;
+                        value.type = (SanGuo.Battle.Unit.eType)typeValue;
                         continue;
                     case 3:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
-                        uint num4 = source.ReadUInt32();
-                        value.tid = num4;
+                        value.tid = source.ReadUInt32();
                         continue;
                     case 4:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
                         // A null string is not stored, so name keeps its prior value.
                         string str = source.ReadString();
@@ -4478,148 +4432,142 @@ namespace SanGuo.Battle
                     case 5:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
-                        System.Collections.Generic.List<Property> battlePropertyList1 = value.props;
-                        if (battlePropertyList1 == null)
-                            battlePropertyList1 = new System.Collections.Generic.List<SanGuo.Battle.Property>();
-                        int num6 = source.FieldNumber;
+                        System.Collections.Generic.List<Property> props = value.props;
+                        if (props == null)
+                            props = new System.Collections.Generic.List<SanGuo.Battle.Property>();
+                        int propsField = source.FieldNumber;
                         do
                         {
-                            System.Collections.Generic.List<SanGuo.Battle.Property> battlePropertyList2 = battlePropertyList1;
+                            System.Collections.Generic.List<SanGuo.Battle.Property> battlePropertyList2 = props;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             // Each Property is decoded from null within its sub-item.
                             SanGuo.Battle.Property battleProperty = BattleSerializer.Read((SanGuo.Battle.Property)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             battlePropertyList2.Add(battleProperty);
                         }
-                        while (source.TryReadFieldHeader(num6));
+                        while (source.TryReadFieldHeader(propsField));
                         continue;
                     case 6:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
-                        System.Collections.Generic.List<uint> uintList1 = value.anger_skills;
-                        if (uintList1 == null)
-                            uintList1 = new System.Collections.Generic.List<uint>();
+                        System.Collections.Generic.List<uint> anger_skills = value.anger_skills;
+                        if (anger_skills == null)
+                            anger_skills = new System.Collections.Generic.List<uint>();
                         // anger_skills accept packed or unpacked input.
                         if (source.WireType == global::ProtoBuf.WireType.String)
                         {
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
-                                uintList1.Add(source.ReadUInt32());
+                                anger_skills.Add(source.ReadUInt32());
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             continue;
                         }
-                        int num7 = source.FieldNumber;
+                        int anger_skillsField = source.FieldNumber;
                         do
                         {
-                            uintList1.Add(source.ReadUInt32());
+                            anger_skills.Add(source.ReadUInt32());
                         }
-                        while (source.TryReadFieldHeader(num7));
+                        while (source.TryReadFieldHeader(anger_skillsField));
                         continue;
                     case 7:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
-                        uint num8 = source.ReadUInt32();
-                        value.campTitle = num8;
+                        value.campTitle = source.ReadUInt32();
                         continue;
                     case 8:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
-                        uint num9 = source.ReadUInt32();
-                        value.mountId = num9;
+                        value.mountId = source.ReadUInt32();
                         continue;
                     case 9:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
-                        uint num10 = source.ReadUInt32();
-                        value.max_hp = num10;
+                        value.max_hp = source.ReadUInt32();
                         continue;
                     case 10:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
-                        uint num11 = source.ReadUInt32();
-                        value.max_anger = num11;
+                        value.max_anger = source.ReadUInt32();
                         continue;
                     case 11:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
-                        uint num12 = source.ReadUInt32();
-                        value.normal_skill = num12;
+                        value.normal_skill = source.ReadUInt32();
                         continue;
                     case 12:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
-                        uint num13 = source.ReadUInt32();
-                        value.counter_skill = num13;
+                        value.counter_skill = source.ReadUInt32();
                         continue;
                     case 13:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
-                        System.Collections.Generic.List<uint> uintList2 = value.passive_elements;
-                        if (uintList2 == null)
-                            uintList2 = new System.Collections.Generic.List<uint>();
+                        System.Collections.Generic.List<uint> passive_elements = value.passive_elements;
+                        if (passive_elements == null)
+                            passive_elements = new System.Collections.Generic.List<uint>();
                         if (source.WireType == global::ProtoBuf.WireType.String)
                         {
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
-                                uintList2.Add(source.ReadUInt32());
+                                passive_elements.Add(source.ReadUInt32());
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             continue;
                         }
-                        int num14 = source.FieldNumber;
+                        int passive_elementsField = source.FieldNumber;
                         do
                         {
-                            uintList2.Add(source.ReadUInt32());
+                            passive_elements.Add(source.ReadUInt32());
                         }
-                        while (source.TryReadFieldHeader(num14));
+                        while (source.TryReadFieldHeader(passive_elementsField));
                         continue;
                     case 14:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
-                        Health health1 = value.health;
+                        Health health = value.health;
                         global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // health is filled in place, so an empty field-14 sub-item leaves an
                         // existing Health unchanged, or creates one if health was null.
-                        Health health2 = BattleSerializer.Read(health1, source);
+                        Health health2 = BattleSerializer.Read(health, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
                         Health health3 = health2;
                         if (health3 != null)
@@ -4631,242 +4579,234 @@ namespace SanGuo.Battle
                     case 15:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
-                        bool flag = source.ReadBoolean();
-                        value.manual = flag;
+                        value.manual = source.ReadBoolean();
                         continue;
                     case 16:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
-                        uint num17 = source.ReadUInt32();
-                        value.level = num17;
+                        value.level = source.ReadUInt32();
                         continue;
                     case 17:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
-                        System.Collections.Generic.List<uint> uintList3 = value.open_skills;
-                        if (uintList3 == null)
-                            uintList3 = new System.Collections.Generic.List<uint>();
+                        System.Collections.Generic.List<uint> open_skills = value.open_skills;
+                        if (open_skills == null)
+                            open_skills = new System.Collections.Generic.List<uint>();
                         // open_skills accept both encodings; the other repeated uint cases below
                         // follow the same pattern with their own field numbers.
                         if (source.WireType == global::ProtoBuf.WireType.String)
                         {
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
-                                uintList3.Add(source.ReadUInt32());
+                                open_skills.Add(source.ReadUInt32());
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             continue;
                         }
-                        int num18 = source.FieldNumber;
+                        int open_skillsField = source.FieldNumber;
                         do
                         {
-                            uintList3.Add(source.ReadUInt32());
+                            open_skills.Add(source.ReadUInt32());
                         }
-                        while (source.TryReadFieldHeader(num18));
+                        while (source.TryReadFieldHeader(open_skillsField));
                         continue;
                     case 18:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
-                        System.Collections.Generic.List<uint> uintList4 = value.dead_skills;
-                        if (uintList4 == null)
-                            uintList4 = new System.Collections.Generic.List<uint>();
+                        System.Collections.Generic.List<uint> dead_skills = value.dead_skills;
+                        if (dead_skills == null)
+                            dead_skills = new System.Collections.Generic.List<uint>();
                         if (source.WireType == global::ProtoBuf.WireType.String)
                         {
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
-                                uintList4.Add(source.ReadUInt32());
+                                dead_skills.Add(source.ReadUInt32());
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             continue;
                         }
-                        int num19 = source.FieldNumber;
+                        int dead_skillsField = source.FieldNumber;
                         do
                         {
-                            uintList4.Add(source.ReadUInt32());
+                            dead_skills.Add(source.ReadUInt32());
                         }
-                        while (source.TryReadFieldHeader(num19));
+                        while (source.TryReadFieldHeader(dead_skillsField));
                         continue;
                     case 19:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
-                        System.Collections.Generic.List<uint> uintList5 = value.figthsoul_skills;
-                        if (uintList5 == null)
-                            uintList5 = new System.Collections.Generic.List<uint>();
+                        System.Collections.Generic.List<uint> figthsoul_skills = value.figthsoul_skills;
+                        if (figthsoul_skills == null)
+                            figthsoul_skills = new System.Collections.Generic.List<uint>();
                         if (source.WireType == global::ProtoBuf.WireType.String)
                         {
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
-                                uintList5.Add(source.ReadUInt32());
+                                figthsoul_skills.Add(source.ReadUInt32());
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             continue;
                         }
-                        int num20 = source.FieldNumber;
+                        int figthsoul_skillsField = source.FieldNumber;
                         do
                         {
-                            uintList5.Add(source.ReadUInt32());
+                            figthsoul_skills.Add(source.ReadUInt32());
                         }
-                        while (source.TryReadFieldHeader(num20));
+                        while (source.TryReadFieldHeader(figthsoul_skillsField));
                         continue;
                     case 20:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
-                        System.Collections.Generic.List<uint> uintList6 = value.labels;
-                        if (uintList6 == null)
-                            uintList6 = new System.Collections.Generic.List<uint>();
+                        System.Collections.Generic.List<uint> labels = value.labels;
+                        if (labels == null)
+                            labels = new System.Collections.Generic.List<uint>();
                         if (source.WireType == global::ProtoBuf.WireType.String)
                         {
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
-                                uintList6.Add(source.ReadUInt32());
+                                labels.Add(source.ReadUInt32());
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             continue;
                         }
-                        int num21 = source.FieldNumber;
+                        int labelsField = source.FieldNumber;
                         do
                         {
-                            uintList6.Add(source.ReadUInt32());
+                            labels.Add(source.ReadUInt32());
                         }
-                        while (source.TryReadFieldHeader(num21));
+                        while (source.TryReadFieldHeader(labelsField));
                         continue;
                     case 21:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
-                        uint num22 = source.ReadUInt32();
-                        value.fashionid = num22;
+                        value.fashionid = source.ReadUInt32();
                         continue;
                     case 22:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
-                        System.Collections.Generic.List<uint> uintList7 = value.artifactskill;
-                        if (uintList7 == null)
-                            uintList7 = new System.Collections.Generic.List<uint>();
+                        System.Collections.Generic.List<uint> artifactskill = value.artifactskill;
+                        if (artifactskill == null)
+                            artifactskill = new System.Collections.Generic.List<uint>();
                         if (source.WireType == global::ProtoBuf.WireType.String)
                         {
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
-                                uintList7.Add(source.ReadUInt32());
+                                artifactskill.Add(source.ReadUInt32());
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             continue;
                         }
-                        int num23 = source.FieldNumber;
+                        int artifactskillField = source.FieldNumber;
                         do
                         {
-                            uintList7.Add(source.ReadUInt32());
+                            artifactskill.Add(source.ReadUInt32());
                         }
-                        while (source.TryReadFieldHeader(num23));
+                        while (source.TryReadFieldHeader(artifactskillField));
                         continue;
                     case 23:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
-                        uint num24 = source.ReadUInt32();
-                        value.small_anger = num24;
+                        value.small_anger = source.ReadUInt32();
                         continue;
                     case 24:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
-                        uint num25 = source.ReadUInt32();
-                        value.small_startrate = num25;
+                        value.small_startrate = source.ReadUInt32();
                         continue;
                     case 25:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
-                        uint num26 = source.ReadUInt32();
-                        value.small_addrate = num26;
+                        value.small_addrate = source.ReadUInt32();
                         continue;
                     case 26:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
-                        uint num27 = source.ReadUInt32();
-                        value.armsid = num27;
+                        value.armsid = source.ReadUInt32();
                         continue;
                     case 27:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
-                        uint num28 = source.ReadUInt32();
-                        value.armslv = num28;
+                        value.armslv = source.ReadUInt32();
                         continue;
                     case 28:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
-                        System.Collections.Generic.List<uint> uintList8 = value.cimelia_skills;
-                        if (uintList8 == null)
-                            uintList8 = new System.Collections.Generic.List<uint>();
+                        System.Collections.Generic.List<uint> cimelia_skills = value.cimelia_skills;
+                        if (cimelia_skills == null)
+                            cimelia_skills = new System.Collections.Generic.List<uint>();
                         // cimelia_skills accept both encodings too.
                         if (source.WireType == global::ProtoBuf.WireType.String)
                         {
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
-                                uintList8.Add(source.ReadUInt32());
+                                cimelia_skills.Add(source.ReadUInt32());
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             continue;
                         }
-                        int num29 = source.FieldNumber;
+                        int cimelia_skillsField = source.FieldNumber;
                         do
                         {
-                            uintList8.Add(source.ReadUInt32());
+                            cimelia_skills.Add(source.ReadUInt32());
                         }
-                        while (source.TryReadFieldHeader(num29));
+                        while (source.TryReadFieldHeader(cimelia_skillsField));
                         continue;
                     default:
                         if (value == null)
                         {
-                            Unit unit1 = new Unit();
-                            global::ProtoBuf.ProtoReader.NoteObject(unit1, source);
-                            value = unit1;
+                            Unit newUnit = new Unit();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnit, source);
+                            value = newUnit;
                         }
                         source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
                         continue;
@@ -4904,8 +4844,8 @@ namespace SanGuo.Battle
         /// </summary>
         private static Unit.eType Read(Unit.eType value, global::ProtoBuf.ProtoReader source)
         {
-            int num = source.ReadInt32();
-            switch (num)
+            int enumValue = source.ReadInt32();
+            switch (enumValue)
             {
                 case 1:
                 case 2:
@@ -4913,10 +4853,10 @@ namespace SanGuo.Battle
                 case 4:
                     break;
                 default:
-                    source.ThrowEnumException(typeof(SanGuo.Battle.Unit.eType), num);
+                    source.ThrowEnumException(typeof(SanGuo.Battle.Unit.eType), enumValue);
                     break;
             }
-            return (SanGuo.Battle.Unit.eType)num;
+            return (SanGuo.Battle.Unit.eType)enumValue;
         }
 
         /// <summary>
@@ -4953,47 +4893,44 @@ namespace SanGuo.Battle
         /// </summary>
         private static UnitStat Read(UnitStat value, global::ProtoBuf.ProtoReader source)
         {
-            int num1;
-            while ((num1 = source.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num1)
+                switch (fieldNumber)
                 {
                     case 1:
                         if (value == null)
                         {
-                            UnitStat unitStat2 = new UnitStat();
-                            global::ProtoBuf.ProtoReader.NoteObject(unitStat2, source);
-                            value = unitStat2;
+                            UnitStat newUnitStat = new UnitStat();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnitStat, source);
+                            value = newUnitStat;
                         }
-                        uint num2 = source.ReadUInt32();
-                        value.unit = num2;
+                        value.unit = source.ReadUInt32();
                         continue;
                     case 2:
                         if (value == null)
                         {
-                            UnitStat unitStat1 = new UnitStat();
-                            global::ProtoBuf.ProtoReader.NoteObject(unitStat1, source);
-                            value = unitStat1;
+                            UnitStat newUnitStat = new UnitStat();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnitStat, source);
+                            value = newUnitStat;
                         }
-                        uint num3 = source.ReadUInt32();
-                        value.hurt_hp = num3;
+                        value.hurt_hp = source.ReadUInt32();
                         continue;
                     case 3:
                         if (value == null)
                         {
-                            UnitStat unitStat1 = new UnitStat();
-                            global::ProtoBuf.ProtoReader.NoteObject(unitStat1, source);
-                            value = unitStat1;
+                            UnitStat newUnitStat = new UnitStat();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnitStat, source);
+                            value = newUnitStat;
                         }
-                        uint num4 = source.ReadUInt32();
-                        value.heal_hp = num4;
+                        value.heal_hp = source.ReadUInt32();
                         continue;
                     default:
                         if (value == null)
                         {
-                            UnitStat unitStat1 = new UnitStat();
-                            global::ProtoBuf.ProtoReader.NoteObject(unitStat1, source);
-                            value = unitStat1;
+                            UnitStat newUnitStat = new UnitStat();
+                            global::ProtoBuf.ProtoReader.NoteObject(newUnitStat, source);
+                            value = newUnitStat;
                         }
                         source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
                         continue;
@@ -5027,27 +4964,26 @@ namespace SanGuo.Battle
         /// </summary>
         private static WaitSkill Read(WaitSkill value, global::ProtoBuf.ProtoReader source)
         {
-            int num1;
-            while ((num1 = source.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
             {
-                switch (num1)
+                switch (fieldNumber)
                 {
                     case 1:
                         if (value == null)
                         {
-                            WaitSkill waitSkill2 = new WaitSkill();
-                            global::ProtoBuf.ProtoReader.NoteObject(waitSkill2, source);
-                            value = waitSkill2;
+                            WaitSkill newWaitSkill = new WaitSkill();
+                            global::ProtoBuf.ProtoReader.NoteObject(newWaitSkill, source);
+                            value = newWaitSkill;
                         }
-                        uint num2 = source.ReadUInt32();
-                        value.unit = num2;
+                        value.unit = source.ReadUInt32();
                         continue;
                     default:
                         if (value == null)
                         {
-                            WaitSkill waitSkill1 = new WaitSkill();
-                            global::ProtoBuf.ProtoReader.NoteObject(waitSkill1, source);
-                            value = waitSkill1;
+                            WaitSkill newWaitSkill = new WaitSkill();
+                            global::ProtoBuf.ProtoReader.NoteObject(newWaitSkill, source);
+                            value = newWaitSkill;
                         }
                         source.AppendExtensionData((global::ProtoBuf.IExtensible)value);
                         continue;
