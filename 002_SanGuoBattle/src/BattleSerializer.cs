@@ -1314,14 +1314,13 @@ namespace SanGuo.Battle
                         }
                         Property change = value.change;
                         global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        Property property2 = BattleSerializer.Read(change, source);
+                        Property readChange = BattleSerializer.Read(change, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
-                        Property property3 = property2;
-                        if (property3 != null)
+                        if (readChange != null)
                         {
                             // The result is stored back, so a Property created because change was
                             // null becomes the field's value.
-                            value.change = property3;
+                            value.change = readChange;
                             continue;
                         }
                         continue;
@@ -1461,12 +1460,11 @@ namespace SanGuo.Battle
                         global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // The existing attach object, or null, is filled from the sub-item bounded
                         // by token1.
-                        BuffAttach buffAttach2 = BattleSerializer.Read(attach, source);
+                        BuffAttach readAttach = BattleSerializer.Read(attach, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
-                        BuffAttach buffAttach3 = buffAttach2;
-                        if (buffAttach3 != null)
+                        if (readAttach != null)
                         {
-                            value.attach = buffAttach3;
+                            value.attach = readAttach;
                             continue;
                         }
                         continue;
@@ -1480,12 +1478,11 @@ namespace SanGuo.Battle
                         BuffDetach detach = value.detach;
                         global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // Same fill-in-place rule for detach.
-                        BuffDetach buffDetach2 = BattleSerializer.Read(detach, source);
+                        BuffDetach readDetach = BattleSerializer.Read(detach, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
-                        BuffDetach buffDetach3 = buffDetach2;
-                        if (buffDetach3 != null)
+                        if (readDetach != null)
                         {
-                            value.detach = buffDetach3;
+                            value.detach = readDetach;
                             continue;
                         }
                         continue;
@@ -1789,12 +1786,11 @@ namespace SanGuo.Battle
                         global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // change is filled in place, so two field-4 entries combine into one
                         // Property.
-                        Property property2 = BattleSerializer.Read(change, source);
+                        Property readChange = BattleSerializer.Read(change, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
-                        Property property3 = property2;
-                        if (property3 != null)
+                        if (readChange != null)
                         {
-                            value.change = property3;
+                            value.change = readChange;
                             continue;
                         }
                         continue;
@@ -1838,12 +1834,11 @@ namespace SanGuo.Battle
                         global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // rebirth is filled in place from the existing value, or created when it
                         // is null.
-                        Rebirth rebirth2 = BattleSerializer.Read(rebirth, source);
+                        Rebirth readRebirth = BattleSerializer.Read(rebirth, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
-                        Rebirth rebirth3 = rebirth2;
-                        if (rebirth3 != null)
+                        if (readRebirth != null)
                         {
-                            value.rebirth = rebirth3;
+                            value.rebirth = readRebirth;
                             continue;
                         }
                         continue;
@@ -2241,12 +2236,11 @@ namespace SanGuo.Battle
                         Rebirth rebirth = value.rebirth;
                         global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // rebirth is filled in place, as in BuffEffect.
-                        Rebirth rebirth2 = BattleSerializer.Read(rebirth, source);
+                        Rebirth readRebirth = BattleSerializer.Read(rebirth, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
-                        Rebirth rebirth3 = rebirth2;
-                        if (rebirth3 != null)
+                        if (readRebirth != null)
                         {
-                            value.rebirth = rebirth3;
+                            value.rebirth = readRebirth;
                             continue;
                         }
                         continue;
@@ -2759,12 +2753,11 @@ namespace SanGuo.Battle
                         global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // firstReportSelfForm is filled in place, so two field-5 entries combine
                         // their id lists.
-                        Form form2 = BattleSerializer.Read(firstReportSelfForm, source);
+                        Form readFirstReportSelfForm = BattleSerializer.Read(firstReportSelfForm, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
-                        Form form3 = form2;
-                        if (form3 != null)
+                        if (readFirstReportSelfForm != null)
                         {
-                            value.firstReportSelfForm = form3;
+                            value.firstReportSelfForm = readFirstReportSelfForm;
                             continue;
                         }
                         continue;
@@ -3363,12 +3356,11 @@ namespace SanGuo.Battle
                         Property change = value.change;
                         global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // change is filled in place.
-                        Property property2 = BattleSerializer.Read(change, source);
+                        Property readChange = BattleSerializer.Read(change, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
-                        Property property3 = property2;
-                        if (property3 != null)
+                        if (readChange != null)
                         {
-                            value.change = property3;
+                            value.change = readChange;
                             continue;
                         }
                         continue;
@@ -3401,12 +3393,11 @@ namespace SanGuo.Battle
                         global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // buffChange is filled in place, so its effects list and its attach or
                         // detach children are decoded by Read(BuffChange).
-                        BuffChange buffChange2 = BattleSerializer.Read(buffChange, source);
+                        BuffChange readBuffChange = BattleSerializer.Read(buffChange, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
-                        BuffChange buffChange3 = buffChange2;
-                        if (buffChange3 != null)
+                        if (readBuffChange != null)
                         {
-                            value.buffChange = buffChange3;
+                            value.buffChange = readBuffChange;
                             continue;
                         }
                         continue;
@@ -3848,12 +3839,11 @@ namespace SanGuo.Battle
                         global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // stats is filled in place, so two field-7 entries combine their UnitStat
                         // lists.
-                        Stats stats2 = BattleSerializer.Read(stats, source);
+                        Stats readStats = BattleSerializer.Read(stats, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
-                        Stats stats3 = stats2;
-                        if (stats3 != null)
+                        if (readStats != null)
                         {
-                            value.stats = stats3;
+                            value.stats = readStats;
                             continue;
                         }
                         continue;
@@ -4567,12 +4557,11 @@ namespace SanGuo.Battle
                         global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // health is filled in place, so an empty field-14 sub-item leaves an
                         // existing Health unchanged, or creates one if health was null.
-                        Health health2 = BattleSerializer.Read(health, source);
+                        Health readHealth = BattleSerializer.Read(health, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
-                        Health health3 = health2;
-                        if (health3 != null)
+                        if (readHealth != null)
                         {
-                            value.health = health3;
+                            value.health = readHealth;
                             continue;
                         }
                         continue;
