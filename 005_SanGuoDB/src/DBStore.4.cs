@@ -85,7 +85,7 @@ namespace SanGuo.DB
         {
             // Only the loadFromXML branch uses this dbPath-prefixed name. The other branch passes
             // the bare table name to LoadXMLData.
-            string tableName = dbPath + "ASevenDayScoreAward";
+            string path = dbPath + "ASevenDayScoreAward";
             // Clearing before the branch means records whose ids have left the table do not
             // survive a reload. It also means that when a helper fails, no earlier data remains to
             // fall back on.
@@ -94,7 +94,7 @@ namespace SanGuo.DB
             // LoadCommon does the work or the LoadXMLData and GenDicFromList pair does.
             if (loadFromXML)
             {
-                return LoadCommon<int, ASevenDayScoreAward>(tableName, mASevenDayScoreAwardDic, dbStoreList.listASevenDayScoreAward, typeof(ASevenDayScoreAward));
+                return LoadCommon<int, ASevenDayScoreAward>(path, mASevenDayScoreAwardDic, dbStoreList.listASevenDayScoreAward, typeof(ASevenDayScoreAward));
             }
             else
             {
@@ -118,11 +118,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadASevenDayTask()
         {
-            string tableName = dbPath + "ASevenDayTask";
+            string path = dbPath + "ASevenDayTask";
             mASevenDayTaskDic.Clear();
             if (loadFromXML)
             {
-                return LoadCommon<int, ASevenDayTask>(tableName, mASevenDayTaskDic, dbStoreList.listASevenDayTask, typeof(ASevenDayTask));
+                return LoadCommon<int, ASevenDayTask>(path, mASevenDayTaskDic, dbStoreList.listASevenDayTask, typeof(ASevenDayTask));
             }
             else
             {
@@ -143,11 +143,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadASevenDayTaskFinishAward()
         {
-            string tableName = dbPath + "ASevenDayTaskFinishAward";
+            string path = dbPath + "ASevenDayTaskFinishAward";
             mASevenDayTaskFinishAwardDic.Clear();
             if (loadFromXML)
             {
-                return LoadCommon<int, ASevenDayTaskFinishAward>(tableName, mASevenDayTaskFinishAwardDic, dbStoreList.listASevenDayTaskFinishAward, typeof(ASevenDayTaskFinishAward));
+                return LoadCommon<int, ASevenDayTaskFinishAward>(path, mASevenDayTaskFinishAwardDic, dbStoreList.listASevenDayTaskFinishAward, typeof(ASevenDayTaskFinishAward));
             }
             else
             {
@@ -166,11 +166,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadActiveReward()
         {
-            string tableName = dbPath + "ActiveReward";
+            string path = dbPath + "ActiveReward";
             mActiveRewardDic.Clear();
             if (loadFromXML)
             {
-                return LoadCommon<int, ActiveReward>(tableName, mActiveRewardDic, dbStoreList.listActiveReward, typeof(ActiveReward));
+                return LoadCommon<int, ActiveReward>(path, mActiveRewardDic, dbStoreList.listActiveReward, typeof(ActiveReward));
             }
             else
             {
@@ -188,11 +188,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadActivity()
         {
-            string tableName = dbPath + "Activity";
+            string path = dbPath + "Activity";
             mActivityDic.Clear();
             if (loadFromXML)
             {
-                return LoadCommon<int, Activity>(tableName, mActivityDic, dbStoreList.listActivity, typeof(Activity));
+                return LoadCommon<int, Activity>(path, mActivityDic, dbStoreList.listActivity, typeof(Activity));
             }
             else
             {
@@ -212,11 +212,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadActivityBase()
         {
-            string tableName = dbPath + "ActivityBase";
+            string path = dbPath + "ActivityBase";
             mActivityBaseDic.Clear();
             if (loadFromXML)
             {
-                return LoadCommon<int, ActivityBase>(tableName, mActivityBaseDic, dbStoreList.listActivityBase, typeof(ActivityBase));
+                return LoadCommon<int, ActivityBase>(path, mActivityBaseDic, dbStoreList.listActivityBase, typeof(ActivityBase));
             }
             else
             {
@@ -234,11 +234,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadActivityFight()
         {
-            string tableName = dbPath + "ActivityFight";
+            string path = dbPath + "ActivityFight";
             mActivityFightDic.Clear();
             if (loadFromXML)
             {
-                return LoadCommon<int, ActivityFight>(tableName, mActivityFightDic, dbStoreList.listActivityFight, typeof(ActivityFight));
+                return LoadCommon<int, ActivityFight>(path, mActivityFightDic, dbStoreList.listActivityFight, typeof(ActivityFight));
             }
             else
             {
@@ -256,11 +256,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadActivityOpen()
         {
-            string tableName = dbPath + "ActivityOpen";
+            string path = dbPath + "ActivityOpen";
             mActivityOpenDic.Clear();
             if (loadFromXML)
             {
-                return LoadCommon<int, ActivityOpen>(tableName, mActivityOpenDic, dbStoreList.listActivityOpen, typeof(ActivityOpen));
+                return LoadCommon<int, ActivityOpen>(path, mActivityOpenDic, dbStoreList.listActivityOpen, typeof(ActivityOpen));
             }
             else
             {
@@ -278,11 +278,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadAllRank()
         {
-            string tableName = dbPath + "AllRank";
+            string path = dbPath + "AllRank";
             mAllRankDic.Clear();
             if (loadFromXML)
             {
-                return LoadCommon<int, AllRank>(tableName, mAllRankDic, dbStoreList.listAllRank, typeof(AllRank));
+                return LoadCommon<int, AllRank>(path, mAllRankDic, dbStoreList.listAllRank, typeof(AllRank));
             }
             else
             {
@@ -300,11 +300,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadArena()
         {
-            string tableName = dbPath + "Arena";
+            string path = dbPath + "Arena";
             mArenaDic.Clear();
             if (loadFromXML)
             {
-                return LoadCommon<int, Arena>(tableName, mArenaDic, dbStoreList.listArena, typeof(Arena));
+                return LoadCommon<int, Arena>(path, mArenaDic, dbStoreList.listArena, typeof(Arena));
             }
             else
             {
@@ -322,11 +322,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadArenaBase()
         {
-            string tableName = dbPath + "ArenaBase";
+            string path = dbPath + "ArenaBase";
             mArenaBaseDic.Clear();
             if (loadFromXML)
             {
-                return LoadCommon<int, ArenaBase>(tableName, mArenaBaseDic, dbStoreList.listArenaBase, typeof(ArenaBase));
+                return LoadCommon<int, ArenaBase>(path, mArenaBaseDic, dbStoreList.listArenaBase, typeof(ArenaBase));
             }
             else
             {
@@ -344,11 +344,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadArenaReward()
         {
-            string tableName = dbPath + "ArenaReward";
+            string path = dbPath + "ArenaReward";
             mArenaRewardDic.Clear();
             if (loadFromXML)
             {
-                return LoadCommon<int, ArenaReward>(tableName, mArenaRewardDic, dbStoreList.listArenaReward, typeof(ArenaReward));
+                return LoadCommon<int, ArenaReward>(path, mArenaRewardDic, dbStoreList.listArenaReward, typeof(ArenaReward));
             }
             else
             {
@@ -366,10 +366,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadArenaTopReward()
         {
-            string tableName = dbPath + "ArenaTopReward";
+            string path = dbPath + "ArenaTopReward";
             mArenaTopRewardDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, ArenaTopReward>(tableName, mArenaTopRewardDic, dbStoreList.listArenaTopReward, typeof(ArenaTopReward));
+                return LoadCommon<int, ArenaTopReward>(path, mArenaTopRewardDic, dbStoreList.listArenaTopReward, typeof(ArenaTopReward));
             }
             else {
                 if (dbStoreList.listArenaTopReward == null || dbStoreList.listArenaTopReward.Count == 0) {
@@ -385,10 +385,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadArms()
         {
-            string tableName = dbPath + "Arms";
+            string path = dbPath + "Arms";
             mArmsDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, Arms>(tableName, mArmsDic, dbStoreList.listArms, typeof(Arms));
+                return LoadCommon<int, Arms>(path, mArmsDic, dbStoreList.listArms, typeof(Arms));
             }
             else {
                 if (dbStoreList.listArms == null || dbStoreList.listArms.Count == 0) {
@@ -406,10 +406,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadArmsProp()
         {
-            string tableName = dbPath + "ArmsProp";
+            string path = dbPath + "ArmsProp";
             mArmsPropDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, ArmsProp>(tableName, mArmsPropDic, dbStoreList.listArmsProp, typeof(ArmsProp));
+                return LoadCommon<int, ArmsProp>(path, mArmsPropDic, dbStoreList.listArmsProp, typeof(ArmsProp));
             }
             else {
                 if (dbStoreList.listArmsProp == null || dbStoreList.listArmsProp.Count == 0) {
@@ -425,10 +425,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadArmsRes()
         {
-            string tableName = dbPath + "ArmsRes";
+            string path = dbPath + "ArmsRes";
             mArmsResDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, ArmsRes>(tableName, mArmsResDic, dbStoreList.listArmsRes, typeof(ArmsRes));
+                return LoadCommon<int, ArmsRes>(path, mArmsResDic, dbStoreList.listArmsRes, typeof(ArmsRes));
             }
             else {
                 if (dbStoreList.listArmsRes == null || dbStoreList.listArmsRes.Count == 0) {
@@ -444,10 +444,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadArmsSkill()
         {
-            string tableName = dbPath + "ArmsSkill";
+            string path = dbPath + "ArmsSkill";
             mArmsSkillDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, ArmsSkill>(tableName, mArmsSkillDic, dbStoreList.listArmsSkill, typeof(ArmsSkill));
+                return LoadCommon<int, ArmsSkill>(path, mArmsSkillDic, dbStoreList.listArmsSkill, typeof(ArmsSkill));
             }
             else {
                 if (dbStoreList.listArmsSkill == null || dbStoreList.listArmsSkill.Count == 0) {
@@ -463,10 +463,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadArtifact()
         {
-            string tableName = dbPath + "Artifact";
+            string path = dbPath + "Artifact";
             mArtifactDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, Artifact>(tableName, mArtifactDic, dbStoreList.listArtifact, typeof(Artifact));
+                return LoadCommon<int, Artifact>(path, mArtifactDic, dbStoreList.listArtifact, typeof(Artifact));
             }
             else {
                 if (dbStoreList.listArtifact == null || dbStoreList.listArtifact.Count == 0) {
@@ -482,10 +482,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadArtifactSlot()
         {
-            string tableName = dbPath + "ArtifactSlot";
+            string path = dbPath + "ArtifactSlot";
             mArtifactSlotDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, ArtifactSlot>(tableName, mArtifactSlotDic, dbStoreList.listArtifactSlot, typeof(ArtifactSlot));
+                return LoadCommon<int, ArtifactSlot>(path, mArtifactSlotDic, dbStoreList.listArtifactSlot, typeof(ArtifactSlot));
             }
             else {
                 if (dbStoreList.listArtifactSlot == null || dbStoreList.listArtifactSlot.Count == 0) {
@@ -501,10 +501,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadArtifactStar()
         {
-            string tableName = dbPath + "ArtifactStar";
+            string path = dbPath + "ArtifactStar";
             mArtifactStarDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, ArtifactStar>(tableName, mArtifactStarDic, dbStoreList.listArtifactStar, typeof(ArtifactStar));
+                return LoadCommon<int, ArtifactStar>(path, mArtifactStarDic, dbStoreList.listArtifactStar, typeof(ArtifactStar));
             }
             else {
                 if (dbStoreList.listArtifactStar == null || dbStoreList.listArtifactStar.Count == 0) {
@@ -520,10 +520,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadArtifactStrengthen()
         {
-            string tableName = dbPath + "ArtifactStrengthen";
+            string path = dbPath + "ArtifactStrengthen";
             mArtifactStrengthenDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, ArtifactStrengthen>(tableName, mArtifactStrengthenDic, dbStoreList.listArtifactStrengthen, typeof(ArtifactStrengthen));
+                return LoadCommon<int, ArtifactStrengthen>(path, mArtifactStrengthenDic, dbStoreList.listArtifactStrengthen, typeof(ArtifactStrengthen));
             }
             else {
                 if (dbStoreList.listArtifactStrengthen == null || dbStoreList.listArtifactStrengthen.Count == 0) {
@@ -539,10 +539,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadArtifactUpgrade()
         {
-            string tableName = dbPath + "ArtifactUpgrade";
+            string path = dbPath + "ArtifactUpgrade";
             mArtifactUpgradeDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, ArtifactUpgrade>(tableName, mArtifactUpgradeDic, dbStoreList.listArtifactUpgrade, typeof(ArtifactUpgrade));
+                return LoadCommon<int, ArtifactUpgrade>(path, mArtifactUpgradeDic, dbStoreList.listArtifactUpgrade, typeof(ArtifactUpgrade));
             }
             else {
                 if (dbStoreList.listArtifactUpgrade == null || dbStoreList.listArtifactUpgrade.Count == 0) {
@@ -558,10 +558,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadArtifactWash()
         {
-            string tableName = dbPath + "ArtifactWash";
+            string path = dbPath + "ArtifactWash";
             mArtifactWashDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, ArtifactWash>(tableName, mArtifactWashDic, dbStoreList.listArtifactWash, typeof(ArtifactWash));
+                return LoadCommon<int, ArtifactWash>(path, mArtifactWashDic, dbStoreList.listArtifactWash, typeof(ArtifactWash));
             }
             else {
                 if (dbStoreList.listArtifactWash == null || dbStoreList.listArtifactWash.Count == 0) {
@@ -577,10 +577,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadAwake()
         {
-            string tableName = dbPath + "Awake";
+            string path = dbPath + "Awake";
             mAwakeDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, Awake>(tableName, mAwakeDic, dbStoreList.listAwake, typeof(Awake));
+                return LoadCommon<int, Awake>(path, mAwakeDic, dbStoreList.listAwake, typeof(Awake));
             }
             else {
                 if (dbStoreList.listAwake == null || dbStoreList.listAwake.Count == 0) {
@@ -596,10 +596,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadBackGift()
         {
-            string tableName = dbPath + "BackGift";
+            string path = dbPath + "BackGift";
             mBackGiftDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, BackGift>(tableName, mBackGiftDic, dbStoreList.listBackGift, typeof(BackGift));
+                return LoadCommon<int, BackGift>(path, mBackGiftDic, dbStoreList.listBackGift, typeof(BackGift));
             }
             else {
                 if (dbStoreList.listBackGift == null || dbStoreList.listBackGift.Count == 0) {
@@ -615,10 +615,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadBackLogin()
         {
-            string tableName = dbPath + "BackLogin";
+            string path = dbPath + "BackLogin";
             mBackLoginDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, BackLogin>(tableName, mBackLoginDic, dbStoreList.listBackLogin, typeof(BackLogin));
+                return LoadCommon<int, BackLogin>(path, mBackLoginDic, dbStoreList.listBackLogin, typeof(BackLogin));
             }
             else {
                 if (dbStoreList.listBackLogin == null || dbStoreList.listBackLogin.Count == 0) {
@@ -633,10 +633,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadBackPay()
         {
-            string tableName = dbPath + "BackPay";
+            string path = dbPath + "BackPay";
             mBackPayDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, BackPay>(tableName, mBackPayDic, dbStoreList.listBackPay, typeof(BackPay));
+                return LoadCommon<int, BackPay>(path, mBackPayDic, dbStoreList.listBackPay, typeof(BackPay));
             }
             else {
                 if (dbStoreList.listBackPay == null || dbStoreList.listBackPay.Count == 0) {
@@ -652,10 +652,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadBarbarian()
         {
-            string tableName = dbPath + "Barbarian";
+            string path = dbPath + "Barbarian";
             mBarbarianDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, Barbarian>(tableName, mBarbarianDic, dbStoreList.listBarbarian, typeof(Barbarian));
+                return LoadCommon<int, Barbarian>(path, mBarbarianDic, dbStoreList.listBarbarian, typeof(Barbarian));
             }
             else {
                 if (dbStoreList.listBarbarian == null || dbStoreList.listBarbarian.Count == 0) {
@@ -671,10 +671,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadBarbarianBase()
         {
-            string tableName = dbPath + "BarbarianBase";
+            string path = dbPath + "BarbarianBase";
             mBarbarianBaseDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, BarbarianBase>(tableName, mBarbarianBaseDic, dbStoreList.listBarbarianBase, typeof(BarbarianBase));
+                return LoadCommon<int, BarbarianBase>(path, mBarbarianBaseDic, dbStoreList.listBarbarianBase, typeof(BarbarianBase));
             }
             else {
                 if (dbStoreList.listBarbarianBase == null || dbStoreList.listBarbarianBase.Count == 0) {
@@ -689,10 +689,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadBarbarianEvent()
         {
-            string tableName = dbPath + "BarbarianEvent";
+            string path = dbPath + "BarbarianEvent";
             mBarbarianEventDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, BarbarianEvent>(tableName, mBarbarianEventDic, dbStoreList.listBarbarianEvent, typeof(BarbarianEvent));
+                return LoadCommon<int, BarbarianEvent>(path, mBarbarianEventDic, dbStoreList.listBarbarianEvent, typeof(BarbarianEvent));
             }
             else {
                 if (dbStoreList.listBarbarianEvent == null || dbStoreList.listBarbarianEvent.Count == 0) {
@@ -708,10 +708,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadBarbarianMonster()
         {
-            string tableName = dbPath + "BarbarianMonster";
+            string path = dbPath + "BarbarianMonster";
             mBarbarianMonsterDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, BarbarianMonster>(tableName, mBarbarianMonsterDic, dbStoreList.listBarbarianMonster, typeof(BarbarianMonster));
+                return LoadCommon<int, BarbarianMonster>(path, mBarbarianMonsterDic, dbStoreList.listBarbarianMonster, typeof(BarbarianMonster));
             }
             else {
                 if (dbStoreList.listBarbarianMonster == null || dbStoreList.listBarbarianMonster.Count == 0) {
@@ -727,10 +727,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadBarbarianRank()
         {
-            string tableName = dbPath + "BarbarianRank";
+            string path = dbPath + "BarbarianRank";
             mBarbarianRankDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, BarbarianRank>(tableName, mBarbarianRankDic, dbStoreList.listBarbarianRank, typeof(BarbarianRank));
+                return LoadCommon<int, BarbarianRank>(path, mBarbarianRankDic, dbStoreList.listBarbarianRank, typeof(BarbarianRank));
             }
             else {
                 if (dbStoreList.listBarbarianRank == null || dbStoreList.listBarbarianRank.Count == 0) {
@@ -746,10 +746,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadBarbarianTimesAward()
         {
-            string tableName = dbPath + "BarbarianTimesAward";
+            string path = dbPath + "BarbarianTimesAward";
             mBarbarianTimesAwardDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, BarbarianTimesAward>(tableName, mBarbarianTimesAwardDic, dbStoreList.listBarbarianTimesAward, typeof(BarbarianTimesAward));
+                return LoadCommon<int, BarbarianTimesAward>(path, mBarbarianTimesAwardDic, dbStoreList.listBarbarianTimesAward, typeof(BarbarianTimesAward));
             }
             else {
                 if (dbStoreList.listBarbarianTimesAward == null || dbStoreList.listBarbarianTimesAward.Count == 0) {
@@ -764,10 +764,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadBossDrop()
         {
-            string tableName = dbPath + "BossDrop";
+            string path = dbPath + "BossDrop";
             mBossDropDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, BossDrop>(tableName, mBossDropDic, dbStoreList.listBossDrop, typeof(BossDrop));
+                return LoadCommon<int, BossDrop>(path, mBossDropDic, dbStoreList.listBossDrop, typeof(BossDrop));
             }
             else {
                 if (dbStoreList.listBossDrop == null || dbStoreList.listBossDrop.Count == 0) {
@@ -782,10 +782,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadBoxN()
         {
-            string tableName = dbPath + "BoxN";
+            string path = dbPath + "BoxN";
             mBoxNDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, BoxN>(tableName, mBoxNDic, dbStoreList.listBoxN, typeof(BoxN));
+                return LoadCommon<int, BoxN>(path, mBoxNDic, dbStoreList.listBoxN, typeof(BoxN));
             }
             else {
                 if (dbStoreList.listBoxN == null || dbStoreList.listBoxN.Count == 0) {
@@ -801,10 +801,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadBuffList()
         {
-            string tableName = dbPath + "BuffList";
+            string path = dbPath + "BuffList";
             mBuffListDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, BuffList>(tableName, mBuffListDic, dbStoreList.listBuffList, typeof(BuffList));
+                return LoadCommon<int, BuffList>(path, mBuffListDic, dbStoreList.listBuffList, typeof(BuffList));
             }
             else {
                 if (dbStoreList.listBuffList == null || dbStoreList.listBuffList.Count == 0) {
@@ -820,10 +820,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadCampActOpen()
         {
-            string tableName = dbPath + "CampActOpen";
+            string path = dbPath + "CampActOpen";
             mCampActOpenDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, CampActOpen>(tableName, mCampActOpenDic, dbStoreList.listCampActOpen, typeof(CampActOpen));
+                return LoadCommon<int, CampActOpen>(path, mCampActOpenDic, dbStoreList.listCampActOpen, typeof(CampActOpen));
             }
             else {
                 if (dbStoreList.listCampActOpen == null || dbStoreList.listCampActOpen.Count == 0) {
@@ -839,10 +839,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadCampBase()
         {
-            string tableName = dbPath + "CampBase";
+            string path = dbPath + "CampBase";
             mCampBaseDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, CampBase>(tableName, mCampBaseDic, dbStoreList.listCampBase, typeof(CampBase));
+                return LoadCommon<int, CampBase>(path, mCampBaseDic, dbStoreList.listCampBase, typeof(CampBase));
             }
             else {
                 if (dbStoreList.listCampBase == null || dbStoreList.listCampBase.Count == 0) {
@@ -858,10 +858,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadCampBattlePersonalTask()
         {
-            string tableName = dbPath + "CampBattlePersonalTask";
+            string path = dbPath + "CampBattlePersonalTask";
             mCampBattlePersonalTaskDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, CampBattlePersonalTask>(tableName, mCampBattlePersonalTaskDic, dbStoreList.listCampBattlePersonalTask, typeof(CampBattlePersonalTask));
+                return LoadCommon<int, CampBattlePersonalTask>(path, mCampBattlePersonalTaskDic, dbStoreList.listCampBattlePersonalTask, typeof(CampBattlePersonalTask));
             }
             else {
                 if (dbStoreList.listCampBattlePersonalTask == null || dbStoreList.listCampBattlePersonalTask.Count == 0) {
@@ -877,10 +877,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadCampBattleSlot()
         {
-            string tableName = dbPath + "CampBattleSlot";
+            string path = dbPath + "CampBattleSlot";
             mCampBattleSlotDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, CampBattleSlot>(tableName, mCampBattleSlotDic, dbStoreList.listCampBattleSlot, typeof(CampBattleSlot));
+                return LoadCommon<int, CampBattleSlot>(path, mCampBattleSlotDic, dbStoreList.listCampBattleSlot, typeof(CampBattleSlot));
             }
             else {
                 if (dbStoreList.listCampBattleSlot == null || dbStoreList.listCampBattleSlot.Count == 0) {
@@ -896,10 +896,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadCampBattleSpot()
         {
-            string tableName = dbPath + "CampBattleSpot";
+            string path = dbPath + "CampBattleSpot";
             mCampBattleSpotDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, CampBattleSpot>(tableName, mCampBattleSpotDic, dbStoreList.listCampBattleSpot, typeof(CampBattleSpot));
+                return LoadCommon<int, CampBattleSpot>(path, mCampBattleSpotDic, dbStoreList.listCampBattleSpot, typeof(CampBattleSpot));
             }
             else {
                 if (dbStoreList.listCampBattleSpot == null || dbStoreList.listCampBattleSpot.Count == 0) {
@@ -915,10 +915,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadCampBattleSpotLine()
         {
-            string tableName = dbPath + "CampBattleSpotLine";
+            string path = dbPath + "CampBattleSpotLine";
             mCampBattleSpotLineDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, CampBattleSpotLine>(tableName, mCampBattleSpotLineDic, dbStoreList.listCampBattleSpotLine, typeof(CampBattleSpotLine));
+                return LoadCommon<int, CampBattleSpotLine>(path, mCampBattleSpotLineDic, dbStoreList.listCampBattleSpotLine, typeof(CampBattleSpotLine));
             }
             else {
                 if (dbStoreList.listCampBattleSpotLine == null || dbStoreList.listCampBattleSpotLine.Count == 0) {
@@ -933,10 +933,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadCampBattleTask()
         {
-            string tableName = dbPath + "CampBattleTask";
+            string path = dbPath + "CampBattleTask";
             mCampBattleTaskDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, CampBattleTask>(tableName, mCampBattleTaskDic, dbStoreList.listCampBattleTask, typeof(CampBattleTask));
+                return LoadCommon<int, CampBattleTask>(path, mCampBattleTaskDic, dbStoreList.listCampBattleTask, typeof(CampBattleTask));
             }
             else {
                 if (dbStoreList.listCampBattleTask == null || dbStoreList.listCampBattleTask.Count == 0) {
@@ -952,10 +952,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadCampBattleTaskOpen()
         {
-            string tableName = dbPath + "CampBattleTaskOpen";
+            string path = dbPath + "CampBattleTaskOpen";
             mCampBattleTaskOpenDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, CampBattleTaskOpen>(tableName, mCampBattleTaskOpenDic, dbStoreList.listCampBattleTaskOpen, typeof(CampBattleTaskOpen));
+                return LoadCommon<int, CampBattleTaskOpen>(path, mCampBattleTaskOpenDic, dbStoreList.listCampBattleTaskOpen, typeof(CampBattleTaskOpen));
             }
             else {
                 if (dbStoreList.listCampBattleTaskOpen == null || dbStoreList.listCampBattleTaskOpen.Count == 0) {
@@ -971,10 +971,10 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadCampGrain()
         {
-            string tableName = dbPath + "CampGrain";
+            string path = dbPath + "CampGrain";
             mCampGrainDic.Clear();
             if (loadFromXML) {
-                return LoadCommon<int, CampGrain>(tableName, mCampGrainDic, dbStoreList.listCampGrain, typeof(CampGrain));
+                return LoadCommon<int, CampGrain>(path, mCampGrainDic, dbStoreList.listCampGrain, typeof(CampGrain));
             }
             else {
                 if (dbStoreList.listCampGrain == null || dbStoreList.listCampGrain.Count == 0) {

@@ -23,13 +23,13 @@ namespace SanGuo.DB
 		{
 			// Built on every call but read only by the loadFromXML branch; the list branch names
 			// the table with the bare string instead.
-			string dbpath = dbPath+"CampMine";
+			string path = dbPath+"CampMine";
 			// Emptied before either branch runs, so a repeat call rebuilds mCampMineDic instead of
 			// adding to what the last call left.
 			mCampMineDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, CampMine>(dbpath, mCampMineDic, dbStoreList.listCampMine,typeof(CampMine));
+				return LoadCommon<int, CampMine>(path, mCampMineDic, dbStoreList.listCampMine,typeof(CampMine));
 			}
 			
 			// The null test comes first and || short-circuits, so Count is read only on a real
@@ -49,11 +49,11 @@ namespace SanGuo.DB
 		/// </summary>
 		public bool LoadCampMineProduction() 
 		{
-			string dbpath = dbPath+"CampMineProduction";
+			string path = dbPath+"CampMineProduction";
 			mCampMineProductionDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, CampMineProduction>(dbpath, mCampMineProductionDic, dbStoreList.listCampMineProduction,typeof(CampMineProduction));
+				return LoadCommon<int, CampMineProduction>(path, mCampMineProductionDic, dbStoreList.listCampMineProduction,typeof(CampMineProduction));
 			}
 			
 			// A list left filled by an earlier call is reused as it is, so repeat calls with
@@ -66,11 +66,11 @@ namespace SanGuo.DB
 		}
 		public bool LoadCampMineUnlock() 
 		{
-			string dbpath = dbPath+"CampMineUnlock";
+			string path = dbPath+"CampMineUnlock";
 			mCampMineUnlockDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, CampMineUnlock>(dbpath, mCampMineUnlockDic, dbStoreList.listCampMineUnlock,typeof(CampMineUnlock));
+				return LoadCommon<int, CampMineUnlock>(path, mCampMineUnlockDic, dbStoreList.listCampMineUnlock,typeof(CampMineUnlock));
 			}
 			
 			if( null == dbStoreList.listCampMineUnlock || 0 == dbStoreList.listCampMineUnlock.Count )
@@ -83,13 +83,13 @@ namespace SanGuo.DB
 		}
 		public bool LoadCampMineUpgrade() 
 		{
-			string dbpath = dbPath+"CampMineUpgrade";
+			string path = dbPath+"CampMineUpgrade";
 			// Cleared even when the load then returns false, so after a failed call
 			// mCampMineUpgradeDic holds nothing from before it.
 			mCampMineUpgradeDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, CampMineUpgrade>(dbpath, mCampMineUpgradeDic, dbStoreList.listCampMineUpgrade,typeof(CampMineUpgrade));
+				return LoadCommon<int, CampMineUpgrade>(path, mCampMineUpgradeDic, dbStoreList.listCampMineUpgrade,typeof(CampMineUpgrade));
 			}
 			
 			if( null == dbStoreList.listCampMineUpgrade || 0 == dbStoreList.listCampMineUpgrade.Count )
@@ -100,13 +100,13 @@ namespace SanGuo.DB
 		}
 		public bool LoadCampOfficeRank() 
 		{
-			string dbpath = dbPath+"CampOfficeRank";
+			string path = dbPath+"CampOfficeRank";
 			mCampOfficeRankDic.Clear();
 			if(loadFromXML)
 			{
 				// This return ends the method, so in XML mode the list check below is never
 				// reached for CampOfficeRank.
-				return LoadCommon<int, CampOfficeRank>(dbpath, mCampOfficeRankDic, dbStoreList.listCampOfficeRank,typeof(CampOfficeRank));
+				return LoadCommon<int, CampOfficeRank>(path, mCampOfficeRankDic, dbStoreList.listCampOfficeRank,typeof(CampOfficeRank));
 			}
 			
 			if( null == dbStoreList.listCampOfficeRank || 0 == dbStoreList.listCampOfficeRank.Count )
@@ -117,11 +117,11 @@ namespace SanGuo.DB
 		}
 		public bool LoadCampOfficeRight() 
 		{
-			string dbpath = dbPath+"CampOfficeRight";
+			string path = dbPath+"CampOfficeRight";
 			mCampOfficeRightDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, CampOfficeRight>(dbpath, mCampOfficeRightDic, dbStoreList.listCampOfficeRight,typeof(CampOfficeRight));
+				return LoadCommon<int, CampOfficeRight>(path, mCampOfficeRightDic, dbStoreList.listCampOfficeRight,typeof(CampOfficeRight));
 			}
 			
 			if( null == dbStoreList.listCampOfficeRight || 0 == dbStoreList.listCampOfficeRight.Count )
@@ -135,11 +135,11 @@ namespace SanGuo.DB
 		}
 		public bool LoadCampReward() 
 		{
-			string dbpath = dbPath+"CampReward";
+			string path = dbPath+"CampReward";
 			mCampRewardDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, CampReward>(dbpath, mCampRewardDic, dbStoreList.listCampReward,typeof(CampReward));
+				return LoadCommon<int, CampReward>(path, mCampRewardDic, dbStoreList.listCampReward,typeof(CampReward));
 			}
 			
 			// A Count of zero counts the same as null: an empty listCampReward is treated as not
@@ -152,13 +152,13 @@ namespace SanGuo.DB
 		}
 		public bool LoadCampRoleReward() 
 		{
-			string dbpath = dbPath+"CampRoleReward";
+			string path = dbPath+"CampRoleReward";
 			mCampRoleRewardDic.Clear();
 			if(loadFromXML)
 			{
 				// XML mode still passes listCampRoleReward, so LoadCommon is handed the same list
 				// the other branch would fill.
-				return LoadCommon<int, CampRoleReward>(dbpath, mCampRoleRewardDic, dbStoreList.listCampRoleReward,typeof(CampRoleReward));
+				return LoadCommon<int, CampRoleReward>(path, mCampRoleRewardDic, dbStoreList.listCampRoleReward,typeof(CampRoleReward));
 			}
 			
 			if( null == dbStoreList.listCampRoleReward || 0 == dbStoreList.listCampRoleReward.Count )
@@ -169,13 +169,13 @@ namespace SanGuo.DB
 		}
 		public bool LoadCampThrough() 
 		{
-			// dbpath is rebuilt from the shared dbPath on each call, so a change to dbPath is
+			// path is rebuilt from the shared dbPath on each call, so a change to dbPath is
 			// picked up the next time this runs.
-			string dbpath = dbPath+"CampThrough";
+			string path = dbPath+"CampThrough";
 			mCampThroughDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, CampThrough>(dbpath, mCampThroughDic, dbStoreList.listCampThrough,typeof(CampThrough));
+				return LoadCommon<int, CampThrough>(path, mCampThroughDic, dbStoreList.listCampThrough,typeof(CampThrough));
 			}
 			
 			if( null == dbStoreList.listCampThrough || 0 == dbStoreList.listCampThrough.Count )
@@ -186,11 +186,11 @@ namespace SanGuo.DB
 		}
 		public bool LoadCampThroughItem() 
 		{
-			string dbpath = dbPath+"CampThroughItem";
+			string path = dbPath+"CampThroughItem";
 			mCampThroughItemDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, CampThroughItem>(dbpath, mCampThroughItemDic, dbStoreList.listCampThroughItem,typeof(CampThroughItem));
+				return LoadCommon<int, CampThroughItem>(path, mCampThroughItemDic, dbStoreList.listCampThroughItem,typeof(CampThroughItem));
 			}
 			
 			if( null == dbStoreList.listCampThroughItem || 0 == dbStoreList.listCampThroughItem.Count )
@@ -203,13 +203,13 @@ namespace SanGuo.DB
 		}
 		public bool LoadCampTurntable() 
 		{
-			string dbpath = dbPath+"CampTurntable";
+			string path = dbPath+"CampTurntable";
 			// Only mCampTurntableDic is cleared; every other table's dictionary keeps its entries
 			// while this one reloads.
 			mCampTurntableDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, CampTurntable>(dbpath, mCampTurntableDic, dbStoreList.listCampTurntable,typeof(CampTurntable));
+				return LoadCommon<int, CampTurntable>(path, mCampTurntableDic, dbStoreList.listCampTurntable,typeof(CampTurntable));
 			}
 			
 			if( null == dbStoreList.listCampTurntable || 0 == dbStoreList.listCampTurntable.Count )
@@ -220,13 +220,13 @@ namespace SanGuo.DB
 		}
 		public bool LoadChannelBase() 
 		{
-			string dbpath = dbPath+"ChannelBase";
+			string path = dbPath+"ChannelBase";
 			// Clear and rebuild happen in one call with no copy kept, so the previous ChannelBase
 			// entries cannot be restored if the rebuild returns false.
 			mChannelBaseDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, ChannelBase>(dbpath, mChannelBaseDic, dbStoreList.listChannelBase,typeof(ChannelBase));
+				return LoadCommon<int, ChannelBase>(path, mChannelBaseDic, dbStoreList.listChannelBase,typeof(ChannelBase));
 			}
 			
 			if( null == dbStoreList.listChannelBase || 0 == dbStoreList.listChannelBase.Count )
@@ -237,11 +237,11 @@ namespace SanGuo.DB
 		}
 		public bool LoadChapter() 
 		{
-			string dbpath = dbPath+"Chapter";
+			string path = dbPath+"Chapter";
 			mChapterDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, Chapter>(dbpath, mChapterDic, dbStoreList.listChapter,typeof(Chapter));
+				return LoadCommon<int, Chapter>(path, mChapterDic, dbStoreList.listChapter,typeof(Chapter));
 			}
 			
 			// Example: with listChapter empty, Count is 0, LoadXMLData runs for Chapter, and
@@ -254,13 +254,13 @@ namespace SanGuo.DB
 		}
 		public bool LoadChatBase() 
 		{
-			string dbpath = dbPath+"ChatBase";
+			string path = dbPath+"ChatBase";
 			mChatBaseDic.Clear();
 			if(loadFromXML)
 			{
 				// The first argument is the full path, dbPath plus ChatBase, while LoadXMLData
 				// below receives only the table name.
-				return LoadCommon<int, ChatBase>(dbpath, mChatBaseDic, dbStoreList.listChatBase,typeof(ChatBase));
+				return LoadCommon<int, ChatBase>(path, mChatBaseDic, dbStoreList.listChatBase,typeof(ChatBase));
 			}
 			
 			if( null == dbStoreList.listChatBase || 0 == dbStoreList.listChatBase.Count )
@@ -271,11 +271,11 @@ namespace SanGuo.DB
 		}
 		public bool LoadChatNotice() 
 		{
-			string dbpath = dbPath+"ChatNotice";
+			string path = dbPath+"ChatNotice";
 			mChatNoticeDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, ChatNotice>(dbpath, mChatNoticeDic, dbStoreList.listChatNotice,typeof(ChatNotice));
+				return LoadCommon<int, ChatNotice>(path, mChatNoticeDic, dbStoreList.listChatNotice,typeof(ChatNotice));
 			}
 			
 			// Only null or empty triggers a fill; a partly filled listChatNotice is treated as
@@ -288,13 +288,13 @@ namespace SanGuo.DB
 		}
 		public bool LoadCoin() 
 		{
-			string dbpath = dbPath+"Coin";
+			string path = dbPath+"Coin";
 			mCoinDic.Clear();
 			if(loadFromXML)
 			{
 				// With loadFromXML set, this method makes no null or empty check of listCoin
 				// before handing it to LoadCommon.
-				return LoadCommon<int, Coin>(dbpath, mCoinDic, dbStoreList.listCoin,typeof(Coin));
+				return LoadCommon<int, Coin>(path, mCoinDic, dbStoreList.listCoin,typeof(Coin));
 			}
 			
 			if( null == dbStoreList.listCoin || 0 == dbStoreList.listCoin.Count )
@@ -305,11 +305,11 @@ namespace SanGuo.DB
 		}
 		public bool LoadCoinLevel() 
 		{
-			string dbpath = dbPath+"CoinLevel";
+			string path = dbPath+"CoinLevel";
 			mCoinLevelDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, CoinLevel>(dbpath, mCoinLevelDic, dbStoreList.listCoinLevel,typeof(CoinLevel));
+				return LoadCommon<int, CoinLevel>(path, mCoinLevelDic, dbStoreList.listCoinLevel,typeof(CoinLevel));
 			}
 			
 			if( null == dbStoreList.listCoinLevel || 0 == dbStoreList.listCoinLevel.Count )
@@ -322,13 +322,13 @@ namespace SanGuo.DB
 		}
 		public bool LoadCoinPurchase() 
 		{
-			string dbpath = dbPath+"CoinPurchase";
+			string path = dbPath+"CoinPurchase";
 			// Clearing comes before the loadFromXML test, so both sources start from an empty
 			// mCoinPurchaseDic.
 			mCoinPurchaseDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, CoinPurchase>(dbpath, mCoinPurchaseDic, dbStoreList.listCoinPurchase,typeof(CoinPurchase));
+				return LoadCommon<int, CoinPurchase>(path, mCoinPurchaseDic, dbStoreList.listCoinPurchase,typeof(CoinPurchase));
 			}
 			
 			if( null == dbStoreList.listCoinPurchase || 0 == dbStoreList.listCoinPurchase.Count )
@@ -343,11 +343,11 @@ namespace SanGuo.DB
 		/// </summary>
 		public bool LoadCommitLike() 
 		{
-			string dbpath = dbPath+"CommitLike";
+			string path = dbPath+"CommitLike";
 			mCommitLikeDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<string, CommitLike>(dbpath, mCommitLikeDic, dbStoreList.listCommitLike,typeof(CommitLike));
+				return LoadCommon<string, CommitLike>(path, mCommitLikeDic, dbStoreList.listCommitLike,typeof(CommitLike));
 			}
 			
 			if( null == dbStoreList.listCommitLike || 0 == dbStoreList.listCommitLike.Count )
@@ -360,11 +360,11 @@ namespace SanGuo.DB
 		}
 		public bool LoadDailySumPayReward() 
 		{
-			string dbpath = dbPath+"DailySumPayReward";
+			string path = dbPath+"DailySumPayReward";
 			mDailySumPayRewardDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, DailySumPayReward>(dbpath, mDailySumPayRewardDic, dbStoreList.listDailySumPayReward,typeof(DailySumPayReward));
+				return LoadCommon<int, DailySumPayReward>(path, mDailySumPayRewardDic, dbStoreList.listDailySumPayReward,typeof(DailySumPayReward));
 			}
 			
 			if( null == dbStoreList.listDailySumPayReward || 0 == dbStoreList.listDailySumPayReward.Count )
@@ -377,13 +377,13 @@ namespace SanGuo.DB
 		}
 		public bool LoadDailyTask() 
 		{
-			string dbpath = dbPath+"DailyTask";
+			string path = dbPath+"DailyTask";
 			// Each call starts mDailyTaskDic from empty, so a row missing from the list or files
 			// used this time is absent afterward, even if an earlier load had it.
 			mDailyTaskDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, DailyTask>(dbpath, mDailyTaskDic, dbStoreList.listDailyTask,typeof(DailyTask));
+				return LoadCommon<int, DailyTask>(path, mDailyTaskDic, dbStoreList.listDailyTask,typeof(DailyTask));
 			}
 			
 			if( null == dbStoreList.listDailyTask || 0 == dbStoreList.listDailyTask.Count )
@@ -394,11 +394,11 @@ namespace SanGuo.DB
 		}
 		public bool LoadDepreFactor() 
 		{
-			string dbpath = dbPath+"DepreFactor";
+			string path = dbPath+"DepreFactor";
 			mDepreFactorDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, DepreFactor>(dbpath, mDepreFactorDic, dbStoreList.listDepreFactor,typeof(DepreFactor));
+				return LoadCommon<int, DepreFactor>(path, mDepreFactorDic, dbStoreList.listDepreFactor,typeof(DepreFactor));
 			}
 			
 			if( null == dbStoreList.listDepreFactor || 0 == dbStoreList.listDepreFactor.Count )
@@ -411,13 +411,13 @@ namespace SanGuo.DB
 		}
 		public bool LoadDrawing() 
 		{
-			string dbpath = dbPath+"Drawing";
+			string path = dbPath+"Drawing";
 			mDrawingDic.Clear();
 			if(loadFromXML)
 			{
 				// Returning LoadCommon's result directly means a false from it reaches the caller
 				// with mDrawingDic already cleared.
-				return LoadCommon<int, Drawing>(dbpath, mDrawingDic, dbStoreList.listDrawing,typeof(Drawing));
+				return LoadCommon<int, Drawing>(path, mDrawingDic, dbStoreList.listDrawing,typeof(Drawing));
 			}
 			
 			if( null == dbStoreList.listDrawing || 0 == dbStoreList.listDrawing.Count )
@@ -428,11 +428,11 @@ namespace SanGuo.DB
 		}
 		public bool LoadDropbox() 
 		{
-			string dbpath = dbPath+"Dropbox";
+			string path = dbPath+"Dropbox";
 			mDropboxDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, Dropbox>(dbpath, mDropboxDic, dbStoreList.listDropbox,typeof(Dropbox));
+				return LoadCommon<int, Dropbox>(path, mDropboxDic, dbStoreList.listDropbox,typeof(Dropbox));
 			}
 			
 			// The field is read anew in the condition and again at each call below, with no local
@@ -445,12 +445,12 @@ namespace SanGuo.DB
 		}
 		public bool LoadEmail() 
 		{
-			string dbpath = dbPath+"Email";
+			string path = dbPath+"Email";
 			// Clearing here keeps the emptying step identical for both branches of LoadEmail.
 			mEmailDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, Email>(dbpath, mEmailDic, dbStoreList.listEmail,typeof(Email));
+				return LoadCommon<int, Email>(path, mEmailDic, dbStoreList.listEmail,typeof(Email));
 			}
 			
 			if( null == dbStoreList.listEmail || 0 == dbStoreList.listEmail.Count )
@@ -465,11 +465,11 @@ namespace SanGuo.DB
 		/// </summary>
 		public bool LoadEquip() 
 		{
-			string dbpath = dbPath+"Equip";
+			string path = dbPath+"Equip";
 			mEquipDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, Equip>(dbpath, mEquipDic, dbStoreList.listEquip,typeof(Equip));
+				return LoadCommon<int, Equip>(path, mEquipDic, dbStoreList.listEquip,typeof(Equip));
 			}
 			
 			if( null == dbStoreList.listEquip || 0 == dbStoreList.listEquip.Count )
@@ -480,11 +480,11 @@ namespace SanGuo.DB
 		}
 		public bool LoadEquipBase() 
 		{
-			string dbpath = dbPath+"EquipBase";
+			string path = dbPath+"EquipBase";
 			mEquipBaseDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, EquipBase>(dbpath, mEquipBaseDic, dbStoreList.listEquipBase,typeof(EquipBase));
+				return LoadCommon<int, EquipBase>(path, mEquipBaseDic, dbStoreList.listEquipBase,typeof(EquipBase));
 			}
 			
 			if( null == dbStoreList.listEquipBase || 0 == dbStoreList.listEquipBase.Count )
@@ -498,13 +498,13 @@ namespace SanGuo.DB
 		}
 		public bool LoadEquipCoinCost() 
 		{
-			string dbpath = dbPath+"EquipCoinCost";
+			string path = dbPath+"EquipCoinCost";
 			mEquipCoinCostDic.Clear();
 			if(loadFromXML)
 			{
-				// dbpath here ends in EquipCoinCost, the same text as the generic row type, a
+				// path here ends in EquipCoinCost, the same text as the generic row type, a
 				// match every loader in this file keeps.
-				return LoadCommon<int, EquipCoinCost>(dbpath, mEquipCoinCostDic, dbStoreList.listEquipCoinCost,typeof(EquipCoinCost));
+				return LoadCommon<int, EquipCoinCost>(path, mEquipCoinCostDic, dbStoreList.listEquipCoinCost,typeof(EquipCoinCost));
 			}
 			
 			if( null == dbStoreList.listEquipCoinCost || 0 == dbStoreList.listEquipCoinCost.Count )
@@ -515,11 +515,11 @@ namespace SanGuo.DB
 		}
 		public bool LoadEquipMaterialGroup() 
 		{
-			string dbpath = dbPath+"EquipMaterialGroup";
+			string path = dbPath+"EquipMaterialGroup";
 			mEquipMaterialGroupDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, EquipMaterialGroup>(dbpath, mEquipMaterialGroupDic, dbStoreList.listEquipMaterialGroup,typeof(EquipMaterialGroup));
+				return LoadCommon<int, EquipMaterialGroup>(path, mEquipMaterialGroupDic, dbStoreList.listEquipMaterialGroup,typeof(EquipMaterialGroup));
 			}
 			
 			if( null == dbStoreList.listEquipMaterialGroup || 0 == dbStoreList.listEquipMaterialGroup.Count )
@@ -531,11 +531,11 @@ namespace SanGuo.DB
 		}
 		public bool LoadEquipRecycle() 
 		{
-			string dbpath = dbPath+"EquipRecycle";
+			string path = dbPath+"EquipRecycle";
 			mEquipRecycleDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, EquipRecycle>(dbpath, mEquipRecycleDic, dbStoreList.listEquipRecycle,typeof(EquipRecycle));
+				return LoadCommon<int, EquipRecycle>(path, mEquipRecycleDic, dbStoreList.listEquipRecycle,typeof(EquipRecycle));
 			}
 			
 			// Example: loadFromXML false and listEquipRecycle holding rows means the method is one
@@ -548,13 +548,13 @@ namespace SanGuo.DB
 		}
 		public bool LoadErrorcode() 
 		{
-			string dbpath = dbPath+"Errorcode";
+			string path = dbPath+"Errorcode";
 			mErrorcodeDic.Clear();
 			if(loadFromXML)
 			{
 				// Keyed by int like most tables here; mErrorcodeDic has to agree with the
 				// LoadCommon type arguments.
-				return LoadCommon<int, Errorcode>(dbpath, mErrorcodeDic, dbStoreList.listErrorcode,typeof(Errorcode));
+				return LoadCommon<int, Errorcode>(path, mErrorcodeDic, dbStoreList.listErrorcode,typeof(Errorcode));
 			}
 			
 			if( null == dbStoreList.listErrorcode || 0 == dbStoreList.listErrorcode.Count )
@@ -565,11 +565,11 @@ namespace SanGuo.DB
 		}
 		public bool LoadEventRecruit() 
 		{
-			string dbpath = dbPath+"EventRecruit";
+			string path = dbPath+"EventRecruit";
 			mEventRecruitDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, EventRecruit>(dbpath, mEventRecruitDic, dbStoreList.listEventRecruit,typeof(EventRecruit));
+				return LoadCommon<int, EventRecruit>(path, mEventRecruitDic, dbStoreList.listEventRecruit,typeof(EventRecruit));
 			}
 			
 			// The check guards only LoadXMLData; GenDicFromList below runs whether or not the
@@ -586,11 +586,11 @@ namespace SanGuo.DB
 		/// </summary>
 		public bool LoadExchange() 
 		{
-			string dbpath = dbPath+"Exchange";
+			string path = dbPath+"Exchange";
 			mExchangeDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, Exchange>(dbpath, mExchangeDic, dbStoreList.listExchange,typeof(Exchange));
+				return LoadCommon<int, Exchange>(path, mExchangeDic, dbStoreList.listExchange,typeof(Exchange));
 			}
 			
 			if( null == dbStoreList.listExchange || 0 == dbStoreList.listExchange.Count )
@@ -601,11 +601,11 @@ namespace SanGuo.DB
 		}
 		public bool LoadExchangeBase() 
 		{
-			string dbpath = dbPath+"ExchangeBase";
+			string path = dbPath+"ExchangeBase";
 			mExchangeBaseDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, ExchangeBase>(dbpath, mExchangeBaseDic, dbStoreList.listExchangeBase,typeof(ExchangeBase));
+				return LoadCommon<int, ExchangeBase>(path, mExchangeBaseDic, dbStoreList.listExchangeBase,typeof(ExchangeBase));
 			}
 			
 			// When listExchangeBase already has rows, no file read happens in this branch at all.
@@ -617,11 +617,11 @@ namespace SanGuo.DB
 		}
 		public bool LoadFemaleFirstName() 
 		{
-			string dbpath = dbPath+"FemaleFirstName";
+			string path = dbPath+"FemaleFirstName";
 			mFemaleFirstNameDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, FemaleFirstName>(dbpath, mFemaleFirstNameDic, dbStoreList.listFemaleFirstName,typeof(FemaleFirstName));
+				return LoadCommon<int, FemaleFirstName>(path, mFemaleFirstNameDic, dbStoreList.listFemaleFirstName,typeof(FemaleFirstName));
 			}
 			
 			if( null == dbStoreList.listFemaleFirstName || 0 == dbStoreList.listFemaleFirstName.Count )
@@ -634,13 +634,13 @@ namespace SanGuo.DB
 		}
 		public bool LoadFightBorn() 
 		{
-			string dbpath = dbPath+"FightBorn";
+			string path = dbPath+"FightBorn";
 			// Because the Clear precedes both branches, an exception from either helper leaves
 			// mFightBornDic without the entries it had before the call.
 			mFightBornDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, FightBorn>(dbpath, mFightBornDic, dbStoreList.listFightBorn,typeof(FightBorn));
+				return LoadCommon<int, FightBorn>(path, mFightBornDic, dbStoreList.listFightBorn,typeof(FightBorn));
 			}
 			
 			if( null == dbStoreList.listFightBorn || 0 == dbStoreList.listFightBorn.Count )
@@ -651,11 +651,11 @@ namespace SanGuo.DB
 		}
 		public bool LoadFightGuide() 
 		{
-			string dbpath = dbPath+"FightGuide";
+			string path = dbPath+"FightGuide";
 			mFightGuideDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, FightGuide>(dbpath, mFightGuideDic, dbStoreList.listFightGuide,typeof(FightGuide));
+				return LoadCommon<int, FightGuide>(path, mFightGuideDic, dbStoreList.listFightGuide,typeof(FightGuide));
 			}
 			
 			// Reading Count on a null list would throw, which the null test placed first prevents.
@@ -667,13 +667,13 @@ namespace SanGuo.DB
 		}
 		public bool LoadFightSet() 
 		{
-			string dbpath = dbPath+"FightSet";
+			string path = dbPath+"FightSet";
 			mFightSetDic.Clear();
 			if(loadFromXML)
 			{
 				// In XML mode this one call covers the whole load; nothing after it runs for
 				// FightSet.
-				return LoadCommon<int, FightSet>(dbpath, mFightSetDic, dbStoreList.listFightSet,typeof(FightSet));
+				return LoadCommon<int, FightSet>(path, mFightSetDic, dbStoreList.listFightSet,typeof(FightSet));
 			}
 			
 			if( null == dbStoreList.listFightSet || 0 == dbStoreList.listFightSet.Count )
@@ -684,11 +684,11 @@ namespace SanGuo.DB
 		}
 		public bool LoadForge() 
 		{
-			string dbpath = dbPath+"Forge";
+			string path = dbPath+"Forge";
 			mForgeDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, Forge>(dbpath, mForgeDic, dbStoreList.listForge,typeof(Forge));
+				return LoadCommon<int, Forge>(path, mForgeDic, dbStoreList.listForge,typeof(Forge));
 			}
 			
 			// Example: a listForge with one row is not empty, so LoadXMLData is skipped and only
@@ -705,11 +705,11 @@ namespace SanGuo.DB
 		/// </summary>
 		public bool LoadForm() 
 		{
-			string dbpath = dbPath+"Form";
+			string path = dbPath+"Form";
 			mFormDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, Form>(dbpath, mFormDic, dbStoreList.listForm,typeof(Form));
+				return LoadCommon<int, Form>(path, mFormDic, dbStoreList.listForm,typeof(Form));
 			}
 			
 			if( null == dbStoreList.listForm || 0 == dbStoreList.listForm.Count )
@@ -720,11 +720,11 @@ namespace SanGuo.DB
 		}
 		public bool LoadFormRestrict() 
 		{
-			string dbpath = dbPath+"FormRestrict";
+			string path = dbPath+"FormRestrict";
 			mFormRestrictDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, FormRestrict>(dbpath, mFormRestrictDic, dbStoreList.listFormRestrict,typeof(FormRestrict));
+				return LoadCommon<int, FormRestrict>(path, mFormRestrictDic, dbStoreList.listFormRestrict,typeof(FormRestrict));
 			}
 			
 			if( null == dbStoreList.listFormRestrict || 0 == dbStoreList.listFormRestrict.Count )
@@ -737,13 +737,13 @@ namespace SanGuo.DB
 		}
 		public bool LoadFragConvert() 
 		{
-			string dbpath = dbPath+"FragConvert";
+			string path = dbPath+"FragConvert";
 			// Runs before the mode test, so even a call that fails straight away in LoadCommon
 			// leaves mFragConvertDic empty of old rows.
 			mFragConvertDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, FragConvert>(dbpath, mFragConvertDic, dbStoreList.listFragConvert,typeof(FragConvert));
+				return LoadCommon<int, FragConvert>(path, mFragConvertDic, dbStoreList.listFragConvert,typeof(FragConvert));
 			}
 			
 			if( null == dbStoreList.listFragConvert || 0 == dbStoreList.listFragConvert.Count )
@@ -754,11 +754,11 @@ namespace SanGuo.DB
 		}
 		public bool LoadFunction() 
 		{
-			string dbpath = dbPath+"Function";
+			string path = dbPath+"Function";
 			mFunctionDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, Function>(dbpath, mFunctionDic, dbStoreList.listFunction,typeof(Function));
+				return LoadCommon<int, Function>(path, mFunctionDic, dbStoreList.listFunction,typeof(Function));
 			}
 			
 			// Only null or zero rows trigger LoadXMLData for Function; any other list state is
@@ -771,11 +771,11 @@ namespace SanGuo.DB
 		}
 		public bool LoadFunctionOpen() 
 		{
-			string dbpath = dbPath+"FunctionOpen";
+			string path = dbPath+"FunctionOpen";
 			mFunctionOpenDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, FunctionOpen>(dbpath, mFunctionOpenDic, dbStoreList.listFunctionOpen,typeof(FunctionOpen));
+				return LoadCommon<int, FunctionOpen>(path, mFunctionOpenDic, dbStoreList.listFunctionOpen,typeof(FunctionOpen));
 			}
 			
 			if( null == dbStoreList.listFunctionOpen || 0 == dbStoreList.listFunctionOpen.Count )
@@ -788,13 +788,13 @@ namespace SanGuo.DB
 		}
 		public bool LoadFund() 
 		{
-			string dbpath = dbPath+"Fund";
+			string path = dbPath+"Fund";
 			mFundDic.Clear();
 			if(loadFromXML)
 			{
 				// The path passed to LoadCommon is dbPath with Fund appended directly, with no
 				// separator added here.
-				return LoadCommon<int, Fund>(dbpath, mFundDic, dbStoreList.listFund,typeof(Fund));
+				return LoadCommon<int, Fund>(path, mFundDic, dbStoreList.listFund,typeof(Fund));
 			}
 			
 			if( null == dbStoreList.listFund || 0 == dbStoreList.listFund.Count )
@@ -805,11 +805,11 @@ namespace SanGuo.DB
 		}
 		public bool LoadGem() 
 		{
-			string dbpath = dbPath+"Gem";
+			string path = dbPath+"Gem";
 			mGemDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, Gem>(dbpath, mGemDic, dbStoreList.listGem,typeof(Gem));
+				return LoadCommon<int, Gem>(path, mGemDic, dbStoreList.listGem,typeof(Gem));
 			}
 			
 			// Gem and GemCellType below each check their own list, so an empty listGemCellType
@@ -822,11 +822,11 @@ namespace SanGuo.DB
 		}
 		public bool LoadGemCellType() 
 		{
-			string dbpath = dbPath+"GemCellType";
+			string path = dbPath+"GemCellType";
 			mGemCellTypeDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, GemCellType>(dbpath, mGemCellTypeDic, dbStoreList.listGemCellType,typeof(GemCellType));
+				return LoadCommon<int, GemCellType>(path, mGemCellTypeDic, dbStoreList.listGemCellType,typeof(GemCellType));
 			}
 			
 			if( null == dbStoreList.listGemCellType || 0 == dbStoreList.listGemCellType.Count )
@@ -839,13 +839,13 @@ namespace SanGuo.DB
 		}
 		public bool LoadGrowing() 
 		{
-			string dbpath = dbPath+"Growing";
+			string path = dbPath+"Growing";
 			// mGrowingDic is emptied on every call, so calling LoadGrowing twice leaves it built
 			// once, not doubled.
 			mGrowingDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, Growing>(dbpath, mGrowingDic, dbStoreList.listGrowing,typeof(Growing));
+				return LoadCommon<int, Growing>(path, mGrowingDic, dbStoreList.listGrowing,typeof(Growing));
 			}
 			
 			if( null == dbStoreList.listGrowing || 0 == dbStoreList.listGrowing.Count )
@@ -856,11 +856,11 @@ namespace SanGuo.DB
 		}
 		public bool LoadGuideStep() 
 		{
-			string dbpath = dbPath+"GuideStep";
+			string path = dbPath+"GuideStep";
 			mGuideStepDic.Clear();
 			if(loadFromXML)
 			{
-				return LoadCommon<int, GuideStep>(dbpath, mGuideStepDic, dbStoreList.listGuideStep,typeof(GuideStep));
+				return LoadCommon<int, GuideStep>(path, mGuideStepDic, dbStoreList.listGuideStep,typeof(GuideStep));
 			}
 			
 			if( null == dbStoreList.listGuideStep || 0 == dbStoreList.listGuideStep.Count )
