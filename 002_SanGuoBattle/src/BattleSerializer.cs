@@ -1313,9 +1313,9 @@ namespace SanGuo.Battle
                             value = newBuffAttach;
                         }
                         Property change = value.change;
-                        global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        global::ProtoBuf.SubItemToken changeToken = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         Property readChange = BattleSerializer.Read(change, source);
-                        global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(changeToken, source);
                         if (readChange != null)
                         {
                             // The result is stored back, so a Property created because change was
@@ -1457,11 +1457,11 @@ namespace SanGuo.Battle
                             value = newBuffChange;
                         }
                         BuffAttach attach = value.attach;
-                        global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        global::ProtoBuf.SubItemToken attachToken = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // The existing attach object, or null, is filled from the sub-item bounded
-                        // by token1.
+                        // by attachToken.
                         BuffAttach readAttach = BattleSerializer.Read(attach, source);
-                        global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(attachToken, source);
                         if (readAttach != null)
                         {
                             value.attach = readAttach;
@@ -1476,10 +1476,10 @@ namespace SanGuo.Battle
                             value = newBuffChange;
                         }
                         BuffDetach detach = value.detach;
-                        global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        global::ProtoBuf.SubItemToken detachToken = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // Same fill-in-place rule for detach.
                         BuffDetach readDetach = BattleSerializer.Read(detach, source);
-                        global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(detachToken, source);
                         if (readDetach != null)
                         {
                             value.detach = readDetach;
@@ -1500,10 +1500,10 @@ namespace SanGuo.Battle
                         do
                         {
                             System.Collections.Generic.List<SanGuo.Battle.BuffEffect> buffEffectList = effects;
-                            global::ProtoBuf.SubItemToken token3 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             // Each effect starts from null inside its own sub-item.
                             SanGuo.Battle.BuffEffect buffEffect = BattleSerializer.Read((SanGuo.Battle.BuffEffect)null, source);
-                            global::ProtoBuf.ProtoReader.EndSubItem(token3, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             buffEffectList.Add(buffEffect);
                         }
                         while (source.TryReadFieldHeader(effectsField));
@@ -1783,11 +1783,11 @@ namespace SanGuo.Battle
                             value = newBuffEffect;
                         }
                         Property change = value.change;
-                        global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        global::ProtoBuf.SubItemToken changeToken = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // change is filled in place, so two field-4 entries combine into one
                         // Property.
                         Property readChange = BattleSerializer.Read(change, source);
-                        global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(changeToken, source);
                         if (readChange != null)
                         {
                             value.change = readChange;
@@ -1831,11 +1831,11 @@ namespace SanGuo.Battle
                             value = newBuffEffect;
                         }
                         Rebirth rebirth = value.rebirth;
-                        global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        global::ProtoBuf.SubItemToken rebirthToken = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // rebirth is filled in place from the existing value, or created when it
                         // is null.
                         Rebirth readRebirth = BattleSerializer.Read(rebirth, source);
-                        global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(rebirthToken, source);
                         if (readRebirth != null)
                         {
                             value.rebirth = readRebirth;
@@ -1849,20 +1849,20 @@ namespace SanGuo.Battle
                             global::ProtoBuf.ProtoReader.NoteObject(newBuffEffect, source);
                             value = newBuffEffect;
                         }
-                        System.Collections.Generic.List<OtherChange> OtherChanges = value.OtherChanges;
-                        if (OtherChanges == null)
-                            OtherChanges = new System.Collections.Generic.List<SanGuo.Battle.OtherChange>();
-                        int OtherChangesField = source.FieldNumber;
+                        System.Collections.Generic.List<OtherChange> otherChanges = value.OtherChanges;
+                        if (otherChanges == null)
+                            otherChanges = new System.Collections.Generic.List<SanGuo.Battle.OtherChange>();
+                        int otherChangesField = source.FieldNumber;
                         do
                         {
-                            System.Collections.Generic.List<SanGuo.Battle.OtherChange> otherChangeList = OtherChanges;
-                            global::ProtoBuf.SubItemToken token3 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            System.Collections.Generic.List<SanGuo.Battle.OtherChange> otherChangeList = otherChanges;
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             // Each OtherChange is decoded from null inside its own sub-item.
                             SanGuo.Battle.OtherChange otherChange = BattleSerializer.Read((SanGuo.Battle.OtherChange)null, source);
-                            global::ProtoBuf.ProtoReader.EndSubItem(token3, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             otherChangeList.Add(otherChange);
                         }
-                        while (source.TryReadFieldHeader(OtherChangesField));
+                        while (source.TryReadFieldHeader(otherChangesField));
                         continue;
                     default:
                         if (value == null)
@@ -2234,10 +2234,10 @@ namespace SanGuo.Battle
                             value = newDamage;
                         }
                         Rebirth rebirth = value.rebirth;
-                        global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        global::ProtoBuf.SubItemToken rebirthToken = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // rebirth is filled in place, as in BuffEffect.
                         Rebirth readRebirth = BattleSerializer.Read(rebirth, source);
-                        global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(rebirthToken, source);
                         if (readRebirth != null)
                         {
                             value.rebirth = readRebirth;
@@ -2681,12 +2681,12 @@ namespace SanGuo.Battle
                         int unitsField = source.FieldNumber;
                         do
                         {
-                            System.Collections.Generic.List<SanGuo.Battle.Unit> battleUnitList2 = units;
+                            System.Collections.Generic.List<SanGuo.Battle.Unit> unitList = units;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             // Each Unit is decoded from null within its own sub-item.
                             SanGuo.Battle.Unit battleUnit = BattleSerializer.Read((SanGuo.Battle.Unit)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
-                            battleUnitList2.Add(battleUnit);
+                            unitList.Add(battleUnit);
                         }
                         while (source.TryReadFieldHeader(unitsField));
                         continue;
@@ -2750,11 +2750,11 @@ namespace SanGuo.Battle
                             value = newGroundInfo;
                         }
                         Form firstReportSelfForm = value.firstReportSelfForm;
-                        global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        global::ProtoBuf.SubItemToken firstReportSelfFormToken = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // firstReportSelfForm is filled in place, so two field-5 entries combine
                         // their id lists.
                         Form readFirstReportSelfForm = BattleSerializer.Read(firstReportSelfForm, source);
-                        global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(firstReportSelfFormToken, source);
                         if (readFirstReportSelfForm != null)
                         {
                             value.firstReportSelfForm = readFirstReportSelfForm;
@@ -3113,12 +3113,12 @@ namespace SanGuo.Battle
                         int actionsField = source.FieldNumber;
                         do
                         {
-                            System.Collections.Generic.List<SanGuo.Battle.Action> battleActionList2 = actions;
+                            System.Collections.Generic.List<SanGuo.Battle.Action> actionList = actions;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             // Each Action is decoded from null within its sub-item.
                             SanGuo.Battle.Action action = BattleSerializer.Read((SanGuo.Battle.Action)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
-                            battleActionList2.Add(action);
+                            actionList.Add(action);
                         }
                         while (source.TryReadFieldHeader(actionsField));
                         continue;
@@ -3354,10 +3354,10 @@ namespace SanGuo.Battle
                             value = newPassiveEffect;
                         }
                         Property change = value.change;
-                        global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        global::ProtoBuf.SubItemToken changeToken = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // change is filled in place.
                         Property readChange = BattleSerializer.Read(change, source);
-                        global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(changeToken, source);
                         if (readChange != null)
                         {
                             value.change = readChange;
@@ -3390,11 +3390,11 @@ namespace SanGuo.Battle
                             value = newPassiveEffect;
                         }
                         BuffChange buffChange = value.buffChange;
-                        global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        global::ProtoBuf.SubItemToken buffChangeToken = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // buffChange is filled in place, so its effects list and its attach or
                         // detach children are decoded by Read(BuffChange).
                         BuffChange readBuffChange = BattleSerializer.Read(buffChange, source);
-                        global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(buffChangeToken, source);
                         if (readBuffChange != null)
                         {
                             value.buffChange = readBuffChange;
@@ -3809,13 +3809,13 @@ namespace SanGuo.Battle
                         int unitsField = source.FieldNumber;
                         do
                         {
-                            System.Collections.Generic.List<SanGuo.Battle.Unit> battleUnitList2 = units;
+                            System.Collections.Generic.List<SanGuo.Battle.Unit> unitList = units;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             // Report units are decoded exactly like GroundInfo units, by
                             // Read(Unit).
                             SanGuo.Battle.Unit battleUnit = BattleSerializer.Read((SanGuo.Battle.Unit)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
-                            battleUnitList2.Add(battleUnit);
+                            unitList.Add(battleUnit);
                         }
                         while (source.TryReadFieldHeader(unitsField));
                         continue;
@@ -3836,11 +3836,11 @@ namespace SanGuo.Battle
                             value = newReport;
                         }
                         Stats stats = value.stats;
-                        global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        global::ProtoBuf.SubItemToken statsToken = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // stats is filled in place, so two field-7 entries combine their UnitStat
                         // lists.
                         Stats readStats = BattleSerializer.Read(stats, source);
-                        global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(statsToken, source);
                         if (readStats != null)
                         {
                             value.stats = readStats;
@@ -3977,18 +3977,18 @@ namespace SanGuo.Battle
                             global::ProtoBuf.ProtoReader.NoteObject(newStats, source);
                             value = newStats;
                         }
-                        System.Collections.Generic.List<SanGuo.Battle.UnitStat> unitStatList1 = value.stats;
-                        if (unitStatList1 == null)
-                            unitStatList1 = new System.Collections.Generic.List<SanGuo.Battle.UnitStat>();
+                        System.Collections.Generic.List<SanGuo.Battle.UnitStat> unitStats = value.stats;
+                        if (unitStats == null)
+                            unitStats = new System.Collections.Generic.List<SanGuo.Battle.UnitStat>();
                         int statsField = source.FieldNumber;
                         do
                         {
-                            System.Collections.Generic.List<SanGuo.Battle.UnitStat> unitStatList2 = unitStatList1;
+                            System.Collections.Generic.List<SanGuo.Battle.UnitStat> unitStatList = unitStats;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             // Each UnitStat is decoded from null.
                             SanGuo.Battle.UnitStat unitStat = BattleSerializer.Read((SanGuo.Battle.UnitStat)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
-                            unitStatList2.Add(unitStat);
+                            unitStatList.Add(unitStat);
                         }
                         while (source.TryReadFieldHeader(statsField));
                         continue;
@@ -4432,12 +4432,12 @@ namespace SanGuo.Battle
                         int propsField = source.FieldNumber;
                         do
                         {
-                            System.Collections.Generic.List<SanGuo.Battle.Property> battlePropertyList2 = props;
+                            System.Collections.Generic.List<SanGuo.Battle.Property> propertyList = props;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             // Each Property is decoded from null within its sub-item.
                             SanGuo.Battle.Property battleProperty = BattleSerializer.Read((SanGuo.Battle.Property)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
-                            battlePropertyList2.Add(battleProperty);
+                            propertyList.Add(battleProperty);
                         }
                         while (source.TryReadFieldHeader(propsField));
                         continue;
@@ -4554,11 +4554,11 @@ namespace SanGuo.Battle
                             value = newUnit;
                         }
                         Health health = value.health;
-                        global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        global::ProtoBuf.SubItemToken healthToken = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // health is filled in place, so an empty field-14 sub-item leaves an
                         // existing Health unchanged, or creates one if health was null.
                         Health readHealth = BattleSerializer.Read(health, source);
-                        global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(healthToken, source);
                         if (readHealth != null)
                         {
                             value.health = readHealth;
