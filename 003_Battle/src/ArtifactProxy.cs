@@ -62,10 +62,10 @@ public class ArtifactProxy : NetProxy
     {
         ClientWriteCacheDataItem info = new ClientWriteCacheDataItem();
         info.key = 56578u;
-        NGAckEquipList list = ServerEquipList();
-        if (list != null)
+        NGAckEquipList equipList = ServerEquipList();
+        if (equipList != null)
         {
-            MemoryStream stream = CommonFunc.GetMSGStream<NGAckEquipList>(list);
+            MemoryStream stream = CommonFunc.GetMSGStream<NGAckEquipList>(equipList);
             // Rewinds so the copy starts at byte 0, whatever position the writer left the stream
             // at.
             stream.Seek(0, SeekOrigin.Begin);
@@ -84,7 +84,7 @@ public class ArtifactProxy : NetProxy
     /// </summary>
     public NGAckEquipList ServerEquipList()
     {
-        NGAckEquipList list = new NGAckEquipList();
+        NGAckEquipList equipList = new NGAckEquipList();
 
         // The keys are copied into a list before indexing, so the loop works from a fixed snapshot
         // of the map.
@@ -93,7 +93,7 @@ public class ArtifactProxy : NetProxy
         {
             for (int i = 0; i < listID.Count; i++)
             {
-                list.vecEquipList.Add(heroArtifactDic[listID[i]].ServerEquipInfo);
+                equipList.vecEquipList.Add(heroArtifactDic[listID[i]].ServerEquipInfo);
             }
         }
         listID.Clear();
@@ -102,11 +102,11 @@ public class ArtifactProxy : NetProxy
         {
             for (int i = 0; i < listID.Count; i++)
             {
-                list.vecEquipList.Add(bagArtufactDic[listID[i]].ServerEquipInfo);
+                equipList.vecEquipList.Add(bagArtufactDic[listID[i]].ServerEquipInfo);
             }
         }
         
-        return list;
+        return equipList;
     }
     //全部器装信息列表
     private Dictionary<int, EquipBase> allArtifactDic;
@@ -319,21 +319,21 @@ public class ArtifactProxy : NetProxy
         bagArtufactDic = new Dictionary<ulong, EquipBase>();
 
         //初始化器装
-        List<int> list = new List<int>(DBStore.instance.ArtifactDic().Keys);
+        List<int> artifactIds = new List<int>(DBStore.instance.ArtifactDic().Keys);
         // One template per configured item id, built with EquipBase(int). Each therefore has
         // strengthen level 1 and star 0 stats and an empty QwEquipIdList.
-        if (list.Count > 0)
+        if (artifactIds.Count > 0)
         {
-            for (int i = 0; i < list.Count; i++)
+            for (int i = 0; i < artifactIds.Count; i++)
             {
-                EquipBase equipInfo = new EquipBase(list[i]);
-                if (allArtifactDic.ContainsKey(list[i]))
+                EquipBase equipInfo = new EquipBase(artifactIds[i]);
+                if (allArtifactDic.ContainsKey(artifactIds[i]))
                 {
-                    allArtifactDic[list[i]] = equipInfo;
+                    allArtifactDic[artifactIds[i]] = equipInfo;
                 }
                 else
                 {
-                    allArtifactDic.Add(list[i], equipInfo);
+                    allArtifactDic.Add(artifactIds[i], equipInfo);
                 }
             }
         }
@@ -1942,8 +1942,8 @@ public class ArtifactProxy : NetProxy
             // The top rows are taken as the last key in each table's enumeration order: the last
             // strengthen level for this piece's StrengthenId, and the highest star row found for
             // this piece's StarId.
-            List<int> list = new List<int>(DBStore.instance.getArtifactStrengthenDicByType(artifact.StrengthenId).Keys);
-            ArtifactStrengthen tempStren = DBStore.instance.getArtifactStrengthenbyTypeAndLevel(artifact.StrengthenId, list[list.Count - 1]);
+            List<int> strengthenLevels = new List<int>(DBStore.instance.getArtifactStrengthenDicByType(artifact.StrengthenId).Keys);
+            ArtifactStrengthen tempStren = DBStore.instance.getArtifactStrengthenbyTypeAndLevel(artifact.StrengthenId, strengthenLevels[strengthenLevels.Count - 1]);
             List<int> starList = new List<int>(DBStore.instance.ArtifactStarDic().Keys);
             ArtifactStar tempStar = DBStore.instance.getArtifactStar(starList[starList.Count - 1]);
             ArtifactStar starRow;

@@ -637,16 +637,16 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			SelectBtnColor(btn,true);
 			gold.gameObject.SetActive(true);
 			
-			List<int> array = new List<int>();
-			array = DBStore.instance.getBarbarianBase(6).Value;
-			if (ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_DIAMOND, array[1]*count, true))
+			List<int> reliveCost = new List<int>();
+			reliveCost = DBStore.instance.getBarbarianBase(6).Value;
+			if (ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_DIAMOND, reliveCost[1]*count, true))
 			{
-				gold.text=string.Format("[b]{0}", count*array[1]);
+				gold.text=string.Format("[b]{0}", count*reliveCost[1]);
 				UIEventListener.Get(btn.gameObject).onClick=MSGAllResurgence;
 			}
 			else
 			{
-				gold.text=string.Format("[b][FF0000]{0}", count*array[1]);
+				gold.text=string.Format("[b][FF0000]{0}", count*reliveCost[1]);
 				UIEventListener.Get(btn.gameObject).onClick=null;
 				SelectBtnColor(btn,false);
 				
@@ -1099,10 +1099,10 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		for (int i = 0; i < mineEmbattleHeros.Count; i++) {
 			id[i]=mineEmbattleHeros[i];
 		}
-		string str=string.Format("{0},{1},{2},{3},{4},{5}",id);
+		string lineupText=string.Format("{0},{1},{2},{3},{4},{5}",id);
 		PlayerProxy player = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
 		string key = string.Format("{0}{1}",player.playerBaseInfo.userID, type);
-		PlayerPrefs.SetString(key,str);
+		PlayerPrefs.SetString(key,lineupText);
 	}
 	/// <summary>
 	/// Reads the key SaveClientEmbattle writes and keeps positions: entry i goes to slot i. Zeros
@@ -2882,18 +2882,18 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		if (go.GetComponent<TrialHeroItem>() != null)
 		{
 			TrialRebornCost costForm = new TrialRebornCost();
-			costForm = DBStore.instance.getTrialRebornCost((int)trialProxy.trialTollgate.reliveCount+1);
+			costForm = DBStore.instance.getTrialRebornCost(trialProxy.trialTollgate.reliveCount+1);
 			VIPProxy vipProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
-			string str = string.Empty;
+			string confirmText = string.Empty;
 			if(costForm != null)
 			{
-				str = Game.GetLanguageByKey("TrialUI00000031",costForm.CoinCost,vipProxy.GetFunctionNumByVIPLv(VipBase.EnumKeys.TrialsReviveFre) - trialProxy.trialTollgate.reliveCount,vipProxy.GetFunctionNumByVIPLv(VipBase.EnumKeys.TrialsReviveFre)).Replace("\\n","\n");
+				confirmText = Game.GetLanguageByKey("TrialUI00000031",costForm.CoinCost,vipProxy.GetFunctionNumByVIPLv(VipBase.EnumKeys.TrialsReviveFre) - trialProxy.trialTollgate.reliveCount,vipProxy.GetFunctionNumByVIPLv(VipBase.EnumKeys.TrialsReviveFre)).Replace("\\n","\n");
 			}
 			else
 			{
-				str = Game.GetLanguageByKey("TrialUI00000031",0,vipProxy.GetFunctionNumByVIPLv(VipBase.EnumKeys.TrialsReviveFre),vipProxy.GetFunctionNumByVIPLv(VipBase.EnumKeys.TrialsReviveFre)).Replace("\\n","\n");
+				confirmText = Game.GetLanguageByKey("TrialUI00000031",0,vipProxy.GetFunctionNumByVIPLv(VipBase.EnumKeys.TrialsReviveFre),vipProxy.GetFunctionNumByVIPLv(VipBase.EnumKeys.TrialsReviveFre)).Replace("\\n","\n");
 			}
-			ErrorCodeWnd.OpenSecondaryConfirmation(str,delegate () {
+			ErrorCodeWnd.OpenSecondaryConfirmation(confirmText,delegate () {
 				Game.GetAudioManager().PlayUIAudio(1002); 
 				if (trialProxy.trialTollgate.reliveCount >= vipProxy.GetFunctionNumByVIPLv(VipBase.EnumKeys.TrialsReviveFre))
 				{
@@ -2932,13 +2932,13 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			List<int> reliveCost = new List<int>();
 			reliveCost = DBStore.instance.getBarbarianBase(6).Value;
 			VIPProxy vipProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
-			string str = string.Empty;
+			string confirmText = string.Empty;
 			if (reliveCost != null)
 			{
-				str = Game.GetLanguageByKey("Barbarian00011",reliveCost[1]).Replace("\\n","\n");
+				confirmText = Game.GetLanguageByKey("Barbarian00011",reliveCost[1]).Replace("\\n","\n");
 			}
 			InvadeProxy invadeProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(InvadeProxy.NAME) as InvadeProxy;
-			ErrorCodeWnd.OpenSecondaryConfirmation(str,delegate () {
+			ErrorCodeWnd.OpenSecondaryConfirmation(confirmText,delegate () {
 				Game.GetAudioManager().PlayUIAudio(1002); 
 				if (reliveCost != null)
 				{
@@ -3172,7 +3172,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 	{
 		// Builds one employ entry per placed friend with its heroid, slot index and uid. It sends
 		// the list with mode argument 2 when non-empty and 0 when empty.
-		List<MsgEmployForm> list = new List<MsgEmployForm>();
+		List<MsgEmployForm> employForms = new List<MsgEmployForm>();
 		
 		for (int i =0; i < friendEmbattleHeros.Count; i++)
 		{
@@ -3184,16 +3184,16 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 					em.heroID=GainFriendHero((uint)friendEmbattleHeros[i]).heroid;
 					em.pos=(byte)i;
 					em.uid=GainFriendHero((uint)friendEmbattleHeros[i]).uid;
-					list.Add(em);
+					employForms.Add(em);
 				}
 			}
 		}
-		if (list.Count>0)
+		if (employForms.Count>0)
 		{
-			FriendProxy.SendReqEmployForm(list, 2);
+			FriendProxy.SendReqEmployForm(employForms, 2);
 			return true;
 		}
-		FriendProxy.SendReqEmployForm(list, 0);
+		FriendProxy.SendReqEmployForm(employForms, 0);
 		return true;
 	}
 	
@@ -3230,8 +3230,8 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 				}
 			}
 		}
-		int num = int.Parse(DBStore.instance.getTrialBase(28).Value);
-		ShowFriengBtnColor((friendHeroList.Count > 0 && (num - trialProxy.trialTollgate.friendCount) > 0));
+		int friendLimit = int.Parse(DBStore.instance.getTrialBase(28).Value);
+		ShowFriengBtnColor((friendHeroList.Count > 0 && (friendLimit - trialProxy.trialTollgate.friendCount) > 0));
 	}
 	
 	public void RefreshFriendHero()
@@ -3402,16 +3402,16 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			friendCount.gameObject.SetActive(false);
 			UISprite spr=friendCount.transform.parent.gameObject.GetComponentByLocalPath<UISprite>("BG");
 			spr.gameObject.SetActive(false);
-			int num = int.Parse(DBStore.instance.getTrialBase(28).Value);
-			ShowFriengBtnColor((friendHeroList.Count > 0 && (num - trialProxy.trialTollgate.friendCount) > 0));
+			int friendLimit = int.Parse(DBStore.instance.getTrialBase(28).Value);
+			ShowFriengBtnColor((friendHeroList.Count > 0 && (friendLimit - trialProxy.trialTollgate.friendCount) > 0));
 		}
 	}
 	void ShowFriend()
 	{
 		// Remaining friend uses are trial base row 28 minus friendCount; 3 and 1 show 2.
-		int num = int.Parse(DBStore.instance.getTrialBase(28).Value);
+		int friendLimit = int.Parse(DBStore.instance.getTrialBase(28).Value);
 		
-		friendCount.text=string.Format("[b]{0}{1}",Game.GetLanguageByKey("TrialUI00000034"),num - trialProxy.trialTollgate.friendCount);
+		friendCount.text=string.Format("[b]{0}{1}",Game.GetLanguageByKey("TrialUI00000034"),friendLimit - trialProxy.trialTollgate.friendCount);
 		friendCount.gameObject.SetActive(true);
 		
 		UISprite spr=friendCount.transform.parent.gameObject.GetComponentByLocalPath<UISprite>("BG");

@@ -185,9 +185,9 @@ public class ChangeIconWndComponent : MonoBehaviour
     private int HeroPower(ulong a, ulong b)
     {
 
-            HeroProxy proxy1 = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
+            HeroProxy heroProxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
 
-            return proxy1.GetRecruitHero(b).MaxFight.CompareTo(proxy1.GetRecruitHero(a).MaxFight);
+            return heroProxy.GetRecruitHero(b).MaxFight.CompareTo(heroProxy.GetRecruitHero(a).MaxFight);
 
     }
 
@@ -202,38 +202,38 @@ public class ChangeIconWndComponent : MonoBehaviour
         TestsWrap = wrap;
         EachTypeNumT = TestsWrap.EachPageNum;
         EachTypeSpacingT = TestsWrap.EachPageSpacing;
-        int num = 0;
+        int rowCount = 0;
         if (Long2 <= EachTypeNumT && Long2 > 0)
         {
-            num++;
+            rowCount++;
         }
         else if (Long2 % EachTypeNumT == 0)
         {
-            num += (Long2 / EachTypeNumT);
+            rowCount += (Long2 / EachTypeNumT);
         }
         else
         {
-            num += ((Long2 + (EachTypeNumT - Long2 % EachTypeNumT)) / EachTypeNumT);
+            rowCount += ((Long2 + (EachTypeNumT - Long2 % EachTypeNumT)) / EachTypeNumT);
         }
         // Reached when Long2 is 0: row 0 is kept for the empty-hero message that
         // InitItemDataMainTest draws.
-        if (num == 0)
+        if (rowCount == 0)
         {
-            num++;
+            rowCount++;
         }
         if (Long1 <= EachTypeNumT && Long1 > 0)
         {
-            num++;
+            rowCount++;
         }
         else if (Long1 % EachTypeNumT == 0)
         {
-            num += (Long1 / EachTypeNumT);
+            rowCount += (Long1 / EachTypeNumT);
         }
         else
         {
-            num += ((Long1 + (EachTypeNumT - Long1 % EachTypeNumT)) / EachTypeNumT);
+            rowCount += ((Long1 + (EachTypeNumT - Long1 % EachTypeNumT)) / EachTypeNumT);
         }
-        TestsWrap.maxNum = num;
+        TestsWrap.maxNum = rowCount;
         TestsWrap.first = 0.4f;
         TestsWrap.updateItemCallback = InitItemDataMainTest;
         TestsWrap.Reset();
@@ -256,10 +256,10 @@ public class ChangeIconWndComponent : MonoBehaviour
     {
         item.name = index.ToString();
         List<bool> includes = new List<bool>();
-        GameObject obj1 = item.gameObject.GetComponentByLocalPath<Transform>("Item/Icon").gameObject;
-        GameObject obj2 = item.gameObject.GetComponentByLocalPath<Transform>("Item").gameObject;
-        GameObject obj3 = item.gameObject.GetComponentByLocalPath<Transform>("Background").gameObject;
-        UILabel label = obj3.gameObject.GetComponentByLocalPath<UILabel>("LabelTOP");
+        GameObject firstIcon = item.gameObject.GetComponentByLocalPath<Transform>("Item/Icon").gameObject;
+        GameObject itemStrip = item.gameObject.GetComponentByLocalPath<Transform>("Item").gameObject;
+        GameObject background = item.gameObject.GetComponentByLocalPath<Transform>("Background").gameObject;
+        UILabel label = background.gameObject.GetComponentByLocalPath<UILabel>("LabelTOP");
         List<GameObject> tempListT = new List<GameObject>();
         // includes[i] records whether clone Item{i} exists; clones only fill slots 1 to n-1
         // because slot 0 is the original Icon.
@@ -267,7 +267,7 @@ public class ChangeIconWndComponent : MonoBehaviour
         {
             includes.Add(false);
         }
-        Transform pare = obj1.transform.parent;
+        Transform pare = firstIcon.transform.parent;
         // Scans the existing children of Item so that a reused row does not get duplicate clones.
         for (int i = 0; i < pare.childCount; i++)
         {
@@ -285,11 +285,11 @@ public class ChangeIconWndComponent : MonoBehaviour
         {
             if (!includes[i])
             {
-                GameObject objT = UnityEngine.GameObject.Instantiate(obj1) as GameObject;
-                objT.transform.parent = obj1.transform.parent;
+                GameObject objT = UnityEngine.GameObject.Instantiate(firstIcon) as GameObject;
+                objT.transform.parent = firstIcon.transform.parent;
                 // Clone i sits (i+1) spacing steps to the right of the Icon; with a spacing of
                 // 120, Item0 is at +120 and Item3 is at +480.
-                objT.transform.localPosition = new Vector3(obj1.transform.localPosition.x + (i + 1) * EachTypeSpacingT, obj1.transform.localPosition.y, obj1.transform.localPosition.z);
+                objT.transform.localPosition = new Vector3(firstIcon.transform.localPosition.x + (i + 1) * EachTypeSpacingT, firstIcon.transform.localPosition.y, firstIcon.transform.localPosition.z);
                 objT.transform.localScale = Vector3.one;
                 objT.name = "Item" + i;
                 includes[i] = true;
@@ -314,14 +314,14 @@ public class ChangeIconWndComponent : MonoBehaviour
         {
             if (Long2 == 0)
             {
-                obj2.transform.GetComponent<UILabel>().text = (-TestsWrap.itemSize.y).ToString();
-                obj2.SetActive(false);
-                obj2.transform.localPosition = new Vector3(-330, TestsWrap.itemSize.y, 0);
+                itemStrip.transform.GetComponent<UILabel>().text = (-TestsWrap.itemSize.y).ToString();
+                itemStrip.SetActive(false);
+                itemStrip.transform.localPosition = new Vector3(-330, TestsWrap.itemSize.y, 0);
             }
             else
             {
-                obj2.SetActive(true);
-                InitItemDataT(obj1, index);
+                itemStrip.SetActive(true);
+                InitItemDataT(firstIcon, index);
                 for (int i = 0; i < tempListT.Count; i++)
                 {
                     // Cells past the last hero are hidden. Example with 7 heroes and 5 per row:
@@ -343,11 +343,11 @@ public class ChangeIconWndComponent : MonoBehaviour
             // Row 0 with no heroes shows the section header with the empty message and hides the
             // cell strip; the Item label records -itemSize.y to match the upward shift written
             // into its position.
-            obj3.SetActive(true);
+            background.SetActive(true);
             label.text = Game.GetLanguageByKey("Des0xB70b");
-            obj2.transform.GetComponent<UILabel>().text = (-TestsWrap.itemSize.y).ToString();
-            obj2.SetActive(false);
-            obj2.transform.localPosition = new Vector3(-330, TestsWrap.itemSize.y, 0);
+            itemStrip.transform.GetComponent<UILabel>().text = (-TestsWrap.itemSize.y).ToString();
+            itemStrip.SetActive(false);
+            itemStrip.transform.localPosition = new Vector3(-330, TestsWrap.itemSize.y, 0);
         }
         else
         {
@@ -364,8 +364,8 @@ public class ChangeIconWndComponent : MonoBehaviour
             // avatar.
             if (Long2 % EachTypeNumT != 0)
             {
-                obj2.SetActive(true);
-                InitItemDataT(obj1, (index - (EachTypeNumT - Long2 % EachTypeNumT)));
+                itemStrip.SetActive(true);
+                InitItemDataT(firstIcon, (index - (EachTypeNumT - Long2 % EachTypeNumT)));
                 for (int i = 0; i < tempListT.Count; i++)
                 {
                     if (index - (EachTypeNumT - Long2 % EachTypeNumT) + i + 1 >= Long1 + Long2)
@@ -381,8 +381,8 @@ public class ChangeIconWndComponent : MonoBehaviour
             }
             else
             {
-                obj2.SetActive(true);
-                InitItemDataT(obj1, index);
+                itemStrip.SetActive(true);
+                InitItemDataT(firstIcon, index);
                 for (int i = 0; i < tempListT.Count; i++)
                 {
                     if (index + i + 1 >= Long1 + Long2)
@@ -404,19 +404,19 @@ public class ChangeIconWndComponent : MonoBehaviour
     /// <summary>
     /// Fills one cell from its combined index: below Long2 it is a hero index, otherwise
     /// index-Long2 is a rank index. The first cell of a row also repositions that row's Item strip
-    /// and section header; obj1 is always filled first, so this happens once per row.
+    /// and section header; firstIcon is always filled first, so this happens once per row.
     /// </summary>
     private void InitItemDataT(GameObject item, int index)
     {
-        GameObject obj2 = item.transform.parent.parent.gameObject.GetComponentByLocalPath<Transform>("Background").gameObject;
-        UILabel label = obj2.gameObject.GetComponentByLocalPath<UILabel>("LabelTOP");
+        GameObject background = item.transform.parent.parent.gameObject.GetComponentByLocalPath<Transform>("Background").gameObject;
+        UILabel label = background.gameObject.GetComponentByLocalPath<UILabel>("LabelTOP");
         if (index >= Long2)
         {
             index = index - Long2;
             // First cell of a rank row; the rank header is shown only on the first rank row.
             if (index % EachTypeNumT == 0)
             {
-                obj2.SetActive(index == 0);
+                background.SetActive(index == 0);
                 label.text = Game.GetLanguageByKey("IngameUI0035");
                 int lastItemPosition = 0;
                 // The Item label holds the downward shift applied last time. Adding it back
@@ -442,7 +442,7 @@ public class ChangeIconWndComponent : MonoBehaviour
                 lastItemPosition1 += index * EachTipsT;
                 item.transform.parent.GetComponent<UILabel>().text = lastItemPosition1.ToString();
                 int.TryParse(item.transform.parent.GetComponent<UILabel>().text, out lastItemPosition);
-                obj2.transform.localPosition = new Vector3(0, 80 - lastItemPosition);
+                background.transform.localPosition = new Vector3(0, 80 - lastItemPosition);
             }
 
             InitListOnBranch1(item, index);
@@ -454,14 +454,14 @@ public class ChangeIconWndComponent : MonoBehaviour
             // undone, and the header sits at y 80.
             if (index % EachTypeNumT == 0)
             {
-                obj2.SetActive(index == 0);
+                background.SetActive(index == 0);
                 label.text = Game.GetLanguageByKey("IngameUI0036");
                 int lastItemPosition = 0;
                 int.TryParse(item.transform.parent.GetComponent<UILabel>().text, out lastItemPosition);
                 item.transform.parent.localPosition += new Vector3(0, lastItemPosition);
                 item.transform.parent.GetComponent<UILabel>().text = "0";
                 int.TryParse(item.transform.parent.GetComponent<UILabel>().text, out lastItemPosition);
-                obj2.transform.localPosition = new Vector3(0, 80 - lastItemPosition);
+                background.transform.localPosition = new Vector3(0, 80 - lastItemPosition);
             }
             InitListOnBranch2(item, index);
         }

@@ -248,25 +248,25 @@ public class ChatProxy : NetProxy
     {
         // The character limit is ChatBaseDic entry 1 less 60. Example: a value of 160 gives 100,
         // so a 120-character notice is cut to its first 100 characters.
-        int Length = DBStore.instance.ChatBaseDic()[1].Value;
-        Length -= 60;
-        int tempa = text.Length;
-        if (tempa > Length)
+        int maxLength = DBStore.instance.ChatBaseDic()[1].Value;
+        maxLength -= 60;
+        int keptLength = text.Length;
+        if (keptLength > maxLength)
         {
-            tempa = Length;
+            keptLength = maxLength;
         }
 
-        text = text.Substring(0, tempa);
+        text = text.Substring(0, keptLength);
 
-        string Str = string.Format(Game.GetLanguageByKey("TelmeLio1015002"), text);
+        string announcement = string.Format(Game.GetLanguageByKey("TelmeLio1015002"), text);
         // The ellipsis depends on the character count. With a limit of 100, a text of 100
         // characters or more gets "...".
-        if (text.Length >= Length)
+        if (text.Length >= maxLength)
         {
-            Str += "...";
+            announcement += "...";
         }
         // Sent as an ordinary legion chat, so MyselfChatData also echoes it into the local list.
-        SendReqChat(Str, (ushort)ChatProxy.HeroState.Legion);
+        SendReqChat(announcement, (ushort)ChatProxy.HeroState.Legion);
     }
 
 
@@ -321,7 +321,7 @@ public class ChatProxy : NetProxy
         // ChatBaseDic is reached, then stops, so the result is the newest N entries of that kind.
         // Types 1 and 7 use entry 2, type 2 uses entry 3, and types 3, 8, 9 and 997 to 999 use
         // entry 5.
-        List<TChatMsgLK> list = new List<TChatMsgLK>();
+        List<TChatMsgLK> matches = new List<TChatMsgLK>();
 
         for (int i = 0; i < mGSTNotifyChatListAll.Count; i++)
         {
@@ -335,22 +335,22 @@ public class ChatProxy : NetProxy
                 mGSTNotifyChatListAll[i].Type == 997
                 )
                 {
-                    if (list.Count < DBStore.instance.ChatBaseDic()[2].Value && type == 1)
+                    if (matches.Count < DBStore.instance.ChatBaseDic()[2].Value && type == 1)
                     {
-                        list.Add(mGSTNotifyChatListAll[i]);
+                        matches.Add(mGSTNotifyChatListAll[i]);
                     }
-                    else if (list.Count < DBStore.instance.ChatBaseDic()[3].Value && type == 2)
+                    else if (matches.Count < DBStore.instance.ChatBaseDic()[3].Value && type == 2)
                     {
-                        list.Add(mGSTNotifyChatListAll[i]);
+                        matches.Add(mGSTNotifyChatListAll[i]);
                     }
-                    else if (list.Count < DBStore.instance.ChatBaseDic()[5].Value &&
+                    else if (matches.Count < DBStore.instance.ChatBaseDic()[5].Value &&
                           (type == 3 ||
                          type == 998 ||
                          type == 999 ||
                          type == 997
                           ))
                     {
-                        list.Add(mGSTNotifyChatListAll[i]);
+                        matches.Add(mGSTNotifyChatListAll[i]);
                     }
                     else
                     {
@@ -362,34 +362,34 @@ public class ChatProxy : NetProxy
                 (type == 8 && mGSTNotifyChatListAll[i].Type == 9)
                 )
             {
-                if (list.Count < DBStore.instance.ChatBaseDic()[2].Value && type == 1)
+                if (matches.Count < DBStore.instance.ChatBaseDic()[2].Value && type == 1)
                 {
-                    list.Add(mGSTNotifyChatListAll[i]);
+                    matches.Add(mGSTNotifyChatListAll[i]);
                 }
-                else if (list.Count < DBStore.instance.ChatBaseDic()[3].Value && type == 2)
+                else if (matches.Count < DBStore.instance.ChatBaseDic()[3].Value && type == 2)
                 {
-                    list.Add(mGSTNotifyChatListAll[i]);
+                    matches.Add(mGSTNotifyChatListAll[i]);
                 }
-                else if (list.Count < DBStore.instance.ChatBaseDic()[2].Value && type == 7)
+                else if (matches.Count < DBStore.instance.ChatBaseDic()[2].Value && type == 7)
                 {
-                    list.Add(mGSTNotifyChatListAll[i]);
+                    matches.Add(mGSTNotifyChatListAll[i]);
                 }
-                else if (list.Count < DBStore.instance.ChatBaseDic()[5].Value &&
+                else if (matches.Count < DBStore.instance.ChatBaseDic()[5].Value &&
                   (type == 3 ||
                  type == 998 ||
                  type == 999 ||
                  type == 997
                   ))
                 {
-                    list.Add(mGSTNotifyChatListAll[i]);
+                    matches.Add(mGSTNotifyChatListAll[i]);
                 }
-                else if (list.Count < DBStore.instance.ChatBaseDic()[5].Value && type == 8)
+                else if (matches.Count < DBStore.instance.ChatBaseDic()[5].Value && type == 8)
                 {
-                    list.Add(mGSTNotifyChatListAll[i]);
+                    matches.Add(mGSTNotifyChatListAll[i]);
                 }
-                else if (list.Count < DBStore.instance.ChatBaseDic()[5].Value && type == 9)
+                else if (matches.Count < DBStore.instance.ChatBaseDic()[5].Value && type == 9)
                 {
-                    list.Add(mGSTNotifyChatListAll[i]);
+                    matches.Add(mGSTNotifyChatListAll[i]);
                 }
                 else
                 {
@@ -398,31 +398,31 @@ public class ChatProxy : NetProxy
             }
         }
 
-        return new List<TChatMsgLK>(list);
+        return new List<TChatMsgLK>(matches);
     }
     public List<TChatMsgLK> GetGSTNotifyChatListAll(int type, int id)
     {
-        List<TChatMsgLK> list = new List<TChatMsgLK>();
+        List<TChatMsgLK> matches = new List<TChatMsgLK>();
 
         for (int i = 0; i < mGSTNotifyChatListAll.Count; i++)
         {
             // Collects entries of types 1 and 4, newest first, until the ChatBaseDic entry 2 count
             // is reached. It keeps scanning after that but adds nothing more.
-            if (list.Count < DBStore.instance.ChatBaseDic()[2].Value)
+            if (matches.Count < DBStore.instance.ChatBaseDic()[2].Value)
             {
                 if (mGSTNotifyChatListAll[i].Type == 1 || mGSTNotifyChatListAll[i].Type == 4)
                 {
-                    list.Add(mGSTNotifyChatListAll[i]);
+                    matches.Add(mGSTNotifyChatListAll[i]);
                 }
             }
         }
-        return new List<TChatMsgLK>(list);
+        return new List<TChatMsgLK>(matches);
     }
 
     //提示框的返回聊天
     public List<TChatMsgLK> GetGSTNotifyChatListAll()
     {
-        List<TChatMsgLK> list = new List<TChatMsgLK>();
+        List<TChatMsgLK> matches = new List<TChatMsgLK>();
 
         for (int i = 0; i < mGSTNotifyChatListAll.Count; i++)
         {
@@ -430,11 +430,11 @@ public class ChatProxy : NetProxy
             // no cap.
             if (mGSTNotifyChatListAll[i].Type != 4 && mGSTNotifyChatListAll[i].bol == false)
             {
-                list.Add(mGSTNotifyChatListAll[i]);
+                matches.Add(mGSTNotifyChatListAll[i]);
             }
         }
 
-        return new List<TChatMsgLK>(list);
+        return new List<TChatMsgLK>(matches);
     }
 
     //接收聊天信息
@@ -668,7 +668,7 @@ public class ChatProxy : NetProxy
                 }
             }
 
-            string str = null;
+            string noticeText = null;
 
             // Types 10 and 11 get the local codes 998 and 999 and set GunMain3. Every Format call
             // reads mParams[0] to mParams[3], so each notice must carry at least four params.
@@ -676,14 +676,14 @@ public class ChatProxy : NetProxy
             {
                 GunMain3 = true;
                 chatM.Type = 998;
-                str = string.Format(Game.GetLanguageByKey(DBStore.instance.ChatNoticeDic()[(int)msg.mTChatNotice[i].type].Content), msg.mTChatNotice[i].name,
+                noticeText = string.Format(Game.GetLanguageByKey(DBStore.instance.ChatNoticeDic()[(int)msg.mTChatNotice[i].type].Content), msg.mTChatNotice[i].name,
                     mParams[0], mParams[1], mParams[2], mParams[3]);
             }
             else if (msg.mTChatNotice[i].type == 11)
             {
                 GunMain3 = true;
                 chatM.Type = 999;
-                str = string.Format(Game.GetLanguageByKey(DBStore.instance.ChatNoticeDic()[(int)msg.mTChatNotice[i].type].Content), msg.mTChatNotice[i].name,
+                noticeText = string.Format(Game.GetLanguageByKey(DBStore.instance.ChatNoticeDic()[(int)msg.mTChatNotice[i].type].Content), msg.mTChatNotice[i].name,
                     mParams[0], mParams[1], mParams[2], mParams[3]);
             }
             else
@@ -709,11 +709,11 @@ public class ChatProxy : NetProxy
                 // The channel comes from the notice table rather than the message.
                 chatM.Type = DBStore.instance.ChatNoticeDic()[(int)msg.mTChatNotice[i].type].Channel;
 
-                str = string.Format(Game.GetLanguageByKey(DBStore.instance.ChatNoticeDic()[(int)msg.mTChatNotice[i].type].Content), msg.mTChatNotice[i].name,
+                noticeText = string.Format(Game.GetLanguageByKey(DBStore.instance.ChatNoticeDic()[(int)msg.mTChatNotice[i].type].Content), msg.mTChatNotice[i].name,
                     mParams[0], mParams[1], mParams[2], mParams[3]);
             }
 
-            chatM.data.text = str;
+            chatM.data.text = noticeText;
             chatM.bol = false;
 
             // Notices whose table channel is 9 are stored but never become the banner.
@@ -763,7 +763,7 @@ public class ChatProxy : NetProxy
             chatM.Type = 4;
 
         //跑马灯时间
-        string str;
+        string noticeText;
         // dwType must be a key in ChatNoticeDic.
         ChatNotice newData = DBStore.instance.ChatNoticeDic()[(int)msg.dwType];
 
@@ -859,9 +859,9 @@ public class ChatProxy : NetProxy
 
         // Fills Content with the four params directly. Unlike system notices, no name is placed in
         // {0}.
-        str = string.Format(Game.GetLanguageByKey(newData.Content), parasList[0], parasList[1], parasList[2], parasList[3]);
+        noticeText = string.Format(Game.GetLanguageByKey(newData.Content), parasList[0], parasList[1], parasList[2], parasList[3]);
 
-        chatM.data.text = str;
+        chatM.data.text = noticeText;
         chatM.bol = false;
         // Every STMsgNotice becomes the banner, whatever its type.
         mGSTNotifyChatListFu = chatM;
@@ -950,7 +950,7 @@ public class ChatProxy : NetProxy
 
 
     //自己的聊天记录
-    private void MyselfChatData(int channel, string str)
+    private void MyselfChatData(int channel, string text)
     {
         // Builds a local copy of the player's own message from PlayerProxy, stamped with current
         // server time. It is inserted at the front, so it shows without waiting for any server
@@ -962,7 +962,7 @@ public class ChatProxy : NetProxy
 
         TChatMsg data = new TChatMsg();
         data.stime = (uint)Game.GetTimeManager().serverTime;
-        data.text = str;
+        data.text = text;
         data.user = new TChatUser();
         data.user.id = pinfo.userID;
         data.user.level = (ushort)pinfo.level;
@@ -1009,15 +1009,15 @@ public class ChatProxy : NetProxy
     }
 
     //发送聊天信息
-    public void SendReqChat(string str, ushort type)
+    public void SendReqChat(string text, ushort type)
     {
         //清除屏蔽字
-        PublicFunction.RemoveShieldWord(ref str);
+        PublicFunction.RemoveShieldWord(ref text);
 
         // Public send: uid is 0 and SendReqChatDat is cleared, so the ack stores nothing. The echo
         // from MyselfChatData is the only local copy.
         GSTReqChat msg = new GSTReqChat();
-        msg.text = str;
+        msg.text = text;
         msg.channel = (ushort)type;
         msg.uid = 0;
         SendReqChatDat = null;
@@ -1027,11 +1027,11 @@ public class ChatProxy : NetProxy
 
         MemoryStream stream = CommonFunc.GetMSGStream<GSTReqChat>(msg);
 
-        Game.GetNetManager().SendProtocolToGS(stream, 53505, 4);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)NET_ID_DEFINE.ID.ReqChat, 4);
 
         // The echo uses the shield-filtered text and is inserted right after the send, without
         // waiting for RetrunAckChat.
-        MyselfChatData(type, str);
+        MyselfChatData(type, text);
 
         Debug.Log("Send.ms = " + stream);
 
@@ -1042,10 +1042,10 @@ public class ChatProxy : NetProxy
 
 
     //发送聊天信息
-    public void SendReqChat(string str, ushort type, TChatMsgLK DataMsg)
+    public void SendReqChat(string text, ushort type, TChatMsgLK DataMsg)
     {
         //清除屏蔽字
-        PublicFunction.RemoveShieldWord(ref str);
+        PublicFunction.RemoveShieldWord(ref text);
 
         // Targeted send: msg.uid is the recipient from DataMsg, and nothing is echoed yet. A
         // private copy (Type 2, bol true, stime 0) waits in SendReqChatDat until RetrunAckChat
@@ -1054,13 +1054,13 @@ public class ChatProxy : NetProxy
 
         SendReqChatType = type;
 
-        msg.text = str;
+        msg.text = text;
         msg.channel = (ushort)type;
         msg.uid = DataMsg.data.user.id;
 
         SendReqChatDat = new TChatMsgLK();
         SendReqChatDat.data = new TChatMsg();
-        SendReqChatDat.data.text = str;
+        SendReqChatDat.data.text = text;
         SendReqChatDat.data.stime = 0;
         // The copy keeps DataMsg's user, so the stored private entry shows the recipient as its
         // user.
@@ -1069,7 +1069,7 @@ public class ChatProxy : NetProxy
         SendReqChatDat.bol = true;
 
         MemoryStream stream = CommonFunc.GetMSGStream<GSTReqChat>(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, 53505, 4);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)NET_ID_DEFINE.ID.ReqChat, 4);
 
         Debug.Log("Send.ms = " + stream);
 
@@ -1141,7 +1141,7 @@ public class ChatProxy : NetProxy
     {
         // Empty-body request whose reply arrives in RetrunAckChatLog. The blacklist is requested
         // at the same time so that RetrunChatDataZt can filter incoming chat.
-        Game.GetNetManager().SendProtocolToGS(null, 53506, 4);
+        Game.GetNetManager().SendProtocolToGS(null, (ushort)NET_ID_DEFINE.ID.ReqChatLog, 4);
 
         //读取黑名单
         SendReqBlackList();
@@ -1224,7 +1224,7 @@ public class ChatProxy : NetProxy
         msg.uid = id;
 
         MemoryStream stream = CommonFunc.GetMSGStream<GSTReqAddBlack>(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, 53510, 4);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)NET_ID_DEFINE.ID.ReqAddBlack, 4);
 
         Debug.Log("Send.ms = " + stream);
 
@@ -1274,7 +1274,7 @@ public class ChatProxy : NetProxy
         msg.uid = id;
 
         MemoryStream stream = CommonFunc.GetMSGStream<GSTReqDelBlack>(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, 53512, 4);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)NET_ID_DEFINE.ID.ReqDelBlack, 4);
 
         Debug.Log("Send.ms = " + stream);
 
@@ -1324,7 +1324,7 @@ public class ChatProxy : NetProxy
     public static void SendReqBlackList()
     {
         // Empty-body request whose reply arrives in RetrunAckBlackList.
-        Game.GetNetManager().SendProtocolToGS(null, 53516, 4);
+        Game.GetNetManager().SendProtocolToGS(null, (ushort)NET_ID_DEFINE.ID.ReqBlackList, 4);
     }
 
     //刷新黑名单
@@ -1363,7 +1363,7 @@ public class ChatProxy : NetProxy
     public static void SendReqLeagueChatLog()
     {
         // Empty-body request whose reply arrives in RetrunAckLeagueChatLog.
-        Game.GetNetManager().SendProtocolToGS(null, 53522, 4);
+        Game.GetNetManager().SendProtocolToGS(null, (ushort)NET_ID_DEFINE.ID.ReqLeagueChatLog, 4);
     }
 
     //军团聊天记录
@@ -1440,7 +1440,7 @@ public class ChatProxy : NetProxy
         }
         // The payload order is house, difficulty, level, treasure. houseId 5, DifId 2, Lv 30 and
         // TreasureiD 7 give [url=101%5%2%30%7][/url]!.
-        string str = string.Format("[url=101%{0}%{1}%{2}%{3}][/url]!", houseId, DifId, Lv, TreasureiD);
+        string linkText = string.Format("[url=101%{0}%{1}%{2}%{3}][/url]!", houseId, DifId, Lv, TreasureiD);
         // A nonzero uid goes through the targeted overload with a minimal user holding only id and
         // name. That path is not echoed at once and never updates Teamlasttime, even when type is
         // World.
@@ -1451,11 +1451,11 @@ public class ChatProxy : NetProxy
             DataMsg.data.user = new TChatUser();
             DataMsg.data.user.id = (uint)uid;
             DataMsg.data.user.name = name;
-            SendReqChat(str, (ushort)type, DataMsg);
+            SendReqChat(linkText, (ushort)type, DataMsg);
         }
         else
         {
-            SendReqChat(str, (ushort)type);
+            SendReqChat(linkText, (ushort)type);
             if (type == HeroState.World)
             {
                 // The cooldown starts at send time, not when the server acknowledges the message.

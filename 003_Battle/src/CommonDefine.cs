@@ -445,14 +445,14 @@ public class CommonDefine
         // and a closing [-]; an unknown grade returns an empty string and drops name entirely.
         // Example: NameColor(2, "Sword") gives "[029eff]Sword[-]", and NameColor(8, "Sword") gives
         // "".
-        StringBuilder str = new StringBuilder();
+        StringBuilder coloredName = new StringBuilder();
         if (nameColorDic.ContainsKey((NameGrade)star))
         {
-            str.Append(nameColorDic[(NameGrade)star]);
-            str.Append(name);
-            str.Append("[-]");
+            coloredName.Append(nameColorDic[(NameGrade)star]);
+            coloredName.Append(name);
+            coloredName.Append("[-]");
         }
-        return str.ToString();
+        return coloredName.ToString();
     }
     #endregion
 
@@ -482,14 +482,14 @@ public class CommonDefine
         // different tags there, while White, Black and Gold share the same values. An unknown
         // grade again returns an empty string. Example: TreasurePropertyColor(3, "Seal") gives
         // "[a454e0]Seal[-]".
-        StringBuilder str = new StringBuilder();
+        StringBuilder coloredName = new StringBuilder();
         if (treasureColorDic.ContainsKey((NameGrade)star))
         {
-            str.Append(treasureColorDic[(NameGrade)star]);
-            str.Append(name);
-            str.Append("[-]");
+            coloredName.Append(treasureColorDic[(NameGrade)star]);
+            coloredName.Append(name);
+            coloredName.Append("[-]");
         }
-        return str.ToString();
+        return coloredName.ToString();
     }
     #endregion
 
@@ -821,15 +821,15 @@ public class CommonDefine
     {
         // Takes a grade number, not a job, because the key is cast to NameGrade. jobFrameDic has
         // no Rad entry, so grade 5 or any unknown grade returns this fresh empty list.
-        List<string> list = new List<string>();
+        List<string> sprites = new List<string>();
         if (jobFrameDic.ContainsKey((NameGrade)value))
         {
             // Returns the dictionary's own list instance, so a caller that edits it changes the
             // table for every later call. Element 0 is the background sprite and element 1 the
             // level sprite.
-            list = jobFrameDic[(NameGrade)value];
+            sprites = jobFrameDic[(NameGrade)value];
         }
-        return list;
+        return sprites;
     }
     #endregion
 
@@ -855,14 +855,14 @@ public class CommonDefine
     {
         // A known job gives the shared two-element list from jobIconDic, in which Protagonist
         // repeats one sprite name. An id outside 0–5 gives a fresh empty list.
-        List<string> list = new List<string>();
+        List<string> sprites = new List<string>();
         if (jobIconDic.ContainsKey((HeroJob)value))
         {
             // Like jobFrameGrade, this hands out the table's own list, so edits to it persist for
             // later callers.
-            list = jobIconDic[(HeroJob)value];
+            sprites = jobIconDic[(HeroJob)value];
         }
-        return list;
+        return sprites;
     }
     #endregion
 
@@ -940,12 +940,12 @@ public class CommonDefine
     {
         // A known faction returns the shared one-element list from countryIconDic. A value of 0,
         // or any value above 4, returns a fresh empty list.
-        List<string> list = new List<string>();
+        List<string> sprites = new List<string>();
         if (countryIconDic.ContainsKey((HeroCountry)value))
         {
-            list = countryIconDic[(HeroCountry)value];
+            sprites = countryIconDic[(HeroCountry)value];
         }
-        return list;
+        return sprites;
     }
     #endregion
 
@@ -999,7 +999,7 @@ public class CommonDefine
         // Maps each decimal digit of the VIP level to its sprite name. A two-digit level adds
         // value % 10 before value / 10, so 12 gives [VIP_2, VIP_1]. A one-digit level gives one
         // entry, and 0 gives an empty list.
-        List<string> list = new List<string>();
+        List<string> sprites = new List<string>();
         // Any value of 10 or more takes this branch. From 100 up, value / 10 exceeds 9 and the
         // indexer throws KeyNotFoundException. Negative values also throw, either here or in the
         // one-digit branch.
@@ -1008,14 +1008,14 @@ public class CommonDefine
             int yushu = value % 10;
             int zhengshu = value / 10;
 
-            list.Add(vipNumDic[(VIPNum)yushu]);
-            list.Add(vipNumDic[(VIPNum)zhengshu]);
+            sprites.Add(vipNumDic[(VIPNum)yushu]);
+            sprites.Add(vipNumDic[(VIPNum)zhengshu]);
         }
         else if (value != 0)
         {
-            list.Add(vipNumDic[(VIPNum)value]);
+            sprites.Add(vipNumDic[(VIPNum)value]);
         }
-        return list;
+        return sprites;
     }
     #endregion
 
@@ -1122,15 +1122,15 @@ public class CommonDefine
     {
         // A known kind gives "[b]", then its colour tag, the name and a closing "[-]"; an unknown
         // kind returns an empty string. Example: SkillColor(2, "Roar") gives "[b][ff6e35]Roar[-]".
-        StringBuilder str = new StringBuilder();
+        StringBuilder coloredName = new StringBuilder();
         if (skillColorDic.ContainsKey((SkillColour)star))
         {
-            str.Append("[b]");  //加粗
-            str.Append(skillColorDic[(SkillColour)star]);
-            str.Append(name);
-            str.Append("[-]");
+            coloredName.Append("[b]");  //加粗
+            coloredName.Append(skillColorDic[(SkillColour)star]);
+            coloredName.Append(name);
+            coloredName.Append("[-]");
         }
-        return str.ToString();
+        return coloredName.ToString();
     }
     #endregion
 
@@ -1151,20 +1151,20 @@ public class CommonDefine
         public float factor3;
         public EquipIntensifyData(string a)
         {
-            string[] strs = a.Split(':');
+            string[] parts = a.Split(':');
             // TryParse leaves 0 in a field whose text does not parse. A tier without a colon, or
-            // with fewer than three factors, throws IndexOutOfRangeException on strs[1] or
-            // strs2[2].
-            int.TryParse(strs[0], out this.level);
-            string[] strs2 = strs[1].Split(',');
+            // with fewer than three factors, throws IndexOutOfRangeException on parts[1] or
+            // factors[2].
+            int.TryParse(parts[0], out this.level);
+            string[] factors = parts[1].Split(',');
             float factor = 0f;
-            float.TryParse(strs2[0], out factor);
+            float.TryParse(factors[0], out factor);
             // factor is reused for all three parses. A failed TryParse sets it to 0, so a bad
             // field yields 0 rather than the previous factor.
             this.factor1 = factor / 100000;
-            float.TryParse(strs2[1], out factor);
+            float.TryParse(factors[1], out factor);
             this.factor2 = factor / 100000;
-            float.TryParse(strs2[2], out factor);
+            float.TryParse(factors[2], out factor);
             this.factor3 = factor / 100000;
         }
         /// <summary>
@@ -1193,12 +1193,11 @@ public class CommonDefine
         // time on the next line.
         if (DBStore.instance.getEquipCoinCost(id) != null)
         {
-            string str = DBStore.instance.getEquipCoinCost(id).Parameters;
-            string[] tem = str.Split(';');
-            for (int i = 0; i < tem.Length; i++)
+            string tierText = DBStore.instance.getEquipCoinCost(id).Parameters;
+            string[] tiers = tierText.Split(';');
+            for (int i = 0; i < tiers.Length; i++)
             {
-                EquipIntensifyData data2 = new EquipIntensifyData(tem[i]);
-                listData.Add(data2);
+                listData.Add(new EquipIntensifyData(tiers[i]));
             }
             // The first tier whose level is at or above the target wins, so tiers must be stored
             // in ascending level order or a higher tier can shadow the right one.
@@ -2676,7 +2675,7 @@ public class CommonDefine
     public static int FormMax()
     {
         //进行循环读取表数据根据等级判断开放几个阵兵 类似神兵
-        int num = 0;
+        int openCount = 0;
         // Walks the formation rows in the order FormDic yields them and keeps the FormNum of the
         // last row whose RoleLevel the player has reached. It stops at the first row above the
         // player, so it needs the rows in ascending RoleLevel. Example: rows at levels 1, 10 and
@@ -2691,10 +2690,10 @@ public class CommonDefine
             {
                 break;
             }
-            num = form.Value.FormNum;
+            openCount = form.Value.FormNum;
         }
         // 0 when the player is below the first row's RoleLevel.
-        return num;
+        return openCount;
     }
 
     #endregion

@@ -411,25 +411,25 @@ namespace Battle
                 this.mUnusedHudStack.Push(pair.Value);
             }
             this.mBloodAngryHudDict.Clear();
-            foreach (KeyValuePair<int, FlyFigure> pair2 in this.mActiveFlyFigureDict)
+            foreach (KeyValuePair<int, FlyFigure> pair in this.mActiveFlyFigureDict)
             {
-                pair2.Value.Restore();
-                NGUITools.SetActive(pair2.Value.cachedGameobject, false);
-                this.mFlyFigureStack.Push(pair2.Value);
+                pair.Value.Restore();
+                NGUITools.SetActive(pair.Value.cachedGameobject, false);
+                this.mFlyFigureStack.Push(pair.Value);
             }
             this.mActiveFlyFigureDict.Clear();
-            foreach (KeyValuePair<int, FlySpecialFigure> pair3 in this.mActiveFlySpecialFigureDict)
+            foreach (KeyValuePair<int, FlySpecialFigure> pair in this.mActiveFlySpecialFigureDict)
             {
-                pair3.Value.Restore();
-                NGUITools.SetActive(pair3.Value.cachedGameobject, false);
-                this.mFlySpecialFigureStack.Push(pair3.Value);
+                pair.Value.Restore();
+                NGUITools.SetActive(pair.Value.cachedGameobject, false);
+                this.mFlySpecialFigureStack.Push(pair.Value);
             }
             this.mActiveFlySpecialFigureDict.Clear();
-            foreach (KeyValuePair<int, FlyText> pair4 in this.mActiveFlyTextDict)
+            foreach (KeyValuePair<int, FlyText> pair in this.mActiveFlyTextDict)
             {
-                pair4.Value.Restore();
-                NGUITools.SetActive(pair4.Value.cachedGameobject, false);
-                this.mFlyTextStack.Push(pair4.Value);
+                pair.Value.Restore();
+                NGUITools.SetActive(pair.Value.cachedGameobject, false);
+                this.mFlyTextStack.Push(pair.Value);
             }
             this.mActiveFlyTextDict.Clear();
             // Forever words are also in the active dictionaries and were already returned above,
@@ -479,9 +479,9 @@ namespace Battle
             }
             this.mFlyFigureStack.Clear();
             this.mFlyFigureStack = null;
-            foreach (KeyValuePair<int, FlySpecialFigure> pair2 in this.mActiveFlySpecialFigureDict)
+            foreach (KeyValuePair<int, FlySpecialFigure> pair in this.mActiveFlySpecialFigureDict)
             {
-                pair2.Value.Release();
+                pair.Value.Release();
             }
             this.mActiveFlySpecialFigureDict.Clear();
             this.mActiveFlySpecialFigureDict = null;
@@ -491,9 +491,9 @@ namespace Battle
             }
             this.mFlySpecialFigureStack.Clear();
             this.mFlySpecialFigureStack = null;
-            foreach (KeyValuePair<int, FlyText> pair3 in this.mActiveFlyTextDict)
+            foreach (KeyValuePair<int, FlyText> pair in this.mActiveFlyTextDict)
             {
-                pair3.Value.Release();
+                pair.Value.Release();
             }
             this.mActiveFlyTextDict.Clear();
             this.mActiveFlyTextDict = null;
@@ -505,9 +505,9 @@ namespace Battle
             this.mFlyTextStack = null;
             this.mActiveHudList.Clear();
             this.mActiveHudList = null;
-            foreach (KeyValuePair<int, BloodAngryPart> pair4 in this.mBloodAngryHudDict)
+            foreach (KeyValuePair<int, BloodAngryPart> pair in this.mBloodAngryHudDict)
             {
-                pair4.Value.Release();
+                pair.Value.Release();
             }
             this.mBloodAngryHudDict.Clear();
             this.mBloodAngryHudDict = null;
@@ -517,21 +517,21 @@ namespace Battle
                 this.mUnusedHudStack.Pop().Release();
             }
             this.mUnusedHudStack = null;
-            foreach (KeyValuePair<string, FlyFigure> pair5 in this.mRunningForeverFlyFigureDict)
+            foreach (KeyValuePair<string, FlyFigure> pair in this.mRunningForeverFlyFigureDict)
             {
-                pair5.Value.Release();
+                pair.Value.Release();
             }
             this.mRunningForeverFlyFigureDict.Clear();
             this.mRunningForeverFlyFigureDict = null;
-            foreach (KeyValuePair<string, FlyText> pair6 in this.mRunningForeverFlyTextDict)
+            foreach (KeyValuePair<string, FlyText> pair in this.mRunningForeverFlyTextDict)
             {
-                pair6.Value.Release();
+                pair.Value.Release();
             }
             this.mRunningForeverFlyTextDict.Clear();
             this.mRunningForeverFlyTextDict = null;
-            foreach (KeyValuePair<string, FlySpecialFigure> pair7 in this.mRunningForeverFlySpecialFigureDict)
+            foreach (KeyValuePair<string, FlySpecialFigure> pair in this.mRunningForeverFlySpecialFigureDict)
             {
-                pair7.Value.Release();
+                pair.Value.Release();
             }
             this.mRunningForeverFlySpecialFigureDict.Clear();
             this.mRunningForeverFlySpecialFigureDict = null;
@@ -552,22 +552,22 @@ namespace Battle
             {
                 this.mStarEstimate.SetActive(true);
                 this.mStarEstimate.transform.Find("StarEstimateA").gameObject.SetActive(true);
-                UILabel component = this.mStarEstimate.transform.Find("StarEstimateB/BGSprite/TIPS").gameObject.GetComponent<UILabel>();
-                component.text = Game.GetLanguageByKey("StarCondition0003");
+                UILabel tipsLabel = this.mStarEstimate.transform.Find("StarEstimateB/BGSprite/TIPS").gameObject.GetComponent<UILabel>();
+                tipsLabel.text = Game.GetLanguageByKey("StarCondition0003");
                 for (int i = 0; i < 4; i++)
                 {
                     Transform transform = this.mStarEstimate.transform.Find("StarEstimateB/BGSprite/Label" + i.ToString());
-                    UILabel label2 = transform.gameObject.GetComponent<UILabel>();
+                    UILabel thresholdLabel = transform.gameObject.GetComponent<UILabel>();
                     // [b] is NGUI bold markup placed before the threshold number.
-                    label2.text = "[b]" + starCondition.Value2[i];
+                    thresholdLabel.text = "[b]" + starCondition.Value2[i];
                 }
             }
         }
 
         /// <summary>
-        /// Darkens one star for each threshold the round has passed. num counts leading thresholds
+        /// Darkens one star for each threshold the round has passed. passedCount counts leading thresholds
         /// below round and stops at the first one the round does not exceed. Example with Value2 =
-        /// 5, 8, 12, 15: round 9 passes 5 and 8 and stops at 12, so num = 2; Star0 and Star1 dim in
+        /// 5, 8, 12, 15: round 9 passes 5 and 8 and stops at 12, so passedCount = 2; Star0 and Star1 dim in
         /// both panels, and Label0 and Label1 turn red.
         /// </summary>
         public void ChangeStarEstimate(int round)
@@ -579,27 +579,27 @@ namespace Battle
                 LegionCheckpointProxy proxy = Facade.Instance.RetrieveProxy(LegionCheckpointProxy.NAME) as LegionCheckpointProxy;
                 GuildDungeonSpot guildDungeonSpot = DBStore.instance.getGuildDungeonSpot(proxy.NowChoosId);
                 StarCondition starCondition = DBStore.instance.getStarCondition(guildDungeonSpot.StarCondition);
-                int num = 0;
-                while (num < starCondition.Value2.Count)
+                int passedCount = 0;
+                while (passedCount < starCondition.Value2.Count)
                 {
-                    if (round <= starCondition.Value2[num])
+                    if (round <= starCondition.Value2[passedCount])
                     {
                         break;
                     }
-                    num++;
+                    passedCount++;
                 }
                 // Stars are only ever darkened here and never brightened, so a later call with a
                 // smaller round does not undo earlier dimming.
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < passedCount; i++)
                 {
-                    Transform transform = this.mStarEstimate.transform.Find("StarEstimateA/BGSprite/Star" + i.ToString());
-                    UISprite component = transform.gameObject.GetComponent<UISprite>();
-                    component.color = new Color(0f, 0f, 0f, 0.5f);
-                    Transform transform2 = this.mStarEstimate.transform.Find("StarEstimateB/BGSprite/Star" + i.ToString());
-                    UISprite sprite2 = transform2.gameObject.GetComponent<UISprite>();
-                    sprite2.color = new Color(0f, 0f, 0f, 0.5f);
-                    Transform transform3 = this.mStarEstimate.transform.Find("StarEstimateB/BGSprite/Label" + i.ToString());
-                    UILabel label = transform3.gameObject.GetComponent<UILabel>();
+                    Transform starA = this.mStarEstimate.transform.Find("StarEstimateA/BGSprite/Star" + i.ToString());
+                    UISprite starASprite = starA.gameObject.GetComponent<UISprite>();
+                    starASprite.color = new Color(0f, 0f, 0f, 0.5f);
+                    Transform starB = this.mStarEstimate.transform.Find("StarEstimateB/BGSprite/Star" + i.ToString());
+                    UISprite starBSprite = starB.gameObject.GetComponent<UISprite>();
+                    starBSprite.color = new Color(0f, 0f, 0f, 0.5f);
+                    Transform labelB = this.mStarEstimate.transform.Find("StarEstimateB/BGSprite/Label" + i.ToString());
+                    UILabel label = labelB.gameObject.GetComponent<UILabel>();
                     label.color = new Color(1f, 0f, 0f);
                 }
             }
@@ -664,30 +664,30 @@ namespace Battle
             this.mProgressForTopArena.SetActive(true);
             Transform transform = this.mProgressForTopArena.transform.Find("Turns");
             UILabel roundLabel = transform.gameObject.GetComponent<UILabel>();
-            string str = null;
-            // A curReportIdx outside 0 to 4 leaves str null, and that null is assigned to the
+            string roundText = null;
+            // A curReportIdx outside 0 to 4 leaves roundText null, and that null is assigned to the
             // label text.
             if (BattleGlobal.curReportIdx == 0)
             {
-                str = Game.GetLanguageByKey("BattleHud0000");
+                roundText = Game.GetLanguageByKey("BattleHud0000");
             }
             else if (BattleGlobal.curReportIdx == 1)
             {
-                str = Game.GetLanguageByKey("BattleHud0001");
+                roundText = Game.GetLanguageByKey("BattleHud0001");
             }
             else if (BattleGlobal.curReportIdx == 2)
             {
-                str = Game.GetLanguageByKey("BattleHud0002");
+                roundText = Game.GetLanguageByKey("BattleHud0002");
             }
             else if (BattleGlobal.curReportIdx == 3)
             {
-                str = Game.GetLanguageByKey("BattleHud0003");
+                roundText = Game.GetLanguageByKey("BattleHud0003");
             }
             else if (BattleGlobal.curReportIdx == 4)
             {
-                str = Game.GetLanguageByKey("BattleHud0004");
+                roundText = Game.GetLanguageByKey("BattleHud0004");
             }
-            roundLabel.text = str;
+            roundLabel.text = roundText;
             TopArenaProxy proxy = Facade.Instance.RetrieveProxy(TopArenaProxy.NAME) as TopArenaProxy;
             // Without arena player data, both info panels, cups included, stay hidden.
             if ((proxy != null) && (proxy.CurrentPlayerData != null))
@@ -695,13 +695,13 @@ namespace Battle
                 this.mHeroInfoForTopArenaLeft.SetActive(true);
                 this.mHeroInfoForTopArenaRight.SetActive(true);
                 PeakArenaFormat peakArenaFormat = DBStore.instance.getPeakArenaFormat((int) proxy.TopArenaSelfInfo.byFightType);
-                Transform transform2 = this.mHeroInfoForTopArenaLeft.transform.Find("Cups");
+                Transform cups = this.mHeroInfoForTopArenaLeft.transform.Find("Cups");
                 // Five fixed slots: a missing Cup child is skipped by the null check, and slots at
                 // or beyond WinTimes are hidden. Example: WinTimes 3 with results true, false
                 // shows left Cup0 to Cup2, with Cup0 lit and Cup1 and Cup2 dimmed.
                 for (int i = 0; i < 5; i++)
                 {
-                    transform = transform2.Find("Cup" + i);
+                    transform = cups.Find("Cup" + i);
                     if (null != transform)
                     {
                         if (i < peakArenaFormat.WinTimes)
@@ -737,34 +737,34 @@ namespace Battle
                 // The right side mirrors the left with the test inverted, so false lights its cup.
                 // With true, false, the right Cup1 is lit and Cup0 and Cup2 are dimmed. Its pulse
                 // uses duration 3 instead of 1.5.
-                transform2 = this.mHeroInfoForTopArenaRight.transform.Find("Cups");
+                cups = this.mHeroInfoForTopArenaRight.transform.Find("Cups");
                 for (int j = 0; j < 5; j++)
                 {
-                    transform = transform2.Find("Cup" + j);
+                    transform = cups.Find("Cup" + j);
                     if (null != transform)
                     {
                         if (j < peakArenaFormat.WinTimes)
                         {
                             transform.gameObject.SetActive(true);
-                            UISprite sprite2 = transform.gameObject.GetComponent<UISprite>();
+                            UISprite sprite = transform.gameObject.GetComponent<UISprite>();
                             if ((j < resultList.Count) && !resultList[j])
                             {
-                                sprite2.color = Color.white;
+                                sprite.color = Color.white;
                             }
                             else
                             {
-                                sprite2.color = new Color(0f, 0f, 0f, 0.5f);
+                                sprite.color = new Color(0f, 0f, 0f, 0.5f);
                             }
                             if ((j == (BattleGlobal.curReportIdx - 1)) && !resultList[BattleGlobal.curReportIdx - 1])
                             {
-                                TweenScale scale2 = transform.gameObject.GetComponent<TweenScale>();
-                                scale2.from = new Vector3(1f, 1f);
-                                scale2.to = new Vector3(1.5f, 1.5f);
-                                scale2.delay = 0.3f;
-                                scale2.duration = 3f;
-                                scale2.style = UITweener.Style.Once;
-                                scale2.PlayForward();
-                                scale2.PlayReverse();
+                                TweenScale scale = transform.gameObject.GetComponent<TweenScale>();
+                                scale.from = new Vector3(1f, 1f);
+                                scale.to = new Vector3(1.5f, 1.5f);
+                                scale.delay = 0.3f;
+                                scale.duration = 3f;
+                                scale.style = UITweener.Style.Once;
+                                scale.PlayForward();
+                                scale.PlayReverse();
                             }
                         }
                         else
@@ -776,46 +776,46 @@ namespace Battle
                 // The left panel shows the local player. The icon atlas comes from the portrait
                 // hero's Icon, and hero type 1 takes its sprite name from MountProxy using
                 // CampProxy's static last rank.
-                PlayerProxy proxy2 = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-                CampProxy proxy3 = Facade.Instance.RetrieveProxy(CampProxy.NAME) as CampProxy;
-                Hero hero = DBStore.instance.getHero((int) proxy2.playerBaseInfo.playerPicID);
+                PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+                CampProxy campProxy = Facade.Instance.RetrieveProxy(CampProxy.NAME) as CampProxy;
+                Hero hero = DBStore.instance.getHero((int) playerProxy.playerBaseInfo.playerPicID);
                 transform = this.mHeroInfoForTopArenaLeft.transform.Find("HeroIconBG/HeroIcon");
-                UISprite component = transform.gameObject.GetComponent<UISprite>();
-                component.atlas = Game.GetResourceManager().GetIconAtlasByKey(hero.Icon);
-                if (((proxy3 != null) && (hero != null)) && (hero.HeroType == 1))
+                UISprite iconSprite = transform.gameObject.GetComponent<UISprite>();
+                iconSprite.atlas = Game.GetResourceManager().GetIconAtlasByKey(hero.Icon);
+                if (((campProxy != null) && (hero != null)) && (hero.HeroType == 1))
                 {
-                    component.spriteName = MountProxy.GetRoleIconByTitleID((int) proxy2.playerBaseInfo.playerPicID, CampProxy.mLastSelfRank);
+                    iconSprite.spriteName = MountProxy.GetRoleIconByTitleID((int) playerProxy.playerBaseInfo.playerPicID, CampProxy.mLastSelfRank);
                 }
                 else
                 {
-                    component.spriteName = hero.Icon;
+                    iconSprite.spriteName = hero.Icon;
                 }
                 transform = this.mHeroInfoForTopArenaLeft.transform.Find("Name");
-                UILabel label = transform.gameObject.GetComponent<UILabel>();
-                label.text = "[b][b]" + proxy2.playerBaseInfo.name;
+                UILabel nameLabel = transform.gameObject.GetComponent<UILabel>();
+                nameLabel.text = "[b][b]" + playerProxy.playerBaseInfo.name;
                 transform = this.mHeroInfoForTopArenaLeft.transform.Find("LevelBG/Level");
-                UILabel label2 = transform.gameObject.GetComponent<UILabel>();
-                label2.text = "[b]" + proxy2.playerBaseInfo.level;
+                UILabel levelLabel = transform.gameObject.GetComponent<UILabel>();
+                levelLabel.text = "[b]" + playerProxy.playerBaseInfo.level;
                 // The right panel shows the opponent from CurrentPlayerData.showInfo, and for a
                 // type-1 hero it passes that player's campTitle.
                 transform = this.mHeroInfoForTopArenaRight.transform.Find("HeroIconBG/HeroIcon");
-                component = transform.gameObject.GetComponent<UISprite>();
+                iconSprite = transform.gameObject.GetComponent<UISprite>();
                 hero = DBStore.instance.getHero((int) proxy.CurrentPlayerData.showInfo.avatarId);
-                component.atlas = Game.GetResourceManager().GetIconAtlasByKey(hero.Icon);
+                iconSprite.atlas = Game.GetResourceManager().GetIconAtlasByKey(hero.Icon);
                 if ((hero != null) && (hero.HeroType == 1))
                 {
-                    component.spriteName = MountProxy.GetRoleIconByTitleID((int) proxy.CurrentPlayerData.showInfo.avatarId, proxy.CurrentPlayerData.showInfo.campTitle);
+                    iconSprite.spriteName = MountProxy.GetRoleIconByTitleID((int) proxy.CurrentPlayerData.showInfo.avatarId, proxy.CurrentPlayerData.showInfo.campTitle);
                 }
                 else
                 {
-                    component.spriteName = hero.Icon;
+                    iconSprite.spriteName = hero.Icon;
                 }
                 transform = this.mHeroInfoForTopArenaRight.transform.Find("Name");
-                label = transform.gameObject.GetComponent<UILabel>();
-                label.text = "[b][b]" + proxy.CurrentPlayerData.showInfo.roleName;
+                nameLabel = transform.gameObject.GetComponent<UILabel>();
+                nameLabel.text = "[b][b]" + proxy.CurrentPlayerData.showInfo.roleName;
                 transform = this.mHeroInfoForTopArenaRight.transform.Find("LevelBG/Level");
-                label2 = transform.gameObject.GetComponent<UILabel>();
-                label2.text = "[b]" + proxy.CurrentPlayerData.showInfo.level;
+                levelLabel = transform.gameObject.GetComponent<UILabel>();
+                levelLabel.text = "[b]" + proxy.CurrentPlayerData.showInfo.level;
             }
             else
             {
@@ -966,9 +966,9 @@ namespace Battle
                         }
                         // Refreshes every registered bar, not just the new one, and reaches this
                         // instance through InterCmdCtrl.sInstance.mBattleHudSys.
-                        foreach (int num in InterCmdCtrl.sInstance.mBattleHudSys.pBloodAngryPartDic.Keys)
+                        foreach (int hudId in InterCmdCtrl.sInstance.mBattleHudSys.pBloodAngryPartDic.Keys)
                         {
-                            InterCmdCtrl.sInstance.mBattleHudSys.pBloodAngryPartDic[num].ShowTR((uint) num);
+                            InterCmdCtrl.sInstance.mBattleHudSys.pBloodAngryPartDic[hudId].ShowTR((uint) hudId);
                         }
                     }
                     else
@@ -1099,14 +1099,14 @@ namespace Battle
         {
             int count = this.mActiveHudList.Count;
             this.mActiveHudList.Sort(0, count, BloodAngryPart.cmp);
-            int num2 = 0;
+            int depth = 0;
             for (int i = 0; i < count; i++)
             {
-                this.mActiveHudList[i].bkgEffectDepth = num2++;
-                this.mActiveHudList[i].backGrdDepth = num2++;
-                this.mActiveHudList[i].bloodFadeDepth = num2++;
-                this.mActiveHudList[i].bloodForeGrdDepth = num2++;
-                this.mActiveHudList[i].angryElemDepth = num2++;
+                this.mActiveHudList[i].bkgEffectDepth = depth++;
+                this.mActiveHudList[i].backGrdDepth = depth++;
+                this.mActiveHudList[i].bloodFadeDepth = depth++;
+                this.mActiveHudList[i].bloodForeGrdDepth = depth++;
+                this.mActiveHudList[i].angryElemDepth = depth++;
             }
         }
 
@@ -1435,10 +1435,10 @@ namespace Battle
                 this.fadeTex.alpha = 0f;
                 this.fadeTex.gameObject.SetActive(false);
             }
-            UTween.ChangeFinishDelegate delegate2 = userData as UTween.ChangeFinishDelegate;
-            if (delegate2 != null)
+            UTween.ChangeFinishDelegate finishDelegate = userData as UTween.ChangeFinishDelegate;
+            if (finishDelegate != null)
             {
-                delegate2(null);
+                finishDelegate(null);
             }
         }
 
@@ -1463,22 +1463,22 @@ namespace Battle
         public void Fade(bool fadeToDark, float fadeTime, bool effectByTimeScale, UTween.ChangeFinishDelegate del)
         {
             float duration;
-            bool flag;
+            bool wasFading;
             if (this.mFadeTween.IsChanging())
             {
-                flag = true;
+                wasFading = true;
                 this.mFadeTween.FinishChanging(true, true);
             }
             else
             {
-                flag = false;
+                wasFading = false;
             }
             // Activated before the tween starts, because a finished fade-out leaves the overlay
             // hidden.
             this.fadeTex.gameObject.SetActive(true);
             if (fadeToDark)
             {
-                if (flag)
+                if (wasFading)
                 {
                     this.mFadeTween.from = this.fadeTex.alpha;
                     this.mFadeTween.to = 1f;
@@ -1494,7 +1494,7 @@ namespace Battle
                     duration = fadeTime;
                 }
             }
-            else if (flag)
+            else if (wasFading)
             {
                 this.mFadeTween.from = this.fadeTex.alpha;
                 this.mFadeTween.to = 0f;
@@ -1626,7 +1626,7 @@ namespace Battle
             Ray ray = this.mCam.ScreenPointToRay(pos);
             RaycastHit hit;
             // One-bit mask built from the layer index that NameToLayer returns for "Player".
-            LayerMask mask = ((int) 1) << LayerMask.NameToLayer("Player");
+            LayerMask mask = 1 << LayerMask.NameToLayer("Player");
             if (Physics.Raycast(ray, out hit, 500f, mask) && (hit.collider != null))
             {
                 if (hit.collider.CompareTag("Player"))
@@ -1711,15 +1711,15 @@ namespace Battle
             {
                 transform = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "UIPanel/TopRightAnchor/SmallSkill");
             }
-            GameObject obj2 = UnityEngine.Object.Instantiate<GameObject>(transform.gameObject, transform.localPosition, Quaternion.identity);
-            obj2.transform.parent = transform.transform.parent;
-            obj2.transform.localScale = transform.transform.localScale;
-            obj2.gameObject.SetActive(true);
-            PublicFunction.GetComponentByLocalPath<UILabel>(obj2.gameObject, "Name").text = str;
-            UnityEngine.Object.Destroy(obj2, 1.8f);
+            GameObject clone = UnityEngine.Object.Instantiate<GameObject>(transform.gameObject, transform.localPosition, Quaternion.identity);
+            clone.transform.parent = transform.transform.parent;
+            clone.transform.localScale = transform.transform.localScale;
+            clone.gameObject.SetActive(true);
+            PublicFunction.GetComponentByLocalPath<UILabel>(clone.gameObject, "Name").text = str;
+            UnityEngine.Object.Destroy(clone, 1.8f);
             // Destroy with a delay is deferred, so the clone can still be changed here after the
             // call.
-            PublicFunction.GetComponentByLocalPath<PFixParticle>(obj2.gameObject, "SG_Eft_UI_Battle_S_Power").mInitFlag = false;
+            PublicFunction.GetComponentByLocalPath<PFixParticle>(clone.gameObject, "SG_Eft_UI_Battle_S_Power").mInitFlag = false;
         }
 
         /// <summary>
