@@ -317,13 +317,13 @@ public class AgentLocomotion : MonoBehaviour
                 {
                     if (MathAbs(transform.localPosition.z + 1000 - (hit.transform.localPosition.z + 1000)) <= 2.5f)
                     {
-                        foreach (EnumNPCChoose str in Enum.GetValues(typeof (EnumNPCChoose)))
+                        foreach (EnumNPCChoose npc in Enum.GetValues(typeof (EnumNPCChoose)))
                         {
-                            if (str.ToString() == hit.transform.gameObject.name)
+                            if (npc.ToString() == hit.transform.gameObject.name)
                             {
                                 SetDestination(transform.position);
                                 agent.isStopped = true;
-                                NowChooseNPC = str;
+                                NowChooseNPC = npc;
                                 if (PublicFunction.ShowLogSign)
                                 {
                                     Debug.Log("已经在当前点");
@@ -340,11 +340,11 @@ public class AgentLocomotion : MonoBehaviour
                 target = hit.point;
                 target += new Vector3(UnityEngine.Random.Range(-2.0f, 2.0f), UnityEngine.Random.Range(-2.0f, 2.0f),
                     UnityEngine.Random.Range(-2.0f, 2.0f));
-                foreach (EnumNPCChoose str in Enum.GetValues(typeof (EnumNPCChoose)))
+                foreach (EnumNPCChoose npc in Enum.GetValues(typeof (EnumNPCChoose)))
                 {
-                    if (str.ToString() == hit.transform.gameObject.name)
+                    if (npc.ToString() == hit.transform.gameObject.name)
                     {
-                        NowChooseNPC = str;
+                        NowChooseNPC = npc;
                     }
                 }
                 SetDestination(target);
@@ -1292,7 +1292,7 @@ public class AgentLocomotion : MonoBehaviour
                     //烤肉
                     mPlayerProxy.SendReqGetBun();
 
-                    int noe_hour = (int)Game.GetTimeManager().serverDataTime().Hour;
+                    int nowHour = Game.GetTimeManager().serverDataTime().Hour;
                     string str1 = ((DBStore)DBStore.instance).getRoleBase(139).Value;
                     string str2 = ((DBStore)DBStore.instance).getRoleBase(140).Value;
 
@@ -1311,22 +1311,22 @@ public class AgentLocomotion : MonoBehaviour
                     int num2_1 = int.Parse(str2_bak1[0]);
                     int num2_2 = int.Parse(str2_bak2[0]);
 
-                    if (0 <= noe_hour && noe_hour < num1_1)
+                    if (0 <= nowHour && nowHour < num1_1)
                     {
                         Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("RecoverSpiritcode1"));
                     }
-                    else if (num1_1 <= noe_hour && noe_hour < num1_2)
+                    else if (num1_1 <= nowHour && nowHour < num1_2)
                     {
                         if (mPlayerProxy.bunState.bunStateAM != 0)
                         {
                             Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("RecoverSpiritcode2"));
                         }
                     }
-                    else if (num1_2 <= noe_hour && noe_hour < num2_1)
+                    else if (num1_2 <= nowHour && nowHour < num2_1)
                     {
                         Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("RecoverSpiritcode2"));
                     }
-                    else if (num2_1 <= noe_hour && noe_hour < num2_2)
+                    else if (num2_1 <= nowHour && nowHour < num2_2)
                     {
                         if (mPlayerProxy.bunState.bunStatePM != 0)
                         {

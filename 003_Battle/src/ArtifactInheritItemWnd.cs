@@ -579,7 +579,7 @@ public class ArtifactInheritItemWnd : MonoBehaviour
 			}
 		}
 		high = orV3.y;
-		int num = 0;
+		int rowCount = 0;
 		if(info.InitialProperty.Count>0){
 			GameObject basisPro=Instantiate(basisProperty.gameObject) as GameObject;
 			basisPro.SetActive(true);
@@ -606,17 +606,17 @@ public class ArtifactInheritItemWnd : MonoBehaviour
 					proValue.text=string.Format("[b]{0}",proerty.Value);
 
 					proObject.transform.parent=propertyPar;
-					proObject.transform.localPosition=new Vector3(0,5-30*num,0);
+					proObject.transform.localPosition=new Vector3(0,5-30*rowCount,0);
 					proObject.transform.localScale=Vector3.one;
 
 					
 					
-					num++;
+					rowCount++;
 				}
 			}
-			bg.SetDimensions(389,32*num);
+			bg.SetDimensions(389,32*rowCount);
 			labelList.Add(basisPro);
-			high-=32*(num+1)+5;
+			high-=32*(rowCount+1)+5;
 		}
 		if (info.ServerEquipInfo.vecSteelInfo.Count > 0)
 		{
@@ -628,7 +628,7 @@ public class ArtifactInheritItemWnd : MonoBehaviour
 			proObject.transform.parent=disPar.transform;
 			proObject.transform.localScale=Vector3.one;
 			proObject.transform.localPosition=new Vector3(0,high);
-			num=0;
+			rowCount=0;
 			for (int i = 0; i < info.ServerEquipInfo.vecSteelInfo.Count; i++)
 			{
 				GameObject proChildObject =(GameObject) Instantiate(propertyItem.gameObject) ;
@@ -641,18 +641,18 @@ public class ArtifactInheritItemWnd : MonoBehaviour
 				proValue.text=string.Format("[b]{0}",(int)info.ServerEquipInfo.vecSteelInfo[i].dwCount);
 				
 				proChildObject.transform.parent=propertyPar;
-				proChildObject.transform.localPosition=new Vector3(0,5-30*num,0);
+				proChildObject.transform.localPosition=new Vector3(0,5-30*rowCount,0);
 				proChildObject.transform.localScale=Vector3.one;
 				
 				
 				
 				
-				num++;
+				rowCount++;
 			}
 			
-			bg.SetDimensions(389,32*num);
+			bg.SetDimensions(389,32*rowCount);
 			labelList.Add(proObject);
-			high-=32*(num+1)+5;
+			high-=32*(rowCount+1)+5;
 		}
 		if (info.Star != null)
 		{

@@ -529,7 +529,7 @@ public class ArtifactMainWnd : MonoBehaviour
             labelList.Clear();
         }
         h = orV3.y;
-        int num = 0;
+        int rowCount = 0;
 
         if (info.InitialProperty.Count > 0)
         {
@@ -560,14 +560,14 @@ public class ArtifactMainWnd : MonoBehaviour
                     name.color = new Color32(109, 74, 42, 255);
                     value.text = string.Format("[b]{0}", property.Value);
                     go.transform.parent = propertyPar;
-                    go.transform.localPosition = new Vector3(0, 5f - 30f * num, 0);
+                    go.transform.localPosition = new Vector3(0, 5f - 30f * rowCount, 0);
                     go.transform.localScale = Vector3.one;
-                    num++;
+                    rowCount++;
                 }
             }
-            bg.SetDimensions(230, 32 * num);
+            bg.SetDimensions(230, 32 * rowCount);
             labelList.Add(bPropertyPar);
-            h -= 32 * (num + 1) + 5;
+            h -= 32 * (rowCount + 1) + 5;
         }
 
         if (info.ServerEquipInfo.vecSteelInfo.Count > 0)
@@ -580,7 +580,7 @@ public class ArtifactMainWnd : MonoBehaviour
             aPropertyPar.transform.parent = disPar.transform;
             aPropertyPar.transform.localScale = Vector3.one;
             aPropertyPar.transform.localPosition = new Vector3(0, h, 0);
-            num = 0;
+            rowCount = 0;
             for (int j = 0; j < info.ServerEquipInfo.vecSteelInfo.Count; j++)
             {
                 GameObject go = GameObject.Instantiate(this.propertyItem.gameObject) as GameObject;
@@ -595,13 +595,13 @@ public class ArtifactMainWnd : MonoBehaviour
                 value.text = string.Format("[b]{0}", (int)info.ServerEquipInfo.vecSteelInfo[j].dwCount);
                 go.transform.parent = propertyPar;
                 name.color = new Color32(109, 74, 42, 255);
-                go.transform.localPosition = new Vector3(0, 5f - 30f * num, 0);
+                go.transform.localPosition = new Vector3(0, 5f - 30f * rowCount, 0);
                 go.transform.localScale = Vector3.one;
-                num++;
+                rowCount++;
             }
-            bg.SetDimensions(230, 32 * num);
+            bg.SetDimensions(230, 32 * rowCount);
             labelList.Add(aPropertyPar);
-            h -= 32 * (num + 1) + 5;
+            h -= 32 * (rowCount + 1) + 5;
         }
 
         if (info.Star != null)

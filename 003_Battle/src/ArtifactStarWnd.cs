@@ -171,17 +171,17 @@ public class ArtifactStarWnd : MonoBehaviour
                 go.transform.parent = iconPar1.transform;
                 go.transform.localScale = Vector3.one;
                 go.transform.localPosition = Vector3.zero;
-                UILabel num = PublicFunction.GetComponentByLocalPath<UILabel>(iconPar1, "Num");
+                UILabel countLabel = PublicFunction.GetComponentByLocalPath<UILabel>(iconPar1, "Num");
                 // Shows owned/required, for example "3/5", which is coloured red because 3 is
                 // below 5.
-                num.text = string.Format("[b]{0}/{1}", mPBProxy.GetItemCountByID(artityStar.CostItem2[0].id), artityStar.CostItem2[0].count);
+                countLabel.text = string.Format("[b]{0}/{1}", mPBProxy.GetItemCountByID(artityStar.CostItem2[0].id), artityStar.CostItem2[0].count);
                 if (mPBProxy.GetItemCountByID(artityStar.CostItem2[0].id) >= artityStar.CostItem2[0].count)
                 {
-                    num.color = new Color32(89, 65, 49, 255); ;
+                    countLabel.color = new Color32(89, 65, 49, 255); ;
                 }
                 else
                 {
-                    num.color = Color.red;
+                    countLabel.color = Color.red;
                 }
                 iconPar1.gameObject.SetActive(true);
                 // Clicking the icon opens the source window for the clicked icon's item id.

@@ -66,9 +66,9 @@ public class CampGrainRanking : MonoBehaviour
                 for (int i = 0; i < campGrainProxy.CampRankings.Count; ++i)
                 {
                     NGCampScore campScore = campGrainProxy.CampRankings[i];
-                    GameObject obj = NGUITools.AddChild(m_campUIGrid.gameObject, m_campRankingPrefab);
-                    obj.SetActive(true);
-                    Transform trans = obj.transform;
+                    GameObject campRow = NGUITools.AddChild(m_campUIGrid.gameObject, m_campRankingPrefab);
+                    campRow.SetActive(true);
+                    Transform trans = campRow.transform;
                     //排名
                     getLabel(trans, "Rank").text = string.Format("[b]{0}", (i + 1));
                     //国名
@@ -77,7 +77,7 @@ public class CampGrainRanking : MonoBehaviour
                     getLabel(trans, "Num").text = string.Format("[b]{0}", campScore.score);
                     //奖励
                     getLabel(trans, "Reward").text = string.Format("[b]{0}", arr[i]);
-                    m_campList.Add(obj);
+                    m_campList.Add(campRow);
                 }
                 m_campUIGrid.Reposition();
 
@@ -108,7 +108,7 @@ public class CampGrainRanking : MonoBehaviour
             CampGrainProxy campGrainProxy = Facade.Instance.RetrieveProxy(CampGrainProxy.NAME) as CampGrainProxy;
             PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
             PlayerBaseInfo info = playerProxy.playerBaseInfo;
-            bool flag = false;
+            bool isSelfListed = false;
             m_allCampAllScore = 0;
             // One pass finds the player's own faction entry and sums every faction's score into
             // m_allCampAllScore.
@@ -134,11 +134,11 @@ public class CampGrainRanking : MonoBehaviour
                     // times 0.001 is 0.208, shown as 20.8%.
                     float percent = (Mathf.RoundToInt(campGrainProxy.RoleRankings[i].score / ((float)m_myCampAllScore) * 1000)) * 0.001f;
                     setSelfMsg(i + 1, campGrainProxy.RoleRankings[i].roleName, campGrainProxy.RoleRankings[i].score, percent);
-                    flag = true;
+                    isSelfListed = true;
                     break;
                 }
             }
-            if (!flag)
+            if (!isSelfListed)
             {
                 // When the player is not in the received list, their own rank is requested
                 // separately instead of filling the self row here.

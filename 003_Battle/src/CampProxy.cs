@@ -881,30 +881,30 @@ public class CampProxy : NetProxy
 				PlayerBaseInfo playerbaseinfo = playerProxy.playerBaseInfo;
 				for (int i = 0; i < msgBody.records.Count; i++)
 				{
-					string str = string.Empty;
+					string recordText = string.Empty;
 					if (playerbaseinfo.userID == msgBody.records[i].attackerId)
 					{
 						if (msgBody.records[i].win == 1)
 						{
-							str = string.Format(Game.GetLanguageByKey("CampWar00000003"), string.Empty, msgBody.records[i].defenderName, Game.GetLanguageByKey("CampWar00000005"));
+							recordText = string.Format(Game.GetLanguageByKey("CampWar00000003"), string.Empty, msgBody.records[i].defenderName, Game.GetLanguageByKey("CampWar00000005"));
 						}
 						else
 						{
-							str = string.Format(Game.GetLanguageByKey("CampWar00000003"), string.Empty, msgBody.records[i].defenderName, Game.GetLanguageByKey("CampWar00000006"));
+							recordText = string.Format(Game.GetLanguageByKey("CampWar00000003"), string.Empty, msgBody.records[i].defenderName, Game.GetLanguageByKey("CampWar00000006"));
 						}
 					}
 					else if (playerbaseinfo.userID == msgBody.records[i].defenderId)
 					{
 						if (msgBody.records[i].win == 1)
 						{
-							str = string.Format(Game.GetLanguageByKey("CampWar00000004"), msgBody.records[i].attackerName, string.Empty, Game.GetLanguageByKey("CampWar00000006"));
+							recordText = string.Format(Game.GetLanguageByKey("CampWar00000004"), msgBody.records[i].attackerName, string.Empty, Game.GetLanguageByKey("CampWar00000006"));
 						}
 						else
 						{
-							str = string.Format(Game.GetLanguageByKey("CampWar00000004"), msgBody.records[i].attackerName, string.Empty, Game.GetLanguageByKey("CampWar00000005"));
+							recordText = string.Format(Game.GetLanguageByKey("CampWar00000004"), msgBody.records[i].attackerName, string.Empty, Game.GetLanguageByKey("CampWar00000005"));
 						}
 					}
-					mFightRecordListInfo.Add(str);
+					mFightRecordListInfo.Add(recordText);
 				}
                 if (mFightRecordListInfo.Count >= 8)
                 {
@@ -933,30 +933,30 @@ public class CampProxy : NetProxy
 				PlayerProxy playerProxy = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
 				PlayerBaseInfo playerbaseinfo = playerProxy.playerBaseInfo;
 
-				string str = string.Empty;
+				string recordText = string.Empty;
 				if (playerbaseinfo.userID == msgBody.records.attackerId)
 				{
 					if (msgBody.records.win == 1)
 					{
-						str = string.Format(Game.GetLanguageByKey("CampWar00000003"), string.Empty, msgBody.records.defenderName, Game.GetLanguageByKey("CampWar00000005"));
+						recordText = string.Format(Game.GetLanguageByKey("CampWar00000003"), string.Empty, msgBody.records.defenderName, Game.GetLanguageByKey("CampWar00000005"));
 					}
 					else
 					{
-						str = string.Format(Game.GetLanguageByKey("CampWar00000003"), string.Empty, msgBody.records.defenderName, Game.GetLanguageByKey("CampWar00000006"));
+						recordText = string.Format(Game.GetLanguageByKey("CampWar00000003"), string.Empty, msgBody.records.defenderName, Game.GetLanguageByKey("CampWar00000006"));
 					}
 				}
 				else if (playerbaseinfo.userID == msgBody.records.defenderId)
 				{
 					if (msgBody.records.win == 1)
 					{
-						str = string.Format(Game.GetLanguageByKey("CampWar00000004"), msgBody.records.attackerName, string.Empty, Game.GetLanguageByKey("CampWar00000006"));
+						recordText = string.Format(Game.GetLanguageByKey("CampWar00000004"), msgBody.records.attackerName, string.Empty, Game.GetLanguageByKey("CampWar00000006"));
 					}
 					else
 					{
-						str = string.Format(Game.GetLanguageByKey("CampWar00000004"), msgBody.records.attackerName, string.Empty, Game.GetLanguageByKey("CampWar00000005"));
+						recordText = string.Format(Game.GetLanguageByKey("CampWar00000004"), msgBody.records.attackerName, string.Empty, Game.GetLanguageByKey("CampWar00000005"));
 					}
 				}
-				mFightRecordListInfo.Add(str);
+				mFightRecordListInfo.Add(recordText);
                 
 				SendFightSelf();
                 if (mFightRecordListInfo.Count >= 8)

@@ -29,14 +29,14 @@ this.isGetReward = false;
 if (this.descConentLabel != null)
 {
 Rules rules = DBStore.instance.getRules(305);
-string[] array = rules.Des.Split(new char[]
+string[] descKeys = rules.Des.Split(new char[]
 {
 ','
 });
 string text = string.Empty;
-for (int i = 0; i < array.Length; i++)
+for (int i = 0; i < descKeys.Length; i++)
 {
-text = text + Game.GetLanguageByKey(array[i]) + "\n";
+text = text + Game.GetLanguageByKey(descKeys[i]) + "\n";
 }
 this.descConentLabel.text = Game.GetLanguageByKey(text);
 }
@@ -67,14 +67,14 @@ this.isGetReward = false;
 if (this.descConentLabel != null)
 {
 Rules rules = DBStore.instance.getRules(305);
-string[] array = rules.Des.Split(new char[]
+string[] descKeys = rules.Des.Split(new char[]
 {
 ','
 });
 string text = string.Empty;
-for (int i = 0; i < array.Length; i++)
+for (int i = 0; i < descKeys.Length; i++)
 {
-text = text + Game.GetLanguageByKey(array[i]) + "\n";
+text = text + Game.GetLanguageByKey(descKeys[i]) + "\n";
 }
 this.descConentLabel.text = Game.GetLanguageByKey(text);
 }
@@ -118,64 +118,64 @@ for (int i = CampThroughProxy.startThroughID; i <= CampThroughProxy.endThroughID
 {
 CampThroughItem campThroughItembyLevelAndThrough = DBStore.instance.getCampThroughItembyLevelAndThrough(level, i);
 List<IDCount> itemGet = campThroughItembyLevelAndThrough.ItemGet;
-GameObject gameObject = UnityEngine.Object.Instantiate(this.rewardItemObj) as GameObject;
-gameObject.transform.parent = this.rewardAttachObj.transform;
-gameObject.transform.localScale = Vector3.one;
-gameObject.transform.localPosition = new Vector3(0f, (float)(-37 * (i - 1)), 0f);
-gameObject.gameObject.SetActive(true);
+GameObject rewardRow = UnityEngine.Object.Instantiate(this.rewardItemObj) as GameObject;
+rewardRow.transform.parent = this.rewardAttachObj.transform;
+rewardRow.transform.localScale = Vector3.one;
+rewardRow.transform.localPosition = new Vector3(0f, (float)(-37 * (i - 1)), 0f);
+rewardRow.gameObject.SetActive(true);
 if (i % 2 == 0)
 {
-gameObject.transform.Find("Sprite").gameObject.SetActive(false);
+rewardRow.transform.Find("Sprite").gameObject.SetActive(false);
 }
-int num = 0;
+int iconIndex = 0;
 using (List<IDCount>.Enumerator enumerator = itemGet.GetEnumerator())
 {
 while (enumerator.MoveNext())
 {
-IDCount current = enumerator.Current;
-GameObject component = gameObject.transform.Find("Icons").gameObject;
-UILabel component2 = gameObject.transform.Find("title").gameObject.GetComponent<UILabel>();
-component2.text = Game.GetLanguageByKeyValue("CampThroughUI00000019", new object[]
+IDCount reward = enumerator.Current;
+GameObject iconsRoot = rewardRow.transform.Find("Icons").gameObject;
+UILabel titleLabel = rewardRow.transform.Find("title").gameObject.GetComponent<UILabel>();
+titleLabel.text = Game.GetLanguageByKeyValue("CampThroughUI00000019", new object[]
 {
 i
 });
-GameObject iconByKey = Game.GetResourceManager().GetIconByKey(null, current.id, IconType.ItemIcon, 10, IconSize.Fine);
-iconByKey.GetComponent<UIIconManager>().SetIconCount(current.count);
+GameObject iconByKey = Game.GetResourceManager().GetIconByKey(null, reward.id, IconType.ItemIcon, 10, IconSize.Fine);
+iconByKey.GetComponent<UIIconManager>().SetIconCount(reward.count);
 iconByKey.GetComponent<UIIconManager>().quantity.transform.localPosition = new Vector3(-330f, 0f, 0f);
-iconByKey.GetComponent<UIIconManager>().quantity.text = string.Format("[b]{0}x[-]", current.count);
+iconByKey.GetComponent<UIIconManager>().quantity.text = string.Format("[b]{0}x[-]", reward.count);
 iconByKey.GetComponent<UIIconManager>().quantity.transform.localScale = new Vector3(4f, 4f, 4f);
 iconByKey.GetComponent<UIIconManager>().ActiveIconName(false);
-iconByKey.transform.parent = component.transform;
+iconByKey.transform.parent = iconsRoot.transform;
 iconByKey.transform.localScale = new Vector3(0.25f, 0.25f, 0.25f);
-iconByKey.transform.localPosition = new Vector3((float)(num * -150), 0f, 0f);
-iconByKey.name = current.id.ToString();
+iconByKey.transform.localPosition = new Vector3((float)(iconIndex * -150), 0f, 0f);
+iconByKey.name = reward.id.ToString();
 ErrorCodeWnd.ItemCoinCollectInfo itemCoinCollectInfo = new ErrorCodeWnd.ItemCoinCollectInfo();
 itemCoinCollectInfo.type = 0;
-itemCoinCollectInfo.tid = (uint)current.id;
-itemCoinCollectInfo.count = current.count;
+itemCoinCollectInfo.tid = (uint)reward.id;
+itemCoinCollectInfo.count = reward.count;
 itemCoinCollectInfo.pos = iconByKey.transform.position;
 itemCoinCollect.collects.Add(itemCoinCollectInfo);
-num++;
+iconIndex++;
 }
 }
 }
 if (getRewardBack)
 {
-Facade.Instance.SendNotification(1114119, itemCoinCollect, null);
+Facade.Instance.SendNotification(NotifyID.MAINPLCOLLECT_REFRESH, itemCoinCollect, null);
 base.gameObject.SetActive(false);
 }
 }
 
 public void OnClickRewardIcon(GameObject go)
 {
-int num = 0;
-int.TryParse(go.name, out num);
-if (num > 0)
+int itemId = 0;
+int.TryParse(go.name, out itemId);
+if (itemId > 0)
 {
 VIPProxy vIPProxy = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
 if (vIPProxy != null)
 {
-vIPProxy.OpenTipById(num);
+vIPProxy.OpenTipById(itemId);
 }
 }
 }

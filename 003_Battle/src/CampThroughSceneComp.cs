@@ -150,12 +150,12 @@ this.PlayMainRoleIdle();
 }
 else
 {
-foreach (NGTRunalotteryRecord current in campThroughInfo.records)
+foreach (NGTRunalotteryRecord record in campThroughInfo.records)
 {
-if ((int)current.pos > 0 && (int)current.pos - 1 < this.allCardItems.Count)
+if (record.pos > 0 && record.pos - 1 < this.allCardItems.Count)
 {
-CampThroughCardItemComp campThroughCardItemComp = this.allCardItems[(int)current.pos - 1];
-if ((long)current.type == campThrough.ThroughID)
+CampThroughCardItemComp campThroughCardItemComp = this.allCardItems[record.pos - 1];
+if ((long)record.type == campThrough.ThroughID)
 {
 campThroughCardItemComp.SetCardType(CampThroughCardItemComp.CardType.MARK, true);
 }
@@ -175,16 +175,16 @@ this.PlayMainRoleEndIdle();
 public void PlayCardMoveAnim()
 {
 this.cloneMainRoleEffect.SetActive(false);
-float num = 0f;
+float maxDuration = 0f;
 for (int i = 0; i < CampThroughSceneComp.CARD_COUNT; i++)
 {
 if (i < this.allCardItems.Count)
 {
 CampThroughCardItemComp campThroughCardItemComp = this.allCardItems[i];
-float num2 = campThroughCardItemComp.PlayMove();
-if (num2 > num)
+float duration = campThroughCardItemComp.PlayMove();
+if (duration > maxDuration)
 {
-num = num2;
+maxDuration = duration;
 }
 campThroughCardItemComp.cardFrontEffect.SetActive(false);
 campThroughCardItemComp.cardBGEffect.SetActive(false);
@@ -193,7 +193,7 @@ campThroughCardItemComp.cardOpenEffect.SetActive(false);
 }
 }
 this.PlayMainRoleMove();
-base.StartCoroutine(this._playCardMoveAnimEnd(num));
+base.StartCoroutine(this._playCardMoveAnimEnd(maxDuration));
 }
 
 private IEnumerator _playCardMoveAnimEnd(float delayTime)
@@ -279,17 +279,17 @@ componentInChildren.Play("LotteryIdle");
 
 public void PlayCardBack(bool justBack = false)
 {
-float num = 0f;
+float maxDuration = 0f;
 this.cloneMainRoleEffect.SetActive(false);
 for (int i = 0; i < CampThroughSceneComp.CARD_COUNT; i++)
 {
 if (i < this.allCardItems.Count)
 {
 CampThroughCardItemComp campThroughCardItemComp = this.allCardItems[i];
-float num2 = campThroughCardItemComp.PlayBack();
-if (num2 > num)
+float duration = campThroughCardItemComp.PlayBack();
+if (duration > maxDuration)
 {
-num = num2;
+maxDuration = duration;
 }
 campThroughCardItemComp.cardFrontEffect.SetActive(false);
 campThroughCardItemComp.cardBGEffect.SetActive(false);
@@ -302,7 +302,7 @@ NewCampThroughWnd newCampThroughWnd = Facade.Instance.RetrieveMediator(NewCampTh
 newCampThroughWnd.mCampThroughWndComp.titleLabel.gameObject.SetActive(false);
 if (!justBack)
 {
-base.StartCoroutine(this._PlayCardBackEnd(num));
+base.StartCoroutine(this._PlayCardBackEnd(maxDuration));
 }
 }
 
@@ -317,25 +317,25 @@ public bool ShowTurnCardAnim(NGAckStartCampThrough msg)
 CampThroughProxy campThroughProxy = Facade.Instance.RetrieveProxy(CampThroughProxy.NAME) as CampThroughProxy;
 NGAckCampThroughInfo campThroughInfo = campThroughProxy.campThroughInfo;
 CampThrough campThrough = DBStore.instance.getCampThrough((int)msg.tollgateID);
-bool flag = false;
-float num = 0f;
+bool isPass = false;
+float rotationTime = 0f;
 for (int i = 0; i < msg.records.Count; i++)
 {
-int num2 = msg.records[i].pos - 1;
-if (CampThroughSceneComp.CARD_COUNT > num2 && num2 >= 0)
+int cardIndex = msg.records[i].pos - 1;
+if (CampThroughSceneComp.CARD_COUNT > cardIndex && cardIndex >= 0)
 {
-CampThroughCardItemComp campThroughCardItemComp = this.allCardItems[num2];
+CampThroughCardItemComp campThroughCardItemComp = this.allCardItems[cardIndex];
 campThroughCardItemComp.cardOpenEffect.SetActive(true);
-if (campThrough.ThroughID == (int)msg.records[i].type)
+if (campThrough.ThroughID == msg.records[i].type)
 {
 campThroughCardItemComp.SetCardType(CampThroughCardItemComp.CardType.MARK, true);
-num = campThroughCardItemComp.ShowRotationAnim();
-flag = true;
+rotationTime = campThroughCardItemComp.ShowRotationAnim();
+isPass = true;
 }
 else
 {
 campThroughCardItemComp.SetCardType(CampThroughCardItemComp.CardType.GUOGONG, true);
-num = campThroughCardItemComp.ShowRotationAnim();
+rotationTime = campThroughCardItemComp.ShowRotationAnim();
 if (msg.records.Count == 1 && campThroughInfo.records.Count < CampThroughSceneComp.OPEN_CARD_COUNT)
 {
 NewCampThroughWnd newCampThroughWnd = Facade.Instance.RetrieveMediator(NewCampThroughWnd.NAME) as NewCampThroughWnd;
@@ -349,12 +349,12 @@ newCampThroughWnd.mCampThroughWndComp.ShowFlyGetReward(msg.records[i].count);
 }
 int totalGuoGong = 0;
 int guoGongID = 0;
-foreach (NGTRunalotteryRecord current in campThroughInfo.records)
+foreach (NGTRunalotteryRecord record in campThroughInfo.records)
 {
-if ((long)current.type != campThrough.ThroughID)
+if ((long)record.type != campThrough.ThroughID)
 {
-totalGuoGong += current.count;
-guoGongID = (int)current.type;
+totalGuoGong += record.count;
+guoGongID = record.type;
 }
 }
 if (guoGongID == 0)
@@ -365,13 +365,13 @@ if (campBase != null)
 guoGongID = int.Parse(campBase.Value);
 }
 }
-if (flag || campThroughProxy.campThroughInfo.records.Count >= CampThroughSceneComp.OPEN_CARD_COUNT)
+if (isPass || campThroughProxy.campThroughInfo.records.Count >= CampThroughSceneComp.OPEN_CARD_COUNT)
 {
-if (flag)
+if (isPass)
 {
 totalGuoGong += (int)msg.extraCoinReward;
 }
-base.StartCoroutine(this._OpenCardAnimEnd(num + 0.5f, flag, totalGuoGong, guoGongID));
+base.StartCoroutine(this._OpenCardAnimEnd(rotationTime + 0.5f, isPass, totalGuoGong, guoGongID));
 return true;
 }
 return false;

@@ -396,14 +396,14 @@ public class EmbattleProxy : NetProxy
 	/// <returns>存在返回true,反之返回false</returns>
 	public bool assistantEmbattle(uint uid)
 	{
-		bool flag = false;
+		bool isEmbattled = false;
 
 		if (trialsEmbattle != null)
 		{
 			List<ulong> oaTrialsEmbattle = new List<ulong>() { trialsEmbattle.heros.id1, trialsEmbattle.heros.id2, trialsEmbattle.heros.id3, trialsEmbattle.heros.id4, trialsEmbattle.heros.id5, trialsEmbattle.heros.id6 };
 			if (oaTrialsEmbattle.Contains(uid))
 			{
-				flag = true;
+				isEmbattled = true;
 			}
 		}
 
@@ -412,7 +412,7 @@ public class EmbattleProxy : NetProxy
 			List<ulong> oaArenaEmbattle = new List<ulong>() { arenaEmbattle.heros.id1, arenaEmbattle.heros.id2, arenaEmbattle.heros.id3, arenaEmbattle.heros.id4, arenaEmbattle.heros.id5, arenaEmbattle.heros.id6 };
 			if (oaArenaEmbattle.Contains(uid))
 			{
-				flag = true;
+				isEmbattled = true;
 			}
 		}
 
@@ -421,7 +421,7 @@ public class EmbattleProxy : NetProxy
             List<ulong> oaMinedefendEmbattle1 = new List<ulong>() { minedefendEmbattle1.heros.id1, minedefendEmbattle1.heros.id2, minedefendEmbattle1.heros.id3, minedefendEmbattle1.heros.id4, minedefendEmbattle1.heros.id5, minedefendEmbattle1.heros.id6 };
             if (oaMinedefendEmbattle1.Contains(uid))
             {
-                flag = true;
+                isEmbattled = true;
             }
         }
 
@@ -430,7 +430,7 @@ public class EmbattleProxy : NetProxy
             List<ulong> oaMinedefendEmbattle2 = new List<ulong>() { minedefendEmbattle2.heros.id1, minedefendEmbattle2.heros.id2, minedefendEmbattle2.heros.id3, minedefendEmbattle2.heros.id4, minedefendEmbattle2.heros.id5, minedefendEmbattle2.heros.id6 };
             if (oaMinedefendEmbattle2.Contains(uid))
             {
-                flag = true;
+                isEmbattled = true;
             }
         }
 
@@ -439,7 +439,7 @@ public class EmbattleProxy : NetProxy
             List<ulong> oaMinedefendEmbattle3 = new List<ulong>() { minedefendEmbattle3.heros.id1, minedefendEmbattle3.heros.id2, minedefendEmbattle3.heros.id3, minedefendEmbattle3.heros.id4, minedefendEmbattle3.heros.id5, minedefendEmbattle3.heros.id6 };
             if (oaMinedefendEmbattle3.Contains(uid))
             {
-                flag = true;
+                isEmbattled = true;
             }
         }
 
@@ -448,7 +448,7 @@ public class EmbattleProxy : NetProxy
             List<ulong> oaMinedefendEmbattle4 = new List<ulong>() { minedefendEmbattle4.heros.id1, minedefendEmbattle4.heros.id2, minedefendEmbattle4.heros.id3, minedefendEmbattle4.heros.id4, minedefendEmbattle4.heros.id5, minedefendEmbattle4.heros.id6 };
             if (oaMinedefendEmbattle4.Contains(uid))
             {
-                flag = true;
+                isEmbattled = true;
             }
         }
 
@@ -457,11 +457,11 @@ public class EmbattleProxy : NetProxy
             List<ulong> oaMinedefendEmbattle5 = new List<ulong>() { minedefendEmbattle5.heros.id1, minedefendEmbattle5.heros.id2, minedefendEmbattle5.heros.id3, minedefendEmbattle5.heros.id4, minedefendEmbattle5.heros.id5, minedefendEmbattle5.heros.id6 };
             if (oaMinedefendEmbattle5.Contains(uid))
             {
-                flag = true;
+                isEmbattled = true;
             }
         }
 
-		return flag;
+		return isEmbattled;
 	}
 
 	public int OtherEmbattleNum(EmbattleType type)
@@ -470,7 +470,7 @@ public class EmbattleProxy : NetProxy
 		int cur = 0;
 		int total = 0;
 		int _count = 0;
-		List<ulong> list = new List<ulong>();
+		List<ulong> formHeroIds = new List<ulong>();
 		PlayerProxy _PlayerProxy = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
 		foreach (var item in DBStore.instance.FormDic())
 		{
@@ -488,10 +488,10 @@ public class EmbattleProxy : NetProxy
 				if (trialsEmbattle != null)
 				{
 					List<ulong> oaTrialsEmbattle = new List<ulong>() { trialsEmbattle.heros.id1, trialsEmbattle.heros.id2, trialsEmbattle.heros.id3, trialsEmbattle.heros.id4, trialsEmbattle.heros.id5, trialsEmbattle.heros.id6 };
-					list = oaTrialsEmbattle;
-					for(int i = 0; i < list.Count; i++)
+					formHeroIds = oaTrialsEmbattle;
+					for(int i = 0; i < formHeroIds.Count; i++)
 					{
-						if (list[i] != 0)
+						if (formHeroIds[i] != 0)
 						{
 							_count++;
 						}
@@ -503,10 +503,10 @@ public class EmbattleProxy : NetProxy
 				if (arenaEmbattle != null)
 				{
 					List<ulong> oaArenaEmbattle = new List<ulong>() { arenaEmbattle.heros.id1, arenaEmbattle.heros.id2, arenaEmbattle.heros.id3, arenaEmbattle.heros.id4, arenaEmbattle.heros.id5, arenaEmbattle.heros.id6 };
-					list = oaArenaEmbattle;
-					for (int i = 0; i < list.Count; i++)
+					formHeroIds = oaArenaEmbattle;
+					for (int i = 0; i < formHeroIds.Count; i++)
 					{
-						if (list[i] != 0)
+						if (formHeroIds[i] != 0)
 						{
 							_count++;
 						}
@@ -518,10 +518,10 @@ public class EmbattleProxy : NetProxy
                 if (minedefendEmbattle1 != null)
                 {
                     List<ulong> oaMinedefendEmbattle1 = new List<ulong>() { minedefendEmbattle1.heros.id1, minedefendEmbattle1.heros.id2, minedefendEmbattle1.heros.id3, minedefendEmbattle1.heros.id4, minedefendEmbattle1.heros.id5, minedefendEmbattle1.heros.id6 };
-					list = oaMinedefendEmbattle1;
-					for (int i = 0; i < list.Count; i++)
+					formHeroIds = oaMinedefendEmbattle1;
+					for (int i = 0; i < formHeroIds.Count; i++)
 					{
-						if (list[i] != 0)
+						if (formHeroIds[i] != 0)
 						{
 							_count++;
 						}
@@ -533,10 +533,10 @@ public class EmbattleProxy : NetProxy
                 if (minedefendEmbattle2 != null)
                 {
                     List<ulong> oaMinedefendEmbattle2 = new List<ulong>() { minedefendEmbattle2.heros.id1, minedefendEmbattle2.heros.id2, minedefendEmbattle2.heros.id3, minedefendEmbattle2.heros.id4, minedefendEmbattle2.heros.id5, minedefendEmbattle2.heros.id6 };
-					list = oaMinedefendEmbattle2;
-					for (int i = 0; i < list.Count; i++)
+					formHeroIds = oaMinedefendEmbattle2;
+					for (int i = 0; i < formHeroIds.Count; i++)
 					{
-						if (list[i] != 0)
+						if (formHeroIds[i] != 0)
 						{
 							_count++;
 						}
@@ -548,10 +548,10 @@ public class EmbattleProxy : NetProxy
                 if (minedefendEmbattle3 != null)
                 {
                     List<ulong> oaMinedefendEmbattle3 = new List<ulong>() { minedefendEmbattle3.heros.id1, minedefendEmbattle3.heros.id2, minedefendEmbattle3.heros.id3, minedefendEmbattle3.heros.id4, minedefendEmbattle3.heros.id5, minedefendEmbattle3.heros.id6 };
-					list = oaMinedefendEmbattle3;
-					for (int i = 0; i < list.Count; i++)
+					formHeroIds = oaMinedefendEmbattle3;
+					for (int i = 0; i < formHeroIds.Count; i++)
 					{
-						if (list[i] != 0)
+						if (formHeroIds[i] != 0)
 						{
 							_count++;
 						}
@@ -563,10 +563,10 @@ public class EmbattleProxy : NetProxy
                 if (minedefendEmbattle4 != null)
                 {
                     List<ulong> oaMinedefendEmbattle4 = new List<ulong>() { minedefendEmbattle4.heros.id1, minedefendEmbattle4.heros.id2, minedefendEmbattle4.heros.id3, minedefendEmbattle4.heros.id4, minedefendEmbattle4.heros.id5, minedefendEmbattle4.heros.id6 };
-					list = oaMinedefendEmbattle4;
-					for (int i = 0; i < list.Count; i++)
+					formHeroIds = oaMinedefendEmbattle4;
+					for (int i = 0; i < formHeroIds.Count; i++)
 					{
-						if (list[i] != 0)
+						if (formHeroIds[i] != 0)
 						{
 							_count++;
 						}
@@ -578,10 +578,10 @@ public class EmbattleProxy : NetProxy
                 if (minedefendEmbattle5 != null)
                 {
                     List<ulong> oaMinedefendEmbattle5 = new List<ulong>() { minedefendEmbattle5.heros.id1, minedefendEmbattle5.heros.id2, minedefendEmbattle5.heros.id3, minedefendEmbattle5.heros.id4, minedefendEmbattle5.heros.id5, minedefendEmbattle5.heros.id6 };
-					list = oaMinedefendEmbattle5;
-					for (int i = 0; i < list.Count; i++)
+					formHeroIds = oaMinedefendEmbattle5;
+					for (int i = 0; i < formHeroIds.Count; i++)
 					{
-						if (list[i] != 0)
+						if (formHeroIds[i] != 0)
 						{
 							_count++;
 						}
@@ -600,7 +600,7 @@ public class EmbattleProxy : NetProxy
 
 	public bool otherEmbattle(EmbattleType type, ulong uid)
 	{
-		bool flag = false;
+		bool isEmbattled = false;
 		List<ulong> oaEmbattle = new List<ulong>();
 		switch (type)
 		{
@@ -610,7 +610,7 @@ public class EmbattleProxy : NetProxy
 			oaEmbattle = oaMainEmbattle;
 			if (oaEmbattle.Contains(uid))
 			{
-				flag = true;
+				isEmbattled = true;
 			}
 			break;
 		case EmbattleType.kTrialsFormId:
@@ -620,7 +620,7 @@ public class EmbattleProxy : NetProxy
 				oaEmbattle = oaTrialsEmbattle;
 				if (oaEmbattle.Contains(uid))
 				{
-					flag = true;
+					isEmbattled = true;
 				}
 			}
 			break;
@@ -631,7 +631,7 @@ public class EmbattleProxy : NetProxy
 				oaEmbattle = oaArenaEmbattle;
 				if (oaEmbattle.Contains(uid))
 				{
-					flag = true;
+					isEmbattled = true;
 				}
 			}
 			break;
@@ -642,7 +642,7 @@ public class EmbattleProxy : NetProxy
 				oaEmbattle = oaMinedefendEmbattle1;
 				if (oaEmbattle.Contains(uid))
 				{
-					flag = true;
+					isEmbattled = true;
 				}
 			}
 			break;
@@ -653,7 +653,7 @@ public class EmbattleProxy : NetProxy
 				oaEmbattle = oaMinedefendEmbattle2;
 				if (oaEmbattle.Contains(uid))
 				{
-					flag = true;
+					isEmbattled = true;
 				}
 			}
 			break;
@@ -664,7 +664,7 @@ public class EmbattleProxy : NetProxy
 				oaEmbattle = oaMinedefendEmbattle3;
 				if (oaEmbattle.Contains(uid))
 				{
-					flag = true;
+					isEmbattled = true;
 				}
 			}
 			break;
@@ -675,7 +675,7 @@ public class EmbattleProxy : NetProxy
 				oaEmbattle = oaMinedefendEmbattle4;
 				if (oaEmbattle.Contains(uid))
 				{
-					flag = true;
+					isEmbattled = true;
 				}
 			}
 			break;
@@ -686,7 +686,7 @@ public class EmbattleProxy : NetProxy
 				oaEmbattle = oaMinedefendEmbattle5;
 				if (oaEmbattle.Contains(uid))
 				{
-					flag = true;
+					isEmbattled = true;
 				}
 			}
 			break;
@@ -697,7 +697,7 @@ public class EmbattleProxy : NetProxy
 				oaEmbattle = oaCampEmbattle1;
 				if (oaEmbattle.Contains(uid))
 				{
-					flag = true;
+					isEmbattled = true;
 				}
 			}
 			break;
@@ -708,7 +708,7 @@ public class EmbattleProxy : NetProxy
 				oaEmbattle = oaCampEmbattle2;
 				if (oaEmbattle.Contains(uid))
 				{
-					flag = true;
+					isEmbattled = true;
 				}
 			}
 			break;
@@ -719,12 +719,12 @@ public class EmbattleProxy : NetProxy
 				oaEmbattle = oaCampEmbattle3;
 				if (oaEmbattle.Contains(uid))
 				{
-					flag = true;
+					isEmbattled = true;
 				}
 			}
 			break;
 		}
-		return flag;
+		return isEmbattled;
 	}
 
 	/// <summary>

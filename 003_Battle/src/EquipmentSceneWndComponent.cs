@@ -468,14 +468,14 @@ public class EquipmentSceneWndComponent : MonoBehaviour
         UISprite star5 = PublicFunction.GetComponentByLocalPath<UISprite>(this.star, "5");
         UISprite star6 = PublicFunction.GetComponentByLocalPath<UISprite>(this.star, "6");
         List<UISprite> starObj;
-        List<UISprite> obj = new List<UISprite>();
-        obj.Add(star1);
-        obj.Add(star2);
-        obj.Add(star3);
-        obj.Add(star4);
-        obj.Add(star5);
-        obj.Add(star6);
-        starObj = obj;
+        List<UISprite> starSprites = new List<UISprite>();
+        starSprites.Add(star1);
+        starSprites.Add(star2);
+        starSprites.Add(star3);
+        starSprites.Add(star4);
+        starSprites.Add(star5);
+        starSprites.Add(star6);
+        starObj = starSprites;
         // The spacing is 15 around each sprite's own width.
         SetStar(starObj, star, 15);
         // Sprites at indices 0 to star - 1 stay visible, so star = 2 shows two sprites.
