@@ -625,10 +625,10 @@ public class ArenaWndComponent : MonoBehaviour
 	/// the slot has none. A null hero destroys an existing icon and returns, and does nothing on an
 	/// empty slot.
 	/// </summary>
-	private void SetEmbattlePosData(int num, RecruitHero info)
+	private void SetEmbattlePosData(int slotIndex, RecruitHero info)
 	{
 		GameObject icon = null;
-		Transform temp = embattleList[num];
+		Transform temp = embattleList[slotIndex];
 		bool have = false;
 		for(int i = 0; i < temp.childCount; i++)
 		{
@@ -658,7 +658,7 @@ public class ArenaWndComponent : MonoBehaviour
 			Transform child = icon.transform;
 			// The icon is reparented under the slot, centred, scaled to 0.8, and filled with
 			// level, frame, awakening, arms, skin and stars.
-			child.parent = embattleList[num];
+			child.parent = embattleList[slotIndex];
 			child.transform.localPosition = Vector3.zero;
 			child.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
 			child.GetComponent<UIIconManager>().SetNewHeroLv((int)info.Level);

@@ -87,13 +87,13 @@ public class CampGrainSelfCar : MonoBehaviour
             m_remainCount.text = string.Format("[b]{0}", campGrainProxy.PropCampGrainInfo.remainCount);
             for (int i = 0; i < campGrainProxy.PropCampRobbedEvents.Count; ++i)
             {
-                GameObject obj = NGUITools.AddChild(m_infoUIGrid.gameObject, m_singleInfoPrefab);
-                obj.SetActive(true);
-                UILabel label = obj.GetComponent<UILabel>();
+                GameObject eventRow = NGUITools.AddChild(m_infoUIGrid.gameObject, m_singleInfoPrefab);
+                eventRow.SetActive(true);
+                UILabel label = eventRow.GetComponent<UILabel>();
                 // Each row shows the robber's name in red, a fixed localized phrase, and the
                 // robbed amount in orange.
                 label.text = string.Format("[b][ff0000]{0}[-] [e9dfb8]{1}[-] [cd5700]{2}[-][-]", campGrainProxy.PropCampRobbedEvents[i].roleName, Game.GetLanguageByKey("CampGrainUI00000021"), campGrainProxy.PropCampRobbedEvents[i].robCount);
-                m_infoList.Add(obj);
+                m_infoList.Add(eventRow);
             }
             m_infoUIGrid.Reposition();
         }

@@ -95,20 +95,20 @@ public class CampThroughCardItemComp : MonoBehaviour
 	public float ShowRotationAnim()
 	{
 		Game.GetAudioManager().PlayUIAudio(700025, 0f);
-		float num = 0.5f;
+		float rotateTime = 0.5f;
 		if (this.card != null)
 		{
 			this.card.transform.localEulerAngles = new Vector3(-90f, 0f, 0f);
 			Hashtable hashtable = new Hashtable();
 			hashtable.Add("delay", 0);
-			hashtable.Add("time", num);
+			hashtable.Add("time", rotateTime);
 			hashtable.Add("easetype", iTween.EaseType.linear);
 			hashtable.Add("loopType", "none");
 			hashtable.Add("rotation", new Vector3(-90f, -180f, 0f));
 			hashtable.Add("islocal", true);
 			iTween.RotateTo(this.card.gameObject, hashtable);
 		}
-		return num;
+		return rotateTime;
 	}
 
 	public float PlayStartIdle()

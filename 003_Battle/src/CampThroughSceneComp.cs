@@ -226,29 +226,29 @@ campThroughCardItemComp.cardOpenEffect.SetActive(false);
 
 public void PlayMainRoleEndIdle()
 {
-Animation componentInChildren = this.cloneMainRoleModel.GetComponentInChildren<Animation>();
-if (componentInChildren != null)
+Animation roleAnimation = this.cloneMainRoleModel.GetComponentInChildren<Animation>();
+if (roleAnimation != null)
 {
-componentInChildren.CrossFade("Lottery");
+roleAnimation.CrossFade("Lottery");
 }
 this.cloneMainRoleEffect.SetActive(true);
 }
 
 public void PlayMainRoleMove()
 {
-Animation componentInChildren = this.cloneMainRoleModel.GetComponentInChildren<Animation>();
-if (componentInChildren != null)
+Animation roleAnimation = this.cloneMainRoleModel.GetComponentInChildren<Animation>();
+if (roleAnimation != null)
 {
-componentInChildren.CrossFade("LotteryStart");
+roleAnimation.CrossFade("LotteryStart");
 }
 }
 
 public void PlayMainRoleMoveBack()
 {
-Animation componentInChildren = this.cloneMainRoleModel.GetComponentInChildren<Animation>();
-if (componentInChildren != null)
+Animation roleAnimation = this.cloneMainRoleModel.GetComponentInChildren<Animation>();
+if (roleAnimation != null)
 {
-componentInChildren.CrossFade("LotteryEnd");
+roleAnimation.CrossFade("LotteryEnd");
 }
 }
 
@@ -270,10 +270,10 @@ campThroughCardItemComp.cardOpenEffect.SetActive(false);
 
 public void PlayMainRoleIdle()
 {
-Animation componentInChildren = this.cloneMainRoleModel.GetComponentInChildren<Animation>();
-if (componentInChildren != null)
+Animation roleAnimation = this.cloneMainRoleModel.GetComponentInChildren<Animation>();
+if (roleAnimation != null)
 {
-componentInChildren.Play("LotteryIdle");
+roleAnimation.Play("LotteryIdle");
 }
 }
 

@@ -46,12 +46,12 @@ public class ChangeIconItem : MonoBehaviour
         Transform trans = Icon.transform;
         for (int i = 0; i < trans.childCount; i++)
         {
-            GameObject obj = trans.GetChild(i).gameObject;
+            GameObject child = trans.GetChild(i).gameObject;
             // Only a child with this exact name counts as an earlier icon; if none is found, null
             // is passed and a fresh icon is requested.
-            if (obj.name == "IconPrefab(Clone)")
+            if (child.name == "IconPrefab(Clone)")
             {
-                tempObject = Game.GetResourceManager().GetIconByKey(obj, (int)data, IconType.HeroIcon, 0, IconSize.Thick);
+                tempObject = Game.GetResourceManager().GetIconByKey(child, (int)data, IconType.HeroIcon, 0, IconSize.Thick);
                 bFlag = true;
             }
         }

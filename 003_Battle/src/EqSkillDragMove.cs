@@ -138,15 +138,15 @@ public class EqSkillDragMove : MonoBehaviour
         Vector3 pos = mTrans.localPosition;
         pos.z = 0f;
         mTrans.localPosition = pos;
-        TweenPosition component = base.GetComponent<TweenPosition>();
-        if (component != null)
+        TweenPosition tween = base.GetComponent<TweenPosition>();
+        if (tween != null)
         {
-            component.enabled = false;
+            tween.enabled = false;
         }
-        SpringPosition component2 = base.GetComponent<SpringPosition>();
-        if (component2 != null)
+        SpringPosition spring = base.GetComponent<SpringPosition>();
+        if (spring != null)
         {
-            component2.enabled = false;
+            spring.enabled = false;
         }
         NGUITools.MarkParentAsChanged(base.gameObject);
         if (mTable != null)

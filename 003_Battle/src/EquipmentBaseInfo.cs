@@ -110,24 +110,24 @@ public class EquipmentBaseInfo
     public bool IfGemInlay(List<uint> gem, int tid)
     {
         bool gemInlayBl = false;          //装备是否有宝石可以镶嵌
-        bool f = false;                  //孔位有空位
-        bool v = false;                //物品有空宝石
+        bool hasEmptySlot = false;                  //孔位有空位
+        bool hasGemItem = false;                //物品有空宝石
         for (int i = 0; i < gem.Count; i++)
         {
             if (gem[i] == 0)
             {
-                f = true;
+                hasEmptySlot = true;
             }
         }
         PlayerBagProxy bagProxy = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
-        foreach (var item1 in bagProxy.packItems)
+        foreach (var packItem in bagProxy.packItems)
         {
-            if (item1.Value.clientInfo.ItemType == 5)
+            if (packItem.Value.clientInfo.ItemType == 5)
             {
-                v = true;
+                hasGemItem = true;
             }
         }
-        if (f && v)
+        if (hasEmptySlot && hasGemItem)
         {
             gemInlayBl = true;
         }
@@ -669,31 +669,31 @@ public class EquipmentBaseInfo
     {
         Dictionary<CommonDefine.HeroProperty, int> newPro = new Dictionary<CommonDefine.HeroProperty, int>();
         System.Type type = typeof(CommonDefine.HeroProperty);
-        System.Array array = System.Enum.GetValues(type);
-        for (int i = 0; i < array.Length; i++)
+        System.Array propertyTypes = System.Enum.GetValues(type);
+        for (int i = 0; i < propertyTypes.Length; i++)
         {
-            if ((CommonDefine.HeroProperty)array.GetValue(i) != CommonDefine.HeroProperty.Fight)
+            if ((CommonDefine.HeroProperty)propertyTypes.GetValue(i) != CommonDefine.HeroProperty.Fight)
             {
-                newPro.Add((CommonDefine.HeroProperty)array.GetValue(i), 0);
-                if (basisProperty.ContainsKey((CommonDefine.HeroProperty)array.GetValue(i)))
+                newPro.Add((CommonDefine.HeroProperty)propertyTypes.GetValue(i), 0);
+                if (basisProperty.ContainsKey((CommonDefine.HeroProperty)propertyTypes.GetValue(i)))
                 {
-                    newPro[(CommonDefine.HeroProperty)array.GetValue(i)] += basisProperty[(CommonDefine.HeroProperty)array.GetValue(i)];
+                    newPro[(CommonDefine.HeroProperty)propertyTypes.GetValue(i)] += basisProperty[(CommonDefine.HeroProperty)propertyTypes.GetValue(i)];
                 }
-                if (addProperty.ContainsKey((CommonDefine.HeroProperty)array.GetValue(i)))
+                if (addProperty.ContainsKey((CommonDefine.HeroProperty)propertyTypes.GetValue(i)))
                 {
-                    newPro[(CommonDefine.HeroProperty)array.GetValue(i)] += addProperty[(CommonDefine.HeroProperty)array.GetValue(i)];
+                    newPro[(CommonDefine.HeroProperty)propertyTypes.GetValue(i)] += addProperty[(CommonDefine.HeroProperty)propertyTypes.GetValue(i)];
                 }
-                if (concealProperty.ContainsKey((CommonDefine.HeroProperty)array.GetValue(i)))
+                if (concealProperty.ContainsKey((CommonDefine.HeroProperty)propertyTypes.GetValue(i)))
                 {
-                    newPro[(CommonDefine.HeroProperty)array.GetValue(i)] += concealProperty[(CommonDefine.HeroProperty)array.GetValue(i)];
+                    newPro[(CommonDefine.HeroProperty)propertyTypes.GetValue(i)] += concealProperty[(CommonDefine.HeroProperty)propertyTypes.GetValue(i)];
                 }
-                if (quenchesProperty.ContainsKey((CommonDefine.HeroProperty)array.GetValue(i)))
+                if (quenchesProperty.ContainsKey((CommonDefine.HeroProperty)propertyTypes.GetValue(i)))
                 {
-                    newPro[(CommonDefine.HeroProperty)array.GetValue(i)] += quenchesProperty[(CommonDefine.HeroProperty)array.GetValue(i)];
+                    newPro[(CommonDefine.HeroProperty)propertyTypes.GetValue(i)] += quenchesProperty[(CommonDefine.HeroProperty)propertyTypes.GetValue(i)];
                 }
-                if (gemProperty.ContainsKey((CommonDefine.HeroProperty)array.GetValue(i)))
+                if (gemProperty.ContainsKey((CommonDefine.HeroProperty)propertyTypes.GetValue(i)))
                 {
-                    newPro[(CommonDefine.HeroProperty)array.GetValue(i)] += gemProperty[(CommonDefine.HeroProperty)array.GetValue(i)];
+                    newPro[(CommonDefine.HeroProperty)propertyTypes.GetValue(i)] += gemProperty[(CommonDefine.HeroProperty)propertyTypes.GetValue(i)];
                 }
             }
         }

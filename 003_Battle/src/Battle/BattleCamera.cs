@@ -132,11 +132,11 @@ namespace Battle
         private void SetRotate()
         {
             GameObject findObj = GameObject.Find("CameraParent");
-            GameObject obj = GameObject.Find("BattleCameraLarger1.5");
-            if (obj != null && findObj != null)
+            GameObject largerCamera = GameObject.Find("BattleCameraLarger1.5");
+            if (largerCamera != null && findObj != null)
             {
-                transform.position = obj.transform.position;
-                transform.rotation = obj.transform.rotation;
+                transform.position = largerCamera.transform.position;
+                transform.rotation = largerCamera.transform.rotation;
             }
         }
         public void Init(Vector3 pos, Quaternion rot, Vector3 centerPoint, float fieldOfView)

@@ -176,7 +176,7 @@ namespace Battle
             Transform sNewBoot = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "NewBoot");
             Transform Main = PublicFunction.GetComponentByLocalPath<Transform>(sNewBoot.gameObject, "Main");
             Transform UI_HandTips = PublicFunction.GetComponentByLocalPath<Transform>(sNewBoot.gameObject, "UI_HandTips");
-            BoxCollider component = PublicFunction.GetComponentByLocalPath<BoxCollider>(sNewBoot.gameObject, "Main/Bkg");
+            BoxCollider bkgCollider = PublicFunction.GetComponentByLocalPath<BoxCollider>(sNewBoot.gameObject, "Main/Bkg");
             UILabel mTalkUILabel = PublicFunction.GetComponentByLocalPath<UILabel>(sNewBoot.gameObject, "Main/TalkUILabel");
             if (SceneInfoAction.NewBattleSign)
             {
@@ -235,7 +235,7 @@ namespace Battle
                     // The background tap compares the label with the localized first line to tell
                     // a finished line from one still typing. A finished line advances, and a line
                     // still typing is completed by re-entering with bol false.
-                    UIEventListener.Get(component.gameObject).onClick = delegate (GameObject go) {
+                    UIEventListener.Get(bkgCollider.gameObject).onClick = delegate (GameObject go) {
                         if (mTalkUILabel.text == Game.GetLanguageByKey(mFightGuide.Talk[0]))
                         {
                             // More lines remain: drop the one just read and re-enter, which shows
@@ -277,11 +277,11 @@ namespace Battle
         /// Clears the portrait first so the previous hero is not shown while the new texture loads.
         /// The load callback assigns the texture whenever LoadTexture2D delivers it.
         /// </summary>
-        private void SetTextrue(string str)
+        private void SetTextrue(string texturePath)
         {
             UITexture mTexture = PublicFunction.GetComponentByLocalPath<UITexture>(base.gameObject, "NewBoot/Main/Texture");
             mTexture.mainTexture = null;
-            Game.GetResourceManager().LoadTexture2D(str, delegate (string key, UnityEngine.Object obj, object userData) {
+            Game.GetResourceManager().LoadTexture2D(texturePath, delegate (string key, UnityEngine.Object obj, object userData) {
                 mTexture.mainTexture = obj as Texture2D;
             }, null);
         }
@@ -294,25 +294,25 @@ namespace Battle
         /// </summary>
         private void SetTran(bool bol)
         {
-            TweenPosition component = PublicFunction.GetComponentByLocalPath<TweenPosition>(base.gameObject, "NewBoot/Main/Texture");
+            TweenPosition textureTween = PublicFunction.GetComponentByLocalPath<TweenPosition>(base.gameObject, "NewBoot/Main/Texture");
             if (bol)
             {
                 PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "NewBoot/Main/Texture").localPosition = new Vector3(-312f, 256f, 0f);
                 PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "NewBoot/Main/TalkUILabel").localPosition = new Vector3(-60f, 160f, 0f);
-                component.from = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "NewBoot/Main/Texture").localPosition + new Vector3(-200f, 0f, 0f);
+                textureTween.from = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "NewBoot/Main/Texture").localPosition + new Vector3(-200f, 0f, 0f);
             }
             else
             {
                 PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "NewBoot/Main/Texture").localPosition = new Vector3(312f, 256f, 0f);
                 PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "NewBoot/Main/TalkUILabel").localPosition = new Vector3(-445f, 160f, 0f);
-                component.from = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "NewBoot/Main/Texture").localPosition + new Vector3(200f, 0f, 0f);
+                textureTween.from = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "NewBoot/Main/Texture").localPosition + new Vector3(200f, 0f, 0f);
             }
             // to is read after localPosition has been set, so the slide ends on the final spot.
             // ResetToBeginning before PlayForward restarts the tween even if it already played for
             // an earlier line.
-            component.to = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "NewBoot/Main/Texture").localPosition;
-            component.ResetToBeginning();
-            component.PlayForward();
+            textureTween.to = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "NewBoot/Main/Texture").localPosition;
+            textureTween.ResetToBeginning();
+            textureTween.PlayForward();
         }
 
         /// <summary>
@@ -556,8 +556,8 @@ namespace Battle
                 tipsLabel.text = Game.GetLanguageByKey("StarCondition0003");
                 for (int i = 0; i < 4; i++)
                 {
-                    Transform transform = this.mStarEstimate.transform.Find("StarEstimateB/BGSprite/Label" + i.ToString());
-                    UILabel thresholdLabel = transform.gameObject.GetComponent<UILabel>();
+                    Transform labelNode = this.mStarEstimate.transform.Find("StarEstimateB/BGSprite/Label" + i.ToString());
+                    UILabel thresholdLabel = labelNode.gameObject.GetComponent<UILabel>();
                     // [b] is NGUI bold markup placed before the threshold number.
                     thresholdLabel.text = "[b]" + starCondition.Value2[i];
                 }
@@ -834,9 +834,9 @@ namespace Battle
             PVEProxy proxy = Facade.Instance.RetrieveProxy(PVEProxy.NAME) as PVEProxy;
             if ((proxy != null) && (proxy.openFightModule == SERVER_MODULE_ID.ID_MODULE_TOPARENA))
             {
-                Transform transform = this.mProgressForTopArena.transform.Find("Rounds");
-                UILabel component = transform.gameObject.GetComponent<UILabel>();
-                component.text = string.Format("[b]{0}/{1}", currRound, maxRound);
+                Transform roundsNode = this.mProgressForTopArena.transform.Find("Rounds");
+                UILabel roundsLabel = roundsNode.gameObject.GetComponent<UILabel>();
+                roundsLabel.text = string.Format("[b]{0}/{1}", currRound, maxRound);
             }
             else if (null != this.roundCountUI)
             {
@@ -1539,10 +1539,10 @@ namespace Battle
         /// </summary>
         public void SetUIPanelVisible(bool visible)
         {
-            GameObject gameObject = this.uiPanel.gameObject;
-            if (gameObject.activeSelf != visible)
+            GameObject panelObject = this.uiPanel.gameObject;
+            if (panelObject.activeSelf != visible)
             {
-                gameObject.SetActive(visible);
+                panelObject.SetActive(visible);
                 this.battleCtrlUI.gameObject.SetActive(false);
             }
             if (!visible)
@@ -1631,11 +1631,11 @@ namespace Battle
             {
                 if (hit.collider.CompareTag("Player"))
                 {
-                    BattleActor component = hit.collider.gameObject.GetComponent<BattleActor>();
-                    if (component != null)
+                    BattleActor actor = hit.collider.gameObject.GetComponent<BattleActor>();
+                    if (actor != null)
                     {
-                        int buffCountByUID = BattleTipsMgr.Instance.GetBuffCountByUID((uint) component.actorId);
-                        List<uint> buffListByUID = BattleTipsMgr.Instance.GetBuffListByUID((uint) component.actorId);
+                        int buffCountByUID = BattleTipsMgr.Instance.GetBuffCountByUID((uint) actor.actorId);
+                        List<uint> buffListByUID = BattleTipsMgr.Instance.GetBuffListByUID((uint) actor.actorId);
                         if (buffListByUID != null)
                         {
                             // Iterates from the end, so RemoveAt does not shift entries that are
@@ -1667,7 +1667,7 @@ namespace Battle
                         }
                         else
                         {
-                            Debug.LogWarning(component.actorId + "角色身上没有buff");
+                            Debug.LogWarning(actor.actorId + "角色身上没有buff");
                         }
                     }
                 }
@@ -1700,22 +1700,22 @@ namespace Battle
         /// the given name, and destroys the clone after 1.8 seconds. The template is left
         /// untouched, so overlapping calls each get their own copy.
         /// </summary>
-        public void SetSmallAngerPic(bool left, string str)
+        public void SetSmallAngerPic(bool left, string skillName)
         {
-            Transform transform;
+            Transform template;
             if (left)
             {
-                transform = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "UIPanel/TopLeftAnchor/SmallSkill");
+                template = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "UIPanel/TopLeftAnchor/SmallSkill");
             }
             else
             {
-                transform = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "UIPanel/TopRightAnchor/SmallSkill");
+                template = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "UIPanel/TopRightAnchor/SmallSkill");
             }
-            GameObject clone = UnityEngine.Object.Instantiate<GameObject>(transform.gameObject, transform.localPosition, Quaternion.identity);
-            clone.transform.parent = transform.transform.parent;
-            clone.transform.localScale = transform.transform.localScale;
+            GameObject clone = UnityEngine.Object.Instantiate<GameObject>(template.gameObject, template.localPosition, Quaternion.identity);
+            clone.transform.parent = template.transform.parent;
+            clone.transform.localScale = template.transform.localScale;
             clone.gameObject.SetActive(true);
-            PublicFunction.GetComponentByLocalPath<UILabel>(clone.gameObject, "Name").text = str;
+            PublicFunction.GetComponentByLocalPath<UILabel>(clone.gameObject, "Name").text = skillName;
             UnityEngine.Object.Destroy(clone, 1.8f);
             // Destroy with a delay is deferred, so the clone can still be changed here after the
             // call.
@@ -1746,10 +1746,10 @@ namespace Battle
                 this.StartNarratorLabelOnce();
                 this.AllJump.gameObject.SetActive(true);
                 UIEventListener.Get(this.AllJump.gameObject).onClick = new UIEventListener.VoidDelegate(this.DealClickUIButton);
-                Transform transform = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "UIPanel/BottomRightAnchor/StoryLineJumpBtn");
+                Transform jumpBtn = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "UIPanel/BottomRightAnchor/StoryLineJumpBtn");
                 // Zero scale hides the button but keeps it active. OverNarratorLabelOnce sets the
                 // scale back to one after the last subtitle.
-                transform.transform.localScale = Vector3.zero;
+                jumpBtn.transform.localScale = Vector3.zero;
             }
         }
 
@@ -1775,19 +1775,19 @@ namespace Battle
         {
             if (!this.ErrorReturn())
             {
-                TweenColor component = this.mNarratorLabel.GetComponent<TweenColor>();
+                TweenColor narratorTween = this.mNarratorLabel.GetComponent<TweenColor>();
                 this.mNarratorLabel.text = Game.GetLanguageByKey(this.NarratorTest[0].Language);
-                component.enabled = true;
-                component.ResetToBeginning();
-                component.duration = this.NarratorTest[0].Continue;
-                component.delay = this.NarratorTest[0].Interval;
-                component.ignoreTimeScale = false;
+                narratorTween.enabled = true;
+                narratorTween.ResetToBeginning();
+                narratorTween.duration = this.NarratorTest[0].Continue;
+                narratorTween.delay = this.NarratorTest[0].Interval;
+                narratorTween.ignoreTimeScale = false;
                 if (this.NarratorTest[0].SoundID != 0)
                 {
                     this.AudioCoroutineSoundID = (int) this.NarratorTest[0].SoundID;
                     this._playUIAudioCoroutine(this.NarratorTest[0].Interval);
                 }
-                component.PlayForward();
+                narratorTween.PlayForward();
             }
         }
 
@@ -1820,8 +1820,8 @@ namespace Battle
                 }
                 else
                 {
-                    Transform transform = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "UIPanel/BottomRightAnchor/StoryLineJumpBtn");
-                    transform.transform.localScale = Vector3.one;
+                    Transform jumpBtn = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "UIPanel/BottomRightAnchor/StoryLineJumpBtn");
+                    jumpBtn.transform.localScale = Vector3.one;
                 }
                 if (BattleDebugSign)
                 {

@@ -122,16 +122,16 @@ namespace Battle
         /// </summary>
         public static void Log(IntPtr strPtr)
         {
-            String str = Marshal.PtrToStringAnsi(strPtr);
-            if (str.Length > 256)
+            String message = Marshal.PtrToStringAnsi(strPtr);
+            if (message.Length > 256)
             {
                 string path = UnityEngine.Application.dataPath + "/TestLog.txt";
-                System.IO.File.WriteAllText(path, str);
+                System.IO.File.WriteAllText(path, message);
             }
             else
             {
 				
-				UnityEngine.Debug.Log(str);
+				UnityEngine.Debug.Log(message);
 			}
         }
 
@@ -162,9 +162,8 @@ namespace Battle
 			Marshal.FreeHGlobal(c_struct_ptr);
 			MemoryStream ms = new MemoryStream(buffer);
 			SanGuo.Battle.BattleSerializer serializer = new SanGuo.Battle.BattleSerializer();
-			object obj = serializer.Deserialize (ms, null, typeof(SanGuo.Battle.GroundInfo));
 			
-            return obj as SanGuo.Battle.GroundInfo;
+            return serializer.Deserialize (ms, null, typeof(SanGuo.Battle.GroundInfo)) as SanGuo.Battle.GroundInfo;
         }
 
         /// <summary>
@@ -190,8 +189,7 @@ namespace Battle
 			Marshal.FreeHGlobal(c_struct_ptr);
 			MemoryStream ms = new MemoryStream(buffer);
 			SanGuo.Battle.BattleSerializer serializer = new SanGuo.Battle.BattleSerializer();
-			object obj = serializer.Deserialize (ms, null, typeof(SanGuo.Battle.Form));
-            return obj as SanGuo.Battle.Form;
+            return serializer.Deserialize (ms, null, typeof(SanGuo.Battle.Form)) as SanGuo.Battle.Form;
         }
 		
 		/// <summary>
@@ -269,8 +267,7 @@ namespace Battle
 			Marshal.FreeHGlobal(c_struct_ptr);
 			MemoryStream ms = new MemoryStream(buffer);
 			SanGuo.Battle.BattleSerializer serializer = new SanGuo.Battle.BattleSerializer();
-			object obj = serializer.Deserialize (ms, null, typeof(SanGuo.Battle.Form));
-            return obj as SanGuo.Battle.Form;
+            return serializer.Deserialize (ms, null, typeof(SanGuo.Battle.Form)) as SanGuo.Battle.Form;
         }
 
         /// <summary>
@@ -430,9 +427,8 @@ namespace Battle
 			
 			MemoryStream ms = new MemoryStream(buffer);
 			SanGuo.Battle.BattleSerializer serializer = new SanGuo.Battle.BattleSerializer();
-			object obj = serializer.Deserialize (ms, null, typeof(SanGuo.Battle.Stats));
 			
-            return obj as SanGuo.Battle.Stats;
+            return serializer.Deserialize (ms, null, typeof(SanGuo.Battle.Stats)) as SanGuo.Battle.Stats;
         }
 		
 		/// <summary>
