@@ -12,7 +12,7 @@ public class ActiveShopWnd :BaseWnd
     public static string NAME = "ActiveShopWnd";
     private ActiveShopWndComponent activeShopWndComp;
 
-    private List<int> mListNotification = new List<int> { 55074, 55072 };
+    private List<int> mListNotification = new List<int> { (int)NET_ID_DEFINE.ID.AckActiveShopping, (int)NET_ID_DEFINE.ID.AckActiveShopInfo };
 
     protected override void OnOpen(object transData)
     {
@@ -37,11 +37,11 @@ public class ActiveShopWnd :BaseWnd
         SnowManProxy snowManProxy = base.Facade.RetrieveProxy(SnowManProxy.NAME) as SnowManProxy;
         // Both checks need the component, which stays null if the window root lacked it when
         // opened.
-        if (notification.ID == 55074 && this.activeShopWndComp != null)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckActiveShopping && this.activeShopWndComp != null)
         {
             this.activeShopWndComp.BuySucceed();
         }
-        if (notification.ID == 55072 && this.activeShopWndComp != null)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckActiveShopInfo && this.activeShopWndComp != null)
         {
             this.activeShopWndComp.Init();
         }

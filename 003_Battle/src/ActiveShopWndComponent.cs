@@ -207,7 +207,7 @@ public class ActiveShopWndComponent : MonoBehaviour
 		inner.pos = clickItem.GetComponent<ActiveShopItem>().m_icon.transform.position;
 
 		info.collects.Add(inner);
-		Facade.Instance.SendNotification(1114119, info);
+		Facade.Instance.SendNotification(NotifyID.MAINPLCOLLECT_REFRESH, info);
 	}
 	
 	private void PlayEndCallBack()

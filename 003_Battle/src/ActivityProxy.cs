@@ -296,7 +296,7 @@ public class ActivityProxy : NetProxy
 
         System.IO.MemoryStream sendStream = CommonFunc.GetMSGStream(send);
 
-        Game.GetNetManager().SendProtocolToGS(sendStream, 54537, (int)ProtocolPG.PG_DEFAULT);
+        Game.GetNetManager().SendProtocolToGS(sendStream, (ushort)NET_ID_DEFINE.ID.ReqGetActiveFightStarList, (int)ProtocolPG.PG_DEFAULT);
 
         send = null;
         sendStream = null;
@@ -311,7 +311,7 @@ public class ActivityProxy : NetProxy
 
         System.IO.MemoryStream sendStream = CommonFunc.GetMSGStream(ngReqList);
 
-        Game.GetNetManager().SendProtocolToGS(sendStream, 54529, (int)ProtocolPG.PG_DEFAULT);
+        Game.GetNetManager().SendProtocolToGS(sendStream, (ushort)NET_ID_DEFINE.ID.ReqGetActivityList, (int)ProtocolPG.PG_DEFAULT);
 
         ngReqList = null;
         sendStream = null;

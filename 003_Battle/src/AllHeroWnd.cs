@@ -20,7 +20,7 @@ public class AllHeroWnd : BaseWnd
     /// </summary>
     private int index;
 
-    private List<int> mListNotification = new List<int> { 46088, 56578 };
+    private List<int> mListNotification = new List<int> { (int)NET_ID_DEFINE.ID.AckCombineFrag, (int)NET_ID_DEFINE.ID.AckEquipList };
     public override IList<int> ListNotificationInterests()
     {
         return this.mListNotification;
@@ -66,7 +66,7 @@ public class AllHeroWnd : BaseWnd
     {
         base.HandleNotification(notification);
 
-        if (notification.ID == 46088)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckCombineFrag)
         {
             // The body must be a boxed uint; any other boxed type throws InvalidCastException.
             uint heroTempId = (uint)notification.Body;
@@ -82,7 +82,7 @@ public class AllHeroWnd : BaseWnd
             }
         }
 
-        if (notification.ID == 56578)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckEquipList)
         {
             if (WndRootGameobject != null)
             {

@@ -19,7 +19,7 @@ public class AppointWnd : BaseWnd
 	public static bool isRefresh = false;
 
 
-	private List<int> mListNotification = new List<int> { 63748, 63750, 1114119, 63746 };
+	private List<int> mListNotification = new List<int> { (int)NET_ID_DEFINE.ID.AckOfficeOpen, (int)NET_ID_DEFINE.ID.AckOfficialPosition, NotifyID.MAINPLCOLLECT_REFRESH, (int)NET_ID_DEFINE.ID.AckOfficeInfo };
 	public override IList<int> ListNotificationInterests()
 	{
 			return mListNotification;
@@ -28,7 +28,7 @@ public class AppointWnd : BaseWnd
 	{
 		base.HandleNotification (notification);
 		if (WndRootGameobject != null) {
-			if (notification.ID == 63748){
+			if (notification.ID == (int)NET_ID_DEFINE.ID.AckOfficeOpen){
 				isRefresh = false;
 				mAppointWndComponent.RefreshMainPanel ();
 				mAppointWndComponent.refreshDetailPanel ();
@@ -39,10 +39,10 @@ public class AppointWnd : BaseWnd
 					mAppointWndComponent.RefreshPrestigeUpGradePanel();
 					isUpGrade = false;
 				}
-			}else if(notification.ID == 63750 || notification.ID == 63746){
+			}else if(notification.ID == (int)NET_ID_DEFINE.ID.AckOfficialPosition || notification.ID == (int)NET_ID_DEFINE.ID.AckOfficeInfo){
 				mAppointWndComponent.RefreshMainPanel();
 				mAppointWndComponent.refreshDetailPanel();
-			}else if(notification.ID == 1114119){
+			}else if(notification.ID == NotifyID.MAINPLCOLLECT_REFRESH){
 				mAppointWndComponent.RefreshVochers();
 			}
 		}

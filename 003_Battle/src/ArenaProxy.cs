@@ -613,7 +613,7 @@ public class ArenaProxy : NetProxy
         sc.version = m_sendReqMatchList_version;
 
         MemoryStream ms = CommonFunc.GetMSGStream(sc);
-        Game.GetNetManager().SendProtocolToGS(ms, 48653, 4);
+        Game.GetNetManager().SendProtocolToGS(ms, (ushort)NET_ID_DEFINE.ID.ReqArenaInfo, 4);
     }
 
     public void SendArenaFightHigh()
@@ -663,7 +663,7 @@ public class ArenaProxy : NetProxy
         }
 
         MemoryStream ms = CommonFunc.GetMSGStream(sc);
-        Game.GetNetManager().SendProtocolToGS(ms, 48651, 4);
+        Game.GetNetManager().SendProtocolToGS(ms, (ushort)NET_ID_DEFINE.ID.ReqZoneRanks, 4);
     }
 
     public void SendReqArenaResultList()
@@ -673,7 +673,7 @@ public class ArenaProxy : NetProxy
         sc.version = m_sendReqArenaResultList_version;
 
         MemoryStream ms = CommonFunc.GetMSGStream(sc);
-        Game.GetNetManager().SendProtocolToGS(ms, 48655, 4);
+        Game.GetNetManager().SendProtocolToGS(ms, (ushort)NET_ID_DEFINE.ID.ReqArenaReports, 4);
     }
 
     public void SendReqArenaBattle(uint rank, uint opponentId, byte type)
@@ -689,7 +689,7 @@ public class ArenaProxy : NetProxy
             sc.costType = type;
 
             MemoryStream ms = CommonFunc.GetMSGStream(sc);
-            Game.GetNetManager().SendProtocolToGS(ms, 48645, 4);
+            Game.GetNetManager().SendProtocolToGS(ms, (ushort)NET_ID_DEFINE.ID.ReqArenaBattle, 4);
         }
         
     }
@@ -701,7 +701,7 @@ public class ArenaProxy : NetProxy
         sc.reportID = reportId;
 
         MemoryStream ms = CommonFunc.GetMSGStream(sc);
-        Game.GetNetManager().SendProtocolToGS(ms, 48649, 4);
+        Game.GetNetManager().SendProtocolToGS(ms, (ushort)NET_ID_DEFINE.ID.ReqArenaSingleRecordReport, 4);
     }
     /// <summary>
     /// Zone whose leaderboard formations are awaited; set by handleAckArenaRanks and read by the
@@ -736,7 +736,7 @@ public class ArenaProxy : NetProxy
         sc.times = 1;
 
         MemoryStream ms = CommonFunc.GetMSGStream(sc);
-        Game.GetNetManager().SendProtocolToGS(ms, 48659, 4);
+        Game.GetNetManager().SendProtocolToGS(ms, (ushort)NET_ID_DEFINE.ID.ReqPayFighttimes, 4);
     }
 
     /// <summary>

@@ -38,7 +38,7 @@ public class ArmyFlagProxy : NetProxy
     /// which operation went through.
     /// </summary>
     private NGAckUpLeagueFlag flagUpInfo;
-    private List<int> mListMSGInterests = new List<int> { 52015, 51995 };
+    private List<int> mListMSGInterests = new List<int> { (int)NET_ID_DEFINE.ID.AckLeagueFlagInfo, (int)NET_ID_DEFINE.ID.AckUpLeagueFlag };
     /// <summary>
     /// 军团战玩家信息结构体
     /// </summary>
@@ -73,10 +73,10 @@ public class ArmyFlagProxy : NetProxy
         // Any other ID is ignored.
         switch (notification.ID)
         {
-            case 52015:               //军团战旗帜信息结构体返回
+            case (int)NET_ID_DEFINE.ID.AckLeagueFlagInfo:               //军团战旗帜信息结构体返回
                 HandleAckLeagueFlagInfo(notification);
                 break;
-            case 51995:                //旗帜 操作返回
+            case (int)NET_ID_DEFINE.ID.AckUpLeagueFlag:                //旗帜 操作返回
                 HandleAckUpLeagueFlag(notification);
                 break;
         }
@@ -102,7 +102,7 @@ public class ArmyFlagProxy : NetProxy
         flagInfo = tMsg.flag;
 
         // Sent after the field is set, so listeners that read FlagInfo see the new data.
-        this.SendNotification(52015);
+        this.SendNotification((int)NET_ID_DEFINE.ID.AckLeagueFlagInfo);
     }
 
     /// <summary>
@@ -121,7 +121,7 @@ public class ArmyFlagProxy : NetProxy
         CommonFunc.ReadMSGByStream<NGAckUpLeagueFlag>(tMsg, data.buf);
 
         flagUpInfo = tMsg;
-        this.SendNotification(51995);
+        this.SendNotification((int)NET_ID_DEFINE.ID.AckUpLeagueFlag);
 
         // 0 is the deploy operation, as the documentation of SendReqUpLeagueFlag describes.
         if (tMsg.nOpType == 0)                              //上阵
@@ -138,7 +138,7 @@ public class ArmyFlagProxy : NetProxy
     public static void SendReqLeagueFlagInfo()
     {
         // The request has no body, and its reply is handled as 52015 above.
-        Game.GetNetManager().SendProtocolToGS(null, 52014, 4);
+        Game.GetNetManager().SendProtocolToGS(null, (ushort)NET_ID_DEFINE.ID.ReqLeagueFlagInfo, 4);
     }
 
     /// <summary>
@@ -151,7 +151,7 @@ public class ArmyFlagProxy : NetProxy
         // The cast to byte is unchecked, so a value above 255 wraps (256 becomes 0).
         tMsg.nOpType = (byte)type;
         MemoryStream stream = CommonFunc.GetMSGStream<NGReqUpLeagueFlag>(tMsg);
-        Game.GetNetManager().SendProtocolToGS(stream, 51994, 4);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)NET_ID_DEFINE.ID.ReqUpLeagueFlag, 4);
 
         stream = null;
         tMsg = null;

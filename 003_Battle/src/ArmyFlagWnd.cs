@@ -14,7 +14,7 @@ using CALNEREN.Interfaces;
 public class ArmyFlagWnd : BaseWnd {
     public static string NAME = "ArmyFlagWnd";
     private ArmyFlagWndComponent mArmyFlagWndComp;
-    private List<int> mListNotification = new List<int> { 52015, 51995 };
+    private List<int> mListNotification = new List<int> { (int)NET_ID_DEFINE.ID.AckLeagueFlagInfo, (int)NET_ID_DEFINE.ID.AckUpLeagueFlag };
     protected override void OnOpen(object transData) {
         base.OnOpen(transData);
         mArmyFlagWndComp = WndRootGameobject.GetComponent<ArmyFlagWndComponent>();
@@ -30,7 +30,7 @@ public class ArmyFlagWnd : BaseWnd {
 
         base.HandleNotification(notification);
         ArmyFlagProxy afp = Facade.RetrieveProxy(ArmyFlagProxy.NAME) as ArmyFlagProxy;
-        if (notification.ID == 52015) {
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckLeagueFlagInfo) {
             if (mArmyFlagWndComp != null) {
                 GuildProxy gp = Facade.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
                 if (gp != null) {
@@ -39,7 +39,7 @@ public class ArmyFlagWnd : BaseWnd {
                     mArmyFlagWndComp.ShowFlagWndInfo(gp.lobbyGuildInfo, afp.FlagInfo);
                 }
             }
-        } else if (notification.ID == 51995) {
+        } else if (notification.ID == (int)NET_ID_DEFINE.ID.AckUpLeagueFlag) {
             //大家一起升级提示
             if (mArmyFlagWndComp != null) {
                 mArmyFlagWndComp.ShowFlagUP(afp.FlagUpInfo);

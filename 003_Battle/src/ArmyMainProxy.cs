@@ -24,7 +24,7 @@ public class ArmyMainProxy : NetProxy {
     /// </summary>
     public bool isRecvData = false;
     public static string NAME = "ArmyMainProxy";
-    private List<int> mListMSGInterests = new List<int> { 52021, 52019 };
+    private List<int> mListMSGInterests = new List<int> { (int)NET_ID_DEFINE.ID.AckLeagueMainInfo, (int)NET_ID_DEFINE.ID.AckLeagueSetBroad };
     /// <summary>
     /// Returns 2 if the player already has a legion (leagueID is not 0). Otherwise it returns 1 at
     /// or above the OpenLevel of function-open entry 7, and 0 below it. For example, with OpenLevel
@@ -82,10 +82,10 @@ public class ArmyMainProxy : NetProxy {
 
         switch (notification.ID)
         {
-            case 52021:
+            case (int)NET_ID_DEFINE.ID.AckLeagueMainInfo:
                 HandleAckLeagueMainInfo(notification);
                 break;
-            case 52019:
+            case (int)NET_ID_DEFINE.ID.AckLeagueSetBroad:
                 HandleAckLeagueSetBroad(notification);
                 break;
         }
@@ -110,7 +110,7 @@ public class ArmyMainProxy : NetProxy {
         mainInfo = tMsg;
 
         // Sent after MainInfo is assigned, so listeners read the new data.
-        this.SendNotification(52021);
+        this.SendNotification((int)NET_ID_DEFINE.ID.AckLeagueMainInfo);
     }
     /// <summary>
     /// 公会操作
@@ -131,7 +131,7 @@ public class ArmyMainProxy : NetProxy {
     public static void SendReqLeagueMainInfo()
     {
         // The request has no body, and its reply arrives as 52021.
-        Game.GetNetManager().SendProtocolToGS(null, 52020, 4);
+        Game.GetNetManager().SendProtocolToGS(null, (ushort)NET_ID_DEFINE.ID.ReqLeagueMainInfo, 4);
         return;
     }
 
@@ -145,7 +145,7 @@ public class ArmyMainProxy : NetProxy {
         // The text is sent as the new notice just as given, and the reply arrives as 52019.
         tMsg.broad = str;
         MemoryStream stream = CommonFunc.GetMSGStream<NGReqLeagueSetBroad>(tMsg);
-        Game.GetNetManager().SendProtocolToGS(stream, 52018, 4);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)NET_ID_DEFINE.ID.ReqLeagueSetBroad, 4);
 
         stream = null;
         tMsg = null;

@@ -11,7 +11,7 @@ using CALNEREN.Interfaces;
 public class ArtifactAutoWashWnd : BaseWnd {
     public static string NAME = "ArtifactAutoWashWnd";
     private ArtifactAutoWashWndComp artifactAutoWashWndComp;
-    private List<int> mlistNotification = new List<int> { 56599, 25118 };
+    private List<int> mlistNotification = new List<int> { (int)NET_ID_DEFINE.ID.AckEquipAutoWash, (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo };
     protected override void OnOpen(object transData) {
         base.OnOpen(transData);
         if (WndRootGameobject != null) {
@@ -28,10 +28,10 @@ public class ArtifactAutoWashWnd : BaseWnd {
     public override void HandleNotification(INotification notification) {
         base.HandleNotification(notification);
         if (WndRootGameobject != null) {
-            if (notification.ID == 56599 && artifactAutoWashWndComp != null) {
+            if (notification.ID == (int)NET_ID_DEFINE.ID.AckEquipAutoWash && artifactAutoWashWndComp != null) {
                 artifactAutoWashWndComp.ShowResult();
             }
-            if (notification.ID == 25118 && artifactAutoWashWndComp != null) {
+            if (notification.ID == (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo && artifactAutoWashWndComp != null) {
                 artifactAutoWashWndComp.RefreshCoin();
             }
         }

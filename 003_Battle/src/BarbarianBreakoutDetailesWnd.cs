@@ -23,7 +23,7 @@ public class BarbarianBreakoutDetailesWnd : BaseWnd
 
     #region 系统函数
 
-    List<int> mListNotification = new List<int> { 64272, 45578 };
+    List<int> mListNotification = new List<int> { (int)NET_ID_DEFINE.ID.AckInvadeFriendAndRank, (int)NET_ID_DEFINE.ID.AckRoleFormsInfo };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;
@@ -34,12 +34,12 @@ public class BarbarianBreakoutDetailesWnd : BaseWnd
         base.HandleNotification(notification);
         if (WndRootGameobject != null)
         {
-            if (notification.ID == 64272)
+            if (notification.ID == (int)NET_ID_DEFINE.ID.AckInvadeFriendAndRank)
             {
                 InvadeProxy invadeProx = Facade.RetrieveProxy(InvadeProxy.NAME) as InvadeProxy;
                 mBarbarianBreakoutDetailesWndComponent.Init(curType);
             }
-            else if (notification.ID == 45578)
+            else if (notification.ID == (int)NET_ID_DEFINE.ID.AckRoleFormsInfo)
             {
                 mBarbarianBreakoutDetailesWndComponent.Init(curType);
             }

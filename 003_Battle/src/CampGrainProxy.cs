@@ -248,7 +248,7 @@ public class CampGrainProxy : NetProxy
 
             }
 
-            this.SendNotification(45574, acceptOBJ.sessionId);
+            this.SendNotification(NetServiceDefine.NGAckRolesShowInfo, acceptOBJ.sessionId);
         }
     }
     /// <summary>
@@ -313,7 +313,7 @@ public class CampGrainProxy : NetProxy
         }
         else 
         {
-            this.SendNotification(50690);
+            this.SendNotification(NetServiceDefine.NGAckCampGrainInfo);
         }
     }
 
@@ -421,7 +421,7 @@ public class CampGrainProxy : NetProxy
             }
         }
 
-        this.SendNotification(50696);
+        this.SendNotification(NetServiceDefine.NGAckCampGrainSelfCar);
     }
 
     private void handleAckCampGrainRob(INotification notification)
@@ -442,7 +442,7 @@ public class CampGrainProxy : NetProxy
         CommonFunc.ReadMSGByStream(acceptOBJ, data.buf);
 
         m_campGrainRob = acceptOBJ;
-        this.SendNotification(50698);
+        this.SendNotification(NetServiceDefine.NGAckCampGrainRob);
     }
     /// <summary>
     /// 是否正在请求抢粮草
@@ -477,7 +477,7 @@ public class CampGrainProxy : NetProxy
                         m_campRankings.Add(tmpRanking);
                     }
                 }
-            this.SendNotification(50186);
+            this.SendNotification(NetServiceDefine.NGAckCampActCampRank);
         }
 
     }
@@ -512,7 +512,7 @@ public class CampGrainProxy : NetProxy
                     }
                 }
             }
-            this.SendNotification(50188);
+            this.SendNotification(NetServiceDefine.NGAckCampActRoleRank);
         }
     }
 
@@ -684,7 +684,7 @@ public class CampGrainProxy : NetProxy
 
         PropCampGrainInfo.buycount++;
         this.SendReqCampGrainInfo(0);
-        this.SendNotification(50700);
+        this.SendNotification(NetServiceDefine.NGAckBuyCampGrainRobCount);
     }
 
 

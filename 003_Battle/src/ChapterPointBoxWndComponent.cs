@@ -134,7 +134,7 @@ public class ChapterPointBoxWndComponent : MonoBehaviour
                         itemCoinCollect.collects.Add(itemCoin);
                     }
                 }
-                Facade.Instance.SendNotification(1114119, itemCoinCollect);
+                Facade.Instance.SendNotification(NotifyID.MAINPLCOLLECT_REFRESH, itemCoinCollect);
             }
         }
         if (!isSceneBox && null != mBoxInfo)

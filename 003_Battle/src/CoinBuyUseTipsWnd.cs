@@ -15,7 +15,7 @@ using SanGuo.Protocol;
 
 public class CoinBuyUseTipsWnd : BaseWnd {
     public static string NAME = "CoinBuyUseTipsWnd";
-    List<int> mListNotification = new List<int> { 46082, 46084, 53250, 25121, 25118, 25119 };
+    List<int> mListNotification = new List<int> { (int)NET_ID_DEFINE.ID.AckBagItems, (int)NET_ID_DEFINE.ID.AckBagUseItem, (int)NET_ID_DEFINE.ID.AckBuyConsumable, (int)NET_ID_DEFINE.ID.GSNtyLoginInitInfo, (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo, (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleLevel };
     CoinBuyUseTipsWndComponent mItemCoinGetWndComp;
     CoinBuyUseTipsWndComponent mGoldBuyWndComp;
     public override IList<int> ListNotificationInterests()
@@ -27,14 +27,14 @@ public class CoinBuyUseTipsWnd : BaseWnd {
     {
         base.HandleNotification(notification);
         // Either of these IDs only refreshes use counts, and the body is not read.
-        if (notification.ID == 46082 || notification.ID == 46084)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckBagItems || notification.ID == (int)NET_ID_DEFINE.ID.AckBagUseItem)
         {
             if (this.mItemCoinGetWndComp != null)
             {
                 mItemCoinGetWndComp.RefreshUse();
             }
         }
-        if (notification.ID == 53250)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckBuyConsumable)
         {
             NGAckBuyConsumable msg = (NGAckBuyConsumable)notification.Body;
             // Type 3 goes only to the gold-buy panel; any other type updates the item-coin panel
@@ -56,7 +56,7 @@ public class CoinBuyUseTipsWnd : BaseWnd {
 
             }
         }
-        if (notification.ID == 25121 || notification.ID == 25118 || notification.ID == 25119)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.GSNtyLoginInitInfo || notification.ID == (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo || notification.ID == (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleLevel)
         {
             if (this.mItemCoinGetWndComp != null)
             {

@@ -209,7 +209,7 @@ public class EmbattleProxy : NetProxy
 		set { asEmbattle = value; }
 	}
 
-	private List<int> mListMSGInterests = new List<int> { 45320, 51474, 45318, 45334, 51476 };
+	private List<int> mListMSGInterests = new List<int> { (int)NET_ID_DEFINE.ID.AckHeroSaveCamp, (int)NET_ID_DEFINE.ID.AckCreateCampBattle, (int)NET_ID_DEFINE.ID.AckHeroLeaveCamp, (int)NET_ID_DEFINE.ID.AckMatrixForm, (int)NET_ID_DEFINE.ID.AckTeamInfo };
 	public override IList<int> ListMSGInterests()
 	{
 		return mListMSGInterests;
@@ -220,7 +220,7 @@ public class EmbattleProxy : NetProxy
 
 		
 
-		if (notification.ID == 45320)
+		if (notification.ID == (int)NET_ID_DEFINE.ID.AckHeroSaveCamp)
 		{
 			SanGuo.Protocol.NetEventData data = notification.Body as SanGuo.Protocol.NetEventData;
 			if (data.head.uMsgErrno == 0)
@@ -230,13 +230,13 @@ public class EmbattleProxy : NetProxy
 
 				CommonFunc.ReadMSGByStream<NGAckSaveForm>(msg, data.buf);
 				HandMatrixFrom(data);
-				SendNotification(45320);
+				SendNotification((int)NET_ID_DEFINE.ID.AckHeroSaveCamp);
 				SendNotification(1179649);
 			}
 
 
 		}
-		if (notification.ID == 51474)
+		if (notification.ID == (int)NET_ID_DEFINE.ID.AckCreateCampBattle)
 		{
 			SanGuo.Protocol.NetEventData data = notification.Body as SanGuo.Protocol.NetEventData;
 			if (data.head.uMsgErrno == 0)
@@ -244,12 +244,12 @@ public class EmbattleProxy : NetProxy
 				NGAckSaveForm msg = new NGAckSaveForm();
 				CommonFunc.ReadMSGByStream<SanGuo.Protocol.NGAckSaveForm>(msg, data.buf);
 				HandCampFrom(data);
-				SendNotification(45320);
+				SendNotification((int)NET_ID_DEFINE.ID.AckHeroSaveCamp);
 				SendNotification(1179649);
 			}
 			
 		}
-		if (notification.ID == 45318)
+		if (notification.ID == (int)NET_ID_DEFINE.ID.AckHeroLeaveCamp)
 		{
 			SanGuo.Protocol.NetEventData data = notification.Body as SanGuo.Protocol.NetEventData;
 			if (data.head.uMsgErrno == 0)
@@ -273,17 +273,17 @@ public class EmbattleProxy : NetProxy
 
 			}
 		}
-		if(notification.ID == 45334)
+		if(notification.ID == (int)NET_ID_DEFINE.ID.AckMatrixForm)
 		{
 			SanGuo.Protocol.NetEventData data = notification.Body as SanGuo.Protocol.NetEventData;
 			HandMatrixFrom(data);
-			SendNotification(45334);
+			SendNotification((int)NET_ID_DEFINE.ID.AckMatrixForm);
 		}
-		if(notification.ID == 51476)
+		if(notification.ID == (int)NET_ID_DEFINE.ID.AckTeamInfo)
 		{
 			SanGuo.Protocol.NetEventData data = notification.Body as SanGuo.Protocol.NetEventData;
 			HandCampFrom(data);
-			SendNotification(45334);
+			SendNotification((int)NET_ID_DEFINE.ID.AckMatrixForm);
 		}
 	}
 
@@ -907,7 +907,7 @@ public class EmbattleProxy : NetProxy
 		heroIDList[5] = uid[5];
 
 		MemoryStream stream = CommonFunc.GetMSGStream<NGReqSaveCamp>(msg);
-		Game.GetNetManager().SendProtocolToGS(stream, 45319, 4);
+		Game.GetNetManager().SendProtocolToGS(stream, (ushort)NET_ID_DEFINE.ID.ReqHeroSaveCamp, 4);
 
 		stream = null;
 		msg = null;
@@ -929,7 +929,7 @@ public class EmbattleProxy : NetProxy
 		msg.form.id6 = uid[5];
 
 		MemoryStream stream = CommonFunc.GetMSGStream<NGReqSaveFromFormat>(msg);
-		Game.GetNetManager().SendProtocolToGS(stream, 45319, 4);
+		Game.GetNetManager().SendProtocolToGS(stream, (ushort)NET_ID_DEFINE.ID.ReqHeroSaveCamp, 4);
 
 		stream = null;
 		msg = null;
@@ -946,7 +946,7 @@ public class EmbattleProxy : NetProxy
 		msg.pos = pos;
 
 		MemoryStream stream = CommonFunc.GetMSGStream<NGReqHeroLeveCamp>(msg);
-		Game.GetNetManager().SendProtocolToGS(stream, 45317, 4);
+		Game.GetNetManager().SendProtocolToGS(stream, (ushort)NET_ID_DEFINE.ID.ReqHeroLeaveCamp, 4);
 
 		msg = null;
 		stream = null;
@@ -962,7 +962,7 @@ public class EmbattleProxy : NetProxy
 		msg.dwType = (uint)type;
 		embattleType = type;
 		MemoryStream stream = CommonFunc.GetMSGStream<NGReqMatrixFrom>(msg);
-		Game.GetNetManager().SendProtocolToGS(stream, 45333, 4);
+		Game.GetNetManager().SendProtocolToGS(stream, (ushort)NET_ID_DEFINE.ID.ReqMatrixForm, 4);
 
 		msg = null;
 		stream = null;
@@ -991,7 +991,7 @@ public class EmbattleProxy : NetProxy
 		msg.form.id6 = uid[5];
 
 		MemoryStream stream = CommonFunc.GetMSGStream<NGReqSaveFromFormat>(msg);
-		Game.GetNetManager().SendProtocolToGS(stream, 51473, 4);
+		Game.GetNetManager().SendProtocolToGS(stream, (ushort)NET_ID_DEFINE.ID.ReqCreateCampBattle, 4);
 		stream = null;
 		msg = null;
 	}
@@ -1005,7 +1005,7 @@ public class EmbattleProxy : NetProxy
 		msg.dwType = (uint)EmbattleTypeConvertCamp(type);
 		embattleType = type;
 		MemoryStream stream = CommonFunc.GetMSGStream<NGReqMatrixFrom>(msg);
-		Game.GetNetManager().SendProtocolToGS(stream, 51475, 4);
+		Game.GetNetManager().SendProtocolToGS(stream, (ushort)NET_ID_DEFINE.ID.ReqTeamInfo, 4);
 
 		msg = null;
 		stream = null;
