@@ -230,19 +230,19 @@ public class ActivityProxy : NetProxy
                 this.activityResourceBaseDic.Clear();
                 for (int i = 0; i < table.Activity1ID.Count; i++)
                 {
-                    ActivityBaseInfo base1 = new ActivityBaseInfo();
-                    base1.tollgateID = table.Activity1ID[i].id;
-                    base1.openBl = false;
+                    ActivityBaseInfo activityInfo = new ActivityBaseInfo();
+                    activityInfo.tollgateID = table.Activity1ID[i].id;
+                    activityInfo.openBl = false;
                     for (int j = 0; j < ack.ActArray.Count; j++)
                     {
                         if ((long)ack.ActArray[j].unActID == table.Activity1ID[i].id)
                         {
-                            base1 = new ActivityBaseInfo(ack.ActArray[j]);
+                            activityInfo = new ActivityBaseInfo(ack.ActArray[j]);
                         }
                     }
                     
-                    activityCurrentBaseDic.Add(base1);
-                    this.activityResourceBaseDic.Add(base1);
+                    activityCurrentBaseDic.Add(activityInfo);
+                    this.activityResourceBaseDic.Add(activityInfo);
                 }
                 break;
             case (int)ActType._MATERIAL:
@@ -250,18 +250,18 @@ public class ActivityProxy : NetProxy
                 this.activityMaterialBaseDic.Clear();
                 for (int i = 0; i < table.Activity2ID.Count; i++)                
                 {
-                    ActivityBaseInfo base1 = new ActivityBaseInfo();
-                    base1.tollgateID = table.Activity2ID[i].id;
-                    base1.openBl = false;
+                    ActivityBaseInfo activityInfo = new ActivityBaseInfo();
+                    activityInfo.tollgateID = table.Activity2ID[i].id;
+                    activityInfo.openBl = false;
                     for (int j = 0; j < ack.ActArray.Count; j++)
                     {
                         if ((long)ack.ActArray[j].unActID == table.Activity2ID[i].id)
                         {
-                            base1 = new ActivityBaseInfo(ack.ActArray[j]);
+                            activityInfo = new ActivityBaseInfo(ack.ActArray[j]);
                         }
                     }
-                    activityCurrentBaseDic.Add(base1);
-                    this.activityMaterialBaseDic.Add(base1);
+                    activityCurrentBaseDic.Add(activityInfo);
+                    this.activityMaterialBaseDic.Add(activityInfo);
                 }
                 break;
         }

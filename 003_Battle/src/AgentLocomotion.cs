@@ -783,12 +783,12 @@ public class AgentLocomotion : MonoBehaviour
         PublicFunction.DestoryTargeAllChildren(heroModel1);
         if (obj != null)
         {
-            var temp = Instantiate(obj) as GameObject;
-            temp.transform.parent = heroModel1.transform;
-            temp.transform.localEulerAngles = new Vector3(0, 0, 0);
-            temp.transform.localScale = new Vector3(1, 1, 1);
-            temp.transform.localPosition = new Vector3(0, 0, 0);
-            heroModel = temp;
+            var model = Instantiate(obj) as GameObject;
+            model.transform.parent = heroModel1.transform;
+            model.transform.localEulerAngles = new Vector3(0, 0, 0);
+            model.transform.localScale = new Vector3(1, 1, 1);
+            model.transform.localPosition = new Vector3(0, 0, 0);
+            heroModel = model;
             if (heroModel == null)
             {
                 Debug.LogWarning("heroModel == null");
@@ -802,28 +802,28 @@ public class AgentLocomotion : MonoBehaviour
 
             ////遮挡剔除
             FindAndSetRenderer(heroModel);
-            var jsonData = heroModel.gameObject.GetComponentsInChildren<ParticleSystem>(true);
-            foreach (var bbb in jsonData)
+            var particles = heroModel.gameObject.GetComponentsInChildren<ParticleSystem>(true);
+            foreach (var particle in particles)
             {
-                if (bbb == null)
+                if (particle == null)
                 {
                     Debug.LogWarning("mCollider == null");
                     return;
                 }
 
-                bbb.gameObject.SetActive(false);
+                particle.gameObject.SetActive(false);
             }
-            var jsonData1 = heroModel.gameObject.GetComponentsInChildren<SkinnedMeshRenderer>(true);
-            foreach (var bbb in jsonData1)
+            var skinnedRenderers = heroModel.gameObject.GetComponentsInChildren<SkinnedMeshRenderer>(true);
+            foreach (var skinnedRenderer in skinnedRenderers)
             {
-                if (bbb == null)
+                if (skinnedRenderer == null)
                 {
                     Debug.LogWarning("mCollider == null");
                     return;
                 }
-                var aa = bbb.localBounds;
-                aa.extents = new Vector3(0.5f, 0.5f, 0.5f);
-                bbb.localBounds = aa;
+                var bounds = skinnedRenderer.localBounds;
+                bounds.extents = new Vector3(0.5f, 0.5f, 0.5f);
+                skinnedRenderer.localBounds = bounds;
             }
             anim = Util.FindTransformByName(heroModel.gameObject.transform, "Mesh").GetComponent<Animation>();
             mTurnHead = Util.FindTransformByName(anim.gameObject.transform.parent,
@@ -1213,15 +1213,15 @@ public class AgentLocomotion : MonoBehaviour
                     if (!Game.GetUIManager().IsWndOpen(PlayerCampNewBattleWnd.NAME) &&
                         !Game.GetUIManager().IsWndOpening(PlayerCampNewBattleWnd.NAME))
                     {
-                        var temp =
+                        var campProxy =
                             Facade.Instance.RetrieveProxy(CampProxy.NAME) as CampProxy;
-                        if (temp != null)
+                        if (campProxy != null)
                         {
-                            temp.SendGetCampDatas();
+                            campProxy.SendGetCampDatas();
                         }
                         if (mPlayerProxy.playerBaseInfo.campID == 0)
                         {
-                            temp.mBianType = false;
+                            campProxy.mBianType = false;
                             Game.GetUIManager().OpenWnd(PlayerCampWnd.NAME, true, true);
                         }
                         else
@@ -1381,19 +1381,19 @@ public class AgentLocomotion : MonoBehaviour
 
     private void CloseAIFindWay()
     {
-        var temp =
+        var findWayLabel =
             PublicFunction.GetComponentByLocalPath<UILabel>(null,
                 "UIRoot(Clone)/UICamera/Anchor/MainSceneWnd/MainSceneWnd(Clone)_SanguoWnd/" + "UIOtherPlayers/LabelFindway");
-        if (temp != null)
+        if (findWayLabel != null)
         {
-            temp.gameObject.SetActive(false);
+            findWayLabel.gameObject.SetActive(false);
         }
-        temp =
+        findWayLabel =
             PublicFunction.GetComponentByLocalPath<UILabel>(null,
                 "UIRoot(Clone)/UICamera/Anchor/MainSceneWnd/MainSceneWnd(Clone)_SanguoWnd/LabelFindway");
-        if (temp != null)
+        if (findWayLabel != null)
         {
-            temp.gameObject.SetActive(false);
+            findWayLabel.gameObject.SetActive(false);
         }
     }
 

@@ -1030,14 +1030,14 @@ public class ArtifactProxy : NetProxy
                     // Pieces are looked up in the worn map by the id on the hero's own entry. The
                     // loop edits the worn and bag maps, not the hero's map it iterates; that map
                     // is cleared only after the loop.
-                    ArtifactProxy.EquipBase temp = heroArtifactDic[pair.Value.ServerEquipInfo.qwEquipId];
-                    temp.ServerEquipInfo.dwHeroId = 0;
-                    temp.ServerEquipInfo.dwWearPosition = 0;
-                    if (!bagArtufactDic.ContainsKey(temp.ServerEquipInfo.qwEquipId))
+                    ArtifactProxy.EquipBase piece = heroArtifactDic[pair.Value.ServerEquipInfo.qwEquipId];
+                    piece.ServerEquipInfo.dwHeroId = 0;
+                    piece.ServerEquipInfo.dwWearPosition = 0;
+                    if (!bagArtufactDic.ContainsKey(piece.ServerEquipInfo.qwEquipId))
                     {
-                        bagArtufactDic.Add(temp.ServerEquipInfo.qwEquipId, heroArtifactDic[temp.ServerEquipInfo.qwEquipId]);
+                        bagArtufactDic.Add(piece.ServerEquipInfo.qwEquipId, heroArtifactDic[piece.ServerEquipInfo.qwEquipId]);
                     }
-                    heroArtifactDic.Remove(temp.ServerEquipInfo.qwEquipId);
+                    heroArtifactDic.Remove(piece.ServerEquipInfo.qwEquipId);
                 }
                 recruitHero.ArtifactBaseDic.Clear();
                 recruitHero.CalculateAllHeroProperty();
@@ -1078,14 +1078,14 @@ public class ArtifactProxy : NetProxy
                 {
                     // Each piece is moved to the bag as the same object, found by the id on the
                     // hero's entry; the hero's own map is cleared after the loop, not during it.
-                    ArtifactProxy.EquipBase temp = heroArtifactDic[pair.Value.ServerEquipInfo.qwEquipId];
-                    temp.ServerEquipInfo.dwHeroId = 0;
-                    temp.ServerEquipInfo.dwWearPosition = 0;
-                    if (!bagArtufactDic.ContainsKey(temp.ServerEquipInfo.qwEquipId))
+                    ArtifactProxy.EquipBase piece = heroArtifactDic[pair.Value.ServerEquipInfo.qwEquipId];
+                    piece.ServerEquipInfo.dwHeroId = 0;
+                    piece.ServerEquipInfo.dwWearPosition = 0;
+                    if (!bagArtufactDic.ContainsKey(piece.ServerEquipInfo.qwEquipId))
                     {
-                        bagArtufactDic.Add(temp.ServerEquipInfo.qwEquipId, heroArtifactDic[temp.ServerEquipInfo.qwEquipId]);
+                        bagArtufactDic.Add(piece.ServerEquipInfo.qwEquipId, heroArtifactDic[piece.ServerEquipInfo.qwEquipId]);
                     }
-                    heroArtifactDic.Remove(temp.ServerEquipInfo.qwEquipId);
+                    heroArtifactDic.Remove(piece.ServerEquipInfo.qwEquipId);
                 }
                 recruitHero.ArtifactBaseDic.Clear();
                 //再穿装备
@@ -1366,14 +1366,14 @@ public class ArtifactProxy : NetProxy
         if (heroProxy != null && heroProxy.HeroDataDic.ContainsKey(heroID))
         {
             RecruitHero recruitHero = heroProxy.GetRecruitHero(heroID);
-            Dictionary<uint, ArtifactProxy.EquipBase> dictionary = new Dictionary<uint, ArtifactProxy.EquipBase>();
-            foreach (ArtifactProxy.EquipBase temp in recruitHero.ArtifactBaseDic.Values)
+            Dictionary<uint, ArtifactProxy.EquipBase> planByPosition = new Dictionary<uint, ArtifactProxy.EquipBase>();
+            foreach (ArtifactProxy.EquipBase wornPiece in recruitHero.ArtifactBaseDic.Values)
             {
                 // newEquip starts as the worn piece and is replaced whenever a bag piece beats the
                 // current choice, so the result is the best across the whole bag. Example: worn
                 // color 3 with Fight 500, and bag pieces color 3 with Fight 650 and color 4 with
                 // Fight 400; either visiting order ends on the color 4 piece.
-                ArtifactProxy.EquipBase newEquip = heroArtifactDic[temp.ServerEquipInfo.qwEquipId];
+                ArtifactProxy.EquipBase newEquip = heroArtifactDic[wornPiece.ServerEquipInfo.qwEquipId];
                 foreach (ArtifactProxy.EquipBase bag in bagArtufactDic.Values)
                 {
                     Item bagItem = DBStore.instance.getItem(bag.ItemID);
@@ -1396,9 +1396,9 @@ public class ArtifactProxy : NetProxy
 
                 // Keyed by the worn piece's position; a second worn piece at the same position is
                 // left out of the plan.
-                if (!dictionary.ContainsKey(temp.ServerEquipInfo.dwWearPosition))
+                if (!planByPosition.ContainsKey(wornPiece.ServerEquipInfo.dwWearPosition))
                 {
-                    dictionary.Add(temp.ServerEquipInfo.dwWearPosition, newEquip);
+                    planByPosition.Add(wornPiece.ServerEquipInfo.dwWearPosition, newEquip);
                 }
             }
 
@@ -1407,7 +1407,7 @@ public class ArtifactProxy : NetProxy
             {
                 // Each empty slot takes its equipment type from the slot table row for that
                 // position.
-                if (!dictionary.ContainsKey(i))
+                if (!planByPosition.ContainsKey(i))
                 {
                     ArtifactProxy.EquipBase artifactInBag = null;
                     foreach (ArtifactProxy.EquipBase bag in bagArtufactDic.Values)
@@ -1442,9 +1442,9 @@ public class ArtifactProxy : NetProxy
                     }
                     if (artifactInBag != null)
                     {
-                        if (!dictionary.ContainsKey(i))
+                        if (!planByPosition.ContainsKey(i))
                         {
-                            dictionary.Add(i, artifactInBag);
+                            planByPosition.Add(i, artifactInBag);
                             bIsChanged = true;
                         }
                     }
@@ -1452,7 +1452,7 @@ public class ArtifactProxy : NetProxy
             }
 
             // The plan becomes request entries, in the dictionary's enumeration order.
-            foreach (KeyValuePair<uint, ArtifactProxy.EquipBase> pair in dictionary)
+            foreach (KeyValuePair<uint, ArtifactProxy.EquipBase> pair in planByPosition)
             {
                 NGWearEquipAI wearEquip = new NGWearEquipAI();
                 wearEquip.pos = pair.Key;

@@ -55,9 +55,9 @@ public class CampGrainRanking : MonoBehaviour
         cb = (DBStore.instance as DBStore).getCampBase(15);
         if (cb != null)
         {
-            // Config entry 15 is a comma-separated list of reward texts in rank order. arr[i]
+            // Config entry 15 is a comma-separated list of reward texts in rank order. rewardTexts[i]
             // needs at least as many entries as there are faction rankings.
-            string[] arr = cb.Value.Split(',');
+            string[] rewardTexts = cb.Value.Split(',');
             PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
             PlayerBaseInfo info = playerProxy.playerBaseInfo;
             CampGrainProxy campGrainProxy = Facade.Instance.RetrieveProxy(CampGrainProxy.NAME) as CampGrainProxy;
@@ -76,7 +76,7 @@ public class CampGrainRanking : MonoBehaviour
                     //积分
                     getLabel(trans, "Num").text = string.Format("[b]{0}", campScore.score);
                     //奖励
-                    getLabel(trans, "Reward").text = string.Format("[b]{0}", arr[i]);
+                    getLabel(trans, "Reward").text = string.Format("[b]{0}", rewardTexts[i]);
                     m_campList.Add(campRow);
                 }
                 m_campUIGrid.Reposition();

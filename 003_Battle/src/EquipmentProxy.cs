@@ -393,20 +393,20 @@ public class EquipmentProxy : NetProxy
     {
         float quench = 0f;
 
-        float temp = 0f;
+        float percentSum = 0f;
         int count = 0;
         for (int i = 0; i < quenches.Count; i++)
         {
             if (quenches[i].propID != 0)
             {
                 count++;
-                temp += quenches[i].percent;
+                percentSum += quenches[i].percent;
             }
         }
 
         if (count != 0)
         {
-            quench = float.Parse((temp / count / 1000).ToString("0.0"));
+            quench = float.Parse((percentSum / count / 1000).ToString("0.0"));
         }
         return quench;
     }

@@ -699,14 +699,14 @@ public class EquipmentSceneWndComponent : MonoBehaviour
     {
         // Orders gems by Level, highest first, then by ID ascending; for example, levels 3 and 1
         // put the level 3 gem first. A gem missing from the database compares as equal.
-        DB.Gem aa = DB.DBStore.instance.getGem((int)a.serverInfo.tid);
-        DB.Gem bb = DB.DBStore.instance.getGem((int)b.serverInfo.tid);
-        if (aa != null && bb != null)
+        DB.Gem gemA = DB.DBStore.instance.getGem((int)a.serverInfo.tid);
+        DB.Gem gemB = DB.DBStore.instance.getGem((int)b.serverInfo.tid);
+        if (gemA != null && gemB != null)
         {
-            if (aa.Level != bb.Level)
-                return bb.Level - aa.Level;
+            if (gemA.Level != gemB.Level)
+                return gemB.Level - gemA.Level;
             else
-                return aa.ID - bb.ID;
+                return gemA.ID - gemB.ID;
         }
         else
             return 0;

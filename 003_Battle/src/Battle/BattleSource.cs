@@ -455,9 +455,9 @@ namespace Battle
 		{
 			if(_err != null)
 			{
-				BattleSourceErr tmp = _err;
+				BattleSourceErr lastErr = _err;
 				_err = null;
-				return tmp;
+				return lastErr;
 			}
 			return null;
 		}
