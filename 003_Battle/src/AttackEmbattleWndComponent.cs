@@ -637,16 +637,16 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			SelectBtnColor(btn,true);
 			gold.gameObject.SetActive(true);
 			
-			List<int> reliveCost = new List<int>();
-			reliveCost = DBStore.instance.getBarbarianBase(6).Value;
-			if (ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_DIAMOND, reliveCost[1]*count, true))
+			List<int> array = new List<int>();
+			array = DBStore.instance.getBarbarianBase(6).Value;
+			if (ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_DIAMOND, array[1]*count, true))
 			{
-				gold.text=string.Format("[b]{0}", count*reliveCost[1]);
+				gold.text=string.Format("[b]{0}", count*array[1]);
 				UIEventListener.Get(btn.gameObject).onClick=MSGAllResurgence;
 			}
 			else
 			{
-				gold.text=string.Format("[b][FF0000]{0}", count*reliveCost[1]);
+				gold.text=string.Format("[b][FF0000]{0}", count*array[1]);
 				UIEventListener.Get(btn.gameObject).onClick=null;
 				SelectBtnColor(btn,false);
 				
@@ -2882,7 +2882,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		if (go.GetComponent<TrialHeroItem>() != null)
 		{
 			TrialRebornCost costForm = new TrialRebornCost();
-			costForm = DBStore.instance.getTrialRebornCost(trialProxy.trialTollgate.reliveCount+1);
+			costForm = DBStore.instance.getTrialRebornCost((int)trialProxy.trialTollgate.reliveCount+1);
 			VIPProxy vipProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
 			string confirmText = string.Empty;
 			if(costForm != null)
