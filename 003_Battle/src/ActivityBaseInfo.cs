@@ -56,7 +56,7 @@ public class ActivityBaseInfo
         for (int i = 0; i < activity.FightID.Count; i++)
         {
             littleTollgate.Add(activity.FightID[i].id);
-            if ((int)playerProxy.level >= activity.FightID[i].count)
+            if (playerProxy.level >= activity.FightID[i].count)
             {
                 littleTollgateBl.Add(true);
             }

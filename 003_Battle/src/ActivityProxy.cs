@@ -220,7 +220,7 @@ public class ActivityProxy : NetProxy
         if (ack.ActArray.Count != 0) {
             mWeek = (Week)(ack.ActArray[0].unWeedDay);
         }
-        SanGuo.DB.ActivityOpen table =  (SanGuo.DB.ActivityOpen)DBStore.instance.getActivityOpen((int)mWeek);
+        SanGuo.DB.ActivityOpen table =  DBStore.instance.getActivityOpen((int)mWeek);
 
         this.activityCurrentBaseDic.Clear();
         switch (ack.nActType)

@@ -530,7 +530,7 @@ public class AgentLocomotion : MonoBehaviour
     private void OnClickOpenMouseDuang(Vector3 vec)
     {
         Transform temp_duan = PublicFunction.GetComponentByLocalPath<Transform>(transform.parent.gameObject, "Duang");
-        var t1 = (GameObject) Instantiate(temp_duan.gameObject);
+        var t1 = Instantiate(temp_duan.gameObject);
         t1.transform.parent = temp_duan.transform.parent;
         t1.transform.localScale = temp_duan.transform.localScale;
         t1.transform.position = vec;

@@ -302,7 +302,7 @@ public class ArenaProxy : NetProxy
     void handleAckArenaInfo(INotification notification)
     {
         NetEventData ned = notification.Body as NetEventData;
-        if (ned.head.uMsgErrno != (int)ERR_NO.ErrSuccess)
+        if (ned.head.uMsgErrno != ERR_NO.ErrSuccess)
         {
             return;
         }
@@ -346,7 +346,7 @@ public class ArenaProxy : NetProxy
     void handleAckArenaReports(INotification notification)
     {
         NetEventData ned = notification.Body as NetEventData;
-        if (ned.head.uMsgErrno != (int)ERR_NO.ErrSuccess)
+        if (ned.head.uMsgErrno != ERR_NO.ErrSuccess)
         {
             return;
         }
@@ -383,7 +383,7 @@ public class ArenaProxy : NetProxy
     void handleAckArenaRanks(INotification notification)
     {
         NetEventData ned = notification.Body as NetEventData;
-        if (ned.head.uMsgErrno != (int)ERR_NO.ErrSuccess)
+        if (ned.head.uMsgErrno != ERR_NO.ErrSuccess)
         {
             return;
         }
@@ -414,13 +414,13 @@ public class ArenaProxy : NetProxy
         NetEventData ned = notification.Body as NetEventData;
         isInFightReq = false;
 
-        if (ned.head.uMsgErrno != (int)ERR_NO.ErrSuccess)
+        if (ned.head.uMsgErrno != ERR_NO.ErrSuccess)
         {
-            if (ned.head.uMsgErrno == (int)ERR_NO.ErrArenaMatchListExpired)
+            if (ned.head.uMsgErrno == ERR_NO.ErrArenaMatchListExpired)
             {
                 SendReqMatchList();
             }
-            else if (ned.head.uMsgErrno == (int)ERR_NO.ErrBattleListMiss)
+            else if (ned.head.uMsgErrno == ERR_NO.ErrBattleListMiss)
             {
                 Game.GetAudioManager().PlayUIAudio(1002);
                 SendNotification(ViewConst.ConfirmView, CurrencyType.GOLD);
@@ -442,9 +442,9 @@ public class ArenaProxy : NetProxy
     {
         NetEventData ned = notification.Body as NetEventData;
         isInFightReq = false;
-        if (ned.head.uMsgErrno != (int)ERR_NO.ErrSuccess)
+        if (ned.head.uMsgErrno != ERR_NO.ErrSuccess)
         {
-            if (ned.head.uMsgErrno == (int)ERR_NO.ErrBattleListMiss)
+            if (ned.head.uMsgErrno == ERR_NO.ErrBattleListMiss)
             {
                 Game.GetAudioManager().PlayUIAudio(1002);
                 SendNotification(ViewConst.ConfirmView, CurrencyType.GOLD);
@@ -464,7 +464,7 @@ public class ArenaProxy : NetProxy
     void handleArenaSingleRecordReport(INotification notification)
     {
         NetEventData ned = notification.Body as NetEventData;
-        if (ned.head.uMsgErrno != (int)ERR_NO.ErrSuccess)
+        if (ned.head.uMsgErrno != ERR_NO.ErrSuccess)
         {
             return;
         }
@@ -484,7 +484,7 @@ public class ArenaProxy : NetProxy
     void handleAckRolesFormInfo(INotification notification)
     {
         NetEventData ned = notification.Body as NetEventData;
-        if (ned.head.uMsgErrno != (int)ERR_NO.ErrSuccess)
+        if (ned.head.uMsgErrno != ERR_NO.ErrSuccess)
         {
             return;
         }
@@ -560,7 +560,7 @@ public class ArenaProxy : NetProxy
     {
         NetEventData ned = notification.Body as NetEventData;
 
-        if (ned.head.uMsgErrno != (int)ERR_NO.ErrSuccess)
+        if (ned.head.uMsgErrno != ERR_NO.ErrSuccess)
         {
             return;
         }
@@ -581,7 +581,7 @@ public class ArenaProxy : NetProxy
         // On success one remaining challenge and one purchase are added locally, not read from the
         // reply, then views are notified and the alert is refreshed. On failure only the pending
         // flag is cleared.
-        if (ned.head.uMsgErrno == (int)ERR_NO.ErrSuccess)
+        if (ned.head.uMsgErrno == ERR_NO.ErrSuccess)
         {
             NGReqAckPayFighttimes sc = new NGReqAckPayFighttimes();
             CommonFunc.ReadMSGByStream<NGReqAckPayFighttimes>(sc, ned.buf);

@@ -388,11 +388,11 @@ public class ArtifactProxy : NetProxy
             if (artifact.Artifact != null)
             {
                 //添加器装ID
-                if (allArtifactDic.ContainsKey((int)msg.vecEquipList[i].dwItemId) && !allArtifactDic[(int)msg.vecEquipList[i].dwItemId].QwEquipIdList.Contains(msg.vecEquipList[i].qwEquipId))
+                if (allArtifactDic.ContainsKey(msg.vecEquipList[i].dwItemId) && !allArtifactDic[msg.vecEquipList[i].dwItemId].QwEquipIdList.Contains(msg.vecEquipList[i].qwEquipId))
                 {
                     // Each server id is listed once under its item template, which makes that
                     // template's ISSynthesis true.
-                    allArtifactDic[(int)msg.vecEquipList[i].dwItemId].QwEquipIdList.Add(msg.vecEquipList[i].qwEquipId);
+                    allArtifactDic[msg.vecEquipList[i].dwItemId].QwEquipIdList.Add(msg.vecEquipList[i].qwEquipId);
                 }
 
                 // A nonzero dwHeroId marks a worn piece, which goes into the worn map and onto its
@@ -509,9 +509,9 @@ public class ArtifactProxy : NetProxy
                 if (!hasKey)
                 {
                     //添加器装ID
-                    if (allArtifactDic.ContainsKey((int)msg.vecEquipList[i].dwItemId) && !allArtifactDic[(int)msg.vecEquipList[i].dwItemId].QwEquipIdList.Contains(msg.vecEquipList[i].qwEquipId))
+                    if (allArtifactDic.ContainsKey(msg.vecEquipList[i].dwItemId) && !allArtifactDic[msg.vecEquipList[i].dwItemId].QwEquipIdList.Contains(msg.vecEquipList[i].qwEquipId))
                     {
-                        allArtifactDic[(int)msg.vecEquipList[i].dwItemId].QwEquipIdList.Add(msg.vecEquipList[i].qwEquipId);
+                        allArtifactDic[msg.vecEquipList[i].dwItemId].QwEquipIdList.Add(msg.vecEquipList[i].qwEquipId);
                     }
 
                     if (msg.vecEquipList[i].dwHeroId != 0)
@@ -579,7 +579,7 @@ public class ArtifactProxy : NetProxy
                     Dictionary<HeroProperty, int> cDictionary = PublicFunction.Clone(heroArtifactDic[msg.equips[i].id].AllProperty);
                     // count is written as the new strengthen level itself, not added as an
                     // increment.
-                    heroArtifactDic[msg.equips[i].id].ServerEquipInfo.dwStrength = (uint)msg.equips[i].count;
+                    heroArtifactDic[msg.equips[i].id].ServerEquipInfo.dwStrength = msg.equips[i].count;
                     heroArtifactDic[msg.equips[i].id].CalculateAllProperty();
                     AddHeroArtifact(heroArtifactDic[msg.equips[i].id]);
 
@@ -1846,10 +1846,10 @@ public class ArtifactProxy : NetProxy
             // Keeps the caller's StEquipInfo object itself, so this piece and any other holder of
             // info see the same fields.
             serverEquipInfo = info;
-            artifact = DBStore.instance.getArtifact((int)info.dwItemId);
+            artifact = DBStore.instance.getArtifact(info.dwItemId);
             if (artifact != null)
             {
-                itemID = (int)info.dwItemId;
+                itemID = info.dwItemId;
                 CalculateAllProperty();
             }
         }
@@ -1859,14 +1859,14 @@ public class ArtifactProxy : NetProxy
             // Takes the precomputed stat sets as given, looks up the strengthen and star rows and
             // refreshes both flags through RefreshArtifact.
             serverEquipInfo = info;
-            artifact = DBStore.instance.getArtifact((int)info.dwItemId);
+            artifact = DBStore.instance.getArtifact(info.dwItemId);
             newAllProperty = allPro;
             this.newInitialPro = newInitialPro;
             this.maxPro = maxPro;
 
             if (artifact != null)
             {
-                itemID = (int)info.dwItemId;
+                itemID = info.dwItemId;
                 SetBaseProperty();
                 RefreshArtifact();
             }
@@ -1877,10 +1877,10 @@ public class ArtifactProxy : NetProxy
         {
             // Same work as the StEquipInfo constructor, applied to an existing object.
             serverEquipInfo = info;
-            artifact = DBStore.instance.getArtifact((int)info.dwItemId);
+            artifact = DBStore.instance.getArtifact(info.dwItemId);
             if (artifact != null)
             {
-                itemID = (int)info.dwItemId;
+                itemID = info.dwItemId;
                 CalculateAllProperty();
             }
 

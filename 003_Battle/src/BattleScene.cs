@@ -40,8 +40,8 @@ public class BattleScene : SceneBase, IMediator
 
     private List<int> mListNotification = new List<int>()
     {
-        (int)EVENT_NET_DATA.MSG_ACK_CARBON_BATTLE_GROUND,
-        (int)EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_GROUND,
+        EVENT_NET_DATA.MSG_ACK_CARBON_BATTLE_GROUND,
+        EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_GROUND,
         NetEvent.S_NGAckGetStarFight,
         GameNotify.NTF_TOP_BATTLE_END_CONTINUE,
         (int)NET_ID_DEFINE.ID.AckGetCommPveBattleGround,
@@ -50,13 +50,13 @@ public class BattleScene : SceneBase, IMediator
         (int)NET_ID_DEFINE.ID.AckFightwbossBattleGround,
         InvadeProto.ACK_INVADE_BATTLE_GET_GROUND,
         (int)NET_ID_DEFINE.ID.AckFamilyFight,
-        (int)RES.RES_GS_PVE_GET_GROUND,
+        RES.RES_GS_PVE_GET_GROUND,
         (int)NET_ID_DEFINE.ID.AckTravelGetGround,
-        (int)ProtoIndexs.GSTAckBattleCampRes,
+        ProtoIndexs.GSTAckBattleCampRes,
         NotificationNames.CAMP_GRAIN_START_ROB_FIGHT,
         PacketDefine.NtfBattleDrop,
         NotifyTypes.ErrorCodeHandle,
-        (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_PROVOCATION_RESULT,
+        PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_PROVOCATION_RESULT,
     };
     /// <summary>
     /// The submit of the fight in play (its module's own call), made with the last report once its
@@ -154,7 +154,7 @@ public class BattleScene : SceneBase, IMediator
             PlayFight(data.buf, report => getStarProxy.SendAckGetStarCommitFight(layer, monsterID, report));
             return;
         }
-        if (notification.ID == (int)ProtoIndexs.GSTAckBattleCampRes && pveProxy != null)
+        if (notification.ID == ProtoIndexs.GSTAckBattleCampRes && pveProxy != null)
         {
             // The mine fight's answer (kept by CampResProxy as CampProxy.rep) for the mine it asked for.
             CampResProxy campResProxy = Facade.Instance.RetrieveProxy(CampResProxy.NAME) as CampResProxy;
@@ -172,7 +172,7 @@ public class BattleScene : SceneBase, IMediator
             PlayFight(campGrainProxy.PropCampGrainRob.battle, null);
             return;
         }
-        if (notification.ID == (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_PROVOCATION_RESULT && pveProxy != null)
+        if (notification.ID == PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_PROVOCATION_RESULT && pveProxy != null)
         {
             // The camp battle map's provocation, settled by the server with its answer: no submit follows.
             pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_CAMP_BATTLE;
@@ -206,7 +206,7 @@ public class BattleScene : SceneBase, IMediator
             PlayFight(data.buf, report => homeProxy.ReqFamilyBCommit(battleID, report));
             return;
         }
-        if (notification.ID == (int)RES.RES_GS_PVE_GET_GROUND)
+        if (notification.ID == RES.RES_GS_PVE_GET_GROUND)
         {
             // The room's windows go with the fight; its result's continue asks for the room again,
             // whose answer opens the room's window.
@@ -215,7 +215,7 @@ public class BattleScene : SceneBase, IMediator
             PlayFight(data.buf, report => TeamPVEProxy.SendReqTeamBattleSubmit(report));
             return;
         }
-        if (notification.ID == (int)EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_GROUND)
+        if (notification.ID == EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_GROUND)
         {
             NGReqAcitivityBattleGround stage = pveProxy.lastAcitivityBattleGround;
             if (stage != null)

@@ -277,7 +277,7 @@ public class CameraWay : MonoBehaviour
             // Replaces the scene player with an active clone at the local origin, with the same
             // parent, rotation, scale and name. The original is destroyed at once and NPC points
             // to the clone, so every later reference, the pet's included, uses the clone.
-            GameObject TempObj = (GameObject)GameObject.Instantiate(NPC);
+            GameObject TempObj = GameObject.Instantiate(NPC);
             TempObj.transform.parent = NPC.transform.parent;
             TempObj.transform.localEulerAngles = NPC.transform.localEulerAngles;
             TempObj.transform.localScale = NPC.transform.localScale;
@@ -538,7 +538,7 @@ public class CameraWay : MonoBehaviour
     {
         GameObject Player;
 
-        Player = (GameObject)Instantiate(OtherPlayersMainObj.gameObject);
+        Player = Instantiate(OtherPlayersMainObj.gameObject);
         Player.transform.parent = OtherPlayersMainObj.transform.parent;
         Player.transform.localScale = OtherPlayersMainObj.transform.localScale;
 

@@ -295,7 +295,7 @@ public class CampGrainProxy : NetProxy
             {
                 if (acceptOBJ.cars[i].roleId == playProxy.playerBaseInfo.userID)
                 {
-                    GrainLessTime = (long)acceptOBJ.cars[i].timeOut + (long)Game.GetTimeManager().serverTime;
+                    GrainLessTime = acceptOBJ.cars[i].timeOut + (long)Game.GetTimeManager().serverTime;
                 }
 
                 NGTCampGrainCar item = acceptOBJ.cars[i];

@@ -25,7 +25,7 @@ public class CampProxy : NetProxy
                 NGCampFightStreakReward msgBody = new NGCampFightStreakReward();
                 CommonFunc.ReadMSGByStream(msgBody, data.buf);
                 mStreakRecord = msgBody;
-                SendNotification((int)NoticeType.NGAckCampActRoleRank);
+                SendNotification(NoticeType.NGAckCampActRoleRank);
             }
             else
                 Debug.LogWarning("失败：" + data.head.uMsgErrno);
@@ -150,7 +150,7 @@ public class CampProxy : NetProxy
                 NGAckCampRolesNum msgBody = new NGAckCampRolesNum();
                 CommonFunc.ReadMSGByStream(msgBody, data.buf);
                 CampRolesNumData = msgBody.data;
-                SendNotification((int)NoticeType.NGAckCampRolesNum);
+                SendNotification(NoticeType.NGAckCampRolesNum);
             }
             else
                 Debug.LogWarning("失败：" + data.head.uMsgErrno);
@@ -222,7 +222,7 @@ public class CampProxy : NetProxy
             }
             else
             {
-                SendNotification((int)NoticeType.ShowErrorMsg_Msg);
+                SendNotification(NoticeType.ShowErrorMsg_Msg);
                 Debug.LogWarning("失败：" + data.head.uMsgErrno);
             }
         }
@@ -242,7 +242,7 @@ public class CampProxy : NetProxy
                 GSTNtySelfScore msgBody = new GSTNtySelfScore();
                 CommonFunc.ReadMSGByStream(msgBody, data.buf);
                 mNtySelfScore = msgBody.score;
-                SendNotification((int)NoticeType.GSTNtySelfScore);
+                SendNotification(NoticeType.GSTNtySelfScore);
             }
             else
                 Debug.LogWarning("失败：" + data.head.uMsgErrno);
@@ -285,7 +285,7 @@ public class CampProxy : NetProxy
                     mActRankDic[(int)msgBody.actId] = new Dictionary<int, NGAckCampActCampRank>();
                 }
                 mActRankDic[(int)msgBody.actId][(int)CampRankCampId] = msgBody;
-                SendNotification((int)NoticeType.NGAckCampActCampRank);
+                SendNotification(NoticeType.NGAckCampActCampRank);
             }
             else
                 Debug.LogWarning("失败：" + data.head.uMsgErrno);
@@ -321,7 +321,7 @@ public class CampProxy : NetProxy
                     {
                         if (msgBody.acts[k] == mActIdList[j].campId)
                         {
-                            mActIdList[j].score = (uint)(11 - (int)mActIdList[j].campId);
+                            mActIdList[j].score = (uint)(11 - mActIdList[j].campId);
                         }
                     }
                 }
@@ -334,7 +334,7 @@ public class CampProxy : NetProxy
                     }
                 }
                 mActIdList.Sort(CompareListAct);
-                SendNotification((int)NoticeType.NGAckCampActs);
+                SendNotification(NoticeType.NGAckCampActs);
             }
             else
                 Debug.LogWarning("失败：" + data.head.uMsgErrno);
@@ -364,7 +364,7 @@ public class CampProxy : NetProxy
                     }
 
                 }
-                SendNotification((int)NoticeType.NGAckCampCloseActs, msgBody.acts);
+                SendNotification(NoticeType.NGAckCampCloseActs, msgBody.acts);
             }
             else
                 Debug.LogWarning("失败：" + data.head.uMsgErrno);
@@ -400,7 +400,7 @@ public class CampProxy : NetProxy
                 NGNtySelfTitle msgBody = new NGNtySelfTitle();
                 CommonFunc.ReadMSGByStream(msgBody, data.buf);
                 mLastSelfRank = msgBody.titleId;
-                SendNotification((int)NoticeType.NGNtySelfTitle);
+                SendNotification(NoticeType.NGNtySelfTitle);
             }
             else
                 Debug.LogWarning("失败：" + data.head.uMsgErrno);
@@ -434,7 +434,7 @@ public class CampProxy : NetProxy
                 playerbaseinfo.campID = msgBody.campId;
                 this.mTurnEventListInfo.Clear();
                 TurnEvent_version0 = 0;
-                SendNotification((int)NoticeType.NGAckCampJoin);
+                SendNotification(NoticeType.NGAckCampJoin);
                 ChatProxy chatProxy = Facade.RetrieveProxy(ChatProxy.NAME) as ChatProxy;
                 chatProxy.RemovemGSTNotifyChatListAll(7);
             }
@@ -485,8 +485,8 @@ public class CampProxy : NetProxy
                     {
                         mWeekDicInfo1[x.roleId] = x;
                     });
-                    SendNotification((int)NoticeType.NGAckRolesShowInfo);//玩家缓存
-                    SendNotification((int)NoticeType.NGReqCampActs);//登陆缓存后拉取数据
+                    SendNotification(NoticeType.NGAckRolesShowInfo);//玩家缓存
+                    SendNotification(NoticeType.NGReqCampActs);//登陆缓存后拉取数据
                 }
                 else if (msgBody.sessionId == 50178)
                 {
@@ -495,8 +495,8 @@ public class CampProxy : NetProxy
                     {
                         mWeekDicInfo2[x.roleId] = x;
                     });
-                    SendNotification((int)NoticeType.NGAckRolesShowInfo);
-                    SendNotification((int)NoticeType.NGReqCampActs);
+                    SendNotification(NoticeType.NGAckRolesShowInfo);
+                    SendNotification(NoticeType.NGReqCampActs);
                 }
                 else if (msgBody.sessionId == 51456)
                 {
@@ -506,8 +506,8 @@ public class CampProxy : NetProxy
                         Cardid = msgBody.roles[i].avatarId;
                     }
                     
-                    SendNotification((int)NoticeType.NGAckRolesShowInfo);
-                    SendNotification((int)NoticeType.NGAckCampFightSelect);
+                    SendNotification(NoticeType.NGAckRolesShowInfo);
+                    SendNotification(NoticeType.NGAckCampFightSelect);
                 }
                 else if (msgBody.sessionId == 50432)
                 {
@@ -515,7 +515,7 @@ public class CampProxy : NetProxy
                     {
                         mNewRoleShowInfoDic[(int)x.roleId] = x;
                     });
-                    SendNotification((int)NoticeType.NGAckCampActRoleRank);
+                    SendNotification(NoticeType.NGAckCampActRoleRank);
                 }
                 
                 
@@ -543,7 +543,7 @@ public class CampProxy : NetProxy
         }
         if (!mIsOpenCampAct)
         {
-            Facade.SendNotification((int)NoticeType.ShowErrorCodeMsg2DelayRemove, Game.GetLanguageByKey("Code1000006"));
+            Facade.SendNotification(NoticeType.ShowErrorCodeMsg2DelayRemove, Game.GetLanguageByKey("Code1000006"));
         }
         return mIsOpenCampAct;
     }
@@ -601,7 +601,7 @@ public class CampProxy : NetProxy
                 mTurnCount = msgBody.turnCount;
                 mCloseTimeout = msgBody.closeTimeout;
                 mTurnListInfo.Sort(CompareList);
-                SendNotification((int)NoticeType.NGAckCampTurnItems);
+                SendNotification(NoticeType.NGAckCampTurnItems);
             }
             else
                 Debug.LogWarning("失败：" + data.head.uMsgErrno);
@@ -660,7 +660,7 @@ public class CampProxy : NetProxy
                     }
                 }
                 
-                SendNotification((int)NoticeType.NGAckCampTurnEvent);
+                SendNotification(NoticeType.NGAckCampTurnEvent);
             }
             else
                 Debug.LogWarning("失败：" + data.head.uMsgErrno);
@@ -679,7 +679,7 @@ public class CampProxy : NetProxy
     public void SetFlyGift(ErrorCodeWnd.ItemCoinCollect dat)
     {
         Game.GetAudioManager().PlayUIAudio(700009);
-        SendNotification((int)ConstInLogin.NGAckNtyFlyGifts, dat);
+        SendNotification(ConstInLogin.NGAckNtyFlyGifts, dat);
     }
 
     public void SendTurnRoll()
@@ -721,7 +721,7 @@ public class CampProxy : NetProxy
                     mNGReqActGetGiftBonus.Add(msgBody.bonus[i]);
                 }
                 mTurnRoll = (int)msgBody.position-1;
-                SendNotification((int)NoticeType.NGAckCampTurnRoll);
+                SendNotification(NoticeType.NGAckCampTurnRoll);
             }
             else
                 Debug.LogWarning("失败：" + data.head.uMsgErrno);
@@ -752,7 +752,7 @@ public class CampProxy : NetProxy
 				mCampBattleLessTime = DBStore.instance.CampOfficeRightDic()[mLastSelfRank].WarNum - mCampBattleHaveTime;
 				mCampBattlePoints = (int)msgBody.score;
 				mCampBattleWinNum = (int)msgBody.winNum;
-				SendNotification((int)NoticeType.NGAckCampFightSelf);
+				SendNotification(NoticeType.NGAckCampFightSelf);
 			}
 			else
 				Debug.LogWarning("失败：" + data.head.uMsgErrno);
@@ -846,7 +846,7 @@ public class CampProxy : NetProxy
 					rep = SAVEstream.ToArray();
 
 				}
-				SendNotification((int)NoticeType.NGAckCampFightTarget);
+				SendNotification(NoticeType.NGAckCampFightTarget);
             }else if(data.head.uMsgErrno == 51461)
             {
                 SendFightSelf();
@@ -914,7 +914,7 @@ public class CampProxy : NetProxy
                         mFightRecordListInfo.Remove(mFightRecordListInfo[0]);
                     }
                 }
-                SendNotification((int)NoticeType.NGAckCampFightRecord);
+                SendNotification(NoticeType.NGAckCampFightRecord);
 			}
 			else
 				Debug.LogWarning("失败：" + data.head.uMsgErrno);
@@ -967,7 +967,7 @@ public class CampProxy : NetProxy
                         mFightRecordListInfo.Remove(mFightRecordListInfo[0]);
                     }
                 }
-                SendNotification((int)NoticeType.NGAckCampFightRecord);
+                SendNotification(NoticeType.NGAckCampFightRecord);
 			}
 			else
 				Debug.LogWarning("失败：" + data.head.uMsgErrno);
@@ -996,11 +996,11 @@ public class CampProxy : NetProxy
 				NGAckCampActSelfRank msgBody = new NGAckCampActSelfRank();
 				CommonFunc.ReadMSGByStream(msgBody, data.buf);
 				mCampActSelfRank = msgBody;
-				SendNotification((int)NoticeType.NGAckCampActSelfRank);
+				SendNotification(NoticeType.NGAckCampActSelfRank);
 			}
 			else
 			{
-				SendNotification((int)NoticeType.ShowErrorMsg_Msg);
+				SendNotification(NoticeType.ShowErrorMsg_Msg);
 				Debug.LogWarning("失败：" + data.head.uMsgErrno);
 			}
 		}
@@ -1046,7 +1046,7 @@ public class CampProxy : NetProxy
                         }
                     }
                 }
-                SendNotification((int)NoticeType.NGAckLeaguePveList);
+                SendNotification(NoticeType.NGAckLeaguePveList);
             }
             else
                 Debug.LogWarning("失败：" + data.head.uMsgErrno);
@@ -1082,11 +1082,11 @@ public class CampProxy : NetProxy
                 CommonFunc.ReadMSGByStream(msgBody, data.buf);
                 rep = msgBody.buff;
 
-                SendNotification((int)NoticeType.NGAckFightLeaguePve);
+                SendNotification(NoticeType.NGAckFightLeaguePve);
             }
             else
                 Debug.LogWarning("失败：" + data.head.uMsgErrno);
-            SendNotification((int)NoticeType.NGAckOpenLeaguePve);
+            SendNotification(NoticeType.NGAckOpenLeaguePve);
         }
     }
 
@@ -1178,7 +1178,7 @@ public class CampProxy : NetProxy
                                             , (int)SERVER_MODULE_ID.SC_NGAckCampStreakReward //连胜奖励
                                             , (int)SERVER_MODULE_ID.NGAckCampScores //联盟积分排行数据
                                             , (int)SERVER_MODULE_ID.NGAckCampTitles //联盟官职排行数据
-                                            , (int)PRO.NGAckCampTurnItems, (int)PRO.NGAckCampTurnEvent, (int)PRO.NGAckOpenLeaguePve
+                                            , PRO.NGAckCampTurnItems, PRO.NGAckCampTurnEvent, PRO.NGAckOpenLeaguePve
         };
     }
 
@@ -1194,106 +1194,106 @@ public class CampProxy : NetProxy
     public override void HandleMSG(INotification notification)
     {
         NetEventData data = notification.Body as NetEventData;
-        if (notification.ID == (int)PRO.NGAckCampJoin)
+        if (notification.ID == PRO.NGAckCampJoin)
         {
             RetrunAckCampJoin(data);
         }
-        else if (notification.ID == (int)PRO.NGAckRolesShowInfo)
+        else if (notification.ID == PRO.NGAckRolesShowInfo)
         {
             RetrunRolesShowInfo(data);
         }
-        else if (notification.ID == (int)PRO.NGAckCampActCampRank)
+        else if (notification.ID == PRO.NGAckCampActCampRank)
         {
             RetrunAckCampRank(data);
         }
-        else if (notification.ID == (int)PRO.NGAckCampActRoleRank)
+        else if (notification.ID == PRO.NGAckCampActRoleRank)
         {
             RetrunAckRoleRank(data);
         }
-        else if (notification.ID == (int)PRO.SC_NGAckNtySelfTitle)
+        else if (notification.ID == PRO.SC_NGAckNtySelfTitle)
         {
             RetrunAckSelfTitle(data);
         }
-        else if (notification.ID == (int)PRO.NGNtyCampActs)
+        else if (notification.ID == PRO.NGNtyCampActs)
         {
             RetrunAckCampActs(data);
         }
-        else if (notification.ID == (int)PRO.NGAckCampCloseActs)
+        else if (notification.ID == PRO.NGAckCampCloseActs)
         {
             RetrunAckCampCloseActs(data);
         }
-        else if (notification.ID == (int)PRO.NGAckCampTurnItems)
+        else if (notification.ID == PRO.NGAckCampTurnItems)
         {
             RetrunAckTurnItems(data);
         }
-        else if (notification.ID == (int)PRO.NGAckCampTurnEvent)
+        else if (notification.ID == PRO.NGAckCampTurnEvent)
         {
             RetrunAckTurnEvent(data);
         }
-        else if (notification.ID == (int)PRO.NGAckCampTurnRoll)
+        else if (notification.ID == PRO.NGAckCampTurnRoll)
         {
             RetrunAckTurnRoll(data);
         }
-        else if (notification.ID == (int)PRO.NGAckCampFightSelf)
+        else if (notification.ID == PRO.NGAckCampFightSelf)
         {
             RetrunAckFightSelf(data);
         }
-        else if (notification.ID == (int)PRO.NGAckCampFightSelect)
+        else if (notification.ID == PRO.NGAckCampFightSelect)
         {
             RetrunAckFightSelect(data);
         }
-        else if (notification.ID == (int)PRO.NGAckCampFightTarget)
+        else if (notification.ID == PRO.NGAckCampFightTarget)
         {
             RetrunAckFightTarget(data);
         }
-        else if (notification.ID == (int)PRO.NGAckCampFightRecord)
+        else if (notification.ID == PRO.NGAckCampFightRecord)
         {
             RetrunAckFightRecord(data);
-        }else if (notification.ID == (int)PRO.NtyCampFightRecord)
+        }else if (notification.ID == PRO.NtyCampFightRecord)
         {
             RetrunNtyCampFightRecord(data);
         }
-        else if (notification.ID == (int)PRO.SC_NGAckLeaguePveList)
+        else if (notification.ID == PRO.SC_NGAckLeaguePveList)
         {
             RetrunAckLeaguePveList(data);
         }
-        else if (notification.ID == (int)PRO.NGAckOpenLeaguePve)
+        else if (notification.ID == PRO.NGAckOpenLeaguePve)
         {
             SendLeaguePveList();
         }
-        else if (notification.ID == (int)PRO.NGReqCampSignInfo)
+        else if (notification.ID == PRO.NGReqCampSignInfo)
         {
             mShowGangSignRedDot = true;
         }
-        else if (notification.ID == (int)PRO.NGAckFightLeaguePve)
+        else if (notification.ID == PRO.NGAckFightLeaguePve)
         {
             RetrunAckFightLeaguePve(data);
         }
-        else if (notification.ID == (int)PRO.NGReqCampTrunOpenInfo)
+        else if (notification.ID == PRO.NGReqCampTrunOpenInfo)
         {
             RetrunAckCampTrunOpen(data);
         }
-        else if (notification.ID == (int)PRO.NGAckCampActSelfRank)
+        else if (notification.ID == PRO.NGAckCampActSelfRank)
         {
             RetrunAckCampActSelfRank(data);
         }
-        else if (notification.ID == (int)PRO.SC_NGAckCampStreakReward)
+        else if (notification.ID == PRO.SC_NGAckCampStreakReward)
         {
             RetrunNtyCampStreakRecord(data);
         }
-        else if (notification.ID == (int)PRO.GSTNtySelfScore)
+        else if (notification.ID == PRO.GSTNtySelfScore)
         {
             RetrunNtySelfScore(data);
         }
-        else if (notification.ID == (int)PRO.SC_NGAckCampRolesNum)
+        else if (notification.ID == PRO.SC_NGAckCampRolesNum)
         {
             RetrunAckCampRolesNum(data);
         }
-        else if (notification.ID == (int)PRO.NGAckCampTitles)
+        else if (notification.ID == PRO.NGAckCampTitles)
         {
             RetrunAckCampTitles(data);
         }
-        else if (notification.ID == (int)PRO.NGAckCampScores)
+        else if (notification.ID == PRO.NGAckCampScores)
         {
             RetrunCampScores(data);
         }

@@ -91,8 +91,8 @@ public class CampResProxy : NetProxy
 
 	private bool logbol;
 
-	private List<int> mListMSGInitersts = new List<int> { (int)ProtoIndexs.NGAckMineList, (int)ProtoIndexs.NGAckMineUnlock, (int)ProtoIndexs.NGAckMineHarvest, (int)ProtoIndexs.NGAckMineLevelUp, (int)ProtoIndexs.NGAckMineSpeedUp,
-		(int)ProtoIndexs.GSTAckMatchMineCampRes, (int)ProtoIndexs.GSTAckGroundCampRes, NetServiceDefine.NGAckRolesFormInfo, (int)ProtoIndexs.GSTAckBattleCampRes, (int)ProtoIndexs.GSTAckCommitCampRes };
+	private List<int> mListMSGInitersts = new List<int> { ProtoIndexs.NGAckMineList, ProtoIndexs.NGAckMineUnlock, ProtoIndexs.NGAckMineHarvest, ProtoIndexs.NGAckMineLevelUp, ProtoIndexs.NGAckMineSpeedUp,
+		ProtoIndexs.GSTAckMatchMineCampRes, ProtoIndexs.GSTAckGroundCampRes, NetServiceDefine.NGAckRolesFormInfo, ProtoIndexs.GSTAckBattleCampRes, ProtoIndexs.GSTAckCommitCampRes };
 
 	public override IList<int> ListMSGInterests ()
 	{
@@ -208,7 +208,7 @@ public class CampResProxy : NetProxy
 				mNewCampResDataDic [x.id] = x;
 			});
 
-			this.SendNotification ((int)ProtoIndexs.NGAckMineList);
+			this.SendNotification (ProtoIndexs.NGAckMineList);
 		}
 	}
 
@@ -232,7 +232,7 @@ public class CampResProxy : NetProxy
 			newdata.harvesttime=msg.harvesttime;
 			newdata.leveluptime=0;
 			mNewCampResDataDic[newdata.id]=newdata;
-			this.SendNotification ((int)ProtoIndexs.NGAckMineUnlock);
+			this.SendNotification (ProtoIndexs.NGAckMineUnlock);
 		}
 	}
 
@@ -259,7 +259,7 @@ public class CampResProxy : NetProxy
 				NGAckMineHarvest=msg;
 				mNewCampResDataDic [msg.mineid].harvesttime=msg.harvesttime;
 
-				this.SendNotification((int)ProtoIndexs.NGAckMineHarvest);
+				this.SendNotification(ProtoIndexs.NGAckMineHarvest);
 			}else{
 				NewCampResData newdata = mNewCampResDataDic [saveid];
 
@@ -298,7 +298,7 @@ public class CampResProxy : NetProxy
 			{
 				CampResLvUpIngDic[mNewCampResDataDic [msg.mineid].id]=mNewCampResDataDic [msg.mineid];
 			}
-			this.SendNotification ((int)ProtoIndexs.NGAckMineLevelUp);
+			this.SendNotification (ProtoIndexs.NGAckMineLevelUp);
 		}
 	}
 
@@ -317,7 +317,7 @@ public class CampResProxy : NetProxy
 			NGAckMineSpeedUp msg=new NGAckMineSpeedUp();
 			CommonFunc.ReadMSGByStream(msg,data.buf);
 			mNewCampResDataDic [msg.mineid].speedtime = msg.speedtime;
-			this.SendNotification ((int)ProtoIndexs.NGAckMineSpeedUp);
+			this.SendNotification (ProtoIndexs.NGAckMineSpeedUp);
 		}
 	}
 	/// <summary>
@@ -366,11 +366,11 @@ public class CampResProxy : NetProxy
 				msg.mines.ForEach (x => {
 					mMineInfoDic[x.id] = x;
 				});
-				freeUpLvtimeNum = (int)msg.freeUpLvtime;
-				mProtectionTime = (int)msg.be_rob_time;
+				freeUpLvtimeNum = msg.freeUpLvtime;
+				mProtectionTime = msg.be_rob_time;
 
 				Debug.Log("矿山列表数"+msg.mines.Count);
-				this.SendNotification ((int)ProtoIndexs.GSTAckMineInfo);
+				this.SendNotification (ProtoIndexs.GSTAckMineInfo);
 			} else {
 				Debug.LogWarning("失败："+data.head.uMsgErrno);
 			}
@@ -405,7 +405,7 @@ public class CampResProxy : NetProxy
 				CommonFunc.ReadMSGByStream (msg, data.buf);
 				mMineInfoDic [msg.detail.id] = msg.detail;
 				mMineInfoDic [msg.detail.id].last_reward_time = (uint)Game.GetTimeManager().serverTimeLkTest;
-				this.SendNotification ((int)ProtoIndexs.GSTAckUnlockMine);
+				this.SendNotification (ProtoIndexs.GSTAckUnlockMine);
 			} else {
 				Debug.LogWarning("失败："+data.head.uMsgErrno);
 			}
@@ -445,7 +445,7 @@ public class CampResProxy : NetProxy
 				GSTAckMineReward msg = new GSTAckMineReward ();
 				CommonFunc.ReadMSGByStream (msg, data.buf);
 				mMineRewardList = msg.Rewards;
-				this.SendNotification ((int)ProtoIndexs.GSTAckMineReward);
+				this.SendNotification (ProtoIndexs.GSTAckMineReward);
 				if (mMineInfoDic.ContainsKey (msg.mid)) {
 					mMineInfoDic [msg.mid].last_item_time = msg.last_item_time;
 					mMineInfoDic [msg.mid].last_reward_time = msg.last_reward_time;
@@ -489,7 +489,7 @@ public class CampResProxy : NetProxy
 				} else {
 					Debug.LogWarning ("没有该矿山Id！" + msg.mid);
 				}			
-				this.SendNotification ((int)ProtoIndexs.GSTAckChangeType);
+				this.SendNotification (ProtoIndexs.GSTAckChangeType);
 			} else {
 				Debug.LogWarning("失败："+data.head.uMsgErrno);
 			}
@@ -540,7 +540,7 @@ public class CampResProxy : NetProxy
 					freeUpLvtimeNum--;
 				}
 
-				this.SendNotification ((int)ProtoIndexs.GSTAckSpeedMine);
+				this.SendNotification (ProtoIndexs.GSTAckSpeedMine);
 			} else {
 				Debug.LogWarning("失败："+data.head.uMsgErrno);
 			}
@@ -567,7 +567,7 @@ public class CampResProxy : NetProxy
 				CommonFunc.ReadMSGByStream (msg, data.buf);
 				mMineDefRecordList = msg.records;
 				mMineDefRecordList.Sort (CompareList);
-				this.SendNotification ((int)ProtoIndexs.GSTAckMineDefRecordCampRes);
+				this.SendNotification (ProtoIndexs.GSTAckMineDefRecordCampRes);
 			} else {
 				Debug.LogWarning ("失败：" + data.head.uMsgErrno);
 			}
@@ -617,9 +617,9 @@ public class CampResProxy : NetProxy
 					oMineItemInfoDic[x.id] = x;
 				});
 
-				this.SendNotification ((int)ProtoIndexs.GSTAckMatchMineCampRes);
+				this.SendNotification (ProtoIndexs.GSTAckMatchMineCampRes);
 			} else {
-				this.SendNotification ((int)ProtoIndexs.GSTAckMatchMineCampResLess);
+				this.SendNotification (ProtoIndexs.GSTAckMatchMineCampResLess);
 				Debug.LogWarning("失败："+data.head.uMsgErrno);
 			}
 		}
@@ -661,7 +661,7 @@ public class CampResProxy : NetProxy
 				GSTAckBattleCampRes msg = new GSTAckBattleCampRes ();
 				CommonFunc.ReadMSGByStream (msg, data.buf);
 				CampProxy.rep = msg.battle;
-				this.SendNotification ((int)ProtoIndexs.GSTAckBattleCampRes);
+				this.SendNotification (ProtoIndexs.GSTAckBattleCampRes);
 			} else {
 				Debug.LogWarning ("失败：" + data.head.uMsgErrno);
 			}
@@ -696,7 +696,7 @@ public class CampResProxy : NetProxy
 			if (data.head.uMsgErrno == PkgHelper.RESULT_OK) {
 				GSTAckCommitCampRes msg = new GSTAckCommitCampRes ();
 				CommonFunc.ReadMSGByStream (msg, data.buf);
-				this.SendNotification ((int)ProtoIndexs.GSTAckCommitCampRes);
+				this.SendNotification (ProtoIndexs.GSTAckCommitCampRes);
 			} else {
 				Debug.LogWarning ("失败：" + data.head.uMsgErrno);
 			}
@@ -791,7 +791,7 @@ public class CampResProxy : NetProxy
 					}
 				}
 				List<uint> list = new List<uint> ();
-				list.Add ((uint)mGSTAckGround.unUserID);
+				list.Add (mGSTAckGround.unUserID);
 				if (SendReqGroundmid == 1) {
 					ArenaProxy.SendRolesFormInfo (list, (uint)SessionIdConstDefind.CAMPMINEGROUND, (uint)EBattleType.BT_Mine_Camp_1);
 				} else if (SendReqGroundmid == 2) {
@@ -830,7 +830,7 @@ public class CampResProxy : NetProxy
 					}
 				}
 			}
-			this.SendNotification ((int)ProtoIndexs.GSTAckGroundCampRes);
+			this.SendNotification (ProtoIndexs.GSTAckGroundCampRes);
 		}
 	}
 

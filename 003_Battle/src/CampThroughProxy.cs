@@ -24,7 +24,7 @@ public class CampThroughProxy : NetProxy
 	public static string START_CAMPTHROUGH_KEY = string.Empty;                   //征战的KEY
 
 	private bool hasInit;
-	private List<int> mListMSGInitersts = new List<int> { (int)ProtoCode.MSG_ACK_CAMP_THROUGH_INFO, (int)ProtoCode.MSG_ACK_START_CAMPTHROUGH, (int)ProtoCode.MSG_ACK_CAMPTHROUGH_ONCE_MORE, (int)ProtoCode.MSG_ACK_CAMPTHROUGH_RESET, (int)ProtoCode.MSG_ACK_CAMPTHROUGH_CLEARANCE };
+	private List<int> mListMSGInitersts = new List<int> { ProtoCode.MSG_ACK_CAMP_THROUGH_INFO, ProtoCode.MSG_ACK_START_CAMPTHROUGH, ProtoCode.MSG_ACK_CAMPTHROUGH_ONCE_MORE, ProtoCode.MSG_ACK_CAMPTHROUGH_RESET, ProtoCode.MSG_ACK_CAMPTHROUGH_CLEARANCE };
 
 	public override IList<int> ListMSGInterests()
 	{
@@ -73,7 +73,7 @@ public class CampThroughProxy : NetProxy
 			{
 				for (int i = 0; i < msg.records.Count; i++)
 				{
-					if (currentThrough.ThroughID == (int)msg.records[i].type)
+					if (currentThrough.ThroughID == msg.records[i].type)
 					{
 						if (currentThrough.NextCustomsID != 0)
 						{
@@ -96,13 +96,13 @@ public class CampThroughProxy : NetProxy
 		NetEventData data = notification.Body as NetEventData;
 		if (data != null)
 		{
-			if (notification.ID == (int)ProtoCode.MSG_ACK_CAMP_THROUGH_INFO)
+			if (notification.ID == ProtoCode.MSG_ACK_CAMP_THROUGH_INFO)
 			{
 				InitData();
 				HandleCampThroughInfo(data);
 			}
 			//处理开始征战
-			if (notification.ID == (int)ProtoCode.MSG_ACK_START_CAMPTHROUGH && data.head.uMsgErrno == (uint)PacketErrorCode.ERRNO_SUCCESS)
+			if (notification.ID == ProtoCode.MSG_ACK_START_CAMPTHROUGH && data.head.uMsgErrno == (uint)PacketErrorCode.ERRNO_SUCCESS)
 			{
 				startCampThroughInfo = new NGAckStartCampThrough();
 				CommonFunc.ReadMSGByStream(startCampThroughInfo, data.buf);
@@ -123,19 +123,19 @@ public class CampThroughProxy : NetProxy
 					campThroughInfo.remainTimeofNums = 0;
 				}
 
-				this.SendNotification((int)ProtoCode.MSG_ACK_START_CAMPTHROUGH);
+				this.SendNotification(ProtoCode.MSG_ACK_START_CAMPTHROUGH);
 			}
 
 			//处理增加次数
-			if (notification.ID == (int)ProtoCode.MSG_ACK_CAMPTHROUGH_ONCE_MORE && data.head.uMsgErrno == (uint)PacketErrorCode.ERRNO_SUCCESS)
+			if (notification.ID == ProtoCode.MSG_ACK_CAMPTHROUGH_ONCE_MORE && data.head.uMsgErrno == (uint)PacketErrorCode.ERRNO_SUCCESS)
 			{
 				campThroughInfo.onceMoreCount++;
 				campThroughInfo.records.Clear();
-				this.SendNotification((int)ProtoCode.MSG_ACK_CAMPTHROUGH_ONCE_MORE);
+				this.SendNotification(ProtoCode.MSG_ACK_CAMPTHROUGH_ONCE_MORE);
 			}
 
 			//处理征战重置
-			if (notification.ID == (int)ProtoCode.MSG_ACK_CAMPTHROUGH_RESET && data.head.uMsgErrno == (uint)PacketErrorCode.ERRNO_SUCCESS)
+			if (notification.ID == ProtoCode.MSG_ACK_CAMPTHROUGH_RESET && data.head.uMsgErrno == (uint)PacketErrorCode.ERRNO_SUCCESS)
 			{
 				campThroughInfo.resetNums++;
 				CampProxy campProxy = (Facade.RetrieveProxy(CampProxy.NAME) as CampProxy);
@@ -143,16 +143,16 @@ public class CampThroughProxy : NetProxy
 				int extraCount = campProxy.GetCampActNum(2);
 				int vipCount = vipProxy.GetFunctionNumByVIPLv(VipBase.EnumKeys.campaginNum);
 				campThroughInfo.remainTimeofNums = (ushort)(extraCount + vipCount);
-				this.SendNotification((int)ProtoCode.MSG_ACK_CAMPTHROUGH_RESET);
+				this.SendNotification(ProtoCode.MSG_ACK_CAMPTHROUGH_RESET);
 			}
 			//处理领取通关奖励
-			if (notification.ID == (int)ProtoCode.MSG_ACK_CAMPTHROUGH_CLEARANCE && data.head.uMsgErrno == (uint)PacketErrorCode.ERRNO_SUCCESS)
+			if (notification.ID == ProtoCode.MSG_ACK_CAMPTHROUGH_CLEARANCE && data.head.uMsgErrno == (uint)PacketErrorCode.ERRNO_SUCCESS)
 			{
 				campThroughInfo.isGetReward = 1;
 				campThroughInfo.isClearance = 0;
 				campThroughInfo.curTollgateID = (uint)startThroughID;
 				campThroughInfo.records.Clear();
-				this.SendNotification((int)ProtoCode.MSG_ACK_CAMPTHROUGH_CLEARANCE);
+				this.SendNotification(ProtoCode.MSG_ACK_CAMPTHROUGH_CLEARANCE);
 			}
 		}
 	}
@@ -192,7 +192,7 @@ public class CampThroughProxy : NetProxy
 				for (int i = 0; i < msg.records.Count; i++)
 				{
 					int idx = msg.records[i].pos - 1;
-					if (CampThroughSceneComp.CARD_COUNT > idx && idx >= 0 && currentThrough.ThroughID == (int)msg.records[i].type)
+					if (CampThroughSceneComp.CARD_COUNT > idx && idx >= 0 && currentThrough.ThroughID == msg.records[i].type)
 		            {
 						//出卡后重置当前关卡战斗关卡
 		                msg.records.Clear();
@@ -206,7 +206,7 @@ public class CampThroughProxy : NetProxy
 				campThroughInfo.records.Clear();
 			PlayerProxy playerProxy = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
 			START_CAMPTHROUGH_KEY = playerProxy.playerBaseInfo.userID + "START_CAMPTHROUGH_KEY" + DateTime.Now.ToString("yyyy:MM:dd");
-			SendNotification((int)ProtoCode.MSG_ACK_CAMP_THROUGH_INFO);
+			SendNotification(ProtoCode.MSG_ACK_CAMP_THROUGH_INFO);
 		}
 	}
 
@@ -227,7 +227,7 @@ public class CampThroughProxy : NetProxy
 				campThroughInfo.curTollgateID = (uint)currentThrough.NextCustomsID;
 				campThroughInfo.records.Clear();
 			}
-			SendNotification((int)ProtoCode.MSG_ACK_CAMP_THROUGH_INFO);
+			SendNotification(ProtoCode.MSG_ACK_CAMP_THROUGH_INFO);
 		}
 	}
 

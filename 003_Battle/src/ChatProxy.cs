@@ -765,7 +765,7 @@ public class ChatProxy : NetProxy
         //跑马灯时间
         string noticeText;
         // dwType must be a key in ChatNoticeDic.
-        ChatNotice newData = DBStore.instance.ChatNoticeDic()[(int)msg.dwType];
+        ChatNotice newData = DBStore.instance.ChatNoticeDic()[msg.dwType];
 
         if (newData.Type.Count > 0)
         {
@@ -1018,7 +1018,7 @@ public class ChatProxy : NetProxy
         // from MyselfChatData is the only local copy.
         GSTReqChat msg = new GSTReqChat();
         msg.text = text;
-        msg.channel = (ushort)type;
+        msg.channel = type;
         msg.uid = 0;
         SendReqChatDat = null;
 
@@ -1055,7 +1055,7 @@ public class ChatProxy : NetProxy
         SendReqChatType = type;
 
         msg.text = text;
-        msg.channel = (ushort)type;
+        msg.channel = type;
         msg.uid = DataMsg.data.user.id;
 
         SendReqChatDat = new TChatMsgLK();

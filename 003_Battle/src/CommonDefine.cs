@@ -661,43 +661,43 @@ public class CommonDefine
         {
             case HeroProperty.HP:
                 // Example: if row 6 holds 0.5, an HP sum of 1001 gives (int)500.5 = 500.
-                value = (int)(heroBaseData[6].Value * sum);
+                value = heroBaseData[6].Value * sum;
                 break;
             case HeroProperty.Atk:
-                value = (int)(heroBaseData[7].Value * sum);
+                value = heroBaseData[7].Value * sum;
                 break;
             case HeroProperty.DEF:
-                value = (int)(heroBaseData[8].Value * sum);
+                value = heroBaseData[8].Value * sum;
                 break;
             case HeroProperty.Matk:
-                value = (int)(heroBaseData[9].Value * sum);
+                value = heroBaseData[9].Value * sum;
                 break;
             case HeroProperty.MDEF:
-                value = (int)(heroBaseData[10].Value * sum);
+                value = heroBaseData[10].Value * sum;
                 break;
             // The row keys skip 11. HP to MDEF use rows 6–10, and Hit, Duck, Crit, CounterCrit,
             // CounterATK, DCounterATK and Parry use rows 12–18 in that order, which is not their
             // enum order (Duck 20 comes before Hit 21).
             case HeroProperty.Hit:
-                value = (int)(heroBaseData[12].Value * sum);
+                value = heroBaseData[12].Value * sum;
                 break;
             case HeroProperty.Duck:
-                value = (int)(heroBaseData[13].Value * sum);
+                value = heroBaseData[13].Value * sum;
                 break;
             case HeroProperty.Crit:
-                value = (int)(heroBaseData[14].Value * sum);
+                value = heroBaseData[14].Value * sum;
                 break;
             case HeroProperty.CounterCrit:
-                value = (int)(heroBaseData[15].Value * sum);
+                value = heroBaseData[15].Value * sum;
                 break;
             case HeroProperty.CounterATK:
-                value = (int)(heroBaseData[16].Value * sum);
+                value = heroBaseData[16].Value * sum;
                 break;
             case HeroProperty.DCounterATK:
-                value = (int)(heroBaseData[17].Value * sum);
+                value = heroBaseData[17].Value * sum;
                 break;
             case HeroProperty.Parry:
-                value = (int)(heroBaseData[18].Value * sum);
+                value = heroBaseData[18].Value * sum;
                 break;
         }
 
@@ -1069,12 +1069,12 @@ public class CommonDefine
         // positive result puts b first.
         if (a.power != b.power)
         {
-            return (int)(b.power - a.power);
+            return b.power - a.power;
         }
 
         if (a.star != b.star)
         {
-            return (int)(b.star - a.star);
+            return b.star - a.star;
         }
 
         if (a.evolveid != b.evolveid)

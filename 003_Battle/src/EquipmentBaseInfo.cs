@@ -35,7 +35,7 @@ public class EquipmentBaseInfo
 
     public EquipmentBaseInfo(EquipKV info, int heroLevel, List<byte> serverStates)
     {
-        pos = (int)info.pos;
+        pos = info.pos;
         tid = (int)info.equipment.tid;
         level = info.equipment.level;
 
@@ -98,7 +98,7 @@ public class EquipmentBaseInfo
 
 
 
-        equipLook = EquipLook((int)info.pos);
+        equipLook = EquipLook(info.pos);
     }
 
     public EquipmentBaseInfo()
@@ -503,17 +503,17 @@ public class EquipmentBaseInfo
     public QuenchesData SetQuenchesData(Quenches info, SanGuo.DB.Equip equip, int rawQuench = 0, bool bl = false)
     {
         QuenchesData qd = new QuenchesData();
-        qd.propID = (int)info.propID;
-        qd.percent = (int)info.percent;
+        qd.propID = info.propID;
+        qd.percent = info.percent;
         qd.rawPercent = rawQuench;
         qd.percentBl = bl;
 
         var qpd = DBStore.instance.QuenchPropDic();
         foreach (var single in qpd)
         {
-            if (single.Value.Index == equip.QuenchPropIndex && single.Value.PropID == (int)info.propID)
+            if (single.Value.Index == equip.QuenchPropIndex && single.Value.PropID == info.propID)
             {
-                qd.value = single.Value.PropTopValue * (int)info.percent / 100000;
+                qd.value = single.Value.PropTopValue * info.percent / 100000;
                 qd.maxValue = single.Value.PropTopValue;
             }
         }

@@ -87,7 +87,7 @@ public class EquipmentProxy : NetProxy
                 {
                     if (hero.HeroEquipList[i].Pos == equipParS[j].partID)
                     {
-                        data.Value2 = (uint)equipParS[j].partID;
+                        data.Value2 = equipParS[j].partID;
                         hero.HeroEquipList[i].EequipPlateUpgrade((int)equipParS[j].tid, (int)hero.Level, equips);
                     }
                 }
