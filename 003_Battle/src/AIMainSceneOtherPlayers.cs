@@ -68,13 +68,13 @@ public class AIMainSceneOtherPlayers : MonoBehaviour {
 
 		// The avatar table is checked before the hero table; unknown ids fall to "Model1000",
 		// which ChangeTransfiguration swaps for a random hero model.
-		if(dicAvatar.ContainsKey((int)info.modelid))
+		if(dicAvatar.ContainsKey(info.modelid))
 		{
-			ChangeTransfiguration(dicAvatar[(int)info.modelid].Model);
+			ChangeTransfiguration(dicAvatar[info.modelid].Model);
 		}
-		else if(dicHero.ContainsKey((int)info.modelid))
+		else if(dicHero.ContainsKey(info.modelid))
 		{
-			ChangeTransfiguration(dicHero[(int)info.modelid].Model);
+			ChangeTransfiguration(dicHero[info.modelid].Model);
 		}
 		else
 		{

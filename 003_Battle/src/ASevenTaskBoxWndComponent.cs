@@ -88,8 +88,8 @@ public class ASevenTaskBoxWndComponent : MonoBehaviour {
                 {
                     ItemCoinCollectInfo rewardItem = new ItemCoinCollectInfo();
                     IDCount idCount = mRewards[i];
-                    if (DBStore.instance.getItem((int)idCount.id) != null) { rewardItem.type = 0; }
-                    else if (DBStore.instance.getCoin((int)idCount.id) != null) { rewardItem.type = 1; }
+                    if (DBStore.instance.getItem(idCount.id) != null) { rewardItem.type = 0; }
+                    else if (DBStore.instance.getCoin(idCount.id) != null) { rewardItem.type = 1; }
                     else { continue; }
                     rewardItem.tid = (uint)idCount.id;
                     rewardItem.count = idCount.count;
@@ -98,7 +98,7 @@ public class ASevenTaskBoxWndComponent : MonoBehaviour {
                     item.collects.Add(rewardItem);
                 }
             }
-            Facade.Instance.SendNotification((int)(TaskWindowNotify.ShowGetAwardAnim), item);
+            Facade.Instance.SendNotification(TaskWindowNotify.ShowGetAwardAnim, item);
         }
 
         // Hides the popup, then rebuilds it with the same level and index from the proxy's current
@@ -145,7 +145,7 @@ public class ASevenTaskBoxWndComponent : MonoBehaviour {
             {
                 // Each icon's name is set to its reward id below, and OnClickRewardIcon parses it
                 // back.
-                GameObject iconObj = IconManager.GetInstance().GetIconByKey(null, (int)mRewards[i].id, IconType.ItemIcon, (int)10, IconSize.Fine);
+                GameObject iconObj = IconManager.GetInstance().GetIconByKey(null, mRewards[i].id, IconType.ItemIcon, 10, IconSize.Fine);
                 iconObj.transform.parent = gridItemSet.transform;
                 iconObj.transform.localPosition = Vector3.zero;
                 iconObj.transform.localScale = itemLocalScale;

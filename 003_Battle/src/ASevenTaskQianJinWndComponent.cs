@@ -100,7 +100,7 @@ public class ASevenTaskQianJinWndComponent : MonoBehaviour {
                     item.collects.Add(rewardItem);
                 }
             }
-            Facade.Instance.SendNotification((int)(TaskWindowNotify.ShowGetAwardAnim), item);
+            Facade.Instance.SendNotification(TaskWindowNotify.ShowGetAwardAnim, item);
         }
 
         // Hides the panel, then rebuilds it from the proxy's current spending and claim state.
@@ -146,7 +146,7 @@ public class ASevenTaskQianJinWndComponent : MonoBehaviour {
         {
             for (int i = 0; i < mRewards.Count; i++)
             {
-                GameObject iconObj = IconManager.GetInstance().GetIconByKey(null, (int)mRewards[i].id, IconType.ItemIcon, (int)10, IconSize.Fine);
+                GameObject iconObj = IconManager.GetInstance().GetIconByKey(null, (int)mRewards[i].id, IconType.ItemIcon, 10, IconSize.Fine);
                 iconObj.transform.parent = gridItemSet.transform;
                 iconObj.transform.localPosition = Vector3.zero;
                 iconObj.transform.localScale = itemLocalScale;

@@ -167,7 +167,7 @@ public class ActivateHeroFetterWndComponent : MonoBehaviour {
         SanGuo.DB.HeroFetters heroFetter = DBStore.instance.getHeroFetters(heroFettersID);
         if (heroFetter != null)
         {
-            GameObject fetterItemTrans = (GameObject)GameObject.Instantiate(fetterItem.gameObject);
+            GameObject fetterItemTrans = GameObject.Instantiate(fetterItem.gameObject);
             fetterItemTrans.transform.parent = fetterItemPar;
             fetterItemTrans.transform.localPosition = new Vector3(-200, 0);
             fetterItemTrans.transform.localScale = Vector3.one;

@@ -57,7 +57,7 @@ public class ArenaRankReward : MonoBehaviour
             formatObj.localPosition = Vector3.zero + new Vector3(0, -20, 0);
             formatObj.localRotation = Quaternion.identity;
             formatObj.localScale = Vector3.one;
-            m_icon.GetComponent<UIIconManager>().SetIconCount((int) tr.diamond);
+            m_icon.GetComponent<UIIconManager>().SetIconCount(tr.diamond);
         }
     }
 

@@ -137,7 +137,7 @@ public class ArenaWndComponent : MonoBehaviour
                 IDCount itemIDCount = new IDCount();
                 // The reward is shown as item id 1 with the diamond amount as its count.
                 itemIDCount.id = 1;
-                itemIDCount.count = (int)arenaProxy.TopRankRewardProp.diamond;
+                itemIDCount.count = arenaProxy.TopRankRewardProp.diamond;
                 consumList.Add(itemIDCount);
                 data.consum = consumList;
                 // CloseWnd runs when this dialog is dismissed, chaining the promotion notice after

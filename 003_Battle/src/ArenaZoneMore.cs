@@ -23,7 +23,7 @@ public class ArenaZoneMore : MonoBehaviour
 	{
 		m_currClickZoneId = zoneId;
 		m_arenaZone       = az;			
-		Arena arena       = (Arena)DBStore.instance.getArena((int)zoneId);
+		Arena arena       = DBStore.instance.getArena((int)zoneId);
 
         // Title gradient by tier: zones 9 to 12, zone 13 and zones below 9 each get their own,
         // while ids above 13 keep the previous gradient.
@@ -70,7 +70,7 @@ public class ArenaZoneMore : MonoBehaviour
 		int itemId = 0;
 		int goldCount = 0;		
 		int diamondCount =0;
-		Arena arena = (Arena)DBStore.instance.getArena((int)m_currClickZoneId);
+		Arena arena = DBStore.instance.getArena((int)m_currClickZoneId);
 		// A row is initialised only when the zone has a reward id other than -1 and a reward is
 		// found; otherwise the recycled row keeps its previous content.
 		if(arena != null && arena.RankRewardID != -1)
@@ -125,7 +125,7 @@ public class ArenaZoneMore : MonoBehaviour
 		
 		int id = getArenaRewardId(rank, ids, ranks);
 		
-		return (ArenaReward)DBStore.instance.getArenaReward(id);
+		return DBStore.instance.getArenaReward(id);
 	}
 	
 	

@@ -90,12 +90,12 @@ public class ArtifactInheritItemWnd : MonoBehaviour
 			HeroProxy heroProxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
 
 			Dictionary<CommonDefine.HeroProperty, int> tempNewDic = new Dictionary<CommonDefine.HeroProperty, int>();
-			SanGuo.DB.ArtifactStrengthen strength = (SanGuo.DB.ArtifactStrengthen)SanGuo.DB.DBStore.instance.getArtifactStrengthenbyTypeAndLevel(info.Artifact.StrengthenId, (int)toInfo.ServerEquipInfo.dwStrength);
-			SanGuo.DB.ArtifactStar star = (SanGuo.DB.ArtifactStar)SanGuo.DB.DBStore.instance.getArtifactStarbyTypeAndStar(info.Artifact.StarId, (int)toInfo.ServerEquipInfo.dwStar);
+			SanGuo.DB.ArtifactStrengthen strength = SanGuo.DB.DBStore.instance.getArtifactStrengthenbyTypeAndLevel(info.Artifact.StrengthenId, (int)toInfo.ServerEquipInfo.dwStrength);
+			SanGuo.DB.ArtifactStar star = SanGuo.DB.DBStore.instance.getArtifactStarbyTypeAndStar(info.Artifact.StarId, (int)toInfo.ServerEquipInfo.dwStar);
 
 			if (info.ServerEquipInfo.dwHeroId != 0)
 			{
-				tempNewDic = CalculateProperty.GetInstance().CalculateHeroProperty(CalculateProperty.GetInstance().ArtifactProperty((int)heroProxy.GetRecruitHero((uint)info.ServerEquipInfo.dwHeroId).Level, info.Artifact, strength, star, toInfo.ServerEquipInfo.vecSteelInfo));
+				tempNewDic = CalculateProperty.GetInstance().CalculateHeroProperty(CalculateProperty.GetInstance().ArtifactProperty((int)heroProxy.GetRecruitHero(info.ServerEquipInfo.dwHeroId).Level, info.Artifact, strength, star, toInfo.ServerEquipInfo.vecSteelInfo));
 			}
 			else
 			{
@@ -147,7 +147,7 @@ public class ArtifactInheritItemWnd : MonoBehaviour
 	//换装时切换显示
 	private GameObject ArtifactSwitchPropertyItem(string propertyName, int propertyValue)
 	{
-		GameObject propertyObj = (GameObject)Instantiate(disItem);
+		GameObject propertyObj = Instantiate(disItem);
 		UILabel _propertyName = PublicFunction.GetComponentByLocalPath<UILabel>(propertyObj, "PropertyName");
 		UILabel _propertyValue = PublicFunction.GetComponentByLocalPath<UILabel>(propertyObj, "PropertyValue");
 		
@@ -168,7 +168,7 @@ public class ArtifactInheritItemWnd : MonoBehaviour
 	private GameObject ArtifactSwitchAddPropertyItem(string propertyName, int propertyValue, int addPropertyValue)
 	{
 		Transform tempObj = PublicFunction.GetComponentByLocalPath<Transform>(scrPan.gameObject, "DisPar/AddDisItem");
-		GameObject propertyObj = (GameObject)Instantiate(tempObj.gameObject);
+		GameObject propertyObj = Instantiate(tempObj.gameObject);
 		UILabel _propertyName = PublicFunction.GetComponentByLocalPath<UILabel>(propertyObj, "PropertyName");
 		UILabel _propertyValue = PublicFunction.GetComponentByLocalPath<UILabel>(propertyObj, "PropertyValue");
 		UILabel _addPropertyValue = PublicFunction.GetComponentByLocalPath<UILabel>(propertyObj, "AddPropertyValue");
@@ -452,7 +452,7 @@ public class ArtifactInheritItemWnd : MonoBehaviour
 	//展示神兵主信息模块
 	private GameObject LeftName(string name, int addH = 10, bool isSpeSkill = false)
 	{
-		GameObject dispar = (GameObject)Instantiate(disItem);
+		GameObject dispar = Instantiate(disItem);
 		UILabel leftName = PublicFunction.GetComponentByLocalPath<UILabel>(dispar, "LeftName");
 		leftName.text = Game.GetLanguageByKey(name);
 		leftName.gameObject.SetActive(true);
@@ -469,7 +469,7 @@ public class ArtifactInheritItemWnd : MonoBehaviour
 	private GameObject ArtifactProperty(int propertyID, string propertyName, int propertyValue, bool isSteel = false)
 	{
 		
-		GameObject propertyObj = (GameObject)Instantiate(disItem);
+		GameObject propertyObj = Instantiate(disItem);
 		UILabel _propertyName = PublicFunction.GetComponentByLocalPath<UILabel>(propertyObj, "PropertyName");
 		UILabel _propertyValue = PublicFunction.GetComponentByLocalPath<UILabel>(propertyObj, "PropertyValue");
 		
@@ -497,7 +497,7 @@ public class ArtifactInheritItemWnd : MonoBehaviour
 	
 	private GameObject SkillLabel(string skillName, int skillLevel)
 	{
-		GameObject skilName = (GameObject)Instantiate(disItem);
+		GameObject skilName = Instantiate(disItem);
 		UILabel _skillName = PublicFunction.GetComponentByLocalPath<UILabel>(skilName, "LeftName");
 		UILabel _skillLevel = PublicFunction.GetComponentByLocalPath<UILabel>(skilName, "SkillLevel");
 		
@@ -518,7 +518,7 @@ public class ArtifactInheritItemWnd : MonoBehaviour
 	
 	private GameObject SkillDic(string dic)
 	{
-		GameObject skillDic = (GameObject)Instantiate(disItem);
+		GameObject skillDic = Instantiate(disItem);
 		UILabel skillDescLabel = PublicFunction.GetComponentByLocalPath<UILabel>(skillDic, "SkillDes");
 		skillDescLabel.text = dic;
 		skillDescLabel.gameObject.SetActive(true);
@@ -595,7 +595,7 @@ public class ArtifactInheritItemWnd : MonoBehaviour
 			{
 				if (proerty.Value != 0 && proerty.Key != CommonDefine.HeroProperty.Fight)
 				{
-					GameObject proObject =(GameObject)Instantiate(propertyItem.gameObject) ;
+					GameObject proObject =Instantiate(propertyItem.gameObject) ;
 					
 					
 					proObject.SetActive(true);
@@ -620,7 +620,7 @@ public class ArtifactInheritItemWnd : MonoBehaviour
 		}
 		if (info.ServerEquipInfo.vecSteelInfo.Count > 0)
 		{
-			GameObject proObject =(GameObject)Instantiate(addProperty.gameObject) ;
+			GameObject proObject =Instantiate(addProperty.gameObject) ;
 			
 			Transform propertyPar = PublicFunction.GetComponentByLocalPath<Transform>(proObject, "PropertyPar");
 			UISprite bg=PublicFunction.GetComponentByLocalPath<UISprite>(proObject, "BG");
@@ -631,7 +631,7 @@ public class ArtifactInheritItemWnd : MonoBehaviour
 			rowCount=0;
 			for (int i = 0; i < info.ServerEquipInfo.vecSteelInfo.Count; i++)
 			{
-				GameObject proChildObject =(GameObject) Instantiate(propertyItem.gameObject) ;
+				GameObject proChildObject =Instantiate(propertyItem.gameObject) ;
 				
 				proChildObject.SetActive(true);
 				UILabel proName=PublicFunction.GetComponentByLocalPath<UILabel>(proChildObject, "PropertyName");
@@ -662,7 +662,7 @@ public class ArtifactInheritItemWnd : MonoBehaviour
 				Skill skill = DBStore.instance.getSkill(info.Star.SkillId[0]);
 				if (skill != null)
 				{
-					GameObject proObject =(GameObject) Instantiate(addSkill.gameObject) ;
+					GameObject proObject =Instantiate(addSkill.gameObject) ;
 					proObject.transform.parent=disPar.transform;
 					proObject.transform.localScale=Vector3.one;
 					proObject.transform.localPosition=new Vector3(0,high);
@@ -678,7 +678,7 @@ public class ArtifactInheritItemWnd : MonoBehaviour
 				Skill skill = DBStore.instance.getSkill(info.Star.SpeSkillId);
 				if (skill != null)
 				{
-					GameObject proObject =(GameObject) Instantiate(exclusiveSkill.gameObject) ;
+					GameObject proObject =Instantiate(exclusiveSkill.gameObject) ;
 					proObject.transform.parent=disPar.transform;
 					proObject.transform.localScale=Vector3.one;
 					proObject.transform.localPosition=new Vector3(0,high);

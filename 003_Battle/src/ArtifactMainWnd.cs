@@ -611,7 +611,7 @@ public class ArtifactMainWnd : MonoBehaviour
                 Skill skill = DBStore.instance.getSkill(info.Star.SkillId[0]);
                 if (skill != null)
                 {
-                    GameObject go = (GameObject)GameObject.Instantiate(this.addSkill.gameObject);
+                    GameObject go = GameObject.Instantiate(this.addSkill.gameObject);
                     go.gameObject.SetActive(true);
                     go.transform.parent = disPar.transform;
                     go.transform.localScale = Vector3.one;
@@ -629,7 +629,7 @@ public class ArtifactMainWnd : MonoBehaviour
                 Skill skill02 = DBStore.instance.getSkill(info.Star.SpeSkillId);
                 if (skill02 != null)
                 {
-                    GameObject go = (GameObject)GameObject.Instantiate(this.exclusiveSkill.gameObject);
+                    GameObject go = GameObject.Instantiate(this.exclusiveSkill.gameObject);
                     UISprite bg = PublicFunction.GetComponentByLocalPath<UISprite>(go, "BG");
                     go.gameObject.SetActive(true);
                     go.transform.parent = disPar.transform;

@@ -217,7 +217,7 @@ public class ArtifactStarWnd : MonoBehaviour
                 consume.text = string.Format("[b]{0}", 0);
             }
 
-            ShowStarBenediction((int)mEquipBase.ServerEquipInfo.dwStarBenediction, bl, artityStar.ArtifactStrengthenBlessMax);
+            ShowStarBenediction(mEquipBase.ServerEquipInfo.dwStarBenediction, bl, artityStar.ArtifactStrengthenBlessMax);
         }
         else
         {

@@ -33,7 +33,7 @@ public class ArtifactSwitchWnd : BaseWnd
     /// </summary>
     public ArtifactSwitchWndComponent mSwitchWndComp ;
 
-    private List<int> mListNotification = new List<int> { (int)NotificationIDEnum.ID0x0000DD13_56595 };
+    private List<int> mListNotification = new List<int> { NotificationIDEnum.ID0x0000DD13_56595 };
 
     public override IList<int> ListNotificationInterests()
     {
@@ -51,7 +51,7 @@ public class ArtifactSwitchWnd : BaseWnd
                 {
                     this.mSwitchWndComp.ShowInfo(this.fromEquip, this.toEquip , true);
                     // 神兵置换成功飘字
-                    this.Facade.SendNotification((int)NotificationIDEnum.ID0x00110005_1114117, Game.GetLanguageByKey("ArtifactSwitchWnd002"));
+                    this.Facade.SendNotification(NotificationIDEnum.ID0x00110005_1114117, Game.GetLanguageByKey("ArtifactSwitchWnd002"));
                     break;
                 }
         }

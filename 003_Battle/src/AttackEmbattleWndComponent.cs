@@ -380,8 +380,8 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		HeroTrialProxy trialProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(HeroTrialProxy.NAME) as HeroTrialProxy;
 		defendPlayerData=new DefendPlayerData();
 		defendPlayerData.enemyName = trialProxy.trialEnemyHero.name;
-		defendPlayerData.enemyFight = (int)trialProxy.trialEnemyHero.unBattlePower;
-		defendPlayerData.enemySpeed = (int)trialProxy.trialEnemyHero.unSpeed;
+		defendPlayerData.enemyFight = trialProxy.trialEnemyHero.unBattlePower;
+		defendPlayerData.enemySpeed = trialProxy.trialEnemyHero.unSpeed;
 		defendPlayerData.trialsHeros=trialProxy.trialEnemyHero.campHeroTIDList;
 		gameObject.SetActive(true);
 		
@@ -428,8 +428,8 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		}
 		defendPlayerData=new DefendPlayerData();
 		defendPlayerData.enemyName = data.campHero.szName;
-		defendPlayerData.enemyFight = (int)data.campHero.unBattlePower;
-		defendPlayerData.enemySpeed = (int)data.campHero.defendSpeed;
+		defendPlayerData.enemyFight = data.campHero.unBattlePower;
+		defendPlayerData.enemySpeed = data.campHero.defendSpeed;
 		defendPlayerData.trialsHeros=data.campHero.otherheros;
 		gameObject.SetActive(true);
 		
@@ -826,8 +826,8 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			{
 				if (GainFriendHero((uint)friendEmbattleHeros[i]) != null)
 				{
-					totalFight+=(int)GainFriendHero((uint)friendEmbattleHeros[i]).power;
-					speed+=(int)GainFriendHero((uint)friendEmbattleHeros[i]).speed;
+					totalFight+=GainFriendHero((uint)friendEmbattleHeros[i]).power;
+					speed+=GainFriendHero((uint)friendEmbattleHeros[i]).speed;
 				}
 			}
 		}
@@ -1295,7 +1295,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		icons.transform.localScale = Vector3.one;
 		
 		icons.GetComponent<UIIconManager>().AllIconGray(false,ih.HeroDB.ItemColor);
-		item.GetComponent<TrialHeroItem>().AngerValue((int)ih.AllProperty[CommonDefine.HeroProperty.Anger],(int)ih.HeroDB.HeroID);
+		item.GetComponent<TrialHeroItem>().AngerValue(ih.AllProperty[CommonDefine.HeroProperty.Anger],ih.HeroDB.HeroID);
 		item.GetComponent<TrialHeroItem>().hp.value=1;
 		item.GetComponent<BoxCollider>().enabled=true;
 		item.GetComponent<TrialHeroItem>().ShowDieLabel(false,"HeroUI000075");
@@ -1583,9 +1583,9 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			else if (go.GetComponent<TrialHeroItem>().heroType == EmbattleProxy.HeroType.Friend)
 			{
 				
-				if (GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID) != null)
+				if (GainFriendHero(go.GetComponent<TrialHeroItem>().playerID) != null)
 				{
-					if (GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID).herolv < unlockLv)
+					if (GainFriendHero(go.GetComponent<TrialHeroItem>().playerID).herolv < unlockLv)
 					{
 						return false;
 					}
@@ -1785,10 +1785,10 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 	{
 		// Friend placement goes through its own data step and its own animation, and also adds the
 		// friend's power to totalForce.
-		if (GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID) != null)
+		if (GainFriendHero(go.GetComponent<TrialHeroItem>().playerID) != null)
 		{
-			SetFriendEmbattlePosData(i,GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID));
-			SetMoveFriendEmbattlePos(go.transform.position,i,GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID));
+			SetFriendEmbattlePosData(i,GainFriendHero(go.GetComponent<TrialHeroItem>().playerID));
+			SetMoveFriendEmbattlePos(go.transform.position,i,GainFriendHero(go.GetComponent<TrialHeroItem>().playerID));
 			sum++;
 			totalForce+=(float)GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID).power;
 		}
@@ -1958,10 +1958,10 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 	/// </summary>
 	void UnFriendEmbattleItem(GameObject go)
 	{
-		if (GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID) != null)
+		if (GainFriendHero(go.GetComponent<TrialHeroItem>().playerID) != null)
 		{
 			Game.GetAudioManager().PlayUIAudio(1001); 
-			SetMoveFriendEmbattleOver(efp[go.GetComponent<TrialHeroItem>().pos].transform.position,GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID));
+			SetMoveFriendEmbattleOver(efp[go.GetComponent<TrialHeroItem>().pos].transform.position,GainFriendHero(go.GetComponent<TrialHeroItem>().playerID));
 			
 			DestroyImmediate(efp[go.GetComponent<TrialHeroItem>().pos].item);
 			efp[go.GetComponent<TrialHeroItem>().pos].item = null;
@@ -2078,7 +2078,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			DestroyImmediate(efp[i].item);
 		efp[i].item = null;
 		
-		SetEmbattleFormationData(efp[i], (int)info.HeroDB.HeroID, 0, EmbattleProxy.HeroType.Mine);
+		SetEmbattleFormationData(efp[i], info.HeroDB.HeroID, 0, EmbattleProxy.HeroType.Mine);
 		
 		GameObject go = EmbattleHeroItem((int)info.SkinID);
 		go.transform.parent=efp[i].transform;
@@ -2095,7 +2095,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		icons.GetComponent<BoxCollider>().enabled=false;
 		go.GetComponent<TrialHeroItem>().name.text=CommonDefine.NameColor(info.HeroDB.ItemColor,Game.GetLanguageByKey(DBStore.instance.getHero((int)info.SkinID).NameID));
 		go.GetComponent<TrialHeroItem>().name.gameObject.SetActive(true);
-		go.GetComponent<TrialHeroItem>().AngerValue((int)info.AllProperty[CommonDefine.HeroProperty.Anger],(int)info.HeroDB.HeroID);
+		go.GetComponent<TrialHeroItem>().AngerValue(info.AllProperty[CommonDefine.HeroProperty.Anger],info.HeroDB.HeroID);
 		
 		Destroy(go.GetComponent<BoxCollider>());
 		Destroy(go.GetComponent<UIDragScrollView>());
@@ -2150,7 +2150,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		go.gameObject.SetActive(true);
 		GameObject icons=null;
 		
-		icons=HeroItem(go,(int)info.heroid, (int)info.herolv, CommonDefine.HeroEvolutionID(info.evolveid), (int)info.star, (int)info.uid, EmbattleProxy.HeroType.Mine, info.evolveid, info.awakeLv, info.armsLv);
+		icons=HeroItem(go,(int)info.heroid, (int)info.herolv, CommonDefine.HeroEvolutionID(info.evolveid), info.star, (int)info.uid, EmbattleProxy.HeroType.Mine, info.evolveid, info.awakeLv, info.armsLv);
 		icons.GetComponent<UIIconManager>().ShowFriendIcon(true);
 		go.GetComponent<TrialHeroItem>().clone.transform.localEulerAngles=new Vector3(0,0,0);
 		go.transform.parent=efp[i].transform;
@@ -2168,7 +2168,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		
 		if (hero != null)
 		{
-		go.GetComponent<TrialHeroItem>().AngerValue((int)info.nAnger,hero.HeroID);
+		go.GetComponent<TrialHeroItem>().AngerValue(info.nAnger,hero.HeroID);
 		}
 		
 		
@@ -2195,7 +2195,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		GameObject go=EmbattleHeroItem((int)info.heroid);
 		go.gameObject.SetActive(true);
 		GameObject icons = null;
-		icons = HeroItem(go, (int)info.heroid, (int)info.herolv, CommonDefine.HeroEvolutionID(info.evolveid), (int)info.star, (int)info.heroid, EmbattleProxy.HeroType.Mine, info.evolveid, info.awakeLv, info.armsLv);
+		icons = HeroItem(go, (int)info.heroid, (int)info.herolv, CommonDefine.HeroEvolutionID(info.evolveid), info.star, (int)info.heroid, EmbattleProxy.HeroType.Mine, info.evolveid, info.awakeLv, info.armsLv);
 		icons.transform.localScale=Vector3.one;
 		icons.GetComponent<UIIconManager>().ShowFriendIcon(true);
 		icons.GetComponent<BoxCollider>().enabled=false;
@@ -2204,7 +2204,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		Hero hero = DBStore.instance.getHero((int)info.heroid);
 		if (hero != null)
 		{
-		go.GetComponent<TrialHeroItem>().AngerValue((int)info.nAnger,(int)(hero.HeroID));
+		go.GetComponent<TrialHeroItem>().AngerValue(info.nAnger,hero.HeroID);
 		}
 		icons.transform.localPosition=new Vector3(0,4,0);
 		
@@ -2255,7 +2255,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		GameObject go=EmbattleHeroItem((int)info.heroid);
 		go.gameObject.SetActive(true);
 		GameObject icons = null;
-		icons = HeroItem(go, (int)info.heroid, (int)info.herolv, CommonDefine.HeroEvolutionID(info.evolveid), (int)info.star, (int)info.heroid, EmbattleProxy.HeroType.Mine, info.evolveid, info.awakeLv, info.armsLv);
+		icons = HeroItem(go, (int)info.heroid, (int)info.herolv, CommonDefine.HeroEvolutionID(info.evolveid), info.star, (int)info.heroid, EmbattleProxy.HeroType.Mine, info.evolveid, info.awakeLv, info.armsLv);
 		
 		icons.transform.localScale=Vector3.one;
 		icons.GetComponent<UIIconManager>().ShowFriendIcon(true);
@@ -2265,7 +2265,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		Hero hero = DBStore.instance.getHero((int)info.heroid);
 		if (hero != null)
 		{
-		go.GetComponent<TrialHeroItem>().AngerValue((int)info.nAnger,(int)(hero.HeroID));
+		go.GetComponent<TrialHeroItem>().AngerValue(info.nAnger,hero.HeroID);
 		}
 		
 		go.GetComponent<TrialHeroItem>().hp.value=1.0f;
@@ -2529,12 +2529,12 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 				trialsInfo.nAnger=info[i].anger;
 				trialsInfo.nCurHp=info[i].hp;
 				trialsInfo.nevolvoid=info[i].evolveid;
-				trialsInfo.nLevel=(ushort)info[i].level;
+				trialsInfo.nLevel=info[i].level;
 				trialsInfo.nOriHp=info[i].maxHp;
 				trialsInfo.npos=(byte)info[i].pos;
 				trialsInfo.unHeroTid=info[i].hid;
 				trialsInfo.armsLv=info[i].armsLv;
-				SetEnemyTrialsEmbattlePosData((int)info[i].pos - 1, trialsInfo);
+				SetEnemyTrialsEmbattlePosData(info[i].pos - 1, trialsInfo);
 			}
 		}
 	}
@@ -2591,7 +2591,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 				}
 			}
 		}
-		GameObject icons=HeroItem(go, (int)info.unHeroTid, (int)info.nLevel, CommonDefine.HeroEvolutionID(info.nevolvoid), star,(int)info.unHeroTid, EmbattleProxy.HeroType.Mine, info.nevolvoid, info.awakeLv, info.armsLv);
+		GameObject icons=HeroItem(go, (int)info.unHeroTid, info.nLevel, CommonDefine.HeroEvolutionID(info.nevolvoid), star,(int)info.unHeroTid, EmbattleProxy.HeroType.Mine, info.nevolvoid, info.awakeLv, info.armsLv);
 		icons.GetComponent<BoxCollider>().enabled=false;
 		
 		SetGameObjectTran(icons,1,Vector3.zero,Vector3.zero);
@@ -3152,7 +3152,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			}
 			else
 			{
-				if (GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID) != null)
+				if (GainFriendHero(go.GetComponent<TrialHeroItem>().playerID) != null)
 				{
 					if (mineEmbattleHeros.Contains((ulong)GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID).heroid))
 					{
@@ -3291,7 +3291,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		FriendProxy friendProxy= CALNEREN.Patterns.Facade.Instance.RetrieveProxy(FriendProxy.NAME) as FriendProxy;
 		NGTEmployHero friend=friendHeroList[index];
 		
-		GameObject icons = HeroItem(item, (int)friend.heroid, (int)friend.herolv, CommonDefine.HeroEvolutionID(friend.evolveid), (int)friend.star, (int)friend.uid, EmbattleProxy.HeroType.Friend, friend.evolveid, friend.awakeLv, friend.armsLv);
+		GameObject icons = HeroItem(item, (int)friend.heroid, (int)friend.herolv, CommonDefine.HeroEvolutionID(friend.evolveid), friend.star, (int)friend.uid, EmbattleProxy.HeroType.Friend, friend.evolveid, friend.awakeLv, friend.armsLv);
 		icons.transform.localPosition=new Vector3(0,17,0);
 		icons.transform.localScale=Vector3.one;
 		

@@ -123,7 +123,7 @@ public class CampGrainRanking : MonoBehaviour
 
             // A faction total of 0 is replaced by 1 so the share divisions below never divide by
             // zero.
-            m_myCampAllScore = (uint)(m_myCampScore.score == 0 ? 1 : m_myCampScore.score);
+            m_myCampAllScore = m_myCampScore.score == 0 ? 1 : m_myCampScore.score;
 
             for (int i = 0; i < campGrainProxy.RoleRankings.Count; ++i)
             {
@@ -194,7 +194,7 @@ public class CampGrainRanking : MonoBehaviour
 
                 // This repeats the zero guard, because m_myCampAllScore is still 0 if no player
                 // ranking has been built yet.
-                m_myCampAllScore = (uint)(m_myCampAllScore == 0 ? 1 : m_myCampAllScore);
+                m_myCampAllScore = m_myCampAllScore == 0 ? 1 : m_myCampAllScore;
                 float percent = (Mathf.RoundToInt(campProxy.mCampActSelfRank.score / ((float)m_myCampAllScore) * 1000)) * 0.001f;
                 setSelfMsg((int)campProxy.mCampActSelfRank.rank, info.name, campProxy.mCampActSelfRank.score, percent);
             }

@@ -32,7 +32,7 @@ public class CampInstructionWnd : BaseWnd
 		{
 			mCampInstructionWndComp.m_close.GetComponent<BoxCollider>().enabled = true;
 		}
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.SystemSoundNarrow);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.SystemSoundNarrow);
         Game.GetUIManager().CloseWnd(NAME);
         Resources.UnloadUnusedAssets();
 		

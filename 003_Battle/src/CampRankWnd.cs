@@ -85,7 +85,7 @@ public class CampRankWnd : BaseWnd
     }
     private void close(GameObject go)
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.SystemSoundNarrow);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.SystemSoundNarrow);
 
         CampGrainProxy campgrainproxy = (CampGrainProxy)(Facade.Instance.RetrieveProxy(CampGrainProxy.NAME));
 

@@ -16,7 +16,7 @@ public class CampResWnd : BaseWnd
 
     public HRSceneCampResWndComponent mCampResWndCmp;
 
-    private List<int> mListNotification = new List<int> { (int)ProtoIndexs.GSTAckMatchMineCampRes, (int)ProtoIndexs.GSTAckGroundCampRes };
+    private List<int> mListNotification = new List<int> { ProtoIndexs.GSTAckMatchMineCampRes, ProtoIndexs.GSTAckGroundCampRes };
 
     public override IList<int> ListNotificationInterests()
     {
@@ -30,11 +30,11 @@ public class CampResWnd : BaseWnd
         {
             return;
         }
-        if (notification.ID == (int)ProtoIndexs.GSTAckMatchMineCampRes)
+        if (notification.ID == ProtoIndexs.GSTAckMatchMineCampRes)
         {
             mCampResWndCmp.ShowEnemyMines();
         }
-        else if (notification.ID == (int)ProtoIndexs.GSTAckGroundCampRes)
+        else if (notification.ID == ProtoIndexs.GSTAckGroundCampRes)
         {
             mCampResWndCmp.ShowEmbattle();
         }

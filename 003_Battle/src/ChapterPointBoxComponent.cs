@@ -162,8 +162,8 @@ public class ChapterPointBoxComponent : MonoBehaviour
                         break;
                 }
                 // Sizes the widget to the pixel size of whichever atlas sprite was just chosen.
-                boxIcon.width = (int)boxIcon.GetAtlasSprite().width;
-                boxIcon.height = (int)boxIcon.GetAtlasSprite().height;
+                boxIcon.width = boxIcon.GetAtlasSprite().width;
+                boxIcon.height = boxIcon.GetAtlasSprite().height;
             }
 
             // The click is bound on this GameObject, so tapping anywhere on it opens the popup,
@@ -300,8 +300,8 @@ public class ChapterPointBoxComponent : MonoBehaviour
                     UISpriteData tempSprite = boxIcon.GetAtlasSprite();
                     if (tempSprite != null)
                     {
-                        boxIcon.width = (int)tempSprite.width;
-                        boxIcon.height = (int)tempSprite.height;
+                        boxIcon.width = tempSprite.width;
+                        boxIcon.height = tempSprite.height;
                     }
                 }
             }

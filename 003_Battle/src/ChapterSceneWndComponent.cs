@@ -380,7 +380,7 @@ public class ChapterSceneWndComponent : MonoBehaviour {
 				{
 					break;
 				}
-				GameObject icon = IconManager.GetInstance().GetIconByKey(null, (int)d.Items[i].id, IconType.ItemIcon, 10, IconSize.Fine);
+				GameObject icon = IconManager.GetInstance().GetIconByKey(null, d.Items[i].id, IconType.ItemIcon, 10, IconSize.Fine);
 				icon.transform.parent = rewardGrid.transform;
 				icon.transform.localScale = localScale;
 				icon.transform.localPosition = Vector3.one;

@@ -724,7 +724,7 @@ public class EquipmentSceneWndComponent : MonoBehaviour
         PlayerBagProxy.PackItem info = bagGem[index];
         // The row is named with the item id, which MSGGemPut parses back.
         item.name = info.clientInfo.ItemID.ToString();
-        DB.Gem gem = DB.DBStore.instance.getGem((int)info.clientInfo.ItemID);
+        DB.Gem gem = DB.DBStore.instance.getGem(info.clientInfo.ItemID);
         GameObject gg = null;
         bool has = false;
         // An existing "BtnIcon" child is handed to GetIconByKey for reuse when the row is
@@ -734,13 +734,13 @@ public class EquipmentSceneWndComponent : MonoBehaviour
             GameObject go = gemIcon.GetChild(i).gameObject;
             if (go.name == "BtnIcon")
             {
-                gg = Game.GetResourceManager().GetIconByKey(go, (int)info.clientInfo.ItemID, IconType.GemIcon, 10, IconSize.Thick);
+                gg = Game.GetResourceManager().GetIconByKey(go, info.clientInfo.ItemID, IconType.GemIcon, 10, IconSize.Thick);
                 has = true;
             }
         }
         if (!has)
         {
-            gg = Game.GetResourceManager().GetIconByKey(gg, (int)info.clientInfo.ItemID, IconType.GemIcon, 10, IconSize.Thick);
+            gg = Game.GetResourceManager().GetIconByKey(gg, info.clientInfo.ItemID, IconType.GemIcon, 10, IconSize.Thick);
         }
         gg.name = "BtnIcon";
         gg.transform.parent = gemIcon;
@@ -759,7 +759,7 @@ public class EquipmentSceneWndComponent : MonoBehaviour
         // Row 0 holds the top gem after sorting, which the guide reads from guideGemID.
         if (index == 0)
         {
-            guideGemID = (int)info.clientInfo.ItemID;
+            guideGemID = info.clientInfo.ItemID;
         }
     }
     public void MSGGemPut(GameObject go)
@@ -798,7 +798,7 @@ public class EquipmentSceneWndComponent : MonoBehaviour
                 }
                 HeroProxy hero = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
                 // A hero below the equipment's PlateOpenLevel stops here with the level message.
-                if ((int)currentEquip.EquipDB.PlateOpenLevel > hero.GetRecruitHero(heroID).Level)
+                if (currentEquip.EquipDB.PlateOpenLevel > hero.GetRecruitHero(heroID).Level)
                 {
                     Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Fate00004",currentEquip.EquipDB.PlateOpenLevel));
                     return;

@@ -694,7 +694,7 @@ namespace Battle
             {
                 this.mHeroInfoForTopArenaLeft.SetActive(true);
                 this.mHeroInfoForTopArenaRight.SetActive(true);
-                PeakArenaFormat peakArenaFormat = DBStore.instance.getPeakArenaFormat((int) proxy.TopArenaSelfInfo.byFightType);
+                PeakArenaFormat peakArenaFormat = DBStore.instance.getPeakArenaFormat(proxy.TopArenaSelfInfo.byFightType);
                 Transform cups = this.mHeroInfoForTopArenaLeft.transform.Find("Cups");
                 // Five fixed slots: a missing Cup child is skipped by the null check, and slots at
                 // or beyond WinTimes are hidden. Example: WinTimes 3 with results true, false

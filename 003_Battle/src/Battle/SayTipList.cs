@@ -41,7 +41,7 @@ namespace Battle
             }
             if (free == null)
             {
-                GameObject go = sayTipPrefab != null ? (GameObject)Instantiate(sayTipPrefab.gameObject) : new GameObject("SayTip");
+                GameObject go = sayTipPrefab != null ? Instantiate(sayTipPrefab.gameObject) : new GameObject("SayTip");
                 go.transform.parent = transform;
                 free = go.GetComponent<SayTip>();
                 if (free == null)
