@@ -199,13 +199,13 @@ public class AIMainSceneOtherPlayers : MonoBehaviour {
 			}
 			
 			
-			SkinnedMeshRenderer[] lstRender2 = heroModel.gameObject.GetComponentsInChildren<SkinnedMeshRenderer>(true);
-			for(int i = 0; i < lstRender2.Length; i++)
+			SkinnedMeshRenderer[] skinnedRenderers = heroModel.gameObject.GetComponentsInChildren<SkinnedMeshRenderer>(true);
+			for(int i = 0; i < skinnedRenderers.Length; i++)
 			{
-				Bounds localBounds = lstRender2[i].localBounds;
+				Bounds localBounds = skinnedRenderers[i].localBounds;
 				// Sets each half-size to 0.5, a one-unit box kept at the original centre.
 				localBounds.extents = new Vector3(0.5f, 0.5f, 0.5f);
-				lstRender2[i].localBounds = localBounds;
+				skinnedRenderers[i].localBounds = localBounds;
 			}
 			
 			if(heroModel.GetComponent<CapsuleCollider>() != null)

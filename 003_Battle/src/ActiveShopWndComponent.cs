@@ -73,12 +73,12 @@ public class ActiveShopWndComponent : MonoBehaviour
 	
 	IEnumerator InitItemDataMaintest(GameObject item, int index)
 	{
-		List<bool> intlist = new List<bool>();
+		List<bool> includes = new List<bool>();
 		GameObject items = item.gameObject.GetComponentByLocalPath<Transform>("Item").gameObject;
 		List<GameObject> objlist = new List<GameObject>();
 		for (int i = 0; i < EachTypeNum - 1; i ++)
 		{
-			intlist.Add(false);
+			includes.Add(false);
 		}
 		
 		Transform tran = items.transform.parent;
@@ -90,7 +90,7 @@ public class ActiveShopWndComponent : MonoBehaviour
 				if (go.name == "Item" + j)
 				{
 					go.SetActive(false);
-					intlist[j] = true;
+					includes[j] = true;
 					objlist.Add(go);
 				}
 			}
@@ -98,17 +98,17 @@ public class ActiveShopWndComponent : MonoBehaviour
 		
 		yield return 0.0001;
 		
-		for(int i = 0;i < intlist.Count;i ++)
+		for(int i = 0;i < includes.Count;i ++)
 		{
-			if (!intlist[i])
+			if (!includes[i])
 			{
-				GameObject x = Instantiate<GameObject>(items);
-				x.transform.parent = items.transform.parent;
-				x.transform.localPosition = new Vector3(items.transform.localPosition.x+(i + 1) * EachTypeSpacing, items.transform.localPosition.y,items.transform.localPosition.z);
-				x.transform.localScale = Vector3.one;
-				x.name = "Item" + i;
-				intlist[i] = true;
-				objlist.Add(x);
+				GameObject clone = Instantiate<GameObject>(items);
+				clone.transform.parent = items.transform.parent;
+				clone.transform.localPosition = new Vector3(items.transform.localPosition.x+(i + 1) * EachTypeSpacing, items.transform.localPosition.y,items.transform.localPosition.z);
+				clone.transform.localScale = Vector3.one;
+				clone.name = "Item" + i;
+				includes[i] = true;
+				objlist.Add(clone);
 			}
 		}
 		

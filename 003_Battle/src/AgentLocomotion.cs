@@ -530,12 +530,12 @@ public class AgentLocomotion : MonoBehaviour
     private void OnClickOpenMouseDuang(Vector3 vec)
     {
         Transform temp_duan = PublicFunction.GetComponentByLocalPath<Transform>(transform.parent.gameObject, "Duang");
-        var t1 = Instantiate(temp_duan.gameObject);
-        t1.transform.parent = temp_duan.transform.parent;
-        t1.transform.localScale = temp_duan.transform.localScale;
-        t1.transform.position = vec;
-        t1.gameObject.SetActive(true);
-        Destroy(t1.gameObject, 1f);
+        var clickEffect = Instantiate(temp_duan.gameObject);
+        clickEffect.transform.parent = temp_duan.transform.parent;
+        clickEffect.transform.localScale = temp_duan.transform.localScale;
+        clickEffect.transform.position = vec;
+        clickEffect.gameObject.SetActive(true);
+        Destroy(clickEffect.gameObject, 1f);
     }
 
     ///动画set
@@ -1360,8 +1360,7 @@ public class AgentLocomotion : MonoBehaviour
     public bool SetDestination(Vector3 vec)
     {
         Vector3 temp_vec = GetNavMeshHitPoint(vec);
-        var b = agent.SetDestination(temp_vec);
-        return b;
+        return agent.SetDestination(temp_vec);
     }
 
     public Vector3 GetNavMeshHitPoint(Vector3 vec)

@@ -308,19 +308,19 @@ public class CameraWay : MonoBehaviour
             // count. Each qualifying entry overwrites the previous draw, so the last one in
             // dictionary order decides Rans; with none, Rans stays 0.
             List<Rising> Risings = new List<Rising>(DBStore.instance.RisingDic().Values);
-            int tmpsever = 0;
-            tmpsever = Game.GetTimeManager().serverRemainTime();
+            int secondsOfDay = 0;
+            secondsOfDay = Game.GetTimeManager().serverRemainTime();
             Rans = 0;
             for (int i = 0; i < Risings.Count; i++)
             {
-            	if(tmpsever > Risings[i].Time)
+            	if(secondsOfDay > Risings[i].Time)
                 {
-                    List<Advert> list = new List<Advert>();
+                    List<Advert> candidates = new List<Advert>();
                     for (int j = 0; j < Risings[i].State.Count; j++)
                     {
-                        list.Add(new Advert() { id = Risings[i].State[j].id, Weight = Risings[i].State[j].count });
+                        candidates.Add(new Advert() { id = Risings[i].State[j].id, Weight = Risings[i].State[j].count });
                     }
-                    Rans=PublicFunction.GetRandomList(list, 1)[0].id;
+                    Rans=PublicFunction.GetRandomList(candidates, 1)[0].id;
                 }
             }
 
@@ -615,19 +615,19 @@ public class CameraWay : MonoBehaviour
             // Same weighted draw as the Start lighting, but over the Weather entries. The last
             // qualifying Rising wins, and the sign stays 0 if none qualifies.
             List<Rising> Risings = new List<Rising>(DBStore.instance.RisingDic().Values);
-            int tmpsever = 0;
-            tmpsever = Game.GetTimeManager().serverRemainTime();
+            int secondsOfDay = 0;
+            secondsOfDay = Game.GetTimeManager().serverRemainTime();
             int weathersign = 0;
             for (int i = 0; i < Risings.Count; i++)
             {
-                if (tmpsever > Risings[i].Time)
+                if (secondsOfDay > Risings[i].Time)
                 {
-                    List<Advert> list = new List<Advert>();
+                    List<Advert> candidates = new List<Advert>();
                     for (int j = 0; j < Risings[i].Weather.Count; j++)
                     {
-                        list.Add(new Advert() { id = Risings[i].Weather[j].id, Weight = Risings[i].Weather[j].count });
+                        candidates.Add(new Advert() { id = Risings[i].Weather[j].id, Weight = Risings[i].Weather[j].count });
                     }
-                    weathersign = PublicFunction.GetRandomList(list, 1)[0].id;
+                    weathersign = PublicFunction.GetRandomList(candidates, 1)[0].id;
                 }
             }
             SetWeather(weathersign);

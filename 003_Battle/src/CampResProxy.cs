@@ -163,16 +163,16 @@ public class CampResProxy : NetProxy
 			foreach(var item in mNewCampResDataDic.Values)
 			{	
 
-				var m = DBStore.instance.getMineProductionbyMineTypeAndLevel(GetTypeByMineid(item.id),(int)item.leve);
+				var production = DBStore.instance.getMineProductionbyMineTypeAndLevel(GetTypeByMineid(item.id),(int)item.leve);
 				var next = DBStore.instance.getMineProductionbyMineTypeAndLevel(GetTypeByMineid(item.id),(int)item.leve+1);
 
 				if (next!=null&&item.leveluptime < (uint)Game.GetTimeManager().serverTimeLkTest
-					&& pProxy.playerBaseInfo.level >= m.RequiredLv 
-					&& pProxy.playerBaseInfo.silver >= m.UpgradeCost[0].count) {
+					&& pProxy.playerBaseInfo.level >= production.RequiredLv 
+					&& pProxy.playerBaseInfo.silver >= production.UpgradeCost[0].count) {
 					
 					return true;
 				}
-				if (m != null && item.harvesttime + m.MaxTime < (uint)Game.GetTimeManager().serverTimeLkTest) {
+				if (production != null && item.harvesttime + production.MaxTime < (uint)Game.GetTimeManager().serverTimeLkTest) {
 
 					return true;
 				}
@@ -263,8 +263,8 @@ public class CampResProxy : NetProxy
 			}else{
 				NewCampResData newdata = mNewCampResDataDic [saveid];
 
-				var m = DBStore.instance.getMineProductionbyMineTypeAndLevel(GetTypeByMineid(newdata.id),(int)newdata.leve);
-				Debug.Log("cd = "+((uint)Game.GetTimeManager().serverTimeLkTest-newdata.harvesttime-m.DropRatio)+"上次收取时间 = "+newdata.harvesttime+"CD = "+m.DropRatio+"当前时间 = "+(uint)Game.GetTimeManager().serverTimeLkTest);
+				var production = DBStore.instance.getMineProductionbyMineTypeAndLevel(GetTypeByMineid(newdata.id),(int)newdata.leve);
+				Debug.Log("cd = "+((uint)Game.GetTimeManager().serverTimeLkTest-newdata.harvesttime-production.DropRatio)+"上次收取时间 = "+newdata.harvesttime+"CD = "+production.DropRatio+"当前时间 = "+(uint)Game.GetTimeManager().serverTimeLkTest);
 
 			}
 		}

@@ -33,12 +33,12 @@ string[] descKeys = rules.Des.Split(new char[]
 {
 ','
 });
-string text = string.Empty;
+string description = string.Empty;
 for (int i = 0; i < descKeys.Length; i++)
 {
-text = text + Game.GetLanguageByKey(descKeys[i]) + "\n";
+description = description + Game.GetLanguageByKey(descKeys[i]) + "\n";
 }
-this.descConentLabel.text = Game.GetLanguageByKey(text);
+this.descConentLabel.text = Game.GetLanguageByKey(description);
 }
 this.rewardButton.gameObject.SetActive(true);
 if (this.bgSprite != null)
@@ -71,12 +71,12 @@ string[] descKeys = rules.Des.Split(new char[]
 {
 ','
 });
-string text = string.Empty;
+string description = string.Empty;
 for (int i = 0; i < descKeys.Length; i++)
 {
-text = text + Game.GetLanguageByKey(descKeys[i]) + "\n";
+description = description + Game.GetLanguageByKey(descKeys[i]) + "\n";
 }
-this.descConentLabel.text = Game.GetLanguageByKey(text);
+this.descConentLabel.text = Game.GetLanguageByKey(description);
 }
 this.ShowRewardItems(false);
 this.rewardButton.gameObject.SetActive(false);
@@ -139,21 +139,21 @@ titleLabel.text = Game.GetLanguageByKeyValue("CampThroughUI00000019", new object
 {
 i
 });
-GameObject iconByKey = Game.GetResourceManager().GetIconByKey(null, reward.id, IconType.ItemIcon, 10, IconSize.Fine);
-iconByKey.GetComponent<UIIconManager>().SetIconCount(reward.count);
-iconByKey.GetComponent<UIIconManager>().quantity.transform.localPosition = new Vector3(-330f, 0f, 0f);
-iconByKey.GetComponent<UIIconManager>().quantity.text = string.Format("[b]{0}x[-]", reward.count);
-iconByKey.GetComponent<UIIconManager>().quantity.transform.localScale = new Vector3(4f, 4f, 4f);
-iconByKey.GetComponent<UIIconManager>().ActiveIconName(false);
-iconByKey.transform.parent = iconsRoot.transform;
-iconByKey.transform.localScale = new Vector3(0.25f, 0.25f, 0.25f);
-iconByKey.transform.localPosition = new Vector3((float)(iconIndex * -150), 0f, 0f);
-iconByKey.name = reward.id.ToString();
+GameObject rewardIcon = Game.GetResourceManager().GetIconByKey(null, reward.id, IconType.ItemIcon, 10, IconSize.Fine);
+rewardIcon.GetComponent<UIIconManager>().SetIconCount(reward.count);
+rewardIcon.GetComponent<UIIconManager>().quantity.transform.localPosition = new Vector3(-330f, 0f, 0f);
+rewardIcon.GetComponent<UIIconManager>().quantity.text = string.Format("[b]{0}x[-]", reward.count);
+rewardIcon.GetComponent<UIIconManager>().quantity.transform.localScale = new Vector3(4f, 4f, 4f);
+rewardIcon.GetComponent<UIIconManager>().ActiveIconName(false);
+rewardIcon.transform.parent = iconsRoot.transform;
+rewardIcon.transform.localScale = new Vector3(0.25f, 0.25f, 0.25f);
+rewardIcon.transform.localPosition = new Vector3((float)(iconIndex * -150), 0f, 0f);
+rewardIcon.name = reward.id.ToString();
 ErrorCodeWnd.ItemCoinCollectInfo itemCoinCollectInfo = new ErrorCodeWnd.ItemCoinCollectInfo();
 itemCoinCollectInfo.type = 0;
 itemCoinCollectInfo.tid = (uint)reward.id;
 itemCoinCollectInfo.count = reward.count;
-itemCoinCollectInfo.pos = iconByKey.transform.position;
+itemCoinCollectInfo.pos = rewardIcon.transform.position;
 itemCoinCollect.collects.Add(itemCoinCollectInfo);
 iconIndex++;
 }

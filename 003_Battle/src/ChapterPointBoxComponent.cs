@@ -108,19 +108,19 @@ public class ChapterPointBoxComponent : MonoBehaviour
                 // State 0 means no stars earned in the scene. State 1 means stars earned and ExBox
                 // still in the proxy's chapterAndSceneBoxs set. State 2 means stars earned but
                 // ExBox absent from it. For example, curStar 2 with ExBox not in the set gives 2.
-                int bOX_STATE = 0;
+                int boxState = 0;
                 if (scene.curStar != 0)
                 {
                     if (pveProxy.chapterAndSceneBoxs.Contains((uint)(mScene.scene.ExBox)))
                     {
-                        bOX_STATE = 1;
+                        boxState = 1;
                     }
                     else
                     {
-                        bOX_STATE = 2;
+                        boxState = 2;
                     }
                 }
-                switch(bOX_STATE)
+                switch(boxState)
                 {
                     case 0:
                         boxIcon.spriteName = "Sanguo_UI_BFuben_iconbox1_1";

@@ -161,12 +161,12 @@ public class ChapterPointBoxWndComponent : MonoBehaviour
         mPointBoxComp = pointBoxComp;
 
         List<Transform> list = gridItemSet.GetChildList();
-        foreach (Transform t in list)
+        foreach (Transform child in list)
         {
             // Detaching before Destroy pulls the child out of the grid at once, since Destroy only
             // takes effect at frame end and Reposition would otherwise still lay it out.
-            t.parent = null;
-            Destroy(t.gameObject);
+            child.parent = null;
+            Destroy(child.gameObject);
         }
         gridItemSet.Reposition();
         rewardGameList.Clear();
@@ -175,16 +175,16 @@ public class ChapterPointBoxWndComponent : MonoBehaviour
         PVEProxy pveProxy = Facade.Instance.RetrieveProxy(PVEProxy.NAME) as PVEProxy;
         // Same 0, 1 and 2 derivation as ChapterPointBoxComponent.ShowSceneBox, so the popup and
         // the map chest agree.
-        int bOX_STATE = 0;
+        int boxState = 0;
         if (scene.curStar != 0)
         {
             if (pveProxy.chapterAndSceneBoxs.Contains((uint)(mScene.scene.ExBox)))
             {
-                bOX_STATE = 1;
+                boxState = 1;
             }
             else
             {
-                bOX_STATE = 2;
+                boxState = 2;
             }
         }
         // With null rewards the grid stays empty and the button, marker and label keep their
@@ -193,19 +193,19 @@ public class ChapterPointBoxWndComponent : MonoBehaviour
         {
             for (int i = 0; i < mRewards.Count; i++)
             {
-                GameObject t = IconManager.GetInstance().GetIconByKey(null, mRewards[i].id, IconType.ItemIcon, 10, IconSize.Fine);
-                t.transform.parent = gridItemSet.transform;
-                t.transform.localPosition = Vector3.zero;
-                t.transform.localScale = itemLocalScale;
-                t.SetActive(true);
-                t.GetComponent<UIIconManager>().SetIconQuantity(mRewards[i].count.ToString());
-                t.GetComponent<UIIconManager>().ActiveIconName(false);
-                rewardGameList.Add(t);
+                GameObject rewardIcon = IconManager.GetInstance().GetIconByKey(null, mRewards[i].id, IconType.ItemIcon, 10, IconSize.Fine);
+                rewardIcon.transform.parent = gridItemSet.transform;
+                rewardIcon.transform.localPosition = Vector3.zero;
+                rewardIcon.transform.localScale = itemLocalScale;
+                rewardIcon.SetActive(true);
+                rewardIcon.GetComponent<UIIconManager>().SetIconQuantity(mRewards[i].count.ToString());
+                rewardIcon.GetComponent<UIIconManager>().ActiveIconName(false);
+                rewardGameList.Add(rewardIcon);
             }
             gridItemSet.Reposition();
             getLabel.gameObject.SetActive(true);
 
-            switch(bOX_STATE)
+            switch(boxState)
             {
                 case 2:
                     getBtn.gameObject.SetActive(false);
@@ -279,10 +279,10 @@ public class ChapterPointBoxWndComponent : MonoBehaviour
         mBoxInfo = boxInfo;
         isSceneBox = false;
         List<Transform> list = gridItemSet.GetChildList();
-        foreach (Transform t in list)
+        foreach (Transform child in list)
         {
-            t.parent = null;
-            Destroy(t.gameObject);
+            child.parent = null;
+            Destroy(child.gameObject);
         }
         gridItemSet.Reposition();
         rewardGameList.Clear();
@@ -293,18 +293,18 @@ public class ChapterPointBoxWndComponent : MonoBehaviour
             mRewards = mBoxInfo.box.Items;
             for (int i = 0; i < mRewards.Count; i++)
             {
-                GameObject t = IconManager.GetInstance().GetIconByKey(null, mRewards[i].id, IconType.ItemIcon, 10, IconSize.Fine);
-                t.transform.parent = gridItemSet.transform;
-                t.transform.localPosition = Vector3.zero;
-                t.transform.localScale = itemLocalScale;
-                t.SetActive(true);
-                t.GetComponent<UIIconManager>().SetIconCount(mRewards[i].count);
-                t.GetComponent<UIIconManager>().SetIconQuantity(mRewards[i].count.ToString());
-                t.GetComponent<UIIconManager>().ActiveIconName(false);
+                GameObject rewardIcon = IconManager.GetInstance().GetIconByKey(null, mRewards[i].id, IconType.ItemIcon, 10, IconSize.Fine);
+                rewardIcon.transform.parent = gridItemSet.transform;
+                rewardIcon.transform.localPosition = Vector3.zero;
+                rewardIcon.transform.localScale = itemLocalScale;
+                rewardIcon.SetActive(true);
+                rewardIcon.GetComponent<UIIconManager>().SetIconCount(mRewards[i].count);
+                rewardIcon.GetComponent<UIIconManager>().SetIconQuantity(mRewards[i].count.ToString());
+                rewardIcon.GetComponent<UIIconManager>().ActiveIconName(false);
                 // The id stored as the name is what OnClickRewardIcon reads back.
-                t.name = mRewards[i].id.ToString();
-                UIEventListener.Get(t).onClick = OnClickRewardIcon;
-                rewardGameList.Add(t);
+                rewardIcon.name = mRewards[i].id.ToString();
+                UIEventListener.Get(rewardIcon).onClick = OnClickRewardIcon;
+                rewardGameList.Add(rewardIcon);
             }
             gridItemSet.Reposition();
             getLabel.gameObject.SetActive(true);

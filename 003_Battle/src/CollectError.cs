@@ -102,14 +102,12 @@ public static class CollectError
     public static string StringToBase64String(string value)
     {
         byte[] bytes = System.Text.Encoding.UTF8.GetBytes(value);
-        string se = System.Convert.ToBase64String(bytes);
-        return se;
+        return System.Convert.ToBase64String(bytes);
     }
     public static string StringFromBase64String(string value)
     {
         byte[] bytes = System.Convert.FromBase64String(value);
-        string se = System.Text.Encoding.UTF8.GetString(bytes);
-        return se;
+        return System.Text.Encoding.UTF8.GetString(bytes);
     }
 
     public static void SendLocalErrorToServerAsyn(string userId, string account, int gameServerType)

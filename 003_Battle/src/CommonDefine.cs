@@ -1467,9 +1467,8 @@ public class CommonDefine
         // gameTimeZone hours. Example: time 0 with gameTimeZone 8 gives 08:00 on the epoch day,
         // whatever the device's zone.
         double timeZone = Game.Instance().gameTimeZone * 3600 - GetCurTimeZoneUtcOffset();
-        DateTime dt = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 01, 01, 00, 0, 0)).AddSeconds(time + timeZone);
+        return TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 01, 01, 00, 0, 0)).AddSeconds(time + timeZone);
 
-        return dt;
     }
 
     public static double GetCurTimeZoneUtcOffset()

@@ -173,8 +173,7 @@ public abstract class Action
 
     public List<Event> DEBUG_GetParentEventList()
     {
-        List<Event> eList = new List<Event>(mParentIdEventDict.Values);
-        return eList;
+        return new List<Event>(mParentIdEventDict.Values);
     }
 
     public bool IsReadyTrigger()

@@ -295,12 +295,12 @@ namespace Battle
             data = null;
             if (peak_type != NextActionType.kNull)
             {
-                NextActionType t = peak_type;
+                NextActionType peekedType = peak_type;
                 data = peak_data;
                 peak_data = null;
                 // Resetting the slot makes the next peek pull a fresh action.
                 peak_type = NextActionType.kNull;
-                return t;
+                return peekedType;
             }
 
             return TryPullNextAction(out data);

@@ -57,30 +57,30 @@ namespace Battle
             {
                 if (!hasgo)
                 { 
-                int t = 0;
+                int secondsLeft = 0;
                 if (Sign == 1)
                 { 
-                    t = SanGuo.DB.DBStore.instance.ParametersDic()[5].Value[0] - (int)(Game.GetTimeManager().serverTime - LockTime);
+                    secondsLeft = SanGuo.DB.DBStore.instance.ParametersDic()[5].Value[0] - (int)(Game.GetTimeManager().serverTime - LockTime);
                 }
                 else if (Sign == 2)
                 {
-                    t = SanGuo.DB.DBStore.instance.BarbarianBaseDic()[9].Value[0] - (int)(Game.GetTimeManager().serverTime - LockTime);
+                    secondsLeft = SanGuo.DB.DBStore.instance.BarbarianBaseDic()[9].Value[0] - (int)(Game.GetTimeManager().serverTime - LockTime);
                 }
                 else
                 {
                     return;
                 }
-                if (t <= 0)
+                if (secondsLeft <= 0)
                 {
-                    t = 0;
+                    secondsLeft = 0;
                     hasgo = true;
                     ErrorCodeWnd.OpenSecondaryConfirmation("[b][825B34]" + Game.GetLanguageByKey("TeamChallenge00047"), mCtrlUI.onExitBtnClick);
                 }
-                if (t < 60)
+                if (secondsLeft < 60)
                     //文字上颜色和背景颜色冲突，和UI确认先显示把上颜色改成了红色，没啥含义，如果UI不同意改回黑色
-                    lasttime.text = string.Format("[b][ff0000]{0}", PublicFunction.TransTimeSecondIntToStringRemoveHourNozero(t));
+                    lasttime.text = string.Format("[b][ff0000]{0}", PublicFunction.TransTimeSecondIntToStringRemoveHourNozero(secondsLeft));
                 else
-                        lasttime.text = string.Format("[b]{0}", PublicFunction.TransTimeSecondIntToStringRemoveHourNozero(t));
+                        lasttime.text = string.Format("[b]{0}", PublicFunction.TransTimeSecondIntToStringRemoveHourNozero(secondsLeft));
                 }
             }
             else
