@@ -152,12 +152,12 @@ public class BarbarianBreakoutDetailesWndComponent : MonoBehaviour
     private void ShowIcon(GameObject iconPar, int heroId, IconType iconType, float scale)
     {
         GameObject go = null;
-        Transform t = iconPar.transform;
+        Transform parentTrans = iconPar.transform;
         bool isSet = false;
 
-        for (int i = t.childCount - 1; i >= 0; --i)
+        for (int i = parentTrans.childCount - 1; i >= 0; --i)
         {
-            GameObject child = t.GetChild(i).gameObject;
+            GameObject child = parentTrans.GetChild(i).gameObject;
 
             if (child.name == "IconPrefab(Clone)")
             {

@@ -160,8 +160,8 @@ public class ChapterPointBoxWndComponent : MonoBehaviour
         mRewards = rewards;
         mPointBoxComp = pointBoxComp;
 
-        List<Transform> list = gridItemSet.GetChildList();
-        foreach (Transform child in list)
+        List<Transform> children = gridItemSet.GetChildList();
+        foreach (Transform child in children)
         {
             // Detaching before Destroy pulls the child out of the grid at once, since Destroy only
             // takes effect at frame end and Reposition would otherwise still lay it out.
@@ -278,8 +278,8 @@ public class ChapterPointBoxWndComponent : MonoBehaviour
 
         mBoxInfo = boxInfo;
         isSceneBox = false;
-        List<Transform> list = gridItemSet.GetChildList();
-        foreach (Transform child in list)
+        List<Transform> children = gridItemSet.GetChildList();
+        foreach (Transform child in children)
         {
             child.parent = null;
             Destroy(child.gameObject);

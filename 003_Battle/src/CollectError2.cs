@@ -41,15 +41,15 @@ public static class CollectError2
     /// </summary>
     public static void SaveErrorToLocal(string error)
     {
-        FileInfo t = new FileInfo(ErrorFileNamePath);
+        FileInfo errorFile = new FileInfo(ErrorFileNamePath);
         StreamWriter sw;
-        if (!t.Exists)
+        if (!errorFile.Exists)
         {
-            sw = t.CreateText();
+            sw = errorFile.CreateText();
         }
         else
         {
-            sw = t.AppendText();
+            sw = errorFile.AppendText();
         }
 
         sw.WriteLine(error);

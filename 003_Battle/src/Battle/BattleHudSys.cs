@@ -1644,8 +1644,8 @@ namespace Battle
                             {
                                 if (DBStore.instance.BuffListDic().ContainsKey((int) buffListByUID[i]))
                                 {
-                                    BuffList list = DBStore.instance.getBuffList((int) buffListByUID[i]);
-                                    if (string.IsNullOrEmpty(list.BuffDesc) || string.IsNullOrEmpty(list.BuffIcon))
+                                    BuffList buffRow = DBStore.instance.getBuffList((int) buffListByUID[i]);
+                                    if (string.IsNullOrEmpty(buffRow.BuffDesc) || string.IsNullOrEmpty(buffRow.BuffIcon))
                                     {
                                         Debug.LogWarning("BuffList中此buff不显示" + buffListByUID[i]);
                                         buffListByUID.RemoveAt(i);

@@ -498,29 +498,29 @@ namespace Battle
 
         public void AddActorEffect(int actorId, string effectId)
         {
-            List<string> list;
-            if (!mActorEffectDic.TryGetValue(actorId, out list))
+            List<string> effectIds;
+            if (!mActorEffectDic.TryGetValue(actorId, out effectIds))
             {
-                list = new List<string>();
-                mActorEffectDic.Add(actorId, list);
+                effectIds = new List<string>();
+                mActorEffectDic.Add(actorId, effectIds);
             }
-            list.Add(effectId);
+            effectIds.Add(effectId);
         }
 
         public void RemoveActorEffect(int actorId, string effectId)
         {
-            List<string> list;
-            if (mActorEffectDic.TryGetValue(actorId, out list))
+            List<string> effectIds;
+            if (mActorEffectDic.TryGetValue(actorId, out effectIds))
             {
-                list.Remove(effectId);
+                effectIds.Remove(effectId);
             }
         }
 
         public List<string> GetActorEffectList(int actorId)
         {
-            List<string> list;
-            mActorEffectDic.TryGetValue(actorId, out list);
-            return list;
+            List<string> effectIds;
+            mActorEffectDic.TryGetValue(actorId, out effectIds);
+            return effectIds;
         }
     }
 }

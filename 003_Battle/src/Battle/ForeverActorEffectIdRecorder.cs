@@ -28,34 +28,34 @@ namespace Battle
 
         public void Record(int actorId, string actorEffectId)
         {
-            List<string> list;
-            if (mData.TryGetValue(actorId, out list))
+            List<string> effectIds;
+            if (mData.TryGetValue(actorId, out effectIds))
             {
-                list.Add(actorEffectId);
+                effectIds.Add(actorEffectId);
             }
             else
             {
-                list = new List<string>();
-                list.Add(actorEffectId);
-                mData.Add(actorId, list);
+                effectIds = new List<string>();
+                effectIds.Add(actorEffectId);
+                mData.Add(actorId, effectIds);
             }
         }
 
         public void Remove(int actorId, string actorEffectId)
         {
-            List<string> list;
-            if (mData.TryGetValue(actorId, out list))
+            List<string> effectIds;
+            if (mData.TryGetValue(actorId, out effectIds))
             {
-                list.Remove(actorEffectId);
+                effectIds.Remove(actorEffectId);
             }
         }
 
         public List<string> GetActorEffectIdList(int actorId)
         {
-            List<string> list;
-            if (mData.TryGetValue(actorId, out list))
+            List<string> effectIds;
+            if (mData.TryGetValue(actorId, out effectIds))
             {
-                return list;
+                return effectIds;
             }
 
             return null;
