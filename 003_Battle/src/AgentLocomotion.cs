@@ -298,7 +298,7 @@ public class AgentLocomotion : MonoBehaviour
                 }
                 else
                 {
-                    Facade.Instance.SendNotification(1114117, 
+                    Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, 
                         string.Format(Game.GetLanguageByKey("SystemLockCode1000001"),((SanGuo.DB.DBStore) SanGuo.DB.DBStore.instance).getWorldBossBase(14).Value[0],Game.GetLanguageByKey("MainUI00053")));
                 }
             }
@@ -1153,7 +1153,7 @@ public class AgentLocomotion : MonoBehaviour
                     {
                         if (mPlayerProxy.level < fun.OpenLevel)
                         {
-                            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey(fun.Name) + fun.OpenLevel + Game.GetLanguageByKey("IngameUI0034"));
+                            Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey(fun.Name) + fun.OpenLevel + Game.GetLanguageByKey("IngameUI0034"));
                             return;
                         }
                     }
@@ -1313,29 +1313,29 @@ public class AgentLocomotion : MonoBehaviour
 
                     if (0 <= nowHour && nowHour < num1_1)
                     {
-                        Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("RecoverSpiritcode1"));
+                        Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("RecoverSpiritcode1"));
                     }
                     else if (num1_1 <= nowHour && nowHour < num1_2)
                     {
                         if (mPlayerProxy.bunState.bunStateAM != 0)
                         {
-                            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("RecoverSpiritcode2"));
+                            Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("RecoverSpiritcode2"));
                         }
                     }
                     else if (num1_2 <= nowHour && nowHour < num2_1)
                     {
-                        Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("RecoverSpiritcode2"));
+                        Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("RecoverSpiritcode2"));
                     }
                     else if (num2_1 <= nowHour && nowHour < num2_2)
                     {
                         if (mPlayerProxy.bunState.bunStatePM != 0)
                         {
-                            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("0xD007"));
+                            Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("0xD007"));
                         }
                     }
                     else
                     {
-                        Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("0xD007"));
+                        Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("0xD007"));
                     }
 
                     break;

@@ -131,6 +131,6 @@ public class AllHeroWnd : BaseWnd
         Game.GetUIManager().CloseWnd(NAME, false);
         GuideProxy guideProxy = Facade.RetrieveProxy("GuideProxy") as GuideProxy;
         guideProxy.ReadyForGuide();
-        ((INotifier)Facade).SendNotification(1310729);
+        ((INotifier)Facade).SendNotification(GuideRequest.RESPONSE_GUIDE);
     }
 }

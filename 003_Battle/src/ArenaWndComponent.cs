@@ -104,7 +104,7 @@ public class ArenaWndComponent : MonoBehaviour
 			Resources.UnloadUnusedAssets();
 			GuideProxy guideProxy = Facade.Instance.RetrieveProxy("GuideProxy") as GuideProxy;
 			guideProxy.ReadyForGuide();
-			((INotifier)Facade.Instance).SendNotification(1310729);
+			((INotifier)Facade.Instance).SendNotification(GuideRequest.RESPONSE_GUIDE);
         };
 
 		// The panels call back into this component, so the reference is set before the first tab

@@ -84,7 +84,7 @@ public class ArenaZone : MonoBehaviour
         }
         else
         {
-            ((INotifier)Facade.Instance).SendNotification (1114117, Game.GetLanguageByKey("Arena00000034"));
+            ((INotifier)Facade.Instance).SendNotification (ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("Arena00000034"));
         }
 	}
 	

@@ -81,7 +81,7 @@ public class ArtifactMainWnd : MonoBehaviour
 
     public void ShowLevelUpAnim()
     {
-        ((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("EquipLevelUpSuccess"));
+        ((INotifier)Facade.Instance).SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("EquipLevelUpSuccess"));
         if (icon != null && curSelectItemObj != null)
         {
             UISpriteAnimation sa = PublicFunction.GetComponentByLocalPath<UISpriteAnimation>(this.icon.gameObject, "Effect/Sprite");
@@ -134,7 +134,7 @@ public class ArtifactMainWnd : MonoBehaviour
             transform.parent.GetComponent<UI_ArtifactWnd>().intensifyWnd.gameObject.SetActive(false);
             UIEventListener.Get(intensifyBtn).onClick = delegate(GameObject go)
             {
-                ((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("Des0xDD0c"));
+                ((INotifier)Facade.Instance).SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("Des0xDD0c"));
             };
             if (type == ArtifactType.intensif)
             {
@@ -190,7 +190,7 @@ public class ArtifactMainWnd : MonoBehaviour
             transform.parent.GetComponent<UI_ArtifactWnd>().washWnd.gameObject.SetActive(false);
             UIEventListener.Get(washBtn).onClick = delegate(GameObject go)
             {
-                ((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("Des0xDD33"));
+                ((INotifier)Facade.Instance).SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("Des0xDD33"));
             };
             if (type == ArtifactType.wash)
             {
@@ -209,7 +209,7 @@ public class ArtifactMainWnd : MonoBehaviour
             transform.parent.GetComponent<UI_ArtifactWnd>().starWnd.gameObject.SetActive(false);            
             UIEventListener.Get(starBtn).onClick = delegate(GameObject go)
             {
-                ((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("Des0xDD13"));
+                ((INotifier)Facade.Instance).SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("Des0xDD13"));
             };
             if (type == ArtifactType.star)
             {
@@ -737,7 +737,7 @@ public class ArtifactMainWnd : MonoBehaviour
         }
         else
         {
-            ((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("EquipAdd141001", DBStore.instance.getRoleBase(162).Value));
+            ((INotifier)Facade.Instance).SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("EquipAdd141001", DBStore.instance.getRoleBase(162).Value));
         }
     }
 

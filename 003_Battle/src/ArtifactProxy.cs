@@ -635,7 +635,7 @@ public class ArtifactProxy : NetProxy
             else
             {
                 Game.GetAudioManager().PlayUIAudio(700012, 0);
-                Facade.SendNotification(1114117, Game.GetLanguageByKey("EquipStarUpFail"));
+                Facade.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("EquipStarUpFail"));
             }
 
             SendNotification(ProtoConstant.MSG_ACK_EQUIPSTAR);

@@ -176,17 +176,17 @@ public class ChangeNameWndComponent : MonoBehaviour {
 			if(proxy.name.Equals(name.value))
 			{
 				Game.GetAudioManager().PlayUIAudio(1002);
-				Facade.Instance.SendNotification(1114117,Game.GetLanguageByKey("RoleInformCode0003"));
+				Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd,Game.GetLanguageByKey("RoleInformCode0003"));
 			}
 			else if(CommonFunc.IsValidNameString(name.value))//普通的名字有效性
 			{
 				SureChangeName(isGuide);
 			}else{
-				Facade.Instance.SendNotification(1114117,Game.GetLanguageByKey("RoleInformCode0005"));
+				Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd,Game.GetLanguageByKey("RoleInformCode0005"));
 			}
 		}else{
 			Game.GetAudioManager().PlayUIAudio(1002);
-			Facade.Instance.SendNotification(1114117,Game.GetLanguageByKey("Des0xB117"));
+			Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd,Game.GetLanguageByKey("Des0xB117"));
 		}
 	}
 
@@ -204,11 +204,11 @@ public class ChangeNameWndComponent : MonoBehaviour {
 		int len = name.value.Length;
 		if(len < lmin) {
 			Game.GetAudioManager().PlayUIAudio(1002);
-			Facade.Instance.SendNotification(1114117,
+			Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd,
 			                                 string.Format(Game.GetLanguageByKey("RoleInformCode0001"), lmin));
 		} else if(len > maxLen){
 			Game.GetAudioManager().PlayUIAudio(1002);
-			Facade.Instance.SendNotification(1114117,
+			Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd,
 			     string.Format(Game.GetLanguageByKey("RoleInformCode0002"), maxLen));
 		}else if(comeGuide){
 			if(CheckShieldWord(name.value,true)){
@@ -240,13 +240,13 @@ public class ChangeNameWndComponent : MonoBehaviour {
 
 		GuideProxy proxy = (Facade.Instance.RetrieveProxy("GuideProxy")) as GuideProxy;
 		// If the forced guide is at the rename step, cancelling advances two sub-steps, readies
-		// the guide and sends notification 1310729.
+		// the guide and sends GuideRequest.RESPONSE_GUIDE.
 		if(proxy != null && proxy.topForceGuideStep != null && proxy.topForceGuideStep.curSubGuideID == (int)GuideProxy.GUID_STEPS.GUID_CHANGE_NAME)
 		{
 			proxy.ToNextForceSubGuide(false);
 			proxy.ToNextForceSubGuide(false);
 			proxy.ReadyForGuide();
-			Facade.Instance.SendNotification(1310729);
+			Facade.Instance.SendNotification(GuideRequest.RESPONSE_GUIDE);
 		}
 
 	}
@@ -315,7 +315,7 @@ public class ChangeNameWndComponent : MonoBehaviour {
 			if(pair.Value.Words != null && name.value.Contains(pair.Value.Words)){
 				if(isCode){
 					Game.GetAudioManager().PlayUIAudio(1002);
-					Facade.Instance.SendNotification(1114117,Game.GetLanguageByKey("RoleInformCode0004"));
+					Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd,Game.GetLanguageByKey("RoleInformCode0004"));
 				}
 				return false;
 			}

@@ -113,7 +113,7 @@ public class ChapterSceneWndComponent : MonoBehaviour {
 						}
 						else
 						{
-							Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("CustomsPointUI00000021"));
+							Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("CustomsPointUI00000021"));
 
 						}
 					}
@@ -143,7 +143,7 @@ public class ChapterSceneWndComponent : MonoBehaviour {
 						}
 						else
 						{
-							Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("CustomsPointUI00000021"));
+							Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("CustomsPointUI00000021"));
 						}
 					}
 					else
@@ -457,7 +457,7 @@ public class ChapterSceneWndComponent : MonoBehaviour {
 				if (sweepCount == 0)
 				{
 					Game.GetAudioManager().PlayUIAudio(1002, 0);
-					Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("CustomsPointUI00000021"));
+					Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("CustomsPointUI00000021"));
 					return;
 				}
 				// Stamina for every run is checked up front, so cost 6 and 10 runs needs 60.
@@ -497,13 +497,13 @@ public class ChapterSceneWndComponent : MonoBehaviour {
 			else 
 			{
 				Game.GetAudioManager().PlayUIAudio(1002, 0);
-				Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("CustomsPointUI00000025"));
+				Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("CustomsPointUI00000025"));
 			}
 		} 
 		else 
 		{
 			Game.GetAudioManager().PlayUIAudio(1002, 0);
-			Facade.Instance.SendNotification(1114117, Game.GetLanguageByKeyValue("CustomsPointUI00000024", levelLimit));
+			Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKeyValue("CustomsPointUI00000024", levelLimit));
 		}
 
 		sweepHasShow = true;
@@ -612,7 +612,7 @@ public class ChapterSceneWndComponent : MonoBehaviour {
 				}
 				else
 				{
-					Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("CustomsPointUI00000022"));
+					Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("CustomsPointUI00000022"));
 				}
 			};
 		}

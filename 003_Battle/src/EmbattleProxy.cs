@@ -231,7 +231,7 @@ public class EmbattleProxy : NetProxy
 				CommonFunc.ReadMSGByStream<NGAckSaveForm>(msg, data.buf);
 				HandMatrixFrom(data);
 				SendNotification((int)NET_ID_DEFINE.ID.AckHeroSaveCamp);
-				SendNotification(1179649);
+				SendNotification(NotificationConsts.OPEN_NEXTWND);
 			}
 
 
@@ -245,7 +245,7 @@ public class EmbattleProxy : NetProxy
 				CommonFunc.ReadMSGByStream<SanGuo.Protocol.NGAckSaveForm>(msg, data.buf);
 				HandCampFrom(data);
 				SendNotification((int)NET_ID_DEFINE.ID.AckHeroSaveCamp);
-				SendNotification(1179649);
+				SendNotification(NotificationConsts.OPEN_NEXTWND);
 			}
 			
 		}

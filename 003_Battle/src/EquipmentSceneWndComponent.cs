@@ -614,17 +614,17 @@ public class EquipmentSceneWndComponent : MonoBehaviour
                     }
                     else
                     {
-                        Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("EquipUI000057"));
+                        Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("EquipUI000057"));
                     }
                 }
                 else
                 {
-                    Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("GemUI0000016", DBStore.instance.getEquipBase(13).Value));
+                    Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("GemUI0000016", DBStore.instance.getEquipBase(13).Value));
                 }
             }
             else
             {
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey(go.GetComponent<UI_EquipGem>().type.Tips));
+                Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey(go.GetComponent<UI_EquipGem>().type.Tips));
             }
         }
     }
@@ -793,14 +793,14 @@ public class EquipmentSceneWndComponent : MonoBehaviour
                 // This message ends the handler, so the checks below do not post a second one.
                 if (currentEquip.EquipDB.PlateNewID == 0)
                 {
-                    Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("FateTitle00105"));
+                    Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("FateTitle00105"));
                     return;
                 }
                 HeroProxy hero = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
                 // A hero below the equipment's PlateOpenLevel stops here with the level message.
                 if (currentEquip.EquipDB.PlateOpenLevel > hero.GetRecruitHero(heroID).Level)
                 {
-                    Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Fate00004",currentEquip.EquipDB.PlateOpenLevel));
+                    Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("Fate00004",currentEquip.EquipDB.PlateOpenLevel));
                     return;
                 }
                 // At the maximum level, the message names the colour and the ShowLevel of the item
@@ -814,9 +814,9 @@ public class EquipmentSceneWndComponent : MonoBehaviour
                         {
                             DB.Equip nextEquip = DBStore.instance.getEquip(DBStore.instance.getEquip(currentEquip.MinEquipID).PlateNewID);
                             if(nextEquip.ShowLevel!=0)
-                                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Fate00009", Game.GetLanguageByKey( CommonDefine.HeroEquipColor( currentEquip.EquipDB.Colour).colorName),string.Format("+{0}",nextEquip.ShowLevel)));
+                                Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("Fate00009", Game.GetLanguageByKey( CommonDefine.HeroEquipColor( currentEquip.EquipDB.Colour).colorName),string.Format("+{0}",nextEquip.ShowLevel)));
                             else
-                                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Fate00009", Game.GetLanguageByKey(CommonDefine.HeroEquipColor(currentEquip.EquipDB.Colour).colorName),string.Empty));
+                                Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("Fate00009", Game.GetLanguageByKey(CommonDefine.HeroEquipColor(currentEquip.EquipDB.Colour).colorName),string.Empty));
                         }
                     }
                 }
@@ -826,7 +826,7 @@ public class EquipmentSceneWndComponent : MonoBehaviour
                     // true, and either way the method returns without sending.
                     if (ErrorCodeWnd.PlayerInfoCoin((int)currentEquip.EquipDB.Cost[0].id,currentEquip.EquipDB.Cost[0].count,false))
                     {
-                        Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("BreakupUI000006"));
+                        Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("BreakupUI000006"));
                     }
                     return;
                 }

@@ -271,7 +271,7 @@ namespace Battle
             {
                 Game.GetAudioManager().PlayUIAudio(1002);
                 string msgLg = Game.GetLanguageByKey("FightSpeedBT");
-                CALNEREN.Patterns.Facade.Instance.SendNotification(1114117, msgLg);
+                CALNEREN.Patterns.Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, msgLg);
                 return;
             }
 
@@ -305,7 +305,7 @@ namespace Battle
                         sprIdx = 1;
 
                         string msgLg = Game.GetLanguageByKey("FightSpeedBT2");
-                        CALNEREN.Patterns.Facade.Instance.SendNotification(1114117, msgLg);
+                        CALNEREN.Patterns.Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, msgLg);
                     }
 
                     UILable.text = "x" + sprIdx.ToString();
