@@ -52,8 +52,8 @@ public class ActivityProxy : NetProxy
     /// <summary>
     /// 活动界面相关
     /// </summary>
-    List<ActivityBaseInfo> activityResourceBaseDic = new List<ActivityBaseInfo>();
-    List<ActivityBaseInfo> activityMaterialBaseDic = new List<ActivityBaseInfo>();
+    List<ActivityBaseInfo> activityResourceBaseList = new List<ActivityBaseInfo>();
+    List<ActivityBaseInfo> activityMaterialBaseList = new List<ActivityBaseInfo>();
 
     /// <summary>
     /// 当前活动类型_资源类、材料类
@@ -62,7 +62,7 @@ public class ActivityProxy : NetProxy
 
 
 
-    List<ActivityBaseInfo> activityCurrentBaseDic = new List<ActivityBaseInfo>();
+    List<ActivityBaseInfo> activityCurrentBaseList = new List<ActivityBaseInfo>();
 
 
     /// <summary>
@@ -98,11 +98,11 @@ public class ActivityProxy : NetProxy
         bool promptEnable = false;
         if (CommonDefine.PlayerLevelSatisfy(UpdateSytemType.UI_ACTIVITY, 0))
         {
-            if (this.activityCurrentBaseDic.Count > 0)
+            if (this.activityCurrentBaseList.Count > 0)
             {
-                for (int i = 0; i < this.activityCurrentBaseDic.Count; i++)
+                for (int i = 0; i < this.activityCurrentBaseList.Count; i++)
                 {
-                    if (this.activityCurrentBaseDic[i].fightNum > 0)
+                    if (this.activityCurrentBaseList[i].fightNum > 0)
                     {
                         promptEnable = true;
                         return promptEnable;
@@ -131,7 +131,7 @@ public class ActivityProxy : NetProxy
     {
         get
         {
-            return activityResourceBaseDic;
+            return activityResourceBaseList;
         }
     }
     /// <summary>
@@ -141,7 +141,7 @@ public class ActivityProxy : NetProxy
     {
         get
         {
-            return activityMaterialBaseDic;
+            return activityMaterialBaseList;
         }
     }
     /// <summary>
@@ -151,7 +151,7 @@ public class ActivityProxy : NetProxy
     {
         get
         {
-            return this.activityCurrentBaseDic;
+            return this.activityCurrentBaseList;
         }
     }
 
@@ -202,11 +202,11 @@ public class ActivityProxy : NetProxy
         NGAckGetActiveFightStartList ack = new NGAckGetActiveFightStartList();
         CommonFunc.ReadMSGByStream(ack, data.buf);
 
-        for (int i = 0; i < this.activityCurrentBaseDic.Count; i++)
+        for (int i = 0; i < this.activityCurrentBaseList.Count; i++)
         {
-            if (this.activityCurrentBaseDic[i].tollgateID == (int)ack.unActID)
+            if (this.activityCurrentBaseList[i].tollgateID == (int)ack.unActID)
             {
-                this.activityCurrentBaseDic[i].SetFightStart(ack);
+                this.activityCurrentBaseList[i].SetFightStart(ack);
             }
         }
 
@@ -222,12 +222,12 @@ public class ActivityProxy : NetProxy
         }
         SanGuo.DB.ActivityOpen table =  DBStore.instance.getActivityOpen((int)mWeek);
 
-        this.activityCurrentBaseDic.Clear();
+        this.activityCurrentBaseList.Clear();
         switch (ack.nActType)
         {
             case (int)ActType._ACTIVITY:
 
-                this.activityResourceBaseDic.Clear();
+                this.activityResourceBaseList.Clear();
                 for (int i = 0; i < table.Activity1ID.Count; i++)
                 {
                     ActivityBaseInfo activityInfo = new ActivityBaseInfo();
@@ -241,13 +241,13 @@ public class ActivityProxy : NetProxy
                         }
                     }
                     
-                    activityCurrentBaseDic.Add(activityInfo);
-                    this.activityResourceBaseDic.Add(activityInfo);
+                    activityCurrentBaseList.Add(activityInfo);
+                    this.activityResourceBaseList.Add(activityInfo);
                 }
                 break;
             case (int)ActType._MATERIAL:
 
-                this.activityMaterialBaseDic.Clear();
+                this.activityMaterialBaseList.Clear();
                 for (int i = 0; i < table.Activity2ID.Count; i++)                
                 {
                     ActivityBaseInfo activityInfo = new ActivityBaseInfo();
@@ -260,8 +260,8 @@ public class ActivityProxy : NetProxy
                             activityInfo = new ActivityBaseInfo(ack.ActArray[j]);
                         }
                     }
-                    activityCurrentBaseDic.Add(activityInfo);
-                    this.activityMaterialBaseDic.Add(activityInfo);
+                    activityCurrentBaseList.Add(activityInfo);
+                    this.activityMaterialBaseList.Add(activityInfo);
                 }
                 break;
         }
