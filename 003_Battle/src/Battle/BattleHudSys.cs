@@ -662,8 +662,8 @@ namespace Battle
         {
             this.roundCountUI.SetActive(false);
             this.mProgressForTopArena.SetActive(true);
-            Transform transform = this.mProgressForTopArena.transform.Find("Turns");
-            UILabel roundLabel = transform.gameObject.GetComponent<UILabel>();
+            Transform node = this.mProgressForTopArena.transform.Find("Turns");
+            UILabel roundLabel = node.gameObject.GetComponent<UILabel>();
             string roundText = null;
             // A curReportIdx outside 0 to 4 leaves roundText null, and that null is assigned to the
             // label text.
@@ -701,13 +701,13 @@ namespace Battle
                 // shows left Cup0 to Cup2, with Cup0 lit and Cup1 and Cup2 dimmed.
                 for (int i = 0; i < 5; i++)
                 {
-                    transform = cups.Find("Cup" + i);
-                    if (null != transform)
+                    node = cups.Find("Cup" + i);
+                    if (null != node)
                     {
                         if (i < peakArenaFormat.WinTimes)
                         {
-                            transform.gameObject.SetActive(true);
-                            UISprite sprite = transform.gameObject.GetComponent<UISprite>();
+                            node.gameObject.SetActive(true);
+                            UISprite sprite = node.gameObject.GetComponent<UISprite>();
                             if ((i < resultList.Count) && resultList[i])
                             {
                                 sprite.color = Color.white;
@@ -718,7 +718,7 @@ namespace Battle
                             }
                             if ((i == (BattleGlobal.curReportIdx - 1)) && resultList[BattleGlobal.curReportIdx - 1])
                             {
-                                TweenScale scale = transform.gameObject.GetComponent<TweenScale>();
+                                TweenScale scale = node.gameObject.GetComponent<TweenScale>();
                                 scale.from = new Vector3(1f, 1f);
                                 scale.to = new Vector3(1.5f, 1.5f);
                                 scale.delay = 0.3f;
@@ -730,7 +730,7 @@ namespace Battle
                         }
                         else
                         {
-                            transform.gameObject.SetActive(false);
+                            node.gameObject.SetActive(false);
                         }
                     }
                 }
@@ -740,13 +740,13 @@ namespace Battle
                 cups = this.mHeroInfoForTopArenaRight.transform.Find("Cups");
                 for (int j = 0; j < 5; j++)
                 {
-                    transform = cups.Find("Cup" + j);
-                    if (null != transform)
+                    node = cups.Find("Cup" + j);
+                    if (null != node)
                     {
                         if (j < peakArenaFormat.WinTimes)
                         {
-                            transform.gameObject.SetActive(true);
-                            UISprite sprite = transform.gameObject.GetComponent<UISprite>();
+                            node.gameObject.SetActive(true);
+                            UISprite sprite = node.gameObject.GetComponent<UISprite>();
                             if ((j < resultList.Count) && !resultList[j])
                             {
                                 sprite.color = Color.white;
@@ -757,7 +757,7 @@ namespace Battle
                             }
                             if ((j == (BattleGlobal.curReportIdx - 1)) && !resultList[BattleGlobal.curReportIdx - 1])
                             {
-                                TweenScale scale = transform.gameObject.GetComponent<TweenScale>();
+                                TweenScale scale = node.gameObject.GetComponent<TweenScale>();
                                 scale.from = new Vector3(1f, 1f);
                                 scale.to = new Vector3(1.5f, 1.5f);
                                 scale.delay = 0.3f;
@@ -769,7 +769,7 @@ namespace Battle
                         }
                         else
                         {
-                            transform.gameObject.SetActive(false);
+                            node.gameObject.SetActive(false);
                         }
                     }
                 }
@@ -779,8 +779,8 @@ namespace Battle
                 PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
                 CampProxy campProxy = Facade.Instance.RetrieveProxy(CampProxy.NAME) as CampProxy;
                 Hero hero = DBStore.instance.getHero((int) playerProxy.playerBaseInfo.playerPicID);
-                transform = this.mHeroInfoForTopArenaLeft.transform.Find("HeroIconBG/HeroIcon");
-                UISprite iconSprite = transform.gameObject.GetComponent<UISprite>();
+                node = this.mHeroInfoForTopArenaLeft.transform.Find("HeroIconBG/HeroIcon");
+                UISprite iconSprite = node.gameObject.GetComponent<UISprite>();
                 iconSprite.atlas = Game.GetResourceManager().GetIconAtlasByKey(hero.Icon);
                 if (((campProxy != null) && (hero != null)) && (hero.HeroType == 1))
                 {
@@ -790,16 +790,16 @@ namespace Battle
                 {
                     iconSprite.spriteName = hero.Icon;
                 }
-                transform = this.mHeroInfoForTopArenaLeft.transform.Find("Name");
-                UILabel nameLabel = transform.gameObject.GetComponent<UILabel>();
+                node = this.mHeroInfoForTopArenaLeft.transform.Find("Name");
+                UILabel nameLabel = node.gameObject.GetComponent<UILabel>();
                 nameLabel.text = "[b][b]" + playerProxy.playerBaseInfo.name;
-                transform = this.mHeroInfoForTopArenaLeft.transform.Find("LevelBG/Level");
-                UILabel levelLabel = transform.gameObject.GetComponent<UILabel>();
+                node = this.mHeroInfoForTopArenaLeft.transform.Find("LevelBG/Level");
+                UILabel levelLabel = node.gameObject.GetComponent<UILabel>();
                 levelLabel.text = "[b]" + playerProxy.playerBaseInfo.level;
                 // The right panel shows the opponent from CurrentPlayerData.showInfo, and for a
                 // type-1 hero it passes that player's campTitle.
-                transform = this.mHeroInfoForTopArenaRight.transform.Find("HeroIconBG/HeroIcon");
-                iconSprite = transform.gameObject.GetComponent<UISprite>();
+                node = this.mHeroInfoForTopArenaRight.transform.Find("HeroIconBG/HeroIcon");
+                iconSprite = node.gameObject.GetComponent<UISprite>();
                 hero = DBStore.instance.getHero((int) proxy.CurrentPlayerData.showInfo.avatarId);
                 iconSprite.atlas = Game.GetResourceManager().GetIconAtlasByKey(hero.Icon);
                 if ((hero != null) && (hero.HeroType == 1))
@@ -810,11 +810,11 @@ namespace Battle
                 {
                     iconSprite.spriteName = hero.Icon;
                 }
-                transform = this.mHeroInfoForTopArenaRight.transform.Find("Name");
-                nameLabel = transform.gameObject.GetComponent<UILabel>();
+                node = this.mHeroInfoForTopArenaRight.transform.Find("Name");
+                nameLabel = node.gameObject.GetComponent<UILabel>();
                 nameLabel.text = "[b][b]" + proxy.CurrentPlayerData.showInfo.roleName;
-                transform = this.mHeroInfoForTopArenaRight.transform.Find("LevelBG/Level");
-                levelLabel = transform.gameObject.GetComponent<UILabel>();
+                node = this.mHeroInfoForTopArenaRight.transform.Find("LevelBG/Level");
+                levelLabel = node.gameObject.GetComponent<UILabel>();
                 levelLabel.text = "[b]" + proxy.CurrentPlayerData.showInfo.level;
             }
             else
