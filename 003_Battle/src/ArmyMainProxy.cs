@@ -138,12 +138,12 @@ public class ArmyMainProxy : NetProxy {
     /// <summary>
     /// 发送 请求更新军团信息 
     /// </summary>
-    /// <param name="str"></param>
-    public static void SendReqLeagueSetBroad(string str)
+    /// <param name="notice"></param>
+    public static void SendReqLeagueSetBroad(string notice)
     {
         NGReqLeagueSetBroad tMsg = new NGReqLeagueSetBroad();
         // The text is sent as the new notice just as given, and the reply arrives as 52019.
-        tMsg.broad = str;
+        tMsg.broad = notice;
         MemoryStream stream = CommonFunc.GetMSGStream<NGReqLeagueSetBroad>(tMsg);
         Game.GetNetManager().SendProtocolToGS(stream, (ushort)NET_ID_DEFINE.ID.ReqLeagueSetBroad, 4);
 
