@@ -68,13 +68,13 @@ public class AIMainSceneOtherPlayers : MonoBehaviour {
 
 		// The avatar table is checked before the hero table; unknown ids fall to "Model1000",
 		// which ChangeTransfiguration swaps for a random hero model.
-		if(dicAvatar.ContainsKey((int)info.modelid))
+		if(dicAvatar.ContainsKey(info.modelid))
 		{
-			ChangeTransfiguration(dicAvatar[(int)info.modelid].Model);
+			ChangeTransfiguration(dicAvatar[info.modelid].Model);
 		}
-		else if(dicHero.ContainsKey((int)info.modelid))
+		else if(dicHero.ContainsKey(info.modelid))
 		{
-			ChangeTransfiguration(dicHero[(int)info.modelid].Model);
+			ChangeTransfiguration(dicHero[info.modelid].Model);
 		}
 		else
 		{
@@ -199,13 +199,13 @@ public class AIMainSceneOtherPlayers : MonoBehaviour {
 			}
 			
 			
-			SkinnedMeshRenderer[] lstRender2 = heroModel.gameObject.GetComponentsInChildren<SkinnedMeshRenderer>(true);
-			for(int i = 0; i < lstRender2.Length; i++)
+			SkinnedMeshRenderer[] skinnedRenderers = heroModel.gameObject.GetComponentsInChildren<SkinnedMeshRenderer>(true);
+			for(int i = 0; i < skinnedRenderers.Length; i++)
 			{
-				Bounds localBounds = lstRender2[i].localBounds;
+				Bounds localBounds = skinnedRenderers[i].localBounds;
 				// Sets each half-size to 0.5, a one-unit box kept at the original centre.
 				localBounds.extents = new Vector3(0.5f, 0.5f, 0.5f);
-				lstRender2[i].localBounds = localBounds;
+				skinnedRenderers[i].localBounds = localBounds;
 			}
 			
 			if(heroModel.GetComponent<CapsuleCollider>() != null)

@@ -298,7 +298,7 @@ public class AgentLocomotion : MonoBehaviour
                 }
                 else
                 {
-                    Facade.Instance.SendNotification(1114117, 
+                    Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, 
                         string.Format(Game.GetLanguageByKey("SystemLockCode1000001"),((SanGuo.DB.DBStore) SanGuo.DB.DBStore.instance).getWorldBossBase(14).Value[0],Game.GetLanguageByKey("MainUI00053")));
                 }
             }
@@ -317,13 +317,13 @@ public class AgentLocomotion : MonoBehaviour
                 {
                     if (MathAbs(transform.localPosition.z + 1000 - (hit.transform.localPosition.z + 1000)) <= 2.5f)
                     {
-                        foreach (EnumNPCChoose str in Enum.GetValues(typeof (EnumNPCChoose)))
+                        foreach (EnumNPCChoose npc in Enum.GetValues(typeof (EnumNPCChoose)))
                         {
-                            if (str.ToString() == hit.transform.gameObject.name)
+                            if (npc.ToString() == hit.transform.gameObject.name)
                             {
                                 SetDestination(transform.position);
                                 agent.isStopped = true;
-                                NowChooseNPC = str;
+                                NowChooseNPC = npc;
                                 if (PublicFunction.ShowLogSign)
                                 {
                                     Debug.Log("已经在当前点");
@@ -340,11 +340,11 @@ public class AgentLocomotion : MonoBehaviour
                 target = hit.point;
                 target += new Vector3(UnityEngine.Random.Range(-2.0f, 2.0f), UnityEngine.Random.Range(-2.0f, 2.0f),
                     UnityEngine.Random.Range(-2.0f, 2.0f));
-                foreach (EnumNPCChoose str in Enum.GetValues(typeof (EnumNPCChoose)))
+                foreach (EnumNPCChoose npc in Enum.GetValues(typeof (EnumNPCChoose)))
                 {
-                    if (str.ToString() == hit.transform.gameObject.name)
+                    if (npc.ToString() == hit.transform.gameObject.name)
                     {
-                        NowChooseNPC = str;
+                        NowChooseNPC = npc;
                     }
                 }
                 SetDestination(target);
@@ -530,12 +530,12 @@ public class AgentLocomotion : MonoBehaviour
     private void OnClickOpenMouseDuang(Vector3 vec)
     {
         Transform temp_duan = PublicFunction.GetComponentByLocalPath<Transform>(transform.parent.gameObject, "Duang");
-        var t1 = (GameObject) Instantiate(temp_duan.gameObject);
-        t1.transform.parent = temp_duan.transform.parent;
-        t1.transform.localScale = temp_duan.transform.localScale;
-        t1.transform.position = vec;
-        t1.gameObject.SetActive(true);
-        Destroy(t1.gameObject, 1f);
+        var clickEffect = Instantiate(temp_duan.gameObject);
+        clickEffect.transform.parent = temp_duan.transform.parent;
+        clickEffect.transform.localScale = temp_duan.transform.localScale;
+        clickEffect.transform.position = vec;
+        clickEffect.gameObject.SetActive(true);
+        Destroy(clickEffect.gameObject, 1f);
     }
 
     ///动画set
@@ -783,12 +783,12 @@ public class AgentLocomotion : MonoBehaviour
         PublicFunction.DestoryTargeAllChildren(heroModel1);
         if (obj != null)
         {
-            var temp = Instantiate(obj) as GameObject;
-            temp.transform.parent = heroModel1.transform;
-            temp.transform.localEulerAngles = new Vector3(0, 0, 0);
-            temp.transform.localScale = new Vector3(1, 1, 1);
-            temp.transform.localPosition = new Vector3(0, 0, 0);
-            heroModel = temp;
+            var model = Instantiate(obj) as GameObject;
+            model.transform.parent = heroModel1.transform;
+            model.transform.localEulerAngles = new Vector3(0, 0, 0);
+            model.transform.localScale = new Vector3(1, 1, 1);
+            model.transform.localPosition = new Vector3(0, 0, 0);
+            heroModel = model;
             if (heroModel == null)
             {
                 Debug.LogWarning("heroModel == null");
@@ -802,28 +802,28 @@ public class AgentLocomotion : MonoBehaviour
 
             ////遮挡剔除
             FindAndSetRenderer(heroModel);
-            var jsonData = heroModel.gameObject.GetComponentsInChildren<ParticleSystem>(true);
-            foreach (var bbb in jsonData)
+            var particles = heroModel.gameObject.GetComponentsInChildren<ParticleSystem>(true);
+            foreach (var particle in particles)
             {
-                if (bbb == null)
+                if (particle == null)
                 {
                     Debug.LogWarning("mCollider == null");
                     return;
                 }
 
-                bbb.gameObject.SetActive(false);
+                particle.gameObject.SetActive(false);
             }
-            var jsonData1 = heroModel.gameObject.GetComponentsInChildren<SkinnedMeshRenderer>(true);
-            foreach (var bbb in jsonData1)
+            var skinnedRenderers = heroModel.gameObject.GetComponentsInChildren<SkinnedMeshRenderer>(true);
+            foreach (var skinnedRenderer in skinnedRenderers)
             {
-                if (bbb == null)
+                if (skinnedRenderer == null)
                 {
                     Debug.LogWarning("mCollider == null");
                     return;
                 }
-                var aa = bbb.localBounds;
-                aa.extents = new Vector3(0.5f, 0.5f, 0.5f);
-                bbb.localBounds = aa;
+                var bounds = skinnedRenderer.localBounds;
+                bounds.extents = new Vector3(0.5f, 0.5f, 0.5f);
+                skinnedRenderer.localBounds = bounds;
             }
             anim = Util.FindTransformByName(heroModel.gameObject.transform, "Mesh").GetComponent<Animation>();
             mTurnHead = Util.FindTransformByName(anim.gameObject.transform.parent,
@@ -1153,7 +1153,7 @@ public class AgentLocomotion : MonoBehaviour
                     {
                         if (mPlayerProxy.level < fun.OpenLevel)
                         {
-                            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey(fun.Name) + fun.OpenLevel + Game.GetLanguageByKey("IngameUI0034"));
+                            Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey(fun.Name) + fun.OpenLevel + Game.GetLanguageByKey("IngameUI0034"));
                             return;
                         }
                     }
@@ -1213,15 +1213,15 @@ public class AgentLocomotion : MonoBehaviour
                     if (!Game.GetUIManager().IsWndOpen(PlayerCampNewBattleWnd.NAME) &&
                         !Game.GetUIManager().IsWndOpening(PlayerCampNewBattleWnd.NAME))
                     {
-                        var temp =
+                        var campProxy =
                             Facade.Instance.RetrieveProxy(CampProxy.NAME) as CampProxy;
-                        if (temp != null)
+                        if (campProxy != null)
                         {
-                            temp.SendGetCampDatas();
+                            campProxy.SendGetCampDatas();
                         }
                         if (mPlayerProxy.playerBaseInfo.campID == 0)
                         {
-                            temp.mBianType = false;
+                            campProxy.mBianType = false;
                             Game.GetUIManager().OpenWnd(PlayerCampWnd.NAME, true, true);
                         }
                         else
@@ -1292,7 +1292,7 @@ public class AgentLocomotion : MonoBehaviour
                     //烤肉
                     mPlayerProxy.SendReqGetBun();
 
-                    int noe_hour = (int)Game.GetTimeManager().serverDataTime().Hour;
+                    int nowHour = Game.GetTimeManager().serverDataTime().Hour;
                     string str1 = ((DBStore)DBStore.instance).getRoleBase(139).Value;
                     string str2 = ((DBStore)DBStore.instance).getRoleBase(140).Value;
 
@@ -1311,31 +1311,31 @@ public class AgentLocomotion : MonoBehaviour
                     int num2_1 = int.Parse(str2_bak1[0]);
                     int num2_2 = int.Parse(str2_bak2[0]);
 
-                    if (0 <= noe_hour && noe_hour < num1_1)
+                    if (0 <= nowHour && nowHour < num1_1)
                     {
-                        Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("RecoverSpiritcode1"));
+                        Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("RecoverSpiritcode1"));
                     }
-                    else if (num1_1 <= noe_hour && noe_hour < num1_2)
+                    else if (num1_1 <= nowHour && nowHour < num1_2)
                     {
                         if (mPlayerProxy.bunState.bunStateAM != 0)
                         {
-                            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("RecoverSpiritcode2"));
+                            Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("RecoverSpiritcode2"));
                         }
                     }
-                    else if (num1_2 <= noe_hour && noe_hour < num2_1)
+                    else if (num1_2 <= nowHour && nowHour < num2_1)
                     {
-                        Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("RecoverSpiritcode2"));
+                        Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("RecoverSpiritcode2"));
                     }
-                    else if (num2_1 <= noe_hour && noe_hour < num2_2)
+                    else if (num2_1 <= nowHour && nowHour < num2_2)
                     {
                         if (mPlayerProxy.bunState.bunStatePM != 0)
                         {
-                            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("0xD007"));
+                            Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("0xD007"));
                         }
                     }
                     else
                     {
-                        Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("0xD007"));
+                        Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("0xD007"));
                     }
 
                     break;
@@ -1360,8 +1360,7 @@ public class AgentLocomotion : MonoBehaviour
     public bool SetDestination(Vector3 vec)
     {
         Vector3 temp_vec = GetNavMeshHitPoint(vec);
-        var b = agent.SetDestination(temp_vec);
-        return b;
+        return agent.SetDestination(temp_vec);
     }
 
     public Vector3 GetNavMeshHitPoint(Vector3 vec)
@@ -1381,19 +1380,19 @@ public class AgentLocomotion : MonoBehaviour
 
     private void CloseAIFindWay()
     {
-        var temp =
+        var findWayLabel =
             PublicFunction.GetComponentByLocalPath<UILabel>(null,
                 "UIRoot(Clone)/UICamera/Anchor/MainSceneWnd/MainSceneWnd(Clone)_SanguoWnd/" + "UIOtherPlayers/LabelFindway");
-        if (temp != null)
+        if (findWayLabel != null)
         {
-            temp.gameObject.SetActive(false);
+            findWayLabel.gameObject.SetActive(false);
         }
-        temp =
+        findWayLabel =
             PublicFunction.GetComponentByLocalPath<UILabel>(null,
                 "UIRoot(Clone)/UICamera/Anchor/MainSceneWnd/MainSceneWnd(Clone)_SanguoWnd/LabelFindway");
-        if (temp != null)
+        if (findWayLabel != null)
         {
-            temp.gameObject.SetActive(false);
+            findWayLabel.gameObject.SetActive(false);
         }
     }
 

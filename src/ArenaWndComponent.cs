@@ -104,7 +104,7 @@ public class ArenaWndComponent : MonoBehaviour
 			Resources.UnloadUnusedAssets();
 			GuideProxy guideProxy = Facade.Instance.RetrieveProxy("GuideProxy") as GuideProxy;
 			guideProxy.ReadyForGuide();
-			((INotifier)Facade.Instance).SendNotification(1310729);
+			((INotifier)Facade.Instance).SendNotification(GuideRequest.RESPONSE_GUIDE);
         };
 
 		// The panels call back into this component, so the reference is set before the first tab
@@ -137,7 +137,7 @@ public class ArenaWndComponent : MonoBehaviour
                 IDCount itemIDCount = new IDCount();
                 // The reward is shown as item id 1 with the diamond amount as its count.
                 itemIDCount.id = 1;
-                itemIDCount.count = (int)arenaProxy.TopRankRewardProp.diamond;
+                itemIDCount.count = arenaProxy.TopRankRewardProp.diamond;
                 consumList.Add(itemIDCount);
                 data.consum = consumList;
                 // CloseWnd runs when this dialog is dismissed, chaining the promotion notice after
@@ -625,10 +625,10 @@ public class ArenaWndComponent : MonoBehaviour
 	/// the slot has none. A null hero destroys an existing icon and returns, and does nothing on an
 	/// empty slot.
 	/// </summary>
-	private void SetEmbattlePosData(int num, RecruitHero info)
+	private void SetEmbattlePosData(int slotIndex, RecruitHero info)
 	{
 		GameObject icon = null;
-		Transform temp = embattleList[num];
+		Transform temp = embattleList[slotIndex];
 		bool have = false;
 		for(int i = 0; i < temp.childCount; i++)
 		{
@@ -658,7 +658,7 @@ public class ArenaWndComponent : MonoBehaviour
 			Transform child = icon.transform;
 			// The icon is reparented under the slot, centred, scaled to 0.8, and filled with
 			// level, frame, awakening, arms, skin and stars.
-			child.parent = embattleList[num];
+			child.parent = embattleList[slotIndex];
 			child.transform.localPosition = Vector3.zero;
 			child.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
 			child.GetComponent<UIIconManager>().SetNewHeroLv((int)info.Level);

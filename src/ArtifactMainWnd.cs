@@ -81,7 +81,7 @@ public class ArtifactMainWnd : MonoBehaviour
 
     public void ShowLevelUpAnim()
     {
-        ((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("EquipLevelUpSuccess"));
+        ((INotifier)Facade.Instance).SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("EquipLevelUpSuccess"));
         if (icon != null && curSelectItemObj != null)
         {
             UISpriteAnimation sa = PublicFunction.GetComponentByLocalPath<UISpriteAnimation>(this.icon.gameObject, "Effect/Sprite");
@@ -134,7 +134,7 @@ public class ArtifactMainWnd : MonoBehaviour
             transform.parent.GetComponent<UI_ArtifactWnd>().intensifyWnd.gameObject.SetActive(false);
             UIEventListener.Get(intensifyBtn).onClick = delegate(GameObject go)
             {
-                ((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("Des0xDD0c"));
+                ((INotifier)Facade.Instance).SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("Des0xDD0c"));
             };
             if (type == ArtifactType.intensif)
             {
@@ -190,7 +190,7 @@ public class ArtifactMainWnd : MonoBehaviour
             transform.parent.GetComponent<UI_ArtifactWnd>().washWnd.gameObject.SetActive(false);
             UIEventListener.Get(washBtn).onClick = delegate(GameObject go)
             {
-                ((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("Des0xDD33"));
+                ((INotifier)Facade.Instance).SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("Des0xDD33"));
             };
             if (type == ArtifactType.wash)
             {
@@ -209,7 +209,7 @@ public class ArtifactMainWnd : MonoBehaviour
             transform.parent.GetComponent<UI_ArtifactWnd>().starWnd.gameObject.SetActive(false);            
             UIEventListener.Get(starBtn).onClick = delegate(GameObject go)
             {
-                ((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("Des0xDD13"));
+                ((INotifier)Facade.Instance).SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("Des0xDD13"));
             };
             if (type == ArtifactType.star)
             {
@@ -529,7 +529,7 @@ public class ArtifactMainWnd : MonoBehaviour
             labelList.Clear();
         }
         h = orV3.y;
-        int num = 0;
+        int rowCount = 0;
 
         if (info.InitialProperty.Count > 0)
         {
@@ -560,14 +560,14 @@ public class ArtifactMainWnd : MonoBehaviour
                     name.color = new Color32(109, 74, 42, 255);
                     value.text = string.Format("[b]{0}", property.Value);
                     go.transform.parent = propertyPar;
-                    go.transform.localPosition = new Vector3(0, 5f - 30f * num, 0);
+                    go.transform.localPosition = new Vector3(0, 5f - 30f * rowCount, 0);
                     go.transform.localScale = Vector3.one;
-                    num++;
+                    rowCount++;
                 }
             }
-            bg.SetDimensions(230, 32 * num);
+            bg.SetDimensions(230, 32 * rowCount);
             labelList.Add(bPropertyPar);
-            h -= 32 * (num + 1) + 5;
+            h -= 32 * (rowCount + 1) + 5;
         }
 
         if (info.ServerEquipInfo.vecSteelInfo.Count > 0)
@@ -580,7 +580,7 @@ public class ArtifactMainWnd : MonoBehaviour
             aPropertyPar.transform.parent = disPar.transform;
             aPropertyPar.transform.localScale = Vector3.one;
             aPropertyPar.transform.localPosition = new Vector3(0, h, 0);
-            num = 0;
+            rowCount = 0;
             for (int j = 0; j < info.ServerEquipInfo.vecSteelInfo.Count; j++)
             {
                 GameObject go = GameObject.Instantiate(this.propertyItem.gameObject) as GameObject;
@@ -595,13 +595,13 @@ public class ArtifactMainWnd : MonoBehaviour
                 value.text = string.Format("[b]{0}", (int)info.ServerEquipInfo.vecSteelInfo[j].dwCount);
                 go.transform.parent = propertyPar;
                 name.color = new Color32(109, 74, 42, 255);
-                go.transform.localPosition = new Vector3(0, 5f - 30f * num, 0);
+                go.transform.localPosition = new Vector3(0, 5f - 30f * rowCount, 0);
                 go.transform.localScale = Vector3.one;
-                num++;
+                rowCount++;
             }
-            bg.SetDimensions(230, 32 * num);
+            bg.SetDimensions(230, 32 * rowCount);
             labelList.Add(aPropertyPar);
-            h -= 32 * (num + 1) + 5;
+            h -= 32 * (rowCount + 1) + 5;
         }
 
         if (info.Star != null)
@@ -611,7 +611,7 @@ public class ArtifactMainWnd : MonoBehaviour
                 Skill skill = DBStore.instance.getSkill(info.Star.SkillId[0]);
                 if (skill != null)
                 {
-                    GameObject go = (GameObject)GameObject.Instantiate(this.addSkill.gameObject);
+                    GameObject go = GameObject.Instantiate(this.addSkill.gameObject);
                     go.gameObject.SetActive(true);
                     go.transform.parent = disPar.transform;
                     go.transform.localScale = Vector3.one;
@@ -629,7 +629,7 @@ public class ArtifactMainWnd : MonoBehaviour
                 Skill skill02 = DBStore.instance.getSkill(info.Star.SpeSkillId);
                 if (skill02 != null)
                 {
-                    GameObject go = (GameObject)GameObject.Instantiate(this.exclusiveSkill.gameObject);
+                    GameObject go = GameObject.Instantiate(this.exclusiveSkill.gameObject);
                     UISprite bg = PublicFunction.GetComponentByLocalPath<UISprite>(go, "BG");
                     go.gameObject.SetActive(true);
                     go.transform.parent = disPar.transform;
@@ -737,7 +737,7 @@ public class ArtifactMainWnd : MonoBehaviour
         }
         else
         {
-            ((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("EquipAdd141001", DBStore.instance.getRoleBase(162).Value));
+            ((INotifier)Facade.Instance).SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("EquipAdd141001", DBStore.instance.getRoleBase(162).Value));
         }
     }
 

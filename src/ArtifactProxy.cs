@@ -62,10 +62,10 @@ public class ArtifactProxy : NetProxy
     {
         ClientWriteCacheDataItem info = new ClientWriteCacheDataItem();
         info.key = 56578u;
-        NGAckEquipList list = ServerEquipList();
-        if (list != null)
+        NGAckEquipList equipList = ServerEquipList();
+        if (equipList != null)
         {
-            MemoryStream stream = CommonFunc.GetMSGStream<NGAckEquipList>(list);
+            MemoryStream stream = CommonFunc.GetMSGStream<NGAckEquipList>(equipList);
             // Rewinds so the copy starts at byte 0, whatever position the writer left the stream
             // at.
             stream.Seek(0, SeekOrigin.Begin);
@@ -84,7 +84,7 @@ public class ArtifactProxy : NetProxy
     /// </summary>
     public NGAckEquipList ServerEquipList()
     {
-        NGAckEquipList list = new NGAckEquipList();
+        NGAckEquipList equipList = new NGAckEquipList();
 
         // The keys are copied into a list before indexing, so the loop works from a fixed snapshot
         // of the map.
@@ -93,7 +93,7 @@ public class ArtifactProxy : NetProxy
         {
             for (int i = 0; i < listID.Count; i++)
             {
-                list.vecEquipList.Add(heroArtifactDic[listID[i]].ServerEquipInfo);
+                equipList.vecEquipList.Add(heroArtifactDic[listID[i]].ServerEquipInfo);
             }
         }
         listID.Clear();
@@ -102,11 +102,11 @@ public class ArtifactProxy : NetProxy
         {
             for (int i = 0; i < listID.Count; i++)
             {
-                list.vecEquipList.Add(bagArtufactDic[listID[i]].ServerEquipInfo);
+                equipList.vecEquipList.Add(bagArtufactDic[listID[i]].ServerEquipInfo);
             }
         }
         
-        return list;
+        return equipList;
     }
     //全部器装信息列表
     private Dictionary<int, EquipBase> allArtifactDic;
@@ -319,21 +319,21 @@ public class ArtifactProxy : NetProxy
         bagArtufactDic = new Dictionary<ulong, EquipBase>();
 
         //初始化器装
-        List<int> list = new List<int>(DBStore.instance.ArtifactDic().Keys);
+        List<int> artifactIds = new List<int>(DBStore.instance.ArtifactDic().Keys);
         // One template per configured item id, built with EquipBase(int). Each therefore has
         // strengthen level 1 and star 0 stats and an empty QwEquipIdList.
-        if (list.Count > 0)
+        if (artifactIds.Count > 0)
         {
-            for (int i = 0; i < list.Count; i++)
+            for (int i = 0; i < artifactIds.Count; i++)
             {
-                EquipBase equipInfo = new EquipBase(list[i]);
-                if (allArtifactDic.ContainsKey(list[i]))
+                EquipBase equipInfo = new EquipBase(artifactIds[i]);
+                if (allArtifactDic.ContainsKey(artifactIds[i]))
                 {
-                    allArtifactDic[list[i]] = equipInfo;
+                    allArtifactDic[artifactIds[i]] = equipInfo;
                 }
                 else
                 {
-                    allArtifactDic.Add(list[i], equipInfo);
+                    allArtifactDic.Add(artifactIds[i], equipInfo);
                 }
             }
         }
@@ -388,11 +388,11 @@ public class ArtifactProxy : NetProxy
             if (artifact.Artifact != null)
             {
                 //添加器装ID
-                if (allArtifactDic.ContainsKey((int)msg.vecEquipList[i].dwItemId) && !allArtifactDic[(int)msg.vecEquipList[i].dwItemId].QwEquipIdList.Contains(msg.vecEquipList[i].qwEquipId))
+                if (allArtifactDic.ContainsKey(msg.vecEquipList[i].dwItemId) && !allArtifactDic[msg.vecEquipList[i].dwItemId].QwEquipIdList.Contains(msg.vecEquipList[i].qwEquipId))
                 {
                     // Each server id is listed once under its item template, which makes that
                     // template's ISSynthesis true.
-                    allArtifactDic[(int)msg.vecEquipList[i].dwItemId].QwEquipIdList.Add(msg.vecEquipList[i].qwEquipId);
+                    allArtifactDic[msg.vecEquipList[i].dwItemId].QwEquipIdList.Add(msg.vecEquipList[i].qwEquipId);
                 }
 
                 // A nonzero dwHeroId marks a worn piece, which goes into the worn map and onto its
@@ -509,9 +509,9 @@ public class ArtifactProxy : NetProxy
                 if (!hasKey)
                 {
                     //添加器装ID
-                    if (allArtifactDic.ContainsKey((int)msg.vecEquipList[i].dwItemId) && !allArtifactDic[(int)msg.vecEquipList[i].dwItemId].QwEquipIdList.Contains(msg.vecEquipList[i].qwEquipId))
+                    if (allArtifactDic.ContainsKey(msg.vecEquipList[i].dwItemId) && !allArtifactDic[msg.vecEquipList[i].dwItemId].QwEquipIdList.Contains(msg.vecEquipList[i].qwEquipId))
                     {
-                        allArtifactDic[(int)msg.vecEquipList[i].dwItemId].QwEquipIdList.Add(msg.vecEquipList[i].qwEquipId);
+                        allArtifactDic[msg.vecEquipList[i].dwItemId].QwEquipIdList.Add(msg.vecEquipList[i].qwEquipId);
                     }
 
                     if (msg.vecEquipList[i].dwHeroId != 0)
@@ -579,7 +579,7 @@ public class ArtifactProxy : NetProxy
                     Dictionary<HeroProperty, int> cDictionary = PublicFunction.Clone(heroArtifactDic[msg.equips[i].id].AllProperty);
                     // count is written as the new strengthen level itself, not added as an
                     // increment.
-                    heroArtifactDic[msg.equips[i].id].ServerEquipInfo.dwStrength = (uint)msg.equips[i].count;
+                    heroArtifactDic[msg.equips[i].id].ServerEquipInfo.dwStrength = msg.equips[i].count;
                     heroArtifactDic[msg.equips[i].id].CalculateAllProperty();
                     AddHeroArtifact(heroArtifactDic[msg.equips[i].id]);
 
@@ -635,7 +635,7 @@ public class ArtifactProxy : NetProxy
             else
             {
                 Game.GetAudioManager().PlayUIAudio(700012, 0);
-                Facade.SendNotification(1114117, Game.GetLanguageByKey("EquipStarUpFail"));
+                Facade.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("EquipStarUpFail"));
             }
 
             SendNotification(ProtoConstant.MSG_ACK_EQUIPSTAR);
@@ -1030,14 +1030,14 @@ public class ArtifactProxy : NetProxy
                     // Pieces are looked up in the worn map by the id on the hero's own entry. The
                     // loop edits the worn and bag maps, not the hero's map it iterates; that map
                     // is cleared only after the loop.
-                    ArtifactProxy.EquipBase temp = heroArtifactDic[pair.Value.ServerEquipInfo.qwEquipId];
-                    temp.ServerEquipInfo.dwHeroId = 0;
-                    temp.ServerEquipInfo.dwWearPosition = 0;
-                    if (!bagArtufactDic.ContainsKey(temp.ServerEquipInfo.qwEquipId))
+                    ArtifactProxy.EquipBase piece = heroArtifactDic[pair.Value.ServerEquipInfo.qwEquipId];
+                    piece.ServerEquipInfo.dwHeroId = 0;
+                    piece.ServerEquipInfo.dwWearPosition = 0;
+                    if (!bagArtufactDic.ContainsKey(piece.ServerEquipInfo.qwEquipId))
                     {
-                        bagArtufactDic.Add(temp.ServerEquipInfo.qwEquipId, heroArtifactDic[temp.ServerEquipInfo.qwEquipId]);
+                        bagArtufactDic.Add(piece.ServerEquipInfo.qwEquipId, heroArtifactDic[piece.ServerEquipInfo.qwEquipId]);
                     }
-                    heroArtifactDic.Remove(temp.ServerEquipInfo.qwEquipId);
+                    heroArtifactDic.Remove(piece.ServerEquipInfo.qwEquipId);
                 }
                 recruitHero.ArtifactBaseDic.Clear();
                 recruitHero.CalculateAllHeroProperty();
@@ -1078,14 +1078,14 @@ public class ArtifactProxy : NetProxy
                 {
                     // Each piece is moved to the bag as the same object, found by the id on the
                     // hero's entry; the hero's own map is cleared after the loop, not during it.
-                    ArtifactProxy.EquipBase temp = heroArtifactDic[pair.Value.ServerEquipInfo.qwEquipId];
-                    temp.ServerEquipInfo.dwHeroId = 0;
-                    temp.ServerEquipInfo.dwWearPosition = 0;
-                    if (!bagArtufactDic.ContainsKey(temp.ServerEquipInfo.qwEquipId))
+                    ArtifactProxy.EquipBase piece = heroArtifactDic[pair.Value.ServerEquipInfo.qwEquipId];
+                    piece.ServerEquipInfo.dwHeroId = 0;
+                    piece.ServerEquipInfo.dwWearPosition = 0;
+                    if (!bagArtufactDic.ContainsKey(piece.ServerEquipInfo.qwEquipId))
                     {
-                        bagArtufactDic.Add(temp.ServerEquipInfo.qwEquipId, heroArtifactDic[temp.ServerEquipInfo.qwEquipId]);
+                        bagArtufactDic.Add(piece.ServerEquipInfo.qwEquipId, heroArtifactDic[piece.ServerEquipInfo.qwEquipId]);
                     }
-                    heroArtifactDic.Remove(temp.ServerEquipInfo.qwEquipId);
+                    heroArtifactDic.Remove(piece.ServerEquipInfo.qwEquipId);
                 }
                 recruitHero.ArtifactBaseDic.Clear();
                 //再穿装备
@@ -1366,14 +1366,14 @@ public class ArtifactProxy : NetProxy
         if (heroProxy != null && heroProxy.HeroDataDic.ContainsKey(heroID))
         {
             RecruitHero recruitHero = heroProxy.GetRecruitHero(heroID);
-            Dictionary<uint, ArtifactProxy.EquipBase> dictionary = new Dictionary<uint, ArtifactProxy.EquipBase>();
-            foreach (ArtifactProxy.EquipBase temp in recruitHero.ArtifactBaseDic.Values)
+            Dictionary<uint, ArtifactProxy.EquipBase> planByPosition = new Dictionary<uint, ArtifactProxy.EquipBase>();
+            foreach (ArtifactProxy.EquipBase wornPiece in recruitHero.ArtifactBaseDic.Values)
             {
                 // newEquip starts as the worn piece and is replaced whenever a bag piece beats the
                 // current choice, so the result is the best across the whole bag. Example: worn
                 // color 3 with Fight 500, and bag pieces color 3 with Fight 650 and color 4 with
                 // Fight 400; either visiting order ends on the color 4 piece.
-                ArtifactProxy.EquipBase newEquip = heroArtifactDic[temp.ServerEquipInfo.qwEquipId];
+                ArtifactProxy.EquipBase newEquip = heroArtifactDic[wornPiece.ServerEquipInfo.qwEquipId];
                 foreach (ArtifactProxy.EquipBase bag in bagArtufactDic.Values)
                 {
                     Item bagItem = DBStore.instance.getItem(bag.ItemID);
@@ -1396,9 +1396,9 @@ public class ArtifactProxy : NetProxy
 
                 // Keyed by the worn piece's position; a second worn piece at the same position is
                 // left out of the plan.
-                if (!dictionary.ContainsKey(temp.ServerEquipInfo.dwWearPosition))
+                if (!planByPosition.ContainsKey(wornPiece.ServerEquipInfo.dwWearPosition))
                 {
-                    dictionary.Add(temp.ServerEquipInfo.dwWearPosition, newEquip);
+                    planByPosition.Add(wornPiece.ServerEquipInfo.dwWearPosition, newEquip);
                 }
             }
 
@@ -1407,7 +1407,7 @@ public class ArtifactProxy : NetProxy
             {
                 // Each empty slot takes its equipment type from the slot table row for that
                 // position.
-                if (!dictionary.ContainsKey(i))
+                if (!planByPosition.ContainsKey(i))
                 {
                     ArtifactProxy.EquipBase artifactInBag = null;
                     foreach (ArtifactProxy.EquipBase bag in bagArtufactDic.Values)
@@ -1442,9 +1442,9 @@ public class ArtifactProxy : NetProxy
                     }
                     if (artifactInBag != null)
                     {
-                        if (!dictionary.ContainsKey(i))
+                        if (!planByPosition.ContainsKey(i))
                         {
-                            dictionary.Add(i, artifactInBag);
+                            planByPosition.Add(i, artifactInBag);
                             bIsChanged = true;
                         }
                     }
@@ -1452,7 +1452,7 @@ public class ArtifactProxy : NetProxy
             }
 
             // The plan becomes request entries, in the dictionary's enumeration order.
-            foreach (KeyValuePair<uint, ArtifactProxy.EquipBase> pair in dictionary)
+            foreach (KeyValuePair<uint, ArtifactProxy.EquipBase> pair in planByPosition)
             {
                 NGWearEquipAI wearEquip = new NGWearEquipAI();
                 wearEquip.pos = pair.Key;
@@ -1846,10 +1846,10 @@ public class ArtifactProxy : NetProxy
             // Keeps the caller's StEquipInfo object itself, so this piece and any other holder of
             // info see the same fields.
             serverEquipInfo = info;
-            artifact = DBStore.instance.getArtifact((int)info.dwItemId);
+            artifact = DBStore.instance.getArtifact(info.dwItemId);
             if (artifact != null)
             {
-                itemID = (int)info.dwItemId;
+                itemID = info.dwItemId;
                 CalculateAllProperty();
             }
         }
@@ -1859,14 +1859,14 @@ public class ArtifactProxy : NetProxy
             // Takes the precomputed stat sets as given, looks up the strengthen and star rows and
             // refreshes both flags through RefreshArtifact.
             serverEquipInfo = info;
-            artifact = DBStore.instance.getArtifact((int)info.dwItemId);
+            artifact = DBStore.instance.getArtifact(info.dwItemId);
             newAllProperty = allPro;
             this.newInitialPro = newInitialPro;
             this.maxPro = maxPro;
 
             if (artifact != null)
             {
-                itemID = (int)info.dwItemId;
+                itemID = info.dwItemId;
                 SetBaseProperty();
                 RefreshArtifact();
             }
@@ -1877,10 +1877,10 @@ public class ArtifactProxy : NetProxy
         {
             // Same work as the StEquipInfo constructor, applied to an existing object.
             serverEquipInfo = info;
-            artifact = DBStore.instance.getArtifact((int)info.dwItemId);
+            artifact = DBStore.instance.getArtifact(info.dwItemId);
             if (artifact != null)
             {
-                itemID = (int)info.dwItemId;
+                itemID = info.dwItemId;
                 CalculateAllProperty();
             }
 
@@ -1942,8 +1942,8 @@ public class ArtifactProxy : NetProxy
             // The top rows are taken as the last key in each table's enumeration order: the last
             // strengthen level for this piece's StrengthenId, and the highest star row found for
             // this piece's StarId.
-            List<int> list = new List<int>(DBStore.instance.getArtifactStrengthenDicByType(artifact.StrengthenId).Keys);
-            ArtifactStrengthen tempStren = DBStore.instance.getArtifactStrengthenbyTypeAndLevel(artifact.StrengthenId, list[list.Count - 1]);
+            List<int> strengthenLevels = new List<int>(DBStore.instance.getArtifactStrengthenDicByType(artifact.StrengthenId).Keys);
+            ArtifactStrengthen tempStren = DBStore.instance.getArtifactStrengthenbyTypeAndLevel(artifact.StrengthenId, strengthenLevels[strengthenLevels.Count - 1]);
             List<int> starList = new List<int>(DBStore.instance.ArtifactStarDic().Keys);
             ArtifactStar tempStar = DBStore.instance.getArtifactStar(starList[starList.Count - 1]);
             ArtifactStar starRow;

@@ -108,19 +108,19 @@ public class ChapterPointBoxComponent : MonoBehaviour
                 // State 0 means no stars earned in the scene. State 1 means stars earned and ExBox
                 // still in the proxy's chapterAndSceneBoxs set. State 2 means stars earned but
                 // ExBox absent from it. For example, curStar 2 with ExBox not in the set gives 2.
-                int bOX_STATE = 0;
+                int boxState = 0;
                 if (scene.curStar != 0)
                 {
                     if (pveProxy.chapterAndSceneBoxs.Contains((uint)(mScene.scene.ExBox)))
                     {
-                        bOX_STATE = 1;
+                        boxState = 1;
                     }
                     else
                     {
-                        bOX_STATE = 2;
+                        boxState = 2;
                     }
                 }
-                switch(bOX_STATE)
+                switch(boxState)
                 {
                     case 0:
                         boxIcon.spriteName = "Sanguo_UI_BFuben_iconbox1_1";
@@ -162,8 +162,8 @@ public class ChapterPointBoxComponent : MonoBehaviour
                         break;
                 }
                 // Sizes the widget to the pixel size of whichever atlas sprite was just chosen.
-                boxIcon.width = (int)boxIcon.GetAtlasSprite().width;
-                boxIcon.height = (int)boxIcon.GetAtlasSprite().height;
+                boxIcon.width = boxIcon.GetAtlasSprite().width;
+                boxIcon.height = boxIcon.GetAtlasSprite().height;
             }
 
             // The click is bound on this GameObject, so tapping anywhere on it opens the popup,
@@ -300,8 +300,8 @@ public class ChapterPointBoxComponent : MonoBehaviour
                     UISpriteData tempSprite = boxIcon.GetAtlasSprite();
                     if (tempSprite != null)
                     {
-                        boxIcon.width = (int)tempSprite.width;
-                        boxIcon.height = (int)tempSprite.height;
+                        boxIcon.width = tempSprite.width;
+                        boxIcon.height = tempSprite.height;
                     }
                 }
             }

@@ -468,14 +468,14 @@ public class EquipmentSceneWndComponent : MonoBehaviour
         UISprite star5 = PublicFunction.GetComponentByLocalPath<UISprite>(this.star, "5");
         UISprite star6 = PublicFunction.GetComponentByLocalPath<UISprite>(this.star, "6");
         List<UISprite> starObj;
-        List<UISprite> obj = new List<UISprite>();
-        obj.Add(star1);
-        obj.Add(star2);
-        obj.Add(star3);
-        obj.Add(star4);
-        obj.Add(star5);
-        obj.Add(star6);
-        starObj = obj;
+        List<UISprite> starSprites = new List<UISprite>();
+        starSprites.Add(star1);
+        starSprites.Add(star2);
+        starSprites.Add(star3);
+        starSprites.Add(star4);
+        starSprites.Add(star5);
+        starSprites.Add(star6);
+        starObj = starSprites;
         // The spacing is 15 around each sprite's own width.
         SetStar(starObj, star, 15);
         // Sprites at indices 0 to star - 1 stay visible, so star = 2 shows two sprites.
@@ -614,17 +614,17 @@ public class EquipmentSceneWndComponent : MonoBehaviour
                     }
                     else
                     {
-                        Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("EquipUI000057"));
+                        Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("EquipUI000057"));
                     }
                 }
                 else
                 {
-                    Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("GemUI0000016", DBStore.instance.getEquipBase(13).Value));
+                    Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("GemUI0000016", DBStore.instance.getEquipBase(13).Value));
                 }
             }
             else
             {
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey(go.GetComponent<UI_EquipGem>().type.Tips));
+                Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey(go.GetComponent<UI_EquipGem>().type.Tips));
             }
         }
     }
@@ -699,14 +699,14 @@ public class EquipmentSceneWndComponent : MonoBehaviour
     {
         // Orders gems by Level, highest first, then by ID ascending; for example, levels 3 and 1
         // put the level 3 gem first. A gem missing from the database compares as equal.
-        DB.Gem aa = DB.DBStore.instance.getGem((int)a.serverInfo.tid);
-        DB.Gem bb = DB.DBStore.instance.getGem((int)b.serverInfo.tid);
-        if (aa != null && bb != null)
+        DB.Gem gemA = DB.DBStore.instance.getGem((int)a.serverInfo.tid);
+        DB.Gem gemB = DB.DBStore.instance.getGem((int)b.serverInfo.tid);
+        if (gemA != null && gemB != null)
         {
-            if (aa.Level != bb.Level)
-                return bb.Level - aa.Level;
+            if (gemA.Level != gemB.Level)
+                return gemB.Level - gemA.Level;
             else
-                return aa.ID - bb.ID;
+                return gemA.ID - gemB.ID;
         }
         else
             return 0;
@@ -724,7 +724,7 @@ public class EquipmentSceneWndComponent : MonoBehaviour
         PlayerBagProxy.PackItem info = bagGem[index];
         // The row is named with the item id, which MSGGemPut parses back.
         item.name = info.clientInfo.ItemID.ToString();
-        DB.Gem gem = DB.DBStore.instance.getGem((int)info.clientInfo.ItemID);
+        DB.Gem gem = DB.DBStore.instance.getGem(info.clientInfo.ItemID);
         GameObject gg = null;
         bool has = false;
         // An existing "BtnIcon" child is handed to GetIconByKey for reuse when the row is
@@ -734,13 +734,13 @@ public class EquipmentSceneWndComponent : MonoBehaviour
             GameObject go = gemIcon.GetChild(i).gameObject;
             if (go.name == "BtnIcon")
             {
-                gg = Game.GetResourceManager().GetIconByKey(go, (int)info.clientInfo.ItemID, IconType.GemIcon, 10, IconSize.Thick);
+                gg = Game.GetResourceManager().GetIconByKey(go, info.clientInfo.ItemID, IconType.GemIcon, 10, IconSize.Thick);
                 has = true;
             }
         }
         if (!has)
         {
-            gg = Game.GetResourceManager().GetIconByKey(gg, (int)info.clientInfo.ItemID, IconType.GemIcon, 10, IconSize.Thick);
+            gg = Game.GetResourceManager().GetIconByKey(gg, info.clientInfo.ItemID, IconType.GemIcon, 10, IconSize.Thick);
         }
         gg.name = "BtnIcon";
         gg.transform.parent = gemIcon;
@@ -759,7 +759,7 @@ public class EquipmentSceneWndComponent : MonoBehaviour
         // Row 0 holds the top gem after sorting, which the guide reads from guideGemID.
         if (index == 0)
         {
-            guideGemID = (int)info.clientInfo.ItemID;
+            guideGemID = info.clientInfo.ItemID;
         }
     }
     public void MSGGemPut(GameObject go)
@@ -793,14 +793,14 @@ public class EquipmentSceneWndComponent : MonoBehaviour
                 // This message ends the handler, so the checks below do not post a second one.
                 if (currentEquip.EquipDB.PlateNewID == 0)
                 {
-                    Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("FateTitle00105"));
+                    Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("FateTitle00105"));
                     return;
                 }
                 HeroProxy hero = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
                 // A hero below the equipment's PlateOpenLevel stops here with the level message.
-                if ((int)currentEquip.EquipDB.PlateOpenLevel > hero.GetRecruitHero(heroID).Level)
+                if (currentEquip.EquipDB.PlateOpenLevel > hero.GetRecruitHero(heroID).Level)
                 {
-                    Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Fate00004",currentEquip.EquipDB.PlateOpenLevel));
+                    Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("Fate00004",currentEquip.EquipDB.PlateOpenLevel));
                     return;
                 }
                 // At the maximum level, the message names the colour and the ShowLevel of the item
@@ -814,9 +814,9 @@ public class EquipmentSceneWndComponent : MonoBehaviour
                         {
                             DB.Equip nextEquip = DBStore.instance.getEquip(DBStore.instance.getEquip(currentEquip.MinEquipID).PlateNewID);
                             if(nextEquip.ShowLevel!=0)
-                                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Fate00009", Game.GetLanguageByKey( CommonDefine.HeroEquipColor( currentEquip.EquipDB.Colour).colorName),string.Format("+{0}",nextEquip.ShowLevel)));
+                                Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("Fate00009", Game.GetLanguageByKey( CommonDefine.HeroEquipColor( currentEquip.EquipDB.Colour).colorName),string.Format("+{0}",nextEquip.ShowLevel)));
                             else
-                                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Fate00009", Game.GetLanguageByKey(CommonDefine.HeroEquipColor(currentEquip.EquipDB.Colour).colorName),string.Empty));
+                                Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("Fate00009", Game.GetLanguageByKey(CommonDefine.HeroEquipColor(currentEquip.EquipDB.Colour).colorName),string.Empty));
                         }
                     }
                 }
@@ -826,7 +826,7 @@ public class EquipmentSceneWndComponent : MonoBehaviour
                     // true, and either way the method returns without sending.
                     if (ErrorCodeWnd.PlayerInfoCoin((int)currentEquip.EquipDB.Cost[0].id,currentEquip.EquipDB.Cost[0].count,false))
                     {
-                        Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("BreakupUI000006"));
+                        Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("BreakupUI000006"));
                     }
                     return;
                 }

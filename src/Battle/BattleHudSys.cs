@@ -176,7 +176,7 @@ namespace Battle
             Transform sNewBoot = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "NewBoot");
             Transform Main = PublicFunction.GetComponentByLocalPath<Transform>(sNewBoot.gameObject, "Main");
             Transform UI_HandTips = PublicFunction.GetComponentByLocalPath<Transform>(sNewBoot.gameObject, "UI_HandTips");
-            BoxCollider component = PublicFunction.GetComponentByLocalPath<BoxCollider>(sNewBoot.gameObject, "Main/Bkg");
+            BoxCollider bkgCollider = PublicFunction.GetComponentByLocalPath<BoxCollider>(sNewBoot.gameObject, "Main/Bkg");
             UILabel mTalkUILabel = PublicFunction.GetComponentByLocalPath<UILabel>(sNewBoot.gameObject, "Main/TalkUILabel");
             if (SceneInfoAction.NewBattleSign)
             {
@@ -235,7 +235,7 @@ namespace Battle
                     // The background tap compares the label with the localized first line to tell
                     // a finished line from one still typing. A finished line advances, and a line
                     // still typing is completed by re-entering with bol false.
-                    UIEventListener.Get(component.gameObject).onClick = delegate (GameObject go) {
+                    UIEventListener.Get(bkgCollider.gameObject).onClick = delegate (GameObject go) {
                         if (mTalkUILabel.text == Game.GetLanguageByKey(mFightGuide.Talk[0]))
                         {
                             // More lines remain: drop the one just read and re-enter, which shows
@@ -277,11 +277,11 @@ namespace Battle
         /// Clears the portrait first so the previous hero is not shown while the new texture loads.
         /// The load callback assigns the texture whenever LoadTexture2D delivers it.
         /// </summary>
-        private void SetTextrue(string str)
+        private void SetTextrue(string texturePath)
         {
             UITexture mTexture = PublicFunction.GetComponentByLocalPath<UITexture>(base.gameObject, "NewBoot/Main/Texture");
             mTexture.mainTexture = null;
-            Game.GetResourceManager().LoadTexture2D(str, delegate (string key, UnityEngine.Object obj, object userData) {
+            Game.GetResourceManager().LoadTexture2D(texturePath, delegate (string key, UnityEngine.Object obj, object userData) {
                 mTexture.mainTexture = obj as Texture2D;
             }, null);
         }
@@ -294,25 +294,25 @@ namespace Battle
         /// </summary>
         private void SetTran(bool bol)
         {
-            TweenPosition component = PublicFunction.GetComponentByLocalPath<TweenPosition>(base.gameObject, "NewBoot/Main/Texture");
+            TweenPosition textureTween = PublicFunction.GetComponentByLocalPath<TweenPosition>(base.gameObject, "NewBoot/Main/Texture");
             if (bol)
             {
                 PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "NewBoot/Main/Texture").localPosition = new Vector3(-312f, 256f, 0f);
                 PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "NewBoot/Main/TalkUILabel").localPosition = new Vector3(-60f, 160f, 0f);
-                component.from = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "NewBoot/Main/Texture").localPosition + new Vector3(-200f, 0f, 0f);
+                textureTween.from = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "NewBoot/Main/Texture").localPosition + new Vector3(-200f, 0f, 0f);
             }
             else
             {
                 PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "NewBoot/Main/Texture").localPosition = new Vector3(312f, 256f, 0f);
                 PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "NewBoot/Main/TalkUILabel").localPosition = new Vector3(-445f, 160f, 0f);
-                component.from = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "NewBoot/Main/Texture").localPosition + new Vector3(200f, 0f, 0f);
+                textureTween.from = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "NewBoot/Main/Texture").localPosition + new Vector3(200f, 0f, 0f);
             }
             // to is read after localPosition has been set, so the slide ends on the final spot.
             // ResetToBeginning before PlayForward restarts the tween even if it already played for
             // an earlier line.
-            component.to = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "NewBoot/Main/Texture").localPosition;
-            component.ResetToBeginning();
-            component.PlayForward();
+            textureTween.to = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "NewBoot/Main/Texture").localPosition;
+            textureTween.ResetToBeginning();
+            textureTween.PlayForward();
         }
 
         /// <summary>
@@ -411,25 +411,25 @@ namespace Battle
                 this.mUnusedHudStack.Push(pair.Value);
             }
             this.mBloodAngryHudDict.Clear();
-            foreach (KeyValuePair<int, FlyFigure> pair2 in this.mActiveFlyFigureDict)
+            foreach (KeyValuePair<int, FlyFigure> pair in this.mActiveFlyFigureDict)
             {
-                pair2.Value.Restore();
-                NGUITools.SetActive(pair2.Value.cachedGameobject, false);
-                this.mFlyFigureStack.Push(pair2.Value);
+                pair.Value.Restore();
+                NGUITools.SetActive(pair.Value.cachedGameobject, false);
+                this.mFlyFigureStack.Push(pair.Value);
             }
             this.mActiveFlyFigureDict.Clear();
-            foreach (KeyValuePair<int, FlySpecialFigure> pair3 in this.mActiveFlySpecialFigureDict)
+            foreach (KeyValuePair<int, FlySpecialFigure> pair in this.mActiveFlySpecialFigureDict)
             {
-                pair3.Value.Restore();
-                NGUITools.SetActive(pair3.Value.cachedGameobject, false);
-                this.mFlySpecialFigureStack.Push(pair3.Value);
+                pair.Value.Restore();
+                NGUITools.SetActive(pair.Value.cachedGameobject, false);
+                this.mFlySpecialFigureStack.Push(pair.Value);
             }
             this.mActiveFlySpecialFigureDict.Clear();
-            foreach (KeyValuePair<int, FlyText> pair4 in this.mActiveFlyTextDict)
+            foreach (KeyValuePair<int, FlyText> pair in this.mActiveFlyTextDict)
             {
-                pair4.Value.Restore();
-                NGUITools.SetActive(pair4.Value.cachedGameobject, false);
-                this.mFlyTextStack.Push(pair4.Value);
+                pair.Value.Restore();
+                NGUITools.SetActive(pair.Value.cachedGameobject, false);
+                this.mFlyTextStack.Push(pair.Value);
             }
             this.mActiveFlyTextDict.Clear();
             // Forever words are also in the active dictionaries and were already returned above,
@@ -479,9 +479,9 @@ namespace Battle
             }
             this.mFlyFigureStack.Clear();
             this.mFlyFigureStack = null;
-            foreach (KeyValuePair<int, FlySpecialFigure> pair2 in this.mActiveFlySpecialFigureDict)
+            foreach (KeyValuePair<int, FlySpecialFigure> pair in this.mActiveFlySpecialFigureDict)
             {
-                pair2.Value.Release();
+                pair.Value.Release();
             }
             this.mActiveFlySpecialFigureDict.Clear();
             this.mActiveFlySpecialFigureDict = null;
@@ -491,9 +491,9 @@ namespace Battle
             }
             this.mFlySpecialFigureStack.Clear();
             this.mFlySpecialFigureStack = null;
-            foreach (KeyValuePair<int, FlyText> pair3 in this.mActiveFlyTextDict)
+            foreach (KeyValuePair<int, FlyText> pair in this.mActiveFlyTextDict)
             {
-                pair3.Value.Release();
+                pair.Value.Release();
             }
             this.mActiveFlyTextDict.Clear();
             this.mActiveFlyTextDict = null;
@@ -505,9 +505,9 @@ namespace Battle
             this.mFlyTextStack = null;
             this.mActiveHudList.Clear();
             this.mActiveHudList = null;
-            foreach (KeyValuePair<int, BloodAngryPart> pair4 in this.mBloodAngryHudDict)
+            foreach (KeyValuePair<int, BloodAngryPart> pair in this.mBloodAngryHudDict)
             {
-                pair4.Value.Release();
+                pair.Value.Release();
             }
             this.mBloodAngryHudDict.Clear();
             this.mBloodAngryHudDict = null;
@@ -517,21 +517,21 @@ namespace Battle
                 this.mUnusedHudStack.Pop().Release();
             }
             this.mUnusedHudStack = null;
-            foreach (KeyValuePair<string, FlyFigure> pair5 in this.mRunningForeverFlyFigureDict)
+            foreach (KeyValuePair<string, FlyFigure> pair in this.mRunningForeverFlyFigureDict)
             {
-                pair5.Value.Release();
+                pair.Value.Release();
             }
             this.mRunningForeverFlyFigureDict.Clear();
             this.mRunningForeverFlyFigureDict = null;
-            foreach (KeyValuePair<string, FlyText> pair6 in this.mRunningForeverFlyTextDict)
+            foreach (KeyValuePair<string, FlyText> pair in this.mRunningForeverFlyTextDict)
             {
-                pair6.Value.Release();
+                pair.Value.Release();
             }
             this.mRunningForeverFlyTextDict.Clear();
             this.mRunningForeverFlyTextDict = null;
-            foreach (KeyValuePair<string, FlySpecialFigure> pair7 in this.mRunningForeverFlySpecialFigureDict)
+            foreach (KeyValuePair<string, FlySpecialFigure> pair in this.mRunningForeverFlySpecialFigureDict)
             {
-                pair7.Value.Release();
+                pair.Value.Release();
             }
             this.mRunningForeverFlySpecialFigureDict.Clear();
             this.mRunningForeverFlySpecialFigureDict = null;
@@ -552,22 +552,22 @@ namespace Battle
             {
                 this.mStarEstimate.SetActive(true);
                 this.mStarEstimate.transform.Find("StarEstimateA").gameObject.SetActive(true);
-                UILabel component = this.mStarEstimate.transform.Find("StarEstimateB/BGSprite/TIPS").gameObject.GetComponent<UILabel>();
-                component.text = Game.GetLanguageByKey("StarCondition0003");
+                UILabel tipsLabel = this.mStarEstimate.transform.Find("StarEstimateB/BGSprite/TIPS").gameObject.GetComponent<UILabel>();
+                tipsLabel.text = Game.GetLanguageByKey("StarCondition0003");
                 for (int i = 0; i < 4; i++)
                 {
-                    Transform transform = this.mStarEstimate.transform.Find("StarEstimateB/BGSprite/Label" + i.ToString());
-                    UILabel label2 = transform.gameObject.GetComponent<UILabel>();
+                    Transform labelNode = this.mStarEstimate.transform.Find("StarEstimateB/BGSprite/Label" + i.ToString());
+                    UILabel thresholdLabel = labelNode.gameObject.GetComponent<UILabel>();
                     // [b] is NGUI bold markup placed before the threshold number.
-                    label2.text = "[b]" + starCondition.Value2[i];
+                    thresholdLabel.text = "[b]" + starCondition.Value2[i];
                 }
             }
         }
 
         /// <summary>
-        /// Darkens one star for each threshold the round has passed. num counts leading thresholds
+        /// Darkens one star for each threshold the round has passed. passedCount counts leading thresholds
         /// below round and stops at the first one the round does not exceed. Example with Value2 =
-        /// 5, 8, 12, 15: round 9 passes 5 and 8 and stops at 12, so num = 2; Star0 and Star1 dim in
+        /// 5, 8, 12, 15: round 9 passes 5 and 8 and stops at 12, so passedCount = 2; Star0 and Star1 dim in
         /// both panels, and Label0 and Label1 turn red.
         /// </summary>
         public void ChangeStarEstimate(int round)
@@ -579,27 +579,27 @@ namespace Battle
                 LegionCheckpointProxy proxy = Facade.Instance.RetrieveProxy(LegionCheckpointProxy.NAME) as LegionCheckpointProxy;
                 GuildDungeonSpot guildDungeonSpot = DBStore.instance.getGuildDungeonSpot(proxy.NowChoosId);
                 StarCondition starCondition = DBStore.instance.getStarCondition(guildDungeonSpot.StarCondition);
-                int num = 0;
-                while (num < starCondition.Value2.Count)
+                int passedCount = 0;
+                while (passedCount < starCondition.Value2.Count)
                 {
-                    if (round <= starCondition.Value2[num])
+                    if (round <= starCondition.Value2[passedCount])
                     {
                         break;
                     }
-                    num++;
+                    passedCount++;
                 }
                 // Stars are only ever darkened here and never brightened, so a later call with a
                 // smaller round does not undo earlier dimming.
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < passedCount; i++)
                 {
-                    Transform transform = this.mStarEstimate.transform.Find("StarEstimateA/BGSprite/Star" + i.ToString());
-                    UISprite component = transform.gameObject.GetComponent<UISprite>();
-                    component.color = new Color(0f, 0f, 0f, 0.5f);
-                    Transform transform2 = this.mStarEstimate.transform.Find("StarEstimateB/BGSprite/Star" + i.ToString());
-                    UISprite sprite2 = transform2.gameObject.GetComponent<UISprite>();
-                    sprite2.color = new Color(0f, 0f, 0f, 0.5f);
-                    Transform transform3 = this.mStarEstimate.transform.Find("StarEstimateB/BGSprite/Label" + i.ToString());
-                    UILabel label = transform3.gameObject.GetComponent<UILabel>();
+                    Transform starA = this.mStarEstimate.transform.Find("StarEstimateA/BGSprite/Star" + i.ToString());
+                    UISprite starASprite = starA.gameObject.GetComponent<UISprite>();
+                    starASprite.color = new Color(0f, 0f, 0f, 0.5f);
+                    Transform starB = this.mStarEstimate.transform.Find("StarEstimateB/BGSprite/Star" + i.ToString());
+                    UISprite starBSprite = starB.gameObject.GetComponent<UISprite>();
+                    starBSprite.color = new Color(0f, 0f, 0f, 0.5f);
+                    Transform labelB = this.mStarEstimate.transform.Find("StarEstimateB/BGSprite/Label" + i.ToString());
+                    UILabel label = labelB.gameObject.GetComponent<UILabel>();
                     label.color = new Color(1f, 0f, 0f);
                 }
             }
@@ -662,52 +662,52 @@ namespace Battle
         {
             this.roundCountUI.SetActive(false);
             this.mProgressForTopArena.SetActive(true);
-            Transform transform = this.mProgressForTopArena.transform.Find("Turns");
-            UILabel roundLabel = transform.gameObject.GetComponent<UILabel>();
-            string str = null;
-            // A curReportIdx outside 0 to 4 leaves str null, and that null is assigned to the
+            Transform node = this.mProgressForTopArena.transform.Find("Turns");
+            UILabel roundLabel = node.gameObject.GetComponent<UILabel>();
+            string roundText = null;
+            // A curReportIdx outside 0 to 4 leaves roundText null, and that null is assigned to the
             // label text.
             if (BattleGlobal.curReportIdx == 0)
             {
-                str = Game.GetLanguageByKey("BattleHud0000");
+                roundText = Game.GetLanguageByKey("BattleHud0000");
             }
             else if (BattleGlobal.curReportIdx == 1)
             {
-                str = Game.GetLanguageByKey("BattleHud0001");
+                roundText = Game.GetLanguageByKey("BattleHud0001");
             }
             else if (BattleGlobal.curReportIdx == 2)
             {
-                str = Game.GetLanguageByKey("BattleHud0002");
+                roundText = Game.GetLanguageByKey("BattleHud0002");
             }
             else if (BattleGlobal.curReportIdx == 3)
             {
-                str = Game.GetLanguageByKey("BattleHud0003");
+                roundText = Game.GetLanguageByKey("BattleHud0003");
             }
             else if (BattleGlobal.curReportIdx == 4)
             {
-                str = Game.GetLanguageByKey("BattleHud0004");
+                roundText = Game.GetLanguageByKey("BattleHud0004");
             }
-            roundLabel.text = str;
+            roundLabel.text = roundText;
             TopArenaProxy proxy = Facade.Instance.RetrieveProxy(TopArenaProxy.NAME) as TopArenaProxy;
             // Without arena player data, both info panels, cups included, stay hidden.
             if ((proxy != null) && (proxy.CurrentPlayerData != null))
             {
                 this.mHeroInfoForTopArenaLeft.SetActive(true);
                 this.mHeroInfoForTopArenaRight.SetActive(true);
-                PeakArenaFormat peakArenaFormat = DBStore.instance.getPeakArenaFormat((int) proxy.TopArenaSelfInfo.byFightType);
-                Transform transform2 = this.mHeroInfoForTopArenaLeft.transform.Find("Cups");
+                PeakArenaFormat peakArenaFormat = DBStore.instance.getPeakArenaFormat(proxy.TopArenaSelfInfo.byFightType);
+                Transform cups = this.mHeroInfoForTopArenaLeft.transform.Find("Cups");
                 // Five fixed slots: a missing Cup child is skipped by the null check, and slots at
                 // or beyond WinTimes are hidden. Example: WinTimes 3 with results true, false
                 // shows left Cup0 to Cup2, with Cup0 lit and Cup1 and Cup2 dimmed.
                 for (int i = 0; i < 5; i++)
                 {
-                    transform = transform2.Find("Cup" + i);
-                    if (null != transform)
+                    node = cups.Find("Cup" + i);
+                    if (null != node)
                     {
                         if (i < peakArenaFormat.WinTimes)
                         {
-                            transform.gameObject.SetActive(true);
-                            UISprite sprite = transform.gameObject.GetComponent<UISprite>();
+                            node.gameObject.SetActive(true);
+                            UISprite sprite = node.gameObject.GetComponent<UISprite>();
                             if ((i < resultList.Count) && resultList[i])
                             {
                                 sprite.color = Color.white;
@@ -718,7 +718,7 @@ namespace Battle
                             }
                             if ((i == (BattleGlobal.curReportIdx - 1)) && resultList[BattleGlobal.curReportIdx - 1])
                             {
-                                TweenScale scale = transform.gameObject.GetComponent<TweenScale>();
+                                TweenScale scale = node.gameObject.GetComponent<TweenScale>();
                                 scale.from = new Vector3(1f, 1f);
                                 scale.to = new Vector3(1.5f, 1.5f);
                                 scale.delay = 0.3f;
@@ -730,92 +730,92 @@ namespace Battle
                         }
                         else
                         {
-                            transform.gameObject.SetActive(false);
+                            node.gameObject.SetActive(false);
                         }
                     }
                 }
                 // The right side mirrors the left with the test inverted, so false lights its cup.
                 // With true, false, the right Cup1 is lit and Cup0 and Cup2 are dimmed. Its pulse
                 // uses duration 3 instead of 1.5.
-                transform2 = this.mHeroInfoForTopArenaRight.transform.Find("Cups");
+                cups = this.mHeroInfoForTopArenaRight.transform.Find("Cups");
                 for (int j = 0; j < 5; j++)
                 {
-                    transform = transform2.Find("Cup" + j);
-                    if (null != transform)
+                    node = cups.Find("Cup" + j);
+                    if (null != node)
                     {
                         if (j < peakArenaFormat.WinTimes)
                         {
-                            transform.gameObject.SetActive(true);
-                            UISprite sprite2 = transform.gameObject.GetComponent<UISprite>();
+                            node.gameObject.SetActive(true);
+                            UISprite sprite = node.gameObject.GetComponent<UISprite>();
                             if ((j < resultList.Count) && !resultList[j])
                             {
-                                sprite2.color = Color.white;
+                                sprite.color = Color.white;
                             }
                             else
                             {
-                                sprite2.color = new Color(0f, 0f, 0f, 0.5f);
+                                sprite.color = new Color(0f, 0f, 0f, 0.5f);
                             }
                             if ((j == (BattleGlobal.curReportIdx - 1)) && !resultList[BattleGlobal.curReportIdx - 1])
                             {
-                                TweenScale scale2 = transform.gameObject.GetComponent<TweenScale>();
-                                scale2.from = new Vector3(1f, 1f);
-                                scale2.to = new Vector3(1.5f, 1.5f);
-                                scale2.delay = 0.3f;
-                                scale2.duration = 3f;
-                                scale2.style = UITweener.Style.Once;
-                                scale2.PlayForward();
-                                scale2.PlayReverse();
+                                TweenScale scale = node.gameObject.GetComponent<TweenScale>();
+                                scale.from = new Vector3(1f, 1f);
+                                scale.to = new Vector3(1.5f, 1.5f);
+                                scale.delay = 0.3f;
+                                scale.duration = 3f;
+                                scale.style = UITweener.Style.Once;
+                                scale.PlayForward();
+                                scale.PlayReverse();
                             }
                         }
                         else
                         {
-                            transform.gameObject.SetActive(false);
+                            node.gameObject.SetActive(false);
                         }
                     }
                 }
                 // The left panel shows the local player. The icon atlas comes from the portrait
                 // hero's Icon, and hero type 1 takes its sprite name from MountProxy using
                 // CampProxy's static last rank.
-                PlayerProxy proxy2 = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-                CampProxy proxy3 = Facade.Instance.RetrieveProxy(CampProxy.NAME) as CampProxy;
-                Hero hero = DBStore.instance.getHero((int) proxy2.playerBaseInfo.playerPicID);
-                transform = this.mHeroInfoForTopArenaLeft.transform.Find("HeroIconBG/HeroIcon");
-                UISprite component = transform.gameObject.GetComponent<UISprite>();
-                component.atlas = Game.GetResourceManager().GetIconAtlasByKey(hero.Icon);
-                if (((proxy3 != null) && (hero != null)) && (hero.HeroType == 1))
+                PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+                CampProxy campProxy = Facade.Instance.RetrieveProxy(CampProxy.NAME) as CampProxy;
+                Hero hero = DBStore.instance.getHero((int) playerProxy.playerBaseInfo.playerPicID);
+                node = this.mHeroInfoForTopArenaLeft.transform.Find("HeroIconBG/HeroIcon");
+                UISprite iconSprite = node.gameObject.GetComponent<UISprite>();
+                iconSprite.atlas = Game.GetResourceManager().GetIconAtlasByKey(hero.Icon);
+                if (((campProxy != null) && (hero != null)) && (hero.HeroType == 1))
                 {
-                    component.spriteName = MountProxy.GetRoleIconByTitleID((int) proxy2.playerBaseInfo.playerPicID, CampProxy.mLastSelfRank);
+                    iconSprite.spriteName = MountProxy.GetRoleIconByTitleID((int) playerProxy.playerBaseInfo.playerPicID, CampProxy.mLastSelfRank);
                 }
                 else
                 {
-                    component.spriteName = hero.Icon;
+                    iconSprite.spriteName = hero.Icon;
                 }
-                transform = this.mHeroInfoForTopArenaLeft.transform.Find("Name");
-                UILabel label = transform.gameObject.GetComponent<UILabel>();
-                label.text = "[b][b]" + proxy2.playerBaseInfo.name;
-                transform = this.mHeroInfoForTopArenaLeft.transform.Find("LevelBG/Level");
-                UILabel label2 = transform.gameObject.GetComponent<UILabel>();
-                label2.text = "[b]" + proxy2.playerBaseInfo.level;
+                node = this.mHeroInfoForTopArenaLeft.transform.Find("Name");
+                UILabel nameLabel = node.gameObject.GetComponent<UILabel>();
+                nameLabel.text = "[b][b]" + playerProxy.playerBaseInfo.name;
+                node = this.mHeroInfoForTopArenaLeft.transform.Find("LevelBG/Level");
+                UILabel levelLabel = node.gameObject.GetComponent<UILabel>();
+                levelLabel.text = "[b]" + playerProxy.playerBaseInfo.level;
                 // The right panel shows the opponent from CurrentPlayerData.showInfo, and for a
                 // type-1 hero it passes that player's campTitle.
-                transform = this.mHeroInfoForTopArenaRight.transform.Find("HeroIconBG/HeroIcon");
-                component = transform.gameObject.GetComponent<UISprite>();
+                node = this.mHeroInfoForTopArenaRight.transform.Find("HeroIconBG/HeroIcon");
+                iconSprite = node.gameObject.GetComponent<UISprite>();
                 hero = DBStore.instance.getHero((int) proxy.CurrentPlayerData.showInfo.avatarId);
-                component.atlas = Game.GetResourceManager().GetIconAtlasByKey(hero.Icon);
+                iconSprite.atlas = Game.GetResourceManager().GetIconAtlasByKey(hero.Icon);
                 if ((hero != null) && (hero.HeroType == 1))
                 {
-                    component.spriteName = MountProxy.GetRoleIconByTitleID((int) proxy.CurrentPlayerData.showInfo.avatarId, proxy.CurrentPlayerData.showInfo.campTitle);
+                    iconSprite.spriteName = MountProxy.GetRoleIconByTitleID((int) proxy.CurrentPlayerData.showInfo.avatarId, proxy.CurrentPlayerData.showInfo.campTitle);
                 }
                 else
                 {
-                    component.spriteName = hero.Icon;
+                    iconSprite.spriteName = hero.Icon;
                 }
-                transform = this.mHeroInfoForTopArenaRight.transform.Find("Name");
-                label = transform.gameObject.GetComponent<UILabel>();
-                label.text = "[b][b]" + proxy.CurrentPlayerData.showInfo.roleName;
-                transform = this.mHeroInfoForTopArenaRight.transform.Find("LevelBG/Level");
-                label2 = transform.gameObject.GetComponent<UILabel>();
-                label2.text = "[b]" + proxy.CurrentPlayerData.showInfo.level;
+                node = this.mHeroInfoForTopArenaRight.transform.Find("Name");
+                nameLabel = node.gameObject.GetComponent<UILabel>();
+                nameLabel.text = "[b][b]" + proxy.CurrentPlayerData.showInfo.roleName;
+                node = this.mHeroInfoForTopArenaRight.transform.Find("LevelBG/Level");
+                levelLabel = node.gameObject.GetComponent<UILabel>();
+                levelLabel.text = "[b]" + proxy.CurrentPlayerData.showInfo.level;
             }
             else
             {
@@ -834,9 +834,9 @@ namespace Battle
             PVEProxy proxy = Facade.Instance.RetrieveProxy(PVEProxy.NAME) as PVEProxy;
             if ((proxy != null) && (proxy.openFightModule == SERVER_MODULE_ID.ID_MODULE_TOPARENA))
             {
-                Transform transform = this.mProgressForTopArena.transform.Find("Rounds");
-                UILabel component = transform.gameObject.GetComponent<UILabel>();
-                component.text = string.Format("[b]{0}/{1}", currRound, maxRound);
+                Transform roundsNode = this.mProgressForTopArena.transform.Find("Rounds");
+                UILabel roundsLabel = roundsNode.gameObject.GetComponent<UILabel>();
+                roundsLabel.text = string.Format("[b]{0}/{1}", currRound, maxRound);
             }
             else if (null != this.roundCountUI)
             {
@@ -966,9 +966,9 @@ namespace Battle
                         }
                         // Refreshes every registered bar, not just the new one, and reaches this
                         // instance through InterCmdCtrl.sInstance.mBattleHudSys.
-                        foreach (int num in InterCmdCtrl.sInstance.mBattleHudSys.pBloodAngryPartDic.Keys)
+                        foreach (int hudId in InterCmdCtrl.sInstance.mBattleHudSys.pBloodAngryPartDic.Keys)
                         {
-                            InterCmdCtrl.sInstance.mBattleHudSys.pBloodAngryPartDic[num].ShowTR((uint) num);
+                            InterCmdCtrl.sInstance.mBattleHudSys.pBloodAngryPartDic[hudId].ShowTR((uint) hudId);
                         }
                     }
                     else
@@ -1099,14 +1099,14 @@ namespace Battle
         {
             int count = this.mActiveHudList.Count;
             this.mActiveHudList.Sort(0, count, BloodAngryPart.cmp);
-            int num2 = 0;
+            int depth = 0;
             for (int i = 0; i < count; i++)
             {
-                this.mActiveHudList[i].bkgEffectDepth = num2++;
-                this.mActiveHudList[i].backGrdDepth = num2++;
-                this.mActiveHudList[i].bloodFadeDepth = num2++;
-                this.mActiveHudList[i].bloodForeGrdDepth = num2++;
-                this.mActiveHudList[i].angryElemDepth = num2++;
+                this.mActiveHudList[i].bkgEffectDepth = depth++;
+                this.mActiveHudList[i].backGrdDepth = depth++;
+                this.mActiveHudList[i].bloodFadeDepth = depth++;
+                this.mActiveHudList[i].bloodForeGrdDepth = depth++;
+                this.mActiveHudList[i].angryElemDepth = depth++;
             }
         }
 
@@ -1435,10 +1435,10 @@ namespace Battle
                 this.fadeTex.alpha = 0f;
                 this.fadeTex.gameObject.SetActive(false);
             }
-            UTween.ChangeFinishDelegate delegate2 = userData as UTween.ChangeFinishDelegate;
-            if (delegate2 != null)
+            UTween.ChangeFinishDelegate finishDelegate = userData as UTween.ChangeFinishDelegate;
+            if (finishDelegate != null)
             {
-                delegate2(null);
+                finishDelegate(null);
             }
         }
 
@@ -1463,22 +1463,22 @@ namespace Battle
         public void Fade(bool fadeToDark, float fadeTime, bool effectByTimeScale, UTween.ChangeFinishDelegate del)
         {
             float duration;
-            bool flag;
+            bool wasFading;
             if (this.mFadeTween.IsChanging())
             {
-                flag = true;
+                wasFading = true;
                 this.mFadeTween.FinishChanging(true, true);
             }
             else
             {
-                flag = false;
+                wasFading = false;
             }
             // Activated before the tween starts, because a finished fade-out leaves the overlay
             // hidden.
             this.fadeTex.gameObject.SetActive(true);
             if (fadeToDark)
             {
-                if (flag)
+                if (wasFading)
                 {
                     this.mFadeTween.from = this.fadeTex.alpha;
                     this.mFadeTween.to = 1f;
@@ -1494,7 +1494,7 @@ namespace Battle
                     duration = fadeTime;
                 }
             }
-            else if (flag)
+            else if (wasFading)
             {
                 this.mFadeTween.from = this.fadeTex.alpha;
                 this.mFadeTween.to = 0f;
@@ -1539,10 +1539,10 @@ namespace Battle
         /// </summary>
         public void SetUIPanelVisible(bool visible)
         {
-            GameObject gameObject = this.uiPanel.gameObject;
-            if (gameObject.activeSelf != visible)
+            GameObject panelObject = this.uiPanel.gameObject;
+            if (panelObject.activeSelf != visible)
             {
-                gameObject.SetActive(visible);
+                panelObject.SetActive(visible);
                 this.battleCtrlUI.gameObject.SetActive(false);
             }
             if (!visible)
@@ -1626,16 +1626,16 @@ namespace Battle
             Ray ray = this.mCam.ScreenPointToRay(pos);
             RaycastHit hit;
             // One-bit mask built from the layer index that NameToLayer returns for "Player".
-            LayerMask mask = ((int) 1) << LayerMask.NameToLayer("Player");
+            LayerMask mask = 1 << LayerMask.NameToLayer("Player");
             if (Physics.Raycast(ray, out hit, 500f, mask) && (hit.collider != null))
             {
                 if (hit.collider.CompareTag("Player"))
                 {
-                    BattleActor component = hit.collider.gameObject.GetComponent<BattleActor>();
-                    if (component != null)
+                    BattleActor actor = hit.collider.gameObject.GetComponent<BattleActor>();
+                    if (actor != null)
                     {
-                        int buffCountByUID = BattleTipsMgr.Instance.GetBuffCountByUID((uint) component.actorId);
-                        List<uint> buffListByUID = BattleTipsMgr.Instance.GetBuffListByUID((uint) component.actorId);
+                        int buffCountByUID = BattleTipsMgr.Instance.GetBuffCountByUID((uint) actor.actorId);
+                        List<uint> buffListByUID = BattleTipsMgr.Instance.GetBuffListByUID((uint) actor.actorId);
                         if (buffListByUID != null)
                         {
                             // Iterates from the end, so RemoveAt does not shift entries that are
@@ -1644,8 +1644,8 @@ namespace Battle
                             {
                                 if (DBStore.instance.BuffListDic().ContainsKey((int) buffListByUID[i]))
                                 {
-                                    BuffList list = DBStore.instance.getBuffList((int) buffListByUID[i]);
-                                    if (string.IsNullOrEmpty(list.BuffDesc) || string.IsNullOrEmpty(list.BuffIcon))
+                                    BuffList buffRow = DBStore.instance.getBuffList((int) buffListByUID[i]);
+                                    if (string.IsNullOrEmpty(buffRow.BuffDesc) || string.IsNullOrEmpty(buffRow.BuffIcon))
                                     {
                                         Debug.LogWarning("BuffList中此buff不显示" + buffListByUID[i]);
                                         buffListByUID.RemoveAt(i);
@@ -1667,7 +1667,7 @@ namespace Battle
                         }
                         else
                         {
-                            Debug.LogWarning(component.actorId + "角色身上没有buff");
+                            Debug.LogWarning(actor.actorId + "角色身上没有buff");
                         }
                     }
                 }
@@ -1700,26 +1700,26 @@ namespace Battle
         /// the given name, and destroys the clone after 1.8 seconds. The template is left
         /// untouched, so overlapping calls each get their own copy.
         /// </summary>
-        public void SetSmallAngerPic(bool left, string str)
+        public void SetSmallAngerPic(bool left, string skillName)
         {
-            Transform transform;
+            Transform template;
             if (left)
             {
-                transform = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "UIPanel/TopLeftAnchor/SmallSkill");
+                template = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "UIPanel/TopLeftAnchor/SmallSkill");
             }
             else
             {
-                transform = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "UIPanel/TopRightAnchor/SmallSkill");
+                template = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "UIPanel/TopRightAnchor/SmallSkill");
             }
-            GameObject obj2 = UnityEngine.Object.Instantiate<GameObject>(transform.gameObject, transform.localPosition, Quaternion.identity);
-            obj2.transform.parent = transform.transform.parent;
-            obj2.transform.localScale = transform.transform.localScale;
-            obj2.gameObject.SetActive(true);
-            PublicFunction.GetComponentByLocalPath<UILabel>(obj2.gameObject, "Name").text = str;
-            UnityEngine.Object.Destroy(obj2, 1.8f);
+            GameObject clone = UnityEngine.Object.Instantiate<GameObject>(template.gameObject, template.localPosition, Quaternion.identity);
+            clone.transform.parent = template.transform.parent;
+            clone.transform.localScale = template.transform.localScale;
+            clone.gameObject.SetActive(true);
+            PublicFunction.GetComponentByLocalPath<UILabel>(clone.gameObject, "Name").text = skillName;
+            UnityEngine.Object.Destroy(clone, 1.8f);
             // Destroy with a delay is deferred, so the clone can still be changed here after the
             // call.
-            PublicFunction.GetComponentByLocalPath<PFixParticle>(obj2.gameObject, "SG_Eft_UI_Battle_S_Power").mInitFlag = false;
+            PublicFunction.GetComponentByLocalPath<PFixParticle>(clone.gameObject, "SG_Eft_UI_Battle_S_Power").mInitFlag = false;
         }
 
         /// <summary>
@@ -1746,10 +1746,10 @@ namespace Battle
                 this.StartNarratorLabelOnce();
                 this.AllJump.gameObject.SetActive(true);
                 UIEventListener.Get(this.AllJump.gameObject).onClick = new UIEventListener.VoidDelegate(this.DealClickUIButton);
-                Transform transform = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "UIPanel/BottomRightAnchor/StoryLineJumpBtn");
+                Transform jumpBtn = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "UIPanel/BottomRightAnchor/StoryLineJumpBtn");
                 // Zero scale hides the button but keeps it active. OverNarratorLabelOnce sets the
                 // scale back to one after the last subtitle.
-                transform.transform.localScale = Vector3.zero;
+                jumpBtn.transform.localScale = Vector3.zero;
             }
         }
 
@@ -1775,19 +1775,19 @@ namespace Battle
         {
             if (!this.ErrorReturn())
             {
-                TweenColor component = this.mNarratorLabel.GetComponent<TweenColor>();
+                TweenColor narratorTween = this.mNarratorLabel.GetComponent<TweenColor>();
                 this.mNarratorLabel.text = Game.GetLanguageByKey(this.NarratorTest[0].Language);
-                component.enabled = true;
-                component.ResetToBeginning();
-                component.duration = this.NarratorTest[0].Continue;
-                component.delay = this.NarratorTest[0].Interval;
-                component.ignoreTimeScale = false;
+                narratorTween.enabled = true;
+                narratorTween.ResetToBeginning();
+                narratorTween.duration = this.NarratorTest[0].Continue;
+                narratorTween.delay = this.NarratorTest[0].Interval;
+                narratorTween.ignoreTimeScale = false;
                 if (this.NarratorTest[0].SoundID != 0)
                 {
                     this.AudioCoroutineSoundID = (int) this.NarratorTest[0].SoundID;
                     this._playUIAudioCoroutine(this.NarratorTest[0].Interval);
                 }
-                component.PlayForward();
+                narratorTween.PlayForward();
             }
         }
 
@@ -1820,8 +1820,8 @@ namespace Battle
                 }
                 else
                 {
-                    Transform transform = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "UIPanel/BottomRightAnchor/StoryLineJumpBtn");
-                    transform.transform.localScale = Vector3.one;
+                    Transform jumpBtn = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "UIPanel/BottomRightAnchor/StoryLineJumpBtn");
+                    jumpBtn.transform.localScale = Vector3.one;
                 }
                 if (BattleDebugSign)
                 {
