@@ -380,7 +380,7 @@ public class SelectTreasureWndComponent : MonoBehaviour
                     }
                     else
                     {
-                        GameObject pGO = GameObject.Instantiate(valuePrototype.gameObject) as GameObject;
+                        GameObject pGO = GameObject.Instantiate(valuePrototype.gameObject);
                         label = pGO.GetComponent<UILabel>();
                         propertyLab.Add(label);
                     }
@@ -402,7 +402,7 @@ public class SelectTreasureWndComponent : MonoBehaviour
         }
         else
         {
-            GameObject pGO = GameObject.Instantiate(valuePrototype.gameObject) as GameObject;
+            GameObject pGO = GameObject.Instantiate(valuePrototype.gameObject);
             label = pGO.GetComponent<UILabel>();
             propertyLab.Add(label);
         }

@@ -101,7 +101,7 @@ public class SevenTaskShopComp : MonoBehaviour
 
         for (int i = 0; seven != null && i < seven.Item.Count; i++)
         {
-            GameObject itemobj = Instantiate(m_item) as GameObject;
+            GameObject itemobj = Instantiate(m_item);
 
             itemobj.transform.parent = m_grid.transform;
             itemobj.transform.position = Vector3.zero;
@@ -257,7 +257,7 @@ public class SevenTaskShopComp : MonoBehaviour
         {
             if (day.taskID == mday)
             {
-                getCount = (int)day.count;
+                getCount = day.count;
                 if (getCount >= 2)
                 {
                     getCount = 2;

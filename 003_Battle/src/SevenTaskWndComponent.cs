@@ -214,7 +214,7 @@ public class SevenTaskWndComponent : MonoBehaviour
             {
                 if (day.taskID == curClickDayID)
                 {
-                    buynum = (int)day.count;
+                    buynum = day.count;
                     break;
                 }
                 
@@ -269,7 +269,7 @@ public class SevenTaskWndComponent : MonoBehaviour
             {
                 if (day.taskID == curClickDayID)
                 {
-                    buynum = (int)day.count;
+                    buynum = day.count;
                     break;
                 }
             }
@@ -316,7 +316,7 @@ public class SevenTaskWndComponent : MonoBehaviour
         }
         else if (sdic[(uint)curClickDayID].count == 0 || sdic[(uint)curClickDayID].count == 1)
         {
-            SevenDayShop shoptemp = DBStore.instance.getSevenDayShopbyDayAndIndex(curClickDayID, (int)sdic[(uint)curClickDayID].count + 1);
+            SevenDayShop shoptemp = DBStore.instance.getSevenDayShopbyDayAndIndex(curClickDayID, sdic[(uint)curClickDayID].count + 1);
 
 
             if (shoptemp == null)
@@ -411,7 +411,7 @@ public class SevenTaskWndComponent : MonoBehaviour
                 {
                     if (day.taskID == curClickDayID)
                     {
-                        buynum = (int)day.count;
+                        buynum = day.count;
                         break;
                     }
 

@@ -122,7 +122,7 @@ public class ShowPurpleHeroInfo : MonoBehaviour
     {
         // The 0.01-second wait defers the portrait by about a frame for combined heroes; the
         // recruit path runs the same steps inline.
-        yield return new WaitForSeconds((float)0.01f);
+        yield return new WaitForSeconds(0.01f);
         heroSpr.gameObject.SetActive(true);
         heroSpr.GetComponent<TweenScale>().PlayForward();
         effects.SetActive(true);
@@ -134,7 +134,7 @@ public class ShowPurpleHeroInfo : MonoBehaviour
     /// </summary>
     IEnumerator PlayHeroEffects()
     {
-        yield return new WaitForSeconds((float)0.50f);
+        yield return new WaitForSeconds(0.50f);
         effects.GetComponent<PFixParticle>().mInitFlag = false;
     }
     public void ShowPurPleInfo(NGTRecruitHero info,bool iscombine = false,int oneTen = 1)

@@ -314,7 +314,7 @@ public class SkillItemComponent : MonoBehaviour
         dropPOS = dropPos;
         // The copy gets the icon's parent and local transform, so it starts exactly over the real
         // icon.
-        GameObject clone = UnityEngine.Object.Instantiate(skillIcon.gameObject) as GameObject;
+        GameObject clone = UnityEngine.Object.Instantiate(skillIcon.gameObject);
         clone.transform.parent = this.skillIcon.transform.parent;
         clone.transform.localPosition = this.skillIcon.transform.localPosition;
         clone.transform.localRotation = this.skillIcon.transform.localRotation;

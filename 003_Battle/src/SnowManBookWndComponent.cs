@@ -387,7 +387,7 @@ public class SnowManBookWndComponent : MonoBehaviour
         }
         if (isOver)
         {
-            Facade.Instance.SendNotification((int)NotifyTypes.NotifyCommonTipView, (object)Game.GetLanguageByKey("Snowman10000024"));
+            Facade.Instance.SendNotification(NotifyTypes.NotifyCommonTipView, (object)Game.GetLanguageByKey("Snowman10000024"));
             return;
         }
 
@@ -410,7 +410,7 @@ public class SnowManBookWndComponent : MonoBehaviour
         }
         if (pageIdTemp <= 4)
         {
-            Facade.Instance.SendNotification((int)NotifyTypes.NotifyCommonTipView, (object)Game.GetLanguageByKey("Snowman10000025"));
+            Facade.Instance.SendNotification(NotifyTypes.NotifyCommonTipView, (object)Game.GetLanguageByKey("Snowman10000025"));
         }
         else
         {

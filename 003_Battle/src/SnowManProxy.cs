@@ -247,11 +247,11 @@ public class SnowManProxy : NetProxy
                     if (haveAnsMainScene != haveAns)
                     {
 
-                        SendNotification(((int)GMsgID.REFRESH_MAINSCENE_ACTIVE_IMFORMATION));
+                        SendNotification(GMsgID.REFRESH_MAINSCENE_ACTIVE_IMFORMATION);
                     }
 
                     // The views are told only after the status and the flags are final.
-                    SendNotification(((int) GMsgID.NG_ACK_SNOW_BASE_INFO));
+                    SendNotification(GMsgID.NG_ACK_SNOW_BASE_INFO);
                 }
 
 
@@ -267,7 +267,7 @@ public class SnowManProxy : NetProxy
                 m_snowBaseInfo.ques.Clear();
                 m_snowBaseInfo.ques.AddRange(msnowQuesList);
                 m_snowBaseInfo.ques.Sort();
-                SendNotification(((int) GMsgID.NG_ACK_SNOW_BASE_INFO));
+                SendNotification(GMsgID.NG_ACK_SNOW_BASE_INFO);
             }
 
         }
@@ -282,7 +282,7 @@ public class SnowManProxy : NetProxy
                 // only logged.
                 if (ackInfo.questionid == curAnsQuesID)
                 {
-                    SendNotification(((int) GMsgID.NG_ACK_SNOW_START_QUESTION));
+                    SendNotification(GMsgID.NG_ACK_SNOW_START_QUESTION);
                 }
                 else
                 {
@@ -307,13 +307,13 @@ public class SnowManProxy : NetProxy
                         haveAns = true;
                         if (haveAnsMainScene != haveAns)
                         {
-                            SendNotification(((int)GMsgID.REFRESH_MAINSCENE_ACTIVE_IMFORMATION));
+                            SendNotification(GMsgID.REFRESH_MAINSCENE_ACTIVE_IMFORMATION);
                         }
                     }
                     if (ackInfo.questionid == curAnsQuesID)
                     {
                         m_curAnsResult = ackInfo;
-                        SendNotification(((int) GMsgID.NG_ACK_SNOW_ANW_QUESTION));
+                        SendNotification(GMsgID.NG_ACK_SNOW_ANW_QUESTION);
                     }
 
                 }
@@ -328,7 +328,7 @@ public class SnowManProxy : NetProxy
                     {
                         m_curAnsResult = ackInfo;
                     }
-                    SendNotification(((int) GMsgID.NG_ACK_SNOW_ANW_QUESTION));
+                    SendNotification(GMsgID.NG_ACK_SNOW_ANW_QUESTION);
                 }
             }
         }
@@ -416,7 +416,7 @@ public class SnowManProxy : NetProxy
 
                     // The rank views are told only now, after both the rank reply and the line-up
                     // reply.
-                    SendNotification(((int)GMsgID.NG_ACK_SNOW_GET_RANK));
+                    SendNotification(GMsgID.NG_ACK_SNOW_GET_RANK);
                 }
             }
         }
@@ -459,7 +459,7 @@ public class SnowManProxy : NetProxy
                     m_expShopList.Add(info);
                 }
 
-                SendNotification(((int)GMsgID.NG_ACK_SNOW_EXPSHOP_INFO));
+                SendNotification(GMsgID.NG_ACK_SNOW_EXPSHOP_INFO);
             }
         }
         //兑换
@@ -468,7 +468,7 @@ public class SnowManProxy : NetProxy
             if (data != null && data.head.uMsgErrno == 0)
             {
                 // The reply body is not decoded; only the success is passed on.
-                SendNotification(((int)GMsgID.NG_ACK_EXPSHOPING));
+                SendNotification(GMsgID.NG_ACK_EXPSHOPING);
             }
         }
     }
@@ -482,7 +482,7 @@ public class SnowManProxy : NetProxy
     public static void SendReqSnowBaseInfo()
     {
         // Sends no body; the reply arrives as NG_ACK_SNOW_BASE_INFO.
-        Game.GetNetManager().SendProtocolToGS(null, (int) GMsgID.NG_REQ_SNOW_BASE_INFO, (int) GmsgType.GMSG);
+        Game.GetNetManager().SendProtocolToGS(null, GMsgID.NG_REQ_SNOW_BASE_INFO, GmsgType.GMSG);
     }
     /// <summary>
     /// 提交答题列表
@@ -494,7 +494,7 @@ public class SnowManProxy : NetProxy
         ackInfo.ques.AddRange(ques);
         MemoryStream ms = CommonFunc.GetMSGStream(ackInfo);
 
-        Game.GetNetManager().SendProtocolToGS(ms, (int) GMsgID.NG_REQ_SNOW_REPORT_QUES, (int) GmsgType.GMSG);
+        Game.GetNetManager().SendProtocolToGS(ms, GMsgID.NG_REQ_SNOW_REPORT_QUES, GmsgType.GMSG);
         ms = null;
         ackInfo = null;
     }
@@ -506,7 +506,7 @@ public class SnowManProxy : NetProxy
 
         MemoryStream ms = CommonFunc.GetMSGStream(ackInfo);
 
-        Game.GetNetManager().SendProtocolToGS(ms, (int) GMsgID.NG_REQ_SNOW_START_QUESTION, (int) GmsgType.GMSG);
+        Game.GetNetManager().SendProtocolToGS(ms, GMsgID.NG_REQ_SNOW_START_QUESTION, GmsgType.GMSG);
         ms = null;
         ackInfo = null;
     }
@@ -518,7 +518,7 @@ public class SnowManProxy : NetProxy
         ackInfo.anwsid = answerId;
         MemoryStream ms = CommonFunc.GetMSGStream(ackInfo);
 
-        Game.GetNetManager().SendProtocolToGS(ms, (int)GMsgID.NG_REQ_SNOW_ANW_QUESTION, (int)GmsgType.GMSG);
+        Game.GetNetManager().SendProtocolToGS(ms, GMsgID.NG_REQ_SNOW_ANW_QUESTION, GmsgType.GMSG);
         ms = null;
         ackInfo = null;
     }
@@ -526,10 +526,10 @@ public class SnowManProxy : NetProxy
     public static void SendReqSnowRank(uint pageIndex)
     {
         NGReqGetStarRank ackInfo = new NGReqGetStarRank();
-        ackInfo.pageindex = (uint)pageIndex;
+        ackInfo.pageindex = pageIndex;
         MemoryStream ms = CommonFunc.GetMSGStream(ackInfo);
 
-        Game.GetNetManager().SendProtocolToGS(ms, (int)GMsgID.NG_REQ_SNOW_GET_RANK, (int)GmsgType.GMSG);
+        Game.GetNetManager().SendProtocolToGS(ms, GMsgID.NG_REQ_SNOW_GET_RANK, GmsgType.GMSG);
         ms = null;
         ackInfo = null;
     }
@@ -548,14 +548,14 @@ public class SnowManProxy : NetProxy
         }
         MemoryStream ms = CommonFunc.GetMSGStream(ackInfo);
 
-        Game.GetNetManager().SendProtocolToGS(ms, (int)GMsgID.NG_REQ_FORMS_INFO, (int)GmsgType.GMSG);
+        Game.GetNetManager().SendProtocolToGS(ms, GMsgID.NG_REQ_FORMS_INFO, GmsgType.GMSG);
         ackInfo = null;
         ms = null;
     }
     //兑换商店
     public static void SendReqExpShopInfo()
     {
-        Game.GetNetManager().SendProtocolToGS(null, (int)GMsgID.NG_REQ_SNOW_EXPSHOP_INFO, (int)GmsgType.GMSG);
+        Game.GetNetManager().SendProtocolToGS(null, GMsgID.NG_REQ_SNOW_EXPSHOP_INFO, GmsgType.GMSG);
     }
     //兑换
     public static void SendReqExpShoping(uint id,uint count)
@@ -565,7 +565,7 @@ public class SnowManProxy : NetProxy
         ackInfo.count = count;
         MemoryStream ms = CommonFunc.GetMSGStream(ackInfo);
 
-        Game.GetNetManager().SendProtocolToGS(ms, (int)GMsgID.NG_REQ_EXPSHOPING, (int)GmsgType.GMSG);
+        Game.GetNetManager().SendProtocolToGS(ms, GMsgID.NG_REQ_EXPSHOPING, GmsgType.GMSG);
         ms = null;
         ackInfo = null;
     }

@@ -298,7 +298,7 @@ public class StateWndComponentEx : MonoBehaviour
                     SanGuo.DB.Chapter chapter = pveMap.levelChapterInfoDic[levelId];
                     if (ErrorCodeWnd.PlayerInfoCheck(
                                          PlayerProxy.RoleAttrType.RA_LEVEL,
-                                         (int)chapter.OpenLv,
+                                         chapter.OpenLv,
                                          false))
                     {
                         Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("StateMapNotOpen"));
@@ -313,7 +313,7 @@ public class StateWndComponentEx : MonoBehaviour
                     SanGuo.DB.Chapter chapter = pveMap.levelChapterInfoDic[levelId];
                     if (ErrorCodeWnd.PlayerInfoCheck(
                                          PlayerProxy.RoleAttrType.RA_LEVEL,
-                                         (int)chapter.OpenLv,
+                                         chapter.OpenLv,
                                          false))
                     {
                         mPVEUIWndComp.ShowPVEChapterPoints(mapId);

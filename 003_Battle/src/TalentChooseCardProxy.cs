@@ -81,7 +81,7 @@ public class TalentChooseCardProxy : NetProxy
         {
             mPlayerBagProxy.SendReqLucky();
         }
-        Game.GetNetManager().SendProtocolToGS(null, (int)GMsgID.GMSG_AS_EXTGiftINFO, (int)GmsgType.GMSG);
+        Game.GetNetManager().SendProtocolToGS(null, GMsgID.GMSG_AS_EXTGiftINFO, GmsgType.GMSG);
     }
     /// <summary>
     /// 返回 基础信息
@@ -98,7 +98,7 @@ public class TalentChooseCardProxy : NetProxy
                 mNGAckTalentChooseCardBaseInfo = ackInfo;
                 PlayerProxy playerProxy = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
                 // The player's talent coin is taken from this reply's exgiftscore.
-                playerProxy.playerBaseInfo.talentCoin = (int)ackInfo.exgiftscore;
+                playerProxy.playerBaseInfo.talentCoin = ackInfo.exgiftscore;
                 ackInfo.extractlist.ForEach(x =>
                 {
                     // Items are merged without clearing the dictionary, so ids missing from this
@@ -119,7 +119,7 @@ public class TalentChooseCardProxy : NetProxy
         // Type and specialitem go out in one request; the reply arrives as GMSG_SA_REQEXTGIFTSEL.
         var sendMsg = new GSTReqExtractGift { type = type, specialitem = (uint)specialitem };
         MemoryStream ms = CommonFunc.GetMSGStream(sendMsg);
-        Game.GetNetManager().SendProtocolToGS(ms, (int)GMsgID.GMSG_AS_REQEXTGIFTSEL, (int)GmsgType.GMSG);
+        Game.GetNetManager().SendProtocolToGS(ms, GMsgID.GMSG_AS_REQEXTGIFTSEL, GmsgType.GMSG);
         ms = null;
         sendMsg = null;
     }
@@ -135,7 +135,7 @@ public class TalentChooseCardProxy : NetProxy
             {
                 GSTAckExtractGift ackInfo = new GSTAckExtractGift();
                 CommonFunc.ReadMSGByStream(ackInfo, data.buf);
-                curType = (int)ackInfo.type;
+                curType = ackInfo.type;
                 // The old list is emptied, then the field points at the decoded reply's own reward
                 // list.
                 mChooseCardAwardList.Clear();
@@ -162,7 +162,7 @@ public class TalentChooseCardProxy : NetProxy
     /// </summary>
     public void SendReqReset()
     {
-        Game.GetNetManager().SendProtocolToGS(null, (int)GMsgID.GMSG_AS_REQEXTGIFTRESET, (int)GmsgType.GMSG);
+        Game.GetNetManager().SendProtocolToGS(null, GMsgID.GMSG_AS_REQEXTGIFTRESET, GmsgType.GMSG);
     }
     /// <summary>
     /// 返回 重置

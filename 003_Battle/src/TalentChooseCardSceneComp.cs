@@ -277,7 +277,7 @@ public class TalentChooseCardSceneComp : MonoBehaviour
                 {
                     // The arrow flies to the first gift's slot after 0.4 seconds plus ArrowFly's
                     // own 0.2, so 0.6 s in total.
-                    StartCoroutine(ArrowFly((int)GiftList[0].slotid,0.4f));
+                    StartCoroutine(ArrowFly(GiftList[0].slotid,0.4f));
                 }
             }
             yield return new WaitForSeconds(0);
@@ -318,7 +318,7 @@ public class TalentChooseCardSceneComp : MonoBehaviour
                 {
                     // ArrowFly adds 0.2 to this -0.1 delay, so each combo arrow leaves 0.1 s after
                     // its clip starts.
-                    StartCoroutine(ArrowFly((int)GiftList[HasArchery2Num].slotid,-0.1f));
+                    StartCoroutine(ArrowFly(GiftList[HasArchery2Num].slotid,-0.1f));
                     anim.Play(mChooseAnimation.Archery2);
                     anim[mChooseAnimation.Archery2].speed = spe * 0.50f / 1f;
                 }
@@ -371,7 +371,7 @@ public class TalentChooseCardSceneComp : MonoBehaviour
                 {
                     // Shoots the final gift at index ComboNum - 1, using the third attack clip at
                     // normal speed.
-                    StartCoroutine(ArrowFly((int)GiftList[ComboNum - 1].slotid, 0f));
+                    StartCoroutine(ArrowFly(GiftList[ComboNum - 1].slotid, 0f));
                     anim.Play(mChooseAnimation.Archery3);
                     anim[mChooseAnimation.Archery3].speed = 1f;
                 }
@@ -522,7 +522,7 @@ public class TalentChooseCardSceneComp : MonoBehaviour
         Transform flyto = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, (id).ToString());
         // Clones the template arrow, which must carry TweenPosition and TweenRotation, and parents
         // the clone under target so the Clear methods can remove it.
-        GameObject tempcoin = GameObject.Instantiate(mSG_Env_PvP_Arrow.gameObject, mSG_Env_PvP_Arrow.localPosition, Quaternion.identity) as GameObject;
+        GameObject tempcoin = GameObject.Instantiate(mSG_Env_PvP_Arrow.gameObject, mSG_Env_PvP_Arrow.localPosition, Quaternion.identity);
         tempcoin.transform.parent = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "target");
         tempcoin.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
         //随机位置.
@@ -571,7 +571,7 @@ public class TalentChooseCardSceneComp : MonoBehaviour
     public void ArrowFly(int id)
     {
         Transform flyto = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, (id).ToString());
-        GameObject tempcoin = GameObject.Instantiate(mSG_Env_PvP_Arrow.gameObject, mSG_Env_PvP_Arrow.localPosition, Quaternion.identity) as GameObject;
+        GameObject tempcoin = GameObject.Instantiate(mSG_Env_PvP_Arrow.gameObject, mSG_Env_PvP_Arrow.localPosition, Quaternion.identity);
         tempcoin.transform.parent = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "target");
         //随机位置.
         Vector3 ran;

@@ -46,7 +46,7 @@ public class TalentChooseCardWnd : BaseWnd
     private List<int> mListNotification = new List<int>()
     {
         63234, 63236, 63238,
-        (int)GameCmd.CmdPlayerFightingChangedRet_25118
+        GameCmd.CmdPlayerFightingChangedRet_25118
     };
 
     public override IList<int> ListNotificationInterests()
@@ -112,7 +112,7 @@ public class TalentChooseCardWnd : BaseWnd
             {
                 tccwProxy.SendReqTalentChooseCardBaseInfo(false);
             }
-            else if (notification.ID == (int)GameCmd.CmdPlayerFightingChangedRet_25118)//改变砖石数量
+            else if (notification.ID == GameCmd.CmdPlayerFightingChangedRet_25118)//改变砖石数量
             {
                 mTalentChooseCardWndComp.RefreshPlayerDiamond();
                 mTalentChooseCardWndComp.RefreshTalentCoin();

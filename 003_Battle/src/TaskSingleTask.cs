@@ -280,7 +280,7 @@ public class TaskSingleTask: MonoBehaviour
 			
 			if(vipProxy != null)
 			{
-				Game.GetAudioManager().PlayUIAudio((int) AudioConst.SOUND_TYPE_NORMAL);
+				Game.GetAudioManager().PlayUIAudio(AudioConst.SOUND_TYPE_NORMAL);
 				vipProxy.OpenTipById(itemTempId);
 			}
 		}

@@ -26,10 +26,10 @@ public class TaskWnd : BaseWnd {
     private TaskComponent mTaskWndCmp = null;
     private List<int> mListNotification = new List<int>()
     {
-        (int)TaskWindowNotify.CloseForRefresh,
-        (int)TaskWindowNotify.RES_TASK_AWARD,
-        (int)TaskWindowNotify.RES_DAILY_TASK_DATA,
-        (int)TaskWindowNotify.RES_CHANGE_DAILY_TASK_DATA,
+        TaskWindowNotify.CloseForRefresh,
+        TaskWindowNotify.RES_TASK_AWARD,
+        TaskWindowNotify.RES_DAILY_TASK_DATA,
+        TaskWindowNotify.RES_CHANGE_DAILY_TASK_DATA,
         (int)(PlayerProxy.NotifyID.LevelUp),
     };
 
@@ -61,7 +61,7 @@ public class TaskWnd : BaseWnd {
                 Resources.UnloadUnusedAssets();
                 GuideProxy gp = (GuideProxy)Facade.RetrieveProxy("GuideProxy");
                 gp.ReadyForGuide();
-                SendNotification((int)EGuideProxyNotify.OnlyForBreakOutOfNewerGuide);
+                SendNotification(EGuideProxyNotify.OnlyForBreakOutOfNewerGuide);
             };
 
             // Runs the same close steps as m_close1, so a change to one handler should be made to
@@ -75,7 +75,7 @@ public class TaskWnd : BaseWnd {
                 Resources.UnloadUnusedAssets();
                 GuideProxy gp = (GuideProxy)Facade.RetrieveProxy("GuideProxy");
                 gp.ReadyForGuide();
-                SendNotification((int)EGuideProxyNotify.OnlyForBreakOutOfNewerGuide);
+                SendNotification(EGuideProxyNotify.OnlyForBreakOutOfNewerGuide);
             };
         }
     }
@@ -89,7 +89,7 @@ public class TaskWnd : BaseWnd {
     {
         base.HandleNotification(notification);
 
-        if (notification.ID == (int)TaskWindowNotify.CloseForRefresh)
+        if (notification.ID == TaskWindowNotify.CloseForRefresh)
         {
             if (mTaskWndCmp != null)
             {
@@ -99,7 +99,7 @@ public class TaskWnd : BaseWnd {
                 mTaskWndCmp.ResetTaskList();
             }
         }
-        else if (notification.ID == (int)TaskWindowNotify.RES_TASK_AWARD)
+        else if (notification.ID == TaskWindowNotify.RES_TASK_AWARD)
         {
             if (mTaskWndCmp != null)
             {
@@ -107,14 +107,14 @@ public class TaskWnd : BaseWnd {
                 mTaskWndCmp.ShowTitleBtns();
             }
         }
-        else if (notification.ID == (int)TaskWindowNotify.RES_DAILY_TASK_DATA)
+        else if (notification.ID == TaskWindowNotify.RES_DAILY_TASK_DATA)
         {
             if (mTaskWndCmp != null)
             {
                 mTaskWndCmp.ResetTaskList();
             }
         }
-        else if (notification.ID == (int)TaskWindowNotify.RES_CHANGE_DAILY_TASK_DATA)
+        else if (notification.ID == TaskWindowNotify.RES_CHANGE_DAILY_TASK_DATA)
         {
             if (mTaskWndCmp != null)
             {

@@ -17,13 +17,13 @@ public class TeamPVEProxy : NetProxy
     //抓取服务器向客户端发送的服务号
     private List<int> mListMSGInitersts = new List<int>()
     {
-        (int)RES.RES_GS_PVE_ROOM_CREATE, (int)RES.RES_GS_PVE_ROOM_LIST, (int)RES.RES_GS_PVE_ROOM_JOIN,
-        (int)RES.RES_GS_PVE_ROOM_READY, (int)RES.RES_GS_PVE_ROOM_KICK, (int)RES.RES_GS_PVE_ROOM_INFO,
-        (int)RES.RES_GS_PVE_ROOM_LEAVE, (int)RES.RES_GS_PVE_BASEINFO_INFO, (int)RES.RES_GS_PVE_GET_GROUND,
-        (int)RES.RES_GS_PVE_COMMIT_GROUND, (int)RES.RES_GS_PVE_MATCH_INFO, (int)RES.RES_GS_PVE_RESET,
-        (int)RES.RES_GS_PVE_LOCK_TARGET, (int)RES.RES_GS_PVE_RELEASE_TARGET, (int)RES.RES_GS_PVE_ROOM_SUMMARY,
-        (int)RES.RES_GS_PVE_MONSTER_DETAIL, (int)RES.RES_GS_PVE_AWARD, (int)RES.RES_GS_PVE_POSS_BOSS,
-        (int)RES.RES_GS_PVE_FIRST_AWARD, (int)RES.RES_GS_PVE_GIVEUP_AWARD, (int)RES.RES_GS_PVE_CHALLENGE_DEL
+        RES.RES_GS_PVE_ROOM_CREATE, RES.RES_GS_PVE_ROOM_LIST, RES.RES_GS_PVE_ROOM_JOIN,
+        RES.RES_GS_PVE_ROOM_READY, RES.RES_GS_PVE_ROOM_KICK, RES.RES_GS_PVE_ROOM_INFO,
+        RES.RES_GS_PVE_ROOM_LEAVE, RES.RES_GS_PVE_BASEINFO_INFO, RES.RES_GS_PVE_GET_GROUND,
+        RES.RES_GS_PVE_COMMIT_GROUND, RES.RES_GS_PVE_MATCH_INFO, RES.RES_GS_PVE_RESET,
+        RES.RES_GS_PVE_LOCK_TARGET, RES.RES_GS_PVE_RELEASE_TARGET, RES.RES_GS_PVE_ROOM_SUMMARY,
+        RES.RES_GS_PVE_MONSTER_DETAIL, RES.RES_GS_PVE_AWARD, RES.RES_GS_PVE_POSS_BOSS,
+        RES.RES_GS_PVE_FIRST_AWARD, RES.RES_GS_PVE_GIVEUP_AWARD, RES.RES_GS_PVE_CHALLENGE_DEL
     };
     public override IList<int> ListMSGInterests()
     {
@@ -38,93 +38,93 @@ public class TeamPVEProxy : NetProxy
         MNEData = notification.Body as NetEventData;
         switch (notification.ID)
         {
-            case (int)RES.RES_GS_PVE_ROOM_CREATE:
+            case RES.RES_GS_PVE_ROOM_CREATE:
                 HandleRoomCreate(MNEData);
                 break;
 
-            case (int)RES.RES_GS_PVE_ROOM_LIST:
+            case RES.RES_GS_PVE_ROOM_LIST:
                 HandleRoomList(MNEData);
                 break;
 
-            case (int)RES.RES_GS_PVE_ROOM_JOIN:
+            case RES.RES_GS_PVE_ROOM_JOIN:
                 HandleRoomJoin(MNEData);
                 break;
 
-            case (int)RES.RES_GS_PVE_ROOM_READY:
+            case RES.RES_GS_PVE_ROOM_READY:
                 HandleRoomReady(MNEData);
                 break;
 
-            case (int)RES.RES_GS_PVE_ROOM_KICK:
+            case RES.RES_GS_PVE_ROOM_KICK:
                 HandleRoomKick(MNEData);
                 break;
 
-            case (int)RES.RES_GS_PVE_ROOM_INFO:
+            case RES.RES_GS_PVE_ROOM_INFO:
                 HandleRoomInfo(MNEData);
                 break;
 
-            case (int)RES.RES_GS_PVE_ROOM_LEAVE:
+            case RES.RES_GS_PVE_ROOM_LEAVE:
                 HandleRoomLeave(MNEData);
                 break;
 
-            case (int)RES.RES_GS_PVE_BASEINFO_INFO:
+            case RES.RES_GS_PVE_BASEINFO_INFO:
                 HandleBasicInfo(MNEData);
                 break;
 
-            case (int)RES.RES_GS_PVE_GET_GROUND:
+            case RES.RES_GS_PVE_GET_GROUND:
                 if (MNEData.head.uMsgErrno == 0)
                 {
                     HandleGetGround();
-                    this.SendNotification((int)RES.RES_GS_PVE_GET_GROUND, notification.Body);
+                    this.SendNotification(RES.RES_GS_PVE_GET_GROUND, notification.Body);
                 }
                 break;
 
-            case (int)RES.RES_GS_PVE_COMMIT_GROUND:
+            case RES.RES_GS_PVE_COMMIT_GROUND:
                 if (MNEData.head.uMsgErrno != 0)
                 {
-                    this.SendNotification((int)RES.RES_GS_PVE_COMMIT_GROUND, notification.Body);
+                    this.SendNotification(RES.RES_GS_PVE_COMMIT_GROUND, notification.Body);
                 }
                 break;
 
-            case (int)RES.RES_GS_PVE_MATCH_INFO:
+            case RES.RES_GS_PVE_MATCH_INFO:
                 HandleMatchInfo(MNEData);
                 break;
 
-            case (int)RES.RES_GS_PVE_RESET:
+            case RES.RES_GS_PVE_RESET:
                 HandleReset(MNEData);
                 break;
 
-            case (int)RES.RES_GS_PVE_LOCK_TARGET:
+            case RES.RES_GS_PVE_LOCK_TARGET:
                 HandleLockTarget(MNEData);
                 break;
 
-            case (int)RES.RES_GS_PVE_RELEASE_TARGET:
+            case RES.RES_GS_PVE_RELEASE_TARGET:
                 HandleReleaseTarget(MNEData);
                 break;
 
-            case (int)RES.RES_GS_PVE_ROOM_SUMMARY:
+            case RES.RES_GS_PVE_ROOM_SUMMARY:
                 HandleRoomSummary(MNEData);
                 break;
 
-            case (int)RES.RES_GS_PVE_MONSTER_DETAIL:
+            case RES.RES_GS_PVE_MONSTER_DETAIL:
                 HandleRoomMonsterDetail(MNEData);
                 break;
 
-            case (int)RES.RES_GS_PVE_AWARD:
+            case RES.RES_GS_PVE_AWARD:
                 HandleGetAward(MNEData);
                 break;
 
-            case (int)RES.RES_GS_PVE_POSS_BOSS:
+            case RES.RES_GS_PVE_POSS_BOSS:
                 HandlePassBoss(MNEData);
                 break;
-            case (int)RES.RES_GS_PVE_FIRST_AWARD:
+            case RES.RES_GS_PVE_FIRST_AWARD:
                 HandleFirstAward(MNEData);
                 break;
 
-            case (int)RES.RES_GS_PVE_GIVEUP_AWARD:
+            case RES.RES_GS_PVE_GIVEUP_AWARD:
                 HandleGiveUpAward(MNEData);
                 break;
 
-            case (int)RES.RES_GS_PVE_CHALLENGE_DEL:
+            case RES.RES_GS_PVE_CHALLENGE_DEL:
                 HandleAdvanceRoomDel(MNEData);
                 break;
         }
@@ -136,7 +136,7 @@ public class TeamPVEProxy : NetProxy
             return;
         teamChallenge.AckRoomDel();
 
-        this.SendNotification((int)RES.RES_GS_PVE_CHALLENGE_DEL);
+        this.SendNotification(RES.RES_GS_PVE_CHALLENGE_DEL);
     }
 
     private void HandleGiveUpAward(NetEventData data)
@@ -145,7 +145,7 @@ public class TeamPVEProxy : NetProxy
             return;
         teamChallenge.GiveUpAward();
 
-        this.SendNotification((int)RES.RES_GS_PVE_GIVEUP_AWARD);
+        this.SendNotification(RES.RES_GS_PVE_GIVEUP_AWARD);
     }
 
     void HandleGetAward(NetEventData data)
@@ -155,7 +155,7 @@ public class TeamPVEProxy : NetProxy
        
         teamChallenge.ClearTeamReward();
 
-        this.SendNotification((int)RES.RES_GS_PVE_AWARD);
+        this.SendNotification(RES.RES_GS_PVE_AWARD);
     }
 
     void HandleRoomCreate(NetEventData data)
@@ -169,7 +169,7 @@ public class TeamPVEProxy : NetProxy
 
         Game.GetUIManager().CloseWnd(TeamEstablishRoomWnd.NAME, false);
 
-        this.SendNotification((int)RES.RES_GS_PVE_ROOM_CREATE);
+        this.SendNotification(RES.RES_GS_PVE_ROOM_CREATE);
     }
 
     void HandleRoomList(NetEventData data)
@@ -181,7 +181,7 @@ public class TeamPVEProxy : NetProxy
 
         teamChallenge.AckRoomList(msgdata.roomlist);
 
-        this.SendNotification((int)RES.RES_GS_PVE_ROOM_LIST);
+        this.SendNotification(RES.RES_GS_PVE_ROOM_LIST);
     }
 
 
@@ -219,7 +219,7 @@ public class TeamPVEProxy : NetProxy
 
         teamChallenge.AckRoomKick(msgdata.uid);
 
-        this.SendNotification((int)RES.RES_GS_PVE_ROOM_CREATE);
+        this.SendNotification(RES.RES_GS_PVE_ROOM_CREATE);
 
     }
 
@@ -244,7 +244,7 @@ public class TeamPVEProxy : NetProxy
         teamChallenge.AckRoomLeave(msgdata);
 
 
-        this.SendNotification((int)RES.RES_GS_PVE_ROOM_CREATE);
+        this.SendNotification(RES.RES_GS_PVE_ROOM_CREATE);
     }
 
     void HandleBasicInfo(NetEventData data)
@@ -256,7 +256,7 @@ public class TeamPVEProxy : NetProxy
 
         teamChallenge.AckBasicInfo(msgdata);
 
-        this.SendNotification((int)RES.RES_GS_PVE_ROOM_CREATE);
+        this.SendNotification(RES.RES_GS_PVE_ROOM_CREATE);
     }
 
     void HandleMatchInfo(NetEventData data)
@@ -268,7 +268,7 @@ public class TeamPVEProxy : NetProxy
 
         teamChallenge.AckMatchInfo(msgdata);
 
-        this.SendNotification((int)RES.RES_GS_PVE_MATCH_INFO);
+        this.SendNotification(RES.RES_GS_PVE_MATCH_INFO);
     }
 
     void HandleReset(NetEventData data)
@@ -310,7 +310,7 @@ public class TeamPVEProxy : NetProxy
 
         teamChallenge.AckRoomSummary(msgdata.roomlist);
 
-        this.SendNotification((int)RES.RES_GS_PVE_ROOM_SUMMARY);
+        this.SendNotification(RES.RES_GS_PVE_ROOM_SUMMARY);
     }
 
     void HandleRoomMonsterDetail(NetEventData data)
@@ -363,7 +363,7 @@ public class TeamPVEProxy : NetProxy
         msg = data;
         
         MemoryStream memStream = CommonFunc.GetMSGStream<NGReqRoomCreate>(msg);
-        Game.GetNetManager().SendProtocolToGS(memStream, (int)REQ.REQ_GS_PVE_ROOM_CREATE, 4);
+        Game.GetNetManager().SendProtocolToGS(memStream, REQ.REQ_GS_PVE_ROOM_CREATE, 4);
         msg = null;
         memStream = null;
     }
@@ -373,7 +373,7 @@ public class TeamPVEProxy : NetProxy
         NGReqRoomList dataBuf = new NGReqRoomList { bossid = type, refresh = refresh };
         MemoryStream memStream = CommonFunc.GetMSGStream<NGReqRoomList>(dataBuf);
 
-        Game.GetNetManager().SendProtocolToGS(memStream, (int)REQ.REQ_GS_PVE_ROOM_LIST, 4);
+        Game.GetNetManager().SendProtocolToGS(memStream, REQ.REQ_GS_PVE_ROOM_LIST, 4);
 
         memStream = null;
     }
@@ -382,7 +382,7 @@ public class TeamPVEProxy : NetProxy
     {
         NGReqRoomJoin dataBuf = new NGReqRoomJoin { roomId = roomID, bossid = bossid };
         MemoryStream memStream = CommonFunc.GetMSGStream<NGReqRoomJoin>(dataBuf);
-        Game.GetNetManager().SendProtocolToGS(memStream, (int)REQ.REQ_GS_PVE_ROOM_JOIN, 4);
+        Game.GetNetManager().SendProtocolToGS(memStream, REQ.REQ_GS_PVE_ROOM_JOIN, 4);
 
         memStream = null;
     }
@@ -394,7 +394,7 @@ public class TeamPVEProxy : NetProxy
 	    NGReqRoomReady dataBuf = new NGReqRoomReady { status = type };
 	    MemoryStream memStream = CommonFunc.GetMSGStream<NGReqRoomReady>(dataBuf);
 
-        Game.GetNetManager().SendProtocolToGS(memStream, (int)REQ.REQ_GS_PVE_ROOM_READY, 4);
+        Game.GetNetManager().SendProtocolToGS(memStream, REQ.REQ_GS_PVE_ROOM_READY, 4);
 
         memStream = null;
     }
@@ -406,35 +406,35 @@ public class TeamPVEProxy : NetProxy
         NGReqRoomKick dataBuf = new NGReqRoomKick { uid = uid, forbbiden = forbbiden };
 	    MemoryStream memStream = CommonFunc.GetMSGStream<NGReqRoomKick>(dataBuf);
 
-        Game.GetNetManager().SendProtocolToGS(memStream, (int)REQ.REQ_GS_PVE_ROOM_KICK, 4);
+        Game.GetNetManager().SendProtocolToGS(memStream, REQ.REQ_GS_PVE_ROOM_KICK, 4);
 
         memStream = null;
     }
 
     public static void SendRoomInfo()
     {
-        Game.GetNetManager().SendProtocolToGS(null, (int)REQ.REQ_GS_PVE_ROOM_INFO, 4);
+        Game.GetNetManager().SendProtocolToGS(null, REQ.REQ_GS_PVE_ROOM_INFO, 4);
     }
 
     public static void SendRoomLeave()
     {
-        Game.GetNetManager().SendProtocolToGS(null, (int)REQ.REQ_GS_PVE_ROOM_LEAVE, 4);
+        Game.GetNetManager().SendProtocolToGS(null, REQ.REQ_GS_PVE_ROOM_LEAVE, 4);
     }
 
 
     public static void SendReset()
     {
-        Game.GetNetManager().SendProtocolToGS(null, (int)REQ.REQ_GS_PVE_RESET, 4);
+        Game.GetNetManager().SendProtocolToGS(null, REQ.REQ_GS_PVE_RESET, 4);
     }
 
     public static void SendBasicInfo()
     {
-        Game.GetNetManager().SendProtocolToGS(null, (int)REQ.REQ_GS_PVE_BASEINFO_INFO, 4);
+        Game.GetNetManager().SendProtocolToGS(null, REQ.REQ_GS_PVE_BASEINFO_INFO, 4);
     }
 
     public static void SendMatchInfo()
     {
-        Game.GetNetManager().SendProtocolToGS(null, (int)REQ.REQ_GS_PVE_MATCH_INFO, 4);
+        Game.GetNetManager().SendProtocolToGS(null, REQ.REQ_GS_PVE_MATCH_INFO, 4);
     }
 
     public static void SendRoomSummary(List<uint> roomID)
@@ -449,7 +449,7 @@ public class TeamPVEProxy : NetProxy
             }
         }
         MemoryStream memStream = CommonFunc.GetMSGStream<NGReqRoomSummary>(dataBuf);
-        Game.GetNetManager().SendProtocolToGS(memStream, (int)REQ.REQ_GS_PVE_ROOM_SUMMARY, 4);
+        Game.GetNetManager().SendProtocolToGS(memStream, REQ.REQ_GS_PVE_ROOM_SUMMARY, 4);
 
         dataBuf = null;
         memStream = null;
@@ -460,7 +460,7 @@ public class TeamPVEProxy : NetProxy
         NGReqMonsterDetail dataBuf = new NGReqMonsterDetail { monsterID = monsterID };
         MemoryStream memStream = CommonFunc.GetMSGStream<NGReqMonsterDetail>(dataBuf);
 
-        Game.GetNetManager().SendProtocolToGS(memStream, (int)REQ.REQ_GS_PVE_MONSTER_DETAIL, 4);
+        Game.GetNetManager().SendProtocolToGS(memStream, REQ.REQ_GS_PVE_MONSTER_DETAIL, 4);
 
         memStream = null;
     }
@@ -472,7 +472,7 @@ public class TeamPVEProxy : NetProxy
         FightMonsterID = dataBuf.monsterID;
 
         MemoryStream memStream = CommonFunc.GetMSGStream<NGReqGetGround>(dataBuf);
-        Game.GetNetManager().SendProtocolToGS(memStream, (int)REQ.REQ_GS_PVE_GET_GROUND, 4);
+        Game.GetNetManager().SendProtocolToGS(memStream, REQ.REQ_GS_PVE_GET_GROUND, 4);
 
         dataBuf = null;
         memStream = null;
@@ -489,18 +489,18 @@ public class TeamPVEProxy : NetProxy
 
         MemoryStream memStream = CommonFunc.GetMSGStream<NGReqCommitGround>(dataBuf);
 
-        Game.GetNetManager().SendProtocolToGS(memStream, (int)REQ.REQ_GS_PVE_COMMIT_GROUND, 4);
+        Game.GetNetManager().SendProtocolToGS(memStream, REQ.REQ_GS_PVE_COMMIT_GROUND, 4);
         memStream = null;
         dataBuf = null;
     }
 
     public static void SendReqGetAward()
     {
-        Game.GetNetManager().SendProtocolToGS(null, (int)REQ.REQ_GS_PVE_AWARD, 4);
+        Game.GetNetManager().SendProtocolToGS(null, REQ.REQ_GS_PVE_AWARD, 4);
     }
     public static void SendReqGiveUpAward()
     {
-        Game.GetNetManager().SendProtocolToGS(null, (int)REQ.REQ_GS_PVE_GIVEUP_AWARD, 4);
+        Game.GetNetManager().SendProtocolToGS(null, REQ.REQ_GS_PVE_GIVEUP_AWARD, 4);
     }
 
 }

@@ -1148,8 +1148,8 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
                                 // instead of a skin id.
                                 if (heroFashion.ContainsKey(uids[i]))
                                 {
-                                    icon.GetComponent<UIIconManager>().SetStar((int)heroFashion[uids[i]].star, false);
-                                    icon.GetComponent<UIIconManager>().SetNewHeroLv((int)heroFashion[uids[i]].level);
+                                    icon.GetComponent<UIIconManager>().SetStar(heroFashion[uids[i]].star, false);
+                                    icon.GetComponent<UIIconManager>().SetNewHeroLv(heroFashion[uids[i]].level);
                                     icon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroFashion[uids[i]].evolveid);
                                     icon.GetComponent<UIIconManager>().SetHeroAwake((int)heroFashion[uids[i]].awakeLv);
                                     icon.GetComponent<UIIconManager>().SetArmsIcon((int)uids[i], (int)heroFashion[uids[i]].armsLv);
@@ -1214,8 +1214,8 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
 
                                 if (heroFashion.ContainsKey(uids[i]))
                                 {
-                                    icon.GetComponent<UIIconManager>().SetStar((int)heroFashion[uids[i]].star, false);
-                                    icon.GetComponent<UIIconManager>().SetNewHeroLv((int)heroFashion[uids[i]].level);
+                                    icon.GetComponent<UIIconManager>().SetStar(heroFashion[uids[i]].star, false);
+                                    icon.GetComponent<UIIconManager>().SetNewHeroLv(heroFashion[uids[i]].level);
                                     icon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroFashion[uids[i]].evolveid);
                                     icon.GetComponent<UIIconManager>().SetHeroAwake((int)heroFashion[uids[i]].awakeLv);
                                     icon.GetComponent<UIIconManager>().SetArmsIcon((int)uids[i], (int)heroFashion[uids[i]].armsLv);
@@ -1277,8 +1277,8 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
                                 icon.name = "Btn";
                                 if (heroFashion.ContainsKey(uids[i]))
                                 {
-                                    icon.GetComponent<UIIconManager>().SetStar((int)heroFashion[uids[i]].star, false);
-                                    icon.GetComponent<UIIconManager>().SetNewHeroLv((int)heroFashion[uids[i]].level);
+                                    icon.GetComponent<UIIconManager>().SetStar(heroFashion[uids[i]].star, false);
+                                    icon.GetComponent<UIIconManager>().SetNewHeroLv(heroFashion[uids[i]].level);
                                     icon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroFashion[uids[i]].evolveid);
                                     icon.GetComponent<UIIconManager>().SetHeroAwake((int)heroFashion[uids[i]].awakeLv);
                                     icon.GetComponent<UIIconManager>().SetArmsIcon((int)uids[i], (int)heroFashion[uids[i]].armsLv);
@@ -1343,8 +1343,8 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
                                 icon.name = "Btn";
                                 if (heroFashion.ContainsKey(uids[i]))
                                 {
-                                    icon.GetComponent<UIIconManager>().SetStar((int)heroFashion[uids[i]].star, false);
-                                    icon.GetComponent<UIIconManager>().SetNewHeroLv((int)heroFashion[uids[i]].level);
+                                    icon.GetComponent<UIIconManager>().SetStar(heroFashion[uids[i]].star, false);
+                                    icon.GetComponent<UIIconManager>().SetNewHeroLv(heroFashion[uids[i]].level);
                                     icon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroFashion[uids[i]].evolveid);
                                     icon.GetComponent<UIIconManager>().SetHeroAwake((int)heroFashion[uids[i]].awakeLv);
                                     icon.GetComponent<UIIconManager>().SetArmsIcon((int)uids[i], (int)heroFashion[uids[i]].armsLv);
@@ -1406,8 +1406,8 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
                                 icon.name = "Btn";
                                 if (heroFashion.ContainsKey(uids[i]))
                                 {
-                                    icon.GetComponent<UIIconManager>().SetStar((int)heroFashion[uids[i]].star, false);
-                                    icon.GetComponent<UIIconManager>().SetNewHeroLv((int)heroFashion[uids[i]].level);
+                                    icon.GetComponent<UIIconManager>().SetStar(heroFashion[uids[i]].star, false);
+                                    icon.GetComponent<UIIconManager>().SetNewHeroLv(heroFashion[uids[i]].level);
                                     icon.GetComponent<UIIconManager>().SetHeroAwake((int)heroFashion[uids[i]].awakeLv);
                                     icon.GetComponent<UIIconManager>().SetArmsIcon((int)uids[i], (int)heroFashion[uids[i]].armsLv);
                                     icon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroFashion[uids[i]].evolveid);
@@ -1467,8 +1467,8 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
 
                                 if (heroFashion.ContainsKey(uids[i]))
                                 {
-                                    icon.GetComponent<UIIconManager>().SetStar((int)heroFashion[uids[i]].star, false);
-                                    icon.GetComponent<UIIconManager>().SetNewHeroLv((int)heroFashion[uids[i]].level);
+                                    icon.GetComponent<UIIconManager>().SetStar(heroFashion[uids[i]].star, false);
+                                    icon.GetComponent<UIIconManager>().SetNewHeroLv(heroFashion[uids[i]].level);
                                     icon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroFashion[uids[i]].evolveid);
                                     icon.GetComponent<UIIconManager>().SetHeroAwake((int)heroFashion[uids[i]].awakeLv);
                                     icon.GetComponent<UIIconManager>().SetArmsIcon((int)uids[i], (int)heroFashion[uids[i]].armsLv);
@@ -1555,7 +1555,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
                             }
 
                             icon.name = "Btn";
-                            icon.GetComponent<UIIconManager>().SetStar((int)roleFashion.star, false);
+                            icon.GetComponent<UIIconManager>().SetStar(roleFashion.star, false);
                             icon.GetComponent<UIIconManager>().SetNewHeroLv(roleFashion.level);
                             icon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)roleFashion.evolveid);
                             icon.GetComponent<UIIconManager>().SetHeroAwake((int)roleFashion.awakeLv);
@@ -1775,12 +1775,12 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
             one.dwFormId = item.Key;
             one.dwTeamPower = 0;
             one.vecTeamHero = new NGReqSaveCamp();
-            one.vecTeamHero.id1 = (ulong)item.Value[0];
-            one.vecTeamHero.id2 = (ulong)item.Value[1];
-            one.vecTeamHero.id3 = (ulong)item.Value[2];
-            one.vecTeamHero.id4 = (ulong)item.Value[3];
-            one.vecTeamHero.id5 = (ulong)item.Value[4];
-            one.vecTeamHero.id6 = (ulong)item.Value[5];
+            one.vecTeamHero.id1 = item.Value[0];
+            one.vecTeamHero.id2 = item.Value[1];
+            one.vecTeamHero.id3 = item.Value[2];
+            one.vecTeamHero.id4 = item.Value[3];
+            one.vecTeamHero.id5 = item.Value[4];
+            one.vecTeamHero.id6 = item.Value[5];
 
             ng.stFightInfo.vecTeams.Add(one);
 

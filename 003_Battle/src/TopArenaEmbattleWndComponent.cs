@@ -524,12 +524,12 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                                         {
                                             obj = Game.GetResourceManager().GetIconByKey(obj, (int)a.dwFashionId, IconType.HeroIcon, 10, IconSize.Thick);
                                         }
-                                        obj.GetComponent<UIIconManager>().SetStar((int)a.star, false);
+                                        obj.GetComponent<UIIconManager>().SetStar(a.star, false);
                                         obj.GetComponent<UIIconManager>().SetNewHeroLv(a.level);
                                         obj.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)a.evolveid);
                                         obj.GetComponent<UIIconManager>().SetHeroAwake((int)a.awakeLv);
                                         obj.GetComponent<UIIconManager>().SetArmsIcon((int)a.dwFashionId, (int)a.armsLv);
-                                        obj.GetComponent<UIIconManager>().SetPlayerIcon((int)a.dwFashionId, (int)data.showInfo.campTitle);
+                                        obj.GetComponent<UIIconManager>().SetPlayerIcon((int)a.dwFashionId, data.showInfo.campTitle);
                                         obj.GetComponent<UIIconManager>().icon.transform.localRotation = new Quaternion(0, 180, 0, 0);
                                         obj.transform.parent = efpOneEnemy[i].transform;
                                         obj.transform.localPosition = Vector3.zero;
@@ -639,12 +639,12 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                                     {
                                         obj = Game.GetResourceManager().GetIconByKey(obj, (int)a.dwFashionId, IconType.HeroIcon, 10, IconSize.Thick);
                                     }
-                                    obj.GetComponent<UIIconManager>().SetStar((int)a.star, false);
+                                    obj.GetComponent<UIIconManager>().SetStar(a.star, false);
                                     obj.GetComponent<UIIconManager>().SetNewHeroLv(a.level);
                                     obj.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)a.evolveid);
                                     obj.GetComponent<UIIconManager>().SetHeroAwake((int)a.awakeLv);
                                     obj.GetComponent<UIIconManager>().SetArmsIcon((int)a.tid, (int)a.armsLv);
-                                    obj.GetComponent<UIIconManager>().SetPlayerIcon((int)a.dwFashionId, (int)data.showInfo.campTitle);
+                                    obj.GetComponent<UIIconManager>().SetPlayerIcon((int)a.dwFashionId, data.showInfo.campTitle);
                                     obj.GetComponent<UIIconManager>().icon.transform.localRotation = new Quaternion(0, 180, 0, 0);
                                     obj.transform.parent = efpMoreEnemy[i].transform;
                                     obj.transform.localPosition = Vector3.zero;
@@ -778,12 +778,12 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                                     {
                                         obj = Game.GetResourceManager().GetIconByKey(obj, (int)a.dwFashionId, IconType.HeroIcon, 10, IconSize.Thick);
                                     }
-                                    obj.GetComponent<UIIconManager>().SetStar((int)a.star, false);
+                                    obj.GetComponent<UIIconManager>().SetStar(a.star, false);
                                     obj.GetComponent<UIIconManager>().SetNewHeroLv(a.level);
                                     obj.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)a.evolveid);
                                     obj.GetComponent<UIIconManager>().SetHeroAwake((int)a.awakeLv);
                                     obj.GetComponent<UIIconManager>().SetArmsIcon((int)a.tid, (int)a.armsLv);
-                                    obj.GetComponent<UIIconManager>().SetPlayerIcon((int)a.dwFashionId, (int)data.showInfo.campTitle);
+                                    obj.GetComponent<UIIconManager>().SetPlayerIcon((int)a.dwFashionId, data.showInfo.campTitle);
                                     obj.GetComponent<UIIconManager>().icon.transform.localRotation = new Quaternion(0, 180, 0, 0);
                                     obj.transform.parent = efpMoreEnemy[i].transform;
                                     obj.transform.localPosition = Vector3.zero;
@@ -998,13 +998,13 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
             goIcon.name = "Btn";
             goIcon.transform.parent = go.transform;
             goIcon.transform.localScale = Vector3.one;
-            goIcon.GetComponent<UIIconManager>().SetNewHeroLv((int)enmeyInfo.level);
+            goIcon.GetComponent<UIIconManager>().SetNewHeroLv(enmeyInfo.level);
             go.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)enmeyInfo.evolveid);
             go.GetComponent<UIIconManager>().SetHeroAwake((int)enmeyInfo.awakeLv);
             go.GetComponent<UIIconManager>().SetArmsIcon((int)enmeyInfo.dwFashionId, (int)enmeyInfo.armsLv);
             goIcon.GetComponent<UIIconManager>().icon.transform.localRotation = new Quaternion(0, 180, 0, 0);
             goIcon.GetComponent<BoxCollider>().enabled = false;
-            goIcon.GetComponent<UIIconManager>().SetStar((int)enmeyInfo.star, false);
+            goIcon.GetComponent<UIIconManager>().SetStar(enmeyInfo.star, false);
         }
         return go;
     }
@@ -1354,7 +1354,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         {
             goIcon = Game.GetResourceManager().GetIconByKey(goIcon, (int)info.heroBase.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
         }
-        goIcon.GetComponent<UIIconManager>().SetPlayerIcon((int)info.heroBase.SkinID, (int)CampProxy.mLastSelfRank);
+        goIcon.GetComponent<UIIconManager>().SetPlayerIcon((int)info.heroBase.SkinID, CampProxy.mLastSelfRank);
         goIcon.transform.parent = item.transform;
         goIcon.transform.localPosition = Vector3.zero;
         goIcon.transform.localScale = Vector3.one;
@@ -1774,7 +1774,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         // list.
         int i = 0;
         int j = 0;
-        if (go.GetComponent<EmbattleFormationPos>() as EmbattleFormationPos != null && go.GetComponent<EmbattleFormationPos>().muid != 0)
+        if (go.GetComponent<EmbattleFormationPos>() != null && go.GetComponent<EmbattleFormationPos>().muid != 0)
         {
             Game.GetAudioManager().PlayUIAudio(700014, 0);
             if (embattleFightType == TopArenaProxy.FightType.one)
@@ -1843,7 +1843,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         }
         // HeroPos finds the cell's 1-based slot from currentEmbattlePos. Each branch clears that
         // entry last, so every HeroPos call in the branch still finds the hero.
-        if (go.GetComponent<UI_EmbattleHeroItem>() as UI_EmbattleHeroItem != null)
+        if (go.GetComponent<UI_EmbattleHeroItem>() != null)
         {
             Debug.Log(go.GetComponent<UI_EmbattleHeroItem>().uid);
             Game.GetAudioManager().PlayUIAudio(1001, 0);
@@ -1945,7 +1945,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         // Instantiates an active copy of the heroItem template with no parent set; callers parent
         // and position it.
         GameObject go = null;
-        go = GameObject.Instantiate(heroItem.gameObject) as GameObject;
+        go = GameObject.Instantiate(heroItem.gameObject);
         go.SetActive(true);
         return go;
     }
@@ -2548,7 +2548,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         ulong[] heros = currentEmbattlePos[(uint)embattleType];
             if (!IsEmbattleNull(heros))
             {
-                SetTroop((EmbattleTroops)embattleTroop + 1);
+                SetTroop(embattleTroop + 1);
             }
             else
             {

@@ -16,7 +16,7 @@ public class TopArenaEndWnd : BaseWnd
     protected override void OnOpen(object transData)
     {
         base.OnOpen(transData);
-        mLeagueEndTypeComp = (TopArenaEndWndComponent)WndRootGameobject.GetComponent<TopArenaEndWndComponent>();
+        mLeagueEndTypeComp = WndRootGameobject.GetComponent<TopArenaEndWndComponent>();
         if(transData != null)
         {
             // bool.Parse accepts only "True" or "False" text, in any letter case and with

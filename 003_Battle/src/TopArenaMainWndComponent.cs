@@ -249,7 +249,7 @@ public class TopArenaMainWndComponent :MonoBehaviour {
 		foreach (KeyValuePair<int,PeakArenaReward> kc in DBStore.instance.PeakArenaRewardDic()) {
 			if (kc.Value.RewardsType==DBStore.instance.getPeakArena((int)info.byZoneId).Divisiontype) {
 				one=kc.Value.RewardPerHour;
-				if (kc.Value.Rank>=(uint)info.dwUserRank) {
+				if (kc.Value.Rank>=info.dwUserRank) {
 					break;
 				}
 			}
@@ -631,7 +631,7 @@ public class TopArenaMainWndComponent :MonoBehaviour {
 			itemCoinCollectInfo.pos=herSP.transform.position;
 			itemCoinCollectInfo.localScale=Vector3.one;
 			itemCoinCollectInfo.type=1;
-			itemCoinCollectInfo.count=(int)selfInfo.dwPointCanAward;
+			itemCoinCollectInfo.count=selfInfo.dwPointCanAward;
 			itemCoinCollect.collects.Add(itemCoinCollectInfo);
 			itemCoinCollect.useItemPos=true;
 			itemCoinCollect.playItemScale=false;

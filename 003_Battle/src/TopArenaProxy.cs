@@ -110,19 +110,19 @@ public class TopArenaProxy : NetProxy
     //通信消息列表
     private List<int> mListMSGInitersts = new List<int>()
     {
-        (int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_SELF_INFO,
-        (int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_TEAM_INFO,
-        (int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_SAVE_TEAM_INFO,
-        (int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_TARGET,
-        (int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_FIGHT_TARGET,
-        (int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_RAMK,
-        (int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_FIGHT_LOG,
-        (int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_SAVE_SELF_NOTIFY,
-        (int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_FIGHT_REPORT,
-        (int)PB.sys.CsCode.MSG_NG_ACK_ROLE_FORMS_INFO,//获取被攻击对方的信息
-        (int)PB.sys.CsCode.MSG_NG_ACK_ROLE_SHOW_INFO_LIST,
-        (int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_BUY_COUNT,
-        (int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_HEROCION,
+        PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_SELF_INFO,
+        PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_TEAM_INFO,
+        PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_SAVE_TEAM_INFO,
+        PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_TARGET,
+        PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_FIGHT_TARGET,
+        PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_RAMK,
+        PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_FIGHT_LOG,
+        PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_SAVE_SELF_NOTIFY,
+        PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_FIGHT_REPORT,
+        PB.sys.CsCode.MSG_NG_ACK_ROLE_FORMS_INFO,//获取被攻击对方的信息
+        PB.sys.CsCode.MSG_NG_ACK_ROLE_SHOW_INFO_LIST,
+        PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_BUY_COUNT,
+        PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_HEROCION,
     };
 
     public override IList<int> ListMSGInterests()
@@ -141,7 +141,7 @@ public class TopArenaProxy : NetProxy
         int protocol = notification.ID;
         switch (protocol)
         {
-            case (int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_SELF_INFO:     //自己的信息
+            case PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_SELF_INFO:     //自己的信息
                 {
                     if (data.head.uMsgErrno != 0)
                     {   // 协议错误处理
@@ -149,7 +149,7 @@ public class TopArenaProxy : NetProxy
                     }
                     HandleTopArenaSelfInfo(data);
                 }break;
-            case (int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_TEAM_INFO:     // 布阵
+            case PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_TEAM_INFO:     // 布阵
                 {
                     if (data.head.uMsgErrno != 0)
                     {   // 协议错误处理
@@ -157,7 +157,7 @@ public class TopArenaProxy : NetProxy
                     }
                     HandleTopArenaTeamInfo(data);
                 } break;
-            case (int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_SAVE_TEAM_INFO:        //修改布阵数据
+            case PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_SAVE_TEAM_INFO:        //修改布阵数据
                 {
                     if (data.head.uMsgErrno != 0)
                     {   // 协议错误处理
@@ -165,7 +165,7 @@ public class TopArenaProxy : NetProxy
                     }
                     HandleTopArenaSaveTeamInfo(data);
                 } break;
-            case (int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_TARGET:        // 候选目标
+            case PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_TARGET:        // 候选目标
                 {
                     if (data.head.uMsgErrno != 0)
                     {   // 协议错误处理
@@ -173,7 +173,7 @@ public class TopArenaProxy : NetProxy
                     }
                     HandleTopArenaTarget(data);
                 } break;
-            case (int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_FIGHT_TARGET:      //开始战斗
+            case PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_FIGHT_TARGET:      //开始战斗
                 {
                     if (data.head.uMsgErrno != 0)
                     {   
@@ -186,7 +186,7 @@ public class TopArenaProxy : NetProxy
                     HandleTopArenaFightTarget(data);
                 }
                 break;
-            case (int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_RAMK:      //排行
+            case PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_RAMK:      //排行
                 {
                     if (data.head.uMsgErrno != 0)
                     {   // 协议错误处理
@@ -195,7 +195,7 @@ public class TopArenaProxy : NetProxy
                     HandleTopArenaRank(data);
                 }
                 break;
-            case (int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_FIGHT_LOG:     // 战报
+            case PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_FIGHT_LOG:     // 战报
                 {
                     if (data.head.uMsgErrno != 0)
                     {   // 协议错误处理
@@ -204,7 +204,7 @@ public class TopArenaProxy : NetProxy
                     HandleTopArenaFightLog(data);
                 }
                 break;
-            case (int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_SAVE_SELF_NOTIFY:     // 保存自己宣言 返回
+            case PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_SAVE_SELF_NOTIFY:     // 保存自己宣言 返回
                 {
                     if (data.head.uMsgErrno != 0)
                     {   // 协议错误处理
@@ -213,7 +213,7 @@ public class TopArenaProxy : NetProxy
                     HandleTopArenaSaveSelfNotify(data);
                 }
                 break;
-            case (int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_FIGHT_REPORT:      //战斗战报
+            case PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_FIGHT_REPORT:      //战斗战报
                 {
                     if (data.head.uMsgErrno != 0)
                     {   // 协议错误处理
@@ -222,7 +222,7 @@ public class TopArenaProxy : NetProxy
                     HandleTopArenaFightReport(data);
                 }
                 break;
-            case (int)PB.sys.CsCode.MSG_NG_ACK_ROLE_FORMS_INFO:      //具体阵型
+            case PB.sys.CsCode.MSG_NG_ACK_ROLE_FORMS_INFO:      //具体阵型
                 {
                     if (data.head.uMsgErrno != 0)
                     {   // 协议错误处理
@@ -231,7 +231,7 @@ public class TopArenaProxy : NetProxy
                     HandleFormInfo(data);
                 }
                 break;
-            case (int)PB.sys.CsCode.MSG_NG_ACK_ROLE_SHOW_INFO_LIST:
+            case PB.sys.CsCode.MSG_NG_ACK_ROLE_SHOW_INFO_LIST:
                 {
                     if (data.head.uMsgErrno != 0)
                     {   // 协议错误处理
@@ -240,7 +240,7 @@ public class TopArenaProxy : NetProxy
                     HandleShowInfo(data);
                 }
                 break;
-            case (int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_HEROCION:      // 获得元宝返回
+            case PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_HEROCION:      // 获得元宝返回
                 {
                     if (data.head.uMsgErrno != 0)
                     {   // 协议错误处理
@@ -252,9 +252,9 @@ public class TopArenaProxy : NetProxy
                         recyclingProxy.SetFlyGift(itemCoinCollect1);
                     }
                     m_TopArenaSelfInfo.dwPointCanAward = 0;
-                    this.SendNotification((int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_HEROCION);
+                    this.SendNotification(PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_HEROCION);
                 } break;
-            case (int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_BUY_COUNT:     // 购买次数返回
+            case PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_BUY_COUNT:     // 购买次数返回
                 {
                     if (data.head.uMsgErrno != 0)
                     {   // 协议错误处理
@@ -278,7 +278,7 @@ public class TopArenaProxy : NetProxy
         byFightType = (FightType)msgData.byFightType;
         canCount = msgData.canUseCount;
         buyCount = msgData.hadBuyCount;
-        this.SendNotification((int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_SELF_INFO);
+        this.SendNotification(PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_SELF_INFO);
     }
 
     // 布阵信息反馈
@@ -297,7 +297,7 @@ public class TopArenaProxy : NetProxy
                 m_TopArenateamInfoDic.Add((FightType)msgData.vecTeamInfo[i].byFightType, msgData.vecTeamInfo[i]);
             }
         }
-        this.SendNotification((int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_TEAM_INFO);
+        this.SendNotification(PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_TEAM_INFO);
     }
 
     // 布阵信息保存反馈
@@ -327,7 +327,7 @@ public class TopArenaProxy : NetProxy
                 }
             }
         }
-        this.SendNotification((int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_SAVE_TEAM_INFO);
+        this.SendNotification(PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_SAVE_TEAM_INFO);
     }
     public static bool TopArenaTroopsHide(int type, int rank, int troop)
     {
@@ -544,7 +544,7 @@ public class TopArenaProxy : NetProxy
     private void HandleTopArenaSaveSelfNotify(NetEventData data)
     {
         m_TopArenaSelfInfo.strSelfNotify = m_SelfNotify;
-        this.SendNotification((int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_SAVE_SELF_NOTIFY);
+        this.SendNotification(PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_SAVE_SELF_NOTIFY);
     }
     static uint mdwIndex = 0;//保存战斗数据id，注入战斗用
     // 战斗战报
@@ -620,7 +620,7 @@ public class TopArenaProxy : NetProxy
                     m_TargetInfoDic[msgData.vecShowInfoWithForms[i].dwUserId].showInfo = msgData.vecShowInfoWithForms[i].showInfo;
                 }
             }
-            this.SendNotification((int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_TARGET);
+            this.SendNotification(PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_TARGET);
         }
         if (msgData.dwSessionId == 56325)//排行
         {
@@ -635,7 +635,7 @@ public class TopArenaProxy : NetProxy
                     }
                 }
             }
-            this.SendNotification((int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_RAMK);
+            this.SendNotification(PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_RAMK);
         }
         if (msgData.dwSessionId == 56322)//战报
         {
@@ -649,7 +649,7 @@ public class TopArenaProxy : NetProxy
                     }
                 }
             }
-            this.SendNotification((int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_FIGHT_LOG);
+            this.SendNotification(PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_FIGHT_LOG);
         }
         if (msgData.dwSessionId == 56326)//保存布阵
         {
@@ -661,7 +661,7 @@ public class TopArenaProxy : NetProxy
                     m_TargetInfoDic[msgData.vecShowInfoWithForms[j].dwUserId].showInfo = msgData.vecShowInfoWithForms[j].showInfo;//showInfo;
                 }
             }
-            this.SendNotification((int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_SAVE_TEAM_INFO);
+            this.SendNotification(PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_SAVE_TEAM_INFO);
         }
         if (msgData.dwSessionId == 56327)
         {
@@ -699,7 +699,7 @@ public class TopArenaProxy : NetProxy
                             }
                         }
                     }
-                    this.SendNotification((int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_FIGHT_LOG);
+                    this.SendNotification(PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_FIGHT_LOG);
                 }
                 break;
             case 56321: // 排行
@@ -714,7 +714,7 @@ public class TopArenaProxy : NetProxy
                             }
                         }
                     }
-                    this.SendNotification((int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_RAMK);
+                    this.SendNotification(PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_RAMK);
 
                 }
                 break;
@@ -729,7 +729,7 @@ public class TopArenaProxy : NetProxy
 
         buyCount = buyCount + msgData.buycount;
         canCount = canCount +msgData.buycount;
-        this.SendNotification((int)PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_BUY_COUNT);
+        this.SendNotification(PB.sys.CsCode.MSG_NG_ACK_TOP_ARENA_BUY_COUNT);
     }
 
     #endregion
@@ -737,7 +737,7 @@ public class TopArenaProxy : NetProxy
     // 自己信息
     public static void SendReqTopArenaSelfInfo()
     {
-        Game.GetNetManager().SendProtocolToGS(null, 56321, (int)PB.sys.System.TOP_ARENA);
+        Game.GetNetManager().SendProtocolToGS(null, 56321, PB.sys.System.TOP_ARENA);
     }
 
     // 布阵信息请求
@@ -750,7 +750,7 @@ public class TopArenaProxy : NetProxy
         }
 
         MemoryStream pStream = CommonFunc.GetMSGStream<NGTopArenaReqTeamInfo>(msgData);
-        Game.GetNetManager().SendProtocolToGS(pStream, 56323, (int)PB.sys.System.TOP_ARENA);
+        Game.GetNetManager().SendProtocolToGS(pStream, 56323, PB.sys.System.TOP_ARENA);
         msgData = null;
         pStream = null;
     }
@@ -767,7 +767,7 @@ public class TopArenaProxy : NetProxy
         }
 
         MemoryStream pStream = CommonFunc.GetMSGStream<NGTopArenaReqSaveTeamInfo>(msgData);
-        Game.GetNetManager().SendProtocolToGS(pStream, 56325, (int)PB.sys.System.TOP_ARENA);
+        Game.GetNetManager().SendProtocolToGS(pStream, 56325, PB.sys.System.TOP_ARENA);
         msgData = null;
         pStream = null;
     }
@@ -778,7 +778,7 @@ public class TopArenaProxy : NetProxy
         NGTopArenaReqTarget msgData = new NGTopArenaReqTarget();
         msgData.byUpgradeFight = byUpgradeFight;
         MemoryStream pStream = CommonFunc.GetMSGStream<NGTopArenaReqTarget>(msgData);
-        Game.GetNetManager().SendProtocolToGS(pStream, 56327, (int)PB.sys.System.TOP_ARENA);
+        Game.GetNetManager().SendProtocolToGS(pStream, 56327, PB.sys.System.TOP_ARENA);
         msgData = null;
         pStream = null;
     }
@@ -790,7 +790,7 @@ public class TopArenaProxy : NetProxy
         msgData = target;
         m_target = target;
         MemoryStream pStream = CommonFunc.GetMSGStream<NGTopArenaReqFightTarget>(msgData);
-        Game.GetNetManager().SendProtocolToGS(pStream, 56329, (int)PB.sys.System.TOP_ARENA);
+        Game.GetNetManager().SendProtocolToGS(pStream, 56329, PB.sys.System.TOP_ARENA);
         msgData = null;
         pStream = null;
     }
@@ -802,7 +802,7 @@ public class TopArenaProxy : NetProxy
         msgData.dwCurrentPage = dwCurrentPage;
         msgData.byZoneId = byZoneId;
         MemoryStream pStream = CommonFunc.GetMSGStream<NGTopArenaReqRank>(msgData);
-        Game.GetNetManager().SendProtocolToGS(pStream, 56331, (int)PB.sys.System.TOP_ARENA);
+        Game.GetNetManager().SendProtocolToGS(pStream, 56331, PB.sys.System.TOP_ARENA);
         msgData = null;
         pStream = null;
     }
@@ -810,7 +810,7 @@ public class TopArenaProxy : NetProxy
     // 战报请求
     public static void SendReqTopArenaFightLog()
     {
-        Game.GetNetManager().SendProtocolToGS(null, 56333, (int)PB.sys.System.TOP_ARENA);
+        Game.GetNetManager().SendProtocolToGS(null, 56333, PB.sys.System.TOP_ARENA);
     }
 
     // 保存自己宣言 请求
@@ -821,7 +821,7 @@ public class TopArenaProxy : NetProxy
         TopArenaReqSaveSelfNotify msgData = new TopArenaReqSaveSelfNotify();
         msgData.strSelfNotify = strSelfNotify;
         MemoryStream pStream = CommonFunc.GetMSGStream<TopArenaReqSaveSelfNotify>(msgData);
-        Game.GetNetManager().SendProtocolToGS(pStream, 56337, (int)PB.sys.System.TOP_ARENA);
+        Game.GetNetManager().SendProtocolToGS(pStream, 56337, PB.sys.System.TOP_ARENA);
         msgData = null;
         pStream = null;
     }
@@ -833,7 +833,7 @@ public class TopArenaProxy : NetProxy
         mdwIndex = dwIndex;
         msgData.dwIndex = dwIndex;
         MemoryStream pStream = CommonFunc.GetMSGStream<NGTopArenaReqFightReport>(msgData);
-        Game.GetNetManager().SendProtocolToGS(pStream, 56339, (int)PB.sys.System.TOP_ARENA);
+        Game.GetNetManager().SendProtocolToGS(pStream, 56339, PB.sys.System.TOP_ARENA);
         msgData = null;
         pStream = null;
     }
@@ -849,7 +849,7 @@ public class TopArenaProxy : NetProxy
             msgData.vecUserId.Add(forms[i]);
         }
         MemoryStream pStream = CommonFunc.GetMSGStream<NGReqRoleFormsInfo>(msgData);
-        Game.GetNetManager().SendProtocolToGS(pStream, 45577, (int)PB.sys.System.TOP_ARENA);
+        Game.GetNetManager().SendProtocolToGS(pStream, 45577, PB.sys.System.TOP_ARENA);
         msgData = null;
         pStream = null;
     }
@@ -858,7 +858,7 @@ public class TopArenaProxy : NetProxy
      {
         NGReqTopArenaBuyFightCount msgData;
         MemoryStream pStream = CommonFunc.GetMSGStream<NGReqTopArenaBuyFightCount>(new NGReqTopArenaBuyFightCount { buycount = count });
-        Game.GetNetManager().SendProtocolToGS(pStream, 56343, (int)PB.sys.System.TOP_ARENA);
+        Game.GetNetManager().SendProtocolToGS(pStream, 56343, PB.sys.System.TOP_ARENA);
         msgData = null;
         pStream = null;
      }
@@ -868,7 +868,7 @@ public class TopArenaProxy : NetProxy
     {
         itemCoinCollect1 = itemCoinCollect;
 
-        Game.GetNetManager().SendProtocolToGS(null, 56341, (int)PB.sys.System.TOP_ARENA);
+        Game.GetNetManager().SendProtocolToGS(null, 56341, PB.sys.System.TOP_ARENA);
     }
     #endregion
 }
