@@ -181,6 +181,6 @@ public class TopPVPRecordItem : MonoBehaviour
     {
         Game.GetAudioManager().PlayUIAudio(1001, 0f);
         // Asks the server for the report of this fight by its log index.
-        TopArenaProxy.SendReqTopArenaFightReport((uint)logdata.fightLog.dwIndex);
+        TopArenaProxy.SendReqTopArenaFightReport(logdata.fightLog.dwIndex);
     }
 }

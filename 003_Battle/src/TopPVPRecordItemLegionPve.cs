@@ -29,13 +29,13 @@ public class TopPVPRecordItemLegionPve : MonoBehaviour {
 		m_level.text="[b]"+data.level;
 		m_damTimes.text=Game.GetLanguageByKey("GuildDungeonRule0011");
 		
-		GuildDungeonSpot spot=DBStore.instance.getGuildDungeonSpot((int)data.spotid);
+		GuildDungeonSpot spot=DBStore.instance.getGuildDungeonSpot(data.spotid);
 		if(spot!=null)
 		{
 			m_nodeName.text=Game.GetLanguageByKey(spot.SpotName);
 		}
 
-		ShowIcon(m_icon, (int)data.picid, IconType.HeroIcon, 1, (int)data.camptitleid, 0.55f);
+		ShowIcon(m_icon, data.picid, IconType.HeroIcon, 1, data.camptitleid, 0.55f);
 		
 		// The first loop fills stars 0 to stars-1 and the second empties stars 4 down to stars, so
 		// m_starList needs five sprites. For example, with stars = 3, indices 0 to 2 are filled

@@ -52,7 +52,7 @@ public class TopPVPRivalDetail : MonoBehaviour {
 	public void InitDetail(TopArenaProxy.TopArenaTargetData data,int type,int zoneId) 
 	{
 		zoneID = zoneId;
-		ShowIcon(m_icon, (int)data.showInfo.avatarId, IconType.HeroIcon, 1, 0.85f, null, (int)data.showInfo.campTitle);
+		ShowIcon(m_icon, (int)data.showInfo.avatarId, IconType.HeroIcon, 1, 0.85f, null, data.showInfo.campTitle);
 		m_name.text ="[b]"+data.showInfo.roleName;
 		m_rank.text = "[b]" + data.targetInfo.dwRank;
 		m_wins.text = "[b]" + data.targetInfo.dwVictoryNum;
@@ -195,7 +195,7 @@ public class TopPVPRivalDetail : MonoBehaviour {
 			icon.name = "IconPrefab(Clone)";
 			if (heroinfo != null)
 			{
-				iconNGUI.GetComponent<UIIconManager>().SetStar((int)heroinfo.star, false);
+				iconNGUI.GetComponent<UIIconManager>().SetStar(heroinfo.star, false);
 			    iconNGUI.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroinfo.evolveid);
 				iconNGUI.GetComponent<UIIconManager>().SetHeroAwake((int)heroinfo.awakeLv);
 				iconNGUI.GetComponent<UIIconManager>().SetArmsIcon((int)heroinfo.tid,(int)heroinfo.armsLv);
@@ -295,7 +295,7 @@ public class TopPVPRivalDetail : MonoBehaviour {
 				UISprite bg=PublicFunction.GetComponentByLocalPath<UISprite> (iconHideObj.gameObject, "BG");
 				heroIcon.gameObject.SetActive(false);
 				bg.spriteName="SG2_UI_Meiwujiang";
-				((Transform)iconHideObj).gameObject.SetActive(true);
+				iconHideObj.gameObject.SetActive(true);
 			}
 		}
 	}
@@ -363,7 +363,7 @@ public class TopPVPRivalDetail : MonoBehaviour {
 				UISprite bg=PublicFunction.GetComponentByLocalPath<UISprite> (hideObj.gameObject, "BG");
 				heroIcon.gameObject.SetActive(true);
 				bg.spriteName = "Sanguo_UI_BFuben_bzbk";
-				((Transform)hideObj).gameObject.SetActive(true);
+				hideObj.gameObject.SetActive(true);
 			}
 		}
 	}
@@ -377,8 +377,8 @@ public class TopPVPRivalDetail : MonoBehaviour {
 	private void HeroProperty(int dataID, Transform property, bool ishide)
 	{
 		property.gameObject.SetActive(true);
-		UILabel damage = (UILabel)PublicFunction.GetComponentByLocalPath<UILabel>(property.gameObject, "BattlePower");
-		UILabel line = (UILabel)PublicFunction.GetComponentByLocalPath<UILabel>(property.gameObject, "BattleSpeed");
+		UILabel damage = PublicFunction.GetComponentByLocalPath<UILabel>(property.gameObject, "BattlePower");
+		UILabel line = PublicFunction.GetComponentByLocalPath<UILabel>(property.gameObject, "BattleSpeed");
 		// A hidden lineup shows "? ? ?" in place of its power and speed.
 		if (!ishide)
 		{
@@ -390,7 +390,7 @@ public class TopPVPRivalDetail : MonoBehaviour {
 			damage.GetComponent<UILabel>().text = "[b] ? ? ?";
 			line.GetComponent<UILabel>().text = "[b] ? ? ?";
 		}
-		UISprite totalRank = (UISprite)PublicFunction.GetComponentByLocalPath<UISprite>(property.gameObject, "RankSprite");
+		UISprite totalRank = PublicFunction.GetComponentByLocalPath<UISprite>(property.gameObject, "RankSprite");
 		// The rank sprite follows the team number, so dataID 0 uses "SG_UI_BTOPPVP_1".
 		totalRank.spriteName = "SG_UI_BTOPPVP_" + (dataID + 1).ToString();
 	}
@@ -411,7 +411,7 @@ public class TopPVPRivalDetail : MonoBehaviour {
 			GameObject iconClone;
 			Transform hideObj;
 			InstanIcon(iconList, iconObj, out iconClone, out hideObj, i, 85);
-			UISprite troops=(UISprite)PublicFunction.GetComponentByLocalPath<UISprite>(iconClone,"troops");
+			UISprite troops=PublicFunction.GetComponentByLocalPath<UISprite>(iconClone,"troops");
 			troops.spriteName="SG_UI_BTOPPVP_"+(i+1).ToString();
 			troops.gameObject.SetActive(true);
 			if(!TopArenaProxy.TopArenaTroopsHide(zoneID,rank,i+1))
@@ -444,7 +444,7 @@ public class TopPVPRivalDetail : MonoBehaviour {
 	{
 		// Clones the slot template under iconList at x = i*sum with unit scale. Its "Hide" child
 		// starts inactive, so callers turn it on only for masked or empty slots.
-		icon = Instantiate(iconObj.gameObject) as GameObject;
+		icon = Instantiate(iconObj.gameObject);
 		hideObj = PublicFunction.GetComponentByLocalPath<Transform>(icon, "Hide");
 		icon.transform.parent = iconList.transform;
 		icon.transform.localPosition = Vector3.zero + new Vector3((float)(i * sum), 0, 0);

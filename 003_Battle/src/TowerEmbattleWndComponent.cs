@@ -218,7 +218,7 @@ public class TowerEmbattleWndComponent : MonoBehaviour
 		{
 			if (!bools[i])
 			{
-				var clone = GameObject.Instantiate(cloneObject) as GameObject;
+				var clone = GameObject.Instantiate(cloneObject);
 				clone.transform.parent = cloneObject.transform.parent;
 				// Clone i sits i + 1 spacings right of the template: with spacing 120, Item0 is
 				// 120 from the template and Item3 is 480.
@@ -493,7 +493,7 @@ public class TowerEmbattleWndComponent : MonoBehaviour
 	GameObject EmbattleHeroItem(int tid)
 	{
 		GameObject obj = null;
-		obj = GameObject.Instantiate(heroItem.gameObject) as GameObject;
+		obj = GameObject.Instantiate(heroItem.gameObject);
 		obj.SetActive(true);
 		return obj;
 	}
@@ -574,7 +574,7 @@ public class TowerEmbattleWndComponent : MonoBehaviour
         {
             Game.GetAudioManager().PlayUIAudio(1002);
             sum = MaxSum;
-			((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification((int)WndMsgID.WND_MSG_CLIENT_POP_TEXT, Game.GetLanguageByKey("TowerTitle00021"));
+			((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(WndMsgID.WND_MSG_CLIENT_POP_TEXT, Game.GetLanguageByKey("TowerTitle00021"));
             return;
         }
 	    Game.GetAudioManager().PlayUIAudio(700013);
@@ -694,7 +694,7 @@ public class TowerEmbattleWndComponent : MonoBehaviour
         SanGuo.DB.Hero _heroDB = SanGuo.DB.DBStore.instance.getHero(uid);
         var fr = SanGuo.DB.DBStore.instance.getFormRestrict(31);
 
-        ((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification((int)WndMsgID.WND_MSG_CLIENT_POP_TEXT, Game.GetLanguageByKey("FormRestrict100001",
+        ((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(WndMsgID.WND_MSG_CLIENT_POP_TEXT, Game.GetLanguageByKey("FormRestrict100001",
         Game.GetLanguageByKey(fr.Langrage),
         heroCountMeet(_heroDB.HeroID).count,
         Game.GetLanguageByKey(CommonDefine.SetJobTips(_heroDB.Job))));
@@ -1081,11 +1081,11 @@ public class TowerEmbattleWndComponent : MonoBehaviour
             // FightsSetId and monsterNum.
             BattleScene bs = Game.GetScenesManager().GetBattleScene();
             //队伍不能为空
-            bs.EnterStarFight(proxy.mGetStarBaseInfo.unCurLayer, (uint)tower.FightsSetId, (uint)skill, heros, (uint)monsterNum);
+            bs.EnterStarFight(proxy.mGetStarBaseInfo.unCurLayer, (uint)tower.FightsSetId, (uint)skill, heros, monsterNum);
         }
         else
         {
-            ((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification((int)WndMsgID.WND_MSG_CLIENT_POP_TEXT, Game.GetLanguageByKey("Des0xDC15"));
+            ((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(WndMsgID.WND_MSG_CLIENT_POP_TEXT, Game.GetLanguageByKey("Des0xDC15"));
         }
     }
 }

@@ -95,7 +95,7 @@ public class TreasureDrawCardWndComponent : MonoBehaviour {
         }
 
         //新的播放开宝箱动画
-        treasureObj = UnityEngine.Object.Instantiate(treasureAnimObj) as GameObject;
+        treasureObj = UnityEngine.Object.Instantiate(treasureAnimObj);
         Transform treasureObjectTransform = treasureObj.transform;
         treasureObjectTransform.parent = treasureState.transform.parent;
         treasureObj.transform.localPosition = treasureState.transform.localPosition;

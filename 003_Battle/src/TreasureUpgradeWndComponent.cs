@@ -564,7 +564,7 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
             item=currentTr.gameObject;
         }
         else{
-            item = UnityEngine.Object.Instantiate(obj.gameObject) as GameObject;
+            item = UnityEngine.Object.Instantiate(obj.gameObject);
         }
         item.transform.parent = ObjPar;
         item.transform.localScale = Vector3.one;
@@ -589,7 +589,7 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
             }
             else
             {
-                nextitem = UnityEngine.Object.Instantiate(obj.gameObject) as GameObject;
+                nextitem = UnityEngine.Object.Instantiate(obj.gameObject);
             }
             nextitem.gameObject.SetActive(true);
             nextitem.transform.parent = ObjPar;
@@ -634,7 +634,7 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
                 }
                 else
                 {
-                    GameObject itemtext0 = UnityEngine.Object.Instantiate(valueObj.gameObject) as GameObject;
+                    GameObject itemtext0 = UnityEngine.Object.Instantiate(valueObj.gameObject);
                     label = itemtext0.GetComponent<UILabel>();
                 }
 
@@ -660,7 +660,7 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
             }
             else
             {
-               GameObject itemtext = UnityEngine.Object.Instantiate(valueObj.gameObject) as GameObject;
+               GameObject itemtext = UnityEngine.Object.Instantiate(valueObj.gameObject);
                 label = itemtext.GetComponent<UILabel>();
             }
  
@@ -707,7 +707,7 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
                 }
                 else
                 {
-                    item = (UnityEngine.Object.Instantiate(obj.gameObject) as GameObject).transform;
+                    item = UnityEngine.Object.Instantiate(obj.gameObject).transform;
                 }
                 item.gameObject.SetActive(true);
                 item.name=i.ToString();
@@ -726,7 +726,7 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
                 }
                 else
                 {
-                    item = (UnityEngine.Object.Instantiate(obj.gameObject) as GameObject).transform;
+                    item = UnityEngine.Object.Instantiate(obj.gameObject).transform;
                 }
                 item.name = i.ToString();
                 item.gameObject.SetActive(true);

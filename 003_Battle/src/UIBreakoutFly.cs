@@ -34,7 +34,7 @@ public class UIBreakoutFly : MonoBehaviour {
 		yield return new WaitForSeconds(5);
 		if(Cloneobj!=null)
 		{
-			GameObject go= (GameObject)GameObject.Instantiate(Cloneobj.gameObject);
+			GameObject go= GameObject.Instantiate(Cloneobj.gameObject);
 			// The copy takes the template's parent, scale and local position, so it appears
 			// exactly where the template sits.
 			go.transform.parent = Cloneobj.transform.parent;

@@ -72,10 +72,10 @@ public class UIBreakoutMove : MonoBehaviour {
 		float h = (float)r.activeHeight/(float)Screen.height;
 		int HH = Mathf.CeilToInt(Screen.height * h);
 		int WW = Mathf.CeilToInt(Screen.width * h);
-		Up = (float)(2048-(HH * m_currDist))/2;
-		Down = -(float)(2048-(HH * m_currDist))/2;
-		Left = -(float)(2048-(WW * m_currDist))/2;
-		Right =	(float)(2048-(WW * m_currDist))/2;
+		Up = (2048-(HH * m_currDist))/2;
+		Down = -(2048-(HH * m_currDist))/2;
+		Left = -(2048-(WW * m_currDist))/2;
+		Right =	(2048-(WW * m_currDist))/2;
 		isCanDrag = true;
 		MainCamera = PublicFunction.GetComponentByLocalPath<Transform>(gameObject,"GameObject/MainCamera").gameObject;
 		targetVector3 = MainCamera.gameObject.transform.localPosition;
@@ -272,10 +272,10 @@ public class UIBreakoutMove : MonoBehaviour {
 		float h = (float)r.activeHeight/(float)Screen.height;
 		int HH = Mathf.CeilToInt(Screen.height * h);
 		int WW = Mathf.CeilToInt(Screen.width * h);
-		Up = (float)(2048-(HH * m_currDist))/2;
-		Down = -(float)(2048-(HH * m_currDist))/2;
-		Left = -(float)(2048-(WW * m_currDist))/2;
-		Right =	(float)(2048-(WW * m_currDist))/2;
+		Up = (2048-(HH * m_currDist))/2;
+		Down = -(2048-(HH * m_currDist))/2;
+		Left = -(2048-(WW * m_currDist))/2;
+		Right =	(2048-(WW * m_currDist))/2;
 		// rot re-clamps the target into the new bounds, offset by the last drag delta scaled by
 		// 0.05.
 		rot(0.05f);

@@ -30,7 +30,7 @@ public class UICHILUN : MonoBehaviour {
 
     public void InitData(int sFloor, float sLife, EventDelegate callback)
     {
-        GameObject go = GameObject.Instantiate(leftandright, leftandright.transform.localPosition, Quaternion.identity) as GameObject;
+        GameObject go = GameObject.Instantiate(leftandright, leftandright.transform.localPosition, Quaternion.identity);
         go.transform.parent = leftandright.transform.parent;
         go.transform.localPosition = leftandright.transform.localPosition;
         go.transform.localScale = leftandright.transform.localScale;

@@ -44,7 +44,7 @@ public class UICampNewBattleFly : MonoBehaviour
 
     void StarFlyObj(string str, int heroid)
     {
-        GameObject pMemberObj = GameObject.Instantiate(CloneObj.gameObject) as GameObject;
+        GameObject pMemberObj = GameObject.Instantiate(CloneObj.gameObject);
         pMemberObj.transform.parent = CloneObj.transform.parent;
         pMemberObj.transform.localScale = CloneObj.transform.localScale;
         pMemberObj.transform.localPosition = CloneObj.transform.localPosition;

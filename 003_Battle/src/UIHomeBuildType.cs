@@ -116,7 +116,7 @@ public class UIHomeBuildType : MonoBehaviour {
 	{
 		BuildType0.gameObject.SetActive(true);
 		TFamilyBuild build = mHRSceneHomeWndComponent.mHomeProxy.mHomeDataDic[id];
-		HomeBuildingLevel HomeLv = DBStore.instance.getHomeBuildingLevelbyBuildTypeIdAndBuildLevel( mHomeBuildingType.Id,(int)build.level);//当级
+		HomeBuildingLevel HomeLv = DBStore.instance.getHomeBuildingLevelbyBuildTypeIdAndBuildLevel( mHomeBuildingType.Id,build.level);//当级
 		UILabel Tips = PublicFunction.GetComponentByLocalPath<UILabel>( BuildType0.gameObject, "Tips");
 	
 		UISprite mainShow = PublicFunction.GetComponentByLocalPath<UISprite>( BuildType0.gameObject, "MainShow");
@@ -175,7 +175,7 @@ public class UIHomeBuildType : MonoBehaviour {
 
 		TFamilyBuild build = mHRSceneHomeWndComponent.mHomeProxy.mHomeDataDic[id];
 		float baseCoint = float.Parse(HomeBaseDic[1].Value);
-		HomeBuildingLevel HomeLv = DBStore.instance.getHomeBuildingLevelbyBuildTypeIdAndBuildLevel( mHomeBuildingType.Id,(int)build.level);//当级
+		HomeBuildingLevel HomeLv = DBStore.instance.getHomeBuildingLevelbyBuildTypeIdAndBuildLevel( mHomeBuildingType.Id,build.level);//当级
 		UILabel Tips = PublicFunction.GetComponentByLocalPath<UILabel>( BuildType1.gameObject, "Tips");
 		
 		UISprite mainShow = PublicFunction.GetComponentByLocalPath<UISprite>( BuildType1.gameObject, "MainShow");
@@ -239,7 +239,7 @@ public class UIHomeBuildType : MonoBehaviour {
 			BtnMaxLv.SetActive(true);
 			return ;
 		}
-		HomeBuildingLevel HomeLv1 = DBStore.instance.getHomeBuildingLevelbyBuildTypeIdAndBuildLevel( mHomeBuildingType.Id,(int)build.level+1);//次级
+		HomeBuildingLevel HomeLv1 = DBStore.instance.getHomeBuildingLevelbyBuildTypeIdAndBuildLevel( mHomeBuildingType.Id,build.level+1);//次级
 		NextWork.gameObject.SetActive(true);
 		NextWork.text = string.Format(Game.GetLanguageByKey(mHomeBuildingType.UpgradeDes),(int)(3600 / baseCoint * HomeLv1.ResourceRecovery[0].count * (1+GetHeroBuffAll(id)/100000)));
 		
@@ -268,7 +268,7 @@ public class UIHomeBuildType : MonoBehaviour {
 		BuildType2.gameObject.SetActive(true);
 		
 		TFamilyBuild build = mHRSceneHomeWndComponent.mHomeProxy.mHomeDataDic[id];
-		HomeBuildingLevel HomeLv = DBStore.instance.getHomeBuildingLevelbyBuildTypeIdAndBuildLevel( mHomeBuildingType.Id,(int)build.level);//当级
+		HomeBuildingLevel HomeLv = DBStore.instance.getHomeBuildingLevelbyBuildTypeIdAndBuildLevel( mHomeBuildingType.Id,build.level);//当级
 		UILabel Tips = PublicFunction.GetComponentByLocalPath<UILabel>( BuildType2.gameObject, "Tips");
 		
 		UISprite mainShow = PublicFunction.GetComponentByLocalPath<UISprite>( BuildType2.gameObject, "MainShow");
@@ -338,7 +338,7 @@ public class UIHomeBuildType : MonoBehaviour {
 			BtnMaxLv.SetActive(true);
 			return ;
 		}
-		HomeBuildingLevel HomeLv1 = DBStore.instance.getHomeBuildingLevelbyBuildTypeIdAndBuildLevel( mHomeBuildingType.Id,(int)build.level+1);//次级
+		HomeBuildingLevel HomeLv1 = DBStore.instance.getHomeBuildingLevelbyBuildTypeIdAndBuildLevel( mHomeBuildingType.Id,build.level+1);//次级
 		NextWork.gameObject.SetActive(true);
 
 		if(HomeLv1.ResourceMax.Count > 0)

@@ -79,7 +79,7 @@ public class UIItemOpenChoose : MonoBehaviour
             for (int i = 0; i < DBStore.instance.BoxNDic()[mItemid].ItemGet.Count; i++)
             {
 
-                GameObject cloneitem = GameObject.Instantiate((PublicFunction.GetComponentByLocalPath<Transform>(gameObject,"clone")).gameObject) as GameObject;
+                GameObject cloneitem = GameObject.Instantiate((PublicFunction.GetComponentByLocalPath<Transform>(gameObject,"clone")).gameObject);
                 cloneitem.transform.parent = mGrid.transform; 
                 cloneitem.transform.localScale = Vector3.one;
                 // The cell's name is its reward index, which the BtnCloose branch parses back to

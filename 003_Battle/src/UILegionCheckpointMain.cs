@@ -181,7 +181,7 @@ public class UILegionCheckpointMain : MonoBehaviour
 		// Remaining resets are the guild base value keyed 121 minus resetusedcount. At zero or
 		// below, the collider is disabled and the button blackened, but the label still shows the
 		// number.
-		int lastresetNum = int.Parse(DBStore.instance.getGuildBase((int)121).Value) - (int)mHRSceneLegionCheckpointWndComponent.proxy.GetNGAckPvebossBaseInfo().resetusedcount;
+		int lastresetNum = int.Parse(DBStore.instance.getGuildBase(121).Value) - (int)mHRSceneLegionCheckpointWndComponent.proxy.GetNGAckPvebossBaseInfo().resetusedcount;
 		PublicFunction.GetComponentByLocalPath<UILabel>(gameObject, "TopRight/BtnReset/Less").text = string.Format(Game.GetLanguageByKey("GuildDungeonTitle00019"), lastresetNum);
 
 		if (lastresetNum <= 0)

@@ -285,7 +285,7 @@ public class UILegionWarCommonPart : MonoBehaviour
         tmpIconObj.name = "BtnIcon";
         // The icon takes no clicks, so the avatar does not act as a button.
         tmpIconObj.GetComponent<BoxCollider>().enabled = false;        
-        tmpIconObj.GetComponent<UIIconManager>().SetPlayerIcon(id, (int)CampProxy.mLastSelfRank);
+        tmpIconObj.GetComponent<UIIconManager>().SetPlayerIcon(id, CampProxy.mLastSelfRank);
         
         
         return tmpIconObj;

@@ -132,7 +132,7 @@ public class UIOtherPlayers : MonoBehaviour {
 	public void CloneUIs(int id,Transform tran)
 
 	{
-		GameObject mCloneUI = GameObject.Instantiate(mCloneUIs.gameObject) as GameObject;
+		GameObject mCloneUI = GameObject.Instantiate(mCloneUIs.gameObject);
 		mCloneUI.transform.parent = mCloneUIs.transform.parent;
 		mCloneUI.transform.localEulerAngles = mCloneUIs.transform.localEulerAngles;
 		mCloneUI.transform.localScale = mCloneUIs.transform.localScale;

@@ -126,7 +126,7 @@ public class UISpecialShop : MonoBehaviour {
 		py.gameObject.SetActive(false);
 		// A copy of Fly plays under the same parent and is destroyed after 18 seconds. The
 		// template itself is left as it is.
-		GameObject mParticle =GameObject.Instantiate(posts.gameObject) as GameObject;
+		GameObject mParticle =GameObject.Instantiate(posts.gameObject);
 		mParticle.transform.parent = posts.transform.parent;
 		
 		mParticle.transform.localScale = posts.transform.localScale;
