@@ -583,7 +583,7 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
         {
             if (isInit[i] == false)
             {
-                GameObject ItemChild = (GameObject)Instantiate(itemOrigin);
+                GameObject ItemChild = Instantiate(itemOrigin);
                 ItemChild.transform.parent = itemOrigin.transform.parent;
                 ItemChild.transform.localPosition = new Vector3(itemOrigin.transform.localPosition.x + (i + 1) * EachTypeSpacing, itemOrigin.transform.localPosition.y, itemOrigin.transform.localPosition.z);
                 ItemChild.transform.localScale = Vector3.one;
@@ -862,7 +862,7 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
     {
         // Returns an active clone of the heroItem template; callers parent and fill it.
         GameObject item = null;//需要加载资源
-        item = (GameObject)Instantiate(heroItem.gameObject);
+        item = Instantiate(heroItem.gameObject);
         item.SetActive(true);
 
         return item;

@@ -645,7 +645,7 @@ public class UI_AllHeroWnd : MonoBehaviour
             {
                 if (!intlist[i])
                 {
-                    GameObject clone = (GameObject)Instantiate(items);
+                    GameObject clone = Instantiate(items);
                     clone.transform.parent = items.transform.parent;
                     // Clone i sits i + 1 spacings to the right of the template. With a spacing of
                     // 120, Item0 is at +120 and Item2 at +360.

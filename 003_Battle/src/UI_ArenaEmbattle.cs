@@ -412,7 +412,7 @@ public class UI_ArenaEmbattle : MonoBehaviour
         myEFP[i].item = null;
         myEFP[i].mtid = (int)info.Uid;
         myEFP[i].muid = info.Uid;
-        GameObject item = EmbattleHeroItem((int)info.HeroDB.HeroID);
+        GameObject item = EmbattleHeroItem(info.HeroDB.HeroID);
         item.transform.localEulerAngles = new Vector3(0, 0, 0);
         item.gameObject.SetActive(true);
         GameObject hero = null;
@@ -423,14 +423,14 @@ public class UI_ArenaEmbattle : MonoBehaviour
             GameObject g = b.GetChild(j).gameObject;
             if (g.name.Contains("Btn"))
             {
-                hero = Game.GetResourceManager().GetIconByKey(g, (int)info.HeroDB.HeroID, IconType.HeroIcon, 10, IconSize.Fine);
+                hero = Game.GetResourceManager().GetIconByKey(g, info.HeroDB.HeroID, IconType.HeroIcon, 10, IconSize.Fine);
                 h = true;
             }
         }
         if (!h)
-            hero = Game.GetResourceManager().GetIconByKey(hero, (int)info.HeroDB.HeroID, IconType.HeroIcon, 10, IconSize.Fine);
+            hero = Game.GetResourceManager().GetIconByKey(hero, info.HeroDB.HeroID, IconType.HeroIcon, 10, IconSize.Fine);
         hero.name = "Btn";
-        hero.GetComponent<UIIconManager>().SetPlayerIcon((int)info.HeroDB.HeroID, CampProxy.mLastSelfRank);
+        hero.GetComponent<UIIconManager>().SetPlayerIcon(info.HeroDB.HeroID, CampProxy.mLastSelfRank);
         hero.transform.parent = item.transform;
         hero.transform.localPosition = Vector3.zero;
         hero.transform.localScale = Vector3.one;
@@ -466,7 +466,7 @@ public class UI_ArenaEmbattle : MonoBehaviour
     GameObject EmbattleHeroItem(int tid)
     {
         GameObject obj = null;
-        obj = GameObject.Instantiate(heroItem.gameObject) as GameObject;
+        obj = GameObject.Instantiate(heroItem.gameObject);
         Hero hero = DBStore.instance.getHero(tid);
         obj.SetActive(true);
         return obj;
@@ -550,7 +550,7 @@ public class UI_ArenaEmbattle : MonoBehaviour
         if (sum >= MaxSum)
         {
             sum = MaxSum;
-            Facade.Instance.SendNotification((int)UIEventType.NGUIShowTips, Game.GetLanguageByKey("FormEro000003"));
+            Facade.Instance.SendNotification(UIEventType.NGUIShowTips, Game.GetLanguageByKey("FormEro000003"));
             Game.GetAudioManager().PlayUIAudio(1002);
             return;
         }
@@ -921,7 +921,7 @@ public class UI_ArenaEmbattle : MonoBehaviour
         Destroy(item.GetComponent<UIDragScrollView>());
         icon.gameObject.transform.parent = item.transform;
         icon.GetComponent<BoxCollider>().enabled = false;
-        icon.GetComponent<UIIconManager>().SetNewHeroLv((int)res.level);
+        icon.GetComponent<UIIconManager>().SetNewHeroLv(res.level);
         // The inner icon is turned 180 degrees about Y, so enemy heroes are shown mirrored
         // relative to the player's side.
         icon.GetComponent<UIIconManager>().icon.transform.localEulerAngles = new Vector3(0, 180, 0);
@@ -934,7 +934,7 @@ public class UI_ArenaEmbattle : MonoBehaviour
             item.GetComponent<UI_EmbattleHeroItem>().name.text = CommonDefine.NameColor(DBStore.instance.getHero((int)res.tid).ItemColor, Game.GetLanguageByKey(DBStore.instance.getHero((int)res.tid).NameID));
             item.GetComponent<UI_EmbattleHeroItem>().name.gameObject.SetActive(true);
         }
-        icon.GetComponent<UIIconManager>().SetStar((int)res.star);
+        icon.GetComponent<UIIconManager>().SetStar(res.star);
         item.GetComponent<UI_EmbattleHeroItem>().name.gameObject.SetActive(false);
         item.transform.parent = enemyEFP[i].transform;
         item.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
@@ -1169,9 +1169,9 @@ public class UI_ArenaEmbattle : MonoBehaviour
     /// </summary>
     public void ShowEmbattleCountTips(int uid)
     {
-        Hero hero = DBStore.instance.getHero((int)uid);
+        Hero hero = DBStore.instance.getHero(uid);
         FormRestrict fr = DBStore.instance.getFormRestrict(1);
-        Facade.Instance.SendNotification((int)UIEventType.NGUIShowTips,
+        Facade.Instance.SendNotification(UIEventType.NGUIShowTips,
                                          Game.GetLanguageByKey("FormRestrict100001",
                                                                Game.GetLanguageByKey(fr.Langrage),
                                                                heroCountMeet(hero.HeroID).count,

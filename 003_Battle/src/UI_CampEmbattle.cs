@@ -139,7 +139,7 @@ public class UI_CampEmbattle : MonoBehaviour
         CampResProxy campPro = Facade.Instance.RetrieveProxy(CampResProxy.NAME) as CampResProxy;
         // The enemy camp comes from the match data held in CampResProxy, while the enemy power,
         // name and guild come from the reply.
-        enemyCamp.spriteName = CommonDefine.heroCountryIcon((int)campPro.mGSTAckMatchMineData.campid)[0]; ;
+        enemyCamp.spriteName = CommonDefine.heroCountryIcon(campPro.mGSTAckMatchMineData.campid)[0]; ;
         enemyfight.text = string.Format("[b]{0}", severGround.unBattlePower);
         enemyName.text = string.Format("[b]{0}", severGround.szName);
         enemySociety.text = string.Format("[b]{0}", severGround.gangName);
@@ -284,7 +284,7 @@ public class UI_CampEmbattle : MonoBehaviour
         go.name = "BtnIcon";
         go.transform.localScale = Vector3.one;
         go.GetComponent<UIIconManager>().ShowCheckedFrame(false);
-        go.GetComponent<UIIconManager>().SetNewHeroLv((int)info.nLevel);
+        go.GetComponent<UIIconManager>().SetNewHeroLv(info.nLevel);
         go.GetComponent<UIIconManager>().SetStar((int)heroproxy.GetRecruitHero(info.unHeroTid).Star, false);
 
         // A dead hero gets zero anger, an empty hp bar, a grey icon and the death mark, and its
@@ -306,7 +306,7 @@ public class UI_CampEmbattle : MonoBehaviour
             item.GetComponent<TrialHeroItem>().tid = (int)info.unHeroTid;
             // Both uid and tid are the hero id, so heroSortDic lookups and DB lookups use the same
             // key.
-            item.GetComponent<TrialHeroItem>().uid = (uint)info.unHeroTid;
+            item.GetComponent<TrialHeroItem>().uid = info.unHeroTid;
             item.GetComponent<BoxCollider>().enabled = true;
             item.GetComponent<TrialHeroItem>().die.gameObject.SetActive(false);
         }
@@ -376,11 +376,11 @@ public class UI_CampEmbattle : MonoBehaviour
         go.transform.localPosition = Vector3.zero;
         go.transform.localScale = Vector3.one;
         go.transform.localEulerAngles = new Vector3(0, 0, 0);
-        go.GetComponent<UIIconManager>().SetNewHeroLv((int)info.nLevel);
+        go.GetComponent<UIIconManager>().SetNewHeroLv(info.nLevel);
         go.GetComponent<BoxCollider>().enabled = false;
         go.GetComponent<UIIconManager>().SetStar((int)heroproxy.GetRecruitHero(info.unHeroTid).Star, false);
 
-        item.GetComponent<TrialHeroItem>().uid = (uint)info.unHeroTid;
+        item.GetComponent<TrialHeroItem>().uid = info.unHeroTid;
         item.GetComponent<TrialHeroItem>().tid = (int)info.unHeroTid;
         item.GetComponent<TrialHeroItem>().pos = (int)info.npos;
         item.GetComponent<TrialHeroItem>().hp.value = ((float)info.nCurHp) / ((float)info.nOriHp);
@@ -417,7 +417,7 @@ public class UI_CampEmbattle : MonoBehaviour
     private GameObject EmbattleHeroItem(int tid)
     {
         GameObject go = null;
-        go = GameObject.Instantiate(heroItem.gameObject) as GameObject;
+        go = GameObject.Instantiate(heroItem.gameObject);
         SanGuo.DB.Hero hb = DBStore.instance.getHero(tid);
         go.SetActive(true);
         return go;
@@ -647,7 +647,7 @@ public class UI_CampEmbattle : MonoBehaviour
         go = Game.GetResourceManager().GetIconByKey(go, (int)info.unHeroTid, IconType.HeroIcon, 10, IconSize.Thick);
         go.transform.parent = item.transform;
         go.transform.localScale = Vector3.one;
-        go.GetComponent<UIIconManager>().SetNewHeroLv((int)info.nLevel);
+        go.GetComponent<UIIconManager>().SetNewHeroLv(info.nLevel);
         go.GetComponent<BoxCollider>().enabled = false;
 
         item.GetComponent<TrialHeroItem>().pos = i;
@@ -704,7 +704,7 @@ public class UI_CampEmbattle : MonoBehaviour
         go = Game.GetResourceManager().GetIconByKey(go, (int)info.unHeroTid, IconType.HeroIcon, 10, IconSize.Thick);
         go.transform.parent = item.transform;
         go.transform.localScale = Vector3.one;
-        go.GetComponent<UIIconManager>().SetNewHeroLv((int)info.nLevel);
+        go.GetComponent<UIIconManager>().SetNewHeroLv(info.nLevel);
         go.GetComponent<UIIconManager>().SetPlayerIcon((int)info.unHeroTid, CampProxy.mLastSelfRank);
         go.GetComponent<BoxCollider>().enabled = false;
         go.GetComponent<UIIconManager>().AllIconGray(false, heroproxy.GetRecruitHero(info.unHeroTid).HeroDB.ItemColor);
@@ -907,7 +907,7 @@ public class UI_CampEmbattle : MonoBehaviour
         Destroy(item.GetComponent<UIDragScrollView>());
         go.gameObject.transform.parent = item.transform;
         go.GetComponent<BoxCollider>().enabled = false;
-        go.GetComponent<UIIconManager>().SetNewHeroLv((int)info.nLevel);
+        go.GetComponent<UIIconManager>().SetNewHeroLv(info.nLevel);
         // The inner icon is turned 180 degrees about Y so the enemy side is drawn mirrored.
         go.GetComponent<UIIconManager>().icon.transform.localEulerAngles = new Vector3(0, 180f, 0);
         item.GetComponent<TrialHeroItem>().clone.transform.localEulerAngles = new Vector3(0, 0, 0);
@@ -943,7 +943,7 @@ public class UI_CampEmbattle : MonoBehaviour
             item.GetComponent<TrialHeroItem>().die.gameObject.SetActive(false);
         }
         // Stars come from the opponent map rather than the hero DB.
-        go.GetComponent<UIIconManager>().SetStar((int)cPro.GroundCampApponent[info.unHeroTid].star, false);
+        go.GetComponent<UIIconManager>().SetStar(cPro.GroundCampApponent[info.unHeroTid].star, false);
         item.GetComponent<TrialHeroItem>().name.gameObject.SetActive(false);
         item.transform.parent = enemyEFP[i].transform;
         item.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);

@@ -475,7 +475,7 @@ public class UI_EquipGodCast : MonoBehaviour {
                 data.maxValue = (int)items.Value.serverInfo.count;
             }
         }
-        data.value = (int)info.count;
+        data.value = info.count;
         data.icon = item.ItemIcon;
         data.star = item.ItemColor;
         data.tid = info.id;

@@ -162,7 +162,7 @@ public class UI_EquipIntensify : MonoBehaviour {
 		part=data.part;
 		lv=data.lv;
 		tid=data.tid;
-		fight=(float)data.fighting;
+		fight=data.fighting;
 		//实例化图标
 		go=Game.GetResourceManager().GetIconByKey(go,data.tid,IconType.EquipIcon,10,IconSize.Fine);
 		go.transform.parent=this.icon.transform;

@@ -272,7 +272,7 @@ public class UI_EquipItem : MonoBehaviour {
 		{
 			// Each call clones the "Eff" child and activates the clone, so the child itself stays
 			// unchanged and serves as the template for every call.
-			GameObject del = GameObject.Instantiate(eff.gameObject) as GameObject;
+			GameObject del = GameObject.Instantiate(eff.gameObject);
 			del.gameObject.SetActive(true);
 			del.transform.parent  =this.transform;
 			del.transform.localPosition = Vector3.zero;

@@ -268,7 +268,7 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 		
 		// Needs gemFinishedObj from an earlier ShowGemCurrentItem or ShowMountEquipCurrentItem
 		// call.
-		GameObject obj = GameObject.Instantiate(gemFinishedObj) as GameObject;
+		GameObject obj = GameObject.Instantiate(gemFinishedObj);
 		obj.transform.parent = movePar.transform;
 		obj.transform.position = gemFinishedObj.transform.position;
 		obj.transform.localScale = Vector3.one;
@@ -512,7 +512,7 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 		{
 			if(!list[i])
 			{
-				GameObject obj = GameObject.Instantiate(gemItem) as GameObject;
+				GameObject obj = GameObject.Instantiate(gemItem);
 				obj.transform.parent = gemItem.transform.parent;
 				obj.transform.localPosition = new Vector3(gemItem.transform.localPosition.x + ((i + 1) * EachTypeSpacing), gemItem.transform.localPosition.y, gemItem.transform.localPosition.z);
 				obj.transform.localScale = Vector3.one;
@@ -645,7 +645,7 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 		{
 			if(!list[i])
 			{
-				GameObject obj = GameObject.Instantiate(mountItem) as GameObject;
+				GameObject obj = GameObject.Instantiate(mountItem);
 				obj.transform.parent = mountItem.transform.parent;
 				obj.transform.localPosition = new Vector3(mountItem.transform.localPosition.x + ((i + 1) * EachTypeSpacing), mountItem.transform.localPosition.y, mountItem.transform.localPosition.z);
 				obj.transform.localScale = Vector3.one;

@@ -180,7 +180,7 @@ public class UI_HeroArmsSkillSelWnd : MonoBehaviour {
 	{
 		float height = 0;
 		
-		GameObject item = GameObject.Instantiate(skillItem.gameObject) as GameObject;
+		GameObject item = GameObject.Instantiate(skillItem.gameObject);
 		
 		item.transform.parent = skillScroll.transform;
 		

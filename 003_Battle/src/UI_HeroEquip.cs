@@ -440,7 +440,7 @@ public class UI_HeroEquip : MonoBehaviour
     private void EquipItem(HeroEquip equip, int index)
     {
         // The effect node name uses the 1-based slot number, so index 0 looks up Tx_Tianming_01.
-        Transform tEff = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, string.Format("Eff/SG_Eft_UI_Tianming/Tx_Tianming_0{0}", (int)(index + 1)));
+        Transform tEff = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, string.Format("Eff/SG_Eft_UI_Tianming/Tx_Tianming_0{0}", index + 1));
         tEff.gameObject.SetActive(JudgeHeroEvoluationEquip(equip));
         for (int i = 0; i < equipItemS.Length; i++)
         {

@@ -147,7 +147,7 @@ public class UI_HeroFettersWndComponent : MonoBehaviour {
                     starObj[i].transform.localPosition = new Vector3(X + ((starObj[0].width * starObj[0].transform.localScale.x + w) / 2f) * i, 0);
                 }
             } else {
-                float X = -((float)(starObj[0].width * starObj[0].transform.localScale.x + w) / 2f * (float)starSum / 2f) + (starObj[0].width * starObj[0].transform.localScale.x + w) / 2f / 2f;
+                float X = -((starObj[0].width * starObj[0].transform.localScale.x + w) / 2f * (float)starSum / 2f) + (starObj[0].width * starObj[0].transform.localScale.x + w) / 2f / 2f;
                 for (int i = 0; i < starObj.Count; i++) {
 
                     starObj[i].transform.localPosition = new Vector3(X + ((starObj[0].width * starObj[0].transform.localScale.x + w) / 2f) * i, 0);

@@ -222,7 +222,7 @@ public class UI_HeroFragmentData : MonoBehaviour {
 
     void MSGSkill(GameObject go)
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.ButtonClick);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.ButtonClick);
         int skillId = 0;
         // The skill id is the clicked object's name; a name that does not parse leaves 0, for
         // which UI_HeroSkill.SetHeroSkillInfo changes nothing, though the panel is still shown.
@@ -232,7 +232,7 @@ public class UI_HeroFragmentData : MonoBehaviour {
 
     void MSGGiftSkill(GameObject go)
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.ButtonClick);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.ButtonClick);
         int id = 0;
         int.TryParse(go.name, out id);
         // Grade 0 is passed, so UI_HeroSkill shows any gift whose GiftLv is above 0 as locked.
@@ -280,7 +280,7 @@ public class UI_HeroFragmentData : MonoBehaviour {
 
     void MSGHeroDetailed(GameObject go)
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.ButtonClick);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.ButtonClick);
 
 
         Dictionary<CommonDefine.HeroProperty, int> _dic = new Dictionary<CommonDefine.HeroProperty, int>();
@@ -291,7 +291,7 @@ public class UI_HeroFragmentData : MonoBehaviour {
 
     void MSGJob(GameObject go)
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.ButtonClick);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.ButtonClick);
         // Looks the job up again by tid and hands it to UI_HeroJobTips, which shows itself only
         // for the jobs it lists.
         jobTips.SetJobTips(((DBStore)DBStore.instance).getHero(tid).Job);
@@ -300,7 +300,7 @@ public class UI_HeroFragmentData : MonoBehaviour {
 
     void MSGClose(GameObject go)
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.ButtonCanc);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.ButtonCanc);
         this.gameObject.SetActive(false);
     }
 
@@ -313,7 +313,7 @@ public class UI_HeroFragmentData : MonoBehaviour {
             // message.
             if (proxy.InHeroList(mdata.HeroDB.HeroID))
             {
-                Game.GetAudioManager().PlayUIAudio((int)AudioConst.Error);
+                Game.GetAudioManager().PlayUIAudio(AudioConst.Error);
                 Facade.Instance.SendNotification(NotificationName.MSG_NOTITE_NOTIFICAION, Game.GetLanguageByKey("BagUIName00000017"));
                 return;
             }
@@ -329,13 +329,13 @@ public class UI_HeroFragmentData : MonoBehaviour {
         ushort CombineNum = (ushort)(mdata.HeroDebris.count / mdata.ItemDB.CombineCount);
         if (CombineNum > 0)
         {
-            Game.GetAudioManager().PlayUIAudio((int)AudioConst.HeroGrade);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.HeroGrade);
             CombineNum = 1;
             PlayerBagProxy.SendCombineHeroFrag((uint)mdata.HeroDebris.id, CombineNum, mdata.ItemDB.CombineCount, (uint)mdata.HeroDB.HeroID);
         }
         else
         {
-            Game.GetAudioManager().PlayUIAudio((int)AudioConst.Error);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.Error);
             Facade.Instance.SendNotification(NotificationName.MSG_NOTITE_NOTIFICAION, Game.GetLanguageByKey("BagUIName00000007"));
         }
     }

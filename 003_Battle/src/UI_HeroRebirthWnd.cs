@@ -91,13 +91,13 @@ public class UI_HeroRebirthWnd : MonoBehaviour
         // Both the close button and the background close the window through the UI manager.
         UIEventListener.Get(close.gameObject).onClick = (GameObject go) =>
         {
-            Game.GetAudioManager().PlayUIAudio((int)AudioConst.ButtonCanc);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.ButtonCanc);
             Game.GetUIManager().CloseWnd(HeroRebirthWnd.NAME,force: false);
         };
 
         UIEventListener.Get(bg.gameObject).onClick = (GameObject go) =>
         {
-            Game.GetAudioManager().PlayUIAudio((int)AudioConst.ButtonCanc);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.ButtonCanc);
             Game.GetUIManager().CloseWnd(HeroRebirthWnd.NAME,force: false);
         };
     }
@@ -186,7 +186,7 @@ public class UI_HeroRebirthWnd : MonoBehaviour
 
     void MSGRebirth()
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.ButtonClick);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.ButtonClick);
         HeroProxy proxy = ((HeroProxy)Facade.Instance.RetrieveProxy(HeroProxy.NAME));
         RecruitHero recruitHero = proxy.GetRecruitHero((ulong)heroID);
         // If the hero wears a treasure, a wear request with type 2 is sent for it before the

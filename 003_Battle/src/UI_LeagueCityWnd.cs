@@ -193,7 +193,7 @@ public class UI_LeagueCityWnd : MonoBehaviour {
 
 		// The copy takes the template's parent and local transform, so it appears where the
 		// template sits in the scene.
-		GameObject go = GameObject.Instantiate (skyEffObj [i]) as GameObject;
+		GameObject go = GameObject.Instantiate (skyEffObj [i]);
 
 		go.transform.parent = skyEffObj [i].transform.parent;			//安排特效位置
 		go.transform.localScale = skyEffObj [i].transform.localScale;
@@ -232,7 +232,7 @@ public class UI_LeagueCityWnd : MonoBehaviour {
 				// copies move earlier.
 				if (effObj [i]) {
 
-					GameObject go = GameObject.Instantiate (effObj [i].gameObject) as GameObject;
+					GameObject go = GameObject.Instantiate (effObj [i].gameObject);
 
 					go.transform.parent = effObj [i].transform.parent;  //安排特效位置
 					go.transform.localScale = effObj [i].transform.localScale;
@@ -795,7 +795,7 @@ public class UI_LeagueCityWnd : MonoBehaviour {
 
 			// At zero a fresh city info request goes out straight away, on top of the 5-second
 			// poll, and the explosions play.
-			if ((int)dwNextAttackCountDown == 0) {		//倒数为0时刷新界面信息，播放模型超级炸弹爆炸特效
+			if (dwNextAttackCountDown == 0) {		//倒数为0时刷新界面信息，播放模型超级炸弹爆炸特效
 
 				LeagueFightProxy.SendReqCityInfo (cityInfo.byCityId);
 
@@ -919,7 +919,7 @@ public class UI_LeagueCityWnd : MonoBehaviour {
 				Spr.enabled = false;
 			} else {
 				Spr.enabled = true;
-				Spr.SetDimensions((int)(150 * ((float)info.info.dwCurrentHp / (float)info.info.dwMaxHp)),14);
+				Spr.SetDimensions((int)(150 * ((float)info.info.dwCurrentHp / info.info.dwMaxHp)),14);
 			}
 
 			BuyBtn.SetActive(true);
@@ -963,7 +963,7 @@ public class UI_LeagueCityWnd : MonoBehaviour {
 				Spr.enabled = false;
 			} else {
 				Spr.enabled = true;
-				Spr.SetDimensions((int)(150 * ((float)info.info.dwCurrentHp / (float)info.info.dwMaxHp)),14);
+				Spr.SetDimensions((int)(150 * ((float)info.info.dwCurrentHp / info.info.dwMaxHp)),14);
 			}
 			BuyBtn.SetActive(true);
 
@@ -1033,7 +1033,7 @@ public class UI_LeagueCityWnd : MonoBehaviour {
 				Spr.enabled = false;
 			} else {
 				Spr.enabled = true;
-				Spr.SetDimensions((int)(150 * ((float)info.info.dwCurrentHp / (float)info.info.dwMaxHp)),14);
+				Spr.SetDimensions((int)(150 * ((float)info.info.dwCurrentHp / info.info.dwMaxHp)),14);
 			}
 			BuyBtn.SetActive(true);
 

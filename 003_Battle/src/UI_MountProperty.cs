@@ -47,7 +47,7 @@ public class UI_MountProperty : MonoBehaviour {
                 if (dicValue.Value != 0)
                 {
                     sum += 1;
-                    GameObject go = GameObject.Instantiate(infoItem.gameObject) as GameObject;
+                    GameObject go = GameObject.Instantiate(infoItem.gameObject);
                     go.transform.parent = grid.transform;
                     go.transform.localPosition = Vector3.zero;
                     go.transform.localScale = Vector3.one;
@@ -73,7 +73,7 @@ public class UI_MountProperty : MonoBehaviour {
         MountProxy mountProxy = Facade.Instance.RetrieveProxy(MountProxy.NAME) as MountProxy;
         if (DBStore.instance.getMountsStar((int)mountProxy.mountBaseInfo.DWStar) != null)
         {
-            GameObject go = GameObject.Instantiate(infoItem.gameObject) as GameObject;
+            GameObject go = GameObject.Instantiate(infoItem.gameObject);
             go.transform.parent = grid.transform;
             go.transform.localPosition = Vector3.zero;
             go.transform.localScale = Vector3.one;

@@ -367,7 +367,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 			gameObject.GetComponent<UIIconManager>().EmbattleCover(false);
 			gameObject.GetComponent<UIIconManager>().ShowIfBattle(false);
 		}
-		gameObject.GetComponent<UIIconManager>().SetStar((int)nGTEmployHero.star, false);
+		gameObject.GetComponent<UIIconManager>().SetStar(nGTEmployHero.star, false);
 		gameObject.GetComponent<UIIconManager>().SetNewHeroLv((int)nGTEmployHero.herolv);
 		gameObject.GetComponent<BoxCollider>().enabled = false;
 		item.GetComponent<TrialHeroItem>().uid = nGTEmployHero.heroid;
@@ -401,7 +401,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 			{
 				if (this.GainFriendHero((uint)this.friendEmbattleHeros[i]) != null)
 				{
-					num += (int)this.GainFriendHero((uint)this.friendEmbattleHeros[i]).power;
+					num += this.GainFriendHero((uint)this.friendEmbattleHeros[i]).power;
 				}
 			}
 		}
@@ -436,7 +436,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 			if (info[i].isBattle)
 			{
 				this.sum++;
-				this.SetEmbattlePosData((int)(info[i].tTrialsAttr.npos - 1), info[i]);
+				this.SetEmbattlePosData(info[i].tTrialsAttr.npos - 1, info[i]);
 			}
 			this.heroSortDic.Add(info[i].heroData.Uid, info[i]);
 		}
@@ -489,7 +489,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 			if (info[i].isBattle && !info[i].isDie)
 			{
 				this.sum++;
-				this.SetEmbattlePosData((int)(info[i].tTrialsAttr.npos - 1), info[i]);
+				this.SetEmbattlePosData(info[i].tTrialsAttr.npos - 1, info[i]);
 			}
 			this.heroSortDic.Add(info[i].heroData.Uid, info[i]);
 		}
@@ -628,7 +628,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 		(gameObject.GetComponent<TrialHeroItem>().hp as UIProgressBar).value = (float)info.tTrialsAttr.nCurHp / (float)info.tTrialsAttr.nOriHp;
 		gameObject.GetComponent<TrialHeroItem>().tid = (int)info.heroData.Uid;
 		gameObject.GetComponent<TrialHeroItem>().uid = info.heroData.Uid;
-		gameObject.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor((int)info.heroData.HeroDB.ItemColor, Game.GetLanguageByKey(DBStore.instance.getHero((int)info.heroData.SkinID).NameID));
+		gameObject.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(info.heroData.HeroDB.ItemColor, Game.GetLanguageByKey(DBStore.instance.getHero((int)info.heroData.SkinID).NameID));
 		gameObject.GetComponent<TrialHeroItem>().die.gameObject.SetActive(false);
 		gameObject.transform.parent = base.transform.Find("MyHeroInfo/MovePart").transform;
 		gameObject.transform.localScale = Vector3.one;
@@ -705,7 +705,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 				return false;
 			}
 		}
-		else if (go.GetComponent<TrialHeroItem>().heroType == EmbattleProxy.HeroType.Friend && this.GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID) != null && this.GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID).herolv < num)
+		else if (go.GetComponent<TrialHeroItem>().heroType == EmbattleProxy.HeroType.Friend && this.GainFriendHero(go.GetComponent<TrialHeroItem>().playerID) != null && this.GainFriendHero(go.GetComponent<TrialHeroItem>().playerID).herolv < num)
 		{
 			return false;
 		}
@@ -872,12 +872,12 @@ public class UI_TrialFightWnd : MonoBehaviour
 	/// </summary>
 	private void FriendUpEmbattle(GameObject go, int i)
 	{
-		if (this.GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID) != null)
+		if (this.GainFriendHero(go.GetComponent<TrialHeroItem>().playerID) != null)
 		{
-			this.SetFriendEmbattlePosData(i, this.GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID));
-			this.SetMoveFriendEmbattlePos(go.transform.position, i, this.GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID));
+			this.SetFriendEmbattlePosData(i, this.GainFriendHero(go.GetComponent<TrialHeroItem>().playerID));
+			this.SetMoveFriendEmbattlePos(go.transform.position, i, this.GainFriendHero(go.GetComponent<TrialHeroItem>().playerID));
 			this.sum++;
-			this.totalForce += this.GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID).power;
+			this.totalForce += this.GainFriendHero(go.GetComponent<TrialHeroItem>().playerID).power;
 		}
 	}
 
@@ -986,10 +986,10 @@ public class UI_TrialFightWnd : MonoBehaviour
 	/// </summary>
 	private void UnFriendEmbattleItem(GameObject go)
 	{
-		if (this.GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID) != null)
+		if (this.GainFriendHero(go.GetComponent<TrialHeroItem>().playerID) != null)
 		{
 			Game.GetAudioManager().PlayUIAudio(1001, 0f);
-			this.SetMoveFriendEmbattleOver(this.efp[go.GetComponent<TrialHeroItem>().pos].transform.position, this.GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID));
+			this.SetMoveFriendEmbattleOver(this.efp[go.GetComponent<TrialHeroItem>().pos].transform.position, this.GainFriendHero(go.GetComponent<TrialHeroItem>().playerID));
 			UnityEngine.Object.DestroyImmediate(this.efp[go.GetComponent<TrialHeroItem>().pos].item);
 			this.efp[go.GetComponent<TrialHeroItem>().pos].item = null;
 			this.friendEmbattleHeros[go.GetComponent<TrialHeroItem>().pos] = 0uL;
@@ -1027,7 +1027,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 		(gameObject.GetComponent<TrialHeroItem>().hp as UIProgressBar).value = (float)info.tTrialsAttr.nCurHp / (float)info.tTrialsAttr.nOriHp;
 		gameObject.GetComponent<TrialHeroItem>().tid = (int)info.heroData.Uid;
 		gameObject.GetComponent<TrialHeroItem>().uid = info.heroData.Uid;
-		gameObject.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor((int)info.heroData.HeroDB.ItemColor, Game.GetLanguageByKey(DBStore.instance.getHero((int)info.heroData.SkinID).NameID));
+		gameObject.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(info.heroData.HeroDB.ItemColor, Game.GetLanguageByKey(DBStore.instance.getHero((int)info.heroData.SkinID).NameID));
 		gameObject.GetComponent<TrialHeroItem>().die.gameObject.SetActive(false);
 		gameObject.transform.parent = base.transform.Find("MyHeroInfo/MovePart").transform;
 		gameObject.transform.localScale = Vector3.one;
@@ -1109,7 +1109,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 		gameObject2.GetComponent<BoxCollider>().enabled = false;
 		(gameObject.GetComponent<TrialHeroItem>().hp as UIProgressBar).value = (float)info.tTrialsAttr.nCurHp / (float)info.tTrialsAttr.nOriHp;
 		gameObject.GetComponent<TrialHeroItem>().AngerValue(info.tTrialsAttr.nAnger, (int)info.heroData.Uid);
-		gameObject.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor((int)info.heroData.HeroDB.ItemColor, Game.GetLanguageByKey(DBStore.instance.getHero((int)info.heroData.SkinID).NameID));
+		gameObject.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(info.heroData.HeroDB.ItemColor, Game.GetLanguageByKey(DBStore.instance.getHero((int)info.heroData.SkinID).NameID));
 		gameObject.GetComponent<TrialHeroItem>().name.gameObject.SetActive(true);
 		// Destroy takes effect at the end of the frame. The card placed in a slot keeps neither
 		// the template's collider nor its drag-scroll link.
@@ -1180,7 +1180,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 		component2.ShowIconHeroFrameSprite((int)info.evolveid);
 		component2.SetHeroAwake((int)info.awakeLv);
 		component2.SetArmsIcon((int)info.uid, (int)info.armsLv);
-		component2.SetStar((int)info.star, false);
+		component2.SetStar(info.star, false);
 		gameObject2.GetComponent<BoxCollider>().enabled = false;
 		(gameObject.GetComponent<TrialHeroItem>().hp as UIProgressBar).value = 1f;
 		Hero hero = DBStore.instance.getHero((int)info.heroid);
@@ -1226,7 +1226,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 		component2.SetArmsIcon((int)info.uid, (int)info.armsLv);
 		component2.SetPlayerIcon((int)info.heroid, CampProxy.mLastSelfRank);
 		gameObject2.GetComponent<BoxCollider>().enabled = false;
-		component2.SetStar((int)info.star, false);
+		component2.SetStar(info.star, false);
 		gameObject.GetComponent<TrialHeroItem>().pos = i;
 		Hero hero = DBStore.instance.getHero((int)info.heroid);
 		if (hero != null)
@@ -1280,7 +1280,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 		component2.SetArmsIcon((int)info.uid, (int)info.armsLv);
 		component2.SetPlayerIcon((int)info.heroid, CampProxy.mLastSelfRank);
 		gameObject2.GetComponent<BoxCollider>().enabled = false;
-		component2.SetStar((int)info.star, false);
+		component2.SetStar(info.star, false);
 		Hero hero = DBStore.instance.getHero((int)info.heroid);
 		if (hero != null)
 		{
@@ -1460,7 +1460,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 		{
 			if (info[i].unHeroTid != 0u)
 			{
-				this.SetEnemyEmbattlePosData((int)(info[i].npos - 1), info[i]);
+				this.SetEnemyEmbattlePosData(info[i].npos - 1, info[i]);
 			}
 		}
 	}
@@ -1501,7 +1501,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 		gameObject2.GetComponent<UIIconManager>().SetPlayerIcon((int)info.unHeroTid, (int)heroTrialProxy.trialTollgate.campTitle);
 		gameObject2.gameObject.transform.parent = gameObject.transform;
 		gameObject2.GetComponent<BoxCollider>().enabled = false;
-		gameObject2.GetComponent<UIIconManager>().SetNewHeroLv((int)info.nLevel);
+		gameObject2.GetComponent<UIIconManager>().SetNewHeroLv(info.nLevel);
 		// Every role's heroes are scanned. When several share the tid, the last match sets the
 		// star, and with no match the star is left as the icon had it.
 		for (int j = 0; j < heroTrialProxy.trialEnemyHero.campHeroList.roles.Count; j++)
@@ -1510,7 +1510,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 			{
 				if (info.unHeroTid == heroTrialProxy.trialEnemyHero.campHeroList.roles[j].heros[k].tid)
 				{
-					gameObject2.GetComponent<UIIconManager>().SetStar((int)heroTrialProxy.trialEnemyHero.campHeroList.roles[j].heros[k].star, false);
+					gameObject2.GetComponent<UIIconManager>().SetStar(heroTrialProxy.trialEnemyHero.campHeroList.roles[j].heros[k].star, false);
 				}
 			}
 		}
@@ -1642,11 +1642,11 @@ public class UI_TrialFightWnd : MonoBehaviour
 			TrialRebornCost cost = new TrialRebornCost();
 			if (this.trialProxy.trialTollgate.reliveCount == 0)
 			{
-				cost = DBStore.instance.getTrialRebornCost((int)(this.trialProxy.trialTollgate.reliveCount + 1));
+				cost = DBStore.instance.getTrialRebornCost(this.trialProxy.trialTollgate.reliveCount + 1);
 			}
 			else
 			{
-				cost = DBStore.instance.getTrialRebornCost((int)this.trialProxy.trialTollgate.reliveCount);
+				cost = DBStore.instance.getTrialRebornCost(this.trialProxy.trialTollgate.reliveCount);
 			}
 			VIPProxy vipProxy = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
 			string info = string.Empty;
@@ -1893,7 +1893,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 			}
 			else
 			{
-				if (this.GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID) != null && this.mineEmbattleHeros.Contains((ulong)this.GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID).heroid))
+				if (this.GainFriendHero(go.GetComponent<TrialHeroItem>().playerID) != null && this.mineEmbattleHeros.Contains((ulong)this.GainFriendHero(go.GetComponent<TrialHeroItem>().playerID).heroid))
 				{
 					return false;
 				}
@@ -1922,7 +1922,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 				{
 					heroID = this.GainFriendHero((uint)this.friendEmbattleHeros[i]).heroid,
 					pos = (byte)i,
-					uid = (uint)this.GainFriendHero((uint)this.friendEmbattleHeros[i]).uid
+					uid = this.GainFriendHero((uint)this.friendEmbattleHeros[i]).uid
 				});
 			}
 		}

@@ -135,13 +135,13 @@ public class UnitExInfo
         {
             // The thresholds are read from role-base entries whose Value is parsed as an int.
             // int.Parse throws if a Value is not numeric.
-            SanGuo.DB.RoleBase rb_levelLV1 = SanGuo.DB.DBStore.instance.getRoleBase(128) as SanGuo.DB.RoleBase;
+            SanGuo.DB.RoleBase rb_levelLV1 = SanGuo.DB.DBStore.instance.getRoleBase(128);
             int LVLV1 = int.Parse(rb_levelLV1.Value);
 
-            SanGuo.DB.RoleBase rb_levelLV2 = SanGuo.DB.DBStore.instance.getRoleBase(145) as SanGuo.DB.RoleBase;
+            SanGuo.DB.RoleBase rb_levelLV2 = SanGuo.DB.DBStore.instance.getRoleBase(145);
             int LVLV2 = int.Parse(rb_levelLV2.Value);
 
-            SanGuo.DB.RoleBase rb_vipLevel = SanGuo.DB.DBStore.instance.getRoleBase(146) as SanGuo.DB.RoleBase;
+            SanGuo.DB.RoleBase rb_vipLevel = SanGuo.DB.DBStore.instance.getRoleBase(146);
             int LVLV2_VIP = int.Parse(rb_vipLevel.Value);
 
             // With, for example, thresholds of 10 and 30, level 9 gives None, levels 10 to 29 give
