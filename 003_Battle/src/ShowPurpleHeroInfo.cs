@@ -100,12 +100,12 @@ public class ShowPurpleHeroInfo : MonoBehaviour
     {
         if (heroNameList.Count == 0)
         {
-            List<Hero> list = new List<Hero>(DBStore.instance.HeroDic().Values);
-            for (int i = 0; i < list.Count; i++)
+            List<Hero> allHeroes = new List<Hero>(DBStore.instance.HeroDic().Values);
+            for (int i = 0; i < allHeroes.Count; i++)
             {
-                if (!string.IsNullOrEmpty(list[i].AngerIcon))
+                if (!string.IsNullOrEmpty(allHeroes[i].AngerIcon))
                 {
-                    heroNameList.Add(list[i]);
+                    heroNameList.Add(allHeroes[i]);
                 }
             }
         }

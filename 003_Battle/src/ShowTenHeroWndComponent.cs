@@ -162,8 +162,7 @@ public class ShowTenHeroWndComponent : MonoBehaviour
     }
     private int SortPurpleList(int a, int b)
     {
-        bool flag = message[a].tid == message[b].tid;
-        if (flag)
+        if (message[a].tid == message[b].tid)
         {
             return message[a].type - message[b].type;
         }

@@ -127,17 +127,17 @@ public class SkillTreeWndComponent : MonoBehaviour
         // Pads eqSkillList with zeros so every slot that is not CLOSE has an entry. Example: 4
         // open slots and 2 proxy entries give lackNum 2, so two zeros are appended. Extra entries
         // are never removed.
-        int num = 0;
+        int openSlotCount = 0;
         foreach (SkillTreeProxy.RoleEqSkill skill in roleEqskilllist)
         {
          if (skill.openSate != SkillTreeProxy.RoleEqSkill.OpenSate.CLOSE)
          {
-          num += 1;
+          openSlotCount += 1;
          }
         }
         int lackNum = 0;
-        lackNum = num - eqSkillList.Count;
-        if (eqSkillList.Count< num)
+        lackNum = openSlotCount - eqSkillList.Count;
+        if (eqSkillList.Count< openSlotCount)
         {
             for(int i = 0; i < lackNum; i++)
             {
@@ -576,13 +576,13 @@ public class SkillTreeWndComponent : MonoBehaviour
     private void CheckSendupSkill()
     {
         //检查数据问题，由于装备栏格子数量变化造成，屏蔽不根本解决问题，现已修正数据
-        bool flag = false;
+        bool changed = false;
         SkillTreeProxy proxy = Facade.Instance.RetrieveProxy(SkillTreeProxy.NAME) as SkillTreeProxy;
         for (int i = 0; i < proxy.eqSkillList.Count; i++)
         {
             if (eqSkillList[i] != proxy.eqSkillList[i])
             {
-                flag = true;
+                changed = true;
                 break;
             }
         }
@@ -592,12 +592,12 @@ public class SkillTreeWndComponent : MonoBehaviour
             {
                 if (eqSkillList[i] != 0)
                 {
-                    flag = true;
+                    changed = true;
                     break;
                 }
             }
         }
-        if (flag || upskillList.Count != 0)
+        if (changed || upskillList.Count != 0)
         {
             SkillTreeProxy.SendUpdateRoleSkills(upskillList, eqSkillList, upPointCount);
         }

@@ -136,7 +136,7 @@ public class StateWndComponentEx : MonoBehaviour
                     UISprite lv3 = PublicFunction.GetComponentByLocalPath<UISprite>(stateTitleLabels[i].gameObject, "LV3");
                     UISprite tips = PublicFunction.GetComponentByLocalPath<UISprite>(stateTitleLabels[i].gameObject, "TipsIcon");
                     PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-                    int num = 0;
+                    int openChapterCount = 0;
                     // Counts chapters whose OpenLv is at or below the player level. Chapters at
                     // 10, 20 and 30 with the player at level 25 give 2, which shows two LV
                     // sprites.
@@ -145,7 +145,7 @@ public class StateWndComponentEx : MonoBehaviour
                         Chapter chapterData = ((DBStore)DBStore.instance).getChapter(chapterId);
                         if (chapterData.OpenLv <= playerProxy.level)
                         {
-                            num++;
+                            openChapterCount++;
                         }
                     }
 
@@ -181,7 +181,7 @@ public class StateWndComponentEx : MonoBehaviour
 
                         // A region with no open chapter hides its title, disables selection, sets
                         // the shader's _L to -0.15 (open regions get 0), and keeps its cloud.
-                        if (num == 0)
+                        if (openChapterCount == 0)
                         {
                             stateTitleLabels[i].gameObject.SetActive(false);
                             modelTransfrom.GetComponent<MajorShowSelectedEx>().enabled = false;
@@ -219,7 +219,7 @@ public class StateWndComponentEx : MonoBehaviour
                     // The count picks the layout: 1 sprite centred, 2 at x ±27, or 3 at -55, 0 and
                     // 55, all at y -30. Counts above 3 match no case and leave the sprites' active
                     // state and position as they were.
-                    switch (num)
+                    switch (openChapterCount)
                     {
                         case 0:
                             lv1.gameObject.SetActive(false);

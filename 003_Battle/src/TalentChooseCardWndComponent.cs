@@ -74,9 +74,9 @@ public class TalentChooseCardWndComponent : MonoBehaviour
     /// </summary>
     public void ReturnAckChooseCard()
     {
-        List<TExtGiftRwd> list = Proxy.mChooseCardAwardList;
-        for (int i = 0; i < list.Count; i++)
-            SetGot(list[i].slotid);
+        List<TExtGiftRwd> awards = Proxy.mChooseCardAwardList;
+        for (int i = 0; i < awards.Count; i++)
+            SetGot(awards[i].slotid);
         RefreshTalentCoin();
     }
 

@@ -297,21 +297,21 @@ public class TaskSingleTask: MonoBehaviour
 		{
 			for (int i = 0; i < moneys.Count; i++)
 			{
-				int num = moneys[i].count;
+				int rewardCount = moneys[i].count;
 				if (moneys[i].id.Equals(2))
 				{
 					PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
 					RoleExp reward = DBStore.instance.getRoleExp(player.level);
-					num = reward.GoldGetTask * moneys[i].count;
+					rewardCount = reward.GoldGetTask * moneys[i].count;
 				}
 				else if (moneys[i].id.Equals(7))
 				{
 					PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
 					RoleExp reward = DBStore.instance.getRoleExp(player.level);
-					num = reward.ExpGetTask * moneys[i].count;
+					rewardCount = reward.ExpGetTask * moneys[i].count;
 				}
 
-				ShowIcon(m_table.gameObject, DBStore.instance.getCoin(moneys[i].id).OneCoinItemID, IconType.ItemIcon, num);
+				ShowIcon(m_table.gameObject, DBStore.instance.getCoin(moneys[i].id).OneCoinItemID, IconType.ItemIcon, rewardCount);
 			}
 		}
 

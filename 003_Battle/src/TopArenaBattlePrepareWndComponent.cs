@@ -589,15 +589,15 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
         PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         // Returns true when any entry equals the player's mainRoleID, and false otherwise,
         // including for an empty array. The loop checks every entry and does not stop early.
-        bool flag = false;
+        bool hasMainHero = false;
         for (int i = 0; i < uids.Length; i++)
         {
             if (uids[i] == playerProxy.mainRoleID)
             {
-                flag = true;
+                hasMainHero = true;
             }
         }
-        return flag;
+        return hasMainHero;
     }
 
     /// <summary>

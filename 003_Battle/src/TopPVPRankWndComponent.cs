@@ -104,7 +104,7 @@ public class TopPVPRankWndComponent : MonoBehaviour {
     {
 
         hasClick = false;
-        int num = 0;
+        int visibleRowCount = 0;
         // type is a zone id. The own-rank panel is shown only for the player's own zone, and fewer
         // list rows are visible there.
         if (proxy.TopArenaSelfInfo.byZoneId == type)
@@ -123,13 +123,13 @@ public class TopPVPRankWndComponent : MonoBehaviour {
                 m_myrank.GetComponent<TopPVPRankItem>().ShowMainItem(selfdata);
             }
             
-            num = 5;
+            visibleRowCount = 5;
             PAGNUMMine = 6;
             selfRankID = (int)proxy.TopArenaSelfInfo.dwUserRank;
         }
         else
         {
-            num = 7;
+            visibleRowCount = 7;
             PAGNUMMine =8;
             selfRankID = -1;
         }
@@ -174,7 +174,7 @@ public class TopPVPRankWndComponent : MonoBehaviour {
         initbtns();
         // One slot beyond the loaded rows is allocated so the slot after the last rank can become
         // the loading row. With currentIndex 8 and 8 rows per page, the last argument is 0.
-        PublicFunction.SetPUIWrapContent(m_puiWarp, false, dicdata.Count+1, num, itemCallBack, initItemData, currentIndex-PAGNUMMine);
+        PublicFunction.SetPUIWrapContent(m_puiWarp, false, dicdata.Count+1, visibleRowCount, itemCallBack, initItemData, currentIndex-PAGNUMMine);
     }
 
     public void ShowDetails()

@@ -278,7 +278,7 @@ public class TowerEmbattleWndComponent : MonoBehaviour
 			obj = Game.GetResourceManager().GetIconByKey(obj, (int)heroinfo.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
 		}
 
-		GameObject obj1 = PublicFunction.GetComponentByLocalPath<Transform>(item, "Rest").gameObject;
+		GameObject restMark = PublicFunction.GetComponentByLocalPath<Transform>(item, "Rest").gameObject;
 		obj.GetComponent<UIIconManager>().SetPlayerIcon((int)heroinfo.SkinID, CampProxy.mLastSelfRank);
 		obj.transform.parent =item.transform;
 		obj.transform.localPosition = Vector3.zero;
@@ -295,7 +295,7 @@ public class TowerEmbattleWndComponent : MonoBehaviour
 		obj.GetComponent<UIIconManager>().SetStar((int)heroinfo.Star, false);
 		obj.GetComponent<UIIconManager>().SetIconName(string.Format("[b][b49973]{0}[-][-]", (Game.GetLanguageByKey(heroinfo.NAMEID))));
 		obj.GetComponent<UIIconManager>().ActiveIconName(true);
-		obj1.SetActive(false);
+		restMark.SetActive(false);
 		var embattleProxy = (EmbattleProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy(EmbattleProxy.NAME);
 	    // Placed heroes are checked first, so a hero that is both placed and listed in overdueTid
 	    // shows as placed and can still be removed.
@@ -316,7 +316,7 @@ public class TowerEmbattleWndComponent : MonoBehaviour
         }
         else if (overdueTid.Contains((int)heroinfo.Uid))
         {
-            obj1.SetActive(true);
+            restMark.SetActive(true);
             // The handler is cleared because wrap items are refilled with other heroes and would
             // otherwise keep their previous handler.
             UIEventListener.Get(item).onClick = null;

@@ -454,7 +454,7 @@ public class TravelProxy : NetProxy
         {
             NGAckTravelRank mdata = new NGAckTravelRank();
             CommonFunc.ReadMSGByStream<NGAckTravelRank>(mdata, data.buf);
-            List<RoleFormReqForms> list = new List<RoleFormReqForms>();
+            List<RoleFormReqForms> rankedRoles = new List<RoleFormReqForms>();
             mTravelRoleRankDic.Clear();
             mdata.uid.ForEach(x =>
             {
@@ -466,10 +466,10 @@ public class TravelProxy : NetProxy
                 roleFormReqForms.dwUserId = mdata.uid[i].id;
                 if (roleFormReqForms.dwUserId != 0)
                 {
-                    list.Add(roleFormReqForms);
+                    rankedRoles.Add(roleFormReqForms);
                 }
             }
-            SendReqFormsInfoList(64512u, list, 1);
+            SendReqFormsInfoList(64512u, rankedRoles, 1);
         }
     }
     /// <summary>

@@ -527,7 +527,7 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
     /// <returns></returns>
     private List<IDCount> NextTreasureProperty(TreasureLevel nextDB)
     {
-        List<IDCount> list = new List<IDCount>();
+        List<IDCount> nextProperties = new List<IDCount>();
         if (currentData != null)
         {
             List<CommonDefine.HeroProperty> l = new List<CommonDefine.HeroProperty>(currentData.GetOriginalProperty.Keys);
@@ -537,11 +537,11 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
                     IDCount count = new IDCount();
                     count.id = (int)(l[i]);
                     count.count = (int)((float)currentData.GetOriginalProperty[l[i]] * (nextDB.GrowthRate / 100000f));
-                    list.Add(count);
+                    nextProperties.Add(count);
                 } 
             }
         }
-        return list;
+        return nextProperties;
     }
     /// <summary>
     /// 显示增加的属性

@@ -262,7 +262,7 @@ public class UIBreakoutMove : MonoBehaviour {
         float temp = isEnl ? -1 : 1;  
         // Each wheel or pinch event changes the size by 0.1.
         float delta = temp * 0.1f;  
-        float num = Mathf.Clamp (m_currDist+delta, m_minDist, m_maxDist) - m_currDist;  
+        float clampedDelta = Mathf.Clamp (m_currDist+delta, m_minDist, m_maxDist) - m_currDist;  
         Camera cam = MainCamera.GetComponent<Camera>();  
         // The size changes by delta directly, and m_currDist is read back from the camera.
         cam.orthographicSize += delta;  
