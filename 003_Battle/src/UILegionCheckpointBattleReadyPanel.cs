@@ -88,12 +88,12 @@ public class UILegionCheckpointBattleReadyPanel : MonoBehaviour
     private void InitItemData(GameObject item, int index)
     {
         item.GetComponent<UILabel>().text = index.ToString();
-        GameObject gameObject = PublicFunction.GetComponentByLocalPath<Transform>(item.gameObject, "Icon").gameObject;
+        GameObject iconHolder = PublicFunction.GetComponentByLocalPath<Transform>(item.gameObject, "Icon").gameObject;
         // An icon is drawn only when GuildDungeonDic has a key equal to the base info's pvebosslv;
         // otherwise the cell keeps whatever icon it already had.
         if (SanGuo.DB.DBStore.instance.GuildDungeonDic().ContainsKey((int)(mHRSceneLegionCheckpointWndComponent.proxy.GetNGAckPvebossBaseInfo().pvebosslv)))
         {
-            SetPic(gameObject, mGuildDungeonSpot.AwardReview[index].id, mGuildDungeonSpot.AwardReview[index].count, 25, IconType.ItemIcon);
+            SetPic(iconHolder, mGuildDungeonSpot.AwardReview[index].id, mGuildDungeonSpot.AwardReview[index].count, 25, IconType.ItemIcon);
         }
     }
 

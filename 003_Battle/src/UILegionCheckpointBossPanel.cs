@@ -97,8 +97,8 @@ public class UILegionCheckpointBossPanel : MonoBehaviour
     private void InitItemData(GameObject item, int index)
     {
         item.GetComponent<UILabel>().text = index.ToString();
-        GameObject gameObject = PublicFunction.GetComponentByLocalPath<Transform>(item.gameObject, "Icon").gameObject ;
-        SetPic(gameObject, mbossdatadic.ChallengeAwardShow[index].id, mbossdatadic.ChallengeAwardShow[index].count, IconType.ItemIcon);
+        GameObject iconHolder = PublicFunction.GetComponentByLocalPath<Transform>(item.gameObject, "Icon").gameObject ;
+        SetPic(iconHolder, mbossdatadic.ChallengeAwardShow[index].id, mbossdatadic.ChallengeAwardShow[index].count, IconType.ItemIcon);
     }
 
     /// <summary>

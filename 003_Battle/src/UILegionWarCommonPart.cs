@@ -312,13 +312,13 @@ public class UILegionWarCommonPart : MonoBehaviour
 		int id = 0;
 		// If the value does not parse, id stays 0.
 		int.TryParse(SanGuo.DB.DBStore.instance.GuildBaseDic()[106].Value, out id);
-		uint num = 0;
+		uint itemCount = 0;
 		PlayerBagProxy packProxy = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
 		foreach(PlayerBagProxy.PackItem items in packProxy.packItems.Values)
 		{
 			if(items.serverInfo.tid == id)
 			{
-				num = items.serverInfo.count;
+				itemCount = items.serverInfo.count;
 			}
 		}
 		// A hero fragment with the same id overrides the bag count.
@@ -326,16 +326,16 @@ public class UILegionWarCommonPart : MonoBehaviour
 		{
 			if(items.serverInfo.tid == id)
 			{
-				num = items.serverInfo.count;
+				itemCount = items.serverInfo.count;
 				break;
 			}
 		}
-		if(num >0)
+		if(itemCount >0)
 		{
 			if ( PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "Resurrection/BtnResurrection2") != null)
 			{
 				PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "Resurrection/BtnResurrection2").gameObject.SetActive(true);
-				PublicFunction.GetComponentByLocalPath<UILabel>(gameObject, "Resurrection/BtnResurrection2/Label").text = string.Format( Game.GetLanguageByKey("LingKai1015062"), num);
+				PublicFunction.GetComponentByLocalPath<UILabel>(gameObject, "Resurrection/BtnResurrection2/Label").text = string.Format( Game.GetLanguageByKey("LingKai1015062"), itemCount);
 			}
 		}else{
 			if ( PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "Resurrection/BtnResurrection2") != null)

@@ -330,14 +330,14 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
 		ActivityProxy mAP = CALNEREN.Patterns.Facade.Instance.RetrieveProxy (ActivityProxy.NAME) as ActivityProxy;
 		HeroProxy mHP = CALNEREN.Patterns.Facade.Instance.RetrieveProxy (HeroProxy.NAME) as HeroProxy;
 
-        // flag turns true when any saved slot is non-zero; only then are slots restored.
-        bool flag = false;
+        // hasSavedSlot turns true when any saved slot is non-zero; only then are slots restored.
+        bool hasSavedSlot = false;
         for (int i = 0; i < SaveEmbatle.Count; ++i)
         {
             if (SaveEmbatle[i] != 0)
-                flag = true;
+                hasSavedSlot = true;
         }
-        if (!flag)
+        if (!hasSavedSlot)
         {
             PlayerProxy mPP = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         }

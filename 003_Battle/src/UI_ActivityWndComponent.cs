@@ -62,17 +62,17 @@ public class UI_ActivityWndComponent : MonoBehaviour
     public void ShowActivityList()
     {
         ShowPanel(activityListPanel);
-        List<ActivityBaseInfo> list = mProxy != null ? mProxy.ActivityCurrentBaseDic : null;
+        List<ActivityBaseInfo> activities = mProxy != null ? mProxy.ActivityCurrentBaseDic : null;
         for (int i = 0; i < activityBtns.Count; i++)
         {
-            bool has = list != null && i < list.Count;
+            bool has = activities != null && i < activities.Count;
             activityBtns[i].SetActive(has);
             if (has)
             {
                 UIButton button = activityBtns[i].GetComponent<UIButton>();
                 if (button != null)
                 {
-                    button.isEnabled = list[i].openBl;
+                    button.isEnabled = activities[i].openBl;
                 }
             }
         }
@@ -80,12 +80,12 @@ public class UI_ActivityWndComponent : MonoBehaviour
 
     public void OpenActivity(int index)
     {
-        List<ActivityBaseInfo> list = mProxy != null ? mProxy.ActivityCurrentBaseDic : null;
-        if (list == null || index < 0 || index >= list.Count)
+        List<ActivityBaseInfo> activities = mProxy != null ? mProxy.ActivityCurrentBaseDic : null;
+        if (activities == null || index < 0 || index >= activities.Count)
         {
             return;
         }
-        mCurActivity = list[index];
+        mCurActivity = activities[index];
         ActivityProxy.SendReqFightStarList((uint)mCurActivity.tollgateID);
         ShowActivityFightWnd();
     }

@@ -516,39 +516,39 @@ public class UI_AllHeroWnd : MonoBehaviour
     {
         EachTypeNumT = TestsWrap.EachPageNum;
         EachTypeSpacingT = TestsWrap.EachPageSpacing;
-        int num = 0;
+        int rowCount = 0;
         if (Long1 <= EachTypeNumT && Long1 > 0)
         {
-            num += 1;
+            rowCount += 1;
         }
         else if (Long1 % EachTypeNumT == 0)
         {
-            num += Long1 / EachTypeNumT;
+            rowCount += Long1 / EachTypeNumT;
         }
         else
         {
-            num += (Long1 + (EachTypeNumT - (Long1 % EachTypeNumT))) / EachTypeNumT;
+            rowCount += (Long1 + (EachTypeNumT - (Long1 % EachTypeNumT))) / EachTypeNumT;
         }
 
         // An empty owned section still takes one row. CloneItem draws that row empty and steps
         // past it when Long1 is 0.
-        if (num == 0)
+        if (rowCount == 0)
         {
-            num += 1;
+            rowCount += 1;
         }
         if (Long2 <= EachTypeNumT && Long2 > 0)
         {
-            num += 1;
+            rowCount += 1;
         }
         else if (Long2 % EachTypeNumT == 0)
         {
-            num += Long2 / EachTypeNumT;
+            rowCount += Long2 / EachTypeNumT;
         }
         else
         {
-            num += (Long2 + (EachTypeNumT - (Long2 % EachTypeNumT))) / EachTypeNumT;
+            rowCount += (Long2 + (EachTypeNumT - (Long2 % EachTypeNumT))) / EachTypeNumT;
         }
-        TestsWrap.maxNum = num;
+        TestsWrap.maxNum = rowCount;
         // The callbacks are set before Reset(true) so that the rows it lays out are filled through
         // InitItemDataMainTest.
         TestsWrap.first = 0;

@@ -1067,7 +1067,7 @@ public class UI_CampEmbattle : MonoBehaviour
     /// </summary>
     public int calculateEmbattleHeroCount(int type, int tid)
     {
-        int num = 0;
+        int heroCount = 0;
         switch (type)
         {
             case 0:
@@ -1077,7 +1077,7 @@ public class UI_CampEmbattle : MonoBehaviour
                     {
                         if (DBStore.instance.getHero((int)item.Value.unHeroTid).Job == 0 && (int)item.Value.unHeroTid != tid)
                         {
-                            num++;
+                            heroCount++;
                         }
                     }
                 }
@@ -1089,7 +1089,7 @@ public class UI_CampEmbattle : MonoBehaviour
                     {
                         if (DBStore.instance.getHero((int)item.Value.unHeroTid).Job == 1 && (int)item.Value.unHeroTid != tid)
                         {
-                            num++;
+                            heroCount++;
                         }
                     }
                 }
@@ -1101,7 +1101,7 @@ public class UI_CampEmbattle : MonoBehaviour
                     {
                         if (DBStore.instance.getHero((int)item.Value.unHeroTid).Job == 2 && (int)item.Value.unHeroTid != tid)
                         {
-                            num++;
+                            heroCount++;
                         }
                     }
                 }
@@ -1113,7 +1113,7 @@ public class UI_CampEmbattle : MonoBehaviour
                     {
                         if (DBStore.instance.getHero((int)item.Value.unHeroTid).Job == 3 && (int)item.Value.unHeroTid != tid)
                         {
-                            num++;
+                            heroCount++;
                         }
                     }
                 }
@@ -1125,7 +1125,7 @@ public class UI_CampEmbattle : MonoBehaviour
                     {
                         if (DBStore.instance.getHero((int)item.Value.unHeroTid).Job == 4 && (int)item.Value.unHeroTid != tid)
                         {
-                            num++;
+                            heroCount++;
                         }
                     }
                 }
@@ -1137,13 +1137,13 @@ public class UI_CampEmbattle : MonoBehaviour
                     {
                         if (DBStore.instance.getHero((int)item.Value.unHeroTid).Job == 5 && (int)item.Value.unHeroTid != tid)
                         {
-                            num++;
+                            heroCount++;
                         }
                     }
                 }
                 break;
         }
-        return num;
+        return heroCount;
     }
 
     /// <summary>

@@ -368,38 +368,38 @@ public class UI_CurrentHeroInfo : MonoBehaviour
 	private void SetArmsBtn()
 	{
 		HeroProxy heroProxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
-		UILabel componentByLocalPath = armsBtn.gameObject.GetComponentByLocalPath<UILabel>("Label");
-		UISprite componentByLocalPath2 = armsBtn.gameObject.GetComponentByLocalPath<UISprite>("Sprite");
-		UISprite componentByLocalPath3 = armsBtn.gameObject.GetComponentByLocalPath<UISprite>("Prompt");
-		componentByLocalPath3.gameObject.SetActive(heroProxy.GetRecruitHero((ulong)tid).GetHeroArms.GetIsArmsUpgrade);
-		componentByLocalPath2.spriteName = heroProxy.GetRecruitHero((ulong)tid).GetHeroArms.GetArmsDB.ArmIcon;
-		componentByLocalPath.text = ArmsType(heroProxy.GetRecruitHero((ulong)tid).GetHeroArms.GetArmsDB);
+		UILabel armsLabel = armsBtn.gameObject.GetComponentByLocalPath<UILabel>("Label");
+		UISprite armsSprite = armsBtn.gameObject.GetComponentByLocalPath<UISprite>("Sprite");
+		UISprite armsPrompt = armsBtn.gameObject.GetComponentByLocalPath<UISprite>("Prompt");
+		armsPrompt.gameObject.SetActive(heroProxy.GetRecruitHero((ulong)tid).GetHeroArms.GetIsArmsUpgrade);
+		armsSprite.spriteName = heroProxy.GetRecruitHero((ulong)tid).GetHeroArms.GetArmsDB.ArmIcon;
+		armsLabel.text = ArmsType(heroProxy.GetRecruitHero((ulong)tid).GetHeroArms.GetArmsDB);
 	}
 
 	private void SetDArmsBtn()
 	{
 		HeroProxy heroProxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
-		UILabel componentByLocalPath = armsBtn.gameObject.GetComponentByLocalPath<UILabel>("Label");
-		UISprite componentByLocalPath2 = armsBtn.gameObject.GetComponentByLocalPath<UISprite>("Sprite");
-		UISprite componentByLocalPath3 = armsBtn.gameObject.GetComponentByLocalPath<UISprite>("Prompt");
-		componentByLocalPath3.gameObject.SetActive(heroProxy.GetDRectuitHeroID(tid).GetHeroArms.GetIsArmsUpgrade);
-		componentByLocalPath2.spriteName = heroProxy.GetDRectuitHeroID(tid).GetHeroArms.GetArmsDB.ArmIcon;
-		componentByLocalPath.text = ArmsType(heroProxy.GetDRectuitHeroID(tid).GetHeroArms.GetArmsDB);
+		UILabel armsLabel = armsBtn.gameObject.GetComponentByLocalPath<UILabel>("Label");
+		UISprite armsSprite = armsBtn.gameObject.GetComponentByLocalPath<UISprite>("Sprite");
+		UISprite armsPrompt = armsBtn.gameObject.GetComponentByLocalPath<UISprite>("Prompt");
+		armsPrompt.gameObject.SetActive(heroProxy.GetDRectuitHeroID(tid).GetHeroArms.GetIsArmsUpgrade);
+		armsSprite.spriteName = heroProxy.GetDRectuitHeroID(tid).GetHeroArms.GetArmsDB.ArmIcon;
+		armsLabel.text = ArmsType(heroProxy.GetDRectuitHeroID(tid).GetHeroArms.GetArmsDB);
 		ShowArmsSprList(heroProxy.GetDRectuitHeroID(tid).GetHeroArms.GetArmsDB);
 	}
 
 	private void ShowGradeTips(Hero hero)
 	{
-		UISprite componentByLocalPath = gradeTips.gameObject.GetComponentByLocalPath<UISprite>("Sprite");
+		UISprite tipsSprite = gradeTips.gameObject.GetComponentByLocalPath<UISprite>("Sprite");
 		if (hero != null && hero.Limit != 0)
 		{
 			gradeTips.text = Game.GetLanguageByKey("HeroUI000128");
-			componentByLocalPath.gameObject.SetActive(true);
+			tipsSprite.gameObject.SetActive(true);
 		}
 		else
 		{
 			gradeTips.text = null;
-			componentByLocalPath.gameObject.SetActive(false);
+			tipsSprite.gameObject.SetActive(false);
 		}
 	}
 
@@ -411,7 +411,7 @@ public class UI_CurrentHeroInfo : MonoBehaviour
 
 	private void ShowArmsSprList(Arms arms)
 	{
-		List<UISprite> list = new List<UISprite>
+		List<UISprite> armsSprites = new List<UISprite>
 		{
 			armsBG.gameObject.GetComponentByLocalPath<UISprite>("1"),
 			armsBG.gameObject.GetComponentByLocalPath<UISprite>("2"),
@@ -420,18 +420,18 @@ public class UI_CurrentHeroInfo : MonoBehaviour
 			armsBG.gameObject.GetComponentByLocalPath<UISprite>("5"),
 			armsBG.gameObject.GetComponentByLocalPath<UISprite>("6")
 		};
-		if (list.Count <= 0)
+		if (armsSprites.Count <= 0)
 		{
 			return;
 		}
-		for (int i = 0; i < list.Count; i++)
+		for (int i = 0; i < armsSprites.Count; i++)
 		{
-			list[i].spriteName = ArmsSpr(arms);
-			list[i].MakePixelPerfect();
-			list[i].transform.localPosition = armsBGpos[arms.Type][i];
-			list[i].transform.localScale = Vector3.one * armsBGSize[arms.Type][i];
-			list[i].GetComponent<TweenAlpha>().ResetToBeginning();
-			list[i].GetComponent<TweenAlpha>().PlayForward();
+			armsSprites[i].spriteName = ArmsSpr(arms);
+			armsSprites[i].MakePixelPerfect();
+			armsSprites[i].transform.localPosition = armsBGpos[arms.Type][i];
+			armsSprites[i].transform.localScale = Vector3.one * armsBGSize[arms.Type][i];
+			armsSprites[i].GetComponent<TweenAlpha>().ResetToBeginning();
+			armsSprites[i].GetComponent<TweenAlpha>().PlayForward();
 		}
 	}
 
@@ -538,16 +538,16 @@ public class UI_CurrentHeroInfo : MonoBehaviour
 
 	private void ShowHeroUpgrade(bool bl)
 	{
-		UISprite componentByLocalPath = upgradeBtn.GetComponentByLocalPath<UISprite>("Sprite");
-		componentByLocalPath.gameObject.SetActive(bl);
+		UISprite upgradeSprite = upgradeBtn.GetComponentByLocalPath<UISprite>("Sprite");
+		upgradeSprite.gameObject.SetActive(bl);
 	}
 
 	private void ShowEff1(bool bl)
 	{
 		ShowEff();
 		Eff1.gameObject.SetActive(bl);
-		UISprite componentByLocalPath = starSpr.gameObject.GetComponentByLocalPath<UISprite>("Max");
-		componentByLocalPath.gameObject.SetActive(bl);
+		UISprite maxSprite = starSpr.gameObject.GetComponentByLocalPath<UISprite>("Max");
+		maxSprite.gameObject.SetActive(bl);
 	}
 
 	private void ShowEff2(bool bl)
@@ -567,17 +567,17 @@ public class UI_CurrentHeroInfo : MonoBehaviour
 			eventDelegate.target = this;
 			eventDelegate.methodName = "MoveOver";
 			eventDelegate.oneShot = true;
-			TweenPosition component = Eff3.GetComponent<TweenPosition>();
-			component.from = new Vector3(130f, -513f);
-			component.to = starS[star].transform.localPosition + starS[star].transform.parent.localPosition + starS[star].transform.parent.parent.localPosition - Eff3.transform.parent.transform.localPosition - Eff3.transform.parent.parent.transform.localPosition;
-			component.PlayForward();
-			component.onFinished.Add(eventDelegate);
+			TweenPosition tween = Eff3.GetComponent<TweenPosition>();
+			tween.from = new Vector3(130f, -513f);
+			tween.to = starS[star].transform.localPosition + starS[star].transform.parent.localPosition + starS[star].transform.parent.parent.localPosition - Eff3.transform.parent.transform.localPosition - Eff3.transform.parent.parent.transform.localPosition;
+			tween.PlayForward();
+			tween.onFinished.Add(eventDelegate);
 		}
 		else
 		{
 			Eff3.gameObject.SetActive(false);
-			TweenPosition component2 = Eff3.GetComponent<TweenPosition>();
-			component2.ResetToBeginning();
+			TweenPosition tween = Eff3.GetComponent<TweenPosition>();
+			tween.ResetToBeginning();
 		}
 	}
 
@@ -681,8 +681,8 @@ public class UI_CurrentHeroInfo : MonoBehaviour
 
 	private void ShowModel(CurrentHeroData heroData)
 	{
-		List<string> list = new List<string>();
-		list.Add(heroData.moder);
+		List<string> modelKeys = new List<string>();
+		modelKeys.Add(heroData.moder);
 		Game.GetResourceManager().LoadResByKey("UIModel10001", SetShadeModel);
 		quality.gameObject.SetActive(true);
 		profession.gameObject.SetActive(true);
@@ -692,7 +692,7 @@ public class UI_CurrentHeroInfo : MonoBehaviour
 			shadeModel.transform.localScale = new Vector3(300f, 300f, 300f);
 		}
 		moderPlace.transform.localEulerAngles = new Vector3(0f, -23f, 0f);
-		Game.GetResourceManager().LoadResListByKeys(list, OnAssetListLoadFinish, heroData.moder);
+		Game.GetResourceManager().LoadResListByKeys(modelKeys, OnAssetListLoadFinish, heroData.moder);
 	}
 
 	public void ShowSkinModel(int skinID)
@@ -703,9 +703,9 @@ public class UI_CurrentHeroInfo : MonoBehaviour
 			shadeModel.transform.localScale = new Vector3(300f, 300f, 300f);
 		}
 		moderPlace.transform.localEulerAngles = new Vector3(0f, -23f, 0f);
-		List<string> list = new List<string>();
-		list.Add(DBStore.instance.getHero(skinID).Model);
-		Game.GetResourceManager().LoadResListByKeys(list, OnAssetListLoadFinish, DBStore.instance.getHero(skinID).Model);
+		List<string> modelKeys = new List<string>();
+		modelKeys.Add(DBStore.instance.getHero(skinID).Model);
+		Game.GetResourceManager().LoadResListByKeys(modelKeys, OnAssetListLoadFinish, DBStore.instance.getHero(skinID).Model);
 	}
 
 	private string SetJobTips(int value)
@@ -817,10 +817,10 @@ public class UI_CurrentHeroInfo : MonoBehaviour
 
 	private void SetStarSprName(string spr)
 	{
-		List<UISprite> list = new List<UISprite>(starS);
-		for (int i = 0; i < list.Count; i++)
+		List<UISprite> stars = new List<UISprite>(starS);
+		for (int i = 0; i < stars.Count; i++)
 		{
-			list[i].spriteName = spr;
+			stars[i].spriteName = spr;
 		}
 	}
 
@@ -832,22 +832,22 @@ public class UI_CurrentHeroInfo : MonoBehaviour
 		}
 		if (starSum % 2 != 0)
 		{
-			float num = 0f;
+			float startX = 0f;
 			if (starSum != 1)
 			{
-				num = (float)(-((starSum - 1) / 2)) * (((float)starObj[0].width * starObj[0].transform.localScale.x + (float)w) / 2f);
+				startX = (float)(-((starSum - 1) / 2)) * (((float)starObj[0].width * starObj[0].transform.localScale.x + (float)w) / 2f);
 			}
 			for (int i = 0; i < starObj.Count; i++)
 			{
-				starObj[i].transform.localPosition = new Vector3(num + ((float)starObj[0].width * starObj[0].transform.localScale.x + (float)w) / 2f * (float)i, 0f);
+				starObj[i].transform.localPosition = new Vector3(startX + ((float)starObj[0].width * starObj[0].transform.localScale.x + (float)w) / 2f * (float)i, 0f);
 			}
 		}
 		else
 		{
-			float num2 = (0f - ((float)starObj[0].width * starObj[0].transform.localScale.x + (float)w)) / 2f * (float)starSum / 2f + (float)(w / 2);
+			float startX = (0f - ((float)starObj[0].width * starObj[0].transform.localScale.x + (float)w)) / 2f * (float)starSum / 2f + (float)(w / 2);
 			for (int j = 0; j < starObj.Count; j++)
 			{
-				starObj[j].transform.localPosition = new Vector3(num2 + ((float)starObj[0].width * starObj[0].transform.localScale.x + (float)w) / 2f * (float)j, 0f);
+				starObj[j].transform.localPosition = new Vector3(startX + ((float)starObj[0].width * starObj[0].transform.localScale.x + (float)w) / 2f * (float)j, 0f);
 			}
 		}
 	}
@@ -859,8 +859,8 @@ public class UI_CurrentHeroInfo : MonoBehaviour
 		{
 			starLab.text = string.Format("[b]{0}/{1}", hero.HeroDebris.count, heroStar.GiftItemClient[0].count);
 			starSpr.value = (float)hero.HeroDebris.count / (float)heroStar.GiftItemClient[0].count;
-			UILabel componentByLocalPath = starBtn.GetComponentByLocalPath<UILabel>("Label");
-			componentByLocalPath.text = Game.GetLanguageByKey("HeroUI000084");
+			UILabel starBtnLabel = starBtn.GetComponentByLocalPath<UILabel>("Label");
+			starBtnLabel.text = Game.GetLanguageByKey("HeroUI000084");
 			ShowEff1(hero.HeroUpStarBl);
 			starBtn.SetActive(CommonDefine.PlayerLevelSatisfy(UpdateSytemType.UP_HERO_STAR, 0));
 			UIEventListener.Get(fragConvert).onClick = MSGFragConvert;
@@ -879,13 +879,13 @@ public class UI_CurrentHeroInfo : MonoBehaviour
 				starBtn.SetActive(false);
 				fragConvert.SetActive(false);
 				heroSoulBtn.SetActive(true);
-				UILabel componentByLocalPath2 = heroSoulBtn.GetComponentByLocalPath<UILabel>("Label");
-				int num = 0;
+				UILabel soulLabel = heroSoulBtn.GetComponentByLocalPath<UILabel>("Label");
+				int soulCount = 0;
 				for (int i = 0; i < hero.GetSoulList.Count; i++)
 				{
-					num += (int)hero.GetSoulList[i].count;
+					soulCount += (int)hero.GetSoulList[i].count;
 				}
-				componentByLocalPath2.text = string.Format("{0} {1}", Game.GetLanguageByKey("HeroSoulShow001"), num);
+				soulLabel.text = string.Format("{0} {1}", Game.GetLanguageByKey("HeroSoulShow001"), soulCount);
 				UIEventListener.Get(heroSoulBtn).onClick = OpenHeroSoulWnd;
 				if (CommonDefine.PlayerLevelSatisfy(UpdateSytemType.UI_HEROSOUL, 0))
 				{
@@ -927,8 +927,8 @@ public class UI_CurrentHeroInfo : MonoBehaviour
 		{
 			starLab.text = string.Format("[b]{0}/{1}", hero.HeroDebris.count, item.CombineCount);
 			starSpr.value = (float)hero.HeroDebris.count / (float)item.CombineCount;
-			UILabel componentByLocalPath = starBtn.GetComponentByLocalPath<UILabel>("Label");
-			componentByLocalPath.text = Game.GetLanguageByKey("RankingID1000021");
+			UILabel starBtnLabel = starBtn.GetComponentByLocalPath<UILabel>("Label");
+			starBtnLabel.text = Game.GetLanguageByKey("RankingID1000021");
 			armsBtn.gameObject.SetActive(CommonDefine.PlayerLevelSatisfy(UpdateSytemType.UI_HERO_ARMS, 0) && CommonDefine.ShowModuleHeroLevelISOpen(UpdateSytemType.UI_HERO_ARMS, 0));
 			armsBG.gameObject.SetActive(CommonDefine.PlayerLevelSatisfy(UpdateSytemType.UI_HERO_ARMS, 0));
 			if (hero.HeroDebris.count / item.CombineCount > 0)
@@ -959,8 +959,8 @@ public class UI_CurrentHeroInfo : MonoBehaviour
 		{
 			starLab.text = string.Format("[b]{0}/{1}", hero.HeroDebris.count, item.CombineCount);
 			starSpr.value = (float)hero.HeroDebris.count / (float)item.CombineCount;
-			UILabel componentByLocalPath = starBtn.GetComponentByLocalPath<UILabel>("Label");
-			componentByLocalPath.text = Game.GetLanguageByKey("RankingID1000021");
+			UILabel starBtnLabel = starBtn.GetComponentByLocalPath<UILabel>("Label");
+			starBtnLabel.text = Game.GetLanguageByKey("RankingID1000021");
 			armsBtn.gameObject.SetActive(CommonDefine.PlayerLevelSatisfy(UpdateSytemType.UI_HERO_ARMS, 0) && CommonDefine.ShowModuleHeroLevelISOpen(UpdateSytemType.UI_HERO_ARMS, 0));
 			armsBG.gameObject.SetActive(CommonDefine.PlayerLevelSatisfy(UpdateSytemType.UI_HERO_ARMS, 0));
 			if (hero.HeroDebris.count / item.CombineCount > 0)
@@ -982,13 +982,13 @@ public class UI_CurrentHeroInfo : MonoBehaviour
 		NGUITools.DestroyImmediate(shadeModel);
 		if (moderPlace != null)
 		{
-			GameObject gameObject = (Object.Instantiate(obj) as GameObject).gameObject;
-			shadeModel = gameObject;
-			gameObject.transform.parent = moderPlace;
+			GameObject model = (Object.Instantiate(obj) as GameObject).gameObject;
+			shadeModel = model;
+			model.transform.parent = moderPlace;
 			moderPlace.gameObject.layer = 9;
-			gameObject.transform.localRotation = new Quaternion(0f, 180f, 0f, 0f);
-			gameObject.transform.localScale = new Vector3(300f, 300f, 300f);
-			gameObject.transform.localPosition = Vector3.zero;
+			model.transform.localRotation = new Quaternion(0f, 180f, 0f, 0f);
+			model.transform.localScale = new Vector3(300f, 300f, 300f);
+			model.transform.localPosition = Vector3.zero;
 		}
 	}
 
@@ -1024,18 +1024,18 @@ public class UI_CurrentHeroInfo : MonoBehaviour
 	{
 		if (moderPlace != null && !(obj == null))
 		{
-			GameObject gameObject = (Object.Instantiate(obj) as GameObject).gameObject;
-			float num = 256f;
-			mountModel = gameObject;
-			gameObject.transform.parent = moderPlace;
+			GameObject model = (Object.Instantiate(obj) as GameObject).gameObject;
+			float modelScale = 256f;
+			mountModel = model;
+			model.transform.parent = moderPlace;
 			Skin skin = DBStore.instance.getSkin(mountTid);
 			moderPlace.gameObject.layer = 9;
 			heroModel.transform.parent = mountModel.GetComponent<Battle.MountCfg>().actorMeshPosPoint;
 			heroModel.transform.localPosition = Util.zeroVec3;
 			heroModel.transform.localRotation = Util.indentityQuaternion;
-			gameObject.transform.localRotation = new Quaternion(0f, 180f, 0f, 0f);
-			gameObject.transform.localScale = new Vector3(num, num, num);
-			gameObject.transform.localPosition = Vector3.zero;
+			model.transform.localRotation = new Quaternion(0f, 180f, 0f, 0f);
+			model.transform.localScale = new Vector3(modelScale, modelScale, modelScale);
+			model.transform.localPosition = Vector3.zero;
 			moderPlace.transform.localPosition = new Vector3(skin.NewScale[0], skin.NewScale[1], skin.NewScale[2]);
 			OnClick(null);
 		}
@@ -1050,14 +1050,14 @@ public class UI_CurrentHeroInfo : MonoBehaviour
 		NGUITools.DestroyImmediate(heroModel);
 		if (obj != null)
 		{
-			GameObject gameObject = (Object.Instantiate(obj) as GameObject).gameObject;
-			float num = 320f;
-			heroModel = gameObject;
-			gameObject.transform.parent = moderPlace;
+			GameObject model = (Object.Instantiate(obj) as GameObject).gameObject;
+			float modelScale = 320f;
+			heroModel = model;
+			model.transform.parent = moderPlace;
 			moderPlace.gameObject.layer = 9;
-			gameObject.transform.localRotation = new Quaternion(0f, 180f, 0f, 0f);
-			gameObject.transform.localScale = new Vector3(num, num, num);
-			gameObject.transform.localPosition = Vector3.zero;
+			model.transform.localRotation = new Quaternion(0f, 180f, 0f, 0f);
+			model.transform.localScale = new Vector3(modelScale, modelScale, modelScale);
+			model.transform.localPosition = Vector3.zero;
 			moderPlace.transform.localPosition = new Vector3(DBStore.instance.getHero(tid).NewScale[0], DBStore.instance.getHero(tid).NewScale[1], DBStore.instance.getHero(tid).NewScale[2]);
 			if (DBStore.instance.getHero(tid).Job != 0)
 			{
@@ -1148,17 +1148,17 @@ public class UI_CurrentHeroInfo : MonoBehaviour
 
 	private void InitTreasureData(RecruitHero hero)
 	{
-		Transform componentByLocalPath = treasureBtn.gameObject.GetComponentByLocalPath<Transform>("SG_Eft_UI_BaoWu02");
+		Transform treasureEffect = treasureBtn.gameObject.GetComponentByLocalPath<Transform>("SG_Eft_UI_BaoWu02");
 		treasureBtn.gameObject.SetActive(true);
 		if (hero.GetHeroTreasure == null)
 		{
 			ShowBagTreasure();
-			componentByLocalPath.gameObject.SetActive(false);
+			treasureEffect.gameObject.SetActive(false);
 			return;
 		}
 		ShowHeroTreasure(hero.GetHeroTreasure);
 		UIEventListener.Get(treasureBtn.gameObject.GetComponentByLocalPath<Transform>("BG").gameObject).onClick = MSGTreasureMainWnd;
-		componentByLocalPath.gameObject.SetActive(true);
+		treasureEffect.gameObject.SetActive(true);
 	}
 
 	private void MSGDTreasure(GameObject go)
@@ -1199,51 +1199,51 @@ public class UI_CurrentHeroInfo : MonoBehaviour
 
 	private void ShowHeroTreasure(TreasureProxy.TreasureData data)
 	{
-		UISprite componentByLocalPath = treasureBtn.gameObject.GetComponentByLocalPath<UISprite>("BG/Lock");
-		UISprite componentByLocalPath2 = treasureBtn.gameObject.GetComponentByLocalPath<UISprite>("BG/Add");
-		componentByLocalPath.gameObject.SetActive(false);
-		componentByLocalPath2.gameObject.SetActive(false);
+		UISprite lockSprite = treasureBtn.gameObject.GetComponentByLocalPath<UISprite>("BG/Lock");
+		UISprite addSprite = treasureBtn.gameObject.GetComponentByLocalPath<UISprite>("BG/Add");
+		lockSprite.gameObject.SetActive(false);
+		addSprite.gameObject.SetActive(false);
 		SanGuo.DB.Item item = DBStore.instance.getItem(data.GetTreasureItemID);
-		Transform transform = null;
-		transform = treasureBtn.gameObject.GetComponentByLocalPath<Transform>("BG/Icon");
-		Transform componentByLocalPath3 = treasureBtn.gameObject.GetComponentByLocalPath<Transform>("BG");
+		Transform icon = null;
+		icon = treasureBtn.gameObject.GetComponentByLocalPath<Transform>("BG/Icon");
+		Transform iconParent = treasureBtn.gameObject.GetComponentByLocalPath<Transform>("BG");
 		if (!(item != null))
 		{
 			return;
 		}
-		transform = ((!(transform != null)) ? Game.GetResourceManager().GetIconByKey(null, item.ItemID, IconType.ItemIcon, 30, IconSize.Thick).transform : Game.GetResourceManager().GetIconByKey(transform.gameObject, item.ItemID, IconType.ItemIcon, 30, IconSize.Thick).transform);
-		transform.GetComponent<UIIconManager>().SetBGSpriteActive(false);
-		transform.GetComponent<UIIconManager>().ShowIconFrameColor((int)data.GetTreasureColor);
-		transform.GetComponent<UIIconManager>().SetNewHeroLv(data.GetTreasureLevelDB.Level);
-		transform.GetComponent<BoxCollider>().enabled = false;
-		transform.transform.parent = componentByLocalPath3.transform;
-		transform.transform.localScale = Vector3.one;
-		transform.transform.localPosition = Vector3.zero;
-		transform.name = "Icon";
-		transform.gameObject.SetActive(true);
+		icon = ((!(icon != null)) ? Game.GetResourceManager().GetIconByKey(null, item.ItemID, IconType.ItemIcon, 30, IconSize.Thick).transform : Game.GetResourceManager().GetIconByKey(icon.gameObject, item.ItemID, IconType.ItemIcon, 30, IconSize.Thick).transform);
+		icon.GetComponent<UIIconManager>().SetBGSpriteActive(false);
+		icon.GetComponent<UIIconManager>().ShowIconFrameColor((int)data.GetTreasureColor);
+		icon.GetComponent<UIIconManager>().SetNewHeroLv(data.GetTreasureLevelDB.Level);
+		icon.GetComponent<BoxCollider>().enabled = false;
+		icon.transform.parent = iconParent.transform;
+		icon.transform.localScale = Vector3.one;
+		icon.transform.localPosition = Vector3.zero;
+		icon.name = "Icon";
+		icon.gameObject.SetActive(true);
 	}
 
 	private void ShowBagTreasure()
 	{
-		Transform componentByLocalPath = treasureBtn.gameObject.GetComponentByLocalPath<Transform>("BG/Icon");
-		if (componentByLocalPath != null)
+		Transform icon = treasureBtn.gameObject.GetComponentByLocalPath<Transform>("BG/Icon");
+		if (icon != null)
 		{
-			componentByLocalPath.gameObject.SetActive(false);
+			icon.gameObject.SetActive(false);
 		}
-		UISprite componentByLocalPath2 = treasureBtn.gameObject.GetComponentByLocalPath<UISprite>("BG/Lock");
-		UISprite componentByLocalPath3 = treasureBtn.gameObject.GetComponentByLocalPath<UISprite>("BG/Add");
+		UISprite lockSprite = treasureBtn.gameObject.GetComponentByLocalPath<UISprite>("BG/Lock");
+		UISprite addSprite = treasureBtn.gameObject.GetComponentByLocalPath<UISprite>("BG/Add");
 		TreasureProxy treasureProxy = Facade.Instance.RetrieveProxy(TreasureProxy.NAME) as TreasureProxy;
 		if (CommonDefine.PlayerLevelSatisfy(UpdateSytemType.UI_HERO_TREASURE, 0))
 		{
-			componentByLocalPath2.gameObject.SetActive(false);
+			lockSprite.gameObject.SetActive(false);
 			if (treasureProxy.TreasureAddBl)
 			{
-				componentByLocalPath3.gameObject.SetActive(true);
+				addSprite.gameObject.SetActive(true);
 				UIEventListener.Get(treasureBtn.gameObject.GetComponentByLocalPath<Transform>("BG").gameObject).onClick = MSGAttireTreasure;
 			}
 			else
 			{
-				componentByLocalPath3.gameObject.SetActive(false);
+				addSprite.gameObject.SetActive(false);
 				UIEventListener.Get(treasureBtn.gameObject.GetComponentByLocalPath<Transform>("BG").gameObject).onClick = delegate
 				{
 					Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Treasure0024"));
@@ -1252,8 +1252,8 @@ public class UI_CurrentHeroInfo : MonoBehaviour
 		}
 		else
 		{
-			componentByLocalPath2.gameObject.SetActive(true);
-			componentByLocalPath3.gameObject.SetActive(false);
+			lockSprite.gameObject.SetActive(true);
+			addSprite.gameObject.SetActive(false);
 			treasureBtn.gameObject.SetActive(false);
 		}
 	}

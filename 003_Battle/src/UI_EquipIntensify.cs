@@ -221,9 +221,9 @@ public class UI_EquipIntensify : MonoBehaviour {
 		}
 		// lv % 10 lights that many sprites from the start of the row: level 23 lights 3 and level
 		// 20 lights none, so the row empties at every tenth level.
-		int num=data.lv%10;
+		int litCount=data.lv%10;
 		for(int i=0 ;i<activate.Length ;i++){
-			if(i<num){
+			if(i<litCount){
 				activate[i].gameObject.SetActive (true);
 			}else{
 				activate[i].gameObject.SetActive (false);	

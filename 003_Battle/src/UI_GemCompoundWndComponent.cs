@@ -486,12 +486,12 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 	{
 		// The row is named after its index.
 		item.name = index.ToString();
-		List<bool> list = new List<bool>();
+		List<bool> cellExists = new List<bool>();
 		GameObject gemItem = PublicFunction.GetComponentByLocalPath<Transform>(item.gameObject, "Item").gameObject;
 		List<GameObject> gemObjList = new List<GameObject>();
 		for(int i = 0; i < EachTypeNum - 1; i ++)
 		{
-			list.Add(false);
+			cellExists.Add(false);
 		}
 		Transform tra = gemItem.transform.parent;
 		for(int i = 0; i < tra.childCount; i ++)
@@ -501,23 +501,23 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 			{
 				if(obj.name.Contains("Item" + j))
 				{
-					list[j] = true;
+					cellExists[j] = true;
 					gemObjList.Add(obj);
 				}
 			}
 		}
 		// Clones are created only on first use, so later refreshes reuse the same cells, and their
 		// colliders get the gem click handler.
-		for(int i = 0; i < list.Count; i ++)
+		for(int i = 0; i < cellExists.Count; i ++)
 		{
-			if(!list[i])
+			if(!cellExists[i])
 			{
 				GameObject obj = GameObject.Instantiate(gemItem);
 				obj.transform.parent = gemItem.transform.parent;
 				obj.transform.localPosition = new Vector3(gemItem.transform.localPosition.x + ((i + 1) * EachTypeSpacing), gemItem.transform.localPosition.y, gemItem.transform.localPosition.z);
 				obj.transform.localScale = Vector3.one;
 				obj.name = "Item" + i;
-				list[i] = true;
+				cellExists[i] = true;
 				gemObjList.Add(obj);
 
 				BoxCollider[] objColliders = obj.gameObject.GetComponentsInChildren<BoxCollider>();
@@ -548,20 +548,20 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 	void InitGemItemData(GameObject item, int index)
 	{
 		item.GetComponent<UILabel>().text = index.ToString();
-		bool flag = false;
+		bool iconReused = false;
 		GameObject uiIcon = null;
 		Transform tra1 = item.transform;
 		GemItemData gem = gemList[index];
 		for (int j = 0; j < tra1.childCount; j++)
 		{
-			GameObject obj1 = tra1.GetChild(j).gameObject;
-			if(obj1.name.Contains("BtnIcon"))
+			GameObject child = tra1.GetChild(j).gameObject;
+			if(child.name.Contains("BtnIcon"))
 			{
-				uiIcon = Game.GetResourceManager().GetIconByKey(obj1, gem.gem.ID, IconType.GemIcon, 10, IconSize.Fine);
-				flag = true;
+				uiIcon = Game.GetResourceManager().GetIconByKey(child, gem.gem.ID, IconType.GemIcon, 10, IconSize.Fine);
+				iconReused = true;
 			}
 		}
-		if (!flag)
+		if (!iconReused)
 		{
 			uiIcon = Game.GetResourceManager().GetIconByKey(uiIcon, gem.gem.ID, IconType.GemIcon, 10, IconSize.Fine);			
 		}
@@ -621,12 +621,12 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 	/// </summary>
 	void InitMountEquipItemDataMain(GameObject item, int index)
 	{
-		List<bool> list = new List<bool>();
+		List<bool> cellExists = new List<bool>();
 		GameObject mountItem = PublicFunction.GetComponentByLocalPath<Transform>(item.gameObject, "Item").gameObject;
 		List<GameObject> mountObjList = new List<GameObject>();
 		for(int i = 0; i < EachTypeNum - 1; i ++)
 		{
-			list.Add(false);
+			cellExists.Add(false);
 		}
 		Transform tra = mountItem.transform.parent;
 		for(int i = 0; i < tra.childCount; i ++)
@@ -636,21 +636,21 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 			{
 				if(obj.name.Contains("Item" + j))
 				{
-					list[j] = true;
+					cellExists[j] = true;
 					mountObjList.Add(obj);
 				}
 			}
 		}
-		for(int i = 0; i < list.Count; i ++)
+		for(int i = 0; i < cellExists.Count; i ++)
 		{
-			if(!list[i])
+			if(!cellExists[i])
 			{
 				GameObject obj = GameObject.Instantiate(mountItem);
 				obj.transform.parent = mountItem.transform.parent;
 				obj.transform.localPosition = new Vector3(mountItem.transform.localPosition.x + ((i + 1) * EachTypeSpacing), mountItem.transform.localPosition.y, mountItem.transform.localPosition.z);
 				obj.transform.localScale = Vector3.one;
 				obj.name = "Item" + i;
-				list[i] = true;
+				cellExists[i] = true;
 				mountObjList.Add(obj);
 				
 				BoxCollider[] objColliders = obj.gameObject.GetComponentsInChildren<BoxCollider>();
@@ -680,20 +680,20 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 	void InitMountEquipItemData(GameObject item, int index)
 	{
 		item.GetComponent<UILabel>().text = index.ToString();
-		bool flag = false;
+		bool iconReused = false;
 		GameObject uiIcon = null;
 		Transform tra1 = item.transform;
 		MountEquipData mount = mountList[index];
 		for (int j = 0; j < tra1.childCount; j++)
 		{
-			GameObject obj1 = tra1.GetChild(j).gameObject;
-			if(obj1.name.Contains("BtnIcon"))
+			GameObject child = tra1.GetChild(j).gameObject;
+			if(child.name.Contains("BtnIcon"))
 			{
-				uiIcon = Game.GetResourceManager().GetIconByKey(obj1, mount.equip.ID, IconType.MountEquipIcon, 10, IconSize.Fine);
-				flag = true;
+				uiIcon = Game.GetResourceManager().GetIconByKey(child, mount.equip.ID, IconType.MountEquipIcon, 10, IconSize.Fine);
+				iconReused = true;
 			}
 		}
-		if (!flag)
+		if (!iconReused)
 		{
 			uiIcon = Game.GetResourceManager().GetIconByKey(uiIcon, mount.equip.ID, IconType.MountEquipIcon, 10, IconSize.Fine);			
 		}

@@ -114,22 +114,22 @@ public class UI_MountCentreWnd : MonoBehaviour {
     public void ShowStar(int star)
     {
         // Centres the visible stars on x = middle with 40 units between them. With 10 stars,
-        // middle is 200. For star 3 (odd, num 1), star 0 sits at 160, so the three shown stars sit
-        // at 160, 200 and 240. For star 4 (even, num 2), star 0 sits at 140, giving 140 to 260
+        // middle is 200. For star 3 (odd, halfStar 1), star 0 sits at 160, so the three shown stars sit
+        // at 160, 200 and 240. For star 4 (even, halfStar 2), star 0 sits at 140, giving 140 to 260
         // with the centre between the second and third stars. Stars at index star or above are
         // hidden.
         int middle = (stars.Length / 2) * 40;
-        int num = star / 2;
+        int halfStar = star / 2;
        
         for (int i = 0; i < stars.Length; i++)
         {
             if (star % 2 == 0)
             {
-                stars[i].transform.localPosition = new Vector3(middle - 20 - 40 * (num - 1) + i * 40, 0, 0);
+                stars[i].transform.localPosition = new Vector3(middle - 20 - 40 * (halfStar - 1) + i * 40, 0, 0);
             }
             else
             {
-                stars[i].transform.localPosition = new Vector3(middle - 40 * num + i * 40, 0, 0);               
+                stars[i].transform.localPosition = new Vector3(middle - 40 * halfStar + i * 40, 0, 0);               
             }
             if (i < star)
             {

@@ -384,14 +384,14 @@ public class UI_TrialFightWnd : MonoBehaviour
 	/// </summary>
 	private void CalculateFight()
 	{
-		int num = 0;
+		int totalFight = 0;
 		for (int i = 0; i < this.mineEmbattleHeros.Count; i++)
 		{
 			if (this.mineEmbattleHeros[i] != 0uL)
 			{
 				if (this.heroSortDic.ContainsKey(this.mineEmbattleHeros[i]))
 				{
-					num += this.heroSortDic[this.mineEmbattleHeros[i]].heroData.MaxFight;
+					totalFight += this.heroSortDic[this.mineEmbattleHeros[i]].heroData.MaxFight;
 				}
 			}
 		}
@@ -401,11 +401,11 @@ public class UI_TrialFightWnd : MonoBehaviour
 			{
 				if (this.GainFriendHero((uint)this.friendEmbattleHeros[i]) != null)
 				{
-					num += this.GainFriendHero((uint)this.friendEmbattleHeros[i]).power;
+					totalFight += this.GainFriendHero((uint)this.friendEmbattleHeros[i]).power;
 				}
 			}
 		}
-		this.myFight.text = string.Format("[b]{0}[-]", num);
+		this.myFight.text = string.Format("[b]{0}[-]", totalFight);
 	}
 
 	/// <summary>
@@ -519,66 +519,66 @@ public class UI_TrialFightWnd : MonoBehaviour
 	private void InitHeroData(GameObject item, int index)
 	{
 		item.name = index.ToString();
-		Transform component = item.GetComponent<Transform>();
-		GameObject gameObject = null;
-		bool flag = false;
+		Transform itemTransform = item.GetComponent<Transform>();
+		GameObject icon = null;
+		bool iconReused = false;
 		HeroTrialProxy.TrialOneselfHero trialOneselfHero = this.heroSortList[index];
-		for (int i = 0; i < component.childCount; i++)
+		for (int i = 0; i < itemTransform.childCount; i++)
 		{
-			GameObject gameObject2 = component.GetChild(i).gameObject;
-			if (gameObject2.name == "BtnIcon")
+			GameObject child = itemTransform.GetChild(i).gameObject;
+			if (child.name == "BtnIcon")
 			{
-				gameObject = Game.GetResourceManager().GetIconByKey(gameObject2, (int)trialOneselfHero.heroData.SkinID, IconType.HeroIcon, 10, IconSize.Fine);
-				flag = true;
+				icon = Game.GetResourceManager().GetIconByKey(child, (int)trialOneselfHero.heroData.SkinID, IconType.HeroIcon, 10, IconSize.Fine);
+				iconReused = true;
 			}
 		}
-		if (!flag)
+		if (!iconReused)
 		{
-			gameObject = Game.GetResourceManager().GetIconByKey(gameObject, (int)trialOneselfHero.heroData.SkinID, IconType.HeroIcon, 10, IconSize.Fine);
+			icon = Game.GetResourceManager().GetIconByKey(icon, (int)trialOneselfHero.heroData.SkinID, IconType.HeroIcon, 10, IconSize.Fine);
 		}
-		gameObject.transform.parent = item.transform;
-		gameObject.transform.localPosition = Vector3.zero + new Vector3(8f, 0f);
-		gameObject.name = "BtnIcon";
-		gameObject.transform.localScale = Vector3.one;
-		UIIconManager component2 = gameObject.GetComponent<UIIconManager>();
-		component2.ShowCheckedFrame(false);
-		component2.SetNewHeroLv((int)trialOneselfHero.heroData.Level);
-		component2.ShowIconHeroFrameSprite((int)trialOneselfHero.heroData.EvolutionID);
-		component2.SetHeroAwake(trialOneselfHero.heroData.HeroTalentData.AwakeLevel);
-		component2.SetArmsIcon((int)trialOneselfHero.heroData.Uid, trialOneselfHero.heroData.GetHeroArms.GetLevel);
-		component2.SetStar((int)trialOneselfHero.heroData.Star, false);
-		gameObject.GetComponent<BoxCollider>().enabled = false;
+		icon.transform.parent = item.transform;
+		icon.transform.localPosition = Vector3.zero + new Vector3(8f, 0f);
+		icon.name = "BtnIcon";
+		icon.transform.localScale = Vector3.one;
+		UIIconManager iconManager = icon.GetComponent<UIIconManager>();
+		iconManager.ShowCheckedFrame(false);
+		iconManager.SetNewHeroLv((int)trialOneselfHero.heroData.Level);
+		iconManager.ShowIconHeroFrameSprite((int)trialOneselfHero.heroData.EvolutionID);
+		iconManager.SetHeroAwake(trialOneselfHero.heroData.HeroTalentData.AwakeLevel);
+		iconManager.SetArmsIcon((int)trialOneselfHero.heroData.Uid, trialOneselfHero.heroData.GetHeroArms.GetLevel);
+		iconManager.SetStar((int)trialOneselfHero.heroData.Star, false);
+		icon.GetComponent<BoxCollider>().enabled = false;
 		item.GetComponent<TrialHeroItem>().tid = (int)trialOneselfHero.heroData.Uid;
 		item.GetComponent<TrialHeroItem>().uid = trialOneselfHero.heroData.Uid;
 		item.GetComponent<TrialHeroItem>().heroType = EmbattleProxy.HeroType.Mine;
 		item.transform.localScale = Vector3.one * 0.7f;
 		if (trialOneselfHero.isDie)
 		{
-			component2.ShowIfBattle(false);
+			iconManager.ShowIfBattle(false);
 			item.GetComponent<TrialHeroItem>().AngerValue(0, (int)trialOneselfHero.heroData.Uid);
 			(item.GetComponent<TrialHeroItem>().hp as UIProgressBar).value = 0f;
 			item.GetComponent<BoxCollider>().enabled = true;
-			component2.AllIconGray(true, trialOneselfHero.heroData.HeroDB.ItemColor);
+			iconManager.AllIconGray(true, trialOneselfHero.heroData.HeroDB.ItemColor);
 			item.GetComponent<TrialHeroItem>().die.gameObject.SetActive(true);
 			UIEventListener.Get(item).onClick = new UIEventListener.VoidDelegate(this.MSGReqTrialsReliveHero);
 		}
 		else
 		{
-			component2.AllIconGray(false, trialOneselfHero.heroData.HeroDB.ItemColor);
-			component2.ShowIfBattle(trialOneselfHero.isBattle);
+			iconManager.AllIconGray(false, trialOneselfHero.heroData.HeroDB.ItemColor);
+			iconManager.ShowIfBattle(trialOneselfHero.isBattle);
 			// Health bar is nCurHp / nOriHp; for example, 300 of 1200 gives 0.25.
 			item.GetComponent<TrialHeroItem>().AngerValue(trialOneselfHero.tTrialsAttr.nAnger, (int)trialOneselfHero.heroData.Uid);
 			(item.GetComponent<TrialHeroItem>().hp as UIProgressBar).value = (float)trialOneselfHero.tTrialsAttr.nCurHp / (float)trialOneselfHero.tTrialsAttr.nOriHp;
 			item.GetComponent<BoxCollider>().enabled = true;
 			item.GetComponent<TrialHeroItem>().die.gameObject.SetActive(false);
-			gameObject.GetComponent<BoxCollider>().enabled = false;
+			icon.GetComponent<BoxCollider>().enabled = false;
 			// An already slotted hero gets a remove click, and pos records its slot index so
 			// UnMineEmbattleItem can find the slot. Otherwise the click places the hero and pos is
 			// reset to 0.
 			if (this.mineEmbattleHeros.Contains(trialOneselfHero.heroData.Uid))
 			{
 				UIEventListener.Get(item).onClick = new UIEventListener.VoidDelegate(this.MSGUnBattle);
-				component2.TrialEmbattleCover(true);
+				iconManager.TrialEmbattleCover(true);
 				for (int j = 0; j < this.mineEmbattleHeros.Count; j++)
 				{
 					if (this.mineEmbattleHeros[j] == trialOneselfHero.heroData.Uid)
@@ -590,7 +590,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 			else
 			{
 				UIEventListener.Get(item).onClick = new UIEventListener.VoidDelegate(this.MSGUpBattle);
-				component2.TrialEmbattleCover(false);
+				iconManager.TrialEmbattleCover(false);
 				item.GetComponent<TrialHeroItem>().pos = 0;
 			}
 		}
@@ -609,31 +609,31 @@ public class UI_TrialFightWnd : MonoBehaviour
 	/// </summary>
 	private void SetMoveEmbattleOver(Vector3 oright, HeroTrialProxy.TrialOneselfHero info)
 	{
-		GameObject gameObject = this.EmbattleHeroItem((int)info.heroData.SkinID);
-		gameObject.gameObject.SetActive(true);
-		GameObject gameObject2 = null;
-		gameObject2 = Game.GetResourceManager().GetIconByKey(gameObject2, (int)info.heroData.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
-		gameObject2.transform.parent = gameObject.transform;
-		gameObject2.transform.localScale = Vector3.one;
-		UIIconManager component2 = gameObject2.GetComponent<UIIconManager>();
-		component2.SetNewHeroLv((int)info.heroData.Level);
-		component2.ShowIconHeroFrameSprite((int)info.heroData.EvolutionID);
-		component2.SetHeroAwake(info.heroData.HeroTalentData.AwakeLevel);
-		component2.SetArmsIcon((int)info.heroData.Uid, info.heroData.GetHeroArms.GetLevel);
-		component2.SetPlayerIcon((int)info.heroData.SkinID, CampProxy.mLastSelfRank);
-		gameObject2.GetComponent<BoxCollider>().enabled = false;
-		component2.AllIconGray(false, info.heroData.HeroDB.ItemColor);
-		component2.ShowIfBattle(info.isBattle);
-		gameObject.GetComponent<TrialHeroItem>().AngerValue(info.tTrialsAttr.nAnger, (int)info.heroData.Uid);
-		(gameObject.GetComponent<TrialHeroItem>().hp as UIProgressBar).value = (float)info.tTrialsAttr.nCurHp / (float)info.tTrialsAttr.nOriHp;
-		gameObject.GetComponent<TrialHeroItem>().tid = (int)info.heroData.Uid;
-		gameObject.GetComponent<TrialHeroItem>().uid = info.heroData.Uid;
-		gameObject.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(info.heroData.HeroDB.ItemColor, Game.GetLanguageByKey(DBStore.instance.getHero((int)info.heroData.SkinID).NameID));
-		gameObject.GetComponent<TrialHeroItem>().die.gameObject.SetActive(false);
-		gameObject.transform.parent = base.transform.Find("MyHeroInfo/MovePart").transform;
-		gameObject.transform.localScale = Vector3.one;
-		gameObject.transform.position = oright;
-		UIWidget[] componentsInChildren = gameObject.GetComponentsInChildren<UIWidget>();
+		GameObject card = this.EmbattleHeroItem((int)info.heroData.SkinID);
+		card.gameObject.SetActive(true);
+		GameObject icon = null;
+		icon = Game.GetResourceManager().GetIconByKey(icon, (int)info.heroData.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
+		icon.transform.parent = card.transform;
+		icon.transform.localScale = Vector3.one;
+		UIIconManager iconManager = icon.GetComponent<UIIconManager>();
+		iconManager.SetNewHeroLv((int)info.heroData.Level);
+		iconManager.ShowIconHeroFrameSprite((int)info.heroData.EvolutionID);
+		iconManager.SetHeroAwake(info.heroData.HeroTalentData.AwakeLevel);
+		iconManager.SetArmsIcon((int)info.heroData.Uid, info.heroData.GetHeroArms.GetLevel);
+		iconManager.SetPlayerIcon((int)info.heroData.SkinID, CampProxy.mLastSelfRank);
+		icon.GetComponent<BoxCollider>().enabled = false;
+		iconManager.AllIconGray(false, info.heroData.HeroDB.ItemColor);
+		iconManager.ShowIfBattle(info.isBattle);
+		card.GetComponent<TrialHeroItem>().AngerValue(info.tTrialsAttr.nAnger, (int)info.heroData.Uid);
+		(card.GetComponent<TrialHeroItem>().hp as UIProgressBar).value = (float)info.tTrialsAttr.nCurHp / (float)info.tTrialsAttr.nOriHp;
+		card.GetComponent<TrialHeroItem>().tid = (int)info.heroData.Uid;
+		card.GetComponent<TrialHeroItem>().uid = info.heroData.Uid;
+		card.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(info.heroData.HeroDB.ItemColor, Game.GetLanguageByKey(DBStore.instance.getHero((int)info.heroData.SkinID).NameID));
+		card.GetComponent<TrialHeroItem>().die.gameObject.SetActive(false);
+		card.transform.parent = base.transform.Find("MyHeroInfo/MovePart").transform;
+		card.transform.localScale = Vector3.one;
+		card.transform.position = oright;
+		UIWidget[] componentsInChildren = card.GetComponentsInChildren<UIWidget>();
 		for (int i = 0; i < componentsInChildren.Length; i++)
 		{
 			if (componentsInChildren[i].gameObject != null)
@@ -641,9 +641,9 @@ public class UI_TrialFightWnd : MonoBehaviour
 				TweenAlpha.Begin(componentsInChildren[i].gameObject, 0.3f, 0f, 0f);
 			}
 		}
-		if (gameObject != null)
+		if (card != null)
 		{
-			TweenScale.Begin(gameObject, 0.3f, new Vector3(0.8f, 0.8f, 0.8f));
+			TweenScale.Begin(card, 0.3f, new Vector3(0.8f, 0.8f, 0.8f));
 		}
 		Hashtable hashtable = new Hashtable();
 		hashtable.Add("position", base.transform.InverseTransformPoint(new Vector3(oright.x, -0.8f, 0f)));
@@ -653,8 +653,8 @@ public class UI_TrialFightWnd : MonoBehaviour
 		// MoveOverItemOver stops the cleanup and leaves the card in the scene.
 		hashtable.Add("oncomplete", "MoveOverItemOver");
 		hashtable.Add("oncompletetarget", base.gameObject);
-		hashtable.Add("oncompleteparams", gameObject);
-		iTween.MoveTo(gameObject, hashtable);
+		hashtable.Add("oncompleteparams", card);
+		iTween.MoveTo(card, hashtable);
 	}
 
 	private void MoveOverItemOver(GameObject go)
@@ -694,18 +694,18 @@ public class UI_TrialFightWnd : MonoBehaviour
 	/// </summary>
 	private bool HeroLevelOpen(GameObject go)
 	{
-		uint num = 0u;
-		uint.TryParse(DBStore.instance.getTrialBase(10).Value, out num);
+		uint minLevel = 0u;
+		uint.TryParse(DBStore.instance.getTrialBase(10).Value, out minLevel);
 		if (go.GetComponent<TrialHeroItem>().heroType == EmbattleProxy.HeroType.Mine)
 		{
 			HeroProxy heroProxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
 			RecruitHero recruitHero = heroProxy.GetRecruitHero(go.GetComponent<TrialHeroItem>().uid);
-			if (recruitHero.Level < num)
+			if (recruitHero.Level < minLevel)
 			{
 				return false;
 			}
 		}
-		else if (go.GetComponent<TrialHeroItem>().heroType == EmbattleProxy.HeroType.Friend && this.GainFriendHero(go.GetComponent<TrialHeroItem>().playerID) != null && this.GainFriendHero(go.GetComponent<TrialHeroItem>().playerID).herolv < num)
+		else if (go.GetComponent<TrialHeroItem>().heroType == EmbattleProxy.HeroType.Friend && this.GainFriendHero(go.GetComponent<TrialHeroItem>().playerID) != null && this.GainFriendHero(go.GetComponent<TrialHeroItem>().playerID).herolv < minLevel)
 		{
 			return false;
 		}
@@ -719,13 +719,13 @@ public class UI_TrialFightWnd : MonoBehaviour
 	/// </summary>
 	private void MSGUpBattle(GameObject go)
 	{
-		uint num = 0u;
-		uint.TryParse(DBStore.instance.getTrialBase(10).Value, out num);
+		uint minLevel = 0u;
+		uint.TryParse(DBStore.instance.getTrialBase(10).Value, out minLevel);
 		if (!this.HeroLevelOpen(go))
 		{
 			Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TrialUI00000025", new object[]
 			{
-				num
+				minLevel
 			}));
 			return;
 		}
@@ -772,17 +772,17 @@ public class UI_TrialFightWnd : MonoBehaviour
 			case 4:
 			case 5:
 			{
-				bool flag = false;
+				bool placed = false;
 				for (int k = 3; k < 6; k++)
 				{
 					if (this.PosEmpty(k))
 					{
-						flag = true;
+						placed = true;
 						this.UpEmbattle(go, k);
 						break;
 					}
 				}
-				if (!flag)
+				if (!placed)
 				{
 					for (int l = 0; l < 3; l++)
 					{
@@ -835,8 +835,8 @@ public class UI_TrialFightWnd : MonoBehaviour
 		}
 		if (go.GetComponent<TrialHeroItem>().heroType == EmbattleProxy.HeroType.Friend)
 		{
-			int num = int.Parse(DBStore.instance.getTrialBase(28).Value);
-			if (num - this.trialProxy.trialTollgate.friendCount > 0)
+			int friendLimit = int.Parse(DBStore.instance.getTrialBase(28).Value);
+			if (friendLimit - this.trialProxy.trialTollgate.friendCount > 0)
 			{
 				if (this.ISFriendEmpty())
 				{
@@ -1010,28 +1010,28 @@ public class UI_TrialFightWnd : MonoBehaviour
 	{
 		this.heroNum = i;
 		this.itemInfo = info;
-		GameObject gameObject = this.EmbattleHeroItem((int)info.heroData.SkinID);
-		gameObject.gameObject.SetActive(true);
-		GameObject gameObject2 = null;
-		gameObject2 = Game.GetResourceManager().GetIconByKey(gameObject2, (int)info.heroData.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
-		gameObject2.transform.parent = gameObject.transform;
-		gameObject2.transform.localScale = Vector3.one;
-		UIIconManager component2 = gameObject2.GetComponent<UIIconManager>();
-		component2.SetNewHeroLv((int)info.heroData.Level);
-		component2.ShowIconHeroFrameSprite((int)info.heroData.EvolutionID);
-		component2.SetHeroAwake(info.heroData.HeroTalentData.AwakeLevel);
-		component2.SetArmsIcon((int)info.heroData.Uid, info.heroData.GetHeroArms.GetLevel);
-		gameObject2.GetComponent<BoxCollider>().enabled = false;
-		gameObject.GetComponent<TrialHeroItem>().pos = i;
-		gameObject.GetComponent<TrialHeroItem>().AngerValue(info.tTrialsAttr.nAnger, (int)info.tTrialsAttr.unHeroTid);
-		(gameObject.GetComponent<TrialHeroItem>().hp as UIProgressBar).value = (float)info.tTrialsAttr.nCurHp / (float)info.tTrialsAttr.nOriHp;
-		gameObject.GetComponent<TrialHeroItem>().tid = (int)info.heroData.Uid;
-		gameObject.GetComponent<TrialHeroItem>().uid = info.heroData.Uid;
-		gameObject.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(info.heroData.HeroDB.ItemColor, Game.GetLanguageByKey(DBStore.instance.getHero((int)info.heroData.SkinID).NameID));
-		gameObject.GetComponent<TrialHeroItem>().die.gameObject.SetActive(false);
-		gameObject.transform.parent = base.transform.Find("MyHeroInfo/MovePart").transform;
-		gameObject.transform.localScale = Vector3.one;
-		gameObject.transform.position = oright;
+		GameObject card = this.EmbattleHeroItem((int)info.heroData.SkinID);
+		card.gameObject.SetActive(true);
+		GameObject icon = null;
+		icon = Game.GetResourceManager().GetIconByKey(icon, (int)info.heroData.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
+		icon.transform.parent = card.transform;
+		icon.transform.localScale = Vector3.one;
+		UIIconManager iconManager = icon.GetComponent<UIIconManager>();
+		iconManager.SetNewHeroLv((int)info.heroData.Level);
+		iconManager.ShowIconHeroFrameSprite((int)info.heroData.EvolutionID);
+		iconManager.SetHeroAwake(info.heroData.HeroTalentData.AwakeLevel);
+		iconManager.SetArmsIcon((int)info.heroData.Uid, info.heroData.GetHeroArms.GetLevel);
+		icon.GetComponent<BoxCollider>().enabled = false;
+		card.GetComponent<TrialHeroItem>().pos = i;
+		card.GetComponent<TrialHeroItem>().AngerValue(info.tTrialsAttr.nAnger, (int)info.tTrialsAttr.unHeroTid);
+		(card.GetComponent<TrialHeroItem>().hp as UIProgressBar).value = (float)info.tTrialsAttr.nCurHp / (float)info.tTrialsAttr.nOriHp;
+		card.GetComponent<TrialHeroItem>().tid = (int)info.heroData.Uid;
+		card.GetComponent<TrialHeroItem>().uid = info.heroData.Uid;
+		card.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(info.heroData.HeroDB.ItemColor, Game.GetLanguageByKey(DBStore.instance.getHero((int)info.heroData.SkinID).NameID));
+		card.GetComponent<TrialHeroItem>().die.gameObject.SetActive(false);
+		card.transform.parent = base.transform.Find("MyHeroInfo/MovePart").transform;
+		card.transform.localScale = Vector3.one;
+		card.transform.position = oright;
 		this.efp[i].item.gameObject.SetActive(false);
 		Hashtable hashtable = new Hashtable();
 		hashtable.Add("position", base.transform.InverseTransformPoint(this.efp[i].transform.position));
@@ -1039,8 +1039,8 @@ public class UI_TrialFightWnd : MonoBehaviour
 		hashtable.Add("islocal", true);
 		hashtable.Add("oncomplete", "MoveOverItem");
 		hashtable.Add("oncompletetarget", base.gameObject);
-		hashtable.Add("oncompleteparams", gameObject);
-		iTween.MoveTo(gameObject, hashtable);
+		hashtable.Add("oncompleteparams", card);
+		iTween.MoveTo(card, hashtable);
 	}
 
 	/// <summary>
@@ -1073,59 +1073,59 @@ public class UI_TrialFightWnd : MonoBehaviour
 		this.efp[i].playerID = 0u;
 		this.efp[i].muid = info.heroData.Uid;
 		this.efp[i].heroType = EmbattleProxy.HeroType.Mine;
-		GameObject gameObject = this.EmbattleHeroItem((int)info.heroData.SkinID);
-		gameObject.gameObject.SetActive(true);
-		GameObject gameObject2 = null;
-		Transform component = gameObject.GetComponent<Transform>();
-		bool flag = false;
+		GameObject card = this.EmbattleHeroItem((int)info.heroData.SkinID);
+		card.gameObject.SetActive(true);
+		GameObject icon = null;
+		Transform cardTransform = card.GetComponent<Transform>();
+		bool iconReused = false;
 		// A child named Btn on the template is reused for the icon if there is one; otherwise a
 		// new icon is requested.
-		for (int i2 = 0; i2 < component.childCount; i2++)
+		for (int i2 = 0; i2 < cardTransform.childCount; i2++)
 		{
-			GameObject gameObject3 = component.GetChild(i2).gameObject;
-			if (gameObject3.name == "Btn")
+			GameObject child = cardTransform.GetChild(i2).gameObject;
+			if (child.name == "Btn")
 			{
-				gameObject2 = Game.GetResourceManager().GetIconByKey(gameObject3, (int)info.heroData.SkinID, IconType.HeroIcon, 10, IconSize.Fine);
-				flag = true;
+				icon = Game.GetResourceManager().GetIconByKey(child, (int)info.heroData.SkinID, IconType.HeroIcon, 10, IconSize.Fine);
+				iconReused = true;
 			}
 		}
-		if (!flag)
+		if (!iconReused)
 		{
-			gameObject2 = Game.GetResourceManager().GetIconByKey(gameObject2, (int)info.heroData.SkinID, IconType.HeroIcon, 10, IconSize.Fine);
+			icon = Game.GetResourceManager().GetIconByKey(icon, (int)info.heroData.SkinID, IconType.HeroIcon, 10, IconSize.Fine);
 		}
-		gameObject.GetComponent<TrialHeroItem>().clone.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
-		gameObject2.name = "Btn";
-		gameObject2.GetComponent<UIIconManager>().SetPlayerIcon((int)info.heroData.Uid, CampProxy.mLastSelfRank);
-		gameObject2.transform.parent = gameObject.transform;
-		gameObject2.transform.localPosition = Vector3.zero;
-		gameObject2.transform.localScale = Vector3.one;
-		gameObject2.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
-		UIIconManager component2 = gameObject2.GetComponent<UIIconManager>();
-		component2.SetNewHeroLv((int)info.heroData.Level);
-		component2.ShowIconHeroFrameSprite((int)info.heroData.EvolutionID);
-		component2.SetHeroAwake(info.heroData.HeroTalentData.AwakeLevel);
-		component2.SetArmsIcon((int)info.heroData.Uid, info.heroData.GetHeroArms.GetLevel);
-		component2.SetStar((int)info.heroData.Star, false);
-		gameObject2.GetComponent<BoxCollider>().enabled = false;
-		(gameObject.GetComponent<TrialHeroItem>().hp as UIProgressBar).value = (float)info.tTrialsAttr.nCurHp / (float)info.tTrialsAttr.nOriHp;
-		gameObject.GetComponent<TrialHeroItem>().AngerValue(info.tTrialsAttr.nAnger, (int)info.heroData.Uid);
-		gameObject.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(info.heroData.HeroDB.ItemColor, Game.GetLanguageByKey(DBStore.instance.getHero((int)info.heroData.SkinID).NameID));
-		gameObject.GetComponent<TrialHeroItem>().name.gameObject.SetActive(true);
+		card.GetComponent<TrialHeroItem>().clone.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
+		icon.name = "Btn";
+		icon.GetComponent<UIIconManager>().SetPlayerIcon((int)info.heroData.Uid, CampProxy.mLastSelfRank);
+		icon.transform.parent = card.transform;
+		icon.transform.localPosition = Vector3.zero;
+		icon.transform.localScale = Vector3.one;
+		icon.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
+		UIIconManager iconManager = icon.GetComponent<UIIconManager>();
+		iconManager.SetNewHeroLv((int)info.heroData.Level);
+		iconManager.ShowIconHeroFrameSprite((int)info.heroData.EvolutionID);
+		iconManager.SetHeroAwake(info.heroData.HeroTalentData.AwakeLevel);
+		iconManager.SetArmsIcon((int)info.heroData.Uid, info.heroData.GetHeroArms.GetLevel);
+		iconManager.SetStar((int)info.heroData.Star, false);
+		icon.GetComponent<BoxCollider>().enabled = false;
+		(card.GetComponent<TrialHeroItem>().hp as UIProgressBar).value = (float)info.tTrialsAttr.nCurHp / (float)info.tTrialsAttr.nOriHp;
+		card.GetComponent<TrialHeroItem>().AngerValue(info.tTrialsAttr.nAnger, (int)info.heroData.Uid);
+		card.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(info.heroData.HeroDB.ItemColor, Game.GetLanguageByKey(DBStore.instance.getHero((int)info.heroData.SkinID).NameID));
+		card.GetComponent<TrialHeroItem>().name.gameObject.SetActive(true);
 		// Destroy takes effect at the end of the frame. The card placed in a slot keeps neither
 		// the template's collider nor its drag-scroll link.
-		UnityEngine.Object.Destroy(gameObject.GetComponent<BoxCollider>());
-		UnityEngine.Object.Destroy(gameObject.GetComponent<UIDragScrollView>());
-		gameObject.GetComponent<TrialHeroItem>().name.gameObject.SetActive(false);
+		UnityEngine.Object.Destroy(card.GetComponent<BoxCollider>());
+		UnityEngine.Object.Destroy(card.GetComponent<UIDragScrollView>());
+		card.GetComponent<TrialHeroItem>().name.gameObject.SetActive(false);
 		this.efp[i].GetComponent<TrialEmbattleItemMove>().uid = info.heroData.Uid;
 		this.efp[i].GetComponent<TrialEmbattleItemMove>().tid = info.heroData.HeroDB.HeroID;
 		this.efp[i].GetComponent<TrialEmbattleItemMove>().pos = this.efp[i].pos;
 		this.efp[i].GetComponent<TrialEmbattleItemMove>().playerID = 0u;
 		this.efp[i].GetComponent<TrialEmbattleItemMove>().heroType = EmbattleProxy.HeroType.Mine;
-		gameObject.transform.parent = this.efp[i].transform;
-		gameObject.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
-		gameObject.transform.localPosition = Vector3.zero;
-		gameObject.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
-		this.efp[i].item = gameObject;
+		card.transform.parent = this.efp[i].transform;
+		card.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
+		card.transform.localPosition = Vector3.zero;
+		card.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
+		this.efp[i].item = card;
 		// Writing both lists keeps one occupant per slot: a friend that was in slot i is dropped
 		// from friendEmbattleHeros.
 		this.mineEmbattleHeros[i] = info.heroData.Uid;
@@ -1150,57 +1150,57 @@ public class UI_TrialFightWnd : MonoBehaviour
 		this.efp[i].playerID = info.uid;
 		this.efp[i].muid = info.heroid;
 		this.efp[i].heroType = EmbattleProxy.HeroType.Friend;
-		GameObject gameObject = this.EmbattleHeroItem((int)info.heroid);
-		gameObject.gameObject.SetActive(true);
-		GameObject gameObject2 = null;
-		Transform component = gameObject.GetComponent<Transform>();
-		bool flag = false;
-		for (int i2 = 0; i2 < component.childCount; i2++)
+		GameObject card = this.EmbattleHeroItem((int)info.heroid);
+		card.gameObject.SetActive(true);
+		GameObject icon = null;
+		Transform cardTransform = card.GetComponent<Transform>();
+		bool iconReused = false;
+		for (int i2 = 0; i2 < cardTransform.childCount; i2++)
 		{
-			GameObject gameObject3 = component.GetChild(i2).gameObject;
-			if (gameObject3.name == "Btn")
+			GameObject child = cardTransform.GetChild(i2).gameObject;
+			if (child.name == "Btn")
 			{
-				gameObject2 = Game.GetResourceManager().GetIconByKey(gameObject3, (int)info.heroid, IconType.HeroIcon, 10, IconSize.Fine);
-				flag = true;
+				icon = Game.GetResourceManager().GetIconByKey(child, (int)info.heroid, IconType.HeroIcon, 10, IconSize.Fine);
+				iconReused = true;
 			}
 		}
-		if (!flag)
+		if (!iconReused)
 		{
-			gameObject2 = Game.GetResourceManager().GetIconByKey(gameObject2, (int)info.heroid, IconType.HeroIcon, 10, IconSize.Fine);
+			icon = Game.GetResourceManager().GetIconByKey(icon, (int)info.heroid, IconType.HeroIcon, 10, IconSize.Fine);
 		}
-		gameObject.GetComponent<TrialHeroItem>().clone.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
-		gameObject2.name = "Btn";
-		gameObject2.GetComponent<UIIconManager>().SetPlayerIcon((int)info.heroid, CampProxy.mLastSelfRank);
-		gameObject2.transform.parent = gameObject.transform;
-		gameObject2.transform.localPosition = Vector3.zero;
-		gameObject2.transform.localScale = Vector3.one;
-		gameObject2.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
-		UIIconManager component2 = gameObject2.GetComponent<UIIconManager>();
-		component2.SetNewHeroLv((int)info.herolv);
-		component2.ShowIconHeroFrameSprite((int)info.evolveid);
-		component2.SetHeroAwake((int)info.awakeLv);
-		component2.SetArmsIcon((int)info.uid, (int)info.armsLv);
-		component2.SetStar(info.star, false);
-		gameObject2.GetComponent<BoxCollider>().enabled = false;
-		(gameObject.GetComponent<TrialHeroItem>().hp as UIProgressBar).value = 1f;
+		card.GetComponent<TrialHeroItem>().clone.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
+		icon.name = "Btn";
+		icon.GetComponent<UIIconManager>().SetPlayerIcon((int)info.heroid, CampProxy.mLastSelfRank);
+		icon.transform.parent = card.transform;
+		icon.transform.localPosition = Vector3.zero;
+		icon.transform.localScale = Vector3.one;
+		icon.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
+		UIIconManager iconManager = icon.GetComponent<UIIconManager>();
+		iconManager.SetNewHeroLv((int)info.herolv);
+		iconManager.ShowIconHeroFrameSprite((int)info.evolveid);
+		iconManager.SetHeroAwake((int)info.awakeLv);
+		iconManager.SetArmsIcon((int)info.uid, (int)info.armsLv);
+		iconManager.SetStar(info.star, false);
+		icon.GetComponent<BoxCollider>().enabled = false;
+		(card.GetComponent<TrialHeroItem>().hp as UIProgressBar).value = 1f;
 		Hero hero = DBStore.instance.getHero((int)info.heroid);
 		if (hero != null)
 		{
-			gameObject.GetComponent<TrialHeroItem>().AngerValue(hero.Anger, hero.HeroID);
+			card.GetComponent<TrialHeroItem>().AngerValue(hero.Anger, hero.HeroID);
 		}
-		UnityEngine.Object.Destroy(gameObject.GetComponent<BoxCollider>());
-		UnityEngine.Object.Destroy(gameObject.GetComponent<UIDragScrollView>());
-		gameObject.GetComponent<TrialHeroItem>().name.gameObject.SetActive(false);
+		UnityEngine.Object.Destroy(card.GetComponent<BoxCollider>());
+		UnityEngine.Object.Destroy(card.GetComponent<UIDragScrollView>());
+		card.GetComponent<TrialHeroItem>().name.gameObject.SetActive(false);
 		this.efp[i].GetComponent<TrialEmbattleItemMove>().uid = info.uid;
 		this.efp[i].GetComponent<TrialEmbattleItemMove>().tid = (int)info.uid;
 		this.efp[i].GetComponent<TrialEmbattleItemMove>().pos = this.efp[i].pos;
 		this.efp[i].GetComponent<TrialEmbattleItemMove>().playerID = info.uid;
 		this.efp[i].GetComponent<TrialEmbattleItemMove>().heroType = EmbattleProxy.HeroType.Friend;
-		gameObject.transform.parent = this.efp[i].transform;
-		gameObject.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
-		gameObject.transform.localPosition = Vector3.zero;
-		gameObject.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
-		this.efp[i].item = gameObject;
+		card.transform.parent = this.efp[i].transform;
+		card.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
+		card.transform.localPosition = Vector3.zero;
+		card.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
+		this.efp[i].item = card;
 		this.friendEmbattleHeros[i] = (ulong)info.uid;
 		this.mineEmbattleHeros[i] = 0uL;
 	}
@@ -1213,31 +1213,31 @@ public class UI_TrialFightWnd : MonoBehaviour
 	private void SetMoveFriendEmbattlePos(Vector3 oright, int i, NGTEmployHero info)
 	{
 		this.heroNum = i;
-		GameObject gameObject = this.EmbattleHeroItem((int)info.heroid);
-		gameObject.gameObject.SetActive(true);
-		GameObject gameObject2 = null;
-		gameObject2 = Game.GetResourceManager().GetIconByKey(gameObject2, (int)info.heroid, IconType.HeroIcon, 10, IconSize.Thick);
-		gameObject2.transform.parent = gameObject.transform;
-		gameObject2.transform.localScale = Vector3.one;
-		UIIconManager component2 = gameObject2.GetComponent<UIIconManager>();
-		component2.SetNewHeroLv((int)info.herolv);
-		component2.ShowIconHeroFrameSprite((int)info.evolveid);
-		component2.SetHeroAwake((int)info.awakeLv);
-		component2.SetArmsIcon((int)info.uid, (int)info.armsLv);
-		component2.SetPlayerIcon((int)info.heroid, CampProxy.mLastSelfRank);
-		gameObject2.GetComponent<BoxCollider>().enabled = false;
-		component2.SetStar(info.star, false);
-		gameObject.GetComponent<TrialHeroItem>().pos = i;
+		GameObject card = this.EmbattleHeroItem((int)info.heroid);
+		card.gameObject.SetActive(true);
+		GameObject icon = null;
+		icon = Game.GetResourceManager().GetIconByKey(icon, (int)info.heroid, IconType.HeroIcon, 10, IconSize.Thick);
+		icon.transform.parent = card.transform;
+		icon.transform.localScale = Vector3.one;
+		UIIconManager iconManager = icon.GetComponent<UIIconManager>();
+		iconManager.SetNewHeroLv((int)info.herolv);
+		iconManager.ShowIconHeroFrameSprite((int)info.evolveid);
+		iconManager.SetHeroAwake((int)info.awakeLv);
+		iconManager.SetArmsIcon((int)info.uid, (int)info.armsLv);
+		iconManager.SetPlayerIcon((int)info.heroid, CampProxy.mLastSelfRank);
+		icon.GetComponent<BoxCollider>().enabled = false;
+		iconManager.SetStar(info.star, false);
+		card.GetComponent<TrialHeroItem>().pos = i;
 		Hero hero = DBStore.instance.getHero((int)info.heroid);
 		if (hero != null)
 		{
-			gameObject.GetComponent<TrialHeroItem>().AngerValue(hero.Anger, hero.HeroID);
+			card.GetComponent<TrialHeroItem>().AngerValue(hero.Anger, hero.HeroID);
 		}
-		(gameObject.GetComponent<TrialHeroItem>().hp as UIProgressBar).value = 1f;
-		gameObject2.transform.localPosition = new Vector3(0f, 4f, 0f);
-		gameObject.transform.parent = base.transform.Find("MyHeroInfo/MovePart").transform;
-		gameObject.transform.localScale = Vector3.one;
-		gameObject.transform.position = oright;
+		(card.GetComponent<TrialHeroItem>().hp as UIProgressBar).value = 1f;
+		icon.transform.localPosition = new Vector3(0f, 4f, 0f);
+		card.transform.parent = base.transform.Find("MyHeroInfo/MovePart").transform;
+		card.transform.localScale = Vector3.one;
+		card.transform.position = oright;
 		this.efp[i].item.gameObject.SetActive(false);
 		Hashtable hashtable = new Hashtable();
 		hashtable.Add("position", base.transform.InverseTransformPoint(this.efp[i].transform.position));
@@ -1245,8 +1245,8 @@ public class UI_TrialFightWnd : MonoBehaviour
 		hashtable.Add("islocal", true);
 		hashtable.Add("oncomplete", "MoveOverItem");
 		hashtable.Add("oncompletetarget", base.gameObject);
-		hashtable.Add("oncompleteparams", gameObject);
-		iTween.MoveTo(gameObject, hashtable);
+		hashtable.Add("oncompleteparams", card);
+		iTween.MoveTo(card, hashtable);
 	}
 
 	/// <summary>
@@ -1267,31 +1267,31 @@ public class UI_TrialFightWnd : MonoBehaviour
 	/// </summary>
 	private void SetMoveFriendEmbattleOver(Vector3 oright, NGTEmployHero info)
 	{
-		GameObject gameObject = this.EmbattleHeroItem((int)info.heroid);
-		gameObject.gameObject.SetActive(true);
-		GameObject gameObject2 = null;
-		gameObject2 = Game.GetResourceManager().GetIconByKey(gameObject2, (int)info.heroid, IconType.HeroIcon, 10, IconSize.Thick);
-		gameObject2.transform.parent = gameObject.transform;
-		gameObject2.transform.localScale = Vector3.one;
-		UIIconManager component2 = gameObject2.GetComponent<UIIconManager>();
-		component2.SetNewHeroLv((int)info.herolv);
-		component2.ShowIconHeroFrameSprite((int)info.evolveid);
-		component2.SetHeroAwake((int)info.awakeLv);
-		component2.SetArmsIcon((int)info.uid, (int)info.armsLv);
-		component2.SetPlayerIcon((int)info.heroid, CampProxy.mLastSelfRank);
-		gameObject2.GetComponent<BoxCollider>().enabled = false;
-		component2.SetStar(info.star, false);
+		GameObject card = this.EmbattleHeroItem((int)info.heroid);
+		card.gameObject.SetActive(true);
+		GameObject icon = null;
+		icon = Game.GetResourceManager().GetIconByKey(icon, (int)info.heroid, IconType.HeroIcon, 10, IconSize.Thick);
+		icon.transform.parent = card.transform;
+		icon.transform.localScale = Vector3.one;
+		UIIconManager iconManager = icon.GetComponent<UIIconManager>();
+		iconManager.SetNewHeroLv((int)info.herolv);
+		iconManager.ShowIconHeroFrameSprite((int)info.evolveid);
+		iconManager.SetHeroAwake((int)info.awakeLv);
+		iconManager.SetArmsIcon((int)info.uid, (int)info.armsLv);
+		iconManager.SetPlayerIcon((int)info.heroid, CampProxy.mLastSelfRank);
+		icon.GetComponent<BoxCollider>().enabled = false;
+		iconManager.SetStar(info.star, false);
 		Hero hero = DBStore.instance.getHero((int)info.heroid);
 		if (hero != null)
 		{
-			gameObject.GetComponent<TrialHeroItem>().AngerValue(hero.Anger, hero.HeroID);
+			card.GetComponent<TrialHeroItem>().AngerValue(hero.Anger, hero.HeroID);
 		}
-		(gameObject.GetComponent<TrialHeroItem>().hp as UIProgressBar).value = 1f;
-		gameObject2.transform.localPosition = new Vector3(0f, 4f, 0f);
-		gameObject.transform.parent = base.transform.Find("MyHeroInfo/MovePart").transform;
-		gameObject.transform.localScale = Vector3.one;
-		gameObject.transform.position = oright;
-		Transform[] componentsInChildren = gameObject.GetComponentsInChildren<Transform>();
+		(card.GetComponent<TrialHeroItem>().hp as UIProgressBar).value = 1f;
+		icon.transform.localPosition = new Vector3(0f, 4f, 0f);
+		card.transform.parent = base.transform.Find("MyHeroInfo/MovePart").transform;
+		card.transform.localScale = Vector3.one;
+		card.transform.position = oright;
+		Transform[] componentsInChildren = card.GetComponentsInChildren<Transform>();
 		for (int i = 0; i < componentsInChildren.Length; i++)
 		{
 			if (componentsInChildren[i].GetComponent<UIWidget>() != null)
@@ -1299,15 +1299,15 @@ public class UI_TrialFightWnd : MonoBehaviour
 				TweenAlpha.Begin(componentsInChildren[i].gameObject, 0.3f, 0f, 0f);
 			}
 		}
-		TweenScale.Begin(gameObject, 0.3f, new Vector3(0.8f, 0.8f, 0.8f));
+		TweenScale.Begin(card, 0.3f, new Vector3(0.8f, 0.8f, 0.8f));
 		Hashtable hashtable = new Hashtable();
 		hashtable.Add("position", base.transform.InverseTransformPoint(new Vector3(0f, oright.y, 0f)));
 		hashtable.Add("time", 0.3f);
 		hashtable.Add("islocal", true);
 		hashtable.Add("oncomplete", "MoveOverItemOver");
 		hashtable.Add("oncompletetarget", base.gameObject);
-		hashtable.Add("oncompleteparams", gameObject);
-		iTween.MoveTo(gameObject, hashtable);
+		hashtable.Add("oncompleteparams", card);
+		iTween.MoveTo(card, hashtable);
 	}
 
 	/// <summary>
@@ -1478,30 +1478,30 @@ public class UI_TrialFightWnd : MonoBehaviour
 		}
 		this.enemyEFP[i].item = null;
 		HeroTrialProxy heroTrialProxy = Facade.Instance.RetrieveProxy(HeroTrialProxy.NAME) as HeroTrialProxy;
-		GameObject gameObject = this.EmbattleHeroItem((int)info.unHeroTid);
-		gameObject.gameObject.SetActive(true);
-		GameObject gameObject2 = null;
-		Transform component = gameObject.GetComponent<Transform>();
-		bool flag = false;
-		for (int i2 = 0; i2 < component.childCount; i2++)
+		GameObject card = this.EmbattleHeroItem((int)info.unHeroTid);
+		card.gameObject.SetActive(true);
+		GameObject icon = null;
+		Transform cardTransform = card.GetComponent<Transform>();
+		bool iconReused = false;
+		for (int i2 = 0; i2 < cardTransform.childCount; i2++)
 		{
-			GameObject gameObject3 = component.GetChild(i2).gameObject;
-			if (gameObject3.name == "Btn")
+			GameObject child = cardTransform.GetChild(i2).gameObject;
+			if (child.name == "Btn")
 			{
-				gameObject2 = Game.GetResourceManager().GetIconByKey(gameObject3, (int)info.unHeroTid, IconType.HeroIcon, 10, IconSize.Fine);
-				flag = true;
+				icon = Game.GetResourceManager().GetIconByKey(child, (int)info.unHeroTid, IconType.HeroIcon, 10, IconSize.Fine);
+				iconReused = true;
 			}
 		}
-		if (!flag)
+		if (!iconReused)
 		{
-			gameObject2 = Game.GetResourceManager().GetIconByKey(gameObject2, (int)info.unHeroTid, IconType.HeroIcon, 10, IconSize.Fine);
+			icon = Game.GetResourceManager().GetIconByKey(icon, (int)info.unHeroTid, IconType.HeroIcon, 10, IconSize.Fine);
 		}
-		UnityEngine.Object.Destroy(gameObject.GetComponent<BoxCollider>());
-		UnityEngine.Object.Destroy(gameObject.GetComponent<UIDragScrollView>());
-		gameObject2.GetComponent<UIIconManager>().SetPlayerIcon((int)info.unHeroTid, (int)heroTrialProxy.trialTollgate.campTitle);
-		gameObject2.gameObject.transform.parent = gameObject.transform;
-		gameObject2.GetComponent<BoxCollider>().enabled = false;
-		gameObject2.GetComponent<UIIconManager>().SetNewHeroLv(info.nLevel);
+		UnityEngine.Object.Destroy(card.GetComponent<BoxCollider>());
+		UnityEngine.Object.Destroy(card.GetComponent<UIDragScrollView>());
+		icon.GetComponent<UIIconManager>().SetPlayerIcon((int)info.unHeroTid, (int)heroTrialProxy.trialTollgate.campTitle);
+		icon.gameObject.transform.parent = card.transform;
+		icon.GetComponent<BoxCollider>().enabled = false;
+		icon.GetComponent<UIIconManager>().SetNewHeroLv(info.nLevel);
 		// Every role's heroes are scanned. When several share the tid, the last match sets the
 		// star, and with no match the star is left as the icon had it.
 		for (int j = 0; j < heroTrialProxy.trialEnemyHero.campHeroList.roles.Count; j++)
@@ -1510,51 +1510,51 @@ public class UI_TrialFightWnd : MonoBehaviour
 			{
 				if (info.unHeroTid == heroTrialProxy.trialEnemyHero.campHeroList.roles[j].heros[k].tid)
 				{
-					gameObject2.GetComponent<UIIconManager>().SetStar(heroTrialProxy.trialEnemyHero.campHeroList.roles[j].heros[k].star, false);
+					icon.GetComponent<UIIconManager>().SetStar(heroTrialProxy.trialEnemyHero.campHeroList.roles[j].heros[k].star, false);
 				}
 			}
 		}
-		gameObject2.GetComponent<UIIconManager>().icon.transform.localEulerAngles = new Vector3(0f, 180f, 0f);
-		gameObject.GetComponent<TrialHeroItem>().clone.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
+		icon.GetComponent<UIIconManager>().icon.transform.localEulerAngles = new Vector3(0f, 180f, 0f);
+		card.GetComponent<TrialHeroItem>().clone.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
 		if (DBStore.instance.getHero((int)info.unHeroTid) != null)
 		{
 			// Heroes whose table HeroType is 1 are labelled with the enemyName label's current
 			// text instead of the hero name.
 			if (DBStore.instance.getHero((int)info.unHeroTid).HeroType == 1)
 			{
-				gameObject.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(DBStore.instance.getHero((int)info.unHeroTid).ItemColor, this.enemyName.text);
+				card.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(DBStore.instance.getHero((int)info.unHeroTid).ItemColor, this.enemyName.text);
 			}
 			else
 			{
-				gameObject.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(DBStore.instance.getHero((int)info.unHeroTid).ItemColor, Game.GetLanguageByKey(DBStore.instance.getHero((int)info.unHeroTid).NameID));
+				card.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(DBStore.instance.getHero((int)info.unHeroTid).ItemColor, Game.GetLanguageByKey(DBStore.instance.getHero((int)info.unHeroTid).NameID));
 			}
 		}
 		if (info.nCurHp == 0u)
 		{
-			gameObject2.GetComponent<UIIconManager>().ShowIfBattle(false);
-			gameObject.GetComponent<TrialHeroItem>().AngerValue(0, (int)info.unHeroTid);
-			(gameObject.GetComponent<TrialHeroItem>().hp as UIProgressBar).value = 0f;
-			gameObject.GetComponent<BoxCollider>().enabled = false;
-			gameObject2.GetComponent<UIIconManager>().AllIconGray(true, DBStore.instance.getHero((int)info.unHeroTid).ItemColor);
-			gameObject.GetComponent<TrialHeroItem>().die.gameObject.SetActive(true);
+			icon.GetComponent<UIIconManager>().ShowIfBattle(false);
+			card.GetComponent<TrialHeroItem>().AngerValue(0, (int)info.unHeroTid);
+			(card.GetComponent<TrialHeroItem>().hp as UIProgressBar).value = 0f;
+			card.GetComponent<BoxCollider>().enabled = false;
+			icon.GetComponent<UIIconManager>().AllIconGray(true, DBStore.instance.getHero((int)info.unHeroTid).ItemColor);
+			card.GetComponent<TrialHeroItem>().die.gameObject.SetActive(true);
 		}
 		else
 		{
-			gameObject2.GetComponent<UIIconManager>().AllIconGray(false, DBStore.instance.getHero((int)info.unHeroTid).ItemColor);
-			gameObject.GetComponent<TrialHeroItem>().AngerValue(info.nAnger, (int)info.unHeroTid);
-			(gameObject.GetComponent<TrialHeroItem>().hp as UIProgressBar).value = (float)info.nCurHp / (float)info.nOriHp;
-			gameObject.GetComponent<BoxCollider>().enabled = true;
-			gameObject.GetComponent<TrialHeroItem>().die.gameObject.SetActive(false);
+			icon.GetComponent<UIIconManager>().AllIconGray(false, DBStore.instance.getHero((int)info.unHeroTid).ItemColor);
+			card.GetComponent<TrialHeroItem>().AngerValue(info.nAnger, (int)info.unHeroTid);
+			(card.GetComponent<TrialHeroItem>().hp as UIProgressBar).value = (float)info.nCurHp / (float)info.nOriHp;
+			card.GetComponent<BoxCollider>().enabled = true;
+			card.GetComponent<TrialHeroItem>().die.gameObject.SetActive(false);
 		}
-		gameObject.GetComponent<TrialHeroItem>().name.gameObject.SetActive(false);
-		gameObject.transform.parent = this.enemyEFP[i].transform;
-		gameObject.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
-		gameObject.transform.localPosition = Vector3.zero;
-		gameObject.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
-		gameObject2.transform.localScale = Vector3.one;
-		gameObject2.transform.localPosition = Vector3.zero;
-		gameObject2.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
-		this.enemyEFP[i].item = gameObject;
+		card.GetComponent<TrialHeroItem>().name.gameObject.SetActive(false);
+		card.transform.parent = this.enemyEFP[i].transform;
+		card.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
+		card.transform.localPosition = Vector3.zero;
+		card.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
+		icon.transform.localScale = Vector3.one;
+		icon.transform.localPosition = Vector3.zero;
+		icon.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
+		this.enemyEFP[i].item = card;
 	}
 
 	/// <summary>
@@ -1566,12 +1566,12 @@ public class UI_TrialFightWnd : MonoBehaviour
 	/// </summary>
 	private void MSGChallenge(GameObject go)
 	{
-		bool flag = false;
+		bool anyOwnHero = false;
 		for (int i = 0; i < this.mineEmbattleHeros.Count; i++)
 		{
 			if (this.mineEmbattleHeros[i] != 0uL)
 			{
-				flag = true;
+				anyOwnHero = true;
 				if (!this.embattleHeroCountMeet((int)this.mineEmbattleHeros[i]))
 				{
 					this.ShowEmbattleCountTips((int)this.mineEmbattleHeros[i]);
@@ -1580,7 +1580,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 				}
 			}
 		}
-		if (!flag)
+		if (!anyOwnHero)
 		{
 			Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Friend00103"));
 			return;
@@ -1913,12 +1913,12 @@ public class UI_TrialFightWnd : MonoBehaviour
 	/// </summary>
 	private bool FriendFight()
 	{
-		List<MsgEmployForm> list = new List<MsgEmployForm>();
+		List<MsgEmployForm> employForms = new List<MsgEmployForm>();
 		for (int i = 0; i < this.friendEmbattleHeros.Count; i++)
 		{
 			if (this.friendEmbattleHeros[i] != 0uL && this.GainFriendHero((uint)this.friendEmbattleHeros[i]) != null)
 			{
-				list.Add(new MsgEmployForm
+				employForms.Add(new MsgEmployForm
 				{
 					heroID = this.GainFriendHero((uint)this.friendEmbattleHeros[i]).heroid,
 					pos = (byte)i,
@@ -1926,9 +1926,9 @@ public class UI_TrialFightWnd : MonoBehaviour
 				});
 			}
 		}
-		if (list.Count > 0)
+		if (employForms.Count > 0)
 		{
-			FriendProxy.SendReqEmployForm(list, 2);
+			FriendProxy.SendReqEmployForm(employForms, 2);
 			return true;
 		}
 		return false;
@@ -1950,8 +1950,8 @@ public class UI_TrialFightWnd : MonoBehaviour
 	/// </summary>
 	private void ShowFriend()
 	{
-		int num = int.Parse(DBStore.instance.getTrialBase(28).Value);
-		this.friendCount.text = string.Format("[b]{0}{1}/{2}", Game.GetLanguageByKey("TrialUI00000034"), this.trialProxy.trialTollgate.friendCount, num);
+		int friendLimit = int.Parse(DBStore.instance.getTrialBase(28).Value);
+		this.friendCount.text = string.Format("[b]{0}{1}/{2}", Game.GetLanguageByKey("TrialUI00000034"), this.trialProxy.trialTollgate.friendCount, friendLimit);
 		this.friendCount.gameObject.SetActive(true);
 		this.friendBG.gameObject.SetActive(true);
 		this.friendPan.gameObject.SetActive(true);
