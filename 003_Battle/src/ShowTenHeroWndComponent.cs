@@ -50,12 +50,9 @@ public class ShowTenHeroWndComponent : MonoBehaviour
 
     private void Start()
     {
-        UIEventListener uIEventListener = UIEventListener.Get(againBtn);
-        uIEventListener.onClick = new UIEventListener.VoidDelegate(OnClickAgainBtn);
-        UIEventListener uIEventListener2 = UIEventListener.Get(retureBtn);
-        uIEventListener2.onClick = new UIEventListener.VoidDelegate(OnClickReturn);
-        UIEventListener uIEventListener3 = UIEventListener.Get(skipBtn);
-        uIEventListener3.onClick = new UIEventListener.VoidDelegate(OnClickSkip);
+        UIEventListener.Get(againBtn).onClick = new UIEventListener.VoidDelegate(OnClickAgainBtn);
+        UIEventListener.Get(retureBtn).onClick = new UIEventListener.VoidDelegate(OnClickReturn);
+        UIEventListener.Get(skipBtn).onClick = new UIEventListener.VoidDelegate(OnClickSkip);
         InitPosList();
     }
 

@@ -56,8 +56,7 @@ public class UIChatFind : MonoBehaviour
         BoxCollider[] boxColliders = gameObject.GetComponentsInChildren<BoxCollider>(true);
         foreach (BoxCollider box in boxColliders)
         {
-            UIEventListener uIEventListener = UIEventListener.Get(box.gameObject);
-            uIEventListener.onClick = DealClickUIButton;
+            UIEventListener.Get(box.gameObject).onClick = DealClickUIButton;
         }
         PublicFunction.GetComponentByLocalPath<UIInput>(gameObject, "FindInput").keyboardType = UIInput.KeyboardType.NumberPad;
         PublicFunction.GetComponentByLocalPath<UIInput>(gameObject, "FindInput").value = null;

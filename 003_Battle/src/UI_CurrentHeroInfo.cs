@@ -1164,8 +1164,7 @@ public class UI_CurrentHeroInfo : MonoBehaviour
 	private void MSGDTreasure(GameObject go)
 	{
 		HeroProxy heroProxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
-		SanGuo.Protocol.NGReqCimeliaFusion nGReqCimeliaFusion = new SanGuo.Protocol.NGReqCimeliaFusion();
-		treasureProxy.SendReqCimeliaFusion(nGReqCimeliaFusion);
+		treasureProxy.SendReqCimeliaFusion(new SanGuo.Protocol.NGReqCimeliaFusion());
 	}
 
 	private void MSGOpenTestureBox(GameObject go)

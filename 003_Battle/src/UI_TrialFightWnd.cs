@@ -327,23 +327,23 @@ public class UI_TrialFightWnd : MonoBehaviour
 	{
 		FriendProxy friendProxy = Facade.Instance.RetrieveProxy(FriendProxy.NAME) as FriendProxy;
 		NGTEmployHero nGTEmployHero = this.friendHeroList[index];
-		GameObject gameObject = null;
+		GameObject icon = null;
 		for (int i = 0; i < item.transform.childCount; i++)
 		{
 			if (item.transform.GetChild(i).name.Contains("Btn"))
 			{
-				gameObject = item.transform.GetChild(i).gameObject;
+				icon = item.transform.GetChild(i).gameObject;
 			}
 		}
-		gameObject = Game.GetResourceManager().GetIconByKey(gameObject, (int)nGTEmployHero.heroid, IconType.HeroIcon, 10, IconSize.Thick);
-		gameObject.transform.parent = item.transform;
-		gameObject.name = "Btn";
-		gameObject.transform.localPosition = new Vector3(0f, 17f, 0f);
-		gameObject.transform.localScale = Vector3.one;
-		UILabel componentByLocalPath = PublicFunction.GetComponentByLocalPath<UILabel>(item, "GameObject/Name");
+		icon = Game.GetResourceManager().GetIconByKey(icon, (int)nGTEmployHero.heroid, IconType.HeroIcon, 10, IconSize.Thick);
+		icon.transform.parent = item.transform;
+		icon.name = "Btn";
+		icon.transform.localPosition = new Vector3(0f, 17f, 0f);
+		icon.transform.localScale = Vector3.one;
+		UILabel nameLabel = PublicFunction.GetComponentByLocalPath<UILabel>(item, "GameObject/Name");
 		if (friendProxy.FriendDic.ContainsKey(nGTEmployHero.uid))
 		{
-			componentByLocalPath.text = string.Format("[b]{0}", friendProxy.FriendDic[nGTEmployHero.uid].idnm.name);
+			nameLabel.text = string.Format("[b]{0}", friendProxy.FriendDic[nGTEmployHero.uid].idnm.name);
 		}
 		// The friend hero is already slotted, so a click removes it. pos is set to the slot where
 		// friendEmbattleHeros holds this player's uid, which tells UnFriendEmbattleItem which slot
@@ -351,8 +351,8 @@ public class UI_TrialFightWnd : MonoBehaviour
 		if (this.friendEmbattleHeros.Contains(nGTEmployHero.uid))
 		{
 			UIEventListener.Get(item).onClick = new UIEventListener.VoidDelegate(this.MSGUnBattle);
-			gameObject.GetComponent<UIIconManager>().EmbattleCover(true);
-			gameObject.GetComponent<UIIconManager>().ShowIfBattle(false);
+			icon.GetComponent<UIIconManager>().EmbattleCover(true);
+			icon.GetComponent<UIIconManager>().ShowIfBattle(false);
 			for (int j = 0; j < this.mineEmbattleHeros.Count; j++)
 			{
 				if (this.friendEmbattleHeros[j] == nGTEmployHero.uid)
@@ -364,12 +364,12 @@ public class UI_TrialFightWnd : MonoBehaviour
 		else
 		{
 			UIEventListener.Get(item).onClick = new UIEventListener.VoidDelegate(this.MSGUpBattle);
-			gameObject.GetComponent<UIIconManager>().EmbattleCover(false);
-			gameObject.GetComponent<UIIconManager>().ShowIfBattle(false);
+			icon.GetComponent<UIIconManager>().EmbattleCover(false);
+			icon.GetComponent<UIIconManager>().ShowIfBattle(false);
 		}
-		gameObject.GetComponent<UIIconManager>().SetStar(nGTEmployHero.star, false);
-		gameObject.GetComponent<UIIconManager>().SetNewHeroLv((int)nGTEmployHero.herolv);
-		gameObject.GetComponent<BoxCollider>().enabled = false;
+		icon.GetComponent<UIIconManager>().SetStar(nGTEmployHero.star, false);
+		icon.GetComponent<UIIconManager>().SetNewHeroLv((int)nGTEmployHero.herolv);
+		icon.GetComponent<BoxCollider>().enabled = false;
 		item.GetComponent<TrialHeroItem>().uid = nGTEmployHero.heroid;
 		item.GetComponent<TrialHeroItem>().tid = (int)nGTEmployHero.heroid;
 		item.GetComponent<TrialHeroItem>().playerID = nGTEmployHero.uid;
@@ -633,12 +633,12 @@ public class UI_TrialFightWnd : MonoBehaviour
 		card.transform.parent = base.transform.Find("MyHeroInfo/MovePart").transform;
 		card.transform.localScale = Vector3.one;
 		card.transform.position = oright;
-		UIWidget[] componentsInChildren = card.GetComponentsInChildren<UIWidget>();
-		for (int i = 0; i < componentsInChildren.Length; i++)
+		UIWidget[] widgets = card.GetComponentsInChildren<UIWidget>();
+		for (int i = 0; i < widgets.Length; i++)
 		{
-			if (componentsInChildren[i].gameObject != null)
+			if (widgets[i].gameObject != null)
 			{
-				TweenAlpha.Begin(componentsInChildren[i].gameObject, 0.3f, 0f, 0f);
+				TweenAlpha.Begin(widgets[i].gameObject, 0.3f, 0f, 0f);
 			}
 		}
 		if (card != null)
@@ -1255,10 +1255,10 @@ public class UI_TrialFightWnd : MonoBehaviour
 	/// </summary>
 	private GameObject EmbattleHeroItem(int tid)
 	{
-		GameObject original = null;
-		original = UnityEngine.Object.Instantiate<GameObject>(this.heroItem.gameObject);
-		original.SetActive(true);
-		return original;
+		GameObject card = null;
+		card = UnityEngine.Object.Instantiate<GameObject>(this.heroItem.gameObject);
+		card.SetActive(true);
+		return card;
 	}
 
 	/// <summary>
@@ -1291,12 +1291,12 @@ public class UI_TrialFightWnd : MonoBehaviour
 		card.transform.parent = base.transform.Find("MyHeroInfo/MovePart").transform;
 		card.transform.localScale = Vector3.one;
 		card.transform.position = oright;
-		Transform[] componentsInChildren = card.GetComponentsInChildren<Transform>();
-		for (int i = 0; i < componentsInChildren.Length; i++)
+		Transform[] children = card.GetComponentsInChildren<Transform>();
+		for (int i = 0; i < children.Length; i++)
 		{
-			if (componentsInChildren[i].GetComponent<UIWidget>() != null)
+			if (children[i].GetComponent<UIWidget>() != null)
 			{
-				TweenAlpha.Begin(componentsInChildren[i].gameObject, 0.3f, 0f, 0f);
+				TweenAlpha.Begin(children[i].gameObject, 0.3f, 0f, 0f);
 			}
 		}
 		TweenScale.Begin(card, 0.3f, new Vector3(0.8f, 0.8f, 0.8f));
@@ -1978,8 +1978,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 	/// </summary>
 	private void MoveFriendPanelSize(float value)
 	{
-		Vector4 baseClipRegion = new Vector4(0f, 412f - value / 2f, value);
-		this.friendPan.baseClipRegion = baseClipRegion;
+		this.friendPan.baseClipRegion = new Vector4(0f, 412f - value / 2f, value);
 	}
 
 	private void FriendPanelOver()
