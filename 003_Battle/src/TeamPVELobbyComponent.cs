@@ -278,28 +278,28 @@ public class TeamPVELobbyComponent : MonoBehaviour
             int count = playerIconList.Count;
             for (int i =count; i < room.MemberList.Count; i++)
             {
-                GameObject go1 = Game.GetResourceManager().GetIconByKey(null, (int)room.MemberList[i].MemberSummary.pic, IconType.PlayerIcon,  10, IconSize.Thick);
-                go1.transform.parent = PlayerPar.transform;
-                go1.transform.localPosition = Vector3.zero;
-                go1.transform.localScale = Vector3.one * 0.45f;
-                go1.GetComponent<UIIconManager>().SetNewHeroLv((int)room.MemberList[i].MemberSummary.level);
-                go1.GetComponent<UIIconManager>().ShowIfLeader(room.MemberList[i].MemberSummary.uid == room.Leaberid);
-                go1.GetComponent<UIIconManager>().SetNewHeroLv((int)room.MemberList[i].MemberSummary.level);
-                playerIconList.Add(go1.transform);
-                go1.name = room.MemberList[i].MemberSummary.uid.ToString();
-                UIEventListener.Get(go1).onClick = MSGMemberIcon;
+                GameObject memberIcon = Game.GetResourceManager().GetIconByKey(null, (int)room.MemberList[i].MemberSummary.pic, IconType.PlayerIcon,  10, IconSize.Thick);
+                memberIcon.transform.parent = PlayerPar.transform;
+                memberIcon.transform.localPosition = Vector3.zero;
+                memberIcon.transform.localScale = Vector3.one * 0.45f;
+                memberIcon.GetComponent<UIIconManager>().SetNewHeroLv((int)room.MemberList[i].MemberSummary.level);
+                memberIcon.GetComponent<UIIconManager>().ShowIfLeader(room.MemberList[i].MemberSummary.uid == room.Leaberid);
+                memberIcon.GetComponent<UIIconManager>().SetNewHeroLv((int)room.MemberList[i].MemberSummary.level);
+                playerIconList.Add(memberIcon.transform);
+                memberIcon.name = room.MemberList[i].MemberSummary.uid.ToString();
+                UIEventListener.Get(memberIcon).onClick = MSGMemberIcon;
             }
         }
         if(playerIconList.Count< tcl.MaxPlayerNum)
         {
             for (int i = playerIconList.Count; i < tcl.MaxPlayerNum; i++)
             {
-                GameObject go1 = Game.GetResourceManager().GetIconByKey(null, (int)playerProxy.playerBaseInfo.playerPicID, IconType.PlayerIcon, 10, IconSize.Thick);
-                go1.transform.parent = PlayerPar.transform;
-                go1.transform.localPosition = Vector3.zero;
-                go1.transform.localScale = Vector3.one * 0.45f;
-                go1.GetComponent<UIIconManager>().ShowBG();
-                UIEventListener.Get(go1).onClick = null;
+                GameObject emptyIcon = Game.GetResourceManager().GetIconByKey(null, (int)playerProxy.playerBaseInfo.playerPicID, IconType.PlayerIcon, 10, IconSize.Thick);
+                emptyIcon.transform.parent = PlayerPar.transform;
+                emptyIcon.transform.localPosition = Vector3.zero;
+                emptyIcon.transform.localScale = Vector3.one * 0.45f;
+                emptyIcon.GetComponent<UIIconManager>().ShowBG();
+                UIEventListener.Get(emptyIcon).onClick = null;
             }
         }
         PlayerPar.Reposition();

@@ -224,7 +224,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         for (int i = 0; i < TroopBtnS.Length; i++)
         {
             UIEventListener.Get(TroopBtnS[i].gameObject).onClick = MSGTroop;
-            GameObject b = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[i].gameObject, "Troops").gameObject;
+            GameObject troops = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[i].gameObject, "Troops").gameObject;
         }
         UIEventListener.Get(saveBtn).onClick = MSGSave;
         UIEventListener.Get(nextBtn).onClick = MSGNext;
@@ -393,15 +393,15 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         // keeps all device picks exactly as read. Otherwise each empty formation takes the
         // non-empty team in TopArenaSelfInfo with the same dwFormId, and a formation with no such
         // team stays empty.
-        bool b = false;
+        bool anyNonEmpty = false;
         foreach (var sortItem in currentEmbattlePos)
         {
             if (!IsSixEmbattleNull(sortItem.Value))
             {
-                b = true;
+                anyNonEmpty = true;
             }
         }
-        if (!b)
+        if (!anyNonEmpty)
         {
             foreach (var sortItem in currentEmbattlePos)
             {
@@ -897,19 +897,19 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                 MaxSum = DBStore.instance.getPeakArenaFormat((int)type).MatchHeroNum;
                 foreach (var item in currentEmbattlePos)
                 {
-                    int c = 0;
+                    int placedCount = 0;
                     for (int i = 0; i < item.Value.Length; i++)
                     {
                         if (item.Value[i] != 0)
                         {
-                            c++;
+                            placedCount++;
                         }
                     }
                     // Formation id minus 36 picks the team button, so 37 updates TroopBtnS[1].
                     // With 3 heroes placed and MaxSum 5 the label reads "[b]3/5", where [b] is
                     // NGUI bold markup.
                     GameObject num = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)item.Key - 36].gameObject, "Num").gameObject;
-                    num.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", c, MaxSum);
+                    num.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", placedCount, MaxSum);
                 }
                 break;
             case TopArenaProxy.FightType.six:
@@ -925,18 +925,18 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                 MaxSum = DBStore.instance.getPeakArenaFormat((int)type).MatchHeroNum;
                 foreach (var item in currentEmbattlePos)
                 {
-                    int c = 0;
+                    int placedCount = 0;
                     for (int i = 0; i < item.Value.Length; i++)
                     {
                         if (item.Value[i] != 0)
                         {
-                            c++;
+                            placedCount++;
                         }
                     }
                     // Same team label update for the six-hero type, with its formation ids 39–41
                     // mapping to buttons 0–2.
                     GameObject num = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)item.Key - 39].gameObject, "Num").gameObject;
-                    num.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", c, MaxSum);
+                    num.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", placedCount, MaxSum);
                 }
                 break;
         }
@@ -1951,30 +1951,30 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
     }
     private bool JudgeNoAllZero(ulong[] uids)
     {
-        bool a = false;
+        bool hasNonZero = false;
         for (int i = 0; i < uids.Length; i++)
         {
             if (uids[i] != 0)
             {
-                a = true;
+                hasNonZero = true;
                 break;
             }
         }
-        return a;
+        return hasNonZero;
     }
     private bool JudgeNoMainHero(ulong[] uids)
     {
         PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-        bool a = false;
+        bool hasMainHero = false;
         for (int i = 0; i < uids.Length; i++)
         {
             if (uids[i] == player.mainRoleID)
             {
-                a = true;
+                hasMainHero = true;
                 break;
             }
         }
-        return a;
+        return hasMainHero;
     }
     /// 英雄上阵列表满足条件性检测方法
     public bool embattleHeroCountMeet(int uid)
@@ -2194,29 +2194,29 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
     {
         // Per-frame update of the power tween: shows the base plus the current tween value. The
         // multi-team row is also hidden whenever the shown value is not positive.
-        int b = (int)a;
+        int tweenValue = (int)a;
         if(embattleFightType == TopArenaProxy.FightType.one)
         {
-            oneFightLabel.text = string.Format("[b]{0}[-]", originalFight + b);
+            oneFightLabel.text = string.Format("[b]{0}[-]", originalFight + tweenValue);
         }
         else
         {
-            moreFightLabel.text = string.Format("[b]{0}[-]", originalFight + b);
-            moreFightLabel.transform.parent.gameObject.SetActive(originalFight + b > 0);
+            moreFightLabel.text = string.Format("[b]{0}[-]", originalFight + tweenValue);
+            moreFightLabel.transform.parent.gameObject.SetActive(originalFight + tweenValue > 0);
         }
     }
     void MoveMaxSpeedValue(float a)
     {
         // Per-frame update of the speed tween, mirroring MoveMaxFightValue for the speed labels.
-        int b = (int)a;
+        int tweenValue = (int)a;
         if (embattleFightType == TopArenaProxy.FightType.one)
         {
-            oneSpeedLabel.text = string.Format("[b]{0}[-]", originalSpeed + b);
+            oneSpeedLabel.text = string.Format("[b]{0}[-]", originalSpeed + tweenValue);
         }
         else
         {
-            moreSpeedLabel.text = string.Format("[b]{0}[-]", originalSpeed + b);
-            moreSpeedLabel.transform.parent.gameObject.SetActive(originalSpeed + b > 0);
+            moreSpeedLabel.text = string.Format("[b]{0}[-]", originalSpeed + tweenValue);
+            moreSpeedLabel.transform.parent.gameObject.SetActive(originalSpeed + tweenValue > 0);
         }
     }
     public void SetSkillSp(int skill)
@@ -2773,31 +2773,31 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
     {
         PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         // Returns true when every entry is 0, including for an empty array.
-        bool a = true;
+        bool allZero = true;
         for (int i = 0; i < camp.Length; i++)
         {
             if (camp[i] != 0)
             {
-                a = false;
+                allZero = false;
                 break;
             }
         }
-        return a;
+        return allZero;
     }
     bool IsSixEmbattleNull(ulong[] camp)
     {
         PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         // Same all-zero test as IsEmbattleNull.
-        bool a = true;
+        bool allZero = true;
         for (int i = 0; i < camp.Length; i++)
         {
             if (camp[i] != 0)
             {
-                a = false;
+                allZero = false;
                 break;
             }
         }
-        return a;
+        return allZero;
     }
     void MSGSkill(GameObject go)
     {

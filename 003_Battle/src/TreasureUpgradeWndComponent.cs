@@ -429,8 +429,8 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
         {
             int select =int.Parse(go.GetComponent<UILabel>().text);
             if(Array.IndexOf(selectuids,select)==-1){
-                int c = Array.IndexOf(selectuids, 0);
-                selectuids[c] = select;
+                int emptySlot = Array.IndexOf(selectuids, 0);
+                selectuids[emptySlot] = select;
                 ShowConsumeItem(selectuids);
                 bagTreasureWrap.RefreshList();
             }

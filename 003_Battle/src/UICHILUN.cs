@@ -51,14 +51,14 @@ public class UICHILUN : MonoBehaviour {
         Transform tr = transform;
         for (int i = 0; i < tr.childCount; i++)
         {
-            GameObject go1 = tr.GetChild(i).gameObject;
+            GameObject child = tr.GetChild(i).gameObject;
 
-            TweenRotation rotation = go1.AddComponent<TweenRotation>();
+            TweenRotation rotation = child.AddComponent<TweenRotation>();
             ks[1] = new Keyframe(0.98f, 1f);
             ks[2] = new Keyframe(1f, 0.98f);
             rotation.animationCurve = new AnimationCurve(ks);
-            rotation.from = new Vector3(go1.transform.localEulerAngles.x, go1.transform.localEulerAngles.y, go1.transform.localEulerAngles.z);
-            rotation.to = new Vector3(go1.transform.localEulerAngles.x, go1.transform.localEulerAngles.y, go1.transform.localEulerAngles.z + 360 * sd * sFloor);
+            rotation.from = new Vector3(child.transform.localEulerAngles.x, child.transform.localEulerAngles.y, child.transform.localEulerAngles.z);
+            rotation.to = new Vector3(child.transform.localEulerAngles.x, child.transform.localEulerAngles.y, child.transform.localEulerAngles.z + 360 * sd * sFloor);
             rotation.style = UITweener.Style.Loop;
             rotation.duration = sLife;
             rotation.delay = 0f;
@@ -95,8 +95,8 @@ public class UICHILUN : MonoBehaviour {
         Transform tr = transform;
         for (int i = 0; i < tr.childCount; i++)
         {
-            GameObject go1 = tr.GetChild(i).gameObject;
-            go1.transform.localEulerAngles = new Vector3(go1.transform.localEulerAngles.x, go1.transform.localEulerAngles.y,0);
+            GameObject child = tr.GetChild(i).gameObject;
+            child.transform.localEulerAngles = new Vector3(child.transform.localEulerAngles.x, child.transform.localEulerAngles.y,0);
         }
     }
 }

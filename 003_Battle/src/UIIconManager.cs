@@ -515,14 +515,14 @@ public class UIIconManager : MonoBehaviour
 	/// <param name="a">数值</param>
 	private int NumberLength(int a)
 	{
-		int b = 0;
+		int digitCount = 0;
 		int lv = a / 10;
-		b +=1;
+		digitCount +=1;
 		if(lv!=0)
 		{
-			b += NumberLength(lv);
+			digitCount += NumberLength(lv);
 		}
-		return b;
+		return digitCount;
 	}
 	/// <summary>
 	/// Sets the new hero quantity.

@@ -550,11 +550,11 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 		item.GetComponent<UILabel>().text = index.ToString();
 		bool iconReused = false;
 		GameObject uiIcon = null;
-		Transform tra1 = item.transform;
+		Transform itemTransform = item.transform;
 		GemItemData gem = gemList[index];
-		for (int j = 0; j < tra1.childCount; j++)
+		for (int j = 0; j < itemTransform.childCount; j++)
 		{
-			GameObject child = tra1.GetChild(j).gameObject;
+			GameObject child = itemTransform.GetChild(j).gameObject;
 			if(child.name.Contains("BtnIcon"))
 			{
 				uiIcon = Game.GetResourceManager().GetIconByKey(child, gem.gem.ID, IconType.GemIcon, 10, IconSize.Fine);
@@ -682,11 +682,11 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 		item.GetComponent<UILabel>().text = index.ToString();
 		bool iconReused = false;
 		GameObject uiIcon = null;
-		Transform tra1 = item.transform;
+		Transform itemTransform = item.transform;
 		MountEquipData mount = mountList[index];
-		for (int j = 0; j < tra1.childCount; j++)
+		for (int j = 0; j < itemTransform.childCount; j++)
 		{
-			GameObject child = tra1.GetChild(j).gameObject;
+			GameObject child = itemTransform.GetChild(j).gameObject;
 			if(child.name.Contains("BtnIcon"))
 			{
 				uiIcon = Game.GetResourceManager().GetIconByKey(child, mount.equip.ID, IconType.MountEquipIcon, 10, IconSize.Fine);
