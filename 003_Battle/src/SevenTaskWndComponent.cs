@@ -229,29 +229,29 @@ public class SevenTaskWndComponent : MonoBehaviour
     {
         for (int i = 1; i <= TITLECOUNT; i++)
         {
-            GameObject b = PublicFunction.FindChildByNameInTager(m_titleList, i.ToString());
-            if (b != null)
+            GameObject titleTab = PublicFunction.FindChildByNameInTager(m_titleList, i.ToString());
+            if (titleTab != null)
             {
 
-                string text = string.Empty;
+                string titleText = string.Empty;
                 if (i != TITLECOUNT)//普通任务获取
                 {
-                    text = Game.GetLanguageByKey(taskData[curClickDayID].titles[i - 1]);
-                    b.GetComponentInChildren<UILabel>().text = Game.GetLanguageByKey(taskData[curClickDayID].titles[i - 1]);
+                    titleText = Game.GetLanguageByKey(taskData[curClickDayID].titles[i - 1]);
+                    titleTab.GetComponentInChildren<UILabel>().text = Game.GetLanguageByKey(taskData[curClickDayID].titles[i - 1]);
                 }
                 else
                 {
-                    text = Game.GetLanguageByKey("SevenDay1000002");
-                    b.GetComponentInChildren<UILabel>().text = Game.GetLanguageByKey("SevenDay1000002");
+                    titleText = Game.GetLanguageByKey("SevenDay1000002");
+                    titleTab.GetComponentInChildren<UILabel>().text = Game.GetLanguageByKey("SevenDay1000002");
                 }
 
                 if (i == curClickTitleID)
                 {
                     Transform trans = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "Case");
-                    trans.position = b.transform.position;
+                    trans.position = titleTab.transform.position;
                 }
 
-                UIEventListener.Get(b).onClick = onClickTitle;
+                UIEventListener.Get(titleTab).onClick = onClickTitle;
             }
         }
     }

@@ -341,10 +341,10 @@ public class SkillInfoWndComponent : MonoBehaviour
         if (skillData.level == 1)
         {
             NGUITools.SetActive(gameObject, false);
-            GameObject ob = gameObject.GetComponentInParent<SkillTreeWndComponent>().skillItem[m_itemID - 1];
-            if (ob != null)
+            GameObject skillItemObject = gameObject.GetComponentInParent<SkillTreeWndComponent>().skillItem[m_itemID - 1];
+            if (skillItemObject != null)
             {
-                ob.GetComponent<SkillItemComponent>().ShowEffc();
+                skillItemObject.GetComponent<SkillItemComponent>().ShowEffc();
             }   
         }
         else

@@ -273,18 +273,18 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
 
         HeroProxy heroProxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
 
-        int i1 = 0;
+        int entryIndex = 0;
 
         bool isShowSum = false;
 
-        // i1 counts entries in attackEmbattle's enumeration order and selects the labels and the
+        // entryIndex counts entries in attackEmbattle's enumeration order and selects the labels and the
         // wiring target. The icon instead goes to the slot given by the key. For a key of
         // TopArenaHero.one plus 2, the icon lands in oneEmbattleS[2].
         foreach (var item in attackEmbattle)
         {
-            var fight = PublicFunction.GetComponentByLocalPath<UILabel>(oneEmbattleS[i1].gameObject, "Sprite/Fight");
+            var fight = PublicFunction.GetComponentByLocalPath<UILabel>(oneEmbattleS[entryIndex].gameObject, "Sprite/Fight");
 
-            var speed = PublicFunction.GetComponentByLocalPath<UILabel>(oneEmbattleS[i1].gameObject, "Sprite/Speed");
+            var speed = PublicFunction.GetComponentByLocalPath<UILabel>(oneEmbattleS[entryIndex].gameObject, "Sprite/Speed");
             // Reset for each line-up. It stays false when all six ids are 0, which hides that
             // slot's Fight and Speed labels below.
             isShowSum = false;
@@ -372,19 +372,19 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
             // This wiring runs for every line-up, empty or not. Each slot in enumeration order
             // therefore knows its form id even without heroes, and that id is what MSGEmabttleItem
             // reads on a click.
-            oneEmbattleS[i1]
+            oneEmbattleS[entryIndex]
                    .GetComponent<TopArenaMoveItem>().dwFormId = item.Key;
 
-            oneEmbattleS[i1]
+            oneEmbattleS[entryIndex]
                 .GetComponent<TopArenaBattleItemMove>().dwFormId = item.Key;
 
-            oneEmbattleS[i1]
+            oneEmbattleS[entryIndex]
                 .GetComponent<TopArenaBattleItemMove>().tamwc = this;
 
-            oneEmbattleS[i1]
-                .GetComponent<TopArenaBattleItemMove>().pos = oneEmbattleS[i1].GetComponent<TopArenaMoveItem>().pos;
+            oneEmbattleS[entryIndex]
+                .GetComponent<TopArenaBattleItemMove>().pos = oneEmbattleS[entryIndex].GetComponent<TopArenaMoveItem>().pos;
 
-            i1++;
+            entryIndex++;
         }
 
         // The opponent side is redrawn on every call, including the redraw after each swap.

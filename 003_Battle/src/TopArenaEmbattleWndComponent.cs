@@ -206,7 +206,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
     /// True until the first fight request is sent. MSGCombat sends only while it is true, and
     /// nothing in this class sets it back.
     /// </summary>
-    private bool b = true;
+    private bool canRequestFight = true;
     private float oneTime = 1f;                    //战力滚动的特效时间
     private float twoTime = 2f;                  //战力满阵型的特效时间
     /// <summary>
@@ -246,8 +246,8 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         enemyId = enemy;
         if (pattern == EmbattleType.Attack && enemy == 0ul)
         {
-           List<uint> a = new List<uint>(topArenaProxy.TargetInfoDic.Keys);
-            enemyId = a[0];
+           List<uint> targetIds = new List<uint>(topArenaProxy.TargetInfoDic.Keys);
+            enemyId = targetIds[0];
         }
         embattleFightType = type;
         TopArenateamInfoDic = new Dictionary<TopArenaProxy.FightType, TopArenaType>(topArenaProxy.TopArenateamInfoDic);
@@ -304,16 +304,13 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                 case TopArenaProxy.FightType.six:
                     str = playerProxy.playerBaseInfo.userID + 39.ToString();
                     name = PlayerPrefs.GetString(str);
-                    ulong[] aa = CEmbattlePos(name);
-                    currentEmbattlePos.Add(39, aa);
+                    currentEmbattlePos.Add(39, CEmbattlePos(name));
                     str = playerProxy.playerBaseInfo.userID + 40.ToString();
                     name = PlayerPrefs.GetString(str);
-                    ulong[] bb = CEmbattlePos(name);
-                    currentEmbattlePos.Add(40, bb);
+                    currentEmbattlePos.Add(40, CEmbattlePos(name));
                     str = playerProxy.playerBaseInfo.userID + 41.ToString();
                     name = PlayerPrefs.GetString(str);
-                    ulong[] cc = CEmbattlePos(name);
-                    currentEmbattlePos.Add(41, cc);
+                    currentEmbattlePos.Add(41, CEmbattlePos(name));
                     break;
             }
             // The fallback runs before SetFightType, so the team labels and slots drawn afterwards
@@ -409,7 +406,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                 {
                     for (int i = 0;i < topArenaProxy.TopArenaSelfInfo.vecTeams.Count; i++)
                     {
-                        ulong[] c = new ulong[]
+                        ulong[] serverTeam = new ulong[]
                         {
                             topArenaProxy.TopArenaSelfInfo.vecTeams[i].vecTeamHero.id1,
                             topArenaProxy.TopArenaSelfInfo.vecTeams[i].vecTeamHero.id2,
@@ -418,7 +415,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                             topArenaProxy.TopArenaSelfInfo.vecTeams[i].vecTeamHero.id5,
                             topArenaProxy.TopArenaSelfInfo.vecTeams[i].vecTeamHero.id6,
                         };
-                        if (!IsSixEmbattleNull(c) && topArenaProxy.TopArenaSelfInfo.vecTeams[i].dwFormId == sortItem.Key)
+                        if (!IsSixEmbattleNull(serverTeam) && topArenaProxy.TopArenaSelfInfo.vecTeams[i].dwFormId == sortItem.Key)
                         {
                             // Writes into the existing array rather than replacing it. foreach
                             // over the dictionary allows this because no key is added or removed,
@@ -1413,14 +1410,14 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
     {
         // A hero found in any single-hero formation is covered, shows its badge and is removed on
         // tap. Any other hero is uncovered, has its badge hidden and is added on tap.
-        bool sp = false;
+        bool inFormation = false;
         foreach (var iteam in currentEmbattlePos)
         {
             for (int i = 0; i < iteam.Value.Length; i++)
             {
                 if (iteam.Value[i] != 0 && heroBase.heroBase.Uid == iteam.Value[i])
                 {
-                    sp = true;
+                    inFormation = true;
                     UIEventListener.Get(go).onClick = MSGUnBattle;
                     icon.GetComponent<UIIconManager>().EmbattleCover(true);
                     icon.GetComponent<UIIconManager>().ShowIfBattle(false);
@@ -1429,7 +1426,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                 }
             }
         }
-        if (!sp)
+        if (!inFormation)
         {
             UIEventListener.Get(go).onClick = MSGUpBattle;
             icon.GetComponent<UIIconManager>().EmbattleCover(false);
@@ -1443,17 +1440,17 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         // A hero in the current team is covered and removed on tap. A hero in another team of the
         // same type is covered with a null tap handler, so the list offers no way to add it to a
         // second team. Any other hero is added on tap.
-        bool sp = false;
+        bool inFormation = false;
         foreach (var iteam in currentEmbattlePos)
         {
             for (int i = 0; i < iteam.Value.Length; i++)
             {
                 if (iteam.Value[i] == heroBase.heroBase.Uid)
                 {
-                    sp = true;
+                    inFormation = true;
                     if (iteam.Key == (uint)embattleType)
                     {
-                        sp = true;
+                        inFormation = true;
                         UIEventListener.Get(go).onClick = MSGUnBattle;
                         icon.GetComponent<UIIconManager>().EmbattleCover(true);
                         icon.GetComponent<UIIconManager>().ShowIfBattle(false);
@@ -1462,7 +1459,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                     }
                     else
                     {
-                        sp = true;
+                        inFormation = true;
                         UIEventListener.Get(go).onClick = null;
                         icon.GetComponent<UIIconManager>().EmbattleCover(true);
                         icon.GetComponent<UIIconManager>().ShowIfBattle(false);
@@ -1472,7 +1469,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                 }
             }
         }
-        if (!sp)
+        if (!inFormation)
         {
             UIEventListener.Get(go).onClick = MSGUpBattle;
             icon.GetComponent<UIIconManager>().EmbattleCover(false);
@@ -1645,14 +1642,14 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                         case 3:
                         case 4:
                         case 5:
-                            bool yu = false;
+                            bool placed = false;
                             // For example, a job-4 hero with slots 3 and 4 taken goes to slot 5.
                             // With slots 3–5 all taken it goes to the first free slot among 0–2.
                             for (int a = 3; a < 6; a++)
                             {
                                 if (currentEmbattlePos[(uint)embattleType][a] == 0)
                                 {
-                                    yu = true;
+                                    placed = true;
                                     SetMoreEmbattlePosData(a, heroSortDic[go.GetComponent<UI_EmbattleHeroItem>().uid].heroBase);
                                     SetMoveEmbattlePos(go.transform.position, a, heroSortDic[go.GetComponent<UI_EmbattleHeroItem>().uid].heroBase, efpMore[a]);
                                     sum++;
@@ -1693,7 +1690,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                                 }
                                
                             }
-                            if (!yu)
+                            if (!placed)
                             {
                                 for (int a = 0; a < 3; a++)
                                 {
@@ -1791,7 +1788,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
             go.GetComponent<EmbattleFormationPos>().item = null;
             // The uid is saved before muid is cleared, because the totals below look the hero up
             // by it.
-            ulong ii = go.GetComponent<EmbattleFormationPos>().muid;
+            ulong removedUid = go.GetComponent<EmbattleFormationPos>().muid;
             go.GetComponent<EmbattleFormationPos>().muid = 0;
             go.GetComponent<EmbattleFormationPos>().mtid = 0;
             if (embattleFightType == TopArenaProxy.FightType.one)
@@ -1812,8 +1809,8 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
             sum--;
             GameObject num = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)embattleTroop - 1].gameObject, "Num").gameObject;
             num.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum, MaxSum);
-            totalForce -= heroSortDic[ii].heroBase.MaxFight;
-            totalSpeed -= heroSortDic[ii].heroBase.AllProperty[CommonDefine.HeroProperty.Speed];
+            totalForce -= heroSortDic[removedUid].heroBase.MaxFight;
+            totalSpeed -= heroSortDic[removedUid].heroBase.AllProperty[CommonDefine.HeroProperty.Speed];
             j = (int)(totalForce - originalFight);
             i = (int)(totalSpeed - originalSpeed);
             Component[] tw = gameObject.GetComponents(typeof(iTween));
@@ -2567,14 +2564,14 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         // the same fight type. Teams are matched by dwFormId and compared id1–id6 in order. For
         // byFightType 2 byGiftId is compared too. A team without a server counterpart is not
         // compared and does not count as a change.
-        bool ss = false;
+        bool changed = false;
         for (int i = 0; i < topArenaProxy.TopArenateamInfoDic[(TopArenaProxy.FightType)type.byFightType].vecTeams.Count; i++)
         {
             for (int j = 0; j < type.vecTeams.Count; j++)
             {
                 if (topArenaProxy.TopArenateamInfoDic[(TopArenaProxy.FightType)type.byFightType].vecTeams[i].dwFormId == type.vecTeams[j].dwFormId)
                 {
-                    List<ulong> a = new List<ulong>
+                    List<ulong> localTeam = new List<ulong>
                     {
                         type.vecTeams[j].vecTeamHero.id1,
                         type.vecTeams[j].vecTeamHero.id2,
@@ -2583,7 +2580,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                         type.vecTeams[j].vecTeamHero.id5,
                         type.vecTeams[j].vecTeamHero.id6,
                     };
-                    List<ulong> b = new List<ulong>
+                    List<ulong> serverTeam = new List<ulong>
                     {
                         topArenaProxy.TopArenateamInfoDic[(TopArenaProxy.FightType)type.byFightType].vecTeams[i].vecTeamHero.id1,
                         topArenaProxy.TopArenateamInfoDic[(TopArenaProxy.FightType)type.byFightType].vecTeams[i].vecTeamHero.id2,
@@ -2593,11 +2590,11 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                         topArenaProxy.TopArenateamInfoDic[(TopArenaProxy.FightType)type.byFightType].vecTeams[i].vecTeamHero.id6,
 
                     };
-                    for (int z = 0; z < a.Count; z++)
+                    for (int z = 0; z < localTeam.Count; z++)
                     {
-                        if (a[z] != b[z])
+                        if (localTeam[z] != serverTeam[z])
                         {
-                            ss = true;
+                            changed = true;
                             break;
                         }
                     }
@@ -2605,22 +2602,22 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                     {
                         if (topArenaProxy.TopArenateamInfoDic[(TopArenaProxy.FightType)type.byFightType].vecTeams[i].byGiftId != type.vecTeams[j].byGiftId)
                         {
-                            ss = true;
+                            changed = true;
                             break;
                         }
                     }
                 }
-                if (ss)
+                if (changed)
                 {
                     break;
                 }
             }
-            if (ss)
+            if (changed)
             {
                 break;
             }
         }
-        return ss;
+        return changed;
     }
     void SaveEmbattle()
     {
@@ -2727,7 +2724,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         fightData.dwTargetRank = data.targetInfo.dwRank;
         fightData.byUpgradeFight = topArenaProxy.CUpgradeFight;
         fightData.stFightInfo.byFightType = (byte)embattleFightType;
-        bool hj = true;
+        bool allTeamsFilled = true;
         foreach (var item in currentEmbattlePos)
         {
             TopArenaOneTeam oneTeam = new TopArenaOneTeam();
@@ -2748,19 +2745,19 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
             // Every formation must hold at least one hero; a single empty one blocks the request.
             if (IsEmbattleNull(item.Value))
             {
-                hj = false;
+                allTeamsFilled = false;
             }
             fightData.stFightInfo.vecTeams.Add(oneTeam);
 
         }
-        if (hj)
+        if (allTeamsFilled)
         {
-            // The request goes out at most once for this component, since b is cleared after the
+            // The request goes out at most once for this component, since canRequestFight is cleared after the
             // first send.
-            if (b)
+            if (canRequestFight)
             {
                 TopArenaProxy.SendReqTopArenaFightTarget(fightData);
-                b = false;
+                canRequestFight = false;
             }
         }
         else
