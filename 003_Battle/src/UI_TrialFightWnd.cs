@@ -1080,9 +1080,9 @@ public class UI_TrialFightWnd : MonoBehaviour
 		bool iconReused = false;
 		// A child named Btn on the template is reused for the icon if there is one; otherwise a
 		// new icon is requested.
-		for (int i2 = 0; i2 < cardTransform.childCount; i2++)
+		for (int childIndex = 0; childIndex < cardTransform.childCount; childIndex++)
 		{
-			GameObject child = cardTransform.GetChild(i2).gameObject;
+			GameObject child = cardTransform.GetChild(childIndex).gameObject;
 			if (child.name == "Btn")
 			{
 				icon = Game.GetResourceManager().GetIconByKey(child, (int)info.heroData.SkinID, IconType.HeroIcon, 10, IconSize.Fine);
@@ -1155,9 +1155,9 @@ public class UI_TrialFightWnd : MonoBehaviour
 		GameObject icon = null;
 		Transform cardTransform = card.GetComponent<Transform>();
 		bool iconReused = false;
-		for (int i2 = 0; i2 < cardTransform.childCount; i2++)
+		for (int childIndex = 0; childIndex < cardTransform.childCount; childIndex++)
 		{
-			GameObject child = cardTransform.GetChild(i2).gameObject;
+			GameObject child = cardTransform.GetChild(childIndex).gameObject;
 			if (child.name == "Btn")
 			{
 				icon = Game.GetResourceManager().GetIconByKey(child, (int)info.heroid, IconType.HeroIcon, 10, IconSize.Fine);
@@ -1483,9 +1483,9 @@ public class UI_TrialFightWnd : MonoBehaviour
 		GameObject icon = null;
 		Transform cardTransform = card.GetComponent<Transform>();
 		bool iconReused = false;
-		for (int i2 = 0; i2 < cardTransform.childCount; i2++)
+		for (int childIndex = 0; childIndex < cardTransform.childCount; childIndex++)
 		{
-			GameObject child = cardTransform.GetChild(i2).gameObject;
+			GameObject child = cardTransform.GetChild(childIndex).gameObject;
 			if (child.name == "Btn")
 			{
 				icon = Game.GetResourceManager().GetIconByKey(child, (int)info.unHeroTid, IconType.HeroIcon, 10, IconSize.Fine);
@@ -1642,11 +1642,11 @@ public class UI_TrialFightWnd : MonoBehaviour
 			TrialRebornCost cost = new TrialRebornCost();
 			if (this.trialProxy.trialTollgate.reliveCount == 0)
 			{
-				cost = DBStore.instance.getTrialRebornCost(this.trialProxy.trialTollgate.reliveCount + 1);
+				cost = DBStore.instance.getTrialRebornCost((int)(this.trialProxy.trialTollgate.reliveCount + 1));
 			}
 			else
 			{
-				cost = DBStore.instance.getTrialRebornCost(this.trialProxy.trialTollgate.reliveCount);
+				cost = DBStore.instance.getTrialRebornCost((int)this.trialProxy.trialTollgate.reliveCount);
 			}
 			VIPProxy vipProxy = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
 			string info = string.Empty;
