@@ -754,14 +754,14 @@ public class TopArenaMainWndComponent :MonoBehaviour {
 			exchange.gameObject.SetActive(false);
 			move.gameObject.SetActive(false);
 		}
-		List<TopArenaType> ni = new List<TopArenaType> ();
+		List<TopArenaType> savedTypes = new List<TopArenaType> ();
 		TopArenaType xInfo = new TopArenaType ();
 		xInfo.byFightType=selfInfo.byFightType;
 		for (int i=0; i<selfInfo.vecTeams.Count; i++) {
 			xInfo.vecTeams.Add(selfInfo.vecTeams[i]);
 		}
-		ni.Add (xInfo);
-		TopArenaProxy.SendReqArenaSaveTeamInfo (ni);
+		savedTypes.Add (xInfo);
+		TopArenaProxy.SendReqArenaSaveTeamInfo (savedTypes);
 	}
 	/// <summary>
 	/// Same reset as MSGCancel without a sound. Navigation handlers call it so that swap mode never

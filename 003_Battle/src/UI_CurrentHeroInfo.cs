@@ -1169,9 +1169,9 @@ public class UI_CurrentHeroInfo : MonoBehaviour
 
 	private void MSGOpenTestureBox(GameObject go)
 	{
-		SanGuo.Protocol.NGReqCimeliaOpenBox nGReqCimeliaOpenBox = new SanGuo.Protocol.NGReqCimeliaOpenBox();
-		nGReqCimeliaOpenBox.type = 1u;
-		treasureProxy.SendReqCimeliaOpenBox(nGReqCimeliaOpenBox);
+		SanGuo.Protocol.NGReqCimeliaOpenBox request = new SanGuo.Protocol.NGReqCimeliaOpenBox();
+		request.type = 1u;
+		treasureProxy.SendReqCimeliaOpenBox(request);
 	}
 
 	public void MSGTreasureMainWnd(GameObject go)
@@ -1189,11 +1189,11 @@ public class UI_CurrentHeroInfo : MonoBehaviour
 
 	private void MSGUnfixTreasure(GameObject go)
 	{
-		SanGuo.Protocol.NGReqWearCimelia nGReqWearCimelia = new SanGuo.Protocol.NGReqWearCimelia();
-		nGReqWearCimelia.type = 2u;
-		nGReqWearCimelia.heroid = (uint)tid;
-		nGReqWearCimelia.commuuid = treasureProxy.GetAllTreasureDataKeys[0];
-		treasureProxy.SendReqWearCimelia(nGReqWearCimelia);
+		SanGuo.Protocol.NGReqWearCimelia request = new SanGuo.Protocol.NGReqWearCimelia();
+		request.type = 2u;
+		request.heroid = (uint)tid;
+		request.commuuid = treasureProxy.GetAllTreasureDataKeys[0];
+		treasureProxy.SendReqWearCimelia(request);
 	}
 
 	private void ShowHeroTreasure(TreasureProxy.TreasureData data)

@@ -211,7 +211,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 	{
 		base.gameObject.SetActive(true);
 		HeroTrialProxy heroTrialProxy = Facade.Instance.RetrieveProxy(HeroTrialProxy.NAME) as HeroTrialProxy;
-		Dictionary<int, Form> dictionary = DBStore.instance.FormDic();
+		Dictionary<int, Form> forms = DBStore.instance.FormDic();
 		this.heroSortList = new List<HeroTrialProxy.TrialOneselfHero>(heroTrialProxy.trialOneselfHeroList.Values);
 		// Sorted descending by MaxFight. For a = 5000 and b = 3000 the comparison returns -2000,
 		// so a comes first.
@@ -222,7 +222,7 @@ public class UI_TrialFightWnd : MonoBehaviour
 		// qualifying row in enumeration order wins. With rows (RoleLevel 1, FormNum 2), (10, 4),
 		// (20, 6) enumerated in that order and player level 15, MaxSum ends at 4. If no row
 		// qualifies, the previous value stays.
-		using (Dictionary<int, Form>.Enumerator enumerator = dictionary.GetEnumerator())
+		using (Dictionary<int, Form>.Enumerator enumerator = forms.GetEnumerator())
 		{
 			while (enumerator.MoveNext())
 			{

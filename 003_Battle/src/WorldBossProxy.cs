@@ -196,8 +196,8 @@ public class WorldBossProxy : NetProxy
 			else
 			 if (data.head.uMsgErrno == 0)
 			{
-				GSNtyBossBorn gSNtyBossBorn = new GSNtyBossBorn();
-				CommonFunc.ReadMSGByStream<GSNtyBossBorn>(gSNtyBossBorn,data.buf);
+				GSNtyBossBorn bossBorn = new GSNtyBossBorn();
+				CommonFunc.ReadMSGByStream<GSNtyBossBorn>(bossBorn,data.buf);
 				ReqWBossBaseInfo();
 			}
 			
