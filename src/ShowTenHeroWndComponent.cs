@@ -50,12 +50,9 @@ public class ShowTenHeroWndComponent : MonoBehaviour
 
     private void Start()
     {
-        UIEventListener uIEventListener = UIEventListener.Get(againBtn);
-        uIEventListener.onClick = new UIEventListener.VoidDelegate(OnClickAgainBtn);
-        UIEventListener uIEventListener2 = UIEventListener.Get(retureBtn);
-        uIEventListener2.onClick = new UIEventListener.VoidDelegate(OnClickReturn);
-        UIEventListener uIEventListener3 = UIEventListener.Get(skipBtn);
-        uIEventListener3.onClick = new UIEventListener.VoidDelegate(OnClickSkip);
+        UIEventListener.Get(againBtn).onClick = new UIEventListener.VoidDelegate(OnClickAgainBtn);
+        UIEventListener.Get(retureBtn).onClick = new UIEventListener.VoidDelegate(OnClickReturn);
+        UIEventListener.Get(skipBtn).onClick = new UIEventListener.VoidDelegate(OnClickSkip);
         InitPosList();
     }
 
@@ -162,8 +159,7 @@ public class ShowTenHeroWndComponent : MonoBehaviour
     }
     private int SortPurpleList(int a, int b)
     {
-        bool flag = message[a].tid == message[b].tid;
-        if (flag)
+        if (message[a].tid == message[b].tid)
         {
             return message[a].type - message[b].type;
         }

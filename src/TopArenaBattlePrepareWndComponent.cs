@@ -273,18 +273,18 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
 
         HeroProxy heroProxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
 
-        int i1 = 0;
+        int entryIndex = 0;
 
         bool isShowSum = false;
 
-        // i1 counts entries in attackEmbattle's enumeration order and selects the labels and the
+        // entryIndex counts entries in attackEmbattle's enumeration order and selects the labels and the
         // wiring target. The icon instead goes to the slot given by the key. For a key of
         // TopArenaHero.one plus 2, the icon lands in oneEmbattleS[2].
         foreach (var item in attackEmbattle)
         {
-            var fight = PublicFunction.GetComponentByLocalPath<UILabel>(oneEmbattleS[i1].gameObject, "Sprite/Fight");
+            var fight = PublicFunction.GetComponentByLocalPath<UILabel>(oneEmbattleS[entryIndex].gameObject, "Sprite/Fight");
 
-            var speed = PublicFunction.GetComponentByLocalPath<UILabel>(oneEmbattleS[i1].gameObject, "Sprite/Speed");
+            var speed = PublicFunction.GetComponentByLocalPath<UILabel>(oneEmbattleS[entryIndex].gameObject, "Sprite/Speed");
             // Reset for each line-up. It stays false when all six ids are 0, which hides that
             // slot's Fight and Speed labels below.
             isShowSum = false;
@@ -372,19 +372,19 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
             // This wiring runs for every line-up, empty or not. Each slot in enumeration order
             // therefore knows its form id even without heroes, and that id is what MSGEmabttleItem
             // reads on a click.
-            oneEmbattleS[i1]
+            oneEmbattleS[entryIndex]
                    .GetComponent<TopArenaMoveItem>().dwFormId = item.Key;
 
-            oneEmbattleS[i1]
+            oneEmbattleS[entryIndex]
                 .GetComponent<TopArenaBattleItemMove>().dwFormId = item.Key;
 
-            oneEmbattleS[i1]
+            oneEmbattleS[entryIndex]
                 .GetComponent<TopArenaBattleItemMove>().tamwc = this;
 
-            oneEmbattleS[i1]
-                .GetComponent<TopArenaBattleItemMove>().pos = oneEmbattleS[i1].GetComponent<TopArenaMoveItem>().pos;
+            oneEmbattleS[entryIndex]
+                .GetComponent<TopArenaBattleItemMove>().pos = oneEmbattleS[entryIndex].GetComponent<TopArenaMoveItem>().pos;
 
-            i1++;
+            entryIndex++;
         }
 
         // The opponent side is redrawn on every call, including the redraw after each swap.
@@ -589,15 +589,15 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
         PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         // Returns true when any entry equals the player's mainRoleID, and false otherwise,
         // including for an empty array. The loop checks every entry and does not stop early.
-        bool flag = false;
+        bool hasMainHero = false;
         for (int i = 0; i < uids.Length; i++)
         {
             if (uids[i] == playerProxy.mainRoleID)
             {
-                flag = true;
+                hasMainHero = true;
             }
         }
-        return flag;
+        return hasMainHero;
     }
 
     /// <summary>
@@ -1148,8 +1148,8 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
                                 // instead of a skin id.
                                 if (heroFashion.ContainsKey(uids[i]))
                                 {
-                                    icon.GetComponent<UIIconManager>().SetStar((int)heroFashion[uids[i]].star, false);
-                                    icon.GetComponent<UIIconManager>().SetNewHeroLv((int)heroFashion[uids[i]].level);
+                                    icon.GetComponent<UIIconManager>().SetStar(heroFashion[uids[i]].star, false);
+                                    icon.GetComponent<UIIconManager>().SetNewHeroLv(heroFashion[uids[i]].level);
                                     icon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroFashion[uids[i]].evolveid);
                                     icon.GetComponent<UIIconManager>().SetHeroAwake((int)heroFashion[uids[i]].awakeLv);
                                     icon.GetComponent<UIIconManager>().SetArmsIcon((int)uids[i], (int)heroFashion[uids[i]].armsLv);
@@ -1214,8 +1214,8 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
 
                                 if (heroFashion.ContainsKey(uids[i]))
                                 {
-                                    icon.GetComponent<UIIconManager>().SetStar((int)heroFashion[uids[i]].star, false);
-                                    icon.GetComponent<UIIconManager>().SetNewHeroLv((int)heroFashion[uids[i]].level);
+                                    icon.GetComponent<UIIconManager>().SetStar(heroFashion[uids[i]].star, false);
+                                    icon.GetComponent<UIIconManager>().SetNewHeroLv(heroFashion[uids[i]].level);
                                     icon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroFashion[uids[i]].evolveid);
                                     icon.GetComponent<UIIconManager>().SetHeroAwake((int)heroFashion[uids[i]].awakeLv);
                                     icon.GetComponent<UIIconManager>().SetArmsIcon((int)uids[i], (int)heroFashion[uids[i]].armsLv);
@@ -1277,8 +1277,8 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
                                 icon.name = "Btn";
                                 if (heroFashion.ContainsKey(uids[i]))
                                 {
-                                    icon.GetComponent<UIIconManager>().SetStar((int)heroFashion[uids[i]].star, false);
-                                    icon.GetComponent<UIIconManager>().SetNewHeroLv((int)heroFashion[uids[i]].level);
+                                    icon.GetComponent<UIIconManager>().SetStar(heroFashion[uids[i]].star, false);
+                                    icon.GetComponent<UIIconManager>().SetNewHeroLv(heroFashion[uids[i]].level);
                                     icon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroFashion[uids[i]].evolveid);
                                     icon.GetComponent<UIIconManager>().SetHeroAwake((int)heroFashion[uids[i]].awakeLv);
                                     icon.GetComponent<UIIconManager>().SetArmsIcon((int)uids[i], (int)heroFashion[uids[i]].armsLv);
@@ -1343,8 +1343,8 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
                                 icon.name = "Btn";
                                 if (heroFashion.ContainsKey(uids[i]))
                                 {
-                                    icon.GetComponent<UIIconManager>().SetStar((int)heroFashion[uids[i]].star, false);
-                                    icon.GetComponent<UIIconManager>().SetNewHeroLv((int)heroFashion[uids[i]].level);
+                                    icon.GetComponent<UIIconManager>().SetStar(heroFashion[uids[i]].star, false);
+                                    icon.GetComponent<UIIconManager>().SetNewHeroLv(heroFashion[uids[i]].level);
                                     icon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroFashion[uids[i]].evolveid);
                                     icon.GetComponent<UIIconManager>().SetHeroAwake((int)heroFashion[uids[i]].awakeLv);
                                     icon.GetComponent<UIIconManager>().SetArmsIcon((int)uids[i], (int)heroFashion[uids[i]].armsLv);
@@ -1406,8 +1406,8 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
                                 icon.name = "Btn";
                                 if (heroFashion.ContainsKey(uids[i]))
                                 {
-                                    icon.GetComponent<UIIconManager>().SetStar((int)heroFashion[uids[i]].star, false);
-                                    icon.GetComponent<UIIconManager>().SetNewHeroLv((int)heroFashion[uids[i]].level);
+                                    icon.GetComponent<UIIconManager>().SetStar(heroFashion[uids[i]].star, false);
+                                    icon.GetComponent<UIIconManager>().SetNewHeroLv(heroFashion[uids[i]].level);
                                     icon.GetComponent<UIIconManager>().SetHeroAwake((int)heroFashion[uids[i]].awakeLv);
                                     icon.GetComponent<UIIconManager>().SetArmsIcon((int)uids[i], (int)heroFashion[uids[i]].armsLv);
                                     icon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroFashion[uids[i]].evolveid);
@@ -1467,8 +1467,8 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
 
                                 if (heroFashion.ContainsKey(uids[i]))
                                 {
-                                    icon.GetComponent<UIIconManager>().SetStar((int)heroFashion[uids[i]].star, false);
-                                    icon.GetComponent<UIIconManager>().SetNewHeroLv((int)heroFashion[uids[i]].level);
+                                    icon.GetComponent<UIIconManager>().SetStar(heroFashion[uids[i]].star, false);
+                                    icon.GetComponent<UIIconManager>().SetNewHeroLv(heroFashion[uids[i]].level);
                                     icon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroFashion[uids[i]].evolveid);
                                     icon.GetComponent<UIIconManager>().SetHeroAwake((int)heroFashion[uids[i]].awakeLv);
                                     icon.GetComponent<UIIconManager>().SetArmsIcon((int)uids[i], (int)heroFashion[uids[i]].armsLv);
@@ -1555,7 +1555,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
                             }
 
                             icon.name = "Btn";
-                            icon.GetComponent<UIIconManager>().SetStar((int)roleFashion.star, false);
+                            icon.GetComponent<UIIconManager>().SetStar(roleFashion.star, false);
                             icon.GetComponent<UIIconManager>().SetNewHeroLv(roleFashion.level);
                             icon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)roleFashion.evolveid);
                             icon.GetComponent<UIIconManager>().SetHeroAwake((int)roleFashion.awakeLv);
@@ -1775,12 +1775,12 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
             one.dwFormId = item.Key;
             one.dwTeamPower = 0;
             one.vecTeamHero = new NGReqSaveCamp();
-            one.vecTeamHero.id1 = (ulong)item.Value[0];
-            one.vecTeamHero.id2 = (ulong)item.Value[1];
-            one.vecTeamHero.id3 = (ulong)item.Value[2];
-            one.vecTeamHero.id4 = (ulong)item.Value[3];
-            one.vecTeamHero.id5 = (ulong)item.Value[4];
-            one.vecTeamHero.id6 = (ulong)item.Value[5];
+            one.vecTeamHero.id1 = item.Value[0];
+            one.vecTeamHero.id2 = item.Value[1];
+            one.vecTeamHero.id3 = item.Value[2];
+            one.vecTeamHero.id4 = item.Value[3];
+            one.vecTeamHero.id5 = item.Value[4];
+            one.vecTeamHero.id6 = item.Value[5];
 
             ng.stFightInfo.vecTeams.Add(one);
 

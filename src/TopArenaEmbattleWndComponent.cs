@@ -206,7 +206,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
     /// True until the first fight request is sent. MSGCombat sends only while it is true, and
     /// nothing in this class sets it back.
     /// </summary>
-    private bool b = true;
+    private bool canRequestFight = true;
     private float oneTime = 1f;                    //战力滚动的特效时间
     private float twoTime = 2f;                  //战力满阵型的特效时间
     /// <summary>
@@ -224,7 +224,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         for (int i = 0; i < TroopBtnS.Length; i++)
         {
             UIEventListener.Get(TroopBtnS[i].gameObject).onClick = MSGTroop;
-            GameObject b = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[i].gameObject, "Troops").gameObject;
+            GameObject troops = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[i].gameObject, "Troops").gameObject;
         }
         UIEventListener.Get(saveBtn).onClick = MSGSave;
         UIEventListener.Get(nextBtn).onClick = MSGNext;
@@ -246,8 +246,8 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         enemyId = enemy;
         if (pattern == EmbattleType.Attack && enemy == 0ul)
         {
-           List<uint> a = new List<uint>(topArenaProxy.TargetInfoDic.Keys);
-            enemyId = a[0];
+           List<uint> targetIds = new List<uint>(topArenaProxy.TargetInfoDic.Keys);
+            enemyId = targetIds[0];
         }
         embattleFightType = type;
         TopArenateamInfoDic = new Dictionary<TopArenaProxy.FightType, TopArenaType>(topArenaProxy.TopArenateamInfoDic);
@@ -304,16 +304,13 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                 case TopArenaProxy.FightType.six:
                     str = playerProxy.playerBaseInfo.userID + 39.ToString();
                     name = PlayerPrefs.GetString(str);
-                    ulong[] aa = CEmbattlePos(name);
-                    currentEmbattlePos.Add(39, aa);
+                    currentEmbattlePos.Add(39, CEmbattlePos(name));
                     str = playerProxy.playerBaseInfo.userID + 40.ToString();
                     name = PlayerPrefs.GetString(str);
-                    ulong[] bb = CEmbattlePos(name);
-                    currentEmbattlePos.Add(40, bb);
+                    currentEmbattlePos.Add(40, CEmbattlePos(name));
                     str = playerProxy.playerBaseInfo.userID + 41.ToString();
                     name = PlayerPrefs.GetString(str);
-                    ulong[] cc = CEmbattlePos(name);
-                    currentEmbattlePos.Add(41, cc);
+                    currentEmbattlePos.Add(41, CEmbattlePos(name));
                     break;
             }
             // The fallback runs before SetFightType, so the team labels and slots drawn afterwards
@@ -393,15 +390,15 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         // keeps all device picks exactly as read. Otherwise each empty formation takes the
         // non-empty team in TopArenaSelfInfo with the same dwFormId, and a formation with no such
         // team stays empty.
-        bool b = false;
+        bool anyNonEmpty = false;
         foreach (var sortItem in currentEmbattlePos)
         {
             if (!IsSixEmbattleNull(sortItem.Value))
             {
-                b = true;
+                anyNonEmpty = true;
             }
         }
-        if (!b)
+        if (!anyNonEmpty)
         {
             foreach (var sortItem in currentEmbattlePos)
             {
@@ -409,7 +406,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                 {
                     for (int i = 0;i < topArenaProxy.TopArenaSelfInfo.vecTeams.Count; i++)
                     {
-                        ulong[] c = new ulong[]
+                        ulong[] serverTeam = new ulong[]
                         {
                             topArenaProxy.TopArenaSelfInfo.vecTeams[i].vecTeamHero.id1,
                             topArenaProxy.TopArenaSelfInfo.vecTeams[i].vecTeamHero.id2,
@@ -418,7 +415,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                             topArenaProxy.TopArenaSelfInfo.vecTeams[i].vecTeamHero.id5,
                             topArenaProxy.TopArenaSelfInfo.vecTeams[i].vecTeamHero.id6,
                         };
-                        if (!IsSixEmbattleNull(c) && topArenaProxy.TopArenaSelfInfo.vecTeams[i].dwFormId == sortItem.Key)
+                        if (!IsSixEmbattleNull(serverTeam) && topArenaProxy.TopArenaSelfInfo.vecTeams[i].dwFormId == sortItem.Key)
                         {
                             // Writes into the existing array rather than replacing it. foreach
                             // over the dictionary allows this because no key is added or removed,
@@ -524,12 +521,12 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                                         {
                                             obj = Game.GetResourceManager().GetIconByKey(obj, (int)a.dwFashionId, IconType.HeroIcon, 10, IconSize.Thick);
                                         }
-                                        obj.GetComponent<UIIconManager>().SetStar((int)a.star, false);
+                                        obj.GetComponent<UIIconManager>().SetStar(a.star, false);
                                         obj.GetComponent<UIIconManager>().SetNewHeroLv(a.level);
                                         obj.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)a.evolveid);
                                         obj.GetComponent<UIIconManager>().SetHeroAwake((int)a.awakeLv);
                                         obj.GetComponent<UIIconManager>().SetArmsIcon((int)a.dwFashionId, (int)a.armsLv);
-                                        obj.GetComponent<UIIconManager>().SetPlayerIcon((int)a.dwFashionId, (int)data.showInfo.campTitle);
+                                        obj.GetComponent<UIIconManager>().SetPlayerIcon((int)a.dwFashionId, data.showInfo.campTitle);
                                         obj.GetComponent<UIIconManager>().icon.transform.localRotation = new Quaternion(0, 180, 0, 0);
                                         obj.transform.parent = efpOneEnemy[i].transform;
                                         obj.transform.localPosition = Vector3.zero;
@@ -639,12 +636,12 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                                     {
                                         obj = Game.GetResourceManager().GetIconByKey(obj, (int)a.dwFashionId, IconType.HeroIcon, 10, IconSize.Thick);
                                     }
-                                    obj.GetComponent<UIIconManager>().SetStar((int)a.star, false);
+                                    obj.GetComponent<UIIconManager>().SetStar(a.star, false);
                                     obj.GetComponent<UIIconManager>().SetNewHeroLv(a.level);
                                     obj.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)a.evolveid);
                                     obj.GetComponent<UIIconManager>().SetHeroAwake((int)a.awakeLv);
                                     obj.GetComponent<UIIconManager>().SetArmsIcon((int)a.tid, (int)a.armsLv);
-                                    obj.GetComponent<UIIconManager>().SetPlayerIcon((int)a.dwFashionId, (int)data.showInfo.campTitle);
+                                    obj.GetComponent<UIIconManager>().SetPlayerIcon((int)a.dwFashionId, data.showInfo.campTitle);
                                     obj.GetComponent<UIIconManager>().icon.transform.localRotation = new Quaternion(0, 180, 0, 0);
                                     obj.transform.parent = efpMoreEnemy[i].transform;
                                     obj.transform.localPosition = Vector3.zero;
@@ -778,12 +775,12 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                                     {
                                         obj = Game.GetResourceManager().GetIconByKey(obj, (int)a.dwFashionId, IconType.HeroIcon, 10, IconSize.Thick);
                                     }
-                                    obj.GetComponent<UIIconManager>().SetStar((int)a.star, false);
+                                    obj.GetComponent<UIIconManager>().SetStar(a.star, false);
                                     obj.GetComponent<UIIconManager>().SetNewHeroLv(a.level);
                                     obj.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)a.evolveid);
                                     obj.GetComponent<UIIconManager>().SetHeroAwake((int)a.awakeLv);
                                     obj.GetComponent<UIIconManager>().SetArmsIcon((int)a.tid, (int)a.armsLv);
-                                    obj.GetComponent<UIIconManager>().SetPlayerIcon((int)a.dwFashionId, (int)data.showInfo.campTitle);
+                                    obj.GetComponent<UIIconManager>().SetPlayerIcon((int)a.dwFashionId, data.showInfo.campTitle);
                                     obj.GetComponent<UIIconManager>().icon.transform.localRotation = new Quaternion(0, 180, 0, 0);
                                     obj.transform.parent = efpMoreEnemy[i].transform;
                                     obj.transform.localPosition = Vector3.zero;
@@ -897,19 +894,19 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                 MaxSum = DBStore.instance.getPeakArenaFormat((int)type).MatchHeroNum;
                 foreach (var item in currentEmbattlePos)
                 {
-                    int c = 0;
+                    int placedCount = 0;
                     for (int i = 0; i < item.Value.Length; i++)
                     {
                         if (item.Value[i] != 0)
                         {
-                            c++;
+                            placedCount++;
                         }
                     }
                     // Formation id minus 36 picks the team button, so 37 updates TroopBtnS[1].
                     // With 3 heroes placed and MaxSum 5 the label reads "[b]3/5", where [b] is
                     // NGUI bold markup.
                     GameObject num = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)item.Key - 36].gameObject, "Num").gameObject;
-                    num.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", c, MaxSum);
+                    num.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", placedCount, MaxSum);
                 }
                 break;
             case TopArenaProxy.FightType.six:
@@ -925,18 +922,18 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                 MaxSum = DBStore.instance.getPeakArenaFormat((int)type).MatchHeroNum;
                 foreach (var item in currentEmbattlePos)
                 {
-                    int c = 0;
+                    int placedCount = 0;
                     for (int i = 0; i < item.Value.Length; i++)
                     {
                         if (item.Value[i] != 0)
                         {
-                            c++;
+                            placedCount++;
                         }
                     }
                     // Same team label update for the six-hero type, with its formation ids 39–41
                     // mapping to buttons 0–2.
                     GameObject num = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)item.Key - 39].gameObject, "Num").gameObject;
-                    num.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", c, MaxSum);
+                    num.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", placedCount, MaxSum);
                 }
                 break;
         }
@@ -998,13 +995,13 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
             goIcon.name = "Btn";
             goIcon.transform.parent = go.transform;
             goIcon.transform.localScale = Vector3.one;
-            goIcon.GetComponent<UIIconManager>().SetNewHeroLv((int)enmeyInfo.level);
+            goIcon.GetComponent<UIIconManager>().SetNewHeroLv(enmeyInfo.level);
             go.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)enmeyInfo.evolveid);
             go.GetComponent<UIIconManager>().SetHeroAwake((int)enmeyInfo.awakeLv);
             go.GetComponent<UIIconManager>().SetArmsIcon((int)enmeyInfo.dwFashionId, (int)enmeyInfo.armsLv);
             goIcon.GetComponent<UIIconManager>().icon.transform.localRotation = new Quaternion(0, 180, 0, 0);
             goIcon.GetComponent<BoxCollider>().enabled = false;
-            goIcon.GetComponent<UIIconManager>().SetStar((int)enmeyInfo.star, false);
+            goIcon.GetComponent<UIIconManager>().SetStar(enmeyInfo.star, false);
         }
         return go;
     }
@@ -1354,7 +1351,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         {
             goIcon = Game.GetResourceManager().GetIconByKey(goIcon, (int)info.heroBase.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
         }
-        goIcon.GetComponent<UIIconManager>().SetPlayerIcon((int)info.heroBase.SkinID, (int)CampProxy.mLastSelfRank);
+        goIcon.GetComponent<UIIconManager>().SetPlayerIcon((int)info.heroBase.SkinID, CampProxy.mLastSelfRank);
         goIcon.transform.parent = item.transform;
         goIcon.transform.localPosition = Vector3.zero;
         goIcon.transform.localScale = Vector3.one;
@@ -1413,14 +1410,14 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
     {
         // A hero found in any single-hero formation is covered, shows its badge and is removed on
         // tap. Any other hero is uncovered, has its badge hidden and is added on tap.
-        bool sp = false;
+        bool inFormation = false;
         foreach (var iteam in currentEmbattlePos)
         {
             for (int i = 0; i < iteam.Value.Length; i++)
             {
                 if (iteam.Value[i] != 0 && heroBase.heroBase.Uid == iteam.Value[i])
                 {
-                    sp = true;
+                    inFormation = true;
                     UIEventListener.Get(go).onClick = MSGUnBattle;
                     icon.GetComponent<UIIconManager>().EmbattleCover(true);
                     icon.GetComponent<UIIconManager>().ShowIfBattle(false);
@@ -1429,7 +1426,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                 }
             }
         }
-        if (!sp)
+        if (!inFormation)
         {
             UIEventListener.Get(go).onClick = MSGUpBattle;
             icon.GetComponent<UIIconManager>().EmbattleCover(false);
@@ -1443,17 +1440,17 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         // A hero in the current team is covered and removed on tap. A hero in another team of the
         // same type is covered with a null tap handler, so the list offers no way to add it to a
         // second team. Any other hero is added on tap.
-        bool sp = false;
+        bool inFormation = false;
         foreach (var iteam in currentEmbattlePos)
         {
             for (int i = 0; i < iteam.Value.Length; i++)
             {
                 if (iteam.Value[i] == heroBase.heroBase.Uid)
                 {
-                    sp = true;
+                    inFormation = true;
                     if (iteam.Key == (uint)embattleType)
                     {
-                        sp = true;
+                        inFormation = true;
                         UIEventListener.Get(go).onClick = MSGUnBattle;
                         icon.GetComponent<UIIconManager>().EmbattleCover(true);
                         icon.GetComponent<UIIconManager>().ShowIfBattle(false);
@@ -1462,7 +1459,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                     }
                     else
                     {
-                        sp = true;
+                        inFormation = true;
                         UIEventListener.Get(go).onClick = null;
                         icon.GetComponent<UIIconManager>().EmbattleCover(true);
                         icon.GetComponent<UIIconManager>().ShowIfBattle(false);
@@ -1472,7 +1469,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                 }
             }
         }
-        if (!sp)
+        if (!inFormation)
         {
             UIEventListener.Get(go).onClick = MSGUpBattle;
             icon.GetComponent<UIIconManager>().EmbattleCover(false);
@@ -1645,14 +1642,14 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                         case 3:
                         case 4:
                         case 5:
-                            bool yu = false;
+                            bool placed = false;
                             // For example, a job-4 hero with slots 3 and 4 taken goes to slot 5.
                             // With slots 3–5 all taken it goes to the first free slot among 0–2.
                             for (int a = 3; a < 6; a++)
                             {
                                 if (currentEmbattlePos[(uint)embattleType][a] == 0)
                                 {
-                                    yu = true;
+                                    placed = true;
                                     SetMoreEmbattlePosData(a, heroSortDic[go.GetComponent<UI_EmbattleHeroItem>().uid].heroBase);
                                     SetMoveEmbattlePos(go.transform.position, a, heroSortDic[go.GetComponent<UI_EmbattleHeroItem>().uid].heroBase, efpMore[a]);
                                     sum++;
@@ -1693,7 +1690,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                                 }
                                
                             }
-                            if (!yu)
+                            if (!placed)
                             {
                                 for (int a = 0; a < 3; a++)
                                 {
@@ -1774,7 +1771,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         // list.
         int i = 0;
         int j = 0;
-        if (go.GetComponent<EmbattleFormationPos>() as EmbattleFormationPos != null && go.GetComponent<EmbattleFormationPos>().muid != 0)
+        if (go.GetComponent<EmbattleFormationPos>() != null && go.GetComponent<EmbattleFormationPos>().muid != 0)
         {
             Game.GetAudioManager().PlayUIAudio(700014, 0);
             if (embattleFightType == TopArenaProxy.FightType.one)
@@ -1791,7 +1788,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
             go.GetComponent<EmbattleFormationPos>().item = null;
             // The uid is saved before muid is cleared, because the totals below look the hero up
             // by it.
-            ulong ii = go.GetComponent<EmbattleFormationPos>().muid;
+            ulong removedUid = go.GetComponent<EmbattleFormationPos>().muid;
             go.GetComponent<EmbattleFormationPos>().muid = 0;
             go.GetComponent<EmbattleFormationPos>().mtid = 0;
             if (embattleFightType == TopArenaProxy.FightType.one)
@@ -1812,8 +1809,8 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
             sum--;
             GameObject num = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)embattleTroop - 1].gameObject, "Num").gameObject;
             num.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum, MaxSum);
-            totalForce -= heroSortDic[ii].heroBase.MaxFight;
-            totalSpeed -= heroSortDic[ii].heroBase.AllProperty[CommonDefine.HeroProperty.Speed];
+            totalForce -= heroSortDic[removedUid].heroBase.MaxFight;
+            totalSpeed -= heroSortDic[removedUid].heroBase.AllProperty[CommonDefine.HeroProperty.Speed];
             j = (int)(totalForce - originalFight);
             i = (int)(totalSpeed - originalSpeed);
             Component[] tw = gameObject.GetComponents(typeof(iTween));
@@ -1843,7 +1840,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         }
         // HeroPos finds the cell's 1-based slot from currentEmbattlePos. Each branch clears that
         // entry last, so every HeroPos call in the branch still finds the hero.
-        if (go.GetComponent<UI_EmbattleHeroItem>() as UI_EmbattleHeroItem != null)
+        if (go.GetComponent<UI_EmbattleHeroItem>() != null)
         {
             Debug.Log(go.GetComponent<UI_EmbattleHeroItem>().uid);
             Game.GetAudioManager().PlayUIAudio(1001, 0);
@@ -1945,36 +1942,36 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         // Instantiates an active copy of the heroItem template with no parent set; callers parent
         // and position it.
         GameObject go = null;
-        go = GameObject.Instantiate(heroItem.gameObject) as GameObject;
+        go = GameObject.Instantiate(heroItem.gameObject);
         go.SetActive(true);
         return go;
     }
     private bool JudgeNoAllZero(ulong[] uids)
     {
-        bool a = false;
+        bool hasNonZero = false;
         for (int i = 0; i < uids.Length; i++)
         {
             if (uids[i] != 0)
             {
-                a = true;
+                hasNonZero = true;
                 break;
             }
         }
-        return a;
+        return hasNonZero;
     }
     private bool JudgeNoMainHero(ulong[] uids)
     {
         PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-        bool a = false;
+        bool hasMainHero = false;
         for (int i = 0; i < uids.Length; i++)
         {
             if (uids[i] == player.mainRoleID)
             {
-                a = true;
+                hasMainHero = true;
                 break;
             }
         }
-        return a;
+        return hasMainHero;
     }
     /// 英雄上阵列表满足条件性检测方法
     public bool embattleHeroCountMeet(int uid)
@@ -2194,29 +2191,29 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
     {
         // Per-frame update of the power tween: shows the base plus the current tween value. The
         // multi-team row is also hidden whenever the shown value is not positive.
-        int b = (int)a;
+        int tweenValue = (int)a;
         if(embattleFightType == TopArenaProxy.FightType.one)
         {
-            oneFightLabel.text = string.Format("[b]{0}[-]", originalFight + b);
+            oneFightLabel.text = string.Format("[b]{0}[-]", originalFight + tweenValue);
         }
         else
         {
-            moreFightLabel.text = string.Format("[b]{0}[-]", originalFight + b);
-            moreFightLabel.transform.parent.gameObject.SetActive(originalFight + b > 0);
+            moreFightLabel.text = string.Format("[b]{0}[-]", originalFight + tweenValue);
+            moreFightLabel.transform.parent.gameObject.SetActive(originalFight + tweenValue > 0);
         }
     }
     void MoveMaxSpeedValue(float a)
     {
         // Per-frame update of the speed tween, mirroring MoveMaxFightValue for the speed labels.
-        int b = (int)a;
+        int tweenValue = (int)a;
         if (embattleFightType == TopArenaProxy.FightType.one)
         {
-            oneSpeedLabel.text = string.Format("[b]{0}[-]", originalSpeed + b);
+            oneSpeedLabel.text = string.Format("[b]{0}[-]", originalSpeed + tweenValue);
         }
         else
         {
-            moreSpeedLabel.text = string.Format("[b]{0}[-]", originalSpeed + b);
-            moreSpeedLabel.transform.parent.gameObject.SetActive(originalSpeed + b > 0);
+            moreSpeedLabel.text = string.Format("[b]{0}[-]", originalSpeed + tweenValue);
+            moreSpeedLabel.transform.parent.gameObject.SetActive(originalSpeed + tweenValue > 0);
         }
     }
     public void SetSkillSp(int skill)
@@ -2548,7 +2545,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         ulong[] heros = currentEmbattlePos[(uint)embattleType];
             if (!IsEmbattleNull(heros))
             {
-                SetTroop((EmbattleTroops)embattleTroop + 1);
+                SetTroop(embattleTroop + 1);
             }
             else
             {
@@ -2567,14 +2564,14 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         // the same fight type. Teams are matched by dwFormId and compared id1–id6 in order. For
         // byFightType 2 byGiftId is compared too. A team without a server counterpart is not
         // compared and does not count as a change.
-        bool ss = false;
+        bool changed = false;
         for (int i = 0; i < topArenaProxy.TopArenateamInfoDic[(TopArenaProxy.FightType)type.byFightType].vecTeams.Count; i++)
         {
             for (int j = 0; j < type.vecTeams.Count; j++)
             {
                 if (topArenaProxy.TopArenateamInfoDic[(TopArenaProxy.FightType)type.byFightType].vecTeams[i].dwFormId == type.vecTeams[j].dwFormId)
                 {
-                    List<ulong> a = new List<ulong>
+                    List<ulong> localTeam = new List<ulong>
                     {
                         type.vecTeams[j].vecTeamHero.id1,
                         type.vecTeams[j].vecTeamHero.id2,
@@ -2583,7 +2580,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                         type.vecTeams[j].vecTeamHero.id5,
                         type.vecTeams[j].vecTeamHero.id6,
                     };
-                    List<ulong> b = new List<ulong>
+                    List<ulong> serverTeam = new List<ulong>
                     {
                         topArenaProxy.TopArenateamInfoDic[(TopArenaProxy.FightType)type.byFightType].vecTeams[i].vecTeamHero.id1,
                         topArenaProxy.TopArenateamInfoDic[(TopArenaProxy.FightType)type.byFightType].vecTeams[i].vecTeamHero.id2,
@@ -2593,11 +2590,11 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                         topArenaProxy.TopArenateamInfoDic[(TopArenaProxy.FightType)type.byFightType].vecTeams[i].vecTeamHero.id6,
 
                     };
-                    for (int z = 0; z < a.Count; z++)
+                    for (int z = 0; z < localTeam.Count; z++)
                     {
-                        if (a[z] != b[z])
+                        if (localTeam[z] != serverTeam[z])
                         {
-                            ss = true;
+                            changed = true;
                             break;
                         }
                     }
@@ -2605,22 +2602,22 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                     {
                         if (topArenaProxy.TopArenateamInfoDic[(TopArenaProxy.FightType)type.byFightType].vecTeams[i].byGiftId != type.vecTeams[j].byGiftId)
                         {
-                            ss = true;
+                            changed = true;
                             break;
                         }
                     }
                 }
-                if (ss)
+                if (changed)
                 {
                     break;
                 }
             }
-            if (ss)
+            if (changed)
             {
                 break;
             }
         }
-        return ss;
+        return changed;
     }
     void SaveEmbattle()
     {
@@ -2727,7 +2724,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         fightData.dwTargetRank = data.targetInfo.dwRank;
         fightData.byUpgradeFight = topArenaProxy.CUpgradeFight;
         fightData.stFightInfo.byFightType = (byte)embattleFightType;
-        bool hj = true;
+        bool allTeamsFilled = true;
         foreach (var item in currentEmbattlePos)
         {
             TopArenaOneTeam oneTeam = new TopArenaOneTeam();
@@ -2748,19 +2745,19 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
             // Every formation must hold at least one hero; a single empty one blocks the request.
             if (IsEmbattleNull(item.Value))
             {
-                hj = false;
+                allTeamsFilled = false;
             }
             fightData.stFightInfo.vecTeams.Add(oneTeam);
 
         }
-        if (hj)
+        if (allTeamsFilled)
         {
-            // The request goes out at most once for this component, since b is cleared after the
+            // The request goes out at most once for this component, since canRequestFight is cleared after the
             // first send.
-            if (b)
+            if (canRequestFight)
             {
                 TopArenaProxy.SendReqTopArenaFightTarget(fightData);
-                b = false;
+                canRequestFight = false;
             }
         }
         else
@@ -2773,31 +2770,31 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
     {
         PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         // Returns true when every entry is 0, including for an empty array.
-        bool a = true;
+        bool allZero = true;
         for (int i = 0; i < camp.Length; i++)
         {
             if (camp[i] != 0)
             {
-                a = false;
+                allZero = false;
                 break;
             }
         }
-        return a;
+        return allZero;
     }
     bool IsSixEmbattleNull(ulong[] camp)
     {
         PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         // Same all-zero test as IsEmbattleNull.
-        bool a = true;
+        bool allZero = true;
         for (int i = 0; i < camp.Length; i++)
         {
             if (camp[i] != 0)
             {
-                a = false;
+                allZero = false;
                 break;
             }
         }
-        return a;
+        return allZero;
     }
     void MSGSkill(GameObject go)
     {

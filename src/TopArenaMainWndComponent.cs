@@ -249,7 +249,7 @@ public class TopArenaMainWndComponent :MonoBehaviour {
 		foreach (KeyValuePair<int,PeakArenaReward> kc in DBStore.instance.PeakArenaRewardDic()) {
 			if (kc.Value.RewardsType==DBStore.instance.getPeakArena((int)info.byZoneId).Divisiontype) {
 				one=kc.Value.RewardPerHour;
-				if (kc.Value.Rank>=(uint)info.dwUserRank) {
+				if (kc.Value.Rank>=info.dwUserRank) {
 					break;
 				}
 			}
@@ -631,7 +631,7 @@ public class TopArenaMainWndComponent :MonoBehaviour {
 			itemCoinCollectInfo.pos=herSP.transform.position;
 			itemCoinCollectInfo.localScale=Vector3.one;
 			itemCoinCollectInfo.type=1;
-			itemCoinCollectInfo.count=(int)selfInfo.dwPointCanAward;
+			itemCoinCollectInfo.count=selfInfo.dwPointCanAward;
 			itemCoinCollect.collects.Add(itemCoinCollectInfo);
 			itemCoinCollect.useItemPos=true;
 			itemCoinCollect.playItemScale=false;
@@ -754,14 +754,14 @@ public class TopArenaMainWndComponent :MonoBehaviour {
 			exchange.gameObject.SetActive(false);
 			move.gameObject.SetActive(false);
 		}
-		List<TopArenaType> ni = new List<TopArenaType> ();
+		List<TopArenaType> savedTypes = new List<TopArenaType> ();
 		TopArenaType xInfo = new TopArenaType ();
 		xInfo.byFightType=selfInfo.byFightType;
 		for (int i=0; i<selfInfo.vecTeams.Count; i++) {
 			xInfo.vecTeams.Add(selfInfo.vecTeams[i]);
 		}
-		ni.Add (xInfo);
-		TopArenaProxy.SendReqArenaSaveTeamInfo (ni);
+		savedTypes.Add (xInfo);
+		TopArenaProxy.SendReqArenaSaveTeamInfo (savedTypes);
 	}
 	/// <summary>
 	/// Same reset as MSGCancel without a sound. Navigation handlers call it so that swap mode never

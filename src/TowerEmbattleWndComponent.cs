@@ -218,7 +218,7 @@ public class TowerEmbattleWndComponent : MonoBehaviour
 		{
 			if (!bools[i])
 			{
-				var clone = GameObject.Instantiate(cloneObject) as GameObject;
+				var clone = GameObject.Instantiate(cloneObject);
 				clone.transform.parent = cloneObject.transform.parent;
 				// Clone i sits i + 1 spacings right of the template: with spacing 120, Item0 is
 				// 120 from the template and Item3 is 480.
@@ -278,7 +278,7 @@ public class TowerEmbattleWndComponent : MonoBehaviour
 			obj = Game.GetResourceManager().GetIconByKey(obj, (int)heroinfo.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
 		}
 
-		GameObject obj1 = PublicFunction.GetComponentByLocalPath<Transform>(item, "Rest").gameObject;
+		GameObject restMark = PublicFunction.GetComponentByLocalPath<Transform>(item, "Rest").gameObject;
 		obj.GetComponent<UIIconManager>().SetPlayerIcon((int)heroinfo.SkinID, CampProxy.mLastSelfRank);
 		obj.transform.parent =item.transform;
 		obj.transform.localPosition = Vector3.zero;
@@ -295,7 +295,7 @@ public class TowerEmbattleWndComponent : MonoBehaviour
 		obj.GetComponent<UIIconManager>().SetStar((int)heroinfo.Star, false);
 		obj.GetComponent<UIIconManager>().SetIconName(string.Format("[b][b49973]{0}[-][-]", (Game.GetLanguageByKey(heroinfo.NAMEID))));
 		obj.GetComponent<UIIconManager>().ActiveIconName(true);
-		obj1.SetActive(false);
+		restMark.SetActive(false);
 		var embattleProxy = (EmbattleProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy(EmbattleProxy.NAME);
 	    // Placed heroes are checked first, so a hero that is both placed and listed in overdueTid
 	    // shows as placed and can still be removed.
@@ -316,7 +316,7 @@ public class TowerEmbattleWndComponent : MonoBehaviour
         }
         else if (overdueTid.Contains((int)heroinfo.Uid))
         {
-            obj1.SetActive(true);
+            restMark.SetActive(true);
             // The handler is cleared because wrap items are refilled with other heroes and would
             // otherwise keep their previous handler.
             UIEventListener.Get(item).onClick = null;
@@ -493,7 +493,7 @@ public class TowerEmbattleWndComponent : MonoBehaviour
 	GameObject EmbattleHeroItem(int tid)
 	{
 		GameObject obj = null;
-		obj = GameObject.Instantiate(heroItem.gameObject) as GameObject;
+		obj = GameObject.Instantiate(heroItem.gameObject);
 		obj.SetActive(true);
 		return obj;
 	}
@@ -574,7 +574,7 @@ public class TowerEmbattleWndComponent : MonoBehaviour
         {
             Game.GetAudioManager().PlayUIAudio(1002);
             sum = MaxSum;
-			((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification((int)WndMsgID.WND_MSG_CLIENT_POP_TEXT, Game.GetLanguageByKey("TowerTitle00021"));
+			((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(WndMsgID.WND_MSG_CLIENT_POP_TEXT, Game.GetLanguageByKey("TowerTitle00021"));
             return;
         }
 	    Game.GetAudioManager().PlayUIAudio(700013);
@@ -694,7 +694,7 @@ public class TowerEmbattleWndComponent : MonoBehaviour
         SanGuo.DB.Hero _heroDB = SanGuo.DB.DBStore.instance.getHero(uid);
         var fr = SanGuo.DB.DBStore.instance.getFormRestrict(31);
 
-        ((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification((int)WndMsgID.WND_MSG_CLIENT_POP_TEXT, Game.GetLanguageByKey("FormRestrict100001",
+        ((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(WndMsgID.WND_MSG_CLIENT_POP_TEXT, Game.GetLanguageByKey("FormRestrict100001",
         Game.GetLanguageByKey(fr.Langrage),
         heroCountMeet(_heroDB.HeroID).count,
         Game.GetLanguageByKey(CommonDefine.SetJobTips(_heroDB.Job))));
@@ -1081,11 +1081,11 @@ public class TowerEmbattleWndComponent : MonoBehaviour
             // FightsSetId and monsterNum.
             BattleScene bs = Game.GetScenesManager().GetBattleScene();
             //队伍不能为空
-            bs.EnterStarFight(proxy.mGetStarBaseInfo.unCurLayer, (uint)tower.FightsSetId, (uint)skill, heros, (uint)monsterNum);
+            bs.EnterStarFight(proxy.mGetStarBaseInfo.unCurLayer, (uint)tower.FightsSetId, (uint)skill, heros, monsterNum);
         }
         else
         {
-            ((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification((int)WndMsgID.WND_MSG_CLIENT_POP_TEXT, Game.GetLanguageByKey("Des0xDC15"));
+            ((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(WndMsgID.WND_MSG_CLIENT_POP_TEXT, Game.GetLanguageByKey("Des0xDC15"));
         }
     }
 }

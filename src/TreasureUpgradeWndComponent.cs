@@ -429,8 +429,8 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
         {
             int select =int.Parse(go.GetComponent<UILabel>().text);
             if(Array.IndexOf(selectuids,select)==-1){
-                int c = Array.IndexOf(selectuids, 0);
-                selectuids[c] = select;
+                int emptySlot = Array.IndexOf(selectuids, 0);
+                selectuids[emptySlot] = select;
                 ShowConsumeItem(selectuids);
                 bagTreasureWrap.RefreshList();
             }
@@ -527,7 +527,7 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
     /// <returns></returns>
     private List<IDCount> NextTreasureProperty(TreasureLevel nextDB)
     {
-        List<IDCount> list = new List<IDCount>();
+        List<IDCount> nextProperties = new List<IDCount>();
         if (currentData != null)
         {
             List<CommonDefine.HeroProperty> l = new List<CommonDefine.HeroProperty>(currentData.GetOriginalProperty.Keys);
@@ -537,11 +537,11 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
                     IDCount count = new IDCount();
                     count.id = (int)(l[i]);
                     count.count = (int)((float)currentData.GetOriginalProperty[l[i]] * (nextDB.GrowthRate / 100000f));
-                    list.Add(count);
+                    nextProperties.Add(count);
                 } 
             }
         }
-        return list;
+        return nextProperties;
     }
     /// <summary>
     /// 显示增加的属性
@@ -564,7 +564,7 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
             item=currentTr.gameObject;
         }
         else{
-            item = UnityEngine.Object.Instantiate(obj.gameObject) as GameObject;
+            item = UnityEngine.Object.Instantiate(obj.gameObject);
         }
         item.transform.parent = ObjPar;
         item.transform.localScale = Vector3.one;
@@ -589,7 +589,7 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
             }
             else
             {
-                nextitem = UnityEngine.Object.Instantiate(obj.gameObject) as GameObject;
+                nextitem = UnityEngine.Object.Instantiate(obj.gameObject);
             }
             nextitem.gameObject.SetActive(true);
             nextitem.transform.parent = ObjPar;
@@ -634,7 +634,7 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
                 }
                 else
                 {
-                    GameObject itemtext0 = UnityEngine.Object.Instantiate(valueObj.gameObject) as GameObject;
+                    GameObject itemtext0 = UnityEngine.Object.Instantiate(valueObj.gameObject);
                     label = itemtext0.GetComponent<UILabel>();
                 }
 
@@ -660,7 +660,7 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
             }
             else
             {
-               GameObject itemtext = UnityEngine.Object.Instantiate(valueObj.gameObject) as GameObject;
+               GameObject itemtext = UnityEngine.Object.Instantiate(valueObj.gameObject);
                 label = itemtext.GetComponent<UILabel>();
             }
  
@@ -707,7 +707,7 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
                 }
                 else
                 {
-                    item = (UnityEngine.Object.Instantiate(obj.gameObject) as GameObject).transform;
+                    item = UnityEngine.Object.Instantiate(obj.gameObject).transform;
                 }
                 item.gameObject.SetActive(true);
                 item.name=i.ToString();
@@ -726,7 +726,7 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
                 }
                 else
                 {
-                    item = (UnityEngine.Object.Instantiate(obj.gameObject) as GameObject).transform;
+                    item = UnityEngine.Object.Instantiate(obj.gameObject).transform;
                 }
                 item.name = i.ToString();
                 item.gameObject.SetActive(true);

@@ -72,10 +72,10 @@ public class UIBreakoutMove : MonoBehaviour {
 		float h = (float)r.activeHeight/(float)Screen.height;
 		int HH = Mathf.CeilToInt(Screen.height * h);
 		int WW = Mathf.CeilToInt(Screen.width * h);
-		Up = (float)(2048-(HH * m_currDist))/2;
-		Down = -(float)(2048-(HH * m_currDist))/2;
-		Left = -(float)(2048-(WW * m_currDist))/2;
-		Right =	(float)(2048-(WW * m_currDist))/2;
+		Up = (2048-(HH * m_currDist))/2;
+		Down = -(2048-(HH * m_currDist))/2;
+		Left = -(2048-(WW * m_currDist))/2;
+		Right =	(2048-(WW * m_currDist))/2;
 		isCanDrag = true;
 		MainCamera = PublicFunction.GetComponentByLocalPath<Transform>(gameObject,"GameObject/MainCamera").gameObject;
 		targetVector3 = MainCamera.gameObject.transform.localPosition;
@@ -262,7 +262,7 @@ public class UIBreakoutMove : MonoBehaviour {
         float temp = isEnl ? -1 : 1;  
         // Each wheel or pinch event changes the size by 0.1.
         float delta = temp * 0.1f;  
-        float num = Mathf.Clamp (m_currDist+delta, m_minDist, m_maxDist) - m_currDist;  
+        float clampedDelta = Mathf.Clamp (m_currDist+delta, m_minDist, m_maxDist) - m_currDist;  
         Camera cam = MainCamera.GetComponent<Camera>();  
         // The size changes by delta directly, and m_currDist is read back from the camera.
         cam.orthographicSize += delta;  
@@ -272,10 +272,10 @@ public class UIBreakoutMove : MonoBehaviour {
 		float h = (float)r.activeHeight/(float)Screen.height;
 		int HH = Mathf.CeilToInt(Screen.height * h);
 		int WW = Mathf.CeilToInt(Screen.width * h);
-		Up = (float)(2048-(HH * m_currDist))/2;
-		Down = -(float)(2048-(HH * m_currDist))/2;
-		Left = -(float)(2048-(WW * m_currDist))/2;
-		Right =	(float)(2048-(WW * m_currDist))/2;
+		Up = (2048-(HH * m_currDist))/2;
+		Down = -(2048-(HH * m_currDist))/2;
+		Left = -(2048-(WW * m_currDist))/2;
+		Right =	(2048-(WW * m_currDist))/2;
 		// rot re-clamps the target into the new bounds, offset by the last drag delta scaled by
 		// 0.05.
 		rot(0.05f);

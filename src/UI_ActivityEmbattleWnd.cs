@@ -330,14 +330,14 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
 		ActivityProxy mAP = CALNEREN.Patterns.Facade.Instance.RetrieveProxy (ActivityProxy.NAME) as ActivityProxy;
 		HeroProxy mHP = CALNEREN.Patterns.Facade.Instance.RetrieveProxy (HeroProxy.NAME) as HeroProxy;
 
-        // flag turns true when any saved slot is non-zero; only then are slots restored.
-        bool flag = false;
+        // hasSavedSlot turns true when any saved slot is non-zero; only then are slots restored.
+        bool hasSavedSlot = false;
         for (int i = 0; i < SaveEmbatle.Count; ++i)
         {
             if (SaveEmbatle[i] != 0)
-                flag = true;
+                hasSavedSlot = true;
         }
-        if (!flag)
+        if (!hasSavedSlot)
         {
             PlayerProxy mPP = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         }
@@ -583,7 +583,7 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
         {
             if (isInit[i] == false)
             {
-                GameObject ItemChild = (GameObject)Instantiate(itemOrigin);
+                GameObject ItemChild = Instantiate(itemOrigin);
                 ItemChild.transform.parent = itemOrigin.transform.parent;
                 ItemChild.transform.localPosition = new Vector3(itemOrigin.transform.localPosition.x + (i + 1) * EachTypeSpacing, itemOrigin.transform.localPosition.y, itemOrigin.transform.localPosition.z);
                 ItemChild.transform.localScale = Vector3.one;
@@ -862,7 +862,7 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
     {
         // Returns an active clone of the heroItem template; callers parent and fill it.
         GameObject item = null;//需要加载资源
-        item = (GameObject)Instantiate(heroItem.gameObject);
+        item = Instantiate(heroItem.gameObject);
         item.SetActive(true);
 
         return item;
