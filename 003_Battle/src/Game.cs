@@ -367,8 +367,7 @@ public class Game
 		{
 			if (objs.Length != 0)
 			{
-				string text = string.Format(language.Value, objs);
-				return text.Replace("\\n", "\n");
+				return string.Format(language.Value, objs).Replace("\\n", "\n");
 			}
 			return language.Value.Replace("\\n", "\n");
 		}

@@ -539,7 +539,7 @@ public class GetStarSweepWndComponent : MonoBehaviour
                 godBackground.transform.localPosition = godBackground.transform.localPosition + new Vector3(0, temp, 0);
                 item.transform.parent.GetComponent<UILabel>().text = 0.ToString();
 
-                int num = 0;
+                int undoShift = 0;
 
                 //如果只有蓝色物品，则需要移走上面的位置
                 if (Long1 == 0)
@@ -549,25 +549,25 @@ public class GetStarSweepWndComponent : MonoBehaviour
                     item.transform.parent.localPosition = item.transform.parent.localPosition + new Vector3(0, TestsWrap.itemSize.y, 0);
                     godBackground.transform.localPosition = godBackground.transform.localPosition + new Vector3(0, TestsWrap.itemSize.y, 0);
 
-                    num -= (int)TestsWrap.itemSize.y;
+                    undoShift -= (int)TestsWrap.itemSize.y;
                 }
 
 
                 item.transform.parent.localPosition = item.transform.parent.localPosition + new Vector3(0, -TipsT, 0);
                 godBackground.transform.localPosition = godBackground.transform.localPosition + new Vector3(0, -TipsT, 0);
 
-                num += (int)TipsT;
+                undoShift += (int)TipsT;
 
                 //向下移动
                 item.transform.parent.localPosition = item.transform.parent.localPosition + new Vector3(0, -(index * this.EachTipsT), 0);
 				godBackground.transform.localPosition = godBackground.transform.localPosition + new Vector3(0, -(index * this.EachTipsT), 0);
 
-                // num ends as the negation of the total move. Example with TipsT=30, EachTipsT=20,
-                // premium position 5 and some ordinary rewards: the row moves down 130 and 130 is
-                // stored.
-                num += index * this.EachTipsT;
+                // undoShift ends as the negation of the total move. Example with TipsT=30,
+                // EachTipsT=20, premium position 5 and some ordinary rewards: the row moves down
+                // 130 and 130 is stored.
+                undoShift += index * this.EachTipsT;
 
-                item.transform.parent.GetComponent<UILabel>().text = num.ToString();
+                item.transform.parent.GetComponent<UILabel>().text = undoShift.ToString();
             }
 
             this.InitListOnBranch1(item, index);

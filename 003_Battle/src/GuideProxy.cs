@@ -95,7 +95,7 @@ public class GuideProxy : NetProxy
 	public bool isNewUserGuide;
 
 	/// <summary>
-	/// Message IDs returned by ListMSGInterests; HandleMSG only acts on 53254.
+	/// Message IDs returned by ListMSGInterests; HandleMSG only acts on AckGetBuffByKey.
 	/// </summary>
 	private List<int> mListMSGInterests;
 
@@ -113,8 +113,8 @@ public class GuideProxy : NetProxy
 		this.nf_FuncsStrKey = "NF_FUNC";
 		this.fightSkillsGuideStrKey = "FightSkillsGuide";
 		List<int> list = new List<int>();
-		list.Add(53252);
-		list.Add(53254);
+		list.Add((int)NET_ID_DEFINE.ID.AckRecordBuffByKey);
+		list.Add((int)NET_ID_DEFINE.ID.AckGetBuffByKey);
 		this.mListMSGInterests = list;
 	}
 
@@ -141,20 +141,20 @@ public class GuideProxy : NetProxy
 	/// </summary>
 	public GuideSubStep PopTopLevelNFTips()
 	{
-		int num = (this.Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy).level;
+		int playerLevel = (this.Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy).level;
 		GuideSubStep result = null;
-		foreach (GuideSubStep current in this.nonForceTipsDic.Values)
+		foreach (GuideSubStep tip in this.nonForceTipsDic.Values)
 		{
 			if (result == null)
 			{
-				if (current.OpenLV <= num)
+				if (tip.OpenLV <= playerLevel)
 				{
-					result = current;
+					result = tip;
 				}
 			}
-			else if (current.OpenLV <= num && current.OpenLV > result.OpenLV)
+			else if (tip.OpenLV <= playerLevel && tip.OpenLV > result.OpenLV)
 			{
-				result = current;
+				result = tip;
 			}
 		}
 		if (result != null)
@@ -211,20 +211,20 @@ public class GuideProxy : NetProxy
 	/// </summary>
 	public GuideSubStep GetTopLevelNFHand()
 	{
-		int num = (this.Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy).level;
+		int playerLevel = (this.Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy).level;
 		GuideSubStep result = null;
-		foreach (GuideSubStep current in this.nonForceHandDic.Values)
+		foreach (GuideSubStep hand in this.nonForceHandDic.Values)
 		{
 			if (result == null)
 			{
-				if (current.OpenLV <= num)
+				if (hand.OpenLV <= playerLevel)
 				{
-					result = current;
+					result = hand;
 				}
 			}
-			else if (current.OpenLV <= num && current.OpenLV > result.OpenLV)
+			else if (hand.OpenLV <= playerLevel && hand.OpenLV > result.OpenLV)
 			{
-				result = current;
+				result = hand;
 			}
 		}
 		return result;
@@ -234,39 +234,39 @@ public class GuideProxy : NetProxy
 	{
 		// Any tip at or below the player's level makes the result false straight away, before the
 		// hand dictionary is checked.
-		int num = (this.Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy).level;
+		int playerLevel = (this.Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy).level;
 		GuideSubStep guideSubStep = null;
 		GuideSubStep guideSubStep2 = null;
-		foreach (GuideSubStep current in this.nonForceTipsDic.Values)
+		foreach (GuideSubStep tip in this.nonForceTipsDic.Values)
 		{
 			if (guideSubStep == null)
 			{
-				if (current.OpenLV <= num)
+				if (tip.OpenLV <= playerLevel)
 				{
-					guideSubStep = current;
+					guideSubStep = tip;
 				}
 			}
-			else if (current.OpenLV <= num && current.OpenLV > guideSubStep.OpenLV)
+			else if (tip.OpenLV <= playerLevel && tip.OpenLV > guideSubStep.OpenLV)
 			{
-				guideSubStep = current;
+				guideSubStep = tip;
 			}
 		}
 		if (guideSubStep != null)
 		{
 			return false;
 		}
-		foreach (GuideSubStep current2 in this.nonForceHandDic.Values)
+		foreach (GuideSubStep hand in this.nonForceHandDic.Values)
 		{
 			if (guideSubStep2 == null)
 			{
-				if (current2.OpenLV <= num)
+				if (hand.OpenLV <= playerLevel)
 				{
-					guideSubStep = current2;
+					guideSubStep = hand;
 				}
 			}
-			else if (current2.OpenLV <= num && current2.OpenLV > guideSubStep2.OpenLV)
+			else if (hand.OpenLV <= playerLevel && hand.OpenLV > guideSubStep2.OpenLV)
 			{
-				guideSubStep = current2;
+				guideSubStep = hand;
 			}
 		}
 		return guideSubStep == null;
@@ -280,30 +280,30 @@ public class GuideProxy : NetProxy
 	private GuideProxy.CurGuideStep _GetWillForceGuide(int level)
 	{
 		GuideProxy.CurGuideStep curGuideStep = null;
-		foreach (GuideStep current in DBStore.instance.GuideStepDic().Values)
+		foreach (GuideStep step in DBStore.instance.GuideStepDic().Values)
 		{
 			// Convert.ToInt32 accepts the ID whether it is stored as a string or as a number after
 			// a JSON round trip.
-			if (current.SubStep != null && current.SubStep.Count > 0 && current.ID > Convert.ToInt32(this.guideDataTable[this.forceGuideIDStrKey]) && level == current.OpenLV)
+			if (step.SubStep != null && step.SubStep.Count > 0 && step.ID > Convert.ToInt32(this.guideDataTable[this.forceGuideIDStrKey]) && level == step.OpenLV)
 			{
 				if (curGuideStep == null)
 				{
 					curGuideStep = new GuideProxy.CurGuideStep();
-					curGuideStep.guideID = current.ID;
-					curGuideStep.guideStep = current;
+					curGuideStep.guideID = step.ID;
+					curGuideStep.guideStep = step;
 					curGuideStep.force = true;
 					curGuideStep.curSubGuideIndex = 0;
-					curGuideStep.curSubGuideID = current.SubStep[curGuideStep.curSubGuideIndex];
+					curGuideStep.curSubGuideID = step.SubStep[curGuideStep.curSubGuideIndex];
 					return curGuideStep;
 				}
-				if (curGuideStep.guideID > current.ID)
+				if (curGuideStep.guideID > step.ID)
 				{
 					curGuideStep = new GuideProxy.CurGuideStep();
-					curGuideStep.guideID = current.ID;
-					curGuideStep.guideStep = current;
+					curGuideStep.guideID = step.ID;
+					curGuideStep.guideStep = step;
 					curGuideStep.force = true;
 					curGuideStep.curSubGuideIndex = 0;
-					curGuideStep.curSubGuideID = current.SubStep[curGuideStep.curSubGuideIndex];
+					curGuideStep.curSubGuideID = step.SubStep[curGuideStep.curSubGuideIndex];
 					return curGuideStep;
 				}
 			}
@@ -320,8 +320,8 @@ public class GuideProxy : NetProxy
 		this._readyForGuide();
 		if (this.topForceGuideStep == null || !this.topForceGuideStep.force)
 		{
-			int num = (this.Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy).level;
-			GuideProxy.CurGuideStep curGuideStep = this._GetWillForceGuide(num);
+			int playerLevel = (this.Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy).level;
+			GuideProxy.CurGuideStep curGuideStep = this._GetWillForceGuide(playerLevel);
 			if (curGuideStep != null)
 			{
 				this.topForceGuideStep = curGuideStep;
@@ -362,7 +362,7 @@ public class GuideProxy : NetProxy
                 this.topForceGuideStep.curSubGuideID = this.topForceGuideStep.guideStep.SubStep[this.topForceGuideStep.curSubGuideIndex];
                 if (showNext)
                 {
-                    SendNotification(1310729);
+                    SendNotification(LodingGuide);
                 }
             }
             else
@@ -401,20 +401,20 @@ public class GuideProxy : NetProxy
 	public void SaveGuideStepInfo()
 	{
 		PlayerProxy playerProxy = this.Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-		string text = playerProxy.playerBaseInfo.userID.ToString();
-		string text2 = this.guideDataTable.toJson();
+		string userId = playerProxy.playerBaseInfo.userID.ToString();
+		string json = this.guideDataTable.toJson();
 		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
 		{
-			PlayerPrefs.SetString("GuideData" + text, text2);
+			PlayerPrefs.SetString("GuideData" + userId, json);
 		}
 		else
 		{
-			this.mGuideFilePath = Application.dataPath + "/" + text + "GuideData";
+			this.mGuideFilePath = Application.dataPath + "/" + userId + "GuideData";
 			Debug.Log("mGuideFilePath " + this.mGuideFilePath);
-			File.WriteAllText(this.mGuideFilePath, text2);
+			File.WriteAllText(this.mGuideFilePath, json);
 		}
 		this.SendReqRecordGuideBuffByKey();
-		Debug.Log("jsonStr --->" + text2);
+		Debug.Log("jsonStr --->" + json);
 	}
 
 	public override IList<int> ListMSGInterests()
@@ -427,7 +427,7 @@ public class GuideProxy : NetProxy
 		NetEventData netEventData = notification.Body as NetEventData;
 		// Only acknowledgements with no error code and the guide key are used; buffers stored
 		// under other keys are ignored.
-		if (notification.ID == 53254 && netEventData.head.uMsgErrno == 0u)
+		if (notification.ID == (int)NET_ID_DEFINE.ID.AckGetBuffByKey && netEventData.head.uMsgErrno == 0u)
 		{
 			NGAckKeyBuff nGAckKeyBuff = new NGAckKeyBuff();
 			CommonFunc.ReadMSGByStream<NGAckKeyBuff>(nGAckKeyBuff, netEventData.buf);
@@ -436,7 +436,7 @@ public class GuideProxy : NetProxy
 				this.HandleAckGetGuideData(nGAckKeyBuff);
 			}
 		}
-		if (notification.ID == 53252 && netEventData.head.uMsgErrno == 0u)
+		if (notification.ID == (int)NET_ID_DEFINE.ID.AckRecordBuffByKey && netEventData.head.uMsgErrno == 0u)
 		{
 		}
 	}
@@ -467,28 +467,28 @@ public class GuideProxy : NetProxy
 					// The fight-skill list is replaced, not merged, so only the server's skill IDs
 					// remain.
 					this.guideDataTable[this.fightSkillsGuideStrKey] = new ArrayList();
-					ArrayList arrayList = this.guideDataTable[this.nf_FuncsStrKey] as ArrayList;
-					ArrayList arrayList2 = this.guideDataTable[this.nf_HandsStrKey] as ArrayList;
-					ArrayList arrayList3 = this.guideDataTable[this.nf_TipsStrKey] as ArrayList;
+					ArrayList funcIds = this.guideDataTable[this.nf_FuncsStrKey] as ArrayList;
+					ArrayList handIds = this.guideDataTable[this.nf_HandsStrKey] as ArrayList;
+					ArrayList tipIds = this.guideDataTable[this.nf_TipsStrKey] as ArrayList;
 					for (int i = 0; i < nGTGuideData.nf_tips.Count; i++)
 					{
-						if (!arrayList3.Contains(nGTGuideData.nf_tips[i].ToString()))
+						if (!tipIds.Contains(nGTGuideData.nf_tips[i].ToString()))
 						{
-							arrayList3.Add(nGTGuideData.nf_tips[i].ToString());
+							tipIds.Add(nGTGuideData.nf_tips[i].ToString());
 						}
 					}
 					for (int j = 0; j < nGTGuideData.nf_hands.Count; j++)
 					{
-						if (!arrayList2.Contains(nGTGuideData.nf_hands[j].ToString()))
+						if (!handIds.Contains(nGTGuideData.nf_hands[j].ToString()))
 						{
-							arrayList2.Add(nGTGuideData.nf_hands[j].ToString());
+							handIds.Add(nGTGuideData.nf_hands[j].ToString());
 						}
 					}
 					for (int k = 0; k < nGTGuideData.nf_funcs.Count; k++)
 					{
-						if (!arrayList.Contains(nGTGuideData.nf_funcs[k].ToString()))
+						if (!funcIds.Contains(nGTGuideData.nf_funcs[k].ToString()))
 						{
-							arrayList.Add(nGTGuideData.nf_funcs[k].ToString());
+							funcIds.Add(nGTGuideData.nf_funcs[k].ToString());
 						}
 					}
 					for (int l = 0; l < nGTGuideData.fightSkills.Count; l++)
@@ -498,28 +498,28 @@ public class GuideProxy : NetProxy
 				}
 			}
 		}
-		string text = playerProxy.playerBaseInfo.userID.ToString();
-		Hashtable hashtable = null;
+		string userId = playerProxy.playerBaseInfo.userID.ToString();
+		Hashtable localTable = null;
 		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 			if (this.isNewUserGuide)
 			{
-				if (PlayerPrefs.HasKey("GuideData" + text))
+				if (PlayerPrefs.HasKey("GuideData" + userId))
 				{
-					PlayerPrefs.DeleteKey("GuideData" + text);
+					PlayerPrefs.DeleteKey("GuideData" + userId);
 				}
 				this.InitGuideDataTable();
 				this.isNewUserGuide = false;
 			}
-			if (PlayerPrefs.HasKey("GuideData" + text))
+			if (PlayerPrefs.HasKey("GuideData" + userId))
 			{
-				string json = PlayerPrefs.GetString("GuideData" + text);
-				hashtable = json.hashtableFromJson();
+				string json = PlayerPrefs.GetString("GuideData" + userId);
+				localTable = json.hashtableFromJson();
 			}
 		}
 		else
 		{
-			this.mGuideFilePath = Application.dataPath + "/" + text + "GuideData";
+			this.mGuideFilePath = Application.dataPath + "/" + userId + "GuideData";
 			if (this.isNewUserGuide)
 			{
 				if (File.Exists(this.mGuideFilePath))
@@ -531,13 +531,13 @@ public class GuideProxy : NetProxy
 			}
 			if (File.Exists(this.mGuideFilePath))
 			{
-				string json2 = File.ReadAllText(this.mGuideFilePath);
-				hashtable = json2.hashtableFromJson();
+				string json = File.ReadAllText(this.mGuideFilePath);
+				localTable = json.hashtableFromJson();
 			}
 		}
-		if (hashtable != null && Convert.ToUInt32(hashtable[this.forceGuideIDStrKey]) > Convert.ToUInt32(this.guideDataTable[this.forceGuideIDStrKey]))
+		if (localTable != null && Convert.ToUInt32(localTable[this.forceGuideIDStrKey]) > Convert.ToUInt32(this.guideDataTable[this.forceGuideIDStrKey]))
 		{
-			this.guideDataTable = hashtable;
+			this.guideDataTable = localTable;
 			this.SaveGuideStepInfo();
 		}
 		// This runs after the local comparison, so it applies to whichever table is kept.
@@ -545,11 +545,11 @@ public class GuideProxy : NetProxy
 		{
 			this.guideDataTable[this.forceGuideEndStrKey] = true;
 		}
-		// With no active step, a compulsory guide is chosen now and notification 1310729 is sent.
+		// With no active step, a compulsory guide is chosen now and LodingGuide is sent.
 		if (this.topForceGuideStep == null)
 		{
 			this.ReadyForGuide();
-			SendNotification(1310729);
+			SendNotification(LodingGuide);
 		}
 	}
 
@@ -589,51 +589,51 @@ public class GuideProxy : NetProxy
 			nGTGuideData.forceEnd = 1;
 		}
 		nGTGuideData.forceID = Convert.ToUInt32(this.guideDataTable[this.forceGuideIDStrKey]);
-		ArrayList arrayList = this.guideDataTable[this.nf_FuncsStrKey] as ArrayList;
-		ArrayList arrayList2 = this.guideDataTable[this.nf_HandsStrKey] as ArrayList;
-		ArrayList arrayList3 = this.guideDataTable[this.nf_TipsStrKey] as ArrayList;
-		if (arrayList3 != null)
+		ArrayList funcIds = this.guideDataTable[this.nf_FuncsStrKey] as ArrayList;
+		ArrayList handIds = this.guideDataTable[this.nf_HandsStrKey] as ArrayList;
+		ArrayList tipIds = this.guideDataTable[this.nf_TipsStrKey] as ArrayList;
+		if (tipIds != null)
 		{
-			foreach (string current in arrayList3)
+			foreach (string tipText in tipIds)
 			{
-				uint num = Convert.ToUInt32(current);
-				if (!nGTGuideData.nf_tips.Contains(num))
+				uint tipId = Convert.ToUInt32(tipText);
+				if (!nGTGuideData.nf_tips.Contains(tipId))
 				{
-					nGTGuideData.nf_tips.Add(num);
+					nGTGuideData.nf_tips.Add(tipId);
 				}
 			}
 		}
-		if (arrayList2 != null)
+		if (handIds != null)
 		{
-			foreach (string current2 in arrayList2)
+			foreach (string handText in handIds)
 			{
-				uint num2 = Convert.ToUInt32(current2);
-				if (!nGTGuideData.nf_hands.Contains(num2))
+				uint handId = Convert.ToUInt32(handText);
+				if (!nGTGuideData.nf_hands.Contains(handId))
 				{
-					nGTGuideData.nf_hands.Add(num2);
+					nGTGuideData.nf_hands.Add(handId);
 				}
 			}
 		}
-		if (arrayList != null)
+		if (funcIds != null)
 		{
-			foreach (string current3 in arrayList)
+			foreach (string funcText in funcIds)
 			{
-				uint num3 = Convert.ToUInt32(current3);
-				if (!nGTGuideData.nf_funcs.Contains(num3))
+				uint funcId = Convert.ToUInt32(funcText);
+				if (!nGTGuideData.nf_funcs.Contains(funcId))
 				{
-					nGTGuideData.nf_funcs.Add(num3);
+					nGTGuideData.nf_funcs.Add(funcId);
 				}
 			}
 		}
-		ArrayList arrayList4 = this.guideDataTable[this.fightSkillsGuideStrKey] as ArrayList;
-		if (arrayList4 != null)
+		ArrayList fightSkillIds = this.guideDataTable[this.fightSkillsGuideStrKey] as ArrayList;
+		if (fightSkillIds != null)
 		{
-			foreach (string current4 in arrayList4)
+			foreach (string skillText in fightSkillIds)
 			{
-				uint num4 = Convert.ToUInt32(current4);
-				if (!nGTGuideData.fightSkills.Contains(num4))
+				uint skillId = Convert.ToUInt32(skillText);
+				if (!nGTGuideData.fightSkills.Contains(skillId))
 				{
-					nGTGuideData.fightSkills.Add(num4);
+					nGTGuideData.fightSkills.Add(skillId);
 				}
 			}
 		}
@@ -648,21 +648,21 @@ public class GuideProxy : NetProxy
 
 	private void SendReqGetBuffByKey(uint key)
 	{
-		NGReqAckKey obj = new NGReqAckKey();
-		obj.key = key;
-		MemoryStream mSGStream = CommonFunc.GetMSGStream<NGReqAckKey>(obj);
-		Game.GetNetManager().SendProtocolToGS(mSGStream, 53253, 4);
+		NGReqAckKey request = new NGReqAckKey();
+		request.key = key;
+		MemoryStream mSGStream = CommonFunc.GetMSGStream<NGReqAckKey>(request);
+		Game.GetNetManager().SendProtocolToGS(mSGStream, (ushort)NET_ID_DEFINE.ID.ReqGetBuffByKey, (ushort)eMsgType.NETMSG_COMMON);
 		mSGStream = null;
 	}
 
 	private void SendReqRecordBuffByKey(uint key, byte[] buff)
 	{
-		NGReqKeyBuff obj = new NGReqKeyBuff();
-		obj.key = key;
-		obj.buffLen = (ushort)buff.Length;
-		obj.buff = buff;
-		MemoryStream mSGStream = CommonFunc.GetMSGStream<NGReqKeyBuff>(obj);
-		Game.GetNetManager().SendProtocolToGS(mSGStream, 53251, 4);
+		NGReqKeyBuff request = new NGReqKeyBuff();
+		request.key = key;
+		request.buffLen = (ushort)buff.Length;
+		request.buff = buff;
+		MemoryStream mSGStream = CommonFunc.GetMSGStream<NGReqKeyBuff>(request);
+		Game.GetNetManager().SendProtocolToGS(mSGStream, (ushort)NET_ID_DEFINE.ID.ReqRecordBuffByKey, (ushort)eMsgType.NETMSG_COMMON);
 		mSGStream = null;
 	}
 

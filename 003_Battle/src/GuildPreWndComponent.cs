@@ -273,10 +273,10 @@ public class GuildPreWndComponent : MonoBehaviour
     /// </summary>
     private void InitItemData(GameObject item, int index)
     {
-        int num = 0;
+        int pageSize = 0;
         // The page size comes from the EveryPageCountOfServer setting. It must be positive, since
         // index is taken modulo it below.
-        int.TryParse(DBStore.instance.GuildBaseDic()[(int)GuildBaseId.EveryPageCountOfServer].Value, out num);
+        int.TryParse(DBStore.instance.GuildBaseDic()[(int)GuildBaseId.EveryPageCountOfServer].Value, out pageSize);
         if (proxy.guildPages.ContainsKey((uint)index+1))
         {
             if (proxy.guildPages[(uint)index+1] != null)
@@ -299,12 +299,12 @@ public class GuildPreWndComponent : MonoBehaviour
         {
             // The first row of a page to be filled sends the request for its page: with a page
             // size of 10, index 23 asks for page 23 / 10 = 2.
-            proxy.SendReqGuildList((uint)index / (uint)num);
+            proxy.SendReqGuildList((uint)index / (uint)pageSize);
             // Null placeholders for every key of this row's page mark those rows as pending, so
             // filling them again does not resend the request. For index 23 and page size 10
             // these are keys 21 to 30.
-            int pageStart = index - index % num;
-            for (int i = 0; i < num; i++)
+            int pageStart = index - index % pageSize;
+            for (int i = 0; i < pageSize; i++)
             {
                 if (!proxy.guildPages.ContainsKey((uint)(pageStart + i)+1))
                 {

@@ -68,8 +68,8 @@ public class GuildSimpleCreateComponent : MonoBehaviour
         // setting get the red warning text, and other names get the normal hint.
         if (guildName.isSelected)
         {
-            int num = guildName.value.Length;
-            if (num > condition)
+            int nameLength = guildName.value.Length;
+            if (nameLength > condition)
             {
                 tips.color = new Color(0.9254902f, 0, 0);
                 tips.text = Game.GetLanguageByKey("RoleInform0010");

@@ -74,12 +74,12 @@ public class GuildStoMemberList : MonoBehaviour
 		// The chosen member stays in a field until the confirmation callback reads it, so a later
 		// click replaces the pending recipient.
 		m_memberID = obj.GetComponent<GuildStoMemberItem>().RoleID;
-		string text = obj.GetComponent<GuildStoMemberItem>().m_name.text;
+		string memberName = obj.GetComponent<GuildStoMemberItem>().m_name.text;
 		SanGuo.DB.Item item = ((DBStore)DBStore.instance).getItem((int)m_itemID);
-		string text2 = CommonDefine.NameColor(item.ItemColor, m_allocationCount.ToString());
-		string text3 = CommonDefine.NameColor(item.ItemColor, Game.GetLanguageByKey(item.ItemName));
-		string text4 = "[ff9400]" + text;
-		string tips = string.Format(Game.GetLanguageByKey("GuildBattleDes00012"), text2, text3, text4);
+		string countText = CommonDefine.NameColor(item.ItemColor, m_allocationCount.ToString());
+		string itemNameText = CommonDefine.NameColor(item.ItemColor, Game.GetLanguageByKey(item.ItemName));
+		string coloredMemberName = "[ff9400]" + memberName;
+		string tips = string.Format(Game.GetLanguageByKey("GuildBattleDes00012"), countText, itemNameText, coloredMemberName);
 		ErrorCodeWnd.OpenSecondaryConfirmation(tips, handleTwoSure);
 	}
 

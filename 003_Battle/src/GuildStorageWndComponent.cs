@@ -90,26 +90,26 @@ public class GuildStorageWndComponent : MonoBehaviour
 		if (itemData != null && itemData.Count > 0)
 		{
 			m_guildStoDetail.gameObject.SetActive(true);
-			int num = 0;
-			int num2 = 0;
-			// num becomes the position of the previously selected id among entries with a positive
-			// count; if that id is not found it stays 0, so the first entry is shown.
+			int selectedPosition = 0;
+			int position = 0;
+			// selectedPosition becomes the position of the previously selected id among entries with
+			// a positive count; if that id is not found it stays 0, so the first entry is shown.
 			foreach (STLFIdCount itemDatum in itemData)
 			{
 				if (itemDatum.dwCount > 0)
 				{
 					if (itemDatum.dwId == lastSelectedItemID)
 					{
-						num = num2;
+						selectedPosition = position;
 					}
-					num2++;
+					position++;
 				}
 			}
 			BuildItemByWrap();
 			if (itemData.Count > 0)
 			{
-				m_guildStoDetail.Init(itemData[num].dwId, itemData[num].dwCount, canAllocation);
-				lastSelectedItemID = itemData[num].dwId;
+				m_guildStoDetail.Init(itemData[selectedPosition].dwId, itemData[selectedPosition].dwCount, canAllocation);
+				lastSelectedItemID = itemData[selectedPosition].dwId;
 			}
 			else
 			{
@@ -173,58 +173,58 @@ public class GuildStorageWndComponent : MonoBehaviour
 			mMainFlyObj = item.transform;
 			AddPanelBoxPosEffectBol = true;
 		}
-		List<bool> list = new List<bool>();
-		GameObject gameObject = PublicFunction.GetComponentByLocalPath<Transform>(item.gameObject, "Item").gameObject;
-		List<GameObject> list2 = new List<GameObject>();
+		List<bool> cloneMade = new List<bool>();
+		GameObject itemTemplate = PublicFunction.GetComponentByLocalPath<Transform>(item.gameObject, "Item").gameObject;
+		List<GameObject> cells = new List<GameObject>();
 		// Holds one flag for each extra cell beyond the template, marking whether its clone
 		// already exists under the row.
 		for (int i = 0; i < EachTypeNum - 1; i++)
 		{
-			list.Add(false);
+			cloneMade.Add(false);
 		}
-		Transform parent = gameObject.transform.parent;
+		Transform parent = itemTemplate.transform.parent;
 		for (int j = 0; j < parent.childCount; j++)
 		{
-			GameObject gameObject2 = parent.GetChild(j).gameObject;
+			GameObject child = parent.GetChild(j).gameObject;
 			for (int k = 0; k < EachTypeNum; k++)
 			{
-				if (gameObject2.name == "Item" + k)
+				if (child.name == "Item" + k)
 				{
-					list[k] = true;
-					list2.Add(gameObject2);
+					cloneMade[k] = true;
+					cells.Add(child);
 				}
 			}
 		}
-		for (int l = 0; l < list.Count; l++)
+		for (int l = 0; l < cloneMade.Count; l++)
 		{
-			if (!list[l])
+			if (!cloneMade[l])
 			{
 				// Missing clones are placed to the right of the template at steps of
 				// EachTypeSpacing; with a spacing of 100, Item0 sits at x+100 and Item1 at x+200.
-				GameObject gameObject3 = Object.Instantiate(gameObject);
-				gameObject3.transform.parent = gameObject.transform.parent;
-				gameObject3.transform.localPosition = new Vector3(gameObject.transform.localPosition.x + (float)((l + 1) * EachTypeSpacing), gameObject.transform.localPosition.y, gameObject.transform.localPosition.z);
-				gameObject3.transform.localScale = gameObject.transform.localScale;
-				gameObject3.name = "Item" + l;
-				list[l] = true;
-				list2.Add(gameObject3);
+				GameObject clone = Object.Instantiate(itemTemplate);
+				clone.transform.parent = itemTemplate.transform.parent;
+				clone.transform.localPosition = new Vector3(itemTemplate.transform.localPosition.x + (float)((l + 1) * EachTypeSpacing), itemTemplate.transform.localPosition.y, itemTemplate.transform.localPosition.z);
+				clone.transform.localScale = itemTemplate.transform.localScale;
+				clone.name = "Item" + l;
+				cloneMade[l] = true;
+				cells.Add(clone);
 			}
 		}
 		// Turns the row number into its first item index; with 4 cells per row, row 2 starts at
 		// item 8, and the extra cells show items 9 to 11.
 		index *= EachTypeNum;
-		InitItemData(gameObject, index);
-		for (int m = 0; m < list2.Count; m++)
+		InitItemData(itemTemplate, index);
+		for (int m = 0; m < cells.Count; m++)
 		{
 			// Cells past the last item are hidden; with num 10 and row 2, item 9 is shown and
 			// items 10 and 11 are hidden.
 			if (index + m + 1 >= num)
 			{
-				list2[m].SetActive(false);
+				cells[m].SetActive(false);
 				continue;
 			}
-			list2[m].SetActive(true);
-			InitItemData(list2[m], index + m + 1);
+			cells[m].SetActive(true);
+			InitItemData(cells[m], index + m + 1);
 		}
 	}
 

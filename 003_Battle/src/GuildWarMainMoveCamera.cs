@@ -216,20 +216,20 @@ public class GuildWarMainMoveCamera : MonoBehaviour
 			// The target is limited to the range -100 to 100. Inside that range the last frame's
 			// movement carries on: at x 40 with m_axisX of -2 the target becomes 42, and at x 130
 			// it becomes 100.
-			float num = base.gameObject.transform.localPosition.x;
+			float targetX = base.gameObject.transform.localPosition.x;
 			if (base.gameObject.transform.localPosition.x > 100f)
 			{
-				num = 100f;
+				targetX = 100f;
 			}
 			else if (base.gameObject.transform.localPosition.x < -100f)
 			{
-				num = -100f;
+				targetX = -100f;
 			}
 			else
 			{
-				num -= m_axisX;
+				targetX -= m_axisX;
 			}
-			targetVector3 = new Vector3(num, base.gameObject.transform.localPosition.y, base.gameObject.transform.localPosition.z);
+			targetVector3 = new Vector3(targetX, base.gameObject.transform.localPosition.y, base.gameObject.transform.localPosition.z);
 			smoothTime = 0.3f;
 		}
 		// A press shorter than 0.1 seconds counts as a tap even if it moved.
@@ -259,21 +259,21 @@ public class GuildWarMainMoveCamera : MonoBehaviour
 	/// </summary>
 	private void rot(float speed)
 	{
-		float num = base.transform.eulerAngles.y - m_axisX * speed;
-		num += base.gameObject.transform.localPosition.x;
-		if (num > 100f)
+		float targetX = base.transform.eulerAngles.y - m_axisX * speed;
+		targetX += base.gameObject.transform.localPosition.x;
+		if (targetX > 100f)
 		{
-			smoothTime = (num - 100f) / 50f;
+			smoothTime = (targetX - 100f) / 50f;
 		}
-		else if (num < -100f)
+		else if (targetX < -100f)
 		{
-			smoothTime = (0f - (num + 100f)) / 50f;
+			smoothTime = (0f - (targetX + 100f)) / 50f;
 		}
 		else
 		{
 			smoothTime = 0f;
 		}
-		targetVector3 = new Vector3(num, base.gameObject.transform.localPosition.y, base.gameObject.transform.localPosition.z);
+		targetVector3 = new Vector3(targetX, base.gameObject.transform.localPosition.y, base.gameObject.transform.localPosition.z);
 	}
 
 	/// <summary>
@@ -304,11 +304,11 @@ public class GuildWarMainMoveCamera : MonoBehaviour
 	/// </summary>
 	public Vector3 MajorMoveto(string modelName)
 	{
-		GameObject val = GameObject.Find(modelName);
-		if (val != null && NameToRotation.ContainsKey(modelName))
+		GameObject model = GameObject.Find(modelName);
+		if (model != null && NameToRotation.ContainsKey(modelName))
 		{
 			targetVector3 = NameToRotation[modelName];
-			return Camera.main.WorldToScreenPoint(val.transform.position);
+			return Camera.main.WorldToScreenPoint(model.transform.position);
 		}
 		return Vector3.zero;
 	}

@@ -85,10 +85,10 @@ public class HRSceneActiveGiftWndComponent:MonoBehaviour
 		mBtnGetGift.GetComponent<BoxCollider>().enabled = true;
 		// The value's decimal digits are split as the first four, next two and next two and passed
 		// as integers to the localized format; fewer than eight digits makes Substring throw.
-		string str = proxy.mNGAckOnlineRewardBaseInfo.unRemianTimeOutSec.ToString();
+		string timeOutDigits = proxy.mNGAckOnlineRewardBaseInfo.unRemianTimeOutSec.ToString();
 		mLastTime.text = string.Format("{0}:{1}",Game.GetLanguageByKey("Lottery1000005"),
 		                               string.Format(Game.GetLanguageByKey("AdditionalWord32"),
-		              int.Parse(str.Substring(0,4)),int.Parse(str.Substring(4,2)),int.Parse(str.Substring(6,2))));
+		              int.Parse(timeOutDigits.Substring(0,4)),int.Parse(timeOutDigits.Substring(4,2)),int.Parse(timeOutDigits.Substring(6,2))));
 
 		// Zero means no reward is running, so the window closes before any DBStore lookup.
 		if(proxy.nowOnlineRewardD==0)
@@ -142,10 +142,10 @@ public class HRSceneActiveGiftWndComponent:MonoBehaviour
 	/// Icon1 serves as the template slot: a child named BtnIcon there is handed to GetIconByKey,
 	/// otherwise null is. The result is moved into the grid with Icon1's scale.
 	/// </summary>
-	UnityEngine.GameObject SetPic(int id,int ph,int num,IconType icon)
+	UnityEngine.GameObject SetPic(int id,int ph,int count,IconType icon)
 	{
 		var task = PublicFunction.GetComponentByLocalPath<Transform>(gameObject,"UISprbgLeft/Icon1");
-		bool flag = false;
+		bool foundBtnIcon = false;
 		GameObject returnObj = null;
 		Transform btns = task.transform;
 		for(var i1 =0;i1<btns.childCount;i1++)
@@ -155,10 +155,10 @@ public class HRSceneActiveGiftWndComponent:MonoBehaviour
 			{
 				returnObj = Game.GetResourceManager().GetIconByKey(source1,id, icon, ph, 
 				                                                    IconSize.Fine);
-				flag = true;
+				foundBtnIcon = true;
 			}
 		}
-		if(!flag)
+		if(!foundBtnIcon)
 		{
 			returnObj = Game.GetResourceManager().GetIconByKey(returnObj,id, icon, ph, 
 			                                                    IconSize.Fine);
@@ -175,7 +175,7 @@ public class HRSceneActiveGiftWndComponent:MonoBehaviour
 		returnObj.GetComponent<BoxCollider>().enabled = true;
 		UIEventListener curButtonLsn = UIEventListener.Get(returnObj.gameObject);
 		curButtonLsn.onClick = this.DealClickUIButton;
-		returnObj.GetComponent<UIIconManager>().SetIconCount(num);
+		returnObj.GetComponent<UIIconManager>().SetIconCount(count);
 		return returnObj;
 	}
 	/// <summary>

@@ -176,27 +176,27 @@ public class HRSceneCampBattleWndComponent : MonoBehaviour
 		
 		// Sum of all listed camp scores, used below to scale this player's win count by the camp's
 		// share.
-		uint num1=0;
+		uint campScoreTotal=0;
 		for(int i =0; i < Camplist.Count;i++)
 		{
-			num1 += Camplist[i].score;
+			campScoreTotal += Camplist[i].score;
 		}
 		for(int i =0; i < Camplist.Count;i++)
 		{
 			if(Camplist[i].campId == info.campID)
 			{
-				int num2 = (int)Camplist[i].score;
+				int ownCampScore = (int)Camplist[i].score;
 				// A zero camp score is raised to one so both divisions below stay defined.
-				if(num2 == 0)
+				if(ownCampScore == 0)
 				{
-					num2 = 1;
+					ownCampScore = 1;
 				}
 				float value = 0f;
 				float.TryParse(DBStore.instance.getCampBase(44).Value,out value);
 				// Example: 3 wins, own camp score 10, camp total 40, config 44 value 0.5 gives
 				// ceil(3/10*40*0.5) = 6; the percentage label shows 3*100/10 = 30.
-				myLabel4.text = string.Format("[b]{0}", System.Math.Ceiling(proxy.mCampBattleWinNum/(float)num2*num1*value));
-				myLabel3.text = string.Format("[b]{0}({1}%)", proxy.mCampBattleWinNum, proxy.mCampBattleWinNum*100/num2);
+				myLabel4.text = string.Format("[b]{0}", System.Math.Ceiling(proxy.mCampBattleWinNum/(float)ownCampScore*campScoreTotal*value));
+				myLabel3.text = string.Format("[b]{0}({1}%)", proxy.mCampBattleWinNum, proxy.mCampBattleWinNum*100/ownCampScore);
 				break;
 			}
 		}
@@ -362,32 +362,32 @@ public class HRSceneCampBattleWndComponent : MonoBehaviour
 		myLabel2.text = string.Format("[b][1B5C02]{0}", temp.roleName);
 		// The estimate is computed from the viewing player's camp and win count, so every row
 		// shows the same value in Label4; only Label3 uses this row's own score.
-		int num = proxy1.playerBaseInfo.campID;
+		int playerCampId = proxy1.playerBaseInfo.campID;
 		
 		List<NGCampScore> Camplist = proxy.mActRankDataList(5);
 		
 		
-		uint num1=0;
+		uint campScoreTotal=0;
 		for(int i =0; i < Camplist.Count;i++)
 		{
-			num1 += Camplist[i].score;
+			campScoreTotal += Camplist[i].score;
 		}
 		for(int i =0; i < Camplist.Count;i++)
 		{
-			if(Camplist[i].campId == num)
+			if(Camplist[i].campId == playerCampId)
 			{
 				float value = 0f;
 				float.TryParse(DBStore.instance.getCampBase(44).Value,out value);
-				uint num2 = Camplist[i].score;
+				uint campScore = Camplist[i].score;
 				// Same zero guard as in InitRoleRankData; for example a row score of 20 against
 				// camp score 10 shows 20(200%).
-				if(num2 == 0)
+				if(campScore == 0)
 				{
-					num2 = 1;
+					campScore = 1;
 				}
 				
-				myLabel4.text = string.Format("[b]{0}",Math.Ceiling(proxy.mCampBattleWinNum/(float)num2*(float)num1*value));
-				myLabel3.text = string.Format("[b]{0}({1}%)", temp.score,temp.score*100/(uint)num2);
+				myLabel4.text = string.Format("[b]{0}",Math.Ceiling(proxy.mCampBattleWinNum/(float)campScore*(float)campScoreTotal*value));
+				myLabel3.text = string.Format("[b]{0}({1}%)", temp.score,temp.score*100/campScore);
 				break;
 			}
 		}
@@ -406,17 +406,17 @@ public class HRSceneCampBattleWndComponent : MonoBehaviour
 	/// </summary>
 	GameObject InitIcon(int idd , GameObject mIcon ,int tld)
 	{
-		bool flag = false;
+		bool foundBtnIcon = false;
 		GameObject micon1 =null;
 		var tempTra = mIcon.transform;
 		for (int i = 0; i < tempTra.childCount; i++) {
 			GameObject go2 = tempTra.GetChild (i).gameObject;
 			if (go2.name == "BtnIcon") {
 				micon1 = Game.GetResourceManager ().GetIconByKey (go2, idd, IconType.HeroIcon, 8, IconSize.Fine);
-				flag = true;
+				foundBtnIcon = true;
 			}
 		}
-		if (!flag) {
+		if (!foundBtnIcon) {
 			micon1 = Game.GetResourceManager ().GetIconByKey (micon1, idd, IconType.HeroIcon, 8, IconSize.Fine);
 		}
 		
@@ -440,17 +440,17 @@ public class HRSceneCampBattleWndComponent : MonoBehaviour
 	/// </summary>
 	GameObject InitIcon(int idd , GameObject mIcon)
 	{
-		bool flag = false;
+		bool foundBtnIcon = false;
 		GameObject micon1 =null;
 		var tempTra = mIcon.transform;
 		for (int i = 0; i < tempTra.childCount; i++) {
 			GameObject go2 = tempTra.GetChild (i).gameObject;
 			if (go2.name == "BtnIcon") {
 				micon1 = Game.GetResourceManager ().GetIconByKey (go2, idd, IconType.HeroIcon, 8, IconSize.Fine);
-				flag = true;
+				foundBtnIcon = true;
 			}
 		}
-		if (!flag) {
+		if (!foundBtnIcon) {
 			micon1 = Game.GetResourceManager ().GetIconByKey (micon1, idd, IconType.HeroIcon, 8, IconSize.Fine);
 		}
 		

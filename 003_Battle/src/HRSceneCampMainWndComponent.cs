@@ -355,8 +355,8 @@ public class HRSceneCampMainWndComponent : MonoBehaviour
     {
         // Converts the wrap item's 0-based index into the 1-based level that InitDataSoHard
         // expects.
-        int num = wrap.GetIndex(obj);
-        InitDataSoHard(num + 1);
+        int wrapIndex = wrap.GetIndex(obj);
+        InitDataSoHard(wrapIndex + 1);
     }
 
     //  攻打等级更换排行数据

@@ -202,17 +202,17 @@ public class HRSceneFindFriendWndComponent : MonoBehaviour
         else if (clickBtn.name.Equals("Send"))
         {
             Game.GetAudioManager().PlayUIAudio(700039);
-            int num = 0;
+            int rowIndex = 0;
 
             // The row index comes from the name of the button's grandparent. A row named "3" picks
             // mNGTFriendList[3]. A non-numeric name parses to 0 and picks the first friend.
-            int.TryParse(clickBtn.transform.parent.parent.gameObject.name, out num);
+            int.TryParse(clickBtn.transform.parent.parent.gameObject.name, out rowIndex);
             HRSceneChatWndComponent[] cwc = transform.parent.parent.gameObject.GetComponentsInChildren<HRSceneChatWndComponent>(true);
 
             foreach (HRSceneChatWndComponent cw in cwc)
             {
                 // The uid is cast to int before being passed on.
-                cw.SetWhisperGoal((int)mNGTFriendList[num].idnm.uid, mNGTFriendList[num].idnm.name);
+                cw.SetWhisperGoal((int)mNGTFriendList[rowIndex].idnm.uid, mNGTFriendList[rowIndex].idnm.name);
             }
             Game.GetUIManager().CloseWnd(PlayerFindFriendWnd.NAME);
         }

@@ -243,9 +243,9 @@ public class HRSceneFirstWndComponent:MonoBehaviour
 	/// <summary>
 	/// Unlike the grid version, the icon goes into the given slot at unit scale.
 	/// </summary>
-	GameObject SetPic(GameObject objs,int id,int ph,int num,IconType icon)
+	GameObject SetPic(GameObject objs,int id,int ph,int count,IconType icon)
 	{
-		bool flag = false;
+		bool foundBtnIcon = false;
 		GameObject returnObj = null;
 		Transform btns = objs.transform;
 		for(var i1 =0;i1<btns.childCount;i1++)
@@ -255,10 +255,10 @@ public class HRSceneFirstWndComponent:MonoBehaviour
 			{
 				returnObj = Game.GetResourceManager().GetIconByKey(source1,id, icon, ph, 
 				                                                    IconSize.Fine);
-				flag = true;
+				foundBtnIcon = true;
 			}
 		}
-		if(!flag)
+		if(!foundBtnIcon)
 		{
 			returnObj = Game.GetResourceManager().GetIconByKey(returnObj,id, icon, ph, 
 			                                                    IconSize.Fine);
@@ -272,7 +272,7 @@ public class HRSceneFirstWndComponent:MonoBehaviour
 		returnObj.GetComponent<BoxCollider>().enabled = true;
 		UIEventListener curButtonLsn = UIEventListener.Get(returnObj.gameObject);
 		curButtonLsn.onClick = this.DealClickUIButton;
-		returnObj.GetComponent<UIIconManager>().SetIconCount(num);
+		returnObj.GetComponent<UIIconManager>().SetIconCount(count);
 
 		// Items missing from ItemDic skip the scaling and star setup.
 		if(((DBStore)DBStore.instance).ItemDic().ContainsKey(id))

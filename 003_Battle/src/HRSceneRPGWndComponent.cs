@@ -258,7 +258,7 @@ public class HRSceneRPGWndComponent : MonoBehaviour
     /// </summary>
     GameObject SetPic(GameObject objs, uint id, int ph, int star, int grade, int lv, int evolveid, int awakeLv, int armsLv, IconType mIconType = IconType.HeroIcon)
     {
-        bool b = false;
+        bool foundBtnIcon = false;
         GameObject obj = null;
         Transform p = objs.transform;
         for (int i = 0; i < p.childCount; i++)
@@ -267,10 +267,10 @@ public class HRSceneRPGWndComponent : MonoBehaviour
             if (g.name == "BtnIcon")
             {
                 obj = Game.GetResourceManager().GetIconByKey(g, (int)id, mIconType, ph);
-                b = true;
+                foundBtnIcon = true;
             }
         }
-        if (!b)
+        if (!foundBtnIcon)
         {
             obj = Game.GetResourceManager().GetIconByKey(obj, (int)id, mIconType, ph);
         }

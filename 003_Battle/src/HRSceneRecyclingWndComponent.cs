@@ -1959,14 +1959,14 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
             // The difference since the last recycle drives a 0.5 s count-up; for example, 40
             // before and 55 now tweens 0 to 15. oldGolds1 moves to the new total at once, while
             // fight1 changes only when the tween ends.
-            int num = jadeSign - oldGolds1;
-            iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", (int)num, "time", 0.5f, "onupdate", "FightMove", "oncomplete", "ModifyFight", "oncompleteparams", jadeSign));
+            int gain = jadeSign - oldGolds1;
+            iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", gain, "time", 0.5f, "onupdate", "FightMove", "oncomplete", "ModifyFight", "oncompleteparams", jadeSign));
             oldGolds1 = jadeSign;
         }
         else
         {
-            int num = mCseveInfo.jade - oldGolds;
-            iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", (int)num, "time", 0.5f, "onupdate", "FightMove", "oncomplete", "ModifyFight", "oncompleteparams", mCseveInfo.jade));
+            int gain = mCseveInfo.jade - oldGolds;
+            iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", gain, "time", 0.5f, "onupdate", "FightMove", "oncomplete", "ModifyFight", "oncompleteparams", mCseveInfo.jade));
             oldGolds = mCseveInfo.jade;
         }
         // The band shown when the request was sent is hidden once the result animation has

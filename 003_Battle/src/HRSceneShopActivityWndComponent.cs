@@ -420,14 +420,14 @@ public class HRSceneShopActivityWndComponent : MonoBehaviour
             if (tempProxy != null)
             {
                 int gold = 0;
-                int num = tempProxy.mHaveReftimeNum;
-                if (num >= 14)
+                int refreshCount = tempProxy.mHaveReftimeNum;
+                if (refreshCount >= 14)
                 {
-                    num = 14;
+                    refreshCount = 14;
                 }
-                if (DBStore.instance.MysticshopRefreshCostDic().ContainsKey(num + 1))
+                if (DBStore.instance.MysticshopRefreshCostDic().ContainsKey(refreshCount + 1))
                 {
-                    gold = DBStore.instance.MysticshopRefreshCostDic()[num + 1].Cost;
+                    gold = DBStore.instance.MysticshopRefreshCostDic()[refreshCount + 1].Cost;
                 }
                 if (gold > 0)
                 {
@@ -967,14 +967,14 @@ public class HRSceneShopActivityWndComponent : MonoBehaviour
         {
             mRefresh.SetActive(true);
             int gold = 0;
-            int num = tempProxy.mHaveReftimeNum;
-            if (num >= 14)
+            int refreshCount = tempProxy.mHaveReftimeNum;
+            if (refreshCount >= 14)
             {
-                num = 14;
+                refreshCount = 14;
             }
-            if (DBStore.instance.MysticshopRefreshCostDic().ContainsKey(num + 1))
+            if (DBStore.instance.MysticshopRefreshCostDic().ContainsKey(refreshCount + 1))
             {
-                gold = DBStore.instance.MysticshopRefreshCostDic()[num + 1].Cost;
+                gold = DBStore.instance.MysticshopRefreshCostDic()[refreshCount + 1].Cost;
             }
             if (gold > 0)
             {
@@ -1479,9 +1479,9 @@ public class HRSceneShopActivityWndComponent : MonoBehaviour
         else if (clickBtn.name.Equals("Buy"))
         {
             Refreshbol = false;
-            int num = 0;
-            int.TryParse(clickBtn.transform.parent.GetComponent<UILabel>().text, out num);
-            itd = mListShopData[num];
+            int shopIndex = 0;
+            int.TryParse(clickBtn.transform.parent.GetComponent<UILabel>().text, out shopIndex);
+            itd = mListShopData[shopIndex];
             gShopItemWhithClick = itd;
 
             if (DebugSign)
@@ -1591,8 +1591,8 @@ public class HRSceneShopActivityWndComponent : MonoBehaviour
                     if (tempGem != null)
                     {
                         string Cn = CommonDefine.PropertyType(tempGem.PropID).name;
-                        var obj = tempGem.Effect.ToArray();
-                        mBuyText3.text = string.Format(Game.GetLanguageByKey(mShopXml[itd.ShopItemID].ItemDes), Game.GetLanguageByKey(tempGem.Des, obj));
+                        var effectArgs = tempGem.Effect.ToArray();
+                        mBuyText3.text = string.Format(Game.GetLanguageByKey(mShopXml[itd.ShopItemID].ItemDes), Game.GetLanguageByKey(tempGem.Des, effectArgs));
                     }
                 }
                 else if (mShopXml[itd.ShopItemID].ItemType == 6)//战骑装备
