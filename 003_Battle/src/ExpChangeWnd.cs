@@ -18,7 +18,7 @@ public class ExpChangeWnd : BaseWnd {
     public static string NAME = "ExpChangeWnd";
 
     ExpChangeWndComponent expChangeWndComp = null;
-    List<int> mListNotification = new List<int>() { 61710 };
+    List<int> mListNotification = new List<int>() { (int)NET_ID_DEFINE.ID.AckExpShoping };
 
     protected override void OnOpen(object transData)
     {
@@ -47,7 +47,7 @@ public class ExpChangeWnd : BaseWnd {
         SnowManProxy snowManProxy = Facade.RetrieveProxy(SnowManProxy.NAME) as SnowManProxy;
 
         // The null check covers a notification arriving after OnOpen found no component.
-        if (notification.ID == 61710 && expChangeWndComp != null)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckExpShoping && expChangeWndComp != null)
         {
             expChangeWndComp.BuySucceed();
         }

@@ -9,7 +9,7 @@ public class FBShareWnd : BaseWnd
 	public static string NAME = "FBShareWnd";
 	private FBShareWndComponent wndComponent = null;
 
-	private List<int> mListNotification = new List<int> { 55080, 55078 };
+	private List<int> mListNotification = new List<int> { (int)NET_ID_DEFINE.ID.AckShareReward, (int)NET_ID_DEFINE.ID.AckShareReport };
 	
 	public override IList<int> ListNotificationInterests()
 	{
@@ -22,7 +22,7 @@ public class FBShareWnd : BaseWnd
 		base.HandleNotification (notification);
 	
 		
-		if (notification.ID == 55080)
+		if (notification.ID == (int)NET_ID_DEFINE.ID.AckShareReward)
 		{
 			FBShareProxy fb = base.Facade.RetrieveProxy(FBShareProxy.NAME) as FBShareProxy;
 			
@@ -36,7 +36,7 @@ public class FBShareWnd : BaseWnd
 				Game.GetUIManager().CloseWnd(NAME, false);
 			}
 		}
-		if(notification.ID == 55078)
+		if(notification.ID == (int)NET_ID_DEFINE.ID.AckShareReport)
 		{
 			FBShareProxy fb = base.Facade.RetrieveProxy(FBShareProxy.NAME) as FBShareProxy;
 			if(fb.ackShareInfo != null)

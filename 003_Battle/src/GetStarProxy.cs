@@ -128,7 +128,7 @@ public class GetStarProxy : NetProxy
 
     uint giftID = 0;
 
-    List<int> mListMSGInitersts = new List<int> { 61442, 61444, 61446, 61454, 61450, 61456, 61452, 61458, 61460, 45578 };
+    List<int> mListMSGInitersts = new List<int> { (int)NET_ID_DEFINE.ID.AckGetStarBaseInfo, (int)NET_ID_DEFINE.ID.AckGetStarSweet, (int)NET_ID_DEFINE.ID.AckGetStarReset, (int)NET_ID_DEFINE.ID.AckGetStarGift, (int)NET_ID_DEFINE.ID.AckGetStarFight, (int)NET_ID_DEFINE.ID.AckGetStarCommitFight, (int)NET_ID_DEFINE.ID.AckGetStarFightLog, (int)NET_ID_DEFINE.ID.AckGetStarRank, (int)NET_ID_DEFINE.ID.AckGetStarBattleReport, (int)NET_ID_DEFINE.ID.AckRoleFormsInfo };
     public override IList<int> ListMSGInterests()
     {
         return mListMSGInitersts;
@@ -141,46 +141,46 @@ public class GetStarProxy : NetProxy
     public override void HandleMSG(INotification notification)
     {
         NetEventData stream = notification.Body as NetEventData;
-        if (notification.ID == 61442)//获取爬塔基础信息返回
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckGetStarBaseInfo)//获取爬塔基础信息返回
         {
             RetrunAckGetStarBaseInfo(stream);
 
         }
-        else if (notification.ID == 61444)//通知前端挂机免费次数
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckGetStarSweet)//通知前端挂机免费次数
         {
             RetrunAckGetStarSweet(stream);
         }
-        else if (notification.ID == 61446)//重置基础信息返回
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckGetStarReset)//重置基础信息返回
         {
             RetrunAckGetStarReset(stream);
         }
-        else if (notification.ID == 61454)//领取奖励返回
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckGetStarGift)//领取奖励返回
         {
             RetrunAckGetStarGift(stream);
         }
-        else if (notification.ID == 61450)//前端挑战怪物
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckGetStarFight)//前端挑战怪物
         {
             RetrunAckGetStarFight(stream);
         }
-        else if (notification.ID == 61456)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckGetStarCommitFight)
         {
             RetrunAckGetStarCommitFight(stream);
         }
-        else if (notification.ID == 61452)//战斗记录
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckGetStarFightLog)//战斗记录
         {
             RetrunAckGetStarFightLog(stream);
         }
-        else if (notification.ID == 61458)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckGetStarRank)
         {
             //AckGetStarRank
             RetrunAckGetStarRank(stream);
 
         }
-        else if (notification.ID == 61460)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckGetStarBattleReport)
         {
             RetrunAckGetStarBattleReport(stream);
         }
-        else if (notification.ID == 45578)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckRoleFormsInfo)
         {
             RetrunAckGetStarRankInfo(stream);
         }

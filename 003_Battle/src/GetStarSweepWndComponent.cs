@@ -294,15 +294,15 @@ public class GetStarSweepWndComponent : MonoBehaviour
 		}
 
 		//找到原型物体的父亲物体：父亲物体中还可能有生成物
-		Transform transform = godOriginal.transform.parent;
+		Transform iconParent = godOriginal.transform.parent;
 
 
 		//寻找已经存在的子物体
-		for(int j = 0; j < transform.childCount; ++j)
+		for(int j = 0; j < iconParent.childCount; ++j)
 		{
 			// Clones made on an earlier call are found by name and reused, so filling a row again
 			// does not duplicate slots.
-			GameObject godTemp = transform.GetChild(j).gameObject;
+			GameObject godTemp = iconParent.GetChild(j).gameObject;
 
 			for (int i = 0; i < EachTypeNumT; ++i)
 			{
@@ -352,7 +352,7 @@ public class GetStarSweepWndComponent : MonoBehaviour
 				
 				foreach(BoxCollider b in box)
 				{
-					UIEventListener obj = UIEventListener.Get(b.gameObject);
+					UIEventListener listener = UIEventListener.Get(b.gameObject);
 				}
 			}
 		}
@@ -620,13 +620,13 @@ public class GetStarSweepWndComponent : MonoBehaviour
 	{
 		GameObject icon = null;
         
-		Transform transform = iconPar.transform;
+		Transform iconParTransform = iconPar.transform;
 		
         bool tag = false;
 
-        for (int i = transform.childCount - 1; i >= 0; i--)
+        for (int i = iconParTransform.childCount - 1; i >= 0; i--)
         {
-            GameObject tempObj = transform.GetChild(i).gameObject;
+            GameObject tempObj = iconParTransform.GetChild(i).gameObject;
 			
             if(tempObj.name == "IconPrefab(Clone)")
             {
@@ -664,8 +664,8 @@ public class GetStarSweepWndComponent : MonoBehaviour
             icon.name = "IconPrefab(Clone)";
             icon.GetComponent<UIIconManager>().SetIconCount(count);
 
-			UIEventListener obj1 = UIEventListener.Get(boxCollider.gameObject); 
-			obj1.onClick = DealClickUIButton; 
+			UIEventListener listener = UIEventListener.Get(boxCollider.gameObject); 
+			listener.onClick = DealClickUIButton; 
         }
 	}
 	

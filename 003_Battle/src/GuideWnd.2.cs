@@ -146,7 +146,7 @@ public partial class GuideWnd : BaseWnd
             {
                 ToNextGuide();
                 guideProxy.ReadyForGuide();
-                this.SendNotification(1310729);
+                this.SendNotification(GuideRequest.RESPONSE_GUIDE);
                 GuideProxy.inHeroGuide = false;
             }, subGuideStep.ShowBG == 1 ? true : false);
         }
@@ -264,7 +264,7 @@ public partial class GuideWnd : BaseWnd
             {
                 ToNextGuide();
                 guideProxy.ReadyForGuide();
-                this.SendNotification(1310729);
+                this.SendNotification(GuideRequest.RESPONSE_GUIDE);
             }, subGuideStep.ShowBG == 1 ? true : false);
         }
       

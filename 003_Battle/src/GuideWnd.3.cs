@@ -102,7 +102,7 @@ public partial class GuideWnd : BaseWnd
                     {
                         Game.GetAudioManager().PlayUIAudio(1001);
                         TaskWnd.s_taskType = TaskProxy.TaskType.DailyTask;
-                        TaskProxy taskProxy = Facade.RetrieveProxy("TaskProxy") as TaskProxy;
+                        TaskProxy taskProxy = Facade.RetrieveProxy(TaskProxy.NAME) as TaskProxy;
                         taskProxy.SendReqDailyTaskList();
                         Game.GetUIManager().OpenWnd(TaskWnd.NAME);
 
@@ -155,7 +155,7 @@ public partial class GuideWnd : BaseWnd
                     {
                         Game.GetAudioManager().PlayUIAudio(1001);
                         TaskWnd.s_taskType = TaskProxy.TaskType.DailyTask;
-                        TaskProxy taskProxy = Facade.RetrieveProxy("TaskProxy") as TaskProxy;
+                        TaskProxy taskProxy = Facade.RetrieveProxy(TaskProxy.NAME) as TaskProxy;
                         taskProxy.SendReqDailyTaskList();
                         Game.GetUIManager().OpenWnd(TaskWnd.NAME);
 
@@ -209,7 +209,7 @@ public partial class GuideWnd : BaseWnd
                     {
                         Game.GetAudioManager().PlayUIAudio(1001);
                         TaskWnd.s_taskType = TaskProxy.TaskType.DailyTask;
-                        TaskProxy taskProxy = Facade.RetrieveProxy("TaskProxy") as TaskProxy;
+                        TaskProxy taskProxy = Facade.RetrieveProxy(TaskProxy.NAME) as TaskProxy;
                         taskProxy.SendReqDailyTaskList();
                         Game.GetUIManager().OpenWnd(TaskWnd.NAME);
 
@@ -262,7 +262,7 @@ public partial class GuideWnd : BaseWnd
                     {
                         Game.GetAudioManager().PlayUIAudio(1001);
                         TaskWnd.s_taskType = TaskProxy.TaskType.Task;
-                        TaskProxy taskProxy = Facade.RetrieveProxy("TaskProxy") as TaskProxy;
+                        TaskProxy taskProxy = Facade.RetrieveProxy(TaskProxy.NAME) as TaskProxy;
                         if(taskProxy!=null)
                         taskProxy.SendReqTaskList();
                         Game.GetUIManager().OpenWnd(TaskWnd.NAME);

@@ -60,13 +60,13 @@ public partial class GuideWnd : BaseWnd
             {
                 lastSubGuideID = guideProxy.topForceGuideStep.curSubGuideID;
                 // Order inside the callback: the guide advances first, then
-                // guideProxy.ReadyForGuide() runs, then notification 1310729 is posted. All three
+                // guideProxy.ReadyForGuide() runs, then RESPONSE_GUIDE is posted. All three
                 // happen only after the player dismisses this tip.
                 ShowBottomTips(subGuideStep, () => {
                     ToNextGuide(true);
                     guideProxy.ReadyForGuide();
                     //推送
-                    SendNotification(1310729);
+                    SendNotification(GuideRequest.RESPONSE_GUIDE);
                 } , subGuideStep.ShowBG == 1 ? true : false);
                 return;
             }

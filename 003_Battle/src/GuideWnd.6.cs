@@ -662,7 +662,7 @@ public partial class GuideWnd : BaseWnd
 	{
 		base.Update();
 
-		GuideProxy guideProxy = Facade.RetrieveProxy("GuideProxy") as GuideProxy;
+		GuideProxy guideProxy = Facade.RetrieveProxy(GuideProxy.NAME) as GuideProxy;
 
 		//主场景只要有一次打开  且此界面就要打开 参数都为null的情况
 		if (Game.GetUIManager().JustWndOpenExceptTop(MainSceneWnd.NAME))

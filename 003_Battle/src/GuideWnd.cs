@@ -12,7 +12,7 @@ public partial class GuideWnd : BaseWnd
     /// </summary>
     Dictionary<Int32, HandleSubGuideStep> mHandleSubGuideStepDic;
 
-    List<Int32> mListNotification = new List<int> { 1310729 };
+    List<Int32> mListNotification = new List<int> { GuideRequest.RESPONSE_GUIDE };
 
     int lastSubGuideID;
     /// <summary>
@@ -59,7 +59,7 @@ public partial class GuideWnd : BaseWnd
 
     public void ToNextGuide(bool showNext = true)
     {
-        GuideProxy guideProxy = Facade.RetrieveProxy("GuideProxy") as GuideProxy;
+        GuideProxy guideProxy = Facade.RetrieveProxy(GuideProxy.NAME) as GuideProxy;
         guideProxy.ToNextForceSubGuide(showNext);
     }
 
@@ -124,9 +124,9 @@ public partial class GuideWnd : BaseWnd
         {
             return;
         }
-        GuideProxy guideProxy = Facade.RetrieveProxy("GuideProxy") as GuideProxy;
+        GuideProxy guideProxy = Facade.RetrieveProxy(GuideProxy.NAME) as GuideProxy;
         //接收到新的引导信息
-        if (notification.ID == 1310729)
+        if (notification.ID == GuideRequest.RESPONSE_GUIDE)
         {
             if (guideProxy.topForceGuideStep != null)
             {
@@ -416,7 +416,7 @@ public partial class GuideWnd : BaseWnd
                         }
                         this.ToNextGuide();
                         //完成引导
-                        this.SendNotification(1310729);
+                        this.SendNotification(GuideRequest.RESPONSE_GUIDE);
                         GuideProxy.inHeroGuide = false;
                     }
                 });
@@ -611,7 +611,7 @@ public partial class GuideWnd : BaseWnd
                 {
                     ToNextGuide();
                     guideProxy.ReadyForGuide();
-                    SendNotification(1310729);
+                    SendNotification(GuideRequest.RESPONSE_GUIDE);
                     GuideProxy.inHeroGuide = false;
                 }, subGuideStep.ShowBG == 1 ? true : false);
             }

@@ -41,7 +41,7 @@ public class GuildBeastProxy : NetProxy
 
     #region handle msg
 
-    private List<int> mListMSGInitersts = new List<int> { 52005, 52007, 52009, 52011, 51978, 51980 };
+    private List<int> mListMSGInitersts = new List<int> { (int)NET_ID_DEFINE.ID.AckLeagueBossMonster, (int)NET_ID_DEFINE.ID.AckLeagueBossMonsterRank, (int)NET_ID_DEFINE.ID.AckFeedLeagueBossMonster, (int)NET_ID_DEFINE.ID.AckFightLeagueBossMonster, (int)NET_ID_DEFINE.ID.AckLeagueInfo, (int)NET_ID_DEFINE.ID.AckLeagueLobbyInfo };
     public override IList<int> ListMSGInterests()
     {
         return mListMSGInitersts;
@@ -51,22 +51,22 @@ public class GuildBeastProxy : NetProxy
     {
         switch (notification.ID)
         {
-            case 52005: handleAckLeagueBossMonster(notification); break;
-            case 52007: handleAckLeagueBossMonsterRank(notification); break;
-            case 52009: handleAckFeedLeagueBossMonster(notification); break;
-            case 52011: handleAckFightLeagueBossMonster(notification); break;
+            case (int)NET_ID_DEFINE.ID.AckLeagueBossMonster: handleAckLeagueBossMonster(notification); break;
+            case (int)NET_ID_DEFINE.ID.AckLeagueBossMonsterRank: handleAckLeagueBossMonsterRank(notification); break;
+            case (int)NET_ID_DEFINE.ID.AckFeedLeagueBossMonster: handleAckFeedLeagueBossMonster(notification); break;
+            case (int)NET_ID_DEFINE.ID.AckFightLeagueBossMonster: handleAckFightLeagueBossMonster(notification); break;
             // These IDs read no data here; they only re-announce the stored status so listeners
             // refresh from PropCommon.
-            case 51978:
+            case (int)NET_ID_DEFINE.ID.AckLeagueInfo:
                 {
                     if( true == isCommonDataReached )
-                        SendNotification( 52005 );
+                        SendNotification( (int)NET_ID_DEFINE.ID.AckLeagueBossMonster );
                 }
                 break;
-            case 51980:
+            case (int)NET_ID_DEFINE.ID.AckLeagueLobbyInfo:
                 {
                     if (true == isCommonDataReached)
-                        SendNotification(52005);
+                        SendNotification((int)NET_ID_DEFINE.ID.AckLeagueBossMonster);
                 }
                 break;
 
@@ -88,7 +88,7 @@ public class GuildBeastProxy : NetProxy
         m_common = ack;
         isCommonDataReached = true;
 
-        SendNotification(52005);
+        SendNotification((int)NET_ID_DEFINE.ID.AckLeagueBossMonster);
     }
 
     static Comparison<NGTFeedBossMonsterRank> px = (v1, v2) => v1.nEnergy < v2.nEnergy ? 1 : v1.nEnergy > v2.nEnergy ? -1 : 0;
@@ -140,7 +140,7 @@ public class GuildBeastProxy : NetProxy
         }
 
         // The type goes with the notification so listeners can tell which ranking changed.
-        SendNotification(52007, ack.nType);
+        SendNotification((int)NET_ID_DEFINE.ID.AckLeagueBossMonsterRank, ack.nType);
     }
 
     void handleAckFeedLeagueBossMonster(INotification notification)
@@ -154,7 +154,7 @@ public class GuildBeastProxy : NetProxy
         // Each feed reply overwrites the last one, so only the latest result is kept.
         m_feedResult = ack;
 
-        SendNotification(52009);
+        SendNotification((int)NET_ID_DEFINE.ID.AckFeedLeagueBossMonster);
     }
 
     void handleAckFightLeagueBossMonster(INotification notification)
@@ -167,7 +167,7 @@ public class GuildBeastProxy : NetProxy
 
         m_fightReport = ack;
 
-        SendNotification(52011);
+        SendNotification((int)NET_ID_DEFINE.ID.AckFightLeagueBossMonster);
     }
 
     #endregion // end handle msg
@@ -177,7 +177,7 @@ public class GuildBeastProxy : NetProxy
     public void SendReqLeagueBossMonster()
     {
         // The request has no body, so a null stream is passed along with the message ID.
-        Game.GetNetManager().SendProtocolToGS(null, 52004, 4);
+        Game.GetNetManager().SendProtocolToGS(null, (ushort)NET_ID_DEFINE.ID.ReqLeagueBossMonster, (ushort)eMsgType.NETMSG_COMMON);
     }
 
     /// <summary>
@@ -190,7 +190,7 @@ public class GuildBeastProxy : NetProxy
 
         MemoryStream stream = CommonFunc.GetMSGStream(req);
         Game.GetNetManager()
-            .SendProtocolToGS(stream, 52006, 4);
+            .SendProtocolToGS(stream, (ushort)NET_ID_DEFINE.ID.ReqLeagueBossMonsterRank, (ushort)eMsgType.NETMSG_COMMON);
     }
 
     public void SendReqFeedLeagueBossMonster(byte type)
@@ -200,7 +200,7 @@ public class GuildBeastProxy : NetProxy
 
         MemoryStream stream = CommonFunc.GetMSGStream(req);
         Game.GetNetManager()
-            .SendProtocolToGS(stream, 52008, 4);
+            .SendProtocolToGS(stream, (ushort)NET_ID_DEFINE.ID.ReqFeedLeagueBossMonster, (ushort)eMsgType.NETMSG_COMMON);
     }
 
     /// <summary>
@@ -209,7 +209,7 @@ public class GuildBeastProxy : NetProxy
     /// </summary>
     public void SendReqFightLeagueBossMonster()
     {
-        Game.GetNetManager().SendProtocolToGS(null, 52010, 4);
+        Game.GetNetManager().SendProtocolToGS(null, (ushort)NET_ID_DEFINE.ID.ReqFightLeagueBossMonster, (ushort)eMsgType.NETMSG_COMMON);
     }
 
     #endregion // end client send msg

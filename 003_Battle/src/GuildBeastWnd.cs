@@ -16,7 +16,7 @@ public class GuildBeastWnd : BaseWnd {
 	public static string NAME = "GuildBeastWnd";
 
 	private GuildBeastComponent mGuildBeastWndCmp;
-	private List<int> mListNotification = new List<int> { 52005, 52007, 52009, 52011 };
+	private List<int> mListNotification = new List<int> { (int)NET_ID_DEFINE.ID.AckLeagueBossMonster, (int)NET_ID_DEFINE.ID.AckLeagueBossMonsterRank, (int)NET_ID_DEFINE.ID.AckFeedLeagueBossMonster, (int)NET_ID_DEFINE.ID.AckFightLeagueBossMonster };
 
 	#region open&close
 	protected override void OnOpen(object transData) {
@@ -56,12 +56,12 @@ public class GuildBeastWnd : BaseWnd {
 		base.HandleNotification(notification);
 		int code = notification.ID;
 
-		if (52005 == code) {
+		if ((int)NET_ID_DEFINE.ID.AckLeagueBossMonster == code) {
 			if (null != this.mGuildBeastWndCmp) {
 				this.mGuildBeastWndCmp.InitWindow();
 			}
 		}
-		else if (52007 == code) {
+		else if ((int)NET_ID_DEFINE.ID.AckLeagueBossMonsterRank == code) {
 			if (null != this.mGuildBeastWndCmp) {
 				// Unboxing needs the body to be a boxed byte exactly; a boxed int here would throw
 				// InvalidCastException.
@@ -69,12 +69,12 @@ public class GuildBeastWnd : BaseWnd {
 				this.mGuildBeastWndCmp.InitRanking(type);
 			}
 		}
-		else if (52009 == code) {
+		else if ((int)NET_ID_DEFINE.ID.AckFeedLeagueBossMonster == code) {
 			if (null != this.mGuildBeastWndCmp) {
 				this.mGuildBeastWndCmp.FeedFinish();
 			}
 		}
-		else if (52011 == code) {
+		else if ((int)NET_ID_DEFINE.ID.AckFightLeagueBossMonster == code) {
 			if (null != this.mGuildBeastWndCmp) {
 				this.mGuildBeastWndCmp.StartFight();
 			}

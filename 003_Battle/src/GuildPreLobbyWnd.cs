@@ -20,7 +20,7 @@ public class GuildPreLobbyWnd : BaseWnd
     /// <summary>
     /// Not assigned in this class, so the interest list comes from elsewhere.
     /// </summary>
-    public List<int> mListNotification = new List<int> { NtfType.kLobbyGuildData, NtfType.kApplyOpList, NtfType.kMemberPages, NtfType.kSendDonate, NtfType.KReqChangeLeagueLeader, NtfType.kLeagueLog, NtfType.kLeagueMemberOP, NtfType.kChangeLeagueFlag, NtfType.kPlayerMoney, 52033, NtfType.kChangeLeagueName, NtfType.kEditLeagueInfo, NtfType.kDelRelieveJobs, NtfType.kLeagueMainlist, NtfType.kLegionCheckPromptNty, NtfType.kLeaguePropPromptNty, NtfType.kLeagueBossPromptNty, NtfType.kLeagueInvasionPromptNty, NtfType.kPrompt };
+    public List<int> mListNotification = new List<int> { NtfType.kLobbyGuildData, NtfType.kApplyOpList, NtfType.kMemberPages, NtfType.kSendDonate, NtfType.KReqChangeLeagueLeader, NtfType.kLeagueLog, NtfType.kLeagueMemberOP, NtfType.kChangeLeagueFlag, NtfType.kPlayerMoney, (int)NET_ID_DEFINE.ID.AckChangeLeagueFlag, NtfType.kChangeLeagueName, NtfType.kEditLeagueInfo, NtfType.kDelRelieveJobs, NtfType.kLeagueMainlist, NtfType.kLegionCheckPromptNty, NtfType.kLeaguePropPromptNty, NtfType.kLeagueBossPromptNty, NtfType.kLeagueInvasionPromptNty, NtfType.kPrompt };
     public override System.Collections.Generic.IList<int> ListNotificationInterests()
     {
         return mListNotification;
@@ -74,8 +74,8 @@ public class GuildPreLobbyWnd : BaseWnd
             // is requested again to fill it.
             if (notification.ID == NtfType.kLeagueMemberOP && !string.IsNullOrEmpty(notification.Body.ToString()))  //退出兵团收到协议
             {
-                NGAckLeagueMemberOP obj = (NGAckLeagueMemberOP)notification.Body;
-                if (obj.operation == 2)
+                NGAckLeagueMemberOP memberOp = (NGAckLeagueMemberOP)notification.Body;
+                if (memberOp.operation == 2)
                 {
                     GuildProxy gProxy = Facade.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
                     Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
@@ -112,7 +112,7 @@ public class GuildPreLobbyWnd : BaseWnd
             }
 
             // This raw notification ID refreshes the flag from lobby info.
-            if (notification.ID == 52033)
+            if (notification.ID == (int)NET_ID_DEFINE.ID.AckChangeLeagueFlag)
             {
                 mGuildPreLobbyComp.ServerGuildFlag(gp.lobbyGuildInfo);
             }

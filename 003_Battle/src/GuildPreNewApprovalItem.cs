@@ -80,17 +80,17 @@ public class GuildPreNewApprovalItem : MonoBehaviour {
         {
             vip.gameObject.SetActive(true);
 
-            List<string> list = CommonDefine.VipNumSp(value);
-            if (list.Count != 1)
+            List<string> vipDigitSprites = CommonDefine.VipNumSp(value);
+            if (vipDigitSprites.Count != 1)
             {
-                one.spriteName = list[0];
-                two.spriteName = list[1];
+                one.spriteName = vipDigitSprites[0];
+                two.spriteName = vipDigitSprites[1];
                 one.gameObject.SetActive(true);
                 two.gameObject.SetActive(true);
             }
             else
             {
-                one.spriteName = list[0];
+                one.spriteName = vipDigitSprites[0];
                 one.gameObject.SetActive(true);
                 two.gameObject.SetActive(false);
             }

@@ -55,11 +55,11 @@ public class GuildPreWnd : BaseWnd
             }
             if (notification.ID == NtfType.kFindGuildList)   //查找兵团
             {
-                NGAckFindLeague obj = notification.Body as NGAckFindLeague;
-                mGuildPreWndComp.ShowGuildFind(obj);
+                NGAckFindLeague findResult = notification.Body as NGAckFindLeague;
+                mGuildPreWndComp.ShowGuildFind(findResult);
                 // An empty result still passes to the component to clear the list, and a not-found
                 // prompt is shown as well.
-                if (obj.leagueList.Count == 0)
+                if (findResult.leagueList.Count == 0)
                 {
                     Facade.SendNotification(NtfType.kSendPromptMsg, Game.GetLanguageByKey("GuildCreateUI0040"));
                 }

@@ -48,14 +48,14 @@ public class GuildSimpleCreateComponent : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        List<EventDelegate> list = new List<EventDelegate>();
+        List<EventDelegate> onChangeDelegates = new List<EventDelegate>();
         // The delegate finds OnChange by its method name as a string, so renaming that method
         // silently stops the length feedback.
-        guildName.onChange = list;
+        guildName.onChange = onChangeDelegates;
         EventDelegate eventDelegate = new EventDelegate();
         eventDelegate.target = this;
         eventDelegate.methodName = "OnChange";
-        list.Add(eventDelegate);
+        onChangeDelegates.Add(eventDelegate);
     }
 
     void OnChange()

@@ -16,7 +16,7 @@ public class GuildWarMainWnd : BaseWnd
 
 	public GuildWarMainWndComponent mGuildWarMainWndCmp;
 
-	private List<int> mNotifacation = new List<int> { 53514, 53518, 53509, 53515, 45574, 56066 };
+	private List<int> mNotifacation = new List<int> { (int)NET_ID_DEFINE.ID.ID_GSTNotifyChat, (int)NET_ID_DEFINE.ID.ID_GSTNotifySystem, (int)NET_ID_DEFINE.ID.AckChatInfo, (int)NET_ID_DEFINE.ID.AckChat, (int)NET_ID_DEFINE.ID.AckRolesShowInfo, (int)NET_ID_DEFINE.ID.LFAckSelfInfo };
 
 	protected override void OnOpen(object transData)
 	{
@@ -43,7 +43,7 @@ public class GuildWarMainWnd : BaseWnd
 	{
 		base.HandleNotification(notification);
 		// 53514 calls ClearAllData10 and then ClearAllData(false).
-		if (notification.ID == 53514)
+		if (notification.ID == (int)NET_ID_DEFINE.ID.ID_GSTNotifyChat)
 		{
 			if (mGuildWarMainWndCmp != null)
 			{
@@ -51,7 +51,7 @@ public class GuildWarMainWnd : BaseWnd
 				mGuildWarMainWndCmp.mUILegionWarCommonPart.ChatWndComponent.ClearAllData(false);
 			}
 		}
-		else if (notification.ID == 53518)
+		else if (notification.ID == (int)NET_ID_DEFINE.ID.ID_GSTNotifySystem)
 		{
 			if (mGuildWarMainWndCmp != null)
 			{
@@ -69,28 +69,28 @@ public class GuildWarMainWnd : BaseWnd
 				mGuildWarMainWndCmp.mUILegionWarCommonPart.ChatWndComponent.ClearAllData(false);
 			}
 		}
-		else if (notification.ID == 53509)
+		else if (notification.ID == (int)NET_ID_DEFINE.ID.AckChatInfo)
 		{
 			if (mGuildWarMainWndCmp != null)
 			{
 				mGuildWarMainWndCmp.mUILegionWarCommonPart.ChatWndComponent.InitRPGData();
 			}
 		}
-		else if (notification.ID == 53515)
+		else if (notification.ID == (int)NET_ID_DEFINE.ID.AckChat)
 		{
 			if (mGuildWarMainWndCmp != null)
 			{
 				mGuildWarMainWndCmp.mUILegionWarCommonPart.ChatWndComponent.ClearAllData1(true);
 			}
 		}
-		else if (notification.ID == 45574)
+		else if (notification.ID == (int)NET_ID_DEFINE.ID.AckRolesShowInfo)
 		{
 			if (mGuildWarMainWndCmp != null)
 			{
 				mGuildWarMainWndCmp.mUILegionWarCommonPart.ChatWndComponent.AckRolesShowInfo();
 			}
 		}
-		else if (notification.ID == 56066 && mGuildWarMainWndCmp != null)
+		else if (notification.ID == (int)NET_ID_DEFINE.ID.LFAckSelfInfo && mGuildWarMainWndCmp != null)
 		{
 			mGuildWarMainWndCmp.Init();
 		}
@@ -112,7 +112,7 @@ public class GuildWarMainWnd : BaseWnd
 		mGuildWarMainWndCmp.NoticeSpriteUpdate(UpdateSytemType.UP_HERO, heroProxy.HeroOperation());
 		mGuildWarMainWndCmp.NoticeSpriteUpdate(UpdateSytemType.UP_EQUIP, heroProxy.EquipOperation);
 		mGuildWarMainWndCmp.NoticeSpriteUpdate(UpdateSytemType.UP_EMBATTLE, heroProxy.EmbattleBl());
-		TaskProxy taskProxy = Facade.RetrieveProxy("TaskProxy") as TaskProxy;
+		TaskProxy taskProxy = Facade.RetrieveProxy(TaskProxy.NAME) as TaskProxy;
 		mGuildWarMainWndCmp.NoticeSpriteUpdate(UpdateSytemType.UP_TASK, taskProxy.CheckTaskUpdata() + taskProxy.CheckDailyTaskUpdata());
 	}
 

@@ -23,7 +23,7 @@ public class GuildWarRankWnd : BaseWnd
     /// <summary>
     /// Returned as this window's notification interests.
     /// </summary>
-    private List<int> mListNotification = new List<int> { 56105, 61458, 61706, 61970 };   //this wnd care about which notifications
+    private List<int> mListNotification = new List<int> { (int)NET_ID_DEFINE.ID.LFAckLeagueFightRank, (int)NET_ID_DEFINE.ID.AckGetStarRank, (int)NET_ID_DEFINE.ID.AckSnowRank, (int)NET_ID_DEFINE.ID.AckDamangeRank };   //this wnd care about which notifications
 
     /// <summary>
     /// Static, so it is shared by every instance; -1 means no ranking kind was passed in.
@@ -67,21 +67,21 @@ public class GuildWarRankWnd : BaseWnd
     public override void HandleNotification(CALNEREN.Interfaces.INotification notification)
     {
         base.HandleNotification(notification);
-        if (notification.ID == 56105 && type != -1 && guildWarRankWndComp != null)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.LFAckLeagueFightRank && type != -1 && guildWarRankWndComp != null)
         {
             WndRootGameobject.SetActive(true);
             guildWarRankWndComp.Init(type);
         }
 
         //获得星星排行
-        if (notification.ID == 61458 && type == -1 && guildWarRankWndComp != null)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckGetStarRank && type == -1 && guildWarRankWndComp != null)
         {
             WndRootGameobject.SetActive(true);
             guildWarRankWndComp.InitGetStar();
         }
 
         //获得雪榜排行
-        if (notification.ID == 61706 && type == -1 && guildWarRankWndComp != null)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckSnowRank && type == -1 && guildWarRankWndComp != null)
         {
             WndRootGameobject.SetActive(true);
             guildWarRankWndComp.InitGetSnow();
@@ -89,7 +89,7 @@ public class GuildWarRankWnd : BaseWnd
         }
 
         //获得元气排行
-        if (notification.ID == 61970 && type == -1 && guildWarRankWndComp != null)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckDamangeRank && type == -1 && guildWarRankWndComp != null)
         {
             WndRootGameobject.SetActive(true);
             guildWarRankWndComp.InitGuildDamage();

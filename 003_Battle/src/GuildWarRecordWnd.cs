@@ -12,7 +12,7 @@ public class GuildWarRecordWnd : BaseWnd
 
     private GuildWarRecordWndComponent mGuildWarRecordComp;
 
-    private List<int> mNotification = new List<int> { 56099 };
+    private List<int> mNotification = new List<int> { (int)NET_ID_DEFINE.ID.LFAckFightHistory };
 
     protected override void OnOpen(object transData)
     {
@@ -38,7 +38,7 @@ public class GuildWarRecordWnd : BaseWnd
     {
         base.HandleNotification(notification);
 
-        if (notification.ID == 56099 && mGuildWarRecordComp != null)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.LFAckFightHistory && mGuildWarRecordComp != null)
         {
             mGuildWarRecordComp.Init(true);
         }

@@ -33,15 +33,15 @@ public class GuildWarRecordWndComponent : MonoBehaviour
         {
             return;
         }
-        List<LeagueFightProxy.FightHistoryInfo> list = proxy.fightLogList;
-        for (int i = 0; i < list.Count; i++)
+        List<LeagueFightProxy.FightHistoryInfo> fightLogs = proxy.fightLogList;
+        for (int i = 0; i < fightLogs.Count; i++)
         {
             GameObject go = NGUITools.AddChild(m_grid.gameObject, m_itemPrefab);
             go.SetActive(true);
             GuildWarRecordItem item = go.GetComponent<GuildWarRecordItem>();
             if (item != null)
             {
-                item.InitItem(i, ispersonal, list[i]);
+                item.InitItem(i, ispersonal, fightLogs[i]);
             }
             mItems.Add(go);
         }

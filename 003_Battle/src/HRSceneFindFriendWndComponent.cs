@@ -40,8 +40,8 @@ public class HRSceneFindFriendWndComponent : MonoBehaviour
         BoxCollider[] boxColliders = gameObject.GetComponentsInChildren<BoxCollider>(true);
         foreach (BoxCollider box in boxColliders)
         {
-            UIEventListener uIEventListener = UIEventListener.Get(box.gameObject);
-            uIEventListener.onClick = DealClickUIButton;
+            UIEventListener listener = UIEventListener.Get(box.gameObject);
+            listener.onClick = DealClickUIButton;
         }
 
         mFindFirendProxy = Facade.Instance.RetrieveProxy(FindFirendProxy.NAME) as FindFirendProxy;
