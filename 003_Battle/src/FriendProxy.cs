@@ -389,7 +389,7 @@ public class FriendProxy: NetProxy
 			
 				SendNotification((int)CommandID.CMD_MSG_FRIEND_ACK_INVITE);
 				
-				SendNotification((int)TipLayerState.TlsTop, Game.GetLanguageByKey("Friend00015"));
+				SendNotification(TipLayerState.TlsTop, Game.GetLanguageByKey("Friend00015"));
 			}
 		}
 	}
@@ -421,7 +421,7 @@ public class FriendProxy: NetProxy
 						{
 							m_applyDic.Remove(ack.uid);
 							
-							SendNotification((int)TipLayerState.TlsTop, Game.GetLanguageByKey("Friend00031"));
+							SendNotification(TipLayerState.TlsTop, Game.GetLanguageByKey("Friend00031"));
 						}
 						// Asks for the new friend's heroes; this also sets UIDtype to Employ.
 						List<uint> ids = new List<uint>();
@@ -433,14 +433,14 @@ public class FriendProxy: NetProxy
 						{
 							m_applyDic.Remove(ack.uid);
 							
-							SendNotification((int)TipLayerState.TlsTop, Game.GetLanguageByKey("Friend00029"));
+							SendNotification(TipLayerState.TlsTop, Game.GetLanguageByKey("Friend00029"));
 						}
 						break;
 					case FriendReply.AllRefuse://全部拒绝
 						// AllRefuse empties the whole request list, whatever uid the ack carries.
 						m_applyDic.Clear();
 						
-						SendNotification((int)TipLayerState.TlsTop, Game.GetLanguageByKey("Friend00030"));
+						SendNotification(TipLayerState.TlsTop, Game.GetLanguageByKey("Friend00030"));
 						break;
 					default:
 						break;
@@ -495,7 +495,7 @@ public class FriendProxy: NetProxy
 
 				SendNotification((int)CommandID.CMD_MSG_FRIEND_ACK_DELETE);
 				
-				SendNotification((int)TipLayerState.TlsTop, Game.GetLanguageByKey("Friend00016"));
+				SendNotification(TipLayerState.TlsTop, Game.GetLanguageByKey("Friend00016"));
 			}
 		}
 	}
@@ -746,7 +746,7 @@ public class FriendProxy: NetProxy
 			
 			// Raises the unread count, and the main menu guide notification lets the menu show it.
 			notReadNtyCount++;
-			SendNotification((int)MainGameGuide.MainMenuGuide);
+			SendNotification(MainGameGuide.MainMenuGuide);
 		}
 	}
 	
@@ -782,7 +782,7 @@ public class FriendProxy: NetProxy
 			SendReqEmployObserve(ids);
 			
 			notReadNtyCount++;
-			SendNotification((int)MainGameGuide.MainMenuGuide);
+			SendNotification(MainGameGuide.MainMenuGuide);
 			
 			SendNotification((int)CommandID.CMD_MSG_FRIEND_NTY_NEW);
 		}
@@ -919,28 +919,28 @@ public class FriendProxy: NetProxy
 	{
 		NetManager netMgr = Game.GetNetManager();
 			
-		netMgr.SendProtocolToGS(null, (int)CommandID.CMD_MSG_FRIEND_REQ_DATA, (int)NetTypeDefine.nty_game);
+		netMgr.SendProtocolToGS(null, (int)CommandID.CMD_MSG_FRIEND_REQ_DATA, NetTypeDefine.nty_game);
 	}
 
 	public static void SendReqFriendGetrefs()
 	{
 		NetManager netMgr = Game.GetNetManager();
 			
-		netMgr.SendProtocolToGS(null, (int)CommandID.CMD_MSG_FRIEND_REQ_GETREFS, (int)NetTypeDefine.nty_game);
+		netMgr.SendProtocolToGS(null, (int)CommandID.CMD_MSG_FRIEND_REQ_GETREFS, NetTypeDefine.nty_game);
 	}
 	
 	public static void SendReqFriendPayrefs()
 	{
 		NetManager netMgr = Game.GetNetManager();
 			
-		netMgr.SendProtocolToGS(null, (int)CommandID.CMD_MSG_FRIEND_REQ_PAYREFS, (int)NetTypeDefine.nty_game);
+		netMgr.SendProtocolToGS(null, (int)CommandID.CMD_MSG_FRIEND_REQ_PAYREFS, NetTypeDefine.nty_game);
 	}
 	
 	public static void SendReqFriendLoad()
 	{
 		NetManager netMgr = Game.GetNetManager();
 			
-		netMgr.SendProtocolToGS(null, (int)CommandID.CMD_MSG_FRIEND_REQ_LOAD, (int)NetTypeDefine.nty_game);
+		netMgr.SendProtocolToGS(null, (int)CommandID.CMD_MSG_FRIEND_REQ_LOAD, NetTypeDefine.nty_game);
 	}
 
 	public static void SendReqFriendInvite(uint uid)
@@ -957,7 +957,7 @@ public class FriendProxy: NetProxy
 
 		NetManager netMgr = Game.GetNetManager();
 			
-		netMgr.SendProtocolToGS(stream, (int)CommandID.CMD_MSG_FRIEND_REQ_INVITE, (int)NetTypeDefine.nty_game);	
+		netMgr.SendProtocolToGS(stream, (int)CommandID.CMD_MSG_FRIEND_REQ_INVITE, NetTypeDefine.nty_game);	
 		stream = null;
 		req = null;
 	}
@@ -978,7 +978,7 @@ public class FriendProxy: NetProxy
 
 		NetManager netMgr = Game.GetNetManager();
 			
-		netMgr.SendProtocolToGS(stream, (int)CommandID.CMD_MSG_FRIEND_REQ_REPLY, (int)NetTypeDefine.nty_game);	
+		netMgr.SendProtocolToGS(stream, (int)CommandID.CMD_MSG_FRIEND_REQ_REPLY, NetTypeDefine.nty_game);	
 		stream = null;
 		req = null;
 	}
@@ -995,7 +995,7 @@ public class FriendProxy: NetProxy
 
 		NetManager netMgr = Game.GetNetManager();
 			
-		netMgr.SendProtocolToGS(stream, (int)CommandID.CMD_MSG_FRIEND_REQ_DELETE, (int)NetTypeDefine.nty_game);	
+		netMgr.SendProtocolToGS(stream, (int)CommandID.CMD_MSG_FRIEND_REQ_DELETE, NetTypeDefine.nty_game);	
 		req = null;
 	}
 
@@ -1011,7 +1011,7 @@ public class FriendProxy: NetProxy
 
 		NetManager netMgr = Game.GetNetManager();
 			
-		netMgr.SendProtocolToGS(stream, (int)CommandID.CMD_MSG_FRIEND_REQ_SEARCH, (int)NetTypeDefine.nty_game);	
+		netMgr.SendProtocolToGS(stream, (int)CommandID.CMD_MSG_FRIEND_REQ_SEARCH, NetTypeDefine.nty_game);	
 		stream = null;
 		req = null;
 	}
@@ -1030,7 +1030,7 @@ public class FriendProxy: NetProxy
 
 		NetManager netMgr = Game.GetNetManager();
 			
-		netMgr.SendProtocolToGS(stream, (int)CommandID.CMD_MSG_FRIEND_REQ_RECVS, (int)NetTypeDefine.nty_game);	
+		netMgr.SendProtocolToGS(stream, (int)CommandID.CMD_MSG_FRIEND_REQ_RECVS, NetTypeDefine.nty_game);	
 		stream = null;
 		req = null;
 	}
@@ -1039,7 +1039,7 @@ public class FriendProxy: NetProxy
 	{
 		NetManager netMgr = Game.GetNetManager();
 			
-		netMgr.SendProtocolToGS(null, (int)CommandID.CMD_MSG_EMPLOY_REQ_DATA, (int)NetTypeDefine.nty_game);
+		netMgr.SendProtocolToGS(null, (int)CommandID.CMD_MSG_EMPLOY_REQ_DATA, NetTypeDefine.nty_game);
 	}
 	
 	/// <summary>
@@ -1061,7 +1061,7 @@ public class FriendProxy: NetProxy
 
 		NetManager netMgr = Game.GetNetManager();
 			
-		netMgr.SendProtocolToGS(stream, (int)CommandID.CMD_MSG_EMPLOY_REQ_OBSERVE, (int)NetTypeDefine.nty_game);	
+		netMgr.SendProtocolToGS(stream, (int)CommandID.CMD_MSG_EMPLOY_REQ_OBSERVE, NetTypeDefine.nty_game);	
 		stream = null;
 		req = null;
 	}
@@ -1078,7 +1078,7 @@ public class FriendProxy: NetProxy
 
 		NetManager netMgr = Game.GetNetManager();
 			
-		netMgr.SendProtocolToGS(stream, (int)CommandID.CMD_MSG_EMPLOY_REQ_CHANGE, (int)NetTypeDefine.nty_game);	
+		netMgr.SendProtocolToGS(stream, (int)CommandID.CMD_MSG_EMPLOY_REQ_CHANGE, NetTypeDefine.nty_game);	
 		stream = null;
 		req = null;
 	}
@@ -1112,7 +1112,7 @@ public class FriendProxy: NetProxy
 
 		NetManager netMgr = Game.GetNetManager();
 			
-		netMgr.SendProtocolToGS(stream, (int)CommandID.CMD_MSG_EMPLOY_REQ_FORM, (int)NetTypeDefine.nty_game);	
+		netMgr.SendProtocolToGS(stream, (int)CommandID.CMD_MSG_EMPLOY_REQ_FORM, NetTypeDefine.nty_game);	
 		stream = null;
 		req = null;
 	}

@@ -203,7 +203,7 @@ public class GetStarProxy : NetProxy
     {
         // Sends with no body; the reply arrives as ID 61442 and is handled by
         // RetrunAckGetStarBaseInfo.
-        Game.GetNetManager().SendProtocolToGS(null, (int)NetEvent.C_NGReqGetStarBaseInfo, (int)E_MsgSrc.E_MsgSrc_Native);
+        Game.GetNetManager().SendProtocolToGS(null, NetEvent.C_NGReqGetStarBaseInfo, E_MsgSrc.E_MsgSrc_Native);
     }
     //外部接口
     public bool CanGetGiftGetStar()
@@ -307,7 +307,7 @@ public class GetStarProxy : NetProxy
                         }
                     }
                 }
-                SendNotification((int)NetEvent.S_NGAckGetStarBaseInfo);
+                SendNotification(NetEvent.S_NGAckGetStarBaseInfo);
             }
         }
     }
@@ -328,7 +328,7 @@ public class GetStarProxy : NetProxy
     {
         // Sends with no body; a successful reply stores the sweep result and raises the used
         // count.
-        Game.GetNetManager().SendProtocolToGS(null, (int)NetEvent.C_NGReqGetStarSweet, (int)E_MsgSrc.E_MsgSrc_Native);
+        Game.GetNetManager().SendProtocolToGS(null, NetEvent.C_NGReqGetStarSweet, E_MsgSrc.E_MsgSrc_Native);
     }
 
     private void RetrunAckGetStarSweet(NetEventData data)
@@ -344,7 +344,7 @@ public class GetStarProxy : NetProxy
                 // Counts the sweep just done, so GetSweepGetStarLessTime drops by one without a
                 // fresh base-info request; this needs base info to be loaded already.
                 mGetStarBaseInfo.unRemainSweetCount++;
-                SendNotification((int)NetEvent.S_NGAckGetStarSweet);
+                SendNotification(NetEvent.S_NGAckGetStarSweet);
             }
         }
     }
@@ -356,7 +356,7 @@ public class GetStarProxy : NetProxy
     /// </summary>
     public void SendAckGetStarReset()
     {
-        Game.GetNetManager().SendProtocolToGS(null, (int)NetEvent.C_NGReqGetStarReset, (int)E_MsgSrc.E_MsgSrc_Native);
+        Game.GetNetManager().SendProtocolToGS(null, NetEvent.C_NGReqGetStarReset, E_MsgSrc.E_MsgSrc_Native);
     }
 
     private void RetrunAckGetStarReset(NetEventData data)
@@ -390,7 +390,7 @@ public class GetStarProxy : NetProxy
         NGReqGetStarGift getStarGift = new NGReqGetStarGift();
         getStarGift.unLayer = unLayer;
         MemoryStream sendStream = CommonFunc.GetMSGStream<NGReqGetStarGift>(getStarGift);
-        Game.GetNetManager().SendProtocolToGS(sendStream, (int)NetEvent.C_NGReqGetStarGift, (int)E_MsgSrc.E_MsgSrc_Native);
+        Game.GetNetManager().SendProtocolToGS(sendStream, NetEvent.C_NGReqGetStarGift, E_MsgSrc.E_MsgSrc_Native);
         Debug.Log("Send.ms = " + sendStream);
         sendStream = null;
         getStarGift = null;
@@ -421,7 +421,7 @@ public class GetStarProxy : NetProxy
                 RecyclingProxy recyclingProxy = Facade.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
                 if(recyclingProxy != null&&itemCoinCollect!=null)
                     recyclingProxy.SetFlyGift(itemCoinCollect);
-                SendNotification((int)NetEvent.S_NGAckGetStarGift);
+                SendNotification(NetEvent.S_NGAckGetStarGift);
 
             }
             
@@ -454,7 +454,7 @@ public class GetStarProxy : NetProxy
         }
         );
         MemoryStream memoryStream = CommonFunc.GetMSGStream<NGReqGetStarFight>(getStarFight);
-        Game.GetNetManager().SendProtocolToGS(memoryStream, (int)NetEvent.C_NGReqGetStarFight, (int)E_MsgSrc.E_MsgSrc_Native);
+        Game.GetNetManager().SendProtocolToGS(memoryStream, NetEvent.C_NGReqGetStarFight, E_MsgSrc.E_MsgSrc_Native);
         Debug.Log("Send.ms = " + memoryStream);
         memoryStream = null;
         getStarFight = null;
@@ -470,7 +470,7 @@ public class GetStarProxy : NetProxy
         {
             if (data.head.uMsgErrno == 0)
             {
-                this.SendNotification((int)NetEvent.S_NGAckGetStarFight, data);
+                this.SendNotification(NetEvent.S_NGAckGetStarFight, data);
                 PlayerProxy playerProxy = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
                 // Takes the first six hero IDs of the cached lineup; a lineup shorter than six
                 // throws here, after the notification has already gone out.
@@ -500,7 +500,7 @@ public class GetStarProxy : NetProxy
         getFightLog = new NGReqGetStarFightLog();
         getFightLog.unLayer = unLayer;
         MemoryStream memoryStream = CommonFunc.GetMSGStream<NGReqGetStarFightLog>(getFightLog);
-        Game.GetNetManager().SendProtocolToGS(memoryStream, (int)NetEvent.C_NGReqGetStarFightLog, (int)E_MsgSrc.E_MsgSrc_Native);
+        Game.GetNetManager().SendProtocolToGS(memoryStream, NetEvent.C_NGReqGetStarFightLog, E_MsgSrc.E_MsgSrc_Native);
         Debug.Log("Send.ms = " + memoryStream);
         memoryStream = null;
         getFightLog = null;
@@ -514,7 +514,7 @@ public class GetStarProxy : NetProxy
                 NGAckGetStarFightLog ngAckGetStarFightLog = new NGAckGetStarFightLog();
                 CommonFunc.ReadMSGByStream<NGAckGetStarFightLog>(ngAckGetStarFightLog, data.buf);
                 mGetStarFightLog = ngAckGetStarFightLog;
-                SendNotification((int)NetEvent.S_NGAckGetStarFightLog);
+                SendNotification(NetEvent.S_NGAckGetStarFightLog);
             }
         }
     }
@@ -535,7 +535,7 @@ public class GetStarProxy : NetProxy
 
 
         MemoryStream memoryStream = CommonFunc.GetMSGStream<NGReqGetStarCommitFight>(getStarComment);
-        Game.GetNetManager().SendProtocolToGS(memoryStream, (int)NetEvent.C_NGReqGetStarCommitFight, (int)E_MsgSrc.E_MsgSrc_Native);
+        Game.GetNetManager().SendProtocolToGS(memoryStream, NetEvent.C_NGReqGetStarCommitFight, E_MsgSrc.E_MsgSrc_Native);
         Debug.Log("Send.ms = " + memoryStream);
         memoryStream = null;
         getStarComment = null;
@@ -555,7 +555,7 @@ public class GetStarProxy : NetProxy
             else
             {
                 //提交战斗录像只有记录排名的作用 提交失败直接解发将返回邮箱可领取战斗记录 重新请求战斗记录列表
-                SendNotification((int)NetEvent.S_NGAckGetStarCommitFight);
+                SendNotification(NetEvent.S_NGAckGetStarCommitFight);
             }
         }
     }
@@ -574,7 +574,7 @@ public class GetStarProxy : NetProxy
         getStarBattleReport.uid = uid;
         getStarBattleReport.unType = unType;
         MemoryStream memoryStream = CommonFunc.GetMSGStream<NGReqGetStarBattleReport>(getStarBattleReport);
-        Game.GetNetManager().SendProtocolToGS(memoryStream, (int)NetEvent.C_NGReqGetStarBattleReport, (int)E_MsgSrc.E_MsgSrc_Native);
+        Game.GetNetManager().SendProtocolToGS(memoryStream, NetEvent.C_NGReqGetStarBattleReport, E_MsgSrc.E_MsgSrc_Native);
         Debug.Log("Send.ms = " + memoryStream);
         memoryStream = null;
         getStarBattleReport = null;
@@ -607,7 +607,7 @@ public class GetStarProxy : NetProxy
         getStarRank = new NGReqGetStarRank();
         getStarRank.pageindex = curReqPage;
         MemoryStream memoryStream = CommonFunc.GetMSGStream<NGReqGetStarRank>(getStarRank);
-        Game.GetNetManager().SendProtocolToGS(memoryStream, (int)NetEvent.C_NGReqGetStarRank, (int)E_MsgSrc.E_MsgSrc_Native);
+        Game.GetNetManager().SendProtocolToGS(memoryStream, NetEvent.C_NGReqGetStarRank, E_MsgSrc.E_MsgSrc_Native);
         memoryStream = null;
         getStarRank = null;
     }
@@ -627,7 +627,7 @@ public class GetStarProxy : NetProxy
             ngReqFormsInfo.vecUserId.Add(forms[i]);
         }
         MemoryStream memoryStream = CommonFunc.GetMSGStream<NGReqRoleFormsInfo>(ngReqFormsInfo);
-        Game.GetNetManager().SendProtocolToGS(memoryStream, (int)NetEvent.C_NGReqRoleFormsInfo, (int)E_MsgSrc.E_MsgSrc_Native);
+        Game.GetNetManager().SendProtocolToGS(memoryStream, NetEvent.C_NGReqRoleFormsInfo, E_MsgSrc.E_MsgSrc_Native);
         ngReqFormsInfo = null;
         memoryStream = null;
     }
@@ -712,7 +712,7 @@ public class GetStarProxy : NetProxy
                     // page only after the formation reply arrives; its order follows the
                     // dictionary's values.
                     mTGetStarRankinfoList = new List<GetStarRankInfo>(mTGetStarRankinfoDic.Values);
-                    SendNotification((int)NetEvent.S_NGAckGetStarRank);
+                    SendNotification(NetEvent.S_NGAckGetStarRank);
                 }
             }
         }

@@ -99,13 +99,13 @@ public class GuildBeastPreFight : MonoBehaviour {
 
 	public void OnClickClose()
 	{
-		Game.GetAudioManager().PlayUIAudio((int)AudioConst.kButtonCancel);
+		Game.GetAudioManager().PlayUIAudio(AudioConst.kButtonCancel);
 		gameObject.SetActive(false);
 	}
 
 	public void OnClickEmbattle()
 	{
-		Game.GetAudioManager().PlayUIAudio((int)AudioConst.kPanelPop);
+		Game.GetAudioManager().PlayUIAudio(AudioConst.kPanelPop);
 
 		// The static embattle type is set before the window opens so the formation scene reads the
 		// main formation.

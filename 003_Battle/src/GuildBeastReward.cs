@@ -116,7 +116,7 @@ public class GuildBeastReward : MonoBehaviour {
 
 	void OnclickDropBox(GameObject go)
 	{
-		Game.GetAudioManager().PlayUIAudio((int)AudioConst.kPanelPop);
+		Game.GetAudioManager().PlayUIAudio(AudioConst.kPanelPop);
 
 		// The index is the number after the first three characters of the box name, minus one, so
 		// a trailing 2 gives index 1.
@@ -166,7 +166,7 @@ public class GuildBeastReward : MonoBehaviour {
 
 	public void OnClickClose()
 	{
-		Game.GetAudioManager().PlayUIAudio((int)AudioConst.kButtonCancel);
+		Game.GetAudioManager().PlayUIAudio(AudioConst.kButtonCancel);
 		gameObject.SetActive(false);
 	}
 }

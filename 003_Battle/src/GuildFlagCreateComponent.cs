@@ -60,7 +60,7 @@ public class GuildFlagCreateComponent : MonoBehaviour {
 
     void OnClickSelect(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.kSelectFormationLocation);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.kSelectFormationLocation);
 
         // A name that does not parse sets shapeSelect to 0.
         int.TryParse(obj.name, out shapeSelect);

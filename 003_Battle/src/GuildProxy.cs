@@ -131,7 +131,7 @@ public class GuildProxy : NetProxy
 	 * @return 消息兴趣列表
 	 * @note   派生类具体实现
 	 */
-	List<int> mListMSGInitersts = new List<int> { (int)PROTOCAL.SMSG_LEAGUE_LIST_ACK, (int)PROTOCAL.SMSG_CREATE_LEAGUE_ACK, (int)PROTOCAL.SMSG_PROLEAGUE_LIST_ACK, (int)PROTOCAL.SMSG_FIND_LEAGUE_ACK, (int)PROTOCAL.SMSG_LEAGUE_INFO_ACK, (int)PROTOCAL.SMSG_LOBBYINFO_ACK, (int)PROTOCAL.SMSG_MEMBER_LIST_ACK, (int)PROTOCAL.SMSG_APPLY_LIST_ACK, (int)PROTOCAL.SMSG_LOG_LIST_ACK, (int)PROTOCAL.SMSG_APPLY_ACK, (int)PROTOCAL.SMSG_MEMBER_OP_ACK, (int)PROTOCAL.SMSG_LEADER_OP_ACK, (int)PROTOCAL.SMSG_LEAGUE_DONATE_ACK, (int)PROTOCAL.SMSG_SET_FLAG_ACK, (int)PROTOCAL.SMSG_LEAGUE_CHANGE_NAME_ACK, (int)PROTOCAL.SMSG_LEAGUE_SETBROAD_ACK, (int)PROTOCAL.SMSG_RECV_ACK_ROLES_FORM_INFO, (int)PROTOCAL.SNTY_LEGAUE_ON_STATUS_NTY, (int)PROTOCAL.SNTY_LEGAUE_HAS_REWARD_NTY, (int)PROTOCAL.SMSG_LEAGUE_CLEARMGST_ACK, (int)PROTOCAL.SMSG_LGUE_HASAWARD_ACK };
+	List<int> mListMSGInitersts = new List<int> { PROTOCAL.SMSG_LEAGUE_LIST_ACK, PROTOCAL.SMSG_CREATE_LEAGUE_ACK, PROTOCAL.SMSG_PROLEAGUE_LIST_ACK, PROTOCAL.SMSG_FIND_LEAGUE_ACK, PROTOCAL.SMSG_LEAGUE_INFO_ACK, PROTOCAL.SMSG_LOBBYINFO_ACK, PROTOCAL.SMSG_MEMBER_LIST_ACK, PROTOCAL.SMSG_APPLY_LIST_ACK, PROTOCAL.SMSG_LOG_LIST_ACK, PROTOCAL.SMSG_APPLY_ACK, PROTOCAL.SMSG_MEMBER_OP_ACK, PROTOCAL.SMSG_LEADER_OP_ACK, PROTOCAL.SMSG_LEAGUE_DONATE_ACK, PROTOCAL.SMSG_SET_FLAG_ACK, PROTOCAL.SMSG_LEAGUE_CHANGE_NAME_ACK, PROTOCAL.SMSG_LEAGUE_SETBROAD_ACK, PROTOCAL.SMSG_RECV_ACK_ROLES_FORM_INFO, PROTOCAL.SNTY_LEGAUE_ON_STATUS_NTY, PROTOCAL.SNTY_LEGAUE_HAS_REWARD_NTY, PROTOCAL.SMSG_LEAGUE_CLEARMGST_ACK, PROTOCAL.SMSG_LGUE_HASAWARD_ACK };
 	override public IList<int> ListMSGInterests()
 	{
 		
@@ -142,7 +142,7 @@ public class GuildProxy : NetProxy
 	{
 		PlayerProxy player = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
 		player.ShowMainPrompt[UpdateSytemType.UP_GUILD] = GuildPrompt ();
-		SendNotification ((int)GameCommand.SystemPrompt,UpdateSytemType.UP_GUILD);
+		SendNotification (GameCommand.SystemPrompt,UpdateSytemType.UP_GUILD);
 	}
 
 	public  bool GuildPrompt()
@@ -219,76 +219,76 @@ public class GuildProxy : NetProxy
 		
 		switch(notification.ID)
 		{
-		case (int)PROTOCAL.SMSG_LEAGUE_LIST_ACK:
+		case PROTOCAL.SMSG_LEAGUE_LIST_ACK:
 			HandleGuildList(data);
 			break;
-		case (int)PROTOCAL.SMSG_CREATE_LEAGUE_ACK:
+		case PROTOCAL.SMSG_CREATE_LEAGUE_ACK:
 		{
 			if(data.head.uMsgErrno == 0)
 			{
-				SendNotification((int)PROTOCAL.SMSG_CREATE_LEAGUE_ACK);
+				SendNotification(PROTOCAL.SMSG_CREATE_LEAGUE_ACK);
 			}
 		}
 			break;
-		case (int)PROTOCAL.SMSG_PROLEAGUE_LIST_ACK:
+		case PROTOCAL.SMSG_PROLEAGUE_LIST_ACK:
 			HandleProGuildList(data);
 			break;
-		case (int)PROTOCAL.SMSG_FIND_LEAGUE_ACK:
+		case PROTOCAL.SMSG_FIND_LEAGUE_ACK:
 			HandleFindGuidList(data);
 			break;
-		case (int)PROTOCAL.SMSG_LEAGUE_INFO_ACK:
+		case PROTOCAL.SMSG_LEAGUE_INFO_ACK:
 			HandleMainGuildInfo(data);
 			break;
-		case (int)PROTOCAL.SMSG_LOBBYINFO_ACK:
+		case PROTOCAL.SMSG_LOBBYINFO_ACK:
 			HandleLobbyGuildInfo(data);
 			break;
-		case (int)PROTOCAL.SMSG_MEMBER_LIST_ACK:
+		case PROTOCAL.SMSG_MEMBER_LIST_ACK:
 			HandleGuildMemberList(data);
 			break;
-		case (int)PROTOCAL.SMSG_APPLY_LIST_ACK:
+		case PROTOCAL.SMSG_APPLY_LIST_ACK:
 			HandleGuildApplyList(data);
 			ShowGuildPrompt();
 			break;
-		case (int)PROTOCAL.SMSG_LOG_LIST_ACK:
+		case PROTOCAL.SMSG_LOG_LIST_ACK:
 			HandleGuildLogList(data);
 			break;
-		case (int)PROTOCAL.SMSG_APPLY_ACK:
+		case PROTOCAL.SMSG_APPLY_ACK:
 			HandleUserLeagueApplyList(data);
 			break;
-		case (int)PROTOCAL.SMSG_MEMBER_OP_ACK:
+		case PROTOCAL.SMSG_MEMBER_OP_ACK:
 			HandleGuildMemberOP(data);
 			break;
-		case (int)PROTOCAL.SMSG_LEADER_OP_ACK:
+		case PROTOCAL.SMSG_LEADER_OP_ACK:
 			HandleGuildLeaderOP(data);
 			break;
-		case (int)PROTOCAL.SMSG_LEAGUE_DONATE_ACK:
+		case PROTOCAL.SMSG_LEAGUE_DONATE_ACK:
 			HandleLeagueDonate(data);
 			break;
-		case (int)PROTOCAL.SMSG_SET_FLAG_ACK:
+		case PROTOCAL.SMSG_SET_FLAG_ACK:
 			HandleLeagueFlag(data);
 			break;
-		case (int)PROTOCAL.SMSG_LEAGUE_CHANGE_NAME_ACK:
+		case PROTOCAL.SMSG_LEAGUE_CHANGE_NAME_ACK:
 			HandleLeagueName(data);
 			break;
-		case (int)PROTOCAL.SMSG_LEAGUE_SETBROAD_ACK:
+		case PROTOCAL.SMSG_LEAGUE_SETBROAD_ACK:
 			HandleLeagueBroad(data);
 			break;
-		case (int)PROTOCAL.SMSG_RECV_ACK_ROLES_FORM_INFO:
+		case PROTOCAL.SMSG_RECV_ACK_ROLES_FORM_INFO:
 			HandleAckRolesFormInfo(data);
 			break;
-		case (int)PROTOCAL.SNTY_LEGAUE_ON_STATUS_NTY:
+		case PROTOCAL.SNTY_LEGAUE_ON_STATUS_NTY:
 			HandleMemberStatus(data);
 			break;
-		case (int)PROTOCAL.SNTY_LEGAUE_HAS_REWARD_NTY://军团战结束了
-			SendNotification((int)PROTOCAL.SNTY_LEGAUE_HAS_REWARD_NTY);
+		case PROTOCAL.SNTY_LEGAUE_HAS_REWARD_NTY://军团战结束了
+			SendNotification(PROTOCAL.SNTY_LEGAUE_HAS_REWARD_NTY);
 			SendReqHasAward();
 			break;
-		case (int)PROTOCAL.SMSG_LEAGUE_CLEARMGST_ACK:
+		case PROTOCAL.SMSG_LEAGUE_CLEARMGST_ACK:
 			ChatProxy chatProxy = Facade.RetrieveProxy(ChatProxy.NAME) as ChatProxy;
 			chatProxy.RemovemGSTNotifyChatListAll();
-			SendNotification((int)PROTOCAL.SMSG_LEAGUE_CLEARMGST_ACK);
+			SendNotification(PROTOCAL.SMSG_LEAGUE_CLEARMGST_ACK);
 			break;
-		case (int)PROTOCAL.SMSG_LGUE_HASAWARD_ACK:
+		case PROTOCAL.SMSG_LGUE_HASAWARD_ACK:
 			HandleHasAward(data);
 			break;
 		default:
@@ -320,7 +320,7 @@ public class GuildProxy : NetProxy
 
 			SendReqLobbyGuildInfo();
 			ShowGuildPrompt();
-			Facade.SendNotification ((int)PROTOCAL.SMSG_LOBBYINFOCHATGUID_ACK);
+			Facade.SendNotification (PROTOCAL.SMSG_LOBBYINFOCHATGUID_ACK);
 		}
 	}
 
@@ -342,7 +342,7 @@ public class GuildProxy : NetProxy
 						}
 					}
 				}
-				SendNotification ((int)PROTOCAL.SNTY_LEGAUE_ON_STATUS_NTY);
+				SendNotification (PROTOCAL.SNTY_LEGAUE_ON_STATUS_NTY);
 			}
 		}
 	}
@@ -352,7 +352,7 @@ public class GuildProxy : NetProxy
 		if(data.head.uMsgErrno == 0)
 		{
 			lobbyGuildInfo.serverInfo.leagueFlag.shape = flag.shape;
-			SendNotification((int)PROTOCAL.SMSG_SET_FLAG_ACK);
+			SendNotification(PROTOCAL.SMSG_SET_FLAG_ACK);
 		}
 	}
 
@@ -364,7 +364,7 @@ public class GuildProxy : NetProxy
 			CommonFunc.ReadMSGByStream<NGAckChangeLeagueName>(msg,data.buf);
 			
 			lobbyGuildInfo.serverInfo.name = msg.name;
-			SendNotification((int)PROTOCAL.SMSG_LEAGUE_CHANGE_NAME_ACK);
+			SendNotification(PROTOCAL.SMSG_LEAGUE_CHANGE_NAME_ACK);
 		}
 
 	}
@@ -377,9 +377,9 @@ public class GuildProxy : NetProxy
 			CommonFunc.ReadMSGByStream<NGAcKLeagueSetBroad>(msg,data.buf);
 			
 			lobbyGuildInfo.serverInfo.broad = msg.broad;
-			SendNotification((int)PROTOCAL.SMSG_LEAGUE_SETBROAD_ACK);
+			SendNotification(PROTOCAL.SMSG_LEAGUE_SETBROAD_ACK);
 
-			Facade.SendNotification((int)GameCommand.OPERATIONSUCESS, string.Format(Game.GetLanguageByKey("GuildLog16")) );
+			Facade.SendNotification(GameCommand.OPERATIONSUCESS, string.Format(Game.GetLanguageByKey("GuildLog16")) );
 		}
 	}
 
@@ -409,7 +409,7 @@ public class GuildProxy : NetProxy
 					guildMemberPages.data[i].serverInfo.oposition = msg.oposition;
 				}
 			}
-			SendNotification((int)PROTOCAL.SMSG_LEAGUE_DONATE_ACK);
+			SendNotification(PROTOCAL.SMSG_LEAGUE_DONATE_ACK);
 		}
 	}
 
@@ -433,7 +433,7 @@ public class GuildProxy : NetProxy
 				SendReqHasAward();
 			}
 
-			SendNotification((int)PROTOCAL.SMSG_MEMBER_OP_ACK,msg);
+			SendNotification(PROTOCAL.SMSG_MEMBER_OP_ACK,msg);
 		}
 	}
 
@@ -449,12 +449,12 @@ public class GuildProxy : NetProxy
 			case Operation.Accept:
 				SendReqHasAward();
 				ShowGuildPrompt();
-				Facade.Instance.SendNotification((int)GameCommand.OPERATIONSUCESS, Game.GetLanguageByKey("GuildUI000002"));
+				Facade.Instance.SendNotification(GameCommand.OPERATIONSUCESS, Game.GetLanguageByKey("GuildUI000002"));
 				break;
 			case Operation.Refuse:
 				SendReqHasAward();
 				ShowGuildPrompt();
-				Facade.Instance.SendNotification((int)GameCommand.OPERATIONSUCESS, Game.GetLanguageByKey("GuildUI000001"));
+				Facade.Instance.SendNotification(GameCommand.OPERATIONSUCESS, Game.GetLanguageByKey("GuildUI000001"));
 				break;
 			case Operation.Kick:
 				SendReqHasAward();
@@ -472,7 +472,7 @@ public class GuildProxy : NetProxy
 				SendReqHasAward();
 				break;
 			}
-			SendNotification((int)PROTOCAL.SMSG_LEADER_OP_ACK, msg.operation);
+			SendNotification(PROTOCAL.SMSG_LEADER_OP_ACK, msg.operation);
 		}
 	}
 
@@ -483,7 +483,7 @@ public class GuildProxy : NetProxy
 			NGAckApplyList msg = new NGAckApplyList();
 			CommonFunc.ReadMSGByStream<NGAckApplyList>(msg,data.buf);
 			applyGuildList = msg.applyList;
-			SendNotification((int)PROTOCAL.SMSG_APPLY_ACK);
+			SendNotification(PROTOCAL.SMSG_APPLY_ACK);
 		}
 	}
 
@@ -494,7 +494,7 @@ public class GuildProxy : NetProxy
 			NGAckLeagueApplyList msg = new NGAckLeagueApplyList();
 			CommonFunc.ReadMSGByStream<NGAckLeagueApplyList>(msg,data.buf);
 			guildApplyListInfo = msg;
-			SendNotification((int)PROTOCAL.SMSG_APPLY_LIST_ACK);
+			SendNotification(PROTOCAL.SMSG_APPLY_LIST_ACK);
 		}
 	}
 
@@ -505,7 +505,7 @@ public class GuildProxy : NetProxy
 			NGAckLeagueLogList msg = new NGAckLeagueLogList();
 			CommonFunc.ReadMSGByStream<NGAckLeagueLogList>(msg,data.buf);
 			SortGuildLog(msg);
-			SendNotification((int)PROTOCAL.SMSG_LOG_LIST_ACK);
+			SendNotification(PROTOCAL.SMSG_LOG_LIST_ACK);
 		}
 	}
 
@@ -629,7 +629,7 @@ public class GuildProxy : NetProxy
 				guildMemberPages = info;
 			}
 			
-			SendNotification((int)PROTOCAL.SMSG_MEMBER_LIST_ACK,msg.page);
+			SendNotification(PROTOCAL.SMSG_MEMBER_LIST_ACK,msg.page);
 		}
 	}
 
@@ -640,7 +640,7 @@ public class GuildProxy : NetProxy
 			NGAckLeagueInfo msg = new NGAckLeagueInfo();
 			CommonFunc.ReadMSGByStream<NGAckLeagueInfo>(msg,data.buf);
 			mainGuildInfo = msg;
-			SendNotification((int)PROTOCAL.SMSG_LEAGUE_INFO_ACK);
+			SendNotification(PROTOCAL.SMSG_LEAGUE_INFO_ACK);
 		}
 	}
 
@@ -672,7 +672,7 @@ public class GuildProxy : NetProxy
 			}
 			OPID = Operation.none;
 			ShowGuildPrompt();
-			SendNotification((int)PROTOCAL.SMSG_LOBBYINFO_ACK);
+			SendNotification(PROTOCAL.SMSG_LOBBYINFO_ACK);
 		}
 	}
 
@@ -686,7 +686,7 @@ public class GuildProxy : NetProxy
 			totalPage = msg.totalPage;
 
 
-			SendNotification((int)PROTOCAL.SMSG_LEAGUE_LIST_ACK,msg.page);
+			SendNotification(PROTOCAL.SMSG_LEAGUE_LIST_ACK,msg.page);
 		}
 	}
 
@@ -698,7 +698,7 @@ public class GuildProxy : NetProxy
 			CommonFunc.ReadMSGByStream<NGAckProLeagueList>(msg,data.buf);
 			proGuildList = msg;
 			SendReqUserLeagueApplyList();
-			SendNotification((int)PROTOCAL.SMSG_PROLEAGUE_LIST_ACK);
+			SendNotification(PROTOCAL.SMSG_PROLEAGUE_LIST_ACK);
 		}
 	}
 
@@ -709,7 +709,7 @@ public class GuildProxy : NetProxy
 			NGAckFindLeague msg = new NGAckFindLeague();
 			CommonFunc.ReadMSGByStream<NGAckFindLeague>(msg,data.buf);
 
-			SendNotification((int)PROTOCAL.SMSG_FIND_LEAGUE_ACK,msg);
+			SendNotification(PROTOCAL.SMSG_FIND_LEAGUE_ACK,msg);
 		}
 	}
 
@@ -736,7 +736,7 @@ public class GuildProxy : NetProxy
 					arenaApponent=msg.roles[i];
 				}
 			}
-			SendNotification((int)PROTOCAL.SMSG_ARENA_APPONENT_FORM_INFO_ACK);
+			SendNotification(PROTOCAL.SMSG_ARENA_APPONENT_FORM_INFO_ACK);
 		}
 	}
 
@@ -755,7 +755,7 @@ public class GuildProxy : NetProxy
 		}
 
 		MemoryStream stream = CommonFunc.GetMSGStream<NGReqLeagueList>(guildList);
-		Game.GetNetManager().SendProtocolToGS(stream,(int)PROTOCAL.CMSG_LEAGUE_LIST,(int)Game.UDPNT.DEFAULT);
+		Game.GetNetManager().SendProtocolToGS(stream,PROTOCAL.CMSG_LEAGUE_LIST,(int)Game.UDPNT.DEFAULT);
 
 		stream = null;
 		guildList = null;
@@ -766,7 +766,7 @@ public class GuildProxy : NetProxy
 		NGReqChangeLeagueName msg = new NGReqChangeLeagueName();
 		msg.broad = name;
 		MemoryStream stream = CommonFunc.GetMSGStream<NGReqChangeLeagueName>(msg);
-		Game.GetNetManager().SendProtocolToGS(stream,(int)PROTOCAL.CMSG_LEAGUE_CHANGE_NAME,(int)Game.UDPNT.DEFAULT);
+		Game.GetNetManager().SendProtocolToGS(stream,PROTOCAL.CMSG_LEAGUE_CHANGE_NAME,(int)Game.UDPNT.DEFAULT);
 		stream = null;
 		msg = null;
 	}
@@ -776,7 +776,7 @@ public class GuildProxy : NetProxy
 		NGReqWatchOnlinStatus msg = new NGReqWatchOnlinStatus();
 		msg.state = state;
 		MemoryStream stream = CommonFunc.GetMSGStream<NGReqWatchOnlinStatus>(msg);
-		Game.GetNetManager().SendProtocolToGS(stream,(int)PROTOCAL.CMSG_WATCH_STATUS,(int)Game.UDPNT.DEFAULT);
+		Game.GetNetManager().SendProtocolToGS(stream,PROTOCAL.CMSG_WATCH_STATUS,(int)Game.UDPNT.DEFAULT);
 		stream = null;
 		msg = null;
 	}
@@ -787,7 +787,7 @@ public class GuildProxy : NetProxy
 		NGReqChangeLeagueFlag msg = new NGReqChangeLeagueFlag();
 		msg = flag;
 		MemoryStream stream = CommonFunc.GetMSGStream<NGReqChangeLeagueFlag>(msg);
-		Game.GetNetManager().SendProtocolToGS(stream,(int)PROTOCAL.CMSG_SET_FLAG,(int)Game.UDPNT.DEFAULT);
+		Game.GetNetManager().SendProtocolToGS(stream,PROTOCAL.CMSG_SET_FLAG,(int)Game.UDPNT.DEFAULT);
 		stream = null;
 		msg = null;
 	}
@@ -801,7 +801,7 @@ public class GuildProxy : NetProxy
 		
 		MemoryStream stream = CommonFunc.GetMSGStream<NGReqCreateLeague>(msg);
 		Game.GetNetManager().Buff2HexText(stream.GetBuffer());
-		Game.GetNetManager().SendProtocolToGS(stream,(int)PROTOCAL.CMSG_CREATE_LEAGUE,(int)Game.UDPNT.DEFAULT);
+		Game.GetNetManager().SendProtocolToGS(stream,PROTOCAL.CMSG_CREATE_LEAGUE,(int)Game.UDPNT.DEFAULT);
 		stream = null;
 		msg = null;
 	}
@@ -815,7 +815,7 @@ public class GuildProxy : NetProxy
 		}
 		
 		MemoryStream stream = CommonFunc.GetMSGStream<NGReqProLeagueList>(guildList);
-		Game.GetNetManager().SendProtocolToGS(stream,(int)PROTOCAL.CMSG_PROLEAGUE_LIST,(int)Game.UDPNT.DEFAULT);
+		Game.GetNetManager().SendProtocolToGS(stream,PROTOCAL.CMSG_PROLEAGUE_LIST,(int)Game.UDPNT.DEFAULT);
 		
 		stream = null;
 		guildList = null;
@@ -826,24 +826,24 @@ public class GuildProxy : NetProxy
 		NGReqFindLeague msg = new NGReqFindLeague();
 		msg.name = name;
 		MemoryStream stream = CommonFunc.GetMSGStream<NGReqFindLeague>(msg);
-		Game.GetNetManager().SendProtocolToGS(stream,(int)PROTOCAL.CMSG_FIND_LEAGUE,(int)Game.UDPNT.DEFAULT);
+		Game.GetNetManager().SendProtocolToGS(stream,PROTOCAL.CMSG_FIND_LEAGUE,(int)Game.UDPNT.DEFAULT);
 		stream = null;
 		msg = null;
 	}
 
 	public void SendReqMainGuildInfo()
 	{
-		Game.GetNetManager().SendProtocolToGS(null,(int)PROTOCAL.CMSG_LEAGUE_INFO,(int)Game.UDPNT.DEFAULT);
+		Game.GetNetManager().SendProtocolToGS(null,PROTOCAL.CMSG_LEAGUE_INFO,(int)Game.UDPNT.DEFAULT);
 	}
 
 	public void SendReqHasAward()
 	{
-		Game.GetNetManager().SendProtocolToGS(null,(int)PROTOCAL.CMSG_LEAGUE_HAS_REWARD,(int)Game.UDPNT.DEFAULT);
+		Game.GetNetManager().SendProtocolToGS(null,PROTOCAL.CMSG_LEAGUE_HAS_REWARD,(int)Game.UDPNT.DEFAULT);
 	}
 
 	public void SendReqLobbyGuildInfo()
 	{
-		Game.GetNetManager().SendProtocolToGS(null,(int)PROTOCAL.CMSG_LOBBYINFO,(int)Game.UDPNT.DEFAULT);
+		Game.GetNetManager().SendProtocolToGS(null,PROTOCAL.CMSG_LOBBYINFO,(int)Game.UDPNT.DEFAULT);
 	}
 
 	public void SendReqGuildMemberList(uint page)
@@ -860,14 +860,14 @@ public class GuildProxy : NetProxy
 		}
 
 		MemoryStream stream = CommonFunc.GetMSGStream<NGReqLeagueMemberList>(guildList);
-		Game.GetNetManager().SendProtocolToGS(stream,(int)PROTOCAL.CMSG_LEAGUE_MEMBER_LIST,(int)Game.UDPNT.DEFAULT);
+		Game.GetNetManager().SendProtocolToGS(stream,PROTOCAL.CMSG_LEAGUE_MEMBER_LIST,(int)Game.UDPNT.DEFAULT);
 		stream = null;
 		guildList = null;
 	}
 
 	public void SendReqGuildApplyList()
 	{
-		Game.GetNetManager().SendProtocolToGS(null,(int)PROTOCAL.CMSG_LEAGUE_APPLY_LIST,(int)Game.UDPNT.DEFAULT);
+		Game.GetNetManager().SendProtocolToGS(null,PROTOCAL.CMSG_LEAGUE_APPLY_LIST,(int)Game.UDPNT.DEFAULT);
 	}
 
 	public void SendReqLeagueLogList()
@@ -884,14 +884,14 @@ public class GuildProxy : NetProxy
 		}
 		
 		MemoryStream stream = CommonFunc.GetMSGStream<NGReqLeagueLogList>(guildList);
-		Game.GetNetManager().SendProtocolToGS(stream,(int)PROTOCAL.CMSG_LEAGUE_LOG_LIST,(int)Game.UDPNT.DEFAULT);
+		Game.GetNetManager().SendProtocolToGS(stream,PROTOCAL.CMSG_LEAGUE_LOG_LIST,(int)Game.UDPNT.DEFAULT);
 		stream = null;
 		guildList = null;
 	}
 
 	public void SendReqUserLeagueApplyList()
 	{
-		Game.GetNetManager().SendProtocolToGS(null,(int)PROTOCAL.CMSG_APPLY_LIST,(int)Game.UDPNT.DEFAULT);
+		Game.GetNetManager().SendProtocolToGS(null,PROTOCAL.CMSG_APPLY_LIST,(int)Game.UDPNT.DEFAULT);
 	}
 
 	public void SenReqGuildMemberOP(uint guildID,byte op)
@@ -900,7 +900,7 @@ public class GuildProxy : NetProxy
 		req.leagueID = guildID;
 		req.operation = op;
 		MemoryStream stream = CommonFunc.GetMSGStream<NGReqLeagueMemberOP>(req);
-		Game.GetNetManager().SendProtocolToGS(stream,(int)PROTOCAL.CMSG_LEAGUE_MEMBER_OP,(int)Game.UDPNT.DEFAULT);
+		Game.GetNetManager().SendProtocolToGS(stream,PROTOCAL.CMSG_LEAGUE_MEMBER_OP,(int)Game.UDPNT.DEFAULT);
 
 		stream = null;
 		req = null;
@@ -923,7 +923,7 @@ public class GuildProxy : NetProxy
 		req.autoAgree = autoAgree;
 		req.reason = reason;
 		MemoryStream stream = CommonFunc.GetMSGStream<NGReqLeagueLeaderOP>(req);
-		Game.GetNetManager().SendProtocolToGS(stream,(int)PROTOCAL.CMSG_LEADER_OP,(int)Game.UDPNT.DEFAULT);
+		Game.GetNetManager().SendProtocolToGS(stream,PROTOCAL.CMSG_LEADER_OP,(int)Game.UDPNT.DEFAULT);
 
 		stream = null;
 		req = null;
@@ -934,7 +934,7 @@ public class GuildProxy : NetProxy
 		NGReqLeagueDonate req = new NGReqLeagueDonate();
 		req.type = type;
 		MemoryStream stream = CommonFunc.GetMSGStream<NGReqLeagueDonate>(req);
-		Game.GetNetManager().SendProtocolToGS(stream,(int)PROTOCAL.CMSG_LEAGUE_DONATE,(int)Game.UDPNT.DEFAULT);
+		Game.GetNetManager().SendProtocolToGS(stream,PROTOCAL.CMSG_LEAGUE_DONATE,(int)Game.UDPNT.DEFAULT);
 
 		stream = null;
 		req = null;

@@ -555,7 +555,7 @@ public class HRSceneCampTurntableWndComponent :MonoBehaviour
             //检测是否有足够的捐贡
             if (proxy.mTurnCount > 0)
             {
-                if (!ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_NATION_CONTRIBUTE, (int)50, false))
+                if (!ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_NATION_CONTRIBUTE, 50, false))
                 { return; }
             }
             

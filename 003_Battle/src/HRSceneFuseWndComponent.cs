@@ -1531,7 +1531,7 @@ public class HRSceneFuseWndComponent : MonoBehaviour
             {
                 if (ChooseArtifactList.Count != 0)
                 {
-                    CALNEREN.Patterns.Facade.Instance.SendNotification((int)GameCommand.EQUIP_NOTICE, string.Format(Game.GetLanguageByKey("Artifact00134"), GetNowChooseSign()));
+                    CALNEREN.Patterns.Facade.Instance.SendNotification(GameCommand.EQUIP_NOTICE, string.Format(Game.GetLanguageByKey("Artifact00134"), GetNowChooseSign()));
                 }
             }
         }
@@ -1761,7 +1761,7 @@ public class HRSceneFuseWndComponent : MonoBehaviour
             }
             else
             {
-                CALNEREN.Patterns.Facade.Instance.SendNotification((int)GameCommand.EQUIP_NOTICE, Game.GetLanguageByKey("EquipUI000025"));
+                CALNEREN.Patterns.Facade.Instance.SendNotification(GameCommand.EQUIP_NOTICE, Game.GetLanguageByKey("EquipUI000025"));
             }
         }
         else if (clickBtn.name.Equals("BtnCloseTip"))
@@ -1780,7 +1780,7 @@ public class HRSceneFuseWndComponent : MonoBehaviour
             }
             else
             {
-                CALNEREN.Patterns.Facade.Instance.SendNotification((int)GameCommand.EQUIP_NOTICE, Game.GetLanguageByKey("Des0xF903"));
+                CALNEREN.Patterns.Facade.Instance.SendNotification(GameCommand.EQUIP_NOTICE, Game.GetLanguageByKey("Des0xF903"));
             }
         }
 
@@ -2144,7 +2144,7 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         int needLv = int.Parse(DBStore.instance.getRoleBase(242).Value);
         if (mPlayerProxy.playerBaseInfo.level < needLv)
         {
-            CALNEREN.Patterns.Facade.Instance.SendNotification((int)GameCommand.EQUIP_NOTICE, string.Format(Game.GetLanguageByKey("EquipAdd141002"), needLv));
+            CALNEREN.Patterns.Facade.Instance.SendNotification(GameCommand.EQUIP_NOTICE, string.Format(Game.GetLanguageByKey("EquipAdd141002"), needLv));
         }
         return mPlayerProxy.playerBaseInfo.level >= needLv;
     }

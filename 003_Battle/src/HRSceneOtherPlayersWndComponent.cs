@@ -135,12 +135,12 @@ public class HRSceneOtherPlayersWndComponent : MonoBehaviour
         {
             Game.GetAudioManager().PlayUIAudio(1001);
 
-            Facade.Instance.SendNotification((int)UI_COMMAND.SHOW_FLOAT_TEXT, Game.GetLanguageByKey("[b]此功能暂未开放"));
+            Facade.Instance.SendNotification(UI_COMMAND.SHOW_FLOAT_TEXT, Game.GetLanguageByKey("[b]此功能暂未开放"));
         }
         else if (clickBtn.name.Equals("Btn2"))
         {
             Game.GetAudioManager().PlayUIAudio(1001);
-            Facade.Instance.SendNotification((int)UI_COMMAND.SHOW_FLOAT_TEXT, Game.GetLanguageByKey("GuildBattleTitle00053"));
+            Facade.Instance.SendNotification(UI_COMMAND.SHOW_FLOAT_TEXT, Game.GetLanguageByKey("GuildBattleTitle00053"));
         }
         else if (clickBtn.name.Equals("Btn3"))
         {
@@ -154,7 +154,7 @@ public class HRSceneOtherPlayersWndComponent : MonoBehaviour
         else if (clickBtn.name.Equals("Btn4"))
         {
             Game.GetAudioManager().PlayUIAudio(1001);
-            Facade.Instance.SendNotification((int)UI_COMMAND.SHOW_FLOAT_TEXT, Game.GetLanguageByKey("GuildBattleTitle00053"));
+            Facade.Instance.SendNotification(UI_COMMAND.SHOW_FLOAT_TEXT, Game.GetLanguageByKey("GuildBattleTitle00053"));
         }
     }
 }
