@@ -680,12 +680,12 @@ public class HRSceneCampTurntableWndComponent :MonoBehaviour
     }
     private void SetFBIIcon(GameObject obj,IDCount ran)
     {
-        UILabel num =
+        UILabel countLabel =
            PublicFunction.GetComponentByLocalPath<UILabel>(obj.gameObject, "Num");
         GameObject icon =
           PublicFunction.GetComponentByLocalPath<Transform>(obj.gameObject, "Icon").gameObject;
 
-        num.text = ran.count.ToString();
+        countLabel.text = ran.count.ToString();
 
         // Drawn at 0.8 scale, the same size as the wheel icons, after InitIcon resets it to 1.
         InitIcon(ran.id, icon).transform.localScale = new Vector3(0.8f, 0.8f, 1.0f);

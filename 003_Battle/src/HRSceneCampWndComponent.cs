@@ -170,13 +170,13 @@ public class HRSceneCampWndComponent : MonoBehaviour
         proxy1 = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         info = proxy1.playerBaseInfo;
         list = proxy.CampRolesNumData;
-        Transform obj = this.transform;
+        Transform parent = this.transform;
         // Direct children named "1" to "4" are the faction cards, and "Left" holds the model
         // slots. A card's Background is taken only if its id appears in list, and all four
         // backgrounds are used unconditionally further down, so list must contain ids 1 to 4.
-        for (int i = 0; i < obj.childCount; i++)
+        for (int i = 0; i < parent.childCount; i++)
         {
-            GameObject childobj = obj.GetChild(i).gameObject;
+            GameObject childobj = parent.GetChild(i).gameObject;
             if (childobj.name == "1")
             {
                 Card1 = childobj.GetComponent<UISprite>();
@@ -239,10 +239,10 @@ public class HRSceneCampWndComponent : MonoBehaviour
 
         // mLeft must have been found above; its children Size1 to Size4 are the four slot sprites
         // that ChooseCampRiften pairs with the cards.
-        obj = mLeft.transform;
-        for (int i = 0; i < obj.childCount; i++)
+        parent = mLeft.transform;
+        for (int i = 0; i < parent.childCount; i++)
         {
-            GameObject childobj = obj.GetChild(i).gameObject;
+            GameObject childobj = parent.GetChild(i).gameObject;
             if (childobj.name == "Size1")
             {
                 Card1Model = childobj.GetComponent<UISprite>();

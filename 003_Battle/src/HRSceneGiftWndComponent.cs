@@ -1592,7 +1592,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
     /// <summary>
     /// 设置物品的Icon图标
     /// </summary>
-    private GameObject SetPic(GameObject objs, int id, int ph, int num, IconType icon)
+    private GameObject SetPic(GameObject objs, int id, int ph, int count, IconType icon)
     {
         // Reuses a child named BtnIcon as the icon to refresh when one exists; otherwise it passes
         // null and adopts the object GetIconByKey returns. Renaming the result BtnIcon lets the
@@ -1623,7 +1623,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         Listener.onClick = DealClickUIButton;
         // The reward count is shown on the icon, and the icon is returned so callers can toggle
         // its collider.
-        mIconObj.GetComponent<UIIconManager>().SetIconCount(num);
+        mIconObj.GetComponent<UIIconManager>().SetIconCount(count);
         return mIconObj;
     }
 
