@@ -301,7 +301,7 @@ public class GetStarProxy : NetProxy
                 {
                     for (int i = 0; i < mGetStarBaseInfo.vecMonster.Count; i++)
                     {
-                        if (mGetStarBaseInfo.vecMonster[i].unMosterStatus == 2)
+                        if (mGetStarBaseInfo.vecMonster[i].unMosterStatus == (int)SanGuo.Protocol.Protocol.MonterStatus.MONSTERSTATUSDEFEATED)
                         {
                             mNPCDieList[mGetStarBaseInfo.vecMonster[i].unMosterID] = mGetStarBaseInfo.vecMonster[i].unMosterID;
                         }

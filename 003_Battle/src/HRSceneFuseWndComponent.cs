@@ -968,15 +968,15 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         {
             if (ItemDic()[v.ItemID].ItemColor == type)
             {
-                bool hpok2 = false;
+                bool alreadyPlaced = false;
                 foreach (var p in mMapDataDic.Values)
                 {
                     if (p.equipid == v.ServerEquipInfo.qwEquipId)
                     {
-                        hpok2 = true;
+                        alreadyPlaced = true;
                     }
                 }
-                if (!hpok2)
+                if (!alreadyPlaced)
                 {
                     datalist.Add(v);
                 }
@@ -1002,15 +1002,15 @@ public class HRSceneFuseWndComponent : MonoBehaviour
             {
                 if (v.ServerEquipInfo.dwItemId == uid[i])
                 {
-                    bool hpok2 = false;
+                    bool alreadyPlaced = false;
                     foreach (var p in mMapDataDic.Values)
                     {
                         if (p.equipid == v.ServerEquipInfo.qwEquipId)
                         {
-                            hpok2 = true;
+                            alreadyPlaced = true;
                         }
                     }
-                    if (!hpok2)
+                    if (!alreadyPlaced)
                     {
                         datalist.Add(v);
                     }

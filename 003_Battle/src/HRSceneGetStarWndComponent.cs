@@ -237,7 +237,7 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
             // it true.
             for (int ii = 0; ii < mGetStarProxy.mGetStarBaseInfo.vecMonster.Count; ii++)
             {
-                if (mGetStarProxy.mGetStarBaseInfo.vecMonster[ii].unMosterStatus != 2)
+                if (mGetStarProxy.mGetStarBaseInfo.vecMonster[ii].unMosterStatus != (int)SanGuo.Protocol.Protocol.MonterStatus.MONSTERSTATUSDEFEATED)
                 {
                     bol = false;
                 }
@@ -288,7 +288,7 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
             // snapshot, so the finished floor's NPCs are drawn in their dizzy pose under the tip.
             for(int i=0;i<mGetStarBaseInfo.vecMonster.Count;i++)
             {
-                mGetStarBaseInfo.vecMonster[i].unMosterStatus = 2;
+                mGetStarBaseInfo.vecMonster[i].unMosterStatus = (int)SanGuo.Protocol.Protocol.MonterStatus.MONSTERSTATUSDEFEATED;
             }
             InitGetStarData(true);
         }
@@ -298,7 +298,7 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
             bool bol = true;
             for (int ii = 0; ii < mGetStarProxy.mGetStarBaseInfo.vecMonster.Count; ii++)
             {
-                if (mGetStarProxy.mGetStarBaseInfo.vecMonster[ii].unMosterStatus != 2)
+                if (mGetStarProxy.mGetStarBaseInfo.vecMonster[ii].unMosterStatus != (int)SanGuo.Protocol.Protocol.MonterStatus.MONSTERSTATUSDEFEATED)
                 {
                     bol = false;
                 }
@@ -352,7 +352,7 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
                 Game.GetUIManager().OpenWnd(PlayerBagTipWnd.NAME,true,false,null,EUILayer.MaxLayer);
                 for(int i=0;i<mGetStarBaseInfo.vecMonster.Count;i++)
                 {
-                    mGetStarBaseInfo.vecMonster[i].unMosterStatus = 2;
+                    mGetStarBaseInfo.vecMonster[i].unMosterStatus = (int)SanGuo.Protocol.Protocol.MonterStatus.MONSTERSTATUSDEFEATED;
                 }
                 InitGetStarData(true);
             }
@@ -417,15 +417,15 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
         mTipsLabel.text = string.Format(Game.GetLanguageByKey("TowerTitle00001"), mGetStarProxy.mGetStarNowFloorShow);  //"爬塔:第 {0} 层";
         // Uses the proxy's live statuses, not the snapshot, to decide whether the floor is
         // finished.
-        bool bol1 = true;
+        bool allDefeated = true;
         for (int i = 0; i < mGetStarProxy.mGetStarBaseInfo.vecMonster.Count; i++)
         {
-            if (mGetStarProxy.mGetStarBaseInfo.vecMonster[i].unMosterStatus != 2)
+            if (mGetStarProxy.mGetStarBaseInfo.vecMonster[i].unMosterStatus != (int)SanGuo.Protocol.Protocol.MonterStatus.MONSTERSTATUSDEFEATED)
             {
-                bol1 = false;
+                allDefeated = false;
             }
         }
-        if (mGetStarProxy.mGetStarNowFloorShow >= int.Parse(DBStore.instance.getRoleBase(155).Value) && bol1 == true)
+        if (mGetStarProxy.mGetStarNowFloorShow >= int.Parse(DBStore.instance.getRoleBase(155).Value) && allDefeated == true)
         {
             // Hides the reset button and shows the top label; this method never shows them again.
             PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "Bottom/BtnDown2").gameObject.SetActive(false);
@@ -795,7 +795,7 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
             Sprite.enabled = true;
             BtnNPC.enabled = true;
         }
-        else if (mTCurMonsterList.unMosterStatus == 2)//已挑战
+        else if (mTCurMonsterList.unMosterStatus == (int)SanGuo.Protocol.Protocol.MonterStatus.MONSTERSTATUSDEFEATED)//已挑战
         {
             PublicFunction.GetComponentByLocalPath<UILabel>(obj.gameObject, "Die").gameObject.SetActive(false);
 
@@ -843,7 +843,7 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
             Sprite.enabled = true;
             BtnNPC.enabled = true;
         }
-        else if (mTCurMonsterList.unMosterStatus == 2)//已挑战
+        else if (mTCurMonsterList.unMosterStatus == (int)SanGuo.Protocol.Protocol.MonterStatus.MONSTERSTATUSDEFEATED)//已挑战
         {
             PublicFunction.GetComponentByLocalPath<UILabel>(obj.gameObject, "Die").gameObject.SetActive(false);
 
@@ -878,7 +878,7 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
             TCurMonsterList mTCurMonsterList = mGetStarBaseInfo.vecMonster[int.Parse((userData as GameObject).transform.name) - 1];
 
             //死亡
-            if (mTCurMonsterList.unMosterStatus == 2)
+            if (mTCurMonsterList.unMosterStatus == (int)SanGuo.Protocol.Protocol.MonterStatus.MONSTERSTATUSDEFEATED)
             {
                 Animation tempAni = PublicFunction.GetComponentByLocalPath<Animation>(tempModel.gameObject, "Mesh");
                 if (tempAni != null)
@@ -1305,7 +1305,7 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
             // Reset is offered only when at least one monster on the current floor is defeated.
             for (int i = 0; i < mGetStarProxy.mGetStarBaseInfo.vecMonster.Count; i++)
             {
-                if (mGetStarProxy.mGetStarBaseInfo.vecMonster[i].unMosterStatus == 2)
+                if (mGetStarProxy.mGetStarBaseInfo.vecMonster[i].unMosterStatus == (int)SanGuo.Protocol.Protocol.MonterStatus.MONSTERSTATUSDEFEATED)
                 {
                     Game.GetAudioManager().PlayUIAudio(1001);
                     ErrorCodeWnd.OpenSecondaryConfirmation(Game.GetLanguageByKey("TowerTitle00020"), SendAckGetStarReset);
