@@ -48,14 +48,14 @@ public class GuildSimpleCreateComponent : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        List<EventDelegate> list = new List<EventDelegate>();
+        List<EventDelegate> onChangeDelegates = new List<EventDelegate>();
         // The delegate finds OnChange by its method name as a string, so renaming that method
         // silently stops the length feedback.
-        guildName.onChange = list;
+        guildName.onChange = onChangeDelegates;
         EventDelegate eventDelegate = new EventDelegate();
         eventDelegate.target = this;
         eventDelegate.methodName = "OnChange";
-        list.Add(eventDelegate);
+        onChangeDelegates.Add(eventDelegate);
     }
 
     void OnChange()
@@ -68,8 +68,8 @@ public class GuildSimpleCreateComponent : MonoBehaviour
         // setting get the red warning text, and other names get the normal hint.
         if (guildName.isSelected)
         {
-            int num = guildName.value.Length;
-            if (num > condition)
+            int nameLength = guildName.value.Length;
+            if (nameLength > condition)
             {
                 tips.color = new Color(0.9254902f, 0, 0);
                 tips.text = Game.GetLanguageByKey("RoleInform0010");
