@@ -573,7 +573,7 @@ public class MajorCityClick : MonoBehaviour
 	{
 		SpecialShopNPC.SetActive(false);
 		
-		GameObject clonePrj = (GameObject)GameObject.Instantiate(SpecialShopNPCClone.gameObject);
+		GameObject clonePrj = GameObject.Instantiate(SpecialShopNPCClone.gameObject);
 		clonePrj.transform.parent = SpecialShopNPCClone.transform.parent;
 		clonePrj.transform.localScale = SpecialShopNPCClone.transform.localScale;
 		clonePrj.transform.localPosition = this.SpecialShopNPCClone.transform.localPosition;

@@ -602,24 +602,24 @@ public class MallProxy : NetProxy
     /// <returns></returns>
     public int GetLessCanAckNPCNum(string name)
     {
-        uint num = 0;
+        uint playerCount = 0;
 
         foreach (ClientPersonInfo node in mClientPersonInfoDic.Values)
         {
             if (node.ChooseNPCName == name)
             {
-                num++;
+                playerCount++;
             }
         }
 
         if (PublicFunction.ShowLogSign)
         {
-            Debug.Log(string.Format("{0}附近有{1}人", name, num));
+            Debug.Log(string.Format("{0}附近有{1}人", name, playerCount));
         }
 
         Dictionary<int, NPC> NPCDic = DBStore.instance.NPCDic();
 
-        return NPCDic[(int)GetNPCIdFromName(name)].MaxPlayerNum - (int)num;
+        return NPCDic[(int)GetNPCIdFromName(name)].MaxPlayerNum - (int)playerCount;
     }
     /// <summary>
     /// 根据NPC id获取还有多少个NPC可以叫号，除去会叫号NPC
@@ -628,18 +628,18 @@ public class MallProxy : NetProxy
     /// <returns></returns>
     public int GetLessCanAckNPCNum(uint id)
     {
-        uint num = 0;
+        uint playerCount = 0;
         foreach (ClientPersonInfo node in mClientPersonInfoDic.Values)
         {
             if (node.ChooseNPCName == GetNameFromNPCId(id))
             {
-                num++;
+                playerCount++;
             }
         }
 
         Dictionary<int, NPC> NPCDic = DBStore.instance.NPCDic();
 
-        return NPCDic[(int)id].MaxPlayerNum - (int)num;
+        return NPCDic[(int)id].MaxPlayerNum - (int)playerCount;
     }
 
     /// <summary>
@@ -796,26 +796,26 @@ public class MallProxy : NetProxy
 
                     for (int i = 0; i < nPC.OfflinePlayerNum - (nPC.MaxPlayerNum - GetLessCanAckNPCNum(msg.module)); i++)
                     {
-                        int num = UnityEngine.Random.Range(0, mOfflinePlayerList.Count);
+                        int offlineIndex = UnityEngine.Random.Range(0, mOfflinePlayerList.Count);
 
-                        if (!mClientPersonInfoDic.ContainsKey(mOfflinePlayerList[num].uid))     // False情况下为新人
+                        if (!mClientPersonInfoDic.ContainsKey(mOfflinePlayerList[offlineIndex].uid))     // False情况下为新人
                         {
                             mPersonInfoLastName = nPC.Name;
-                            mPersonInfoList.Add(mOfflinePlayerList[num]);
+                            mPersonInfoList.Add(mOfflinePlayerList[offlineIndex]);
                         }
                         else
                         {
-                            mChangePersonInfoList.Add(mOfflinePlayerList[num]);
+                            mChangePersonInfoList.Add(mOfflinePlayerList[offlineIndex]);
                         }
 
                         ClientPersonInfo client = new ClientPersonInfo();
 
-                        client.id = mOfflinePlayerList[num].uid;
+                        client.id = mOfflinePlayerList[offlineIndex].uid;
                         client.ChooseNPCName = nPC.Name;
 
-                        client.Info = mOfflinePlayerList[num];
+                        client.Info = mOfflinePlayerList[offlineIndex];
 
-                        mClientPersonInfoDic[mOfflinePlayerList[num].uid] = client;
+                        mClientPersonInfoDic[mOfflinePlayerList[offlineIndex].uid] = client;
                     }
                 }
                 else

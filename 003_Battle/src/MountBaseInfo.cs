@@ -333,52 +333,52 @@ public class MountBaseInfo
 
 	public Dictionary<CommonDefine.HeroProperty, int> CalculateMountProperty(int train, int star)
 	{
-		Dictionary<CommonDefine.HeroProperty, int> dictionary = new Dictionary<CommonDefine.HeroProperty, int>();
+		Dictionary<CommonDefine.HeroProperty, int> properties = new Dictionary<CommonDefine.HeroProperty, int>();
 		MountsTrain mountsTrain = DBStore.instance.getMountsTrain(train);
 		MountsStar mountsStar = DBStore.instance.getMountsStar(star);
 		for (int i = 0; i < mountsTrain.Power.Count; i++)
 		{
-			if (dictionary.ContainsKey((CommonDefine.HeroProperty)mountsTrain.Power[i].id))
+			if (properties.ContainsKey((CommonDefine.HeroProperty)mountsTrain.Power[i].id))
 			{
-				bool flag = false;
-				int num = 0;
+				bool rateFound = false;
+				int grownValue = 0;
 				for (int j = 0; j < mountsStar.GrowthRate.Count; j++)
 				{
 					if (mountsStar.GrowthRate[j].id == mountsTrain.Power[i].id)
 					{
-						num = mountsTrain.Power[i].count * mountsStar.GrowthRate[j].count / 100000;
-						dictionary[(CommonDefine.HeroProperty)mountsTrain.Power[i].id] = num;
-						flag = true;
+						grownValue = mountsTrain.Power[i].count * mountsStar.GrowthRate[j].count / 100000;
+						properties[(CommonDefine.HeroProperty)mountsTrain.Power[i].id] = grownValue;
+						rateFound = true;
 					}
 				}
-				if (!flag)
+				if (!rateFound)
 				{
-					dictionary[(CommonDefine.HeroProperty)mountsTrain.Power[i].id] = mountsTrain.Power[i].count;
+					properties[(CommonDefine.HeroProperty)mountsTrain.Power[i].id] = mountsTrain.Power[i].count;
 				}
 				continue;
 			}
-			bool flag2 = false;
-			int num2 = 0;
+			bool newRateFound = false;
+			int newGrownValue = 0;
 			for (int k = 0; k < mountsStar.GrowthRate.Count; k++)
 			{
 				if (mountsStar.GrowthRate[k].id == mountsTrain.Power[i].id)
 				{
-					num2 = mountsTrain.Power[i].count * mountsStar.GrowthRate[k].count / 100000;
-					dictionary.Add((CommonDefine.HeroProperty)mountsTrain.Power[i].id, num2);
-					flag2 = true;
+					newGrownValue = mountsTrain.Power[i].count * mountsStar.GrowthRate[k].count / 100000;
+					properties.Add((CommonDefine.HeroProperty)mountsTrain.Power[i].id, newGrownValue);
+					newRateFound = true;
 				}
 			}
-			if (!flag2)
+			if (!newRateFound)
 			{
-				dictionary.Add((CommonDefine.HeroProperty)mountsTrain.Power[i].id, mountsTrain.Power[i].count);
+				properties.Add((CommonDefine.HeroProperty)mountsTrain.Power[i].id, mountsTrain.Power[i].count);
 			}
 		}
-		return dictionary;
+		return properties;
 	}
 
 	public Dictionary<CommonDefine.HeroProperty, int> CalculateMountEquipProperty(List<MountEquipData> info)
 	{
-		Dictionary<CommonDefine.HeroProperty, int> dictionary = new Dictionary<CommonDefine.HeroProperty, int>();
+		Dictionary<CommonDefine.HeroProperty, int> properties = new Dictionary<CommonDefine.HeroProperty, int>();
 		for (int i = 0; i < info.Count; i++)
 		{
 			if (!info[i].openBl)
@@ -387,69 +387,68 @@ public class MountBaseInfo
 			}
 			for (int j = 0; j < info[i].equip.Prop.Count; j++)
 			{
-				if (dictionary.ContainsKey((CommonDefine.HeroProperty)info[i].equip.Prop[j].id))
+				if (properties.ContainsKey((CommonDefine.HeroProperty)info[i].equip.Prop[j].id))
 				{
-					dictionary[(CommonDefine.HeroProperty)info[i].equip.Prop[j].id] += info[i].equip.Prop[j].count;
+					properties[(CommonDefine.HeroProperty)info[i].equip.Prop[j].id] += info[i].equip.Prop[j].count;
 				}
 				else
 				{
-					dictionary.Add((CommonDefine.HeroProperty)info[i].equip.Prop[j].id, info[i].equip.Prop[j].count);
+					properties.Add((CommonDefine.HeroProperty)info[i].equip.Prop[j].id, info[i].equip.Prop[j].count);
 				}
 			}
 		}
-		return dictionary;
+		return properties;
 	}
 
 	public Dictionary<CommonDefine.HeroProperty, int> CalculateMountAllProperty(Dictionary<CommonDefine.HeroProperty, int> mount, Dictionary<CommonDefine.HeroProperty, int> equip)
 	{
-		Dictionary<CommonDefine.HeroProperty, int> dictionary = new Dictionary<CommonDefine.HeroProperty, int>();
-		Type typeFromHandle = typeof(CommonDefine.HeroProperty);
-		Array values = Enum.GetValues(typeFromHandle);
+		Dictionary<CommonDefine.HeroProperty, int> properties = new Dictionary<CommonDefine.HeroProperty, int>();
+		Array values = Enum.GetValues(typeof(CommonDefine.HeroProperty));
 		for (int i = 0; i < values.Length; i++)
 		{
-			if (!dictionary.ContainsKey((CommonDefine.HeroProperty)values.GetValue(i)))
+			if (!properties.ContainsKey((CommonDefine.HeroProperty)values.GetValue(i)))
 			{
-				dictionary.Add((CommonDefine.HeroProperty)values.GetValue(i), 0);
+				properties.Add((CommonDefine.HeroProperty)values.GetValue(i), 0);
 			}
 			if (mount != null && mount.ContainsKey((CommonDefine.HeroProperty)values.GetValue(i)))
 			{
-				dictionary[(CommonDefine.HeroProperty)values.GetValue(i)] += mount[(CommonDefine.HeroProperty)values.GetValue(i)];
+				properties[(CommonDefine.HeroProperty)values.GetValue(i)] += mount[(CommonDefine.HeroProperty)values.GetValue(i)];
 			}
 			if (equip != null && equip.ContainsKey((CommonDefine.HeroProperty)values.GetValue(i)))
 			{
-				dictionary[(CommonDefine.HeroProperty)values.GetValue(i)] += equip[(CommonDefine.HeroProperty)values.GetValue(i)];
+				properties[(CommonDefine.HeroProperty)values.GetValue(i)] += equip[(CommonDefine.HeroProperty)values.GetValue(i)];
 			}
 		}
-		if (!dictionary.ContainsKey(CommonDefine.HeroProperty.Fight))
+		if (!properties.ContainsKey(CommonDefine.HeroProperty.Fight))
 		{
-			dictionary.Add(CommonDefine.HeroProperty.Fight, CommonDefine.ComputeFight(dictionary));
+			properties.Add(CommonDefine.HeroProperty.Fight, CommonDefine.ComputeFight(properties));
 		}
 		else
 		{
-			dictionary[CommonDefine.HeroProperty.Fight] += CommonDefine.ComputeFight(dictionary);
+			properties[CommonDefine.HeroProperty.Fight] += CommonDefine.ComputeFight(properties);
 		}
-		return dictionary;
+		return properties;
 	}
 
 	public bool IfMountEquipUpgrade(int tid, int heroTid)
 	{
 		bool result = false;
-		bool flag = false;
-		bool flag2 = false;
+		bool canCombine = false;
+		bool belowMaxLevel = false;
 		PlayerBagProxy playerBagProxy = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
 		Item item = DBStore.instance.getItem(tid);
 		foreach (KeyValuePair<uint, PlayerBagProxy.PackItem> packItem in playerBagProxy.packItems)
 		{
 			if ((int)packItem.Key == tid && (long)(packItem.Value.serverInfo.count + 1u) >= item.CombineCount)
 			{
-				flag = true;
+				canCombine = true;
 			}
 		}
 		if (DBStore.instance.getMountsEquip(tid).Level < DBStore.instance.getMounts(heroTid).MaxLevel)
 		{
-			flag2 = true;
+			belowMaxLevel = true;
 		}
-		if (flag && flag2)
+		if (canCombine && belowMaxLevel)
 		{
 			result = true;
 		}

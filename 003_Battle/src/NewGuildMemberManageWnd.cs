@@ -343,25 +343,25 @@ public class NewGuildMemberManageWnd : MonoBehaviour
 	
 	private void MSGMemberPanel(GameObject go)
 	{
-		int num = 0;
-		int.TryParse(go.transform.parent.name,out num);
+		int memberIndex = 0;
+		int.TryParse(go.transform.parent.name,out memberIndex);
 		
 		guildMember.gameObject.SetActive(false);
 		PlayerProxy pp = (PlayerProxy)PMVC.Facade.Instance.RetrieveProxy (PlayerProxy.NAME);
-		if (!memberList[num].colonel && pp.playerBaseInfo.userID != memberList[num].serverInfo.uid)
+		if (!memberList[memberIndex].colonel && pp.playerBaseInfo.userID != memberList[memberIndex].serverInfo.uid)
 		{
 			Game.GetAudioManager().PlayUIAudio(1001, 0f);
-			guildMember.SetGuildMemberData(memberList[num],memberList[num].serverInfo.name,memberList[num].serverInfo.uid,mdata);
+			guildMember.SetGuildMemberData(memberList[memberIndex],memberList[memberIndex].serverInfo.name,memberList[memberIndex].serverInfo.uid,mdata);
 		}
 	}
 	
 	private void MSGMember(GameObject go)
 	{
-		int num = 0;
-		int.TryParse(go.transform.parent.name,out num);
+		int memberIndex = 0;
+		int.TryParse(go.transform.parent.name,out memberIndex);
 		Game.GetUIManager().OpenWnd(PlayerRPGWnd.NAME,true,false,null,EUILayer.MaxLayer);
 		ChatProxy ch = (ChatProxy)PMVC.Facade.Instance.RetrieveProxy (ChatProxy.NAME);
-		ch.SendReqChatInfo(memberList[num].serverInfo.uid);
+		ch.SendReqChatInfo(memberList[memberIndex].serverInfo.uid);
 	}
 	
 	private void MSGNeglect(GameObject go)
@@ -373,10 +373,10 @@ public class NewGuildMemberManageWnd : MonoBehaviour
 			PMVC.Facade.Instance.SendNotification(1114117,Game.GetLanguageByKey("PermissionTag007"));
 			return;
 		}
-		int num = 0;
-		int.TryParse(go.transform.parent.parent.name,out num);
+		int memberIndex = 0;
+		int.TryParse(go.transform.parent.parent.name,out memberIndex);
 		GuildProxy guildProxy = (GuildProxy)PMVC.Facade.Instance.RetrieveProxy (GuildProxy.NAME);
-		guildProxy.SenReqGuildLeaderOP(newMembersList[num].uid,GuildProxy.Operation.Refuse ,null,0,0,GuildProxy.LegionOperation.repeal);
+		guildProxy.SenReqGuildLeaderOP(newMembersList[memberIndex].uid,GuildProxy.Operation.Refuse ,null,0,0,GuildProxy.LegionOperation.repeal);
 		CloseMemberPanel(null);
 	}
 	
@@ -389,10 +389,10 @@ public class NewGuildMemberManageWnd : MonoBehaviour
 			PMVC.Facade.Instance.SendNotification(1114117,Game.GetLanguageByKey("PermissionTag007"));
 			return;
 		}
-		int num = 0;
-		int.TryParse(go.transform.parent.parent.name,out num);
+		int memberIndex = 0;
+		int.TryParse(go.transform.parent.parent.name,out memberIndex);
 		GuildProxy guildProxy = (GuildProxy)PMVC.Facade.Instance.RetrieveProxy (GuildProxy.NAME);
-		guildProxy.SenReqGuildLeaderOP(newMembersList[num].uid,GuildProxy.Operation.Accept ,null,0,0,GuildProxy.LegionOperation.repeal);
+		guildProxy.SenReqGuildLeaderOP(newMembersList[memberIndex].uid,GuildProxy.Operation.Accept ,null,0,0,GuildProxy.LegionOperation.repeal);
 		CloseMemberPanel(null);
 	}
 	
@@ -407,17 +407,17 @@ public class NewGuildMemberManageWnd : MonoBehaviour
 		mainwndComp.mainWnd.SetActive(true);
 	}
 	
-	private int NumberLength(int a)
+	private int NumberLength(int number)
 	{
-		int num = 0;
-		int shang = a/10;
+		int length = 0;
+		int shang = number/10;
 		
-		num++;
+		length++;
 		if(shang!=0)
 		{
-			num += NumberLength(shang);
+			length += NumberLength(shang);
 		}
-		return num;
+		return length;
 	}
 	
 	//关闭子界面

@@ -1715,7 +1715,7 @@ public class PVEProxy : NetProxy
             }
             else
             {
-                chapterScene.curStar = (int)0;
+                chapterScene.curStar = 0;
             }
 
         }

@@ -223,31 +223,31 @@ public class PackageWndComponent : MonoBehaviour {
         }
     }
 
-    GameObject SetPic(GameObject objs, int id, int ph, IconType icon)
+    GameObject SetPic(GameObject parent, int id, int ph, IconType icon)
     {
         bool hasIconFolder = false;
-        GameObject obj=null;
-        Transform trans = objs.transform;
+        GameObject iconObject=null;
+        Transform trans = parent.transform;
         for (int i = 0; i < trans.childCount; i++)
         {
             GameObject go = trans.GetChild(i).gameObject;
             if (go.name == "BtnIcon")
             {
-                obj = Game.GetResourceManager().GetIconByKey(go, id, icon, ph, IconSize.Fine);
+                iconObject = Game.GetResourceManager().GetIconByKey(go, id, icon, ph, IconSize.Fine);
                 hasIconFolder = true;
             }
         }
         if (!hasIconFolder)
         {
-            obj= Game.GetResourceManager().GetIconByKey(obj, id, icon, ph, IconSize.Fine);
+            iconObject= Game.GetResourceManager().GetIconByKey(iconObject, id, icon, ph, IconSize.Fine);
         }
-        obj.transform.parent = objs.transform;
-        obj.transform.localPosition = Vector3.zero;
-        obj.transform.localEulerAngles = Vector3.zero;
-        obj.transform.localScale = Vector3.one;
-        obj.name = "BtnIcon";
-        obj.GetComponent<BoxCollider>().enabled = false;
-        return obj;
+        iconObject.transform.parent = parent.transform;
+        iconObject.transform.localPosition = Vector3.zero;
+        iconObject.transform.localEulerAngles = Vector3.zero;
+        iconObject.transform.localScale = Vector3.one;
+        iconObject.name = "BtnIcon";
+        iconObject.GetComponent<BoxCollider>().enabled = false;
+        return iconObject;
     }
 
     //神兵 出售
@@ -554,7 +554,7 @@ public class PackageWndComponent : MonoBehaviour {
         {
             if (!EachPageBool[i])//克隆出一个新的GameObject
             {
-                GameObject go = (GameObject)GameObject.Instantiate(mItem);
+                GameObject go = GameObject.Instantiate(mItem);
                 go.transform.parent = mItem.transform.parent;
                 go.transform.localPosition = new Vector3(mItem.transform.localPosition.x + (i + 1) * EachTypeSpacing, mItem.transform.localPosition.y, mItem.transform.localPosition.z);
                 go.transform.localScale = mItem.transform.localScale;
@@ -622,28 +622,28 @@ public class PackageWndComponent : MonoBehaviour {
     public static GameObject ShowArtifactIconInfo(ArtifactProxy.EquipBase item, GameObject parent, int depth, bool showCount = true)
     {
         bool hasIconFolder = false;
-        GameObject obj = null;
+        GameObject iconObject = null;
         Transform trans = parent.transform;
         for (int i = 0; i < trans.childCount; i++)
         {
             GameObject go = trans.GetChild(i).gameObject;
             if (go.name == "BtnIcon")
             {
-                obj = Game.GetResourceManager().GetIconByKey(go, item.ItemID, IconType.ItemIcon, depth, IconSize.Fine);
+                iconObject = Game.GetResourceManager().GetIconByKey(go, item.ItemID, IconType.ItemIcon, depth, IconSize.Fine);
                 hasIconFolder = true;
             }
         }
         if (!hasIconFolder)
         {
-            obj = Game.GetResourceManager().GetIconByKey(obj, item.ItemID, IconType.ItemIcon, depth, IconSize.Fine);
+            iconObject = Game.GetResourceManager().GetIconByKey(iconObject, item.ItemID, IconType.ItemIcon, depth, IconSize.Fine);
         }
-        obj.transform.parent = parent.transform;
-        obj.transform.localPosition = Vector3.zero;
-        obj.transform.localScale = Vector3.one;
-        obj.name = "BtnIcon";
-        obj.GetComponent<UIIconManager>().SetStar((int)item.ServerEquipInfo.dwStar, true);
-        obj.GetComponent<UIIconManager>().tid = (int)item.ServerEquipInfo.qwEquipId;
-        return obj;
+        iconObject.transform.parent = parent.transform;
+        iconObject.transform.localPosition = Vector3.zero;
+        iconObject.transform.localScale = Vector3.one;
+        iconObject.name = "BtnIcon";
+        iconObject.GetComponent<UIIconManager>().SetStar((int)item.ServerEquipInfo.dwStar, true);
+        iconObject.GetComponent<UIIconManager>().tid = (int)item.ServerEquipInfo.qwEquipId;
+        return iconObject;
     }
 
     void ClickBtnTreasure()
@@ -904,7 +904,7 @@ public class PackageWndComponent : MonoBehaviour {
         {
             if (!EachPageBool[i])//克隆出一个新的GameObject
             {
-                GameObject go = (GameObject)GameObject.Instantiate(mItem);
+                GameObject go = GameObject.Instantiate(mItem);
                 go.transform.parent = mItem.transform.parent;
                 go.transform.localPosition = new Vector3(mItem.transform.localPosition.x + (i + 1) * EachTypeSpacing, mItem.transform.localPosition.y, mItem.transform.localPosition.z);
                 go.transform.localScale = mItem.transform.localScale;
@@ -973,27 +973,27 @@ public class PackageWndComponent : MonoBehaviour {
     public static GameObject ShowTreasureIconInfo(TreasureProxy.TreasureData item, GameObject parent, int depth, bool showCount = true)
     {
         bool hasIconFolder = false;
-        GameObject obj = null;
+        GameObject iconObject = null;
         Transform trans = parent.transform;
         for (int i = 0; i < trans.childCount; i++)
         {
             GameObject go = trans.GetChild(i).gameObject;
             if (go.name == "BtnIcon")
             {
-                obj = Game.GetResourceManager().GetIconByKey(go, item.GetTreasureItemID, IconType.ItemIcon, depth, IconSize.Fine);
+                iconObject = Game.GetResourceManager().GetIconByKey(go, item.GetTreasureItemID, IconType.ItemIcon, depth, IconSize.Fine);
                 hasIconFolder = true;
             }
         }
         if (!hasIconFolder)
         {
-            obj = Game.GetResourceManager().GetIconByKey(obj, item.GetTreasureItemID, IconType.ItemIcon, depth, IconSize.Fine);
+            iconObject = Game.GetResourceManager().GetIconByKey(iconObject, item.GetTreasureItemID, IconType.ItemIcon, depth, IconSize.Fine);
         }
-        obj.transform.parent = parent.transform;
-        obj.transform.localPosition = Vector3.zero;
-        obj.transform.localScale = Vector3.one;
-        obj.name = "BtnIcon";
-        obj.GetComponent<UIIconManager>().tid = (int)item.GetTreasureUID;
-        return obj;
+        iconObject.transform.parent = parent.transform;
+        iconObject.transform.localPosition = Vector3.zero;
+        iconObject.transform.localScale = Vector3.one;
+        iconObject.name = "BtnIcon";
+        iconObject.GetComponent<UIIconManager>().tid = (int)item.GetTreasureUID;
+        return iconObject;
     }
 
 
@@ -1569,71 +1569,71 @@ public class PackageWndComponent : MonoBehaviour {
         {
 
             bool hasIconFolder = false;
-            GameObject obj = null;
+            GameObject iconObject = null;
             Transform trans = parent.transform;
             for (int i = 0; i < trans.childCount; i++)
             {
                 GameObject go = trans.GetChild(i).gameObject;
                 if (go.name == "BtnIcon")
                 {
-                    obj = Game.GetResourceManager().GetIconByKey(go, (int)item.serverInfo.tid, IconType.GemIcon, depth, IconSize.Fine);
+                    iconObject = Game.GetResourceManager().GetIconByKey(go, (int)item.serverInfo.tid, IconType.GemIcon, depth, IconSize.Fine);
                     hasIconFolder = true;
                 }
             }
             if (!hasIconFolder)
             {
-                obj = Game.GetResourceManager().GetIconByKey(obj, (int)item.serverInfo.tid, IconType.GemIcon, depth, IconSize.Fine);
+                iconObject = Game.GetResourceManager().GetIconByKey(iconObject, (int)item.serverInfo.tid, IconType.GemIcon, depth, IconSize.Fine);
             }
-            obj.transform.parent = parent.transform;
-            obj.transform.localPosition = new Vector3(0f, 0f, 0f);
-            obj.transform.localScale = Vector3.one;
-            obj.name = "BtnIcon";
-            obj.GetComponent<UIIconManager>().SetIconCount((int)item.serverInfo.count);
+            iconObject.transform.parent = parent.transform;
+            iconObject.transform.localPosition = new Vector3(0f, 0f, 0f);
+            iconObject.transform.localScale = Vector3.one;
+            iconObject.name = "BtnIcon";
+            iconObject.GetComponent<UIIconManager>().SetIconCount((int)item.serverInfo.count);
             if (showCount)
             {
-                obj.GetComponent<UIIconManager>().quantity.gameObject.SetActive(true);
+                iconObject.GetComponent<UIIconManager>().quantity.gameObject.SetActive(true);
             }
             else
             {
-                obj.GetComponent<UIIconManager>().quantity.gameObject.SetActive(false);
+                iconObject.GetComponent<UIIconManager>().quantity.gameObject.SetActive(false);
             }
-            obj.GetComponent<UIIconManager>().tid = (int)item.serverInfo.tid;
-            return obj;
+            iconObject.GetComponent<UIIconManager>().tid = (int)item.serverInfo.tid;
+            return iconObject;
 
         }
         else
         {
             bool hasIconFolder = false;
-            GameObject obj = null;
+            GameObject iconObject = null;
             Transform trans = parent.transform;
             for (int i = 0; i < trans.childCount; i++)
             {
                 GameObject go = trans.GetChild(i).gameObject;
                 if (go.name == "BtnIcon")
                 {
-                    obj = Game.GetResourceManager().GetIconByKey(go, (int)item.serverInfo.tid, IconType.ItemIcon, depth, IconSize.Fine);
+                    iconObject = Game.GetResourceManager().GetIconByKey(go, (int)item.serverInfo.tid, IconType.ItemIcon, depth, IconSize.Fine);
                     hasIconFolder = true;
                 }
             }
             if (!hasIconFolder)
             {
-                obj = Game.GetResourceManager().GetIconByKey(obj, (int)item.serverInfo.tid, IconType.ItemIcon, depth, IconSize.Fine);
+                iconObject = Game.GetResourceManager().GetIconByKey(iconObject, (int)item.serverInfo.tid, IconType.ItemIcon, depth, IconSize.Fine);
             }
-            obj.transform.parent = parent.transform;
-            obj.transform.localPosition = new Vector3(0f, 0f, 0f);
-            obj.transform.localScale = Vector3.one;
-            obj.name = "BtnIcon";
-            obj.GetComponent<UIIconManager>().SetIconCount((int)item.serverInfo.count);
+            iconObject.transform.parent = parent.transform;
+            iconObject.transform.localPosition = new Vector3(0f, 0f, 0f);
+            iconObject.transform.localScale = Vector3.one;
+            iconObject.name = "BtnIcon";
+            iconObject.GetComponent<UIIconManager>().SetIconCount((int)item.serverInfo.count);
             if (showCount)
             {
-                obj.GetComponent<UIIconManager>().quantity.gameObject.SetActive(true);
+                iconObject.GetComponent<UIIconManager>().quantity.gameObject.SetActive(true);
             }
             else
             {
-                obj.GetComponent<UIIconManager>().quantity.gameObject.SetActive(false);
+                iconObject.GetComponent<UIIconManager>().quantity.gameObject.SetActive(false);
             }
-            obj.GetComponent<UIIconManager>().tid = (int)item.serverInfo.tid;
-            return obj;
+            iconObject.GetComponent<UIIconManager>().tid = (int)item.serverInfo.tid;
+            return iconObject;
         }
     }
     void ShowEquipItems()
@@ -1703,37 +1703,37 @@ public class PackageWndComponent : MonoBehaviour {
     public static GameObject ShowHeroIconInfo(PlayerBagProxy.HeroPackItem item, GameObject parent, int depth, bool showCount = true)
     {
         bool hasIconFolder = false;
-        GameObject obj = null;
+        GameObject iconObject = null;
         Transform trans = parent.transform;
         for (int i = 0; i < trans.childCount; i++)
         {
             GameObject go = trans.GetChild(i).gameObject;
             if (go.name == "BtnIcon")
             {
-                obj = Game.GetResourceManager().GetIconByKey(go, (int)item.serverInfo.tid, IconType.HeroDebrisIcon, depth, IconSize.Fine);
+                iconObject = Game.GetResourceManager().GetIconByKey(go, (int)item.serverInfo.tid, IconType.HeroDebrisIcon, depth, IconSize.Fine);
                 hasIconFolder = true;
             }
         }
         if (!hasIconFolder)
         {
-            obj = Game.GetResourceManager().GetIconByKey(obj, (int)item.serverInfo.tid, IconType.HeroDebrisIcon, depth, IconSize.Fine);
+            iconObject = Game.GetResourceManager().GetIconByKey(iconObject, (int)item.serverInfo.tid, IconType.HeroDebrisIcon, depth, IconSize.Fine);
         }
-        obj.transform.parent = parent.transform;
-        obj.transform.localPosition = Vector3.zero;
-        obj.transform.localScale = Vector3.one;
-        obj.name = "BtnIcon";
-        obj.GetComponent<UIIconManager>().SetIconCount((int)item.serverInfo.count);
+        iconObject.transform.parent = parent.transform;
+        iconObject.transform.localPosition = Vector3.zero;
+        iconObject.transform.localScale = Vector3.one;
+        iconObject.name = "BtnIcon";
+        iconObject.GetComponent<UIIconManager>().SetIconCount((int)item.serverInfo.count);
         if (showCount)
         {
-            obj.GetComponent<UIIconManager>().quantity.gameObject.SetActive(true);
+            iconObject.GetComponent<UIIconManager>().quantity.gameObject.SetActive(true);
         }
         else
         {
-            obj.GetComponent<UIIconManager>().quantity.gameObject.SetActive(false);
+            iconObject.GetComponent<UIIconManager>().quantity.gameObject.SetActive(false);
         }
-        obj.GetComponent<UIIconManager>().tid = (int)item.serverInfo.tid;
+        iconObject.GetComponent<UIIconManager>().tid = (int)item.serverInfo.tid;
 
-        return obj;
+        return iconObject;
     }
     void ShowHeroItems()
     {
@@ -1794,10 +1794,10 @@ public class PackageWndComponent : MonoBehaviour {
             deal.count = collects[i].count;
             prox.mRecyclingGoodsList.Add(deal);
 
-            IdCount temp = new IdCount();
-            temp.id = collects[i].tid;
-            temp.count = (uint)collects[i].count;
-            tempItemList.Add(temp);
+            IdCount idCount = new IdCount();
+            idCount.id = collects[i].tid;
+            idCount.count = (uint)collects[i].count;
+            tempItemList.Add(idCount);
         }
 
         if (PlayerBagProxy.BagBoxBol)
@@ -1879,7 +1879,7 @@ public class PackageWndComponent : MonoBehaviour {
         {
             if (!EachPageBool[i])//克隆出一个新的GameObject
             {
-                GameObject go = (GameObject)GameObject.Instantiate(mItem);
+                GameObject go = GameObject.Instantiate(mItem);
                 go.transform.parent = mItem.transform.parent;
                 go.transform.localPosition = new Vector3(mItem.transform.localPosition.x + (i + 1) * EachTypeSpacing, mItem.transform.localPosition.y, mItem.transform.localPosition.z);
                 go.transform.localScale = mItem.transform.localScale;
@@ -1948,7 +1948,7 @@ public class PackageWndComponent : MonoBehaviour {
         {
             if (!EachPageBool[i])//克隆出一个新的GameObject
             {
-                GameObject go = (GameObject)GameObject.Instantiate(mItem);
+                GameObject go = GameObject.Instantiate(mItem);
                 go.transform.parent = mItem.transform.parent;
                 go.transform.localPosition = new Vector3(mItem.transform.localPosition.x + (i + 1) * EachTypeSpacing, mItem.transform.localPosition.y, mItem.transform.localPosition.z);
                 go.transform.localScale = mItem.transform.localScale;

@@ -866,8 +866,8 @@ public class PeakednessArenaProxy : NetProxy
             // are (0,4), (1,5), (2,6) and (3,7); if all four are decided, matches 5 and 6 pair
             // winners 1-2 and 3-4; only a GROUPF1 group with both decided gets match 7.
             Dictionary<GruopEmbattleType, GruopEmbattleData> dic = new Dictionary<GruopEmbattleType, GruopEmbattleData>();
-            // A copy, so reassigning list below never touches the message's member list.
-            List<uint> list = new List<uint>(group.members);
+            // A copy, so reassigning roundMembers below never touches the message's member list.
+            List<uint> roundMembers = new List<uint>(group.members);
             List<uint> groupList = new List<uint>();
             if (group.members.Count > 0)
             {
@@ -878,49 +878,49 @@ public class PeakednessArenaProxy : NetProxy
                 int j = 0;
                 // For an odd count N, the last member is not paired, because the loop runs N/2
                 // times.
-                for (i = 0; i < list.Count/2  ; i++)
+                for (i = 0; i < roundMembers.Count/2  ; i++)
                 {
                     j++;
-                    uint atkID = list[i];
-                    int index = i + list.Count/2;
+                    uint atkID = roundMembers[i];
+                    int index = i + roundMembers.Count/2;
                     uint difID = 0;
-                    if (index < list.Count)
+                    if (index < roundMembers.Count)
                     {
-                        difID = list[index];
+                        difID = roundMembers[index];
                     }
                     // Each match result adds its winner id, or 1 for an undecided match, to the
                     // next round's list.
                     groupList.Add((uint)SelectEmbattleEmbattle(group,atkID,difID,j,dic));
                 }
                 // Cloned so clearing groupList for the next round keeps this round's winners.
-                list = PublicFunction.Clone<List<uint>>(groupList);
+                roundMembers = PublicFunction.Clone<List<uint>>(groupList);
                 groupList.Clear();
                 // Round two needs no undecided match (no 1 in the list), at least half the member
                 // count of winners, and more than one winner to pair.
-                if (!list.Contains((uint)1) && list.Count >= group.members.Count / 2 && list.Count != 1)
+                if (!roundMembers.Contains((uint)1) && roundMembers.Count >= group.members.Count / 2 && roundMembers.Count != 1)
                 {
-                    for (i = 0; i < list.Count; i += 2)
+                    for (i = 0; i < roundMembers.Count; i += 2)
                     {
                         j++;
-                        uint atkID = list[i];
-                        uint difID = i + 1 < list.Count ? list[i + 1] : 0;
+                        uint atkID = roundMembers[i];
+                        uint difID = i + 1 < roundMembers.Count ? roundMembers[i + 1] : 0;
                         groupList.Add((uint)SelectEmbattleEmbattle(group, atkID, difID, j, dic));
                     }
                     // Set only after the round is built, so GamRouds shows how far the bracket
                     // got.
                     gameRounds = PeakednessArenaProxy.PeakednessLobby.GameType.two;
                 }
-                list = PublicFunction.Clone<List<uint>>(groupList);
+                roundMembers = PublicFunction.Clone<List<uint>>(groupList);
                 groupList.Clear();
                 // The third round needs at least a quarter of the members as winners and is only
                 // built for GROUPF1.
-                if (group.groupid == (uint)GroupType.GROUPF1 && !list.Contains((uint)1) && list.Count >= group.members.Count / 4 && list.Count > 1)
+                if (group.groupid == (uint)GroupType.GROUPF1 && !roundMembers.Contains((uint)1) && roundMembers.Count >= group.members.Count / 4 && roundMembers.Count > 1)
                 {
-                    for (i = 0; i < list.Count; i += 2)
+                    for (i = 0; i < roundMembers.Count; i += 2)
                     {
                         j++;
-                        uint atkID = list[i];
-                        uint difID = list[i + 1];
+                        uint atkID = roundMembers[i];
+                        uint difID = roundMembers[i + 1];
                         groupList.Add((uint)SelectEmbattleEmbattle(group, atkID, difID, j, dic));
                     }
 					gameRounds = PeakednessArenaProxy.PeakednessLobby.GameType.three;
@@ -1438,28 +1438,28 @@ public class PeakednessArenaProxy : NetProxy
                     // logCount keeps growing across calls and decides whether a line is appended
                     // or overwrites a slot.
                     logCount++;
-                    string text = string.Empty;
+                    string logLine = string.Empty;
                     string body = "TopCup000";
                     if (msg.items[i].win == 0)
                     {
                         body += rad.Next(20, 24).ToString();
-                        text = string.Format("{0}\n", Game.GetLanguageByKey(body, msg.items[i].atk,msg.items[i].def));
+                        logLine = string.Format("{0}\n", Game.GetLanguageByKey(body, msg.items[i].atk,msg.items[i].def));
                     }
                     else
                     {
                         body += rad.Next(16, 20).ToString();
-                        text = string.Format("{0}\n", Game.GetLanguageByKey(body, msg.items[i].atk, msg.items[i].def));
+                        logLine = string.Format("{0}\n", Game.GetLanguageByKey(body, msg.items[i].atk, msg.items[i].def));
                     }
                     if (logCount > maxCount)
                     {
 
 
                         int index = logCount % maxCount;
-                        logbuchText[index] = text;
+                        logbuchText[index] = logLine;
                     }
                     else
                     {
-                        logbuchText.Add(text);
+                        logbuchText.Add(logLine);
                     }
                        
 
@@ -1747,28 +1747,28 @@ public class PeakednessArenaProxy : NetProxy
                         }
                         if (myRace1ReportDic.ContainsKey(key))
                         {
-                            Dictionary<uint, FightLog> list = myRace1ReportDic[key];
-                            if (list.ContainsKey(log.race1logs[i].id))
+                            Dictionary<uint, FightLog> logsById = myRace1ReportDic[key];
+                            if (logsById.ContainsKey(log.race1logs[i].id))
                             {
-                                list[log.race1logs[i].id] = value;
+                                logsById[log.race1logs[i].id] = value;
                             }
                             else
                             {
-                                list.Add(log.race1logs[i].id, value);
+                                logsById.Add(log.race1logs[i].id, value);
                             }
                         }
                         else
                         {
-                            Dictionary<uint, FightLog> list = new Dictionary<uint, FightLog>();
-                            if (list.ContainsKey(log.race1logs[i].id))
+                            Dictionary<uint, FightLog> logsById = new Dictionary<uint, FightLog>();
+                            if (logsById.ContainsKey(log.race1logs[i].id))
                             {
-                                list[log.race1logs[i].id] = value;
+                                logsById[log.race1logs[i].id] = value;
                             }
                             else
                             {
-                                list.Add(log.race1logs[i].id, value);
+                                logsById.Add(log.race1logs[i].id, value);
                             }
-                            myRace1ReportDic.Add(key, list);
+                            myRace1ReportDic.Add(key, logsById);
                         }
                     }
                 }
@@ -1835,9 +1835,9 @@ public class PeakednessArenaProxy : NetProxy
                         }
                         else
                         {
-                            List<FightLog> list = new List<FightLog>();
-                            list.Add(value);
-                            myRace2ReportDic.Add(key, list);
+                            List<FightLog> logs = new List<FightLog>();
+                            logs.Add(value);
+                            myRace2ReportDic.Add(key, logs);
                         }
                     }
 
@@ -1846,28 +1846,28 @@ public class PeakednessArenaProxy : NetProxy
                     // player's own fights use the extended key from above.
                     if (reportDic.ContainsKey(key))
                     {
-                        Dictionary<uint, FightLog> list = reportDic[key];
-                        if (list.ContainsKey(log.race2logs[i].id))
+                        Dictionary<uint, FightLog> logsById = reportDic[key];
+                        if (logsById.ContainsKey(log.race2logs[i].id))
                         {
-                            list[log.race2logs[i].id] = value;
+                            logsById[log.race2logs[i].id] = value;
                         }
                         else
                         {
-                            list.Add(log.race2logs[i].id, value);
+                            logsById.Add(log.race2logs[i].id, value);
                         }
                     }
                     else
                     {
-                        Dictionary<uint, FightLog> list = new Dictionary<uint, FightLog>();
-                        if (list.ContainsKey(log.race2logs[i].id))
+                        Dictionary<uint, FightLog> logsById = new Dictionary<uint, FightLog>();
+                        if (logsById.ContainsKey(log.race2logs[i].id))
                         {
-                            list[log.race2logs[i].id] = value;
+                            logsById[log.race2logs[i].id] = value;
                         }
                         else
                         {
-                            list.Add(log.race2logs[i].id, value);
+                            logsById.Add(log.race2logs[i].id, value);
                         }
-                        reportDic.Add(key, list);
+                        reportDic.Add(key, logsById);
                     }
                 }
             }
@@ -1897,19 +1897,19 @@ public class PeakednessArenaProxy : NetProxy
             betInfoList = new List<BetInfo>(info.info);
             if (betInfoList.Count > 0)
             {
-                List<RoleFormReqForms> list = new List<RoleFormReqForms>();
+                List<RoleFormReqForms> forms = new List<RoleFormReqForms>();
                 for (int i = 0; i < betInfoList.Count; i++)
                 {
                     if (!raceRankPlayer.ContainsKey(betInfoList[i].uid))
                     {
                         RoleFormReqForms form = new RoleFormReqForms();
                         form.dwUserId = betInfoList[i].uid;
-                        list.Add(form);
+                        forms.Add(form);
                     }
                 }
-                if (list.Count > 0)
+                if (forms.Count > 0)
                 {
-                    SendReqFormsInfoList(GameConst.NOTIFY_RACE1_RANK_INIT, list, (byte)1);
+                    SendReqFormsInfoList(GameConst.NOTIFY_RACE1_RANK_INIT, forms, (byte)1);
                 }
             }
         }

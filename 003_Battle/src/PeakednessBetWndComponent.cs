@@ -81,7 +81,7 @@ public class PeakednessBetWndComponent : MonoBehaviour
         peakednessLobby = proxy.PeakednessLobbyData;
         var player = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         // Entry count before any removals, used by the index-32 rule below.
-        var num = peakednessLobby.Race1Rank.Count;
+        var rankCount = peakednessLobby.Race1Rank.Count;
         if (peakednessLobby.Race1Rank.Count > 0)
         {
             rankList = new List<Race1Rank>(peakednessLobby.Race1Rank);
@@ -108,7 +108,7 @@ public class PeakednessBetWndComponent : MonoBehaviour
                     // own uid and the original ranking had more than 32 entries. For example, 40
                     // entries with the player at index 32 leave 39.
                     if ((i >= rankList.Count) || (rankList[i].uid != player.playerBaseInfo.userID) || (i != 32) ||
-                        (num <= 32))
+                        (rankCount <= 32))
                     {
                         continue;
                     }
@@ -129,12 +129,12 @@ public class PeakednessBetWndComponent : MonoBehaviour
     private void InitBetItem(GameObject go, int index)
     {
         var race1Rank = rankList[index];
-        var num = PublicFunction.GetComponentByLocalPath<UILabel>(go, "Num");
+        var winCountLabel = PublicFunction.GetComponentByLocalPath<UILabel>(go, "Num");
         var heroIcon = PublicFunction.GetComponentByLocalPath<Transform>(go, "HeroIcon");
         var name = PublicFunction.GetComponentByLocalPath<UILabel>(go, "Name");
         var down = PublicFunction.GetComponentByLocalPath<Transform>(go, "Down");
         var exchange = PublicFunction.GetComponentByLocalPath<UISprite>(go, "Exchange");
-        num.text = string.Format("[673e25]{0}[-][00b622]{1}", Game.GetLanguageByKey("TopCup00032"),
+        winCountLabel.text = string.Format("[673e25]{0}[-][00b622]{1}", Game.GetLanguageByKey("TopCup00032"),
             race1Rank.wincount);
         // Stores the uid on the row root, and the handlers read it back with int.Parse.
         go.GetComponent<UILabel>().text = race1Rank.uid.ToString();
@@ -229,7 +229,7 @@ public class PeakednessBetWndComponent : MonoBehaviour
     {
         Game.GetAudioManager().PlayUIAudio(700030, 0f);
         // The button sits under Down, so the uid label is two parents up.
-        var num = int.Parse(go.transform.parent.parent.GetComponent<UILabel>().text);
+        var uid = int.Parse(go.transform.parent.parent.GetComponent<UILabel>().text);
         // Clamps the field itself, so a 4 stays 3 afterwards. Costs for 3 and 4 come from the same
         // rows either way.
         if (dotype > 3)
@@ -240,21 +240,21 @@ public class PeakednessBetWndComponent : MonoBehaviour
         {
             // The second argument is 0 for the small wager here and 1 for the big wager in
             // SendReqDoBig.
-            PeakednessArenaProxy.SendReqBetDo((uint) dotype, 0, (uint) num);
+            PeakednessArenaProxy.SendReqBetDo((uint) dotype, 0, (uint) uid);
         }
     }
 
     private void SendReqDoBig(GameObject go)
     {
         Game.GetAudioManager().PlayUIAudio(700030, 0f);
-        var num = int.Parse(go.transform.parent.parent.GetComponent<UILabel>().text);
+        var uid = int.Parse(go.transform.parent.parent.GetComponent<UILabel>().text);
         if (dotype > 3)
         {
             dotype = 3;
         }
         if (ErrorCodeWnd.PlayerInfoCoin(2, bigNum, false))
         {
-            PeakednessArenaProxy.SendReqBetDo((uint) dotype, 1, (uint) num);
+            PeakednessArenaProxy.SendReqBetDo((uint) dotype, 1, (uint) uid);
         }
     }
 
@@ -262,13 +262,13 @@ public class PeakednessBetWndComponent : MonoBehaviour
     {
         Game.GetAudioManager().PlayUIAudio(700007, 0f);
         // Exchange is a direct child of the row, so one parent up reaches the uid label.
-        var num = int.Parse(go.transform.parent.GetComponent<UILabel>().text);
+        var uid = int.Parse(go.transform.parent.GetComponent<UILabel>().text);
         if (dotype > 3)
         {
             dotype = 3;
         }
         // Sends the previous target, the newly chosen uid and the clamped dotype.
-        PeakednessArenaProxy.SendBetChange((uint) orHeroID, (uint) num, (uint) dotype);
+        PeakednessArenaProxy.SendBetChange((uint) orHeroID, (uint) uid, (uint) dotype);
     }
 
     public enum BetType

@@ -272,14 +272,14 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 	void AttackISNULL(){
 		// If any form holds a hero, nothing changes. Only when every form is empty is each form
 		// refilled from topArenaProxy.TopArenaSelfInfo.vecTeams, using the team whose dwFormId
-		// matches the key and which has at least one hero. The local b hides the field b.
-		bool b = false;
+		// matches the key and which has at least one hero.
+		bool anyFormFilled = false;
 		foreach(KeyValuePair<uint,ulong[]> kvp in currentEmbattlePos){
 			if(!IsSixEmbattleNull(kvp.Value)){
-				b = true;
+				anyFormFilled = true;
 			}
 		}
-		if(!b){
+		if(!anyFormFilled){
 			foreach(KeyValuePair<uint,ulong[]> kvp in currentEmbattlePos){
 				if(IsSixEmbattleNull(kvp.Value)){
 					if (topArenaProxy.TopArenaSelfInfo.vecTeams.Count > 0) {
@@ -772,7 +772,7 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 			{
 				// A missing clone is made once and placed (i + 1) times EachTypeSpacing to the
 				// right of the prefab. Later refreshes of the row find it by name and reuse it.
-				GameObject cloneItem = (GameObject)Instantiate(itemPrefab);
+				GameObject cloneItem = Instantiate(itemPrefab);
 				cloneItem.transform.parent = itemPrefab.transform.parent;
 				cloneItem.transform.localPosition = new Vector3(itemPrefab.transform.localPosition.x + (i+1)* EachTypeSpacing ,itemPrefab.transform.localPosition.y,itemPrefab.transform.localPosition.z ) ;
 				cloneItem.transform.localScale=Vector3.one;
@@ -889,11 +889,11 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 	void SetOneIconItem(GameObject go,GameObject icon,TopArenaProxy.TopArenaHeroBase heroBase){
 		// A hero placed in any form gets a covered icon, its Troops badge and a click that removes
 		// it. Any other hero gets an uncovered icon and a click that places it.
-		bool b = false;
+		bool isPlaced = false;
 		foreach(KeyValuePair<uint,ulong[]> kvp in currentEmbattlePos){
 			for(int k=0;k<kvp.Value.Length;k++){
 				if(kvp.Value[k]!=0 && heroBase.heroBase.Uid == kvp.Value[k]){
-					b = true;
+					isPlaced = true;
 					UIEventListener.Get(go).onClick = MSGUnBattle;
 					icon.GetComponent<UIIconManager>().EmbattleCover(true);
 					icon.GetComponent<UIIconManager>().ShowIfBattle(false);
@@ -902,7 +902,7 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 				}
 			}		
 		}
-		if(!b){
+		if(!isPlaced){
 			UIEventListener.Get(go).onClick = MSGUpBattle;
 			icon.GetComponent<UIIconManager>().EmbattleCover(false);
 			icon.GetComponent<UIIconManager>().ShowIfBattle(false);
@@ -920,19 +920,19 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 		// Three cases: a hero in the formation on show can be removed by clicking; a hero in
 		// another formation is covered and its click is cleared, so it cannot be placed twice; a
 		// hero in no formation can be placed.
-		bool b = false;
+		bool isPlaced = false;
 		foreach(KeyValuePair<uint,ulong[]> kvp in currentEmbattlePos){
 			for(int k=0;k<kvp.Value.Length;k++){
 				if(kvp.Value[k]==heroBase.heroBase.Uid ){
 					if(kvp.Key==(int)embattleType){
-						b = true;
+						isPlaced = true;
 						UIEventListener.Get(go).onClick = MSGUnBattle;
 						icon.GetComponent<UIIconManager>().EmbattleCover(true);
 						icon.GetComponent<UIIconManager>().ShowIfBattle(false);
 						UISprite troopSpr = PublicFunction.GetComponentByLocalPath<UISprite>(go, "Troops");
 						troopSpr.gameObject.SetActive(true);
 					}else{
-						b = true;
+						isPlaced = true;
 						UIEventListener.Get(go).onClick = null;
 						icon.GetComponent<UIIconManager>().EmbattleCover(true);
 						icon.GetComponent<UIIconManager>().ShowIfBattle(false);
@@ -942,7 +942,7 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 				}
 			}		
 		}
-		if(!b){
+		if(!isPlaced){
 			UIEventListener.Get(go).onClick = MSGUpBattle;
 			icon.GetComponent<UIIconManager>().EmbattleCover(false);
 			icon.GetComponent<UIIconManager>().ShowIfBattle(false);
@@ -1075,10 +1075,10 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 				case 3:
 				case 4:
 				case 5:
-					bool b=false;
+					bool placedInBackRow=false;
 					for(int i=3;i<6;i++){
 						if(currentEmbattlePos[(uint)embattleType][i]==0){
-							b=true;
+							placedInBackRow=true;
 							SetMoreEmbattlePosData(i,heroSortDic[go.GetComponent<UI_EmbattleHeroItem>().uid].heroBase);//武将上阵信息
 							SetMoveEmbattlePos(go.transform.position,i,heroSortDic[go.GetComponent<UI_EmbattleHeroItem>().uid].heroBase,efpMore[i]);//动画效果
 							sum++;
@@ -1101,9 +1101,8 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 							break;
 						}
 					}
-					// The fallback runs only when positions 3 to 5 are all taken. b here is a
-					// local that hides the field.
-					if(!b){
+					// The fallback runs only when positions 3 to 5 are all taken.
+					if(!placedInBackRow){
 						for(int i=0;i<3;i++){
 							if(currentEmbattlePos[(uint)embattleType][i]==0){
 								SetMoreEmbattlePosData(i,heroSortDic[go.GetComponent<UI_EmbattleHeroItem>().uid].heroBase);//武将上阵信息
@@ -1296,7 +1295,7 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 	GameObject EmbattleHeroItem(int tid){
 		// Clones the heroItem template and activates it; tid is not used.
 		GameObject go = null;
-		go =  (GameObject)Instantiate (heroItem.gameObject);
+		go =  Instantiate (heroItem.gameObject);
 		go.SetActive(true);
 
 		return go;
@@ -1308,13 +1307,13 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 	/// <param name="uids">Uids.</param>
 	bool JudgeNoAllZero(ulong[] uids){
 		// True when at least one uid is nonzero.
-		bool b= false;
+		bool hasHero= false;
 		for(int i=0;i<uids.Length;i++){
 			if(uids[i]!=0){
-				b = true;
+				hasHero = true;
 			}
 		}
-		return b;
+		return hasHero;
 	}
 	/// <summary>
 	/// 阵型位置判断（主角）
@@ -1324,13 +1323,13 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 	bool JudgeNoMainHero(ulong[] uids){
 		// True when any uid equals the player's mainRoleID.
 		PlayerProxy playerProxy = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
-		bool b = false;
+		bool hasMainHero = false;
 		for(int i=0;i<uids.Length;i++){
 			if(uids[i]==playerProxy.mainRoleID){
-				b = true;
+				hasMainHero = true;
 			}
 		}
-		return b;
+		return hasMainHero;
 	}
 	/// <summary>
 	/// 多兵阵型中，武将职业间的判断
@@ -1895,20 +1894,20 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 		TopArenaType embattleType = new TopArenaType ();//未使用
 		embattleType.byFightType = 3;//表格类型暂时为3
 		List<EmbattleHeros> vecTeams = new List<EmbattleHeros> ();
-		List<uint> num = new List<uint> (currentEmbattlePos.Keys);
+		List<uint> formIds = new List<uint> (currentEmbattlePos.Keys);
 		// Orders keys ascending. The uint subtraction wraps and the cast back to int restores the
 		// sign: 80 − 85 as uint is 4294967291, which cast to int is −5.
-		num.Sort((x,y)=>{return (int)(x-y);});
-		if(num.Count>0){
-			for(int j=0;j<num.Count;j++){
+		formIds.Sort((x,y)=>{return (int)(x-y);});
+		if(formIds.Count>0){
+			for(int j=0;j<formIds.Count;j++){
 				EmbattleHeros embattleHero = new EmbattleHeros ();
 				// Each uid is cast from ulong to uint, which keeps only its low 32 bits.
-				embattleHero.id1 = (uint)currentEmbattlePos [num [j]] [0];
-				embattleHero.id2 = (uint)currentEmbattlePos [num [j]] [1];
-				embattleHero.id3 = (uint)currentEmbattlePos [num [j]] [2];
-				embattleHero.id4 = (uint)currentEmbattlePos [num [j]] [3];
-				embattleHero.id5 = (uint)currentEmbattlePos [num [j]] [4];
-				embattleHero.id6 = (uint)currentEmbattlePos [num [j]] [5];
+				embattleHero.id1 = (uint)currentEmbattlePos [formIds [j]] [0];
+				embattleHero.id2 = (uint)currentEmbattlePos [formIds [j]] [1];
+				embattleHero.id3 = (uint)currentEmbattlePos [formIds [j]] [2];
+				embattleHero.id4 = (uint)currentEmbattlePos [formIds [j]] [3];
+				embattleHero.id5 = (uint)currentEmbattlePos [formIds [j]] [4];
+				embattleHero.id6 = (uint)currentEmbattlePos [formIds [j]] [5];
 				vecTeams.Add(embattleHero);
 			}
 		}
@@ -1934,13 +1933,13 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 		// True when all entries of camp are 0. MSGNext uses it to refuse moving on from an empty
 		// formation.
 		PlayerProxy playerProxy = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
-		bool b = true;
+		bool isEmpty = true;
 		for(int i=0;i<camp.Length;i++){
 			if(camp[i]!=0){
-				b=false;break;
+				isEmpty=false;break;
 			}
 		}
-		return b;
+		return isEmpty;
 	}
 	/// <summary>
 	/// 阵型信息判断1
@@ -1950,14 +1949,14 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 	bool IsSixEmbattleNull(ulong[] camp){
 		// Same test as IsEmbattleNull. AttackISNULL uses it to find forms that have no hero.
 		PlayerProxy playerProxy = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
-		bool b = true;
+		bool isEmpty = true;
 		for(int i=0;i<camp.Length;i++){
 			if(camp[i]!=0){
-				b = false;
+				isEmpty = false;
 				break;
 			}
 		}
-		return b;
+		return isEmpty;
 	}
 	/// <summary>
 	/// 技能按钮(预留，暂时无用)

@@ -108,11 +108,11 @@ public static class PublicFunction
             string[] strArr = splitStr.Split(c);
             for (int i = 0; i < strArr.Length; i++)
             {
-                int num = 0;
-                bool isInt = int.TryParse(strArr[i], out num);
+                int value = 0;
+                bool isInt = int.TryParse(strArr[i], out value);
                 if (isInt)
                 {
-                    strList.Add(num);
+                    strList.Add(value);
                 }
                 else
                 {
@@ -699,8 +699,7 @@ public static class PublicFunction
     {
         string ss = content.Trim().Replace("+", " ");
         Regex reg = new Regex(@"\d{4}[-](\d{2})[-]\d{2}\s*\d{2}[:]\d{2}[:]\d{2}",RegexOptions.IgnoreCase);
-        string s = reg.Replace(ss, new   MatchEvaluator(PublicFunction.OutPutMatch));
-        return s;
+        return reg.Replace(ss, new   MatchEvaluator(PublicFunction.OutPutMatch));
     }
 
     public static string OutPutMatch(Match match)
@@ -964,9 +963,9 @@ public static class PublicFunction
             {
                 return 0;
             }
-            int num = 0;
-            int.TryParse(dic[key], out num);
-            return num;
+            int value = 0;
+            int.TryParse(dic[key], out value);
+            return value;
         }
         Debug.LogWarning(string.Format("GetIntFromDic：Key={0}/字典为空或者关键字不存在！", key));
         return -1;
@@ -980,9 +979,9 @@ public static class PublicFunction
             {
                 return 0;
             }
-            long num = 0;
-            long.TryParse(dic[key], out num);
-            return num;
+            long value = 0;
+            long.TryParse(dic[key], out value);
+            return value;
         }
         Debug.LogWarning(string.Format("GetLongFromDic：Key={0}/字典为空或者关键字不存在！", key));
         return -1;
@@ -996,9 +995,9 @@ public static class PublicFunction
             {
                 return 0;
             }
-            float num = 0;
-            float.TryParse(dic[key], out num);
-            return num;
+            float value = 0;
+            float.TryParse(dic[key], out value);
+            return value;
         }
         Debug.LogWarning(string.Format("GetFloatFromDic：Key={0}/字典为空或者关键字不存在！", key));
         return -1;
@@ -1096,9 +1095,9 @@ public static class PublicFunction
         if (index >= 0 && index < strSplit.Length)
         {
             string getStr = strSplit[index];
-            int num = 0;
-            int.TryParse(getStr, out num);
-            return num;
+            int value = 0;
+            int.TryParse(getStr, out value);
+            return value;
         }
         return 0;
     }

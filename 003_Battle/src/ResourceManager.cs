@@ -88,10 +88,10 @@ public class ResourceManager : MonoBehaviour
 	{
 		if (resInfoDic.ContainsKey (key))
 		{
-			Object obj = AtlasManager.GetInstance().GetAtlasByKey(resInfoDic[key].path);
-			if (obj != null)
+			Object atlasObject = AtlasManager.GetInstance().GetAtlasByKey(resInfoDic[key].path);
+			if (atlasObject != null)
 			{
-				return (obj as GameObject).GetComponent<UIAtlas>();
+				return (atlasObject as GameObject).GetComponent<UIAtlas>();
 			}
 			else
 			{
@@ -1081,8 +1081,8 @@ public class ResourceManager : MonoBehaviour
                     DBStore.instance.dbBytes = texData.bytes;
                     ByteBuffer buffer = new ByteBuffer(texData.bytes);
                     DBStore.instance.xmlProtoInfos.Clear();
-                    int num = buffer.ReadInt();
-                    for (int index = 0; index < num; ++index)
+                    int tableCount = buffer.ReadInt();
+                    for (int index = 0; index < tableCount; ++index)
                     {
                         DBStore.XMLProtoInfo info = new DBStore.XMLProtoInfo();
                         info.xmlName = buffer.ReadString();
@@ -1126,7 +1126,7 @@ public class ResourceManager : MonoBehaviour
 
     private GameObject heroMountObj(Dictionary<string, Object> HeroMount, System.Object userObj)
     {
-        GameObject obj = new GameObject();
+        GameObject root = new GameObject();
         GameObject heroObj = null;
         GameObject mountObj = null;
         foreach (KeyValuePair<string, Object> tempRes in HeroMount)
@@ -1142,7 +1142,7 @@ public class ResourceManager : MonoBehaviour
             else
             {
                 mountObj = Instantiate(tempRes.Value) as GameObject;
-                mountObj.transform.parent = obj.transform;
+                mountObj.transform.parent = root.transform;
                 mountObj.transform.localScale = Vector3.one * 256;
                 mountObj.gameObject.layer = 9;
             }
@@ -1151,14 +1151,14 @@ public class ResourceManager : MonoBehaviour
 		if (M_MOunt==null)
 		{
 			Debug.LogError(">>>>>>>>>>>>>>>");
-			return obj;
+			return root;
 		}
         heroObj.transform.parent =mountObj.GetComponent<MountCfg>().actorMeshPosPoint ;
         heroObj.transform.localPosition = Util.zeroVec3;
         heroObj.transform.localRotation = Util.indentityQuaternion;
         mountObj.transform.localRotation = new Quaternion(0, 180, 0, 0);
         mountObj.transform.localPosition = Vector3.zero;
-        return obj;
+        return root;
     }
     #region 下载加载图片资源
     public void LoadTexture2D(string ID, ResLoadFinishDelegate callback, System.Object userData = null)
