@@ -69,7 +69,7 @@ public class MajorCityClick : MonoBehaviour
 	{
 		GameObject majorClick = m_majorSelectObject.gameObject;
 		Transform target = majorClick.transform;
-		int num = 0;
+		int sceneVariant = 0;
 		Vector2 size = Game.GetUIRootSize();
 		GuideProxy guideProxy = Facade.Instance.RetrieveProxy("GuideProxy") as GuideProxy;
 		// An active forced guide step skips the tween so the camera is already in its final place.
@@ -126,7 +126,7 @@ public class MajorCityClick : MonoBehaviour
 		nowtime = Game.GetTimeManager().serverRemainTime();
 		// Each Rising whose Time is below the server remain time draws one id, with count passed
 		// as Weight. Later matches overwrite earlier ones, so the last match wins. With no match
-		// num stays 0 and the scenery branch only logs.
+		// sceneVariant stays 0 and the scenery branch only logs.
 		for(int i=0;i<lta.Count;i++)
 		{
 			if(nowtime > lta[i].Time)
@@ -136,7 +136,7 @@ public class MajorCityClick : MonoBehaviour
 				{
 					ltb.Add(new Advert{id=lta[i].State[j].id,Weight=lta[i].State[j].count});
 				}
-				num = PublicFunction.GetRandomList<Advert>(ltb,1)[0].id;
+				sceneVariant = PublicFunction.GetRandomList<Advert>(ltb,1)[0].id;
 			}
 		}
 		ShowSpecialShop();
@@ -150,7 +150,7 @@ public class MajorCityClick : MonoBehaviour
 
 			// Variant 1 shows the sun, hides the moon and sets the sky texture's vertical offset
 			// to 0.5.
-			if(num == 1)
+			if(sceneVariant == 1)
 			{
 				if(sun != null)
 				{
@@ -165,7 +165,7 @@ public class MajorCityClick : MonoBehaviour
 					sky.material.mainTextureOffset = new Vector2(0f,0.5f);
 				}
 			}
-			else if(num == 2)
+			else if(sceneVariant == 2)
 			{
 				// Variant 2 swaps the first two lightmaps; the array is swapped and assigned back
 				// because the getter returns a copy.

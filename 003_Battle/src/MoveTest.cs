@@ -28,11 +28,11 @@ public class MoveTest : MonoBehaviour
     {
         // Passing true also picks up colliders on inactive children, so buttons that are hidden at
         // start still get the click handler.
-        BoxCollider[] list = gameObject.GetComponentsInChildren<BoxCollider>(true);
-        foreach (BoxCollider mbox in list)
+        BoxCollider[] colliders = gameObject.GetComponentsInChildren<BoxCollider>(true);
+        foreach (BoxCollider mbox in colliders)
         {
-            UIEventListener event_0 = UIEventListener.Get(mbox.gameObject);
-            event_0.onClick = this.DealClickUIButton;
+            UIEventListener listener = UIEventListener.Get(mbox.gameObject);
+            listener.onClick = this.DealClickUIButton;
         }
 
         labname = PublicFunction.GetComponentByLocalPath<UILabel>(transform.parent.gameObject, "Name");

@@ -816,27 +816,27 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
         }
         for (var i = 0; i < btn.transform.childCount; i++)
         {
-            GameObject temp = btn.transform.GetChild(i).gameObject;
-            if (temp.GetComponent<UIWidget>() != null)
+            GameObject child = btn.transform.GetChild(i).gameObject;
+            if (child.GetComponent<UIWidget>() != null)
             {
-                temp.GetComponent<UIWidget>().color = new Color(value, value, value, 1);
+                child.GetComponent<UIWidget>().color = new Color(value, value, value, 1);
 
-                if (temp.GetComponent<UILabel>() != null)
+                if (child.GetComponent<UILabel>() != null)
                 {
                     // Bright buttons get a white label with an orange outline, and dimmed buttons
                     // a white label with a grey outline, whatever tint the loop applied just
                     // before.
                     if (value >= 1)
                     {
-                        temp.GetComponent<UILabel>().effectStyle = UILabel.Effect.Outline;
-                        temp.GetComponent<UILabel>().color = new Color32(255, 248, 248, 255);
-                        temp.GetComponent<UILabel>().effectColor = new Color32(241, 139, 6, 255);
+                        child.GetComponent<UILabel>().effectStyle = UILabel.Effect.Outline;
+                        child.GetComponent<UILabel>().color = new Color32(255, 248, 248, 255);
+                        child.GetComponent<UILabel>().effectColor = new Color32(241, 139, 6, 255);
                     }
                     else
                     {
-                        temp.GetComponent<UILabel>().effectStyle = UILabel.Effect.Outline;
-                        temp.GetComponent<UILabel>().color = Color.white;
-                        temp.GetComponent<UILabel>().effectColor = new Color32(103, 103, 103, 255);
+                        child.GetComponent<UILabel>().effectStyle = UILabel.Effect.Outline;
+                        child.GetComponent<UILabel>().color = Color.white;
+                        child.GetComponent<UILabel>().effectColor = new Color32(103, 103, 103, 255);
                     }
                 }
 

@@ -2016,15 +2016,15 @@ public class PVEProxy : NetProxy
             if (null != curScene)
             {
                 HeroProxy hProtry = Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
-                List<RecruitHero> list = hProtry.EmbattleHero;
+                List<RecruitHero> embattleHeroes = hProtry.EmbattleHero;
                 PlayerProxy playerProxy = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
                 int playerLevel = playerProxy.level;
                 RoleExp exp = DBStore.instance.getRoleExp(playerLevel);
                 if (null != exp)
                 {
-                    if (null != list)
+                    if (null != embattleHeroes)
                     {
-                        foreach (RecruitHero rH in list)
+                        foreach (RecruitHero rH in embattleHeroes)
                         {
                             if (rH.Level != rH.HeroDB.MaxLV && rH.Level < hProtry.roleMaxLevel &&
                                 rH.HeroCurExp + exp.ExpSpiritHero * curScene.SpiritNeed >= rH.HeroExpMax)

@@ -223,10 +223,10 @@ public class PVESweepDropWndComponent : MonoBehaviour
         
         for (int i = 0; i < objs.Count; ++i )
         {
-			GameObject obj = objs[ i ];
-			GameObject info = obj.transform.Find("info").gameObject;
+			GameObject row = objs[ i ];
+			GameObject info = row.transform.Find("info").gameObject;
 
-			if(obj != null && tableItems.gameObject != null)
+			if(row != null && tableItems.gameObject != null)
 			{
 				info.SetActive(false);
 			}

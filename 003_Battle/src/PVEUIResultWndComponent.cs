@@ -1167,9 +1167,9 @@ public class PVEUIResultWndComponent : MonoBehaviour
                 }
 
 
-                BattleHeroExpProgress s = leaderObj.GetComponent<BattleHeroExpProgress>();
-                s.InitAnim(null, (int)info.leader.lastLevel, lastExp, curExp, (int)(info.leader.curLevel - info.leader.lastLevel), isMaxEnd, isMaxStart, true, this, info.leader);
-                leaderProgress = s;
+                BattleHeroExpProgress leaderExpProgress = leaderObj.GetComponent<BattleHeroExpProgress>();
+                leaderExpProgress.InitAnim(null, (int)info.leader.lastLevel, lastExp, curExp, (int)(info.leader.curLevel - info.leader.lastLevel), isMaxEnd, isMaxStart, true, this, info.leader);
+                leaderProgress = leaderExpProgress;
 
                 // A leader level-up keeps the buttons locked until ShowHeroLevelUpWnd reopens
                 // them.

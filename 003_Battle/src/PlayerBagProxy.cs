@@ -176,10 +176,10 @@ public class PlayerBagProxy : NetProxy
 		{
 			MemoryStream mSGStream = CommonFunc.GetMSGStream(mNGAckBagList);
 			mSGStream.Seek(0L, SeekOrigin.Begin);
-			byte[] array = new byte[mSGStream.Length];
-			mSGStream.Read(array, 0, array.Length);
-			clientWriteCacheDataItem.len = (ushort)array.Length;
-			clientWriteCacheDataItem.data = array;
+			byte[] cacheBytes = new byte[mSGStream.Length];
+			mSGStream.Read(cacheBytes, 0, cacheBytes.Length);
+			clientWriteCacheDataItem.len = (ushort)cacheBytes.Length;
+			clientWriteCacheDataItem.data = cacheBytes;
 		}
 		return clientWriteCacheDataItem;
 	}
@@ -478,21 +478,21 @@ public class PlayerBagProxy : NetProxy
 		foreach (TPackItem item in nGAckBagList.items)
 		{
 			// Tids missing from the item table are skipped and never reach changeList.
-			global::SanGuo.DB.Item item2 = DBStore.instance.getItem((int)item.tid);
-			if (item2 == null)
+			global::SanGuo.DB.Item itemRow = DBStore.instance.getItem((int)item.tid);
+			if (itemRow == null)
 			{
 				continue;
 			}
 			// ItemType 4 rows go to heroFragmentItems and all others go to packItems.
-			if (item2.ItemType == 4)
+			if (itemRow.ItemType == 4)
 			{
 				HeroPackItem heroPackItem = new HeroPackItem();
 				heroPackItem.serverInfo = new TPackItem();
 				heroPackItem.serverInfo.tid = item.tid;
 				heroPackItem.serverInfo.count = item.count;
 				heroPackItem.isFragment = true;
-				heroPackItem.itemInfo = item2;
-				int combineResult = item2.CombineResult;
+				heroPackItem.itemInfo = itemRow;
+				int combineResult = itemRow.CombineResult;
 				if (DBStore.instance.HeroDic().ContainsKey(combineResult))
 				{
 					heroPackItem.clientInfo = DBStore.instance.getHero(combineResult);
@@ -574,24 +574,24 @@ public class PlayerBagProxy : NetProxy
 		}
 		foreach (TPackItem item in msg.items)
 		{
-			global::SanGuo.DB.Item item2 = null;
+			global::SanGuo.DB.Item itemRow = null;
 			if (DBStore.instance.ItemDic().ContainsKey((int)item.tid))
 			{
-				item2 = DBStore.instance.getItem((int)item.tid);
+				itemRow = DBStore.instance.getItem((int)item.tid);
 			}
-			if (item2 == null)
+			if (itemRow == null)
 			{
 				continue;
 			}
-			if (item2.ItemType == 4)
+			if (itemRow.ItemType == 4)
 			{
 				HeroPackItem heroPackItem = new HeroPackItem();
 				heroPackItem.serverInfo = new TPackItem();
 				heroPackItem.serverInfo.tid = item.tid;
 				heroPackItem.serverInfo.count = item.count;
 				heroPackItem.isFragment = true;
-				heroPackItem.itemInfo = item2;
-				int combineResult = item2.CombineResult;
+				heroPackItem.itemInfo = itemRow;
+				int combineResult = itemRow.CombineResult;
 				if (DBStore.instance.HeroDic().ContainsKey(combineResult))
 				{
 					heroPackItem.clientInfo = DBStore.instance.getHero(combineResult);

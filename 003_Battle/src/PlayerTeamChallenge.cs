@@ -57,13 +57,13 @@ public class PlayerTeamChallenge
 
         public List<TeamPVERoom> TeamPveRoomList()
         {
-            List<TeamPVERoom> list = new List<TeamPVERoom>();
+            List<TeamPVERoom> shownRooms = new List<TeamPVERoom>();
             for (int i = 0; i < rooms.Count; i++)
             {
                 if (lobbyType == 0 || rooms[i].RoomSummary.bossid == lobbyType)
-                    list.Add(rooms[i]);
+                    shownRooms.Add(rooms[i]);
             }
-            return list;
+            return shownRooms;
         }
 
         public void SetRooms(List<TeamRoomSummary> list)
@@ -202,12 +202,12 @@ public class PlayerTeamChallenge
     /// </summary>
     public List<bool> MemberReader()
     {
-        List<bool> list = new List<bool>();
+        List<bool> readyFlags = new List<bool>();
         for (int i = 0; i < Room.MemberList.Count; i++)
         {
-            list.Add(Room.MemberList[i].IsReady);
+            readyFlags.Add(Room.MemberList[i].IsReady);
         }
-        return list;
+        return readyFlags;
     }
 
     public bool MyIsReady()

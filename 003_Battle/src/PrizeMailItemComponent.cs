@@ -88,8 +88,8 @@ public class PrizeMailItemComponent : MonoBehaviour
                     senderName.text = "[b]" + Game.GetLanguageByKey(tempmail.SenderName);
                     title.text = "[b]" + Game.GetLanguageByKey(tempmail.Titile);
 
-                    string kk = tempmail.ClientRule;
-                    string text = Game.GetLanguageByKey(tempmail.Content);
+                    string clientRule = tempmail.ClientRule;
+                    string content = Game.GetLanguageByKey(tempmail.Content);
 
                     detail.text = "[b]" + AnalysisMailDescribe(tempmail, parameters);
                 }
@@ -250,11 +250,11 @@ public class PrizeMailItemComponent : MonoBehaviour
                         else
                         {
                             // ReadTable_Arena|CampGrain|Task|KickOutReason|Pay
-                            string temp = item.value.Substring(0, 10);
-                            if (temp.Equals("ReadTable_"))
+                            string prefix = item.value.Substring(0, 10);
+                            if (prefix.Equals("ReadTable_"))
                             {
-                                string[] s = item.value.Split('_');
-                                if (s[1].Equals("Arena"))
+                                string[] tableParts = item.value.Split('_');
+                                if (tableParts[1].Equals("Arena"))
                                 {
                                     Arena Pakarena = DBStore.instance.getArena(value);
                                     if (Pakarena != null)
@@ -262,7 +262,7 @@ public class PrizeMailItemComponent : MonoBehaviour
                                         letterDescribe = letterDescribe.Replace(name, Game.GetLanguageByKey(Pakarena.Name));
                                     }
                                 }
-                                else if (s[1].Equals("CampGrain"))
+                                else if (tableParts[1].Equals("CampGrain"))
                                 {
                                     CampGrain Pakgrain = DBStore.instance.getCampGrain(value);
                                     if (Pakgrain != null)
@@ -270,7 +270,7 @@ public class PrizeMailItemComponent : MonoBehaviour
                                         letterDescribe = letterDescribe.Replace(name, Game.GetLanguageByKey(Pakgrain.GrainName));
                                     }
                                 }
-                                else if (s[1].Equals("Task"))
+                                else if (tableParts[1].Equals("Task"))
                                 {
                                     Task Pakgrain = DBStore.instance.getTask(value);
                                     if (Pakgrain != null)
@@ -278,7 +278,7 @@ public class PrizeMailItemComponent : MonoBehaviour
                                         letterDescribe = letterDescribe.Replace(name, Game.GetLanguageByKey(Pakgrain.TaskName));
                                     }
                                 }
-                                else if (s[1].Equals("KickOutReason"))
+                                else if (tableParts[1].Equals("KickOutReason"))
                                 {
                                     KickOutReason Pakgrain = DBStore.instance.getKickOutReason(value);
                                     if (Pakgrain != null)
@@ -286,7 +286,7 @@ public class PrizeMailItemComponent : MonoBehaviour
                                         letterDescribe = letterDescribe.Replace(name, Game.GetLanguageByKey(Pakgrain.Language));
                                     }
                                 }
-                                else if (s[1].Equals("Pay"))
+                                else if (tableParts[1].Equals("Pay"))
                                 {
                                     Pay Pakgrain = DBStore.instance.getPay(value);
                                     if (Pakgrain != null)
@@ -294,7 +294,7 @@ public class PrizeMailItemComponent : MonoBehaviour
                                         letterDescribe = letterDescribe.Replace(name, Game.GetLanguageByKey(Pakgrain.NameID));
                                     }
                                 }
-								else if (s[1].Equals("GuildBattleCity"))
+								else if (tableParts[1].Equals("GuildBattleCity"))
 								{
 									GuildBattleCity tGuildBattleCity = DBStore.instance.getGuildBattleCity(value);
 									if (tGuildBattleCity != null)
@@ -302,7 +302,7 @@ public class PrizeMailItemComponent : MonoBehaviour
 										letterDescribe = letterDescribe.Replace(name, Game.GetLanguageByKey(tGuildBattleCity.CityNameLangId));
 									}
 								}
-                                else if (s[1].Equals("PeakArena"))
+                                else if (tableParts[1].Equals("PeakArena"))
                                 {
                                     PeakArena pp = DBStore.instance.getPeakArena(value);
                                     if (pp != null)
@@ -458,10 +458,10 @@ public class PrizeMailItemComponent : MonoBehaviour
 		Transform trans = wrap.transform;
 		for (var i = 0; i < trans.childCount; i++)
 		{
-			GameObject obj = trans.GetChild(i).gameObject;
+			GameObject row = trans.GetChild(i).gameObject;
 			// Moves every existing row far off view before the wrap is reset, so stale rows from
 			// an earlier mail are not seen.
-			obj.transform.localPosition = new Vector3(5000, 0, 0);
+			row.transform.localPosition = new Vector3(5000, 0, 0);
 		}
 		wrap.updateItemCallback = this.InitItemDataMain;
 		wrap.Reset(false);

@@ -743,10 +743,10 @@ public class PromotionsProxy : NetProxy
     /// </summary>
     private bool PromotionBool()
     {
-        List<bool> a = new List<bool>(mPromotionISOpenDic.Values);
-        for (int i = 0; i < a.Count; i++)
+        List<bool> openStates = new List<bool>(mPromotionISOpenDic.Values);
+        for (int i = 0; i < openStates.Count; i++)
         {
-            if (a[i])
+            if (openStates[i])
             {
                 return true;
             }
@@ -1545,9 +1545,9 @@ public class PromotionsProxy : NetProxy
                     }
 
                 // Building the entry also sends that event's data request as a side effect.
-                TopActiveData temp = ClientTopActive(topActive[i]);
+                TopActiveData activeData = ClientTopActive(topActive[i]);
 
-                TopAcTiveData.Add(temp);
+                TopAcTiveData.Add(activeData);
                 }
 
                 //活动图标不匹配后 把踩的开启状态置为false
@@ -2513,10 +2513,10 @@ public class PromotionsProxy : NetProxy
 
                 if (_tag)
                 {
-                    AckGetAccLogin temp = new AckGetAccLogin();
-                    temp.id = ack.rewards[i].id;
-                    temp.amout = ack.amount;
-                    temp.itemReward = new List<IdCount>(ack.rewards[i].ItemReward);
+                    AckGetAccLogin tier = new AckGetAccLogin();
+                    tier.id = ack.rewards[i].id;
+                    tier.amout = ack.amount;
+                    tier.itemReward = new List<IdCount>(ack.rewards[i].ItemReward);
                     bool right = false;
                     // Takes the status of the last gift whose id matches the reward, because the
                     // loop does not stop at the first match. Example: rewards with ids 1 and 2 and
@@ -2526,17 +2526,17 @@ public class PromotionsProxy : NetProxy
                         if (ack.gifts[j].id == ack.rewards[i].id)
                         {
                             right = true;
-                            temp.status = ack.gifts[j].status;
+                            tier.status = ack.gifts[j].status;
                         }
                     }
 
                     if(!right)
                     {
-                        temp.status=(int)ErrorCodeWnd.GoldCoinStatus.WLQ;
+                        tier.status=(int)ErrorCodeWnd.GoldCoinStatus.WLQ;
                     }
 
-                    temp.sum = ack.rewards[i].sum;
-                    accLogin.Add(temp);
+                    tier.sum = ack.rewards[i].sum;
+                    accLogin.Add(tier);
 
                 }
                 
@@ -2576,27 +2576,27 @@ public class PromotionsProxy : NetProxy
 
                 if (_tag)
                 {
-                    AckGetAccLogin temp = new AckGetAccLogin();
-                    temp.id = ack.rewards[i].id;
-                    temp.amout = ack.amount;
-                    temp.itemReward = new List<IdCount>(ack.rewards[i].ItemReward);
+                    AckGetAccLogin tier = new AckGetAccLogin();
+                    tier.id = ack.rewards[i].id;
+                    tier.amout = ack.amount;
+                    tier.itemReward = new List<IdCount>(ack.rewards[i].ItemReward);
                     bool right = false;
                     for (int j = 0; j < ack.gifts.Count; j++)
                     {
                         if (ack.gifts[j].id == ack.rewards[i].id)
                         {
                             right = true;
-                            temp.status = ack.gifts[j].status;
+                            tier.status = ack.gifts[j].status;
                         }
                     }
 
                     if (!right)
                     {
-                        temp.status = (int)ErrorCodeWnd.GoldCoinStatus.WLQ;
+                        tier.status = (int)ErrorCodeWnd.GoldCoinStatus.WLQ;
                     }
 
-                    temp.sum = ack.rewards[i].sum;
-                    dailyPay.Add(temp);
+                    tier.sum = ack.rewards[i].sum;
+                    dailyPay.Add(tier);
                 }
 
             }

@@ -47,7 +47,7 @@ public class RecyclingProxy : NetProxy
     {
         // Returns a new list on each call, sorted per type; an unknown type logs a warning and
         // yields an empty list.
-        List<Shopitem> list = new List<Shopitem>();
+        List<Shopitem> entries = new List<Shopitem>();
         switch (type)
         {
             case 1:
@@ -68,9 +68,9 @@ public class RecyclingProxy : NetProxy
                     {
                         sm.PayValue.Add(0);
                     }
-                    list.Add(sm);
+                    entries.Add(sm);
                 }
-                list.Sort(CompareList);
+                entries.Sort(CompareList);
                 break;
             case 2:
                 PlayerBagProxy fpb = Facade.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
@@ -91,7 +91,7 @@ public class RecyclingProxy : NetProxy
                             sm.Limit.Clear();
                             sm.PayValue.Clear();
                             sm.Limit.Add(info.clientInfo.ItemColor);
-                            list.Add(sm);
+                            entries.Add(sm);
                         }
                         else
                         {
@@ -99,7 +99,7 @@ public class RecyclingProxy : NetProxy
                         }
                     }
                 }
-                list.Sort(CompareList1);
+                entries.Sort(CompareList1);
                 break;
             case 3:
                 PlayerBagProxy ppb = Facade.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
@@ -119,18 +119,18 @@ public class RecyclingProxy : NetProxy
                             sm.Limit.Clear();
                             sm.PayValue.Clear();
                             sm.Limit.Add(p.clientInfo.ItemColor);
-                            list.Add(sm);
+                            entries.Add(sm);
                         }
                     }
                 }
-                list.Sort(CompareList2);
+                entries.Sort(CompareList2);
                 break;
             default:
                 UnityEngine.Debug.LogWarning("type Error! " + type);
                 break;
         }
         
-        return new List<Shopitem>(list);
+        return new List<Shopitem>(entries);
     }
     #region 物品列表Sort
     /// <summary>

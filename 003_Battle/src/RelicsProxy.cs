@@ -303,23 +303,23 @@ public class RelicsProxy : NetProxy
                                     // Level changed: the gain is the rest of the old level plus
                                     // any whole levels skipped plus the new exp. For example,
                                     // level 2 with 30 exp going to level 4 with 10 exp, where the
-                                    // level-3 ExpNeed is 100 and the level-4 ExpNeed is 150: num
+                                    // level-3 ExpNeed is 100 and the level-4 ExpNeed is 150: gainedExp
                                     // starts at 100 - 30 + 10 = 80, and CalculateRelics adds 150
                                     // to give addNeed 230 with addLevel 2.
                                     RelicsStrength nextStrength = ((DBStore)DBStore.instance).getRelicsStrengthbyTypeAndLevel((int)sub[i].relicsSlotID,(int)strengthProList[j].level+1);
 
-                                    int num = nextStrength.ExpNeed - (int)(strengthProList[j].need);
-                                    num += (int)sub[i].curexp;
+                                    int gainedExp = nextStrength.ExpNeed - (int)(strengthProList[j].need);
+                                    gainedExp += (int)sub[i].curexp;
                                     // The long cast stops the unsigned subtraction from wrapping.
                                     // When the new level is below or equal to the old one, the
                                     // difference is at most 0 and the extra levels are not added.
                                     if ((int)(sub[i].level) - (long)strengthProList[j].level > 1)
                                     {
                                         
-                                       num = CalculateRelics((int)sub[i].relicsSlotID, (int)strengthProList[j].level + 2,
-                                                               (int)sub[i].level, num);
+                                       gainedExp = CalculateRelics((int)sub[i].relicsSlotID, (int)strengthProList[j].level + 2,
+                                                               (int)sub[i].level, gainedExp);
                                     }
-                                    strengthProList[j].addNeed = (uint)num;
+                                    strengthProList[j].addNeed = (uint)gainedExp;
                                     strengthProList[j].addLevel = sub[i].level - strengthProList[j].level;
                                 }
                                 strengthProList[j].level = sub[i].level;
@@ -679,10 +679,10 @@ public class RelicsProxy : NetProxy
         }
         /// <summary>
         /// Counts heroes whose star is at least star and, if job is not 0, whose job equals job;
-        /// job 0 accepts any job. For example, num 3, star 5, job 0 needs three heroes of five
+        /// job 0 accepts any job. For example, needCount 3, star 5, job 0 needs three heroes of five
         /// stars or more.
         /// </summary>
-        private bool TaskHeroNumAndStarAndJob(int num, int star, int job)
+        private bool TaskHeroNumAndStarAndJob(int needCount, int star, int job)
         {
             HeroProxy pro = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
             List<HeroBaseInfo> heroList = new List<HeroBaseInfo>(pro.heroBaseInfo.Values);
@@ -708,17 +708,17 @@ public class RelicsProxy : NetProxy
                     }
                 }
             }
-            if (heroNum >= num)
+            if (heroNum >= needCount)
             {
                 return true;
             }
             return false;
         }
         /// <summary>
-        /// Uses the same count as TaskHeroNumAndStarAndJob but returns [count, num] for display
+        /// Uses the same count as TaskHeroNumAndStarAndJob but returns [count, needCount] for display
         /// rather than a yes or no.
         /// </summary>
-        private List<int> TaskHeroNumAndStarAndJobNum(int num, int star, int job)
+        private List<int> TaskHeroNumAndStarAndJobNum(int needCount, int star, int job)
         {
             HeroProxy pro = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
             List<HeroBaseInfo> heroList = new List<HeroBaseInfo>(pro.heroBaseInfo.Values);
@@ -746,7 +746,7 @@ public class RelicsProxy : NetProxy
 
             List<int> task = new List<int>();
             task.Add(heroNum);
-            task.Add(num);
+            task.Add(needCount);
             return task;
         }
         /// <summary>

@@ -310,14 +310,14 @@ public class RelicsWndCpmponent : MonoBehaviour {
 	/// </summary>
 	void InitRelicsPos(int num){
 		for(int i = 0; i < num; i ++){
-			GameObject obj = GameObject.Instantiate(relicsPos.gameObject) as GameObject;
-			obj.transform.parent = relicsPosPar.transform;
-			obj.transform.localScale = Vector3.one;
-			obj.SetActive(true);
-			obj.name = i.ToString();
-			InitRelicsPosItem(i,obj);
-			UIEventListener.Get(obj).onClick = MSGRelicsPos;
-			relicsPosList.Add(obj.GetComponent<UISprite>());
+			GameObject posItem = GameObject.Instantiate(relicsPos.gameObject) as GameObject;
+			posItem.transform.parent = relicsPosPar.transform;
+			posItem.transform.localScale = Vector3.one;
+			posItem.SetActive(true);
+			posItem.name = i.ToString();
+			InitRelicsPosItem(i,posItem);
+			UIEventListener.Get(posItem).onClick = MSGRelicsPos;
+			relicsPosList.Add(posItem.GetComponent<UISprite>());
 		}
 		relicsPosPar.GetComponent<UIGrid>().Reposition ();
 	}
