@@ -78,9 +78,9 @@ public class MountProxy : NetProxy
     // 消息列表
     private List<int> mListMSGInterests = new List<int>()
     {
-        (int)MessageID.IDGGetMount, (int)MessageID.IDGPlayerUpMountEquip, (int)MessageID.IDGPlayerFeedMount,
-        (int)MessageID.IDGPlayerUnMount, (int)MessageID.IDGPlayerUpMount, (int)MessageID.IDGPlayerChangeSkin,
-        (int)MessageID.IDGPlayerUpgradeStar, (int)MessageID.IDGPlayerUpgradeGrade
+        MessageID.IDGGetMount, MessageID.IDGPlayerUpMountEquip, MessageID.IDGPlayerFeedMount,
+        MessageID.IDGPlayerUnMount, MessageID.IDGPlayerUpMount, MessageID.IDGPlayerChangeSkin,
+        MessageID.IDGPlayerUpgradeStar, MessageID.IDGPlayerUpgradeGrade
     };
     public override IList<int> ListMSGInterests()
     {
@@ -90,7 +90,7 @@ public class MountProxy : NetProxy
     {
         base.HandleMSG(notification);
         #region 获取坐骑信息
-        if (notification.ID == (int)MessageID.IDGGetMount)
+        if (notification.ID == MessageID.IDGGetMount)
         {
             NetEventData data = notification.Body as NetEventData;
             if (data.head.uMsgErrno == 0)
@@ -100,12 +100,12 @@ public class MountProxy : NetProxy
                 mMountBaseInfo = new MountBaseInfo(recv);
                 MajorDynamicModelMgr.MajorCreateMount((int)mMountBaseInfo.NSkin);
                 SetMountOperation();
-                SendNotification((int)MessageID.IDGGetMount);
+                SendNotification(MessageID.IDGGetMount);
             }
         }
         #endregion
         #region 坐骑穿装备
-        if (notification.ID == (int)MessageID.IDGPlayerUpMountEquip)
+        if (notification.ID == MessageID.IDGPlayerUpMountEquip)
         {
             NetEventData data = notification.Body as NetEventData;
             if (data.head.uMsgErrno == 0)
@@ -114,12 +114,12 @@ public class MountProxy : NetProxy
                 CommonFunc.ReadMSGByStream<NGAckUpMountEquip>(recv, data.buf);
                 HeroProxy item = Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
                 SetMountOperation();
-                this.SendNotification((int)MessageID.IDGPlayerUpMountEquip);
+                this.SendNotification(MessageID.IDGPlayerUpMountEquip);
             }
         }
         #endregion
         #region 馈赠坐骑
-        if (notification.ID == (int)MessageID.IDGPlayerFeedMount)
+        if (notification.ID == MessageID.IDGPlayerFeedMount)
         {
             NetEventData data = notification.Body as NetEventData;
             if (data.head.uMsgErrno == 0)
@@ -131,12 +131,12 @@ public class MountProxy : NetProxy
 
                 HeroProxy item = Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
                 SetMountOperation();
-                this.SendNotification((int)MessageID.IDGPlayerFeedMount, upgrade);
+                this.SendNotification(MessageID.IDGPlayerFeedMount, upgrade);
             }
         }
         #endregion
         #region Handle_GCAckUnMount
-        if (notification.ID == (int)MessageID.IDGPlayerUnMount)
+        if (notification.ID == MessageID.IDGPlayerUnMount)
         {
             NetEventData data = notification.Body as NetEventData;
             if (data.head.uMsgErrno != 0)
@@ -148,11 +148,11 @@ public class MountProxy : NetProxy
             DeleMountEquip((int)recv.tid);
             HeroProxy item = Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
             SetMountOperation();
-            SendNotification((int)MessageID.IDGPlayerUnMount);
+            SendNotification(MessageID.IDGPlayerUnMount);
         }
         #endregion
         #region Handle_GCAckUpMount
-        if (notification.ID == (int)MessageID.IDGPlayerUpMount)
+        if (notification.ID == MessageID.IDGPlayerUpMount)
         {
             NetEventData data = notification.Body as NetEventData;
             if (data.head.uMsgErrno != 0)
@@ -164,11 +164,11 @@ public class MountProxy : NetProxy
             AddMountEquip(recv.byPostion, (int)recv.dwItemId);
             HeroProxy item = Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
             SetMountOperation();
-            SendNotification((int)MessageID.IDGPlayerUpMount);
+            SendNotification(MessageID.IDGPlayerUpMount);
         }
         #endregion
         #region 坐骑请求更换坐骑模型回复
-        if (notification.ID == (int)MessageID.IDGPlayerChangeSkin)
+        if (notification.ID == MessageID.IDGPlayerChangeSkin)
         {
             NetEventData data = notification.Body as NetEventData;
             if (data.head.uMsgErrno != 0)
@@ -181,11 +181,11 @@ public class MountProxy : NetProxy
             mMountBaseInfo.feedBl = false;
             MajorDynamicModelMgr.MajorCreateMount((int)mMountBaseInfo.NSkin);
             SetMountOperation();
-            this.SendNotification((int)MessageID.IDGPlayerChangeSkin);
+            this.SendNotification(MessageID.IDGPlayerChangeSkin);
         }
         #endregion
         #region 坐骑升星回复
-        if (notification.ID == (int)MessageID.IDGPlayerUpgradeStar)
+        if (notification.ID == MessageID.IDGPlayerUpgradeStar)
         {
             NetEventData data = notification.Body as NetEventData;
             if (data.head.uMsgErrno != 0)
@@ -198,11 +198,11 @@ public class MountProxy : NetProxy
             mMountBaseInfo.DWStar = recv.byStar;
             SetMountOperation();
             mountUpgrade();
-            this.SendNotification((int)MessageID.IDGPlayerUpgradeStar);
+            this.SendNotification(MessageID.IDGPlayerUpgradeStar);
         }
         #endregion
         #region 坐骑升阶回复
-        if (notification.ID == (int)MessageID.IDGPlayerUpgradeGrade)
+        if (notification.ID == MessageID.IDGPlayerUpgradeGrade)
         {
             NetEventData data = notification.Body as NetEventData;
             if (data.head.uMsgErrno != 0)
@@ -217,7 +217,7 @@ public class MountProxy : NetProxy
             mMountBaseInfo.RefreshMountData(mbyte);
             SetMountOperation();
             mountUpgrade();
-            this.SendNotification((int)MessageID.IDGPlayerUpgradeGrade);
+            this.SendNotification(MessageID.IDGPlayerUpgradeGrade);
         }
         #endregion
     }
@@ -235,7 +235,7 @@ public class MountProxy : NetProxy
         sendData.byPostion = pos;
         sendData.dwItemId = (uint)tid;
         System.IO.MemoryStream stream = CommonFunc.GetMSGStream<NGReqUpMount>(sendData);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)MessageID.IDGPlayerMountUPMount, 4);
+        Game.GetNetManager().SendProtocolToGS(stream, MessageID.IDGPlayerMountUPMount, 4);
         stream = null;
         sendData = null;
     }
@@ -246,7 +246,7 @@ public class MountProxy : NetProxy
         NGReqUnMount sendData = new NGReqUnMount();
         sendData.tid = (uint)tid;
         System.IO.MemoryStream stream = CommonFunc.GetMSGStream<NGReqUnMount>(sendData);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)MessageID.IDGPlayerMountUnMount, 4);
+        Game.GetNetManager().SendProtocolToGS(stream, MessageID.IDGPlayerMountUnMount, 4);
         sendData = null;
         stream = null;
     }
@@ -257,7 +257,7 @@ public class MountProxy : NetProxy
         NGReqFeedMount sendData = new NGReqFeedMount();
         sendData.auto_Max = (byte)i;
         System.IO.MemoryStream stream = CommonFunc.GetMSGStream<NGReqFeedMount>(sendData);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)MessageID.IDGPlayerMountFeed, 4);
+        Game.GetNetManager().SendProtocolToGS(stream, MessageID.IDGPlayerMountFeed, 4);
         stream = null;
         sendData = null;
     }
@@ -268,7 +268,7 @@ public class MountProxy : NetProxy
         NGReqUpMountEquip sendData = new NGReqUpMountEquip();
         sendData.tid = (uint)tid;
         System.IO.MemoryStream stream = CommonFunc.GetMSGStream<NGReqUpMountEquip>(sendData);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)MessageID.IDGPlayerMountUpMountEquip, 4);
+        Game.GetNetManager().SendProtocolToGS(stream, MessageID.IDGPlayerMountUpMountEquip, 4);
         stream = null;
         sendData = null;
     }
@@ -279,7 +279,7 @@ public class MountProxy : NetProxy
         NGReqChangeSkin sendData = new NGReqChangeSkin();
         sendData.nskin = (uint)tid;
         System.IO.MemoryStream stream = CommonFunc.GetMSGStream<NGReqChangeSkin>(sendData);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)MessageID.IDGPlayerMountChangeSkin, 4);
+        Game.GetNetManager().SendProtocolToGS(stream, MessageID.IDGPlayerMountChangeSkin, 4);
         stream = null;
         sendData = null;
     }
@@ -290,7 +290,7 @@ public class MountProxy : NetProxy
         NGAckUpgradeStar sendData = new NGAckUpgradeStar();
         sendData.byStar = star;
         System.IO.MemoryStream stream = CommonFunc.GetMSGStream<NGAckUpgradeStar>(sendData);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)MessageID.IDGPlayerMountUpGradeStar, 4);
+        Game.GetNetManager().SendProtocolToGS(stream, MessageID.IDGPlayerMountUpGradeStar, 4);
         stream = null;
         sendData = null;
     }
@@ -301,7 +301,7 @@ public class MountProxy : NetProxy
         NGAckUpgradeGrade sendData = new NGAckUpgradeGrade();
         sendData.byGrade = grade;
         System.IO.MemoryStream stream = CommonFunc.GetMSGStream<NGAckUpgradeGrade>(sendData);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)MessageID.IDGPlayerMountUpGradeGrade, 4);
+        Game.GetNetManager().SendProtocolToGS(stream, MessageID.IDGPlayerMountUpGradeGrade, 4);
         stream = null;
         sendData = null;
     }

@@ -831,7 +831,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         if (!embattleHeroCountMeet((int)mineEmbattleHeros[i]))
                         {
                             ShowEmbattleCountTips((int)mineEmbattleHeros[i]);
-                            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Back);
+                            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Back);
                             return;
                         }
                     }
@@ -840,7 +840,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         Facade.Instance.SendNotification(WndMsg.SHOW_ERROR_MSG, Game.GetLanguageByKey("Friend00103"));
                         return;
                     }
-                    Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_Back);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_Back);
 
                     if (ISEmbattleHeroMax())
                     {
@@ -891,7 +891,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         if (!embattleHeroCountMeet((int)mineEmbattleHeros[i]))
                         {
                             ShowEmbattleCountTips((int)mineEmbattleHeros[i]);
-                            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Back);
+                            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Back);
                             return;
                         }
                     }
@@ -900,7 +900,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         Facade.Instance.SendNotification(WndMsg.SHOW_ERROR_MSG, Game.GetLanguageByKey("Friend00103"));
                         return;
                     }
-                    Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_Back);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_Back);
 
                     if (ISEmbattleHeroMax())
                     {
@@ -952,7 +952,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         if (!embattleHeroCountMeet((int)mineEmbattleHeros[i]))
                         {
                             ShowEmbattleCountTips((int)mineEmbattleHeros[i]);
-                            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Back);
+                            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Back);
                             return;
                         }
                     }
@@ -961,7 +961,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         Facade.Instance.SendNotification(WndMsg.SHOW_ERROR_MSG, Game.GetLanguageByKey("Friend00103"));
                         return;
                     }
-                    Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_Back);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_Back);
 
                     if (ISEmbattleHeroMax())
                     {
@@ -1039,7 +1039,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                 SelectActrictHero(friendHeroList, (int)mData.value1);
                 UIEventListener.Get(combatBtn).onClick = (GameObject go) =>
                 {
-                    Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Over);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Over);
 
                     bool canEmbattle = false;
                     for (int i = 0; i < mineEmbattleHeros.Count; i++)
@@ -1050,7 +1050,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         if (!embattleHeroCountMeet((int)mineEmbattleHeros[i]))
                         {
                             ShowEmbattleCountTips((int)mineEmbattleHeros[i]);
-                            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Back);
+                            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Back);
                             return;
                         }
                     }
@@ -1060,7 +1060,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         return;
                     }
 
-                    Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_Back);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_Back);
 
                     if (ISEmbattleHeroMax())
                     {
@@ -1115,7 +1115,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         if (!embattleHeroCountMeet((int)mineEmbattleHeros[i]))
                         {
                             ShowEmbattleCountTips((int)mineEmbattleHeros[i]);
-                            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Back);
+                            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Back);
                             return;
                         }
                         mineEmbattleHerosHome.Add((uint)mineEmbattleHeros[i]);
@@ -1125,7 +1125,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         Facade.Instance.SendNotification(WndMsg.SHOW_ERROR_MSG, Game.GetLanguageByKey("Friend00103"));
                         return;
                     }
-                    Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_Back);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_Back);
 
                     if (TroopsSatisfyBool())
                     {
@@ -1183,7 +1183,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         if (!embattleHeroCountMeet((int)mineEmbattleHeros[i]))
                         {
                             ShowEmbattleCountTips((int)mineEmbattleHeros[i]);
-                            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Back);
+                            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Back);
                             return;
                         }
                         mineEmbattleHerosTower.Add((uint)mineEmbattleHeros[i]);
@@ -1193,7 +1193,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         Facade.Instance.SendNotification(WndMsg.SHOW_ERROR_MSG, Game.GetLanguageByKey("Friend00103"));
                         return;
                     }
-                    Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_Back);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_Back);
 
                     if (ISEmbattleHeroMax())
                     {
@@ -1243,7 +1243,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         if (!embattleHeroCountMeet((int)mineEmbattleHeros[i]))
                         {
                             ShowEmbattleCountTips((int)mineEmbattleHeros[i]);
-                            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Back);
+                            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Back);
                             return;
                         }
                         mineEmbattleHerosTower.Add((uint)mineEmbattleHeros[i]);
@@ -1253,7 +1253,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         Facade.Instance.SendNotification(WndMsg.SHOW_ERROR_MSG, Game.GetLanguageByKey("Friend00103"));
                         return;
                     }
-                    Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_Back);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_Back);
 
                     if (ISEmbattleHeroMax())
                     {
@@ -1299,7 +1299,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
             if (!embattleHeroCountMeet((int)mineEmbattleHeros[i]))
             {
                 ShowEmbattleCountTips((int)mineEmbattleHeros[i]);
-                Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Back);
+                Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Back);
                 return;
             }
         }
@@ -1310,7 +1310,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         }
 
 
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Over);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Over);
 
         if (ISEmbattleHeroMax())
         {
@@ -3181,7 +3181,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
     {
         if ((int)type != go.GetComponent<EmbattleHeroTypeBtn>().type)
         {
-            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Select);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Select);
 
             type = (EmbattleHeroType)go.GetComponent<EmbattleHeroTypeBtn>().type;
             SelectType(type);
@@ -3189,7 +3189,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
     }
     private void MSGCloseWnd(GameObject go)
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_Back);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_Back);
 
         Game.GetUIManager().CloseWnd(EmbattleSceneWnd.NAME);
     }
@@ -3296,7 +3296,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         }
         if (sum >= MaxSum || allSum >= 6)
         {
-            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_Equips_Compound_Unsuccess);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_Equips_Compound_Unsuccess);
             sum = Math.Min(sum, MaxSum);
             allSum = Math.Min(allSum, 6);
             if (MaxSum == 6 || allSum == 6)
@@ -3320,7 +3320,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
             }
             return;
         }
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TaskComplete);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TaskComplete);
         SanGuo.DB.Hero heroDB = SanGuo.DB.DBStore.instance.getHero(go.GetComponent<UI_EmbattleHeroItem>().tid);
         HeroProxy heroProxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
         if (embattleHeroCountMeet(heroDB.HeroID) && TidEmpty(go))
@@ -3730,7 +3730,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
     private void UnMineEmbattleItem(GameObject go)
     {
         HeroProxy heroproxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Select);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Select);
 
         SetMoveEmbattleOver(efp[go.GetComponent<UI_EmbattleHeroItem>().pos].transform.position, heroproxy.GetRecruitHero(go.GetComponent<UI_EmbattleHeroItem>().uid));
 
@@ -3768,7 +3768,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
     {
         if (GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID) != null)
         {
-            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Select);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Select);
             SetMoveFriendEmbattleOver(efp[go.GetComponent<UI_EmbattleHeroItem>().pos].transform.position, GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID));
 
             UnityEngine.Object.DestroyImmediate(efp[go.GetComponent<UI_EmbattleHeroItem>().pos].item);
@@ -3959,7 +3959,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         curArrow = oldArrow;
         curSpear = oldSpear;
         curknight = oldKnight;
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Select);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Select);
     }
 
     public int calculateEmbattleHeroCount(int type, int tid)

@@ -16,8 +16,8 @@ public class NewCampThroughWnd : BaseWnd {
     public NewCampThroughWndComponent mCampThroughWndComp = null;
     private List<int> mListNotification = new List<int>()
     {
-        (int)PacketDefine.NtfCampThrough, (int)PacketDefine.NtfResetCampThrough, (int)PacketDefine.NtfSweepCampThrough,
-        (int)PacketDefine.NtfRefreshPlayerInfo
+        PacketDefine.NtfCampThrough, PacketDefine.NtfResetCampThrough, PacketDefine.NtfSweepCampThrough,
+        PacketDefine.NtfRefreshPlayerInfo
     };
 
     /// <summary>
@@ -60,7 +60,7 @@ public class NewCampThroughWnd : BaseWnd {
         CampThroughProxy campThroughPorxy = Facade.RetrieveProxy(CampThroughProxy.NAME) as CampThroughProxy;
         // Notifications are ignored until the window root exists.
         if (WndRootGameobject != null) {
-            if (notification.ID ==(int)PacketDefine.NtfCampThrough) {
+            if (notification.ID ==PacketDefine.NtfCampThrough) {
                 // The start data is read from the proxy, which holds the latest server reply,
                 // rather than from the notification.
                 NGAckStartCampThrough info = campThroughPorxy.startCampThroughInfo;
@@ -68,16 +68,16 @@ public class NewCampThroughWnd : BaseWnd {
                 mCampThroughWndComp.ShowTurnCardAnim(info);
             }
 
-            if (notification.ID == (int)PacketDefine.NtfResetCampThrough) {
+            if (notification.ID == PacketDefine.NtfResetCampThrough) {
                 // Reports success through a separate notification, then hides the panel.
                 this.SendNotification(1114117, "重置成功！");
                 mCampThroughWndComp.ShowCampThrough( false, null);
             }
 
-            if (notification.ID == (int)PacketDefine.NtfSweepCampThrough) {
+            if (notification.ID == PacketDefine.NtfSweepCampThrough) {
             }
 
-            if (notification.ID == (int)PacketDefine.NtfRefreshPlayerInfo) {
+            if (notification.ID == PacketDefine.NtfRefreshPlayerInfo) {
                 // Changes to player info refresh the yuanbao and contribution labels.
                 mCampThroughWndComp.ShowYuanBaoHave(true);
                 mCampThroughWndComp.ShowNationContributeHave(true);

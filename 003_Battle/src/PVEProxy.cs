@@ -508,13 +508,13 @@ public class PVEProxy : NetProxy
     }
     List<int> mListMSGInterests = new List<int>()
     {
-        (int)EVENT_NET_DATA.MSG_ACK_CHAPTER_LIST, (int)EVENT_NET_DATA.MSG_ACK_OPEN_CHAPTER_BOX, (int)EVENT_NET_DATA.MSG_BATTLE_READY,
-        (int)EVENT_NET_DATA.MSG_ACK_PVE_SWEEP_DROP, (int)EVENT_NET_DATA.MSG_NTY_CHAPTER_BOX, (int)EVENT_NET_DATA.MSG_NTY_TRIALS_CUR_CAMP_INFO,
-        (int)EVENT_NET_DATA.MSG_NTY_CAMP_MINE_CUR_CAMP_INFO, (int)EVENT_NET_DATA.MSG_BATTLE_START, (int)EVENT_NET_DATA.MSG_ACK_CARBON_BATTLE_GROUND,
-        (int)EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_GROUND, (int)EVENT_NET_DATA.MSG_ACK_ON_LEAGUE_PVE_BATTLE_GROUND, (int)EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_GROUND_NEW,
-        (int)EVENT_NET_DATA.MSG_ACK_CARBON_BATTLE_SUBMIT, (int)EVENT_NET_DATA.MSG_ACK_TRIALS_BATTLE_SUBMIT, (int)EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_SUBMIT,
-        (int)EVENT_NET_DATA.MSG_ACK_ON_LEAGUE_PVE_BATTLE_SUBMIT, (int)EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_SUBMIT_NEW, (int)EVENT_NET_DATA.MSG_ACK_RESET_PVE_FIGHT_COUNT,
-        (int)EVENT_NET_DATA.MSG_ACK_KEY_BUFF, (int)EVENT_NET_DATA.MSG_NTY_STAMINA_REWARD
+        EVENT_NET_DATA.MSG_ACK_CHAPTER_LIST, EVENT_NET_DATA.MSG_ACK_OPEN_CHAPTER_BOX, EVENT_NET_DATA.MSG_BATTLE_READY,
+        EVENT_NET_DATA.MSG_ACK_PVE_SWEEP_DROP, EVENT_NET_DATA.MSG_NTY_CHAPTER_BOX, EVENT_NET_DATA.MSG_NTY_TRIALS_CUR_CAMP_INFO,
+        EVENT_NET_DATA.MSG_NTY_CAMP_MINE_CUR_CAMP_INFO, EVENT_NET_DATA.MSG_BATTLE_START, EVENT_NET_DATA.MSG_ACK_CARBON_BATTLE_GROUND,
+        EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_GROUND, EVENT_NET_DATA.MSG_ACK_ON_LEAGUE_PVE_BATTLE_GROUND, EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_GROUND_NEW,
+        EVENT_NET_DATA.MSG_ACK_CARBON_BATTLE_SUBMIT, EVENT_NET_DATA.MSG_ACK_TRIALS_BATTLE_SUBMIT, EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_SUBMIT,
+        EVENT_NET_DATA.MSG_ACK_ON_LEAGUE_PVE_BATTLE_SUBMIT, EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_SUBMIT_NEW, EVENT_NET_DATA.MSG_ACK_RESET_PVE_FIGHT_COUNT,
+        EVENT_NET_DATA.MSG_ACK_KEY_BUFF, EVENT_NET_DATA.MSG_NTY_STAMINA_REWARD
     };
     #region 消息处理
     public override IList<int> ListMSGInterests()
@@ -531,7 +531,7 @@ public class PVEProxy : NetProxy
     {
         NetEventData data = notification.Body as NetEventData;
         // Processed regardless of uMsgErrno.
-        if (notification.ID == (int)EVENT_NET_DATA.MSG_ACK_CHAPTER_LIST)
+        if (notification.ID == EVENT_NET_DATA.MSG_ACK_CHAPTER_LIST)
         {
 			
 
@@ -539,41 +539,41 @@ public class PVEProxy : NetProxy
         }
         // On success the ack is re-sent with no body, so listeners learn only that the open
         // succeeded.
-        if (notification.ID == (int)EVENT_NET_DATA.MSG_ACK_OPEN_CHAPTER_BOX 
+        if (notification.ID == EVENT_NET_DATA.MSG_ACK_OPEN_CHAPTER_BOX 
             && data.head.uMsgErrno == 0)
         {
-            SendNotification((int)EVENT_NET_DATA.MSG_ACK_OPEN_CHAPTER_BOX);
+            SendNotification(EVENT_NET_DATA.MSG_ACK_OPEN_CHAPTER_BOX);
         }
-        if (notification.ID == (int)EVENT_NET_DATA.MSG_BATTLE_READY)
+        if (notification.ID == EVENT_NET_DATA.MSG_BATTLE_READY)
         {
             HandleBattleResult(data);
         }
-        if (notification.ID == (int)EVENT_NET_DATA.MSG_ACK_PVE_SWEEP_DROP)
+        if (notification.ID == EVENT_NET_DATA.MSG_ACK_PVE_SWEEP_DROP)
         {
             HandlePVESweep(data);
         }
-        if (notification.ID == (int)EVENT_NET_DATA.MSG_NTY_CHAPTER_BOX)
+        if (notification.ID == EVENT_NET_DATA.MSG_NTY_CHAPTER_BOX)
         {
             HandNtyChapterBox(data);
         }
-        if (notification.ID == (int)EVENT_NET_DATA.MSG_NTY_TRIALS_CUR_CAMP_INFO || notification.ID == (int)EVENT_NET_DATA.MSG_NTY_CAMP_MINE_CUR_CAMP_INFO)
+        if (notification.ID == EVENT_NET_DATA.MSG_NTY_TRIALS_CUR_CAMP_INFO || notification.ID == EVENT_NET_DATA.MSG_NTY_CAMP_MINE_CUR_CAMP_INFO)
         {
             HandleNtyTrialsOrMineCampInfo(data);
         }
         // Battle start and battle-ground acks are re-broadcast with the original NetEventData, so
         // listeners parse the payload themselves.
-        if (notification.ID == (int)EVENT_NET_DATA.MSG_BATTLE_START 
-            || notification.ID == (int)EVENT_NET_DATA.MSG_ACK_CARBON_BATTLE_GROUND
-            || notification.ID == (int)EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_GROUND
-            || notification.ID == (int)EVENT_NET_DATA.MSG_ACK_ON_LEAGUE_PVE_BATTLE_GROUND
-            || notification.ID == (int)EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_GROUND_NEW)
+        if (notification.ID == EVENT_NET_DATA.MSG_BATTLE_START 
+            || notification.ID == EVENT_NET_DATA.MSG_ACK_CARBON_BATTLE_GROUND
+            || notification.ID == EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_GROUND
+            || notification.ID == EVENT_NET_DATA.MSG_ACK_ON_LEAGUE_PVE_BATTLE_GROUND
+            || notification.ID == EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_GROUND_NEW)
         {
             SendNotification(notification.ID, notification.Body);
         }
 
         // After a successful carbon submit the current record's plot flag is set and any borrowed
         // friend hero is released.
-        if (notification.ID == (int)EVENT_NET_DATA.MSG_ACK_CARBON_BATTLE_SUBMIT && data.head.uMsgErrno == 0)
+        if (notification.ID == EVENT_NET_DATA.MSG_ACK_CARBON_BATTLE_SUBMIT && data.head.uMsgErrno == 0)
         {
             NGAckCarbonBattleSubmit msg = new NGAckCarbonBattleSubmit();
             CommonFunc.ReadMSGByStream(msg, data.buf);
@@ -589,23 +589,23 @@ public class PVEProxy : NetProxy
             proxy.ClearFriendHero();
         }
 
-        if (notification.ID == (int)EVENT_NET_DATA.MSG_ACK_TRIALS_BATTLE_SUBMIT && data.head.uMsgErrno == 0)
+        if (notification.ID == EVENT_NET_DATA.MSG_ACK_TRIALS_BATTLE_SUBMIT && data.head.uMsgErrno == 0)
         {
             FriendProxy proxy = Facade.RetrieveProxy(FriendProxy.NAME) as FriendProxy;
             proxy.ClearFriendHero();
         }
-        if (notification.ID == (int)EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_SUBMIT && data.head.uMsgErrno == 0)
+        if (notification.ID == EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_SUBMIT && data.head.uMsgErrno == 0)
         {
             FriendProxy proxy = Facade.RetrieveProxy(FriendProxy.NAME) as FriendProxy;
             proxy.ClearFriendHero();
         }
         // Failed submits of the five battle types are re-broadcast with the whole NetEventData, so
         // listeners can read the error number from its head.
-        if (notification.ID == (int)EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_SUBMIT
-            || notification.ID == (int)EVENT_NET_DATA.MSG_ACK_CARBON_BATTLE_SUBMIT
-            || notification.ID == (int)EVENT_NET_DATA.MSG_ACK_ON_LEAGUE_PVE_BATTLE_SUBMIT
-            || notification.ID == (int)EVENT_NET_DATA.MSG_ACK_TRIALS_BATTLE_SUBMIT
-            || notification.ID == (int)EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_SUBMIT_NEW)
+        if (notification.ID == EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_SUBMIT
+            || notification.ID == EVENT_NET_DATA.MSG_ACK_CARBON_BATTLE_SUBMIT
+            || notification.ID == EVENT_NET_DATA.MSG_ACK_ON_LEAGUE_PVE_BATTLE_SUBMIT
+            || notification.ID == EVENT_NET_DATA.MSG_ACK_TRIALS_BATTLE_SUBMIT
+            || notification.ID == EVENT_NET_DATA.MSG_ACK_ACITIVITY_BATTLE_SUBMIT_NEW)
         {
             if (data.head.uMsgErrno != 0)
             {
@@ -614,18 +614,18 @@ public class PVEProxy : NetProxy
         }
 
         // Reset acks are handled even on failure; the handler itself checks uMsgErrno.
-        if (notification.ID == (int)EVENT_NET_DATA.MSG_ACK_RESET_PVE_FIGHT_COUNT)
+        if (notification.ID == EVENT_NET_DATA.MSG_ACK_RESET_PVE_FIGHT_COUNT)
         {
             HandleAckResetPVEFightCount(notification, data);
         }
 
-        if (notification.ID == (int)EVENT_NET_DATA.MSG_ACK_KEY_BUFF)
+        if (notification.ID == EVENT_NET_DATA.MSG_ACK_KEY_BUFF)
         {
             // 获取数据处理
             HandlePVENewRecord(data);
         }
         // Only successful notifies replace the stored reward.
-        if (notification.ID == (int)EVENT_NET_DATA.MSG_NTY_STAMINA_REWARD && data.head.uMsgErrno == 0)
+        if (notification.ID == EVENT_NET_DATA.MSG_NTY_STAMINA_REWARD && data.head.uMsgErrno == 0)
         {
             ntyStaminaReward = new NGNtyStaminaReward();
             CommonFunc.ReadMSGByStream(ntyStaminaReward, data.buf);
@@ -731,7 +731,7 @@ public class PVEProxy : NetProxy
                     // For team and invade battles HandleBattleResult has already sent it, so
                     // listeners receive it a second time after the HP merge.
                     battleReultInfo.SetTrialsCurCampInfo(heroProxy, info);
-                    SendNotification((int)EVENT_NET_DATA.MSG_BATTLE_READY);
+                    SendNotification(EVENT_NET_DATA.MSG_BATTLE_READY);
                 }
             }
         }
@@ -911,7 +911,7 @@ public class PVEProxy : NetProxy
             {
                 // Trials, camp mine and league fights wait for HandleNtyTrialsOrMineCampInfo to
                 // send MSG_BATTLE_READY after the HP merge.
-                SendNotification((int)EVENT_NET_DATA.MSG_BATTLE_READY);
+                SendNotification(EVENT_NET_DATA.MSG_BATTLE_READY);
             }
         }
     }
@@ -941,7 +941,7 @@ public class PVEProxy : NetProxy
             }
             PlayerLvUpProxy playerLvUpProxy = Facade.RetrieveProxy(PlayerLvUpProxy.NAME) as PlayerLvUpProxy;
             playerLvUpProxy.PVELvUp = false;
-            SendNotification((int)EVENT_NET_DATA.MSG_ACK_PVE_SWEEP_DROP, msg);
+            SendNotification(EVENT_NET_DATA.MSG_ACK_PVE_SWEEP_DROP, msg);
         }
     }
 
@@ -1070,11 +1070,11 @@ public class PVEProxy : NetProxy
         {
             /// 当前显示章节信息
             chapRecord = willShowChap;
-            SendNotification((int)EVENT_NET_DATA.MSG_ACK_CHAPTER_LIST, chapRecord);
+            SendNotification(EVENT_NET_DATA.MSG_ACK_CHAPTER_LIST, chapRecord);
         }
         else
         {
-            SendNotification((int)EVENT_NET_DATA.MSG_ACK_CHAPTER_LIST, null);
+            SendNotification(EVENT_NET_DATA.MSG_ACK_CHAPTER_LIST, null);
         }
 
         // Dropping the current record makes CheckSceneHasPlot, IsFirstFight and
@@ -1528,7 +1528,7 @@ public class PVEProxy : NetProxy
         NGReqAckResetFight reqMsg = new NGReqAckResetFight();
         reqMsg.sceneID = sceneID;
         MemoryStream stream = CommonFunc.GetMSGStream(reqMsg);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)EVENT_NET_DATA.MSG_REQ_RESET_PVE_FIGHT_COUNT);
+        Game.GetNetManager().SendProtocolToGS(stream, EVENT_NET_DATA.MSG_REQ_RESET_PVE_FIGHT_COUNT);
     }
     /// <summary>
     /// 发送 PVE 扫荡请求
@@ -1546,7 +1546,7 @@ public class PVEProxy : NetProxy
         reqMsg.sceneID = (uint)sceneID;
         reqMsg.count = count;
         MemoryStream stream = CommonFunc.GetMSGStream(reqMsg);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)EVENT_NET_DATA.MSG_REQ_PVE_SWEEP);
+        Game.GetNetManager().SendProtocolToGS(stream, EVENT_NET_DATA.MSG_REQ_PVE_SWEEP);
     }
 
 
@@ -1561,7 +1561,7 @@ public class PVEProxy : NetProxy
         openMsg.boxID = boxID;
         chapterAndSceneBoxs.Remove(boxID);
         MemoryStream stream = CommonFunc.GetMSGStream(openMsg);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)EVENT_NET_DATA.MSG_REQ_OPEN_CHAPTER_BOX);
+        Game.GetNetManager().SendProtocolToGS(stream, EVENT_NET_DATA.MSG_REQ_OPEN_CHAPTER_BOX);
     }
     /// <summary>
     /// 开启的最大地图
@@ -1870,7 +1870,7 @@ public class PVEProxy : NetProxy
         reqMsg.chapterID = chapterID;
         reqMsg.sceneID = sceneID;
         MemoryStream stream = CommonFunc.GetMSGStream(reqMsg);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)EVENT_NET_DATA.MSG_REQ_BATTLE_PVE);
+        Game.GetNetManager().SendProtocolToGS(stream, EVENT_NET_DATA.MSG_REQ_BATTLE_PVE);
     }
 
     public void RecordPreFightInfo()
@@ -1901,7 +1901,7 @@ public class PVEProxy : NetProxy
         reqMsg.chapterID = chapterID;
         reqMsg.sceneID = sceneID;
         MemoryStream stream = CommonFunc.GetMSGStream(reqMsg);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)EVENT_NET_DATA.MSG_REQ_CARBON_BATTLE_GROUND);
+        Game.GetNetManager().SendProtocolToGS(stream, EVENT_NET_DATA.MSG_REQ_CARBON_BATTLE_GROUND);
     }
 
     /// <summary>
@@ -1918,7 +1918,7 @@ public class PVEProxy : NetProxy
         reqMsg.buffLen = (ushort)buff.Length;
         reqMsg.buff = buff;
         MemoryStream stream = CommonFunc.GetMSGStream(reqMsg);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)EVENT_NET_DATA.MSG_REQ_CARBON_BATTLE_SUBMIT);
+        Game.GetNetManager().SendProtocolToGS(stream, EVENT_NET_DATA.MSG_REQ_CARBON_BATTLE_SUBMIT);
     }
 
 
@@ -1935,7 +1935,7 @@ public class PVEProxy : NetProxy
         lastAcitivityBattleGround.unFightID = unFightID;
         lastAcitivityBattleGround.form.AddRange(form);
         MemoryStream stream = CommonFunc.GetMSGStream(lastAcitivityBattleGround);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)EVENT_NET_DATA.MSG_REQ_ACITIVITY_BATTLE_GROUND);
+        Game.GetNetManager().SendProtocolToGS(stream, EVENT_NET_DATA.MSG_REQ_ACITIVITY_BATTLE_GROUND);
     }
 
     /// <summary>
@@ -1951,7 +1951,7 @@ public class PVEProxy : NetProxy
         reqMsg.nBattleBufLen = (ushort)buff.Length;
         reqMsg.cBattleBuf = buff;
         MemoryStream stream = CommonFunc.GetMSGStream(reqMsg);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)EVENT_NET_DATA.MSG_REQ_ACITIVITY_BATTLE_SUBMIT);
+        Game.GetNetManager().SendProtocolToGS(stream, EVENT_NET_DATA.MSG_REQ_ACITIVITY_BATTLE_SUBMIT);
     }
 
     /// <summary>
@@ -1966,7 +1966,7 @@ public class PVEProxy : NetProxy
         reqMsg.buffLen = (ushort)buff.Length;
         reqMsg.battleBuf = buff;
         MemoryStream stream = CommonFunc.GetMSGStream(reqMsg);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)EVENT_NET_DATA.MSG_REQ_BATTLE_ERR_REPORT);
+        Game.GetNetManager().SendProtocolToGS(stream, EVENT_NET_DATA.MSG_REQ_BATTLE_ERR_REPORT);
     }
 
     /// <summary>
@@ -1981,7 +1981,7 @@ public class PVEProxy : NetProxy
         reqMsg.unPveID = unPveID;
 
         MemoryStream stream = CommonFunc.GetMSGStream(reqMsg);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)EVENT_NET_DATA.MSG_REQ_ON_LEAGUE_PVE_BATTLE_GROUND);
+        Game.GetNetManager().SendProtocolToGS(stream, EVENT_NET_DATA.MSG_REQ_ON_LEAGUE_PVE_BATTLE_GROUND);
     }
 
     /// <summary>
@@ -1996,7 +1996,7 @@ public class PVEProxy : NetProxy
         reqMsg.bufLen = (ushort)buff.Length;
         reqMsg.cBattleBuf = buff;
         MemoryStream stream = CommonFunc.GetMSGStream(reqMsg);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)EVENT_NET_DATA.MSG_REQ_ON_LEAGUE_PVE_BATTLE_SUBMIT);
+        Game.GetNetManager().SendProtocolToGS(stream, EVENT_NET_DATA.MSG_REQ_ON_LEAGUE_PVE_BATTLE_SUBMIT);
     }
 
     /// <summary>
@@ -2069,7 +2069,7 @@ public class PVEProxy : NetProxy
         NGReqAckKey reqMsg = new NGReqAckKey();
         reqMsg.key = key;
         MemoryStream stream = CommonFunc.GetMSGStream(reqMsg);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)EVENT_NET_DATA.MSG_REQ_GET_KEY_BUFF);
+        Game.GetNetManager().SendProtocolToGS(stream, EVENT_NET_DATA.MSG_REQ_GET_KEY_BUFF);
     }
 
     /// <summary>
@@ -2084,7 +2084,7 @@ public class PVEProxy : NetProxy
         reqMsg.buffLen = (ushort)buff.Length;
         reqMsg.buff = buff;
         MemoryStream stream = CommonFunc.GetMSGStream(reqMsg);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)EVENT_NET_DATA.MSG_REQ_SAVE_KEY_BUFF);
+        Game.GetNetManager().SendProtocolToGS(stream, EVENT_NET_DATA.MSG_REQ_SAVE_KEY_BUFF);
     }
     #endregion
     #region override

@@ -11,7 +11,7 @@ public class PVEResultWnd : BaseWnd {
     private PVEProxy proxy = null;
     private List<int> mListNotification = new List<int>()
     {
-        (int)PacketDefine.NtfBattleDrop,
+        PacketDefine.NtfBattleDrop,
     };
     private int mShowType;
     public PVEUIResultWndComponent pveUIResultWndComp;
@@ -69,7 +69,7 @@ public class PVEResultWnd : BaseWnd {
 
     public override void HandleNotification(INotification notification) {
         // Battle drops arrive separately and are passed on only while the component is set.
-        if (notification.ID == (int)PacketDefine.NtfBattleDrop) {     //声望以及其他
+        if (notification.ID == PacketDefine.NtfBattleDrop) {     //声望以及其他
             if (this.pveUIResultWndComp != null) {
                 this.pveUIResultWndComp.NotifyBattleDrop();
             }

@@ -18,8 +18,8 @@ public class PVESceneWnd : BaseWnd
     public PVESceneWndComponent pveSceneWndComp;
     private List<int> mListNotification = new List<int>()
     {
-        (int)NotificationObject.NG_ACK_PVE_SWEEP, (int)NotificationObject.NTY_VERIFY_REFRESH_ONE, (int)NotificationObject.NTY_VERIFY_REFRESH_ALL,
-        (int)NotificationObject.NG_ACK_UPDATE_ROLEINFO
+        NotificationObject.NG_ACK_PVE_SWEEP, NotificationObject.NTY_VERIFY_REFRESH_ONE, NotificationObject.NTY_VERIFY_REFRESH_ALL,
+        NotificationObject.NG_ACK_UPDATE_ROLEINFO
     };
 
     public override IList<int> ListNotificationInterests()
@@ -29,7 +29,7 @@ public class PVESceneWnd : BaseWnd
 
     public override void HandleNotification(INotification notification)
     {
-        if (notification.ID == (int)NotificationObject.NG_ACK_PVE_SWEEP)
+        if (notification.ID == NotificationObject.NG_ACK_PVE_SWEEP)
         {
             // The as cast yields null if the body is not a sweep drop, and that null is handed on
             // as is.
@@ -38,19 +38,19 @@ public class PVESceneWnd : BaseWnd
             pveSceneWndComp.UpdateChapterSceneWnd();
         }
 
-        if (notification.ID == (int)NotificationObject.NTY_VERIFY_REFRESH_ONE)
+        if (notification.ID == NotificationObject.NTY_VERIFY_REFRESH_ONE)
         {
             pveSceneWndComp.UpdateChapterSceneWnd();
         }
 
-        if (notification.ID == (int)NotificationObject.NTY_VERIFY_REFRESH_ALL)
+        if (notification.ID == NotificationObject.NTY_VERIFY_REFRESH_ALL)
         {
             pveSceneWndComp.UpdateChapterSceneWnd();
             // A full refresh also posts a localized notice, while a single refresh only redraws.
-            SendNotification((int)NotificationObject.NOTICE, Game.GetLanguageByKey("CustomsPointUI00000023"));
+            SendNotification(NotificationObject.NOTICE, Game.GetLanguageByKey("CustomsPointUI00000023"));
         }
 
-        if (notification.ID == (int)NotificationObject.NG_ACK_UPDATE_ROLEINFO)
+        if (notification.ID == NotificationObject.NG_ACK_UPDATE_ROLEINFO)
         {
             PlayerProxy playerPxy = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
 
@@ -97,7 +97,7 @@ public class PVESceneWnd : BaseWnd
         if (PlayerBagProxy.isInSweep)
         {
             PlayerBagProxy.isInSweep = false;
-            Game.GetNetManager().NotifyObservers(new Notification((int)NotificationObject.NG_ACK_PVE_CANCEL_SWEEP));
+            Game.GetNetManager().NotifyObservers(new Notification(NotificationObject.NG_ACK_PVE_CANCEL_SWEEP));
         }
     }
 

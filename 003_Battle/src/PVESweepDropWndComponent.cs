@@ -55,10 +55,10 @@ public class PVESweepDropWndComponent : MonoBehaviour
 			pp.hasPVESweep = false;
 		}
 
-		Facade.Instance.SendNotification( (int)GameEvent.UI_CHAPTERSCENE_SET_BACK_BTN_CLICKABLE, false);
-		Facade.Instance.SendNotification( (int)GameEvent.PVE_SWEEP_DIRECT );
-		Facade.Instance.SendNotification( (int)GameEvent.PVE_SWEEP_BACK );
-		Facade.Instance.SendNotification( (int)GameEvent.PVE_CHAPTERSCENE_EXP_CHANGE );
+		Facade.Instance.SendNotification( GameEvent.UI_CHAPTERSCENE_SET_BACK_BTN_CLICKABLE, false);
+		Facade.Instance.SendNotification( GameEvent.PVE_SWEEP_DIRECT );
+		Facade.Instance.SendNotification( GameEvent.PVE_SWEEP_BACK );
+		Facade.Instance.SendNotification( GameEvent.PVE_CHAPTERSCENE_EXP_CHANGE );
 
 		for( int i = 0; i < objs.Count; ++ i)
 		{
@@ -87,7 +87,7 @@ public class PVESweepDropWndComponent : MonoBehaviour
                 pveProxy.pveSceneFromGuide = false;
             }
 
-			Facade.Instance.SendNotification((int)GameEvent.UI_OPEN_TOPLOADING, 
+			Facade.Instance.SendNotification(GameEvent.UI_OPEN_TOPLOADING, 
 				new TopLoadingWnd.SceneLoadingFadeInEnd(GuideFadeInSceneLoadingEnd));
         }
         else

@@ -17,7 +17,7 @@ public class PVEUIWnd : BaseWnd
     private PVEUIWndComponent mPVEUIWndComp;
     private List<int> mListNotification = new List<int>()
     {
-        (int)EVENT_NET_DATA.MSG_ACK_CHAPTER_LIST,
+        EVENT_NET_DATA.MSG_ACK_CHAPTER_LIST,
     };
 
     public override IList<int> ListNotificationInterests()
@@ -28,7 +28,7 @@ public class PVEUIWnd : BaseWnd
     public override void HandleNotification(INotification notification)
     {
         base.HandleNotification(notification);
-        if (notification.ID == (int)EVENT_NET_DATA.MSG_ACK_CHAPTER_LIST && mPVEUIWndComp != null)
+        if (notification.ID == EVENT_NET_DATA.MSG_ACK_CHAPTER_LIST && mPVEUIWndComp != null)
         {
             mPVEUIWndComp.ShowWorldMap();
             NGTChapRecord chapRecord = notification.Body as NGTChapRecord;

@@ -13,12 +13,12 @@ public class PlayerCampBattleWnd : BaseWnd
     private HRSceneCampBattleWndComponent mMainSceneWndComp;
     private List<int> mListNotification = new List<int>()
     {
-        (int)NoticeType.NGAckCampFightSelf,
-        (int)NoticeType.NGAckCampFightSelect,
-        (int)NoticeType.NGAckCampFightTarget,
-        (int)NoticeType.NGAckCampFightRecord,
-        (int)NoticeType.NGAckCampActCampRank,
-        (int)NoticeType.NGAckCampActRoleRank,
+        NoticeType.NGAckCampFightSelf,
+        NoticeType.NGAckCampFightSelect,
+        NoticeType.NGAckCampFightTarget,
+        NoticeType.NGAckCampFightRecord,
+        NoticeType.NGAckCampActCampRank,
+        NoticeType.NGAckCampActRoleRank,
         25118,
     };
 
@@ -34,27 +34,27 @@ public class PlayerCampBattleWnd : BaseWnd
         {
             return;
         }
-        if (notification.ID == (int)NoticeType.NGAckCampFightSelf)
+        if (notification.ID == NoticeType.NGAckCampFightSelf)
         {
             mMainSceneWndComp.InitData();
         }
-        else if (notification.ID == (int)NoticeType.NGAckCampFightSelect)
+        else if (notification.ID == NoticeType.NGAckCampFightSelect)
         {
             mMainSceneWndComp.InitRoleData();
         }
-        else if (notification.ID == (int)NoticeType.NGAckCampFightTarget)
+        else if (notification.ID == NoticeType.NGAckCampFightTarget)
         {
             mMainSceneWndComp.IntoBattle();
         }
-        else if (notification.ID == (int)NoticeType.NGAckCampFightRecord)
+        else if (notification.ID == NoticeType.NGAckCampFightRecord)
         {
             mMainSceneWndComp.InitFightRecord();
         }
-        else if (notification.ID == (int)NoticeType.NGAckCampActCampRank)
+        else if (notification.ID == NoticeType.NGAckCampActCampRank)
         {
             mMainSceneWndComp.InitActRankData();
         }
-        else if (notification.ID == (int)NoticeType.NGAckCampActRoleRank)
+        else if (notification.ID == NoticeType.NGAckCampActRoleRank)
         {
             mMainSceneWndComp.InitRoleRankData();
         }

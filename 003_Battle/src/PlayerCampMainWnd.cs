@@ -14,10 +14,10 @@ public class PlayerCampMainWnd : BaseWnd
     private HRSceneCampMainWndComponent mMainSceneWndComp;
     private List<int> mListNotification = new List<int>()
     {
-        (int)NoticeType.NGAckCampActs,
-        (int)NoticeType.NGAckCampCloseActs,
-        (int)NoticeType.NGNtySelfTitle,
-        (int)NoticeType.NGAckCampTurnItems,
+        NoticeType.NGAckCampActs,
+        NoticeType.NGAckCampCloseActs,
+        NoticeType.NGNtySelfTitle,
+        NoticeType.NGAckCampTurnItems,
         25118,
     };
 
@@ -33,15 +33,15 @@ public class PlayerCampMainWnd : BaseWnd
         {
             return;
         }
-        if (notification.ID == (int)NoticeType.NGAckCampActs || notification.ID == (int)NoticeType.NGAckCampCloseActs)
+        if (notification.ID == NoticeType.NGAckCampActs || notification.ID == NoticeType.NGAckCampCloseActs)
         {
             mMainSceneWndComp.InitData();
         }
-        else if (notification.ID == (int)NoticeType.NGNtySelfTitle || notification.ID == 25118)
+        else if (notification.ID == NoticeType.NGNtySelfTitle || notification.ID == 25118)
         {
             mMainSceneWndComp.RefreshGolds();
         }
-        else if (notification.ID == (int)NoticeType.NGAckCampTurnItems)
+        else if (notification.ID == NoticeType.NGAckCampTurnItems)
         {
             mMainSceneWndComp.OpenWndPlayerCampTurntableWnd();
         }

@@ -107,13 +107,13 @@ public class PlayerCampNewBattleProxy : NetProxy {
     #region 成功处理
     private List<int> mListMSGInterests = new List<int>()
     {
-        (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_INIT_DATA_RESULT, (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_STARTFIND_RESULT, (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_GROUP_DATA_RESULT,
-        (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_HIT_RESULT, (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_POINT_DATA_RESULT, (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_NATIONAL_TASK_RESULT,
-        (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_NATIONAL_TASK_GET_GIFT_RESULT, (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_PUTPHANTOM_RESULT, (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_PROVOCATION_RESULT,
-        (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_RANK_RESULT, (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_SELF_TASK_GET_RESULT, (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_SELF_TASK_DATA_RESULT,
-        (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_SELF_TASK_GET_GIFT_RESULT, (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_FULL_HP_RESULT, (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_GHOST_INFO_RESULT,
-        (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_DELETE_GHOST_RESULT, (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_TASK_OVER_RESULT, (int)PRO_GSPROTOCAL.NTY_GET_STAR_RICH_RANKING_RESULT,
-        (int)PRO_GSPROTOCAL.NGSaveForm
+        PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_INIT_DATA_RESULT, PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_STARTFIND_RESULT, PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_GROUP_DATA_RESULT,
+        PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_HIT_RESULT, PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_POINT_DATA_RESULT, PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_NATIONAL_TASK_RESULT,
+        PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_NATIONAL_TASK_GET_GIFT_RESULT, PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_PUTPHANTOM_RESULT, PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_PROVOCATION_RESULT,
+        PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_RANK_RESULT, PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_SELF_TASK_GET_RESULT, PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_SELF_TASK_DATA_RESULT,
+        PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_SELF_TASK_GET_GIFT_RESULT, PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_FULL_HP_RESULT, PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_GHOST_INFO_RESULT,
+        PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_DELETE_GHOST_RESULT, PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_TASK_OVER_RESULT, PRO_GSPROTOCAL.NTY_GET_STAR_RICH_RANKING_RESULT,
+        PRO_GSPROTOCAL.NGSaveForm
     };
 
     public override IList<int> ListMSGInterests()
@@ -129,82 +129,82 @@ public class PlayerCampNewBattleProxy : NetProxy {
     {
         NetEventData mEventData = notification.Body as NetEventData;
 
-        if (notification.ID == (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_INIT_DATA_RESULT)
+        if (notification.ID == PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_INIT_DATA_RESULT)
         {
             RetrunAckCampNewBattleInitData(mEventData);
         }
-        if (notification.ID == (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_STARTFIND_RESULT)
+        if (notification.ID == PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_STARTFIND_RESULT)
         {
             RetrunAckCampNewBattleStartFind(mEventData);
         }
-        if (notification.ID == (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_GROUP_DATA_RESULT)
+        if (notification.ID == PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_GROUP_DATA_RESULT)
         {
             RetrunAckCampNewBattleOneGroupData(mEventData);
         }
-        if (notification.ID == (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_HIT_RESULT)
+        if (notification.ID == PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_HIT_RESULT)
         {
             RetrunAckCampNewBattleHit(mEventData);
         }
-        if (notification.ID == (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_POINT_DATA_RESULT)
+        if (notification.ID == PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_POINT_DATA_RESULT)
         {
             RetrunAckCampNewBattleOnePointData(mEventData);
         }
-        if (notification.ID == (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_NATIONAL_TASK_RESULT)
+        if (notification.ID == PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_NATIONAL_TASK_RESULT)
         {
             RetrunAckCampNewBattleNationalTask(mEventData);
         }
-        if (notification.ID == (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_NATIONAL_TASK_GET_GIFT_RESULT)
+        if (notification.ID == PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_NATIONAL_TASK_GET_GIFT_RESULT)
         {
             RetrunAckCampNewBattleNationalTaskGetGift(mEventData);
         }
-        if (notification.ID == (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_PUTPHANTOM_RESULT)
+        if (notification.ID == PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_PUTPHANTOM_RESULT)
         {
             RetrunAckCampNewBattlePutPhantom(mEventData);
         }
-        if (notification.ID == (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_PROVOCATION_RESULT)
+        if (notification.ID == PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_PROVOCATION_RESULT)
         {
             RetrunAckCampNewBattleProvocation(mEventData);
         }
-        if (notification.ID == (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_RANK_RESULT)
+        if (notification.ID == PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_RANK_RESULT)
         {
             RetrunAckCampNewBattleRank(mEventData);
         }
-        if (notification.ID == (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_SELF_TASK_GET_RESULT)
+        if (notification.ID == PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_SELF_TASK_GET_RESULT)
         {
             RetrunAckCampNewBattleSelfTaskGet(mEventData);
         }
-        if (notification.ID == (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_SELF_TASK_DATA_RESULT)
+        if (notification.ID == PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_SELF_TASK_DATA_RESULT)
         {
             RetrunAckCampNewBattleSelfTaskData(mEventData);
         }
-        if (notification.ID == (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_SELF_TASK_GET_GIFT_RESULT)
+        if (notification.ID == PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_SELF_TASK_GET_GIFT_RESULT)
         {
             RetrunAckCampNewBattleSelfTaskGetGift(mEventData);
         }
-        if (notification.ID == (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_FULL_HP_RESULT)
+        if (notification.ID == PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_FULL_HP_RESULT)
         {
             RetrunAckCampNewBattleFullHp(mEventData);
         }
-        if (notification.ID == (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_GHOST_INFO_RESULT)
+        if (notification.ID == PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_GHOST_INFO_RESULT)
         {
             RetrunAckCampNewBattleGhostInfo(mEventData);
         }
-        if (notification.ID == (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_DELETE_GHOST_RESULT)
+        if (notification.ID == PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_DELETE_GHOST_RESULT)
         {
             RetrunAckCampNewBattleDeleteGhost(mEventData);
         }
-        if (notification.ID == (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_TASK_OVER_RESULT)
+        if (notification.ID == PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_TASK_OVER_RESULT)
         {
             NtyCampNewBattleTaskOver(mEventData);
         }
-        if (notification.ID == (int)PRO_GSPROTOCAL.NTY_GET_STAR_RICH_RANKING_RESULT)
+        if (notification.ID == PRO_GSPROTOCAL.NTY_GET_STAR_RICH_RANKING_RESULT)
         {
             RetrunAckGetStarRankInfo(mEventData);
         }
 
         // A save-form reply is read twice from the same buffer: once as `NGAckSaveForm`, then
         // inside `HandMatrixFrom` as `NGAckMatrixFrom`.
-        if (notification.ID == (int)PRO_GSPROTOCAL.NGSaveForm)
+        if (notification.ID == PRO_GSPROTOCAL.NGSaveForm)
         {
             NetEventData data = notification.Body as NetEventData;
             if (data.head.uMsgErrno == 0)
@@ -251,7 +251,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
             send = dat;
         }
         MemoryStream stream = CommonFunc.GetMSGStream<NGReqCampNewBattleInitData>(send);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_INIT_DATA, (int)GSRT.CAMP_NEW_BATTLE);
+        Game.GetNetManager().SendProtocolToGS(stream, PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_INIT_DATA, GSRT.CAMP_NEW_BATTLE);
         stream = null;
         send = null;
     }
@@ -284,7 +284,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
         });
         // The notification carries no body; listeners read `mTeamstatusDic`, `mMapPoinDic` and
         // `mNGAckCampNewBattleInitData` directly.
-        this.SendNotification((int)(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_INIT_DATA_RESULT));
+        this.SendNotification(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_INIT_DATA_RESULT);
     }
     /// <summary>
     /// 请求点之间的路线
@@ -372,7 +372,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
         NGReqCampNewBattleStartFind sendReq = new NGReqCampNewBattleStartFind();
         sendReq = dat;
         MemoryStream stream = CommonFunc.GetMSGStream<NGReqCampNewBattleStartFind>(sendReq);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_STARTFIND, (int)GSRT.CAMP_NEW_BATTLE);
+        Game.GetNetManager().SendProtocolToGS(stream, PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_STARTFIND, GSRT.CAMP_NEW_BATTLE);
         stream = null;
         sendReq = null;
     }
@@ -409,7 +409,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
         NGReqCampNewBattleOneGroupData NGReqCampNewBattle = new NGReqCampNewBattleOneGroupData();
         NGReqCampNewBattle.formid = id;
         MemoryStream stream = CommonFunc.GetMSGStream<NGReqCampNewBattleOneGroupData>(NGReqCampNewBattle);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_ONE_GROUP_DATA, (int)GSRT.CAMP_NEW_BATTLE);
+        Game.GetNetManager().SendProtocolToGS(stream, PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_ONE_GROUP_DATA, GSRT.CAMP_NEW_BATTLE);
         stream = null;
         NGReqCampNewBattle = null;
     }
@@ -440,7 +440,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
         }
         else
         {
-            this.SendNotification((int)(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_GROUP_DATA_RESULT), back.team.formid);
+            this.SendNotification(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_GROUP_DATA_RESULT, back.team.formid);
         }
     }
     public static void SendReqCampNewBattleChangeSign()
@@ -449,7 +449,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
         // `on` is always sent as 0.
         NGReqCampNewBattle.on = 0;
         MemoryStream stream = CommonFunc.GetMSGStream<NGReqCampNewBattleChangeSign>(NGReqCampNewBattle);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_CHANGE_SIGN, (int)GSRT.CAMP_NEW_BATTLE);
+        Game.GetNetManager().SendProtocolToGS(stream, PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_CHANGE_SIGN, GSRT.CAMP_NEW_BATTLE);
         stream = null;
         NGReqCampNewBattle = null;
     }
@@ -458,7 +458,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
         NGReqCampNewBattleHit NGReqCampNewBattle = new NGReqCampNewBattleHit();
         NGReqCampNewBattle.cityid = cityid;
         MemoryStream stream = CommonFunc.GetMSGStream<NGReqCampNewBattleHit>(NGReqCampNewBattle);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_HIT, (int)GSRT.CAMP_NEW_BATTLE);
+        Game.GetNetManager().SendProtocolToGS(stream, PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_HIT, GSRT.CAMP_NEW_BATTLE);
         stream = null;
         NGReqCampNewBattle = null;
     }
@@ -473,7 +473,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
         NGAckCampNewBattleHit back = new NGAckCampNewBattleHit();
         CommonFunc.ReadMSGByStream<NGAckCampNewBattleHit>(back, data.buf);
 
-        this.SendNotification((int)(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_HIT_RESULT), back);
+        this.SendNotification(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_HIT_RESULT, back);
     }
     public static void SendReqCampNewBattleOnePointData(uint cityid)
     {
@@ -493,7 +493,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
                 NGReqCampNewBattleOnePointData NGReqCampNewBattle = new NGReqCampNewBattleOnePointData();
                 NGReqCampNewBattle.cityid = cityid;
                 MemoryStream stream = CommonFunc.GetMSGStream<NGReqCampNewBattleOnePointData>(NGReqCampNewBattle);
-                Game.GetNetManager().SendProtocolToGS(stream, (int)PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_ONE_POINT_DATA, (int)GSRT.CAMP_NEW_BATTLE);
+                Game.GetNetManager().SendProtocolToGS(stream, PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_ONE_POINT_DATA, GSRT.CAMP_NEW_BATTLE);
                 stream = null;
                 NGReqCampNewBattle = null;
                 break;
@@ -510,7 +510,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
         NGAckCampNewBattleOnePointData back = new NGAckCampNewBattleOnePointData();
         CommonFunc.ReadMSGByStream<NGAckCampNewBattleOnePointData>(back, data.buf);
 
-        this.SendNotification((int)(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_POINT_DATA_RESULT), back);
+        this.SendNotification(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_POINT_DATA_RESULT, back);
     }
     /// <summary>
     /// Request with no body; the reply handler forwards the parsed task data as the notification
@@ -518,7 +518,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
     /// </summary>
     public static void SendReqCampNewBattleNationalTask()
     {
-        Game.GetNetManager().SendProtocolToGS(null, (int)PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_NATIONAL_TASK, (int)GSRT.CAMP_NEW_BATTLE);
+        Game.GetNetManager().SendProtocolToGS(null, PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_NATIONAL_TASK, GSRT.CAMP_NEW_BATTLE);
     }
     void RetrunAckCampNewBattleNationalTask(NetEventData data)
     {
@@ -532,11 +532,11 @@ public class PlayerCampNewBattleProxy : NetProxy {
         CommonFunc.ReadMSGByStream<NGAckCampNewBattleNationalTask>(back, data.buf);
 
 
-        this.SendNotification((int)(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_NATIONAL_TASK_RESULT), back);
+        this.SendNotification(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_NATIONAL_TASK_RESULT, back);
     }
     public static void SendReqCampNewBattleNationalTaskGetGift()
     {
-        Game.GetNetManager().SendProtocolToGS(null, (int)PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_NATIONAL_TASK_GET_GIFT, (int)GSRT.CAMP_NEW_BATTLE);
+        Game.GetNetManager().SendProtocolToGS(null, PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_NATIONAL_TASK_GET_GIFT, GSRT.CAMP_NEW_BATTLE);
     }
     void RetrunAckCampNewBattleNationalTaskGetGift(NetEventData data)
     {
@@ -550,7 +550,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
             // After a successful gift claim, national task data is re-requested so the following
             // task reply carries the updated state.
             SendReqCampNewBattleNationalTask();
-            this.SendNotification((int)(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_NATIONAL_TASK_GET_GIFT_RESULT));
+            this.SendNotification(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_NATIONAL_TASK_GET_GIFT_RESULT);
         }
     }
     /// <summary>
@@ -616,7 +616,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
         send.formid = formid;
 
         MemoryStream stream = CommonFunc.GetMSGStream<NGReqCampNewBattlePutPhantom>(send);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_PUTPHANTOM, (int)GSRT.CAMP_NEW_BATTLE);
+        Game.GetNetManager().SendProtocolToGS(stream, PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_PUTPHANTOM, GSRT.CAMP_NEW_BATTLE);
         stream = null;
         send = null;
     }
@@ -635,7 +635,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
         mNGAckCampNewBattleInitData.ghostnr = back.ghostnr;
         // The city is re-queried so the UI can show the phantom placed there.
         SendReqCampNewBattleOnePointData(back.cityid);
-        this.SendNotification((int)(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_PUTPHANTOM_RESULT));
+        this.SendNotification(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_PUTPHANTOM_RESULT);
     }
     public static void SendReqCampNewBattleProvocation(byte acktype, uint ackformid, uint targetuid, uint targetformid)
     {
@@ -647,7 +647,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
 
 
         MemoryStream stream = CommonFunc.GetMSGStream<NGReqCampNewBattleProvocation>(send);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_PROVOCATION, (int)GSRT.CAMP_NEW_BATTLE);
+        Game.GetNetManager().SendProtocolToGS(stream, PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_PROVOCATION, GSRT.CAMP_NEW_BATTLE);
         stream = null;
         send = null;
     }
@@ -665,11 +665,11 @@ public class PlayerCampNewBattleProxy : NetProxy {
         NGAckCampNewBattleProvocation back = new NGAckCampNewBattleProvocation();
         CommonFunc.ReadMSGByStream<NGAckCampNewBattleProvocation>(back, data.buf);
 
-        this.SendNotification((int)(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_PROVOCATION_RESULT), back.report);
+        this.SendNotification(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_PROVOCATION_RESULT, back.report);
     }
     public static void SendReqCampNewBattleRank()
     {
-        Game.GetNetManager().SendProtocolToGS(null, (int)PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_RANK, (int)GSRT.CAMP_NEW_BATTLE);
+        Game.GetNetManager().SendProtocolToGS(null, PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_RANK, GSRT.CAMP_NEW_BATTLE);
     }
     /// <summary>
     /// The ranking notification is not sent here. It goes out only after the show-info reply for
@@ -728,7 +728,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
         MemoryStream stream = CommonFunc.GetMSGStream<NGReqRoleFormsInfo>(send);
         // This uses the same protocol id whose reply `HandleMSG` routes to
         // `RetrunAckGetStarRankInfo`.
-        Game.GetNetManager().SendProtocolToGS(stream, (int)PRO_GSPROTOCAL.NGG_GET_STAR_RICH_RANKING, (int)GSRT.CAMP_NEW_BATTLE);
+        Game.GetNetManager().SendProtocolToGS(stream, PRO_GSPROTOCAL.NGG_GET_STAR_RICH_RANKING, GSRT.CAMP_NEW_BATTLE);
         send = null;
         stream = null;
     }
@@ -750,7 +750,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
                         // info in the reply.
                         mRankRoleShowInfo[item.showInfo.roleId] = item.showInfo;
                     }
-                    this.SendNotification((int)(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_RANK_RESULT));
+                    this.SendNotification(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_RANK_RESULT);
                 }
             }
         }
@@ -760,7 +760,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
     /// </summary>
     public static void SendReqCampNewBattleSelfTaskGet()
     {
-        Game.GetNetManager().SendProtocolToGS(null, (int)PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_SELF_TASK_GET, (int)GSRT.CAMP_NEW_BATTLE);
+        Game.GetNetManager().SendProtocolToGS(null, PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_SELF_TASK_GET, GSRT.CAMP_NEW_BATTLE);
     }
     /// <summary>
     /// A successful task pickup sends no notification itself; it only triggers a task-data request,
@@ -780,7 +780,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
     }
     public static void SendReqCampNewBattleSelfTaskData()
     {
-        Game.GetNetManager().SendProtocolToGS(null, (int)PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_SELF_TASK_DATA, (int)GSRT.CAMP_NEW_BATTLE);
+        Game.GetNetManager().SendProtocolToGS(null, PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_SELF_TASK_DATA, GSRT.CAMP_NEW_BATTLE);
     }
     void RetrunAckCampNewBattleSelfTaskData(NetEventData data)
     {
@@ -797,14 +797,14 @@ public class PlayerCampNewBattleProxy : NetProxy {
         {
             Debug.LogWarning("服务器返回任务id = 0");
         }
-        this.SendNotification((int)(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_SELF_TASK_DATA_RESULT), back);
+        this.SendNotification(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_SELF_TASK_DATA_RESULT, back);
     }
     /// <summary>
     /// 完成后领取太守奖励
     /// </summary>
     public static void SendReqCampNewBattleSelfTaskGetGift()
     {
-        Game.GetNetManager().SendProtocolToGS(null, (int)PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_SELF_TASK_GET_GIFT, (int)GSRT.CAMP_NEW_BATTLE);
+        Game.GetNetManager().SendProtocolToGS(null, PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_SELF_TASK_GET_GIFT, GSRT.CAMP_NEW_BATTLE);
     }
     void RetrunAckCampNewBattleSelfTaskGetGift(NetEventData data)
     {
@@ -818,7 +818,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
             // After a reward claim, task data is re-requested before the claim itself is
             // announced.
             SendReqCampNewBattleSelfTaskData();
-            this.SendNotification((int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_SELF_TASK_GET_GIFT_RESULT);
+            this.SendNotification(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_SELF_TASK_GET_GIFT_RESULT);
         }
     }
     /// <summary>
@@ -829,7 +829,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
         NGAckCampNewBattleFullHp send = new NGAckCampNewBattleFullHp();
         send.formid = formid;
         MemoryStream stream = CommonFunc.GetMSGStream<NGAckCampNewBattleFullHp>(send);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_FULL_HP, (int)GSRT.CAMP_NEW_BATTLE);
+        Game.GetNetManager().SendProtocolToGS(stream, PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_FULL_HP, GSRT.CAMP_NEW_BATTLE);
         send = null;
         stream = null;
     }
@@ -848,7 +848,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
             // from the follow-up group-data reply.
             fullHpformid = back.formid;
             SendReqCampNewBattleOneGroupData(back.formid);
-            this.SendNotification((int)(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_FULL_HP_RESULT));
+            this.SendNotification(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_FULL_HP_RESULT);
         }
     }
     /// <summary>
@@ -860,7 +860,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
     }
     public static void SendReqCampNewBattleGhostInfo()
     {
-        Game.GetNetManager().SendProtocolToGS(null, (int)PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_GHOST_INFO, (int)GSRT.CAMP_NEW_BATTLE);
+        Game.GetNetManager().SendProtocolToGS(null, PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_GHOST_INFO, GSRT.CAMP_NEW_BATTLE);
     }
     void RetrunAckCampNewBattleGhostInfo(NetEventData data)
     {
@@ -880,14 +880,14 @@ public class PlayerCampNewBattleProxy : NetProxy {
         {
             mCampNewBattleGhostDataDic[x.teamid] = x;
         });
-        this.SendNotification((int)(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_GHOST_INFO_RESULT));
+        this.SendNotification(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_GHOST_INFO_RESULT);
     }
     public static void SendReqCampNewBattleDeleteGhost(uint teamid)
     {
         NGReqCampNewBattleDeleteGhost send = new NGReqCampNewBattleDeleteGhost();
         send.teamid = teamid;
         MemoryStream stream = CommonFunc.GetMSGStream<NGReqCampNewBattleDeleteGhost>(send);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_DELETE_GHOST, (int)GSRT.CAMP_NEW_BATTLE);
+        Game.GetNetManager().SendProtocolToGS(stream, PRO_GSPROTOCAL.NGG_CAMP_NEW_BATTLE_DELETE_GHOST, GSRT.CAMP_NEW_BATTLE);
         send = null;
         stream = null;
     }
@@ -904,7 +904,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
 
         // Only the deleted team's entry is removed; removing an id that isn't there does nothing.
         mCampNewBattleGhostDataDic.Remove(back.teamid);
-        this.SendNotification((int)(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_DELETE_GHOST_RESULT));
+        this.SendNotification(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_DELETE_GHOST_RESULT);
     }
     /// <summary>
     /// 结束战斗
@@ -925,7 +925,7 @@ public class PlayerCampNewBattleProxy : NetProxy {
         TaskOverstatus = mNtyCampNewBattleTaskOver.status;
         SendReqCampNewBattleInitData(null);
         SendReqCampNewBattleNationalTask();
-        this.SendNotification((int)(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_TASK_OVER_RESULT));
+        this.SendNotification(PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_TASK_OVER_RESULT);
     }
 
     #endregion

@@ -18,12 +18,12 @@ public class PlayerCampNewBattleWnd : BaseWnd
     private HRSceneCampNewBattleWndComponent mCampNewBattleWndComp;
     private List<int> mListNotification = new List<int>()
     {
-        (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_INIT_DATA_RESULT, (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_GROUP_DATA_RESULT,
-        (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_POINT_DATA_RESULT, (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_HIT_RESULT,
-        (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_PUTPHANTOM_RESULT, (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_FULL_HP_RESULT,
-        (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_RANK_RESULT, (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_NATIONAL_TASK_RESULT,
-        (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_SELF_TASK_DATA_RESULT, (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_GHOST_INFO_RESULT,
-        (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_DELETE_GHOST_RESULT,
+        PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_INIT_DATA_RESULT, PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_GROUP_DATA_RESULT,
+        PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_POINT_DATA_RESULT, PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_HIT_RESULT,
+        PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_PUTPHANTOM_RESULT, PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_FULL_HP_RESULT,
+        PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_RANK_RESULT, PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_NATIONAL_TASK_RESULT,
+        PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_SELF_TASK_DATA_RESULT, PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_GHOST_INFO_RESULT,
+        PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_DELETE_GHOST_RESULT,
     };
 
     public override IList<int> ListNotificationInterests()
@@ -40,31 +40,31 @@ public class PlayerCampNewBattleWnd : BaseWnd
         }
         switch (notification.ID)
         {
-            case (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_INIT_DATA_RESULT:
-            case (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_GROUP_DATA_RESULT:
+            case PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_INIT_DATA_RESULT:
+            case PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_GROUP_DATA_RESULT:
                 mCampNewBattleWndComp.RefreshMap();
                 break;
-            case (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_POINT_DATA_RESULT:
+            case PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_ONE_POINT_DATA_RESULT:
                 mCampNewBattleWndComp.ShowPoint(notification.Body as NGAckCampNewBattleOnePointData);
                 break;
-            case (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_HIT_RESULT:
-            case (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_PUTPHANTOM_RESULT:
-            case (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_FULL_HP_RESULT:
+            case PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_HIT_RESULT:
+            case PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_PUTPHANTOM_RESULT:
+            case PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_FULL_HP_RESULT:
                 mCampNewBattleWndComp.RefreshPoint();
                 break;
-            case (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_RANK_RESULT:
+            case PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_RANK_RESULT:
                 mCampNewBattleWndComp.ShowRank();
                 break;
-            case (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_NATIONAL_TASK_RESULT:
+            case PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_NATIONAL_TASK_RESULT:
                 mCampNewBattleWndComp.ShowNationalTask(notification.Body as NGAckCampNewBattleNationalTask);
                 break;
-            case (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_SELF_TASK_DATA_RESULT:
+            case PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_SELF_TASK_DATA_RESULT:
                 mCampNewBattleWndComp.ShowSelfTask(notification.Body as NGAckCampNewBattleSelfTaskData);
                 break;
-            case (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_GHOST_INFO_RESULT:
+            case PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_GHOST_INFO_RESULT:
                 mCampNewBattleWndComp.ShowGhosts();
                 break;
-            case (int)PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_DELETE_GHOST_RESULT:
+            case PRO_GSPROTOCAL.NTY_CAMP_NEW_BATTLE_DELETE_GHOST_RESULT:
                 mCampNewBattleWndComp.ShowGhosts();
                 mCampNewBattleWndComp.Init();
                 break;

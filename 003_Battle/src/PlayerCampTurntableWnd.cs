@@ -13,10 +13,10 @@ public class PlayerCampTurntableWnd : BaseWnd
     private HRSceneCampTurntableWndComponent mMainSceneWndComp;
     private List<int> mListNotification = new List<int>()
     {
-        (int)NoticeType.NGAckCampTurnItems,
-        (int)NoticeType.NGAckCampTurnRoll,
-        (int)NoticeType.NGAckCampTurnEvent,
-        (int)NoticeType.NGAckCampActRoleRank,
+        NoticeType.NGAckCampTurnItems,
+        NoticeType.NGAckCampTurnRoll,
+        NoticeType.NGAckCampTurnEvent,
+        NoticeType.NGAckCampActRoleRank,
         25118,
     };
 
@@ -32,19 +32,19 @@ public class PlayerCampTurntableWnd : BaseWnd
         {
             return;
         }
-        if (notification.ID == (int)NoticeType.NGAckCampTurnItems)
+        if (notification.ID == NoticeType.NGAckCampTurnItems)
         {
             mMainSceneWndComp.InitTurTurntable();
         }
-        else if (notification.ID == (int)NoticeType.NGAckCampTurnRoll)
+        else if (notification.ID == NoticeType.NGAckCampTurnRoll)
         {
             mMainSceneWndComp.ReprictTurntable();
         }
-        else if (notification.ID == (int)NoticeType.NGAckCampTurnEvent)
+        else if (notification.ID == NoticeType.NGAckCampTurnEvent)
         {
             mMainSceneWndComp.InitDatas(1);
         }
-        else if (notification.ID == (int)NoticeType.NGAckCampActRoleRank)
+        else if (notification.ID == NoticeType.NGAckCampActRoleRank)
         {
             mMainSceneWndComp.InitDatass(2);
         }

@@ -13,8 +13,8 @@ public class PlayerCampWnd : BaseWnd
     private HRSceneCampWndComponent mMainSceneWndComp;
     private List<int> mListNotification = new List<int>()
     {
-        (int)NoticeType.NGAckCampRolesNum,
-        (int)NoticeType.NGAckCampJoin,
+        NoticeType.NGAckCampRolesNum,
+        NoticeType.NGAckCampJoin,
     };
 
     public override IList<int> ListNotificationInterests()
@@ -29,11 +29,11 @@ public class PlayerCampWnd : BaseWnd
         {
             return;
         }
-        if (notification.ID == (int)NoticeType.NGAckCampRolesNum)
+        if (notification.ID == NoticeType.NGAckCampRolesNum)
         {
             mMainSceneWndComp.InitData();
         }
-        else if (notification.ID == (int)NoticeType.NGAckCampJoin)
+        else if (notification.ID == NoticeType.NGAckCampJoin)
         {
             mMainSceneWndComp.GotoCampMain();
         }

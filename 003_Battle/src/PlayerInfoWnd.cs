@@ -14,15 +14,15 @@ public class PlayerInfoWnd : BaseWnd
     public PlayerInfoWndComponent mPlayerInfoWndComp;
     private List<int> mListNotification = new List<int>()
     {
-        (int)ENotify.TID_SC_GET_MY_GUILD, (int)ENotify.TID_SC_ADD_GOLD, (int)ENotify.TID_SC_ADD_DIAMOND,
-        (int)ENotify.TID_SC_RECYCLING_ITEM_LIST, (int)ENotify.TID_SC_GET_PUSH_LIST, (int)ENotify.TID_SC_ENABLE_PUSH,
-        (int)ENotify.SC_SNOW_MAN, (int)ENotify.LOBBY_PLAYERINFOWND_CHANGEICON, (int)ENotify.SC_CHANGE_NAME_SUCSEE
+        ENotify.TID_SC_GET_MY_GUILD, ENotify.TID_SC_ADD_GOLD, ENotify.TID_SC_ADD_DIAMOND,
+        ENotify.TID_SC_RECYCLING_ITEM_LIST, ENotify.TID_SC_GET_PUSH_LIST, ENotify.TID_SC_ENABLE_PUSH,
+        ENotify.SC_SNOW_MAN, ENotify.LOBBY_PLAYERINFOWND_CHANGEICON, ENotify.SC_CHANGE_NAME_SUCSEE
     };
 
     public override void HandleNotification(INotification notification)
     {
         base.HandleNotification(notification);
-        if (notification.ID == (int)ENotify.TID_SC_GET_MY_GUILD)
+        if (notification.ID == ENotify.TID_SC_GET_MY_GUILD)
         {
             if (WndRootGameobject != null && mPlayerInfoWndComp != null)
             {
@@ -33,7 +33,7 @@ public class PlayerInfoWnd : BaseWnd
                 }
             }
         }
-        else if (notification.ID == (int)ENotify.TID_SC_ADD_GOLD)
+        else if (notification.ID == ENotify.TID_SC_ADD_GOLD)
         {
             if (mPlayerInfoWndComp != null)
             {
@@ -42,7 +42,7 @@ public class PlayerInfoWnd : BaseWnd
                     mPlayerInfoWndComp.roleInfocomp.ReFresh(playerProxy.playerBaseInfo);
             }
         }
-        else if (notification.ID == (int)ENotify.TID_SC_ADD_DIAMOND)
+        else if (notification.ID == ENotify.TID_SC_ADD_DIAMOND)
         {
             if (mPlayerInfoWndComp != null)
             {
@@ -58,7 +58,7 @@ public class PlayerInfoWnd : BaseWnd
             }
 
         }
-        else if (notification.ID == (int)ENotify.TID_SC_RECYCLING_ITEM_LIST)
+        else if (notification.ID == ENotify.TID_SC_RECYCLING_ITEM_LIST)
         {
             if (mPlayerInfoWndComp != null)
             {
@@ -77,7 +77,7 @@ public class PlayerInfoWnd : BaseWnd
                 Game.GetUIManager().OpenWnd(PlayerBagTipWnd.NAME, true, false, null, EUILayer.MaxLayer);
             }
         }
-        else if (notification.ID == (int)ENotify.TID_SC_GET_PUSH_LIST)
+        else if (notification.ID == ENotify.TID_SC_GET_PUSH_LIST)
         {
             if (mPlayerInfoWndComp != null)
             {
@@ -90,7 +90,7 @@ public class PlayerInfoWnd : BaseWnd
                 }
             }
         }
-        else if (notification.ID == (int)ENotify.TID_SC_ENABLE_PUSH)
+        else if (notification.ID == ENotify.TID_SC_ENABLE_PUSH)
         {
             if (mPlayerInfoWndComp != null)
             {
@@ -100,7 +100,7 @@ public class PlayerInfoWnd : BaseWnd
                 }
             }
         }
-        else if (notification.ID == (int)ENotify.SC_SNOW_MAN)
+        else if (notification.ID == ENotify.SC_SNOW_MAN)
         {
             if (mPlayerInfoWndComp != null)
             {
@@ -114,7 +114,7 @@ public class PlayerInfoWnd : BaseWnd
                 }
             }
         }
-        else if (notification.ID == (int)ENotify.LOBBY_PLAYERINFOWND_CHANGEICON)
+        else if (notification.ID == ENotify.LOBBY_PLAYERINFOWND_CHANGEICON)
         {
             if (mPlayerInfoWndComp != null)
             {
@@ -124,7 +124,7 @@ public class PlayerInfoWnd : BaseWnd
                 }
             }
         }
-        else if (notification.ID == (int)ENotify.SC_CHANGE_NAME_SUCSEE)
+        else if (notification.ID == ENotify.SC_CHANGE_NAME_SUCSEE)
         {
             PlayerProxy playerProxy = (PlayerProxy)base.Facade.RetrieveProxy(PlayerProxy.NAME);
             if (mPlayerInfoWndComp.roleInfocomp != null)

@@ -23,21 +23,21 @@ public class PlayerLegionCityBattleWnd : BaseWnd
 
 	private List<int> mListNotification = new List<int>()
 	{
-		(int)EngineNotificationEnum.ET_Lobby_Facebook_Invite,
-		(int)EngineNotificationEnum.ET_Fill_SELFPK_CHAT,
-		(int)EngineNotificationEnum.ET_Fill_GENERAL_CHAT,
-		(int)EngineNotificationEnum.ET_Fill_RPG_CHAT,
-		(int)EngineNotificationEnum.ET_Fill_SYSTEM_CHAT,
-		(int)EngineNotificationEnum.ET_Push_NGAckRolesShowInfo,
-		(int)EngineNotificationEnum.ET_Push_TPVPYouPoxyUpdStatus,
-		(int)EngineNotificationEnum.ET_Push_TPVPYouPoxyUpd,
-		(int)EngineNotificationEnum.ET_Push_TPVPYouPoxyFunRetiremnet,
-		(int)EngineNotificationEnum.ET_Push_TPVPYouProxy_King_DEAD,
-		(int)EngineNotificationEnum.ET_Push_TPVPYouPoxyFunSkill,
-		(int)EngineNotificationEnum.ET_Push_TPVPYouPoxyFunMapData,
-		(int)EngineNotificationEnum.ET_Push_TPVPYouPoxyFunMyDpsPush,
-		(int)EngineNotificationEnum.ET_Push_UPD_RP_SELF,
-		(int)EngineNotificationEnum.ET_Push_NGAckTPVPYouProxyFunSelfPush,
+		EngineNotificationEnum.ET_Lobby_Facebook_Invite,
+		EngineNotificationEnum.ET_Fill_SELFPK_CHAT,
+		EngineNotificationEnum.ET_Fill_GENERAL_CHAT,
+		EngineNotificationEnum.ET_Fill_RPG_CHAT,
+		EngineNotificationEnum.ET_Fill_SYSTEM_CHAT,
+		EngineNotificationEnum.ET_Push_NGAckRolesShowInfo,
+		EngineNotificationEnum.ET_Push_TPVPYouPoxyUpdStatus,
+		EngineNotificationEnum.ET_Push_TPVPYouPoxyUpd,
+		EngineNotificationEnum.ET_Push_TPVPYouPoxyFunRetiremnet,
+		EngineNotificationEnum.ET_Push_TPVPYouProxy_King_DEAD,
+		EngineNotificationEnum.ET_Push_TPVPYouPoxyFunSkill,
+		EngineNotificationEnum.ET_Push_TPVPYouPoxyFunMapData,
+		EngineNotificationEnum.ET_Push_TPVPYouPoxyFunMyDpsPush,
+		EngineNotificationEnum.ET_Push_UPD_RP_SELF,
+		EngineNotificationEnum.ET_Push_NGAckTPVPYouProxyFunSelfPush,
 	};
 
 	public static string NAME = "PlayerLegionCityBattleWnd";
@@ -55,10 +55,10 @@ public class PlayerLegionCityBattleWnd : BaseWnd
 	{
 		// The base handler runs before the ID dispatch.
 		base.HandleNotification(notification);
-		if (notification.ID == (int)EngineNotificationEnum.ET_Lobby_Facebook_Invite)
+		if (notification.ID == EngineNotificationEnum.ET_Lobby_Facebook_Invite)
 		{
 		}
-		else if (notification.ID == (int)EngineNotificationEnum.ET_Fill_SELFPK_CHAT)//军团界面内, 刷聊天信息
+		else if (notification.ID == EngineNotificationEnum.ET_Fill_SELFPK_CHAT)//军团界面内, 刷聊天信息
 		{
 			///聊天全部清条
 			if (mMainSceneWndComp != null)
@@ -69,7 +69,7 @@ public class PlayerLegionCityBattleWnd : BaseWnd
 				mMainSceneWndComp.mUILegionWarCommonPart.ChatWndComponent.ClearAllData(false);
 			}
 		}
-		else if (notification.ID == (int)EngineNotificationEnum.ET_Fill_GENERAL_CHAT)//军团界面内, 刷聊天信息
+		else if (notification.ID == EngineNotificationEnum.ET_Fill_GENERAL_CHAT)//军团界面内, 刷聊天信息
 		{
 			if (mMainSceneWndComp != null)
 			{
@@ -87,14 +87,14 @@ public class PlayerLegionCityBattleWnd : BaseWnd
 				mMainSceneWndComp.mUILegionWarCommonPart.ChatWndComponent.ClearAllData(false);
 			}
 		}
-		else if (notification.ID == (int)EngineNotificationEnum.ET_Fill_RPG_CHAT)//军团界面内, 刷聊天信息
+		else if (notification.ID == EngineNotificationEnum.ET_Fill_RPG_CHAT)//军团界面内, 刷聊天信息
 		{
 			if (mMainSceneWndComp != null)
 			{
 				mMainSceneWndComp.mUILegionWarCommonPart.ChatWndComponent.InitRPGData();
 			}
 		}
-		else if (notification.ID == (int)EngineNotificationEnum.ET_Fill_SYSTEM_CHAT)//军团界面内, 刷聊天信息
+		else if (notification.ID == EngineNotificationEnum.ET_Fill_SYSTEM_CHAT)//军团界面内, 刷聊天信息
 		{
 			if (mMainSceneWndComp != null)
 			{
@@ -102,7 +102,7 @@ public class PlayerLegionCityBattleWnd : BaseWnd
 				mMainSceneWndComp.mUILegionWarCommonPart.ChatWndComponent.ClearAllData1(true);
 			}
 		}
-		else if (notification.ID == (int)EngineNotificationEnum.ET_Push_NGAckRolesShowInfo)
+		else if (notification.ID == EngineNotificationEnum.ET_Push_NGAckRolesShowInfo)
 		{
 			///更新查看人物信息界面
 			if (mMainSceneWndComp != null)
@@ -110,7 +110,7 @@ public class PlayerLegionCityBattleWnd : BaseWnd
 				mMainSceneWndComp.mUILegionWarCommonPart.ChatWndComponent.AckRolesShowInfo();
 			}
 		}
-		else if (notification.ID == (int)EngineNotificationEnum.ET_Push_TPVPYouPoxyUpdStatus)//战斗状态更新
+		else if (notification.ID == EngineNotificationEnum.ET_Push_TPVPYouPoxyUpdStatus)//战斗状态更新
 		{
 			if (mMainSceneWndComp != null)
 			{
@@ -119,14 +119,14 @@ public class PlayerLegionCityBattleWnd : BaseWnd
 				mMainSceneWndComp.InitDataMainScene();
 			}
 		}
-		else if (notification.ID == (int)EngineNotificationEnum.ET_Push_TPVPYouPoxyUpd)//血量方案更新
+		else if (notification.ID == EngineNotificationEnum.ET_Push_TPVPYouPoxyUpd)//血量方案更新
 		{
 			if (mMainSceneWndComp != null)
 			{
 				mMainSceneWndComp.InitDataMainScene();
 			}
 		}
-		else if (notification.ID == (int)EngineNotificationEnum.ET_Push_TPVPYouPoxyFunRetiremnet)//表态
+		else if (notification.ID == EngineNotificationEnum.ET_Push_TPVPYouPoxyFunRetiremnet)//表态
 		{
 			if (mMainSceneWndComp != null)
 			{
@@ -134,14 +134,14 @@ public class PlayerLegionCityBattleWnd : BaseWnd
 				mMainSceneWndComp.CloseInvoke();
 			}
 		}
-		else if (notification.ID == (int)EngineNotificationEnum.ET_Push_TPVPYouProxy_King_DEAD)//将军阵亡
+		else if (notification.ID == EngineNotificationEnum.ET_Push_TPVPYouProxy_King_DEAD)//将军阵亡
 		{
 			if (mMainSceneWndComp != null)
 			{
 				mMainSceneWndComp.CloseInvoke();
 			}
 		}
-		else if (notification.ID == (int)EngineNotificationEnum.ET_Push_TPVPYouPoxyFunSkill)
+		else if (notification.ID == EngineNotificationEnum.ET_Push_TPVPYouPoxyFunSkill)
 		{
 			if (mMainSceneWndComp != null)
 			{
@@ -149,27 +149,27 @@ public class PlayerLegionCityBattleWnd : BaseWnd
 				mMainSceneWndComp.UserAlive();
 			}
 		}
-		else if (notification.ID == (int)EngineNotificationEnum.ET_Push_TPVPYouPoxyFunMapData)
+		else if (notification.ID == EngineNotificationEnum.ET_Push_TPVPYouPoxyFunMapData)
 		{
 			if (mMainSceneWndComp != null)
 			{
 				mMainSceneWndComp.InitData1();
 			}
 		}
-		else if (notification.ID == (int)EngineNotificationEnum.ET_Push_TPVPYouPoxyFunMyDpsPush)
+		else if (notification.ID == EngineNotificationEnum.ET_Push_TPVPYouPoxyFunMyDpsPush)
 		{
 			if (mMainSceneWndComp != null)
 			{
 				mMainSceneWndComp.mUILegionWarCommonPart.InitDataMainScene();
 			}
 		}
-		else if (notification.ID == (int)EngineNotificationEnum.ET_Push_UPD_RP_SELF)
+		else if (notification.ID == EngineNotificationEnum.ET_Push_UPD_RP_SELF)
 		{
 			// These last two branches call the component without a null check, so they need OnOpen
 			// to have run first.
 			mMainSceneWndComp.mUILegionWarCommonPart.RefreshGolds();
 		}
-		else if (notification.ID == (int)EngineNotificationEnum.ET_Push_NGAckTPVPYouProxyFunSelfPush)
+		else if (notification.ID == EngineNotificationEnum.ET_Push_NGAckTPVPYouProxyFunSelfPush)
 		{
 			mMainSceneWndComp.mUILegionWarCommonPart.RefreshSelfInfo();
 		}

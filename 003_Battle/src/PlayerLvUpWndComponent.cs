@@ -54,7 +54,7 @@ public class PlayerLvUpWndComponent : MonoBehaviour
     public void SetPlayerLvUpData()
     {
         //播放玩家升级金光的声音
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.PlayerLvUp, 0f);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.PlayerLvUp, 0f);
         //显示数值成长
         PlayerLvUpProxy vPlayerLvUpProxy = Facade.Instance.RetrieveProxy(PlayerLvUpProxy.NAME) as PlayerLvUpProxy;
         // With no level-up data the window closes before any DB lookup, though the level-up sound

@@ -28,17 +28,17 @@ public class PlayerVIPWnd : BaseWnd
         base.HandleNotification(notification);
         switch (notification.ID)
         {
-            case (int)GameCmd._48418AckWhoSendWhoVipEmailInfo:  // VIP回礼返回
+            case GameCmd._48418AckWhoSendWhoVipEmailInfo:  // VIP回礼返回
                 {
                     mMainSceneWndComp.InitDataRefreshList(1);
                 }
                 break;
-            case (int)GameCmd._48420AckViewWhoVipEmailInfo:  // VIP答谢返回
+            case GameCmd._48420AckViewWhoVipEmailInfo:  // VIP答谢返回
                 {
                     mMainSceneWndComp.InitDataRefreshList(3);
                 }
                 break;
-            case (int)GameCmd._48422AckRobGift:  // the gift list answer
+            case GameCmd._48422AckRobGift:  // the gift list answer
                 {
                     // Any value of 0 or less, including the -1 set on close, is passed as 0.
                     if (i > 0)
@@ -51,7 +51,7 @@ public class PlayerVIPWnd : BaseWnd
                     }
                 }
                 break;
-            case (int)GameCmd._48386ACKVIPEMailinfo:  // vip 战报返回
+            case GameCmd._48386ACKVIPEMailinfo:  // vip 战报返回
                 {
                     mMainSceneWndComp.InitDataRefreshList(2);
                 }
@@ -75,12 +75,12 @@ public class PlayerVIPWnd : BaseWnd
                     }
                 }
                 break;
-            case (int)GameCmd._48423AckGetVIPRedPackageTimes:   // the pay status answer
+            case GameCmd._48423AckGetVIPRedPackageTimes:   // the pay status answer
                 {
                     mMainSceneWndComp.InitDataRecharge();
                 }
                 break;
-            case (int)GameCmd._48435ACKVIPbuyGift:              // VIP购买回礼
+            case GameCmd._48435ACKVIPbuyGift:              // VIP购买回礼
                 break;
         }
     }
@@ -122,8 +122,8 @@ public class PlayerVIPWnd : BaseWnd
     private HRSceneVIPWndComponent mMainSceneWndComp;
     private List<int> mListNotification = new List<int>()
     {
-        (int)GameCmd._48418AckWhoSendWhoVipEmailInfo, (int)GameCmd._48420AckViewWhoVipEmailInfo, (int)GameCmd._48422AckRobGift,
-        (int)GameCmd._48386ACKVIPEMailinfo, 25118, (int)GameCmd._48423AckGetVIPRedPackageTimes,
-        (int)GameCmd._48435ACKVIPbuyGift
+        GameCmd._48418AckWhoSendWhoVipEmailInfo, GameCmd._48420AckViewWhoVipEmailInfo, GameCmd._48422AckRobGift,
+        GameCmd._48386ACKVIPEMailinfo, 25118, GameCmd._48423AckGetVIPRedPackageTimes,
+        GameCmd._48435ACKVIPbuyGift
     };
 }

@@ -2039,7 +2039,7 @@ public class PromotionsProxy : NetProxy
 
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
 
-        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.MsgReqRoleFormsInfo, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.MsgReqRoleFormsInfo, ToGameServerEnum.COMMON);
         msg = null;
         stream = null;
     }
@@ -2759,7 +2759,7 @@ public class PromotionsProxy : NetProxy
     {
         // Sent with no body. This is also the callback PromotionClose registers with the time
         // manager and looks up in Dicinterval.
-        Game.GetNetManager().SendProtocolToGS(null, GlobalSendNotification.ReqGMTActiveList, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(null, GlobalSendNotification.ReqGMTActiveList, ToGameServerEnum.COMMON);
     }
 
     // 累计消费
@@ -2772,7 +2772,7 @@ public class PromotionsProxy : NetProxy
         msg.type = 1;
 
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqGetCostSum, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqGetCostSum, ToGameServerEnum.COMMON);
         stream = null;
         msg = null;
     }
@@ -2790,7 +2790,7 @@ public class PromotionsProxy : NetProxy
         msg.costnum = costNum;
 
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqGetCostSumGift, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqGetCostSumGift, ToGameServerEnum.COMMON);
         stream = null;
         msg = null;
     }
@@ -2803,7 +2803,7 @@ public class PromotionsProxy : NetProxy
         msg.type = type;
 
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqGetDailyLogin, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqGetDailyLogin, ToGameServerEnum.COMMON);
         stream = null;
         msg = null;
     }
@@ -2811,42 +2811,42 @@ public class PromotionsProxy : NetProxy
     // 累计登录
     public static void SendReqGetAccLogin()
     {
-        Game.GetNetManager().SendProtocolToGS(null, GlobalSendNotification.ReqGetAccLogin, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(null, GlobalSendNotification.ReqGetAccLogin, ToGameServerEnum.COMMON);
     }
 
     // 每日充值
     public static void SendReqGetDailyPay()
     {
-        Game.GetNetManager().SendProtocolToGS(null, GlobalSendNotification.ReqActDailyRecharge, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(null, GlobalSendNotification.ReqActDailyRecharge, ToGameServerEnum.COMMON);
     }
 
     // 超级返利
     public static void SendReqGetLimitCharge()
     {
-        Game.GetNetManager().SendProtocolToGS(null, GlobalSendNotification.ReqGetPackageCharge, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(null, GlobalSendNotification.ReqGetPackageCharge, ToGameServerEnum.COMMON);
     }
 
     // 消费充值第一这一套
     public static void SendReqGetChargeRankInfo()
     {
-        Game.GetNetManager().SendProtocolToGS(null, GlobalSendNotification.ReqCharRankInfo, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(null, GlobalSendNotification.ReqCharRankInfo, ToGameServerEnum.COMMON);
     }
 
     public static void SendReqGetConsumeRankInfo()
     {
-        Game.GetNetManager().SendProtocolToGS(null, GlobalSendNotification.ReqConsumeRankInfo, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(null, GlobalSendNotification.ReqConsumeRankInfo, ToGameServerEnum.COMMON);
     }
 
     // 超级招募翻倍
     public static void SendReqGetRecruit()
     {
-        Game.GetNetManager().SendProtocolToGS(null, GlobalSendNotification.ReqGetRecruit, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(null, GlobalSendNotification.ReqGetRecruit, ToGameServerEnum.COMMON);
     }
 
     // 物品兑换记录
     public static void SendReqGetExchangeRecord()
     {
-        Game.GetNetManager().SendProtocolToGS(null, GlobalSendNotification.ReqExChangeRecord, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(null, GlobalSendNotification.ReqExChangeRecord, ToGameServerEnum.COMMON);
     }
 
     // 请求单日花费信息
@@ -2859,7 +2859,7 @@ public class PromotionsProxy : NetProxy
         msg.type = 1;
 
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqGetSingleRechargeData, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqGetSingleRechargeData, ToGameServerEnum.COMMON);
         stream = null;
         msg = null;
     }
@@ -2875,7 +2875,7 @@ public class PromotionsProxy : NetProxy
         msg.dwID = dwId;
 
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqGetChargeAward, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqGetChargeAward, ToGameServerEnum.COMMON);
         stream = null;
         msg = null;
     }
@@ -2890,7 +2890,7 @@ public class PromotionsProxy : NetProxy
         msg.id = id;
 
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqActAccGift, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqActAccGift, ToGameServerEnum.COMMON);
         stream = null;
         msg = null;
     }
@@ -2907,7 +2907,7 @@ public class PromotionsProxy : NetProxy
         msg.id = id;
 
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqActDailyRewardAward, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqActDailyRewardAward, ToGameServerEnum.COMMON);
         stream = null;
         msg = null;
     }
@@ -2925,7 +2925,7 @@ public class PromotionsProxy : NetProxy
         msg.days = days;
 
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqGetDailyLoginGift, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqGetDailyLoginGift, ToGameServerEnum.COMMON);
         stream = null;
         msg = null;
     }
@@ -2943,7 +2943,7 @@ public class PromotionsProxy : NetProxy
         msg.costnum = costNum;
 
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqGetSingleRechargeAward, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqGetSingleRechargeAward, ToGameServerEnum.COMMON);
         stream = null;
         msg = null;
     }
@@ -2959,7 +2959,7 @@ public class PromotionsProxy : NetProxy
         msg.unRecruitCount = unRecruitCount;
 
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqGetRecruitGift, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqGetRecruitGift, ToGameServerEnum.COMMON);
         stream = null;
         msg = null;
     }
@@ -2974,7 +2974,7 @@ public class PromotionsProxy : NetProxy
         msg.id = id;
 
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqExChangeItem, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqExChangeItem, ToGameServerEnum.COMMON);
         stream = null;
         msg = null;
     }
@@ -2982,7 +2982,7 @@ public class PromotionsProxy : NetProxy
     // 神器基础信息
     public static void SendReqEquipBuyBaseInfo()
     {
-        Game.GetNetManager().SendProtocolToGS(null, GlobalSendNotification.ReqEquipBuyBaseInfo, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(null, GlobalSendNotification.ReqEquipBuyBaseInfo, ToGameServerEnum.COMMON);
     }
 
     // 神器奖励领取
@@ -2995,7 +2995,7 @@ public class PromotionsProxy : NetProxy
         msg.indexID = indexID;
 
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqEquipAward, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqEquipAward, ToGameServerEnum.COMMON);
         stream = null;
         msg = null;
     }
@@ -3003,13 +3003,13 @@ public class PromotionsProxy : NetProxy
     // 神器排行榜信息
     public static void SendReqEquipBuyRankInfo()
     {
-        Game.GetNetManager().SendProtocolToGS(null, GlobalSendNotification.ReqEquipBuyRankInfo, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(null, GlobalSendNotification.ReqEquipBuyRankInfo, ToGameServerEnum.COMMON);
     }
 
     // 神器排行榜奖励
     public static void SendReqEquipBuyRankAward()
     {
-        Game.GetNetManager().SendProtocolToGS(null, GlobalSendNotification.ReqEquipBuyRankAward, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(null, GlobalSendNotification.ReqEquipBuyRankAward, ToGameServerEnum.COMMON);
     }
 
     /// <summary>
@@ -3025,7 +3025,7 @@ public class PromotionsProxy : NetProxy
         msg.type = type;
 
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqPaySumDaysInfo, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqPaySumDaysInfo, ToGameServerEnum.COMMON);
         stream = null;
         msg = null;
     }
@@ -3040,7 +3040,7 @@ public class PromotionsProxy : NetProxy
         msg.days = day;
 
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqGetPaySumDaysReward, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqGetPaySumDaysReward, ToGameServerEnum.COMMON);
         stream = null;
         msg = null;
     }
@@ -3058,7 +3058,7 @@ public class PromotionsProxy : NetProxy
         msg.reporttype = type;
 
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqPraiseCommentInfo, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqPraiseCommentInfo, ToGameServerEnum.COMMON);
         stream = null;
         msg = null;
     }
@@ -3075,7 +3075,7 @@ public class PromotionsProxy : NetProxy
         msg.reporttype = type;
 
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqPraiseCommentReport, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqPraiseCommentReport, ToGameServerEnum.COMMON);
         stream = null;
         msg = null;
     }
@@ -3094,7 +3094,7 @@ public class PromotionsProxy : NetProxy
         msg.reporttype = type;
 
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqPraiseCommentReward, (int)ToGameServerEnum.COMMON);
+        Game.GetNetManager().SendProtocolToGS(stream, GlobalSendNotification.ReqPraiseCommentReward, ToGameServerEnum.COMMON);
         stream = null;
         msg = null;
     }

@@ -885,7 +885,7 @@ public class ResourceManager : MonoBehaviour
                 NGAckHeroList _NGAckHeroList = new NGAckHeroList();
                 CommonFunc.ReadMSGByStream(_NGAckHeroList, _PlayerProxy.localCacheData.ReadModuleLocalData((uint)UI_MSG_TAG.NGAckHeroList).data);
                 heroProxy.DealAckHeroList(_NGAckHeroList);
-                _PlayerProxy.DealInitMSG((int)UI_MSG_TAG.NGAckHeroList);
+                _PlayerProxy.DealInitMSG(UI_MSG_TAG.NGAckHeroList);
                 yield return new WaitForEndOfFrame();
             }
             else
@@ -901,7 +901,7 @@ public class ResourceManager : MonoBehaviour
                 NGAckEquipList _NGAckEquipList = new NGAckEquipList();
                 CommonFunc.ReadMSGByStream(_NGAckEquipList, _PlayerProxy.localCacheData.ReadModuleLocalData((uint)UI_MSG_TAG.NGAckEquipList).data);
                 artifactProxy.DealAckEquipList(_NGAckEquipList);
-                _PlayerProxy.DealInitMSG((int)UI_MSG_TAG.NGAckEquipList);
+                _PlayerProxy.DealInitMSG(UI_MSG_TAG.NGAckEquipList);
                 yield return new WaitForEndOfFrame();
             }
             else
@@ -916,7 +916,7 @@ public class ResourceManager : MonoBehaviour
 			{ 
 				NGAckGetCimeliaList _NGAckGetCimeliaList = new NGAckGetCimeliaList();
 				CommonFunc.ReadMSGByStream(_NGAckGetCimeliaList, _PlayerProxy.localCacheData.ReadModuleLocalData((uint)UI_MSG_TAG.NGAckGetCimeliaList).data);
-				_PlayerProxy.DealInitMSG((int)UI_MSG_TAG.NGAckGetCimeliaList);
+				_PlayerProxy.DealInitMSG(UI_MSG_TAG.NGAckGetCimeliaList);
                 yield return new WaitForEndOfFrame();
 			}
 			else
@@ -935,7 +935,7 @@ public class ResourceManager : MonoBehaviour
 				NGAckOfficeInfo  _NGAckOfficeInfo = new NGAckOfficeInfo ();
 				CommonFunc.ReadMSGByStream(_NGAckOfficeInfo, _PlayerProxy.localCacheData.ReadModuleLocalData((uint)UI_MSG_TAG.NGAckOfficeInfo).data);
 				heroOfficeProxy.DealOfficeInfo(_NGAckOfficeInfo);
-				_PlayerProxy.DealInitMSG((int)UI_MSG_TAG.NGAckOfficeInfo);
+				_PlayerProxy.DealInitMSG(UI_MSG_TAG.NGAckOfficeInfo);
 				yield return new WaitForEndOfFrame();
 			}
 			else
@@ -953,7 +953,7 @@ public class ResourceManager : MonoBehaviour
                 NGAckRelicsBaseInfo _NGAckRelicsBaseInfo = new NGAckRelicsBaseInfo();
                 CommonFunc.ReadMSGByStream(_NGAckRelicsBaseInfo, _PlayerProxy.localCacheData.ReadModuleLocalData((uint)UI_MSG_TAG.NGAckRelicsBaseInfo).data);
                 relicsProxy.DealAckRelicsBaseInfo(_NGAckRelicsBaseInfo);
-                _PlayerProxy.DealInitMSG((int)UI_MSG_TAG.NGAckRelicsBaseInfo);
+                _PlayerProxy.DealInitMSG(UI_MSG_TAG.NGAckRelicsBaseInfo);
                 yield return new WaitForEndOfFrame();
             }
             else
