@@ -514,7 +514,7 @@ public class ModuleJumpManager : MonoBehaviour
                      ResetToMainScene();
                     if (userData != null && userData != string.Empty)
                     {
-                        string UIParams = string.Format("{0},{1}", (int)HeroProxy.HeroListContaienrType.E_USED_HERO, (string)userData.ToString());
+                        string UIParams = string.Format("{0},{1}", (int)HeroProxy.HeroListContaienrType.E_USED_HERO, userData.ToString());
                         Game.GetUIManager().OpenWnd(HeroSceneWnd.NAME, true, true, UIParams);
                     }
                     else

@@ -63,7 +63,7 @@ public class MoveTest : MonoBehaviour
 
             // The grandparent object's name must be a plain unsigned integer building id, or
             // uint.Parse throws; OpenMove reads the stored id afterwards.
-            mHRSceneCampNewResWndComponent.mMainResSignNow = (uint)uint.Parse(clickBtn.transform.parent.parent.name);
+            mHRSceneCampNewResWndComponent.mMainResSignNow = uint.Parse(clickBtn.transform.parent.parent.name);
 
             GameObject mBtnInfo = PublicFunction.GetComponentByLocalPath<Transform>(transform.parent.gameObject, "BtnInfo").gameObject;
             mBtnInfo.SetActive(false);

@@ -1035,8 +1035,8 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                 //设置战斗按钮
                 combatBtn.SetActive(true);
                 //筛选出对应活动用的武将
-                SelectActrictHero(heroSortList, (int)mData.value1);
-                SelectActrictHero(friendHeroList, (int)mData.value1);
+                SelectActrictHero(heroSortList, mData.value1);
+                SelectActrictHero(friendHeroList, mData.value1);
                 UIEventListener.Get(combatBtn).onClick = (GameObject go) =>
                 {
                     Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Over);
@@ -1484,7 +1484,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         {
             BattleScene sc = Game.GetScenesManager().GetBattleScene();
             ActivityProxy activityProxy = Facade.Instance.RetrieveProxy(ActivityProxy.NAME) as ActivityProxy;
-            activityProxy.SaveEmbattle((int)mData.value1, mineEmbattleHeros);
+            activityProxy.SaveEmbattle(mData.value1, mineEmbattleHeros);
             List<uint> mineEmbattleHerosActivity;
             mineEmbattleHerosActivity = new List<uint>() { (uint)mineEmbattleHeros[0], (uint)mineEmbattleHeros[1], (uint)mineEmbattleHeros[2], (uint)mineEmbattleHeros[3], (uint)mineEmbattleHeros[4], (uint)mineEmbattleHeros[5] };
             sc.EnterAcitivityBattle((uint)mData.value1, (uint)mData.value2, mineEmbattleHerosActivity, mData.value3);
@@ -1520,7 +1520,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         HeroProxy heroproxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
 
         PlayerProxy playerPorxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-        string saveID = string.Format("{0}{1}", playerPorxy.playerBaseInfo.userID, (int)mData.value1);
+        string saveID = string.Format("{0}{1}", playerPorxy.playerBaseInfo.userID, mData.value1);
         string datas = PlayerPrefs.GetString(saveID);
         if (datas != string.Empty)
         {
@@ -2249,7 +2249,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         {
             if (!needs[j])
             {
-                GameObject newItem = GameObject.Instantiate(targetItem) as GameObject;
+                GameObject newItem = GameObject.Instantiate(targetItem);
                 newItem.transform.parent = targetItem.transform.parent;
                 newItem.transform.localPosition = new Vector3(targetItem.transform.localPosition.x + (j + 1) * EachTypeSpacing, targetItem.transform.localPosition.y, targetItem.transform.localPosition.z);
                 newItem.transform.localScale = Vector3.one;
@@ -2914,7 +2914,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
     private GameObject EmbattleHeroItem(int tid)
     {
         GameObject bg = null;
-        bg = GameObject.Instantiate(heroItem.gameObject) as GameObject;
+        bg = GameObject.Instantiate(heroItem.gameObject);
         bg.SetActive(true);
         return bg;
     }
@@ -2936,7 +2936,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         }
         if (embattleType == EmbattleProxy.EmbattleType.Activity)
         {
-            SelectActrictHero(friendHeroList, (int)mData.value1);
+            SelectActrictHero(friendHeroList, mData.value1);
         }
         if (friendHeroList.Count > 0)
         {
@@ -3437,14 +3437,14 @@ public class NEWEmbattleWndComponent : MonoBehaviour
 
     private void FriendUpEmbattle(GameObject go, int i)
     {
-        if (GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID) != null)
+        if (GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID) != null)
         {
-            SetFriendEmbattlePosData(i, GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID));
-            SetMoveFriendEmbattlePos(go.transform.position, i, GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID));
+            SetFriendEmbattlePosData(i, GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID));
+            SetMoveFriendEmbattlePos(go.transform.position, i, GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID));
             sum++;
             allSum++;
-            totalForce += GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID).power;
-            totalSpeed += (int)GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID).speed;
+            totalForce += GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID).power;
+            totalSpeed += (int)GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID).speed;
 
             int fightValue = (int)totalForce - originalFight;
 
@@ -3766,10 +3766,10 @@ public class NEWEmbattleWndComponent : MonoBehaviour
 
     private void UnFriendEmbattleItem(GameObject go)
     {
-        if (GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID) != null)
+        if (GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID) != null)
         {
             Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Select);
-            SetMoveFriendEmbattleOver(efp[go.GetComponent<UI_EmbattleHeroItem>().pos].transform.position, GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID));
+            SetMoveFriendEmbattleOver(efp[go.GetComponent<UI_EmbattleHeroItem>().pos].transform.position, GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID));
 
             UnityEngine.Object.DestroyImmediate(efp[go.GetComponent<UI_EmbattleHeroItem>().pos].item);
             efp[go.GetComponent<UI_EmbattleHeroItem>().pos].item = null;
@@ -3780,8 +3780,8 @@ public class NEWEmbattleWndComponent : MonoBehaviour
             efp[go.GetComponent<UI_EmbattleHeroItem>().pos].EffOne(oneTime);
             sum--;
             allSum--;
-            totalForce -= GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID).power;
-            totalSpeed -= (int)GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID).speed;
+            totalForce -= GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID).power;
+            totalSpeed -= (int)GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID).speed;
 
             int fightValue = (int)totalForce - originalFight;
 
@@ -4040,13 +4040,13 @@ public class NEWEmbattleWndComponent : MonoBehaviour
             }
             else if (go.GetComponent<UI_EmbattleHeroItem>().heroType == EmbattleProxy.HeroType.Friend)
             {
-                if (GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID) != null)
+                if (GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID) != null)
                 {
-                    if (IsPlotEmbattleEmpty((int)GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID).heroid))
+                    if (IsPlotEmbattleEmpty((int)GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID).heroid))
                     {
                         return false;
                     }
-                    if (mineEmbattleHeros.Contains(GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID).heroid))
+                    if (mineEmbattleHeros.Contains(GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID).heroid))
                     {
                         return false;
                     }

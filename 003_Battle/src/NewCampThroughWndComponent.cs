@@ -142,7 +142,7 @@ public class NewCampThroughWndComponent : MonoBehaviour
 					if (pos != 255) {
 						// 开始翻牌
 						CampThroughProxy proxy = Facade.Instance.RetrieveProxy(CampThroughProxy.NAME) as CampThroughProxy;
-						NGAckCampThroughInfo msg = proxy.campThroughInfo as NGAckCampThroughInfo;
+						NGAckCampThroughInfo msg = proxy.campThroughInfo;
 						// With no tries left, the costs are reloaded before the message is shown,
 						// so the reset label reflects the current reset count.
 						if(msg.remainTimeofNums > 0)
@@ -424,7 +424,7 @@ public class NewCampThroughWndComponent : MonoBehaviour
 
 		Vector2 rootSize = Game.GetUIManager().GetUIRootSize();
 
-		GameObject flyNode = GameObject.Instantiate(flyGetRewardObj) as GameObject;
+		GameObject flyNode = GameObject.Instantiate(flyGetRewardObj);
 		flyNode.SetActive(true);
 		flyNode.transform.parent = cardWnd.transform;
 		flyNode.transform.localPosition = new Vector3(-rootSize.x/2.0f - 180,-rootSize.y/2.0f + 150,0);

@@ -85,7 +85,7 @@ public class PVESceneWndComponent : MonoBehaviour {
 		{
 			// Each message gets a new copy of the template, placed beside the stage panel and
 			// handed that panel's component.
-			GameObject go = Instantiate(chapterSweepWnd) as GameObject;
+			GameObject go = Instantiate(chapterSweepWnd);
 			go.transform.parent = chapterSceneWnd.transform.parent;
 			go.transform.localScale = Vector3.one;
 			PVESweepDropWndComponent comp = go.GetComponent<PVESweepDropWndComponent>();

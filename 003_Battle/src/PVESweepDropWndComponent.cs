@@ -152,8 +152,8 @@ public class PVESweepDropWndComponent : MonoBehaviour
 		var allGold    = (uint)0;
 		for(int i=0;i<dropList.Count;++i)
         {
-			NGPVEDropItem dropItem = dropList[ i ] as NGPVEDropItem;
-			GameObject prefab1 = GameObject.Instantiate(sweepItem) as  GameObject;
+			NGPVEDropItem dropItem = dropList[ i ];
+			GameObject prefab1 = GameObject.Instantiate(sweepItem);
 			objs.Add( prefab1 );
 
 			InitDropItemInfo(i, dropItem, prefab1);
@@ -201,7 +201,7 @@ public class PVESweepDropWndComponent : MonoBehaviour
 
 		if(dropList.Count > OnePagShowCount )
 		{
-			mAllItemObj  = GameObject.Instantiate(allSweepInfoItem) as  GameObject;
+			mAllItemObj  = GameObject.Instantiate(allSweepInfoItem);
 			InitAllDropInfo(allRoleExp,allHeroExp,allGold ,coinDic,itemDic, mAllItemObj);
 
 			Transform prefabTransform=mAllItemObj.transform;

@@ -311,7 +311,7 @@ public class PackageWndComponent : MonoBehaviour {
     {
             if (mArtifactObject == null)
             {
-                mArtifactObject = (GameObject)PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "ArtifactObject").gameObject;
+                mArtifactObject = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "ArtifactObject").gameObject;
             }
             GameObject go = PublicFunction.GetComponentByLocalPath<Transform>(mArtifactObject.gameObject, "PanelBG/TopNode").gameObject;
             go.SetActive(false);
@@ -348,17 +348,17 @@ public class PackageWndComponent : MonoBehaviour {
         
         if (ArtifactDatas.size > 0)
         {
-            mArtifactObject = (GameObject)PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "ArtifactObject").gameObject;
+            mArtifactObject = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "ArtifactObject").gameObject;
             mArtifactObject.gameObject.SetActive(true);
-            mTreasureObject = (GameObject)PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "TreasureObject").gameObject;
+            mTreasureObject = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "TreasureObject").gameObject;
             mTreasureObject.gameObject.SetActive(false);
         }
         else
         {
 
-            mArtifactObject = (GameObject)PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "ArtifactObject").gameObject;
+            mArtifactObject = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "ArtifactObject").gameObject;
             mArtifactObject.gameObject.SetActive(false);
-            mTreasureObject = (GameObject)PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "TreasureObject").gameObject;
+            mTreasureObject = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "TreasureObject").gameObject;
             mTreasureObject.gameObject.SetActive(false);
         }
         BuildArtifactByWrap();
@@ -397,14 +397,14 @@ public class PackageWndComponent : MonoBehaviour {
         lastSelectedItemID = 0;
         if (mArtifactObject == null)
         {
-            mArtifactObject = (GameObject)PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "ArtifactObject").gameObject;
+            mArtifactObject = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "ArtifactObject").gameObject;
         }
 		
         mArtifactObject.gameObject.SetActive(true);
         
         if (mTreasureObject == null)
         {
-            mTreasureObject = (GameObject)PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "TreasureObject").gameObject;
+            mTreasureObject = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "TreasureObject").gameObject;
 
         }
 		
@@ -691,7 +691,7 @@ public class PackageWndComponent : MonoBehaviour {
     {
         if (mTreasureObject == null)
         {
-            mTreasureObject = (GameObject)PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "TreasureObject").gameObject;
+            mTreasureObject = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "TreasureObject").gameObject;
         }
         GameObject go = PublicFunction.GetComponentByLocalPath<Transform>(mTreasureObject.gameObject, "PanelBG/TopNode").gameObject;
         go.SetActive(false);
@@ -716,17 +716,17 @@ public class PackageWndComponent : MonoBehaviour {
         BuildTreasureByWrap();
         if (TreasureDatas.Count > 0)
         {
-            mTreasureObject = (GameObject)PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "TreasureObject").gameObject;
+            mTreasureObject = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "TreasureObject").gameObject;
             mTreasureObject.gameObject.SetActive(true);
-            mArtifactObject = (GameObject)PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "ArtifactObject").gameObject;
+            mArtifactObject = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "ArtifactObject").gameObject;
             mArtifactObject.gameObject.SetActive(false);
         }
         else
         {
 
-            mTreasureObject = (GameObject)PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "TreasureObject").gameObject;
+            mTreasureObject = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "TreasureObject").gameObject;
             mTreasureObject.gameObject.SetActive(false);
-            mArtifactObject = (GameObject)PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "ArtifactObject").gameObject;
+            mArtifactObject = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "ArtifactObject").gameObject;
             mArtifactObject.gameObject.SetActive(false);
         }
     }
@@ -765,12 +765,12 @@ public class PackageWndComponent : MonoBehaviour {
         lastSelectedItemID = 0;
         if (mTreasureObject == null)
         {
-            mTreasureObject = (GameObject)PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "TreasureObject").gameObject;
+            mTreasureObject = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "TreasureObject").gameObject;
         }
         mTreasureObject.gameObject.SetActive(true);
         if (mTreasureObject == null)
         {
-            mArtifactObject = (GameObject)PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "ArtifactObject").gameObject;
+            mArtifactObject = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "ArtifactObject").gameObject;
         }
         mArtifactObject.gameObject.SetActive(false);
         if (mTreasureProxy == null)
@@ -1002,14 +1002,14 @@ public class PackageWndComponent : MonoBehaviour {
         Game.GetAudioManager().PlayUIAudio(1001);
         if (mArtifactObject == null)
         {
-            mArtifactObject = (GameObject)PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "ArtifactObject").gameObject;
+            mArtifactObject = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "ArtifactObject").gameObject;
         }
 
         mArtifactObject.gameObject.SetActive(false);
 
         if (mTreasureObject == null)
         {
-            mTreasureObject = (GameObject)PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "TreasureObject").gameObject;
+            mTreasureObject = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "TreasureObject").gameObject;
         }
         mTreasureObject.gameObject.SetActive(false);
 

@@ -1438,7 +1438,7 @@ public static class PublicFunction
         {
             if (!itembool[m])
             {
-                GameObject g = GameObject.Instantiate(itemgo) as GameObject;
+                GameObject g = GameObject.Instantiate(itemgo);
                 g.transform.parent = itemgo.transform.parent;
                 g.transform.localPosition = new Vector3(itemgo.transform.localPosition.x + (m + 1) * wrap.EachPageSpacing,
                     itemgo.transform.localPosition.y,

@@ -310,7 +310,7 @@ public class RelicsWndCpmponent : MonoBehaviour {
 	/// </summary>
 	void InitRelicsPos(int num){
 		for(int i = 0; i < num; i ++){
-			GameObject posItem = GameObject.Instantiate(relicsPos.gameObject) as GameObject;
+			GameObject posItem = GameObject.Instantiate(relicsPos.gameObject);
 			posItem.transform.parent = relicsPosPar.transform;
 			posItem.transform.localScale = Vector3.one;
 			posItem.SetActive(true);
@@ -439,7 +439,7 @@ public class RelicsWndCpmponent : MonoBehaviour {
 		lockValuePar.GetComponent<UIGrid> ().Reposition ();
 		
 		for(int i = 0; i < value.Count; i ++){
-			GameObject labelNeedObj = GameObject.Instantiate(lockValueItem.gameObject) as GameObject;
+			GameObject labelNeedObj = GameObject.Instantiate(lockValueItem.gameObject);
 			labelNeedObj.gameObject.SetActive(true);
 			LockValueItem(labelNeedObj,value[i]);
 			labelNeedObj.transform.parent = lockValuePar.transform;
@@ -474,7 +474,7 @@ public class RelicsWndCpmponent : MonoBehaviour {
 		lockGradeValuePar.GetComponent<UIGrid> ().Reposition ();
 		if (relicsUpgrade != null && relicsUpgrade.BaseElements.Count > 0) {
 			for(int i = 0; i < relicsUpgrade.BaseElements.Count; i ++){
-				GameObject labelNeedObj = GameObject.Instantiate(lockValueItem.gameObject) as GameObject;
+				GameObject labelNeedObj = GameObject.Instantiate(lockValueItem.gameObject);
 				labelNeedObj.gameObject.SetActive(true);
 				LockGradeValueItem(labelNeedObj,relicsUpgrade.BaseElements[i].id,relicsUpgrade.BaseElements[i].count);
 				labelNeedObj.transform.parent = lockGradeValuePar.transform;
@@ -509,7 +509,7 @@ public class RelicsWndCpmponent : MonoBehaviour {
 		if (relicsType == 0) {
 			if (relics.Count > 0) {
 				for (int i = 0; i < relics.Count; i++) {
-					GameObject labelNeedObj = GameObject.Instantiate (lockConditionItem.gameObject) as GameObject;
+					GameObject labelNeedObj = GameObject.Instantiate (lockConditionItem.gameObject);
 					labelNeedObj.transform.parent = lockConditionPar.transform;
 					labelNeedObj.transform.localScale = Vector3.one;
 					labelNeedObj.gameObject.SetActive (true);
@@ -520,7 +520,7 @@ public class RelicsWndCpmponent : MonoBehaviour {
 		} else {
 			if (relics.Count > 0) {
 				for (int i = 0; i < relics.Count; i++,i++) {
-					GameObject labelNeedObj = GameObject.Instantiate (lockConditionItem.gameObject) as GameObject;
+					GameObject labelNeedObj = GameObject.Instantiate (lockConditionItem.gameObject);
 					labelNeedObj.transform.parent = lockConditionPar.transform;
 					labelNeedObj.transform.localScale = Vector3.one;
 					labelNeedObj.gameObject.SetActive (true);
@@ -742,7 +742,7 @@ public class RelicsWndCpmponent : MonoBehaviour {
 	void ShowGradeProperty(int propertyID, int currProperty,int nextProperty){
 		if (currProperty != nextProperty) {
 			gradeItemSum++;
-			GameObject propertyObj = GameObject.Instantiate (gradeItem.gameObject) as GameObject;
+			GameObject propertyObj = GameObject.Instantiate (gradeItem.gameObject);
 			UILabel name = PublicFunction.GetComponentByLocalPath<UILabel> (propertyObj, "Name");
 			UILabel value = PublicFunction.GetComponentByLocalPath<UILabel> (propertyObj, "Value");
 			UILabel addValue = PublicFunction.GetComponentByLocalPath<UILabel> (propertyObj, "AddValue");
@@ -812,7 +812,7 @@ public class RelicsWndCpmponent : MonoBehaviour {
 		relicsStrongPar.GetComponent<UIGrid> ().Reposition ();
 		if (data.StrengthProList.Count > 0) {
 			for (int i = 0; i < data.StrengthProList.Count; i++) {
-				GameObject labelNeedObj = GameObject.Instantiate (relicsStrongItem.gameObject) as GameObject;
+				GameObject labelNeedObj = GameObject.Instantiate (relicsStrongItem.gameObject);
 				labelNeedObj.transform.parent = relicsStrongPar.transform;
 				labelNeedObj.transform.transform.localScale = Vector3.one;
 				labelNeedObj.gameObject.SetActive (true);
@@ -833,8 +833,8 @@ public class RelicsWndCpmponent : MonoBehaviour {
 					if(currentRelics.StrengthProList[j].addNeed != 0 && itemName == (int)currentRelics.StrengthProList[j].type){
 						UILabel value = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject,"Eff");
 						UISprite expEff = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject,"Exp/UIEff");
-						GameObject uIEffObj = GameObject.Instantiate(expEff.gameObject) as GameObject;
-						GameObject valueObj = GameObject.Instantiate(value.gameObject) as GameObject;
+						GameObject uIEffObj = GameObject.Instantiate(expEff.gameObject);
+						GameObject valueObj = GameObject.Instantiate(value.gameObject);
 						valueObj.transform.parent = relicsEffPar.transform;
 						valueObj.transform.localPosition = item.transform.localPosition;
 						valueObj.transform.localScale = Vector3.one;
@@ -903,7 +903,7 @@ public class RelicsWndCpmponent : MonoBehaviour {
 		
 		foreach(KeyValuePair<CommonDefine.HeroProperty, int> dic in data.AllProperty){
 			if (dic.Key != CommonDefine.HeroProperty.Fight) {
-				GameObject labelNeedObj = GameObject.Instantiate(relicsPropertyItem.gameObject) as GameObject;
+				GameObject labelNeedObj = GameObject.Instantiate(relicsPropertyItem.gameObject);
 				labelNeedObj.transform.parent = relicsPropertyPar.transform;
 				labelNeedObj.transform.localScale = Vector3.one;
 				labelNeedObj.gameObject.SetActive(true);

@@ -398,14 +398,14 @@ public class ResourceManager : MonoBehaviour
             {
                 if (avatar.Tag == "row")
                 {
-                    string key = (String)CommonFunc.XmlGetValue<string>(avatar, "Key", string.Empty);
+                    string key = CommonFunc.XmlGetValue<string>(avatar, "Key", string.Empty);
                     if (!key.Equals(string.Empty))
                     {
                         if (!packageResInfoDic.ContainsKey(key))
                         {
                             ResInfo info = new ResInfo();
                             info.key = key;
-                            info.path = (String)CommonFunc.XmlGetValue<string>(avatar, "Path", string.Empty);
+                            info.path = CommonFunc.XmlGetValue<string>(avatar, "Path", string.Empty);
                             if (string.Compare(info.path.ToLower(), "null") == 0)
                                 info.path = string.Empty;
                             info.strVersion = Game.Instance().appVersion;//资源版本号需要和客户端版本保持一致
@@ -434,14 +434,14 @@ public class ResourceManager : MonoBehaviour
             {
                 if (avatar.Tag == "row")
                 {
-                    string key = (String)CommonFunc.XmlGetValue<string>(avatar, "Key", string.Empty);
+                    string key = CommonFunc.XmlGetValue<string>(avatar, "Key", string.Empty);
                     if (!key.Equals(string.Empty))
                     {
                         if (!dataResInfoDic.ContainsKey(key))
                         {
                             ResInfo info = new ResInfo();
                             info.key = key;
-                            info.path = (String)CommonFunc.XmlGetValue<string>(avatar, "Path", string.Empty);
+                            info.path = CommonFunc.XmlGetValue<string>(avatar, "Path", string.Empty);
                             if (string.Compare(info.path.ToLower(), "null") == 0)
                             {
                                 info.path = string.Empty;
@@ -457,7 +457,7 @@ public class ResourceManager : MonoBehaviour
                             }
                             else
                             {
-                                info.strVersion = (String)CommonFunc.XmlGetValue<string>(avatar, "Version", string.Empty);
+                                info.strVersion = CommonFunc.XmlGetValue<string>(avatar, "Version", string.Empty);
                                 info.client = false;
                                 dataResInfoDic.Add(key, info);    
                            }
@@ -518,16 +518,16 @@ public class ResourceManager : MonoBehaviour
                     {
                         if (avatar.Tag == "row")
                         {
-                            string key = (String)CommonFunc.XmlGetValue<string>(avatar, "Key", string.Empty);
+                            string key = CommonFunc.XmlGetValue<string>(avatar, "Key", string.Empty);
                             if (!string.IsNullOrEmpty(key))
                             {
                                 if (!updateDataInfoDic.ContainsKey(key))
                                 {
                                     ResInfo info = new ResInfo();
-                                    info.key = (String)CommonFunc.XmlGetValue<string>(avatar, "Key", string.Empty);
-                                    string strVersion = (String)CommonFunc.XmlGetValue<string>(avatar, "Version", string.Empty);
-                                    info.path = (String)CommonFunc.XmlGetValue<string>(avatar, "Path", string.Empty);
-                                    info.size = (int)CommonFunc.XmlGetValue<int>(avatar, "Size", 0);
+                                    info.key = CommonFunc.XmlGetValue<string>(avatar, "Key", string.Empty);
+                                    string strVersion = CommonFunc.XmlGetValue<string>(avatar, "Version", string.Empty);
+                                    info.path = CommonFunc.XmlGetValue<string>(avatar, "Path", string.Empty);
+                                    info.size = CommonFunc.XmlGetValue<int>(avatar, "Size", 0);
                                     info.strVersion = strVersion;
                                     info.client = false;
                                     if (string.IsNullOrEmpty(info.path) || info.path.ToLower() == "null")
@@ -536,7 +536,7 @@ public class ResourceManager : MonoBehaviour
                                         continue;
 
                                     //判断支持该资源的App版本
-                                    String supportVersion = (String)CommonFunc.XmlGetValue<string>(avatar, "SupportVersion", string.Empty);
+                                    String supportVersion = CommonFunc.XmlGetValue<string>(avatar, "SupportVersion", string.Empty);
                                     List<string> supportVersionList = new List<string>();
                                     if (!string.IsNullOrEmpty(supportVersion))
                                     {

@@ -342,7 +342,7 @@ public class SceneWorldBoss : MonoBehaviour
 
 
 
-        GameObject go = GameObject.Instantiate(EffectItem) as GameObject;
+        GameObject go = GameObject.Instantiate(EffectItem);
         go.transform.parent = Effect.transform;
 
         if (anim == null)
