@@ -399,7 +399,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
             && mineEmbattleHeros.Contains(b.Uid))
         {
             //都在上阵中的话 战力高的排前面
-            return (int)b.MaxFight - (int)a.MaxFight;
+            return b.MaxFight - a.MaxFight;
         }
         else if (mineEmbattleHeros.Contains(a.Uid) && (!mineEmbattleHeros.Contains(b.Uid)))
             return -1;

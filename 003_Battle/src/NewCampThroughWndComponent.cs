@@ -107,7 +107,7 @@ public class NewCampThroughWndComponent : MonoBehaviour
 		CommonFunc.StringSplitListValue<int>(resetCostStr, costArray);
 		if(proxy.campThroughInfo.resetNums < costArray.Count)
 		{
-			resetCampCost = costArray[(int)proxy.campThroughInfo.resetNums];
+			resetCampCost = costArray[proxy.campThroughInfo.resetNums];
 		}
 		else
 		{
@@ -269,7 +269,7 @@ public class NewCampThroughWndComponent : MonoBehaviour
 			Vector3 scaleVec = new Vector3 (1, 1, 1);
 			for (int i = 0; i < msg.itemArray.Count; i++) {
 				NGTDrop drop = msg.itemArray [i];
-				GameObject iconObj = IconManager.GetInstance().GetIconByKey(null, (int)drop.tid, IconType.ItemIcon, 30);
+				GameObject iconObj = IconManager.GetInstance().GetIconByKey(null, drop.tid, IconType.ItemIcon, 30);
 				iconObj.transform.parent = levelWinRewardAttachObj.transform;
 				iconObj.transform.localScale = scaleVec;
 				iconObj.transform.localPosition = new Vector3 (initPos + i * offsetX, 0, 0);

@@ -46,7 +46,7 @@ public class NewExpelReasonWnd : MonoBehaviour {
         this.gameObject.SetActive(true);
         uid = info.serverInfo.uid;
         name.text = Game.GetLanguageByKey("GuildHallUI0068", info.serverInfo.name);
-        office.text = Game.GetLanguageByKey("GuildHallUI0069", Game.GetLanguageByKey(DBStore.instance.getGuildMember((int)info.serverInfo.oposition).PositionName));
+        office.text = Game.GetLanguageByKey("GuildHallUI0069", Game.GetLanguageByKey(DBStore.instance.getGuildMember(info.serverInfo.oposition).PositionName));
         long offlineTime = (long)Game.GetTimeManager().serverTime - info.serverInfo.offline_time;
         if (offlineTime >= (86400 * int.Parse(DBStore.instance.getGuildBase(48).Value)))
         {

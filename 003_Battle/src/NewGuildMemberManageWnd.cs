@@ -167,14 +167,14 @@ public class NewGuildMemberManageWnd : MonoBehaviour
 			GameObject go = Icon.transform.GetChild(i).gameObject;
 			if(go.name == "BtnIcon")
 			{
-				IconObj = Game.GetResourceManager().GetIconByKey(go,(int)meminfo.serverInfo.iconID,IconType.PlayerIcon,10,IconSize.Thick);
+				IconObj = Game.GetResourceManager().GetIconByKey(go,meminfo.serverInfo.iconID,IconType.PlayerIcon,10,IconSize.Thick);
 				IconObj.GetComponent<BoxCollider>().enabled = false;
 				blo = true;
 			}
 		}
 		if(blo == false)
 		{
-			IconObj = Game.GetResourceManager().GetIconByKey(IconObj,(int)meminfo.serverInfo.iconID,IconType.PlayerIcon,10,IconSize.Thick);
+			IconObj = Game.GetResourceManager().GetIconByKey(IconObj,meminfo.serverInfo.iconID,IconType.PlayerIcon,10,IconSize.Thick);
 			IconObj.GetComponent<BoxCollider>().enabled = false;
 		}
 		if(meminfo.serverInfo.status == 1)
@@ -227,7 +227,7 @@ public class NewGuildMemberManageWnd : MonoBehaviour
 				Camp.gameObject.SetActive(true);
 				break;
 		}
-		SanGuo.DB.GuildMember gm = DBStore.instance.getGuildMember((int)meminfo.serverInfo.oposition);
+		SanGuo.DB.GuildMember gm = DBStore.instance.getGuildMember(meminfo.serverInfo.oposition);
 		if(Member != null)Oposition.GetComponent<UILabel>().text = Game.GetLanguageByKey(gm.PositionName);
 		
 		if(meminfo.tleader || meminfo.colonel || meminfo.brainman)
@@ -292,14 +292,14 @@ public class NewGuildMemberManageWnd : MonoBehaviour
 			GameObject go = Icon.transform.GetChild(i).gameObject;
 			if(go.name == "BtnIcon")
 			{
-				IconObj = Game.GetResourceManager().GetIconByKey(go,(int)ginfo.act_id,IconType.PlayerIcon,10,IconSize.Thick);
+				IconObj = Game.GetResourceManager().GetIconByKey(go,ginfo.act_id,IconType.PlayerIcon,10,IconSize.Thick);
 				IconObj.GetComponent<BoxCollider>().enabled = false;
 				blo = true;
 			}
 		}
 		if(blo == false)
 		{
-			IconObj = Game.GetResourceManager().GetIconByKey(IconObj,(int)ginfo.act_id,IconType.PlayerIcon,10,IconSize.Thick);
+			IconObj = Game.GetResourceManager().GetIconByKey(IconObj,ginfo.act_id,IconType.PlayerIcon,10,IconSize.Thick);
 			IconObj.GetComponent<BoxCollider>().enabled = false;
 		}
 		

@@ -237,7 +237,7 @@ public class NewGuildMemberPanel : MonoBehaviour
 			PMVC.Facade.Instance.SendNotification(1114117,Game.GetLanguageByKey("PermissionTag007"));
 			return;
 		}
-		GuildMember gm = DBStore.instance.getGuildMember((int)mdata.serverInfo.oposition);
+		GuildMember gm = DBStore.instance.getGuildMember(mdata.serverInfo.oposition);
 		string des = Game.GetLanguageByKey("GuildHallUI0019",Game.GetLanguageByKey(gm.PositionName),gm.KickCost);
 		affirmWnd.SetExpelData(minfo);
 		this.gameObject.SetActive(false);

@@ -232,7 +232,7 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
 	{
 		SetLabelData(info);
         donateWnd.ShowReward();
-		donateWnd.SetDonateData((int)info.serverInfo.oposition, (int)info.serverInfo.level, (int)info.serverInfo.money);
+		donateWnd.SetDonateData(info.serverInfo.oposition, (int)info.serverInfo.level, (int)info.serverInfo.money);
 	}
 
 	public void ServerGuildApplyList(List<NGTApplySummary> newInfo)
@@ -732,7 +732,7 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
 
         var guildProxy = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
 
-        donateWnd.SetDonateData((int)mdata.serverInfo.oposition, (int)mdata.serverInfo.level, (int)mdata.serverInfo.money);
+        donateWnd.SetDonateData(mdata.serverInfo.oposition, (int)mdata.serverInfo.level, (int)mdata.serverInfo.money);
     }
 
     void MSGGuildShop(GameObject go)

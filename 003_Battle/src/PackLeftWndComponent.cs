@@ -344,12 +344,12 @@ public class PackLeftWndComponent : MonoBehaviour {
         
         packItem = item;
 
-        itemName.text = "[b]"+CommonDefine.NameColor((int)item.clientInfo.ItemColor,Game.GetLanguageByKey(item.clientInfo.ItemName));
+        itemName.text = "[b]"+CommonDefine.NameColor(item.clientInfo.ItemColor,Game.GetLanguageByKey(item.clientInfo.ItemName));
         itemCount.text = string.Format("{0} {1}", Game.GetLanguageByKey("BagUIName00000013"), item.serverInfo.count);
         // Type 5 items are looked up as gems, and their effect values fill the description
         // template. Type 6 items are looked up as mount equipment, and their first property name
         // and "+count" fill ItemDes. If the lookup fails, the description keeps its earlier text.
-        if ((int)item.clientInfo.ItemType == 5)
+        if (item.clientInfo.ItemType == 5)
         {
             SanGuo.DB.Gem gem = DBStore.instance.getGem((int)packItem.serverInfo.tid);
             if ((object)gem != null)
@@ -359,7 +359,7 @@ public class PackLeftWndComponent : MonoBehaviour {
                 itemDesc.text = string.Format("[b][754824]{0}", Game.GetLanguageByKey(gem.Des, Eff));
             }
         }
-        else if ((int)item.clientInfo.ItemType == 6)
+        else if (item.clientInfo.ItemType == 6)
         {
             MountsEquip mountsEquip = DBStore.instance.getMountsEquip((int)packItem.serverInfo.tid);
             if ((object)mountsEquip != null)
@@ -443,11 +443,11 @@ public class PackLeftWndComponent : MonoBehaviour {
 
         // Type 15 shows the first fuse button and type 16 shows the second. All other types keep
         // both hidden from the reset above.
-        if ((int)item.clientInfo.ItemType == 15)
+        if (item.clientInfo.ItemType == 15)
         {
             NGUITools.SetActive(FuseObj, true);
         }
-        else if ((int)item.clientInfo.ItemType == 16)
+        else if (item.clientInfo.ItemType == 16)
         {
             NGUITools.SetActive(FuseObj1, true);
         }
@@ -471,7 +471,7 @@ public class PackLeftWndComponent : MonoBehaviour {
         heroFragment = item;
         // The display name comes from the item table entry keyed by Frag. The description is
         // formatted with the fragments needed per combine and the hero name.
-        itemName.text = "[b]" + CommonDefine.NameColor((int)item.clientInfo.ItemColor, Game.GetLanguageByKey(DBStore.instance.ItemDic()[(int)item.clientInfo.Frag].ItemName));
+        itemName.text = "[b]" + CommonDefine.NameColor(item.clientInfo.ItemColor, Game.GetLanguageByKey(DBStore.instance.ItemDic()[item.clientInfo.Frag].ItemName));
         itemCount.text = string.Format("{0} {1}", Game.GetLanguageByKey("BagUIName00000013"), item.serverInfo.count);
         int heroId = DBStore.instance.getItem((int)item.serverInfo.tid).CombineResult;        //合成武将ID
        
@@ -488,7 +488,7 @@ public class PackLeftWndComponent : MonoBehaviour {
         }
 
        Dictionary<int, HeroBase> heroBase = DBStore.instance.HeroBaseDic();
-       int level = (int)heroDB.LevelBase;
+       int level = heroDB.LevelBase;
        
         iconObj = PackageWndComponent.ShowHeroIconInfo(item, iconAttachNode.gameObject, 10, false);
     }

@@ -54,7 +54,7 @@ public class PlayerMailItemComponent : MonoBehaviour
             {
                 NGTMailTemplate TemplatInfo = new NGTMailTemplate();
                 CommonFunc.ReadMSGByStream(TemplatInfo, item.info);
-                Email Template = DBStore.instance.getEmail((int)TemplatInfo.templateID);
+                Email Template = DBStore.instance.getEmail(TemplatInfo.templateID);
                 List<NGTMailParameter> parameters = TemplatInfo.parameters;
                 if (Template != null)
                 {

@@ -81,7 +81,7 @@ public class PrizeMailItemComponent : MonoBehaviour
             {
                 NGTMailTemplate template = new NGTMailTemplate();
                 CommonFunc.ReadMSGByStream<NGTMailTemplate>(template, item.info);
-                Email tempmail = DBStore.instance.getEmail((int)template.templateID);
+                Email tempmail = DBStore.instance.getEmail(template.templateID);
                 List<NGTMailParameter> parameters = template.parameters;
                 if (tempmail != null)
                 {

@@ -2718,7 +2718,7 @@ public class PromotionsProxy : NetProxy
 
     private int SortByCostSum(NGTCostSumData a, NGTCostSumData b)
     {
-        return (int)(a.costsum - b.costsum);
+        return a.costsum - b.costsum;
     }
 
     private int SortRecruit(RecruitData a, RecruitData b)

@@ -695,7 +695,7 @@ public class RelicsProxy : NetProxy
                     {
                         if (job != 0)
                         {
-                            if ((int)heroList[i].heroData.Job == job)
+                            if (heroList[i].heroData.Job == job)
                             {
                                 heroNum++;
                             }
@@ -731,7 +731,7 @@ public class RelicsProxy : NetProxy
                     {
                         if (job != 0)
                         {
-                            if ((int)heroList[i].heroData.Job == job)
+                            if (heroList[i].heroData.Job == job)
                             {
                                 heroNum++;
                             }

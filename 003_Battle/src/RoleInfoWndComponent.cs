@@ -90,7 +90,7 @@ public class RoleInfoWndComponent : MonoBehaviour {
         // HeroDataDic and 8 in DRecruitHeroDic show "[b]12/20".
         int totalCount = heroProxy.HeroDataDic.Count + heroProxy.DRecruitHeroDic.Count;
         heroTotolCount.text = "[b]" + heroProxy.HeroDataDic.Count + "/" + totalCount.ToString ();        
-        ShowCampPicture ((int)info.campID);
+        ShowCampPicture (info.campID);
         heroUpLimit.text = "[b]" + info.level.ToString ();
         vip.text = "[b]VIP " + info.vipLevel.ToString ();        
         // The bar fill is the fraction of this level's experience gained; for example 300 of 1200
