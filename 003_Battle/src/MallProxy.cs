@@ -75,27 +75,27 @@ public class MallProxy : NetProxy
 
     private List<int> mListMSGInitersts = new List<int> 
     {
-		48388,//下发商店数据
+		(int)NET_ID_DEFINE.ID.AckGetShopList,//下发商店数据
 
-		48386,//购买商店物品回包
+		(int)NET_ID_DEFINE.ID.AckShopDataGet,//购买商店物品回包
 
-		48390,//刷新神秘商店回包
+		(int)NET_ID_DEFINE.ID.AckRefreshShopList,//刷新神秘商店回包
 
-		48392,//重置商店购买次数回包
+		(int)NET_ID_DEFINE.ID.AckResetShopBuyCount,//重置商店购买次数回包
 
-		48396,//请求某个类型的特殊商店回包
+		(int)NET_ID_DEFINE.ID.AckSpecialShopList,//请求某个类型的特殊商店回包
 
-		48398,//请求购买特殊商店回包
+		(int)NET_ID_DEFINE.ID.AckSpecialShopping,//请求购买特殊商店回包
 
-		48400,//重置特殊商店回包
+		(int)NET_ID_DEFINE.ID.AckSpecialShopReset,//重置特殊商店回包
 
-         48401, //特殊商店质数开启主推
+         (int)NET_ID_DEFINE.ID.GSNtySpecialShop, //特殊商店质数开启主推
 
-		63525,//夺宝攻打第secNo关卡等于bossId的奖励物品(通知)
+		(int)NET_ID_DEFINE.ID.GSNPVEAwardGetItem,//夺宝攻打第secNo关卡等于bossId的奖励物品(通知)
 
-		57092,//模块人物
+		(int)NET_ID_DEFINE.ID.AckPullModulePersons,//模块人物
 
-		57094,//离线玩家
+		(int)NET_ID_DEFINE.ID.AckPullOfflinePersons,//离线玩家
     };
 
 
@@ -109,49 +109,49 @@ public class MallProxy : NetProxy
     public override void HandleMSG(INotification notification)
     {
         NetEventData data = notification.Body as NetEventData;
-        if(notification.ID == 48388)     // 下发商店列表
+        if(notification.ID == (int)NET_ID_DEFINE.ID.AckGetShopList)     // 下发商店列表
         {
             RetrunAckGetShopList(data);
         }
-        else if(notification.ID == 48386)       // 商店购买回包
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.AckShopDataGet)       // 商店购买回包
         {
             RetrunAckShopBuyGet(data);
         }
-        else if(notification.ID == 48390) //刷新神秘商店回包
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.AckRefreshShopList) //刷新神秘商店回包
         {
             RetrunAckShopRefreshGet(data);
         }
-        else if(notification.ID == 48392)      // 重置商店购买次数,回包
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.AckResetShopBuyCount)      // 重置商店购买次数,回包
         {
             RetrunAckResetShopBuyCount(data);
         }
             //特殊商店
-        else if(notification.ID == 48396)    // 请求某个类型的特殊商店回包
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.AckSpecialShopList)    // 请求某个类型的特殊商店回包
         {
             RetrunNGAckSpecialShopList(data);
         }
-        else if(notification.ID == 48398) // 请求购买特殊商店回包
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.AckSpecialShopping) // 请求购买特殊商店回包
         {
             RetrunNGAckSpecialShopping(data);
         }
-        else if(notification.ID == 48400) // 重置特殊商店回包
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.AckSpecialShopReset) // 重置特殊商店回包
         {
             RetrunNGAckSpecialShopReset(data);
         }
-        else if(notification.ID == 48401)    // 特殊商店质数开启主推
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.GSNtySpecialShop)    // 特殊商店质数开启主推
         {
             RetrunGSNtySpecialShop(data);
         }
-        else if(notification.ID == 63525)    // PVE扫荡获取特殊道具主推
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.GSNPVEAwardGetItem)    // PVE扫荡获取特殊道具主推
         {
 			RetrunGSNTeamBoss(data);
         }
             //模块动态人物处理
-        else if(notification.ID == 57092)  // 模块动态人物
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.AckPullModulePersons)  // 模块动态人物
         {
             RetrunNGAckPullModulePersons(data);
         }
-        else if(notification.ID == 57094)// 离线玩家
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.AckPullOfflinePersons)// 离线玩家
         {
             RetrunNGAckPullOfflinePersons(data);
         }
@@ -318,7 +318,7 @@ public class MallProxy : NetProxy
             isRecvData = true;  //设置数据已经请求过了
 
             HRSceneShopWndComponent.SendSign = false;
-            SendNotification(48388);
+            SendNotification((int)NET_ID_DEFINE.ID.AckGetShopList);
 		}	
 	}
 
@@ -339,7 +339,7 @@ public class MallProxy : NetProxy
             Debug.Log("Send.shoping id = " + id + "///num = " + num);
         }
         MemoryStream ms = CommonFunc.GetMSGStream<NGReqShoping>(new NGReqShoping() { nShopType = (ushort)PlayerShopWnd.mTypeSign, unItemID = (uint)id, nBuyCount = (ushort)num});
-		Game.GetNetManager().SendProtocolToGS(ms, 48385, 4);
+		Game.GetNetManager().SendProtocolToGS(ms, (ushort)NET_ID_DEFINE.ID.ReqShopDataGet, 4);
     }
 
     /// <summary>
@@ -366,7 +366,7 @@ public class MallProxy : NetProxy
 
             pMainShopR = true;
 
-            this.SendNotification(48386);
+            this.SendNotification((int)NET_ID_DEFINE.ID.AckShopDataGet);
         }
         else
         {
@@ -468,7 +468,7 @@ public class MallProxy : NetProxy
             isRecvData = true;  //设置数据已经请求过了
 
             HRSceneShopWndComponent.SendSign = false;
-            SendNotification(48390);
+            SendNotification((int)NET_ID_DEFINE.ID.AckRefreshShopList);
 
             CALNEREN.Patterns.Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Code1000001"));           //刷新成功
         }
@@ -487,7 +487,7 @@ public class MallProxy : NetProxy
             Debug.Log("Send.nShopType = " + PlayerShopWnd.mTypeSign);
         }
         MemoryStream ms = CommonFunc.GetMSGStream<NGReqResetShopBuyCount>(new NGReqResetShopBuyCount() { unShopType =  (uint)PlayerShopWnd.mTypeSign });
-        Game.GetNetManager().SendProtocolToGS(ms, 48391, 4);
+        Game.GetNetManager().SendProtocolToGS(ms, (ushort)NET_ID_DEFINE.ID.ReqResetShopBuyCount, 4);
         if (PublicFunction.ShowLogSign)
         {
             Debug.Log("Send.ms = " + ms);
@@ -509,7 +509,7 @@ public class MallProxy : NetProxy
 
             SendShopDatasItemsByWnd();
 
-            this.SendNotification(48392);
+            this.SendNotification((int)NET_ID_DEFINE.ID.AckResetShopBuyCount);
         }
     }
     private void InitMsgData()
@@ -532,7 +532,7 @@ public class MallProxy : NetProxy
             Debug.Log("Send.nShopType = " + PlayerShopWnd.mTypeSign);
 		}
 		MemoryStream ms = CommonFunc.GetMSGStream<NGReqShopData>(new NGReqShopData() {nShopType = (ushort)PlayerShopWnd.mTypeSign});
-		Game.GetNetManager().SendProtocolToGS(ms, 48387, 4);
+		Game.GetNetManager().SendProtocolToGS(ms, (ushort)NET_ID_DEFINE.ID.ReqGetShopList, 4);
 		if(PublicFunction.ShowLogSign)
 		{
             Debug.Log("Send.ms = " + ms);
@@ -542,7 +542,7 @@ public class MallProxy : NetProxy
     {
         HRSceneShopWndComponent.SendSign = true;
         MemoryStream ms = CommonFunc.GetMSGStream<NGReqShopData>(new NGReqShopData() { nShopType = (ushort)PlayerShopWnd.mTypeSign });
-        Game.GetNetManager().SendProtocolToGS(ms, 48387, 4);
+        Game.GetNetManager().SendProtocolToGS(ms, (ushort)NET_ID_DEFINE.ID.ReqGetShopList, 4);
         if (PublicFunction.ShowLogSign)
         {
             Debug.Log("Send.ms = " + ms);
@@ -562,7 +562,7 @@ public class MallProxy : NetProxy
         else
         {
             MemoryStream ms = CommonFunc.GetMSGStream<NGReqRefreshShopList>(new NGReqRefreshShopList() { nShopType = (ushort)PlayerShopWnd.mTypeSign });
-            Game.GetNetManager().SendProtocolToGS(ms, 48389, 4);
+            Game.GetNetManager().SendProtocolToGS(ms, (ushort)NET_ID_DEFINE.ID.ReqRefreshShopList, 4);
         }
 
     }
@@ -575,7 +575,7 @@ public class MallProxy : NetProxy
     public static void SendNGReqLeaveModule()
     {
         MemoryStream ms = CommonFunc.GetMSGStream<NGReqLeaveModule>(new NGReqLeaveModule() { module = MallProxy.LastJoinModuleid});
-		Game.GetNetManager().SendProtocolToGS(ms, 57089, 4);
+		Game.GetNetManager().SendProtocolToGS(ms, (ushort)NET_ID_DEFINE.ID.ReqLeaveModule, 4);
         if (PublicFunction.ShowLogSign)
         {
             Debug.Log("Send.ms = " + ms);
@@ -589,7 +589,7 @@ public class MallProxy : NetProxy
         MallProxy.LastJoinModuleid = module;
 
         MemoryStream ms = CommonFunc.GetMSGStream<NGReqJoinModule>(new NGReqJoinModule() { module = module });
-		Game.GetNetManager().SendProtocolToGS(ms, 57090, 4);
+		Game.GetNetManager().SendProtocolToGS(ms, (ushort)NET_ID_DEFINE.ID.ReqJoinModule, 4);
         if (PublicFunction.ShowLogSign)
         {
             Debug.Log("Send.ms = " + ms);
@@ -701,7 +701,7 @@ public class MallProxy : NetProxy
             Debug.LogWarning(string.Format("LK - SendNGReqPullModulePersons module = {0},count = {1}", module, count));
         }
         MemoryStream ms = CommonFunc.GetMSGStream<NGReqPullModulePersons>(info);
-		Game.GetNetManager().SendProtocolToGS(ms, 57091, 4);
+		Game.GetNetManager().SendProtocolToGS(ms, (ushort)NET_ID_DEFINE.ID.ReqPullModulePersons, 4);
         if (PublicFunction.ShowLogSign)
         {
             Debug.Log("Send.ms = " + ms);
@@ -836,7 +836,7 @@ public class MallProxy : NetProxy
         }
 
 
-        SendNotification(57092);
+        SendNotification((int)NET_ID_DEFINE.ID.AckPullModulePersons);
     }
 
     /// <summary>
@@ -854,7 +854,7 @@ public class MallProxy : NetProxy
             Debug.LogWarning(string.Format("LK - SendNGReqPullOfflinePersons count = {0}", count));
         }
         MemoryStream ms = CommonFunc.GetMSGStream<NGReqPullOfflinePersons>(info);
-		Game.GetNetManager().SendProtocolToGS(ms, 57093, 4);
+		Game.GetNetManager().SendProtocolToGS(ms, (ushort)NET_ID_DEFINE.ID.ReqPullOfflinePersons, 4);
         if (PublicFunction.ShowLogSign)
         {
             Debug.Log("Send.ms = " + ms);
@@ -890,7 +890,7 @@ public class MallProxy : NetProxy
 
             Dictionary<int, NPC> NPCDic = DBStore.instance.NPCDic();
 
-            SendNotification(57094);
+            SendNotification((int)NET_ID_DEFINE.ID.AckPullOfflinePersons);
         }
     }
 
@@ -916,7 +916,7 @@ public class MallProxy : NetProxy
 	public void SendNGReqSpecialShopList(uint type)
 	{
         MemoryStream ms = CommonFunc.GetMSGStream<NGReqSpecialShopList>(new NGReqSpecialShopList() { unType = type});
-		Game.GetNetManager().SendProtocolToGS(ms, 48395, 4);
+		Game.GetNetManager().SendProtocolToGS(ms, (ushort)NET_ID_DEFINE.ID.ReqSpecialShopList, 4);
         if (PublicFunction.ShowLogSign)
         {
             Debug.Log("Send.ms = " + ms);
@@ -933,7 +933,7 @@ public class MallProxy : NetProxy
 			mSpecialShopList[serverinfo.unType] = serverinfo;
 
             mSpecialShopList[serverinfo.unType].ShopItemList.Sort(CompareList);
-            SendNotification(48396);
+            SendNotification((int)NET_ID_DEFINE.ID.AckSpecialShopList);
 		}
 	}
     
@@ -1024,7 +1024,7 @@ public class MallProxy : NetProxy
         SendShopingFragNum = (int)count;
         
         MemoryStream ms = CommonFunc.GetMSGStream<NGReqSpecialShopping>(new NGReqSpecialShopping() { unType = type, unShopItemID = id, unBuyCount = count});
-		Game.GetNetManager().SendProtocolToGS(ms, 48397, 4);
+		Game.GetNetManager().SendProtocolToGS(ms, (ushort)NET_ID_DEFINE.ID.ReqSpecialShopping, 4);
         if (PublicFunction.ShowLogSign)
         {
             Debug.Log("Send.ms = " + ms);
@@ -1049,7 +1049,7 @@ public class MallProxy : NetProxy
 				}
 			}
 			
-            SendNotification(48398);
+            SendNotification((int)NET_ID_DEFINE.ID.AckSpecialShopping);
 		}
     }
 	/// <summary>
@@ -1058,7 +1058,7 @@ public class MallProxy : NetProxy
 	public void SendNGReqSpecialShopReset(uint type)
 	{
         MemoryStream ms = CommonFunc.GetMSGStream<NGReqSpecialShopReset>(new NGReqSpecialShopReset() {unType = type});
-		Game.GetNetManager().SendProtocolToGS(ms, 48399, 4);
+		Game.GetNetManager().SendProtocolToGS(ms, (ushort)NET_ID_DEFINE.ID.ReqSpecialShopReset, 4);
         if (PublicFunction.ShowLogSign)
         {
             Debug.Log("Send.ms = " + ms);
@@ -1073,7 +1073,7 @@ public class MallProxy : NetProxy
 			CommonFunc.ReadMSGByStream<NGAckSpecialShopReset>(serverinfo, data.buf);
 
 			mSpecialShopList[serverinfo.unType].unRemainRereshCount += 1;
-			SendNotification(48400);
+			SendNotification((int)NET_ID_DEFINE.ID.AckSpecialShopReset);
 		}
 	}
 	public bool GetSpecialShopIsOpen()

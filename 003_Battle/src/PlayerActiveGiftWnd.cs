@@ -13,7 +13,7 @@ public class PlayerActiveGiftWnd : BaseWnd {
     private HRSceneActiveGiftWndComponent mMainSceneWndComp;
     private List<int> mListNotification = new List<int>()
     {
-        62210
+        (int)NET_ID_DEFINE.ID.AckOnlineRewardBaseInfo
     };
 
     public override IList<int> ListNotificationInterests() {
@@ -23,7 +23,7 @@ public class PlayerActiveGiftWnd : BaseWnd {
     public override void HandleNotification(INotification notification) {
         base.HandleNotification(notification);
         // The component is set only in OnOpen, so a notice that arrives earlier is ignored.
-        if (notification.ID == 62210 && mMainSceneWndComp != null) {
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckOnlineRewardBaseInfo && mMainSceneWndComp != null) {
             mMainSceneWndComp.InitPropsList();
         }
     }

@@ -14,7 +14,7 @@ public class PlayerBackGiftWnd : BaseWnd {
     private HRSceneBackGiftWndComponent mMainSceneWndComp;
     private List<int> mListNotification = new List<int>()
     {
-        53267, 53269, 1179651
+        (int)NET_ID_DEFINE.ID.AckBackGift, (int)NET_ID_DEFINE.ID.AckOPBackAll, 1179651
     };
 
     public override IList<int> ListNotificationInterests() {
@@ -24,9 +24,9 @@ public class PlayerBackGiftWnd : BaseWnd {
     public override void HandleNotification(INotification notification) {
         base.HandleNotification(notification);
         // Each notice ID leads to exactly one action; any other ID reaches only the base handler.
-        if (notification.ID == 53267) {
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckBackGift) {
             mMainSceneWndComp.RetrunAckBackGift();
-        } else if (notification.ID == 53269) {
+        } else if (notification.ID == (int)NET_ID_DEFINE.ID.AckOPBackAll) {
             mMainSceneWndComp.RetrunAckOPBackAll();
         } else if (notification.ID == 1179651) {
             // The level-up data comes from the registered PlayerLvUpProxy and is wrapped as

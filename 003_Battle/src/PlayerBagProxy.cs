@@ -152,10 +152,10 @@ public class PlayerBagProxy : NetProxy
 
 	private List<int> mListMSGInterests = new List<int>()
 	{
-		46082, 46090, 46084,
-		63752, 46086, 46088,
-		56601, 63754, 63756,
-		63240
+		(int)NET_ID_DEFINE.ID.AckBagItems, (int)NET_ID_DEFINE.ID.NotifyBagItem, (int)NET_ID_DEFINE.ID.AckBagUseItem,
+		(int)NET_ID_DEFINE.ID.AckOpenBoxN, (int)NET_ID_DEFINE.ID.AckBagItemCombine, (int)NET_ID_DEFINE.ID.AckCombineFrag,
+		(int)NET_ID_DEFINE.ID.AckEquipSell, (int)NET_ID_DEFINE.ID.AckDrawingCombine, (int)NET_ID_DEFINE.ID.AckForge,
+		(int)NET_ID_DEFINE.ID.AckLucky
 	};
 
 	public override IList<int> ListMSGInterests()
@@ -171,7 +171,7 @@ public class PlayerBagProxy : NetProxy
 	public ClientWriteCacheDataItem SaveBagList()
 	{
 		ClientWriteCacheDataItem clientWriteCacheDataItem = new ClientWriteCacheDataItem();
-		clientWriteCacheDataItem.key = 46082u;
+		clientWriteCacheDataItem.key = (uint)NET_ID_DEFINE.ID.AckBagItems;
 		if (mNGAckBagList != null)
 		{
 			MemoryStream mSGStream = CommonFunc.GetMSGStream(mNGAckBagList);
@@ -191,11 +191,11 @@ public class PlayerBagProxy : NetProxy
 	public override void HandleMSG(INotification notification)
 	{
 		NetEventData netEventData = notification.Body as NetEventData;
-		if (notification.ID == 46082)
+		if (notification.ID == (int)NET_ID_DEFINE.ID.AckBagItems)
 		{
 			HandleAckBagList(netEventData);
 		}
-		if (notification.ID == 46090)
+		if (notification.ID == (int)NET_ID_DEFINE.ID.NotifyBagItem)
 		{
 			HandleAckBagList1(netEventData);
 			// The incremental path refreshes HeroProxy fragments only outside sweeps; the full
@@ -206,38 +206,38 @@ public class PlayerBagProxy : NetProxy
 				heroProxy.SetHeroFragment();
 			}
 		}
-		if (notification.ID == 46084)
+		if (notification.ID == (int)NET_ID_DEFINE.ID.AckBagUseItem)
 		{
 			HandleAckUseItem(netEventData);
 		}
-		if (notification.ID == 63752)
+		if (notification.ID == (int)NET_ID_DEFINE.ID.AckOpenBoxN)
 		{
 			HandleAckOpenBoxN(netEventData);
 		}
-		if (notification.ID == 46086)
+		if (notification.ID == (int)NET_ID_DEFINE.ID.AckBagItemCombine)
 		{
-			SendNotification(46086);
+			SendNotification((int)NET_ID_DEFINE.ID.AckBagItemCombine);
 		}
-		if (notification.ID == 46088)
+		if (notification.ID == (int)NET_ID_DEFINE.ID.AckCombineFrag)
 		{
 			HandleCombineFrag(netEventData);
 			// The fragment refresh runs even when HandleCombineFrag ignored the reply.
 			HeroProxy heroProxy2 = base.Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
 			heroProxy2.SetHeroFragment();
 		}
-		if (notification.ID == 56601)
+		if (notification.ID == (int)NET_ID_DEFINE.ID.AckEquipSell)
 		{
 			RetrunAckEquipSell(netEventData);
 		}
-		if (notification.ID == 63754)
+		if (notification.ID == (int)NET_ID_DEFINE.ID.AckDrawingCombine)
 		{
 			RetrunAckDrawingCombine(netEventData);
 		}
-		if (notification.ID == 63756)
+		if (notification.ID == (int)NET_ID_DEFINE.ID.AckForge)
 		{
 			RetrunAckForge(netEventData);
 		}
-		if (notification.ID == 63240)
+		if (notification.ID == (int)NET_ID_DEFINE.ID.AckLucky)
 		{
 			RetrunAckLucky(netEventData);
 		}
@@ -253,7 +253,7 @@ public class PlayerBagProxy : NetProxy
 			nGReqEquipSell.vecEquipId.Add(equipIdList[i]);
 		}
 		MemoryStream mSGStream = CommonFunc.GetMSGStream(nGReqEquipSell);
-		Game.GetNetManager().SendProtocolToGS(mSGStream, 56600, 4);
+		Game.GetNetManager().SendProtocolToGS(mSGStream, (ushort)NET_ID_DEFINE.ID.ReqEquipSell, 4);
 		mSGStream = null;
 		nGReqEquipSell = null;
 	}
@@ -268,7 +268,7 @@ public class PlayerBagProxy : NetProxy
 		{
 			NGAckEquipSell nGAckEquipSell = new NGAckEquipSell();
 			CommonFunc.ReadMSGByStream(nGAckEquipSell, data.buf);
-			SendNotification(56601);
+			SendNotification((int)NET_ID_DEFINE.ID.AckEquipSell);
 		}
 	}
 
@@ -277,7 +277,7 @@ public class PlayerBagProxy : NetProxy
 		NGReqDrawingCombine nGReqDrawingCombine = new NGReqDrawingCombine();
 		nGReqDrawingCombine.drawid = drawid;
 		MemoryStream mSGStream = CommonFunc.GetMSGStream(nGReqDrawingCombine);
-		Game.GetNetManager().SendProtocolToGS(mSGStream, 63753, 4);
+		Game.GetNetManager().SendProtocolToGS(mSGStream, (ushort)NET_ID_DEFINE.ID.ReqDrawingCombine, 4);
 		mSGStream = null;
 		nGReqDrawingCombine = null;
 	}
@@ -291,7 +291,7 @@ public class PlayerBagProxy : NetProxy
 			// Cached before the broadcast, so listeners can read the field as well as the
 			// notification body.
 			mNGAckDrawingCombine = nGAckDrawingCombine;
-			SendNotification(63754, nGAckDrawingCombine);
+			SendNotification((int)NET_ID_DEFINE.ID.AckDrawingCombine, nGAckDrawingCombine);
 		}
 	}
 
@@ -304,7 +304,7 @@ public class PlayerBagProxy : NetProxy
 			nGReqForge.equiplist.Add(equiplist[i]);
 		}
 		MemoryStream mSGStream = CommonFunc.GetMSGStream(nGReqForge);
-		Game.GetNetManager().SendProtocolToGS(mSGStream, 63755, 4);
+		Game.GetNetManager().SendProtocolToGS(mSGStream, (ushort)NET_ID_DEFINE.ID.ReqForge, 4);
 		mSGStream = null;
 		nGReqForge = null;
 	}
@@ -316,7 +316,7 @@ public class PlayerBagProxy : NetProxy
 			NGAckForge nGAckForge = new NGAckForge();
 			CommonFunc.ReadMSGByStream(nGAckForge, data.buf);
 			mNGAckForge = nGAckForge;
-			SendNotification(63756, nGAckForge);
+			SendNotification((int)NET_ID_DEFINE.ID.AckForge, nGAckForge);
 		}
 	}
 
@@ -328,7 +328,7 @@ public class PlayerBagProxy : NetProxy
 	{
 		if (!hasAckLucky)
 		{
-			Game.GetNetManager().SendProtocolToGS(null, 63239, 4);
+			Game.GetNetManager().SendProtocolToGS(null, (ushort)NET_ID_DEFINE.ID.ReqLucky, 4);
 		}
 	}
 
@@ -346,7 +346,7 @@ public class PlayerBagProxy : NetProxy
 				SetLuckyFormColor(x.id, x.count);
 			});
 			Debug.Log("vecEquipId.count = " + nGAckLucky.lucklist.Count);
-			SendNotification(63240, nGAckLucky);
+			SendNotification((int)NET_ID_DEFINE.ID.AckLucky, nGAckLucky);
 		}
 	}
 
@@ -387,7 +387,7 @@ public class PlayerBagProxy : NetProxy
 	{
 		if (data != null && data.head.uMsgErrno == 0 && heroFragWillCombineID > 0)
 		{
-			SendNotification(46088, heroFragWillCombineID);
+			SendNotification((int)NET_ID_DEFINE.ID.AckCombineFrag, heroFragWillCombineID);
 			heroFragWillCombineID = 0u;
 		}
 	}
@@ -553,7 +553,7 @@ public class PlayerBagProxy : NetProxy
 			}
 		}
 		isRecvData = true;
-		SendNotification(46082, packItemChange);
+		SendNotification((int)NET_ID_DEFINE.ID.AckBagItems, packItemChange);
 	}
 
 	/// <summary>
@@ -649,7 +649,7 @@ public class PlayerBagProxy : NetProxy
 			}
 		}
 		isRecvData = true;
-		SendNotification(46082, packItemChange);
+		SendNotification((int)NET_ID_DEFINE.ID.AckBagItems, packItemChange);
 		// Unlike the incremental path, this path always refreshes HeroProxy fragments, including
 		// on cache replays from SendReqBagItems.
 		HeroProxy heroProxy = base.Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
@@ -676,7 +676,7 @@ public class PlayerBagProxy : NetProxy
 		{
 			NGAckUseItem nGAckUseItem = new NGAckUseItem();
 			CommonFunc.ReadMSGByStream(nGAckUseItem, data.buf);
-			SendNotification(46084, nGAckUseItem);
+			SendNotification((int)NET_ID_DEFINE.ID.AckBagUseItem, nGAckUseItem);
 		}
 	}
 
@@ -686,7 +686,7 @@ public class PlayerBagProxy : NetProxy
 		{
 			NGAckOpenBoxN nGAckOpenBoxN = new NGAckOpenBoxN();
 			CommonFunc.ReadMSGByStream(nGAckOpenBoxN, data.buf);
-			SendNotification(63752, nGAckOpenBoxN);
+			SendNotification((int)NET_ID_DEFINE.ID.AckOpenBoxN, nGAckOpenBoxN);
 		}
 	}
 
@@ -732,7 +732,7 @@ public class PlayerBagProxy : NetProxy
 		if (!hasAckBagItems)
 		{
 			packItems.Clear();
-			Game.GetNetManager().SendProtocolToGS(null, 46081, 4);
+			Game.GetNetManager().SendProtocolToGS(null, (ushort)NET_ID_DEFINE.ID.ReqBagItems, 4);
 		}
 		else
 		{
@@ -757,7 +757,7 @@ public class PlayerBagProxy : NetProxy
 		// count is sent as a ushort.
 		nGReqUseItem.count = (ushort)count;
 		MemoryStream mSGStream = CommonFunc.GetMSGStream(nGReqUseItem);
-		Game.GetNetManager().SendProtocolToGS(mSGStream, 46083, 4);
+		Game.GetNetManager().SendProtocolToGS(mSGStream, (ushort)NET_ID_DEFINE.ID.ReqBagUseItem, 4);
 		mSGStream = null;
 		nGReqUseItem = null;
 	}
@@ -769,7 +769,7 @@ public class PlayerBagProxy : NetProxy
 		nGReqOpenBoxN.boxindex = (uint)boxindex;
 		nGReqOpenBoxN.count = (uint)count;
 		MemoryStream mSGStream = CommonFunc.GetMSGStream(nGReqOpenBoxN);
-		Game.GetNetManager().SendProtocolToGS(mSGStream, 63751, 4);
+		Game.GetNetManager().SendProtocolToGS(mSGStream, (ushort)NET_ID_DEFINE.ID.ReqOpenBoxN, 4);
 		mSGStream = null;
 		nGReqOpenBoxN = null;
 	}
@@ -785,7 +785,7 @@ public class PlayerBagProxy : NetProxy
 		nGReqCombineFrag.tid = tid;
 		nGReqCombineFrag.count = (ushort)count;
 		MemoryStream mSGStream = CommonFunc.GetMSGStream(nGReqCombineFrag);
-		Game.GetNetManager().SendProtocolToGS(mSGStream, 46087, 4);
+		Game.GetNetManager().SendProtocolToGS(mSGStream, (ushort)NET_ID_DEFINE.ID.ReqCombineFrag, 4);
 		mSGStream = null;
 		nGReqCombineFrag = null;
 	}
@@ -805,7 +805,7 @@ public class PlayerBagProxy : NetProxy
 		tPackItem.tid = tid;
 		tPackItem.count = count;
 		MemoryStream mSGStream = CommonFunc.GetMSGStream(tPackItem);
-		Game.GetNetManager().SendProtocolToGS(mSGStream, 46085, 4);
+		Game.GetNetManager().SendProtocolToGS(mSGStream, (ushort)NET_ID_DEFINE.ID.ReqBagItemCombine, 4);
 		mSGStream = null;
 		tPackItem = null;
 	}

@@ -13,9 +13,9 @@ public class PlayerBagWnd : BaseWnd
 
     List<int> mListNotification = new List<int>()
     {
-        46082, 46084, 63752,
-        46088, 25118, 46086,
-        56601
+        (int)NET_ID_DEFINE.ID.AckBagItems, (int)NET_ID_DEFINE.ID.AckBagUseItem, (int)NET_ID_DEFINE.ID.AckOpenBoxN,
+        (int)NET_ID_DEFINE.ID.AckCombineFrag, (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo, (int)NET_ID_DEFINE.ID.AckBagItemCombine,
+        (int)NET_ID_DEFINE.ID.AckEquipSell
     };
 
     public override IList<int> ListNotificationInterests()
@@ -26,7 +26,7 @@ public class PlayerBagWnd : BaseWnd
     public override void HandleNotification(INotification notification)
     {
         //响应背包总数改变通知
-        if (notification.ID == 46082)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckBagItems)
         {
             proxy = Facade.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
 
@@ -36,7 +36,7 @@ public class PlayerBagWnd : BaseWnd
             mPackageWndComp.ShowItems(PackageWndComponent.ButtonState.NULL, change.forceRefresh, change);
 
         }
-        if (notification.ID == 46084 && mPackageWndComp != null)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckBagUseItem && mPackageWndComp != null)
         {
             NGAckUseItem msg = (NGAckUseItem)notification.Body;
             ErrorCodeWnd.ItemCoinCollect itemCoinCollect = new ErrorCodeWnd.ItemCoinCollect();
@@ -65,7 +65,7 @@ public class PlayerBagWnd : BaseWnd
             }
             mPackageWndComp.RefreshList(false);
         }
-        if (notification.ID == 63752 && mPackageWndComp != null)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckOpenBoxN && mPackageWndComp != null)
         {
             NGAckOpenBoxN msg = (NGAckOpenBoxN)notification.Body;
             ErrorCodeWnd.ItemCoinCollect itemCoinCollect = new ErrorCodeWnd.ItemCoinCollect();
@@ -104,23 +104,23 @@ public class PlayerBagWnd : BaseWnd
             }
             mPackageWndComp.RefreshList(false);
         }
-        if (notification.ID == 46088)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckCombineFrag)
         {
             uint tid = (uint)notification.Body;
             Game.GetUIManager().OpenWnd(HeroRecruitWnd.NAME, true, false, (int)tid, EUILayer.MaxLayer);
             mPackageWndComp.RefreshList(false);
         }
-        else if (notification.ID == 25118)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo)
         {
             mPackageWndComp.RefreshGolds();
         }
 
-        if (notification.ID == 46086)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckBagItemCombine)
         {
             mPackageWndComp.RefreshList(false);
         }
 
-        if (notification.ID == 56601)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckEquipSell)
         {
             mPackageWndComp.RetrunAckEquipSell();
         }

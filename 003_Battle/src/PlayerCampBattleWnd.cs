@@ -19,7 +19,7 @@ public class PlayerCampBattleWnd : BaseWnd
         NoticeType.NGAckCampFightRecord,
         NoticeType.NGAckCampActCampRank,
         NoticeType.NGAckCampActRoleRank,
-        25118,
+        (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo,
     };
 
     public override IList<int> ListNotificationInterests()
@@ -58,7 +58,7 @@ public class PlayerCampBattleWnd : BaseWnd
         {
             mMainSceneWndComp.InitRoleRankData();
         }
-        else if (notification.ID == 25118)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo)
         {
             mMainSceneWndComp.RefreshGolds();
         }

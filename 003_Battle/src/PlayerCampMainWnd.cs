@@ -18,7 +18,7 @@ public class PlayerCampMainWnd : BaseWnd
         NoticeType.NGAckCampCloseActs,
         NoticeType.NGNtySelfTitle,
         NoticeType.NGAckCampTurnItems,
-        25118,
+        (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo,
     };
 
     public override IList<int> ListNotificationInterests()
@@ -37,7 +37,7 @@ public class PlayerCampMainWnd : BaseWnd
         {
             mMainSceneWndComp.InitData();
         }
-        else if (notification.ID == NoticeType.NGNtySelfTitle || notification.ID == 25118)
+        else if (notification.ID == NoticeType.NGNtySelfTitle || notification.ID == (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo)
         {
             mMainSceneWndComp.RefreshGolds();
         }

@@ -17,7 +17,7 @@ public class PlayerCampTurntableWnd : BaseWnd
         NoticeType.NGAckCampTurnRoll,
         NoticeType.NGAckCampTurnEvent,
         NoticeType.NGAckCampActRoleRank,
-        25118,
+        (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo,
     };
 
     public override IList<int> ListNotificationInterests()
@@ -48,7 +48,7 @@ public class PlayerCampTurntableWnd : BaseWnd
         {
             mMainSceneWndComp.InitDatass(2);
         }
-        else if (notification.ID == 25118)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo)
         {
             mMainSceneWndComp.RefreshGolds();
         }

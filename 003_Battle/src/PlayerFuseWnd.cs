@@ -30,8 +30,8 @@ public class PlayerFuseWnd :BaseWnd
 
     private List<int> mListNotification = new List<int>()
     {
-        56590, 42504, 63754,
-        63756, 56595
+        (int)NET_ID_DEFINE.ID.AckEquipCompound, (int)NET_ID_DEFINE.ID.AckCimeliaFusion, (int)NET_ID_DEFINE.ID.AckDrawingCombine,
+        (int)NET_ID_DEFINE.ID.AckForge, (int)NET_ID_DEFINE.ID.AckEquipInherit
     };
     public override IList<int> ListNotificationInterests()
     {
@@ -46,20 +46,20 @@ public class PlayerFuseWnd :BaseWnd
             Debug.LogWarning("没有找到HRSceneFuseWndComponent物体，正在尝试重新查找");
 			mMainSceneWndComp = WndRootGameobject.GetComponent<HRSceneFuseWndComponent>();
 		}
-        if(notification.ID == 56590) {
+        if(notification.ID == (int)NET_ID_DEFINE.ID.AckEquipCompound) {
             mMainSceneWndComp.AckEquipCompound();
         }
-        else if(notification.ID == 42504) {
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.AckCimeliaFusion) {
             mMainSceneWndComp.AckCimeliaFusion();
         }
-        else if(notification.ID == 63754) {
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.AckDrawingCombine) {
             mMainSceneWndComp.AckDrawingCombine();
         }
-        else if(notification.ID == 63756) {
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.AckForge) {
             Game.GetAudioManager().PlayUIAudio(700044);
             mMainSceneWndComp.AckForge();
         }
-        else if ( notification.ID == 56595 ) {
+        else if ( notification.ID == (int)NET_ID_DEFINE.ID.AckEquipInherit ) {
             mMainSceneWndComp.mArtifactSwitchWndComp.ShowInfo( fromEquip, toEquip, true );
             ( base.Facade as INotifier ).SendNotification( 1114117 , Game.GetLanguageByKey("ArtifactSwitchWnd002") );
         }

@@ -18,8 +18,8 @@ public class PlayerGiftWnd : BaseWnd
     }
     List<int> mListNotification = new List<int>()
     {
-        53766, 53764, 53770,
-        53772, 53273
+        (int)NET_ID_DEFINE.ID.AckActGetGift, (int)NET_ID_DEFINE.ID.AckActGiftRecord, (int)NET_ID_DEFINE.ID.AckLevelGiftRecord,
+        (int)NET_ID_DEFINE.ID.AckGetLevelGift, (int)NET_ID_DEFINE.ID.AckGetLoginPaySumReward
     };
 
     public override IList<int> ListNotificationInterests()
@@ -30,24 +30,24 @@ public class PlayerGiftWnd : BaseWnd
     public override void HandleNotification(INotification notification)
     {
         base.HandleNotification(notification); 
-        if(notification.ID == 53766)
+        if(notification.ID == (int)NET_ID_DEFINE.ID.AckActGetGift)
         {
             this.mMainSceneWndComp.InitDataPUIWrapContent();
         }
-        else if(notification.ID == 53764)
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.AckActGiftRecord)
         {
             this.mMainSceneWndComp.timeaddflo = 1f;
             this.mMainSceneWndComp.InitPropsList(false);
         }
-        else if (notification.ID == 53770)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckLevelGiftRecord)
         {
             this.mMainSceneWndComp.RePath();
         }
-        else if (notification.ID == 53772)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckGetLevelGift)
         {
             this.mMainSceneWndComp.InitDataPUIWrapContent();
         }
-        else if (notification.ID == 53273)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckGetLoginPaySumReward)
         {
             this.mMainSceneWndComp.RePath();
             this.mMainSceneWndComp.InitNewMethodTyp5();

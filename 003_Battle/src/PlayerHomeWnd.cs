@@ -20,11 +20,11 @@ public class PlayerHomeWnd : BaseWnd
     }
     List<int> mListNotification = new List<int>()
     {
-        64770, 64779, 64781,
-        64783, 64785, 64787,
-        25118, 64771, 53514,
-        53518, 53509, 53515,
-        45574
+        (int)NET_ID_DEFINE.ID.AckFamilyInfo, (int)NET_ID_DEFINE.ID.AckFamilyLevelup, (int)NET_ID_DEFINE.ID.AckFamilySpeed,
+        (int)NET_ID_DEFINE.ID.AckFamilyCancelUp, (int)NET_ID_DEFINE.ID.AckFamilyBuyCDQ, (int)NET_ID_DEFINE.ID.AckFamilyAppoint,
+        (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo, (int)NET_ID_DEFINE.ID.NtyFamilyBuild, (int)NET_ID_DEFINE.ID.ID_GSTNotifyChat,
+        (int)NET_ID_DEFINE.ID.ID_GSTNotifySystem, (int)NET_ID_DEFINE.ID.AckChatInfo, (int)NET_ID_DEFINE.ID.AckChat,
+        (int)NET_ID_DEFINE.ID.AckRolesShowInfo
     };
 
     public override IList<int> ListNotificationInterests()
@@ -37,42 +37,42 @@ public class PlayerHomeWnd : BaseWnd
         base.HandleNotification(notification);
 
         #region 军团
-        if (notification.ID == 64770)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckFamilyInfo)
         {
             this.mHomeWndComp.AckFamilyInfo();
         }
-        else if (notification.ID == 64779)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckFamilyLevelup)
         {
             this.mHomeWndComp.AckFamilyLevelup();
         }
-        else if (notification.ID == 64781)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckFamilySpeed)
         {
             this.mHomeWndComp.AckFamilySpeed();
         }
-        else if (notification.ID == 64783)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckFamilyCancelUp)
         {
             this.mHomeWndComp.AckFamilyCancelUp();
         }
-        else if (notification.ID == 64785)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckFamilyBuyCDQ)
         {
             this.mHomeWndComp.AckFamilyBuyCDQ();
         }
-        else if (notification.ID == 64787)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckFamilyAppoint)
         {
             this.mHomeWndComp.AckFamilyAppoint();
         }
-        else if (notification.ID == 25118)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo)
         {
             this.mHomeWndComp.GSNtyUpdateRoleInfo();
         }
-        else if (notification.ID == 64771)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.NtyFamilyBuild)
         {
             this.mHomeWndComp.NtyFamilyBuild();
         }
         #endregion
 
         #region 聊天
-        if (notification.ID == 53514)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.ID_GSTNotifyChat)
         {
             if (this.mHomeWndComp != null)
             {
@@ -80,7 +80,7 @@ public class PlayerHomeWnd : BaseWnd
                 this.mHomeWndComp.ChatWndComponent.ClearAllData(false);
             }
         }
-        else if (notification.ID == 53518)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.ID_GSTNotifySystem)
         {
             ChatProxy tChatProxy = this.Facade.RetrieveProxy(ChatProxy.NAME) as ChatProxy;
             if (tChatProxy.BarbarianIsOpen)
@@ -101,21 +101,21 @@ public class PlayerHomeWnd : BaseWnd
                 this.mHomeWndComp.ChatWndComponent.ClearAllData(false);
             }
         }
-        else if (notification.ID == 53509)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckChatInfo)
         {
             if (this.mHomeWndComp != null)
             {
                 this.mHomeWndComp.ChatWndComponent.InitRPGData();
             }
         }
-        else if (notification.ID == 53515)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckChat)
         {
             if (this.mHomeWndComp != null)
             {
                 this.mHomeWndComp.ChatWndComponent.ClearAllData1(true);
             }
         }
-        else if (notification.ID == 45574)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckRolesShowInfo)
         {
             if (this.mHomeWndComp != null)
             {

@@ -28,7 +28,7 @@ public class PlayerLegionCheckpointWnd : BaseWnd {
     /// 初始化关心消息列表
     /// </summary>
     private List<int> mListNotification = new List<int>() {
-        61954, 61956, 61962, 61973
+        (int)NET_ID_DEFINE.ID.AckPvebossBaseInfo, (int)NET_ID_DEFINE.ID.AckOpenPveboss, (int)NET_ID_DEFINE.ID.AckSaveSpotStars, (int)NET_ID_DEFINE.ID.NtyLeagueLeaderResetPVEBOSS
     };
 
 
@@ -41,16 +41,16 @@ public class PlayerLegionCheckpointWnd : BaseWnd {
 
         // Each handled ID maps to one call on the component; unmatched IDs are left to the base
         // class only.
-        if (notification.ID == 61954) {     
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckPvebossBaseInfo) {     
             mMainSceneWndComp.RetrunAckPvebossBaseInfo();
         }
-        else if (notification.ID == 61956) {          
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckOpenPveboss) {          
             mMainSceneWndComp.RetrunAckOpenPveboss();
         }
-        else if (notification.ID == 61962) {
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckSaveSpotStars) {
             mMainSceneWndComp.RetrunAckSaveSpotStars();
         }
-        else if (notification.ID == 61973) {            
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.NtyLeagueLeaderResetPVEBOSS) {            
             mMainSceneWndComp.RetrunNtyLeagueLeaderResetPVEBOSS();
         }
     }

@@ -18,7 +18,7 @@ public class PlayerMailWnd : BaseWnd
 	
 	private PlayerMailWndComponent mMailWndComp;
 	
-	private List<int>mListNotification = new List<int>() { 47364, 47368 };
+	private List<int>mListNotification = new List<int>() { (int)NET_ID_DEFINE.ID.AckMailInfo, (int)NET_ID_DEFINE.ID.AckOperateMail };
 	
 	public override IList<int> ListNotificationInterests()
 	{
@@ -30,7 +30,7 @@ public class PlayerMailWnd : BaseWnd
 		// The proxy is fetched again on every notification rather than kept from OnOpen.
 		proxy = Facade.RetrieveProxy(MailProxy.NAME) as MailProxy;
 		//接收到邮件数据
-		if(notification.ID == 47364)
+		if(notification.ID == (int)NET_ID_DEFINE.ID.AckMailInfo)
 		{
 			NGUITools.SetActive(WndRootGameobject,true);
 			mMailWndComp.InitProxy(proxy);
@@ -38,7 +38,7 @@ public class PlayerMailWnd : BaseWnd
 		}
 		
 		//邮件读取状态改变
-		if( notification.ID == 47368)
+		if( notification.ID == (int)NET_ID_DEFINE.ID.AckOperateMail)
 		{
 			// Guarded because mMailWndComp is only assigned in OnOpen.
 			if(mMailWndComp != null)

@@ -19,8 +19,8 @@ public class PlayerRankingWnd : BaseWnd
 
     private List<int> mListNotification = new List<int>()
     {
-        45574, 58114, 48652,
-        1179653, 51970
+        (int)NET_ID_DEFINE.ID.AckRolesShowInfo, (int)NET_ID_DEFINE.ID.AckRankList, (int)NET_ID_DEFINE.ID.AckZoneRanks,
+        1179653, (int)NET_ID_DEFINE.ID.AckLeagueList
     };
 
     public override IList<int> ListNotificationInterests()
@@ -33,15 +33,15 @@ public class PlayerRankingWnd : BaseWnd
         base.HandleNotification(notification);
         // IDs 45574 and 1179653 call InitData, 58114 and 48652 call StarInitData, and 51970 calls
         // InitDataMine. Any other ID only reaches the base handler.
-        if (notification.ID == 45574)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckRolesShowInfo)
         {
             mMainSceneWndComp.InitData();
         }
-        if (notification.ID == 58114)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckRankList)
         {
             mMainSceneWndComp.StarInitData();
         }
-        else if (notification.ID == 48652)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckZoneRanks)
         {
             mMainSceneWndComp.StarInitData();
         }
@@ -49,7 +49,7 @@ public class PlayerRankingWnd : BaseWnd
         {
             mMainSceneWndComp.InitData();
         }
-        else if (notification.ID == 51970)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckLeagueList)
         {
             mMainSceneWndComp.InitDataMine();
         }

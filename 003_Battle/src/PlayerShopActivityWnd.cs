@@ -24,8 +24,8 @@ public class PlayerShopActivityWnd : BaseWnd
 
     private List<int> mListNotification = new List<int>()
     {
-        48388, 48386, 48390,
-        25118
+        (int)NET_ID_DEFINE.ID.AckGetShopList, (int)NET_ID_DEFINE.ID.AckShopDataGet, (int)NET_ID_DEFINE.ID.AckRefreshShopList,
+        (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo
     };
     public override IList<int> ListNotificationInterests()
     {
@@ -41,10 +41,10 @@ public class PlayerShopActivityWnd : BaseWnd
             mMainSceneWndComp = WndRootGameobject.GetComponent<HRSceneShopActivityWndComponent>();
         }
 
-        if (notification.ID == 48388)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckGetShopList)
         {
             mMainSceneWndComp.EndInitData(); 
-        }else if ( notification.ID == 48386)
+        }else if ( notification.ID == (int)NET_ID_DEFINE.ID.AckShopDataGet)
         {
             MallProxy mMallProxy = Facade.RetrieveProxy(MallProxy.NAME) as MallProxy;
             if ( mMallProxy == null )
@@ -67,10 +67,10 @@ public class PlayerShopActivityWnd : BaseWnd
             fun.playEndCallBack = ReturnOnClickBuyBack;
 
             SendNotification(1114119, fun);
-        }else if ( notification.ID == 48390 )
+        }else if ( notification.ID == (int)NET_ID_DEFINE.ID.AckRefreshShopList )
         {
             mMainSceneWndComp.ReturnOnClickRefreshBack();
-        }else if (notification.ID == 25118 )
+        }else if (notification.ID == (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo )
         {
             mMainSceneWndComp.RefreshGolds();
         }

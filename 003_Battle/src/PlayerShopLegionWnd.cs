@@ -24,8 +24,8 @@ public class PlayerShopLegionWnd : BaseWnd
 
     private List<int> mListNotification = new List<int>()
     {
-        48388, 48386, 48390,
-        25118
+        (int)NET_ID_DEFINE.ID.AckGetShopList, (int)NET_ID_DEFINE.ID.AckShopDataGet, (int)NET_ID_DEFINE.ID.AckRefreshShopList,
+        (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo
     };
     public override IList<int> ListNotificationInterests()
     {
@@ -41,11 +41,11 @@ public class PlayerShopLegionWnd : BaseWnd
             mMainSceneWndComp = WndRootGameobject.GetComponent<HRSceneShopLegionWndComponent>();
         }
 
-        if (notification.ID == 48388)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckGetShopList)
         {
             mMainSceneWndComp.EndInitData();
         }
-        else if (notification.ID == 48386)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckShopDataGet)
         {
             MallProxy mMallProxy = Facade.RetrieveProxy(MallProxy.NAME) as MallProxy;
             if (mMallProxy == null)
@@ -69,11 +69,11 @@ public class PlayerShopLegionWnd : BaseWnd
 
             SendNotification(1114119, fun);
         }
-        else if (notification.ID == 48390)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckRefreshShopList)
         {
             mMainSceneWndComp.ReturnOnClickRefreshBack();
         }
-        else if (notification.ID == 25118)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo)
         {
             mMainSceneWndComp.RefreshGolds();
         }

@@ -25,7 +25,7 @@ public class PlayerShopSpecialTipWnd : BaseWnd
 
     private List<int> mListNotification = new List<int>()
     {
-        48396
+        (int)NET_ID_DEFINE.ID.AckSpecialShopList
     };
     public override IList<int> ListNotificationInterests()
     {
@@ -41,7 +41,7 @@ public class PlayerShopSpecialTipWnd : BaseWnd
             mMainSceneWndComp = WndRootGameobject.GetComponent<HRSceneShopSpecialTipWndComponent>();
         }
 
-        if (notification.ID == 48396)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckSpecialShopList)
         {
         }
     }

@@ -25,8 +25,8 @@ public class PlayerShopSpecialWnd : BaseWnd
 
     private List<int> mListNotification = new List<int>()
     {
-        48396, 48398, 48400,
-        25118
+        (int)NET_ID_DEFINE.ID.AckSpecialShopList, (int)NET_ID_DEFINE.ID.AckSpecialShopping, (int)NET_ID_DEFINE.ID.AckSpecialShopReset,
+        (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo
     };
     public override IList<int> ListNotificationInterests()
     {
@@ -42,11 +42,11 @@ public class PlayerShopSpecialWnd : BaseWnd
             mMainSceneWndComp = WndRootGameobject.GetComponent<HRSceneShopSpecialWndComponent>();
         }
 
-        if (notification.ID == 48396)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckSpecialShopList)
         {
             mMainSceneWndComp.EndInitData( );
         }
-        else if (notification.ID == 48398)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckSpecialShopping)
         {
             MallProxy mMallProxy = Facade.RetrieveProxy(MallProxy.NAME) as MallProxy;
             if (mMallProxy == null)
@@ -70,11 +70,11 @@ public class PlayerShopSpecialWnd : BaseWnd
 
             SendNotification(1114119, fun);
         }
-        else if (notification.ID == 48400)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckSpecialShopReset)
         {
             mMainSceneWndComp.ReturnOnClickRefreshBack();
         }
-        else if (notification.ID == 25118)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo)
         {
             mMainSceneWndComp.RefreshGolds();
         }

@@ -25,8 +25,8 @@ public class PlayerShopWnd : BaseWnd
 
     List<int> mListNotification = new List<int>()
     {
-        48388, 48386, 48390,
-        25118
+        (int)NET_ID_DEFINE.ID.AckGetShopList, (int)NET_ID_DEFINE.ID.AckShopDataGet, (int)NET_ID_DEFINE.ID.AckRefreshShopList,
+        (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo
     };
     public override IList<int> ListNotificationInterests()
     {
@@ -42,11 +42,11 @@ public class PlayerShopWnd : BaseWnd
             mMainSceneWndComp = WndRootGameobject.GetComponent<HRSceneShopWndComponent>();
         }
 
-        if (notification.ID == 48388)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckGetShopList)
         {
             mMainSceneWndComp.EndInitData();
         }
-        else if (notification.ID == 48386)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckShopDataGet)
         {
             MallProxy mMallProxy = Facade.RetrieveProxy(MallProxy.NAME) as MallProxy;
             if (mMallProxy == null)
@@ -70,11 +70,11 @@ public class PlayerShopWnd : BaseWnd
 
             SendNotification(1114119, fun);
         }
-        else if (notification.ID == 48390)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckRefreshShopList)
         {
             mMainSceneWndComp.ReturnOnClickRefreshBack();
         }
-        else if (notification.ID == 25118)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo)
         {
             mMainSceneWndComp.RefreshGolds();
         }

@@ -16,7 +16,7 @@ public class PlayerShowGetGiftAllWnd : BaseWnd
 
     List<int> mListNotification = new List<int>()
     {
-        56590
+        (int)NET_ID_DEFINE.ID.AckEquipCompound
     };
 
     public override System.Collections.Generic.IList<int> ListNotificationInterests()
@@ -35,7 +35,7 @@ public class PlayerShowGetGiftAllWnd : BaseWnd
             mMainSceneWndComp = WndRootGameobject.GetComponent<HRSceneShowGetGiftAllWndComponent>();
         }
 
-        if (notification.ID == 56590)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckEquipCompound)
         {
         }
     }

@@ -15,8 +15,8 @@ public class PlayerTeamStrongholdWnd : BaseWnd
 
     System.Collections.Generic.List<int> mListNotification = new List<int>()
     {
-        53514, 53518, 53509,
-        53515, 45574, 2097190,
+        (int)NET_ID_DEFINE.ID.ID_GSTNotifyChat, (int)NET_ID_DEFINE.ID.ID_GSTNotifySystem, (int)NET_ID_DEFINE.ID.AckChatInfo,
+        (int)NET_ID_DEFINE.ID.AckChat, (int)NET_ID_DEFINE.ID.AckRolesShowInfo, 2097190,
         2097191, 2097192, 2097193,
         2097200
     };
@@ -35,7 +35,7 @@ public class PlayerTeamStrongholdWnd : BaseWnd
             Debug.Log("当前正在战斗中");
             return;
         }
-        if (notification.ID == 53514)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.ID_GSTNotifyChat)
         {
             if (mMainSceneWndComp != null)
             {
@@ -43,7 +43,7 @@ public class PlayerTeamStrongholdWnd : BaseWnd
                 mMainSceneWndComp.ChatWndComponent.ClearAllData(false);
             }
         }
-        else if (notification.ID == 53518)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.ID_GSTNotifySystem)
         {
             if (mMainSceneWndComp != null)
             {
@@ -61,21 +61,21 @@ public class PlayerTeamStrongholdWnd : BaseWnd
                 mMainSceneWndComp.ChatWndComponent.ClearAllData(false);
             }
         }
-        else if (notification.ID == 53509)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckChatInfo)
         {
             if (mMainSceneWndComp != null)
             {
                 mMainSceneWndComp.ChatWndComponent.InitRPGData();
             }
         }        
-        else if (notification.ID == 53515)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckChat)
         {
             if (mMainSceneWndComp != null)
             {
                 mMainSceneWndComp.ChatWndComponent.ClearAllData1(true);
             }
         }
-        else if (notification.ID == 45574)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckRolesShowInfo)
         {
             if (mMainSceneWndComp != null)
             {

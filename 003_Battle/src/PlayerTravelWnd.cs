@@ -22,12 +22,12 @@ public class PlayerTravelWnd : BaseWnd
     public bool mLogSign = false;
     private List<int> mListNotification = new List<int>()
     {
-        53514, 53518, 53509,
-        53515, 45574, 64514,
-        64516, 64518, 64520,
-        64522, 64524, 64526,
-        64528, 64530, 64532,
-        64534
+        (int)NET_ID_DEFINE.ID.ID_GSTNotifyChat, (int)NET_ID_DEFINE.ID.ID_GSTNotifySystem, (int)NET_ID_DEFINE.ID.AckChatInfo,
+        (int)NET_ID_DEFINE.ID.AckChat, (int)NET_ID_DEFINE.ID.AckRolesShowInfo, (int)NET_ID_DEFINE.ID.AckTravelBasicInfo,
+        (int)NET_ID_DEFINE.ID.AckTravelGetGround, (int)NET_ID_DEFINE.ID.AckTravelCommitGround, (int)NET_ID_DEFINE.ID.AckTravelReset,
+        (int)NET_ID_DEFINE.ID.AckTravelGetLevelAward, (int)NET_ID_DEFINE.ID.AckTravelStageAwardStatus, (int)NET_ID_DEFINE.ID.AckTravelGetStageAward,
+        (int)NET_ID_DEFINE.ID.AckTravelNextLevel, (int)NET_ID_DEFINE.ID.AckTravelRank, (int)NET_ID_DEFINE.ID.AckTravelReportSummary,
+        (int)NET_ID_DEFINE.ID.AckTravelReport
     };
     public override IList<int> ListNotificationInterests()
     {
@@ -38,7 +38,7 @@ public class PlayerTravelWnd : BaseWnd
         base.HandleNotification(notification);
 
         // Clears stored chat data with the 10 variant and then with ClearAllData(false).
-        if(notification.ID == 53514)
+        if(notification.ID == (int)NET_ID_DEFINE.ID.ID_GSTNotifyChat)
         {
             if(null != mMainSceneWndComp)
             {
@@ -46,7 +46,7 @@ public class PlayerTravelWnd : BaseWnd
                 mMainSceneWndComp.ChatWndComponent.ClearAllData(false);
             }
         }
-        else if(notification.ID == 53518)
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.ID_GSTNotifySystem)
         {
             if(null != mMainSceneWndComp)
             {
@@ -64,14 +64,14 @@ public class PlayerTravelWnd : BaseWnd
                 mMainSceneWndComp.ChatWndComponent.ClearAllData(false);
             }
         }
-        else if(notification.ID == 53509)
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.AckChatInfo)
         {
             if(null != mMainSceneWndComp)
             {
                 mMainSceneWndComp.ChatWndComponent.InitRPGData();
             }
         }
-        else if(notification.ID == 53515)
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.AckChat)
         {
             if(null != mMainSceneWndComp)
             {
@@ -79,7 +79,7 @@ public class PlayerTravelWnd : BaseWnd
                 mMainSceneWndComp.ChatWndComponent.ClearAllData1(true);
             }
         }
-        else if(notification.ID == 45574)
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.AckRolesShowInfo)
         {
             if(null != mMainSceneWndComp)
             {
@@ -92,42 +92,42 @@ public class PlayerTravelWnd : BaseWnd
         /////////////////////////////////////////////////////////////////////////
 
         // 显示Travel Basic Info
-        if (notification.ID == 64514) {
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckTravelBasicInfo) {
             // Travel replies use even IDs from 64514 to 64534, each mapped to one Ack call. Unlike
             // the chat chain, these calls do not check mMainSceneWndComp, so they need OnOpen to
             // have run already.
             mMainSceneWndComp.AckTravelBasicInfo();
         }
         // 通知获取Level地面
-        else if(notification.ID == 64516) {
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.AckTravelGetGround) {
             mMainSceneWndComp.AckTravelGetGround();
         }
-        else if (notification.ID == 64518) {
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckTravelCommitGround) {
             mMainSceneWndComp.AckTravelCommitGround();
         }
         // 通知队伍重置了
-        else if(notification.ID == 64520) {
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.AckTravelReset) {
             mMainSceneWndComp.AckTravelReset();
         }
-        else if(notification.ID == 64522) {
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.AckTravelGetLevelAward) {
             mMainSceneWndComp.AckTravelGetLevelAward();
         }
-        else if(notification.ID == 64524) {
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.AckTravelStageAwardStatus) {
 			mMainSceneWndComp.AckTravelStageAwardStatus();
         }
-        else if(notification.ID == 64526) {
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.AckTravelGetStageAward) {
             mMainSceneWndComp.AckTravelGetStageAward();
         }
-        else if(notification.ID == 64528) {
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.AckTravelNextLevel) {
             mMainSceneWndComp.AckTravelNextLevel();
         }
-        else if(notification.ID == 64530) {
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.AckTravelRank) {
             mMainSceneWndComp.AckTravelRank();
         }
-        else if(notification.ID == 64532) {
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.AckTravelReportSummary) {
             mMainSceneWndComp.AckTravelReportSummary();
         }
-        else if(notification.ID == 64534) {
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.AckTravelReport) {
             mMainSceneWndComp.AckTravelReport();
         }
     }

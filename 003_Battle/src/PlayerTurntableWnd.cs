@@ -18,8 +18,8 @@ public class PlayerTurntableWnd : BaseWnd
     public bool mLogSign = false;
     private List<int> mListNotification = new List<int>()
     {
-        62722, 62727, 62725,
-        62723
+        (int)NET_ID_DEFINE.ID.ID_GSTAckRouletteBaseInfo, (int)NET_ID_DEFINE.ID.ID_GSTAckRouletteLog, (int)NET_ID_DEFINE.ID.ID_GSTAckRoulette,
+        (int)NET_ID_DEFINE.ID.ID_GSTNtyRoulettePrizePool
     };
     public override IList<int> ListNotificationInterests()
     {
@@ -30,21 +30,21 @@ public class PlayerTurntableWnd : BaseWnd
         base.HandleNotification(notification);
 
         //转盘记录
-        if (notification.ID == 62722)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.ID_GSTAckRouletteBaseInfo)
         {
             // This call has no null check, so it needs OnOpen to have run first.
             mMainSceneWndComp.RetrunAckPanelRecordTurntable();
         }
-        else if (notification.ID == 62727)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.ID_GSTAckRouletteLog)
         {
             mMainSceneWndComp.ReturnAckPanelLog();
         }
         //转动
-        else if (notification.ID == 62725)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.ID_GSTAckRoulette)
         {
             mMainSceneWndComp.RetrunAckTurnPanelTurntable();
         } //奖池刷新
-        else if (notification.ID == 62723)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.ID_GSTNtyRoulettePrizePool)
         {
             mMainSceneWndComp.RefreshAwardPond();
         }

@@ -31,7 +31,7 @@ public class PlayerWorldBossWnd : BaseWnd
 
 	private List<int> mListNotification = new List<int>()
 	{
-		64002, 64003, 64005, 64007, 64009, 64011, 64015
+		(int)NET_ID_DEFINE.ID.AckWBossBaseInfo, (int)NET_ID_DEFINE.ID.NtyBossBorn, (int)NET_ID_DEFINE.ID.AckFightwbossBattleGround, (int)NET_ID_DEFINE.ID.AckFightwbossBattleCommit, (int)NET_ID_DEFINE.ID.AckWBSSDamangeRank, (int)NET_ID_DEFINE.ID.AckWBSSReward, (int)NET_ID_DEFINE.ID.AckWBSSBuyFightTimes
 	};
 	
 	/// <summary>
@@ -55,41 +55,41 @@ public class PlayerWorldBossWnd : BaseWnd
 		base.HandleNotification (notification);
 		
 		//异步响应查询世界boss基本数据
-		if (notification.ID == 64002)
+		if (notification.ID == (int)NET_ID_DEFINE.ID.AckWBossBaseInfo)
 		{
 			mMainSceneWndComp.AckWBossBaseInfo();				
 		}				
 		
 		//异步响应boss出生
-		else if(notification.ID == 64003)
+		else if(notification.ID == (int)NET_ID_DEFINE.ID.NtyBossBorn)
 		{
 			mMainSceneWndComp.NtyBossBorn();			
 		}
 		
 		//异步响应开始世界boss战役
-		else if (notification.ID == 64005)
+		else if (notification.ID == (int)NET_ID_DEFINE.ID.AckFightwbossBattleGround)
 		{
 			mMainSceneWndComp.AckFightwbossBattleGround();
 		}
 		
 		//异步响应世界boss战役结算
-		else if (notification.ID == 64007)
+		else if (notification.ID == (int)NET_ID_DEFINE.ID.AckFightwbossBattleCommit)
 		{
 			mMainSceneWndComp.AckFightwbossBattleCommit();
 		}
 				
 		//异步响应世界boss总伤害排行榜
-		else if (notification.ID == 64009)
+		else if (notification.ID == (int)NET_ID_DEFINE.ID.AckWBSSDamangeRank)
 		{
 			mMainSceneWndComp.AckWBSSDamangeRank();			
 		}
 		
 		//异步响应世界boss战奖励
-		else if (notification.ID == 64011)
+		else if (notification.ID == (int)NET_ID_DEFINE.ID.AckWBSSReward)
 		{
 			mMainSceneWndComp.AckWBSSReward();						
 		}
-		else if (notification.ID == 64015)
+		else if (notification.ID == (int)NET_ID_DEFINE.ID.AckWBSSBuyFightTimes)
 		{
 			mMainSceneWndComp.AckWBSSBuyFightTimes();		
 		}

@@ -308,7 +308,7 @@ public class RecyclingProxy : NetProxy
         NGReqSellItem msg = new NGReqSellItem();
         msg.len.AddRange(new List<NGAckShopItems>(lists));
         MemoryStream mem = CommonFunc.GetMSGStream<NGReqSellItem>(msg);
-        Game.GetNetManager().SendProtocolToGS(mem, 49921, ClientConnector.MSG_DEFAULT_ZONEID);
+        Game.GetNetManager().SendProtocolToGS(mem, (ushort)NET_ID_DEFINE.ID.ReqSellItem, ClientConnector.MSG_DEFAULT_ZONEID);
         mem = null; msg = null;
     }
     /// <summary>

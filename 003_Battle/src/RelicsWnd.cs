@@ -10,8 +10,8 @@ public class RelicsWnd : BaseWnd
     public RelicsWndCpmponent mRelicsCpm;
     List<int> mListNotification = new List<int>()
     {
-        62978, 62980, 62982,
-        62984, 2097187
+        (int)NET_ID_DEFINE.ID.AckRelicsInfo, (int)NET_ID_DEFINE.ID.AckRelicsStrong, (int)NET_ID_DEFINE.ID.AckRelicsGrade,
+        (int)NET_ID_DEFINE.ID.AckRelicsUnlock, 2097187
     };
 
     public override IList<int> ListNotificationInterests()
@@ -23,7 +23,7 @@ public class RelicsWnd : BaseWnd
     {
         base.HandleNotification(notification);
 
-        if(notification.ID == 62978)
+        if(notification.ID == (int)NET_ID_DEFINE.ID.AckRelicsInfo)
         {
             RelicsProxy proxy = Facade.RetrieveProxy(RelicsProxy.NAME) as RelicsProxy;
             if(proxy.RelicsList.Count > 0)
@@ -37,17 +37,17 @@ public class RelicsWnd : BaseWnd
             }
         }
 
-        if(notification.ID == 62980)
+        if(notification.ID == (int)NET_ID_DEFINE.ID.AckRelicsStrong)
         {
             mRelicsCpm.RefreshRelics();
             mRelicsCpm.ShowStrongEff();
         }
-        if(notification.ID == 62982)
+        if(notification.ID == (int)NET_ID_DEFINE.ID.AckRelicsGrade)
         {
             mRelicsCpm.RefreshRelics();
             mRelicsCpm.ShowRelicsEff();
         }
-        if (notification.ID == 62984)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckRelicsUnlock)
         {
             mRelicsCpm.RefreshRelics();
             mRelicsCpm.ShowActivate();
