@@ -222,8 +222,8 @@ public class PlayerBagProxy : NetProxy
 		{
 			HandleCombineFrag(netEventData);
 			// The fragment refresh runs even when HandleCombineFrag ignored the reply.
-			HeroProxy heroProxy2 = base.Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
-			heroProxy2.SetHeroFragment();
+			HeroProxy heroProxy = base.Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
+			heroProxy.SetHeroFragment();
 		}
 		if (notification.ID == (int)NET_ID_DEFINE.ID.AckEquipSell)
 		{

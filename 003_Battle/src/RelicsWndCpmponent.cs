@@ -1031,14 +1031,14 @@ public class RelicsWndCpmponent : MonoBehaviour {
 			}
 			if (currentRelics.RelicsDB.Cost.Count > 0) {
 				for(int i = 0; i < currentRelics.RelicsDB.Cost.Count; i ++){
-					bool bl2 = false;
+					bool alreadyListed = false;
 					for(int j = 0; j < idcount.Count; j++){
 						if(idcount[j].id == currentRelics.RelicsDB.Cost[i].id){
-							bl2 = true;
+							alreadyListed = true;
 							idcount[j].count += currentRelics.RelicsDB.Cost[i].count;
 						}
 					}
-					if(!bl2){
+					if(!alreadyListed){
 						IDCount costData = PublicFunction.Clone<IDCount>(currentRelics.RelicsDB.Cost[i]);
 						idcount.Add(costData);
 					}
@@ -1046,14 +1046,14 @@ public class RelicsWndCpmponent : MonoBehaviour {
 			}
 			if(currentRelics.RelicsDB.ItemCost.Count > 0){
 				for(int i = 0; i < currentRelics.RelicsDB.ItemCost.Count; i ++){
-					bool bl2 = false;
+					bool alreadyListed = false;
 					for(int j = 0; j < idcount.Count; j ++){
 						if(idcount[j].id == currentRelics.RelicsDB.ItemCost[i].id){
-							bl2 = true;
+							alreadyListed = true;
 							idcount[j].count += currentRelics.RelicsDB.ItemCost[i].count;
 						}
 					}
-					if(!bl2){
+					if(!alreadyListed){
 						IDCount idcountData = PublicFunction.Clone<IDCount>(currentRelics.RelicsDB.ItemCost[i]);
 						idcount.Add(idcountData);
 					}
