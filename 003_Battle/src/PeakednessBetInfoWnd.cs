@@ -18,7 +18,7 @@ public class PeakednessBetInfoWnd : BaseWnd
     PeakednessBetInfoComponent mBetInfo;
     private List<int> mListNotification = new List<int>()
     {
-        60178, 60180, 60182,
+        (int)NET_ID_DEFINE.ID.AckBetDo, (int)NET_ID_DEFINE.ID.AckBetInfo, (int)NET_ID_DEFINE.ID.AckBetChange,
         60242
     };
 
@@ -32,9 +32,9 @@ public class PeakednessBetInfoWnd : BaseWnd
         base.HandleNotification(notification);
         switch (notification.ID)
         {
-            case 60178:
-            case 60180:
-            case 60182:
+            case (int)NET_ID_DEFINE.ID.AckBetDo:
+            case (int)NET_ID_DEFINE.ID.AckBetInfo:
+            case (int)NET_ID_DEFINE.ID.AckBetChange:
             case 60242:
                 // mBetInfo is used without a null check here, so OnOpen must have set it first.
                 mBetInfo.InitBetdData();

@@ -18,7 +18,7 @@ public class PeakednessBetWnd : BaseWnd
     PeakednessBetWndComponent mBetInfo;
     private List<int> mListNotification = new List<int>()
     {
-        60170, 60178, 60182
+        (int)NET_ID_DEFINE.ID.AckRace1Rank, (int)NET_ID_DEFINE.ID.AckBetDo, (int)NET_ID_DEFINE.ID.AckBetChange
     };
     public override IList<int> ListNotificationInterests()
     {
@@ -30,12 +30,12 @@ public class PeakednessBetWnd : BaseWnd
         base.HandleNotification(notification);
         switch (notification.ID)
         {
-            case 60170:
+            case (int)NET_ID_DEFINE.ID.AckRace1Rank:
                 // mBetInfo is used without a null check, so OnOpen must have set it first.
                 mBetInfo.InitPeakednessData();
                 break;
-            case 60178:
-            case 60182:
+            case (int)NET_ID_DEFINE.ID.AckBetDo:
+            case (int)NET_ID_DEFINE.ID.AckBetChange:
                 // The window closes itself through the UI manager, using the same NAME key it is
                 // opened by.
                 Game.GetUIManager().CloseWnd(NAME);

@@ -26,8 +26,8 @@ public class PlayerGangWnd :BaseWnd
 
     private List<int> mListNotification = new List<int>()
     {
-        51997, 51999, 52000,
-        25118
+        (int)NET_ID_DEFINE.ID.AckLeaguePveList, (int)NET_ID_DEFINE.ID.AckOpenLeaguePve, (int)NET_ID_DEFINE.ID.NtyOpenLeaguePve,
+        (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo
     };
     public override IList<int> ListNotificationInterests()
     {
@@ -39,18 +39,18 @@ public class PlayerGangWnd :BaseWnd
         base.HandleNotification(notification);
         switch (notification.ID)
         {
-            case 51997:
+            case (int)NET_ID_DEFINE.ID.AckLeaguePveList:
                 {
                     mMainSceneWndComp.InitPropsList( false );
                 }
                 break;
-            case 51999:
-            case 52000:
+            case (int)NET_ID_DEFINE.ID.AckOpenLeaguePve:
+            case (int)NET_ID_DEFINE.ID.NtyOpenLeaguePve:
                 {
                     mMainSceneWndComp.InitPropsList( false );
                 }
                 break;
-            case 25118:
+            case (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo:
                 {
                     mMainSceneWndComp.RefreshGolds();
                 }

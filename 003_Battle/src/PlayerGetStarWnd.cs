@@ -14,7 +14,7 @@ public class PlayerGetStarWnd : BaseWnd
     private HRSceneGetStarWndComponent mMainSceneWndComp = null;
     private List<int> mListNotification = new List<int>()
     {
-        61442, 61454, 61444
+        (int)NET_ID_DEFINE.ID.AckGetStarBaseInfo, (int)NET_ID_DEFINE.ID.AckGetStarGift, (int)NET_ID_DEFINE.ID.AckGetStarSweet
     };
     public override IList<int> ListNotificationInterests()
     {
@@ -27,20 +27,20 @@ public class PlayerGetStarWnd : BaseWnd
         
         switch ( notification.ID )
         {
-            case 61442:
+            case (int)NET_ID_DEFINE.ID.AckGetStarBaseInfo:
                 //更新页面奖励
                 if (   mMainSceneWndComp != null )
                 {
                     mMainSceneWndComp.InitGetStarData();
                 }
                 break;
-            case 61454:
+            case (int)NET_ID_DEFINE.ID.AckGetStarGift:
                 if (mMainSceneWndComp != null)
                 {
                     mMainSceneWndComp.InitGetStarGift();
                 }
                 break;
-            case 61444:
+            case (int)NET_ID_DEFINE.ID.AckGetStarSweet:
                 if (mMainSceneWndComp != null)
                 {
                     mMainSceneWndComp.SendAckGetStarSweetBack();

@@ -33,7 +33,7 @@ public class PlayerLvUpWnd : BaseWnd
         base.HandleNotification(notification);
         switch (notification.ID)
         {
-            case 25119:
+            case (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleLevel:
                 {
                     if (WndRootGameobject != null)
                     {

@@ -56,7 +56,7 @@ public class PlayerVIPWnd : BaseWnd
                     mMainSceneWndComp.InitDataRefreshList(2);
                 }
                 break;
-            case 25118:      // 玩家属性更新
+            case (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo:      // 玩家属性更新
                 {
                     // A null notification or body leaves the whole handler without refreshing
                     // anything.
@@ -123,7 +123,7 @@ public class PlayerVIPWnd : BaseWnd
     private List<int> mListNotification = new List<int>()
     {
         GameCmd._48418AckWhoSendWhoVipEmailInfo, GameCmd._48420AckViewWhoVipEmailInfo, GameCmd._48422AckRobGift,
-        GameCmd._48386ACKVIPEMailinfo, 25118, GameCmd._48423AckGetVIPRedPackageTimes,
+        GameCmd._48386ACKVIPEMailinfo, (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo, GameCmd._48423AckGetVIPRedPackageTimes,
         GameCmd._48435ACKVIPbuyGift
     };
 }

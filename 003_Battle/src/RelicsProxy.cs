@@ -769,8 +769,8 @@ public class RelicsProxy : NetProxy
 
     private List<int> mListMSGInitersts = new List<int>()
     {
-        62978, 62980, 62982,
-        62984
+        (int)NET_ID_DEFINE.ID.AckRelicsInfo, (int)NET_ID_DEFINE.ID.AckRelicsStrong, (int)NET_ID_DEFINE.ID.AckRelicsGrade,
+        (int)NET_ID_DEFINE.ID.AckRelicsUnlock
     };
     public override IList<int> ListMSGInterests()
     {
@@ -904,31 +904,31 @@ public class RelicsProxy : NetProxy
         NetEventData data = notification.Body as NetEventData;
         switch (notification.ID)
         {
-            case 62978:
+            case (int)NET_ID_DEFINE.ID.AckRelicsInfo:
                 ServerRelicsInfo(data);
                 break;
-            case 62980:
+            case (int)NET_ID_DEFINE.ID.AckRelicsStrong:
                 if (data.head.uMsgErrno == 0)
                 {
                     ServerRelicsStrong(data);
                     SetHeroPromot();
-                    SendNotification(62980);
+                    SendNotification((int)NET_ID_DEFINE.ID.AckRelicsStrong);
                 }
                 break;
-            case 62982:
+            case (int)NET_ID_DEFINE.ID.AckRelicsGrade:
                 if (data.head.uMsgErrno == 0)
                 {
                     ServerRelicsGrade(data);
                     SetHeroPromot();
-                    SendNotification(62982);
+                    SendNotification((int)NET_ID_DEFINE.ID.AckRelicsGrade);
                 }
                 break;
-            case 62984:
+            case (int)NET_ID_DEFINE.ID.AckRelicsUnlock:
                 if (data.head.uMsgErrno == 0)
                 {
                     ServerRelicsUnLock(data);
                     SetHeroPromot();
-                    SendNotification(62984);
+                    SendNotification((int)NET_ID_DEFINE.ID.AckRelicsUnlock);
                 }
                 break;
         }
@@ -995,7 +995,7 @@ public class RelicsProxy : NetProxy
         }
         CalculateHeroProperty();
         SetHeroPromot();
-        SendNotification(62978);
+        SendNotification((int)NET_ID_DEFINE.ID.AckRelicsInfo);
     }
     /// <summary>
     /// On an error reply the module is still marked as received, but the relic state is left
@@ -1107,7 +1107,7 @@ public class RelicsProxy : NetProxy
     /// </summary>
     public static void SendReqRelicsInfo()
     {
-        Game.GetNetManager().SendProtocolToGS(null, 62977, 4);
+        Game.GetNetManager().SendProtocolToGS(null, (ushort)NET_ID_DEFINE.ID.ReqRelicsInfo, 4);
     }
 
     /// <summary>
@@ -1121,7 +1121,7 @@ public class RelicsProxy : NetProxy
         msg.relicsid = relicsID;
         msg.count = count; 
         MemoryStream ms = CommonFunc.GetMSGStream<NGReqRelicsStrond>(msg);
-        Game.GetNetManager().SendProtocolToGS(ms, 62979, 4);
+        Game.GetNetManager().SendProtocolToGS(ms, (ushort)NET_ID_DEFINE.ID.ReqRelicsStrong, 4);
         msg = null;
         ms = null;
     }
@@ -1132,7 +1132,7 @@ public class RelicsProxy : NetProxy
         NGReqRelicsGrade msg = new NGReqRelicsGrade();
         msg.relicsid = relicsID; 
         MemoryStream ms = CommonFunc.GetMSGStream<NGReqRelicsGrade>(msg);
-        Game.GetNetManager().SendProtocolToGS(ms, 62981, 4);
+        Game.GetNetManager().SendProtocolToGS(ms, (ushort)NET_ID_DEFINE.ID.ReqRelicsGrade, 4);
         msg = null;
         ms = null;
     }
@@ -1142,7 +1142,7 @@ public class RelicsProxy : NetProxy
         NGReqRelicsUnlock msg = new NGReqRelicsUnlock();
         msg.relicsid = relicsID; 
         MemoryStream ms = CommonFunc.GetMSGStream<NGReqRelicsUnlock>(msg);
-        Game.GetNetManager().SendProtocolToGS(ms, 62983, 4);
+        Game.GetNetManager().SendProtocolToGS(ms, (ushort)NET_ID_DEFINE.ID.ReqRelicsUnlock, 4);
 
         msg = null;
         ms = null;
