@@ -1835,10 +1835,10 @@ public class NEWEmbattleWndComponent : MonoBehaviour
 
         string embattleStr = string.Format("{0}_{1}", (int)embattleType, playerPorxy.playerBaseInfo.userID);
 
-        string s = PlayerPrefs.GetString(embattleStr);
-        if (s != string.Empty)
+        string savedFormation = PlayerPrefs.GetString(embattleStr);
+        if (savedFormation != string.Empty)
         {
-            mineEmbattleHeros = CEmbattlePos(s);
+            mineEmbattleHeros = CEmbattlePos(savedFormation);
         }
         else
         {
@@ -1892,10 +1892,10 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         PlayerProxy playerPorxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         string embattleStr = string.Format("{0}{1}{2}", mData.value1, tower.AvailableHeroNum, playerPorxy.playerBaseInfo.userID);
 
-        string s = PlayerPrefs.GetString(embattleStr);
-        if (s != string.Empty)
+        string savedFormation = PlayerPrefs.GetString(embattleStr);
+        if (savedFormation != string.Empty)
         {
-            mineEmbattleHeros = CEmbattlePos(s);
+            mineEmbattleHeros = CEmbattlePos(savedFormation);
         }
         else if (tower.AvailableHeroNum == 6)
         {
@@ -1947,10 +1947,10 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         PlayerProxy playerPorxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         string embattleStr = string.Format("{0}{1}{2}{3}", mData.value1,travelMonster.AvailableHeroNum, playerPorxy.playerBaseInfo.userID, 140u);
 
-        string s = PlayerPrefs.GetString(embattleStr);
-        if (s != string.Empty)
+        string savedFormation = PlayerPrefs.GetString(embattleStr);
+        if (savedFormation != string.Empty)
         {
-            mineEmbattleHeros = CEmbattlePos(s);
+            mineEmbattleHeros = CEmbattlePos(savedFormation);
         }
         else if (travelMonster.AvailableHeroNum == 6)
         {
@@ -1988,15 +1988,15 @@ public class NEWEmbattleWndComponent : MonoBehaviour
     /// 计算本地布阵武将
     /// </summary>
     /// <param name="a"></param>
-    private List<ulong> CEmbattlePos(string a)
+    private List<ulong> CEmbattlePos(string savedFormation)
     {
         HeroProxy heroproxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
         List<ulong> emFom = new List<ulong>() { 0, 0, 0, 0, 0, 0 };
         bool postive = false;
 
-        if (a != string.Empty)
+        if (savedFormation != string.Empty)
         {
-            string[] strs = a.Split(',');
+            string[] strs = savedFormation.Split(',');
             for (int i = 0; i < strs.Length; i++)
             {
                 if (heroproxy.HeroDataDic.ContainsKey(ulong.Parse(strs[i])) && !overdueTid.Contains(ulong.Parse(strs[i])))
@@ -3558,15 +3558,15 @@ public class NEWEmbattleWndComponent : MonoBehaviour
     /// <summary>
     /// 总数字长度
     /// </summary>
-    int NumberLength(int a)
+    int NumberLength(int number)
     {
         int length;
         length = 0;
-        int b = a / 10;
+        int quotient = number / 10;
         length++;
-        if (b != 0)
+        if (quotient != 0)
         {
-            length += NumberLength(b);
+            length += NumberLength(quotient);
         }
         return length;
     }

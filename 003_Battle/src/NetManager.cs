@@ -444,12 +444,12 @@ public class NetManager : MonoBehaviour
 
     public void Buff2HexText(byte[] buff)
     {
-        string str = string.Empty;
+        string hexText = string.Empty;
         for (int i = 0; i < buff.Length; i++)
         {
-            str += buff[i].ToString("X2");
+            hexText += buff[i].ToString("X2");
         }
-        Debug.Log(str);
+        Debug.Log(hexText);
     }
 
     #endregion

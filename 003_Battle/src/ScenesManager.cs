@@ -56,9 +56,9 @@ public class ScenesManager : MonoBehaviour
 		T scene = child != null ? child.GetComponent<T>() : null;
 		if (scene == null)
 		{
-			GameObject obj = new GameObject(typeof(T).Name);
-			obj.transform.parent = mRoot.transform;
-			scene = obj.AddComponent<T>();
+			GameObject sceneObject = new GameObject(typeof(T).Name);
+			sceneObject.transform.parent = mRoot.transform;
+			scene = sceneObject.AddComponent<T>();
 		}
 		SceneBase sb = scene as SceneBase;
 		if (sb != null)

@@ -20,25 +20,25 @@ public class SelectArtifactWnd : BaseWnd
         {
             if (null != transData)
             {
-                string[] str = transData.ToString().Split(',');
+                string[] parts = transData.ToString().Split(',');
                 int index = 0;
                 int selectPos = 0;
                 int selectType = 0;
                 ulong roleId =0;
-                if (str.Length > 0)
+                if (parts.Length > 0)
                 {
-                    index = int.Parse(str[0]);
-                    if (str.Length > 1)
+                    index = int.Parse(parts[0]);
+                    if (parts.Length > 1)
                     {
-                        selectPos = int.Parse(str[1]);
+                        selectPos = int.Parse(parts[1]);
                     }
-                    if (str.Length > 2)
+                    if (parts.Length > 2)
                     {
-                        selectType = int.Parse(str[2]);
+                        selectType = int.Parse(parts[2]);
                     }
-                    if (str.Length > 3)
+                    if (parts.Length > 3)
                     {
-                        roleId = ulong.Parse(str[3]);
+                        roleId = ulong.Parse(parts[3]);
                     }
                 }
                 WndRootGameobject.SetActive(true);
