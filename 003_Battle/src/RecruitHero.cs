@@ -43,7 +43,7 @@ public class RecruitHero : HeroData
         {
             InitHeroSkin(info.dwFashionId);
         }
-        InitHeroSkill(info.gifts, (int)info.level, (int)Grade, (int)info.awakeLv);
+        InitHeroSkill(info.gifts, (int)info.level, Grade, (int)info.awakeLv);
         InitEquip(info.equips);
         InitHeroFetters(info.fetters);
         // Runs last so that every subsystem is populated before the per-system dictionaries are
@@ -66,7 +66,7 @@ public class RecruitHero : HeroData
         {
             InitHeroSkin(info.dwFashionId);
         }
-        InitHeroSkill(info.gifts, (int)info.level, (int)Grade, (int)info.awakeLv);
+        InitHeroSkill(info.gifts, (int)info.level, Grade, (int)info.awakeLv);
         InitEquip(info.equips);
         InitHeroFetters(info.fetters);
         CalculateAllHeroProperty();
@@ -561,7 +561,7 @@ public class RecruitHero : HeroData
                                     }
                                     else
                                     {
-                                        proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]).HeroFettersDic.Add(fetters1.FettersID, new HeroFetters(fetters1.FettersID, (int)fetters1.HeroMain[j]));
+                                        proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]).HeroFettersDic.Add(fetters1.FettersID, new HeroFetters(fetters1.FettersID, fetters1.HeroMain[j]));
                                     }
                                 }
                             }
@@ -597,7 +597,7 @@ public class RecruitHero : HeroData
                             }
                             else
                             {
-                                proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]).HeroFettersDic.Add(fetters1.FettersID, new HeroFetters(fetters1.FettersID, (int)fetters1.HeroMain[j]));
+                                proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]).HeroFettersDic.Add(fetters1.FettersID, new HeroFetters(fetters1.FettersID, fetters1.HeroMain[j]));
                             }
                         }
                     }
@@ -643,7 +643,7 @@ public class RecruitHero : HeroData
                                 }
                                 else
                                 {
-                                    proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]).HeroFettersDic.Add(fetters1.FettersID, new HeroFetters(fetters1.FettersID, (int)fetters1.HeroMain[j]));
+                                    proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]).HeroFettersDic.Add(fetters1.FettersID, new HeroFetters(fetters1.FettersID, fetters1.HeroMain[j]));
                                 }
                             }
                         }
@@ -743,7 +743,7 @@ public class RecruitHero : HeroData
         {
             for (int i = 0; i < heroSkillList.Count; i++)
             {
-                heroSkillList[i].RefreshSkill((int)Level, (int)Grade, talentData.AwakeLevel);
+                heroSkillList[i].RefreshSkill((int)Level, Grade, talentData.AwakeLevel);
             }
         }
         // Evolution is re-judged after the equipment consumes are refreshed, and properties are
@@ -782,7 +782,7 @@ public class RecruitHero : HeroData
         {
             for (int i = 0; i < heroSkillList.Count; i++)
             {
-                heroSkillList[i].RefreshSkill((int)Level, (int)Grade, talentData.AwakeLevel);
+                heroSkillList[i].RefreshSkill((int)Level, Grade, talentData.AwakeLevel);
             }
         }
         foreach (KeyValuePair<UInt64, ArtifactProxy.EquipBase> item in artifactBaseDic)

@@ -334,7 +334,7 @@ public class RelicsProxy : NetProxy
                             pro.type = sub[i].relicsSlotID;
                             pro.level = sub[i].level;
                             pro.need = sub[i].curexp;
-                            pro.addNeed = (uint)sub[i].curexp;
+                            pro.addNeed = sub[i].curexp;
                             pro.addLevel = sub[i].level;
                             strengthProList.Add(pro);
                         }
@@ -345,7 +345,7 @@ public class RelicsProxy : NetProxy
                         pro.type = sub[i].relicsSlotID;
                         pro.level = sub[i].level;
                         pro.need = sub[i].curexp;
-                        pro.addNeed = (uint)sub[i].curexp;
+                        pro.addNeed = sub[i].curexp;
                         pro.addLevel = sub[i].level;
                         strengthProList.Add(pro);
                     }
