@@ -896,8 +896,7 @@ public static class PublicFunction
         {
             if (dic != null && dic.ContainsKey("cd"))
             {
-                int cd = int.Parse(dic["cd"]);
-                return cd;
+                return int.Parse(dic["cd"]);
             }
         }
         catch (Exception ex)
@@ -917,8 +916,7 @@ public static class PublicFunction
         {
             if (dic != null && dic.ContainsKey("dt"))
             {
-                string detail = dic["dt"];
-                return detail;
+                return dic["dt"];
             }
         }
         catch (Exception ex)
@@ -933,8 +931,7 @@ public static class PublicFunction
         try
         {
             detail = JudgeDataDetail(dic);
-            int result = JudgeDataOk(dic);
-            return result;
+            return JudgeDataOk(dic);
 
         }
         catch (Exception ex)
