@@ -2670,10 +2670,10 @@ public class NEWEmbattleWndComponent : MonoBehaviour
 
         for (int j = 0; j < top.childCount; j++)
         {
-            GameObject g = top.GetChild(j).gameObject;
-            if (g.name.Contains("Btn"))
+            GameObject child = top.GetChild(j).gameObject;
+            if (child.name.Contains("Btn"))
             {
-                btn = Game.GetResourceManager().GetIconByKey(g, info.RelateHero, IconType.HeroIcon, 10);
+                btn = Game.GetResourceManager().GetIconByKey(child, info.RelateHero, IconType.HeroIcon, 10);
                 needs = true;
             }
         }
@@ -2752,10 +2752,10 @@ public class NEWEmbattleWndComponent : MonoBehaviour
 
         for (int j = 0; j < top.childCount; j++)
         {
-            GameObject g = top.GetChild(j).gameObject;
-            if (g.name.Contains("Btn"))
+            GameObject child = top.GetChild(j).gameObject;
+            if (child.name.Contains("Btn"))
             {
-                btn = Game.GetResourceManager().GetIconByKey(g, (int)info.SkinID, IconType.HeroIcon, 10);
+                btn = Game.GetResourceManager().GetIconByKey(child, (int)info.SkinID, IconType.HeroIcon, 10);
                 needs = true;
             }
         }
@@ -2869,10 +2869,10 @@ public class NEWEmbattleWndComponent : MonoBehaviour
 
         for (int j = 0; j < top.childCount; j++)
         {
-            GameObject g = top.GetChild(j).gameObject;
-            if (g.name.Contains("Btn"))
+            GameObject child = top.GetChild(j).gameObject;
+            if (child.name.Contains("Btn"))
             {
-                btn = Game.GetResourceManager().GetIconByKey(g, (int)info.heroid, IconType.HeroIcon, 10);
+                btn = Game.GetResourceManager().GetIconByKey(child, (int)info.heroid, IconType.HeroIcon, 10);
                 needs = true;
             }
         }

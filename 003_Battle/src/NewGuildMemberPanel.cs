@@ -68,16 +68,14 @@ public class NewGuildMemberPanel : MonoBehaviour
 		{
 			if(mdata.serverInfo.tleaders.Count>0)
 			{
-				bool bl = TleaderBl();
-				if(bl)
+				if(TleaderBl())
 				{
 					Tleader();
 				}
 			}
 			if(mdata.serverInfo.brainmans.Count>0)
 			{
-				bool bl = BrainmanBl();
-				if(bl)
+				if(BrainmanBl())
 				{
 					Brainman();
 				}
@@ -102,15 +100,15 @@ public class NewGuildMemberPanel : MonoBehaviour
 	
 	private bool TleaderBl()
 	{
-		bool bl = false;
+		bool isTleader = false;
 		for(int i = 0;i < mdata.serverInfo.tleaders.Count;i++)
 		{
 			if(mdata.serverInfo.tleaders[i] == uid)
 			{
-				bl = true;
+				isTleader = true;
 			}
 		}
-		return bl;
+		return isTleader;
 	}
 	
 	//为副将
@@ -176,15 +174,15 @@ public class NewGuildMemberPanel : MonoBehaviour
 	
 	private bool BrainmanBl()
 	{
-		bool bl = false;
+		bool isBrainman = false;
 		for(int i = 0;i < mdata.serverInfo.brainmans.Count;i++)
 		{
 			if(mdata.serverInfo.brainmans[i] == uid)
 			{
-				bl = true;
+				isBrainman = true;
 			}
 		}
-		return bl;
+		return isBrainman;
 	}
 	
 	

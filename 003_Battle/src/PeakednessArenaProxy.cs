@@ -936,7 +936,7 @@ public class PeakednessArenaProxy : NetProxy
         /// </summary>
         int SelectEmbattleEmbattle(PeakednessGroup group, uint atk, uint dif, int i, Dictionary<GruopEmbattleType, GruopEmbattleData> d)
         {
-            bool bl = false;
+            bool recordFound = false;
             int winID = 0;
             GruopEmbattleData data = new GruopEmbattleData();
             if (group.groups.Count > 0)
@@ -947,18 +947,18 @@ public class PeakednessArenaProxy : NetProxy
                 {
                     if (group.groups[j].atk == atk && group.groups[j].def == dif)
                     {
-                        bl = true;
+                        recordFound = true;
                         data = GroupWin(group.groups[j],atk,dif);
                     }
                     if (group.groups[j].atk == dif && group.groups[j].def == atk)
                     {
-                        bl = true;
+                        recordFound = true;
                         data = GroupWin(group.groups[j], atk, dif);
                     }
                 }
             }
             // Without a fight record the result is inferred from empty slots only.
-            if (!bl)
+            if (!recordFound)
             {
                 data.SetAckID((int)atk);
                 data.SetDifID((int)dif);
@@ -1473,16 +1473,16 @@ public class PeakednessArenaProxy : NetProxy
         /// </summary>
         public List<string> LogBuchList()
         {
-            List<string> s = new List<string>();
+            List<string> lines = new List<string>();
             if (logbuchText.Count > 0)
             {
                 for (int i = logbuchText.Count - 1; i >= 0; i--)
                 {
-                    s.Add(logbuchText[i]);
+                    lines.Add(logbuchText[i]);
                 }
                
             }
-            return s;
+            return lines;
         }
 
         /// <summary>
