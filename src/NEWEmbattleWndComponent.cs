@@ -399,7 +399,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
             && mineEmbattleHeros.Contains(b.Uid))
         {
             //都在上阵中的话 战力高的排前面
-            return (int)b.MaxFight - (int)a.MaxFight;
+            return b.MaxFight - a.MaxFight;
         }
         else if (mineEmbattleHeros.Contains(a.Uid) && (!mineEmbattleHeros.Contains(b.Uid)))
             return -1;
@@ -831,7 +831,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         if (!embattleHeroCountMeet((int)mineEmbattleHeros[i]))
                         {
                             ShowEmbattleCountTips((int)mineEmbattleHeros[i]);
-                            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Back);
+                            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Back);
                             return;
                         }
                     }
@@ -840,7 +840,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         Facade.Instance.SendNotification(WndMsg.SHOW_ERROR_MSG, Game.GetLanguageByKey("Friend00103"));
                         return;
                     }
-                    Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_Back);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_Back);
 
                     if (ISEmbattleHeroMax())
                     {
@@ -891,7 +891,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         if (!embattleHeroCountMeet((int)mineEmbattleHeros[i]))
                         {
                             ShowEmbattleCountTips((int)mineEmbattleHeros[i]);
-                            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Back);
+                            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Back);
                             return;
                         }
                     }
@@ -900,7 +900,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         Facade.Instance.SendNotification(WndMsg.SHOW_ERROR_MSG, Game.GetLanguageByKey("Friend00103"));
                         return;
                     }
-                    Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_Back);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_Back);
 
                     if (ISEmbattleHeroMax())
                     {
@@ -952,7 +952,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         if (!embattleHeroCountMeet((int)mineEmbattleHeros[i]))
                         {
                             ShowEmbattleCountTips((int)mineEmbattleHeros[i]);
-                            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Back);
+                            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Back);
                             return;
                         }
                     }
@@ -961,7 +961,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         Facade.Instance.SendNotification(WndMsg.SHOW_ERROR_MSG, Game.GetLanguageByKey("Friend00103"));
                         return;
                     }
-                    Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_Back);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_Back);
 
                     if (ISEmbattleHeroMax())
                     {
@@ -1035,11 +1035,11 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                 //设置战斗按钮
                 combatBtn.SetActive(true);
                 //筛选出对应活动用的武将
-                SelectActrictHero(heroSortList, (int)mData.value1);
-                SelectActrictHero(friendHeroList, (int)mData.value1);
+                SelectActrictHero(heroSortList, mData.value1);
+                SelectActrictHero(friendHeroList, mData.value1);
                 UIEventListener.Get(combatBtn).onClick = (GameObject go) =>
                 {
-                    Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Over);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Over);
 
                     bool canEmbattle = false;
                     for (int i = 0; i < mineEmbattleHeros.Count; i++)
@@ -1050,7 +1050,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         if (!embattleHeroCountMeet((int)mineEmbattleHeros[i]))
                         {
                             ShowEmbattleCountTips((int)mineEmbattleHeros[i]);
-                            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Back);
+                            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Back);
                             return;
                         }
                     }
@@ -1060,7 +1060,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         return;
                     }
 
-                    Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_Back);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_Back);
 
                     if (ISEmbattleHeroMax())
                     {
@@ -1115,7 +1115,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         if (!embattleHeroCountMeet((int)mineEmbattleHeros[i]))
                         {
                             ShowEmbattleCountTips((int)mineEmbattleHeros[i]);
-                            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Back);
+                            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Back);
                             return;
                         }
                         mineEmbattleHerosHome.Add((uint)mineEmbattleHeros[i]);
@@ -1125,7 +1125,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         Facade.Instance.SendNotification(WndMsg.SHOW_ERROR_MSG, Game.GetLanguageByKey("Friend00103"));
                         return;
                     }
-                    Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_Back);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_Back);
 
                     if (TroopsSatisfyBool())
                     {
@@ -1183,7 +1183,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         if (!embattleHeroCountMeet((int)mineEmbattleHeros[i]))
                         {
                             ShowEmbattleCountTips((int)mineEmbattleHeros[i]);
-                            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Back);
+                            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Back);
                             return;
                         }
                         mineEmbattleHerosTower.Add((uint)mineEmbattleHeros[i]);
@@ -1193,7 +1193,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         Facade.Instance.SendNotification(WndMsg.SHOW_ERROR_MSG, Game.GetLanguageByKey("Friend00103"));
                         return;
                     }
-                    Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_Back);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_Back);
 
                     if (ISEmbattleHeroMax())
                     {
@@ -1243,7 +1243,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         if (!embattleHeroCountMeet((int)mineEmbattleHeros[i]))
                         {
                             ShowEmbattleCountTips((int)mineEmbattleHeros[i]);
-                            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Back);
+                            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Back);
                             return;
                         }
                         mineEmbattleHerosTower.Add((uint)mineEmbattleHeros[i]);
@@ -1253,7 +1253,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
                         Facade.Instance.SendNotification(WndMsg.SHOW_ERROR_MSG, Game.GetLanguageByKey("Friend00103"));
                         return;
                     }
-                    Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_Back);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UI_Back);
 
                     if (ISEmbattleHeroMax())
                     {
@@ -1299,7 +1299,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
             if (!embattleHeroCountMeet((int)mineEmbattleHeros[i]))
             {
                 ShowEmbattleCountTips((int)mineEmbattleHeros[i]);
-                Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Back);
+                Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Back);
                 return;
             }
         }
@@ -1310,7 +1310,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         }
 
 
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Over);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Over);
 
         if (ISEmbattleHeroMax())
         {
@@ -1484,7 +1484,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         {
             BattleScene sc = Game.GetScenesManager().GetBattleScene();
             ActivityProxy activityProxy = Facade.Instance.RetrieveProxy(ActivityProxy.NAME) as ActivityProxy;
-            activityProxy.SaveEmbattle((int)mData.value1, mineEmbattleHeros);
+            activityProxy.SaveEmbattle(mData.value1, mineEmbattleHeros);
             List<uint> mineEmbattleHerosActivity;
             mineEmbattleHerosActivity = new List<uint>() { (uint)mineEmbattleHeros[0], (uint)mineEmbattleHeros[1], (uint)mineEmbattleHeros[2], (uint)mineEmbattleHeros[3], (uint)mineEmbattleHeros[4], (uint)mineEmbattleHeros[5] };
             sc.EnterAcitivityBattle((uint)mData.value1, (uint)mData.value2, mineEmbattleHerosActivity, mData.value3);
@@ -1520,7 +1520,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         HeroProxy heroproxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
 
         PlayerProxy playerPorxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-        string saveID = string.Format("{0}{1}", playerPorxy.playerBaseInfo.userID, (int)mData.value1);
+        string saveID = string.Format("{0}{1}", playerPorxy.playerBaseInfo.userID, mData.value1);
         string datas = PlayerPrefs.GetString(saveID);
         if (datas != string.Empty)
         {
@@ -1835,10 +1835,10 @@ public class NEWEmbattleWndComponent : MonoBehaviour
 
         string embattleStr = string.Format("{0}_{1}", (int)embattleType, playerPorxy.playerBaseInfo.userID);
 
-        string s = PlayerPrefs.GetString(embattleStr);
-        if (s != string.Empty)
+        string savedFormation = PlayerPrefs.GetString(embattleStr);
+        if (savedFormation != string.Empty)
         {
-            mineEmbattleHeros = CEmbattlePos(s);
+            mineEmbattleHeros = CEmbattlePos(savedFormation);
         }
         else
         {
@@ -1892,10 +1892,10 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         PlayerProxy playerPorxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         string embattleStr = string.Format("{0}{1}{2}", mData.value1, tower.AvailableHeroNum, playerPorxy.playerBaseInfo.userID);
 
-        string s = PlayerPrefs.GetString(embattleStr);
-        if (s != string.Empty)
+        string savedFormation = PlayerPrefs.GetString(embattleStr);
+        if (savedFormation != string.Empty)
         {
-            mineEmbattleHeros = CEmbattlePos(s);
+            mineEmbattleHeros = CEmbattlePos(savedFormation);
         }
         else if (tower.AvailableHeroNum == 6)
         {
@@ -1947,10 +1947,10 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         PlayerProxy playerPorxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         string embattleStr = string.Format("{0}{1}{2}{3}", mData.value1,travelMonster.AvailableHeroNum, playerPorxy.playerBaseInfo.userID, 140u);
 
-        string s = PlayerPrefs.GetString(embattleStr);
-        if (s != string.Empty)
+        string savedFormation = PlayerPrefs.GetString(embattleStr);
+        if (savedFormation != string.Empty)
         {
-            mineEmbattleHeros = CEmbattlePos(s);
+            mineEmbattleHeros = CEmbattlePos(savedFormation);
         }
         else if (travelMonster.AvailableHeroNum == 6)
         {
@@ -1988,15 +1988,15 @@ public class NEWEmbattleWndComponent : MonoBehaviour
     /// 计算本地布阵武将
     /// </summary>
     /// <param name="a"></param>
-    private List<ulong> CEmbattlePos(string a)
+    private List<ulong> CEmbattlePos(string savedFormation)
     {
         HeroProxy heroproxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
         List<ulong> emFom = new List<ulong>() { 0, 0, 0, 0, 0, 0 };
         bool postive = false;
 
-        if (a != string.Empty)
+        if (savedFormation != string.Empty)
         {
-            string[] strs = a.Split(',');
+            string[] strs = savedFormation.Split(',');
             for (int i = 0; i < strs.Length; i++)
             {
                 if (heroproxy.HeroDataDic.ContainsKey(ulong.Parse(strs[i])) && !overdueTid.Contains(ulong.Parse(strs[i])))
@@ -2249,7 +2249,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         {
             if (!needs[j])
             {
-                GameObject newItem = GameObject.Instantiate(targetItem) as GameObject;
+                GameObject newItem = GameObject.Instantiate(targetItem);
                 newItem.transform.parent = targetItem.transform.parent;
                 newItem.transform.localPosition = new Vector3(targetItem.transform.localPosition.x + (j + 1) * EachTypeSpacing, targetItem.transform.localPosition.y, targetItem.transform.localPosition.z);
                 newItem.transform.localScale = Vector3.one;
@@ -2670,10 +2670,10 @@ public class NEWEmbattleWndComponent : MonoBehaviour
 
         for (int j = 0; j < top.childCount; j++)
         {
-            GameObject g = top.GetChild(j).gameObject;
-            if (g.name.Contains("Btn"))
+            GameObject child = top.GetChild(j).gameObject;
+            if (child.name.Contains("Btn"))
             {
-                btn = Game.GetResourceManager().GetIconByKey(g, info.RelateHero, IconType.HeroIcon, 10);
+                btn = Game.GetResourceManager().GetIconByKey(child, info.RelateHero, IconType.HeroIcon, 10);
                 needs = true;
             }
         }
@@ -2752,10 +2752,10 @@ public class NEWEmbattleWndComponent : MonoBehaviour
 
         for (int j = 0; j < top.childCount; j++)
         {
-            GameObject g = top.GetChild(j).gameObject;
-            if (g.name.Contains("Btn"))
+            GameObject child = top.GetChild(j).gameObject;
+            if (child.name.Contains("Btn"))
             {
-                btn = Game.GetResourceManager().GetIconByKey(g, (int)info.SkinID, IconType.HeroIcon, 10);
+                btn = Game.GetResourceManager().GetIconByKey(child, (int)info.SkinID, IconType.HeroIcon, 10);
                 needs = true;
             }
         }
@@ -2869,10 +2869,10 @@ public class NEWEmbattleWndComponent : MonoBehaviour
 
         for (int j = 0; j < top.childCount; j++)
         {
-            GameObject g = top.GetChild(j).gameObject;
-            if (g.name.Contains("Btn"))
+            GameObject child = top.GetChild(j).gameObject;
+            if (child.name.Contains("Btn"))
             {
-                btn = Game.GetResourceManager().GetIconByKey(g, (int)info.heroid, IconType.HeroIcon, 10);
+                btn = Game.GetResourceManager().GetIconByKey(child, (int)info.heroid, IconType.HeroIcon, 10);
                 needs = true;
             }
         }
@@ -2914,7 +2914,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
     private GameObject EmbattleHeroItem(int tid)
     {
         GameObject bg = null;
-        bg = GameObject.Instantiate(heroItem.gameObject) as GameObject;
+        bg = GameObject.Instantiate(heroItem.gameObject);
         bg.SetActive(true);
         return bg;
     }
@@ -2936,7 +2936,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         }
         if (embattleType == EmbattleProxy.EmbattleType.Activity)
         {
-            SelectActrictHero(friendHeroList, (int)mData.value1);
+            SelectActrictHero(friendHeroList, mData.value1);
         }
         if (friendHeroList.Count > 0)
         {
@@ -3181,7 +3181,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
     {
         if ((int)type != go.GetComponent<EmbattleHeroTypeBtn>().type)
         {
-            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Select);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Select);
 
             type = (EmbattleHeroType)go.GetComponent<EmbattleHeroTypeBtn>().type;
             SelectType(type);
@@ -3189,7 +3189,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
     }
     private void MSGCloseWnd(GameObject go)
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_Back);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_Back);
 
         Game.GetUIManager().CloseWnd(EmbattleSceneWnd.NAME);
     }
@@ -3296,7 +3296,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         }
         if (sum >= MaxSum || allSum >= 6)
         {
-            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_Equips_Compound_Unsuccess);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_Equips_Compound_Unsuccess);
             sum = Math.Min(sum, MaxSum);
             allSum = Math.Min(allSum, 6);
             if (MaxSum == 6 || allSum == 6)
@@ -3320,7 +3320,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
             }
             return;
         }
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TaskComplete);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TaskComplete);
         SanGuo.DB.Hero heroDB = SanGuo.DB.DBStore.instance.getHero(go.GetComponent<UI_EmbattleHeroItem>().tid);
         HeroProxy heroProxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
         if (embattleHeroCountMeet(heroDB.HeroID) && TidEmpty(go))
@@ -3437,14 +3437,14 @@ public class NEWEmbattleWndComponent : MonoBehaviour
 
     private void FriendUpEmbattle(GameObject go, int i)
     {
-        if (GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID) != null)
+        if (GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID) != null)
         {
-            SetFriendEmbattlePosData(i, GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID));
-            SetMoveFriendEmbattlePos(go.transform.position, i, GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID));
+            SetFriendEmbattlePosData(i, GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID));
+            SetMoveFriendEmbattlePos(go.transform.position, i, GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID));
             sum++;
             allSum++;
-            totalForce += GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID).power;
-            totalSpeed += (int)GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID).speed;
+            totalForce += GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID).power;
+            totalSpeed += (int)GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID).speed;
 
             int fightValue = (int)totalForce - originalFight;
 
@@ -3558,15 +3558,15 @@ public class NEWEmbattleWndComponent : MonoBehaviour
     /// <summary>
     /// 总数字长度
     /// </summary>
-    int NumberLength(int a)
+    int NumberLength(int number)
     {
         int length;
         length = 0;
-        int b = a / 10;
+        int quotient = number / 10;
         length++;
-        if (b != 0)
+        if (quotient != 0)
         {
-            length += NumberLength(b);
+            length += NumberLength(quotient);
         }
         return length;
     }
@@ -3730,7 +3730,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
     private void UnMineEmbattleItem(GameObject go)
     {
         HeroProxy heroproxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Select);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Select);
 
         SetMoveEmbattleOver(efp[go.GetComponent<UI_EmbattleHeroItem>().pos].transform.position, heroproxy.GetRecruitHero(go.GetComponent<UI_EmbattleHeroItem>().uid));
 
@@ -3766,10 +3766,10 @@ public class NEWEmbattleWndComponent : MonoBehaviour
 
     private void UnFriendEmbattleItem(GameObject go)
     {
-        if (GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID) != null)
+        if (GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID) != null)
         {
-            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Select);
-            SetMoveFriendEmbattleOver(efp[go.GetComponent<UI_EmbattleHeroItem>().pos].transform.position, GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID));
+            Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Select);
+            SetMoveFriendEmbattleOver(efp[go.GetComponent<UI_EmbattleHeroItem>().pos].transform.position, GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID));
 
             UnityEngine.Object.DestroyImmediate(efp[go.GetComponent<UI_EmbattleHeroItem>().pos].item);
             efp[go.GetComponent<UI_EmbattleHeroItem>().pos].item = null;
@@ -3780,8 +3780,8 @@ public class NEWEmbattleWndComponent : MonoBehaviour
             efp[go.GetComponent<UI_EmbattleHeroItem>().pos].EffOne(oneTime);
             sum--;
             allSum--;
-            totalForce -= GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID).power;
-            totalSpeed -= (int)GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID).speed;
+            totalForce -= GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID).power;
+            totalSpeed -= (int)GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID).speed;
 
             int fightValue = (int)totalForce - originalFight;
 
@@ -3959,7 +3959,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         curArrow = oldArrow;
         curSpear = oldSpear;
         curknight = oldKnight;
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_TU_Select);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_TU_Select);
     }
 
     public int calculateEmbattleHeroCount(int type, int tid)
@@ -4040,13 +4040,13 @@ public class NEWEmbattleWndComponent : MonoBehaviour
             }
             else if (go.GetComponent<UI_EmbattleHeroItem>().heroType == EmbattleProxy.HeroType.Friend)
             {
-                if (GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID) != null)
+                if (GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID) != null)
                 {
-                    if (IsPlotEmbattleEmpty((int)GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID).heroid))
+                    if (IsPlotEmbattleEmpty((int)GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID).heroid))
                     {
                         return false;
                     }
-                    if (mineEmbattleHeros.Contains(GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID).heroid))
+                    if (mineEmbattleHeros.Contains(GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID).heroid))
                     {
                         return false;
                     }

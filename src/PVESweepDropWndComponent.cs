@@ -55,10 +55,10 @@ public class PVESweepDropWndComponent : MonoBehaviour
 			pp.hasPVESweep = false;
 		}
 
-		Facade.Instance.SendNotification( (int)GameEvent.UI_CHAPTERSCENE_SET_BACK_BTN_CLICKABLE, false);
-		Facade.Instance.SendNotification( (int)GameEvent.PVE_SWEEP_DIRECT );
-		Facade.Instance.SendNotification( (int)GameEvent.PVE_SWEEP_BACK );
-		Facade.Instance.SendNotification( (int)GameEvent.PVE_CHAPTERSCENE_EXP_CHANGE );
+		Facade.Instance.SendNotification( GameEvent.UI_CHAPTERSCENE_SET_BACK_BTN_CLICKABLE, false);
+		Facade.Instance.SendNotification( GameEvent.PVE_SWEEP_DIRECT );
+		Facade.Instance.SendNotification( GameEvent.PVE_SWEEP_BACK );
+		Facade.Instance.SendNotification( GameEvent.PVE_CHAPTERSCENE_EXP_CHANGE );
 
 		for( int i = 0; i < objs.Count; ++ i)
 		{
@@ -87,7 +87,7 @@ public class PVESweepDropWndComponent : MonoBehaviour
                 pveProxy.pveSceneFromGuide = false;
             }
 
-			Facade.Instance.SendNotification((int)GameEvent.UI_OPEN_TOPLOADING, 
+			Facade.Instance.SendNotification(GameEvent.UI_OPEN_TOPLOADING, 
 				new TopLoadingWnd.SceneLoadingFadeInEnd(GuideFadeInSceneLoadingEnd));
         }
         else
@@ -152,8 +152,8 @@ public class PVESweepDropWndComponent : MonoBehaviour
 		var allGold    = (uint)0;
 		for(int i=0;i<dropList.Count;++i)
         {
-			NGPVEDropItem dropItem = dropList[ i ] as NGPVEDropItem;
-			GameObject prefab1 = GameObject.Instantiate(sweepItem) as  GameObject;
+			NGPVEDropItem dropItem = dropList[ i ];
+			GameObject prefab1 = GameObject.Instantiate(sweepItem);
 			objs.Add( prefab1 );
 
 			InitDropItemInfo(i, dropItem, prefab1);
@@ -201,7 +201,7 @@ public class PVESweepDropWndComponent : MonoBehaviour
 
 		if(dropList.Count > OnePagShowCount )
 		{
-			mAllItemObj  = GameObject.Instantiate(allSweepInfoItem) as  GameObject;
+			mAllItemObj  = GameObject.Instantiate(allSweepInfoItem);
 			InitAllDropInfo(allRoleExp,allHeroExp,allGold ,coinDic,itemDic, mAllItemObj);
 
 			Transform prefabTransform=mAllItemObj.transform;
@@ -223,10 +223,10 @@ public class PVESweepDropWndComponent : MonoBehaviour
         
         for (int i = 0; i < objs.Count; ++i )
         {
-			GameObject obj = objs[ i ];
-			GameObject info = obj.transform.Find("info").gameObject;
+			GameObject row = objs[ i ];
+			GameObject info = row.transform.Find("info").gameObject;
 
-			if(obj != null && tableItems.gameObject != null)
+			if(row != null && tableItems.gameObject != null)
 			{
 				info.SetActive(false);
 			}

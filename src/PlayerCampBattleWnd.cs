@@ -13,13 +13,13 @@ public class PlayerCampBattleWnd : BaseWnd
     private HRSceneCampBattleWndComponent mMainSceneWndComp;
     private List<int> mListNotification = new List<int>()
     {
-        (int)NoticeType.NGAckCampFightSelf,
-        (int)NoticeType.NGAckCampFightSelect,
-        (int)NoticeType.NGAckCampFightTarget,
-        (int)NoticeType.NGAckCampFightRecord,
-        (int)NoticeType.NGAckCampActCampRank,
-        (int)NoticeType.NGAckCampActRoleRank,
-        25118,
+        NoticeType.NGAckCampFightSelf,
+        NoticeType.NGAckCampFightSelect,
+        NoticeType.NGAckCampFightTarget,
+        NoticeType.NGAckCampFightRecord,
+        NoticeType.NGAckCampActCampRank,
+        NoticeType.NGAckCampActRoleRank,
+        (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo,
     };
 
     public override IList<int> ListNotificationInterests()
@@ -34,31 +34,31 @@ public class PlayerCampBattleWnd : BaseWnd
         {
             return;
         }
-        if (notification.ID == (int)NoticeType.NGAckCampFightSelf)
+        if (notification.ID == NoticeType.NGAckCampFightSelf)
         {
             mMainSceneWndComp.InitData();
         }
-        else if (notification.ID == (int)NoticeType.NGAckCampFightSelect)
+        else if (notification.ID == NoticeType.NGAckCampFightSelect)
         {
             mMainSceneWndComp.InitRoleData();
         }
-        else if (notification.ID == (int)NoticeType.NGAckCampFightTarget)
+        else if (notification.ID == NoticeType.NGAckCampFightTarget)
         {
             mMainSceneWndComp.IntoBattle();
         }
-        else if (notification.ID == (int)NoticeType.NGAckCampFightRecord)
+        else if (notification.ID == NoticeType.NGAckCampFightRecord)
         {
             mMainSceneWndComp.InitFightRecord();
         }
-        else if (notification.ID == (int)NoticeType.NGAckCampActCampRank)
+        else if (notification.ID == NoticeType.NGAckCampActCampRank)
         {
             mMainSceneWndComp.InitActRankData();
         }
-        else if (notification.ID == (int)NoticeType.NGAckCampActRoleRank)
+        else if (notification.ID == NoticeType.NGAckCampActRoleRank)
         {
             mMainSceneWndComp.InitRoleRankData();
         }
-        else if (notification.ID == 25118)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo)
         {
             mMainSceneWndComp.RefreshGolds();
         }

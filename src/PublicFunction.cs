@@ -108,11 +108,11 @@ public static class PublicFunction
             string[] strArr = splitStr.Split(c);
             for (int i = 0; i < strArr.Length; i++)
             {
-                int num = 0;
-                bool isInt = int.TryParse(strArr[i], out num);
+                int value = 0;
+                bool isInt = int.TryParse(strArr[i], out value);
                 if (isInt)
                 {
-                    strList.Add(num);
+                    strList.Add(value);
                 }
                 else
                 {
@@ -699,8 +699,7 @@ public static class PublicFunction
     {
         string ss = content.Trim().Replace("+", " ");
         Regex reg = new Regex(@"\d{4}[-](\d{2})[-]\d{2}\s*\d{2}[:]\d{2}[:]\d{2}",RegexOptions.IgnoreCase);
-        string s = reg.Replace(ss, new   MatchEvaluator(PublicFunction.OutPutMatch));
-        return s;
+        return reg.Replace(ss, new   MatchEvaluator(PublicFunction.OutPutMatch));
     }
 
     public static string OutPutMatch(Match match)
@@ -897,8 +896,7 @@ public static class PublicFunction
         {
             if (dic != null && dic.ContainsKey("cd"))
             {
-                int cd = int.Parse(dic["cd"]);
-                return cd;
+                return int.Parse(dic["cd"]);
             }
         }
         catch (Exception ex)
@@ -918,8 +916,7 @@ public static class PublicFunction
         {
             if (dic != null && dic.ContainsKey("dt"))
             {
-                string detail = dic["dt"];
-                return detail;
+                return dic["dt"];
             }
         }
         catch (Exception ex)
@@ -934,8 +931,7 @@ public static class PublicFunction
         try
         {
             detail = JudgeDataDetail(dic);
-            int result = JudgeDataOk(dic);
-            return result;
+            return JudgeDataOk(dic);
 
         }
         catch (Exception ex)
@@ -964,9 +960,9 @@ public static class PublicFunction
             {
                 return 0;
             }
-            int num = 0;
-            int.TryParse(dic[key], out num);
-            return num;
+            int value = 0;
+            int.TryParse(dic[key], out value);
+            return value;
         }
         Debug.LogWarning(string.Format("GetIntFromDic：Key={0}/字典为空或者关键字不存在！", key));
         return -1;
@@ -980,9 +976,9 @@ public static class PublicFunction
             {
                 return 0;
             }
-            long num = 0;
-            long.TryParse(dic[key], out num);
-            return num;
+            long value = 0;
+            long.TryParse(dic[key], out value);
+            return value;
         }
         Debug.LogWarning(string.Format("GetLongFromDic：Key={0}/字典为空或者关键字不存在！", key));
         return -1;
@@ -996,9 +992,9 @@ public static class PublicFunction
             {
                 return 0;
             }
-            float num = 0;
-            float.TryParse(dic[key], out num);
-            return num;
+            float value = 0;
+            float.TryParse(dic[key], out value);
+            return value;
         }
         Debug.LogWarning(string.Format("GetFloatFromDic：Key={0}/字典为空或者关键字不存在！", key));
         return -1;
@@ -1096,9 +1092,9 @@ public static class PublicFunction
         if (index >= 0 && index < strSplit.Length)
         {
             string getStr = strSplit[index];
-            int num = 0;
-            int.TryParse(getStr, out num);
-            return num;
+            int value = 0;
+            int.TryParse(getStr, out value);
+            return value;
         }
         return 0;
     }
@@ -1439,7 +1435,7 @@ public static class PublicFunction
         {
             if (!itembool[m])
             {
-                GameObject g = GameObject.Instantiate(itemgo) as GameObject;
+                GameObject g = GameObject.Instantiate(itemgo);
                 g.transform.parent = itemgo.transform.parent;
                 g.transform.localPosition = new Vector3(itemgo.transform.localPosition.x + (m + 1) * wrap.EachPageSpacing,
                     itemgo.transform.localPosition.y,

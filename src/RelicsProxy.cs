@@ -303,23 +303,23 @@ public class RelicsProxy : NetProxy
                                     // Level changed: the gain is the rest of the old level plus
                                     // any whole levels skipped plus the new exp. For example,
                                     // level 2 with 30 exp going to level 4 with 10 exp, where the
-                                    // level-3 ExpNeed is 100 and the level-4 ExpNeed is 150: num
+                                    // level-3 ExpNeed is 100 and the level-4 ExpNeed is 150: gainedExp
                                     // starts at 100 - 30 + 10 = 80, and CalculateRelics adds 150
                                     // to give addNeed 230 with addLevel 2.
                                     RelicsStrength nextStrength = ((DBStore)DBStore.instance).getRelicsStrengthbyTypeAndLevel((int)sub[i].relicsSlotID,(int)strengthProList[j].level+1);
 
-                                    int num = nextStrength.ExpNeed - (int)(strengthProList[j].need);
-                                    num += (int)sub[i].curexp;
+                                    int gainedExp = nextStrength.ExpNeed - (int)(strengthProList[j].need);
+                                    gainedExp += (int)sub[i].curexp;
                                     // The long cast stops the unsigned subtraction from wrapping.
                                     // When the new level is below or equal to the old one, the
                                     // difference is at most 0 and the extra levels are not added.
                                     if ((int)(sub[i].level) - (long)strengthProList[j].level > 1)
                                     {
                                         
-                                       num = CalculateRelics((int)sub[i].relicsSlotID, (int)strengthProList[j].level + 2,
-                                                               (int)sub[i].level, num);
+                                       gainedExp = CalculateRelics((int)sub[i].relicsSlotID, (int)strengthProList[j].level + 2,
+                                                               (int)sub[i].level, gainedExp);
                                     }
-                                    strengthProList[j].addNeed = (uint)num;
+                                    strengthProList[j].addNeed = (uint)gainedExp;
                                     strengthProList[j].addLevel = sub[i].level - strengthProList[j].level;
                                 }
                                 strengthProList[j].level = sub[i].level;
@@ -334,7 +334,7 @@ public class RelicsProxy : NetProxy
                             pro.type = sub[i].relicsSlotID;
                             pro.level = sub[i].level;
                             pro.need = sub[i].curexp;
-                            pro.addNeed = (uint)sub[i].curexp;
+                            pro.addNeed = sub[i].curexp;
                             pro.addLevel = sub[i].level;
                             strengthProList.Add(pro);
                         }
@@ -345,7 +345,7 @@ public class RelicsProxy : NetProxy
                         pro.type = sub[i].relicsSlotID;
                         pro.level = sub[i].level;
                         pro.need = sub[i].curexp;
-                        pro.addNeed = (uint)sub[i].curexp;
+                        pro.addNeed = sub[i].curexp;
                         pro.addLevel = sub[i].level;
                         strengthProList.Add(pro);
                     }
@@ -679,10 +679,10 @@ public class RelicsProxy : NetProxy
         }
         /// <summary>
         /// Counts heroes whose star is at least star and, if job is not 0, whose job equals job;
-        /// job 0 accepts any job. For example, num 3, star 5, job 0 needs three heroes of five
+        /// job 0 accepts any job. For example, needCount 3, star 5, job 0 needs three heroes of five
         /// stars or more.
         /// </summary>
-        private bool TaskHeroNumAndStarAndJob(int num, int star, int job)
+        private bool TaskHeroNumAndStarAndJob(int needCount, int star, int job)
         {
             HeroProxy pro = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
             List<HeroBaseInfo> heroList = new List<HeroBaseInfo>(pro.heroBaseInfo.Values);
@@ -695,7 +695,7 @@ public class RelicsProxy : NetProxy
                     {
                         if (job != 0)
                         {
-                            if ((int)heroList[i].heroData.Job == job)
+                            if (heroList[i].heroData.Job == job)
                             {
                                 heroNum++;
                             }
@@ -708,17 +708,17 @@ public class RelicsProxy : NetProxy
                     }
                 }
             }
-            if (heroNum >= num)
+            if (heroNum >= needCount)
             {
                 return true;
             }
             return false;
         }
         /// <summary>
-        /// Uses the same count as TaskHeroNumAndStarAndJob but returns [count, num] for display
+        /// Uses the same count as TaskHeroNumAndStarAndJob but returns [count, needCount] for display
         /// rather than a yes or no.
         /// </summary>
-        private List<int> TaskHeroNumAndStarAndJobNum(int num, int star, int job)
+        private List<int> TaskHeroNumAndStarAndJobNum(int needCount, int star, int job)
         {
             HeroProxy pro = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
             List<HeroBaseInfo> heroList = new List<HeroBaseInfo>(pro.heroBaseInfo.Values);
@@ -731,7 +731,7 @@ public class RelicsProxy : NetProxy
                     {
                         if (job != 0)
                         {
-                            if ((int)heroList[i].heroData.Job == job)
+                            if (heroList[i].heroData.Job == job)
                             {
                                 heroNum++;
                             }
@@ -746,7 +746,7 @@ public class RelicsProxy : NetProxy
 
             List<int> task = new List<int>();
             task.Add(heroNum);
-            task.Add(num);
+            task.Add(needCount);
             return task;
         }
         /// <summary>
@@ -769,8 +769,8 @@ public class RelicsProxy : NetProxy
 
     private List<int> mListMSGInitersts = new List<int>()
     {
-        62978, 62980, 62982,
-        62984
+        (int)NET_ID_DEFINE.ID.AckRelicsInfo, (int)NET_ID_DEFINE.ID.AckRelicsStrong, (int)NET_ID_DEFINE.ID.AckRelicsGrade,
+        (int)NET_ID_DEFINE.ID.AckRelicsUnlock
     };
     public override IList<int> ListMSGInterests()
     {
@@ -904,31 +904,31 @@ public class RelicsProxy : NetProxy
         NetEventData data = notification.Body as NetEventData;
         switch (notification.ID)
         {
-            case 62978:
+            case (int)NET_ID_DEFINE.ID.AckRelicsInfo:
                 ServerRelicsInfo(data);
                 break;
-            case 62980:
+            case (int)NET_ID_DEFINE.ID.AckRelicsStrong:
                 if (data.head.uMsgErrno == 0)
                 {
                     ServerRelicsStrong(data);
                     SetHeroPromot();
-                    SendNotification(62980);
+                    SendNotification((int)NET_ID_DEFINE.ID.AckRelicsStrong);
                 }
                 break;
-            case 62982:
+            case (int)NET_ID_DEFINE.ID.AckRelicsGrade:
                 if (data.head.uMsgErrno == 0)
                 {
                     ServerRelicsGrade(data);
                     SetHeroPromot();
-                    SendNotification(62982);
+                    SendNotification((int)NET_ID_DEFINE.ID.AckRelicsGrade);
                 }
                 break;
-            case 62984:
+            case (int)NET_ID_DEFINE.ID.AckRelicsUnlock:
                 if (data.head.uMsgErrno == 0)
                 {
                     ServerRelicsUnLock(data);
                     SetHeroPromot();
-                    SendNotification(62984);
+                    SendNotification((int)NET_ID_DEFINE.ID.AckRelicsUnlock);
                 }
                 break;
         }
@@ -995,7 +995,7 @@ public class RelicsProxy : NetProxy
         }
         CalculateHeroProperty();
         SetHeroPromot();
-        SendNotification(62978);
+        SendNotification((int)NET_ID_DEFINE.ID.AckRelicsInfo);
     }
     /// <summary>
     /// On an error reply the module is still marked as received, but the relic state is left
@@ -1107,7 +1107,7 @@ public class RelicsProxy : NetProxy
     /// </summary>
     public static void SendReqRelicsInfo()
     {
-        Game.GetNetManager().SendProtocolToGS(null, 62977, 4);
+        Game.GetNetManager().SendProtocolToGS(null, (ushort)NET_ID_DEFINE.ID.ReqRelicsInfo, 4);
     }
 
     /// <summary>
@@ -1121,7 +1121,7 @@ public class RelicsProxy : NetProxy
         msg.relicsid = relicsID;
         msg.count = count; 
         MemoryStream ms = CommonFunc.GetMSGStream<NGReqRelicsStrond>(msg);
-        Game.GetNetManager().SendProtocolToGS(ms, 62979, 4);
+        Game.GetNetManager().SendProtocolToGS(ms, (ushort)NET_ID_DEFINE.ID.ReqRelicsStrong, 4);
         msg = null;
         ms = null;
     }
@@ -1132,7 +1132,7 @@ public class RelicsProxy : NetProxy
         NGReqRelicsGrade msg = new NGReqRelicsGrade();
         msg.relicsid = relicsID; 
         MemoryStream ms = CommonFunc.GetMSGStream<NGReqRelicsGrade>(msg);
-        Game.GetNetManager().SendProtocolToGS(ms, 62981, 4);
+        Game.GetNetManager().SendProtocolToGS(ms, (ushort)NET_ID_DEFINE.ID.ReqRelicsGrade, 4);
         msg = null;
         ms = null;
     }
@@ -1142,7 +1142,7 @@ public class RelicsProxy : NetProxy
         NGReqRelicsUnlock msg = new NGReqRelicsUnlock();
         msg.relicsid = relicsID; 
         MemoryStream ms = CommonFunc.GetMSGStream<NGReqRelicsUnlock>(msg);
-        Game.GetNetManager().SendProtocolToGS(ms, 62983, 4);
+        Game.GetNetManager().SendProtocolToGS(ms, (ushort)NET_ID_DEFINE.ID.ReqRelicsUnlock, 4);
 
         msg = null;
         ms = null;

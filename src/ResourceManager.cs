@@ -88,10 +88,10 @@ public class ResourceManager : MonoBehaviour
 	{
 		if (resInfoDic.ContainsKey (key))
 		{
-			Object obj = AtlasManager.GetInstance().GetAtlasByKey(resInfoDic[key].path);
-			if (obj != null)
+			Object atlasObject = AtlasManager.GetInstance().GetAtlasByKey(resInfoDic[key].path);
+			if (atlasObject != null)
 			{
-				return (obj as GameObject).GetComponent<UIAtlas>();
+				return (atlasObject as GameObject).GetComponent<UIAtlas>();
 			}
 			else
 			{
@@ -398,14 +398,14 @@ public class ResourceManager : MonoBehaviour
             {
                 if (avatar.Tag == "row")
                 {
-                    string key = (String)CommonFunc.XmlGetValue<string>(avatar, "Key", string.Empty);
+                    string key = CommonFunc.XmlGetValue<string>(avatar, "Key", string.Empty);
                     if (!key.Equals(string.Empty))
                     {
                         if (!packageResInfoDic.ContainsKey(key))
                         {
                             ResInfo info = new ResInfo();
                             info.key = key;
-                            info.path = (String)CommonFunc.XmlGetValue<string>(avatar, "Path", string.Empty);
+                            info.path = CommonFunc.XmlGetValue<string>(avatar, "Path", string.Empty);
                             if (string.Compare(info.path.ToLower(), "null") == 0)
                                 info.path = string.Empty;
                             info.strVersion = Game.Instance().appVersion;//资源版本号需要和客户端版本保持一致
@@ -434,14 +434,14 @@ public class ResourceManager : MonoBehaviour
             {
                 if (avatar.Tag == "row")
                 {
-                    string key = (String)CommonFunc.XmlGetValue<string>(avatar, "Key", string.Empty);
+                    string key = CommonFunc.XmlGetValue<string>(avatar, "Key", string.Empty);
                     if (!key.Equals(string.Empty))
                     {
                         if (!dataResInfoDic.ContainsKey(key))
                         {
                             ResInfo info = new ResInfo();
                             info.key = key;
-                            info.path = (String)CommonFunc.XmlGetValue<string>(avatar, "Path", string.Empty);
+                            info.path = CommonFunc.XmlGetValue<string>(avatar, "Path", string.Empty);
                             if (string.Compare(info.path.ToLower(), "null") == 0)
                             {
                                 info.path = string.Empty;
@@ -457,7 +457,7 @@ public class ResourceManager : MonoBehaviour
                             }
                             else
                             {
-                                info.strVersion = (String)CommonFunc.XmlGetValue<string>(avatar, "Version", string.Empty);
+                                info.strVersion = CommonFunc.XmlGetValue<string>(avatar, "Version", string.Empty);
                                 info.client = false;
                                 dataResInfoDic.Add(key, info);    
                            }
@@ -518,16 +518,16 @@ public class ResourceManager : MonoBehaviour
                     {
                         if (avatar.Tag == "row")
                         {
-                            string key = (String)CommonFunc.XmlGetValue<string>(avatar, "Key", string.Empty);
+                            string key = CommonFunc.XmlGetValue<string>(avatar, "Key", string.Empty);
                             if (!string.IsNullOrEmpty(key))
                             {
                                 if (!updateDataInfoDic.ContainsKey(key))
                                 {
                                     ResInfo info = new ResInfo();
-                                    info.key = (String)CommonFunc.XmlGetValue<string>(avatar, "Key", string.Empty);
-                                    string strVersion = (String)CommonFunc.XmlGetValue<string>(avatar, "Version", string.Empty);
-                                    info.path = (String)CommonFunc.XmlGetValue<string>(avatar, "Path", string.Empty);
-                                    info.size = (int)CommonFunc.XmlGetValue<int>(avatar, "Size", 0);
+                                    info.key = CommonFunc.XmlGetValue<string>(avatar, "Key", string.Empty);
+                                    string strVersion = CommonFunc.XmlGetValue<string>(avatar, "Version", string.Empty);
+                                    info.path = CommonFunc.XmlGetValue<string>(avatar, "Path", string.Empty);
+                                    info.size = CommonFunc.XmlGetValue<int>(avatar, "Size", 0);
                                     info.strVersion = strVersion;
                                     info.client = false;
                                     if (string.IsNullOrEmpty(info.path) || info.path.ToLower() == "null")
@@ -536,7 +536,7 @@ public class ResourceManager : MonoBehaviour
                                         continue;
 
                                     //判断支持该资源的App版本
-                                    String supportVersion = (String)CommonFunc.XmlGetValue<string>(avatar, "SupportVersion", string.Empty);
+                                    String supportVersion = CommonFunc.XmlGetValue<string>(avatar, "SupportVersion", string.Empty);
                                     List<string> supportVersionList = new List<string>();
                                     if (!string.IsNullOrEmpty(supportVersion))
                                     {
@@ -885,7 +885,7 @@ public class ResourceManager : MonoBehaviour
                 NGAckHeroList _NGAckHeroList = new NGAckHeroList();
                 CommonFunc.ReadMSGByStream(_NGAckHeroList, _PlayerProxy.localCacheData.ReadModuleLocalData((uint)UI_MSG_TAG.NGAckHeroList).data);
                 heroProxy.DealAckHeroList(_NGAckHeroList);
-                _PlayerProxy.DealInitMSG((int)UI_MSG_TAG.NGAckHeroList);
+                _PlayerProxy.DealInitMSG(UI_MSG_TAG.NGAckHeroList);
                 yield return new WaitForEndOfFrame();
             }
             else
@@ -901,7 +901,7 @@ public class ResourceManager : MonoBehaviour
                 NGAckEquipList _NGAckEquipList = new NGAckEquipList();
                 CommonFunc.ReadMSGByStream(_NGAckEquipList, _PlayerProxy.localCacheData.ReadModuleLocalData((uint)UI_MSG_TAG.NGAckEquipList).data);
                 artifactProxy.DealAckEquipList(_NGAckEquipList);
-                _PlayerProxy.DealInitMSG((int)UI_MSG_TAG.NGAckEquipList);
+                _PlayerProxy.DealInitMSG(UI_MSG_TAG.NGAckEquipList);
                 yield return new WaitForEndOfFrame();
             }
             else
@@ -916,7 +916,7 @@ public class ResourceManager : MonoBehaviour
 			{ 
 				NGAckGetCimeliaList _NGAckGetCimeliaList = new NGAckGetCimeliaList();
 				CommonFunc.ReadMSGByStream(_NGAckGetCimeliaList, _PlayerProxy.localCacheData.ReadModuleLocalData((uint)UI_MSG_TAG.NGAckGetCimeliaList).data);
-				_PlayerProxy.DealInitMSG((int)UI_MSG_TAG.NGAckGetCimeliaList);
+				_PlayerProxy.DealInitMSG(UI_MSG_TAG.NGAckGetCimeliaList);
                 yield return new WaitForEndOfFrame();
 			}
 			else
@@ -935,7 +935,7 @@ public class ResourceManager : MonoBehaviour
 				NGAckOfficeInfo  _NGAckOfficeInfo = new NGAckOfficeInfo ();
 				CommonFunc.ReadMSGByStream(_NGAckOfficeInfo, _PlayerProxy.localCacheData.ReadModuleLocalData((uint)UI_MSG_TAG.NGAckOfficeInfo).data);
 				heroOfficeProxy.DealOfficeInfo(_NGAckOfficeInfo);
-				_PlayerProxy.DealInitMSG((int)UI_MSG_TAG.NGAckOfficeInfo);
+				_PlayerProxy.DealInitMSG(UI_MSG_TAG.NGAckOfficeInfo);
 				yield return new WaitForEndOfFrame();
 			}
 			else
@@ -953,7 +953,7 @@ public class ResourceManager : MonoBehaviour
                 NGAckRelicsBaseInfo _NGAckRelicsBaseInfo = new NGAckRelicsBaseInfo();
                 CommonFunc.ReadMSGByStream(_NGAckRelicsBaseInfo, _PlayerProxy.localCacheData.ReadModuleLocalData((uint)UI_MSG_TAG.NGAckRelicsBaseInfo).data);
                 relicsProxy.DealAckRelicsBaseInfo(_NGAckRelicsBaseInfo);
-                _PlayerProxy.DealInitMSG((int)UI_MSG_TAG.NGAckRelicsBaseInfo);
+                _PlayerProxy.DealInitMSG(UI_MSG_TAG.NGAckRelicsBaseInfo);
                 yield return new WaitForEndOfFrame();
             }
             else
@@ -1081,8 +1081,8 @@ public class ResourceManager : MonoBehaviour
                     DBStore.instance.dbBytes = texData.bytes;
                     ByteBuffer buffer = new ByteBuffer(texData.bytes);
                     DBStore.instance.xmlProtoInfos.Clear();
-                    int num = buffer.ReadInt();
-                    for (int index = 0; index < num; ++index)
+                    int tableCount = buffer.ReadInt();
+                    for (int index = 0; index < tableCount; ++index)
                     {
                         DBStore.XMLProtoInfo info = new DBStore.XMLProtoInfo();
                         info.xmlName = buffer.ReadString();
@@ -1126,7 +1126,7 @@ public class ResourceManager : MonoBehaviour
 
     private GameObject heroMountObj(Dictionary<string, Object> HeroMount, System.Object userObj)
     {
-        GameObject obj = new GameObject();
+        GameObject root = new GameObject();
         GameObject heroObj = null;
         GameObject mountObj = null;
         foreach (KeyValuePair<string, Object> tempRes in HeroMount)
@@ -1142,7 +1142,7 @@ public class ResourceManager : MonoBehaviour
             else
             {
                 mountObj = Instantiate(tempRes.Value) as GameObject;
-                mountObj.transform.parent = obj.transform;
+                mountObj.transform.parent = root.transform;
                 mountObj.transform.localScale = Vector3.one * 256;
                 mountObj.gameObject.layer = 9;
             }
@@ -1151,14 +1151,14 @@ public class ResourceManager : MonoBehaviour
 		if (M_MOunt==null)
 		{
 			Debug.LogError(">>>>>>>>>>>>>>>");
-			return obj;
+			return root;
 		}
         heroObj.transform.parent =mountObj.GetComponent<MountCfg>().actorMeshPosPoint ;
         heroObj.transform.localPosition = Util.zeroVec3;
         heroObj.transform.localRotation = Util.indentityQuaternion;
         mountObj.transform.localRotation = new Quaternion(0, 180, 0, 0);
         mountObj.transform.localPosition = Vector3.zero;
-        return obj;
+        return root;
     }
     #region 下载加载图片资源
     public void LoadTexture2D(string ID, ResLoadFinishDelegate callback, System.Object userData = null)
