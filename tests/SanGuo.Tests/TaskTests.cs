@@ -824,9 +824,8 @@ namespace SanGuo.Tests
                 Assert.True(second.Find("Add").gameObject.activeSelf);
                 City.Press(second.Find("Add/BtnAdd1").gameObject);
                 City.Confirm();
-                Assert.True(EngineLoop.RunUntil(() => second.Find("Idle").gameObject.activeSelf && wnd.Find("PanelBg/TopLeft/Ranks3/Add").gameObject.activeSelf, 10f));
+                Assert.True(EngineLoop.RunUntil(() => second.Find("Idle").gameObject.activeSelf && wnd.Find("PanelBg/TopLeft/Ranks3/Add").gameObject.activeSelf && Player().diamond == diamond - 60, 10f));
                 Assert.Equal(2u, role.HomeCdq);
-                Assert.Equal(diamond - 60, Player().diamond);
                 UICamera.Tap(wnd.Find("PanelBuild/ClosePanelBuild").gameObject);
                 UICamera.Tap(wnd.Find("CloseBtn").gameObject);
                 Assert.False(Game.GetUIManager().IsWndOpen(PlayerHomeWnd.NAME));
