@@ -1484,7 +1484,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
         UILabel mLabelGoldVip = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "VIP");
 
         bool bolCaiLiao = false;
-        GameObject go1 = null;
+        GameObject icon = null;
         Transform tran = mIcons.transform;
         // An existing BtnIcon child is handed to GetIconByKey; otherwise null is. The result is
         // reparented under Icon, renamed BtnIcon and scaled to 0.8, so the next fill of this slot
@@ -1494,24 +1494,24 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
             GameObject child = tran.GetChild(i).gameObject;
             if (child.name == "BtnIcon")
             {
-                go1 = Game.GetResourceManager().GetIconByKey(child, data.ShopItemID, IconType.GemIcon, 8, IconSize.Fine);
+                icon = Game.GetResourceManager().GetIconByKey(child, data.ShopItemID, IconType.GemIcon, 8, IconSize.Fine);
                 bolCaiLiao = true;
             }
         }
         if (!bolCaiLiao)
         {
-            go1 = Game.GetResourceManager().GetIconByKey(go1, data.ShopItemID, IconType.GemIcon, 8, IconSize.Fine);
+            icon = Game.GetResourceManager().GetIconByKey(icon, data.ShopItemID, IconType.GemIcon, 8, IconSize.Fine);
         }
-        go1.transform.parent = mIcons.transform;
-        go1.transform.localPosition = Vector3.zero;
-        go1.transform.localScale = Vector3.one;
-        go1.name = "BtnIcon";
-        go1.transform.localScale = new Vector3(0.8f, 0.8f, 1f);
+        icon.transform.parent = mIcons.transform;
+        icon.transform.localPosition = Vector3.zero;
+        icon.transform.localScale = Vector3.one;
+        icon.name = "BtnIcon";
+        icon.transform.localScale = new Vector3(0.8f, 0.8f, 1f);
         // The generated icon's collider is turned off, and the Icon base sprite is hidden behind
         // it.
-        go1.GetComponent<BoxCollider>().enabled = false;
+        icon.GetComponent<BoxCollider>().enabled = false;
         mIcons.enabled = false;
-        UIEventListener listener1 = UIEventListener.Get(go1);
+        UIEventListener listener1 = UIEventListener.Get(icon);
         listener1.onClick = DealClickUIButton;
         // The atlas is only switched when the item is in the table and the resource manager
         // returns an atlas for its icon name. Otherwise the slot keeps its current atlas.
@@ -1847,26 +1847,26 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
             // Same icon reuse as the slots: an existing BtnIcon child under mBuyPic1 is reused,
             // otherwise a new icon is made, with size argument 20.
             bool bolCaiLiao = false;
-            GameObject go1 = null;
+            GameObject icon = null;
             Transform tran = mBuyPic1.transform;
             for (int i = 0; i < tran.childCount; i++)
             {
                 GameObject child = tran.GetChild(i).gameObject;
                 if (child.name == "BtnIcon")
                 {
-                    go1 = Game.GetResourceManager().GetIconByKey(child, itd.ShopItemID, IconType.GemIcon, 20, IconSize.Fine);
+                    icon = Game.GetResourceManager().GetIconByKey(child, itd.ShopItemID, IconType.GemIcon, 20, IconSize.Fine);
                     bolCaiLiao = true;
                 }
             }
             if (!bolCaiLiao)
             {
-                go1 = Game.GetResourceManager().GetIconByKey(go1, itd.ShopItemID, IconType.GemIcon, 20, IconSize.Fine);
+                icon = Game.GetResourceManager().GetIconByKey(icon, itd.ShopItemID, IconType.GemIcon, 20, IconSize.Fine);
             }
-            go1.transform.parent = mBuyPic1.transform;
-            go1.transform.localPosition = new Vector3(0, 5, 0);
-            go1.transform.localScale = Vector3.one;
-            go1.name = "BtnIcon";
-            go1.transform.localScale = new Vector3(0.999f, 0.999f, 1f);
+            icon.transform.parent = mBuyPic1.transform;
+            icon.transform.localPosition = new Vector3(0, 5, 0);
+            icon.transform.localScale = Vector3.one;
+            icon.name = "BtnIcon";
+            icon.transform.localScale = new Vector3(0.999f, 0.999f, 1f);
             mBuyPic1.enabled = false;
             mBuyPic2.spriteName = DBStore.instance.getCoin(itd.CostValue[0]).CoinIcon;
             mBuyPic2.MakePixelPerfect();
@@ -1891,29 +1891,29 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
             // type 5 formats the gem description with its effects. Type 6 shows the mount
             // equipment's first property and bonus. Other types fill the description with
             // ItemEffectValue.
-            if (mShopXml[itd.ShopItemID].ItemType == 4)
+            if (mShopXml[itd.ShopItemID].ItemType == (int)PlayerBagProxy.BagItemType.HERO_FRAG)
             {
                 mBuyText3.text = string.Format("[b]" + Game.GetLanguageByKey("BagUIName00000018"), DBStore.instance.getItem(itd.ShopItemID).CombineCount, Game.GetLanguageByKey(DBStore.instance.getHero(DBStore.instance.getItem(itd.ShopItemID).CombineResult).NameID));
             }
-            else if (mShopXml[itd.ShopItemID].ItemType == 5)
+            else if (mShopXml[itd.ShopItemID].ItemType == (int)PlayerBagProxy.BagItemType.GEM)
             {
-                SanGuo.DB.Gem go = DBStore.instance.getGem(itd.ShopItemID);
-                if (go != null)
+                SanGuo.DB.Gem gem = DBStore.instance.getGem(itd.ShopItemID);
+                if (gem != null)
                 {
-                    string xis = CommonDefine.PropertyType(go.PropID).name;
-                    mBuyText3.text = string.Format(Game.GetLanguageByKey(mShopXml[itd.ShopItemID].ItemDes), Game.GetLanguageByKey(go.Des, go.Effect.ToArray()));
+                    string propertyName = CommonDefine.PropertyType(gem.PropID).name;
+                    mBuyText3.text = string.Format(Game.GetLanguageByKey(mShopXml[itd.ShopItemID].ItemDes), Game.GetLanguageByKey(gem.Des, gem.Effect.ToArray()));
                 }
             }
-            else if (mShopXml[itd.ShopItemID].ItemType == 6)
+            else if (mShopXml[itd.ShopItemID].ItemType == (int)PlayerBagProxy.BagItemType.HORSE_EQUIP)
             {
-                MountsEquip go = DBStore.instance.getMountsEquip(itd.ShopItemID);
-                if (go != null)
+                MountsEquip equip = DBStore.instance.getMountsEquip(itd.ShopItemID);
+                if (equip != null)
                 {
-                    MountsEquip go2 = DBStore.instance.getMountsEquip(itd.ShopItemID);
-                    if (go2 != null && go2.Prop.Count > 0)
+                    MountsEquip equipInfo = DBStore.instance.getMountsEquip(itd.ShopItemID);
+                    if (equipInfo != null && equipInfo.Prop.Count > 0)
                     {
-                        string xis = CommonDefine.PropertyType(go2.Prop[0].id).name;
-                        mBuyText3.text = string.Format(Game.GetLanguageByKey(mShopXml[itd.ShopItemID].ItemDes), Game.GetLanguageByKey(xis) + " +" + go2.Prop[0].count);
+                        string propertyName = CommonDefine.PropertyType(equipInfo.Prop[0].id).name;
+                        mBuyText3.text = string.Format(Game.GetLanguageByKey(mShopXml[itd.ShopItemID].ItemDes), Game.GetLanguageByKey(propertyName) + " +" + equipInfo.Prop[0].count);
                     }
                 }
             }

@@ -488,29 +488,29 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
         }
 
 
-        GameObject obj5 = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/PanelBuy/App5").gameObject;
-        GameObject obj1 = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/PanelBuy/App").gameObject;
-        GameObject obj6 = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/PanelBuy/Add5").gameObject;
-        GameObject obj2 = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/PanelBuy/Add").gameObject;
+        GameObject app5Btn = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/PanelBuy/App5").gameObject;
+        GameObject appBtn = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/PanelBuy/App").gameObject;
+        GameObject add5Btn = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/PanelBuy/Add5").gameObject;
+        GameObject addBtn = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/PanelBuy/Add").gameObject;
         if (indd <= 1)
         {
-            RecyclingProxy.SetAddAndAppBtn(obj5.gameObject, false);
-            RecyclingProxy.SetAddAndAppBtn(obj1.gameObject, false);
+            RecyclingProxy.SetAddAndAppBtn(app5Btn.gameObject, false);
+            RecyclingProxy.SetAddAndAppBtn(appBtn.gameObject, false);
         }
         else
         {
-            RecyclingProxy.SetAddAndAppBtn(obj5.gameObject, true);
-            RecyclingProxy.SetAddAndAppBtn(obj1.gameObject, true);
+            RecyclingProxy.SetAddAndAppBtn(app5Btn.gameObject, true);
+            RecyclingProxy.SetAddAndAppBtn(appBtn.gameObject, true);
         }
         if (indd >= lis.nBuyCount)
         {
-            RecyclingProxy.SetAddAndAppBtn(obj6.gameObject, false);
-            RecyclingProxy.SetAddAndAppBtn(obj2.gameObject, false);
+            RecyclingProxy.SetAddAndAppBtn(add5Btn.gameObject, false);
+            RecyclingProxy.SetAddAndAppBtn(addBtn.gameObject, false);
         }
         else
         {
-            RecyclingProxy.SetAddAndAppBtn(obj6.gameObject, true);
-            RecyclingProxy.SetAddAndAppBtn(obj2.gameObject, true);
+            RecyclingProxy.SetAddAndAppBtn(add5Btn.gameObject, true);
+            RecyclingProxy.SetAddAndAppBtn(addBtn.gameObject, true);
         }
     }
 
@@ -639,7 +639,7 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
                     SanGuo.DB.Gem gemItemInfo = DBStore.instance.getGem((int)itd.unItemID);
                     if (gemItemInfo != null)
                     {
-                        string str1 = CommonDefine.PropertyType(gemItemInfo.PropID).name;
+                        string propertyName = CommonDefine.PropertyType(gemItemInfo.PropID).name;
                         mBuyText3.text = string.Format(Game.GetLanguageByKey(mShopXml[(int)itd.unItemID].ItemDes), Game.GetLanguageByKey(gemItemInfo.Des, gemItemInfo.Effect.ToArray()));
                     }
                 }
@@ -648,11 +648,11 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
                     MountsEquip EquipItemInfo = DBStore.instance.getMountsEquip((int)itd.unItemID);
                     if (EquipItemInfo != null)
                     {
-                        MountsEquip re = DBStore.instance.getMountsEquip((int)itd.unItemID);
-                        if (re != null && re.Prop.Count > 0)
+                        MountsEquip equipInfo = DBStore.instance.getMountsEquip((int)itd.unItemID);
+                        if (equipInfo != null && equipInfo.Prop.Count > 0)
                         {
-                            string re1 = CommonDefine.PropertyType(re.Prop[0].id).name;
-                            mBuyText3.text = string.Format(Game.GetLanguageByKey(mShopXml[(int)itd.unItemID].ItemDes), Game.GetLanguageByKey(re1) + " +" + re.Prop[0].count);
+                            string propertyName = CommonDefine.PropertyType(equipInfo.Prop[0].id).name;
+                            mBuyText3.text = string.Format(Game.GetLanguageByKey(mShopXml[(int)itd.unItemID].ItemDes), Game.GetLanguageByKey(propertyName) + " +" + equipInfo.Prop[0].count);
                         }
                     }
                 }
@@ -685,16 +685,16 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
             Game.GetAudioManager().PlayUIAudio(1001);
 
             uint ir = itd.nBuyCount;
-            int num1 = ChooseUseNum;
+            int newCount = ChooseUseNum;
             if (ChooseUseNum + 1 >= ir)
             {
-                num1 = (int)ir;
+                newCount = (int)ir;
             }
             else
             {
-                num1 = ChooseUseNum + 1;
+                newCount = ChooseUseNum + 1;
             }
-            ChooseUseNum = num1;
+            ChooseUseNum = newCount;
             mBuyText99.text = string.Format("[b]{0}", ChooseUseNum.ToString());
             addvo(itd, ChooseUseNum);
         }
@@ -704,16 +704,16 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
             Game.GetAudioManager().PlayUIAudio(1001);
 
             uint ir = itd.nBuyCount;
-            int num1 = ChooseUseNum;
+            int newCount = ChooseUseNum;
             if (ChooseUseNum + 10 >= ir)
             {
-                num1 = (int)ir;
+                newCount = (int)ir;
             }
             else
             {
-                num1 = ChooseUseNum + 10;
+                newCount = ChooseUseNum + 10;
             }
-            ChooseUseNum = num1;
+            ChooseUseNum = newCount;
             mBuyText99.text = string.Format("[b]{0}", ChooseUseNum.ToString());
             addvo(itd, ChooseUseNum);
         }
@@ -721,16 +721,16 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
         else if (clickBtn.name.Equals("App"))
         {
             Game.GetAudioManager().PlayUIAudio(1001);
-            int num1 = ChooseUseNum;
+            int newCount = ChooseUseNum;
             if (ChooseUseNum - 1 <= 1)
             {
-                num1 = 1;
+                newCount = 1;
             }
             else
             {
-                num1 = ChooseUseNum - 1;
+                newCount = ChooseUseNum - 1;
             }
-            ChooseUseNum = num1;
+            ChooseUseNum = newCount;
             mBuyText99.text = string.Format("[b]{0}", ChooseUseNum.ToString());
             addvo(itd, ChooseUseNum);
         }
@@ -739,16 +739,16 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
         {
             Game.GetAudioManager().PlayUIAudio(1001);
 
-            int num1 = ChooseUseNum;
+            int newCount = ChooseUseNum;
             if (ChooseUseNum - 10 <= 1)
             {
-                num1 = 1;
+                newCount = 1;
             }
             else
             {
-                num1 = ChooseUseNum - 10;
+                newCount = ChooseUseNum - 10;
             }
-            ChooseUseNum = num1;
+            ChooseUseNum = newCount;
 
             mBuyText99.text = string.Format("[b]{0}", ChooseUseNum.ToString());
 
@@ -756,10 +756,10 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
         }
         else if (clickBtn.name.Equals("Refresh"))
         {
-            if (Mallproxys.mSpecialShopList[2015].unRemainRereshCount < (int)DBStore.instance.SpeRefCostDic().Count)
+            if (Mallproxys.mSpecialShopList[2015].unRemainRereshCount < DBStore.instance.SpeRefCostDic().Count)
             {
-                int num1 = DBStore.instance.getSpeRefCost((int)Mallproxys.mSpecialShopList[2015].unRemainRereshCount + 1).Cost;
-                if (!ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_DIAMOND, num1))
+                int refreshCost = DBStore.instance.getSpeRefCost((int)Mallproxys.mSpecialShopList[2015].unRemainRereshCount + 1).Cost;
+                if (!ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_DIAMOND, refreshCost))
                 {
                     Game.GetAudioManager().PlayUIAudio(1002);
                     return;
@@ -767,7 +767,7 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
                 else
                 {
                     ErrorCodeWnd.OpenSecondaryConfirmation(string.Format(Game.GetLanguageByKey("LingKai1015061"),
-                        num1, (DBStore.instance.SpeRefCostDic().Count - Mallproxys.mSpecialShopList[2015].unRemainRereshCount), (int)DBStore.instance.SpeRefCostDic().Count), OpenSendResetShopBuyCount);
+                        refreshCost, (DBStore.instance.SpeRefCostDic().Count - Mallproxys.mSpecialShopList[2015].unRemainRereshCount), DBStore.instance.SpeRefCostDic().Count), OpenSendResetShopBuyCount);
                 }
             }
             else

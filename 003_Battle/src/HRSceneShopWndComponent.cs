@@ -304,14 +304,14 @@ public class HRSceneShopWndComponent : MonoBehaviour
             {
                 //刷新消耗
                 int haveReftimeNum = 0;
-                int num = mp.mHaveReftimeNum;
-                if (num >= 14)
+                int refreshCount = mp.mHaveReftimeNum;
+                if (refreshCount >= 14)
                 {
-                    num = 14;
+                    refreshCount = 14;
                 }
-                if (DBStore.instance.MysticshopRefreshCostDic().ContainsKey(num + 1))
+                if (DBStore.instance.MysticshopRefreshCostDic().ContainsKey(refreshCount + 1))
                 {
-                    haveReftimeNum = DBStore.instance.MysticshopRefreshCostDic()[num + 1].Cost;
+                    haveReftimeNum = DBStore.instance.MysticshopRefreshCostDic()[refreshCount + 1].Cost;
                 }
                 if (haveReftimeNum > 0)
                 {
@@ -566,12 +566,12 @@ public class HRSceneShopWndComponent : MonoBehaviour
             
             int mValue = 40000011;
             int.TryParse(DBStore.instance.RoleBaseDic()[156].Value, out mValue);
-            uint num = HaveNumValue(mValue);
+            uint ownedCount = HaveNumValue(mValue);
             //刷新消耗
             int haveReftimeNum = CostValue();
             if (haveReftimeNum > 0)
             {
-                if (num <= 0)
+                if (ownedCount <= 0)
                 {
                     lab.text = string.Format(Game.GetLanguageByKey("ShopUI00000012"), haveReftimeNum);
                     sp.enabled = true;
@@ -580,7 +580,7 @@ public class HRSceneShopWndComponent : MonoBehaviour
                 {
                     lab.text = string.Format(Game.GetLanguageByKey("ShopUI00000012"), "    ");
                     ling.enabled = true;
-                    ling1.text = string.Format("[b]×{0}", num);
+                    ling1.text = string.Format("[b]×{0}", ownedCount);
                     sp.enabled = false;
                 }
             }
@@ -663,14 +663,14 @@ public class HRSceneShopWndComponent : MonoBehaviour
     {
         MallProxy mp = Facade.Instance.RetrieveProxy(MallProxy.NAME) as MallProxy;
         int haveReftimeNum = 0;
-        int num = mp.mHaveReftimeNum;
-        if (num >= 14)
+        int refreshCount = mp.mHaveReftimeNum;
+        if (refreshCount >= 14)
         {
-            num = 14;
+            refreshCount = 14;
         }
-        if (DBStore.instance.MysticshopRefreshCostDic().ContainsKey(num + 1))
+        if (DBStore.instance.MysticshopRefreshCostDic().ContainsKey(refreshCount + 1))
         {
-            haveReftimeNum = DBStore.instance.MysticshopRefreshCostDic()[num + 1].Cost;
+            haveReftimeNum = DBStore.instance.MysticshopRefreshCostDic()[refreshCount + 1].Cost;
         }
         return haveReftimeNum;
     }
@@ -1184,27 +1184,27 @@ public class HRSceneShopWndComponent : MonoBehaviour
 
                     int mValue = 40000011;
                     int.TryParse(DBStore.instance.RoleBaseDic()[156].Value, out mValue);
-                    uint num = HaveNumValue(mValue);
-                    MallProxy.isUseLing = num != 0;
+                    uint ownedCount = HaveNumValue(mValue);
+                    MallProxy.isUseLing = ownedCount != 0;
                     PlayerProxy proxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
                     if (MallProxy.isUseLing==false)
                     {
                         //刷新消耗
                         int haveReftimeNum = 0;
-                        int num1 = mp.mHaveReftimeNum;
-                        if (num1 >= 14)
+                        int refreshCount = mp.mHaveReftimeNum;
+                        if (refreshCount >= 14)
                         {
-                            num1 = 14;
+                            refreshCount = 14;
                         }
-                        if (DBStore.instance.MysticshopRefreshCostDic().ContainsKey(num1 + 1))
+                        if (DBStore.instance.MysticshopRefreshCostDic().ContainsKey(refreshCount + 1))
                         {
-                            haveReftimeNum = DBStore.instance.MysticshopRefreshCostDic()[num1 + 1].Cost;
+                            haveReftimeNum = DBStore.instance.MysticshopRefreshCostDic()[refreshCount + 1].Cost;
                         }
                         if (ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_DIAMOND, haveReftimeNum) == false)
                         {
                             return;
                         }
-                        proxy.SetDiamondUse(PlayerProxy.DiamondUse.JADE_SHOP_REFRSH, 1, haveReftimeNum, num1);
+                        proxy.SetDiamondUse(PlayerProxy.DiamondUse.JADE_SHOP_REFRSH, 1, haveReftimeNum, refreshCount);
                     }
 
                     MallProxy.SendShopRefreshFrag(2);
@@ -1287,12 +1287,12 @@ public class HRSceneShopWndComponent : MonoBehaviour
             mMainBuyId = itd.ID;
 
             #region offical
-            int num1 = itd.ShopItemID;
-            if (num1 == 40000330)
+            int iconItemId = itd.ShopItemID;
+            if (iconItemId == 40000330)
             {
-                num1 = 40000033;
+                iconItemId = 40000033;
             }
-            uint num = HaveNumValue(num1);
+            uint ownedCount = HaveNumValue(iconItemId);
             bool ddd = false;
             GameObject newItem = null;
             Transform mbuypictrans = mBuyPic1.transform;
@@ -1332,8 +1332,8 @@ public class HRSceneShopWndComponent : MonoBehaviour
             PlayerShopWnd.AddColourWithLabel(mBuyText1, itd.ShopItemID);
 
             mBuyText2.gameObject.SetActive(true);
-            mBuyText2.text = string.Format(Game.GetLanguageByKey("ShopUI00000009"), num);
-            if (num <= 0)
+            mBuyText2.text = string.Format(Game.GetLanguageByKey("ShopUI00000009"), ownedCount);
+            if (ownedCount <= 0)
             {
                 mBuyText2.gameObject.SetActive(false);
             }
@@ -1353,34 +1353,34 @@ public class HRSceneShopWndComponent : MonoBehaviour
 
     void RefreshBuyText3()
     {
-        if (mShopXml[itd.ShopItemID].ItemType == 4)
+        if (mShopXml[itd.ShopItemID].ItemType == (int)PlayerBagProxy.BagItemType.HERO_FRAG)
         {
             mBuyText3.text = string.Format("[b]" + Game.GetLanguageByKey("BagUIName00000018"),
                 DBStore.instance.getItem(itd.ShopItemID).CombineCount,
                 Game.GetLanguageByKey(DBStore.instance.getHero(DBStore.instance.getItem(itd.ShopItemID).CombineResult).NameID));
         }
-        else if(mShopXml[itd.ShopItemID].ItemType==5)
+        else if(mShopXml[itd.ShopItemID].ItemType==(int)PlayerBagProxy.BagItemType.GEM)
         {
-            SanGuo.DB.Gem kiang=  DBStore.instance.getGem(itd.ShopItemID);
-            if (kiang != null)
+            SanGuo.DB.Gem gem=  DBStore.instance.getGem(itd.ShopItemID);
+            if (gem != null)
             {
-                string kiang1 = CommonDefine.PropertyType(kiang.PropID).name;
-                object[] mia = kiang.Effect.ToArray();
+                string propertyName = CommonDefine.PropertyType(gem.PropID).name;
+                object[] effects = gem.Effect.ToArray();
                 mBuyText3.text =  string.Format( Game.GetLanguageByKey(mShopXml[itd.ShopItemID].ItemDes),
-                Game.GetLanguageByKey(kiang.Des, mia));
+                Game.GetLanguageByKey(gem.Des, effects));
             }
         }
-        else if (mShopXml[itd.ShopItemID].ItemType == 6)
+        else if (mShopXml[itd.ShopItemID].ItemType == (int)PlayerBagProxy.BagItemType.HORSE_EQUIP)
         {
-            MountsEquip bb = DBStore.instance.getMountsEquip(itd.ShopItemID);
-            if (bb != null)
+            MountsEquip equip = DBStore.instance.getMountsEquip(itd.ShopItemID);
+            if (equip != null)
             {
-                MountsEquip bb1 = DBStore.instance.getMountsEquip(itd.ShopItemID);
-                if (bb1 != null && bb1.Prop.Count>0)
+                MountsEquip equipInfo = DBStore.instance.getMountsEquip(itd.ShopItemID);
+                if (equipInfo != null && equipInfo.Prop.Count>0)
                 {
-                    string bbb = CommonDefine.PropertyType(bb1.Prop[0].id).name;
+                    string propertyName = CommonDefine.PropertyType(equipInfo.Prop[0].id).name;
                     mBuyText3.text = string.Format(Game.GetLanguageByKey(mShopXml[itd.ShopItemID].ItemDes),
-                    Game.GetLanguageByKey(bbb) + " +" + bb1.Prop[0].count.ToString());
+                    Game.GetLanguageByKey(propertyName) + " +" + equipInfo.Prop[0].count.ToString());
                 }
             }
         }
@@ -1435,36 +1435,36 @@ public class HRSceneShopWndComponent : MonoBehaviour
     {
         EachTypeNumT = TestsWrap.EachPageNum;
         EachTypeSpacingT = TestsWrap.EachPageSpacing;
-        int num = 0;
+        int pageCount = 0;
         if (Long1 <= EachTypeNumT && Long1>0)
         {
-            num++;
+            pageCount++;
         }
         else if (Long1 % EachTypeNumT == 0)
         {
-            num += Long1 / EachTypeNumT;
+            pageCount += Long1 / EachTypeNumT;
         }
         else
         {
-            num += (Long1 + (EachTypeNumT - Long1 % EachTypeNumT)) / EachTypeNumT;
+            pageCount += (Long1 + (EachTypeNumT - Long1 % EachTypeNumT)) / EachTypeNumT;
         }
-        if (num == 0)
+        if (pageCount == 0)
         {
-            num++;
+            pageCount++;
         }       
         if (Long2 <= EachTypeNumT && Long2 > 0)
         {
-            num++;
+            pageCount++;
         }
         else if (Long2 % EachTypeNumT == 0)
         {
-            num += Long2 / EachTypeNumT;
+            pageCount += Long2 / EachTypeNumT;
         }
         else
         {
-            num += (Long2 + (EachTypeNumT - Long2 % EachTypeNumT)) / EachTypeNumT;
+            pageCount += (Long2 + (EachTypeNumT - Long2 % EachTypeNumT)) / EachTypeNumT;
         }
-        TestsWrap.maxNum = num;
+        TestsWrap.maxNum = pageCount;
         TestsWrap.first = 0;
         TestsWrap.updateItemCallback = InitItemDataMainTest;
         TestsWrap.clickCallback = DealClickUIButton;
@@ -1623,25 +1623,25 @@ public class HRSceneShopWndComponent : MonoBehaviour
             index -= Long1;
             if (index % EachTypeNumT == 0)
             {
-                int num11 = 0;
-                int.TryParse(item.transform.parent.GetComponent<UILabel>().text, out num11);
-                item.transform.parent.localPosition += new Vector3(0, num11, 0);
-                itemssb.transform.localPosition += new Vector3(0, num11, 0);
+                int scrollOffset = 0;
+                int.TryParse(item.transform.parent.GetComponent<UILabel>().text, out scrollOffset);
+                item.transform.parent.localPosition += new Vector3(0, scrollOffset, 0);
+                itemssb.transform.localPosition += new Vector3(0, scrollOffset, 0);
                 item.transform.parent.GetComponent<UILabel>().text = "0";
-                int numaa = 0;
+                int newOffset = 0;
                 if (Long1 == 0)
                 {
                     item.transform.parent.localPosition += new Vector3(0, TestsWrap.itemSize.y, 0);
                     itemssb.transform.localPosition += new Vector3(0, TestsWrap.itemSize.y, 0);
-                    numaa -= (int)TestsWrap.itemSize.y;
+                    newOffset -= (int)TestsWrap.itemSize.y;
                 }
                 item.transform.parent.localPosition += new Vector3(0, -TipsT, 0);
                 itemssb.transform.localPosition += new Vector3(0, -TipsT, 0);
-                numaa += (int)TipsT;
+                newOffset += (int)TipsT;
                 item.transform.parent.localPosition += new Vector3(0, -(index * EachTipsT), 0);
                 itemssb.transform.localPosition += new Vector3(0, -(index * EachTipsT), 0);
-                numaa += (index * EachTipsT);
-                item.transform.parent.GetComponent<UILabel>().text = numaa.ToString();
+                newOffset += (index * EachTipsT);
+                item.transform.parent.GetComponent<UILabel>().text = newOffset.ToString();
             }
             InitListOnBranch1(item, index);
         }
@@ -1649,10 +1649,10 @@ public class HRSceneShopWndComponent : MonoBehaviour
         {
             if (index % EachTypeNumT == 0)
             {
-                int num12 = 0;
-                int.TryParse(item.transform.parent.GetComponent<UILabel>().text, out num12);
-                item.transform.parent.localPosition += new Vector3(0, num12, 0);
-                itemssb.transform.localPosition += new Vector3(0, num12, 0);
+                int scrollOffset = 0;
+                int.TryParse(item.transform.parent.GetComponent<UILabel>().text, out scrollOffset);
+                item.transform.parent.localPosition += new Vector3(0, scrollOffset, 0);
+                itemssb.transform.localPosition += new Vector3(0, scrollOffset, 0);
                 item.transform.parent.GetComponent<UILabel>().text = "0";
             }
             InitListOnBranch2(item, index);

@@ -122,7 +122,7 @@ public class HRSceneTipWndComponent:MonoBehaviour {
                         }
                     }
                 }
-                if (DBStore.instance.ItemDic().ContainsKey(vipProxy.mMainShowId) && DBStore.instance.ItemDic()[vipProxy.mMainShowId].ItemType == 11)
+                if (DBStore.instance.ItemDic().ContainsKey(vipProxy.mMainShowId) && DBStore.instance.ItemDic()[vipProxy.mMainShowId].ItemType == (int)PlayerBagProxy.BagItemType.ARTIFACT)
                 {
                     go.GetComponent<UILabel>().text = null;
                 }
@@ -131,7 +131,7 @@ public class HRSceneTipWndComponent:MonoBehaviour {
             {
                 if (itemlsit.ContainsKey(vipProxy.mMainShowId))
                 {
-                    if (itemlsit[vipProxy.mMainShowId].ItemType == 4)
+                    if (itemlsit[vipProxy.mMainShowId].ItemType == (int)PlayerBagProxy.BagItemType.HERO_FRAG)
                     {
                         int mNum = DBStore.instance.getItem(vipProxy.mMainShowId).CombineCount;
                         int mHeroId = DBStore.instance.getItem(vipProxy.mMainShowId).CombineResult;
@@ -142,19 +142,19 @@ public class HRSceneTipWndComponent:MonoBehaviour {
                             go.GetComponent<UILabel>().text = string.Format(Game.GetLanguageByKey("BagUIName00000018"), mNum, mNameWord);
                         }
                     }
-                    else if (itemlsit[vipProxy.mMainShowId].ItemType == 5)
+                    else if (itemlsit[vipProxy.mMainShowId].ItemType == (int)PlayerBagProxy.BagItemType.GEM)
                     {
                         SanGuo.DB.Gem meGem = DBStore.instance.getGem(itemlsit[vipProxy.mMainShowId].ItemID);
                         if (null != meGem)
                         {
-                            object[] go1 = meGem.Effect.ToArray();
-                            go.GetComponent<UILabel>().text = string.Format(Game.GetLanguageByKey(itemlsit[vipProxy.mMainShowId].ItemDes), Game.GetLanguageByKey(meGem.Des, go1));
+                            object[] effects = meGem.Effect.ToArray();
+                            go.GetComponent<UILabel>().text = string.Format(Game.GetLanguageByKey(itemlsit[vipProxy.mMainShowId].ItemDes), Game.GetLanguageByKey(meGem.Des, effects));
                         }
                         UILabel mDes = go.gameObject.GetComponentByLocalPath<UILabel>("Text");
                         mDes.transform.localPosition = new Vector3(0, -go.GetComponent<UILabel>().printedSize.y - 20f, 0);
                         mDes.text = Game.GetLanguageByKey(itemlsit[vipProxy.mMainShowId].ItemDes1);
                     }
-                    else if (itemlsit[vipProxy.mMainShowId].ItemType == 6)
+                    else if (itemlsit[vipProxy.mMainShowId].ItemType == (int)PlayerBagProxy.BagItemType.HORSE_EQUIP)
                     {
                         MountsEquip mountsEquip = DBStore.instance.getMountsEquip(itemlsit[vipProxy.mMainShowId].ItemID);
                         if (mountsEquip != null)
@@ -191,16 +191,16 @@ public class HRSceneTipWndComponent:MonoBehaviour {
                 int mID = vipProxy.mMainShowId;
                 for (int j = 0; j < t2.childCount; j++)
                 {
-                    GameObject go1 = t2.GetChild(j).gameObject;
-                    if (go1.name == "BtnIcon")
+                    GameObject child = t2.GetChild(j).gameObject;
+                    if (child.name == "BtnIcon")
                     {
                         if (itemlsit.ContainsKey(vipProxy.mMainShowId))
                         {
-                            mBtnGo = Game.GetResourceManager().GetIconByKey(go1, mID, IconType.ItemIcon, 10, IconSize.Thick);
+                            mBtnGo = Game.GetResourceManager().GetIconByKey(child, mID, IconType.ItemIcon, 10, IconSize.Thick);
                         }
                         else if (DBStore.instance.CoinDic().ContainsKey(vipProxy.mMainShowId))
                         {
-                            mBtnGo = Game.GetResourceManager().GetIconByKey(go1, mID, IconType.CoinIcon, 10, IconSize.Thick);
+                            mBtnGo = Game.GetResourceManager().GetIconByKey(child, mID, IconType.CoinIcon, 10, IconSize.Thick);
                         }
                         mFound = true;
                     }

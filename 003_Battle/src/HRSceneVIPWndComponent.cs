@@ -1026,71 +1026,71 @@ public class HRSceneVIPWndComponent : MonoBehaviour {
 				break;
 			}
 			int id = DBStore.instance.DropboxDic()[mVIPGiftDic[mVIPXml.Level].DailyGiftID].Items[i].id;
-			int id1 = DBStore.instance.DropboxDic()[mVIPGiftDic[mVIPXml.Level].DailyGiftID].Items[i].count;
+			int itemCount = DBStore.instance.DropboxDic()[mVIPGiftDic[mVIPXml.Level].DailyGiftID].Items[i].count;
 			
-			Transform a = dayIconList0[i].transform;
+			Transform slot = dayIconList0[i].transform;
 			
-			bool iss = false;
+			bool found = false;
 			
-			GameObject b = null;
+			GameObject icon = null;
 			
-			for(int j=0;j<a.childCount;j++)
+			for(int j=0;j<slot.childCount;j++)
 			{
-				GameObject c = a.GetChild(j).gameObject;
-				if(c.name == "BtnIcon")
+				GameObject child = slot.GetChild(j).gameObject;
+				if(child.name == "BtnIcon")
 				{			
-					if(DBStore.instance.ItemDic()[id].ItemType == 5)
+					if(DBStore.instance.ItemDic()[id].ItemType == (int)PlayerBagProxy.BagItemType.GEM)
 					{
-						b = Game.GetResourceManager().GetIconByKey(c,id,IconType.GemIcon,8,IconSize.Fine);	
+						icon = Game.GetResourceManager().GetIconByKey(child,id,IconType.GemIcon,8,IconSize.Fine);	
 					}
 					else
 					{
-						b = Game.GetResourceManager().GetIconByKey(c,id,IconType.ItemIcon,8,IconSize.Fine);
+						icon = Game.GetResourceManager().GetIconByKey(child,id,IconType.ItemIcon,8,IconSize.Fine);
 					}
-					iss = true;
+					found = true;
 				}
 			}
-			if(!iss)
+			if(!found)
 			{
-				if(DBStore.instance.ItemDic()[id].ItemType == 5)
+				if(DBStore.instance.ItemDic()[id].ItemType == (int)PlayerBagProxy.BagItemType.GEM)
 				{
-					b = Game.GetResourceManager().GetIconByKey(b,id,IconType.GemIcon,8,IconSize.Fine);
+					icon = Game.GetResourceManager().GetIconByKey(icon,id,IconType.GemIcon,8,IconSize.Fine);
 				}
 				else
 				{
-					b = Game.GetResourceManager().GetIconByKey(b,id,IconType.ItemIcon,8,IconSize.Fine);
+					icon = Game.GetResourceManager().GetIconByKey(icon,id,IconType.ItemIcon,8,IconSize.Fine);
 				}
 			}
-			b.transform.parent = dayIconList0[i].transform;
-			b.transform.localPosition = Vector3.zero;
-			b.transform.localScale = new Vector3(0.85f,0.85f,1);
-			b.name = "BtnIcon";
+			icon.transform.parent = dayIconList0[i].transform;
+			icon.transform.localPosition = Vector3.zero;
+			icon.transform.localScale = new Vector3(0.85f,0.85f,1);
+			icon.name = "BtnIcon";
 			dayIconList0[i].text = id.ToString();
 			dayIconList0[i].enabled = false;
 			
 			// The count badge is shown only for stacks larger than one.
-			if(id1>1)
+			if(itemCount>1)
 			{
-				b.GetComponent<UIIconManager>().quantity.text = "[b]"+id1.ToString();
-				b.GetComponent<UIIconManager>().quantity.gameObject.SetActive(true);
+				icon.GetComponent<UIIconManager>().quantity.text = "[b]"+itemCount.ToString();
+				icon.GetComponent<UIIconManager>().quantity.gameObject.SetActive(true);
 			}
 			else
 			{
-				b.GetComponent<UIIconManager>().quantity.gameObject.SetActive(false);
+				icon.GetComponent<UIIconManager>().quantity.gameObject.SetActive(false);
 			}
 			
 			// The drag forwarder makes a drag that starts on the icon scroll the level list
 			// instead of stopping at the icon's collider.
 			UIDragScrollView mUIDragScrollView = null;		//拖拽Icon
-			mUIDragScrollView = b.GetComponent<UIDragScrollView>();
+			mUIDragScrollView = icon.GetComponent<UIDragScrollView>();
 			if (mUIDragScrollView == null) {
-				mUIDragScrollView = b.AddComponent<UIDragScrollView>();
+				mUIDragScrollView = icon.AddComponent<UIDragScrollView>();
 			}
 			mUIDragScrollView.scrollView = VIPShow.transform.parent.GetComponent<UIScrollView>();
 			
 			// Icons may be newly created, so their colliders are wired to the shared handler on
 			// each fill.
-			BoxCollider[] mListBoxCollider = b.gameObject.GetComponentsInChildren<BoxCollider> (true);			
+			BoxCollider[] mListBoxCollider = icon.gameObject.GetComponentsInChildren<BoxCollider> (true);			
 			foreach (BoxCollider mBoxCollider in mListBoxCollider)
 			{
 				UIEventListener Listener = UIEventListener.Get(mBoxCollider.gameObject);
@@ -1142,52 +1142,52 @@ public class HRSceneVIPWndComponent : MonoBehaviour {
 				break;
 			}
 			int id = DBStore.instance.DropboxDic()[mVIPGiftDic[mVIPXml.Level].FreeGiftID].Items[i].id;
-			int id1 = DBStore.instance.DropboxDic()[mVIPGiftDic[mVIPXml.Level].FreeGiftID].Items[i].count;
+			int itemCount = DBStore.instance.DropboxDic()[mVIPGiftDic[mVIPXml.Level].FreeGiftID].Items[i].count;
 			
-			Transform a = dayIconList2[i].transform;
+			Transform slot = dayIconList2[i].transform;
 			
-			bool iss = false;
+			bool found = false;
 			
-			GameObject b = null;
+			GameObject icon = null;
 			
-			for(int j=0;j<a.childCount;j++)
+			for(int j=0;j<slot.childCount;j++)
 			{
-				GameObject c = a.GetChild(j).gameObject;
-				if(c.name == "BtnIcon")
+				GameObject child = slot.GetChild(j).gameObject;
+				if(child.name == "BtnIcon")
 				{
-					b = Game.GetResourceManager().GetIconByKey(c,id,IconType.ItemIcon,8,IconSize.Fine);
-					iss = true;
+					icon = Game.GetResourceManager().GetIconByKey(child,id,IconType.ItemIcon,8,IconSize.Fine);
+					found = true;
 				}
 			}
-			if(!iss)
+			if(!found)
 			{
-				b = Game.GetResourceManager().GetIconByKey(b,id,IconType.ItemIcon,8,IconSize.Fine);
+				icon = Game.GetResourceManager().GetIconByKey(icon,id,IconType.ItemIcon,8,IconSize.Fine);
 			}
-			b.transform.parent = dayIconList2[i].transform;
-			b.transform.localPosition = Vector3.zero;
-			b.transform.localScale = new Vector3(0.85f,0.85f,1);
-			b.name = "BtnIcon";
+			icon.transform.parent = dayIconList2[i].transform;
+			icon.transform.localPosition = Vector3.zero;
+			icon.transform.localScale = new Vector3(0.85f,0.85f,1);
+			icon.name = "BtnIcon";
 			dayIconList2[i].text = id.ToString();
 			dayIconList2[i].enabled = false;
 			
-			if(id1>1)
+			if(itemCount>1)
 			{
-				b.GetComponent<UIIconManager>().quantity.text = "[b]"+id1.ToString();
-				b.GetComponent<UIIconManager>().quantity.gameObject.SetActive(true);
+				icon.GetComponent<UIIconManager>().quantity.text = "[b]"+itemCount.ToString();
+				icon.GetComponent<UIIconManager>().quantity.gameObject.SetActive(true);
 			}
 			else
 			{
-				b.GetComponent<UIIconManager>().quantity.gameObject.SetActive(false);
+				icon.GetComponent<UIIconManager>().quantity.gameObject.SetActive(false);
 			}
 			
 			UIDragScrollView mUIDragScrollView = null;		//拖拽Icon
-			mUIDragScrollView = b.GetComponent<UIDragScrollView>();
+			mUIDragScrollView = icon.GetComponent<UIDragScrollView>();
 			if (mUIDragScrollView == null) {
-				mUIDragScrollView = b.AddComponent<UIDragScrollView>();
+				mUIDragScrollView = icon.AddComponent<UIDragScrollView>();
 			}
 			mUIDragScrollView.scrollView = VIPShow.transform.parent.GetComponent<UIScrollView>();
 			
-			BoxCollider[] mListBoxCollider = b.gameObject.GetComponentsInChildren<BoxCollider> (true);			
+			BoxCollider[] mListBoxCollider = icon.gameObject.GetComponentsInChildren<BoxCollider> (true);			
 			foreach (BoxCollider mBoxCollider in mListBoxCollider)
 			{
 				UIEventListener Listener = UIEventListener.Get(mBoxCollider.gameObject);
@@ -1259,56 +1259,56 @@ public class HRSceneVIPWndComponent : MonoBehaviour {
 				break;
 			}
 			int id = DBStore.instance.DropboxDic()[ids].Items[i].id;
-			int id1 = DBStore.instance.DropboxDic()[ids].Items[i].count;
+			int itemCount = DBStore.instance.DropboxDic()[ids].Items[i].count;
 			
 			lab5.text = string.Format("[b]{0}",Game.GetLanguageByKey( DBStore.instance.ItemDic()[id].ItemName));
 			
 			PlayerShopWnd.AddColourWithLabel(lab5,id);
 			
-			Transform a = dayIconList[i].transform;
+			Transform slot = dayIconList[i].transform;
 			
-			bool iss = false;
+			bool found = false;
 			
-			GameObject b = null;
+			GameObject icon = null;
 			
-			for(int j=0;j<a.childCount;j++)
+			for(int j=0;j<slot.childCount;j++)
 			{
-				GameObject c = a.GetChild(j).gameObject;
-				if(c.name == "BtnIcon")
+				GameObject child = slot.GetChild(j).gameObject;
+				if(child.name == "BtnIcon")
 				{
-					b = Game.GetResourceManager().GetIconByKey(c,id,IconType.ItemIcon,8,IconSize.Fine);
-					iss = true;
+					icon = Game.GetResourceManager().GetIconByKey(child,id,IconType.ItemIcon,8,IconSize.Fine);
+					found = true;
 				}
 			}
-			if(!iss)
+			if(!found)
 			{
-				b = Game.GetResourceManager().GetIconByKey(b,id,IconType.ItemIcon,8,IconSize.Fine);
+				icon = Game.GetResourceManager().GetIconByKey(icon,id,IconType.ItemIcon,8,IconSize.Fine);
 			}
-			b.transform.parent = dayIconList[i].transform;
-			b.transform.localPosition = Vector3.zero;
-			b.transform.localScale = new Vector3(0.85f,0.85f,1);
-			b.name = "BtnIcon";
+			icon.transform.parent = dayIconList[i].transform;
+			icon.transform.localPosition = Vector3.zero;
+			icon.transform.localScale = new Vector3(0.85f,0.85f,1);
+			icon.name = "BtnIcon";
 			dayIconList[i].text = id.ToString();
 			dayIconList[i].enabled = false;
 			
-			if(id1>1)
+			if(itemCount>1)
 			{
-				b.GetComponent<UIIconManager>().quantity.text = "[b]"+id1.ToString();
-				b.GetComponent<UIIconManager>().quantity.gameObject.SetActive(true);
+				icon.GetComponent<UIIconManager>().quantity.text = "[b]"+itemCount.ToString();
+				icon.GetComponent<UIIconManager>().quantity.gameObject.SetActive(true);
 			}
 			else
 			{
-				b.GetComponent<UIIconManager>().quantity.gameObject.SetActive(false);
+				icon.GetComponent<UIIconManager>().quantity.gameObject.SetActive(false);
 			}
 			
 			UIDragScrollView mUIDragScrollView = null;		//拖拽Icon
-			mUIDragScrollView = b.GetComponent<UIDragScrollView>();
+			mUIDragScrollView = icon.GetComponent<UIDragScrollView>();
 			if (mUIDragScrollView == null) {
-				mUIDragScrollView = b.AddComponent<UIDragScrollView>();
+				mUIDragScrollView = icon.AddComponent<UIDragScrollView>();
 			}
 			mUIDragScrollView.scrollView = VIPShow.transform.parent.GetComponent<UIScrollView>();
 			
-			BoxCollider[] mListBoxCollider = b.gameObject.GetComponentsInChildren<BoxCollider> (true);			
+			BoxCollider[] mListBoxCollider = icon.gameObject.GetComponentsInChildren<BoxCollider> (true);			
 			foreach (BoxCollider mBoxCollider in mListBoxCollider) {
 				UIEventListener Listener = UIEventListener.Get(mBoxCollider.gameObject);
 				Listener.onClick = DealClickUIButton;
@@ -1717,60 +1717,60 @@ public class HRSceneVIPWndComponent : MonoBehaviour {
 	/// used ones shown. Slot 0 is never toggled, and lists under 4 entries or counts outside 1 to 4
 	/// are left as they are.
 	/// </summary>
-	private void SetGiftObj(List<UILabel> list, int num){
-		if(list.Count >= 4) {
-			if(num == 1){
-				list[0].transform.localPosition = new Vector3(0, list[0].transform.localPosition.y,0);
-				if(list[1].gameObject.activeSelf){
-					list[1].gameObject.SetActive(false);
+	private void SetGiftObj(List<UILabel> giftLabels, int giftCount){
+		if(giftLabels.Count >= 4) {
+			if(giftCount == 1){
+				giftLabels[0].transform.localPosition = new Vector3(0, giftLabels[0].transform.localPosition.y,0);
+				if(giftLabels[1].gameObject.activeSelf){
+					giftLabels[1].gameObject.SetActive(false);
 				}
-				if(list[2].gameObject.activeSelf){
-					list[2].gameObject.SetActive(false);
+				if(giftLabels[2].gameObject.activeSelf){
+					giftLabels[2].gameObject.SetActive(false);
 				}
-				if(list[3].gameObject.activeSelf){
-					list[3].gameObject.SetActive(false);
-				}
-			}
-			else if(num == 2){
-				list[0].transform.localPosition = new Vector3(-42f, list[0].transform.localPosition.y, 0);
-				list[1].transform.localPosition = new Vector3(42f, list[1].transform.localPosition.y, 0);
-				if(!list[1].gameObject.activeSelf){
-					list[1].gameObject.SetActive(true);
-				}
-				if(list[2].gameObject.activeSelf){
-					list[2].gameObject.SetActive(false);
-				}
-				if(list[3].gameObject.activeSelf){
-					list[3].gameObject.SetActive(false);
+				if(giftLabels[3].gameObject.activeSelf){
+					giftLabels[3].gameObject.SetActive(false);
 				}
 			}
-			else if(num == 3){
-				list[0].transform.localPosition = new Vector3(-84f, list[0].transform.localPosition.y, 0);
-				list[1].transform.localPosition = new Vector3(0, list[1].transform.localPosition.y, 0);
-				list[2].transform.localPosition = new Vector3(84f, list[2].transform.localPosition.y, 0);
-				if(!list[1].gameObject.activeSelf){
-					list[1].gameObject.SetActive(true);
+			else if(giftCount == 2){
+				giftLabels[0].transform.localPosition = new Vector3(-42f, giftLabels[0].transform.localPosition.y, 0);
+				giftLabels[1].transform.localPosition = new Vector3(42f, giftLabels[1].transform.localPosition.y, 0);
+				if(!giftLabels[1].gameObject.activeSelf){
+					giftLabels[1].gameObject.SetActive(true);
 				}
-				if(!list[2].gameObject.activeSelf){
-					list[2].gameObject.SetActive(true);
+				if(giftLabels[2].gameObject.activeSelf){
+					giftLabels[2].gameObject.SetActive(false);
 				}
-				if(list[3].gameObject.activeSelf){
-					list[3].gameObject.SetActive(false);
+				if(giftLabels[3].gameObject.activeSelf){
+					giftLabels[3].gameObject.SetActive(false);
 				}
 			}
-			else if(num == 4){
-				list[0].transform.localPosition = new Vector3(-126f, list[0].transform.localPosition.y, 0);
-				list[1].transform.localPosition = new Vector3(-42, list[1].transform.localPosition.y, 0);
-				list[2].transform.localPosition = new Vector3(42f, list[2].transform.localPosition.y, 0);
-				list[3].transform.localPosition = new Vector3(126f, list[3].transform.localPosition.y, 0);
-				if(!list[1].gameObject.activeSelf){
-					list[1].gameObject.SetActive(true);
+			else if(giftCount == 3){
+				giftLabels[0].transform.localPosition = new Vector3(-84f, giftLabels[0].transform.localPosition.y, 0);
+				giftLabels[1].transform.localPosition = new Vector3(0, giftLabels[1].transform.localPosition.y, 0);
+				giftLabels[2].transform.localPosition = new Vector3(84f, giftLabels[2].transform.localPosition.y, 0);
+				if(!giftLabels[1].gameObject.activeSelf){
+					giftLabels[1].gameObject.SetActive(true);
 				}
-				if(!list[2].gameObject.activeSelf){
-					list[2].gameObject.SetActive(true);
+				if(!giftLabels[2].gameObject.activeSelf){
+					giftLabels[2].gameObject.SetActive(true);
 				}
-				if(!list[3].gameObject.activeSelf){
-					list[3].gameObject.SetActive(true);
+				if(giftLabels[3].gameObject.activeSelf){
+					giftLabels[3].gameObject.SetActive(false);
+				}
+			}
+			else if(giftCount == 4){
+				giftLabels[0].transform.localPosition = new Vector3(-126f, giftLabels[0].transform.localPosition.y, 0);
+				giftLabels[1].transform.localPosition = new Vector3(-42, giftLabels[1].transform.localPosition.y, 0);
+				giftLabels[2].transform.localPosition = new Vector3(42f, giftLabels[2].transform.localPosition.y, 0);
+				giftLabels[3].transform.localPosition = new Vector3(126f, giftLabels[3].transform.localPosition.y, 0);
+				if(!giftLabels[1].gameObject.activeSelf){
+					giftLabels[1].gameObject.SetActive(true);
+				}
+				if(!giftLabels[2].gameObject.activeSelf){
+					giftLabels[2].gameObject.SetActive(true);
+				}
+				if(!giftLabels[3].gameObject.activeSelf){
+					giftLabels[3].gameObject.SetActive(true);
 				}
 			}
 		}

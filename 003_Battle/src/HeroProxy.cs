@@ -1900,7 +1900,7 @@ public class HeroProxy : NetProxy
             // Known and new fragments take isRecruit from whether their tid is a key in
             // mHeroBaseInfo; known ones also get the new count, and new ones take clientInfo from
             // the hero the item combines into.
-            if (item != null && item.ItemType == 4)   // 碎片物品
+            if (item != null && item.ItemType == (int)PlayerBagProxy.BagItemType.HERO_FRAG)   // 碎片物品
             {
                 if (mHeroFragmentItem.ContainsKey(tPackItem.tid))
                 {

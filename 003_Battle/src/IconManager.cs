@@ -128,7 +128,7 @@ public class IconManager
                 if (item != null)
                 {
                     obj2 = this.SetitemIconObj(obj, item.ItemIcon, DBStore.instance.getItem(tid).ItemColor, depth, first, tid, Game.GetLanguageByKey(DBStore.instance.getItem(tid).ItemName));
-                    if (item.ItemType == 5)
+                    if (item.ItemType == (int)PlayerBagProxy.BagItemType.GEM)
                     {
                         SanGuo.DB.Gem gem = DBStore.instance.getGem(tid);
                         if (gem != null)
