@@ -274,12 +274,12 @@ public class HeroSceneWndComponent : MonoBehaviour {
             }
         }
         // Picks the first visible slot so the selected hero is in view. With 30 heroes and index
-        // 25, a = 34 > 30 gives first = 20. With index 12, a = 21 gives first = 12. Any index of 9
+        // 25, lastIndex = 34 > 30 gives first = 20. With index 12, lastIndex = 21 gives first = 12. Any index of 9
         // or less gives first = 0.
-        int a = currentIndex + 9;
+        int lastIndex = currentIndex + 9;
         wrapContent.maxNum = info.Count;
         if (currentIndex > 9) {
-            if (a > info.Count) {
+            if (lastIndex > info.Count) {
                 wrapContent.first = info.Count - 10;
             } else {
                 wrapContent.first = currentIndex;
@@ -316,10 +316,10 @@ public class HeroSceneWndComponent : MonoBehaviour {
             }
         }
 
-        int a = currentIndex + 9;
+        int lastIndex = currentIndex + 9;
         wrapContent.maxNum = info.Count;
         if (currentIndex > 9) {
-            if (a > info.Count) {
+            if (lastIndex > info.Count) {
                 wrapContent.first = info.Count - 10;
             } else {
                 wrapContent.first = currentIndex;
@@ -1197,15 +1197,15 @@ public class HeroSceneWndComponent : MonoBehaviour {
         } else {
             // The price is the count of the first cost entry of the matching fashion info, or 0
             // when the cost list is empty. With no matching info the label keeps its old text.
-            UILabel num = PublicFunction.GetComponentByLocalPath<UILabel> (btn, "Sum");
+            UILabel priceLabel = PublicFunction.GetComponentByLocalPath<UILabel> (btn, "Sum");
             sHeroFashionInfo fashionInfo = new sHeroFashionInfo ();
             for (int i = 0; i < info.vecHeroFashionInfo.Count; i++) {
                 if (info.vecHeroFashionInfo[i].dwFashionHeroId == skinID) {
                     fashionInfo = info.vecHeroFashionInfo[i];
                     if (info.vecHeroFashionInfo[i].vecCost.Count > 0) {
-                        num.text = string.Format ("[b]{0}", info.vecHeroFashionInfo[i].vecCost[0].count);
+                        priceLabel.text = string.Format ("[b]{0}", info.vecHeroFashionInfo[i].vecCost[0].count);
                     } else {
-                        num.text = string.Format ("[b]{0}", 0);
+                        priceLabel.text = string.Format ("[b]{0}", 0);
                     }
                 }
             }
@@ -1245,15 +1245,15 @@ public class HeroSceneWndComponent : MonoBehaviour {
         if (isSkin) {
             btn.SetActive (false);
         } else {
-            UILabel num = PublicFunction.GetComponentByLocalPath<UILabel> (btn, "Sum");
+            UILabel priceLabel = PublicFunction.GetComponentByLocalPath<UILabel> (btn, "Sum");
             sHeroFashionInfo fashionInfo = new sHeroFashionInfo ();
             for (int i = 0; i < info.vecHeroFashionInfo.Count; i++) {
                 if (info.vecHeroFashionInfo[i].dwFashionHeroId == skinID) {
                     fashionInfo = info.vecHeroFashionInfo[i];
                     if (info.vecHeroFashionInfo[i].vecCost.Count > 0) {
-                        num.text = string.Format ("[b]{0}", info.vecHeroFashionInfo[i].vecCost[0].count);
+                        priceLabel.text = string.Format ("[b]{0}", info.vecHeroFashionInfo[i].vecCost[0].count);
                     } else {
-                        num.text = string.Format ("[b]{0}", 0);
+                        priceLabel.text = string.Format ("[b]{0}", 0);
                     }
                 }
             }

@@ -108,16 +108,16 @@ public class HomeChallengeComp : MonoBehaviour
         if (sweepChallenge != null)
         {
             HomeProxy proxy = Facade.Instance.RetrieveProxy(HomeProxy.NAME) as HomeProxy;
-            int intervalTime = (int)((int)Game.GetTimeManager().serverTime - proxy.lastSweepGetTime);
-            int num = intervalTime / oneSweepTime;
-            if (lastSweepRefrshCount != num)
+            int intervalTime = (int)Game.GetTimeManager().serverTime - proxy.lastSweepGetTime;
+            int sweepCount = intervalTime / oneSweepTime;
+            if (lastSweepRefrshCount != sweepCount)
             {
                 RefrshSweepCoins();
-                if (num > 0)
+                if (sweepCount > 0)
                 {
                     getSweepRewardBtn.SetActive(true);
                 }
-                lastSweepRefrshCount = num;
+                lastSweepRefrshCount = sweepCount;
             }
         }
 	}
@@ -185,12 +185,12 @@ public class HomeChallengeComp : MonoBehaviour
         sweepCoinGrid.Reposition();
 
         HomeProxy homeProxy = Facade.Instance.RetrieveProxy(HomeProxy.NAME) as HomeProxy;
-        int intervalTime = (int)((int)Game.GetTimeManager().serverTime - homeProxy.lastSweepGetTime);
+        int intervalTime = (int)Game.GetTimeManager().serverTime - homeProxy.lastSweepGetTime;
 
         if (intervalTime > sweepMaxTime)
             intervalTime = sweepMaxTime;
-        int num = intervalTime / oneSweepTime;
-        xCount_sweep = num;
+        int sweepCount = intervalTime / oneSweepTime;
+        xCount_sweep = sweepCount;
         for (int i = 0; i < sweepChallenge.StandAward.Count; ++i)
         {
             GameObject go = GameObject.Instantiate(sweepItemsObj) as GameObject;
@@ -205,11 +205,11 @@ public class HomeChallengeComp : MonoBehaviour
             Item itemInfo = DBStore.instance.getItem(sweepChallenge.StandAward[i].id);
             sprite.atlas = Game.GetResourceManager().GetIconAtlasByKey(itemInfo.ItemIcon);
             sprite.spriteName = itemInfo.ItemIcon;
-            label.text = "[b]" + (sweepChallenge.StandAward[i].count * num).ToString();
+            label.text = "[b]" + (sweepChallenge.StandAward[i].count * sweepCount).ToString();
         }
 
         sweepCoinGrid.Reposition();
-        if (num > 0)
+        if (sweepCount > 0)
         {
             return true;
         }
@@ -465,8 +465,8 @@ public class HomeChallengeComp : MonoBehaviour
             rakedYBIcon.gameObject.SetActive(true);
             rakedDJIcon.gameObject.SetActive(false);
         }
-        int num = rakedSweepTime / oneSweepTime;
-        xCount_raked = num;
+        int sweepCount = rakedSweepTime / oneSweepTime;
+        xCount_raked = sweepCount;
 
         for (int i = 0; i < sweepChallenge.StandAward.Count; ++i)
         {
@@ -477,8 +477,8 @@ public class HomeChallengeComp : MonoBehaviour
             icon.transform.localScale = itemLocalScale;
             icon.SetActive(true);
 
-            icon.GetComponent<UIIconManager>().SetIconCount(sweepChallenge.StandAward[i].count * num);
-            icon.GetComponent<UIIconManager>().SetIconQuantity((sweepChallenge.StandAward[i].count * num).ToString());
+            icon.GetComponent<UIIconManager>().SetIconCount(sweepChallenge.StandAward[i].count * sweepCount);
+            icon.GetComponent<UIIconManager>().SetIconQuantity((sweepChallenge.StandAward[i].count * sweepCount).ToString());
             icon.GetComponent<UIIconManager>().ActiveIconName(false);
             icon.name = sweepChallenge.StandAward[i].id.ToString();
             UIEventListener.Get(icon).onClick = OnClickRewardIcon;

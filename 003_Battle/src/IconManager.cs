@@ -46,39 +46,39 @@ public class IconManager
 
     public GameObject GetIconByKey(GameObject go, int tid, IconType type, int depth, IconSize size = IconSize.Thick)
     {
-        GameObject obj2 = null;
+        GameObject newIcon = null;
         if (go == null)
         {
-            obj2 = UnityEngine.Object.Instantiate(this.icon as GameObject) as GameObject;
-            return this.JudgeIconType(obj2, type, tid, depth, true, size);
+            newIcon = UnityEngine.Object.Instantiate(this.icon as GameObject) as GameObject;
+            return this.JudgeIconType(newIcon, type, tid, depth, true, size);
         }
         return this.JudgeIconType(go, type, tid, depth, false, size);
     }
 
     public GameObject GetErrorCodeIconByKey(string key)
     {
-        GameObject obj2 = new GameObject();
-        UISprite sprite = obj2.AddComponent<UISprite>();
+        GameObject spriteObj = new GameObject();
+        UISprite sprite = spriteObj.AddComponent<UISprite>();
         UIAtlas iconAtlasByKey = Game.GetResourceManager().GetIconAtlasByKey(key);
         if (iconAtlasByKey != null)
         {
             sprite.atlas = iconAtlasByKey;
             sprite.spriteName = key;
         }
-        return obj2;
+        return spriteObj;
     }
 
     private GameObject JudgeIconType(GameObject obj, IconType type, int tid, int depth, bool first, IconSize size)
     {
-        GameObject obj2 = obj;
+        GameObject result = obj;
         UnityEngine.Color color = new UnityEngine.Color(1f, 1f, 1f);
-        this.ChangeIconColor(obj2, color);
+        this.ChangeIconColor(result, color);
         switch (type)
         {
             case IconType.EquipIcon:
                 if (DBStore.instance.getEquip(tid) != null)
                 {
-                    obj2 = this.SetitemIconObj(obj, DBStore.instance.getEquip(tid).Icon, DBStore.instance.getEquip(tid).Colour, depth, first, tid, Game.GetLanguageByKey(DBStore.instance.getEquip(tid).NameID));
+                    result = this.SetitemIconObj(obj, DBStore.instance.getEquip(tid).Icon, DBStore.instance.getEquip(tid).Colour, depth, first, tid, Game.GetLanguageByKey(DBStore.instance.getEquip(tid).NameID));
                 }
                 break;
 
@@ -91,7 +91,7 @@ public class IconManager
                         Debug.LogError(string.Empty + tid.ToString());
                         break;
                     }
-                    obj2 = this.SetPlayerIconObj(obj, avatar.Icon, 0, depth, first, tid, null);
+                    result = this.SetPlayerIconObj(obj, avatar.Icon, 0, depth, first, tid, null);
                     break;
                 }
                 else
@@ -99,8 +99,7 @@ public class IconManager
                     Hero hero = DBStore.instance.getHero(tid);
                     if (hero != null)
                     {
-                        string str = hero.Icon;
-                        obj2 = this.SetHeroIconObj(obj, str, DBStore.instance.getHero(tid).ItemColor, depth, first, tid, Game.GetLanguageByKey(DBStore.instance.getHero(tid).NameID));
+                        result = this.SetHeroIconObj(obj, hero.Icon, DBStore.instance.getHero(tid).ItemColor, depth, first, tid, Game.GetLanguageByKey(DBStore.instance.getHero(tid).NameID));
                         break;
                     }
                     break;
@@ -108,13 +107,13 @@ public class IconManager
 
             case IconType.MonsterIcon:
             {
-                MonsterBase base2 = DBStore.instance.getMonsterBase(tid);
-                if (base2 != null)
+                MonsterBase monsterBase = DBStore.instance.getMonsterBase(tid);
+                if (monsterBase != null)
                 {
-                    string heroIcon = base2.HeroIcon;
-                    if (base2 != null)
+                    string heroIcon = monsterBase.HeroIcon;
+                    if (monsterBase != null)
                     {
-                        obj2 = this.SetHeroIconObj(obj, heroIcon, base2.Star, depth, first, tid, Game.GetLanguageByKey(base2.Name));
+                        result = this.SetHeroIconObj(obj, heroIcon, monsterBase.Star, depth, first, tid, Game.GetLanguageByKey(monsterBase.Name));
                     }
                 }
                 break;
@@ -127,35 +126,35 @@ public class IconManager
                 Item item = DBStore.instance.getItem(tid);
                 if (item != null)
                 {
-                    obj2 = this.SetitemIconObj(obj, item.ItemIcon, DBStore.instance.getItem(tid).ItemColor, depth, first, tid, Game.GetLanguageByKey(DBStore.instance.getItem(tid).ItemName));
+                    result = this.SetitemIconObj(obj, item.ItemIcon, DBStore.instance.getItem(tid).ItemColor, depth, first, tid, Game.GetLanguageByKey(DBStore.instance.getItem(tid).ItemName));
                     if (item.ItemType == (int)PlayerBagProxy.BagItemType.GEM)
                     {
                         SanGuo.DB.Gem gem = DBStore.instance.getGem(tid);
                         if (gem != null)
                         {
                             color = new UnityEngine.Color(((float) gem.H) / 360f, ((float) gem.S) / 100f, 0f);
-                            this.ChangeIconColor(obj2, color);
+                            this.ChangeIconColor(result, color);
                         }
                     }
-                    if (obj2 != null)
+                    if (result != null)
                     {
-                        obj2.GetComponent<UIIconManager>().SetIconName(Game.GetLanguageByKey(item.ItemName));
+                        result.GetComponent<UIIconManager>().SetIconName(Game.GetLanguageByKey(item.ItemName));
                     }
                     if (item.Frame == 1)
                     {
-                        obj2.GetComponent<UIIconManager>().ShowItemDebris(true);
+                        result.GetComponent<UIIconManager>().ShowItemDebris(true);
                     }
                     else
                     {
-                        obj2.GetComponent<UIIconManager>().ShowItemDebris(false);
+                        result.GetComponent<UIIconManager>().ShowItemDebris(false);
                     }
                     if (item.Frame == 2)
                     {
-                        obj2.GetComponent<UIIconManager>().ShowHeroDebris(true);
+                        result.GetComponent<UIIconManager>().ShowHeroDebris(true);
                     }
                     else
                     {
-                        obj2.GetComponent<UIIconManager>().ShowHeroDebris(false);
+                        result.GetComponent<UIIconManager>().ShowHeroDebris(false);
                     }
                 }
                 break;
@@ -163,7 +162,7 @@ public class IconManager
             case IconType.HeroSkillIcon:
                 if (DBStore.instance.getSkill(tid) != null)
                 {
-                    obj2 = this.SetitemIconObj(obj, DBStore.instance.getSkill(tid).Icon, 0, depth, first, tid, Game.GetLanguageByKey(DBStore.instance.getSkill(tid).NameID));
+                    result = this.SetitemIconObj(obj, DBStore.instance.getSkill(tid).Icon, 0, depth, first, tid, Game.GetLanguageByKey(DBStore.instance.getSkill(tid).NameID));
                 }
                 break;
 
@@ -172,10 +171,10 @@ public class IconManager
                 Coin coin = DBStore.instance.getCoin(tid);
                 if (coin != null)
                 {
-                    obj2 = this.SetitemIconObj(obj, coin.ItemIcon, coin.ItemColor, depth, first, tid, Game.GetLanguageByKey(coin.CoinName));
-                    if (obj2 != null)
+                    result = this.SetitemIconObj(obj, coin.ItemIcon, coin.ItemColor, depth, first, tid, Game.GetLanguageByKey(coin.CoinName));
+                    if (result != null)
                     {
-                        obj2.GetComponent<UIIconManager>().SetIconName(Game.GetLanguageByKey(coin.CoinName));
+                        result.GetComponent<UIIconManager>().SetIconName(Game.GetLanguageByKey(coin.CoinName));
                     }
                     break;
                 }
@@ -191,7 +190,7 @@ public class IconManager
                         Debug.LogError(string.Empty + tid.ToString());
                         break;
                     }
-                    obj2 = this.SetPlayerIconObj(obj, avatar2.Icon, 0, depth, first, tid, null);
+                    result = this.SetPlayerIconObj(obj, avatar2.Icon, 0, depth, first, tid, null);
                     break;
                 }
                 else
@@ -199,14 +198,14 @@ public class IconManager
                     Hero hero2 = DBStore.instance.getHero(tid);
                     if (hero2 != null)
                     {
-                        obj2 = this.SetPlayerIconObj(obj, hero2.Icon, 0, depth, first, tid, Game.GetLanguageByKey(hero2.NameID));
+                        result = this.SetPlayerIconObj(obj, hero2.Icon, 0, depth, first, tid, Game.GetLanguageByKey(hero2.NameID));
                         break;
                     }
                     Debug.LogError(string.Empty + tid.ToString());
                     break;
                 }
         }
-        return obj2;
+        return result;
     }
 
     public void LoadIcon()
@@ -217,7 +216,7 @@ public class IconManager
     public void LoadIconBack(string key, UnityEngine.Object iconObj, object userData = null)
     {
         this.icon = iconObj;
-        CALNEREN.Patterns.Facade.Instance.SendNotification(0x100022, null, null);
+        CALNEREN.Patterns.Facade.Instance.SendNotification(MessageID.STARTGAME_LOAD_ALLATLAS, null, null);
     }
 
     private GameObject SetHeroIconObj(GameObject go, string icon, int star, int depth, bool first, int tid, string name)

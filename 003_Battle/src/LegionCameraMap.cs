@@ -61,15 +61,15 @@ public class LegionCameraMap : MonoBehaviour {
     /// </summary>
     public void ToLegionSceneFadeInSceneLoadingEnd()
     {
-        GameObject go = GameObject.Find("AllCamera");
-        if (go != null)
+        GameObject allCameras = GameObject.Find("AllCamera");
+        if (allCameras != null)
         {
             // Hands the view over from the fly-in camera to the other one: MajorMoveCamera2 is
             // turned off and MajorMoveCamera3 is turned on.
-            GameObject go2 = PublicFunction.GetComponentByLocalPath<Transform>(go.gameObject, "MajorMoveCamera2").gameObject;
-            go2.gameObject.SetActive(false);
-            GameObject go3 = PublicFunction.GetComponentByLocalPath<Transform>(go.gameObject, "MajorMoveCamera3").gameObject;
-            go3.gameObject.SetActive(true);
+            GameObject camera2 = PublicFunction.GetComponentByLocalPath<Transform>(allCameras.gameObject, "MajorMoveCamera2").gameObject;
+            camera2.gameObject.SetActive(false);
+            GameObject camera3 = PublicFunction.GetComponentByLocalPath<Transform>(allCameras.gameObject, "MajorMoveCamera3").gameObject;
+            camera3.gameObject.SetActive(true);
         }
         Facade.Instance.SendNotification((int)ModuleId.BUILDMODELCHAT);
         Game.GetUIManager().OpenWnd(GuildWarMainWnd.NAME, false, false, null, EUILayer.MaxLayer);

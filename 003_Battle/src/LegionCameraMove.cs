@@ -77,17 +77,17 @@ public class LegionCameraMove : MonoBehaviour {
     public void ToLegionSceneFadeInSceneLoadingEnd()
     {
         Facade.Instance.SendNotification((int)ModuleId.BUILDMODELCHAT);
-        GameObject go = GameObject.Find("AllCameras");
-        if (go != null)
+        GameObject allCameras = GameObject.Find("AllCameras");
+        if (allCameras != null)
         {
             // All three cameras sit under AllCameras; afterwards only MajorMoveCamera3 stays
             // active.
-            GameObject go1 = PublicFunction.GetComponentByLocalPath<Transform>(go.gameObject, "MajorMoveCamera1").gameObject;
-            go1.gameObject.SetActive(false);
-            GameObject go2 = PublicFunction.GetComponentByLocalPath<Transform>(go.gameObject, "MajorMoveCamera2").gameObject;
-            go2.gameObject.SetActive(false);
-            GameObject go3 = PublicFunction.GetComponentByLocalPath<Transform>(go.gameObject, "MajorMoveCamera3").gameObject;
-            go3.gameObject.SetActive(true);
+            GameObject camera1 = PublicFunction.GetComponentByLocalPath<Transform>(allCameras.gameObject, "MajorMoveCamera1").gameObject;
+            camera1.gameObject.SetActive(false);
+            GameObject camera2 = PublicFunction.GetComponentByLocalPath<Transform>(allCameras.gameObject, "MajorMoveCamera2").gameObject;
+            camera2.gameObject.SetActive(false);
+            GameObject camera3 = PublicFunction.GetComponentByLocalPath<Transform>(allCameras.gameObject, "MajorMoveCamera3").gameObject;
+            camera3.gameObject.SetActive(true);
             Game.GetUIManager().OpenWnd(PlayerLegionCityBattleWnd.NAME, false, false, null, EUILayer.MaxLayer);
 
         }
@@ -101,21 +101,21 @@ public class LegionCameraMove : MonoBehaviour {
     private void CloneModel1()
     {
         PlayerProxy proxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-        string str;
+        string modelKey;
 
         // The player's picture id is looked up first in the role avatar table and, if absent
         // there, in the hero table. The Model field found is the resource key to load.
         if (Game.GetDBDataLoader().RoleAvatarDic().ContainsKey((int)proxy.playerBaseInfo.playerPicID))
         {
-            str = Game.GetDBDataLoader().RoleAvatarDic()[(int)proxy.playerBaseInfo.playerPicID].Model;
+            modelKey = Game.GetDBDataLoader().RoleAvatarDic()[(int)proxy.playerBaseInfo.playerPicID].Model;
         }
         else
         {
-            str = Game.GetDBDataLoader().HeroDic()[(int)proxy.playerBaseInfo.playerPicID].Model;
+            modelKey = Game.GetDBDataLoader().HeroDic()[(int)proxy.playerBaseInfo.playerPicID].Model;
         }
 
         // SetHeroModel receives the resource loaded for this key.
-        Game.GetResourceManager().LoadResByKey(str, SetHeroModel);
+        Game.GetResourceManager().LoadResByKey(modelKey, SetHeroModel);
 
     }
 
@@ -195,18 +195,18 @@ public class LegionCameraMove : MonoBehaviour {
     /// <param name="userData"></param>
     private void CreateHeroModel1(string key, UnityEngine.Object obj, object userData = null)
     {
-        List<GameObject> list = new List<GameObject>();
+        List<GameObject> children = new List<GameObject>();
         // GetComponentsInChildren returns modelPar1's own transform first. Starting at index 1
         // therefore clears every earlier model under it while keeping the parent.
         foreach (Transform t in modelPar1.gameObject.GetComponentsInChildren<Transform>())
         {
-            list.Add(t.gameObject);
+            children.Add(t.gameObject);
         }
-        for (int i = 1; i < list.Count; i++)
+        for (int i = 1; i < children.Count; i++)
         {
-            if (list.Count > 1)
+            if (children.Count > 1)
             {
-                DestroyImmediate(list[i]);
+                DestroyImmediate(children[i]);
             }
         }
         var go = (GameObject)Instantiate(obj);

@@ -181,12 +181,12 @@ public class LegionMoveCamera3DMap : MonoBehaviour
     */
     private void setCamPos(bool isEnl)
     {
-        float flag = (isEnl) ? -1 : 1;
-        float temp = flag * 1;
-        float temp2 = Mathf.Clamp((m_currDist + temp), m_minDist, m_maxDist);
+        float direction = (isEnl) ? -1 : 1;
+        float step = direction * 1;
+        float newDist = Mathf.Clamp((m_currDist + step), m_minDist, m_maxDist);
         Camera MainCameraData = PublicFunction.GetComponentByLocalPath<Camera>(this.gameObject, "Main Camera");
-        MainCameraData.fieldOfView += temp;
-        m_currDist = temp2;
+        MainCameraData.fieldOfView += step;
+        m_currDist = newDist;
 		float uiSize = 0;
         uiSize = (MainfieldOfView + MainfieldOfViewLess) / (MainCameraData.fieldOfView + MainfieldOfViewLess);
         if (Game.GetUIManager().GetWnd(GuildWarMainWnd.NAME).WndRootGameobject != null)

@@ -71,11 +71,11 @@ public class MainSceneWnd : BaseWnd
         return mListNotification;
     }
 
-    public void SetAgentLocomotion(string str)
+    public void SetAgentLocomotion(string npcKey)
     {
         if (null != mMainSceneWndComp)
         {
-            mMainSceneWndComp.SetAgentLocomotion(str);
+            mMainSceneWndComp.SetAgentLocomotion(npcKey);
         }
     }
 
@@ -186,12 +186,12 @@ public class MainSceneWnd : BaseWnd
                     // 启服活动
                     if (type == UpdateSytemType.UI_ACTIVITY)
                     {
-                        int num5 = 0;
+                        int noticeCount = 0;
                         if (playProxy.GetServerSytemType(ServerSytemType.MODULE_TIPS_ACTIVITY))
                         {
-                            num5 = 1;
+                            noticeCount = 1;
                         }
-                        mMainSceneWndComp.NoticeSpriteUpdate(UpdateSytemType.UI_ACTIVITY, num5);
+                        mMainSceneWndComp.NoticeSpriteUpdate(UpdateSytemType.UI_ACTIVITY, noticeCount);
                     }
                     // 活动
                     if (type == UpdateSytemType.UP_PROMOTIONS)
@@ -477,12 +477,12 @@ public class MainSceneWnd : BaseWnd
         }
         else        //好礼红点
         {
-            int num = 0;
+            int claimableCount = 0;
             for (int i = 0; i < mVIPProxy.mlevelgift.Count; i++)
             {
                 if (mVIPProxy.mlevelgift[i].status == 1 && mVIPProxy.act2)
                 {
-                    num++;
+                    claimableCount++;
                 }
             }
 
@@ -490,18 +490,18 @@ public class MainSceneWnd : BaseWnd
             {
                 if (mVIPProxy.mlevelgift1[i].status == 1 && mVIPProxy.act3)
                 {
-                    num++;
+                    claimableCount++;
                 }
             }
             for (int i = 0; i < mVIPProxy.mListFundStatus.Count; i++)
             {
                 if (mVIPProxy.mListFundStatus[i].status == 1)
                 {
-                    num++;
+                    claimableCount++;
                 }
             }
 
-            if (num > 0)
+            if (claimableCount > 0)
             {
                 PublicFunction.GetComponentByLocalPath<UISprite>(mMainSceneWndComp.haoliBtn, "Sign").enabled = true;
             }
@@ -535,16 +535,16 @@ public class MainSceneWnd : BaseWnd
     private void GetNavSystemUpdate()
     {
         TaskProxy mTaskProxy = (TaskProxy)Facade.RetrieveProxy(TaskProxy.NAME);
-        int num1 = mTaskProxy.CheckTaskUpdata() + mTaskProxy.CheckDailyTaskUpdata();
-        if (num1 == 0)
+        int noticeCount = mTaskProxy.CheckTaskUpdata() + mTaskProxy.CheckDailyTaskUpdata();
+        if (noticeCount == 0)
         {
             PlayerProxy playProxy = (PlayerProxy)Facade.RetrieveProxy(PlayerProxy.NAME);
             if (playProxy.GetServerSytemType(ServerSytemType.MODULE_TIPS_TASK))
             {
-                num1 = 1;
+                noticeCount = 1;
             }
         }
-        mMainSceneWndComp.NoticeSpriteUpdate(UpdateSytemType.UP_TASK, num1);
+        mMainSceneWndComp.NoticeSpriteUpdate(UpdateSytemType.UP_TASK, noticeCount);
     }
 
     //非导航栏更新
@@ -631,25 +631,25 @@ public class MainSceneWnd : BaseWnd
                 mMainSceneWndComp.rightGrid.Reposition();
                 if (mVIPProxy.mIsFirst2 >= 0)
                 {
-                    int num3 = 0;
-                    num3 = mVIPProxy.mIsFirst2;
-                    if (num3 == 0 && playProxy.GetServerSytemType(ServerSytemType.MODULE_TIPS_DAYFIRSTCHARGE))
+                    int noticeCount = 0;
+                    noticeCount = mVIPProxy.mIsFirst2;
+                    if (noticeCount == 0 && playProxy.GetServerSytemType(ServerSytemType.MODULE_TIPS_DAYFIRSTCHARGE))
                     {
-                        num3 = 1;
+                        noticeCount = 1;
                     }
-                    mMainSceneWndComp.NoticeSpriteUpdate(UpdateSytemType.UI_FIRSTCHARGRDAY, num3);
+                    mMainSceneWndComp.NoticeSpriteUpdate(UpdateSytemType.UI_FIRSTCHARGRDAY, noticeCount);
                     PublicFunction.GetComponentByLocalPath<UILabel>(mMainSceneWndComp.firstChargeDayBtn, "Label").text = Game.GetLanguageByKey("AddTxt1000004");
                 }
                 else
                 {
-                    int num3 = 0;
-                    num3 = mVIPProxy.mIsFirst3;
-                    if (num3 == 0 && playProxy.GetServerSytemType(ServerSytemType.MODULE_TIPS_DAYSECONDCHARGE))
+                    int noticeCount = 0;
+                    noticeCount = mVIPProxy.mIsFirst3;
+                    if (noticeCount == 0 && playProxy.GetServerSytemType(ServerSytemType.MODULE_TIPS_DAYSECONDCHARGE))
                     {
-                        num3 = 1;
+                        noticeCount = 1;
                     }
                     PublicFunction.GetComponentByLocalPath<UILabel>(mMainSceneWndComp.firstChargeDayBtn, "Label").text = Game.GetLanguageByKey("MainUI00054");
-                    mMainSceneWndComp.NoticeSpriteUpdate(UpdateSytemType.UI_FIRSTCHARGRDAY, num3);
+                    mMainSceneWndComp.NoticeSpriteUpdate(UpdateSytemType.UI_FIRSTCHARGRDAY, noticeCount);
                 }
             }
         }
@@ -668,13 +668,13 @@ public class MainSceneWnd : BaseWnd
             {
                 mMainSceneWndComp.firstChargeBtn.SetActive(true);
                 mMainSceneWndComp.rightGrid.Reposition();
-                int num2 = 0;
-                num2 = mVIPProxy.mIsFirst1;
-                if (num2 == 0 && playProxy.GetServerSytemType(ServerSytemType.MODULE_TIPS_FIRSTCHARGE))
+                int noticeCount = 0;
+                noticeCount = mVIPProxy.mIsFirst1;
+                if (noticeCount == 0 && playProxy.GetServerSytemType(ServerSytemType.MODULE_TIPS_FIRSTCHARGE))
                 {
-                    num2 = 1;
+                    noticeCount = 1;
                 }
-                mMainSceneWndComp.NoticeSpriteUpdate(UpdateSytemType.UI_FIRSTCHARGR, num2);
+                mMainSceneWndComp.NoticeSpriteUpdate(UpdateSytemType.UI_FIRSTCHARGR, noticeCount);
             }
         }
 

@@ -1303,24 +1303,24 @@ public class MainSceneWndComponent : MonoBehaviour
     {
         string openWeekString = string.Empty;
         var barbarianweekBase = DBStore.instance.getBarbarianBase(21);
-        int num = 0;
+        int isOpenDay = 0;
         for (int i = 0; i < 7; i++)
         {
-            num = 0;
+            isOpenDay = 0;
             for (int j = 0; j < barbarianweekBase.Value.Count; j++)
             {
                 if (i == barbarianweekBase.Value[j])//判断是为星期几  0=》7
                 {
-                    num = 1;
+                    isOpenDay = 1;
                 }
             }
             if (i + 1 < 7)
             {
-                openWeekString += num + ",";
+                openWeekString += isOpenDay + ",";
             }
             else
             {
-                openWeekString += num;
+                openWeekString += isOpenDay;
             }
         }
         return openWeekString;
@@ -1344,13 +1344,13 @@ public class MainSceneWndComponent : MonoBehaviour
 
     private int GetVouchersIDFriendNum()
     {
-        int num = 0;
+        int hasEnough = 0;
         int count = bagProxy.GetItemCountByID(VochersID_Friend);
         if (count >= m_Friend)
         {
-            num = 1;
+            hasEnough = 1;
         }
-        return num;
+        return hasEnough;
     }
 
     private int GetVouchersIDRecruitTenNum()
@@ -1748,10 +1748,10 @@ public class MainSceneWndComponent : MonoBehaviour
         if (mGuildID != 0)
         {
             GuildBase callTime = DBStore.instance.getGuildBase(53);
-            string[] str = callTime.Value.Split(',');
+            string[] dayFlags = callTime.Value.Split(',');
             DateTime dt = Game.GetTimeManager().serverDataTime();
             int week = 0;
-            int.TryParse(str[(int)dt.DayOfWeek], out week);
+            int.TryParse(dayFlags[(int)dt.DayOfWeek], out week);
             if (week == 1)
             {
                 if (Game.GetTimeManager().serverRemainTime() < mEndTime)
@@ -2220,11 +2220,11 @@ public class MainSceneWndComponent : MonoBehaviour
         }
     }
 
-    private bool GetisInNPCDic(string str)
+    private bool GetisInNPCDic(string npcKey)
     {
         foreach (NPC mpc in ((DBStore)DBStore.instance).NPCDic().Values)
         {
-            if (mpc.NpcKey.Equals(str)) 
+            if (mpc.NpcKey.Equals(npcKey)) 
             {
                 return true;
             }
@@ -2504,7 +2504,7 @@ public class MainSceneWndComponent : MonoBehaviour
         }
     }
 
-    public bool SetAgentLocomotion(string str)
+    public bool SetAgentLocomotion(string npcKey)
     {
         CameraWay tCameraWay = CameraWay.pCameraWay;
         if (tCameraWay == null)
@@ -2513,16 +2513,16 @@ public class MainSceneWndComponent : MonoBehaviour
         }
         AgentLocomotion nal = tCameraWay.NPC.GetComponent<AgentLocomotion>();
         nal.transform.parent.gameObject.SetActive(true);
-        if (GetDistance(nal.transform.localPosition, CameraWay.MainSceneNPCWay[str]) <= 3)
+        if (GetDistance(nal.transform.localPosition, CameraWay.MainSceneNPCWay[npcKey]) <= 3)
         {
             nal.GetComponent<NavMeshAgent>().isStopped = true;
             if (PublicFunction.ShowLogSign)
             {
-                Debug.Log("点击" + str + ",开始寻路");
+                Debug.Log("点击" + npcKey + ",开始寻路");
             }
             foreach (AgentLocomotion.EnumNPCChoose eNC in Enum.GetValues(typeof(AgentLocomotion.EnumNPCChoose)))
             {
-                if (eNC.ToString() == str)
+                if (eNC.ToString() == npcKey)
                 {
                     if (PublicFunction.ShowLogSign)
                     {
@@ -2547,11 +2547,11 @@ public class MainSceneWndComponent : MonoBehaviour
 
         if (PublicFunction.ShowLogSign)
         {
-            Debug.Log("点击" + str + ",开始寻路");
+            Debug.Log("点击" + npcKey + ",开始寻路");
         }
         foreach (AgentLocomotion.EnumNPCChoose eNC in Enum.GetValues(typeof(AgentLocomotion.EnumNPCChoose)))
         {
-            if (eNC.ToString() == str)
+            if (eNC.ToString() == npcKey)
             {
                 if (PublicFunction.ShowLogSign)
                 {
@@ -2560,7 +2560,7 @@ public class MainSceneWndComponent : MonoBehaviour
                 nal.NowChooseNPC = eNC;
             }
         }
-        nal.Settarget(CameraWay.MainSceneNPCWay[str] + new Vector3(UnityEngine.Random.Range(-0.5f, 0.5f), UnityEngine.Random.Range(-0.5f, 0.5f), UnityEngine.Random.Range(-0.5f, 0.5f)));
+        nal.Settarget(CameraWay.MainSceneNPCWay[npcKey] + new Vector3(UnityEngine.Random.Range(-0.5f, 0.5f), UnityEngine.Random.Range(-0.5f, 0.5f), UnityEngine.Random.Range(-0.5f, 0.5f)));
         PublicFunction.GetComponentByLocalPath<UILabel>(gameObject, "LabelFindway").gameObject.SetActive(true);
         return false;
     }
