@@ -368,7 +368,7 @@ public class HeroProxy : NetProxy
     /// </summary>
     public int HeroOperation()
     {
-        int num = 0;
+        int combinableCount = 0;
         using (Dictionary<uint, PlayerBagProxy.HeroPackItem>.Enumerator enumerator = mHeroFragmentItem.GetEnumerator())
         {
             while (enumerator.MoveNext())
@@ -378,10 +378,10 @@ public class HeroProxy : NetProxy
                 // lower, and the held count is at least CombineCount. The count is widened to long
                 // before it is compared.
                 if (!current.Value.isRecruit && (current.Value.clientInfo.Quality <= 2 && (long)current.Value.serverInfo.count >= current.Value.itemInfo.CombineCount))
-                    ++num;
+                    ++combinableCount;
             }
         }
-        return heroOperation + num;
+        return heroOperation + combinableCount;
     }
 
     /// <summary>
@@ -677,15 +677,15 @@ public class HeroProxy : NetProxy
         // Player battle power becomes the sum of maxfighting over heroes with mainState set,
         // including the value that DealHeroMaxfighting just updated for this hero.
         PlayerProxy play = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-        int num = 0;
+        int totalPower = 0;
         foreach (KeyValuePair<ulong, HeroBaseInfo> pair in mHeroBaseInfo)
         {
             if (pair.Value.mainState)
             {
-                num += (int)pair.Value.maxfighting;
+                totalPower += (int)pair.Value.maxfighting;
             }
         }
-        play.playerBaseInfo.battlePower = (uint)num;
+        play.playerBaseInfo.battlePower = (uint)totalPower;
         // Recycle values are recalculated last, after levels, grade and stats are all updated.
         info.CalculateRecycle(info);
     }
@@ -705,16 +705,16 @@ public class HeroProxy : NetProxy
         info.heroProperty = CommonDefine.CalculateHeroBasisData(info.skinID, info.heroLevel, info.skinHeroGift, info.serverInfo.umapSkillLevel, (int)info.grade, info.Star);
         info.allProperty = info.CalculateHeroAllProperty(info.heroProperty, info.equipmentProperty, info.mountProperty, info.guildFlagProperty, info.artifactProperty);
         info.DealHeroMaxfighting();
-        int num = 0;
+        int totalPower = 0;
         foreach (KeyValuePair<ulong, HeroBaseInfo> pair in mHeroBaseInfo)
         {
             if (pair.Value.mainState)
             {
-                num += (int)pair.Value.maxfighting;
+                totalPower += (int)pair.Value.maxfighting;
             }
         }
         PlayerProxy play = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-        play.playerBaseInfo.battlePower = (uint)num;
+        play.playerBaseInfo.battlePower = (uint)totalPower;
         info.CalculateRecycle(info);
     }
 
@@ -741,16 +741,16 @@ public class HeroProxy : NetProxy
         info.heroProperty = CommonDefine.CalculateHeroBasisData(info.skinID, info.heroLevel, info.skinHeroGift, info.serverInfo.umapSkillLevel, (int)info.grade, info.Star);
         info.allProperty = info.CalculateHeroAllProperty(info.heroProperty, info.equipmentProperty, info.mountProperty, info.guildFlagProperty, info.artifactProperty);
         info.DealHeroMaxfighting();
-        int num = 0;
+        int totalPower = 0;
         foreach (KeyValuePair<ulong, HeroBaseInfo> pair in mHeroBaseInfo)
         {
             if (pair.Value.mainState)
             {
-                num += (int)pair.Value.maxfighting;
+                totalPower += (int)pair.Value.maxfighting;
             }
         }
         PlayerProxy play = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-        play.playerBaseInfo.battlePower = (uint)num;
+        play.playerBaseInfo.battlePower = (uint)totalPower;
         info.CalculateRecycle(info);
     }
 
@@ -2087,7 +2087,7 @@ public class HeroProxy : NetProxy
         msg.fragmentID = (uint)fragItemID;
         msg.count = (uint)count;
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, (ushort)(MIDGS.MIDCommon.ReqAckChangeFragConvert), (int)ENM_MIDGSEndIndex.EID_HERO);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDCommon.ReqAckChangeFragConvert, (int)ENM_MIDGSEndIndex.EID_HERO);
     }
     /// <summary>  
     /// 发送战魂升级
@@ -2102,7 +2102,7 @@ public class HeroProxy : NetProxy
         msg.dwHeroId = dwHeroId;
         msg.dwSkillId = dwSkillId;
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, (ushort)(MIDGS.MIDHero.ReqFightSoulLevelUp), (int)ENM_MIDGSEndIndex.EID_HERO);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqFightSoulLevelUp, (int)ENM_MIDGSEndIndex.EID_HERO);
     }
 
     public static void SendReqHeroFashionInfo(uint dwHeroID)
@@ -2110,7 +2110,7 @@ public class HeroProxy : NetProxy
         NGReqFashionBuyInfo msg = new NGReqFashionBuyInfo();
         msg.dwHeroId = dwHeroID;
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, (ushort)(MIDGS.MIDHero.ReqFashionBuyInfo), (int)ENM_MIDGSEndIndex.EID_HERO);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqFashionBuyInfo, (int)ENM_MIDGSEndIndex.EID_HERO);
     }
 
     public static void SendReqBuyHeroFashion(uint dwHeroID, uint dwPaimaryKey)
@@ -2119,7 +2119,7 @@ public class HeroProxy : NetProxy
         msg.dwHeroId = dwHeroID;
         msg.dwPaimaryKey = dwPaimaryKey;
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, (ushort)(MIDGS.MIDHero.ReqBuyFashion), (int)ENM_MIDGSEndIndex.EID_HERO);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqBuyFashion, (int)ENM_MIDGSEndIndex.EID_HERO);
     }
 
     public static void SendReqWearHeroFashion(uint dwHeroID, uint dwFashionID)
@@ -2128,7 +2128,7 @@ public class HeroProxy : NetProxy
         msg.dwHeroID = dwHeroID;
         msg.dwFashionID = dwFashionID;
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, (ushort)(MIDGS.MIDHero.ReqWearFashion), (int)ENM_MIDGSEndIndex.EID_HERO);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqWearFashion, (int)ENM_MIDGSEndIndex.EID_HERO);
     }
 
     public static void SendReqFashionIcon()
@@ -2145,7 +2145,7 @@ public class HeroProxy : NetProxy
         // times defaults to 1, one level per request.
         msg.times = times;
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, (ushort)(MIDGS.MIDHero.ReqGiftLevelUp), (int)ENM_MIDGSEndIndex.EID_HERO);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqGiftLevelUp, (int)ENM_MIDGSEndIndex.EID_HERO);
     }
 
     public static void SendReqGiftAutoLevelUp(uint heroID)
@@ -2154,7 +2154,7 @@ public class HeroProxy : NetProxy
         msg.dwHeroID = heroID;
 
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, (ushort)(MIDGS.MIDHero.ReqGiftAutoLevelUp), (int)ENM_MIDGSEndIndex.EID_HERO);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqGiftAutoLevelUp, (int)ENM_MIDGSEndIndex.EID_HERO);
     }
     public static void SendReqEquipAutoStrength(uint hero, ulong equipID, byte all)
     {
@@ -2165,7 +2165,7 @@ public class HeroProxy : NetProxy
         msg.all = all;
 
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, (ushort)(MIDGS.MIDEquip.ReqEquipAutoStrengthen), (int)ENM_MIDGSEndIndex.EID_HERO);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDEquip.ReqEquipAutoStrengthen, (int)ENM_MIDGSEndIndex.EID_HERO);
     }
 
     #region 武将天赋类

@@ -105,7 +105,7 @@ public class HeroRecruitProxy : NetProxy
         get { return mMagicalRareRemainTime; }
     }
 
-    List<int> mListMSGInterests = new List<int> { MSG.HERO_RECRUIT_INFO, MSG.HERO_RECRUIT, MSG.HERO_RECRUIT_EVENT, 55084, MSG.GT_RECRUIT_GETBOX_RESP, MSG.GT_RECRUIT_INFO, MSG.GS_ROLE_SHOW_INFO, MSG.TEQUIP_MAGICALBOX_INFO, MSG.TEQUIP_MAGICALBOX };
+    List<int> mListMSGInterests = new List<int> { MSG.HERO_RECRUIT_INFO, MSG.HERO_RECRUIT, MSG.HERO_RECRUIT_EVENT, (int)NET_ID_DEFINE.ID.ID_GSTAckLegendRecruit, MSG.GT_RECRUIT_GETBOX_RESP, MSG.GT_RECRUIT_INFO, MSG.GS_ROLE_SHOW_INFO, MSG.TEQUIP_MAGICALBOX_INFO, MSG.TEQUIP_MAGICALBOX };
     public override IList<int> ListMSGInterests()
     {
         return mListMSGInterests;
@@ -191,7 +191,7 @@ public class HeroRecruitProxy : NetProxy
         }
 
         #region 活动招将
-        if (notification.ID == 55084)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.ID_GSTAckLegendRecruit)
         {
             netData = notification.Body as NetEventData;
             if (netData != null&&netData.head.uMsgErrno == (int)ERROR_MESSAGE.ERR_NONE)
@@ -207,7 +207,7 @@ public class HeroRecruitProxy : NetProxy
                         }
                     activeRecInfo.totalPickCount += msg.type;
                     activeTotalPickCount += (int)msg.type;
-                    SendNotification(55084, msg);
+                    SendNotification((int)NET_ID_DEFINE.ID.ID_GSTAckLegendRecruit, msg);
                 }
         }
 
@@ -439,7 +439,7 @@ public class HeroRecruitProxy : NetProxy
             ten = (byte)ten,
         };
         MemoryStream memoryStream = CommonFunc.GetMSGStream<NGReqHeroRecruit>(msg);
-        Game.GetNetManager().SendProtocolToGS(memoryStream, 51715, 4);
+        Game.GetNetManager().SendProtocolToGS(memoryStream, (ushort)NET_ID_DEFINE.ID.ReqRecruit, 4);
     }
     public static void SendReqEventRecruit(int ten)
     {
@@ -448,12 +448,12 @@ public class HeroRecruitProxy : NetProxy
             ten = (byte)ten,
         };
         MemoryStream memoryStream = CommonFunc.GetMSGStream<NGReqEventHeroRecruit>(msg);
-        Game.GetNetManager().SendProtocolToGS(memoryStream, 51717, 4);
+        Game.GetNetManager().SendProtocolToGS(memoryStream, (ushort)NET_ID_DEFINE.ID.ReqEventRecruit, 4);
     }
     public static void SendReqGetRecruitInfo()
     {
         // A body-less request; only the message id tells the server what is asked.
-        Game.GetNetManager().SendProtocolToGS(null, 51713, 4);
+        Game.GetNetManager().SendProtocolToGS(null, (ushort)NET_ID_DEFINE.ID.ReqGetRecruitInfo, 4);
     }
     // 招贤令是否足够
     public bool RecruitVoucher()
@@ -527,7 +527,7 @@ public class HeroRecruitProxy : NetProxy
         };
 
         MemoryStream stream = CommonFunc.GetMSGStream<GSTReqLegendRecruitDropBox>(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, 55085, 4);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)NET_ID_DEFINE.ID.ID_GSTReqLegendRecruitDropBox, 4);
     }
 
     public static void SendReqActiveRecruitInfo()

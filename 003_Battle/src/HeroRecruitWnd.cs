@@ -18,7 +18,7 @@ public class HeroRecruitWnd : BaseWnd
     public override void HandleNotification(INotification notification)
     {
         this.proxy = (base.Facade.RetrieveProxy(HeroRecruitProxy.NAME) as HeroRecruitProxy);
-        if (notification.ID == 51716)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckRecruit)
         {
             if (this.proxy.heroRec.Count != 0)
             {
@@ -36,11 +36,11 @@ public class HeroRecruitWnd : BaseWnd
                 }
             }
         }
-        else if (notification.ID == 51714)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckGetRecruitInfo)
         {
             this.heroRecruitWndComp.ShowHeroRecruitWndInfo(this.proxy);
         }
-        else if (notification.ID == 55082)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.ID_GSTAckLegendRecruitInfo)
         {
             this.heroRecruitWndComp.heroRecruitWnd.SetActive(false);
             //限时招募
@@ -50,21 +50,21 @@ public class HeroRecruitWnd : BaseWnd
                 this.limitRcruitComp.Init(this.proxy.activeRecInfo);
             }
         }
-        else if (notification.ID == 45574)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckRolesShowInfo)
         {
             if (this.limitRcruitComp != null)
             {
                 this.limitRcruitComp.Init(this.proxy.activeRecInfo);
             }
         }
-        else if (notification.ID == 55086)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.ID_GSTAckLegendRecruitDropBox)
         {
             if (this.limitRcruitComp != null)
             {
                 this.limitRcruitComp.ShowBoxAward();
             }
         }
-        else if (notification.ID == 55084)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.ID_GSTAckLegendRecruit)
         {
             //选择英雄界面
             if (this.limitRcruitComp != null)
@@ -74,12 +74,12 @@ public class HeroRecruitWnd : BaseWnd
         }
 
         //-- 更新钱
-        if (notification.ID == 25118)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo)
         {
             PlayerProxy proxy = base.Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-            int num = 0;
-            int.TryParse(this.heroRecruitWndComp.diamondAll.text, out num);
-            if (proxy.playerBaseInfo.diamond != num)
+            int shownDiamond = 0;
+            int.TryParse(this.heroRecruitWndComp.diamondAll.text, out shownDiamond);
+            if (proxy.playerBaseInfo.diamond != shownDiamond)
             {
                 this.heroRecruitWndComp.RefreshDia();
             }
@@ -97,13 +97,13 @@ public class HeroRecruitWnd : BaseWnd
         }
         if (transData != null)
         {
-            int num = (int)transData;
-            if (num != 0)
+            int heroId = (int)transData;
+            if (heroId != 0)
             {
                 HeroRecruitWndComponent heroRecruitWndComponent = this.WndRootGameobject.GetComponent<HeroRecruitWndComponent>();
                 if (heroRecruitWndComponent != null)
                 {
-                    heroRecruitWndComponent.ShowPurpleWnd(num);
+                    heroRecruitWndComponent.ShowPurpleWnd(heroId);
                 }
             }
         }
@@ -132,5 +132,5 @@ public class HeroRecruitWnd : BaseWnd
 
     private LimitRecruitWndComponent limitRcruitComp;
 
-    private List<int> mListNotification = new List<int> { 51716, 51714, 55082, 45574, 55086, 55084, 25118 };
+    private List<int> mListNotification = new List<int> { (int)NET_ID_DEFINE.ID.AckRecruit, (int)NET_ID_DEFINE.ID.AckGetRecruitInfo, (int)NET_ID_DEFINE.ID.ID_GSTAckLegendRecruitInfo, (int)NET_ID_DEFINE.ID.AckRolesShowInfo, (int)NET_ID_DEFINE.ID.ID_GSTAckLegendRecruitDropBox, (int)NET_ID_DEFINE.ID.ID_GSTAckLegendRecruit, (int)NET_ID_DEFINE.ID.GSNtyUpdateRoleInfo };
 }

@@ -8,7 +8,7 @@ public class HomeCommissionedWnd : BaseWnd
 {
     #region BaseWnd
     public static string NAME = "HomeCommissionedWnd";
-    List<int> mListNotification = new List<int> { 64787 };
+    List<int> mListNotification = new List<int> { (int)NET_ID_DEFINE.ID.AckFamilyAppoint };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;
@@ -18,7 +18,7 @@ public class HomeCommissionedWnd : BaseWnd
     {
         base.HandleNotification(notification);
         //断线了
-        if (notification.ID == 64787)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckFamilyAppoint)
         {
             Game.GetUIManager().CloseWnd( NAME);
         }

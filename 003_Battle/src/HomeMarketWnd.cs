@@ -7,14 +7,14 @@ public class HomeMarketWnd : BaseWnd
 	public HomeMarketWndComponent mHomeMarketWndComponent;
 
 	//监听notification
-	private List<int> mListNotification = new List<int> { 64789 };
+	private List<int> mListNotification = new List<int> { (int)NET_ID_DEFINE.ID.AckFamilyMarket };
 	public override IList<int> ListNotificationInterests() {
 		return mListNotification;
 	}
 	public override void HandleNotification(CALNEREN.Interfaces.INotification notification) {
 		base.HandleNotification(notification);
 		if (WndRootGameobject != null)
-			if(notification.ID == 64789)
+			if(notification.ID == (int)NET_ID_DEFINE.ID.AckFamilyMarket)
 			{
 				mHomeMarketWndComponent.reFreshTrading();
 			}

@@ -12,14 +12,14 @@ public class HomebarracksWnd : BaseWnd
 	public HomebarracksWndcomComponent mHomebarracksWndcomComponent;
 
 	//监听notification
-	private List<int> mListNotification = new List<int> { 64791 };
+	private List<int> mListNotification = new List<int> { (int)NET_ID_DEFINE.ID.AckFamilyArm };
 	public override IList<int> ListNotificationInterests() {
 		return mListNotification;
 	}
 	public override void HandleNotification(CALNEREN.Interfaces.INotification notification) {
 		base.HandleNotification(notification);
 		if (WndRootGameobject != null)
-			if(notification.ID == 64791)
+			if(notification.ID == (int)NET_ID_DEFINE.ID.AckFamilyArm)
 			{
 				mHomebarracksWndcomComponent.reFresh();
 			}

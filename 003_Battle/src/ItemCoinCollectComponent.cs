@@ -144,51 +144,51 @@ public class ItemCoinCollectComponent : MonoBehaviour
 			this.leftBagSprite.transform.localScale = Vector3.zero;
 			this.rightBagSprite.transform.localScale = Vector3.zero;
 			// Row count, e.g. 7 collects give ceil(7 / 5) = 2 rows.
-			int num = (int)Math.Ceiling((double)itemCoinCollect.collects.Count * 1.0 / (double)ItemCoinCollectComponent.ONE_LINE_COUNT);
+			int rowCount = (int)Math.Ceiling((double)itemCoinCollect.collects.Count * 1.0 / (double)ItemCoinCollectComponent.ONE_LINE_COUNT);
 			// 5 / 2 is 2 in integer math, so the columns sit at -280, -140, 0, 140 and 280.
-			float num2 = (float)(-ItemCoinCollectComponent.ONE_LINE_COUNT / 2 * ItemCoinCollectComponent.ITEM_WITH);
-			float num3 = 0f;
+			float firstColumnX = (float)(-ItemCoinCollectComponent.ONE_LINE_COUNT / 2 * ItemCoinCollectComponent.ITEM_WITH);
+			float firstRowY = 0f;
 			// Top row y: a single row stays at 0, two rows give 2 / 2 * 140 = 140 so the rows sit
 			// at 140 and 0, and three rows start at 210.
-			if (num > 1)
+			if (rowCount > 1)
 			{
-				num3 = (float)num / 2f * (float)ItemCoinCollectComponent.ITEM_WITH;
+				firstRowY = (float)rowCount / 2f * (float)ItemCoinCollectComponent.ITEM_WITH;
 			}
 			for (int i = 0; i < itemCoinCollect.collects.Count; i++)
 			{
 				ErrorCodeWnd.ItemCoinCollectInfo itemCoinCollectInfo = itemCoinCollect.collects[i];
-				GameObject gameObject = null;
+				GameObject icon = null;
 				if (itemCoinCollectInfo.type == 0)
 				{
 					// Type 0 is an item icon and type 1 a coin icon; any other type yields null
 					// and the entry is skipped. The fifth argument falls by 5 per index, e.g. 15,
 					// 10, 5 for three entries.
-					gameObject = IconManager.GetInstance().GetIconByKey(null, (int)itemCoinCollectInfo.tid, IconType.ItemIcon, 5 * (itemCoinCollect.collects.Count - i), IconSize.Fine);
+					icon = IconManager.GetInstance().GetIconByKey(null, (int)itemCoinCollectInfo.tid, IconType.ItemIcon, 5 * (itemCoinCollect.collects.Count - i), IconSize.Fine);
 				}
 				else if (itemCoinCollectInfo.type == 1)
 				{
-					gameObject = IconManager.GetInstance().GetIconByKey(null, (int)itemCoinCollectInfo.tid, IconType.CoinIcon, 5 * (itemCoinCollect.collects.Count - i), IconSize.Fine);
+					icon = IconManager.GetInstance().GetIconByKey(null, (int)itemCoinCollectInfo.tid, IconType.CoinIcon, 5 * (itemCoinCollect.collects.Count - i), IconSize.Fine);
 				}
-				if (gameObject != null)
+				if (icon != null)
 				{
 					if (itemCoinCollectInfo.count > 0)
 					{
-						gameObject.GetComponent<UIIconManager>().SetIconCount(itemCoinCollectInfo.count);
+						icon.GetComponent<UIIconManager>().SetIconCount(itemCoinCollectInfo.count);
 					}
-					gameObject.transform.parent = base.gameObject.transform;
-					gameObject.layer = base.gameObject.layer;
-					gameObject.name = itemCoinCollectInfo.tid.ToString();
+					icon.transform.parent = base.gameObject.transform;
+					icon.layer = base.gameObject.layer;
+					icon.name = itemCoinCollectInfo.tid.ToString();
 					Hashtable hashtable = new Hashtable();
 					// Without playItemScale the tween takes zero time and only serves to trigger
 					// OnScaleEnd.
 					if (itemCoinCollect.playItemScale)
 					{
-						gameObject.transform.localScale = Vector3.zero;
+						icon.transform.localScale = Vector3.zero;
 						hashtable.Add("time", this.itemScaleTime);
 					}
 					else
 					{
-						gameObject.transform.localScale = Vector3.one;
+						icon.transform.localScale = Vector3.one;
 						hashtable.Add("time", 0);
 					}
 					// Explicit world position. localScale overwrites the zero scale set above and
@@ -196,14 +196,14 @@ public class ItemCoinCollectComponent : MonoBehaviour
 					// by itemGapTime per index.
 					if (this.mItemCoinCollect.useItemPos)
 					{
-						gameObject.transform.position = itemCoinCollectInfo.pos;
+						icon.transform.position = itemCoinCollectInfo.pos;
 						hashtable.Add("delay", this.itemGapTime * (float)i);
-						gameObject.transform.localScale = itemCoinCollectInfo.localScale;
+						icon.transform.localScale = itemCoinCollectInfo.localScale;
 						hashtable.Add("scale", itemCoinCollectInfo.localScale);
 					}
 					else
 					{
-						gameObject.transform.localPosition = new Vector3(num2 + (float)(i % ItemCoinCollectComponent.ONE_LINE_COUNT * ItemCoinCollectComponent.ITEM_WITH), num3 - (float)(i / ItemCoinCollectComponent.ONE_LINE_COUNT * ItemCoinCollectComponent.ITEM_WITH), 0f);
+						icon.transform.localPosition = new Vector3(firstColumnX + (float)(i % ItemCoinCollectComponent.ONE_LINE_COUNT * ItemCoinCollectComponent.ITEM_WITH), firstRowY - (float)(i / ItemCoinCollectComponent.ONE_LINE_COUNT * ItemCoinCollectComponent.ITEM_WITH), 0f);
 						if (this.mItemCoinCollect.bagAnchor == ErrorCodeWnd.POSANCHOR.LEFT)
 						{
 							// Delay by column so the column nearest the bag starts first. Left
@@ -224,11 +224,11 @@ public class ItemCoinCollectComponent : MonoBehaviour
 					// starts the icon's flight.
 					hashtable.Add("oncomplete", "OnScaleEnd");
 					hashtable.Add("oncompletetarget", base.gameObject);
-					hashtable.Add("oncompleteparams", gameObject);
-					iTween.ScaleTo(gameObject, hashtable);
+					hashtable.Add("oncompleteparams", icon);
+					iTween.ScaleTo(icon, hashtable);
 					// Only icons actually created are tracked, so skipped types never hold back
 					// the bag's exit.
-					this.mFlyItems.Add(gameObject);
+					this.mFlyItems.Add(icon);
 				}
 			}
 			if (this.mFlyItems.Count == 0)
@@ -311,27 +311,27 @@ public class ItemCoinCollectComponent : MonoBehaviour
 	public void OnScaleEnd(GameObject go)
 	{
 		Hashtable hashtable = new Hashtable();
-		Vector3 vector = Vector3.zero;
-		Vector3 a = Vector3.zero;
+		Vector3 target = Vector3.zero;
+		Vector3 aimPoint = Vector3.zero;
 		// The aim point is in this object's local space, matching the icon's localPosition because
 		// icons are children of this object.
 		if (this.mItemCoinCollect.bagAnchor == ErrorCodeWnd.POSANCHOR.LEFT)
 		{
-			a = base.transform.InverseTransformPoint(this.leftBagSprite.transform.position) + new Vector3(this.bagHolePos.x, this.bagHolePos.y, 0f);
+			aimPoint = base.transform.InverseTransformPoint(this.leftBagSprite.transform.position) + new Vector3(this.bagHolePos.x, this.bagHolePos.y, 0f);
 		}
 		else
 		{
-			a = base.transform.InverseTransformPoint(this.rightBagSprite.transform.position) + new Vector3(-this.bagHolePos.x, this.bagHolePos.y, 0f);
+			aimPoint = base.transform.InverseTransformPoint(this.rightBagSprite.transform.position) + new Vector3(-this.bagHolePos.x, this.bagHolePos.y, 0f);
 		}
 		// Random jitter around the aim point, e.g. plus or minus 45 by plus or minus 15 with the
 		// defaults.
-		vector = new Vector3(a.x + UnityEngine.Random.Range(-this.bagHoleRandX / 2f, this.bagHoleRandX / 2f), a.y + UnityEngine.Random.Range(-this.bagHoleRandY / 2f, this.bagHoleRandY / 2f), 0f);
-		float num = Vector3.Distance(vector, go.transform.localPosition);
+		target = new Vector3(aimPoint.x + UnityEngine.Random.Range(-this.bagHoleRandX / 2f, this.bagHoleRandX / 2f), aimPoint.y + UnityEngine.Random.Range(-this.bagHoleRandY / 2f, this.bagHoleRandY / 2f), 0f);
+		float distance = Vector3.Distance(target, go.transform.localPosition);
 		// Constant speed: an icon 480 units away at 960 per second takes 0.5 s.
-		float num2 = num / this.itemFlySpeed;
+		float flyTime = distance / this.itemFlySpeed;
 		hashtable.Add("delay", this.preFlayDelay);
-		hashtable.Add("position", vector);
-		hashtable.Add("time", num2);
+		hashtable.Add("position", target);
+		hashtable.Add("time", flyTime);
 		hashtable.Add("easetype", this.flyEaseType);
 		hashtable.Add("islocal", true);
 		hashtable.Add("loopType", "none");
@@ -344,7 +344,7 @@ public class ItemCoinCollectComponent : MonoBehaviour
 		Hashtable hashtable2 = new Hashtable();
 		hashtable2.Add("delay", this.preFlayDelay);
 		hashtable2.Add("scale", this.itemScale);
-		hashtable2.Add("time", num2);
+		hashtable2.Add("time", flyTime);
 		hashtable2.Add("easetype", iTween.EaseType.linear);
 		hashtable2.Add("islocal", true);
 		hashtable2.Add("loopType", "none");
@@ -378,11 +378,11 @@ public class ItemCoinCollectComponent : MonoBehaviour
 			}
 			// Removes the endless bounce tween started by OnFlyEnd and restores full scale before
 			// the exit tweens begin.
-			iTween component = uISprite.gameObject.GetComponent<iTween>();
-			if (component != null)
+			iTween bounceTween = uISprite.gameObject.GetComponent<iTween>();
+			if (bounceTween != null)
 			{
-				UnityEngine.Object.Destroy(component);
-				component = null;
+				UnityEngine.Object.Destroy(bounceTween);
+				bounceTween = null;
 			}
 			uISprite.transform.localScale = Vector3.one;
 			this.ShowBagSpriteOut();

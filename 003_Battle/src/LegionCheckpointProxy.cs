@@ -120,7 +120,7 @@ public class LegionCheckpointProxy : NetProxy
     /// </summary>
     public void SendReqPvebossBaseInfo()
     {
-        Game.GetNetManager().SendProtocolToGS(null, 61953, 4);
+        Game.GetNetManager().SendProtocolToGS(null, (ushort)NET_ID_DEFINE.ID.ReqPvebossBaseInfo, 4);
     }
 
     void RetrunAckPvebossBaseInfo(NetEventData data)
@@ -172,7 +172,7 @@ public class LegionCheckpointProxy : NetProxy
                     Debug.LogWarning("军团副本难度等级异常：" + mNGAckPvebossBaseInfo.pvebosslv);
                 }
                 // Raised after every successful decode, including the unknown-difficulty case.
-                SendNotification(61954);
+                SendNotification((int)NET_ID_DEFINE.ID.AckPvebossBaseInfo);
             }
             else
             {
@@ -199,7 +199,7 @@ public class LegionCheckpointProxy : NetProxy
         NGReqOpenPveboss msg = new NGReqOpenPveboss();
         msg.pvebosslv = pvebosslv;
         MemoryStream m_stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(m_stream, 61955, 4);
+        Game.GetNetManager().SendProtocolToGS(m_stream, (ushort)NET_ID_DEFINE.ID.ReqOpenPveboss, 4);
         m_stream = null;
         msg = null;
     }
@@ -209,7 +209,7 @@ public class LegionCheckpointProxy : NetProxy
         {
             if (data.head.uMsgErrno == 0)
             {
-                SendNotification(61956);
+                SendNotification((int)NET_ID_DEFINE.ID.AckOpenPveboss);
             }
         }
     }
@@ -225,7 +225,7 @@ public class LegionCheckpointProxy : NetProxy
         msg.spotid = spotid;
         msg.stars = stars;
         MemoryStream m_stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(m_stream, 61961, 4);
+        Game.GetNetManager().SendProtocolToGS(m_stream, (ushort)NET_ID_DEFINE.ID.ReqSaveSpotStars, 4);
         m_stream = null;
         msg = null;
     }
@@ -240,7 +240,7 @@ public class LegionCheckpointProxy : NetProxy
                 // Items from the last successful save, kept until the next successful save reply
                 // replaces them.
                 mSaveGiftList = msg.items;
-                SendNotification(61962);
+                SendNotification((int)NET_ID_DEFINE.ID.AckSaveSpotStars);
             }
         }
     }
@@ -256,7 +256,7 @@ public class LegionCheckpointProxy : NetProxy
         NGReqFigthSpotLog msg = new NGReqFigthSpotLog();
         msg.pageindex = pageindex;
         MemoryStream m_stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(m_stream, 61967, 4);
+        Game.GetNetManager().SendProtocolToGS(m_stream, (ushort)NET_ID_DEFINE.ID.ReqFigthSpotLog, 4);
         m_stream = null;
         msg = null;
     }
@@ -270,7 +270,7 @@ public class LegionCheckpointProxy : NetProxy
                 NGAckFigthSpotLog msg = new NGAckFigthSpotLog();
                 CommonFunc.ReadMSGByStream(msg, data.buf);
                 m_fightSpotLog = msg;
-                SendNotification(61968);
+                SendNotification((int)NET_ID_DEFINE.ID.AckFigthSpotLog);
             }
         }
     }
@@ -288,7 +288,7 @@ public class LegionCheckpointProxy : NetProxy
         NGReqDamangeRank msg = new NGReqDamangeRank();
         msg.pageindex = pageindex;
         MemoryStream m_stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(m_stream, 61969, 4);
+        Game.GetNetManager().SendProtocolToGS(m_stream, (ushort)NET_ID_DEFINE.ID.ReqDamangeRank, 4);
         m_stream = null;
         msg = null;
     }
@@ -308,7 +308,7 @@ public class LegionCheckpointProxy : NetProxy
             req.vecUserId.Add(forms[i]);
         }
         MemoryStream m_stream = CommonFunc.GetMSGStream(req);
-        Game.GetNetManager().SendProtocolToGS(m_stream, 45577, 4);
+        Game.GetNetManager().SendProtocolToGS(m_stream, (ushort)NET_ID_DEFINE.ID.ReqRoleFormsInfo, 4);
         req = null;
         m_stream = null;
     }
@@ -420,7 +420,7 @@ public class LegionCheckpointProxy : NetProxy
                     // to be rank order, so rank must be read from roleRank.rank.
                     m_DamageinfoList = new List<GetStarRankInfo>(mDamageRankinfoDic.Values);
 
-                    SendNotification(61970);
+                    SendNotification((int)NET_ID_DEFINE.ID.AckDamangeRank);
                 }
             }
         }
@@ -443,7 +443,7 @@ public class LegionCheckpointProxy : NetProxy
         msg.heros.id5 = (uint)uid[4];
         msg.heros.id6 = (uint)uid[5];
         MemoryStream m_stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(m_stream, 61957, 4);
+        Game.GetNetManager().SendProtocolToGS(m_stream, (ushort)NET_ID_DEFINE.ID.ReqGetCommPveBattleGround, 4);
         m_stream = null;
         msg = null;
     }
@@ -456,7 +456,7 @@ public class LegionCheckpointProxy : NetProxy
                 NGAckGetCommPveBattleGround msg = new NGAckGetCommPveBattleGround();
                 CommonFunc.ReadMSGByStream(msg, data.buf);
 
-                SendNotification(61958);
+                SendNotification((int)NET_ID_DEFINE.ID.AckGetCommPveBattleGround);
             }
         }
     }
@@ -472,7 +472,7 @@ public class LegionCheckpointProxy : NetProxy
         msg.bufLen = (ushort)buf.Length;
         msg.buf = buf;
         MemoryStream m_stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(m_stream, 61959, 4);
+        Game.GetNetManager().SendProtocolToGS(m_stream, (ushort)NET_ID_DEFINE.ID.ReqCommitCommPveBattle, 4);
         m_stream = null;
         msg = null;
     }
@@ -500,7 +500,7 @@ public class LegionCheckpointProxy : NetProxy
             }
             else
             {
-                SendNotification(61960);
+                SendNotification((int)NET_ID_DEFINE.ID.AckCommitCommPveBattle);
             }
         }
     }
@@ -521,7 +521,7 @@ public class LegionCheckpointProxy : NetProxy
         msg.heros.id5 = (uint)uid[4];
         msg.heros.id6 = (uint)uid[5];
         MemoryStream m_stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(m_stream, 61963, 4);
+        Game.GetNetManager().SendProtocolToGS(m_stream, (ushort)NET_ID_DEFINE.ID.ReqFightPvebossBattleGround, 4);
         m_stream = null;
         msg = null;
     }
@@ -534,7 +534,7 @@ public class LegionCheckpointProxy : NetProxy
                 NGAckFightPvebossBattleGround msg = new NGAckFightPvebossBattleGround();
                 CommonFunc.ReadMSGByStream(msg, data.buf);
 
-                SendNotification(61964);
+                SendNotification((int)NET_ID_DEFINE.ID.AckFightPvebossBattleGround);
             }
         }
     }
@@ -550,7 +550,7 @@ public class LegionCheckpointProxy : NetProxy
         msg.bufLen = (ushort)buf.Length;
         msg.buf = buf;
         MemoryStream m_stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(m_stream, 61965, 4);
+        Game.GetNetManager().SendProtocolToGS(m_stream, (ushort)NET_ID_DEFINE.ID.ReqFightPvebossBattleCommit, 4);
         m_stream = null;
         msg = null;
     }
@@ -563,7 +563,7 @@ public class LegionCheckpointProxy : NetProxy
         {
             if (data.head.uMsgErrno != 0)
             {
-                SendNotification(61966);
+                SendNotification((int)NET_ID_DEFINE.ID.AckFightPvebossBattleCommit);
             }
         }
     }
@@ -584,7 +584,7 @@ public class LegionCheckpointProxy : NetProxy
         msg.heros.id5 = (uint)uid[4];
         msg.heros.id6 = (uint)uid[5];
         MemoryStream m_stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(m_stream, 61975, 4);
+        Game.GetNetManager().SendProtocolToGS(m_stream, (ushort)NET_ID_DEFINE.ID.ReqFightBoss, 4);
         m_stream = null;
         msg = null;
     }
@@ -597,7 +597,7 @@ public class LegionCheckpointProxy : NetProxy
     {
         if (null != data)
         {
-            SendNotification(61976, data);
+            SendNotification((int)NET_ID_DEFINE.ID.AckFightBoss, data);
         }
     }
     #endregion
@@ -621,7 +621,7 @@ public class LegionCheckpointProxy : NetProxy
     public int mRouletteAwardPondValue;
     public void SendReqRouletteBaseInfo()
     {
-        Game.GetNetManager().SendProtocolToGS(null, 62721, 4);
+        Game.GetNetManager().SendProtocolToGS(null, (ushort)NET_ID_DEFINE.ID.ID_GSTReqRouletteBaseInfo, 4);
     }
 
     /// <summary>
@@ -637,13 +637,13 @@ public class LegionCheckpointProxy : NetProxy
                 CommonFunc.ReadMSGByStream(msg, data.buf);
                 mNGAckRouletteBaseInfo = msg;
                 msg.prizelist.ForEach(x => { mRouletteBaseList[x.slotid] = x; });
-                SendNotification(62722);
+                SendNotification((int)NET_ID_DEFINE.ID.ID_GSTAckRouletteBaseInfo);
             }
         }
     }
     public void SendReqRouletteLog()
     {
-        Game.GetNetManager().SendProtocolToGS(null, 62726, 4);
+        Game.GetNetManager().SendProtocolToGS(null, (ushort)NET_ID_DEFINE.ID.ID_GSTReqRouletteLog, 4);
     }
 
 
@@ -658,7 +658,7 @@ public class LegionCheckpointProxy : NetProxy
                 // The log list is replaced in full on each reply, in the order the server sent.
                 mRouletteLogList.Clear();
                 msg.listinfo.ForEach(x => { mRouletteLogList.Add(x); });
-                SendNotification(62727);
+                SendNotification((int)NET_ID_DEFINE.ID.ID_GSTAckRouletteLog);
             }
         }
     }
@@ -671,7 +671,7 @@ public class LegionCheckpointProxy : NetProxy
         GSTReqRoulette msg = new GSTReqRoulette();
         msg.type = ten;
         MemoryStream m_stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(m_stream, 62724, 4);
+        Game.GetNetManager().SendProtocolToGS(m_stream, (ushort)NET_ID_DEFINE.ID.ID_GSTReqRoulette, 4);
         m_stream = null;
         msg = null;
     }
@@ -691,18 +691,18 @@ public class LegionCheckpointProxy : NetProxy
                 mRouletteList.Clear();
                 mRouletteList = msg.rewardList;
 
-                SendNotification(62725);
+                SendNotification((int)NET_ID_DEFINE.ID.ID_GSTAckRoulette);
             }
             else
             {
                 mRouletteList.Clear();
-                SendNotification(62725);
+                SendNotification((int)NET_ID_DEFINE.ID.ID_GSTAckRoulette);
             }
         }
         else
         {
             mRouletteList.Clear();
-            SendNotification(62725);
+            SendNotification((int)NET_ID_DEFINE.ID.ID_GSTAckRoulette);
         }
     }
     void RefreshRouletteAwardPond(NetEventData data)
@@ -714,7 +714,7 @@ public class LegionCheckpointProxy : NetProxy
                 GSTNtyRoulettePrizePool msg = new GSTNtyRoulettePrizePool();
                 CommonFunc.ReadMSGByStream(msg, data.buf);
                 mRouletteAwardPondValue = (int)msg.unPrizePool;
-                SendNotification(62723);
+                SendNotification((int)NET_ID_DEFINE.ID.ID_GSTNtyRoulettePrizePool);
             }
         }
     }
@@ -805,7 +805,7 @@ public class LegionCheckpointProxy : NetProxy
 
     public void SendReqBackGift()
     {
-        Game.GetNetManager().SendProtocolToGS(null, 53266, 4);
+        Game.GetNetManager().SendProtocolToGS(null, (ushort)NET_ID_DEFINE.ID.ReqBackGift, 4);
     }
 
     /// <summary>
@@ -884,7 +884,7 @@ public class LegionCheckpointProxy : NetProxy
                 // Holds the decoded list itself, so RetrunAckOPBackAll appends to this same
                 // object.
                 mNGAckBackGift.bglistgift = msg.bglistgift;
-                SendNotification(53267);
+                SendNotification((int)NET_ID_DEFINE.ID.AckBackGift);
             }
         }
     }
@@ -899,7 +899,7 @@ public class LegionCheckpointProxy : NetProxy
         msg.type = type;
         msg.npram = npram;
         MemoryStream m_stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(m_stream, 53268, 4);
+        Game.GetNetManager().SendProtocolToGS(m_stream, (ushort)NET_ID_DEFINE.ID.ReqOPBackAll, 4);
         m_stream = null;
         msg = null;
     }
@@ -947,7 +947,7 @@ public class LegionCheckpointProxy : NetProxy
                     proxy.SetFlyGift(itemCoinCollect);
 
                 // Reuses 53267, so views refresh the same way as when the full data arrives.
-                SendNotification(53267);
+                SendNotification((int)NET_ID_DEFINE.ID.AckBackGift);
             }
         }
     }
@@ -960,7 +960,7 @@ public class LegionCheckpointProxy : NetProxy
     /// </summary>
     public void SendAckResetLPVEBoss()
     {
-        Game.GetNetManager().SendProtocolToGS(null, 61971, 4);
+        Game.GetNetManager().SendProtocolToGS(null, (ushort)NET_ID_DEFINE.ID.ReqResetLPVEBoss, 4);
     }
 
     void RetrunAckResetLPVEBoss(NetEventData data)
@@ -969,7 +969,7 @@ public class LegionCheckpointProxy : NetProxy
         {
             if (data.head.uMsgErrno == 0)
             {
-                SendNotification(61972);
+                SendNotification((int)NET_ID_DEFINE.ID.AckResetLPVEBoss);
             }
         }
     }
@@ -985,7 +985,7 @@ public class LegionCheckpointProxy : NetProxy
         {
             if (data.head.uMsgErrno == 0)
             {
-                SendNotification(61973);
+                SendNotification((int)NET_ID_DEFINE.ID.NtyLeagueLeaderResetPVEBOSS);
                 LegionCheckPrompt = false;
                 GuildProxy mGuildProxy = (GuildProxy)Facade.RetrieveProxy(GuildProxy.NAME);
                 mGuildProxy.ShowGuildPrompt();
@@ -1015,7 +1015,7 @@ public class LegionCheckpointProxy : NetProxy
     /// <summary>
     /// Message ids this proxy accepts, returned as they are by ListMSGInterests.
     /// </summary>
-    private List<int> mListMSGInitersts = new List<int> { 61954, 61956, 61962, 61968, 61970, 61958, 61960, 61964, 61966, 62722, 62727, 62725, 62723, 45578, 61972, 61973, 61974, 61976, 53267, 53269 };
+    private List<int> mListMSGInitersts = new List<int> { (int)NET_ID_DEFINE.ID.AckPvebossBaseInfo, (int)NET_ID_DEFINE.ID.AckOpenPveboss, (int)NET_ID_DEFINE.ID.AckSaveSpotStars, (int)NET_ID_DEFINE.ID.AckFigthSpotLog, (int)NET_ID_DEFINE.ID.AckDamangeRank, (int)NET_ID_DEFINE.ID.AckGetCommPveBattleGround, (int)NET_ID_DEFINE.ID.AckCommitCommPveBattle, (int)NET_ID_DEFINE.ID.AckFightPvebossBattleGround, (int)NET_ID_DEFINE.ID.AckFightPvebossBattleCommit, (int)NET_ID_DEFINE.ID.ID_GSTAckRouletteBaseInfo, (int)NET_ID_DEFINE.ID.ID_GSTAckRouletteLog, (int)NET_ID_DEFINE.ID.ID_GSTAckRoulette, (int)NET_ID_DEFINE.ID.ID_GSTNtyRoulettePrizePool, (int)NET_ID_DEFINE.ID.AckRoleFormsInfo, (int)NET_ID_DEFINE.ID.AckResetLPVEBoss, (int)NET_ID_DEFINE.ID.NtyLeagueLeaderResetPVEBOSS, (int)NET_ID_DEFINE.ID.NtyLeagueLeaderOpenPVEBOSS, (int)NET_ID_DEFINE.ID.AckFightBoss, (int)NET_ID_DEFINE.ID.AckBackGift, (int)NET_ID_DEFINE.ID.AckOPBackAll };
     public override IList<int> ListMSGInterests()
     {
         return mListMSGInitersts;
@@ -1031,83 +1031,83 @@ public class LegionCheckpointProxy : NetProxy
         switch (notification.ID)
         {
             #region  军团boss 接收数据
-            case 61954:
+            case (int)NET_ID_DEFINE.ID.AckPvebossBaseInfo:
                 RetrunAckPvebossBaseInfo(data);
                 break;
-            case 61956:
+            case (int)NET_ID_DEFINE.ID.AckOpenPveboss:
                 RetrunAckOpenPveboss(data);
                 break;
-            case 61962:
+            case (int)NET_ID_DEFINE.ID.AckSaveSpotStars:
                 RetrunAckSaveSpotStars(data);
                 break;
-            case 61968:
+            case (int)NET_ID_DEFINE.ID.AckFigthSpotLog:
                 RetrunAckFigthSpotLog(data);
                 break;
-            case 61970:
+            case (int)NET_ID_DEFINE.ID.AckDamangeRank:
                 RetrunAckDamangeRank(data);
                 break;
             // Handled inline. fightErrorCode is set only on success, where it is zero, and the
             // data is forwarded under 61958 in both cases. A null body sends nothing.
-            case 61958:
+            case (int)NET_ID_DEFINE.ID.AckGetCommPveBattleGround:
                 {
                     if (data != null)
                     {
                         if (data.head.uMsgErrno == 0)
                         {
                             fightErrorCode = data.head.uMsgErrno;
-                            this.SendNotification(61958, data);
+                            this.SendNotification((int)NET_ID_DEFINE.ID.AckGetCommPveBattleGround, data);
                         }
                         else
                         {
-                            this.SendNotification(61958, data);
+                            this.SendNotification((int)NET_ID_DEFINE.ID.AckGetCommPveBattleGround, data);
                         }
                     }
                 }
                 break;
-            case 61960:
+            case (int)NET_ID_DEFINE.ID.AckCommitCommPveBattle:
                 RetrunAckCommitCommPveBattle(data);
                 break;
             // Forwarded only on success; failed replies to a boss fight start are dropped here.
-            case 61964:
+            case (int)NET_ID_DEFINE.ID.AckFightPvebossBattleGround:
                 if (null != data)
                 {
                     if (data.head.uMsgErrno == 0)
                     {
-                        this.SendNotification(61964, data);
+                        this.SendNotification((int)NET_ID_DEFINE.ID.AckFightPvebossBattleGround, data);
 
                     }
                 }
                 break;
-            case 61966:
+            case (int)NET_ID_DEFINE.ID.AckFightPvebossBattleCommit:
                 RetrunAckFightPvebossBattleCommit(data);
                 break;
-            case 62722:
+            case (int)NET_ID_DEFINE.ID.ID_GSTAckRouletteBaseInfo:
                 RetrunAckRouletteBaseInfo(data);
                 break;
-            case 62727:
+            case (int)NET_ID_DEFINE.ID.ID_GSTAckRouletteLog:
                 RetrunAckRouletteLog(data);
                 break;
-            case 62725:
+            case (int)NET_ID_DEFINE.ID.ID_GSTAckRoulette:
                 RetrunAckRoulette(data);
                 break;
-            case 62723:
+            case (int)NET_ID_DEFINE.ID.ID_GSTNtyRoulettePrizePool:
                 RefreshRouletteAwardPond(data);
                 break;
-            case 45578:
+            case (int)NET_ID_DEFINE.ID.AckRoleFormsInfo:
                 RetrunAckDamangeRankDetail(data);
                 break;
-            case 61972:
+            case (int)NET_ID_DEFINE.ID.AckResetLPVEBoss:
                 RetrunAckResetLPVEBoss(data);
                 break;
-            case 61973:
+            case (int)NET_ID_DEFINE.ID.NtyLeagueLeaderResetPVEBOSS:
                 RetrunNtyLeagueLeaderResetPVEBOSS(data);
                 break;
-            case 61974:
+            case (int)NET_ID_DEFINE.ID.NtyLeagueLeaderOpenPVEBOSS:
                 RetrunNtyLeagueLeaderOpenPVEBOSS(data);
                 break;
             // The error code is recorded before forwarding, so fightErrorCode already holds it
             // when listeners react.
-            case 61976:
+            case (int)NET_ID_DEFINE.ID.AckFightBoss:
                 {
                     if (null != data)
                     {
@@ -1121,10 +1121,10 @@ public class LegionCheckpointProxy : NetProxy
 
             #region 回归相关
 
-            case 53267:
+            case (int)NET_ID_DEFINE.ID.AckBackGift:
                 RetrunAckBackGift(data);
                 break;
-            case 53269:
+            case (int)NET_ID_DEFINE.ID.AckOPBackAll:
                 RetrunAckOPBackAll(data);
                 break;
 

@@ -296,12 +296,12 @@ public class LimitRecruitWndComponent : MonoBehaviour
 
         #region 清理
         List<Transform> child = awardGrid.GetChildList();
-        foreach (Transform temp in child)
+        foreach (Transform oldIcon in child)
         {
             // Destroy only takes effect at the end of the frame. Unparenting first keeps
             // Reposition from still laying out the icons that are being removed.
-            temp.parent = null;
-            GameObject.Destroy(temp.gameObject);
+            oldIcon.parent = null;
+            GameObject.Destroy(oldIcon.gameObject);
         }
         awardGrid.Reposition();
         #endregion
@@ -371,13 +371,13 @@ public class LimitRecruitWndComponent : MonoBehaviour
         // SetPic, parented under awardGrid at the shared small scale, and then activated.
         for (int i = 0; i < heroProxy.rankAward[index].award.Count; i++)
         {
-            GameObject tempObj = GameObject.Instantiate(iconSrp.gameObject) as GameObject;
+            GameObject awardIcon = GameObject.Instantiate(iconSrp.gameObject) as GameObject;
 
-            SetPic(tempObj, (int)heroProxy.rankAward[index].award[i].id, 20, (int)heroProxy.rankAward[index].award[i].count, IconType.ItemIcon);
-            tempObj.transform.parent = awardGrid.transform;
-            tempObj.transform.localPosition = Vector3.zero;
-            tempObj.transform.localScale = itemLocalScale;
-            tempObj.SetActive(true);
+            SetPic(awardIcon, (int)heroProxy.rankAward[index].award[i].id, 20, (int)heroProxy.rankAward[index].award[i].count, IconType.ItemIcon);
+            awardIcon.transform.parent = awardGrid.transform;
+            awardIcon.transform.localPosition = Vector3.zero;
+            awardIcon.transform.localScale = itemLocalScale;
+            awardIcon.SetActive(true);
             
         }
 
@@ -386,40 +386,40 @@ public class LimitRecruitWndComponent : MonoBehaviour
         
     }
 
-    private GameObject SetPic(GameObject objs, int id, int ph, int num, IconType icon)
+    private GameObject SetPic(GameObject objs, int id, int depth, int count, IconType icon)
     {
         // Reuses a child named BtnIcon when objs has one; if several exist, the last one wins.
         // Otherwise it asks the resource manager for an icon, passing null. Either way the icon is
         // parented and reset, and it is renamed BtnIcon so a later call finds it. It is then made
-        // clickable and given the count. ph is passed through unchanged.
+        // clickable and given the count. depth is passed through unchanged.
         Transform objsTran = objs.transform;
-        GameObject tempObj = null;
+        GameObject iconObj = null;
         bool isChild = false;
         for (int i = 0; i < objsTran.childCount; i++)
         {
-            GameObject tempOb = objsTran.GetChild(i).gameObject;
-            if (tempOb.name == "BtnIcon")
+            GameObject child = objsTran.GetChild(i).gameObject;
+            if (child.name == "BtnIcon")
             {
-                tempObj = Game.GetResourceManager().GetIconByKey(tempOb, id, icon, ph);
+                iconObj = Game.GetResourceManager().GetIconByKey(child, id, icon, depth);
                 isChild = true;
             }
         }
         if (!isChild)
         {
-            tempObj = Game.GetResourceManager().GetIconByKey(tempObj, id, icon, ph);
+            iconObj = Game.GetResourceManager().GetIconByKey(iconObj, id, icon, depth);
         }
-        tempObj.transform.parent = objs.transform;
-        tempObj.transform.localPosition = new Vector3(0, 0, 0);
-        tempObj.transform.localScale = new Vector3(1, 1, 1);
-        tempObj.name = "BtnIcon";
+        iconObj.transform.parent = objs.transform;
+        iconObj.transform.localPosition = new Vector3(0, 0, 0);
+        iconObj.transform.localScale = new Vector3(1, 1, 1);
+        iconObj.name = "BtnIcon";
         // The icon must carry a BoxCollider and a UIIconManager. UIDragScrollView lets a drag that
         // starts on the icon still scroll the list.
-        tempObj.GetComponent<BoxCollider>().enabled = true;
-        tempObj.AddComponent<UIDragScrollView>();
-        UIEventListener listen = UIEventListener.Get(tempObj.gameObject);
+        iconObj.GetComponent<BoxCollider>().enabled = true;
+        iconObj.AddComponent<UIDragScrollView>();
+        UIEventListener listen = UIEventListener.Get(iconObj.gameObject);
         listen.onClick = DealClickUIButton;
-        tempObj.GetComponent<UIIconManager>().SetIconCount(num);
-        return tempObj;
+        iconObj.GetComponent<UIIconManager>().SetIconCount(count);
+        return iconObj;
     }
 
     private void DealClickUIButton(GameObject clickBtn)
@@ -522,7 +522,7 @@ public class LimitRecruitWndComponent : MonoBehaviour
         RefreshPurpleTimes();
         sendNews = false;
         main.SetActive(false);
-        List<NGTRecruitHero> list = new List<NGTRecruitHero>();
+        List<NGTRecruitHero> rewardHeroes = new List<NGTRecruitHero>();
         for (int i = 0; i < msg.rewardlist.Count; i++)
         {
             NGTRecruitHero data = new NGTRecruitHero();         
@@ -530,11 +530,11 @@ public class LimitRecruitWndComponent : MonoBehaviour
             data.status = (byte)msg.rewardlist[i].changed;
             data.tid = msg.rewardlist[i].heroid;
             data.type = (byte)msg.rewardlist[i].type;
-            list.Add(data);
+            rewardHeroes.Add(data);
         }
         // The results are kept in fields because the reveal coroutines read them only after their
         // delay.
-        backInfo = list;
+        backInfo = rewardHeroes;
         isevent_back = twoType;
         if (msg.type == 1)
         {
@@ -926,13 +926,13 @@ public class LimitRecruitWndComponent : MonoBehaviour
         List<IDCount> idCount = new List<IDCount>();
         for (int i = 0; i < activeReward[clickBoxIndex].rewards.Count; i++)
         {
-            IDCount a = new IDCount();
-            a.id = (int)activeReward[clickBoxIndex].rewards[i].id;
-            a.count = (int)activeReward[clickBoxIndex].rewards[i].count;
+            IDCount reward = new IDCount();
+            reward.id = (int)activeReward[clickBoxIndex].rewards[i].id;
+            reward.count = (int)activeReward[clickBoxIndex].rewards[i].count;
             // Rewards whose id and count are both zero are left out of the list.
-            if (a.id != 0 || a.count != 0)
+            if (reward.id != 0 || reward.count != 0)
             {
-                idCount.Add(a);
+                idCount.Add(reward);
             }
         }
 		limitRecruitbox.ShowReward(idCount,(int)activeHeroID, this);

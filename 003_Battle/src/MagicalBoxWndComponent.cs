@@ -316,10 +316,10 @@ public class MagicalBoxWndComponent : MonoBehaviour
 
                 SanGuo.DB.Item _Item = DBStore.instance.getItem(VouchersID);
                 objSliver.GetComponent<UISprite>().spriteName = _Item.ItemIcon;
-                int num = 0;
-                num = proxy.GetItemCountByID(VouchersID);
+                int voucherCount = 0;
+                voucherCount = proxy.GetItemCountByID(VouchersID);
                 // Shows how many vouchers are held, not a cost.
-                m_oneUseR.text = "[b]" + num.ToString();
+                m_oneUseR.text = "[b]" + voucherCount.ToString();
             }
             else
             {
@@ -469,7 +469,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
     /// </summary>
     public void changeReplaceState(UILabel changeBtn, bool isDiam=true)
     {
-        int num = GetBagNum();
+        int replaceItemCount = GetBagNum();
         GameObject objSliver = PublicFunction.FindChildByNameInTager(changeBtn.gameObject, "diamond");
         if(objSliver == null)
         {
@@ -480,7 +480,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
         {
             CancelInvoke("InvockRepeadTenPlay");
         }
-        if (num > 0 && isDiam == true)
+        if (replaceItemCount > 0 && isDiam == true)
         {
 
             objSliver.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
@@ -492,7 +492,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
             // cost.
             if(_Item != null)
             {
-                changeBtn.text = string.Format("[b][ffdb00]X {0}", num);
+                changeBtn.text = string.Format("[b][ffdb00]X {0}", replaceItemCount);
                 objSliver.GetComponent<UISprite>().spriteName = _Item.ItemIcon;
             }
         }
