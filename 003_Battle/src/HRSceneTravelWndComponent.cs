@@ -669,29 +669,29 @@ public class HRSceneTravelWndComponent : MonoBehaviour
         _pScene.EnterScene(TravelScene.NAME);
     }
 
-    GameObject SetPic(GameObject objs, int id, int ph, int count, IconType type = IconType.ItemIcon)
+    GameObject SetPic(GameObject objs, int id, int depth, int count, IconType type = IconType.ItemIcon)
     {
         bool haveChildin = false;
         GameObject item = null;
         Transform tan = objs.transform;
         for (int i = 0; i < tan.childCount; i++)
         {
-            GameObject go1 = tan.GetChild(i).gameObject;
-            if (type == IconType.HeroIcon && go1.name == "BtnHeroIcon")
+            GameObject child = tan.GetChild(i).gameObject;
+            if (type == IconType.HeroIcon && child.name == "BtnHeroIcon")
             {
-                item = Game.GetResourceManager().GetIconByKey(go1, id, type, ph, IconSize.Fine);
+                item = Game.GetResourceManager().GetIconByKey(child, id, type, depth, IconSize.Fine);
                 haveChildin = true;
             }
-            if (go1.name == "BtnIcon")
+            if (child.name == "BtnIcon")
             {
-                item = Game.GetResourceManager().GetIconByKey(go1, id, type, ph, IconSize.Fine);
+                item = Game.GetResourceManager().GetIconByKey(child, id, type, depth, IconSize.Fine);
                 haveChildin = true;
             }
         }
 
         if (!haveChildin)
         {
-            item = Game.GetResourceManager().GetIconByKey(item, id, type, ph, IconSize.Fine);
+            item = Game.GetResourceManager().GetIconByKey(item, id, type, depth, IconSize.Fine);
         }
 
         item.transform.parent = objs.transform;

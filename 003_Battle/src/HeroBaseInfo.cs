@@ -838,33 +838,33 @@ public class HeroBaseInfo
         // set of keys and never a Fight entry; fight totals live in maxfighting instead.
         Dictionary<HeroProperty, int> allDictionary = new Dictionary<HeroProperty, int>();
         Type t = typeof(HeroProperty);
-        Array array = Enum.GetValues(t);
-        for (int i = 0; i < array.Length; i++)
+        Array properties = Enum.GetValues(t);
+        for (int i = 0; i < properties.Length; i++)
         {
-            if ((HeroProperty)array.GetValue(i) != HeroProperty.Fight)
+            if ((HeroProperty)properties.GetValue(i) != HeroProperty.Fight)
             {
-                allDictionary.Add((HeroProperty)array.GetValue(i), 0);
+                allDictionary.Add((HeroProperty)properties.GetValue(i), 0);
                 // Each non-null source adds its value for this key; for example base attack 100,
                 // equipment 20 and a null mount give 120.
-                if (heroProperty != null && heroProperty.ContainsKey((HeroProperty)array.GetValue(i)))
+                if (heroProperty != null && heroProperty.ContainsKey((HeroProperty)properties.GetValue(i)))
                 {
-                    allDictionary[(HeroProperty)array.GetValue(i)] += heroProperty[(HeroProperty)array.GetValue(i)];
+                    allDictionary[(HeroProperty)properties.GetValue(i)] += heroProperty[(HeroProperty)properties.GetValue(i)];
                 }
-                if (equipmentProperty != null && equipmentProperty.ContainsKey((HeroProperty)array.GetValue(i)))
+                if (equipmentProperty != null && equipmentProperty.ContainsKey((HeroProperty)properties.GetValue(i)))
                 {
-                    allDictionary[(HeroProperty)array.GetValue(i)] += equipmentProperty[(HeroProperty)array.GetValue(i)];
+                    allDictionary[(HeroProperty)properties.GetValue(i)] += equipmentProperty[(HeroProperty)properties.GetValue(i)];
                 }
-                if (mountProperty != null && mountProperty.ContainsKey((HeroProperty)array.GetValue(i)))
+                if (mountProperty != null && mountProperty.ContainsKey((HeroProperty)properties.GetValue(i)))
                 {
-                    allDictionary[(HeroProperty)array.GetValue(i)] += mountProperty[(HeroProperty)array.GetValue(i)];
+                    allDictionary[(HeroProperty)properties.GetValue(i)] += mountProperty[(HeroProperty)properties.GetValue(i)];
                 }
-                if (guildFlagProperty != null && guildFlagProperty.ContainsKey((HeroProperty)array.GetValue(i)))
+                if (guildFlagProperty != null && guildFlagProperty.ContainsKey((HeroProperty)properties.GetValue(i)))
                 {
-                    allDictionary[(HeroProperty)array.GetValue(i)] += guildFlagProperty[(HeroProperty)array.GetValue(i)];
+                    allDictionary[(HeroProperty)properties.GetValue(i)] += guildFlagProperty[(HeroProperty)properties.GetValue(i)];
                 }
-                if (artifactProperty != null && artifactProperty.ContainsKey((HeroProperty)array.GetValue(i)))
+                if (artifactProperty != null && artifactProperty.ContainsKey((HeroProperty)properties.GetValue(i)))
                 {
-                    allDictionary[(HeroProperty)array.GetValue(i)] += artifactProperty[(HeroProperty)array.GetValue(i)];
+                    allDictionary[(HeroProperty)properties.GetValue(i)] += artifactProperty[(HeroProperty)properties.GetValue(i)];
                 }
             }
         }
@@ -983,13 +983,13 @@ public class HeroBaseInfo
     {
         int soulCost = 0;
         //升级经验可分解的星魂算法
-        foreach (KeyValuePair<int, HeroExp> a in DBStore.instance.HeroExpDic())
+        foreach (KeyValuePair<int, HeroExp> expRow in DBStore.instance.HeroExpDic())
         {
             // Adds RecycleExp for every experience row matching the hero's ExpIndex and current
             // level.
-            if (a.Value.ExpIndex == info.heroData.ExpIndex && a.Value.Level == info.heroLevel)
+            if (expRow.Value.ExpIndex == info.heroData.ExpIndex && expRow.Value.Level == info.heroLevel)
             {
-                soulCost += a.Value.RecycleExp;
+                soulCost += expRow.Value.RecycleExp;
             }
         }
         // Leftover experience converts by integer division by the getRoleBase(62) value, dropping

@@ -263,12 +263,12 @@ public class HeroSoulWndComponent : MonoBehaviour
             {
                 if (hero.SoulSkill[index] == curUpSoulId &&  serverHeroInfo.GetSoulList[j].id == hero.SoulSkill[index])
                 {
-                    float num = 0;
+                    float gain = 0;
                     if (soulLv == 0 || lastSoul == null)
                     {
                         if (curSoul.Growth.Count != 0)
                         { 
-                            num = CommonDefine.ShowPropertyGrowLabel((CommonDefine.HeroProperty)curSoul.Growth[0].id, curSoul.Growth[0].count);
+                            gain = CommonDefine.ShowPropertyGrowLabel((CommonDefine.HeroProperty)curSoul.Growth[0].id, curSoul.Growth[0].count);
                         }
                     }
                     else
@@ -277,13 +277,13 @@ public class HeroSoulWndComponent : MonoBehaviour
                         {
                             if (lastSoul.Growth.Count == 0)
                             {
-                                num = CommonDefine.ShowPropertyGrowLabel((CommonDefine.HeroProperty)curSoul.Growth[0].id, curSoul.Growth[0].count);
+                                gain = CommonDefine.ShowPropertyGrowLabel((CommonDefine.HeroProperty)curSoul.Growth[0].id, curSoul.Growth[0].count);
                             }
                             else
                             {
-                                float cn = CommonDefine.ShowPropertyGrowLabel((CommonDefine.HeroProperty)curSoul.Growth[0].id, curSoul.Growth[0].count);
-                                float ln = CommonDefine.ShowPropertyGrowLabel((CommonDefine.HeroProperty)curSoul.Growth[0].id, lastSoul.Growth[0].count);
-                                num = cn - ln;
+                                float currentValue = CommonDefine.ShowPropertyGrowLabel((CommonDefine.HeroProperty)curSoul.Growth[0].id, curSoul.Growth[0].count);
+                                float lastValue = CommonDefine.ShowPropertyGrowLabel((CommonDefine.HeroProperty)curSoul.Growth[0].id, lastSoul.Growth[0].count);
+                                gain = currentValue - lastValue;
                             }
                         }
                     }
@@ -297,7 +297,7 @@ public class HeroSoulWndComponent : MonoBehaviour
                     {
                         numType = Game.GetLanguageByKey(CommonDefine.PropertyType(heroSoul.Growth[0].id).name);
                     }
-                    eff.text = string.Format("{0} +{1}", numType, num);
+                    eff.text = string.Format("{0} +{1}", numType, gain);
 
                     GameObject effClone = GameObject.Instantiate(eff.gameObject) as GameObject;
                     effClone.transform.parent = item.transform;

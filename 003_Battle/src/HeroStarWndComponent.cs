@@ -96,12 +96,12 @@ public class HeroStarWndComponent :  MonoBehaviour {
     /// sprite and the slider sits at 0.6. With 20 of 20, the label turns green, the bar uses the
     /// full sprite and the slider reaches 1.
     /// </summary>
-    void ShowStarNum(int num,int maxnum)
+    void ShowStarNum(int starCount,int maxStarCount)
     {
-        starNum.text = string.Format("[b]{0}/{1}", num, maxnum);
+        starNum.text = string.Format("[b]{0}/{1}", starCount, maxStarCount);
 
         UISprite sliderSpr = PublicFunction.GetComponentByLocalPath<UISprite>(starSlider.gameObject, "Foreground");
-        if (num >= maxnum)
+        if (starCount >= maxStarCount)
         {
             starNum.color = UnityEngine.Color.green;
             sliderSpr.spriteName = "SG2_UI_BGeneral_Starfull";        
@@ -112,7 +112,7 @@ public class HeroStarWndComponent :  MonoBehaviour {
             sliderSpr.spriteName = "SG2_UI_BGeneral_EXP";        
         }
        
-        starSlider.value = num / (float)maxnum;
+        starSlider.value = starCount / (float)maxStarCount;
     }
 
     /// <summary>

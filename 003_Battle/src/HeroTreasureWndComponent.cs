@@ -286,8 +286,7 @@ public class HeroTreasureWndComponent : MonoBehaviour
     private Vector3 TreasurePropertyPos(float h, ref float width)
     {
         width = width - 10f - h;
-        Vector3 vector = new Vector3(-110f, width, 0);
-        return vector;
+        return new Vector3(-110f, width, 0);
     }
 
 

@@ -538,13 +538,13 @@ public class InvadeProxy : NetProxy
 		Game.GetNetManager().SendProtocolToGS(msgStream, RoleFormsInfoProto.REQ_ROLE_FORMS_INFO_LIST, GData.TYPE_GS);
 	}
     //请求领取战斗奖励
-    public void SendInvadeGetFightAward(uint num)
+    public void SendInvadeGetFightAward(uint fightNum)
     { 
-        // num is the fight-count threshold being claimed. The reply's fightnum marks that
+        // fightNum is the fight-count threshold being claimed. The reply's fightnum marks that
         // threshold Get through GetFightAward.
         NGReqInvadeGetFightAward data = new NGReqInvadeGetFightAward
         {
-            fightnum=num
+            fightnum=fightNum
         };
         MemoryStream msgStream = CommonFunc.GetMSGStream<NGReqInvadeGetFightAward>(data);
         Game.GetNetManager().SendProtocolToGS(msgStream, InvadeProto.REQ_INVADE_GET_FIGHT_AWARD, GData.TYPE_GS);

@@ -2114,20 +2114,20 @@ public class LeagueFightProxy : NetProxy
         // Compares the first ConquerAward count of the current pick and of the candidate, and the
         // candidate wins ties. For example, a current count of 50 against a candidate's 80 returns
         // cityID, and 80 against 80 also returns cityID.
-        GuildBattleCity a = DBStore.instance.getGuildBattleCity(city);
-        GuildBattleCity b = DBStore.instance.getGuildBattleCity(cityID);
+        GuildBattleCity current = DBStore.instance.getGuildBattleCity(city);
+        GuildBattleCity candidate = DBStore.instance.getGuildBattleCity(cityID);
 
         // When only one side has a DB row, or only one side has an award list, that side wins.
         // With no rows at all, or two rows without awards, the result is 0.
-        if (a != null)
+        if (current != null)
         {
-            if (b != null)
+            if (candidate != null)
             {
-                if (a.ConquerAward.Count > 0)
+                if (current.ConquerAward.Count > 0)
                 {
-                    if (b.ConquerAward.Count > 0)
+                    if (candidate.ConquerAward.Count > 0)
                     {
-                        if (a.ConquerAward[0].count > b.ConquerAward[0].count)
+                        if (current.ConquerAward[0].count > candidate.ConquerAward[0].count)
                         {
                             return city;
                         }
@@ -2140,7 +2140,7 @@ public class LeagueFightProxy : NetProxy
                 }
                 else
                 {
-                    if (b.ConquerAward.Count > 0)
+                    if (candidate.ConquerAward.Count > 0)
                     {
                         return cityID;
                     }
@@ -2151,7 +2151,7 @@ public class LeagueFightProxy : NetProxy
         }
         else
         {
-            if (b != null)
+            if (candidate != null)
             {
                 return cityID;
             }

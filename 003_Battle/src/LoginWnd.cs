@@ -731,8 +731,7 @@ public class LoginWnd : BaseWnd
 			break;
 		///没有更新
 		case NotifyTypes.NoUpdate:
-			string str1 = Game.GetLanguageByKey("LoginUI0048");
-			ShowCenterTips(str1, delegate(GameObject go){loginComp.gameObject.SetActive(true);resUpdateComp.gameObject.SetActive(false);EnterGameSendProtocol();}, null);
+			ShowCenterTips(Game.GetLanguageByKey("LoginUI0048"), delegate(GameObject go){loginComp.gameObject.SetActive(true);resUpdateComp.gameObject.SetActive(false);EnterGameSendProtocol();}, null);
 			break;
 			
 		///检查更新失败

@@ -112,10 +112,10 @@ public class LotteryWndComponent : MonoBehaviour
                 var advertList = new List<Advert>();
                 for (var j = 0; j < risings[i].State.Count; j++)
                 {
-                    var a = new Advert();
-                    a.id = risings[i].State[j].id;
-                    a.Weight = risings[i].State[j].count;
-                    advertList.Add(a);
+                    var advert = new Advert();
+                    advert.id = risings[i].State[j].id;
+                    advert.Weight = risings[i].State[j].count;
+                    advertList.Add(advert);
                 }
                 risingid = PublicFunction.GetRandomList(advertList, 1)[0].id;
             }

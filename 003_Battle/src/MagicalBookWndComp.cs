@@ -114,9 +114,9 @@ public class MagicalBookWndComp : MonoBehaviour {
                 // After a rebuild the detail panel always shows the first item in sorted order,
                 // the one with the highest ItemSequence.
                 m_itemDetail.SetArtifact(itemData[0], 0.75f, false, true, true, 10, artifactMaxStar.Star);
-                for (int i3 = 0; i3 < m_itemDetail.starS.Length; i3++)
+                for (int starIndex = 0; starIndex < m_itemDetail.starS.Length; starIndex++)
                 {
-                    m_itemDetail.starS[i3].gameObject.SetActive(false);
+                    m_itemDetail.starS[starIndex].gameObject.SetActive(false);
                 }
                 LKlastSelectedItemID = 0;
                 // Resets the selection to the first item so that RefreshList draws the checked
@@ -164,9 +164,9 @@ public class MagicalBookWndComp : MonoBehaviour {
             m_itemDetail.SetArtifact(itemData[lastSelectIndex], 0.75f, false, true, true, 10, artifactMaxStar.Star); 
 
             // Hides every star in the detail panel after SetArtifact, the same as InitData does.
-            for (int i3 = 0; i3 < m_itemDetail.starS.Length; i3++)
+            for (int starIndex = 0; starIndex < m_itemDetail.starS.Length; starIndex++)
             {
-                m_itemDetail.starS[i3].gameObject.SetActive(false);
+                m_itemDetail.starS[starIndex].gameObject.SetActive(false);
             }
             
             LKlastSelectedItemID = lastSelectIndex;
@@ -212,16 +212,16 @@ public class MagicalBookWndComp : MonoBehaviour {
         {
             isFinidNumlist.Add(false);
         }
-        Transform bb = realitem.transform.parent;
-        for (int i = 0; i < bb.childCount; i++)
+        Transform row = realitem.transform.parent;
+        for (int i = 0; i < row.childCount; i++)
         {
-            GameObject a = bb.GetChild(i).gameObject;
+            GameObject child = row.GetChild(i).gameObject;
             for (int k = 0; k < EachTypeNum; k++)
             {
-                if (a.name == "Item" + k)
+                if (child.name == "Item" + k)
                 {
                     isFinidNumlist[k] = true;
-                    siblings.Add(a);
+                    siblings.Add(child);
                 }
             }
         } 
