@@ -1641,15 +1641,15 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
         PlayerShopWnd.AddColourWithLabel(mLabelName, data.ShopItemID);
     }
     /// <summary>
-    /// Returns true when any guild battle city whose Shop equals ind appears in the league proxy's
+    /// Returns true when any guild battle city whose Shop equals shopId appears in the league proxy's
     /// selfInfo.wCity with dwDefendLegueId equal to the player's leagueID. No tied city or no held
     /// city gives false. It reads info, so info must be assigned first.
     /// </summary>
-    bool SetShopLegionIsCanBuy(int ind)
+    bool SetShopLegionIsCanBuy(int shopId)
     {
         foreach (var item in DBStore.instance.GuildBattleCityDic().Values)
         {
-            if (item.Shop == ind)
+            if (item.Shop == shopId)
             {
                 LeagueFightProxy pmain = Facade.Instance.RetrieveProxy(LeagueFightProxy.NAME) as LeagueFightProxy;
                 for (int i = 0; i < pmain.selfInfo.wCity.Count; i++)
@@ -1683,10 +1683,10 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
     ErrorCodeWnd.POSANCHOR objclickbol;
 
     /// <summary>
-    /// Redraws the total cost for quantity indd and enables or disables the four quantity buttons
-    /// against lis.Count.
+    /// Redraws the total cost for quantity buyCount and enables or disables the four quantity buttons
+    /// against shopItem.Count.
     /// </summary>
-    void addvo(Shopitem lis, int indd)
+    void addvo(Shopitem shopItem, int buyCount)
     {
         // Total is unit price times quantity; 25 each for 4 gives 100, drawn in the default brown.
         mBuyText5.text = string.Format("[b][4f392c]{0}", itd.CostValue[1] * ChooseUseNum);
@@ -1747,12 +1747,12 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
         GameObject plus10Btn = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/PanelBuy/Add5").gameObject;
         GameObject plusBtn = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/PanelBuy/Add").gameObject;
         Shopitem batlist1 = null;
-        batlist1 = lis;
+        batlist1 = shopItem;
         int count = 0;
-        count = lis.Count;
+        count = shopItem.Count;
         // At quantity 1 or less, both minus buttons are disabled; at or above the stock count,
         // both plus buttons are.
-        if (indd <= 1)
+        if (buyCount <= 1)
         {
             RecyclingProxy.SetAddAndAppBtn(minus10Btn.gameObject, false);
             RecyclingProxy.SetAddAndAppBtn(minusBtn.gameObject, false);
@@ -1762,7 +1762,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
             RecyclingProxy.SetAddAndAppBtn(minus10Btn.gameObject, true);
             RecyclingProxy.SetAddAndAppBtn(minusBtn.gameObject, true);
         }
-        if (indd >= count)
+        if (buyCount >= count)
         {
             RecyclingProxy.SetAddAndAppBtn(plus10Btn.gameObject, false);
             RecyclingProxy.SetAddAndAppBtn(plusBtn.gameObject, false);

@@ -349,7 +349,7 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
         {
             return;
         }
-        TSpecialShopping lis = mListShopData[index];
+        TSpecialShopping shopItem = mListShopData[index];
         UILabel nameLabel = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Icon/Label"); //名字
         UILabel mLabel = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Text/Text");
         UILabel mNumLabel = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Gold/Gold");
@@ -369,7 +369,7 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
             if (obj.name == "BtnIcon")
             {
                 btnicon = Game.GetResourceManager().GetIconByKey(obj,
-                                           (int)lis.unItemID,
+                                           (int)shopItem.unItemID,
                                            IconType.GemIcon, 8, IconSize.Fine);
                 hohlbool = true;
             }
@@ -377,7 +377,7 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
         if (!hohlbool)
         {
             btnicon = Game.GetResourceManager().GetIconByKey(btnicon,
-                                           (int)lis.unItemID,
+                                           (int)shopItem.unItemID,
                                            IconType.GemIcon, 8, IconSize.Fine);
         }
         btnicon.transform.parent = IconSprite.transform;
@@ -392,7 +392,7 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
         UIEventListener l = UIEventListener.Get(btnicon);
         l.onClick = DealClickUIButton;
 
-        switch ((uint)lis.nCostType)
+        switch ((uint)shopItem.nCostType)
         {
             case (uint)ShopMoneyType.SMT_DIAMOND:
                 mPingSprite.spriteName = "SG_UI_AIngame_gold";
@@ -402,7 +402,7 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
                 mPingSprite.spriteName = "SG_UI_AIngame_silver";
                 break;
         }
-        mPingSprite.spriteName = DBStore.instance.getCoin((int)lis.nCostType).CoinIcon;
+        mPingSprite.spriteName = DBStore.instance.getCoin((int)shopItem.nCostType).CoinIcon;
         mPingSprite.MakePixelPerfect();
         if (mPingSprite.spriteName == "Icon_8" || mPingSprite.spriteName == "Icon_10")
         {
@@ -417,7 +417,7 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
         MoneyLabel.gameObject.SetActive(false);
 
 
-        if (lis.nBuyCount > 0)
+        if (shopItem.nBuyCount > 0)
         {
             HasNo.gameObject.SetActive(false);
         }
@@ -426,15 +426,15 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
             HasNo.gameObject.SetActive(true);
         }
 
-        mNumLabel.text = string.Format("[b]{0}", lis.nCostNum.ToString());
-        mLabel1.text = string.Format("[b]" + Game.GetLanguageByKey("ShopUI00000015"), lis.nBuyCount);
+        mNumLabel.text = string.Format("[b]{0}", shopItem.nCostNum.ToString());
+        mLabel1.text = string.Format("[b]" + Game.GetLanguageByKey("ShopUI00000015"), shopItem.nBuyCount);
 
-        nameLabel.text = string.Format("[b]{0}", Game.GetLanguageByKey(mShopXml[(int)lis.unItemID].ItemName));
-        PlayerShopWnd.AddColourWithLabel(nameLabel, (int)lis.unItemID);
+        nameLabel.text = string.Format("[b]{0}", Game.GetLanguageByKey(mShopXml[(int)shopItem.unItemID].ItemName));
+        PlayerShopWnd.AddColourWithLabel(nameLabel, (int)shopItem.unItemID);
 
     }
 
-    private void addvo(TSpecialShopping lis, int indd)
+    private void addvo(TSpecialShopping shopItem, int buyCount)
     {
         mBuyText5.text = string.Format("[b]{0}", (itd.nCostNum * ChooseUseNum));
         if (gShopItemWhithClick.nCostType == (int)ShopMoneyType.SMT_DIAMOND)
@@ -492,7 +492,7 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
         GameObject appBtn = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/PanelBuy/App").gameObject;
         GameObject add5Btn = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/PanelBuy/Add5").gameObject;
         GameObject addBtn = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/PanelBuy/Add").gameObject;
-        if (indd <= 1)
+        if (buyCount <= 1)
         {
             RecyclingProxy.SetAddAndAppBtn(app5Btn.gameObject, false);
             RecyclingProxy.SetAddAndAppBtn(appBtn.gameObject, false);
@@ -502,7 +502,7 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
             RecyclingProxy.SetAddAndAppBtn(app5Btn.gameObject, true);
             RecyclingProxy.SetAddAndAppBtn(appBtn.gameObject, true);
         }
-        if (indd >= lis.nBuyCount)
+        if (buyCount >= shopItem.nBuyCount)
         {
             RecyclingProxy.SetAddAndAppBtn(add5Btn.gameObject, false);
             RecyclingProxy.SetAddAndAppBtn(addBtn.gameObject, false);
@@ -531,9 +531,9 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
         else if (clickBtn.name.Equals("Buy"))
         {
             Refreshbol = false;
-            int tt = 0;
-            int.TryParse(clickBtn.transform.parent.GetComponent<UILabel>().text, out tt);
-            itd = mListShopData[tt];
+            int itemIndex = 0;
+            int.TryParse(clickBtn.transform.parent.GetComponent<UILabel>().text, out itemIndex);
+            itd = mListShopData[itemIndex];
             gShopItemWhithClick = itd;
 
             if (DebugSign == true) { Debug.Log("发送购买消息,购买的物品id = " + itd.unItemID); }
@@ -684,11 +684,11 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
         {
             Game.GetAudioManager().PlayUIAudio(1001);
 
-            uint ir = itd.nBuyCount;
+            uint buyLimit = itd.nBuyCount;
             int newCount = ChooseUseNum;
-            if (ChooseUseNum + 1 >= ir)
+            if (ChooseUseNum + 1 >= buyLimit)
             {
-                newCount = (int)ir;
+                newCount = (int)buyLimit;
             }
             else
             {
@@ -703,11 +703,11 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
         {
             Game.GetAudioManager().PlayUIAudio(1001);
 
-            uint ir = itd.nBuyCount;
+            uint buyLimit = itd.nBuyCount;
             int newCount = ChooseUseNum;
-            if (ChooseUseNum + 10 >= ir)
+            if (ChooseUseNum + 10 >= buyLimit)
             {
-                newCount = (int)ir;
+                newCount = (int)buyLimit;
             }
             else
             {

@@ -336,8 +336,8 @@ public class HRSceneShopWndComponent : MonoBehaviour
                 }
             }
 
-            GameObject gm = PublicFunction.GetComponentByLocalPath<Transform>(mRefresh.transform.parent.gameObject, "RefreshAn").gameObject;
-            gm.SetActive(false);
+            GameObject refreshAnim = PublicFunction.GetComponentByLocalPath<Transform>(mRefresh.transform.parent.gameObject, "RefreshAn").gameObject;
+            refreshAnim.SetActive(false);
             Debug.LogWarning("1 = " + mp.mHaveReftimeNum + "//2 = " + mMaxValue);
             lab.text = Game.GetLanguageByKey("LingKai1015042").Replace(" ", string.Empty);
             sp.enabled = false;
@@ -445,10 +445,10 @@ public class HRSceneShopWndComponent : MonoBehaviour
 
     void SetShopLeftRoRight()
     {
-        GameObject shoprightg = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/BtnLeft").gameObject;
-        shoprightg.SetActive(false);
-        GameObject shoprightg1 = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/BtnRight").gameObject;
-        shoprightg1.SetActive(false);
+        GameObject leftBtn = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/BtnLeft").gameObject;
+        leftBtn.SetActive(false);
+        GameObject rightBtn = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/BtnRight").gameObject;
+        rightBtn.SetActive(false);
         List<Shopturn> listschengx = new List<Shopturn>(DBStore.instance.ShopturnDic().Values);
         for (int i = 0; i < listschengx.Count; i++)
         {
@@ -463,10 +463,10 @@ public class HRSceneShopWndComponent : MonoBehaviour
     {
         if (info.level >= DBStore.instance.getShopturn(id).OpenLv)
         {
-            GameObject shoprightg = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/BtnLeft").gameObject;
-            shoprightg.SetActive(true);
-            GameObject shoprightg1 = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/BtnRight").gameObject;
-            shoprightg1.SetActive(true);
+            GameObject leftBtn = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/BtnLeft").gameObject;
+            leftBtn.SetActive(true);
+            GameObject rightBtn = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/BtnRight").gameObject;
+            rightBtn.SetActive(true);
         }
     }
 
@@ -602,8 +602,8 @@ public class HRSceneShopWndComponent : MonoBehaviour
                 }
             }
 
-            GameObject gm = PublicFunction.GetComponentByLocalPath<Transform>(mRefresh.transform.parent.gameObject, "RefreshAn").gameObject;
-            gm.SetActive(false);
+            GameObject refreshAnim = PublicFunction.GetComponentByLocalPath<Transform>(mRefresh.transform.parent.gameObject, "RefreshAn").gameObject;
+            refreshAnim.SetActive(false);
             mLabelRefresh.enabled = true;
             mLabelRefresh.text = string.Format(Game.GetLanguageByKey("ShopUI00000018"));
             lab.text = Game.GetLanguageByKey("LingKai1015042").Replace(" ", string.Empty);
@@ -888,22 +888,22 @@ public class HRSceneShopWndComponent : MonoBehaviour
         #endregion
     }
 
-    void addvo(Shopitem lis,int indd)
+    void addvo(Shopitem shopItem,int buyCount)
     {
         RefreshBuyText5();
-        GameObject jian11 = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/PanelBuy/App5").gameObject;
-        GameObject jian = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/PanelBuy/App").gameObject;
-        GameObject jia1 = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/PanelBuy/Add5").gameObject;
-        GameObject jia = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/PanelBuy/Add").gameObject;
+        GameObject app5Btn = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/PanelBuy/App5").gameObject;
+        GameObject appBtn = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/PanelBuy/App").gameObject;
+        GameObject add5Btn = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/PanelBuy/Add5").gameObject;
+        GameObject addBtn = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBuy/PanelBuy/Add").gameObject;
         Shopitem data = null;
-        data = lis;
-        int ind = 0;
-        ind = lis.Count;
-        RecyclingProxy.SetAddAndAppBtn(jian11.gameObject, indd > 1);
-        RecyclingProxy.SetAddAndAppBtn(jian.gameObject, indd > 1);
-        RecyclingProxy.SetAddAndAppBtn(jia1.gameObject, indd < ind);
-        RecyclingProxy.SetAddAndAppBtn(jia.gameObject, indd < ind);
-        if (jia1.GetComponent<BoxCollider>().enabled == false && jia.GetComponent<BoxCollider>().enabled == false && jian11.GetComponent<BoxCollider>().enabled == false && jian.GetComponent<BoxCollider>().enabled == false)
+        data = shopItem;
+        int maxCount = 0;
+        maxCount = shopItem.Count;
+        RecyclingProxy.SetAddAndAppBtn(app5Btn.gameObject, buyCount > 1);
+        RecyclingProxy.SetAddAndAppBtn(appBtn.gameObject, buyCount > 1);
+        RecyclingProxy.SetAddAndAppBtn(add5Btn.gameObject, buyCount < maxCount);
+        RecyclingProxy.SetAddAndAppBtn(addBtn.gameObject, buyCount < maxCount);
+        if (add5Btn.GetComponent<BoxCollider>().enabled == false && addBtn.GetComponent<BoxCollider>().enabled == false && app5Btn.GetComponent<BoxCollider>().enabled == false && appBtn.GetComponent<BoxCollider>().enabled == false)
         {
             BlackBangd.enabled = true;
         }
@@ -987,12 +987,12 @@ public class HRSceneShopWndComponent : MonoBehaviour
 		else if(clickBtn.name.Equals("Add"))
 		{
 			Game.GetAudioManager().PlayUIAudio(1001);
-			int ind = 0;
-			ind = itd.Count;
+			int maxCount = 0;
+			maxCount = itd.Count;
             ChooseUseNum++;
-            if (ChooseUseNum >= ind)
+            if (ChooseUseNum >= maxCount)
             {
-                ChooseUseNum = ind;
+                ChooseUseNum = maxCount;
             }
             mBuyText99.text = string.Format("[b]{0}", ChooseUseNum.ToString());
             addvo(itd, ChooseUseNum);
@@ -1000,12 +1000,12 @@ public class HRSceneShopWndComponent : MonoBehaviour
 		else if(clickBtn.name.Equals("Add5"))
 		{
 			Game.GetAudioManager().PlayUIAudio(1001);
-			int ind = 0;
-			ind = itd.Count;
+			int maxCount = 0;
+			maxCount = itd.Count;
 			ChooseUseNum += 10;
-			if (ChooseUseNum >= ind)
+			if (ChooseUseNum >= maxCount)
 			{
-				ChooseUseNum = ind;
+				ChooseUseNum = maxCount;
 			}
 			mBuyText99.text = string.Format("[b]{0}", ChooseUseNum.ToString());   
 			addvo(itd, ChooseUseNum);
@@ -1293,7 +1293,7 @@ public class HRSceneShopWndComponent : MonoBehaviour
                 iconItemId = 40000033;
             }
             uint ownedCount = HaveNumValue(iconItemId);
-            bool ddd = false;
+            bool iconFound = false;
             GameObject newItem = null;
             Transform mbuypictrans = mBuyPic1.transform;
             for (int i = 0; i < mbuypictrans.childCount; i++)
@@ -1302,10 +1302,10 @@ public class HRSceneShopWndComponent : MonoBehaviour
                 if (tarobj.name == "BtnIcon")
                 {
                     newItem = Game.GetResourceManager().GetIconByKey(tarobj, itd.ShopItemID, IconType.GemIcon, 20, IconSize.Fine);
-                    ddd = true;
+                    iconFound = true;
                 }
             }
-            if (!ddd)
+            if (!iconFound)
             {
                 newItem = Game.GetResourceManager().GetIconByKey(newItem, itd.ShopItemID, IconType.GemIcon, 20, IconSize.Fine);
             }
@@ -1517,8 +1517,8 @@ public class HRSceneShopWndComponent : MonoBehaviour
             }
         }
         index *= EachTypeNumT;
-        int ds = 0;
-        int.TryParse(item.GetComponent<UILabel>().text, out ds);
+        int labelOffset = 0;
+        int.TryParse(item.GetComponent<UILabel>().text, out labelOffset);
         if (index - Long1 + 1 <= 0)
         {
             if (Long1 == 0)

@@ -788,7 +788,7 @@ public class HRSceneTravelWndComponent : MonoBehaviour
             Game.GetAudioManager().PlayUIAudio(1001, 0);
             mReportShow.gameObject.SetActive(true);
             mNowLookTowerlevel = mTravelProxy.mNGAckTravelBasicInfo.towerlevel;
-            mTravelProxy.ReqTravelReportSummary((uint)mNowLookTowerlevel);
+            mTravelProxy.ReqTravelReportSummary(mNowLookTowerlevel);
         }
         else if (clickBtn.name.Equals("BtnLeft3add"))
         {
@@ -798,7 +798,7 @@ public class HRSceneTravelWndComponent : MonoBehaviour
             {
                 mNowLookTowerlevel = (uint)DBStore.instance.getTravelBase(4).Value[0];
             }
-            mTravelProxy.ReqTravelReportSummary((uint)mNowLookTowerlevel);
+            mTravelProxy.ReqTravelReportSummary(mNowLookTowerlevel);
         }
         else if (clickBtn.name.Equals("BtnLeft3app"))
         {
@@ -808,7 +808,7 @@ public class HRSceneTravelWndComponent : MonoBehaviour
             {
                 mNowLookTowerlevel = 1;
             }
-            mTravelProxy.ReqTravelReportSummary((uint)mNowLookTowerlevel);
+            mTravelProxy.ReqTravelReportSummary(mNowLookTowerlevel);
         }
         else if (clickBtn.name.Equals("SeeRecord1"))
         {

@@ -1809,7 +1809,7 @@ public class InvadeProxy : NetProxy
 		public void InitFriendAndRank(NGAckInvadeFriendAndRank msg)
 		{
 			if (rankEnum == RankEnum.guard) {
-				friendNum = (int)msg.list.Count;
+				friendNum = msg.list.Count;
 				Facade.Instance.SendNotification (UIProto.BREAKOUT_ENGINFRIEND);
 			}
             rankInfo = new List<SanGuo.Protocol.InvadeRankInfo>(msg.list);

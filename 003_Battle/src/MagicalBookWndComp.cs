@@ -267,7 +267,7 @@ public class MagicalBookWndComp : MonoBehaviour {
         item.GetComponent<UILabel>().text = index.ToString();
         // Binds the cell to its artifact ID with count 1, its data index and scale 0.7, and routes
         // clicks to OnClickPackItem.
-        item.GetComponent<GuildStoItem>().Init((uint)itemData[index].ItemID, (uint)1, index , 0.7f);
+        item.GetComponent<GuildStoItem>().Init((uint)itemData[index].ItemID, 1, index , 0.7f);
         UIEventListener.Get(item).onClick = OnClickPackItem;
         // Artifacts with ISSynthesis false have their icons greyed, using the item's colour from
         // the item table.
