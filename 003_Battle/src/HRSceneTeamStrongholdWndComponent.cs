@@ -647,8 +647,8 @@ public class HRSceneTeamStrongholdWndComponent : MonoBehaviour
                             // Remaining seconds are a table parameter minus the time elapsed since
                             // locking. For example, a parameter of 300 with 120 seconds elapsed
                             // shows 180 seconds, formatted without an hour part.
-                            int te = DBStore.instance.ParametersDic()[5].Value[0] - (int)(Game.GetTimeManager().serverTime - mMonsterData[i].LockTime);
-                            PublicFunction.GetComponentByLocalPath<UILabel>(HeroUIs[i].gameObject, "Time").text = string.Format("[b]{0}", PublicFunction.TransTimeSecondIntToStringRemoveHourNozero(te));
+                            int remainSeconds = DBStore.instance.ParametersDic()[5].Value[0] - (int)(Game.GetTimeManager().serverTime - mMonsterData[i].LockTime);
+                            PublicFunction.GetComponentByLocalPath<UILabel>(HeroUIs[i].gameObject, "Time").text = string.Format("[b]{0}", PublicFunction.TransTimeSecondIntToStringRemoveHourNozero(remainSeconds));
                             continue;
                         }
                     }

@@ -29,18 +29,18 @@ public class HRSceneTipEQWndComponent : MonoBehaviour
         }
 
         VIPProxy proxy = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
-        int sid = proxy.mMainShowId;
+        int itemId = proxy.mMainShowId;
         int shnum = proxy.mMainShowIdNum;
         ArtifactProxy mArtifactProxy = Facade.Instance.RetrieveProxy(ArtifactProxy.NAME) as ArtifactProxy;
-        if (mArtifactProxy.AllArtifactDic.ContainsKey(sid))
+        if (mArtifactProxy.AllArtifactDic.ContainsKey(itemId))
         {
             UILabel ArtifactIntro = PublicFunction.GetComponentByLocalPath<UILabel>(this.gameObject, "Text");
-            ArtifactIntro.text = Game.GetLanguageByKey(DBStore.instance.getItem(sid).ItemDes);
-            m_itemDetail.SetArtifact(mArtifactProxy.AllArtifactDic[sid], 0.75f, false, false, false, 20, 0);
+            ArtifactIntro.text = Game.GetLanguageByKey(DBStore.instance.getItem(itemId).ItemDes);
+            m_itemDetail.SetArtifact(mArtifactProxy.AllArtifactDic[itemId], 0.75f, false, false, false, 20, 0);
         }
         else
         {
-            Debug.LogWarning("未查找到神兵，id = " + sid);
+            Debug.LogWarning("未查找到神兵，id = " + itemId);
             proxy.mMainShowId = 0;
             proxy.mMainShowIdNum = 0;
             Game.GetUIManager().CloseWnd(PlayerTIPEQWnd.NAME, false);

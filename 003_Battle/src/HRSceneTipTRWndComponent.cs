@@ -31,12 +31,12 @@ public class HRSceneTipTRWndComponent : MonoBehaviour
         GameObject TreasureIcon = PublicFunction.GetComponentByLocalPath<Transform>(tmpInfo.gameObject, "Icon").gameObject;
         PublicFunction.SetPic(TreasureIcon, data.GetTreasureItemID).GetComponent<UIIconManager>().ShowIconFrameColor((int)data.GetTreasureColor);
         System.Text.StringBuilder builder = new System.Text.StringBuilder();
-        foreach (CommonDefine.HeroProperty var in data.GetAllTreasureProperty.Keys)
+        foreach (CommonDefine.HeroProperty property in data.GetAllTreasureProperty.Keys)
         {
-            if (var != CommonDefine.HeroProperty.Fight)
+            if (property != CommonDefine.HeroProperty.Fight)
             {
-                string tmp = string.Format("[b]{0} +{1}", Game.GetLanguageByKey(CommonDefine.PropertyType((int)var).name), data.GetAllTreasureProperty[var].AllProperty);
-                builder.Append(CommonDefine.TreasurePropertyColor((int)data.GetPropertyColor[var], tmp));
+                string propertyText = string.Format("[b]{0} +{1}", Game.GetLanguageByKey(CommonDefine.PropertyType((int)property).name), data.GetAllTreasureProperty[property].AllProperty);
+                builder.Append(CommonDefine.TreasurePropertyColor((int)data.GetPropertyColor[property], propertyText));
                 builder.Append("\n");
             }
         }

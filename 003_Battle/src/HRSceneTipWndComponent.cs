@@ -44,10 +44,10 @@ public class HRSceneTipWndComponent:MonoBehaviour {
             RecruitHero mHero = heroProxy.GetRecruitHero((ulong)HRSceneRecyclingWndComponent.mListRecycling[HRSceneRecyclingWndComponent.NowHeroId].ID);
         }
         Dictionary<int, Item> itemlsit = DBStore.instance.ItemDic();
-        Transform t1 = transform;
-        for (int i = 0; i < t1.childCount; i++)
+        Transform root = transform;
+        for (int i = 0; i < root.childCount; i++)
         {
-            GameObject go = t1.GetChild(i).gameObject;
+            GameObject go = root.GetChild(i).gameObject;
             if (go.name == "Name")
             {
                 switch (vipProxy.mMainShowId)
@@ -187,11 +187,11 @@ public class HRSceneTipWndComponent:MonoBehaviour {
             {
                 bool mFound = false;
                 GameObject mBtnGo = null;
-                Transform t2 = go.transform;
+                Transform iconRoot = go.transform;
                 int mID = vipProxy.mMainShowId;
-                for (int j = 0; j < t2.childCount; j++)
+                for (int j = 0; j < iconRoot.childCount; j++)
                 {
-                    GameObject child = t2.GetChild(j).gameObject;
+                    GameObject child = iconRoot.GetChild(j).gameObject;
                     if (child.name == "BtnIcon")
                     {
                         if (itemlsit.ContainsKey(vipProxy.mMainShowId))
@@ -323,10 +323,10 @@ public class HRSceneTipWndComponent:MonoBehaviour {
         {
             mInstantiateList.Add(false);
         }
-        Transform t = mOriItem.transform.parent;
-        for (int i = 0; i < t.childCount; i++)
+        Transform row = mOriItem.transform.parent;
+        for (int i = 0; i < row.childCount; i++)
         {
-            GameObject go = t.GetChild(i).gameObject;
+            GameObject go = row.GetChild(i).gameObject;
             for (int j = 0; j < EachTypeNum; j++)
             {
                 if (go.name == "Item" + j)
@@ -403,10 +403,10 @@ public class HRSceneTipWndComponent:MonoBehaviour {
         GameObject Icon = item.gameObject.GetComponentByLocalPath<Transform>("Icon").gameObject;
         bool mFound = false;
         GameObject mBtnGo = null;
-        Transform t1 = Icon.transform;
-        for (int i = 0; i < t1.childCount; i++)
+        Transform iconRoot = Icon.transform;
+        for (int i = 0; i < iconRoot.childCount; i++)
         {
-            GameObject go = t1.GetChild(i).gameObject;
+            GameObject go = iconRoot.GetChild(i).gameObject;
             if (go.name == "BtnIcon")
             {
                 mBtnGo = Game.GetResourceManager().GetIconByKey(go, tid, IconType.ItemIcon, 8, IconSize.Thick);

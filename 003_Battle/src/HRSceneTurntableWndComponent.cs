@@ -134,8 +134,7 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
             }
             else
             {
-                string ss = SanGuo.DB.DBStore.instance.ItemDic()[(int)logs.itemid].ItemName;
-                itemname = Game.GetLanguageByKey(ss);
+                itemname = Game.GetLanguageByKey(SanGuo.DB.DBStore.instance.ItemDic()[(int)logs.itemid].ItemName);
             }
             // The count suffix goes after the localized format string, so it always ends the line.
             strlist.Add(string.Format(Game.GetLanguageByKey("LuckyTurntable006") + strcount, strname, itemname));
@@ -155,18 +154,18 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
         {
             if (item.count <= 0)
             {
-                var v = PublicFunction.GetComponentByLocalPath<UILabel>(gameObject, string.Format("List/{0}/Pic/Num", item.slotid));
-                v.text = null;
+                var countLabel = PublicFunction.GetComponentByLocalPath<UILabel>(gameObject, string.Format("List/{0}/Pic/Num", item.slotid));
+                countLabel.text = null;
             }
             else if (item.count < 1000)
             {
-                var v = PublicFunction.GetComponentByLocalPath<UILabel>(gameObject, string.Format("List/{0}/Pic/Num", item.slotid));
-                v.text = string.Format("[b]×{0}", item.count);
+                var countLabel = PublicFunction.GetComponentByLocalPath<UILabel>(gameObject, string.Format("List/{0}/Pic/Num", item.slotid));
+                countLabel.text = string.Format("[b]×{0}", item.count);
             }
             else
             {
-                var v = PublicFunction.GetComponentByLocalPath<UILabel>(gameObject, string.Format("List/{0}/Pic/Num", item.slotid));
-                v.text = string.Format("[b]×{0}k", item.count / 1000);
+                var countLabel = PublicFunction.GetComponentByLocalPath<UILabel>(gameObject, string.Format("List/{0}/Pic/Num", item.slotid));
+                countLabel.text = string.Format("[b]×{0}k", item.count / 1000);
             }
 
             SetPic(PublicFunction.GetComponentByLocalPath<Transform>(gameObject, string.Format("List/{0}/Pic", item.slotid)).gameObject, (int)item.itemid, 20, IconType.ItemIcon);
@@ -183,14 +182,14 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
         OnceAdd = (int)proxy.mNGAckRouletteBaseInfo.unEachAdd;
         int baseOddsW = 100000;
         // Worked example: unTopPrizeRate 5000 gives 500000 / 100000 = 5 in the first tip.
-        int cs = (int)(proxy.mNGAckRouletteBaseInfo.unTopPrizeRate * 100) / baseOddsW;
+        int topPrizeRate = (int)(proxy.mNGAckRouletteBaseInfo.unTopPrizeRate * 100) / baseOddsW;
 
         if (tipsLists.Count != 0)
         {
             tipsLists.Clear();
         }
         //广1提示
-        tipsLists.Add(string.Format(Game.GetLanguageByKey("LuckDes00004"), cs));
+        tipsLists.Add(string.Format(Game.GetLanguageByKey("LuckDes00004"), topPrizeRate));
         //广2提示
         tipsLists.Add(string.Format(Game.GetLanguageByKey("LuckDes00002"), OnceAdd));
 
@@ -371,10 +370,10 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
     //按钮花费提示
     private void InitBtnShow()
     {
-        UILabel ui = PublicFunction.GetComponentByLocalPath<UILabel>(gameObject, "BtnTurn1/LabelGold");
-        ui.text = string.Format("[b]{0}", proxy.mNGAckRouletteBaseInfo.unOncePrice);
-        UILabel ui1 = PublicFunction.GetComponentByLocalPath<UILabel>(gameObject, "BtnTurn10/LabelGold");
-        ui1.text = string.Format("[b] {0}", proxy.mNGAckRouletteBaseInfo.unTenPrice);
+        UILabel oncePriceLabel = PublicFunction.GetComponentByLocalPath<UILabel>(gameObject, "BtnTurn1/LabelGold");
+        oncePriceLabel.text = string.Format("[b]{0}", proxy.mNGAckRouletteBaseInfo.unOncePrice);
+        UILabel tenPriceLabel = PublicFunction.GetComponentByLocalPath<UILabel>(gameObject, "BtnTurn10/LabelGold");
+        tenPriceLabel.text = string.Format("[b] {0}", proxy.mNGAckRouletteBaseInfo.unTenPrice);
     }
 
     void InitSkeepBtn()
@@ -497,7 +496,7 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
     /// <summary>
     /// 设置图片
     /// </summary>
-    GameObject SetPic(GameObject objs, int id, int ph, IconType icon)
+    GameObject SetPic(GameObject objs, int id, int depth, IconType icon)
     {
         //判断Btn是否有子节点，有的话，Destroy
         bool hasChild = false;
@@ -511,7 +510,7 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
             if (childObj.name == "BtnIcon")
             {
                 //子节点名字是BtnIcon，判断已存在
-                obj = Game.GetResourceManager().GetIconByKey(childObj, id, icon, ph, IconSize.Fine);
+                obj = Game.GetResourceManager().GetIconByKey(childObj, id, icon, depth, IconSize.Fine);
                 hasChild = true;
             }
         }
@@ -519,7 +518,7 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
         {
             // Without a child, null is passed as the object, so the resource manager has no
             // existing icon to reuse.
-            obj = Game.GetResourceManager().GetIconByKey(obj, id, icon, ph, IconSize.Fine);
+            obj = Game.GetResourceManager().GetIconByKey(obj, id, icon, depth, IconSize.Fine);
         }
         //修改子节点的位置信息
         obj.transform.parent = objs.transform;

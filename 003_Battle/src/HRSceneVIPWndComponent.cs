@@ -822,17 +822,17 @@ public class HRSceneVIPWndComponent : MonoBehaviour {
 			// When the animation ends, InitDataRefreshList1 redraws the level list.
 			collect.playEndCallBack = InitDataRefreshList1;
 			
-			int m = 0;
+			int giftLevel = 0;
 			
 			if(type == 1)
 			{
-				m = mVIPProxy.mSendGetVIPDatas; 
-				for(int i=0;i<DBStore.instance.DropboxDic()[mVIPGiftDic[m].FreeGiftID].Items.Count;i++)
+				giftLevel = mVIPProxy.mSendGetVIPDatas; 
+				for(int i=0;i<DBStore.instance.DropboxDic()[mVIPGiftDic[giftLevel].FreeGiftID].Items.Count;i++)
 				{
 					ErrorCodeWnd.ItemCoinCollectInfo collectInfo = new ErrorCodeWnd.ItemCoinCollectInfo();
 					collectInfo.type = 0;
-					collectInfo.tid = (uint)(DBStore.instance.DropboxDic()[mVIPGiftDic[m].FreeGiftID].Items[i].id);
-					collectInfo.count = DBStore.instance.DropboxDic()[mVIPGiftDic[m].FreeGiftID].Items[i].count;
+					collectInfo.tid = (uint)(DBStore.instance.DropboxDic()[mVIPGiftDic[giftLevel].FreeGiftID].Items[i].id);
+					collectInfo.count = DBStore.instance.DropboxDic()[mVIPGiftDic[giftLevel].FreeGiftID].Items[i].count;
 					collectInfo.pos = mVIPProxy.mSendGetVIPObj.GetComponentByLocalPath<UILabel>("Icon" + (i+1)).transform.position;
 					UIIconManager mUIIconManager = mVIPProxy.mSendGetVIPObj.GetComponentByLocalPath<UIIconManager>("Icon" + (i+1) + "/BtnIcon");
 					
@@ -841,13 +841,13 @@ public class HRSceneVIPWndComponent : MonoBehaviour {
 			}
 			else if(type == 2)
 			{
-				m = mVIPProxy.mSendGetVIPDatas;
+				giftLevel = mVIPProxy.mSendGetVIPDatas;
 				List<Shopitem> mVIPGiftLists = new List<Shopitem>();
 				mVIPGiftLists.Clear();
 				Dictionary<int, Shopitem> mShelfitems = DBStore.instance.ShopitemDic();
 				foreach(var mitem in mShelfitems.Values)
 				{
-					if(mVIPGiftDic[m].ShopID == mitem.ID)
+					if(mVIPGiftDic[giftLevel].ShopID == mitem.ID)
 					{
 						for(int i=0;i<DBStore.instance.DropboxDic()[mitem.ShopItemID].Items.Count;i++)
 						{
@@ -866,13 +866,13 @@ public class HRSceneVIPWndComponent : MonoBehaviour {
 			}
 			else if(type == 3)
 			{
-				m = mVIPProxy.mSendGetVIPDatas; 
-				for(int i=0;i<DBStore.instance.DropboxDic()[mVIPGiftDic[m].DailyGiftID].Items.Count;i++)
+				giftLevel = mVIPProxy.mSendGetVIPDatas; 
+				for(int i=0;i<DBStore.instance.DropboxDic()[mVIPGiftDic[giftLevel].DailyGiftID].Items.Count;i++)
 				{
 					ErrorCodeWnd.ItemCoinCollectInfo collectInfo = new ErrorCodeWnd.ItemCoinCollectInfo();
 					collectInfo.type = 0;
-					collectInfo.tid = (uint)(DBStore.instance.DropboxDic()[mVIPGiftDic[m].DailyGiftID].Items[i].id);
-					collectInfo.count = DBStore.instance.DropboxDic()[mVIPGiftDic[m].DailyGiftID].Items[i].count;
+					collectInfo.tid = (uint)(DBStore.instance.DropboxDic()[mVIPGiftDic[giftLevel].DailyGiftID].Items[i].id);
+					collectInfo.count = DBStore.instance.DropboxDic()[mVIPGiftDic[giftLevel].DailyGiftID].Items[i].count;
 					collectInfo.pos = mVIPProxy.mSendGetVIPObj.GetComponentByLocalPath<UILabel>("Icon" + (i+1)).transform.position;
 					UIIconManager mUIIconManager = mVIPProxy.mSendGetVIPObj.GetComponentByLocalPath<UIIconManager>("Icon" + (i+1) + "/BtnIcon");
 					
@@ -1435,13 +1435,13 @@ public class HRSceneVIPWndComponent : MonoBehaviour {
 		{
 			
 			// The slot label's hidden text, set by InitItemDataShow, holds the item id.
-			int idd = 0;
-			int.TryParse(clickBtn.transform.parent.GetComponent<UILabel>().text,out idd);
+			int itemId = 0;
+			int.TryParse(clickBtn.transform.parent.GetComponent<UILabel>().text,out itemId);
 			VIPProxy mVIPProxy = (VIPProxy)Facade.Instance.RetrieveProxy(VIPProxy.NAME);
 			if(mVIPProxy != null)
 			{
 				Game.GetAudioManager().PlayUIAudio(1001,0);
-				mVIPProxy.OpenTipById(idd);
+				mVIPProxy.OpenTipById(itemId);
 			}
 		}
 		else if( clickBtn.name.Equals("Buy") )
@@ -1449,9 +1449,9 @@ public class HRSceneVIPWndComponent : MonoBehaviour {
 			// Buy items are named by level; the parsed level becomes ChooseVIP and the list
 			// springs there.
 			Game.GetAudioManager().PlayUIAudio(1001,0);
-			int val1 = 0;
-			int.TryParse(clickBtn.transform.parent.name,out val1);
-			ChooseVIP = val1;
+			int level = 0;
+			int.TryParse(clickBtn.transform.parent.name,out level);
+			ChooseVIP = level;
 			InitDataSoHard(ChooseVIP,true);
 		}
 		else if( clickBtn.name.Equals("BtnGoToCharge") )
@@ -1590,13 +1590,13 @@ public class HRSceneVIPWndComponent : MonoBehaviour {
 		else if( clickBtn.name.Equals("GetDayGift") )
 		{
 			// Daily gift button: the page root two levels up is named by level.
-			int id1 = 0;
-			int.TryParse(clickBtn.transform.parent.parent.name,out id1);
+			int level = 0;
+			int.TryParse(clickBtn.transform.parent.parent.name,out level);
 			VIPProxy mVIPProxy = (VIPProxy)Facade.Instance.RetrieveProxy(VIPProxy.NAME);
 			if(mVIPProxy != null)
 			{
 				Game.GetAudioManager().PlayUIAudio(1001,0);
-				mVIPProxy.SendGetDayVIPDatas(id1,clickBtn.transform.parent.gameObject);
+				mVIPProxy.SendGetDayVIPDatas(level,clickBtn.transform.parent.gameObject);
 			}
 		}
 		else if( clickBtn.name.Equals("Buy1") )

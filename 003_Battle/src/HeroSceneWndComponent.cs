@@ -467,12 +467,12 @@ public class HeroSceneWndComponent : MonoBehaviour {
     /// Returns info.HeroUpStarBl unchanged.
     /// </summary>
     private bool IfUpgrade (RecruitHero info) {
-        bool bl = false;
+        bool canUpgrade = false;
         if (info.HeroUpStarBl) {
-            bl = true;
+            canUpgrade = true;
         }
 
-        return bl;
+        return canUpgrade;
     }
 
     /// <summary>
@@ -512,7 +512,7 @@ public class HeroSceneWndComponent : MonoBehaviour {
     }
 
     /// <summary>
-    /// Builds summary data for an update. For example, an exp of 450 of 1000 gives f = 0.45 and the
+    /// Builds summary data for an update. For example, an exp of 450 of 1000 gives expRatio = 0.45 and the
     /// label "45%", while 999 of 1000 truncates to "99%". The float division does not throw when
     /// HeroExpMax is 0.
     /// </summary>
@@ -521,10 +521,10 @@ public class HeroSceneWndComponent : MonoBehaviour {
 
         MountProxy mountProxy = Facade.Instance.RetrieveProxy (MountProxy.NAME) as MountProxy;
 
-        float f = ((float) info.HeroCurExp) / (float) info.HeroExpMax;
+        float expRatio = ((float) info.HeroCurExp) / (float) info.HeroExpMax;
 
-        heroData.expLab = ((int) (f * 100)).ToString () + "%";
-        heroData.expSpr = f;
+        heroData.expLab = ((int) (expRatio * 100)).ToString () + "%";
+        heroData.expSpr = expRatio;
 
         heroData.fighting = info.MaxFight;
         heroData.grade = info.Grade;
@@ -563,10 +563,10 @@ public class HeroSceneWndComponent : MonoBehaviour {
         CurrentHeroData heroData = new CurrentHeroData ();
 
         MountProxy mountProxy = Facade.Instance.RetrieveProxy (MountProxy.NAME) as MountProxy;
-        float f = ((float) info.HeroCurExp) / (float) info.HeroExpMax;
+        float expRatio = ((float) info.HeroCurExp) / (float) info.HeroExpMax;
 
-        heroData.expLab = ((int) (f * 100)).ToString () + "%";
-        heroData.expSpr = f;
+        heroData.expLab = ((int) (expRatio * 100)).ToString () + "%";
+        heroData.expSpr = expRatio;
         heroData.fighting = info.MaxFight;
         heroData.grade = info.Grade;
         heroData.lv = (int) info.Level;

@@ -195,8 +195,8 @@ public class HeroSoulSkillWnd : MonoBehaviour {
         }
 
         // The effect values are passed as format arguments to the localized description.
-        object[] parms = skill.GiftSkillDB.Effect.ToArray();
-        currentSkill.text = Game.GetLanguageByKey(skill.GiftSkillDB.SkillDesc, parms);
+        object[] currentEffects = skill.GiftSkillDB.Effect.ToArray();
+        currentSkill.text = Game.GetLanguageByKey(skill.GiftSkillDB.SkillDesc, currentEffects);
         currentSkill.SetDirty();
 
         HeroGiftSkill nextDB = new HeroGiftSkill();
@@ -213,7 +213,7 @@ public class HeroSoulSkillWnd : MonoBehaviour {
 
         if (nextDB != null)
         {
-            object[] parms1 = nextDB.Effect.ToArray();
+            object[] nextEffects = nextDB.Effect.ToArray();
 
             // Gift types 1 and 2 use the HeroUI000088 header; every other type uses HeroUI001004.
             if (skill.HeroGiftDB.GiftType != 1
@@ -226,7 +226,7 @@ public class HeroSoulSkillWnd : MonoBehaviour {
             {
                 next.text = Game.GetLanguageByKey("HeroUI000088");
             }
-            nextSkill.text = Game.GetLanguageByKey(nextDB.SkillDesc, parms1);
+            nextSkill.text = Game.GetLanguageByKey(nextDB.SkillDesc, nextEffects);
             nextSkill.SetDirty();
             ShowNextlabel(450, 0);
         }

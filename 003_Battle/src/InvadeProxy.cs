@@ -1243,10 +1243,10 @@ public class InvadeProxy : NetProxy
 				if (msg.ebuftime != 0 && ((int)Game.GetTimeManager().serverTime < msg.ebuftime)) {
                     if( buffState!=BuffState.active)
 						SetBuffActive ();
-					var time1 =(int)msg.ebuftime - (int)Game.GetTimeManager().serverTime ;
-					if (time1 <= 0)
-						time1 = 1;
-					Game.GetTimeManager ().AddCallback (SetBuffClose, (int)time1);
+					var remainSeconds =(int)msg.ebuftime - (int)Game.GetTimeManager().serverTime ;
+					if (remainSeconds <= 0)
+						remainSeconds = 1;
+					Game.GetTimeManager ().AddCallback (SetBuffClose, remainSeconds);
 				} else if (msg.estoptime != 0) {
 					if( buffState!=BuffState.battle)
 					{
@@ -1670,30 +1670,30 @@ public class InvadeProxy : NetProxy
                                 // HeroData is a struct, so calling setters on heroDataList[i]
                                 // directly would change only a temporary copy. The element is
                                 // therefore copied, changed and stored back.
-                                var d = heroDataList[i];
-                                d.SetAnger(0);
-                                d.SetDie(true);
-                                d.SetHp(0);
-                                d.SetDieTime(msg.kill[j].Killtime);
-                                heroDataList[i] = d;
+                                var heroData = heroDataList[i];
+                                heroData.SetAnger(0);
+                                heroData.SetDie(true);
+                                heroData.SetHp(0);
+                                heroData.SetDieTime(msg.kill[j].Killtime);
+                                heroDataList[i] = heroData;
                                 Debug.Log("time>>>>>>>>>" + msg.kill[j].Killtime);
                             }
                         }
                     }
                     if (!key)
                     {
-                        var h = heroDataList[i];
-                        if (h.GetAnger == 0)
+                        var heroData = heroDataList[i];
+                        if (heroData.GetAnger == 0)
                         {
-                            h.SetAnger((uint)h.GetHeroData.AllProperty[CommonDefine.HeroProperty.Anger]);
+                            heroData.SetAnger((uint)heroData.GetHeroData.AllProperty[CommonDefine.HeroProperty.Anger]);
                         }
-                        h.SetDie(false);
-                        if (h.GetHp == 0)
+                        heroData.SetDie(false);
+                        if (heroData.GetHp == 0)
                         {
-                            h.SetHp((uint)h.GetHeroData.AllProperty[CommonDefine.HeroProperty.HP]);
+                            heroData.SetHp((uint)heroData.GetHeroData.AllProperty[CommonDefine.HeroProperty.HP]);
                         }
-                        h.SetDieTime(0);
-                        heroDataList[i] = h;
+                        heroData.SetDieTime(0);
+                        heroDataList[i] = heroData;
                     }
                 }
             }
@@ -1776,12 +1776,12 @@ public class InvadeProxy : NetProxy
                 {
                     if ((uint)heroDataList[i].GetHeroData.Uid == heroID || heroID == 0)
                     {
-                        var d = heroDataList[i];
-                        d.SetAnger((uint)heroDataList[i].GetHeroData.AllProperty[CommonDefine.HeroProperty.Anger]);
-                        d.SetDie(false);
-                        d.SetDieTime(0);
-                        d.SetHp((uint)heroDataList[i].GetHeroData.AllProperty[CommonDefine.HeroProperty.HP]);
-                        heroDataList[i] = d;
+                        var heroData = heroDataList[i];
+                        heroData.SetAnger((uint)heroDataList[i].GetHeroData.AllProperty[CommonDefine.HeroProperty.Anger]);
+                        heroData.SetDie(false);
+                        heroData.SetDieTime(0);
+                        heroData.SetHp((uint)heroDataList[i].GetHeroData.AllProperty[CommonDefine.HeroProperty.HP]);
+                        heroDataList[i] = heroData;
                     }
                 }
             }
