@@ -391,7 +391,7 @@ public class HRSceneWorldBossWndComponent : MonoBehaviour
             {
                 return;
             }
-            Vector3 vector3 = new Vector3(0, -600, 3500);
+            Vector3 modelPosition = new Vector3(0, -600, 3500);
 
             SanGuo.DB.WorldBoss WorldBoosInfo = DBStore.instance.WorldBossDic()[(int)(sNGAckWBossBaseInfo.bossid)];
 
@@ -400,7 +400,7 @@ public class HRSceneWorldBossWndComponent : MonoBehaviour
             PublicFunction.DestoryTargeAllChildren(objparent, bossmodel);
             bossmodel.transform.localEulerAngles = new Vector3(0, -160, 0);
             bossmodel.transform.localScale = new Vector3(Zoom, Zoom, Zoom);
-            bossmodel.transform.localPosition = vector3;
+            bossmodel.transform.localPosition = modelPosition;
 
             heroModel = bossmodel;
 

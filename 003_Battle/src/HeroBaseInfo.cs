@@ -471,8 +471,7 @@ public class HeroBaseInfo
     /// <returns></returns>
     public bool ExceedHero(int level,HeroGift gift,byte star)
     {
-        bool hopeHero = false;
-        return hopeHero;
+        return false;
     }
     /// <summary>
     /// 升星
@@ -913,8 +912,7 @@ public class HeroBaseInfo
     {
         // The ulong tid is narrowed to int for the table lookup, and the constructor stores the
         // result in heroData for every later template read.
-        Hero hero = DBStore.instance.getHero((int)tid);
-        return hero;
+        return DBStore.instance.getHero((int)tid);
     }
 
     //计算英雄升到下一级所需要的经验值上限

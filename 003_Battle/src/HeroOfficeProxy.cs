@@ -77,11 +77,11 @@ public class HeroOfficeProxy : NetProxy
         {
             for (int i = 0; i< myOfficeData.GetOpenOffice().Count;i++)
             {
-                officelist list = new officelist();
-                list.heroId =(uint) myOfficeData.GetOpenOffice()[i].GetOfficHeroId;
-                list.id =(uint) myOfficeData.GetOpenOffice()[i].GetOfficID;
-                list.lv =(uint) myOfficeData.GetOpenOffice()[i].GetOfficLv;
-                officInfo.officiallist.Add(list);
+                officelist entry = new officelist();
+                entry.heroId =(uint) myOfficeData.GetOpenOffice()[i].GetOfficHeroId;
+                entry.id =(uint) myOfficeData.GetOpenOffice()[i].GetOfficID;
+                entry.lv =(uint) myOfficeData.GetOpenOffice()[i].GetOfficLv;
+                officInfo.officiallist.Add(entry);
             }
         }
         return officInfo;

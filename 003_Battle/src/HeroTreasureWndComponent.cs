@@ -212,7 +212,7 @@ public class HeroTreasureWndComponent : MonoBehaviour
 
         List<CommonDefine.HeroProperty> values = new List<CommonDefine.HeroProperty>(data.GetAllTreasureProperty.Keys);
         StringBuilder builder = new StringBuilder();
-        Vector3 vector = new Vector3(-110f, 147f, 0);
+        Vector3 nextPos = new Vector3(-110f, 147f, 0);
         int count = 0;
         float width = 147;
         if (values.Count > 0)
@@ -243,9 +243,9 @@ public class HeroTreasureWndComponent : MonoBehaviour
 
                     property.gameObject.SetActive(true);
                     property.text = CommonDefine.TreasurePropertyColor((int)data.GetPropertyColor[values[i]], builder.ToString());
-                    property.transform.localPosition = vector;
+                    property.transform.localPosition = nextPos;
                     count++;
-                    vector = TreasurePropertyPos(property.printedSize.y, ref width);
+                    nextPos = TreasurePropertyPos(property.printedSize.y, ref width);
                 }
             }
         }
@@ -269,7 +269,7 @@ public class HeroTreasureWndComponent : MonoBehaviour
             propertySkill.transform.localScale = Vector3.one;
 
             propertySkill.text = Game.GetLanguageByKey(skillDb.DescID);
-            propertySkill.transform.localPosition = vector;
+            propertySkill.transform.localPosition = nextPos;
             count++;
         }
 

@@ -289,12 +289,12 @@ public class MailProxy : NetProxy
         // missing from the server list are kept.
         if (data != null)
         {
-            NGAckMailList list = new NGAckMailList();
-            CommonFunc.ReadMSGByStream(list, data.buf);
+            NGAckMailList ack = new NGAckMailList();
+            CommonFunc.ReadMSGByStream(ack, data.buf);
 
             List<ulong> needRequestMail = new List<ulong>();
 
-            foreach (var item in list.mailsID)
+            foreach (var item in ack.mailsID)
             {
                 if (!mails.ContainsKey(item))
                 {
