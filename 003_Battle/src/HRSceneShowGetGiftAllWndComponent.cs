@@ -44,7 +44,7 @@ public class HRSceneShowGetGiftAllWndComponent : MonoBehaviour
         InitDataMain( null );
     }
 
-    void InitDataMain( ErrorCodeWnd.ItemCoinCollect go = null )
+    void InitDataMain( ErrorCodeWnd.ItemCoinCollect collect = null )
     {
         ErrorCodeWnd.OnClickPurpleHeroListener = null;
         ErrorCodeWnd.OnClickPurpleHeroListenerData = null;
