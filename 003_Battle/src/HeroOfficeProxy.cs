@@ -33,7 +33,7 @@ public class HeroOfficeProxy : NetProxy
     /// </summary>
     private OfficeData myOfficeData = new OfficeData();
 
-    private List<int> mListMSGInitersts = new List<int> { (int)Protocol.CommandID.ACK_OFFICE_INFO, (int)Protocol.CommandID.ACK_OFFICE_OPEN, (int)Protocol.CommandID.ACK_OFFICE_POSITION };
+    private List<int> mListMSGInitersts = new List<int> { Protocol.CommandID.ACK_OFFICE_INFO, Protocol.CommandID.ACK_OFFICE_OPEN, Protocol.CommandID.ACK_OFFICE_POSITION };
 
     #region 玩家离线数据
 
@@ -579,10 +579,10 @@ public class HeroOfficeProxy : NetProxy
         NetEventData data = notification.Body as NetEventData;
         switch (notification.ID)
         {
-            case (int)Protocol.CommandID.ACK_OFFICE_INFO:
+            case Protocol.CommandID.ACK_OFFICE_INFO:
                 HandleOfficeInfo(data);
                 break;
-            case (int)Protocol.CommandID.ACK_OFFICE_OPEN:
+            case Protocol.CommandID.ACK_OFFICE_OPEN:
                 // Open and position replies that carry an error code return early: no state
                 // change, no notification and no stat recompute. Errors in info replies are
                 // handled inside HandleOfficeInfo instead.
@@ -593,7 +593,7 @@ public class HeroOfficeProxy : NetProxy
 
                 HandleOfficOpen(data);
                 break;
-            case (int)Protocol.CommandID.ACK_OFFICE_POSITION:
+            case Protocol.CommandID.ACK_OFFICE_POSITION:
                 if (data.head.uMsgErrno != 0)
                 {
                     return;
@@ -614,7 +614,7 @@ public class HeroOfficeProxy : NetProxy
         HeroProxy.CultivateModuleBL[UpdateSytemType.UI_HERO_OFFICE] = true;
         myOfficeData = new OfficeData(msg);
         CalculateHeroProperty();
-        SendNotification((int)Protocol.CommandID.ACK_OFFICE_INFO);
+        SendNotification(Protocol.CommandID.ACK_OFFICE_INFO);
     }
 
     private void HandleOfficeInfo(NetEventData data)
@@ -638,7 +638,7 @@ public class HeroOfficeProxy : NetProxy
         MyOfficeData.OfficeOpen(open);
         // Listeners are notified before hero stats are recomputed here, in the opposite order from
         // DealOfficeInfo; HandleOfficPosition uses this same order.
-        SendNotification((int)Protocol.CommandID.ACK_OFFICE_OPEN);
+        SendNotification(Protocol.CommandID.ACK_OFFICE_OPEN);
         CalculateHeroProperty();
     }
 
@@ -647,7 +647,7 @@ public class HeroOfficeProxy : NetProxy
         NGAckOfficialPosition pos = new NGAckOfficialPosition();
         CommonFunc.ReadMSGByStream(pos, data.buf);
         MyOfficeData.OfficePosition(pos);
-        SendNotification((int)Protocol.CommandID.ACK_OFFICE_POSITION);
+        SendNotification(Protocol.CommandID.ACK_OFFICE_POSITION);
         CalculateHeroProperty();
     }
     #endregion

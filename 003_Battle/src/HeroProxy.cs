@@ -969,7 +969,7 @@ public class HeroProxy : NetProxy
         isUpView = (recruit.HeroTalentData.TalentLevel < level) ? true : false;
         recruit.TalentUpdate(level, exp);
         EmbattlePower();
-        SendNotification((int)UIEvent.NGAckTalentLevelUp, isUpView);
+        SendNotification(UIEvent.NGAckTalentLevelUp, isUpView);
     }
 
     /// <summary>
@@ -1066,7 +1066,7 @@ public class HeroProxy : NetProxy
         // The red dot is refreshed after the powers are written, then UI listeners get the
         // notification.
         SetHeroPromot();
-        SendNotification((int)UIEvent.NGAckStarChangeNty);
+        SendNotification(UIEvent.NGAckStarChangeNty);
     }
 
     /// <summary>
@@ -1290,7 +1290,7 @@ public class HeroProxy : NetProxy
 
         relic.RefreshCost();
 
-        SendNotification((int)UIEvent.NGAckFragRelicsNty);
+        SendNotification(UIEvent.NGAckFragRelicsNty);
 
     }
     #endregion
@@ -1357,7 +1357,7 @@ public class HeroProxy : NetProxy
             player.ShowMainPrompt.Add(UpdateSytemType.UP_HERO, ShowHeroPrompt());
         }
 
-        SendNotification((int)UIEvent.UPDATE_TYPE_BUTTON, UpdateSytemType.UP_HERO);
+        SendNotification(UIEvent.UPDATE_TYPE_BUTTON, UpdateSytemType.UP_HERO);
     }
     #endregion
 
@@ -1404,27 +1404,27 @@ public class HeroProxy : NetProxy
     /// </summary>
     private List<int> mListMSGInitersts = new List<int>()
     {
-        (int)UIEvent.NGRspScourEquip,
-        (int)UIEvent.ReqAckChangeFragConvert,
-        (int)UIEvent.NGAckFashionBuyInfo,
-        (int)UIEvent.NGAckBuyHeroFashion,
-        (int)UIEvent.NGAckWearHeroFashion,
+        UIEvent.NGRspScourEquip,
+        UIEvent.ReqAckChangeFragConvert,
+        UIEvent.NGAckFashionBuyInfo,
+        UIEvent.NGAckBuyHeroFashion,
+        UIEvent.NGAckWearHeroFashion,
         (int)UIEvent.NGAckHeroList,
-        (int)UIEvent.NGAckAddHero,
-        (int)UIEvent.NGAckDelHero,
-        (int)UIEvent.NGAckHeroLevelUp,
-        (int)UIEvent.NGAckHeroStarUp,
-        (int)UIEvent.NGAckGiftLevelUp,
-        (int)UIEvent.NGAckHeroEvolve,
-        (int)UIEvent.NGAckFashionICon,
-        (int)UIEvent.NGAckGiftAutoLevelUp,
-        (int)UIEvent.NGAckTalentLevelUp,
-        (int)UIEvent.NGAckHeroAwake,
-        (int)UIEvent.NGAckFightSoulLevelUp,
-        (int)UIEvent.NGAckHeroRebirth,
-        (int)UIEvent.NGAckHeroArmsLevelUp,
-        (int)UIEvent.NGAckHeroArmsSkillSel,
-        (int)UIEvent.NGAckBagList,
+        UIEvent.NGAckAddHero,
+        UIEvent.NGAckDelHero,
+        UIEvent.NGAckHeroLevelUp,
+        UIEvent.NGAckHeroStarUp,
+        UIEvent.NGAckGiftLevelUp,
+        UIEvent.NGAckHeroEvolve,
+        UIEvent.NGAckFashionICon,
+        UIEvent.NGAckGiftAutoLevelUp,
+        UIEvent.NGAckTalentLevelUp,
+        UIEvent.NGAckHeroAwake,
+        UIEvent.NGAckFightSoulLevelUp,
+        UIEvent.NGAckHeroRebirth,
+        UIEvent.NGAckHeroArmsLevelUp,
+        UIEvent.NGAckHeroArmsSkillSel,
+        UIEvent.NGAckBagList,
     };
 
     public override IList<int> ListMSGInterests()
@@ -1438,7 +1438,7 @@ public class HeroProxy : NetProxy
         // Each branch checks uMsgErrno and does nothing when the server reports an error.
         NetEventData data = notification.Body as NetEventData;
 
-        if (notification.ID == (int)UIEvent.NGAckDelHero)
+        if (notification.ID == UIEvent.NGAckDelHero)
         {
             if (data.head.uMsgErrno != 0)
                 return;
@@ -1464,7 +1464,7 @@ public class HeroProxy : NetProxy
             EquipUpgrade();
         }
 
-        if (notification.ID == (int)UIEvent.ReqAckChangeFragConvert)
+        if (notification.ID == UIEvent.ReqAckChangeFragConvert)
         {
             if (data.head.uMsgErrno != 0)
                 return;
@@ -1473,20 +1473,20 @@ public class HeroProxy : NetProxy
             type = 2;
             ReqAckChangeFragConvert modifytype = new ReqAckChangeFragConvert();
             CommonFunc.ReadMSGByStream<ReqAckChangeFragConvert>(modifytype, data.buf);
-            SendNotification((int)UIEvent.ReqAckChangeFragConvert);
+            SendNotification(UIEvent.ReqAckChangeFragConvert);
         }
 
-        if (notification.ID == (int)UIEvent.NGAckFashionBuyInfo)
+        if (notification.ID == UIEvent.NGAckFashionBuyInfo)
         {
             if (data.head.uMsgErrno != 0)
                 return;
             NGAckFashionBuyInfo info = new NGAckFashionBuyInfo();
             CommonFunc.ReadMSGByStream<NGAckFashionBuyInfo>(info, data.buf);
             fashionBuyInfo = info;
-            SendNotification((int)UIEvent.NGAckFashionBuyInfo);
+            SendNotification(UIEvent.NGAckFashionBuyInfo);
         }
 
-        if (notification.ID == (int)UIEvent.NGAckBuyHeroFashion)
+        if (notification.ID == UIEvent.NGAckBuyHeroFashion)
         {
             if (data.head.uMsgErrno != 0)
                 return;
@@ -1520,14 +1520,14 @@ public class HeroProxy : NetProxy
                             // added.
                             tempHas.dwTimeRemain = 99999;
                             fashionBuyInfo.vecFashionHas.Add(tempHas);
-                            SendNotification((int)UIEvent.NGAckBuyHeroFashion);
+                            SendNotification(UIEvent.NGAckBuyHeroFashion);
                         }
                     }
                 }
             }
         }
 
-        if (notification.ID == (int)UIEvent.NGAckWearHeroFashion)
+        if (notification.ID == UIEvent.NGAckWearHeroFashion)
         {
             if (data.head.uMsgErrno != 0)
                 return;
@@ -1535,7 +1535,7 @@ public class HeroProxy : NetProxy
             CommonFunc.ReadMSGByStream<NGAckWearHeroFashion>(info, data.buf);
             // The worn fashion id is stored as the hero's skinID in the base info.
             AlterHeroFashion(info.dwHeroID, info.dwFashionID);
-            SendNotification((int)UIEvent.NGAckWearHeroFashion);
+            SendNotification(UIEvent.NGAckWearHeroFashion);
         }
         // These cases also run for the IDs handled above; NGAckDelHero is handled both in its
         // block above and through HandleDeleHero.
@@ -1544,57 +1544,57 @@ public class HeroProxy : NetProxy
             case (int)UIEvent.NGAckHeroList://武将列表
                 HandleAckHeroList(data);
                 break;
-            case (int)UIEvent.NGAckAddHero://添加武将
+            case UIEvent.NGAckAddHero://添加武将
                 HandleAddHero(data);
                 SetHeroPromot();
                 break;
-            case (int)UIEvent.NGAckDelHero://删除武将
+            case UIEvent.NGAckDelHero://删除武将
                 HandleDeleHero(data);
                 break;
-            case (int)UIEvent.NGAckHeroLevelUp://升级
+            case UIEvent.NGAckHeroLevelUp://升级
                 HandleHeroLevelUp(data);//升级
                 SetHeroPromot();
                 break;
-            case (int)UIEvent.NGAckHeroStarUp://突破
+            case UIEvent.NGAckHeroStarUp://突破
                 HandleHeroStarUp(data);
                 SetHeroPromot();
                 break;    
-            case (int)UIEvent.NGAckGiftLevelUp://武将传记升级
+            case UIEvent.NGAckGiftLevelUp://武将传记升级
                 HandleGiftLevelUp(data);
                 SetHeroPromot(); 
                 break;
-            case (int)UIEvent.NGAckHeroEvolve://武将进阶
+            case UIEvent.NGAckHeroEvolve://武将进阶
                 HandleHeroEvolutionUp(data);
                 SetHeroPromot(); 
                 break;
-            case (int)UIEvent.NGAckFashionICon:
+            case UIEvent.NGAckFashionICon:
                 HandleAckFashionIdList(data);
                 break;
-            case (int)UIEvent.NGAckGiftAutoLevelUp://自动升级
+            case UIEvent.NGAckGiftAutoLevelUp://自动升级
                 HandleGiftAutoLevelUp(data);
                 SetHeroPromot(); 
                 break;
-            case (int)UIEvent.NGAckTalentLevelUp://武将天赋等级升级
+            case UIEvent.NGAckTalentLevelUp://武将天赋等级升级
                 HandleTalentUpdate(data);//武将天赋升级
                 SetHeroPromot(); 
                 break;
-            case (int)UIEvent.NGAckHeroAwake://武将觉醒
+            case UIEvent.NGAckHeroAwake://武将觉醒
                 HandleHeroAwakeUpdate(data);
                 SetHeroPromot(); 
                 break;
-            case (int)UIEvent.NGAckFightSoulLevelUp://武将战魂升级
+            case UIEvent.NGAckFightSoulLevelUp://武将战魂升级
                 HandleHeroSoulUpdata(data);
                 break;
-            case (int)UIEvent.NGAckHeroRebirth:
+            case UIEvent.NGAckHeroRebirth:
                 HandleAckHeroRebirth(data);//武将退出
                 break;
-            case (int)UIEvent.NGAckHeroArmsLevelUp:
+            case UIEvent.NGAckHeroArmsLevelUp:
                 HandleAckHeroArmsLevelUp(data);//武将神兵升级
                 break;
-            case (int)UIEvent.NGAckHeroArmsSkillSel:
+            case UIEvent.NGAckHeroArmsSkillSel:
                 HandleAckHeroArmsSkillID(data);//武将神兵更换传记
                 break;
-            case (int)UIEvent.NGAckBagList:
+            case UIEvent.NGAckBagList:
                 HandleAckBagList(data);
                 break;
         }
@@ -1614,7 +1614,7 @@ public class HeroProxy : NetProxy
         {
             mPlayerHeadIcon.Add((ulong)msg.heroIcon[i]);
         }
-        SendNotification((int)UIEvent.NGAckFashionICon);
+        SendNotification(UIEvent.NGAckFashionICon);
     }
 
     /// <summary>
@@ -1688,7 +1688,7 @@ public class HeroProxy : NetProxy
         }
         else
         {
-            SendNotification((int)UIEvent.NGAckArtifactloadList);
+            SendNotification(UIEvent.NGAckArtifactloadList);
         }
         // Set only when the reply was processed; on an error reply it stays false, so
         // SendReqHeroList will send again.
@@ -1731,7 +1731,7 @@ public class HeroProxy : NetProxy
         }
 
         EmbattlePower();
-        SendNotification((int)UIEvent.NGAckAddHero);
+        SendNotification(UIEvent.NGAckAddHero);
         SetHeroPromot();
     }
 
@@ -1757,7 +1757,7 @@ public class HeroProxy : NetProxy
                 mDRecruitHeroDic.Add((uint)DBStore.instance.getHero((int)droveheroid.heroIdList[i]).Frag, new DRecruitHero((int)droveheroid.heroIdList[i]));
             }
         }
-        SendNotification((int)UIEvent.NGAckDelHero);
+        SendNotification(UIEvent.NGAckDelHero);
 
     }
 
@@ -1783,7 +1783,7 @@ public class HeroProxy : NetProxy
         NGAckHeroAwake dataAwake = new NGAckHeroAwake();
         CommonFunc.ReadMSGByStream<NGAckHeroAwake>(dataAwake, data.buf);
         HeroAwakeUpdate(dataAwake.heroID, dataAwake.awakeLv);
-        SendNotification((int)UIEvent.NGAckHeroAwake);
+        SendNotification(UIEvent.NGAckHeroAwake);
     }
 
     void HandleHeroSoulUpdata(NetEventData data)
@@ -1796,7 +1796,7 @@ public class HeroProxy : NetProxy
         NGAckFightSoulLevelUp dataSoul = new NGAckFightSoulLevelUp();
         CommonFunc.ReadMSGByStream<NGAckFightSoulLevelUp>(dataSoul, data.buf);
         HeroSoulUpdata(dataSoul);
-        SendNotification((int)UIEvent.NGAckFightSoulLevelUp);
+        SendNotification(UIEvent.NGAckFightSoulLevelUp);
     }
 
     /// <summary>
@@ -1810,7 +1810,7 @@ public class HeroProxy : NetProxy
             NGAckHeroLevelUp msg = new NGAckHeroLevelUp();
             CommonFunc.ReadMSGByStream<NGAckHeroLevelUp>(msg, data.buf);
             AlterHeroLevel(msg.uid, msg.level, msg.exp);
-            SendNotification((int)UIEvent.NGAckHeroLevelUp);
+            SendNotification(UIEvent.NGAckHeroLevelUp);
         }
     }
 
@@ -1832,7 +1832,7 @@ public class HeroProxy : NetProxy
             fetterList.Clear();
             fetterList.Add((int)msg.uid);
             AlterHeroStar(msg.uid, (byte)msg.star);
-            SendNotification((int)UIEvent.NGAckHeroStarUp);
+            SendNotification(UIEvent.NGAckHeroStarUp);
         }
     }
 
@@ -1845,7 +1845,7 @@ public class HeroProxy : NetProxy
         // Cleared before the upgrade so mHeroSkillList holds only this reply's pre-upgrade levels.
         mHeroSkillList.Clear();
         AlterHeroGiftLevel(msg.dwHeroID, msg.dwGiftId, msg.dwGiftLv);
-        SendNotification((int)UIEvent.NGAckGiftLevelUp);
+        SendNotification(UIEvent.NGAckGiftLevelUp);
     }
 
     void HandleGiftAutoLevelUp(NetEventData data)
@@ -1864,7 +1864,7 @@ public class HeroProxy : NetProxy
                 AlterHeroGiftLevel(msg.dwHeroID, msg.giftS[i].dwGiftId, msg.giftS[i].dwGiftLv);
             }
         }
-        SendNotification((int)UIEvent.NGAckGiftAutoLevelUp);
+        SendNotification(UIEvent.NGAckGiftAutoLevelUp);
     }
 
     void HandleHeroEvolutionUp(NetEventData data)
@@ -1876,7 +1876,7 @@ public class HeroProxy : NetProxy
         NGAckHeroEvolve msg = new NGAckHeroEvolve();
         CommonFunc.ReadMSGByStream<NGAckHeroEvolve>(msg, data.buf);
         AlterHeroEvolution(msg.dwHeroID, (int)msg.evolveid);
-        SendNotification((int)UIEvent.NGAckHeroEvolve);
+        SendNotification(UIEvent.NGAckHeroEvolve);
     }
 
     #region 背包的数据
@@ -1984,7 +1984,7 @@ public class HeroProxy : NetProxy
         SetHeroPromot();
 
         // The hero uid goes out as an int in the notification body.
-        SendNotification((int)UIEvent.NGAckHeroRebirth, (int)temp.Uid);
+        SendNotification(UIEvent.NGAckHeroRebirth, (int)temp.Uid);
     }
     #endregion
 
@@ -2008,7 +2008,7 @@ public class HeroProxy : NetProxy
 
 
 
-        SendNotification((int)UIEvent.NGAckHeroArmsLevelUp);
+        SendNotification(UIEvent.NGAckHeroArmsLevelUp);
 
 
         // The window receives the text key Arms0013 as its data.
@@ -2034,7 +2034,7 @@ public class HeroProxy : NetProxy
             hero.HeroArmsSkill(msg.skillid);
         }
         EmbattlePower();
-        SendNotification((int)UIEvent.NGAckHeroArmsSkillSel);
+        SendNotification(UIEvent.NGAckHeroArmsSkillSel);
     }
     #endregion
 
@@ -2047,7 +2047,7 @@ public class HeroProxy : NetProxy
     {
         // Sends the list request only until a list has been handled successfully; it has no body.
         if (!hasAckHeroList)
-            Game.GetNetManager().SendProtocolToGS(null, (ushort)MIDGS.MIDHero.ReqHeroList, (int)ENM_MIDGSEndIndex.EID_HERO);
+            Game.GetNetManager().SendProtocolToGS(null, (ushort)MIDGS.MIDHero.ReqHeroList, ENM_MIDGSEndIndex.EID_HERO);
     }
 
     // 升阶
@@ -2058,7 +2058,7 @@ public class HeroProxy : NetProxy
         msg.dwHeroID = (uint)uid;
 
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqHeroEvolve, (int)ENM_MIDGSEndIndex.EID_HERO);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqHeroEvolve, ENM_MIDGSEndIndex.EID_HERO);
     }
 
     public static void SendReqHeroLevelUp(ulong uid, int max_lv)
@@ -2067,7 +2067,7 @@ public class HeroProxy : NetProxy
         msg.uid = uid;
         msg.max_lv = (ushort)max_lv;           //  max_lv = ( 0 是升级1次，1为升级为最大等级）
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqHeroLevelUp, (int)ENM_MIDGSEndIndex.EID_HERO);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqHeroLevelUp, ENM_MIDGSEndIndex.EID_HERO);
     }
 
 
@@ -2076,7 +2076,7 @@ public class HeroProxy : NetProxy
         NGReqHeroStarUp msg = new NGReqHeroStarUp();
         msg.uid = uid;
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqHeroStarUp, (int)ENM_MIDGSEndIndex.EID_HERO);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqHeroStarUp, ENM_MIDGSEndIndex.EID_HERO);
     }
 
     public static void SendReqChangeFragConvert(int fragItemID, int count)
@@ -2087,7 +2087,7 @@ public class HeroProxy : NetProxy
         msg.fragmentID = (uint)fragItemID;
         msg.count = (uint)count;
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDCommon.ReqAckChangeFragConvert, (int)ENM_MIDGSEndIndex.EID_HERO);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDCommon.ReqAckChangeFragConvert, ENM_MIDGSEndIndex.EID_HERO);
     }
     /// <summary>  
     /// 发送战魂升级
@@ -2102,7 +2102,7 @@ public class HeroProxy : NetProxy
         msg.dwHeroId = dwHeroId;
         msg.dwSkillId = dwSkillId;
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqFightSoulLevelUp, (int)ENM_MIDGSEndIndex.EID_HERO);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqFightSoulLevelUp, ENM_MIDGSEndIndex.EID_HERO);
     }
 
     public static void SendReqHeroFashionInfo(uint dwHeroID)
@@ -2110,7 +2110,7 @@ public class HeroProxy : NetProxy
         NGReqFashionBuyInfo msg = new NGReqFashionBuyInfo();
         msg.dwHeroId = dwHeroID;
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqFashionBuyInfo, (int)ENM_MIDGSEndIndex.EID_HERO);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqFashionBuyInfo, ENM_MIDGSEndIndex.EID_HERO);
     }
 
     public static void SendReqBuyHeroFashion(uint dwHeroID, uint dwPaimaryKey)
@@ -2119,7 +2119,7 @@ public class HeroProxy : NetProxy
         msg.dwHeroId = dwHeroID;
         msg.dwPaimaryKey = dwPaimaryKey;
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqBuyFashion, (int)ENM_MIDGSEndIndex.EID_HERO);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqBuyFashion, ENM_MIDGSEndIndex.EID_HERO);
     }
 
     public static void SendReqWearHeroFashion(uint dwHeroID, uint dwFashionID)
@@ -2128,13 +2128,13 @@ public class HeroProxy : NetProxy
         msg.dwHeroID = dwHeroID;
         msg.dwFashionID = dwFashionID;
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqWearFashion, (int)ENM_MIDGSEndIndex.EID_HERO);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqWearFashion, ENM_MIDGSEndIndex.EID_HERO);
     }
 
     public static void SendReqFashionIcon()
     {
         // Sends the icon data request with no body; the reply arrives as NGAckFashionICon.
-        Game.GetNetManager().SendProtocolToGS(null, (ushort)MIDGS.MIDHero.ReqFashionData, (int)ENM_MIDGSEndIndex.EID_HERO);
+        Game.GetNetManager().SendProtocolToGS(null, (ushort)MIDGS.MIDHero.ReqFashionData, ENM_MIDGSEndIndex.EID_HERO);
     }
 
     public static void SendReqGiftLevelUp(uint heroID, uint giftId, uint times = 1)
@@ -2145,7 +2145,7 @@ public class HeroProxy : NetProxy
         // times defaults to 1, one level per request.
         msg.times = times;
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqGiftLevelUp, (int)ENM_MIDGSEndIndex.EID_HERO);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqGiftLevelUp, ENM_MIDGSEndIndex.EID_HERO);
     }
 
     public static void SendReqGiftAutoLevelUp(uint heroID)
@@ -2154,7 +2154,7 @@ public class HeroProxy : NetProxy
         msg.dwHeroID = heroID;
 
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqGiftAutoLevelUp, (int)ENM_MIDGSEndIndex.EID_HERO);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqGiftAutoLevelUp, ENM_MIDGSEndIndex.EID_HERO);
     }
     public static void SendReqEquipAutoStrength(uint hero, ulong equipID, byte all)
     {
@@ -2165,7 +2165,7 @@ public class HeroProxy : NetProxy
         msg.all = all;
 
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDEquip.ReqEquipAutoStrengthen, (int)ENM_MIDGSEndIndex.EID_HERO);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDEquip.ReqEquipAutoStrengthen, ENM_MIDGSEndIndex.EID_HERO);
     }
 
     #region 武将天赋类
@@ -2191,7 +2191,7 @@ public class HeroProxy : NetProxy
             }
         }
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqTalentLevelUp, (int)ENM_MIDGSEndIndex.EID_HERO);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqTalentLevelUp, ENM_MIDGSEndIndex.EID_HERO);
     }
     #endregion
 
@@ -2206,7 +2206,7 @@ public class HeroProxy : NetProxy
 
         msg.heroID = heroID;
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqHeroAwake, (int)ENM_MIDGSEndIndex.EID_HERO);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqHeroAwake, ENM_MIDGSEndIndex.EID_HERO);
     }
     /// <summary>
     /// 武将退出
@@ -2220,7 +2220,7 @@ public class HeroProxy : NetProxy
         NGReqHeroRebirth msg = new NGReqHeroRebirth();
         msg.heroID = heroid;
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqHeroRebirth, (int)ENM_MIDGSEndIndex.EID_HERO);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqHeroRebirth, ENM_MIDGSEndIndex.EID_HERO);
     }
 
     /// <summary>
@@ -2233,7 +2233,7 @@ public class HeroProxy : NetProxy
         msg.hid = heroid;
 
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqHeroArmsLevelUp, (int)ENM_MIDGSEndIndex.EID_HERO);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqHeroArmsLevelUp, ENM_MIDGSEndIndex.EID_HERO);
     }
 
     /// <summary>
@@ -2247,7 +2247,7 @@ public class HeroProxy : NetProxy
         msg.skillid = skillID;
 
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqHeroArmsSkillSel, (int)ENM_MIDGSEndIndex.EID_HERO);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)MIDGS.MIDHero.ReqHeroArmsSkillSel, ENM_MIDGSEndIndex.EID_HERO);
     }
     #endregion
     public int SetHeroIndex(uint heroID)

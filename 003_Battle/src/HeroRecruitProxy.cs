@@ -120,7 +120,7 @@ public class HeroRecruitProxy : NetProxy
         {
             isRecData = true;
             netData = notification.Body as NetEventData;
-            if (netData != null && netData.head.uMsgErrno == (int)ERROR_MESSAGE.ERR_NONE)
+            if (netData != null && netData.head.uMsgErrno == ERROR_MESSAGE.ERR_NONE)
             {
                 NGAckHeroRecruitInfo msg = new NGAckHeroRecruitInfo();
                 CommonFunc.ReadMSGByStream<NGAckHeroRecruitInfo>(msg, netData.buf);
@@ -142,7 +142,7 @@ public class HeroRecruitProxy : NetProxy
         if (notification.ID == MSG.HERO_RECRUIT)
         {
             netData = notification.Body as NetEventData;
-            if (netData != null && netData.head.uMsgErrno == (int)ERROR_MESSAGE.ERR_NONE)
+            if (netData != null && netData.head.uMsgErrno == ERROR_MESSAGE.ERR_NONE)
             {
                 NGAckHeroRecruit msg = new NGAckHeroRecruit();
                 CommonFunc.ReadMSGByStream<NGAckHeroRecruit>(msg, netData.buf);
@@ -176,7 +176,7 @@ public class HeroRecruitProxy : NetProxy
             netData = notification.Body as NetEventData;
             if (netData != null)
             {
-                if (netData.head.uMsgErrno == (int)ERROR_MESSAGE.ERR_NONE)
+                if (netData.head.uMsgErrno == ERROR_MESSAGE.ERR_NONE)
                 {
                     NGAckHeroRecruit msg = new NGAckHeroRecruit();
                     CommonFunc.ReadMSGByStream<NGAckHeroRecruit>(msg, netData.buf);
@@ -194,7 +194,7 @@ public class HeroRecruitProxy : NetProxy
         if (notification.ID == (int)NET_ID_DEFINE.ID.ID_GSTAckLegendRecruit)
         {
             netData = notification.Body as NetEventData;
-            if (netData != null&&netData.head.uMsgErrno == (int)ERROR_MESSAGE.ERR_NONE)
+            if (netData != null&&netData.head.uMsgErrno == ERROR_MESSAGE.ERR_NONE)
                 {
                     GSTAckLegendRecruit msg = new GSTAckLegendRecruit();
                     CommonFunc.ReadMSGByStream<GSTAckLegendRecruit>(msg, netData.buf);
@@ -214,7 +214,7 @@ public class HeroRecruitProxy : NetProxy
         if (notification.ID == MSG.GT_RECRUIT_GETBOX_RESP)
         {
             netData = notification.Body as NetEventData;
-            if (netData != null&&netData.head.uMsgErrno == (int)ERROR_MESSAGE.ERR_NONE)
+            if (netData != null&&netData.head.uMsgErrno == ERROR_MESSAGE.ERR_NONE)
                 {
                     // Only success is forwarded; the reply body is not read.
                     SendNotification(MSG.GT_RECRUIT_GETBOX_RESP);
@@ -224,7 +224,7 @@ public class HeroRecruitProxy : NetProxy
         if (notification.ID == MSG.GT_RECRUIT_INFO)
         {
             netData = notification.Body as NetEventData;
-            if (netData != null&&netData.head.uMsgErrno == (int)ERROR_MESSAGE.ERR_NONE)
+            if (netData != null&&netData.head.uMsgErrno == ERROR_MESSAGE.ERR_NONE)
                 {
                     GSTAckLegendRecruitInfo msg = new GSTAckLegendRecruitInfo();
                     CommonFunc.ReadMSGByStream<GSTAckLegendRecruitInfo>(msg, netData.buf);
@@ -288,8 +288,8 @@ public class HeroRecruitProxy : NetProxy
 
                     // Resets the local counters to the server's values, discarding increments made
                     // since the last info reply.
-                    activeTotalPickCount = (int)msg.totalPickCount;
-                    activePurpleTime = (int)msg.pickCount;
+                    activeTotalPickCount = msg.totalPickCount;
+                    activePurpleTime = msg.pickCount;
                     SendNotification(MSG.GT_RECRUIT_INFO,msg);
                     if (!haveActiveRecruitInfo)
                     {
@@ -302,7 +302,7 @@ public class HeroRecruitProxy : NetProxy
         if (notification.ID == MSG.GS_ROLE_SHOW_INFO)
         {
             netData = notification.Body as NetEventData;
-            if (netData.head.uMsgErrno == (int)ERROR_MESSAGE.ERR_NONE)
+            if (netData.head.uMsgErrno == ERROR_MESSAGE.ERR_NONE)
             {
                 NGAckRolesShowInfo msg = new NGAckRolesShowInfo();
                 CommonFunc.ReadMSGByStream<NGAckRolesShowInfo>(msg, netData.buf);
@@ -318,7 +318,7 @@ public class HeroRecruitProxy : NetProxy
         if (notification.ID == MSG.TEQUIP_MAGICALBOX_INFO)
         {
             netData = notification.Body as NetEventData;
-            if (netData != null && netData.head.uMsgErrno == (int)ERROR_MESSAGE.ERR_NONE)
+            if (netData != null && netData.head.uMsgErrno == ERROR_MESSAGE.ERR_NONE)
             {
                 NGAckMagicalBoxInfo msg = new NGAckMagicalBoxInfo();
                 CommonFunc.ReadMSGByStream<NGAckMagicalBoxInfo>(msg, netData.buf);
@@ -358,7 +358,7 @@ public class HeroRecruitProxy : NetProxy
         if (notification.ID == MSG.TEQUIP_MAGICALBOX)
         {
             netData = notification.Body as NetEventData;
-            if (netData != null && netData.head.uMsgErrno == (int)ERROR_MESSAGE.ERR_NONE)
+            if (netData != null && netData.head.uMsgErrno == ERROR_MESSAGE.ERR_NONE)
             {
                 NGAckMagicalBox msg = new NGAckMagicalBox();
                 CommonFunc.ReadMSGByStream<NGAckMagicalBox>(msg, netData.buf);

@@ -45,7 +45,7 @@ public class HeroSceneWnd : BaseWnd
 
     public HeroSceneWndComponent mHeroSceneWndComp;
 
-    private List<int> mListNotification = new List<int> { (int)NotifConst.HERO_INIT_NTY, (int)NotifConst.Hero_Upgrade, (int)NotifConst.Hero_HeroEvoluation, (int)NotifConst.HERO_TRAIN_ACK, (int)NotifConst.HERO_INFO_UPSOUL_ACK, (int)NotifConst.Hero_HeroDespawn, (int)NotifConst.SKIN_FOSHION_ACK, (int)NotifConst.SKIN_LEVEL_UP_ACK, (int)NotifConst.SKIN_TO_HERO_ACK, (int)NotifConst.NTY_NTYPLAYERARTIFACT, (int)NotifConst.SRV_RESPPLAYERARTIFACTRECOMMEND, (int)NotifConst.SRV_RESPPLAYERARTIFACTUPGRADE, (int)NotifConst.NTY_NTYPLAYERRESNORMALATTR, (int)NotifConst.SRV_RESPSTONEPETLEVELUP, (int)NotifConst.SRV_RESPASSISTANTSKILLLEVELUP, (int)NotifConst.SRV_RESPHEROREMOVEASSISTSKILL, (int)NotifConst.SRV_RESPASSISTANTSKILLSETTLEUP, (int)NotifConst.HERO_INFO_NTY, (int)NotifConst.HERO_INFO_UPSOUL_NTY, (int)NotifConst.HEROSKILL_INFO_NTY, (int)NotifConst.HEROLIST_INFO_NTY, (int)NotifConst.HEROSKILL_UPGRADE_ACK, (int)NotifConst.HERO_LEVELUP, (int)NotifConst.SRV_RESPCOMPOSEHERO, (int)NotifConst.SRV_RESPHEROUPLEVELUP, (int)NotifConst.SRV_RESPHEROSUPERSKILLLEVELUP, (int)NotifConst.SRV_RESPARRAYUNLOCK, (int)NotifConst.SRV_RESPPLAYERCONTSUMEHEROARRAY, (int)NotifConst.SRV_RESPSWITCHHEROASSIST };
+    private List<int> mListNotification = new List<int> { NotifConst.HERO_INIT_NTY, NotifConst.Hero_Upgrade, NotifConst.Hero_HeroEvoluation, NotifConst.HERO_TRAIN_ACK, NotifConst.HERO_INFO_UPSOUL_ACK, NotifConst.Hero_HeroDespawn, NotifConst.SKIN_FOSHION_ACK, NotifConst.SKIN_LEVEL_UP_ACK, NotifConst.SKIN_TO_HERO_ACK, NotifConst.NTY_NTYPLAYERARTIFACT, NotifConst.SRV_RESPPLAYERARTIFACTRECOMMEND, NotifConst.SRV_RESPPLAYERARTIFACTUPGRADE, NotifConst.NTY_NTYPLAYERRESNORMALATTR, NotifConst.SRV_RESPSTONEPETLEVELUP, NotifConst.SRV_RESPASSISTANTSKILLLEVELUP, NotifConst.SRV_RESPHEROREMOVEASSISTSKILL, NotifConst.SRV_RESPASSISTANTSKILLSETTLEUP, NotifConst.HERO_INFO_NTY, NotifConst.HERO_INFO_UPSOUL_NTY, NotifConst.HEROSKILL_INFO_NTY, NotifConst.HEROLIST_INFO_NTY, NotifConst.HEROSKILL_UPGRADE_ACK, NotifConst.HERO_LEVELUP, NotifConst.SRV_RESPCOMPOSEHERO, NotifConst.SRV_RESPHEROUPLEVELUP, NotifConst.SRV_RESPHEROSUPERSKILLLEVELUP, NotifConst.SRV_RESPARRAYUNLOCK, NotifConst.SRV_RESPPLAYERCONTSUMEHEROARRAY, NotifConst.SRV_RESPSWITCHHEROASSIST };
     /// <summary>
     /// Hands back the stored list itself, not a copy.
     /// </summary>
@@ -62,14 +62,14 @@ public class HeroSceneWnd : BaseWnd
     {
         base.HandleNotification(notification);
 
-        if (notification.ID == (int)NotifConst.HERO_INIT_NTY)
+        if (notification.ID == NotifConst.HERO_INIT_NTY)
         {
             this.HandleNtyLoginInitInfo();
         }
 
         // The first five branches show the root again and check the component for null before
         // refreshing.
-        if (notification.ID == (int)NotifConst.Hero_Upgrade)
+        if (notification.ID == NotifConst.Hero_Upgrade)
         {
             HeroProxy heroProxy = (HeroProxy)this.Facade.RetrieveProxy(HeroProxy.NAME);
             if (WndRootGameobject != null)
@@ -83,7 +83,7 @@ public class HeroSceneWnd : BaseWnd
             }
         }
 
-        if (notification.ID == (int)NotifConst.Hero_HeroEvoluation)
+        if (notification.ID == NotifConst.Hero_HeroEvoluation)
         {
             HeroProxy heroProxy = (HeroProxy)this.Facade.RetrieveProxy(HeroProxy.NAME);
             if (WndRootGameobject != null)
@@ -97,7 +97,7 @@ public class HeroSceneWnd : BaseWnd
             }
         }
         //培养
-        if (notification.ID == (int)NotifConst.HERO_TRAIN_ACK)
+        if (notification.ID == NotifConst.HERO_TRAIN_ACK)
         {
             HeroProxy heroProxy = (HeroProxy)this.Facade.RetrieveProxy(HeroProxy.NAME);
             if (WndRootGameobject != null)
@@ -112,7 +112,7 @@ public class HeroSceneWnd : BaseWnd
             }
         }
         //符印红点属性
-        if (notification.ID == (int)NotifConst.HERO_INFO_UPSOUL_ACK)
+        if (notification.ID == NotifConst.HERO_INFO_UPSOUL_ACK)
         {
             HeroProxy heroProxy = (HeroProxy)this.Facade.RetrieveProxy(HeroProxy.NAME);
             if (WndRootGameobject != null)
@@ -127,7 +127,7 @@ public class HeroSceneWnd : BaseWnd
             }
         }
 
-        if (notification.ID == (int)NotifConst.Hero_HeroDespawn)
+        if (notification.ID == NotifConst.Hero_HeroDespawn)
         {
             HeroProxy heroProxy = (HeroProxy)this.Facade.RetrieveProxy(HeroProxy.NAME);
             if (WndRootGameobject != null)
@@ -142,23 +142,23 @@ public class HeroSceneWnd : BaseWnd
 
         // From here on mHeroSceneWndComp is used without a null check, so these branches need
         // OnOpen to have set it.
-        if (notification.ID == (int)NotifConst.SKIN_FOSHION_ACK)
+        if (notification.ID == NotifConst.SKIN_FOSHION_ACK)
         {
             mHeroSceneWndComp.ShowSkinHero();
         }
 
-        if (notification.ID == (int)NotifConst.SKIN_LEVEL_UP_ACK)
+        if (notification.ID == NotifConst.SKIN_LEVEL_UP_ACK)
         {
             mHeroSceneWndComp.RefreshSkinHero();
         }
 
-        if (notification.ID == (int)NotifConst.SKIN_TO_HERO_ACK)
+        if (notification.ID == NotifConst.SKIN_TO_HERO_ACK)
         {
             mHeroSceneWndComp.RefreshHeroSkin();
         }
 
         // 法宝信息变化
-        if (notification.ID == (int)NotifConst.NTY_NTYPLAYERARTIFACT)
+        if (notification.ID == NotifConst.NTY_NTYPLAYERARTIFACT)
         {
             if (notification.Body != null)
             {
@@ -173,70 +173,70 @@ public class HeroSceneWnd : BaseWnd
         }
 
         // 法宝请求推荐培养成功
-        if (notification.ID == (int)NotifConst.SRV_RESPPLAYERARTIFACTRECOMMEND)
+        if (notification.ID == NotifConst.SRV_RESPPLAYERARTIFACTRECOMMEND)
         {
             mHeroSceneWndComp.RefreshHeroArtifact();
         }
 
         // 法宝培养成功
-        if (notification.ID == (int)NotifConst.SRV_RESPPLAYERARTIFACTUPGRADE)
+        if (notification.ID == NotifConst.SRV_RESPPLAYERARTIFACTUPGRADE)
         {
             mHeroSceneWndComp.RefreshHeroArtifact();
             // CMD_ERROR is used here only to show a localized message after a successful upgrade.
-            SendNotification((int)NotifConst.CMD_ERROR, Game.GetLanguageByKey("Artifact00145"));
+            SendNotification(NotifConst.CMD_ERROR, Game.GetLanguageByKey("Artifact00145"));
         }
 
         // 武将能量
-        if (notification.ID == (int)NotifConst.NTY_NTYPLAYERRESNORMALATTR)
+        if (notification.ID == NotifConst.NTY_NTYPLAYERRESNORMALATTR)
         {
             mHeroSceneWndComp.RefreshHeroAttrubuteWnd();
         }
 
         // 魂石
-        if (notification.ID == (int)NotifConst.SRV_RESPSTONEPETLEVELUP)
+        if (notification.ID == NotifConst.SRV_RESPSTONEPETLEVELUP)
         {
             mHeroSceneWndComp.RefreshHeroAttrubuteWnd();
         }
 
         // 技能
-        if (notification.ID == (int)NotifConst.SRV_RESPASSISTANTSKILLLEVELUP)
+        if (notification.ID == NotifConst.SRV_RESPASSISTANTSKILLLEVELUP)
         {
             mHeroSceneWndComp.RefreshHeroAttrubuteWnd();
         }
 
         // 移除副将技能
-        if (notification.ID == (int)NotifConst.SRV_RESPHEROREMOVEASSISTSKILL)
+        if (notification.ID == NotifConst.SRV_RESPHEROREMOVEASSISTSKILL)
         {
             mHeroSceneWndComp.RefreshHeroAttrubuteWnd();
         }
 
         // 副将技能界面上阵下阵
-        if (notification.ID == (int)NotifConst.SRV_RESPASSISTANTSKILLSETTLEUP)
+        if (notification.ID == NotifConst.SRV_RESPASSISTANTSKILLSETTLEUP)
         {
             mHeroSceneWndComp.RefreshHeroAttrubuteWnd();
         }
 
-        if (notification.ID == (int)NotifConst.HERO_INFO_NTY)
+        if (notification.ID == NotifConst.HERO_INFO_NTY)
         {
             mHeroSceneWndComp.RefreshHeroAttrubuteWnd();
         }
 
-        if (notification.ID == (int)NotifConst.HERO_INFO_UPSOUL_NTY)
+        if (notification.ID == NotifConst.HERO_INFO_UPSOUL_NTY)
         {
             mHeroSceneWndComp.RefreshHeroAttrubuteWnd();
         }
 
-        if (notification.ID == (int)NotifConst.HEROSKILL_INFO_NTY)
+        if (notification.ID == NotifConst.HEROSKILL_INFO_NTY)
         {
             mHeroSceneWndComp.RefreshHeroAttrubuteWnd();
         }
 
-        if (notification.ID == (int)NotifConst.HEROLIST_INFO_NTY)
+        if (notification.ID == NotifConst.HEROLIST_INFO_NTY)
         {
             mHeroSceneWndComp.RefreshHeroAttrubuteWnd();
         }
 
-        if(notification.ID == (int)NotifConst.HEROSKILL_UPGRADE_ACK)
+        if(notification.ID == NotifConst.HEROSKILL_UPGRADE_ACK)
         {
             mHeroSceneWndComp.RefreshHeroAttrubuteWnd();
             // The static flag is cleared before the message is sent, so each time it is set the
@@ -244,17 +244,17 @@ public class HeroSceneWnd : BaseWnd
             if (EquipmentProxy.autoEquipGem == true)
             {
                 EquipmentProxy.autoEquipGem = false;
-                SendNotification((int)NotifConst.CMD_ERROR, Game.GetLanguageByKey("GemUI0000019"));
+                SendNotification(NotifConst.CMD_ERROR, Game.GetLanguageByKey("GemUI0000019"));
             }
         }
 
-        if (notification.ID == (int)NotifConst.HERO_LEVELUP)
+        if (notification.ID == NotifConst.HERO_LEVELUP)
         {
             mHeroSceneWndComp.RefreshHeroAttrubuteWnd();
             mHeroSceneWndComp.currentHeroInfo.UIEff();
         }
 
-        if (notification.ID == (int)NotifConst.SRV_RESPCOMPOSEHERO)
+        if (notification.ID == NotifConst.SRV_RESPCOMPOSEHERO)
         {
             // Unboxing requires Body to be a boxed uint; a boxed int would throw
             // InvalidCastException.
@@ -265,32 +265,32 @@ public class HeroSceneWnd : BaseWnd
         }
 
         // 转生
-        if (notification.ID == (int)NotifConst.SRV_RESPHEROUPLEVELUP)
+        if (notification.ID == NotifConst.SRV_RESPHEROUPLEVELUP)
         {
             mHeroSceneWndComp.RefreshHeroAttrubuteWnd();
         }
 
         // 觉醒成功
-        if (notification.ID == (int)NotifConst.SRV_RESPHEROSUPERSKILLLEVELUP)
+        if (notification.ID == NotifConst.SRV_RESPHEROSUPERSKILLLEVELUP)
         {
             mHeroSceneWndComp.RefreshHeroAttrubuteWnd();
         }
 
         // 兵阵解锁成功
-        if (notification.ID == (int)NotifConst.SRV_RESPARRAYUNLOCK)
+        if (notification.ID == NotifConst.SRV_RESPARRAYUNLOCK)
         {
             mHeroSceneWndComp.RefreshHeroAttrubuteWnd();
         }
 
         // 武将兵阵解锁
-        if (notification.ID == (int)NotifConst.SRV_RESPPLAYERCONTSUMEHEROARRAY)
+        if (notification.ID == NotifConst.SRV_RESPPLAYERCONTSUMEHEROARRAY)
         {
             mHeroSceneWndComp.RefreshHeroAttrubuteWnd();
             Game.GetUIManager().CloseWnd(HeroArmsSkillSelWnd.NAME);
         }
 
         // 天命
-        if (notification.ID == (int)NotifConst.SRV_RESPSWITCHHEROASSIST)
+        if (notification.ID == NotifConst.SRV_RESPSWITCHHEROASSIST)
         {
             if(notification.Body != null)
             {
@@ -460,7 +460,7 @@ public class HeroSceneWnd : BaseWnd
     public void OnClickAddSilverBtn(GameObject obj)
     {
         Game.GetAudioManager().PlayUIAudio(1001);
-        SendNotification((int)NotifConst.OPEN_COIN_WND, (int)EResType.Silver);
+        SendNotification(NotifConst.OPEN_COIN_WND, (int)EResType.Silver);
     }
 
     public  void OnClickAddDiamondBtn(GameObject obj)

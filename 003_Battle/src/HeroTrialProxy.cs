@@ -52,7 +52,7 @@ public class HeroTrialProxy : NetProxy
         public OpenSate openSate = OpenSate.CLOSE;
     }
     #region Protocol应答
-    List<int> mListMSGInitersts = new List<int> { (int)EnumNotifyID.NG_ACK_TRIALS, (int)EnumNotifyID.NG_ACK_TRIALS_ITEM_DETAIL, (int)EnumNotifyID.NG_ACK_TRIALS_STORE_DATA, (int)EnumNotifyID.NG_ACK_GET_TRIALS_CAMP_HISTORY_LIST, (int)EnumNotifyID.NG_ACK_TRIAL_SET_CAMP, (int)EnumNotifyID.NG_ACK_TRIAL_OPEN_BOX, (int)EnumNotifyID.NG_ACK_TRIALS_BATTLE_GROUND, (int)EnumNotifyID.NG_ACK_TRIALS_BATTLE_SUBMIT, (int)EnumNotifyID.NG_ACK_TRIALS_BATTLE_RESULT, (int)EnumNotifyID.NG_ACK_ROLES_FORM_INFO, (int)EnumNotifyID.NG_ACK_TRIALS_RELIVE_HERO, (int)EnumNotifyID.NG_ACK_TRIALS_SWEET };
+    List<int> mListMSGInitersts = new List<int> { EnumNotifyID.NG_ACK_TRIALS, EnumNotifyID.NG_ACK_TRIALS_ITEM_DETAIL, EnumNotifyID.NG_ACK_TRIALS_STORE_DATA, EnumNotifyID.NG_ACK_GET_TRIALS_CAMP_HISTORY_LIST, EnumNotifyID.NG_ACK_TRIAL_SET_CAMP, EnumNotifyID.NG_ACK_TRIAL_OPEN_BOX, EnumNotifyID.NG_ACK_TRIALS_BATTLE_GROUND, EnumNotifyID.NG_ACK_TRIALS_BATTLE_SUBMIT, EnumNotifyID.NG_ACK_TRIALS_BATTLE_RESULT, EnumNotifyID.NG_ACK_ROLES_FORM_INFO, EnumNotifyID.NG_ACK_TRIALS_RELIVE_HERO, EnumNotifyID.NG_ACK_TRIALS_SWEET };
 
 
     public override IList<int> ListMSGInterests()
@@ -63,11 +63,11 @@ public class HeroTrialProxy : NetProxy
     public override void HandleMSG(CALNEREN.Interfaces.INotification notification)
     {
         NetEventData netData = notification.Body as NetEventData;
-        if (notification.ID == (int)EnumNotifyID.NG_ACK_TRIALS)
+        if (notification.ID == EnumNotifyID.NG_ACK_TRIALS)
         {
             if (netData.head.uMsgErrno != 0)
             {
-                Facade.SendNotification((int)EnumNotifyID.LOOT_ERRNOT_MSG);
+                Facade.SendNotification(EnumNotifyID.LOOT_ERRNOT_MSG);
                 return;
             }
             mIsCombating = false;
@@ -88,9 +88,9 @@ public class HeroTrialProxy : NetProxy
                 return;
             }
 		
-            SendNotification((int)EnumNotifyID.NG_ACK_TRIALS);
+            SendNotification(EnumNotifyID.NG_ACK_TRIALS);
         }
-        if (notification.ID == (int)EnumNotifyID.NG_ACK_TRIALS_ITEM_DETAIL)
+        if (notification.ID == EnumNotifyID.NG_ACK_TRIALS_ITEM_DETAIL)
         {
             if (netData.head.uMsgErrno != 0)
             {
@@ -100,7 +100,7 @@ public class HeroTrialProxy : NetProxy
             CommonFunc.ReadMSGByStream<NGAckTrialsItemDetail>(ack, netData.buf);
             HandleTrialEnemyHeroList(ack);
         }
-        if (notification.ID == (int)EnumNotifyID.NG_ACK_TRIALS_STORE_DATA)
+        if (notification.ID == EnumNotifyID.NG_ACK_TRIALS_STORE_DATA)
         {
             if (netData.head.uMsgErrno != 0)
             {
@@ -109,9 +109,9 @@ public class HeroTrialProxy : NetProxy
             NGAckTrialsStoreData ack = new NGAckTrialsStoreData();
             CommonFunc.ReadMSGByStream<NGAckTrialsStoreData>(ack, netData.buf);
             HandleTrialOneselfHeroList(ack.vecAttr);
-            SendNotification((int)EnumNotifyID.NG_ACK_TRIALS_STORE_DATA);
+            SendNotification(EnumNotifyID.NG_ACK_TRIALS_STORE_DATA);
         }
-        if (notification.ID == (int)EnumNotifyID.NG_ACK_GET_TRIALS_CAMP_HISTORY_LIST)
+        if (notification.ID == EnumNotifyID.NG_ACK_GET_TRIALS_CAMP_HISTORY_LIST)
         {
             if (netData.head.uMsgErrno != 0)
             {
@@ -121,9 +121,9 @@ public class HeroTrialProxy : NetProxy
             CommonFunc.ReadMSGByStream<NGAckGetTrialsCampHistoryList>(ack, netData.buf);
             mTrialOneselfHeroList.Clear();
             HandleTrialOnnselfHeroDieList(ack.vecCampHistroyList);
-            SendNotification((int)EnumNotifyID.NG_ACK_GET_TRIALS_CAMP_HISTORY_LIST);
+            SendNotification(EnumNotifyID.NG_ACK_GET_TRIALS_CAMP_HISTORY_LIST);
         }
-        if (notification.ID == (int)EnumNotifyID.NG_ACK_TRIAL_SET_CAMP)
+        if (notification.ID == EnumNotifyID.NG_ACK_TRIAL_SET_CAMP)
         {
             if (netData.head.uMsgErrno != 0)
             {
@@ -136,7 +136,7 @@ public class HeroTrialProxy : NetProxy
             SendReqTrialsStoreData(playerProxy.playerBaseInfo.userID);
         }
         
-        if(notification.ID==(int)EnumNotifyID.NG_ACK_TRIAL_OPEN_BOX)
+        if(notification.ID==EnumNotifyID.NG_ACK_TRIAL_OPEN_BOX)
         {
             if (netData.head.uMsgErrno != 0) return;
             int itemID = int.Parse(DBStore.instance.getTrialBase(22).Value) / int.Parse(DBStore.instance.getTrialBase(7).Value);
@@ -144,16 +144,16 @@ public class HeroTrialProxy : NetProxy
             {
                 trialTollgate.box.openSate = HeroTrialProxy.DropPrizeBox.OpenSate.CUT;
                
-                SendNotification((int)EnumNotifyID.NG_ACK_TRIAL_OPEN_BOX,3);
+                SendNotification(EnumNotifyID.NG_ACK_TRIAL_OPEN_BOX,3);
             }
             else
             { 
                 trialTollgate.box.openSate = HeroTrialProxy.DropPrizeBox.OpenSate.Cleared;
-                SendNotification((int)EnumNotifyID.NG_ACK_TRIAL_OPEN_BOX, 4);
+                SendNotification(EnumNotifyID.NG_ACK_TRIAL_OPEN_BOX, 4);
             }
         }
 
-        if (notification.ID == (int)EnumNotifyID.NG_ACK_TRIALS_BATTLE_GROUND)
+        if (notification.ID == EnumNotifyID.NG_ACK_TRIALS_BATTLE_GROUND)
         {
             if (netData.head.uMsgErrno != 0)
             {
@@ -166,7 +166,7 @@ public class HeroTrialProxy : NetProxy
      
         }
       
-        if (notification.ID == (int)EnumNotifyID.NG_ACK_TRIALS_BATTLE_SUBMIT)
+        if (notification.ID == EnumNotifyID.NG_ACK_TRIALS_BATTLE_SUBMIT)
         {
             if (netData.head.uMsgErrno != 0)
             {
@@ -174,13 +174,13 @@ public class HeroTrialProxy : NetProxy
             }
             SaveHeroTrialsCamp();
         }
-        if (notification.ID == (int)EnumNotifyID.NG_ACK_TRIALS_BATTLE_RESULT)
+        if (notification.ID == EnumNotifyID.NG_ACK_TRIALS_BATTLE_RESULT)
         {
          
             SendNotification(notification.ID, notification.Body);
         }
 
-        if (notification.ID == (int)EnumNotifyID.NG_ACK_ROLES_FORM_INFO)
+        if (notification.ID == EnumNotifyID.NG_ACK_ROLES_FORM_INFO)
         {
             if (netData.head.uMsgErrno != 0)
             {
@@ -195,10 +195,10 @@ public class HeroTrialProxy : NetProxy
             }
             HandleTrialEnemyDataHeroList(ack);
    
-            SendNotification((int)EnumNotifyID.NG_ACK_TRIALS_ITEM_DETAIL);
+            SendNotification(EnumNotifyID.NG_ACK_TRIALS_ITEM_DETAIL);
             
         }
-        if (notification.ID == (int)EnumNotifyID.NG_ACK_TRIALS_RELIVE_HERO)
+        if (notification.ID == EnumNotifyID.NG_ACK_TRIALS_RELIVE_HERO)
         {
             if (netData.head.uMsgErrno != 0)
             {
@@ -207,9 +207,9 @@ public class HeroTrialProxy : NetProxy
             NGAckTrialsReliveHero ack = new NGAckTrialsReliveHero();
             CommonFunc.ReadMSGByStream<NGAckTrialsReliveHero>(ack, netData.buf);
             HandleTrialReliveHero((int)ack.heroID);
-            SendNotification((int)EnumNotifyID.NG_ACK_TRIALS_RELIVE_HERO);
+            SendNotification(EnumNotifyID.NG_ACK_TRIALS_RELIVE_HERO);
         }
-        if (notification.ID == (int)EnumNotifyID.NG_ACK_TRIALS_SWEET)
+        if (notification.ID == EnumNotifyID.NG_ACK_TRIALS_SWEET)
         {
             if (netData.head.uMsgErrno != 0)
             {
@@ -217,7 +217,7 @@ public class HeroTrialProxy : NetProxy
             }
             NGAckTrialsSweet ack = new NGAckTrialsSweet();
             CommonFunc.ReadMSGByStream<NGAckTrialsSweet>(ack, netData.buf);
-            SendNotification((int)EnumNotifyID.NG_ACK_TRIALS_SWEET, ack.rewardList);
+            SendNotification(EnumNotifyID.NG_ACK_TRIALS_SWEET, ack.rewardList);
         }
     }
 
@@ -249,21 +249,21 @@ public class HeroTrialProxy : NetProxy
         NGReqTrials msg = new NGReqTrials();
         msg.nType = type;
         System.IO.MemoryStream ms = CommonFunc.GetMSGStream<NGReqTrials>(msg);
-        Game.GetNetManager().SendProtocolToGS(ms, (int)EnumNotifyID.NG_REQ_TRIALS, Game.MAX_MSG_BODY_LEN);
+        Game.GetNetManager().SendProtocolToGS(ms, EnumNotifyID.NG_REQ_TRIALS, Game.MAX_MSG_BODY_LEN);
     }
     /// <summary>
     /// 请求历史叱咤者数据
     /// </summary>
     public static void SendReqGetTRialsCampHistoryList()
     {
-        Game.GetNetManager().SendProtocolToGS(null, (int)EnumNotifyID.NG_REQ_GET_TRIALS_CAMP_HISTORY_LIST, Game.MAX_MSG_BODY_LEN);
+        Game.GetNetManager().SendProtocolToGS(null, EnumNotifyID.NG_REQ_GET_TRIALS_CAMP_HISTORY_LIST, Game.MAX_MSG_BODY_LEN);
     }
     /// <summary>
     /// 停止考验
     /// </summary>
     public static void SendTrialsRest()
     {
-        Game.GetNetManager().SendProtocolToGS(null, (int)EnumNotifyID.NG_REQ_TRIALS_RESET, Game.MAX_MSG_BODY_LEN);
+        Game.GetNetManager().SendProtocolToGS(null, EnumNotifyID.NG_REQ_TRIALS_RESET, Game.MAX_MSG_BODY_LEN);
     }
     /// <summary>
     /// 叱咤者信息
@@ -275,7 +275,7 @@ public class HeroTrialProxy : NetProxy
         msg.unEnemyUserID = uid;
         System.IO.MemoryStream ms = CommonFunc.GetMSGStream<NGReqTrialsItemDetail>(msg);
       
-        Game.GetNetManager().SendProtocolToGS(ms, (int)EnumNotifyID.NG_REQ_TRIALS_ITEM_DETAIL, Game.MAX_MSG_BODY_LEN);
+        Game.GetNetManager().SendProtocolToGS(ms, EnumNotifyID.NG_REQ_TRIALS_ITEM_DETAIL, Game.MAX_MSG_BODY_LEN);
     }
     /// <summary>
     /// 挑战确认
@@ -286,7 +286,7 @@ public class HeroTrialProxy : NetProxy
         NGReqTrialsBattleGround msg = new NGReqTrialsBattleGround();
         msg.unEnemyUserID = uid;
         System.IO.MemoryStream ms = CommonFunc.GetMSGStream<NGReqTrialsBattleGround>(msg);
-        Game.GetNetManager().SendProtocolToGS(ms, (int)EnumNotifyID.NG_REQ_TRIALS_BATTLE_GROUND, Game.MAX_MSG_BODY_LEN);
+        Game.GetNetManager().SendProtocolToGS(ms, EnumNotifyID.NG_REQ_TRIALS_BATTLE_GROUND, Game.MAX_MSG_BODY_LEN);
     }
                 
     /// <summary>
@@ -300,7 +300,7 @@ public class HeroTrialProxy : NetProxy
         msg.unEnemyUserID =(ulong)chapterID;
 
         System.IO.MemoryStream ms = CommonFunc.GetMSGStream<NGReqTrialsBattleSubmit>(msg);
-        Game.GetNetManager().SendProtocolToGS(ms, (int)EnumNotifyID.NG_REQ_TRIALS_BATTLE_SUBMIT, Game.MAX_MSG_BODY_LEN);
+        Game.GetNetManager().SendProtocolToGS(ms, EnumNotifyID.NG_REQ_TRIALS_BATTLE_SUBMIT, Game.MAX_MSG_BODY_LEN);
     }
     /// <summary>
     /// 请求自己的信息
@@ -311,7 +311,7 @@ public class HeroTrialProxy : NetProxy
         NGReqTrialsStoreData msg = new NGReqTrialsStoreData();
         msg.unUserID = uid;
         System.IO.MemoryStream ms = CommonFunc.GetMSGStream<NGReqTrialsStoreData>(msg);
-        Game.GetNetManager().SendProtocolToGS(ms, (int)EnumNotifyID.NG_REQ_TRIALS_STORE_DATA, Game.MAX_MSG_BODY_LEN);
+        Game.GetNetManager().SendProtocolToGS(ms, EnumNotifyID.NG_REQ_TRIALS_STORE_DATA, Game.MAX_MSG_BODY_LEN);
     }
 
     /// <summary>
@@ -328,7 +328,7 @@ public class HeroTrialProxy : NetProxy
             heroTrailCamp.Add(uid[i]);
         }
         System.IO.MemoryStream ms = CommonFunc.GetMSGStream<NGReqTrialsSetCamp>(msg);
-        Game.GetNetManager().SendProtocolToGS(ms, (int)EnumNotifyID.NG_REQ_TRIAL_SET_CAMP, Game.MAX_MSG_BODY_LEN);
+        Game.GetNetManager().SendProtocolToGS(ms, EnumNotifyID.NG_REQ_TRIAL_SET_CAMP, Game.MAX_MSG_BODY_LEN);
     }
     /// <summary>
     /// 开宝箱
@@ -339,7 +339,7 @@ public class HeroTrialProxy : NetProxy
         NGReqOpenBox msg = new NGReqOpenBox();
         msg.unBoxID = (uint)id;
         System.IO.MemoryStream ms = CommonFunc.GetMSGStream<NGReqOpenBox>(msg);
-        Game.GetNetManager().SendProtocolToGS(ms, (int)EnumNotifyID.NG_REQ_TRIAL_OPEN_BOX, Game.MAX_MSG_BODY_LEN);
+        Game.GetNetManager().SendProtocolToGS(ms, EnumNotifyID.NG_REQ_TRIAL_OPEN_BOX, Game.MAX_MSG_BODY_LEN);
     }
     /// <summary>
     /// 购买复活
@@ -349,7 +349,7 @@ public class HeroTrialProxy : NetProxy
         NGReqBuyRelive msg = new NGReqBuyRelive();
         msg.nBuyCount =(ushort) sum;
         System.IO.MemoryStream ms = CommonFunc.GetMSGStream<NGReqBuyRelive>(msg);
-        Game.GetNetManager().SendProtocolToGS(ms, (int)EnumNotifyID.NG_REQ_TRIALS_BUY_RELIVE, Game.MAX_MSG_BODY_LEN);
+        Game.GetNetManager().SendProtocolToGS(ms, EnumNotifyID.NG_REQ_TRIALS_BUY_RELIVE, Game.MAX_MSG_BODY_LEN);
     }
     /// <summary>
     /// 请求单个复活
@@ -360,14 +360,14 @@ public class HeroTrialProxy : NetProxy
         NGReqTrialsReliveHero msg = new NGReqTrialsReliveHero();
         msg.heroID = heroID;
         System.IO.MemoryStream ms = CommonFunc.GetMSGStream<NGReqTrialsReliveHero>(msg);
-        Game.GetNetManager().SendProtocolToGS(ms, (int)EnumNotifyID.NG_REQ_TRIALS_RELIVE_HERO, Game.MAX_MSG_BODY_LEN);
+        Game.GetNetManager().SendProtocolToGS(ms, EnumNotifyID.NG_REQ_TRIALS_RELIVE_HERO, Game.MAX_MSG_BODY_LEN);
     }
     /// <summary>
     /// 请求扫荡
     /// </summary>
     public static void SendReqTrialsSweet()
     {
-        Game.GetNetManager().SendProtocolToGS(null, (int)EnumNotifyID.NG_REQ_TRIALS_SWEET, Game.MAX_MSG_BODY_LEN);
+        Game.GetNetManager().SendProtocolToGS(null, EnumNotifyID.NG_REQ_TRIALS_SWEET, Game.MAX_MSG_BODY_LEN);
     }
 
 

@@ -1840,9 +1840,9 @@ public class InvadeProxy : NetProxy
         int SortRankInfo(SanGuo.Protocol.InvadeRankInfo a, SanGuo.Protocol.InvadeRankInfo b)
         {
             if (a.killnum != b.killnum)
-                return (int)-a.killnum + (int)b.killnum;
+                return (int)-a.killnum + b.killnum;
             else
-                return (int)-a.killtime + (int)b.killtime;
+                return (int)-a.killtime + b.killtime;
         }
 		#endregion
 	}

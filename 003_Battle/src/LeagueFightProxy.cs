@@ -668,25 +668,25 @@ public class LeagueFightProxy : NetProxy
 
     List<int> mListMSGInitersts = new List<int>(new int[] {
         (int)MESSAGE_ID.NTF_ID_LF_SELF_INFO,          //个人信息
-        (int)MESSAGE_ID.NTF_ID_LF_CITY_INFO,          //军团战场信息
-        (int)MESSAGE_ID.NTF_ID_LF_USERLIST,           //战场名单列表
-        (int)MESSAGE_ID.NTF_ID_LF_INNER_CITY_INFO,    //城内据点信息
-        (int)MESSAGE_ID.NNTF_ID_LF_USER_DEAD,         //战场玩家死亡
-        (int)MESSAGE_ID.NTF_ID_LF_CITY_CHANGE,        //战场状态改变
-        (int)MESSAGE_ID.NNTF_ID_LF_FIGHT_HISTORY,     //战报信息
-        (int)MESSAGE_ID.NTF_ID_LEAGUE_STORE,          //军团积分商城
-        (int)MESSAGE_ID.NTF_ID_LEAGUE_STORE_DISTRIBUTE,
-        (int)MESSAGE_ID.NTF_ID_LEAGUE_FIGHT_RANK,     //军团战排名
-        (int)MESSAGE_ID.NTF_ID_ROLES_SHOW_INFO,       //展示信息
-        (int)MESSAGE_ID.NTF_ID_LF_REVIVE,             //复活
-        (int)MESSAGE_ID.NTF_ID_LF_LEAGUE_LEADER_INFO,  //军团成员信息
-        (int)MESSAGE_ID.NTF_ID_LF_AWARD_DEFEND,
-        (int)MESSAGE_ID.NNTF_ID_LF_USER_STATUE_INFO,
-        (int)MESSAGE_ID.NTF_ID_LF_FIGHT_TARGET,
-        (int)MESSAGE_ID.NTF_ID_LF_BUY_ALIVE,
+        MESSAGE_ID.NTF_ID_LF_CITY_INFO,          //军团战场信息
+        MESSAGE_ID.NTF_ID_LF_USERLIST,           //战场名单列表
+        MESSAGE_ID.NTF_ID_LF_INNER_CITY_INFO,    //城内据点信息
+        MESSAGE_ID.NNTF_ID_LF_USER_DEAD,         //战场玩家死亡
+        MESSAGE_ID.NTF_ID_LF_CITY_CHANGE,        //战场状态改变
+        MESSAGE_ID.NNTF_ID_LF_FIGHT_HISTORY,     //战报信息
+        MESSAGE_ID.NTF_ID_LEAGUE_STORE,          //军团积分商城
+        MESSAGE_ID.NTF_ID_LEAGUE_STORE_DISTRIBUTE,
+        MESSAGE_ID.NTF_ID_LEAGUE_FIGHT_RANK,     //军团战排名
+        MESSAGE_ID.NTF_ID_ROLES_SHOW_INFO,       //展示信息
+        MESSAGE_ID.NTF_ID_LF_REVIVE,             //复活
+        MESSAGE_ID.NTF_ID_LF_LEAGUE_LEADER_INFO,  //军团成员信息
+        MESSAGE_ID.NTF_ID_LF_AWARD_DEFEND,
+        MESSAGE_ID.NNTF_ID_LF_USER_STATUE_INFO,
+        MESSAGE_ID.NTF_ID_LF_FIGHT_TARGET,
+        MESSAGE_ID.NTF_ID_LF_BUY_ALIVE,
 
         //退出军团战场
-        (int)MESSAGE_ID.NTF_ID_LF_LEAVE_CITY,
+        MESSAGE_ID.NTF_ID_LF_LEAVE_CITY,
 
     });
 
@@ -710,7 +710,7 @@ public class LeagueFightProxy : NetProxy
                         HandleSelfInfo(data);
                     }
                     break;
-                case (int)MESSAGE_ID.NTF_ID_LF_CITY_INFO:
+                case MESSAGE_ID.NTF_ID_LF_CITY_INFO:
                     if (data.head.uMsgErrno == 0)
                     {
                         this.reqCityInfoTime = Game.GetTimeManager().serverTime;
@@ -723,7 +723,7 @@ public class LeagueFightProxy : NetProxy
                         SendReqSelfInfo();
                     }
                     break;
-                case (int)MESSAGE_ID.NTF_ID_LF_USERLIST:
+                case MESSAGE_ID.NTF_ID_LF_USERLIST:
                     
                     if (data.head.uMsgErrno == 0)
                     {
@@ -731,7 +731,7 @@ public class LeagueFightProxy : NetProxy
                         HandleUserList(data);
                     }
                     break;
-                case (int)MESSAGE_ID.NTF_ID_LF_INNER_CITY_INFO:
+                case MESSAGE_ID.NTF_ID_LF_INNER_CITY_INFO:
                     this.innerCityInfoTime = Game.GetTimeManager().serverTime;
                     if (data.head.uMsgErrno == 0)
                     {
@@ -742,13 +742,13 @@ public class LeagueFightProxy : NetProxy
                         SendReqSelfInfo();
                     }
                     break;
-                case (int)MESSAGE_ID.NNTF_ID_LF_USER_DEAD:
+                case MESSAGE_ID.NNTF_ID_LF_USER_DEAD:
                     if (data.head.uMsgErrno == 0)
                     {
                         HandleUserDead(data);
                     }
                     break;
-                case (int)MESSAGE_ID.NNTF_ID_LF_USER_STATUE_INFO:
+                case MESSAGE_ID.NNTF_ID_LF_USER_STATUE_INFO:
                     if (data.head.uMsgErrno == 0)
                     {
                         HandleUserStatueInfo(data);
@@ -761,7 +761,7 @@ public class LeagueFightProxy : NetProxy
                         SendReqUserList(reqUserList.byCityId, reqUserList.byStrongPoint, reqUserList.byPage);
                     }
                     break;
-                case (int)MESSAGE_ID.NTF_ID_LF_FIGHT_TARGET:
+                case MESSAGE_ID.NTF_ID_LF_FIGHT_TARGET:
                     if (data.head.uMsgErrno == 0)
                     {
                         HandleFightTarget(data);
@@ -773,40 +773,40 @@ public class LeagueFightProxy : NetProxy
                         SendReqUserList(reqUserList.byCityId, reqUserList.byStrongPoint, reqUserList.byPage);
                     }
                     break;
-                case (int)MESSAGE_ID.NTF_ID_LF_CITY_CHANGE:
+                case MESSAGE_ID.NTF_ID_LF_CITY_CHANGE:
                     if (data.head.uMsgErrno == 0)
                     {
                         HandleCityChange(data);
                     }
                     break;
-                case (int)MESSAGE_ID.NTF_ID_LF_FIGHT_HISTORY:
+                case MESSAGE_ID.NTF_ID_LF_FIGHT_HISTORY:
                     if (data.head.uMsgErrno == 0)
                     {
                         HandleFightHistory(data);
                     }
                     break;
 
-                case (int)MESSAGE_ID.NTF_ID_LEAGUE_STORE:
+                case MESSAGE_ID.NTF_ID_LEAGUE_STORE:
                     
                     if (data.head.uMsgErrno == 0)
                     {
                         HandleLeagueStore(data);
                     }
                     break;
-                case (int)MESSAGE_ID.NTF_ID_LEAGUE_STORE_DISTRIBUTE:
+                case MESSAGE_ID.NTF_ID_LEAGUE_STORE_DISTRIBUTE:
                     //军团积分商城物品分配
                     if (data.head.uMsgErrno == 0)
                     {
                         HandleLeagueStoreDistribute(data);
                     }
                     break;
-                case (int)MESSAGE_ID.NTF_ID_LEAGUE_FIGHT_RANK:
+                case MESSAGE_ID.NTF_ID_LEAGUE_FIGHT_RANK:
                     if (data.head.uMsgErrno == 0)
                     {
                         HandleLeagueFightRank(data);
                     }
                     break;
-                case (int)MESSAGE_ID.NTF_ID_ROLES_SHOW_INFO:
+                case MESSAGE_ID.NTF_ID_ROLES_SHOW_INFO:
                     //展示信息
                     if (data.head.uMsgErrno == 0)
                     {
@@ -814,7 +814,7 @@ public class LeagueFightProxy : NetProxy
                     }
                     break;
 
-                case (int)MESSAGE_ID.NTF_ID_LF_REVIVE:
+                case MESSAGE_ID.NTF_ID_LF_REVIVE:
                     if (data.head.uMsgErrno == 0)
                     {
                         // The countdown is cleared at once, even if the revive timer is still
@@ -838,28 +838,28 @@ public class LeagueFightProxy : NetProxy
 
                         // Re-broadcast after the refresh requests go out, so windows listening for
                         // NTF_ID_LF_REVIVE update.
-                        SendNotification((int)MESSAGE_ID.NTF_ID_LF_REVIVE);
+                        SendNotification(MESSAGE_ID.NTF_ID_LF_REVIVE);
                     }
                     break;
-                case (int)MESSAGE_ID.NTF_ID_LF_BUY_ALIVE:
+                case MESSAGE_ID.NTF_ID_LF_BUY_ALIVE:
                     if (data.head.uMsgErrno == 0)
                     {
-                        ((INotifier)Facade).SendNotification((int)MessageID.WND_ID_ERROR_CODE, Game.GetLanguageByKey("GuildBattleDes00021"));
+                        ((INotifier)Facade).SendNotification(MessageID.WND_ID_ERROR_CODE, Game.GetLanguageByKey("GuildBattleDes00021"));
                     }
                     break;
-                case (int)MESSAGE_ID.NTF_ID_LEAGUE_LOBBY_INFO_OTHER:
+                case MESSAGE_ID.NTF_ID_LEAGUE_LOBBY_INFO_OTHER:
                     if (data.head.uMsgErrno == 0)
                     {
                         HandleLeagueLobbyInfoOther(data);
                     }
                     break;
-                case (int)MESSAGE_ID.NTF_ID_LF_AWARD_DEFEND:
+                case MESSAGE_ID.NTF_ID_LF_AWARD_DEFEND:
                     if (data.head.uMsgErrno == 0)
                     {
                         HandleAwardDefend(data);
                     }
                     break;
-                 case (int)MESSAGE_ID.NTF_ID_LF_LEAVE_CITY:
+                 case MESSAGE_ID.NTF_ID_LF_LEAVE_CITY:
                     if (data.head.uMsgErrno == 0)
                     {
                         // Leaving moves the player to InnercityOver at once, before the server
@@ -895,7 +895,7 @@ public class LeagueFightProxy : NetProxy
                             Game.GetUIManager().OpenWnd(LeagueEndTypeWnd.NAME, true, false);
                             updateItemCallback1 = SendReqSelfInfo;
                         }
-                        SendNotification((int)MESSAGE_ID.NTF_ID_LF_LEAVE_CITY);
+                        SendNotification(MESSAGE_ID.NTF_ID_LF_LEAVE_CITY);
                     }
                     break;
             }
@@ -1024,7 +1024,7 @@ public class LeagueFightProxy : NetProxy
         }
         
         //通知CAMP_PROXY 更新军团状态跟时间
-        SendNotification((int)MESSAGE_ID.NTF_ID_LF_CITY_INFO);
+        SendNotification(MESSAGE_ID.NTF_ID_LF_CITY_INFO);
     }
 
     /// <summary>
@@ -1062,13 +1062,13 @@ public class LeagueFightProxy : NetProxy
         if (info.sessionId == (uint)MESSAGE_ID.NTF_ID_LF_SELF_INFO)
         {
             //通知CAMP_PROXY 更新军团状态跟时间
-            SendNotification((int)MESSAGE_ID.NTF_ID_LEAGUE_FIGHT_RANK);
+            SendNotification(MESSAGE_ID.NTF_ID_LEAGUE_FIGHT_RANK);
         }
         else if (info.sessionId == (uint)MESSAGE_ID.REQ_ID_LF_SELF_INFO)
         {
              // Show info for the battlefield user list is in place, so the user list is
              // re-broadcast.
-             SendNotification((int)MESSAGE_ID.NTF_ID_LF_USERLIST);
+             SendNotification(MESSAGE_ID.NTF_ID_LF_USERLIST);
         }
     }
     
@@ -1132,7 +1132,7 @@ public class LeagueFightProxy : NetProxy
        
         
         //通知CAMP_PROXY 更新军团状态跟时间
-        SendNotification((int)MESSAGE_ID.NTF_ID_LF_INNER_CITY_INFO);
+        SendNotification(MESSAGE_ID.NTF_ID_LF_INNER_CITY_INFO);
     }
 
     /// <summary>
@@ -1159,7 +1159,7 @@ public class LeagueFightProxy : NetProxy
         // value.
         reviveTimer.Stop();
         TimerCountdown();
-        SendNotification((int)MESSAGE_ID.NNTF_ID_LF_USER_DEAD);
+        SendNotification(MESSAGE_ID.NNTF_ID_LF_USER_DEAD);
     }
 
     /// <summary>
@@ -1216,7 +1216,7 @@ public class LeagueFightProxy : NetProxy
             // Windows are told only when something was removed.
             if (del)
             {
-                SendNotification((int)MESSAGE_ID.NTF_ID_LF_USERLIST);
+                SendNotification(MESSAGE_ID.NTF_ID_LF_USERLIST);
             }
         }
     }
@@ -1240,7 +1240,7 @@ public class LeagueFightProxy : NetProxy
         }
         gProxy.ShowGuildPrompt();
 
-        SendNotification((int)MESSAGE_ID.NTF_ID_LEAGUE_STORE);
+        SendNotification(MESSAGE_ID.NTF_ID_LEAGUE_STORE);
     }
 
     void HandleCityChange(NetEventData data)
@@ -1517,7 +1517,7 @@ public class LeagueFightProxy : NetProxy
 
         // Sent after every change that passed the fight and city checks, whether or not a prompt
         // was shown.
-        SendNotification((int)MESSAGE_ID.NTF_ID_LF_CITY_CHANGE);
+        SendNotification(MESSAGE_ID.NTF_ID_LF_CITY_CHANGE);
     }
 
     /// <summary>
@@ -1588,7 +1588,7 @@ public class LeagueFightProxy : NetProxy
                 m_fightLogList.Add(l);
             }
         }
-        SendNotification((int)MESSAGE_ID.NTF_ID_LF_FIGHT_HISTORY);
+        SendNotification(MESSAGE_ID.NTF_ID_LF_FIGHT_HISTORY);
     }
 
     /// <summary>
@@ -1669,7 +1669,7 @@ public class LeagueFightProxy : NetProxy
         {
             if (info.byType == 1)
             {
-                SendNotification((int)MESSAGE_ID.NTF_ID_LEAGUE_FIGHT_RANK);
+                SendNotification(MESSAGE_ID.NTF_ID_LEAGUE_FIGHT_RANK);
             }
         }
         else
@@ -1685,7 +1685,7 @@ public class LeagueFightProxy : NetProxy
                     {
                         if (info.byType == 1)
                         {
-                            SendNotification((int)MESSAGE_ID.NTF_ID_LEAGUE_FIGHT_RANK);
+                            SendNotification(MESSAGE_ID.NTF_ID_LEAGUE_FIGHT_RANK);
                         }
                     }
                     else
@@ -1733,7 +1733,7 @@ public class LeagueFightProxy : NetProxy
             }
         }
 
-        SendNotification((int)MESSAGE_ID.NTF_ID_LEAGUE_FIGHT_RANK);//发送军团其他信息
+        SendNotification(MESSAGE_ID.NTF_ID_LEAGUE_FIGHT_RANK);//发送军团其他信息
     }
 
     void HandleAwardDefend(NetEventData data)
@@ -1753,7 +1753,7 @@ public class LeagueFightProxy : NetProxy
     {
         // Self info has no body, so a null stream is sent; every request here goes to the gate
         // server type.
-        Game.GetNetManager().SendProtocolToGS(null, (int)MESSAGE_ID.REQ_ID_LF_SELF_INFO, (int)ESERVER_TYPE.ESERVER_TYPE_GATE);
+        Game.GetNetManager().SendProtocolToGS(null, MESSAGE_ID.REQ_ID_LF_SELF_INFO, ESERVER_TYPE.ESERVER_TYPE_GATE);
     }
 
     /// <summary>
@@ -1765,7 +1765,7 @@ public class LeagueFightProxy : NetProxy
         NGReqCityInfo send = new NGReqCityInfo();
         send.byCityId = id;
         MemoryStream stream = CommonFunc.GetMSGStream(send);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)MESSAGE_ID.REQ_ID_LF_CITY_INFO, (int)ESERVER_TYPE.ESERVER_TYPE_GATE);
+        Game.GetNetManager().SendProtocolToGS(stream, MESSAGE_ID.REQ_ID_LF_CITY_INFO, ESERVER_TYPE.ESERVER_TYPE_GATE);
     }
 
     /// <summary>
@@ -1784,7 +1784,7 @@ public class LeagueFightProxy : NetProxy
         // page.
         reqUserList = send;
         MemoryStream stream = CommonFunc.GetMSGStream(send);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)MESSAGE_ID.REQ_ID_LF_USERLIST, (int)ESERVER_TYPE.ESERVER_TYPE_GATE);
+        Game.GetNetManager().SendProtocolToGS(stream, MESSAGE_ID.REQ_ID_LF_USERLIST, ESERVER_TYPE.ESERVER_TYPE_GATE);
     }
 
     /// <summary>
@@ -1796,7 +1796,7 @@ public class LeagueFightProxy : NetProxy
         NGReqInnerCityInfo send = new NGReqInnerCityInfo();
         send.byCityId = cityID;
         MemoryStream stream = CommonFunc.GetMSGStream(send);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)MESSAGE_ID.REQ_ID_LF_INNER_CITY_INFO, (int)ESERVER_TYPE.ESERVER_TYPE_GATE);
+        Game.GetNetManager().SendProtocolToGS(stream, MESSAGE_ID.REQ_ID_LF_INNER_CITY_INFO, ESERVER_TYPE.ESERVER_TYPE_GATE);
     }
 
     /// <summary>
@@ -1813,7 +1813,7 @@ public class LeagueFightProxy : NetProxy
         send.byType = type;
         send.byUseItem = byUseItem;
         MemoryStream stream = CommonFunc.GetMSGStream(send);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)MESSAGE_ID.REQ_ID_LF_USER_STATUE_INFO, (int)ESERVER_TYPE.ESERVER_TYPE_GATE);
+        Game.GetNetManager().SendProtocolToGS(stream, MESSAGE_ID.REQ_ID_LF_USER_STATUE_INFO, ESERVER_TYPE.ESERVER_TYPE_GATE);
     }
 
     /// <summary>
@@ -1835,7 +1835,7 @@ public class LeagueFightProxy : NetProxy
         send.dwTargetUserId = dwTargetUserId;
 
         MemoryStream stream = CommonFunc.GetMSGStream(send);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)MESSAGE_ID.REQ_ID_LF_FIGHT_TARGET, (int)ESERVER_TYPE.ESERVER_TYPE_GATE);
+        Game.GetNetManager().SendProtocolToGS(stream, MESSAGE_ID.REQ_ID_LF_FIGHT_TARGET, ESERVER_TYPE.ESERVER_TYPE_GATE);
     }
 
     /// <summary>
@@ -1843,7 +1843,7 @@ public class LeagueFightProxy : NetProxy
     /// </summary>
     public static void SendReqFightHistory()
     {
-        Game.GetNetManager().SendProtocolToGS(null, (int)MESSAGE_ID.REQ_ID_LF_FIGHT_HISTORY, (int)ESERVER_TYPE.ESERVER_TYPE_GATE);
+        Game.GetNetManager().SendProtocolToGS(null, MESSAGE_ID.REQ_ID_LF_FIGHT_HISTORY, ESERVER_TYPE.ESERVER_TYPE_GATE);
     }
 
     /// <summary>
@@ -1851,7 +1851,7 @@ public class LeagueFightProxy : NetProxy
     /// </summary>
     public static void SendReqLeagueStore()
     {
-        Game.GetNetManager().SendProtocolToGS(null, (int)MESSAGE_ID.REQ_ID_LEAGUE_STORE, (int)ESERVER_TYPE.ESERVER_TYPE_GATE);
+        Game.GetNetManager().SendProtocolToGS(null, MESSAGE_ID.REQ_ID_LEAGUE_STORE, ESERVER_TYPE.ESERVER_TYPE_GATE);
     }
 
     /// <summary>
@@ -1868,7 +1868,7 @@ public class LeagueFightProxy : NetProxy
         msg.dwGoodsCount = goodsCount;
 
         MemoryStream stream = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)MESSAGE_ID.REQ_ID_LEAGUE_STORE_DISTRIBUTE, (int)ESERVER_TYPE.ESERVER_TYPE_GATE);
+        Game.GetNetManager().SendProtocolToGS(stream, MESSAGE_ID.REQ_ID_LEAGUE_STORE_DISTRIBUTE, ESERVER_TYPE.ESERVER_TYPE_GATE);
     }
 
     /// <summary>
@@ -1883,7 +1883,7 @@ public class LeagueFightProxy : NetProxy
         info.byType = type;
         info.dwPage = page;
         MemoryStream stream = CommonFunc.GetMSGStream(info);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)MESSAGE_ID.REQ_ID_LEAGUE_FIGHT_RANK, (int)ESERVER_TYPE.ESERVER_TYPE_GATE);
+        Game.GetNetManager().SendProtocolToGS(stream, MESSAGE_ID.REQ_ID_LEAGUE_FIGHT_RANK, ESERVER_TYPE.ESERVER_TYPE_GATE);
     }
 
     /// <summary>
@@ -1892,7 +1892,7 @@ public class LeagueFightProxy : NetProxy
     public static void SendReqLeaveCity()
     {
         
-        Game.GetNetManager().SendProtocolToGS(null, (int)MESSAGE_ID.REQ_ID_LF_LEAVE_CITY, (int)ESERVER_TYPE.ESERVER_TYPE_GATE);
+        Game.GetNetManager().SendProtocolToGS(null, MESSAGE_ID.REQ_ID_LF_LEAVE_CITY, ESERVER_TYPE.ESERVER_TYPE_GATE);
     }
 
     /// <summary>
@@ -1904,7 +1904,7 @@ public class LeagueFightProxy : NetProxy
         info.byCityId = byCityId;
         info.byUseItem = byUseItem;
         MemoryStream stream = CommonFunc.GetMSGStream(info);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)MESSAGE_ID.REQ_ID_LF_BUY_ALIVE, (int)ESERVER_TYPE.ESERVER_TYPE_GATE);
+        Game.GetNetManager().SendProtocolToGS(stream, MESSAGE_ID.REQ_ID_LF_BUY_ALIVE, ESERVER_TYPE.ESERVER_TYPE_GATE);
     }
 
     /// <summary>
@@ -1920,7 +1920,7 @@ public class LeagueFightProxy : NetProxy
             info.dwLeagueId.Add(leagueId[i]);
         }
         MemoryStream stream = CommonFunc.GetMSGStream(info);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)MESSAGE_ID.REQ_ID_LEAGUE_LOBBY_INFO_OTHER, (int)ESERVER_TYPE.ESERVER_TYPE_GATE);
+        Game.GetNetManager().SendProtocolToGS(stream, MESSAGE_ID.REQ_ID_LEAGUE_LOBBY_INFO_OTHER, ESERVER_TYPE.ESERVER_TYPE_GATE);
     }
 
     /// <summary>
@@ -1932,7 +1932,7 @@ public class LeagueFightProxy : NetProxy
         NGLFReqAwardDefend info = new NGLFReqAwardDefend();
         info.byCityId = cityId;
         MemoryStream stream = CommonFunc.GetMSGStream(info);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)MESSAGE_ID.REQ_ID_LF_AWARD_DEFEND, (int)ESERVER_TYPE.ESERVER_TYPE_GATE);
+        Game.GetNetManager().SendProtocolToGS(stream, MESSAGE_ID.REQ_ID_LF_AWARD_DEFEND, ESERVER_TYPE.ESERVER_TYPE_GATE);
     }
 
     #endregion

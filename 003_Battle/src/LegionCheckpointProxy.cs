@@ -713,7 +713,7 @@ public class LegionCheckpointProxy : NetProxy
             {
                 GSTNtyRoulettePrizePool msg = new GSTNtyRoulettePrizePool();
                 CommonFunc.ReadMSGByStream(msg, data.buf);
-                mRouletteAwardPondValue = (int)msg.unPrizePool;
+                mRouletteAwardPondValue = msg.unPrizePool;
                 SendNotification((int)NET_ID_DEFINE.ID.ID_GSTNtyRoulettePrizePool);
             }
         }

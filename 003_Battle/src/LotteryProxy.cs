@@ -163,7 +163,7 @@ public class LotteryProxy : NetProxy
 			unCurLottery = ten,
 		};
 		MemoryStream stream = CommonFunc.GetMSGStream(req);
-		Game.GetNetManager().SendProtocolToGS(stream, MSG_ID.Lottery_Get_REQ, (int)EServerIndex.GS);
+		Game.GetNetManager().SendProtocolToGS(stream, MSG_ID.Lottery_Get_REQ, EServerIndex.GS);
 		stream = null;
 		req = null;
 	}
@@ -173,7 +173,7 @@ public class LotteryProxy : NetProxy
 		// carries no body.
 		lotteryInfo = null;
 		loginLotteryInfo = null;
-		Game.GetNetManager().SendProtocolToGS(null, MSG_ID.Lottery_Info_REQ, (int)EServerIndex.GS);
+		Game.GetNetManager().SendProtocolToGS(null, MSG_ID.Lottery_Info_REQ, EServerIndex.GS);
 	}
 
 
@@ -186,7 +186,7 @@ public class LotteryProxy : NetProxy
 		PlayerProxy pInfoProxy = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
 		if (!UnityEngine.PlayerPrefs.HasKey("LoginLotteryInfoOver" + pInfoProxy.playerBaseInfo.userID))
 		{
-			Game.GetNetManager().SendProtocolToGS(null, MSG_ID.LoginLottery_Info_REQ, (int)EServerIndex.GS);
+			Game.GetNetManager().SendProtocolToGS(null, MSG_ID.LoginLottery_Info_REQ, EServerIndex.GS);
 		}
 	}
 	public static void SendReqLoginLottery(uint ten)
@@ -196,7 +196,7 @@ public class LotteryProxy : NetProxy
 			unCurLottery = ten,
 		};
 		MemoryStream stream = CommonFunc.GetMSGStream(req);
-		Game.GetNetManager().SendProtocolToGS(stream, MSG_ID.LoginLottery_Get_REQ, (int)EServerIndex.GS);
+		Game.GetNetManager().SendProtocolToGS(stream, MSG_ID.LoginLottery_Get_REQ, EServerIndex.GS);
 		stream = null;
 		req = null;
 	}

@@ -353,7 +353,7 @@ public class MailProxy : NetProxy
     public void SendReqMailIDs()
     {
         // This request has no body; the reply goes to HandleMailIDList.
-        Game.GetNetManager().SendProtocolToGS(null, MSG_ID.MldMail_ListReq, (int)EServerIndex.GS);
+        Game.GetNetManager().SendProtocolToGS(null, MSG_ID.MldMail_ListReq, EServerIndex.GS);
     }
 
     /// <summary>
@@ -366,7 +366,7 @@ public class MailProxy : NetProxy
         // All IDs travel in one request, and the reply is processed by HandleMailsInfo.
         mailInfos.mailsID.AddRange(mailIDs);
         MemoryStream ms = CommonFunc.GetMSGStream(mailInfos);
-        Game.GetNetManager().SendProtocolToGS(ms, MSG_ID.MldMail_Info_REQ, (int)EServerIndex.GS);
+        Game.GetNetManager().SendProtocolToGS(ms, MSG_ID.MldMail_Info_REQ, EServerIndex.GS);
         ms = null;
         mailInfos = null;
     }
@@ -379,7 +379,7 @@ public class MailProxy : NetProxy
     {
         // The caller's message is serialized as given.
         MemoryStream ms = CommonFunc.GetMSGStream(msg);
-        Game.GetNetManager().SendProtocolToGS(ms, MSG_ID.MldMail_Send_REQ, (int)EServerIndex.GS);
+        Game.GetNetManager().SendProtocolToGS(ms, MSG_ID.MldMail_Send_REQ, EServerIndex.GS);
         ms = null;
     }
 
@@ -396,7 +396,7 @@ public class MailProxy : NetProxy
         req.mails.Add(mailID);
         req.operation = (uint)type;
         MemoryStream ms = CommonFunc.GetMSGStream(req);
-        Game.GetNetManager().SendProtocolToGS(ms, MSG_ID.MldMail_Operate_REQ, (int)EServerIndex.GS);
+        Game.GetNetManager().SendProtocolToGS(ms, MSG_ID.MldMail_Operate_REQ, EServerIndex.GS);
         ms = null;
         req = null;
     }
