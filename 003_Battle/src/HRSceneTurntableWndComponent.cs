@@ -179,7 +179,7 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
         OnceAddLabel.GetComponent<TweenColor>().ResetToBeginning();
         tipsStartIndex = 0;
         firstOpen = true;
-        OnceAdd = (int)proxy.mNGAckRouletteBaseInfo.unEachAdd;
+        OnceAdd = proxy.mNGAckRouletteBaseInfo.unEachAdd;
         int baseOddsW = 100000;
         // Worked example: unTopPrizeRate 5000 gives 500000 / 100000 = 5 in the first tip.
         int topPrizeRate = (int)(proxy.mNGAckRouletteBaseInfo.unTopPrizeRate * 100) / baseOddsW;
@@ -394,7 +394,7 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
         // one draw or 1080 after ten.
         if (times == 0)
         {
-            awardPondValue = (int)proxy.mNGAckRouletteBaseInfo.unPrizePool;
+            awardPondValue = proxy.mNGAckRouletteBaseInfo.unPrizePool;
             awardPond.text = string.Format("[b]{0}", awardPondValue);
         }
         else if (times == 1)

@@ -108,7 +108,7 @@ public class HRSceneWorldBossWndComponent : MonoBehaviour
         smcs.playItemScale = false;
         smcs.bagAnchor = ErrorCodeWnd.POSANCHOR.RIGHT;
 
-        Facade.Instance.SendNotification((int)NotifyDefine.MSG_ROLL_ITEMSCOINS_GOT, smcs);
+        Facade.Instance.SendNotification(NotifyDefine.MSG_ROLL_ITEMSCOINS_GOT, smcs);
         
     }
     //挑战购买服务器数据返回
@@ -493,7 +493,7 @@ public class HRSceneWorldBossWndComponent : MonoBehaviour
             #endif
             Game.GetAudioManager().PlayUIAudio(01001);//声音
             if(mWorldBossProxy.GetNGAckWBossBaseInfo().remainfightcount<=0){
-                Facade.Instance.SendNotification((int)NotifyDefine.MSG_WARN_INFO_SHOW, string.Format(Game.GetLanguageByKey("Des0xDC16")));
+                Facade.Instance.SendNotification(NotifyDefine.MSG_WARN_INFO_SHOW, string.Format(Game.GetLanguageByKey("Des0xDC16")));
                 return;
             }
             
@@ -525,7 +525,7 @@ public class HRSceneWorldBossWndComponent : MonoBehaviour
         else if(clickBtn.name.Equals("BtnBuyTime")){
             if (DBStore.instance.getWorldBossBase((int)(BaseValueItem.times)).Value.Count <=mWorldBossProxy.GetNGAckWBossBaseInfo().buytimes)
             {
-                Facade.Instance.SendNotification((int)NotifyDefine.MSG_WARN_INFO_SHOW, string.Format(Game.GetLanguageByKey("Des0xFa09")));
+                Facade.Instance.SendNotification(NotifyDefine.MSG_WARN_INFO_SHOW, string.Format(Game.GetLanguageByKey("Des0xFa09")));
                 Game.GetAudioManager().PlayUIAudio(01002);
                 return;
             }

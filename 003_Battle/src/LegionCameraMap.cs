@@ -71,7 +71,7 @@ public class LegionCameraMap : MonoBehaviour {
             GameObject camera3 = PublicFunction.GetComponentByLocalPath<Transform>(allCameras.gameObject, "MajorMoveCamera3").gameObject;
             camera3.gameObject.SetActive(true);
         }
-        Facade.Instance.SendNotification((int)ModuleId.BUILDMODELCHAT);
+        Facade.Instance.SendNotification(ModuleId.BUILDMODELCHAT);
         Game.GetUIManager().OpenWnd(GuildWarMainWnd.NAME, false, false, null, EUILayer.MaxLayer);
     }
     /// <summary>

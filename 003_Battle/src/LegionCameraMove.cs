@@ -63,7 +63,7 @@ public class LegionCameraMove : MonoBehaviour {
             LegionWarScene.mBol = 3;
             // The camera switch and the battle window wait until the loading screen's fade-in
             // finishes and invokes the delegate passed here.
-            Facade.Instance.SendNotification((int)ModuleId.TOPLOADING, new TopLoadingWnd.SceneLoadingFadeInEnd(ToLegionSceneFadeInSceneLoadingEnd));
+            Facade.Instance.SendNotification(ModuleId.TOPLOADING, new TopLoadingWnd.SceneLoadingFadeInEnd(ToLegionSceneFadeInSceneLoadingEnd));
         }
         else
         {
@@ -76,7 +76,7 @@ public class LegionCameraMove : MonoBehaviour {
     /// </summary>
     public void ToLegionSceneFadeInSceneLoadingEnd()
     {
-        Facade.Instance.SendNotification((int)ModuleId.BUILDMODELCHAT);
+        Facade.Instance.SendNotification(ModuleId.BUILDMODELCHAT);
         GameObject allCameras = GameObject.Find("AllCameras");
         if (allCameras != null)
         {

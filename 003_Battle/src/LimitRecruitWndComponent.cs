@@ -168,8 +168,8 @@ public class LimitRecruitWndComponent : MonoBehaviour
     {
         // The prices arrive as unsigned values and are cast to int so they can be compared with
         // the diamond count.
-        m_oneUse = (int)msg.onceprice;
-        m_tenUse = (int)msg.tenprice;
+        m_oneUse = msg.onceprice;
+        m_tenUse = msg.tenprice;
 
         HeroRecruitProxy heroProxy = Facade.Instance.RetrieveProxy(HeroRecruitProxy.NAME) as HeroRecruitProxy;
        
@@ -244,7 +244,7 @@ public class LimitRecruitWndComponent : MonoBehaviour
             myRank.text = "[68411E][b]" + myRanking;
         }
 
-        int rankLimitScore = (int)msg.ranklimitscore;
+        int rankLimitScore = msg.ranklimitscore;
 
         needRecruitTime.text = string.Format(Game.GetLanguageByKey("Legend00003"), rankLimitScore);
 

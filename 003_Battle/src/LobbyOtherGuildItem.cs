@@ -28,7 +28,7 @@ public class LobbyOtherGuildItem : MonoBehaviour {
         SetName(data.name);
         SetLeaderName(data.leaderName);
         SetLevel((int)data.level);
-        SetGuildNum((int)data.count, (int)data.max_count);
+        SetGuildNum((int)data.count, data.max_count);
     }
 
     //军团排名

@@ -38,7 +38,7 @@ public class LoginNoticeComponent : MonoBehaviour
 
 	public void OnClickSureBtn(GameObject go)
 	{
-		Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI30,0);
+		Game.GetAudioManager().PlayUIAudio(AudioConst.UI30,0);
 		Game.GetUIManager().CloseWnd(LoginNoticeWnd.NAME);
 	}
 	

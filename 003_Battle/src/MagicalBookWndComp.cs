@@ -150,7 +150,7 @@ public class MagicalBookWndComp : MonoBehaviour {
 	
 	public void OnClickPackItem( GameObject obj ) 
 	{
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_OPENING);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_OPENING);
         GuildStoItem item = obj.GetComponent<GuildStoItem>();
         if (item != null)
         {

@@ -226,7 +226,7 @@ public class MagicalBoxOneComp : MonoBehaviour{
     /// <param name="obj"></param>
     void onClickAgain(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_OPENING);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_OPENING);
         // Ignored while a draw request is pending or when the bag cannot take one more item. These
         // early returns also skip the asset unload at the end.
         if (magicalBoxComp.sendNews)
@@ -244,7 +244,7 @@ public class MagicalBoxOneComp : MonoBehaviour{
             // A SilverTotal below 1 shows a notification, and no request is sent.
             if (magicalBoxComp.recruitProxy.SilverTotal < 1)
             {
-                Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_WAITING);
+                Game.GetAudioManager().PlayUIAudio(AudioConst.UI_WAITING);
                 Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Artifact00112"));
             }
             else if (playerProxy.silver >= magicalBoxComp.oneUseN)
@@ -263,7 +263,7 @@ public class MagicalBoxOneComp : MonoBehaviour{
             }
             else
             {
-                Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_WAITING);
+                Game.GetAudioManager().PlayUIAudio(AudioConst.UI_WAITING);
                 //银币不足
                 ErrorCodeWnd.OpenSecondaryConfirmation(Game.GetLanguageByKey("Artifact00113"), magicalBoxComp.HandleTwoSureNomal, null, null);
             }
@@ -312,7 +312,7 @@ public class MagicalBoxOneComp : MonoBehaviour{
                     }
                     else
                     {
-                        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_WAITING);
+                        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_WAITING);
                         //弹框确定提示  钻石不足
                         magicalBoxComp.HandleTwoSure(magicalBoxComp.oneUseR);
                     }
@@ -333,7 +333,7 @@ public class MagicalBoxOneComp : MonoBehaviour{
     /// <param name="obj"></param>
     void onClickReturn(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_OPENING);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_OPENING);
         if (cItem.transform.Find("itemPrefab(Clone)") != null)
         {
             DestroyImmediate(cItem.transform.Find("itemPrefab(Clone)").gameObject);

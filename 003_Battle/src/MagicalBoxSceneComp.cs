@@ -227,7 +227,7 @@ public class MagicalBoxSceneComp : MonoBehaviour {
     /// <param name="type"></param>
     public IEnumerator OpenBox(int type)
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_MAGICALBOXCHANGE);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_MAGICALBOXCHANGE);
         if (type == 1 || type == 2)
         {
             PlayAni("Openning", nomalBoxClone);

@@ -139,7 +139,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
         Game.GetAudioManager().PlayUIAudio(1001);
         // Argument 2 is the same one HandleTwoSureNomal passes, so this opens the same purchase
         // window as the silver shortfall prompt.
-        Facade.Instance.SendNotification((int)ViewID.ID_WND_BUY_RESOURCE, 2);
+        Facade.Instance.SendNotification(ViewID.ID_WND_BUY_RESOURCE, 2);
     }
 
     private void OnClickBuyDiamond(GameObject obj)
@@ -573,7 +573,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
     //商城
     void onClickShop(GameObject go)
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UAT_NORMAL_CLICK);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UAT_NORMAL_CLICK);
         Game.GetUIManager().OpenWnd(PlayerShopActivityWnd.NAME, true, true, null, EUILayer.MaxLayer);
 
         // The shop is set to the magic box tab and fresh shop data is requested; isRecvData is
@@ -589,13 +589,13 @@ public class MagicalBoxWndComponent : MonoBehaviour
 
     void onClickBag(GameObject go)
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UAT_NORMAL_CLICK);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UAT_NORMAL_CLICK);
         Game.GetUIManager().OpenWnd(MagicalBookWnd.NAME, true, true, null, EUILayer.MaxLayer);
     }
 
     void onClickCombine(GameObject go)
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UAT_NORMAL_CLICK);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UAT_NORMAL_CLICK);
         // The bag window opens on the artifact item tab; this static state must be set before
         // OpenWnd.
         PackageWndComponent.buttonState = PackageWndComponent.ButtonState.ARTIFACT_ITEMS;
@@ -606,7 +606,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
     {
         Game.GetAudioManager().PlayUIAudio(700007, 0);
         // The fade callback does the scene switch after the loading overlay has faded in.
-        Facade.Instance.SendNotification((int)ViewID.ID_LOADING_TOP_WND, new TopLoadingWnd.SceneLoadingFadeInEnd(FadeInSceneLoadingEnd));
+        Facade.Instance.SendNotification(ViewID.ID_LOADING_TOP_WND, new TopLoadingWnd.SceneLoadingFadeInEnd(FadeInSceneLoadingEnd));
     }
 
     void FadeInSceneLoadingEnd()
@@ -620,7 +620,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
     //免费招募单抽英雄
     void OnClickNomalOne(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UAT_NORMAL_CLICK);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UAT_NORMAL_CLICK);
         // Refused while a request is pending or when fewer than 1 free artifact slot remains.
         if (sendNews || IsBagFull(1))
         {
@@ -631,8 +631,8 @@ public class MagicalBoxWndComponent : MonoBehaviour
         // HandleTwoSureNomal.
         if (recruitProxy.SilverTotal < 1)
         {
-            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UAT_ERROR_WARNNING);
-            Facade.Instance.SendNotification((int)ViewID.ID_WND_GENERAL_BUTTON_WND, Game.GetLanguageByKey("Artifact00112"));
+            Game.GetAudioManager().PlayUIAudio(AudioConst.UAT_ERROR_WARNNING);
+            Facade.Instance.SendNotification(ViewID.ID_WND_GENERAL_BUTTON_WND, Game.GetLanguageByKey("Artifact00112"));
             return;
         }
         else if(playerProxy.silver >= oneUseN)
@@ -644,7 +644,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
         }
         else
         {
-            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UAT_ERROR_WARNNING);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.UAT_ERROR_WARNNING);
             ErrorCodeWnd.OpenSecondaryConfirmation(Game.GetLanguageByKey("Artifact00113"), HandleTwoSureNomal);
         }
     }
@@ -652,7 +652,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
     //免费招募十连奖英雄
     void OnClickNomalTen(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UAT_NORMAL_CLICK);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UAT_NORMAL_CLICK);
         if (sendNews || IsBagFull(10))
         {
             return;
@@ -663,8 +663,8 @@ public class MagicalBoxWndComponent : MonoBehaviour
         System.GC.Collect();
         if (recruitProxy.SilverTotal < 10)
         {
-            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UAT_ERROR_WARNNING);
-            Facade.Instance.SendNotification((int)ViewID.ID_WND_GENERAL_BUTTON_WND, Game.GetLanguageByKey("Artifact00112"));
+            Game.GetAudioManager().PlayUIAudio(AudioConst.UAT_ERROR_WARNNING);
+            Facade.Instance.SendNotification(ViewID.ID_WND_GENERAL_BUTTON_WND, Game.GetLanguageByKey("Artifact00112"));
             return;
         }
         else if (playerProxy.playerBaseInfo.silver >= tenUseN)
@@ -675,7 +675,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
         }
         else
         {
-            Game.GetAudioManager().PlayUIAudio((int)AudioConst.UAT_ERROR_WARNNING);
+            Game.GetAudioManager().PlayUIAudio(AudioConst.UAT_ERROR_WARNNING);
             ErrorCodeWnd.OpenSecondaryConfirmation(Game.GetLanguageByKey("Artifact00113"), HandleTwoSureNomal);
         }
     }
@@ -683,7 +683,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
     //钻石招募单抽英雄
     void OnClickRareOne(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UAT_NORMAL_CLICK);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UAT_NORMAL_CLICK);
         if (sendNews || IsBagFull(1))
         {
             return;
@@ -717,7 +717,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
                 }
                 else
                 {
-                    Game.GetAudioManager().PlayUIAudio((int)AudioConst.UAT_ERROR_WARNNING);
+                    Game.GetAudioManager().PlayUIAudio(AudioConst.UAT_ERROR_WARNNING);
                     HandleTwoSure(oneUseR);
                 }
 
@@ -733,7 +733,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
     //钻石招募十连奖英雄
     public void OnClickRareTen(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UAT_NORMAL_CLICK);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UAT_NORMAL_CLICK);
         if (sendNews || IsBagFull(10))
         {
             return;
@@ -764,7 +764,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
             }
             else
             {
-                Game.GetAudioManager().PlayUIAudio((int)AudioConst.UAT_ERROR_WARNNING);
+                Game.GetAudioManager().PlayUIAudio(AudioConst.UAT_ERROR_WARNNING);
                 HandleTwoSure(tenUseR);
             }
         }
@@ -784,7 +784,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
 
     public void HandleTwoSureNomal()
     {
-        Facade.Instance.SendNotification((int)ViewID.ID_WND_BUY_RESOURCE, 2);
+        Facade.Instance.SendNotification(ViewID.ID_WND_BUY_RESOURCE, 2);
     }
 
     #endregion
@@ -912,7 +912,7 @@ public class MagicalBoxWndComponent : MonoBehaviour
             return false;
         }
 
-        Facade.Instance.SendNotification((int)ViewID.ID_WND_GENERAL_BUTTON_WND, Game.GetLanguageByKey("Artifact00115"));
+        Facade.Instance.SendNotification(ViewID.ID_WND_GENERAL_BUTTON_WND, Game.GetLanguageByKey("Artifact00115"));
         return true;
     }
 

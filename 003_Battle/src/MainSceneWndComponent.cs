@@ -1998,7 +1998,7 @@ public class MainSceneWndComponent : MonoBehaviour
     {
         if (!PlayerProxy.allInitDataLoaded)
         {
-            ((INotifier)Facade.Instance).SendNotification((int)Notifacation.SYSTEM_CHAT_HINT, Game.GetLanguageByKey("LoginGameDataLoading"));
+            ((INotifier)Facade.Instance).SendNotification(Notifacation.SYSTEM_CHAT_HINT, Game.GetLanguageByKey("LoginGameDataLoading"));
             return;
         }
         Game.GetAudioManager().PlayUIAudio(1001);
@@ -2025,7 +2025,7 @@ public class MainSceneWndComponent : MonoBehaviour
     {
         if (!PlayerProxy.allInitDataLoaded)
         {
-            ((INotifier)Facade.Instance).SendNotification((int)Notifacation.SYSTEM_CHAT_HINT, Game.GetLanguageByKey("LoginGameDataLoading"));
+            ((INotifier)Facade.Instance).SendNotification(Notifacation.SYSTEM_CHAT_HINT, Game.GetLanguageByKey("LoginGameDataLoading"));
             return;
         }
         if (bol == false)
@@ -2086,7 +2086,7 @@ public class MainSceneWndComponent : MonoBehaviour
     {
         if (!PlayerProxy.allInitDataLoaded)
         {
-            ((INotifier)Facade.Instance).SendNotification((int)Notifacation.SYSTEM_CHAT_HINT, Game.GetLanguageByKey("LoginGameDataLoading"));
+            ((INotifier)Facade.Instance).SendNotification(Notifacation.SYSTEM_CHAT_HINT, Game.GetLanguageByKey("LoginGameDataLoading"));
             return;
         }
         if (bol == false)
@@ -2119,7 +2119,7 @@ public class MainSceneWndComponent : MonoBehaviour
     {
         if (!PlayerProxy.allInitDataLoaded)
         {
-            ((INotifier)Facade.Instance).SendNotification((int)Notifacation.SYSTEM_CHAT_HINT, Game.GetLanguageByKey("LoginGameDataLoading"));
+            ((INotifier)Facade.Instance).SendNotification(Notifacation.SYSTEM_CHAT_HINT, Game.GetLanguageByKey("LoginGameDataLoading"));
             return;
         }
         if (bol == false)
@@ -2244,7 +2244,7 @@ public class MainSceneWndComponent : MonoBehaviour
         }
         else
         {
-            ((INotifier)Facade.Instance).SendNotification((int)Notifacation.SYSTEM_CHAT_HINT, string.Format("{0} {1} {2}", Game.GetLanguageByKey("Treasure0009"), tuvelLevel.Value[0], Game.GetLanguageByKey("IngameUI0034")));
+            ((INotifier)Facade.Instance).SendNotification(Notifacation.SYSTEM_CHAT_HINT, string.Format("{0} {1} {2}", Game.GetLanguageByKey("Treasure0009"), tuvelLevel.Value[0], Game.GetLanguageByKey("IngameUI0034")));
         }
     }
 
@@ -2255,7 +2255,7 @@ public class MainSceneWndComponent : MonoBehaviour
         TalentBase azbase = DBStore.instance.getTalentBase(1);
         if(pproxy.level >= azbase.Value1)
         {
-            ((INotifier)Facade.Instance).SendNotification((int)Notifacation.UI_SCENE_LOADING_PANEL_FADE_IN_END, new TopLoadingWnd.SceneLoadingFadeInEnd(() =>
+            ((INotifier)Facade.Instance).SendNotification(Notifacation.UI_SCENE_LOADING_PANEL_FADE_IN_END, new TopLoadingWnd.SceneLoadingFadeInEnd(() =>
             {
                 TalentChooseCardScene nScene = Game.GetScenesManager().GetTalentChooseCardScene();
                 nScene.EnterScene(TalentChooseCardScene.NAME);
@@ -2266,7 +2266,7 @@ public class MainSceneWndComponent : MonoBehaviour
         }
         else
         {
-            ((INotifier)Facade.Instance).SendNotification((int)Notifacation.SYSTEM_CHAT_HINT, string.Format("{0} {1} {2}", Game.GetLanguageByKey("HarberdShow001"), azbase.Value1, Game.GetLanguageByKey("IngameUI0034")));
+            ((INotifier)Facade.Instance).SendNotification(Notifacation.SYSTEM_CHAT_HINT, string.Format("{0} {1} {2}", Game.GetLanguageByKey("HarberdShow001"), azbase.Value1, Game.GetLanguageByKey("IngameUI0034")));
         }
     }
 
@@ -2283,13 +2283,13 @@ public class MainSceneWndComponent : MonoBehaviour
             {
                 if (pproxy.level < fopen.OpenLevel)
                 {
-                    ((INotifier)Facade.Instance).SendNotification((int)Notifacation.SYSTEM_CHAT_HINT, string.Format("{0} {1} {2}", Game.GetLanguageByKey(fopen.Name), fopen.OpenLevel, Game.GetLanguageByKey("IngameUI0034")));
+                    ((INotifier)Facade.Instance).SendNotification(Notifacation.SYSTEM_CHAT_HINT, string.Format("{0} {1} {2}", Game.GetLanguageByKey(fopen.Name), fopen.OpenLevel, Game.GetLanguageByKey("IngameUI0034")));
                     return;
                 }
             }
         }
 
-        ((INotifier)Facade.Instance).SendNotification((int)Notifacation.UI_SCENE_LOADING_PANEL_FADE_IN_END, new TopLoadingWnd.SceneLoadingFadeInEnd(() =>
+        ((INotifier)Facade.Instance).SendNotification(Notifacation.UI_SCENE_LOADING_PANEL_FADE_IN_END, new TopLoadingWnd.SceneLoadingFadeInEnd(() =>
         {
            MagicalBoxScene mScene = Game.GetScenesManager().GetMagicalBoxScene();
            mScene.EnterScene(MagicalBoxScene.NAME);
@@ -2411,7 +2411,7 @@ public class MainSceneWndComponent : MonoBehaviour
                     {
                         if (level < fopen.OpenLevel)
                         {
-                            ((INotifier)Facade.Instance).SendNotification((int)Notifacation.SYSTEM_CHAT_HINT, Game.GetLanguageByKey(fopen.Name) + fopen.OpenLevel + Game.GetLanguageByKey("IngameUI0034"));
+                            ((INotifier)Facade.Instance).SendNotification(Notifacation.SYSTEM_CHAT_HINT, Game.GetLanguageByKey(fopen.Name) + fopen.OpenLevel + Game.GetLanguageByKey("IngameUI0034"));
                             return;
                         }
                         else
@@ -2483,7 +2483,7 @@ public class MainSceneWndComponent : MonoBehaviour
                 else
                 {
                     RoleBase roleLv = DBStore.instance.getRoleBase(206);
-                    ((INotifier)Facade.Instance).SendNotification((int)Notifacation.SYSTEM_CHAT_HINT, string.Format(Game.GetLanguageByKey("SystemLockCode1000001"), roleLv.Value, Game.GetLanguageByKey("IngameUI0003")));
+                    ((INotifier)Facade.Instance).SendNotification(Notifacation.SYSTEM_CHAT_HINT, string.Format(Game.GetLanguageByKey("SystemLockCode1000001"), roleLv.Value, Game.GetLanguageByKey("IngameUI0003")));
                 }
                 break;
             case "RelicsBtn":
@@ -2495,7 +2495,7 @@ public class MainSceneWndComponent : MonoBehaviour
                 }
                 else
                 {
-                    ((INotifier)Facade.Instance).SendNotification((int)Notifacation.SYSTEM_CHAT_HINT, string.Format(Game.GetLanguageByKey("SystemLockCode1000001"),
+                    ((INotifier)Facade.Instance).SendNotification(Notifacation.SYSTEM_CHAT_HINT, string.Format(Game.GetLanguageByKey("SystemLockCode1000001"),
                         int.Parse(DBStore.instance.getCampBase(150).Value), Game.GetLanguageByKey("RelicsUI016")));
                 }
                 break;
@@ -2813,7 +2813,7 @@ public class MainSceneWndComponent : MonoBehaviour
         {
             pproxy.SendReqGetBunState();
         }
-        ((INotifier)Facade.Instance).SendNotification((int)Notifacation.SYSTEM_CHAT_HINT, string.Format(Game.GetLanguageByKey("AdditionalWord18"), 120));
+        ((INotifier)Facade.Instance).SendNotification(Notifacation.SYSTEM_CHAT_HINT, string.Format(Game.GetLanguageByKey("AdditionalWord18"), 120));
         barbecueBtn.SetActive(false);
         leftGrid.Reposition();
     }
