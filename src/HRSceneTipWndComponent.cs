@@ -44,10 +44,10 @@ public class HRSceneTipWndComponent:MonoBehaviour {
             RecruitHero mHero = heroProxy.GetRecruitHero((ulong)HRSceneRecyclingWndComponent.mListRecycling[HRSceneRecyclingWndComponent.NowHeroId].ID);
         }
         Dictionary<int, Item> itemlsit = DBStore.instance.ItemDic();
-        Transform t1 = transform;
-        for (int i = 0; i < t1.childCount; i++)
+        Transform root = transform;
+        for (int i = 0; i < root.childCount; i++)
         {
-            GameObject go = t1.GetChild(i).gameObject;
+            GameObject go = root.GetChild(i).gameObject;
             if (go.name == "Name")
             {
                 switch (vipProxy.mMainShowId)
@@ -122,7 +122,7 @@ public class HRSceneTipWndComponent:MonoBehaviour {
                         }
                     }
                 }
-                if (DBStore.instance.ItemDic().ContainsKey(vipProxy.mMainShowId) && DBStore.instance.ItemDic()[vipProxy.mMainShowId].ItemType == 11)
+                if (DBStore.instance.ItemDic().ContainsKey(vipProxy.mMainShowId) && DBStore.instance.ItemDic()[vipProxy.mMainShowId].ItemType == (int)PlayerBagProxy.BagItemType.ARTIFACT)
                 {
                     go.GetComponent<UILabel>().text = null;
                 }
@@ -131,7 +131,7 @@ public class HRSceneTipWndComponent:MonoBehaviour {
             {
                 if (itemlsit.ContainsKey(vipProxy.mMainShowId))
                 {
-                    if (itemlsit[vipProxy.mMainShowId].ItemType == 4)
+                    if (itemlsit[vipProxy.mMainShowId].ItemType == (int)PlayerBagProxy.BagItemType.HERO_FRAG)
                     {
                         int mNum = DBStore.instance.getItem(vipProxy.mMainShowId).CombineCount;
                         int mHeroId = DBStore.instance.getItem(vipProxy.mMainShowId).CombineResult;
@@ -142,19 +142,19 @@ public class HRSceneTipWndComponent:MonoBehaviour {
                             go.GetComponent<UILabel>().text = string.Format(Game.GetLanguageByKey("BagUIName00000018"), mNum, mNameWord);
                         }
                     }
-                    else if (itemlsit[vipProxy.mMainShowId].ItemType == 5)
+                    else if (itemlsit[vipProxy.mMainShowId].ItemType == (int)PlayerBagProxy.BagItemType.GEM)
                     {
                         SanGuo.DB.Gem meGem = DBStore.instance.getGem(itemlsit[vipProxy.mMainShowId].ItemID);
                         if (null != meGem)
                         {
-                            object[] go1 = meGem.Effect.ToArray();
-                            go.GetComponent<UILabel>().text = string.Format(Game.GetLanguageByKey(itemlsit[vipProxy.mMainShowId].ItemDes), Game.GetLanguageByKey(meGem.Des, go1));
+                            object[] effects = meGem.Effect.ToArray();
+                            go.GetComponent<UILabel>().text = string.Format(Game.GetLanguageByKey(itemlsit[vipProxy.mMainShowId].ItemDes), Game.GetLanguageByKey(meGem.Des, effects));
                         }
                         UILabel mDes = go.gameObject.GetComponentByLocalPath<UILabel>("Text");
                         mDes.transform.localPosition = new Vector3(0, -go.GetComponent<UILabel>().printedSize.y - 20f, 0);
                         mDes.text = Game.GetLanguageByKey(itemlsit[vipProxy.mMainShowId].ItemDes1);
                     }
-                    else if (itemlsit[vipProxy.mMainShowId].ItemType == 6)
+                    else if (itemlsit[vipProxy.mMainShowId].ItemType == (int)PlayerBagProxy.BagItemType.HORSE_EQUIP)
                     {
                         MountsEquip mountsEquip = DBStore.instance.getMountsEquip(itemlsit[vipProxy.mMainShowId].ItemID);
                         if (mountsEquip != null)
@@ -187,20 +187,20 @@ public class HRSceneTipWndComponent:MonoBehaviour {
             {
                 bool mFound = false;
                 GameObject mBtnGo = null;
-                Transform t2 = go.transform;
+                Transform iconRoot = go.transform;
                 int mID = vipProxy.mMainShowId;
-                for (int j = 0; j < t2.childCount; j++)
+                for (int j = 0; j < iconRoot.childCount; j++)
                 {
-                    GameObject go1 = t2.GetChild(j).gameObject;
-                    if (go1.name == "BtnIcon")
+                    GameObject child = iconRoot.GetChild(j).gameObject;
+                    if (child.name == "BtnIcon")
                     {
                         if (itemlsit.ContainsKey(vipProxy.mMainShowId))
                         {
-                            mBtnGo = Game.GetResourceManager().GetIconByKey(go1, mID, IconType.ItemIcon, 10, IconSize.Thick);
+                            mBtnGo = Game.GetResourceManager().GetIconByKey(child, mID, IconType.ItemIcon, 10, IconSize.Thick);
                         }
                         else if (DBStore.instance.CoinDic().ContainsKey(vipProxy.mMainShowId))
                         {
-                            mBtnGo = Game.GetResourceManager().GetIconByKey(go1, mID, IconType.CoinIcon, 10, IconSize.Thick);
+                            mBtnGo = Game.GetResourceManager().GetIconByKey(child, mID, IconType.CoinIcon, 10, IconSize.Thick);
                         }
                         mFound = true;
                     }
@@ -323,10 +323,10 @@ public class HRSceneTipWndComponent:MonoBehaviour {
         {
             mInstantiateList.Add(false);
         }
-        Transform t = mOriItem.transform.parent;
-        for (int i = 0; i < t.childCount; i++)
+        Transform row = mOriItem.transform.parent;
+        for (int i = 0; i < row.childCount; i++)
         {
-            GameObject go = t.GetChild(i).gameObject;
+            GameObject go = row.GetChild(i).gameObject;
             for (int j = 0; j < EachTypeNum; j++)
             {
                 if (go.name == "Item" + j)
@@ -403,10 +403,10 @@ public class HRSceneTipWndComponent:MonoBehaviour {
         GameObject Icon = item.gameObject.GetComponentByLocalPath<Transform>("Icon").gameObject;
         bool mFound = false;
         GameObject mBtnGo = null;
-        Transform t1 = Icon.transform;
-        for (int i = 0; i < t1.childCount; i++)
+        Transform iconRoot = Icon.transform;
+        for (int i = 0; i < iconRoot.childCount; i++)
         {
-            GameObject go = t1.GetChild(i).gameObject;
+            GameObject go = iconRoot.GetChild(i).gameObject;
             if (go.name == "BtnIcon")
             {
                 mBtnGo = Game.GetResourceManager().GetIconByKey(go, tid, IconType.ItemIcon, 8, IconSize.Thick);

@@ -108,7 +108,7 @@ public class HRSceneWorldBossWndComponent : MonoBehaviour
         smcs.playItemScale = false;
         smcs.bagAnchor = ErrorCodeWnd.POSANCHOR.RIGHT;
 
-        Facade.Instance.SendNotification((int)NotifyDefine.MSG_ROLL_ITEMSCOINS_GOT, smcs);
+        Facade.Instance.SendNotification(NotifyDefine.MSG_ROLL_ITEMSCOINS_GOT, smcs);
         
     }
     //挑战购买服务器数据返回
@@ -391,7 +391,7 @@ public class HRSceneWorldBossWndComponent : MonoBehaviour
             {
                 return;
             }
-            Vector3 vector3 = new Vector3(0, -600, 3500);
+            Vector3 modelPosition = new Vector3(0, -600, 3500);
 
             SanGuo.DB.WorldBoss WorldBoosInfo = DBStore.instance.WorldBossDic()[(int)(sNGAckWBossBaseInfo.bossid)];
 
@@ -400,7 +400,7 @@ public class HRSceneWorldBossWndComponent : MonoBehaviour
             PublicFunction.DestoryTargeAllChildren(objparent, bossmodel);
             bossmodel.transform.localEulerAngles = new Vector3(0, -160, 0);
             bossmodel.transform.localScale = new Vector3(Zoom, Zoom, Zoom);
-            bossmodel.transform.localPosition = vector3;
+            bossmodel.transform.localPosition = modelPosition;
 
             heroModel = bossmodel;
 
@@ -493,7 +493,7 @@ public class HRSceneWorldBossWndComponent : MonoBehaviour
             #endif
             Game.GetAudioManager().PlayUIAudio(01001);//声音
             if(mWorldBossProxy.GetNGAckWBossBaseInfo().remainfightcount<=0){
-                Facade.Instance.SendNotification((int)NotifyDefine.MSG_WARN_INFO_SHOW, string.Format(Game.GetLanguageByKey("Des0xDC16")));
+                Facade.Instance.SendNotification(NotifyDefine.MSG_WARN_INFO_SHOW, string.Format(Game.GetLanguageByKey("Des0xDC16")));
                 return;
             }
             
@@ -525,7 +525,7 @@ public class HRSceneWorldBossWndComponent : MonoBehaviour
         else if(clickBtn.name.Equals("BtnBuyTime")){
             if (DBStore.instance.getWorldBossBase((int)(BaseValueItem.times)).Value.Count <=mWorldBossProxy.GetNGAckWBossBaseInfo().buytimes)
             {
-                Facade.Instance.SendNotification((int)NotifyDefine.MSG_WARN_INFO_SHOW, string.Format(Game.GetLanguageByKey("Des0xFa09")));
+                Facade.Instance.SendNotification(NotifyDefine.MSG_WARN_INFO_SHOW, string.Format(Game.GetLanguageByKey("Des0xFa09")));
                 Game.GetAudioManager().PlayUIAudio(01002);
                 return;
             }

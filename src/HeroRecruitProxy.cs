@@ -105,7 +105,7 @@ public class HeroRecruitProxy : NetProxy
         get { return mMagicalRareRemainTime; }
     }
 
-    List<int> mListMSGInterests = new List<int> { MSG.HERO_RECRUIT_INFO, MSG.HERO_RECRUIT, MSG.HERO_RECRUIT_EVENT, 55084, MSG.GT_RECRUIT_GETBOX_RESP, MSG.GT_RECRUIT_INFO, MSG.GS_ROLE_SHOW_INFO, MSG.TEQUIP_MAGICALBOX_INFO, MSG.TEQUIP_MAGICALBOX };
+    List<int> mListMSGInterests = new List<int> { MSG.HERO_RECRUIT_INFO, MSG.HERO_RECRUIT, MSG.HERO_RECRUIT_EVENT, (int)NET_ID_DEFINE.ID.ID_GSTAckLegendRecruit, MSG.GT_RECRUIT_GETBOX_RESP, MSG.GT_RECRUIT_INFO, MSG.GS_ROLE_SHOW_INFO, MSG.TEQUIP_MAGICALBOX_INFO, MSG.TEQUIP_MAGICALBOX };
     public override IList<int> ListMSGInterests()
     {
         return mListMSGInterests;
@@ -120,7 +120,7 @@ public class HeroRecruitProxy : NetProxy
         {
             isRecData = true;
             netData = notification.Body as NetEventData;
-            if (netData != null && netData.head.uMsgErrno == (int)ERROR_MESSAGE.ERR_NONE)
+            if (netData != null && netData.head.uMsgErrno == ERROR_MESSAGE.ERR_NONE)
             {
                 NGAckHeroRecruitInfo msg = new NGAckHeroRecruitInfo();
                 CommonFunc.ReadMSGByStream<NGAckHeroRecruitInfo>(msg, netData.buf);
@@ -142,7 +142,7 @@ public class HeroRecruitProxy : NetProxy
         if (notification.ID == MSG.HERO_RECRUIT)
         {
             netData = notification.Body as NetEventData;
-            if (netData != null && netData.head.uMsgErrno == (int)ERROR_MESSAGE.ERR_NONE)
+            if (netData != null && netData.head.uMsgErrno == ERROR_MESSAGE.ERR_NONE)
             {
                 NGAckHeroRecruit msg = new NGAckHeroRecruit();
                 CommonFunc.ReadMSGByStream<NGAckHeroRecruit>(msg, netData.buf);
@@ -176,7 +176,7 @@ public class HeroRecruitProxy : NetProxy
             netData = notification.Body as NetEventData;
             if (netData != null)
             {
-                if (netData.head.uMsgErrno == (int)ERROR_MESSAGE.ERR_NONE)
+                if (netData.head.uMsgErrno == ERROR_MESSAGE.ERR_NONE)
                 {
                     NGAckHeroRecruit msg = new NGAckHeroRecruit();
                     CommonFunc.ReadMSGByStream<NGAckHeroRecruit>(msg, netData.buf);
@@ -191,10 +191,10 @@ public class HeroRecruitProxy : NetProxy
         }
 
         #region 活动招将
-        if (notification.ID == 55084)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.ID_GSTAckLegendRecruit)
         {
             netData = notification.Body as NetEventData;
-            if (netData != null&&netData.head.uMsgErrno == (int)ERROR_MESSAGE.ERR_NONE)
+            if (netData != null&&netData.head.uMsgErrno == ERROR_MESSAGE.ERR_NONE)
                 {
                     GSTAckLegendRecruit msg = new GSTAckLegendRecruit();
                     CommonFunc.ReadMSGByStream<GSTAckLegendRecruit>(msg, netData.buf);
@@ -207,14 +207,14 @@ public class HeroRecruitProxy : NetProxy
                         }
                     activeRecInfo.totalPickCount += msg.type;
                     activeTotalPickCount += (int)msg.type;
-                    SendNotification(55084, msg);
+                    SendNotification((int)NET_ID_DEFINE.ID.ID_GSTAckLegendRecruit, msg);
                 }
         }
 
         if (notification.ID == MSG.GT_RECRUIT_GETBOX_RESP)
         {
             netData = notification.Body as NetEventData;
-            if (netData != null&&netData.head.uMsgErrno == (int)ERROR_MESSAGE.ERR_NONE)
+            if (netData != null&&netData.head.uMsgErrno == ERROR_MESSAGE.ERR_NONE)
                 {
                     // Only success is forwarded; the reply body is not read.
                     SendNotification(MSG.GT_RECRUIT_GETBOX_RESP);
@@ -224,7 +224,7 @@ public class HeroRecruitProxy : NetProxy
         if (notification.ID == MSG.GT_RECRUIT_INFO)
         {
             netData = notification.Body as NetEventData;
-            if (netData != null&&netData.head.uMsgErrno == (int)ERROR_MESSAGE.ERR_NONE)
+            if (netData != null&&netData.head.uMsgErrno == ERROR_MESSAGE.ERR_NONE)
                 {
                     GSTAckLegendRecruitInfo msg = new GSTAckLegendRecruitInfo();
                     CommonFunc.ReadMSGByStream<GSTAckLegendRecruitInfo>(msg, netData.buf);
@@ -288,8 +288,8 @@ public class HeroRecruitProxy : NetProxy
 
                     // Resets the local counters to the server's values, discarding increments made
                     // since the last info reply.
-                    activeTotalPickCount = (int)msg.totalPickCount;
-                    activePurpleTime = (int)msg.pickCount;
+                    activeTotalPickCount = msg.totalPickCount;
+                    activePurpleTime = msg.pickCount;
                     SendNotification(MSG.GT_RECRUIT_INFO,msg);
                     if (!haveActiveRecruitInfo)
                     {
@@ -302,7 +302,7 @@ public class HeroRecruitProxy : NetProxy
         if (notification.ID == MSG.GS_ROLE_SHOW_INFO)
         {
             netData = notification.Body as NetEventData;
-            if (netData.head.uMsgErrno == (int)ERROR_MESSAGE.ERR_NONE)
+            if (netData.head.uMsgErrno == ERROR_MESSAGE.ERR_NONE)
             {
                 NGAckRolesShowInfo msg = new NGAckRolesShowInfo();
                 CommonFunc.ReadMSGByStream<NGAckRolesShowInfo>(msg, netData.buf);
@@ -318,7 +318,7 @@ public class HeroRecruitProxy : NetProxy
         if (notification.ID == MSG.TEQUIP_MAGICALBOX_INFO)
         {
             netData = notification.Body as NetEventData;
-            if (netData != null && netData.head.uMsgErrno == (int)ERROR_MESSAGE.ERR_NONE)
+            if (netData != null && netData.head.uMsgErrno == ERROR_MESSAGE.ERR_NONE)
             {
                 NGAckMagicalBoxInfo msg = new NGAckMagicalBoxInfo();
                 CommonFunc.ReadMSGByStream<NGAckMagicalBoxInfo>(msg, netData.buf);
@@ -358,7 +358,7 @@ public class HeroRecruitProxy : NetProxy
         if (notification.ID == MSG.TEQUIP_MAGICALBOX)
         {
             netData = notification.Body as NetEventData;
-            if (netData != null && netData.head.uMsgErrno == (int)ERROR_MESSAGE.ERR_NONE)
+            if (netData != null && netData.head.uMsgErrno == ERROR_MESSAGE.ERR_NONE)
             {
                 NGAckMagicalBox msg = new NGAckMagicalBox();
                 CommonFunc.ReadMSGByStream<NGAckMagicalBox>(msg, netData.buf);
@@ -439,7 +439,7 @@ public class HeroRecruitProxy : NetProxy
             ten = (byte)ten,
         };
         MemoryStream memoryStream = CommonFunc.GetMSGStream<NGReqHeroRecruit>(msg);
-        Game.GetNetManager().SendProtocolToGS(memoryStream, 51715, 4);
+        Game.GetNetManager().SendProtocolToGS(memoryStream, (ushort)NET_ID_DEFINE.ID.ReqRecruit, 4);
     }
     public static void SendReqEventRecruit(int ten)
     {
@@ -448,12 +448,12 @@ public class HeroRecruitProxy : NetProxy
             ten = (byte)ten,
         };
         MemoryStream memoryStream = CommonFunc.GetMSGStream<NGReqEventHeroRecruit>(msg);
-        Game.GetNetManager().SendProtocolToGS(memoryStream, 51717, 4);
+        Game.GetNetManager().SendProtocolToGS(memoryStream, (ushort)NET_ID_DEFINE.ID.ReqEventRecruit, 4);
     }
     public static void SendReqGetRecruitInfo()
     {
         // A body-less request; only the message id tells the server what is asked.
-        Game.GetNetManager().SendProtocolToGS(null, 51713, 4);
+        Game.GetNetManager().SendProtocolToGS(null, (ushort)NET_ID_DEFINE.ID.ReqGetRecruitInfo, 4);
     }
     // 招贤令是否足够
     public bool RecruitVoucher()
@@ -527,7 +527,7 @@ public class HeroRecruitProxy : NetProxy
         };
 
         MemoryStream stream = CommonFunc.GetMSGStream<GSTReqLegendRecruitDropBox>(msg);
-        Game.GetNetManager().SendProtocolToGS(stream, 55085, 4);
+        Game.GetNetManager().SendProtocolToGS(stream, (ushort)NET_ID_DEFINE.ID.ID_GSTReqLegendRecruitDropBox, 4);
     }
 
     public static void SendReqActiveRecruitInfo()

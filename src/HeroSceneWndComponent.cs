@@ -274,12 +274,12 @@ public class HeroSceneWndComponent : MonoBehaviour {
             }
         }
         // Picks the first visible slot so the selected hero is in view. With 30 heroes and index
-        // 25, a = 34 > 30 gives first = 20. With index 12, a = 21 gives first = 12. Any index of 9
+        // 25, lastIndex = 34 > 30 gives first = 20. With index 12, lastIndex = 21 gives first = 12. Any index of 9
         // or less gives first = 0.
-        int a = currentIndex + 9;
+        int lastIndex = currentIndex + 9;
         wrapContent.maxNum = info.Count;
         if (currentIndex > 9) {
-            if (a > info.Count) {
+            if (lastIndex > info.Count) {
                 wrapContent.first = info.Count - 10;
             } else {
                 wrapContent.first = currentIndex;
@@ -316,10 +316,10 @@ public class HeroSceneWndComponent : MonoBehaviour {
             }
         }
 
-        int a = currentIndex + 9;
+        int lastIndex = currentIndex + 9;
         wrapContent.maxNum = info.Count;
         if (currentIndex > 9) {
-            if (a > info.Count) {
+            if (lastIndex > info.Count) {
                 wrapContent.first = info.Count - 10;
             } else {
                 wrapContent.first = currentIndex;
@@ -467,12 +467,12 @@ public class HeroSceneWndComponent : MonoBehaviour {
     /// Returns info.HeroUpStarBl unchanged.
     /// </summary>
     private bool IfUpgrade (RecruitHero info) {
-        bool bl = false;
+        bool canUpgrade = false;
         if (info.HeroUpStarBl) {
-            bl = true;
+            canUpgrade = true;
         }
 
-        return bl;
+        return canUpgrade;
     }
 
     /// <summary>
@@ -512,7 +512,7 @@ public class HeroSceneWndComponent : MonoBehaviour {
     }
 
     /// <summary>
-    /// Builds summary data for an update. For example, an exp of 450 of 1000 gives f = 0.45 and the
+    /// Builds summary data for an update. For example, an exp of 450 of 1000 gives expRatio = 0.45 and the
     /// label "45%", while 999 of 1000 truncates to "99%". The float division does not throw when
     /// HeroExpMax is 0.
     /// </summary>
@@ -521,10 +521,10 @@ public class HeroSceneWndComponent : MonoBehaviour {
 
         MountProxy mountProxy = Facade.Instance.RetrieveProxy (MountProxy.NAME) as MountProxy;
 
-        float f = ((float) info.HeroCurExp) / (float) info.HeroExpMax;
+        float expRatio = ((float) info.HeroCurExp) / (float) info.HeroExpMax;
 
-        heroData.expLab = ((int) (f * 100)).ToString () + "%";
-        heroData.expSpr = f;
+        heroData.expLab = ((int) (expRatio * 100)).ToString () + "%";
+        heroData.expSpr = expRatio;
 
         heroData.fighting = info.MaxFight;
         heroData.grade = info.Grade;
@@ -563,10 +563,10 @@ public class HeroSceneWndComponent : MonoBehaviour {
         CurrentHeroData heroData = new CurrentHeroData ();
 
         MountProxy mountProxy = Facade.Instance.RetrieveProxy (MountProxy.NAME) as MountProxy;
-        float f = ((float) info.HeroCurExp) / (float) info.HeroExpMax;
+        float expRatio = ((float) info.HeroCurExp) / (float) info.HeroExpMax;
 
-        heroData.expLab = ((int) (f * 100)).ToString () + "%";
-        heroData.expSpr = f;
+        heroData.expLab = ((int) (expRatio * 100)).ToString () + "%";
+        heroData.expSpr = expRatio;
         heroData.fighting = info.MaxFight;
         heroData.grade = info.Grade;
         heroData.lv = (int) info.Level;
@@ -1197,15 +1197,15 @@ public class HeroSceneWndComponent : MonoBehaviour {
         } else {
             // The price is the count of the first cost entry of the matching fashion info, or 0
             // when the cost list is empty. With no matching info the label keeps its old text.
-            UILabel num = PublicFunction.GetComponentByLocalPath<UILabel> (btn, "Sum");
+            UILabel priceLabel = PublicFunction.GetComponentByLocalPath<UILabel> (btn, "Sum");
             sHeroFashionInfo fashionInfo = new sHeroFashionInfo ();
             for (int i = 0; i < info.vecHeroFashionInfo.Count; i++) {
                 if (info.vecHeroFashionInfo[i].dwFashionHeroId == skinID) {
                     fashionInfo = info.vecHeroFashionInfo[i];
                     if (info.vecHeroFashionInfo[i].vecCost.Count > 0) {
-                        num.text = string.Format ("[b]{0}", info.vecHeroFashionInfo[i].vecCost[0].count);
+                        priceLabel.text = string.Format ("[b]{0}", info.vecHeroFashionInfo[i].vecCost[0].count);
                     } else {
-                        num.text = string.Format ("[b]{0}", 0);
+                        priceLabel.text = string.Format ("[b]{0}", 0);
                     }
                 }
             }
@@ -1245,15 +1245,15 @@ public class HeroSceneWndComponent : MonoBehaviour {
         if (isSkin) {
             btn.SetActive (false);
         } else {
-            UILabel num = PublicFunction.GetComponentByLocalPath<UILabel> (btn, "Sum");
+            UILabel priceLabel = PublicFunction.GetComponentByLocalPath<UILabel> (btn, "Sum");
             sHeroFashionInfo fashionInfo = new sHeroFashionInfo ();
             for (int i = 0; i < info.vecHeroFashionInfo.Count; i++) {
                 if (info.vecHeroFashionInfo[i].dwFashionHeroId == skinID) {
                     fashionInfo = info.vecHeroFashionInfo[i];
                     if (info.vecHeroFashionInfo[i].vecCost.Count > 0) {
-                        num.text = string.Format ("[b]{0}", info.vecHeroFashionInfo[i].vecCost[0].count);
+                        priceLabel.text = string.Format ("[b]{0}", info.vecHeroFashionInfo[i].vecCost[0].count);
                     } else {
-                        num.text = string.Format ("[b]{0}", 0);
+                        priceLabel.text = string.Format ("[b]{0}", 0);
                     }
                 }
             }

@@ -212,7 +212,7 @@ public class HeroTreasureWndComponent : MonoBehaviour
 
         List<CommonDefine.HeroProperty> values = new List<CommonDefine.HeroProperty>(data.GetAllTreasureProperty.Keys);
         StringBuilder builder = new StringBuilder();
-        Vector3 vector = new Vector3(-110f, 147f, 0);
+        Vector3 nextPos = new Vector3(-110f, 147f, 0);
         int count = 0;
         float width = 147;
         if (values.Count > 0)
@@ -243,9 +243,9 @@ public class HeroTreasureWndComponent : MonoBehaviour
 
                     property.gameObject.SetActive(true);
                     property.text = CommonDefine.TreasurePropertyColor((int)data.GetPropertyColor[values[i]], builder.ToString());
-                    property.transform.localPosition = vector;
+                    property.transform.localPosition = nextPos;
                     count++;
-                    vector = TreasurePropertyPos(property.printedSize.y, ref width);
+                    nextPos = TreasurePropertyPos(property.printedSize.y, ref width);
                 }
             }
         }
@@ -269,7 +269,7 @@ public class HeroTreasureWndComponent : MonoBehaviour
             propertySkill.transform.localScale = Vector3.one;
 
             propertySkill.text = Game.GetLanguageByKey(skillDb.DescID);
-            propertySkill.transform.localPosition = vector;
+            propertySkill.transform.localPosition = nextPos;
             count++;
         }
 
@@ -286,8 +286,7 @@ public class HeroTreasureWndComponent : MonoBehaviour
     private Vector3 TreasurePropertyPos(float h, ref float width)
     {
         width = width - 10f - h;
-        Vector3 vector = new Vector3(-110f, width, 0);
-        return vector;
+        return new Vector3(-110f, width, 0);
     }
 
 

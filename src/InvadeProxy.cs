@@ -538,13 +538,13 @@ public class InvadeProxy : NetProxy
 		Game.GetNetManager().SendProtocolToGS(msgStream, RoleFormsInfoProto.REQ_ROLE_FORMS_INFO_LIST, GData.TYPE_GS);
 	}
     //请求领取战斗奖励
-    public void SendInvadeGetFightAward(uint num)
+    public void SendInvadeGetFightAward(uint fightNum)
     { 
-        // num is the fight-count threshold being claimed. The reply's fightnum marks that
+        // fightNum is the fight-count threshold being claimed. The reply's fightnum marks that
         // threshold Get through GetFightAward.
         NGReqInvadeGetFightAward data = new NGReqInvadeGetFightAward
         {
-            fightnum=num
+            fightnum=fightNum
         };
         MemoryStream msgStream = CommonFunc.GetMSGStream<NGReqInvadeGetFightAward>(data);
         Game.GetNetManager().SendProtocolToGS(msgStream, InvadeProto.REQ_INVADE_GET_FIGHT_AWARD, GData.TYPE_GS);
@@ -1243,10 +1243,10 @@ public class InvadeProxy : NetProxy
 				if (msg.ebuftime != 0 && ((int)Game.GetTimeManager().serverTime < msg.ebuftime)) {
                     if( buffState!=BuffState.active)
 						SetBuffActive ();
-					var time1 =(int)msg.ebuftime - (int)Game.GetTimeManager().serverTime ;
-					if (time1 <= 0)
-						time1 = 1;
-					Game.GetTimeManager ().AddCallback (SetBuffClose, (int)time1);
+					var remainSeconds =(int)msg.ebuftime - (int)Game.GetTimeManager().serverTime ;
+					if (remainSeconds <= 0)
+						remainSeconds = 1;
+					Game.GetTimeManager ().AddCallback (SetBuffClose, remainSeconds);
 				} else if (msg.estoptime != 0) {
 					if( buffState!=BuffState.battle)
 					{
@@ -1670,30 +1670,30 @@ public class InvadeProxy : NetProxy
                                 // HeroData is a struct, so calling setters on heroDataList[i]
                                 // directly would change only a temporary copy. The element is
                                 // therefore copied, changed and stored back.
-                                var d = heroDataList[i];
-                                d.SetAnger(0);
-                                d.SetDie(true);
-                                d.SetHp(0);
-                                d.SetDieTime(msg.kill[j].Killtime);
-                                heroDataList[i] = d;
+                                var heroData = heroDataList[i];
+                                heroData.SetAnger(0);
+                                heroData.SetDie(true);
+                                heroData.SetHp(0);
+                                heroData.SetDieTime(msg.kill[j].Killtime);
+                                heroDataList[i] = heroData;
                                 Debug.Log("time>>>>>>>>>" + msg.kill[j].Killtime);
                             }
                         }
                     }
                     if (!key)
                     {
-                        var h = heroDataList[i];
-                        if (h.GetAnger == 0)
+                        var heroData = heroDataList[i];
+                        if (heroData.GetAnger == 0)
                         {
-                            h.SetAnger((uint)h.GetHeroData.AllProperty[CommonDefine.HeroProperty.Anger]);
+                            heroData.SetAnger((uint)heroData.GetHeroData.AllProperty[CommonDefine.HeroProperty.Anger]);
                         }
-                        h.SetDie(false);
-                        if (h.GetHp == 0)
+                        heroData.SetDie(false);
+                        if (heroData.GetHp == 0)
                         {
-                            h.SetHp((uint)h.GetHeroData.AllProperty[CommonDefine.HeroProperty.HP]);
+                            heroData.SetHp((uint)heroData.GetHeroData.AllProperty[CommonDefine.HeroProperty.HP]);
                         }
-                        h.SetDieTime(0);
-                        heroDataList[i] = h;
+                        heroData.SetDieTime(0);
+                        heroDataList[i] = heroData;
                     }
                 }
             }
@@ -1776,12 +1776,12 @@ public class InvadeProxy : NetProxy
                 {
                     if ((uint)heroDataList[i].GetHeroData.Uid == heroID || heroID == 0)
                     {
-                        var d = heroDataList[i];
-                        d.SetAnger((uint)heroDataList[i].GetHeroData.AllProperty[CommonDefine.HeroProperty.Anger]);
-                        d.SetDie(false);
-                        d.SetDieTime(0);
-                        d.SetHp((uint)heroDataList[i].GetHeroData.AllProperty[CommonDefine.HeroProperty.HP]);
-                        heroDataList[i] = d;
+                        var heroData = heroDataList[i];
+                        heroData.SetAnger((uint)heroDataList[i].GetHeroData.AllProperty[CommonDefine.HeroProperty.Anger]);
+                        heroData.SetDie(false);
+                        heroData.SetDieTime(0);
+                        heroData.SetHp((uint)heroDataList[i].GetHeroData.AllProperty[CommonDefine.HeroProperty.HP]);
+                        heroDataList[i] = heroData;
                     }
                 }
             }
@@ -1809,7 +1809,7 @@ public class InvadeProxy : NetProxy
 		public void InitFriendAndRank(NGAckInvadeFriendAndRank msg)
 		{
 			if (rankEnum == RankEnum.guard) {
-				friendNum = (int)msg.list.Count;
+				friendNum = msg.list.Count;
 				Facade.Instance.SendNotification (UIProto.BREAKOUT_ENGINFRIEND);
 			}
             rankInfo = new List<SanGuo.Protocol.InvadeRankInfo>(msg.list);
@@ -1840,9 +1840,9 @@ public class InvadeProxy : NetProxy
         int SortRankInfo(SanGuo.Protocol.InvadeRankInfo a, SanGuo.Protocol.InvadeRankInfo b)
         {
             if (a.killnum != b.killnum)
-                return (int)-a.killnum + (int)b.killnum;
+                return (int)-a.killnum + b.killnum;
             else
-                return (int)-a.killtime + (int)b.killtime;
+                return (int)-a.killtime + b.killtime;
         }
 		#endregion
 	}

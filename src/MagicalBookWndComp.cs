@@ -114,9 +114,9 @@ public class MagicalBookWndComp : MonoBehaviour {
                 // After a rebuild the detail panel always shows the first item in sorted order,
                 // the one with the highest ItemSequence.
                 m_itemDetail.SetArtifact(itemData[0], 0.75f, false, true, true, 10, artifactMaxStar.Star);
-                for (int i3 = 0; i3 < m_itemDetail.starS.Length; i3++)
+                for (int starIndex = 0; starIndex < m_itemDetail.starS.Length; starIndex++)
                 {
-                    m_itemDetail.starS[i3].gameObject.SetActive(false);
+                    m_itemDetail.starS[starIndex].gameObject.SetActive(false);
                 }
                 LKlastSelectedItemID = 0;
                 // Resets the selection to the first item so that RefreshList draws the checked
@@ -150,7 +150,7 @@ public class MagicalBookWndComp : MonoBehaviour {
 	
 	public void OnClickPackItem( GameObject obj ) 
 	{
-        Game.GetAudioManager().PlayUIAudio((int)AudioConst.UI_OPENING);
+        Game.GetAudioManager().PlayUIAudio(AudioConst.UI_OPENING);
         GuildStoItem item = obj.GetComponent<GuildStoItem>();
         if (item != null)
         {
@@ -164,9 +164,9 @@ public class MagicalBookWndComp : MonoBehaviour {
             m_itemDetail.SetArtifact(itemData[lastSelectIndex], 0.75f, false, true, true, 10, artifactMaxStar.Star); 
 
             // Hides every star in the detail panel after SetArtifact, the same as InitData does.
-            for (int i3 = 0; i3 < m_itemDetail.starS.Length; i3++)
+            for (int starIndex = 0; starIndex < m_itemDetail.starS.Length; starIndex++)
             {
-                m_itemDetail.starS[i3].gameObject.SetActive(false);
+                m_itemDetail.starS[starIndex].gameObject.SetActive(false);
             }
             
             LKlastSelectedItemID = lastSelectIndex;
@@ -212,16 +212,16 @@ public class MagicalBookWndComp : MonoBehaviour {
         {
             isFinidNumlist.Add(false);
         }
-        Transform bb = realitem.transform.parent;
-        for (int i = 0; i < bb.childCount; i++)
+        Transform row = realitem.transform.parent;
+        for (int i = 0; i < row.childCount; i++)
         {
-            GameObject a = bb.GetChild(i).gameObject;
+            GameObject child = row.GetChild(i).gameObject;
             for (int k = 0; k < EachTypeNum; k++)
             {
-                if (a.name == "Item" + k)
+                if (child.name == "Item" + k)
                 {
                     isFinidNumlist[k] = true;
-                    siblings.Add(a);
+                    siblings.Add(child);
                 }
             }
         } 
@@ -267,7 +267,7 @@ public class MagicalBookWndComp : MonoBehaviour {
         item.GetComponent<UILabel>().text = index.ToString();
         // Binds the cell to its artifact ID with count 1, its data index and scale 0.7, and routes
         // clicks to OnClickPackItem.
-        item.GetComponent<GuildStoItem>().Init((uint)itemData[index].ItemID, (uint)1, index , 0.7f);
+        item.GetComponent<GuildStoItem>().Init((uint)itemData[index].ItemID, 1, index , 0.7f);
         UIEventListener.Get(item).onClick = OnClickPackItem;
         // Artifacts with ISSynthesis false have their icons greyed, using the item's colour from
         // the item table.

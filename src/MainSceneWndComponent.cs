@@ -1303,24 +1303,24 @@ public class MainSceneWndComponent : MonoBehaviour
     {
         string openWeekString = string.Empty;
         var barbarianweekBase = DBStore.instance.getBarbarianBase(21);
-        int num = 0;
+        int isOpenDay = 0;
         for (int i = 0; i < 7; i++)
         {
-            num = 0;
+            isOpenDay = 0;
             for (int j = 0; j < barbarianweekBase.Value.Count; j++)
             {
                 if (i == barbarianweekBase.Value[j])//判断是为星期几  0=》7
                 {
-                    num = 1;
+                    isOpenDay = 1;
                 }
             }
             if (i + 1 < 7)
             {
-                openWeekString += num + ",";
+                openWeekString += isOpenDay + ",";
             }
             else
             {
-                openWeekString += num;
+                openWeekString += isOpenDay;
             }
         }
         return openWeekString;
@@ -1344,13 +1344,13 @@ public class MainSceneWndComponent : MonoBehaviour
 
     private int GetVouchersIDFriendNum()
     {
-        int num = 0;
+        int hasEnough = 0;
         int count = bagProxy.GetItemCountByID(VochersID_Friend);
         if (count >= m_Friend)
         {
-            num = 1;
+            hasEnough = 1;
         }
-        return num;
+        return hasEnough;
     }
 
     private int GetVouchersIDRecruitTenNum()
@@ -1748,10 +1748,10 @@ public class MainSceneWndComponent : MonoBehaviour
         if (mGuildID != 0)
         {
             GuildBase callTime = DBStore.instance.getGuildBase(53);
-            string[] str = callTime.Value.Split(',');
+            string[] dayFlags = callTime.Value.Split(',');
             DateTime dt = Game.GetTimeManager().serverDataTime();
             int week = 0;
-            int.TryParse(str[(int)dt.DayOfWeek], out week);
+            int.TryParse(dayFlags[(int)dt.DayOfWeek], out week);
             if (week == 1)
             {
                 if (Game.GetTimeManager().serverRemainTime() < mEndTime)
@@ -1998,7 +1998,7 @@ public class MainSceneWndComponent : MonoBehaviour
     {
         if (!PlayerProxy.allInitDataLoaded)
         {
-            ((INotifier)Facade.Instance).SendNotification((int)Notifacation.SYSTEM_CHAT_HINT, Game.GetLanguageByKey("LoginGameDataLoading"));
+            ((INotifier)Facade.Instance).SendNotification(Notifacation.SYSTEM_CHAT_HINT, Game.GetLanguageByKey("LoginGameDataLoading"));
             return;
         }
         Game.GetAudioManager().PlayUIAudio(1001);
@@ -2025,7 +2025,7 @@ public class MainSceneWndComponent : MonoBehaviour
     {
         if (!PlayerProxy.allInitDataLoaded)
         {
-            ((INotifier)Facade.Instance).SendNotification((int)Notifacation.SYSTEM_CHAT_HINT, Game.GetLanguageByKey("LoginGameDataLoading"));
+            ((INotifier)Facade.Instance).SendNotification(Notifacation.SYSTEM_CHAT_HINT, Game.GetLanguageByKey("LoginGameDataLoading"));
             return;
         }
         if (bol == false)
@@ -2086,7 +2086,7 @@ public class MainSceneWndComponent : MonoBehaviour
     {
         if (!PlayerProxy.allInitDataLoaded)
         {
-            ((INotifier)Facade.Instance).SendNotification((int)Notifacation.SYSTEM_CHAT_HINT, Game.GetLanguageByKey("LoginGameDataLoading"));
+            ((INotifier)Facade.Instance).SendNotification(Notifacation.SYSTEM_CHAT_HINT, Game.GetLanguageByKey("LoginGameDataLoading"));
             return;
         }
         if (bol == false)
@@ -2119,7 +2119,7 @@ public class MainSceneWndComponent : MonoBehaviour
     {
         if (!PlayerProxy.allInitDataLoaded)
         {
-            ((INotifier)Facade.Instance).SendNotification((int)Notifacation.SYSTEM_CHAT_HINT, Game.GetLanguageByKey("LoginGameDataLoading"));
+            ((INotifier)Facade.Instance).SendNotification(Notifacation.SYSTEM_CHAT_HINT, Game.GetLanguageByKey("LoginGameDataLoading"));
             return;
         }
         if (bol == false)
@@ -2220,11 +2220,11 @@ public class MainSceneWndComponent : MonoBehaviour
         }
     }
 
-    private bool GetisInNPCDic(string str)
+    private bool GetisInNPCDic(string npcKey)
     {
         foreach (NPC mpc in ((DBStore)DBStore.instance).NPCDic().Values)
         {
-            if (mpc.NpcKey.Equals(str)) 
+            if (mpc.NpcKey.Equals(npcKey)) 
             {
                 return true;
             }
@@ -2244,7 +2244,7 @@ public class MainSceneWndComponent : MonoBehaviour
         }
         else
         {
-            ((INotifier)Facade.Instance).SendNotification((int)Notifacation.SYSTEM_CHAT_HINT, string.Format("{0} {1} {2}", Game.GetLanguageByKey("Treasure0009"), tuvelLevel.Value[0], Game.GetLanguageByKey("IngameUI0034")));
+            ((INotifier)Facade.Instance).SendNotification(Notifacation.SYSTEM_CHAT_HINT, string.Format("{0} {1} {2}", Game.GetLanguageByKey("Treasure0009"), tuvelLevel.Value[0], Game.GetLanguageByKey("IngameUI0034")));
         }
     }
 
@@ -2255,7 +2255,7 @@ public class MainSceneWndComponent : MonoBehaviour
         TalentBase azbase = DBStore.instance.getTalentBase(1);
         if(pproxy.level >= azbase.Value1)
         {
-            ((INotifier)Facade.Instance).SendNotification((int)Notifacation.UI_SCENE_LOADING_PANEL_FADE_IN_END, new TopLoadingWnd.SceneLoadingFadeInEnd(() =>
+            ((INotifier)Facade.Instance).SendNotification(Notifacation.UI_SCENE_LOADING_PANEL_FADE_IN_END, new TopLoadingWnd.SceneLoadingFadeInEnd(() =>
             {
                 TalentChooseCardScene nScene = Game.GetScenesManager().GetTalentChooseCardScene();
                 nScene.EnterScene(TalentChooseCardScene.NAME);
@@ -2266,7 +2266,7 @@ public class MainSceneWndComponent : MonoBehaviour
         }
         else
         {
-            ((INotifier)Facade.Instance).SendNotification((int)Notifacation.SYSTEM_CHAT_HINT, string.Format("{0} {1} {2}", Game.GetLanguageByKey("HarberdShow001"), azbase.Value1, Game.GetLanguageByKey("IngameUI0034")));
+            ((INotifier)Facade.Instance).SendNotification(Notifacation.SYSTEM_CHAT_HINT, string.Format("{0} {1} {2}", Game.GetLanguageByKey("HarberdShow001"), azbase.Value1, Game.GetLanguageByKey("IngameUI0034")));
         }
     }
 
@@ -2283,13 +2283,13 @@ public class MainSceneWndComponent : MonoBehaviour
             {
                 if (pproxy.level < fopen.OpenLevel)
                 {
-                    ((INotifier)Facade.Instance).SendNotification((int)Notifacation.SYSTEM_CHAT_HINT, string.Format("{0} {1} {2}", Game.GetLanguageByKey(fopen.Name), fopen.OpenLevel, Game.GetLanguageByKey("IngameUI0034")));
+                    ((INotifier)Facade.Instance).SendNotification(Notifacation.SYSTEM_CHAT_HINT, string.Format("{0} {1} {2}", Game.GetLanguageByKey(fopen.Name), fopen.OpenLevel, Game.GetLanguageByKey("IngameUI0034")));
                     return;
                 }
             }
         }
 
-        ((INotifier)Facade.Instance).SendNotification((int)Notifacation.UI_SCENE_LOADING_PANEL_FADE_IN_END, new TopLoadingWnd.SceneLoadingFadeInEnd(() =>
+        ((INotifier)Facade.Instance).SendNotification(Notifacation.UI_SCENE_LOADING_PANEL_FADE_IN_END, new TopLoadingWnd.SceneLoadingFadeInEnd(() =>
         {
            MagicalBoxScene mScene = Game.GetScenesManager().GetMagicalBoxScene();
            mScene.EnterScene(MagicalBoxScene.NAME);
@@ -2411,7 +2411,7 @@ public class MainSceneWndComponent : MonoBehaviour
                     {
                         if (level < fopen.OpenLevel)
                         {
-                            ((INotifier)Facade.Instance).SendNotification((int)Notifacation.SYSTEM_CHAT_HINT, Game.GetLanguageByKey(fopen.Name) + fopen.OpenLevel + Game.GetLanguageByKey("IngameUI0034"));
+                            ((INotifier)Facade.Instance).SendNotification(Notifacation.SYSTEM_CHAT_HINT, Game.GetLanguageByKey(fopen.Name) + fopen.OpenLevel + Game.GetLanguageByKey("IngameUI0034"));
                             return;
                         }
                         else
@@ -2483,7 +2483,7 @@ public class MainSceneWndComponent : MonoBehaviour
                 else
                 {
                     RoleBase roleLv = DBStore.instance.getRoleBase(206);
-                    ((INotifier)Facade.Instance).SendNotification((int)Notifacation.SYSTEM_CHAT_HINT, string.Format(Game.GetLanguageByKey("SystemLockCode1000001"), roleLv.Value, Game.GetLanguageByKey("IngameUI0003")));
+                    ((INotifier)Facade.Instance).SendNotification(Notifacation.SYSTEM_CHAT_HINT, string.Format(Game.GetLanguageByKey("SystemLockCode1000001"), roleLv.Value, Game.GetLanguageByKey("IngameUI0003")));
                 }
                 break;
             case "RelicsBtn":
@@ -2495,7 +2495,7 @@ public class MainSceneWndComponent : MonoBehaviour
                 }
                 else
                 {
-                    ((INotifier)Facade.Instance).SendNotification((int)Notifacation.SYSTEM_CHAT_HINT, string.Format(Game.GetLanguageByKey("SystemLockCode1000001"),
+                    ((INotifier)Facade.Instance).SendNotification(Notifacation.SYSTEM_CHAT_HINT, string.Format(Game.GetLanguageByKey("SystemLockCode1000001"),
                         int.Parse(DBStore.instance.getCampBase(150).Value), Game.GetLanguageByKey("RelicsUI016")));
                 }
                 break;
@@ -2504,7 +2504,7 @@ public class MainSceneWndComponent : MonoBehaviour
         }
     }
 
-    public bool SetAgentLocomotion(string str)
+    public bool SetAgentLocomotion(string npcKey)
     {
         CameraWay tCameraWay = CameraWay.pCameraWay;
         if (tCameraWay == null)
@@ -2513,16 +2513,16 @@ public class MainSceneWndComponent : MonoBehaviour
         }
         AgentLocomotion nal = tCameraWay.NPC.GetComponent<AgentLocomotion>();
         nal.transform.parent.gameObject.SetActive(true);
-        if (GetDistance(nal.transform.localPosition, CameraWay.MainSceneNPCWay[str]) <= 3)
+        if (GetDistance(nal.transform.localPosition, CameraWay.MainSceneNPCWay[npcKey]) <= 3)
         {
             nal.GetComponent<NavMeshAgent>().isStopped = true;
             if (PublicFunction.ShowLogSign)
             {
-                Debug.Log("点击" + str + ",开始寻路");
+                Debug.Log("点击" + npcKey + ",开始寻路");
             }
             foreach (AgentLocomotion.EnumNPCChoose eNC in Enum.GetValues(typeof(AgentLocomotion.EnumNPCChoose)))
             {
-                if (eNC.ToString() == str)
+                if (eNC.ToString() == npcKey)
                 {
                     if (PublicFunction.ShowLogSign)
                     {
@@ -2547,11 +2547,11 @@ public class MainSceneWndComponent : MonoBehaviour
 
         if (PublicFunction.ShowLogSign)
         {
-            Debug.Log("点击" + str + ",开始寻路");
+            Debug.Log("点击" + npcKey + ",开始寻路");
         }
         foreach (AgentLocomotion.EnumNPCChoose eNC in Enum.GetValues(typeof(AgentLocomotion.EnumNPCChoose)))
         {
-            if (eNC.ToString() == str)
+            if (eNC.ToString() == npcKey)
             {
                 if (PublicFunction.ShowLogSign)
                 {
@@ -2560,7 +2560,7 @@ public class MainSceneWndComponent : MonoBehaviour
                 nal.NowChooseNPC = eNC;
             }
         }
-        nal.Settarget(CameraWay.MainSceneNPCWay[str] + new Vector3(UnityEngine.Random.Range(-0.5f, 0.5f), UnityEngine.Random.Range(-0.5f, 0.5f), UnityEngine.Random.Range(-0.5f, 0.5f)));
+        nal.Settarget(CameraWay.MainSceneNPCWay[npcKey] + new Vector3(UnityEngine.Random.Range(-0.5f, 0.5f), UnityEngine.Random.Range(-0.5f, 0.5f), UnityEngine.Random.Range(-0.5f, 0.5f)));
         PublicFunction.GetComponentByLocalPath<UILabel>(gameObject, "LabelFindway").gameObject.SetActive(true);
         return false;
     }
@@ -2813,7 +2813,7 @@ public class MainSceneWndComponent : MonoBehaviour
         {
             pproxy.SendReqGetBunState();
         }
-        ((INotifier)Facade.Instance).SendNotification((int)Notifacation.SYSTEM_CHAT_HINT, string.Format(Game.GetLanguageByKey("AdditionalWord18"), 120));
+        ((INotifier)Facade.Instance).SendNotification(Notifacation.SYSTEM_CHAT_HINT, string.Format(Game.GetLanguageByKey("AdditionalWord18"), 120));
         barbecueBtn.SetActive(false);
         leftGrid.Reposition();
     }
