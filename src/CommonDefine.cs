@@ -1149,9 +1149,9 @@ public class CommonDefine
         public float factor1;
         public float factor2;
         public float factor3;
-        public EquipIntensifyData(string a)
+        public EquipIntensifyData(string tierText)
         {
-            string[] parts = a.Split(':');
+            string[] parts = tierText.Split(':');
             // TryParse leaves 0 in a field whose text does not parse. A tier without a colon, or
             // with fewer than three factors, throws IndexOutOfRangeException on parts[1] or
             // factors[2].

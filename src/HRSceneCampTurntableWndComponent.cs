@@ -46,7 +46,7 @@ public class HRSceneCampTurntableWndComponent :MonoBehaviour
     /// <summary>
     /// Both are replaced in Start; the initial instances are only placeholders until then.
     /// </summary>
-    private PlayerProxy proxy1 = new PlayerProxy();
+    private PlayerProxy playerProxy = new PlayerProxy();
     private PlayerBaseInfo info = new PlayerBaseInfo();
     public List<CampTurnEvent> mTurnEventListInfo = new List<CampTurnEvent>();
 
@@ -89,10 +89,10 @@ public class HRSceneCampTurntableWndComponent :MonoBehaviour
             tempBtn.onClick = this.DealClickUIButton;
         }
         proxy = Facade.Instance.RetrieveProxy(CampProxy.NAME) as CampProxy;
-        proxy1 = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+        playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         // info must be set before RefreshGolds and the ranking code read userID and
         // nationContribute from it.
-        info = proxy1.playerBaseInfo;
+        info = playerProxy.playerBaseInfo;
         // Widget references must be cached here before InitTurTurntable or any click handler uses
         // them.
         InitData();
@@ -227,7 +227,7 @@ public class HRSceneCampTurntableWndComponent :MonoBehaviour
             temp.text = string.Format("[b]{0}", proxy.mTurnListInfo[i].itemCount.ToString());
 
             GameObject mIcon = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "BtnShow/Goods" + (i + 1) + "/Icon").gameObject;
-            bool bol = false;
+            bool iconFound = false;
             GameObject wIcon = null;
             Transform p = mIcon.transform;
             // An icon made by an earlier refresh is named "BtnIcon" and is passed back to
@@ -239,10 +239,10 @@ public class HRSceneCampTurntableWndComponent :MonoBehaviour
                 if (vIcon.name == "BtnIcon")
                 {
                     wIcon = Game.GetResourceManager().GetIconByKey(vIcon, (int)proxy.mTurnListInfo[i].itemId, IconType.GemIcon, 8, IconSize.Fine);
-                    bol = true;
+                    iconFound = true;
                 }
             }
-            if (!bol)
+            if (!iconFound)
             {
                 wIcon = Game.GetResourceManager().GetIconByKey(wIcon, (int)proxy.mTurnListInfo[i].itemId, IconType.GemIcon, 8, IconSize.Fine);
             }
@@ -678,26 +678,26 @@ public class HRSceneCampTurntableWndComponent :MonoBehaviour
             }
         }
     }
-    private void SetFBIIcon(GameObject obj,IDCount ran)
+    private void SetFBIIcon(GameObject cell,IDCount reward)
     {
         UILabel countLabel =
-           PublicFunction.GetComponentByLocalPath<UILabel>(obj.gameObject, "Num");
+           PublicFunction.GetComponentByLocalPath<UILabel>(cell.gameObject, "Num");
         GameObject icon =
-          PublicFunction.GetComponentByLocalPath<Transform>(obj.gameObject, "Icon").gameObject;
+          PublicFunction.GetComponentByLocalPath<Transform>(cell.gameObject, "Icon").gameObject;
 
-        countLabel.text = ran.count.ToString();
+        countLabel.text = reward.count.ToString();
 
         // Drawn at 0.8 scale, the same size as the wheel icons, after InitIcon resets it to 1.
-        InitIcon(ran.id, icon).transform.localScale = new Vector3(0.8f, 0.8f, 1.0f);
+        InitIcon(reward.id, icon).transform.localScale = new Vector3(0.8f, 0.8f, 1.0f);
     }
 
     /// <summary>
     /// Works like the icon code in InitTurTurntable but uses ItemIcon art. It reuses an existing
     /// "BtnIcon" child when there is one, otherwise it passes null.
     /// </summary>
-    private GameObject InitIcon(int idd, GameObject mIcon)
+    private GameObject InitIcon(int itemId, GameObject mIcon)
     {
-        bool bol = false;
+        bool iconFound = false;
         GameObject wIcon = null;
         Transform p = mIcon.transform;
         for (int j = 0; j < p.childCount; j++)
@@ -705,13 +705,13 @@ public class HRSceneCampTurntableWndComponent :MonoBehaviour
             GameObject vIcon = p.GetChild(j).gameObject;
             if (vIcon.name == "BtnIcon")
             {
-                wIcon = Game.GetResourceManager().GetIconByKey(vIcon, idd, IconType.ItemIcon, 8, IconSize.Fine);
-                bol = true;
+                wIcon = Game.GetResourceManager().GetIconByKey(vIcon, itemId, IconType.ItemIcon, 8, IconSize.Fine);
+                iconFound = true;
             }
         }
-        if (!bol)
+        if (!iconFound)
         {
-            wIcon = Game.GetResourceManager().GetIconByKey(wIcon, idd, IconType.ItemIcon, 8, IconSize.Fine);
+            wIcon = Game.GetResourceManager().GetIconByKey(wIcon, itemId, IconType.ItemIcon, 8, IconSize.Fine);
         }
 
         // Turning the collider off keeps reward icons in the popup from triggering the "BtnIcon"

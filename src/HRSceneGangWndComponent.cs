@@ -16,8 +16,8 @@ public class HRSceneGangWndComponent : MonoBehaviour
     protected List<TLeaguePve> mListGangData = new List<TLeaguePve>();
 
     private CampProxy proxy;
-    private PlayerProxy proxy1;
-    private GuildProxy proxy2;
+    private PlayerProxy playerProxy;
+    private GuildProxy guildProxy;
     private float timedd = 0;
 
     void MoniTest()
@@ -52,9 +52,9 @@ public class HRSceneGangWndComponent : MonoBehaviour
             listen.onClick = this.DealClickUIButton;
         }
 
-        this.proxy2 = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
-        this.proxy1 = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-        this.info = this.proxy1.playerBaseInfo;
+        this.guildProxy = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
+        this.playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+        this.info = this.playerProxy.playerBaseInfo;
 
         this.proxy = Facade.Instance.RetrieveProxy(CampProxy.NAME) as CampProxy;
         this.mXml = DBStore.instance.GuildChapterDic();
@@ -128,7 +128,7 @@ public class HRSceneGangWndComponent : MonoBehaviour
     }
 
     // init item list
-    public void InitPropsList(bool bol)
+    public void InitPropsList(bool resetPosition)
     {
         this.MoniTest();
         this.RefreshGolds();
@@ -155,7 +155,7 @@ public class HRSceneGangWndComponent : MonoBehaviour
         this.mGameObjectItems.updateItemCallback = this.InitItemDataMain;
         this.mGameObjectItems.clickCallback = this.DealClickUIButton;
 
-        this.mGameObjectItems.Reset(bol);
+        this.mGameObjectItems.Reset(resetPosition);
         if (this.mGameObjectItems.maxNum <= 4)
         {
             this.mGameObjectItems.transform.parent.GetComponent<UIScrollView>().enabled = false;
@@ -194,14 +194,14 @@ public class HRSceneGangWndComponent : MonoBehaviour
         {
             if (!mlistbool[i])
             {
-                GameObject go1 = GameObject.Instantiate(go) as GameObject;
-                go1.transform.parent = go.transform.parent;
-                go1.transform.localPosition = new Vector3(go.transform.localPosition.x + (i + 1) * EachTypeSpacing, go.transform.localPosition.y, go.transform.localPosition.z);
-                go1.transform.localScale = Vector3.one;
-                go1.name = "Item" + i;
+                GameObject itemCopy = GameObject.Instantiate(go) as GameObject;
+                itemCopy.transform.parent = go.transform.parent;
+                itemCopy.transform.localPosition = new Vector3(go.transform.localPosition.x + (i + 1) * EachTypeSpacing, go.transform.localPosition.y, go.transform.localPosition.z);
+                itemCopy.transform.localScale = Vector3.one;
+                itemCopy.name = "Item" + i;
                 mlistbool[i] = true;
-                mlistgo.Add(go1);
-                BoxCollider[] bc = go1.gameObject.GetComponentsInChildren<BoxCollider>();
+                mlistgo.Add(itemCopy);
+                BoxCollider[] bc = itemCopy.gameObject.GetComponentsInChildren<BoxCollider>();
                 foreach (var vulue in bc)
                 {
                     UIEventListener listen = UIEventListener.Get(vulue.gameObject);
@@ -284,7 +284,7 @@ public class HRSceneGangWndComponent : MonoBehaviour
 
         o_text_name1.MakePixelPerfect();
 
-        if (this.proxy2.lobbyGuildInfo.serverInfo.level >= this.mXml[(int)pve.unPveID].OpenGuildLv)
+        if (this.guildProxy.lobbyGuildInfo.serverInfo.level >= this.mXml[(int)pve.unPveID].OpenGuildLv)
         {
             o_text_name1.color = new Color(1, 1, 1);
             o_text_name3.color = new Color(1, 1, 1);
@@ -327,13 +327,13 @@ public class HRSceneGangWndComponent : MonoBehaviour
 
             if (o_text_fore.text == Game.GetLanguageByKey("CampUI00000047"))
             {
-                if (this.proxy2.lobbyGuildInfo.serverInfo.level >= this.mXml[(int)pve.unPveID].OpenGuildLv)
+                if (this.guildProxy.lobbyGuildInfo.serverInfo.level >= this.mXml[(int)pve.unPveID].OpenGuildLv)
                 {
-                    if (this.proxy2.lobbyGuildInfo.colonel || this.proxy2.lobbyGuildInfo.tleader || this.proxy2.lobbyGuildInfo.brainman)
+                    if (this.guildProxy.lobbyGuildInfo.colonel || this.guildProxy.lobbyGuildInfo.tleader || this.guildProxy.lobbyGuildInfo.brainman)
                     {
-                        if (this.proxy2.lobbyGuildInfo.tleader || this.proxy2.lobbyGuildInfo.brainman)
+                        if (this.guildProxy.lobbyGuildInfo.tleader || this.guildProxy.lobbyGuildInfo.brainman)
                         {
-                            if(!this.proxy2.lobbyGuildInfo.tleaderPermissionDic[3u])
+                            if(!this.guildProxy.lobbyGuildInfo.tleaderPermissionDic[3u])
                             {
                                 Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("PermissionTag007"));
                                 return;
@@ -341,7 +341,7 @@ public class HRSceneGangWndComponent : MonoBehaviour
                         }
 
 
-                        if (this.proxy2.lobbyGuildInfo.serverInfo.money >= this.mXml[(int)pve.unPveID].OpenCost)
+                        if (this.guildProxy.lobbyGuildInfo.serverInfo.money >= this.mXml[(int)pve.unPveID].OpenCost)
                         {
                             Game.GetAudioManager().PlayUIAudio(1001, 0);
                             this.unPveID = (int)pve.unPveID;

@@ -252,14 +252,14 @@ public class HRSceneGiftWndComponent : MonoBehaviour
     /// <summary>
     /// 设置英雄形象
     /// </summary>
-    private void SetHeroModel(string id, Object obj, System.Object userData = null)
+    private void SetHeroModel(string id, Object asset, System.Object userData = null)
     {
         // Load callback for the hero model. Clearing the camera node first means a repeated load
         // replaces the model instead of stacking a second one.
         PublicFunction.DestoryTargeAllChildren(heroModel1);
-        if (obj != null)
+        if (asset != null)
         {
-            GameObject go = Instantiate(obj) as GameObject;
+            GameObject go = Instantiate(asset) as GameObject;
             float oldScale = go.transform.localScale.x;
             // Fixed local scale of 320 on all axes, whatever scale the prefab had.
             float newWndScale = 320;
@@ -588,17 +588,17 @@ public class HRSceneGiftWndComponent : MonoBehaviour
     /// <summary>
     /// 初始化物品列表格子
     /// </summary>
-    private void RecyclingListRef(SignReward recycleSoulList, List<GameObject> obj)
+    private void RecyclingListRef(SignReward recycleSoulList, List<GameObject> iconSlots)
     {
-        // Fills the shared itemCoinCollect for a sign-in claim. Reward i is paired with obj[i]'s
-        // world position, so obj needs at least as many entries as ItemReward. The sign-in claim
+        // Fills the shared itemCoinCollect for a sign-in claim. Reward i is paired with iconSlots[i]'s
+        // world position, so iconSlots needs at least as many entries as ItemReward. The sign-in claim
         // passes one cell, matching its single displayed reward.
         itemCoinCollect.collects.Clear();
         for (int i = 0; i < recycleSoulList.ItemReward.Count; i++)
         {
             ErrorCodeWnd.ItemCoinCollectInfo addCoinItemBag = new ErrorCodeWnd.ItemCoinCollectInfo();
             addCoinItemBag.tid = (uint)recycleSoulList.ItemReward[i].id;
-            addCoinItemBag.pos = obj[i].transform.position;
+            addCoinItemBag.pos = iconSlots[i].transform.position;
             addCoinItemBag.localScale = new Vector3(0.9f, 0.9f, 0.9f);//原来的缩放比例不合适，进行缩小
             addCoinItemBag.type = 0;
             addCoinItemBag.count = recycleSoulList.ItemReward[i].count;
@@ -614,16 +614,16 @@ public class HRSceneGiftWndComponent : MonoBehaviour
     /// <summary>
     /// 初始化物品列表格子
     /// </summary>
-    private void RecyclingListRef(LevelUpReward recycleSoulList, List<GameObject> obj)
+    private void RecyclingListRef(LevelUpReward recycleSoulList, List<GameObject> iconSlots)
     {
-        // Level reward variant. obj holds the row's Icon1 to Icon3, in the same order
+        // Level reward variant. iconSlots holds the row's Icon1 to Icon3, in the same order
         // InitItemData2 fills them.
         itemCoinCollect.collects.Clear();
         for (int i = 0; i < recycleSoulList.ItemReward.Count; i++)
         { 
              ErrorCodeWnd.ItemCoinCollectInfo addCoinItemBag = new ErrorCodeWnd.ItemCoinCollectInfo();
             addCoinItemBag.tid = (uint)recycleSoulList.ItemReward[i].id;
-            addCoinItemBag.pos = obj[i].transform.position;
+            addCoinItemBag.pos = iconSlots[i].transform.position;
             addCoinItemBag.localScale = new Vector3(0.9f, 0.9f, 0.9f);//原来的缩放比例不合适，进行缩小
             addCoinItemBag.type = 0;
             addCoinItemBag.count = recycleSoulList.ItemReward[i].count;
@@ -637,7 +637,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
     /// <summary>
     /// 初始化物品列表格子
     /// </summary>
-    private void RecyclingListRef(LoginActReward recycleSoulList, List<GameObject> obj)
+    private void RecyclingListRef(LoginActReward recycleSoulList, List<GameObject> iconSlots)
     {
         // Login gift variant. It is the same as the others apart from the 0.85 scale.
         itemCoinCollect.collects.Clear();
@@ -645,7 +645,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         {
             ErrorCodeWnd.ItemCoinCollectInfo addCoinItemBag = new ErrorCodeWnd.ItemCoinCollectInfo();
             addCoinItemBag.tid = (uint)recycleSoulList.ItemReward[i].id;
-            addCoinItemBag.pos = obj[i].transform.position;
+            addCoinItemBag.pos = iconSlots[i].transform.position;
             addCoinItemBag.localScale = new Vector3(0.85f, 0.85f, 0.85f);//原来的缩放比例不合适，进行缩小
             addCoinItemBag.type = 0;
             addCoinItemBag.count = recycleSoulList.ItemReward[i].count;
@@ -659,15 +659,15 @@ public class HRSceneGiftWndComponent : MonoBehaviour
     /// <summary>
     /// 初始化物品列表格子
     /// </summary>
-    private void RecyclingListRef(DailySumPayReward recycleSoulList, List<GameObject> obj)
+    private void RecyclingListRef(DailySumPayReward recycleSoulList, List<GameObject> iconSlots)
     {
-        // Daily top-up variant. obj holds Icon11 to Icon55, the slots InitItemData3 fills.
+        // Daily top-up variant. iconSlots holds Icon11 to Icon55, the slots InitItemData3 fills.
         itemCoinCollect.collects.Clear();
         for (int i = 0; i < recycleSoulList.ItemReward.Count; i++)
         {
             ErrorCodeWnd.ItemCoinCollectInfo addCoinItemBag = new ErrorCodeWnd.ItemCoinCollectInfo();
             addCoinItemBag.tid = (uint)recycleSoulList.ItemReward[i].id;
-            addCoinItemBag.pos = obj[i].transform.position;
+            addCoinItemBag.pos = iconSlots[i].transform.position;
             addCoinItemBag.localScale = new Vector3(0.6f, 0.6f, 0.6f);//原来的缩放比例不合适，进行缩小
             addCoinItemBag.type = 0;
             addCoinItemBag.count = recycleSoulList.ItemReward[i].count;
@@ -681,7 +681,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
     /// <summary>
     /// 初始化物品列表格子
     /// </summary>
-    private void RecyclingListRef(STFundReward recycleSoulList, List<GameObject> obj)
+    private void RecyclingListRef(STFundReward recycleSoulList, List<GameObject> iconSlots)
     {
         // Fund variant. Reward ids are already unsigned and used as they are; counts are cast to
         // int.
@@ -690,7 +690,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         {
             ErrorCodeWnd.ItemCoinCollectInfo addCoinItemBag = new ErrorCodeWnd.ItemCoinCollectInfo();
             addCoinItemBag.tid = recycleSoulList.rewards[i].id;
-            addCoinItemBag.pos = obj[i].transform.position;
+            addCoinItemBag.pos = iconSlots[i].transform.position;
             addCoinItemBag.localScale = new Vector3(0.6f, 0.6f, 0.6f);//原来的缩放比例不合适，进行缩小
             addCoinItemBag.type = 0;
             addCoinItemBag.count = (int)recycleSoulList.rewards[i].count;
@@ -704,7 +704,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
     /// <summary>
     /// 初始化物品列表格子
     /// </summary>
-    private void RecyclingListRef(TPPaySum recycleSoulList, List<GameObject> obj)
+    private void RecyclingListRef(TPPaySum recycleSoulList, List<GameObject> iconSlots)
     {
         // Cumulative top-up variant. It matches the fund variant but reads a TPPaySum row.
         itemCoinCollect.collects.Clear();
@@ -712,7 +712,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         {
             ErrorCodeWnd.ItemCoinCollectInfo addCoinItemBag = new ErrorCodeWnd.ItemCoinCollectInfo();
             addCoinItemBag.tid = recycleSoulList.rewards[i].id;
-            addCoinItemBag.pos = obj[i].transform.position;
+            addCoinItemBag.pos = iconSlots[i].transform.position;
             addCoinItemBag.localScale = new Vector3(0.6f, 0.6f, 0.6f);//原来的缩放比例不合适，进行缩小
             addCoinItemBag.type = 0;
             addCoinItemBag.count = (int)recycleSoulList.rewards[i].count;
@@ -1602,10 +1602,10 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         Transform mTransform = objs.transform;
         for (int i = 0; i < mTransform.childCount; i++)
         {
-            GameObject obj = mTransform.GetChild(i).gameObject;
-            if (obj.name == "BtnIcon")
+            GameObject child = mTransform.GetChild(i).gameObject;
+            if (child.name == "BtnIcon")
             {
-                mIconObj = Game.GetResourceManager().GetIconByKey(obj, id, icon, ph, IconSize.Fine);
+                mIconObj = Game.GetResourceManager().GetIconByKey(child, id, icon, ph, IconSize.Fine);
                 isHave = true; 
             }
         }
@@ -2087,44 +2087,44 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         Transform mTansForm = FBI1obj.transform;
         for (int i = 0; i < mTansForm.childCount; i++)
         {
-            GameObject obj = mTansForm.GetChild(i).gameObject;
-            if (obj.name == "Name")
+            GameObject child = mTansForm.GetChild(i).gameObject;
+            if (child.name == "Name")
             {
                 // Ids 10001 to 10005 take their names from fixed item rows instead of their own
                 // entries.
                 switch (id)//手动设置几个铜钱物品的信息（策划论证是通过有下面这样的方式才能是几个铜钱类型物品的TIP出来）
                 {
                     case 10001:
-                        obj.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(itemDic[40000085].ItemName));
+                        child.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(itemDic[40000085].ItemName));
                         break;
                     case 10002:
-                        obj.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(itemDic[40000023].ItemName));
+                        child.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(itemDic[40000023].ItemName));
                         break;
                     case 10003:
-                        obj.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(itemDic[40000087].ItemName));
+                        child.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(itemDic[40000087].ItemName));
                         break;
                     case 10004:
-                        obj.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(itemDic[40000024].ItemName));
+                        child.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(itemDic[40000024].ItemName));
                         break;
                     case 10005:
-                        obj.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(itemDic[40000089].ItemName));
+                        child.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(itemDic[40000089].ItemName));
                         break;
                     default:
                         // The item table is checked before the coin table, and colour is then
                         // added to the name by id.
                         if (itemDic.ContainsKey(id))//优先判定是不是物品，因为物品和铜钱在字典查询中都是以物品id为禁止的
                         {
-                            obj.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(itemDic[id].ItemName));
+                            child.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(itemDic[id].ItemName));
                         }
                         else if (DBStore.instance.CoinDic().ContainsKey(id))
                         {
-                           obj.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(DBStore.instance.CoinDic()[id].CoinName));
+                           child.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(DBStore.instance.CoinDic()[id].CoinName));
                         }
-                        PlayerShopWnd.AddColourWithLabel(obj.GetComponent<UILabel>(), id);
+                        PlayerShopWnd.AddColourWithLabel(child.GetComponent<UILabel>(), id);
                         break;
                 }
             }
-            else if (obj.name == "Texts")
+            else if (child.name == "Texts")
             {
  
                 // Descriptions depend on ItemType. Type 4 shows the combine count and the
@@ -2135,7 +2135,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
                 {
                     if (itemDic[id].ItemType == 4)
                     {
-                        obj.GetComponent<UILabel>().text = string.Format("[b]" + Game.GetLanguageByKey("BagUIName00000018"), DBStore.instance.getItem(id).CombineCount, Game.GetLanguageByKey(DBStore.instance.getHero((int)DBStore.instance.getItem(id).CombineResult).NameID));
+                        child.GetComponent<UILabel>().text = string.Format("[b]" + Game.GetLanguageByKey("BagUIName00000018"), DBStore.instance.getItem(id).CombineCount, Game.GetLanguageByKey(DBStore.instance.getHero((int)DBStore.instance.getItem(id).CombineResult).NameID));
                     }
                     else if (itemDic[id].ItemType == 5)
                     {
@@ -2143,12 +2143,12 @@ public class HRSceneGiftWndComponent : MonoBehaviour
                         if (mGemData != null)
                         {
                             string mName = CommonDefine.PropertyType(mGemData.PropID).name;
-                            obj.GetComponent<UILabel>().text = string.Format(Game.GetLanguageByKey(itemDic[id].ItemDes), Game.GetLanguageByKey(mName) + " +" + mGemData.PropValue);
+                            child.GetComponent<UILabel>().text = string.Format(Game.GetLanguageByKey(itemDic[id].ItemDes), Game.GetLanguageByKey(mName) + " +" + mGemData.PropValue);
                         }
-                        UILabel mDes = PublicFunction.GetComponentByLocalPath<UILabel>(obj.gameObject, "Text");
+                        UILabel mDes = PublicFunction.GetComponentByLocalPath<UILabel>(child.gameObject, "Text");
                         // The secondary Text sits 20 units below the printed height of the main
                         // text. For example, a printed height of 48 places it at y −68.
-                        mDes.transform.localPosition = new Vector3(0, -obj.GetComponent<UILabel>().printedSize.y - 20, 0);
+                        mDes.transform.localPosition = new Vector3(0, -child.GetComponent<UILabel>().printedSize.y - 20, 0);
                         mDes.text = Game.GetLanguageByKey(itemDic[id].ItemDes1);
                     }
                     else if (itemDic[id].ItemType == 6)
@@ -2160,35 +2160,35 @@ public class HRSceneGiftWndComponent : MonoBehaviour
                             if (mMountsData != null && mMountsData.Prop.Count > 0)
                             {
                                 string mName = CommonDefine.PropertyType(mMountsData.Prop[0].id).name;
-                                obj.GetComponent<UILabel>().text = string.Format(Game.GetLanguageByKey(itemDic[id].ItemDes), Game.GetLanguageByKey(mName) + " +" + mMountsData.Prop[0].count);
+                                child.GetComponent<UILabel>().text = string.Format(Game.GetLanguageByKey(itemDic[id].ItemDes), Game.GetLanguageByKey(mName) + " +" + mMountsData.Prop[0].count);
                             }
                         }
-                        UILabel mDes = PublicFunction.GetComponentByLocalPath<UILabel>(obj.gameObject, "Text");
-                        mDes.transform.localPosition = new Vector3(0, -obj.GetComponent<UILabel>().printedSize.y - 20, 0);
+                        UILabel mDes = PublicFunction.GetComponentByLocalPath<UILabel>(child.gameObject, "Text");
+                        mDes.transform.localPosition = new Vector3(0, -child.GetComponent<UILabel>().printedSize.y - 20, 0);
                         mDes.text = Game.GetLanguageByKey(itemDic[id].ItemDes1);
                     }
                     else
                     {
-                        obj.GetComponent<UILabel>().text = string.Format("[b]" + Game.GetLanguageByKey(itemDic[id].ItemDes), itemDic[id].ItemEffectValue);
-                        UILabel mDes = PublicFunction.GetComponentByLocalPath<UILabel>(obj.gameObject, "Text");
-                        mDes.transform.localPosition = new Vector3(0, -obj.GetComponent<UILabel>().printedSize.y - 20, 0);
+                        child.GetComponent<UILabel>().text = string.Format("[b]" + Game.GetLanguageByKey(itemDic[id].ItemDes), itemDic[id].ItemEffectValue);
+                        UILabel mDes = PublicFunction.GetComponentByLocalPath<UILabel>(child.gameObject, "Text");
+                        mDes.transform.localPosition = new Vector3(0, -child.GetComponent<UILabel>().printedSize.y - 20, 0);
                         mDes.text = Game.GetLanguageByKey(itemDic[id].ItemDes1);
                     }
                 }
                 else if (DBStore.instance.CoinDic().ContainsKey(id))
                 {
                     // Coins show only their localized description.
-                    obj.GetComponent<UILabel>().text = string.Format("[b]" + Game.GetLanguageByKey(DBStore.instance.CoinDic()[id].ItemDes));
+                    child.GetComponent<UILabel>().text = string.Format("[b]" + Game.GetLanguageByKey(DBStore.instance.CoinDic()[id].ItemDes));
                 }
             }
-            else if (obj.name == "Icon")
+            else if (child.name == "Icon")
             {
                 // Same reuse-or-create pattern as SetPic, but with a thick icon and the icon type
                 // chosen by whether the id is an item or a coin. The collider is disabled, so the
                 // popup icon does not open a tip.
                 bool isHave = false;
                 GameObject mIconObj = null;
-                Transform mTransform = obj.transform;
+                Transform mTransform = child.transform;
                 int hq = id;
                 for (int j = 0; j < mTransform.childCount; j++)
                 {
@@ -2226,7 +2226,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
                         Debug.LogWarning("该物品id不存在，请校对XML表 id = " + id);
                     }
                 }
-                mIconObj.transform.parent = obj.transform;
+                mIconObj.transform.parent = child.transform;
                 mIconObj.transform.localPosition = Vector3.zero;
                 mIconObj.transform.localScale = Vector3.one;
                 mIconObj.name = "BtnIcon";

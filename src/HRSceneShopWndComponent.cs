@@ -229,11 +229,11 @@ public class HRSceneShopWndComponent : MonoBehaviour
         }
     }
 
-    void SetTips(string str)
+    void SetTips(string tipText)
     {
         UILabel lab = PublicFunction.GetComponentByLocalPath<UILabel>(mLabelTips1.gameObject, "Tip");
         Transform tans = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, string.Format("PanelBg/WindegetBg/line/BtnSign{0}", PlayerShopWnd.mTypeSign));
-        lab.text = str;
+        lab.text = tipText;
         SetBtnSign(tans.gameObject);
         lab.transform.localPosition = new Vector3(tans.localPosition.x, lab.transform.localPosition.y, lab.transform.localPosition.z);
     }
@@ -556,9 +556,9 @@ public class HRSceneShopWndComponent : MonoBehaviour
         UILabel lab = PublicFunction.GetComponentByLocalPath<UILabel>(mRefresh.gameObject, "Label");
         UISprite sp = PublicFunction.GetComponentByLocalPath<UISprite>(mRefresh.gameObject, "gold");
         UISprite ling = PublicFunction.GetComponentByLocalPath<UISprite>(mRefresh.gameObject, "Ling"); ; 
-        UILabel ling1 = PublicFunction.GetComponentByLocalPath<UILabel>(mRefresh.gameObject, "LingLabel"); ; 
+        UILabel lingLabel = PublicFunction.GetComponentByLocalPath<UILabel>(mRefresh.gameObject, "LingLabel"); ; 
         ling.enabled = false;
-        ling1.text = null;
+        lingLabel.text = null;
         MallProxy mp = Facade.Instance.RetrieveProxy(MallProxy.NAME) as MallProxy;
         if (PlayerShopWnd.mTypeSign == 2)
         {
@@ -580,7 +580,7 @@ public class HRSceneShopWndComponent : MonoBehaviour
                 {
                     lab.text = string.Format(Game.GetLanguageByKey("ShopUI00000012"), "    ");
                     ling.enabled = true;
-                    ling1.text = string.Format("[b]×{0}", ownedCount);
+                    lingLabel.text = string.Format("[b]×{0}", ownedCount);
                     sp.enabled = false;
                 }
             }
@@ -800,10 +800,10 @@ public class HRSceneShopWndComponent : MonoBehaviour
             return;
         }
         Shopitem data = mListShopData[index];
-        UILabel lab1 = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Icon/Label");
-        UILabel lab2 = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Text/Text");
-        UILabel lab3 = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Gold/Gold");
-        UILabel lab4 = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Gold/Text");
+        UILabel nameLabel = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Icon/Label");
+        UILabel textLabel = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Text/Text");
+        UILabel costLabel = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Gold/Gold");
+        UILabel limitLabel = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Gold/Text");
         UISprite Gold = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, "Gold/Pic");
         UISprite icon = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, "Icon");
         UISprite buynone = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, "HasNone");
@@ -866,25 +866,25 @@ public class HRSceneShopWndComponent : MonoBehaviour
 
         buynone.gameObject.SetActive(data.Count <= 0);
 
-        lab3.text = string.Format("[b]{0}", data.CostValue[1].ToString());
+        costLabel.text = string.Format("[b]{0}", data.CostValue[1].ToString());
         if (data.CountCondition == 1)
         {
-            lab4.text = string.Format("[b]" + Game.GetLanguageByKey("ShopUI00000015"), data.Count);//每日可买
+            limitLabel.text = string.Format("[b]" + Game.GetLanguageByKey("ShopUI00000015"), data.Count);//每日可买
         }
         else if (data.CountCondition == 2)
         {
-            lab4.text = string.Format("[b]" + Game.GetLanguageByKey("ShopUI00000016"), data.Count); //每周可买
+            limitLabel.text = string.Format("[b]" + Game.GetLanguageByKey("ShopUI00000016"), data.Count); //每周可买
         }
         else if (data.CountCondition == 3)
         {
-            lab4.text = string.Format("[b]" + Game.GetLanguageByKey("ShopUI00000017"), data.Count); //每月可买
+            limitLabel.text = string.Format("[b]" + Game.GetLanguageByKey("ShopUI00000017"), data.Count); //每月可买
         }
         else
         {
-            lab4.text = string.Format("[b]" + Game.GetLanguageByKey("ShopUI00000007"), data.Count);
+            limitLabel.text = string.Format("[b]" + Game.GetLanguageByKey("ShopUI00000007"), data.Count);
         }
-            lab1.text = string.Format("[b]{0}", Game.GetLanguageByKey(mShopXml[data.ShopItemID].ItemName));
-        PlayerShopWnd.AddColourWithLabel(lab1, data.ShopItemID);
+            nameLabel.text = string.Format("[b]{0}", Game.GetLanguageByKey(mShopXml[data.ShopItemID].ItemName));
+        PlayerShopWnd.AddColourWithLabel(nameLabel, data.ShopItemID);
         #endregion
     }
 

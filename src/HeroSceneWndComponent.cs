@@ -1224,9 +1224,9 @@ public class HeroSceneWndComponent : MonoBehaviour {
     /// </summary>
     private void MSGHeroSkin (int skinID) {
         this.skinID = skinID;
-        Hero h = DBStore.instance.getHero (skinID);
+        Hero skinHero = DBStore.instance.getHero (skinID);
         UILabel heroName = PublicFunction.GetComponentByLocalPath<UILabel> (heroSkinPar, "Name/Label");
-        heroName.text = Game.GetLanguageByKey (h.NameID);
+        heroName.text = Game.GetLanguageByKey (skinHero.NameID);
         HeroProxy heroProxy = Facade.Instance.RetrieveProxy (HeroProxy.NAME) as HeroProxy;
         RecruitHero recruit = heroProxy.GetRecruitHero (currentID);
         NGAckFashionBuyInfo info = heroProxy.FashionBuyInfo;

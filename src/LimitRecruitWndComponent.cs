@@ -444,7 +444,7 @@ public class LimitRecruitWndComponent : MonoBehaviour
         // current texture, which is none after Start.
         if (obj != null)
         {
-            heroSpr.mainTexture = (Texture2D)(obj as Texture2D);
+            heroSpr.mainTexture = obj as Texture2D;
         }
         heroSpr.gameObject.SetActive(true);
     }

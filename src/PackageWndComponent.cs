@@ -674,8 +674,8 @@ public class PackageWndComponent : MonoBehaviour {
         {
             if (HP == CommonDefine.HeroProperty.Fight)
                 continue;
-                string str = string.Format("[b]{0} +{1}", Game.GetLanguageByKey(CommonDefine.PropertyType((int)HP).name), data.GetAllTreasureProperty[HP].AllProperty);
-                sb.Append(CommonDefine.TreasurePropertyColor((int)data.GetPropertyColor[HP ], str));
+                string propertyText = string.Format("[b]{0} +{1}", Game.GetLanguageByKey(CommonDefine.PropertyType((int)HP).name), data.GetAllTreasureProperty[HP].AllProperty);
+                sb.Append(CommonDefine.TreasurePropertyColor((int)data.GetPropertyColor[HP ], propertyText));
                 sb.Append("\n");
         }
 

@@ -407,11 +407,11 @@ public class PlayerBagProxy : NetProxy
 				break;
 			}
 		}
-		foreach (HeroPackItem value2 in heroFragmentItems.Values)
+		foreach (HeroPackItem heroFragment in heroFragmentItems.Values)
 		{
-			if (value2.serverInfo.tid == id)
+			if (heroFragment.serverInfo.tid == id)
 			{
-				result = value2.serverInfo.count;
+				result = heroFragment.serverInfo.count;
 				break;
 			}
 		}

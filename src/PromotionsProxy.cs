@@ -449,12 +449,12 @@ public class PromotionsProxy : NetProxy
     }
 
     // 每日签到红色小红豆数量
-    private int num;
+    private int mDailyLoginNum;
 
     // 每日签到红色小红豆数量
     public int DailyLoginNum 
     {
-        get { return num; }
+        get { return mDailyLoginNum; }
     }
 
     // 每日登录红色小红豆数量 计算
@@ -462,13 +462,13 @@ public class PromotionsProxy : NetProxy
     {
         // Reset first so that calling this again recounts from scratch instead of adding to the
         // last count. It reads mDailyLogin.dailyData, so the sign-in copy must exist.
-        num = 0;
+        mDailyLoginNum = 0;
         for (int i = 0; i < mDailyLogin.dailyData.Count; i++)
         {
             // 可领取
             if (mDailyLogin.dailyData[i].status == (uint)GlobalSendNotification.TaskState.KLQ)
             {
-                num++;
+                mDailyLoginNum++;
             }
         }
     }

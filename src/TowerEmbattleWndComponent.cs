@@ -257,8 +257,8 @@ public class TowerEmbattleWndComponent : MonoBehaviour
 	private void InitHeroItemData(GameObject item, int index)
 	{
 		item.GetComponent<UILabel>().text = index.ToString();
-		bool is_true = false;
-		GameObject obj = null;
+		bool iconFound = false;
+		GameObject heroIcon = null;
 		var t = item.transform;
 		var heroinfo = new RecruitHero();
 		heroinfo = heroSortList[index];
@@ -269,32 +269,32 @@ public class TowerEmbattleWndComponent : MonoBehaviour
 			GameObject go = t.GetChild(i).gameObject;
 			if (go.name.Contains("BtnIcon"))
 			{
-				obj = Game.GetResourceManager().GetIconByKey(go, (int)heroinfo.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
-				is_true = true;
+				heroIcon = Game.GetResourceManager().GetIconByKey(go, (int)heroinfo.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
+				iconFound = true;
 			}
 		}
-		if (is_true != true)
+		if (iconFound != true)
 		{
-			obj = Game.GetResourceManager().GetIconByKey(obj, (int)heroinfo.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
+			heroIcon = Game.GetResourceManager().GetIconByKey(heroIcon, (int)heroinfo.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
 		}
 
 		GameObject restMark = PublicFunction.GetComponentByLocalPath<Transform>(item, "Rest").gameObject;
-		obj.GetComponent<UIIconManager>().SetPlayerIcon((int)heroinfo.SkinID, CampProxy.mLastSelfRank);
-		obj.transform.parent =item.transform;
-		obj.transform.localPosition = Vector3.zero;
-		obj.transform.localScale = Vector3.one;
-		obj.name = "BtnIcon";
+		heroIcon.GetComponent<UIIconManager>().SetPlayerIcon((int)heroinfo.SkinID, CampProxy.mLastSelfRank);
+		heroIcon.transform.parent =item.transform;
+		heroIcon.transform.localPosition = Vector3.zero;
+		heroIcon.transform.localScale = Vector3.one;
+		heroIcon.name = "BtnIcon";
 		// The icon's collider is disabled so that clicks go to the item, whose listener holds the
 		// state handler.
-		obj.GetComponent<BoxCollider>().enabled = false;
-		obj.GetComponent<UIIconManager>().ShowCheckedFrame(false);
-		obj.GetComponent<UIIconManager>().SetNewHeroLv((int)heroinfo.Level);
-		obj.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroinfo.EvolutionID);
-		obj.GetComponent<UIIconManager>().SetHeroAwake(heroinfo.HeroTalentData.AwakeLevel);
-		obj.GetComponent<UIIconManager>().SetArmsIcon((int)heroinfo.Uid, heroinfo.GetHeroArms.GetLevel);
-		obj.GetComponent<UIIconManager>().SetStar((int)heroinfo.Star, false);
-		obj.GetComponent<UIIconManager>().SetIconName(string.Format("[b][b49973]{0}[-][-]", (Game.GetLanguageByKey(heroinfo.NAMEID))));
-		obj.GetComponent<UIIconManager>().ActiveIconName(true);
+		heroIcon.GetComponent<BoxCollider>().enabled = false;
+		heroIcon.GetComponent<UIIconManager>().ShowCheckedFrame(false);
+		heroIcon.GetComponent<UIIconManager>().SetNewHeroLv((int)heroinfo.Level);
+		heroIcon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroinfo.EvolutionID);
+		heroIcon.GetComponent<UIIconManager>().SetHeroAwake(heroinfo.HeroTalentData.AwakeLevel);
+		heroIcon.GetComponent<UIIconManager>().SetArmsIcon((int)heroinfo.Uid, heroinfo.GetHeroArms.GetLevel);
+		heroIcon.GetComponent<UIIconManager>().SetStar((int)heroinfo.Star, false);
+		heroIcon.GetComponent<UIIconManager>().SetIconName(string.Format("[b][b49973]{0}[-][-]", (Game.GetLanguageByKey(heroinfo.NAMEID))));
+		heroIcon.GetComponent<UIIconManager>().ActiveIconName(true);
 		restMark.SetActive(false);
 		var embattleProxy = (EmbattleProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy(EmbattleProxy.NAME);
 	    // Placed heroes are checked first, so a hero that is both placed and listed in overdueTid
@@ -302,8 +302,8 @@ public class TowerEmbattleWndComponent : MonoBehaviour
 	    if (Array.IndexOf(embattleTid, heroinfo.Uid) != -1)
         {
             UIEventListener.Get(item).onClick = MSGUnBattle;
-            obj.GetComponent<UIIconManager>().EmbattleCover(true);
-			obj.GetComponent<UIIconManager>().ShowIfBattle(false);
+            heroIcon.GetComponent<UIIconManager>().EmbattleCover(true);
+			heroIcon.GetComponent<UIIconManager>().ShowIfBattle(false);
             // pos records the zero-based slot index here; MSGUnBattle uses it directly as an index
             // into efp.
             for (int i = 0; i < embattleTid.Length; i++)
@@ -320,14 +320,14 @@ public class TowerEmbattleWndComponent : MonoBehaviour
             // The handler is cleared because wrap items are refilled with other heroes and would
             // otherwise keep their previous handler.
             UIEventListener.Get(item).onClick = null;
-            obj.GetComponent<UIIconManager>().EmbattleCover(true);
-			obj.GetComponent<UIIconManager>().ShowIfBattle(false);
+            heroIcon.GetComponent<UIIconManager>().EmbattleCover(true);
+			heroIcon.GetComponent<UIIconManager>().ShowIfBattle(false);
         }
         else
 	    {
 			UIEventListener.Get(item).onClick = MSGUpBattle;
-			obj.GetComponent<UIIconManager>().EmbattleCover(false);
-			obj.GetComponent<UIIconManager>().ShowIfBattle(false);
+			heroIcon.GetComponent<UIIconManager>().EmbattleCover(false);
+			heroIcon.GetComponent<UIIconManager>().ShowIfBattle(false);
 		}
 		item.GetComponent<UI_EmbattleHeroItem>().uid = heroinfo.Uid;
 		item.GetComponent<UI_EmbattleHeroItem>().tid = heroinfo.HeroDB.HeroID;
@@ -368,8 +368,8 @@ public class TowerEmbattleWndComponent : MonoBehaviour
         var playerProxy = (PlayerProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
         // The key is the three values joined with no separator: monsterNum 3, AvailableHeroNum 6
         // and userID 1001 give "361001".
-        string str = string.Format("{0}{1}{2}", monsterNum, tower.AvailableHeroNum, playerProxy.playerBaseInfo.userID);
-        var toweremba = PlayerPrefs.GetString(str);
+        string prefsKey = string.Format("{0}{1}{2}", monsterNum, tower.AvailableHeroNum, playerProxy.playerBaseInfo.userID);
+        var toweremba = PlayerPrefs.GetString(prefsKey);
         // A saved string takes priority. Without one, the main formation is copied only when this
         // tower allows all six slots; for any smaller limit the formation starts from embattleTid
         // as it already is.
@@ -421,12 +421,12 @@ public class TowerEmbattleWndComponent : MonoBehaviour
         bool is_true = false;
         if (cemba != string.Empty)
         {
-            string[] str = cemba.Split(',');
-            for (int i = 0; i < str.Length; i++)
+            string[] savedUids = cemba.Split(',');
+            for (int i = 0; i < savedUids.Length; i++)
             {
-                if (!overdueTid.Contains(int.Parse(str[i])) && heroProxy.HeroDataDic.ContainsKey(ulong.Parse(str[i])))
+                if (!overdueTid.Contains(int.Parse(savedUids[i])) && heroProxy.HeroDataDic.ContainsKey(ulong.Parse(savedUids[i])))
                 {
-                    embattleTid[i] = ulong.Parse(str[i]);
+                    embattleTid[i] = ulong.Parse(savedUids[i]);
                 }
             }
         }
@@ -444,9 +444,9 @@ public class TowerEmbattleWndComponent : MonoBehaviour
         // list drags or clicks itself.
         GameObject.Destroy(item.GetComponent<BoxCollider>());
         GameObject.Destroy(item.GetComponent<UIDragScrollView>());
-        GameObject obj = null;
+        GameObject heroIcon = null;
         var t = item.GetComponent<Transform>();
-        bool is_true = false;
+        bool iconFound = false;
         // Uses the same reuse-or-create pattern as InitHeroItemData, here keyed on a child whose
         // name contains Btn.
         for (int i2 = 0; i2 < t.childCount; i2++)
@@ -454,28 +454,28 @@ public class TowerEmbattleWndComponent : MonoBehaviour
             GameObject go = t.GetChild(i2).gameObject;
             if (go.name.Contains("Btn"))
             {
-                obj = Game.GetResourceManager().GetIconByKey(go, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
-                is_true = true;
+                heroIcon = Game.GetResourceManager().GetIconByKey(go, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
+                iconFound = true;
 
             }
         }
-        if (is_true != true)
+        if (iconFound != true)
         {
-            obj = Game.GetResourceManager().GetIconByKey(obj, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
+            heroIcon = Game.GetResourceManager().GetIconByKey(heroIcon, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
         }
-        obj.name = "Btn";
-        obj.transform.parent = item.transform;
-        obj.transform.localScale = Vector3.one;
-        obj.GetComponent<UIIconManager>().SetNewHeroLv((int)info.Level);
-        obj.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)info.EvolutionID);
-        obj.GetComponent<UIIconManager>().SetHeroAwake(info.HeroTalentData.AwakeLevel);
-        obj.GetComponent<UIIconManager>().SetArmsIcon((int)info.Uid, info.GetHeroArms.GetLevel);
-        obj.GetComponent<UIIconManager>().SetPlayerIcon((int)info.SkinID, CampProxy.mLastSelfRank);
-        obj.GetComponent<BoxCollider>().enabled = false;
-        obj.GetComponent<UIIconManager>().SetStar((int)info.Star, false);
+        heroIcon.name = "Btn";
+        heroIcon.transform.parent = item.transform;
+        heroIcon.transform.localScale = Vector3.one;
+        heroIcon.GetComponent<UIIconManager>().SetNewHeroLv((int)info.Level);
+        heroIcon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)info.EvolutionID);
+        heroIcon.GetComponent<UIIconManager>().SetHeroAwake(info.HeroTalentData.AwakeLevel);
+        heroIcon.GetComponent<UIIconManager>().SetArmsIcon((int)info.Uid, info.GetHeroArms.GetLevel);
+        heroIcon.GetComponent<UIIconManager>().SetPlayerIcon((int)info.SkinID, CampProxy.mLastSelfRank);
+        heroIcon.GetComponent<BoxCollider>().enabled = false;
+        heroIcon.GetComponent<UIIconManager>().SetStar((int)info.Star, false);
         item.GetComponent<UI_EmbattleHeroItem>().bg.spriteName = "SG_UI_BGeneral_ZJBar";
         item.GetComponent<UI_EmbattleHeroItem>().bg.MakePixelPerfect();
-        obj.transform.localPosition = new Vector3(0, 4, 0);
+        heroIcon.transform.localPosition = new Vector3(0, 4, 0);
         item.GetComponent<UI_EmbattleHeroItem>().name.gameObject.SetActive(false);
         efp [i].GetComponent<TowerEmbattleItemMove>().uid = info.Uid;
         efp[i].GetComponent<TowerEmbattleItemMove>().tid = (int)info.Uid;
@@ -492,10 +492,10 @@ public class TowerEmbattleWndComponent : MonoBehaviour
 	/// <returns>The hero item.</returns>
 	GameObject EmbattleHeroItem(int tid)
 	{
-		GameObject obj = null;
-		obj = GameObject.Instantiate(heroItem.gameObject);
-		obj.SetActive(true);
-		return obj;
+		GameObject itemCopy = null;
+		itemCopy = GameObject.Instantiate(heroItem.gameObject);
+		itemCopy.SetActive(true);
+		return itemCopy;
 	}
 
 	void MSGUnBattle(GameObject go)
@@ -867,21 +867,21 @@ public class TowerEmbattleWndComponent : MonoBehaviour
 	{
 		GameObject item = EmbattleHeroItem((int)info.SkinID);
 		item.gameObject.SetActive(true);
-		GameObject obj = null;
+		GameObject heroIcon = null;
 		bool is_true = false;
-		obj = Game.GetResourceManager().GetIconByKey(obj, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
-		obj.transform.parent = item.transform;
-		obj.transform.localScale = Vector3.one;
-		obj.GetComponent<UIIconManager>().SetNewHeroLv((int)info.Level);
-		obj.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)info.EvolutionID);
-		obj.GetComponent<UIIconManager>().SetHeroAwake(info.HeroTalentData.AwakeLevel);
-		obj.GetComponent<UIIconManager>().SetArmsIcon((int)info.Uid, info.GetHeroArms.GetLevel);
-		obj.GetComponent<UIIconManager>().SetPlayerIcon((int)info.SkinID, CampProxy.mLastSelfRank);
-		obj.GetComponent<BoxCollider>().enabled = false;
-		obj.GetComponent<UIIconManager>().SetStar((int)info.Star, false);
+		heroIcon = Game.GetResourceManager().GetIconByKey(heroIcon, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
+		heroIcon.transform.parent = item.transform;
+		heroIcon.transform.localScale = Vector3.one;
+		heroIcon.GetComponent<UIIconManager>().SetNewHeroLv((int)info.Level);
+		heroIcon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)info.EvolutionID);
+		heroIcon.GetComponent<UIIconManager>().SetHeroAwake(info.HeroTalentData.AwakeLevel);
+		heroIcon.GetComponent<UIIconManager>().SetArmsIcon((int)info.Uid, info.GetHeroArms.GetLevel);
+		heroIcon.GetComponent<UIIconManager>().SetPlayerIcon((int)info.SkinID, CampProxy.mLastSelfRank);
+		heroIcon.GetComponent<BoxCollider>().enabled = false;
+		heroIcon.GetComponent<UIIconManager>().SetStar((int)info.Star, false);
 		item.GetComponent<UI_EmbattleHeroItem>().bg.spriteName = "SG_UI_BGeneral_ZJBar";
 		item.GetComponent<UI_EmbattleHeroItem>().bg.MakePixelPerfect();
-		obj.transform.localPosition = new Vector3(0, 4, 0);
+		heroIcon.transform.localPosition = new Vector3(0, 4, 0);
 		item.transform.parent = movePar.transform;
 		item.transform.localScale = Vector3.one;
 		item.transform.position = oright;
@@ -910,24 +910,24 @@ public class TowerEmbattleWndComponent : MonoBehaviour
 	{
 		GameObject item = EmbattleHeroItem((int)info.SkinID);
 		item.gameObject.SetActive(true);
-		GameObject obj = null;
+		GameObject heroIcon = null;
 		var t = item.GetComponent<Transform>();
 		bool is_true = false;
-		obj = Game.GetResourceManager().GetIconByKey(obj, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
-		obj.transform.parent = item.transform;
-		obj.transform.localScale = Vector3.one;
-		obj.GetComponent<UIIconManager>().SetNewHeroLv((int)info.Level);
-		obj.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)info.EvolutionID);
-		obj.GetComponent<UIIconManager>().SetHeroAwake(info.HeroTalentData.AwakeLevel);
-		obj.GetComponent<UIIconManager>().SetArmsIcon((int)info.Uid, info.GetHeroArms.GetLevel);
-		obj.GetComponent<UIIconManager>().SetPlayerIcon((int)info.SkinID, CampProxy.mLastSelfRank);
-		obj.GetComponent<BoxCollider>().enabled = false;
-		obj.GetComponent<UIIconManager>().SetStar((int)info.Star, false);
+		heroIcon = Game.GetResourceManager().GetIconByKey(heroIcon, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
+		heroIcon.transform.parent = item.transform;
+		heroIcon.transform.localScale = Vector3.one;
+		heroIcon.GetComponent<UIIconManager>().SetNewHeroLv((int)info.Level);
+		heroIcon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)info.EvolutionID);
+		heroIcon.GetComponent<UIIconManager>().SetHeroAwake(info.HeroTalentData.AwakeLevel);
+		heroIcon.GetComponent<UIIconManager>().SetArmsIcon((int)info.Uid, info.GetHeroArms.GetLevel);
+		heroIcon.GetComponent<UIIconManager>().SetPlayerIcon((int)info.SkinID, CampProxy.mLastSelfRank);
+		heroIcon.GetComponent<BoxCollider>().enabled = false;
+		heroIcon.GetComponent<UIIconManager>().SetStar((int)info.Star, false);
 		// pos on the copy is the zero-based slot index that MoveOverItem uses to find the slot.
 		item.GetComponent<UI_EmbattleHeroItem>().pos = i;
 		item.GetComponent<UI_EmbattleHeroItem>().bg.spriteName = "SG_UI_BGeneral_ZJBar";
 		item.GetComponent<UI_EmbattleHeroItem>().bg.MakePixelPerfect();
-		obj.transform.localPosition = new Vector3(0, 4, 0);
+		heroIcon.transform.localPosition = new Vector3(0, 4, 0);
 		item.transform.parent = movePar.transform;
 		item.transform.localScale = Vector3.one;
 		item.transform.position = oright;

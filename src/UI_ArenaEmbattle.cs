@@ -294,21 +294,21 @@ public class UI_ArenaEmbattle : MonoBehaviour
         Destroy(item.GetComponent<BoxCollider>());
         Destroy(item.GetComponent<UIDragScrollView>());
         GameObject hero = null;
-        Transform b = item.GetComponent<Transform>();
-        bool h = false;
+        Transform itemTransform = item.GetComponent<Transform>();
+        bool iconFound = false;
         // Passes the existing child whose name contains Btn to GetIconByKey, or null when there is
         // none, and uses whatever it returns. The result is renamed Btn so a later rebuild finds
         // it the same way.
-        for (int j = 0; j < b.childCount; j++)
+        for (int j = 0; j < itemTransform.childCount; j++)
         {
-            GameObject g = b.GetChild(j).gameObject;
-            if (g.name.Contains("Btn"))
+            GameObject child = itemTransform.GetChild(j).gameObject;
+            if (child.name.Contains("Btn"))
             {
-                hero = Game.GetResourceManager().GetIconByKey(g, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
-                h = true;
+                hero = Game.GetResourceManager().GetIconByKey(child, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
+                iconFound = true;
             }
         }
-        if (!h)
+        if (!iconFound)
             hero = Game.GetResourceManager().GetIconByKey(hero, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
         hero.name = "Btn";
         hero.transform.parent = item.transform;
@@ -345,19 +345,19 @@ public class UI_ArenaEmbattle : MonoBehaviour
         item.name = index.ToString();
         Transform trans = item.GetComponent<Transform>();
         GameObject hero = null;
-        bool ij = false;
+        bool iconFound = false;
         RecruitHero temp = heroSortList[index];
 
         for (int i = 0; i < trans.childCount; i++)
         {
-            GameObject g = trans.GetChild(i).gameObject;
-            if (g.name.Contains("BtnIcon"))
+            GameObject child = trans.GetChild(i).gameObject;
+            if (child.name.Contains("BtnIcon"))
             {
-                hero = Game.GetResourceManager().GetIconByKey(g, temp.HeroDB.HeroID, IconType.HeroIcon, 10, IconSize.Fine);
-                ij = true;
+                hero = Game.GetResourceManager().GetIconByKey(child, temp.HeroDB.HeroID, IconType.HeroIcon, 10, IconSize.Fine);
+                iconFound = true;
             }
         }
-        if (!ij)
+        if (!iconFound)
             hero = Game.GetResourceManager().GetIconByKey(hero, temp.HeroDB.HeroID, IconType.HeroIcon, 10, IconSize.Fine);
         hero.transform.parent = item.transform;
         hero.transform.localPosition = Vector3.zero;
@@ -416,18 +416,18 @@ public class UI_ArenaEmbattle : MonoBehaviour
         item.transform.localEulerAngles = new Vector3(0, 0, 0);
         item.gameObject.SetActive(true);
         GameObject hero = null;
-        Transform b = item.GetComponent<Transform>();
-        bool h = false;
-        for (int j = 0; j < b.childCount; j++)
+        Transform itemTransform = item.GetComponent<Transform>();
+        bool iconFound = false;
+        for (int j = 0; j < itemTransform.childCount; j++)
         {
-            GameObject g = b.GetChild(j).gameObject;
-            if (g.name.Contains("Btn"))
+            GameObject child = itemTransform.GetChild(j).gameObject;
+            if (child.name.Contains("Btn"))
             {
-                hero = Game.GetResourceManager().GetIconByKey(g, info.HeroDB.HeroID, IconType.HeroIcon, 10, IconSize.Fine);
-                h = true;
+                hero = Game.GetResourceManager().GetIconByKey(child, info.HeroDB.HeroID, IconType.HeroIcon, 10, IconSize.Fine);
+                iconFound = true;
             }
         }
-        if (!h)
+        if (!iconFound)
             hero = Game.GetResourceManager().GetIconByKey(hero, info.HeroDB.HeroID, IconType.HeroIcon, 10, IconSize.Fine);
         hero.name = "Btn";
         hero.GetComponent<UIIconManager>().SetPlayerIcon(info.HeroDB.HeroID, CampProxy.mLastSelfRank);
@@ -465,11 +465,11 @@ public class UI_ArenaEmbattle : MonoBehaviour
     /// <param name="tid">Tid.</param>
     GameObject EmbattleHeroItem(int tid)
     {
-        GameObject obj = null;
-        obj = GameObject.Instantiate(heroItem.gameObject);
+        GameObject itemCopy = null;
+        itemCopy = GameObject.Instantiate(heroItem.gameObject);
         Hero hero = DBStore.instance.getHero(tid);
-        obj.SetActive(true);
-        return obj;
+        itemCopy.SetActive(true);
+        return itemCopy;
     }
     /// <summary>
     /// 武将排序
@@ -656,8 +656,8 @@ public class UI_ArenaEmbattle : MonoBehaviour
         GameObject item = EmbattleHeroItem((int)info.SkinID);
         item.gameObject.SetActive(true);
         GameObject hero = null;
-        Transform b = item.GetComponent<Transform>();
-        bool h = false;
+        Transform itemTransform = item.GetComponent<Transform>();
+        bool iconFound = false;
         hero = Game.GetResourceManager().GetIconByKey(hero, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
         hero.transform.parent = item.transform;
         hero.transform.localScale = Vector3.one;
@@ -708,8 +708,8 @@ public class UI_ArenaEmbattle : MonoBehaviour
         GameObject item = EmbattleHeroItem((int)info.SkinID);
         item.gameObject.SetActive(true);
         GameObject hero = null;
-        Transform b = item.GetComponent<Transform>();
-        bool h = false;
+        Transform itemTransform = item.GetComponent<Transform>();
+        bool iconFound = false;
         hero = Game.GetResourceManager().GetIconByKey(hero, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
         hero.transform.parent = item.transform;
         hero.transform.localScale = Vector3.one;
@@ -902,20 +902,20 @@ public class UI_ArenaEmbattle : MonoBehaviour
         GameObject item = EmbattleHeroItem((int)res.tid);
         item.gameObject.SetActive(true);
         GameObject icon = null;
-        Transform b = item.GetComponent<Transform>();
-        bool h = false;
-        for (int j = 0; j < b.childCount; j++)
+        Transform itemTransform = item.GetComponent<Transform>();
+        bool iconFound = false;
+        for (int j = 0; j < itemTransform.childCount; j++)
         {
-            GameObject g = b.GetChild(j).gameObject;
+            GameObject child = itemTransform.GetChild(j).gameObject;
             // This search needs an exact name of Btn, unlike the own-side builders, which accept
             // any name containing it.
-            if (g.name == ("Btn"))
+            if (child.name == ("Btn"))
             {
-                icon = Game.GetResourceManager().GetIconByKey(g, (int)res.dwFashionId, IconType.HeroIcon, 10, IconSize.Fine);
-                h = true;
+                icon = Game.GetResourceManager().GetIconByKey(child, (int)res.dwFashionId, IconType.HeroIcon, 10, IconSize.Fine);
+                iconFound = true;
             }
         }
-        if (!h)
+        if (!iconFound)
             icon = Game.GetResourceManager().GetIconByKey(icon, (int)res.dwFashionId, IconType.HeroIcon, 10, IconSize.Fine);
         Destroy(item.GetComponent<BoxCollider>());
         Destroy(item.GetComponent<UIDragScrollView>());

@@ -185,10 +185,10 @@ public class UI_HeroExceed : MonoBehaviour {
     /// <summary>
     /// Centres one to three cost items in a row at y -88 with a 110 unit step. One item sits at x
     /// -30; two sit at -85 and 25; three sit at -140, -30 and 80, so -30 is the centre every time.
-    /// Any other count leaves the positions unchanged. exceedItem must hold at least num entries.
+    /// Any other count leaves the positions unchanged. exceedItem must hold at least itemCount entries.
     /// </summary>
-    void SetItemPos(int num) {
-        switch (num) {
+    void SetItemPos(int itemCount) {
+        switch (itemCount) {
             case 1:
                 exceedItem[0].transform.localPosition = new Vector3(-30, -88, 0);
                 break;
