@@ -1283,24 +1283,24 @@ public class CommonDefine
         // counts as 0, and anything after the third part is ignored. Example: "1:30" gives 3600000
         // + 1800000 = 5400000, and "0:0:45" gives 45000. A null string throws on Split.
         int time = 0;
-        string[] strs = info.Split(':');
+        string[] parts = info.Split(':');
         int hour = 0;
-        if (strs.Length > 0)
+        if (parts.Length > 0)
         {
-            int.TryParse(strs[0], out hour);
+            int.TryParse(parts[0], out hour);
         }
         int min = 0;
-        if (strs.Length > 1)
+        if (parts.Length > 1)
         {
-            int.TryParse(strs[1], out min);
+            int.TryParse(parts[1], out min);
         }
-        int s = 0;
-        if (strs.Length > 2)
+        int sec = 0;
+        if (parts.Length > 2)
         {
-            int.TryParse(strs[2], out s);
+            int.TryParse(parts[2], out sec);
         }
         // Computed in int, so hour values of 597 and up exceed int's range.
-        time = (hour * 60 * 60 * 1000) + (min * 60 * 1000) + (s * 1000);
+        time = (hour * 60 * 60 * 1000) + (min * 60 * 1000) + (sec * 1000);
         return time;
     }
     /// <summary>

@@ -113,8 +113,8 @@ public class GuildPreRankItemComponent : MonoBehaviour
         level.text = info.level.ToString();
         // The member count is shown as count/max, for example 12/30.
         num.text = "[b]" + info.count.ToString() + "/" + info.max_count.ToString();
-        uint count = info.condition.lmin;
-        uint level1 = info.condition.lmax;
+        uint minLevel = info.condition.lmin;
+        uint maxLevel = info.condition.lmax;
         uint power = info.condition.battle_power;
         PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         // The condition label shows the level requirement when the player is below lmin. Otherwise

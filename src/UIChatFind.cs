@@ -175,30 +175,30 @@ public class UIChatFind : MonoBehaviour
     private GameObject SetPic(GameObject objs, uint id, int ph, int tld, int level)
     {
         bool sign = false;
-        GameObject g = null;
+        GameObject heroIcon = null;
         Transform im = objs.transform;
         for (int i = 0; i < im.childCount; i++)
         {
-            GameObject s = im.GetChild(i).gameObject;
-            if (s.name == "BtnIcon")
+            GameObject child = im.GetChild(i).gameObject;
+            if (child.name == "BtnIcon")
             {
-                g = Game.GetResourceManager().GetIconByKey(s, (int)id, IconType.HeroIcon, ph, IconSize.Fine);
+                heroIcon = Game.GetResourceManager().GetIconByKey(child, (int)id, IconType.HeroIcon, ph, IconSize.Fine);
                 sign = true;
             }
         }
         if (!sign)
         {
-            g = Game.GetResourceManager().GetIconByKey(g, (int)id, IconType.HeroIcon, ph, IconSize.Fine);
+            heroIcon = Game.GetResourceManager().GetIconByKey(heroIcon, (int)id, IconType.HeroIcon, ph, IconSize.Fine);
         }
 
-        g.transform.parent = objs.transform;
-        g.transform.localPosition = new Vector3(0, 0, 0);
-        g.transform.localScale = Vector3.one;
-        g.name = "BtnIcon";
-        g.GetComponent<BoxCollider>().enabled = false;
-        g.GetComponent<UIIconManager>().SetPlayerIcon((int)id, tld);
-        g.GetComponent<UIIconManager>().SetItemIconLv(level.ToString());
-        return g;
+        heroIcon.transform.parent = objs.transform;
+        heroIcon.transform.localPosition = new Vector3(0, 0, 0);
+        heroIcon.transform.localScale = Vector3.one;
+        heroIcon.name = "BtnIcon";
+        heroIcon.GetComponent<BoxCollider>().enabled = false;
+        heroIcon.GetComponent<UIIconManager>().SetPlayerIcon((int)id, tld);
+        heroIcon.GetComponent<UIIconManager>().SetItemIconLv(level.ToString());
+        return heroIcon;
     }
     void DealClickUIButton(GameObject clickBtn)
     {

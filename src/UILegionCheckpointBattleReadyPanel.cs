@@ -43,9 +43,9 @@ public class UILegionCheckpointBattleReadyPanel : MonoBehaviour
         // the handler.
         BoxCollider[] cList = gameObject.GetComponentsInChildren<BoxCollider>(true);
 
-        foreach (BoxCollider c in cList)
+        foreach (BoxCollider boxCollider in cList)
         {
-            UIEventListener Listener = UIEventListener.Get(c.gameObject);
+            UIEventListener Listener = UIEventListener.Get(boxCollider.gameObject);
             Listener.onClick = DealClickUIButton;
         }
 
@@ -103,9 +103,9 @@ public class UILegionCheckpointBattleReadyPanel : MonoBehaviour
     /// an icon without one. The result is then moved under objs at the origin with unit scale and
     /// renamed BtnIcon, so the next call finds it again.
     /// </summary>
-    private GameObject SetPic(GameObject objs, int id, int num, int ph, IconType icon)
+    private GameObject SetPic(GameObject objs, int id, int count, int ph, IconType icon)
     {
-        bool won = false;
+        bool iconFound = false;
         GameObject returnGameObject = null;
 
         Transform Tran = objs.transform;
@@ -114,18 +114,18 @@ public class UILegionCheckpointBattleReadyPanel : MonoBehaviour
         // returned.
         for (int i = 0; i < Tran.childCount; i++)
         {
-            GameObject t = Tran.GetChild(i).gameObject;
+            GameObject child = Tran.GetChild(i).gameObject;
 
 
-            if (t.name == "BtnIcon")
+            if (child.name == "BtnIcon")
             {
-                returnGameObject = Game.GetResourceManager().GetIconByKey(t, id, icon, ph, IconSize.Fine);
+                returnGameObject = Game.GetResourceManager().GetIconByKey(child, id, icon, ph, IconSize.Fine);
 
-                won = true;
+                iconFound = true;
             }
         }
 
-        if (!won)
+        if (!iconFound)
         {
             returnGameObject = Game.GetResourceManager().GetIconByKey(returnGameObject, id, icon, ph, IconSize.Fine);
         }
@@ -138,9 +138,9 @@ public class UILegionCheckpointBattleReadyPanel : MonoBehaviour
         returnGameObject.GetComponent<BoxCollider>().enabled = true;
 
         // A count of zero or less leaves the icon's count as it was.
-        if (num > 0)
+        if (count > 0)
         {
-            returnGameObject.GetComponent<UIIconManager>().SetIconCount(num);
+            returnGameObject.GetComponent<UIIconManager>().SetIconCount(count);
         }
 
         // Set here because the icon can be created after InitData hooked the panel's colliders.
