@@ -300,7 +300,7 @@ public class PromotionsProxy : NetProxy
 
                                 playerProxy.ShowMainPrompt[UpdateSytemType.UP_PROMOTIONS] = true;
 
-                                SendNotification(1179655, UpdateSytemType.UP_PROMOTIONS);
+                                SendNotification(PlayerCommand.GetModulePrompt, UpdateSytemType.UP_PROMOTIONS);
 
                                 // One qualifying tier is enough, so the method stops at the first
                                 // one. It only ever sets the prompt to true and never clears it.
@@ -324,7 +324,7 @@ public class PromotionsProxy : NetProxy
             {
                 PlayerProxy playerProxy = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
                 playerProxy.ShowMainPrompt[UpdateSytemType.UP_PROMOTIONS] = true;
-                SendNotification(1179655, UpdateSytemType.UP_PROMOTIONS);
+                SendNotification(PlayerCommand.GetModulePrompt, UpdateSytemType.UP_PROMOTIONS);
                 return true;
             }
         }
@@ -355,7 +355,7 @@ public class PromotionsProxy : NetProxy
 
                                 playerProxy.ShowMainPrompt[UpdateSytemType.UP_PROMOTIONS] = true;
 
-                                SendNotification(1179655, UpdateSytemType.UP_PROMOTIONS);
+                                SendNotification(PlayerCommand.GetModulePrompt, UpdateSytemType.UP_PROMOTIONS);
 
                                 return;
                             }
@@ -773,7 +773,7 @@ public class PromotionsProxy : NetProxy
         // off. ClientDiamondUse, ClickSingleDay and ShowNewPrompt only ever set it to true.
         playerProxy.ShowMainPrompt[UpdateSytemType.UP_PROMOTIONS] = SetPromotionHint();
 
-        SendNotification(1179655, UpdateSytemType.UP_PROMOTIONS);
+        SendNotification(PlayerCommand.GetModulePrompt, UpdateSytemType.UP_PROMOTIONS);
     }
 
     /// <summary>
@@ -1044,7 +1044,7 @@ public class PromotionsProxy : NetProxy
                     HandleGetDailyLogin(data);
                     ShowPromotionHint();
 
-                    Facade.SendNotification(2097220);
+                    Facade.SendNotification(NotificationNames.NTF_PROMOTIONS_NGACKPROMOTIONINFO);
                     break;
 
                 // 每日登录领取奖励返回
@@ -1077,7 +1077,7 @@ public class PromotionsProxy : NetProxy
                     HandleGetAccLogin(data);
                     ShowPromotionHint();
 
-                    Facade.SendNotification(2097220);
+                    Facade.SendNotification(NotificationNames.NTF_PROMOTIONS_NGACKPROMOTIONINFO);
                     break;
 
                 // 每日充值
@@ -1085,7 +1085,7 @@ public class PromotionsProxy : NetProxy
                     HandleGetDailyPay(data);
                     ShowPromotionHint();
 
-                    Facade.SendNotification(2097220);
+                    Facade.SendNotification(NotificationNames.NTF_PROMOTIONS_NGACKPROMOTIONINFO);
                     break;
 
                 // 每日充值领取奖励返回
@@ -1165,7 +1165,7 @@ public class PromotionsProxy : NetProxy
                     HandleGetCostSum(data);
                     ShowPromotionHint();
 
-                    Facade.SendNotification(2097220);
+                    Facade.SendNotification(NotificationNames.NTF_PROMOTIONS_NGACKPROMOTIONINFO);
                     break;
 
                 // 花费总计领取
@@ -1342,8 +1342,8 @@ public class PromotionsProxy : NetProxy
                 case GlobalSendNotification.MsgAckPraiseCommentInfo:
                     HandlePraiseCommentInfo(data);
                     ShowPromotionHint();
-                    Facade.SendNotification(1179650);
-                    Facade.SendNotification(2097220);
+                    Facade.SendNotification(PlayerCommand.CheckNotNavUpdate);
+                    Facade.SendNotification(NotificationNames.NTF_PROMOTIONS_NGACKPROMOTIONINFO);
 
                     // Once urlBlList has dropped to 0 or below, every expected praise and comment
                     // info reply is in, and MsgReqGMTActiveList is posted through the facade.
@@ -1355,15 +1355,15 @@ public class PromotionsProxy : NetProxy
                 case GlobalSendNotification.MsgAckPraiseCommentReport:
                     HandlePraiseCommentReport(data);
                     ShowPromotionHint();
-                    Facade.SendNotification(1179650);
+                    Facade.SendNotification(PlayerCommand.CheckNotNavUpdate);
                    
-                    Facade.SendNotification(2097220);
+                    Facade.SendNotification(NotificationNames.NTF_PROMOTIONS_NGACKPROMOTIONINFO);
                     break;
                 case GlobalSendNotification.MsgAckPraiseCommentReward:
                     HandlePraiseCommentReward(data);
                     ShowPromotionHint();
-                    Facade.SendNotification(1179650);
-                    Facade.SendNotification(2097220);
+                    Facade.SendNotification(PlayerCommand.CheckNotNavUpdate);
+                    Facade.SendNotification(NotificationNames.NTF_PROMOTIONS_NGACKPROMOTIONINFO);
                     break;
             }
         }
@@ -1971,7 +1971,7 @@ public class PromotionsProxy : NetProxy
             accDiamondUse.costSumInfo.AddRange(costSumData);
             accDiamondUse.costSumInfo.Sort(SortByCostSum);
 
-            Facade.SendNotification(1179650);
+            Facade.SendNotification(PlayerCommand.CheckNotNavUpdate);
         }
     }
     // 单日花费
@@ -2012,8 +2012,8 @@ public class PromotionsProxy : NetProxy
             }
 
             singleDay.costSumInfo.Sort(SortByCostSum);
-            Facade.SendNotification(1179650);
-            Facade.SendNotification(2097220);
+            Facade.SendNotification(PlayerCommand.CheckNotNavUpdate);
+            Facade.SendNotification(NotificationNames.NTF_PROMOTIONS_NGACKPROMOTIONINFO);
         }
     }
 
@@ -2069,8 +2069,8 @@ public class PromotionsProxy : NetProxy
 
                 // The view refresh waits for role info, so ranked names can be shown when the rank
                 // lists are redrawn.
-                Facade.SendNotification(1179650);
-                Facade.SendNotification(2097220);
+                Facade.SendNotification(PlayerCommand.CheckNotNavUpdate);
+                Facade.SendNotification(NotificationNames.NTF_PROMOTIONS_NGACKPROMOTIONINFO);
             }
         }
     }
@@ -2162,8 +2162,8 @@ public class PromotionsProxy : NetProxy
             }
             else
             {
-                Facade.SendNotification(1179650);
-                Facade.SendNotification(2097220);
+                Facade.SendNotification(PlayerCommand.CheckNotNavUpdate);
+                Facade.SendNotification(NotificationNames.NTF_PROMOTIONS_NGACKPROMOTIONINFO);
             }
         }
     }
@@ -2215,8 +2215,8 @@ public class PromotionsProxy : NetProxy
                   return -1;
               });
 
-        Facade.SendNotification(1179650);
-        Facade.SendNotification(2097220);
+        Facade.SendNotification(PlayerCommand.CheckNotNavUpdate);
+        Facade.SendNotification(NotificationNames.NTF_PROMOTIONS_NGACKPROMOTIONINFO);
     }
 
 
@@ -2274,8 +2274,8 @@ public class PromotionsProxy : NetProxy
             }
             else
             {
-                Facade.SendNotification(1179650);
-                Facade.SendNotification(2097220);
+                Facade.SendNotification(PlayerCommand.CheckNotNavUpdate);
+                Facade.SendNotification(NotificationNames.NTF_PROMOTIONS_NGACKPROMOTIONINFO);
             }
 
         }
@@ -2344,8 +2344,8 @@ public class PromotionsProxy : NetProxy
             }
             else
             {
-                Facade.SendNotification(1179650);
-                Facade.SendNotification(2097220);
+                Facade.SendNotification(PlayerCommand.CheckNotNavUpdate);
+                Facade.SendNotification(NotificationNames.NTF_PROMOTIONS_NGACKPROMOTIONINFO);
             }
         }
     }
@@ -2443,8 +2443,8 @@ public class PromotionsProxy : NetProxy
                 }
             }
 
-            Facade.SendNotification(1179650);
-            Facade.SendNotification(2097220);
+            Facade.SendNotification(PlayerCommand.CheckNotNavUpdate);
+            Facade.SendNotification(NotificationNames.NTF_PROMOTIONS_NGACKPROMOTIONINFO);
         }
     }
 
@@ -2483,7 +2483,7 @@ public class PromotionsProxy : NetProxy
             mDailyLogin.dailyData = new List<DailyData>(dailyDatas);
             mDailyLogin.dailyData.Sort(SortDaily);
 
-            Facade.SendNotification(1179650);
+            Facade.SendNotification(PlayerCommand.CheckNotNavUpdate);
         }
     }
 
@@ -2545,7 +2545,7 @@ public class PromotionsProxy : NetProxy
             // Sorted by sum ascending with SortAcc.
             accLogin.Sort(SortAcc);
 
-            Facade.SendNotification(1179650);
+            Facade.SendNotification(PlayerCommand.CheckNotNavUpdate);
         }
     }
 
@@ -2602,7 +2602,7 @@ public class PromotionsProxy : NetProxy
             }
             dailyPay.Sort(SortAcc);
 
-            Facade.SendNotification(1179650);
+            Facade.SendNotification(PlayerCommand.CheckNotNavUpdate);
         }
     }
 
@@ -2641,8 +2641,8 @@ public class PromotionsProxy : NetProxy
 
             mChargeList.vecList.Sort(SortCharge);
 
-            Facade.SendNotification(1179650);
-            Facade.SendNotification(2097220);
+            Facade.SendNotification(PlayerCommand.CheckNotNavUpdate);
+            Facade.SendNotification(NotificationNames.NTF_PROMOTIONS_NGACKPROMOTIONINFO);
         }
     }
 
@@ -2676,8 +2676,8 @@ public class PromotionsProxy : NetProxy
             }
             mRecruit.recruitData.Sort(SortRecruit);
 
-            Facade.SendNotification(1179650);
-            Facade.SendNotification(2097220);
+            Facade.SendNotification(PlayerCommand.CheckNotNavUpdate);
+            Facade.SendNotification(NotificationNames.NTF_PROMOTIONS_NGACKPROMOTIONINFO);
         }
     }
 
@@ -2692,8 +2692,8 @@ public class PromotionsProxy : NetProxy
         exchangeRecord = ack;
         exchangeRecord.items.Sort(SortExchange);
 
-        Facade.SendNotification(1179650);
-        Facade.SendNotification(2097220);
+        Facade.SendNotification(PlayerCommand.CheckNotNavUpdate);
+        Facade.SendNotification(NotificationNames.NTF_PROMOTIONS_NGACKPROMOTIONINFO);
     }
 
     private int SortCharge(PkgLimitCharge a, PkgLimitCharge b)
