@@ -42,7 +42,7 @@ public class CampProxy : NetProxy
             version = CampScores_version001
         };
         MemoryStream stream = CommonFunc.GetMSGStream(msgBody);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)PRO.NGReqCampScores, ServerManager.EM_ConnectIndex.cs_last);
+        Game.GetNetManager().SendProtocolToGS(stream, PRO.NGReqCampScores, ServerManager.EM_ConnectIndex.cs_last);
     }
 
     private void RetrunCampScores(NetEventData data)
@@ -92,7 +92,7 @@ public class CampProxy : NetProxy
             version = CampTitles_version001
         };
         MemoryStream stream = CommonFunc.GetMSGStream(msgBody);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)PRO.NGReqCampTitles, ServerManager.EM_ConnectIndex.cs_last);
+        Game.GetNetManager().SendProtocolToGS(stream, PRO.NGReqCampTitles, ServerManager.EM_ConnectIndex.cs_last);
         
     }
 
@@ -138,7 +138,7 @@ public class CampProxy : NetProxy
 
         };
         MemoryStream stream = CommonFunc.GetMSGStream(msgBody);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)PRO.NGReqCampRolesNum, ServerManager.EM_ConnectIndex.cs_last);
+        Game.GetNetManager().SendProtocolToGS(stream, PRO.NGReqCampRolesNum, ServerManager.EM_ConnectIndex.cs_last);
     }
 
     private void RetrunAckCampRolesNum(NetEventData data)
@@ -183,7 +183,7 @@ public class CampProxy : NetProxy
         RoleRankCampId = campId;
         msgBody.version = RoleRank_version001;
         MemoryStream stream = CommonFunc.GetMSGStream(msgBody);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)PRO.NGReqCampActRoleRank, ServerManager.EM_ConnectIndex.cs_last);
+        Game.GetNetManager().SendProtocolToGS(stream, PRO.NGReqCampActRoleRank, ServerManager.EM_ConnectIndex.cs_last);
     }
 
     private void RetrunAckRoleRank(NetEventData data)
@@ -269,7 +269,7 @@ public class CampProxy : NetProxy
         CampRankCampId = campId;
         
         MemoryStream stream = CommonFunc.GetMSGStream(msgBody);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)PRO.NGReqCampActCampRank, ServerManager.EM_ConnectIndex.cs_last);
+        Game.GetNetManager().SendProtocolToGS(stream, PRO.NGReqCampActCampRank, ServerManager.EM_ConnectIndex.cs_last);
     }
 
     private void RetrunAckCampRank(NetEventData data)
@@ -418,7 +418,7 @@ public class CampProxy : NetProxy
             flag = flag
         };
         MemoryStream stream = CommonFunc.GetMSGStream(msgBody);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)PRO.NGReqCampJoin, ServerManager.EM_ConnectIndex.cs_last);
+        Game.GetNetManager().SendProtocolToGS(stream, PRO.NGReqCampJoin, ServerManager.EM_ConnectIndex.cs_last);
     }
 
     private void RetrunAckCampJoin(NetEventData data)
@@ -578,7 +578,7 @@ public class CampProxy : NetProxy
         };
 
         MemoryStream stream = CommonFunc.GetMSGStream(msgBody);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)PRO.NGReqCampTurnItems, ServerManager.EM_ConnectIndex.cs_last);
+        Game.GetNetManager().SendProtocolToGS(stream, PRO.NGReqCampTurnItems, ServerManager.EM_ConnectIndex.cs_last);
     }
 
     private void RetrunAckTurnItems(NetEventData data)
@@ -632,7 +632,7 @@ public class CampProxy : NetProxy
         };
 
         MemoryStream stream = CommonFunc.GetMSGStream(msgBody);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)PRO.NGReqCampTurnEvent, ServerManager.EM_ConnectIndex.cs_last);
+        Game.GetNetManager().SendProtocolToGS(stream, PRO.NGReqCampTurnEvent, ServerManager.EM_ConnectIndex.cs_last);
     }
 
     private void RetrunAckTurnEvent(NetEventData data)
@@ -684,7 +684,7 @@ public class CampProxy : NetProxy
 
     public void SendTurnRoll()
     {
-        Game.GetNetManager().SendProtocolToGS(null, (int)PRO.NGReqCampTurnRoll, ServerManager.EM_ConnectIndex.cs_last);
+        Game.GetNetManager().SendProtocolToGS(null, PRO.NGReqCampTurnRoll, ServerManager.EM_ConnectIndex.cs_last);
     }
 
     private void RetrunAckTurnRoll(NetEventData data)
@@ -737,7 +737,7 @@ public class CampProxy : NetProxy
     
 	public void SendFightSelf()
 	{
-		Game.GetNetManager().SendProtocolToGS(null, (int)PRO.NGReqCampFightSelf, ServerManager.EM_ConnectIndex.cs_last);
+		Game.GetNetManager().SendProtocolToGS(null, PRO.NGReqCampFightSelf, ServerManager.EM_ConnectIndex.cs_last);
 	}
 
 	private void RetrunAckFightSelf(NetEventData data)
@@ -781,7 +781,7 @@ public class CampProxy : NetProxy
 			refresh = tbyte
 		};
 		MemoryStream stream = CommonFunc.GetMSGStream(msgBody);
-		Game.GetNetManager().SendProtocolToGS(stream, (int)PRO.NGReqCampFightSelect, ServerManager.EM_ConnectIndex.cs_last);
+		Game.GetNetManager().SendProtocolToGS(stream, PRO.NGReqCampFightSelect, ServerManager.EM_ConnectIndex.cs_last);
 	}
 
 	private void RetrunAckFightSelect(NetEventData data)
@@ -820,7 +820,7 @@ public class CampProxy : NetProxy
 		};
         mFightRecordListInfo.Clear();
 		MemoryStream stream = CommonFunc.GetMSGStream(msgBody);
-		Game.GetNetManager().SendProtocolToGS(stream, (int)PRO.NGReqCampFightTarget, ServerManager.EM_ConnectIndex.cs_last);
+		Game.GetNetManager().SendProtocolToGS(stream, PRO.NGReqCampFightTarget, ServerManager.EM_ConnectIndex.cs_last);
 	}
 
 	private void RetrunAckFightTarget(NetEventData data)
@@ -865,7 +865,7 @@ public class CampProxy : NetProxy
 		};
 		MemoryStream stream = CommonFunc.GetMSGStream(msgBody);
         mFightRecordListInfo.Clear();
-		Game.GetNetManager().SendProtocolToGS(stream, (int)PRO.NGReqCampFightRecord, ServerManager.EM_ConnectIndex.cs_last);
+		Game.GetNetManager().SendProtocolToGS(stream, PRO.NGReqCampFightRecord, ServerManager.EM_ConnectIndex.cs_last);
 	}
 
 	private void RetrunAckFightRecord(NetEventData data)
@@ -984,7 +984,7 @@ public class CampProxy : NetProxy
 			actId = actId
 		};
 		MemoryStream stream = CommonFunc.GetMSGStream(msgBody);
-		Game.GetNetManager().SendProtocolToGS(stream, (int)PRO.NGReqCampActSelfRank, ServerManager.EM_ConnectIndex.cs_last);
+		Game.GetNetManager().SendProtocolToGS(stream, PRO.NGReqCampActSelfRank, ServerManager.EM_ConnectIndex.cs_last);
 	}
 
 	private void RetrunAckCampActSelfRank(NetEventData data)
@@ -1011,7 +1011,7 @@ public class CampProxy : NetProxy
     private float timedd;
     public void SendLeaguePveList()
     {
-        Game.GetNetManager().SendProtocolToGS(null, (int)PRO.NGReqLeaguePveList, ServerManager.EM_ConnectIndex.cs_last);
+        Game.GetNetManager().SendProtocolToGS(null, PRO.NGReqLeaguePveList, ServerManager.EM_ConnectIndex.cs_last);
     }
 
     private void RetrunAckLeaguePveList(NetEventData data)
@@ -1060,7 +1060,7 @@ public class CampProxy : NetProxy
             unPveID = (uint)id
         };
         MemoryStream stream = CommonFunc.GetMSGStream(msgBody);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)PRO.NGReqOpenLeaguePve, ServerManager.EM_ConnectIndex.cs_last);
+        Game.GetNetManager().SendProtocolToGS(stream, PRO.NGReqOpenLeaguePve, ServerManager.EM_ConnectIndex.cs_last);
     }
     public void SendFightLeaguePve(int id)
     {
@@ -1069,7 +1069,7 @@ public class CampProxy : NetProxy
             unPveID = (uint)id
         };
         MemoryStream stream = CommonFunc.GetMSGStream(msgBody);
-        Game.GetNetManager().SendProtocolToGS(stream, (int)PRO.NGReqFightLeaguePve, ServerManager.EM_ConnectIndex.cs_last);
+        Game.GetNetManager().SendProtocolToGS(stream, PRO.NGReqFightLeaguePve, ServerManager.EM_ConnectIndex.cs_last);
     }
 
     private void RetrunAckFightLeaguePve(NetEventData data)

@@ -328,7 +328,7 @@ public class HRSceneCampTurntableWndComponent :MonoBehaviour
             {
                 ErrorCodeWnd.ItemCoinCollectInfo mItemCoin = new ErrorCodeWnd.ItemCoinCollectInfo();
                 mItemCoin.tid = (uint)proxy.mNGReqActGetGiftitems[i].id;
-                mItemCoin.count = (int)proxy.mNGReqActGetGiftitems[i].count;
+                mItemCoin.count = proxy.mNGReqActGetGiftitems[i].count;
                 mItemCoin.type = 0;
                 mItemCoinCollect.collects.Add(mItemCoin);
             }
@@ -341,7 +341,7 @@ public class HRSceneCampTurntableWndComponent :MonoBehaviour
             mItemCoin.type = 0;
             mItemCoin.pos = ComponentObjFly;
             mItemCoin.localScale = new Vector3(0.68f, 0.68f, 1f);
-            mItemCoin.count = (int)proxy.mNGReqActGetGiftitems[0].count;
+            mItemCoin.count = proxy.mNGReqActGetGiftitems[0].count;
             mItemCoinCollect.collects.Add(mItemCoin);
             mItemCoinCollect.useItemPos = true;
         }
@@ -370,7 +370,7 @@ public class HRSceneCampTurntableWndComponent :MonoBehaviour
         // With exactly one gift, the message names that gift and its count. Otherwise it names the
         // wheel prize at index Signs, so Signs must be a valid index into mTurnListInfo.
         if (proxy.mNGReqActGetGiftitems.Count == 1)
-        { Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("CampWar00000010") + Game.GetLanguageByKey(DBStore.instance.ItemDic()[(int)proxy.mNGReqActGetGiftitems[0].id].ItemName) + "×" + (int)proxy.mNGReqActGetGiftitems[0].count); }
+        { Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("CampWar00000010") + Game.GetLanguageByKey(DBStore.instance.ItemDic()[proxy.mNGReqActGetGiftitems[0].id].ItemName) + "×" + proxy.mNGReqActGetGiftitems[0].count); }
         else
         { Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("CampWar00000010") + Game.GetLanguageByKey(DBStore.instance.ItemDic()[(int)proxy.mTurnListInfo[Signs].itemId].ItemName)); }
         // Redraws the counts and icons, since the prize counts may have changed after the spin.
@@ -386,8 +386,8 @@ public class HRSceneCampTurntableWndComponent :MonoBehaviour
             for (int i = 0; i < proxy.mNGReqActGetGiftBonus.Count; i++)
             {
                 HeroBaseInfo.RecycleItem mRecycle = new HeroBaseInfo.RecycleItem();
-                mRecycle.tid = (int)proxy.mNGReqActGetGiftBonus[i].id;
-                mRecycle.count = (int)proxy.mNGReqActGetGiftBonus[i].count;
+                mRecycle.tid = proxy.mNGReqActGetGiftBonus[i].id;
+                mRecycle.count = proxy.mNGReqActGetGiftBonus[i].count;
                 r.mRecyclingGoodsList.Add(mRecycle);
             }
             Game.GetUIManager().OpenWnd(PlayerRecyclingTIPWnd.NAME, true, false, null, EUILayer.MaxLayer);

@@ -356,7 +356,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
 
             // hh is ActivityBaseDic entry 10's Value minus the whole days left minus one. For
             // example, Value 7 with 2 whole days left gives hh = 4.
-            int hh = (int)DBStore.instance.ActivityBaseDic()[10].Value - sp1.Days - 1;
+            int hh = DBStore.instance.ActivityBaseDic()[10].Value - sp1.Days - 1;
 
             // Only tabs 3 and 5 show the countdown; tabs 1, 2 and 4 hide the block.
             switch (Actbol)
@@ -395,7 +395,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
                     mLessTime.text = string.Format("[b]{0}", PublicFunction.TransTimeSecondIntToString(86400 - Game.GetTimeManager().serverRemainTime()));
                     // day is entry 10's Value minus entry 11's Value. It is the threshold hh is
                     // compared with below.
-                    int day = (int)((DBStore.instance.ActivityBaseDic()[10].Value - DBStore.instance.ActivityBaseDic()[11].Value));
+                    int day = DBStore.instance.ActivityBaseDic()[10].Value - DBStore.instance.ActivityBaseDic()[11].Value;
                     // Worked case with entry 10 = 7 and entry 11 = 3, so day = 4. hh 4 gives
                     // TimeLimit005 with no day text. hh 5 gives TimeLimit006 and a day count of 7
                     // − 5 = 2. hh 2 gives TimeLimit005 and 7 − 2 − 4 = 1. On the end day,
@@ -1688,7 +1688,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
                     p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon33").gameObject);
                     p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon44").gameObject);
                     p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon55").gameObject);
-                    proxy.SendReqFundReward((int)ListSTFundReward[t].level, itemCoinCollect);
+                    proxy.SendReqFundReward(ListSTFundReward[t].level, itemCoinCollect);
                     RecyclingListRef(ListSTFundReward[t], p);
                 }
                 else if (Actbol == 5)
@@ -2135,7 +2135,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
                 {
                     if (itemDic[id].ItemType == 4)
                     {
-                        child.GetComponent<UILabel>().text = string.Format("[b]" + Game.GetLanguageByKey("BagUIName00000018"), DBStore.instance.getItem(id).CombineCount, Game.GetLanguageByKey(DBStore.instance.getHero((int)DBStore.instance.getItem(id).CombineResult).NameID));
+                        child.GetComponent<UILabel>().text = string.Format("[b]" + Game.GetLanguageByKey("BagUIName00000018"), DBStore.instance.getItem(id).CombineCount, Game.GetLanguageByKey(DBStore.instance.getHero(DBStore.instance.getItem(id).CombineResult).NameID));
                     }
                     else if (itemDic[id].ItemType == 5)
                     {

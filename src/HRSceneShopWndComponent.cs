@@ -652,7 +652,7 @@ public class HRSceneShopWndComponent : MonoBehaviour
         {
             if (herobagItem.serverInfo.tid == mValue)
             {
-                have = (uint)herobagItem.serverInfo.count;
+                have = herobagItem.serverInfo.count;
                 break;
             }
         }

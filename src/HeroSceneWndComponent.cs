@@ -448,7 +448,7 @@ public class HeroSceneWndComponent : MonoBehaviour {
         iconBox.GetComponent<UIIconManager> ().uid = info.Uid;
         iconBox.GetComponent<UIIconManager> ().tid = info.HeroDB.HeroID;
         iconBox.GetComponent<UIIconManager> ().ShowIfBattle (false);
-        iconBox.GetComponent<UIIconManager> ().SetStar ((int) info.HeroDB.StartStar, false);
+        iconBox.GetComponent<UIIconManager> ().SetStar (info.HeroDB.StartStar, false);
 
         if (iconBox.GetComponent<UIDragScrollView> () == null) {
             iconBox.AddComponent<UIDragScrollView> ();
