@@ -223,19 +223,19 @@ public class HRSceneCampTurntableWndComponent :MonoBehaviour
         // prefab needs at least as many Goods children as mTurnListInfo has entries.
         for (int i = 0; i < proxy.mTurnListInfo.Count; i++)
         {
-            UILabel temp = PublicFunction.GetComponentByLocalPath<UILabel>(gameObject, "BtnShow/Goods" + (i + 1) + "/Tips");
-            temp.text = string.Format("[b]{0}", proxy.mTurnListInfo[i].itemCount.ToString());
+            UILabel tipsLabel = PublicFunction.GetComponentByLocalPath<UILabel>(gameObject, "BtnShow/Goods" + (i + 1) + "/Tips");
+            tipsLabel.text = string.Format("[b]{0}", proxy.mTurnListInfo[i].itemCount.ToString());
 
             GameObject mIcon = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "BtnShow/Goods" + (i + 1) + "/Icon").gameObject;
             bool iconFound = false;
             GameObject wIcon = null;
-            Transform p = mIcon.transform;
+            Transform iconParent = mIcon.transform;
             // An icon made by an earlier refresh is named "BtnIcon" and is passed back to
             // GetIconByKey. If none exists, null is passed, so repeated refreshes reuse the same
             // child.
-            for (int j = 0; j < p.childCount; j++)
+            for (int j = 0; j < iconParent.childCount; j++)
             {
-                GameObject vIcon = p.GetChild(j).gameObject;
+                GameObject vIcon = iconParent.GetChild(j).gameObject;
                 if (vIcon.name == "BtnIcon")
                 {
                     wIcon = Game.GetResourceManager().GetIconByKey(vIcon, (int)proxy.mTurnListInfo[i].itemId, IconType.GemIcon, 8, IconSize.Fine);
@@ -378,17 +378,17 @@ public class HRSceneCampTurntableWndComponent :MonoBehaviour
        
         if (proxy.mNGReqActGetGiftBonus.Count > 0)
         {
-            RecyclingProxy r = Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
+            RecyclingProxy recyclingProxy = Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
             // The shared RecyclingProxy list is cleared first so entries from an earlier popup do
             // not appear in this one.
-            r.mRecyclingGoodsList.Clear();
-            r.mRecyclingGoodsTips = Game.GetLanguageByKey("Code1000014");
+            recyclingProxy.mRecyclingGoodsList.Clear();
+            recyclingProxy.mRecyclingGoodsTips = Game.GetLanguageByKey("Code1000014");
             for (int i = 0; i < proxy.mNGReqActGetGiftBonus.Count; i++)
             {
                 HeroBaseInfo.RecycleItem mRecycle = new HeroBaseInfo.RecycleItem();
                 mRecycle.tid = proxy.mNGReqActGetGiftBonus[i].id;
                 mRecycle.count = proxy.mNGReqActGetGiftBonus[i].count;
-                r.mRecyclingGoodsList.Add(mRecycle);
+                recyclingProxy.mRecyclingGoodsList.Add(mRecycle);
             }
             Game.GetUIManager().OpenWnd(PlayerRecyclingTIPWnd.NAME, true, false, null, EUILayer.MaxLayer);
         }
@@ -668,12 +668,12 @@ public class HRSceneCampTurntableWndComponent :MonoBehaviour
             // The clicked icon must carry a UIIconManager; its tid is the item whose tip is
             // opened.
             int id = clickBtn.GetComponent<UIIconManager>().tid;
-            VIPProxy p = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
+            VIPProxy vipProxy = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
             // The tip opens only if the VIPProxy can be retrieved.
-            if (p != null)
+            if (vipProxy != null)
             {
                 Game.GetAudioManager().PlayUIAudio(1001, 0f);
-                p.OpenTipById(id);
+                vipProxy.OpenTipById(id);
 
             }
         }
@@ -699,10 +699,10 @@ public class HRSceneCampTurntableWndComponent :MonoBehaviour
     {
         bool iconFound = false;
         GameObject wIcon = null;
-        Transform p = mIcon.transform;
-        for (int j = 0; j < p.childCount; j++)
+        Transform iconParent = mIcon.transform;
+        for (int j = 0; j < iconParent.childCount; j++)
         {
-            GameObject vIcon = p.GetChild(j).gameObject;
+            GameObject vIcon = iconParent.GetChild(j).gameObject;
             if (vIcon.name == "BtnIcon")
             {
                 wIcon = Game.GetResourceManager().GetIconByKey(vIcon, itemId, IconType.ItemIcon, 8, IconSize.Fine);

@@ -1645,61 +1645,61 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         else if (clickBtn.name.Equals("Buy"))
         {
             Game.GetAudioManager().PlayUIAudio(700039, 0);
-            // If the index fails to parse, t stays 0 and row 0 is used.
-            int t = 0;
+            // If the index fails to parse, rowIndex stays 0 and row 0 is used.
+            int rowIndex = 0;
             if (VIPProxy.mRewardRecordType == 1)
             {
-                List<GameObject> p = new List<GameObject>();
-                int.TryParse(clickBtn.transform.parent.gameObject.name, out t);
+                List<GameObject> iconSlots = new List<GameObject>();
+                int.TryParse(clickBtn.transform.parent.gameObject.name, out rowIndex);
                 // Each tab sends its own request. Tab 1 sends the login day, tab 2 type 3 with the
-                // level, tab 3 type 4 with Index t + 1, tab 4 the fund level and tab 5 the top-up
+                // level, tab 3 type 4 with Index rowIndex + 1, tab 4 the fund level and tab 5 the top-up
                 // id. itemCoinCollect is then filled from the same row, using the cell's icon
                 // slots.
                 if (Actbol == 1)
                 {
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon1").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon2").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon3").gameObject);
-                    proxy.SendReqActGetGift((byte)GetLoginActRewardList(1)[t].Days, itemCoinCollect);
-                    RecyclingListRef(GetLoginActRewardList(1)[t], p);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon1").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon2").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon3").gameObject);
+                    proxy.SendReqActGetGift((byte)GetLoginActRewardList(1)[rowIndex].Days, itemCoinCollect);
+                    RecyclingListRef(GetLoginActRewardList(1)[rowIndex], iconSlots);
                 }
                 else if (Actbol == 2)
                 {
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon1").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon2").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon3").gameObject);
-                    proxy.SendReqGetLevelGift(3, (byte)GetLevelUpRewardList(3)[t].Level, itemCoinCollect);
-                    RecyclingListRef(GetLevelUpRewardList(3)[t], p);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon1").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon2").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon3").gameObject);
+                    proxy.SendReqGetLevelGift(3, (byte)GetLevelUpRewardList(3)[rowIndex].Level, itemCoinCollect);
+                    RecyclingListRef(GetLevelUpRewardList(3)[rowIndex], iconSlots);
                 }
                 else if (Actbol == 3)
                 {
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon11").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon22").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon33").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon44").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon55").gameObject);
-                    proxy.SendReqGetLevelGift(4, t + 1, itemCoinCollect);
-                    RecyclingListRef(GetDailySumPayReward(t + 1), p);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon11").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon22").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon33").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon44").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon55").gameObject);
+                    proxy.SendReqGetLevelGift(4, rowIndex + 1, itemCoinCollect);
+                    RecyclingListRef(GetDailySumPayReward(rowIndex + 1), iconSlots);
                 }
                 else if (Actbol == 4)
                 {
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon11").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon22").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon33").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon44").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon55").gameObject);
-                    proxy.SendReqFundReward(ListSTFundReward[t].level, itemCoinCollect);
-                    RecyclingListRef(ListSTFundReward[t], p);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon11").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon22").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon33").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon44").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon55").gameObject);
+                    proxy.SendReqFundReward(ListSTFundReward[rowIndex].level, itemCoinCollect);
+                    RecyclingListRef(ListSTFundReward[rowIndex], iconSlots);
                 }
                 else if (Actbol == 5)
                 {
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon11").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon22").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon33").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon44").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon55").gameObject);
-                    proxy.SendReqGetLoginPaySumReward(proxy.mListTPPaySum.listpaysumstate[t].id, itemCoinCollect);
-                    RecyclingListRef(proxy.mListTPPaySum.listpaysumstate[t], p);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon11").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon22").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon33").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon44").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon55").gameObject);
+                    proxy.SendReqGetLoginPaySumReward(proxy.mListTPPaySum.listpaysumstate[rowIndex].id, itemCoinCollect);
+                    RecyclingListRef(proxy.mListTPPaySum.listpaysumstate[rowIndex], iconSlots);
                 }
             }
             else
@@ -1708,13 +1708,13 @@ public class HRSceneGiftWndComponent : MonoBehaviour
                 // gain after the refresh.
                 OldVip = info.vipLevel;
                 OldVipExe = info.vipExp;
-                List<GameObject> p = new List<GameObject>();
-                p.Add(clickBtn.transform.parent.gameObject);
+                List<GameObject> iconSlots = new List<GameObject>();
+                iconSlots.Add(clickBtn.transform.parent.gameObject);
                 // The sign-in cell's index comes from its label text. The cell itself is the
                 // single start position for the reward effect.
-                int.TryParse(clickBtn.transform.parent.gameObject.GetComponent<UILabel>().text, out t);
-                RecyclingListRef(GetLoginActRewardList1()[t], p);
-                proxy.SendReqActGetGift((byte)GetLoginActRewardList1()[t].Days, itemCoinCollect);
+                int.TryParse(clickBtn.transform.parent.gameObject.GetComponent<UILabel>().text, out rowIndex);
+                RecyclingListRef(GetLoginActRewardList1()[rowIndex], iconSlots);
+                proxy.SendReqActGetGift((byte)GetLoginActRewardList1()[rowIndex].Days, itemCoinCollect);
             }
         }
         else if (clickBtn.name.Equals("BtnIcon"))
@@ -1727,13 +1727,13 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         else if (clickBtn.name.Equals("An2"))
         {
             Game.GetAudioManager().PlayUIAudio(1001, 0);
-            int t = 0;
+            int rowIndex = 0;
             // The make-up popup is filled for the first reward of the clicked cell. Its cost is
             // SignPayDic's Cost for entry mQian + 1, the next purchase; with mQian 2, entry 3's
             // Cost is shown.
-            int.TryParse(clickBtn.transform.parent.GetComponent<UILabel>().text, out t);
+            int.TryParse(clickBtn.transform.parent.GetComponent<UILabel>().text, out rowIndex);
             FBI1obj.SetActive(true);
-            InitData(GetLoginActRewardList1()[t].ItemReward[0].id);
+            InitData(GetLoginActRewardList1()[rowIndex].ItemReward[0].id);
             PublicFunction.GetComponentByLocalPath<UILabel>(this.gameObject, "FBI1/Text").text = string.Format(Game.GetLanguageByKey("LingKai1015028"), CanQian, proxy.mGetActPreSign());
             PublicFunction.GetComponentByLocalPath<UILabel>(this.gameObject, "FBI1/Text1").text = string.Format(Game.GetLanguageByKey("LingKai1015029"), DBStore.instance.SignPayDic()[proxy.mQian + 1].Cost);
         }

@@ -466,16 +466,16 @@ public class ShowOneHeroWndComponent : MonoBehaviour
         // Text is white when the player can pay and red otherwise, using NGUI colour markup. The
         // repeating rotation runs only in the voucher case, and the IsInvoking checks keep it from
         // being started twice or left running.
-        GameObject diamond12 = diaUSE.transform.Find("diamond").gameObject;
-        OneChooseObj = diamond12;
+        GameObject costIcon = diaUSE.transform.Find("diamond").gameObject;
+        OneChooseObj = costIcon;
         if (recruitComp.isComeActive)
         {
             if (IsInvoking("InvockRepeadOnePlay")) //移除循环
             {
                 CancelInvoke("InvockRepeadOnePlay");
             }
-            diamond12.transform.localScale = new Vector3(1, 1, 1);
-            diamond12.GetComponent<UISprite>().spriteName = "Icon_1";
+            costIcon.transform.localScale = new Vector3(1, 1, 1);
+            costIcon.GetComponent<UISprite>().spriteName = "Icon_1";
             if (diamond >= recruitComp.m_oneUseAc)
             {
                 // For example, diamond 100 with m_oneUseAc 280 gives "[b][ff0000]280".
@@ -495,8 +495,8 @@ public class ShowOneHeroWndComponent : MonoBehaviour
                 if (recruitComp.isHaveVouchers)  //是否抵用券
                 {
                     PlayerBagProxy pBat = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
-                    diamond12.GetComponent<UISprite>().spriteName = "Icon_21";
-                    diamond12.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
+                    costIcon.GetComponent<UISprite>().spriteName = "Icon_21";
+                    costIcon.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
 
                     if (!IsInvoking("InvockRepeadOnePlay"))
                     {
@@ -511,8 +511,8 @@ public class ShowOneHeroWndComponent : MonoBehaviour
                     {
                         CancelInvoke("InvockRepeadOnePlay");
                     }
-                    diamond12.transform.localScale = new Vector3(1, 1, 1);
-                    diamond12.GetComponent<UISprite>().spriteName = "Icon_1";
+                    costIcon.transform.localScale = new Vector3(1, 1, 1);
+                    costIcon.GetComponent<UISprite>().spriteName = "Icon_1";
                     if (diamond >= recruitComp.m_oneUse)
                     {
                         diaUSE.text = "[b][FFFFFF]" + recruitComp.m_oneUse.ToString();
@@ -529,8 +529,8 @@ public class ShowOneHeroWndComponent : MonoBehaviour
                 {
                     CancelInvoke("InvockRepeadOnePlay");
                 }
-                diamond12.transform.localScale = new Vector3(1, 1, 1);
-                diamond12.GetComponent<UISprite>().spriteName = "Icon40000734s";
+                costIcon.transform.localScale = new Vector3(1, 1, 1);
+                costIcon.GetComponent<UISprite>().spriteName = "Icon40000734s";
                 PlayerBagProxy pBag = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
                 int count = pBag.GetItemCountByID(recruitComp.VochersID_Friend);
                 // The friend case also ignores diamond and colours the m_Friend cost by the bag

@@ -259,17 +259,17 @@ public class TowerEmbattleWndComponent : MonoBehaviour
 		item.GetComponent<UILabel>().text = index.ToString();
 		bool iconFound = false;
 		GameObject heroIcon = null;
-		var t = item.transform;
+		var itemTransform = item.transform;
 		var heroinfo = new RecruitHero();
 		heroinfo = heroSortList[index];
 		// Reuses the item's existing BtnIcon child when there is one, so repeated fills by the
 		// wrap do not stack new icons; otherwise GetIconByKey is given null.
-		for (int i = 0; i < t.childCount; i++)
+		for (int i = 0; i < itemTransform.childCount; i++)
 		{
-			GameObject go = t.GetChild(i).gameObject;
-			if (go.name.Contains("BtnIcon"))
+			GameObject child = itemTransform.GetChild(i).gameObject;
+			if (child.name.Contains("BtnIcon"))
 			{
-				heroIcon = Game.GetResourceManager().GetIconByKey(go, (int)heroinfo.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
+				heroIcon = Game.GetResourceManager().GetIconByKey(child, (int)heroinfo.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
 				iconFound = true;
 			}
 		}
@@ -445,16 +445,16 @@ public class TowerEmbattleWndComponent : MonoBehaviour
         GameObject.Destroy(item.GetComponent<BoxCollider>());
         GameObject.Destroy(item.GetComponent<UIDragScrollView>());
         GameObject heroIcon = null;
-        var t = item.GetComponent<Transform>();
+        var itemTransform = item.GetComponent<Transform>();
         bool iconFound = false;
         // Uses the same reuse-or-create pattern as InitHeroItemData, here keyed on a child whose
         // name contains Btn.
-        for (int i2 = 0; i2 < t.childCount; i2++)
+        for (int childIndex = 0; childIndex < itemTransform.childCount; childIndex++)
         {
-            GameObject go = t.GetChild(i2).gameObject;
-            if (go.name.Contains("Btn"))
+            GameObject child = itemTransform.GetChild(childIndex).gameObject;
+            if (child.name.Contains("Btn"))
             {
-                heroIcon = Game.GetResourceManager().GetIconByKey(go, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
+                heroIcon = Game.GetResourceManager().GetIconByKey(child, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
                 iconFound = true;
 
             }
@@ -911,7 +911,7 @@ public class TowerEmbattleWndComponent : MonoBehaviour
 		GameObject item = EmbattleHeroItem((int)info.SkinID);
 		item.gameObject.SetActive(true);
 		GameObject heroIcon = null;
-		var t = item.GetComponent<Transform>();
+		var itemTransform = item.GetComponent<Transform>();
 		bool is_true = false;
 		heroIcon = Game.GetResourceManager().GetIconByKey(heroIcon, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
 		heroIcon.transform.parent = item.transform;

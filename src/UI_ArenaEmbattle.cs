@@ -346,32 +346,32 @@ public class UI_ArenaEmbattle : MonoBehaviour
         Transform trans = item.GetComponent<Transform>();
         GameObject hero = null;
         bool iconFound = false;
-        RecruitHero temp = heroSortList[index];
+        RecruitHero heroInfo = heroSortList[index];
 
         for (int i = 0; i < trans.childCount; i++)
         {
             GameObject child = trans.GetChild(i).gameObject;
             if (child.name.Contains("BtnIcon"))
             {
-                hero = Game.GetResourceManager().GetIconByKey(child, temp.HeroDB.HeroID, IconType.HeroIcon, 10, IconSize.Fine);
+                hero = Game.GetResourceManager().GetIconByKey(child, heroInfo.HeroDB.HeroID, IconType.HeroIcon, 10, IconSize.Fine);
                 iconFound = true;
             }
         }
         if (!iconFound)
-            hero = Game.GetResourceManager().GetIconByKey(hero, temp.HeroDB.HeroID, IconType.HeroIcon, 10, IconSize.Fine);
+            hero = Game.GetResourceManager().GetIconByKey(hero, heroInfo.HeroDB.HeroID, IconType.HeroIcon, 10, IconSize.Fine);
         hero.transform.parent = item.transform;
         hero.transform.localPosition = Vector3.zero;
         hero.name = "BtnIcon";
         hero.transform.localScale = Vector3.one;
         hero.GetComponent<UIIconManager>().ShowCheckedFrame(false);
-        hero.GetComponent<UIIconManager>().SetNewHeroLv((int)temp.Level);
-        hero.GetComponent<UIIconManager>().SetStar((int)temp.Star);
+        hero.GetComponent<UIIconManager>().SetNewHeroLv((int)heroInfo.Level);
+        hero.GetComponent<UIIconManager>().SetStar((int)heroInfo.Star);
         hero.GetComponent<BoxCollider>().enabled = false;
 
         // A hero already in the lineup gets the cover overlay and a click handler that removes it.
         // Any other hero gets a handler that adds it, so each click always toggles the current
         // state.
-        if (Array.IndexOf(embattleTid, temp.Uid) != -1)
+        if (Array.IndexOf(embattleTid, heroInfo.Uid) != -1)
         {
             UIEventListener.Get(item).onClick = MSGUnBattle;
             hero.GetComponent<UIIconManager>().EmbattleCover(true);
@@ -379,7 +379,7 @@ public class UI_ArenaEmbattle : MonoBehaviour
             //标记引导列表位置
             for (int x = 0; x < embattleTid.Length; x++)
             {
-                if (embattleTid[x] == temp.Uid)
+                if (embattleTid[x] == heroInfo.Uid)
                 {
                     item.GetComponent<UI_EmbattleHeroItem>().pos = x;
                 }
@@ -393,8 +393,8 @@ public class UI_ArenaEmbattle : MonoBehaviour
         }
         // uid identifies the owned hero and tid the hero table entry. MSGUpBattle uses tid to read
         // Job and the restrictions.
-        item.GetComponent<UI_EmbattleHeroItem>().uid = temp.Uid;
-        item.GetComponent<UI_EmbattleHeroItem>().tid = temp.HeroDB.HeroID;
+        item.GetComponent<UI_EmbattleHeroItem>().uid = heroInfo.Uid;
+        item.GetComponent<UI_EmbattleHeroItem>().tid = heroInfo.HeroDB.HeroID;
     }
 
 
