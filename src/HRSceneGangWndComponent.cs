@@ -92,38 +92,38 @@ public class HRSceneGangWndComponent : MonoBehaviour
 
     public void RefreshGolds()
     {
-        UILabel o_text_gong_num =PublicFunction.GetComponentByLocalPath<UILabel>(this.gameObject, "PanelBg/WindegetBg/Gold");
+        UILabel goldLabel =PublicFunction.GetComponentByLocalPath<UILabel>(this.gameObject, "PanelBg/WindegetBg/Gold");
 
         this.mGoldGong = this.info.gong;
 
-        o_text_gong_num.text = this.mGoldGong.ToString();
+        goldLabel.text = this.mGoldGong.ToString();
     }
 
     private void InitTimeData(int i, UILabel lab)
     {
         if (mListGangData.Count > 5)
         {
-            UILabel o_text_num = PublicFunction.GetComponentByLocalPath<UILabel>(lab.transform.parent.gameObject, "Buy/Label");
-            UISprite o_text_num1 = PublicFunction.GetComponentByLocalPath<UISprite>(lab.transform.parent.gameObject, "Buy/Spr");
+            UILabel buyLabel = PublicFunction.GetComponentByLocalPath<UILabel>(lab.transform.parent.gameObject, "Buy/Label");
+            UISprite buySprite = PublicFunction.GetComponentByLocalPath<UISprite>(lab.transform.parent.gameObject, "Buy/Spr");
             UISprite gold = PublicFunction.GetComponentByLocalPath<UISprite>(lab.transform.parent.gameObject, "Gold");
 
             if (this.mListGangData[i].nState == 1)
             {
-                o_text_num.text = string.Format(Game.GetLanguageByKey("CampUI00000048"), PublicFunction.TransTimeSecondIntToString(this.mListGangData[i].unTimeSeconds));
+                buyLabel.text = string.Format(Game.GetLanguageByKey("CampUI00000048"), PublicFunction.TransTimeSecondIntToString(this.mListGangData[i].unTimeSeconds));
                 gold.enabled = true;
             }
             else if (this.mListGangData[i].nState == 0)
             {
-                o_text_num.text = Game.GetLanguageByKey("CampUI00000047");
+                buyLabel.text = Game.GetLanguageByKey("CampUI00000047");
                 gold.enabled = false;
             }
             else if (this.mListGangData[i].nState == 2)
             {
-                o_text_num.text = Game.GetLanguageByKey("CampUI00000047");
+                buyLabel.text = Game.GetLanguageByKey("CampUI00000047");
                 gold.enabled = false;
             }
 
-            o_text_num1.SetDimensions((int)o_text_num.drawingDimensions.z - (int)o_text_num.drawingDimensions.x + 30, 45);
+            buySprite.SetDimensions((int)buyLabel.drawingDimensions.z - (int)buyLabel.drawingDimensions.x + 30, 45);
         }
     }
 
@@ -231,71 +231,71 @@ public class HRSceneGangWndComponent : MonoBehaviour
 
         TLeaguePve pve = this.mListGangData[index];
 
-        UILabel o_text_name = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Icon/Tip");
-        UISprite o_text_name1 = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, "Icon");
-        UISprite o_text_name2 = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, "An");
-        UISprite o_text_name3 = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, "bg");
+        UILabel tipLabel = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Icon/Tip");
+        UISprite iconSprite = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, "Icon");
+        UISprite buttonSprite = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, "An");
+        UISprite bgSprite = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, "bg");
         UISprite Icon1 = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, "bg/Icon1");
         UISprite Icon2 = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, "bg/Icon2");
-        o_text_name2.transform.localScale = new Vector3(0.0001f, 0.0001f, 1);
-        UILabel o_text_fore = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "An/Label");
+        buttonSprite.transform.localScale = new Vector3(0.0001f, 0.0001f, 1);
+        UILabel buttonLabel = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "An/Label");
 
-        o_text_fore.text = string.Format("[b]{0}\n{1}", Game.GetLanguageByKey(this.mXml[(int)pve.unPveID].SuggestLv), Game.GetLanguageByKey(this.mXml[(int)pve.unPveID].DropDes));
+        buttonLabel.text = string.Format("[b]{0}\n{1}", Game.GetLanguageByKey(this.mXml[(int)pve.unPveID].SuggestLv), Game.GetLanguageByKey(this.mXml[(int)pve.unPveID].DropDes));
 
         switch (index)
         {
             case 0:
                 this.Text1 = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Text1");
                 this.InitTimeData(index, this.Text1);
-                o_text_name1.spriteName = string.Format("SG_UI_Difficul_A");
-                o_text_name.text = string.Format("[b][ffea91]{0}", Game.GetLanguageByKey("GuildChapterUI0005"));
+                iconSprite.spriteName = string.Format("SG_UI_Difficul_A");
+                tipLabel.text = string.Format("[b][ffea91]{0}", Game.GetLanguageByKey("GuildChapterUI0005"));
                 break;
             case 1:
                 this.Text2 = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Text1");
                 this.InitTimeData(index, this.Text2);
-                o_text_name1.spriteName = string.Format("SG_UI_Difficul_B");
-                o_text_name.text = string.Format("[b][ffea91]{0}", Game.GetLanguageByKey("GuildChapterUI0006"));
+                iconSprite.spriteName = string.Format("SG_UI_Difficul_B");
+                tipLabel.text = string.Format("[b][ffea91]{0}", Game.GetLanguageByKey("GuildChapterUI0006"));
                 break;
             case 2:
                 this.Text3 = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Text1");
                 this.InitTimeData(index, this.Text3);
-                o_text_name1.spriteName = string.Format("SG_UI_Difficul_C");
-                o_text_name.text = string.Format("[b][ffea91]{0}", Game.GetLanguageByKey("GuildChapterUI0007"));
+                iconSprite.spriteName = string.Format("SG_UI_Difficul_C");
+                tipLabel.text = string.Format("[b][ffea91]{0}", Game.GetLanguageByKey("GuildChapterUI0007"));
                 break;
             case 3:
                 this.Text4 = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Text1");
                 this.InitTimeData(index, this.Text4);
-                o_text_name1.spriteName = string.Format("SG_UI_Difficul_D");
-                o_text_name.text = string.Format("[b][ffea91]{0}", Game.GetLanguageByKey("GuildChapterUI0008"));
+                iconSprite.spriteName = string.Format("SG_UI_Difficul_D");
+                tipLabel.text = string.Format("[b][ffea91]{0}", Game.GetLanguageByKey("GuildChapterUI0008"));
                 break;
             case 4:
                 this.Text5 = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Text1");
                 this.InitTimeData(index, this.Text5);
-                o_text_name1.spriteName = string.Format("SG_UI_Difficul_E");
-                o_text_name.text = string.Format("[b][ffea91]{0}", Game.GetLanguageByKey("GuildChapterUI0009"));
+                iconSprite.spriteName = string.Format("SG_UI_Difficul_E");
+                tipLabel.text = string.Format("[b][ffea91]{0}", Game.GetLanguageByKey("GuildChapterUI0009"));
                 break;
             case 5:
                 this.Text6 = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Text1");
                 this.InitTimeData(index, this.Text6);
-                o_text_name1.spriteName = string.Format("SG_UI_Difficul_F");
-                o_text_name.text = string.Format("[b][ffea91]{0}", Game.GetLanguageByKey("GuildChapterUI0010"));
+                iconSprite.spriteName = string.Format("SG_UI_Difficul_F");
+                tipLabel.text = string.Format("[b][ffea91]{0}", Game.GetLanguageByKey("GuildChapterUI0010"));
                 break;
         }
 
-        o_text_name1.MakePixelPerfect();
+        iconSprite.MakePixelPerfect();
 
         if (this.guildProxy.lobbyGuildInfo.serverInfo.level >= this.mXml[(int)pve.unPveID].OpenGuildLv)
         {
-            o_text_name1.color = new Color(1, 1, 1);
-            o_text_name3.color = new Color(1, 1, 1);
+            iconSprite.color = new Color(1, 1, 1);
+            bgSprite.color = new Color(1, 1, 1);
 
             Icon1.gameObject.SetActive(true);
             Icon2.gameObject.SetActive(true);
         }
         else
         {
-            o_text_name1.color = new Color(0, 0, 0);
-            o_text_name3.color = new Color(0, 0, 0);
+            iconSprite.color = new Color(0, 0, 0);
+            bgSprite.color = new Color(0, 0, 0);
 
             Icon1.gameObject.SetActive(false);
             Icon2.gameObject.SetActive(false);
@@ -323,9 +323,9 @@ public class HRSceneGangWndComponent : MonoBehaviour
             int.TryParse(clickBtn.transform.parent.GetComponent<UILabel>().text, out yy);
             TLeaguePve pve = this.mListGangData[yy];
 
-            UILabel o_text_fore = PublicFunction.GetComponentByLocalPath<UILabel>(clickBtn.gameObject, "Label");
+            UILabel buttonLabel = PublicFunction.GetComponentByLocalPath<UILabel>(clickBtn.gameObject, "Label");
 
-            if (o_text_fore.text == Game.GetLanguageByKey("CampUI00000047"))
+            if (buttonLabel.text == Game.GetLanguageByKey("CampUI00000047"))
             {
                 if (this.guildProxy.lobbyGuildInfo.serverInfo.level >= this.mXml[(int)pve.unPveID].OpenGuildLv)
                 {
@@ -395,8 +395,8 @@ public class HRSceneGangWndComponent : MonoBehaviour
         {
             Game.GetAudioManager().PlayUIAudio(1001, 0);
 
-            UISprite o_text_name2 = PublicFunction.GetComponentByLocalPath<UISprite>(clickBtn.transform.parent.gameObject, "An");
-            o_text_name2.transform.localScale = new Vector3(1, 1, 1);
+            UISprite buttonSprite = PublicFunction.GetComponentByLocalPath<UISprite>(clickBtn.transform.parent.gameObject, "An");
+            buttonSprite.transform.localScale = new Vector3(1, 1, 1);
         }
         else if (clickBtn.name.Equals("IcoAn"))
         {

@@ -551,7 +551,7 @@ public class HRSceneShopWndComponent : MonoBehaviour
         return false;
     }
 
-    void InitPropsList(bool bol)
+    void InitPropsList(bool resetPosition)
     {
         UILabel lab = PublicFunction.GetComponentByLocalPath<UILabel>(mRefresh.gameObject, "Label");
         UISprite sp = PublicFunction.GetComponentByLocalPath<UISprite>(mRefresh.gameObject, "gold");
@@ -617,7 +617,7 @@ public class HRSceneShopWndComponent : MonoBehaviour
         }
         mPanelBuy.SetActive(false);
         mPanelBuy.transform.localPosition = Vector3.zero;
-        InitWrap(bol);
+        InitWrap(resetPosition);
         if (wrap.maxNum <= 2)
         {
             mGameObjectItems.transform.parent.GetComponent<UIScrollView>().enabled = false;
@@ -675,7 +675,7 @@ public class HRSceneShopWndComponent : MonoBehaviour
         return haveReftimeNum;
     }
 
-    private void InitWrap(bool bol)
+    private void InitWrap(bool resetPosition)
     {
         wrap = mGameObjectItems.GetComponent<PUIWrapContent>();
         num = mListShopData.Count;
@@ -696,7 +696,7 @@ public class HRSceneShopWndComponent : MonoBehaviour
         wrap.first = 0;
         wrap.updateItemCallback = InitItemDataMain;
         wrap.clickCallback = DealClickUIButton;
-        wrap.Reset(bol);
+        wrap.Reset(resetPosition);
     }
 
 	protected int EachTypeNum;
