@@ -2192,16 +2192,16 @@ public class HRSceneGiftWndComponent : MonoBehaviour
                 int hq = id;
                 for (int j = 0; j < mTransform.childCount; j++)
                 {
-                    GameObject id2 = mTransform.GetChild(j).gameObject;
-                    if (id2.name == "BtnIcon")
+                    GameObject iconChild = mTransform.GetChild(j).gameObject;
+                    if (iconChild.name == "BtnIcon")
                     {
                         if (itemDic.ContainsKey(id))
                         {
-                            mIconObj = Game.GetResourceManager().GetIconByKey(id2, hq, IconType.ItemIcon, 10, IconSize.Thick);
+                            mIconObj = Game.GetResourceManager().GetIconByKey(iconChild, hq, IconType.ItemIcon, 10, IconSize.Thick);
                         }
                         else if (DBStore.instance.CoinDic().ContainsKey(id))
                         {
-                            mIconObj = Game.GetResourceManager().GetIconByKey(id2, hq, IconType.CoinIcon, 10, IconSize.Thick);
+                            mIconObj = Game.GetResourceManager().GetIconByKey(iconChild, hq, IconType.CoinIcon, 10, IconSize.Thick);
                         }
                         else
                         {
