@@ -46,7 +46,7 @@ public class HRSceneCampTurntableWndComponent :MonoBehaviour
     /// <summary>
     /// Both are replaced in Start; the initial instances are only placeholders until then.
     /// </summary>
-    private PlayerProxy proxy1 = new PlayerProxy();
+    private PlayerProxy playerProxy = new PlayerProxy();
     private PlayerBaseInfo info = new PlayerBaseInfo();
     public List<CampTurnEvent> mTurnEventListInfo = new List<CampTurnEvent>();
 
@@ -89,10 +89,10 @@ public class HRSceneCampTurntableWndComponent :MonoBehaviour
             tempBtn.onClick = this.DealClickUIButton;
         }
         proxy = Facade.Instance.RetrieveProxy(CampProxy.NAME) as CampProxy;
-        proxy1 = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+        playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         // info must be set before RefreshGolds and the ranking code read userID and
         // nationContribute from it.
-        info = proxy1.playerBaseInfo;
+        info = playerProxy.playerBaseInfo;
         // Widget references must be cached here before InitTurTurntable or any click handler uses
         // them.
         InitData();
@@ -223,26 +223,26 @@ public class HRSceneCampTurntableWndComponent :MonoBehaviour
         // prefab needs at least as many Goods children as mTurnListInfo has entries.
         for (int i = 0; i < proxy.mTurnListInfo.Count; i++)
         {
-            UILabel temp = PublicFunction.GetComponentByLocalPath<UILabel>(gameObject, "BtnShow/Goods" + (i + 1) + "/Tips");
-            temp.text = string.Format("[b]{0}", proxy.mTurnListInfo[i].itemCount.ToString());
+            UILabel tipsLabel = PublicFunction.GetComponentByLocalPath<UILabel>(gameObject, "BtnShow/Goods" + (i + 1) + "/Tips");
+            tipsLabel.text = string.Format("[b]{0}", proxy.mTurnListInfo[i].itemCount.ToString());
 
             GameObject mIcon = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "BtnShow/Goods" + (i + 1) + "/Icon").gameObject;
-            bool bol = false;
+            bool iconFound = false;
             GameObject wIcon = null;
-            Transform p = mIcon.transform;
+            Transform iconParent = mIcon.transform;
             // An icon made by an earlier refresh is named "BtnIcon" and is passed back to
             // GetIconByKey. If none exists, null is passed, so repeated refreshes reuse the same
             // child.
-            for (int j = 0; j < p.childCount; j++)
+            for (int j = 0; j < iconParent.childCount; j++)
             {
-                GameObject vIcon = p.GetChild(j).gameObject;
+                GameObject vIcon = iconParent.GetChild(j).gameObject;
                 if (vIcon.name == "BtnIcon")
                 {
                     wIcon = Game.GetResourceManager().GetIconByKey(vIcon, (int)proxy.mTurnListInfo[i].itemId, IconType.GemIcon, 8, IconSize.Fine);
-                    bol = true;
+                    iconFound = true;
                 }
             }
-            if (!bol)
+            if (!iconFound)
             {
                 wIcon = Game.GetResourceManager().GetIconByKey(wIcon, (int)proxy.mTurnListInfo[i].itemId, IconType.GemIcon, 8, IconSize.Fine);
             }
@@ -328,7 +328,7 @@ public class HRSceneCampTurntableWndComponent :MonoBehaviour
             {
                 ErrorCodeWnd.ItemCoinCollectInfo mItemCoin = new ErrorCodeWnd.ItemCoinCollectInfo();
                 mItemCoin.tid = (uint)proxy.mNGReqActGetGiftitems[i].id;
-                mItemCoin.count = (int)proxy.mNGReqActGetGiftitems[i].count;
+                mItemCoin.count = proxy.mNGReqActGetGiftitems[i].count;
                 mItemCoin.type = 0;
                 mItemCoinCollect.collects.Add(mItemCoin);
             }
@@ -341,7 +341,7 @@ public class HRSceneCampTurntableWndComponent :MonoBehaviour
             mItemCoin.type = 0;
             mItemCoin.pos = ComponentObjFly;
             mItemCoin.localScale = new Vector3(0.68f, 0.68f, 1f);
-            mItemCoin.count = (int)proxy.mNGReqActGetGiftitems[0].count;
+            mItemCoin.count = proxy.mNGReqActGetGiftitems[0].count;
             mItemCoinCollect.collects.Add(mItemCoin);
             mItemCoinCollect.useItemPos = true;
         }
@@ -370,7 +370,7 @@ public class HRSceneCampTurntableWndComponent :MonoBehaviour
         // With exactly one gift, the message names that gift and its count. Otherwise it names the
         // wheel prize at index Signs, so Signs must be a valid index into mTurnListInfo.
         if (proxy.mNGReqActGetGiftitems.Count == 1)
-        { Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("CampWar00000010") + Game.GetLanguageByKey(DBStore.instance.ItemDic()[(int)proxy.mNGReqActGetGiftitems[0].id].ItemName) + "×" + (int)proxy.mNGReqActGetGiftitems[0].count); }
+        { Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("CampWar00000010") + Game.GetLanguageByKey(DBStore.instance.ItemDic()[proxy.mNGReqActGetGiftitems[0].id].ItemName) + "×" + proxy.mNGReqActGetGiftitems[0].count); }
         else
         { Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("CampWar00000010") + Game.GetLanguageByKey(DBStore.instance.ItemDic()[(int)proxy.mTurnListInfo[Signs].itemId].ItemName)); }
         // Redraws the counts and icons, since the prize counts may have changed after the spin.
@@ -378,17 +378,17 @@ public class HRSceneCampTurntableWndComponent :MonoBehaviour
        
         if (proxy.mNGReqActGetGiftBonus.Count > 0)
         {
-            RecyclingProxy r = Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
+            RecyclingProxy recyclingProxy = Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
             // The shared RecyclingProxy list is cleared first so entries from an earlier popup do
             // not appear in this one.
-            r.mRecyclingGoodsList.Clear();
-            r.mRecyclingGoodsTips = Game.GetLanguageByKey("Code1000014");
+            recyclingProxy.mRecyclingGoodsList.Clear();
+            recyclingProxy.mRecyclingGoodsTips = Game.GetLanguageByKey("Code1000014");
             for (int i = 0; i < proxy.mNGReqActGetGiftBonus.Count; i++)
             {
                 HeroBaseInfo.RecycleItem mRecycle = new HeroBaseInfo.RecycleItem();
-                mRecycle.tid = (int)proxy.mNGReqActGetGiftBonus[i].id;
-                mRecycle.count = (int)proxy.mNGReqActGetGiftBonus[i].count;
-                r.mRecyclingGoodsList.Add(mRecycle);
+                mRecycle.tid = proxy.mNGReqActGetGiftBonus[i].id;
+                mRecycle.count = proxy.mNGReqActGetGiftBonus[i].count;
+                recyclingProxy.mRecyclingGoodsList.Add(mRecycle);
             }
             Game.GetUIManager().OpenWnd(PlayerRecyclingTIPWnd.NAME, true, false, null, EUILayer.MaxLayer);
         }
@@ -668,50 +668,50 @@ public class HRSceneCampTurntableWndComponent :MonoBehaviour
             // The clicked icon must carry a UIIconManager; its tid is the item whose tip is
             // opened.
             int id = clickBtn.GetComponent<UIIconManager>().tid;
-            VIPProxy p = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
+            VIPProxy vipProxy = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
             // The tip opens only if the VIPProxy can be retrieved.
-            if (p != null)
+            if (vipProxy != null)
             {
                 Game.GetAudioManager().PlayUIAudio(1001, 0f);
-                p.OpenTipById(id);
+                vipProxy.OpenTipById(id);
 
             }
         }
     }
-    private void SetFBIIcon(GameObject obj,IDCount ran)
+    private void SetFBIIcon(GameObject cell,IDCount reward)
     {
         UILabel countLabel =
-           PublicFunction.GetComponentByLocalPath<UILabel>(obj.gameObject, "Num");
+           PublicFunction.GetComponentByLocalPath<UILabel>(cell.gameObject, "Num");
         GameObject icon =
-          PublicFunction.GetComponentByLocalPath<Transform>(obj.gameObject, "Icon").gameObject;
+          PublicFunction.GetComponentByLocalPath<Transform>(cell.gameObject, "Icon").gameObject;
 
-        countLabel.text = ran.count.ToString();
+        countLabel.text = reward.count.ToString();
 
         // Drawn at 0.8 scale, the same size as the wheel icons, after InitIcon resets it to 1.
-        InitIcon(ran.id, icon).transform.localScale = new Vector3(0.8f, 0.8f, 1.0f);
+        InitIcon(reward.id, icon).transform.localScale = new Vector3(0.8f, 0.8f, 1.0f);
     }
 
     /// <summary>
     /// Works like the icon code in InitTurTurntable but uses ItemIcon art. It reuses an existing
     /// "BtnIcon" child when there is one, otherwise it passes null.
     /// </summary>
-    private GameObject InitIcon(int idd, GameObject mIcon)
+    private GameObject InitIcon(int itemId, GameObject mIcon)
     {
-        bool bol = false;
+        bool iconFound = false;
         GameObject wIcon = null;
-        Transform p = mIcon.transform;
-        for (int j = 0; j < p.childCount; j++)
+        Transform iconParent = mIcon.transform;
+        for (int j = 0; j < iconParent.childCount; j++)
         {
-            GameObject vIcon = p.GetChild(j).gameObject;
+            GameObject vIcon = iconParent.GetChild(j).gameObject;
             if (vIcon.name == "BtnIcon")
             {
-                wIcon = Game.GetResourceManager().GetIconByKey(vIcon, idd, IconType.ItemIcon, 8, IconSize.Fine);
-                bol = true;
+                wIcon = Game.GetResourceManager().GetIconByKey(vIcon, itemId, IconType.ItemIcon, 8, IconSize.Fine);
+                iconFound = true;
             }
         }
-        if (!bol)
+        if (!iconFound)
         {
-            wIcon = Game.GetResourceManager().GetIconByKey(wIcon, idd, IconType.ItemIcon, 8, IconSize.Fine);
+            wIcon = Game.GetResourceManager().GetIconByKey(wIcon, itemId, IconType.ItemIcon, 8, IconSize.Fine);
         }
 
         // Turning the collider off keeps reward icons in the popup from triggering the "BtnIcon"

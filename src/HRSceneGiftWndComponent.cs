@@ -252,14 +252,14 @@ public class HRSceneGiftWndComponent : MonoBehaviour
     /// <summary>
     /// 设置英雄形象
     /// </summary>
-    private void SetHeroModel(string id, Object obj, System.Object userData = null)
+    private void SetHeroModel(string id, Object asset, System.Object userData = null)
     {
         // Load callback for the hero model. Clearing the camera node first means a repeated load
         // replaces the model instead of stacking a second one.
         PublicFunction.DestoryTargeAllChildren(heroModel1);
-        if (obj != null)
+        if (asset != null)
         {
-            GameObject go = Instantiate(obj) as GameObject;
+            GameObject go = Instantiate(asset) as GameObject;
             float oldScale = go.transform.localScale.x;
             // Fixed local scale of 320 on all axes, whatever scale the prefab had.
             float newWndScale = 320;
@@ -356,7 +356,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
 
             // hh is ActivityBaseDic entry 10's Value minus the whole days left minus one. For
             // example, Value 7 with 2 whole days left gives hh = 4.
-            int hh = (int)DBStore.instance.ActivityBaseDic()[10].Value - sp1.Days - 1;
+            int hh = DBStore.instance.ActivityBaseDic()[10].Value - sp1.Days - 1;
 
             // Only tabs 3 and 5 show the countdown; tabs 1, 2 and 4 hide the block.
             switch (Actbol)
@@ -395,7 +395,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
                     mLessTime.text = string.Format("[b]{0}", PublicFunction.TransTimeSecondIntToString(86400 - Game.GetTimeManager().serverRemainTime()));
                     // day is entry 10's Value minus entry 11's Value. It is the threshold hh is
                     // compared with below.
-                    int day = (int)((DBStore.instance.ActivityBaseDic()[10].Value - DBStore.instance.ActivityBaseDic()[11].Value));
+                    int day = DBStore.instance.ActivityBaseDic()[10].Value - DBStore.instance.ActivityBaseDic()[11].Value;
                     // Worked case with entry 10 = 7 and entry 11 = 3, so day = 4. hh 4 gives
                     // TimeLimit005 with no day text. hh 5 gives TimeLimit006 and a day count of 7
                     // − 5 = 2. hh 2 gives TimeLimit005 and 7 − 2 − 4 = 1. On the end day,
@@ -588,17 +588,17 @@ public class HRSceneGiftWndComponent : MonoBehaviour
     /// <summary>
     /// 初始化物品列表格子
     /// </summary>
-    private void RecyclingListRef(SignReward recycleSoulList, List<GameObject> obj)
+    private void RecyclingListRef(SignReward recycleSoulList, List<GameObject> iconSlots)
     {
-        // Fills the shared itemCoinCollect for a sign-in claim. Reward i is paired with obj[i]'s
-        // world position, so obj needs at least as many entries as ItemReward. The sign-in claim
+        // Fills the shared itemCoinCollect for a sign-in claim. Reward i is paired with iconSlots[i]'s
+        // world position, so iconSlots needs at least as many entries as ItemReward. The sign-in claim
         // passes one cell, matching its single displayed reward.
         itemCoinCollect.collects.Clear();
         for (int i = 0; i < recycleSoulList.ItemReward.Count; i++)
         {
             ErrorCodeWnd.ItemCoinCollectInfo addCoinItemBag = new ErrorCodeWnd.ItemCoinCollectInfo();
             addCoinItemBag.tid = (uint)recycleSoulList.ItemReward[i].id;
-            addCoinItemBag.pos = obj[i].transform.position;
+            addCoinItemBag.pos = iconSlots[i].transform.position;
             addCoinItemBag.localScale = new Vector3(0.9f, 0.9f, 0.9f);//原来的缩放比例不合适，进行缩小
             addCoinItemBag.type = 0;
             addCoinItemBag.count = recycleSoulList.ItemReward[i].count;
@@ -614,16 +614,16 @@ public class HRSceneGiftWndComponent : MonoBehaviour
     /// <summary>
     /// 初始化物品列表格子
     /// </summary>
-    private void RecyclingListRef(LevelUpReward recycleSoulList, List<GameObject> obj)
+    private void RecyclingListRef(LevelUpReward recycleSoulList, List<GameObject> iconSlots)
     {
-        // Level reward variant. obj holds the row's Icon1 to Icon3, in the same order
+        // Level reward variant. iconSlots holds the row's Icon1 to Icon3, in the same order
         // InitItemData2 fills them.
         itemCoinCollect.collects.Clear();
         for (int i = 0; i < recycleSoulList.ItemReward.Count; i++)
         { 
              ErrorCodeWnd.ItemCoinCollectInfo addCoinItemBag = new ErrorCodeWnd.ItemCoinCollectInfo();
             addCoinItemBag.tid = (uint)recycleSoulList.ItemReward[i].id;
-            addCoinItemBag.pos = obj[i].transform.position;
+            addCoinItemBag.pos = iconSlots[i].transform.position;
             addCoinItemBag.localScale = new Vector3(0.9f, 0.9f, 0.9f);//原来的缩放比例不合适，进行缩小
             addCoinItemBag.type = 0;
             addCoinItemBag.count = recycleSoulList.ItemReward[i].count;
@@ -637,7 +637,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
     /// <summary>
     /// 初始化物品列表格子
     /// </summary>
-    private void RecyclingListRef(LoginActReward recycleSoulList, List<GameObject> obj)
+    private void RecyclingListRef(LoginActReward recycleSoulList, List<GameObject> iconSlots)
     {
         // Login gift variant. It is the same as the others apart from the 0.85 scale.
         itemCoinCollect.collects.Clear();
@@ -645,7 +645,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         {
             ErrorCodeWnd.ItemCoinCollectInfo addCoinItemBag = new ErrorCodeWnd.ItemCoinCollectInfo();
             addCoinItemBag.tid = (uint)recycleSoulList.ItemReward[i].id;
-            addCoinItemBag.pos = obj[i].transform.position;
+            addCoinItemBag.pos = iconSlots[i].transform.position;
             addCoinItemBag.localScale = new Vector3(0.85f, 0.85f, 0.85f);//原来的缩放比例不合适，进行缩小
             addCoinItemBag.type = 0;
             addCoinItemBag.count = recycleSoulList.ItemReward[i].count;
@@ -659,15 +659,15 @@ public class HRSceneGiftWndComponent : MonoBehaviour
     /// <summary>
     /// 初始化物品列表格子
     /// </summary>
-    private void RecyclingListRef(DailySumPayReward recycleSoulList, List<GameObject> obj)
+    private void RecyclingListRef(DailySumPayReward recycleSoulList, List<GameObject> iconSlots)
     {
-        // Daily top-up variant. obj holds Icon11 to Icon55, the slots InitItemData3 fills.
+        // Daily top-up variant. iconSlots holds Icon11 to Icon55, the slots InitItemData3 fills.
         itemCoinCollect.collects.Clear();
         for (int i = 0; i < recycleSoulList.ItemReward.Count; i++)
         {
             ErrorCodeWnd.ItemCoinCollectInfo addCoinItemBag = new ErrorCodeWnd.ItemCoinCollectInfo();
             addCoinItemBag.tid = (uint)recycleSoulList.ItemReward[i].id;
-            addCoinItemBag.pos = obj[i].transform.position;
+            addCoinItemBag.pos = iconSlots[i].transform.position;
             addCoinItemBag.localScale = new Vector3(0.6f, 0.6f, 0.6f);//原来的缩放比例不合适，进行缩小
             addCoinItemBag.type = 0;
             addCoinItemBag.count = recycleSoulList.ItemReward[i].count;
@@ -681,7 +681,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
     /// <summary>
     /// 初始化物品列表格子
     /// </summary>
-    private void RecyclingListRef(STFundReward recycleSoulList, List<GameObject> obj)
+    private void RecyclingListRef(STFundReward recycleSoulList, List<GameObject> iconSlots)
     {
         // Fund variant. Reward ids are already unsigned and used as they are; counts are cast to
         // int.
@@ -690,7 +690,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         {
             ErrorCodeWnd.ItemCoinCollectInfo addCoinItemBag = new ErrorCodeWnd.ItemCoinCollectInfo();
             addCoinItemBag.tid = recycleSoulList.rewards[i].id;
-            addCoinItemBag.pos = obj[i].transform.position;
+            addCoinItemBag.pos = iconSlots[i].transform.position;
             addCoinItemBag.localScale = new Vector3(0.6f, 0.6f, 0.6f);//原来的缩放比例不合适，进行缩小
             addCoinItemBag.type = 0;
             addCoinItemBag.count = (int)recycleSoulList.rewards[i].count;
@@ -704,7 +704,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
     /// <summary>
     /// 初始化物品列表格子
     /// </summary>
-    private void RecyclingListRef(TPPaySum recycleSoulList, List<GameObject> obj)
+    private void RecyclingListRef(TPPaySum recycleSoulList, List<GameObject> iconSlots)
     {
         // Cumulative top-up variant. It matches the fund variant but reads a TPPaySum row.
         itemCoinCollect.collects.Clear();
@@ -712,7 +712,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         {
             ErrorCodeWnd.ItemCoinCollectInfo addCoinItemBag = new ErrorCodeWnd.ItemCoinCollectInfo();
             addCoinItemBag.tid = recycleSoulList.rewards[i].id;
-            addCoinItemBag.pos = obj[i].transform.position;
+            addCoinItemBag.pos = iconSlots[i].transform.position;
             addCoinItemBag.localScale = new Vector3(0.6f, 0.6f, 0.6f);//原来的缩放比例不合适，进行缩小
             addCoinItemBag.type = 0;
             addCoinItemBag.count = (int)recycleSoulList.rewards[i].count;
@@ -1602,10 +1602,10 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         Transform mTransform = objs.transform;
         for (int i = 0; i < mTransform.childCount; i++)
         {
-            GameObject obj = mTransform.GetChild(i).gameObject;
-            if (obj.name == "BtnIcon")
+            GameObject child = mTransform.GetChild(i).gameObject;
+            if (child.name == "BtnIcon")
             {
-                mIconObj = Game.GetResourceManager().GetIconByKey(obj, id, icon, ph, IconSize.Fine);
+                mIconObj = Game.GetResourceManager().GetIconByKey(child, id, icon, ph, IconSize.Fine);
                 isHave = true; 
             }
         }
@@ -1645,61 +1645,61 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         else if (clickBtn.name.Equals("Buy"))
         {
             Game.GetAudioManager().PlayUIAudio(700039, 0);
-            // If the index fails to parse, t stays 0 and row 0 is used.
-            int t = 0;
+            // If the index fails to parse, rowIndex stays 0 and row 0 is used.
+            int rowIndex = 0;
             if (VIPProxy.mRewardRecordType == 1)
             {
-                List<GameObject> p = new List<GameObject>();
-                int.TryParse(clickBtn.transform.parent.gameObject.name, out t);
+                List<GameObject> iconSlots = new List<GameObject>();
+                int.TryParse(clickBtn.transform.parent.gameObject.name, out rowIndex);
                 // Each tab sends its own request. Tab 1 sends the login day, tab 2 type 3 with the
-                // level, tab 3 type 4 with Index t + 1, tab 4 the fund level and tab 5 the top-up
+                // level, tab 3 type 4 with Index rowIndex + 1, tab 4 the fund level and tab 5 the top-up
                 // id. itemCoinCollect is then filled from the same row, using the cell's icon
                 // slots.
                 if (Actbol == 1)
                 {
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon1").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon2").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon3").gameObject);
-                    proxy.SendReqActGetGift((byte)GetLoginActRewardList(1)[t].Days, itemCoinCollect);
-                    RecyclingListRef(GetLoginActRewardList(1)[t], p);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon1").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon2").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon3").gameObject);
+                    proxy.SendReqActGetGift((byte)GetLoginActRewardList(1)[rowIndex].Days, itemCoinCollect);
+                    RecyclingListRef(GetLoginActRewardList(1)[rowIndex], iconSlots);
                 }
                 else if (Actbol == 2)
                 {
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon1").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon2").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon3").gameObject);
-                    proxy.SendReqGetLevelGift(3, (byte)GetLevelUpRewardList(3)[t].Level, itemCoinCollect);
-                    RecyclingListRef(GetLevelUpRewardList(3)[t], p);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon1").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon2").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon3").gameObject);
+                    proxy.SendReqGetLevelGift(3, (byte)GetLevelUpRewardList(3)[rowIndex].Level, itemCoinCollect);
+                    RecyclingListRef(GetLevelUpRewardList(3)[rowIndex], iconSlots);
                 }
                 else if (Actbol == 3)
                 {
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon11").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon22").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon33").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon44").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon55").gameObject);
-                    proxy.SendReqGetLevelGift(4, t + 1, itemCoinCollect);
-                    RecyclingListRef(GetDailySumPayReward(t + 1), p);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon11").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon22").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon33").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon44").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon55").gameObject);
+                    proxy.SendReqGetLevelGift(4, rowIndex + 1, itemCoinCollect);
+                    RecyclingListRef(GetDailySumPayReward(rowIndex + 1), iconSlots);
                 }
                 else if (Actbol == 4)
                 {
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon11").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon22").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon33").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon44").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon55").gameObject);
-                    proxy.SendReqFundReward((int)ListSTFundReward[t].level, itemCoinCollect);
-                    RecyclingListRef(ListSTFundReward[t], p);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon11").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon22").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon33").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon44").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon55").gameObject);
+                    proxy.SendReqFundReward(ListSTFundReward[rowIndex].level, itemCoinCollect);
+                    RecyclingListRef(ListSTFundReward[rowIndex], iconSlots);
                 }
                 else if (Actbol == 5)
                 {
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon11").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon22").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon33").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon44").gameObject);
-                    p.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon55").gameObject);
-                    proxy.SendReqGetLoginPaySumReward(proxy.mListTPPaySum.listpaysumstate[t].id, itemCoinCollect);
-                    RecyclingListRef(proxy.mListTPPaySum.listpaysumstate[t], p);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon11").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon22").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon33").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon44").gameObject);
+                    iconSlots.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon55").gameObject);
+                    proxy.SendReqGetLoginPaySumReward(proxy.mListTPPaySum.listpaysumstate[rowIndex].id, itemCoinCollect);
+                    RecyclingListRef(proxy.mListTPPaySum.listpaysumstate[rowIndex], iconSlots);
                 }
             }
             else
@@ -1708,13 +1708,13 @@ public class HRSceneGiftWndComponent : MonoBehaviour
                 // gain after the refresh.
                 OldVip = info.vipLevel;
                 OldVipExe = info.vipExp;
-                List<GameObject> p = new List<GameObject>();
-                p.Add(clickBtn.transform.parent.gameObject);
+                List<GameObject> iconSlots = new List<GameObject>();
+                iconSlots.Add(clickBtn.transform.parent.gameObject);
                 // The sign-in cell's index comes from its label text. The cell itself is the
                 // single start position for the reward effect.
-                int.TryParse(clickBtn.transform.parent.gameObject.GetComponent<UILabel>().text, out t);
-                RecyclingListRef(GetLoginActRewardList1()[t], p);
-                proxy.SendReqActGetGift((byte)GetLoginActRewardList1()[t].Days, itemCoinCollect);
+                int.TryParse(clickBtn.transform.parent.gameObject.GetComponent<UILabel>().text, out rowIndex);
+                RecyclingListRef(GetLoginActRewardList1()[rowIndex], iconSlots);
+                proxy.SendReqActGetGift((byte)GetLoginActRewardList1()[rowIndex].Days, itemCoinCollect);
             }
         }
         else if (clickBtn.name.Equals("BtnIcon"))
@@ -1727,13 +1727,13 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         else if (clickBtn.name.Equals("An2"))
         {
             Game.GetAudioManager().PlayUIAudio(1001, 0);
-            int t = 0;
+            int rowIndex = 0;
             // The make-up popup is filled for the first reward of the clicked cell. Its cost is
             // SignPayDic's Cost for entry mQian + 1, the next purchase; with mQian 2, entry 3's
             // Cost is shown.
-            int.TryParse(clickBtn.transform.parent.GetComponent<UILabel>().text, out t);
+            int.TryParse(clickBtn.transform.parent.GetComponent<UILabel>().text, out rowIndex);
             FBI1obj.SetActive(true);
-            InitData(GetLoginActRewardList1()[t].ItemReward[0].id);
+            InitData(GetLoginActRewardList1()[rowIndex].ItemReward[0].id);
             PublicFunction.GetComponentByLocalPath<UILabel>(this.gameObject, "FBI1/Text").text = string.Format(Game.GetLanguageByKey("LingKai1015028"), CanQian, proxy.mGetActPreSign());
             PublicFunction.GetComponentByLocalPath<UILabel>(this.gameObject, "FBI1/Text1").text = string.Format(Game.GetLanguageByKey("LingKai1015029"), DBStore.instance.SignPayDic()[proxy.mQian + 1].Cost);
         }
@@ -2087,44 +2087,44 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         Transform mTansForm = FBI1obj.transform;
         for (int i = 0; i < mTansForm.childCount; i++)
         {
-            GameObject obj = mTansForm.GetChild(i).gameObject;
-            if (obj.name == "Name")
+            GameObject child = mTansForm.GetChild(i).gameObject;
+            if (child.name == "Name")
             {
                 // Ids 10001 to 10005 take their names from fixed item rows instead of their own
                 // entries.
                 switch (id)//手动设置几个铜钱物品的信息（策划论证是通过有下面这样的方式才能是几个铜钱类型物品的TIP出来）
                 {
                     case 10001:
-                        obj.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(itemDic[40000085].ItemName));
+                        child.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(itemDic[40000085].ItemName));
                         break;
                     case 10002:
-                        obj.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(itemDic[40000023].ItemName));
+                        child.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(itemDic[40000023].ItemName));
                         break;
                     case 10003:
-                        obj.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(itemDic[40000087].ItemName));
+                        child.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(itemDic[40000087].ItemName));
                         break;
                     case 10004:
-                        obj.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(itemDic[40000024].ItemName));
+                        child.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(itemDic[40000024].ItemName));
                         break;
                     case 10005:
-                        obj.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(itemDic[40000089].ItemName));
+                        child.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(itemDic[40000089].ItemName));
                         break;
                     default:
                         // The item table is checked before the coin table, and colour is then
                         // added to the name by id.
                         if (itemDic.ContainsKey(id))//优先判定是不是物品，因为物品和铜钱在字典查询中都是以物品id为禁止的
                         {
-                            obj.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(itemDic[id].ItemName));
+                            child.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(itemDic[id].ItemName));
                         }
                         else if (DBStore.instance.CoinDic().ContainsKey(id))
                         {
-                           obj.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(DBStore.instance.CoinDic()[id].CoinName));
+                           child.GetComponent<UILabel>().text = string.Format("[b]{0}", Game.GetLanguageByKey(DBStore.instance.CoinDic()[id].CoinName));
                         }
-                        PlayerShopWnd.AddColourWithLabel(obj.GetComponent<UILabel>(), id);
+                        PlayerShopWnd.AddColourWithLabel(child.GetComponent<UILabel>(), id);
                         break;
                 }
             }
-            else if (obj.name == "Texts")
+            else if (child.name == "Texts")
             {
  
                 // Descriptions depend on ItemType. Type 4 shows the combine count and the
@@ -2135,7 +2135,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
                 {
                     if (itemDic[id].ItemType == 4)
                     {
-                        obj.GetComponent<UILabel>().text = string.Format("[b]" + Game.GetLanguageByKey("BagUIName00000018"), DBStore.instance.getItem(id).CombineCount, Game.GetLanguageByKey(DBStore.instance.getHero((int)DBStore.instance.getItem(id).CombineResult).NameID));
+                        child.GetComponent<UILabel>().text = string.Format("[b]" + Game.GetLanguageByKey("BagUIName00000018"), DBStore.instance.getItem(id).CombineCount, Game.GetLanguageByKey(DBStore.instance.getHero(DBStore.instance.getItem(id).CombineResult).NameID));
                     }
                     else if (itemDic[id].ItemType == 5)
                     {
@@ -2143,12 +2143,12 @@ public class HRSceneGiftWndComponent : MonoBehaviour
                         if (mGemData != null)
                         {
                             string mName = CommonDefine.PropertyType(mGemData.PropID).name;
-                            obj.GetComponent<UILabel>().text = string.Format(Game.GetLanguageByKey(itemDic[id].ItemDes), Game.GetLanguageByKey(mName) + " +" + mGemData.PropValue);
+                            child.GetComponent<UILabel>().text = string.Format(Game.GetLanguageByKey(itemDic[id].ItemDes), Game.GetLanguageByKey(mName) + " +" + mGemData.PropValue);
                         }
-                        UILabel mDes = PublicFunction.GetComponentByLocalPath<UILabel>(obj.gameObject, "Text");
+                        UILabel mDes = PublicFunction.GetComponentByLocalPath<UILabel>(child.gameObject, "Text");
                         // The secondary Text sits 20 units below the printed height of the main
                         // text. For example, a printed height of 48 places it at y −68.
-                        mDes.transform.localPosition = new Vector3(0, -obj.GetComponent<UILabel>().printedSize.y - 20, 0);
+                        mDes.transform.localPosition = new Vector3(0, -child.GetComponent<UILabel>().printedSize.y - 20, 0);
                         mDes.text = Game.GetLanguageByKey(itemDic[id].ItemDes1);
                     }
                     else if (itemDic[id].ItemType == 6)
@@ -2160,48 +2160,48 @@ public class HRSceneGiftWndComponent : MonoBehaviour
                             if (mMountsData != null && mMountsData.Prop.Count > 0)
                             {
                                 string mName = CommonDefine.PropertyType(mMountsData.Prop[0].id).name;
-                                obj.GetComponent<UILabel>().text = string.Format(Game.GetLanguageByKey(itemDic[id].ItemDes), Game.GetLanguageByKey(mName) + " +" + mMountsData.Prop[0].count);
+                                child.GetComponent<UILabel>().text = string.Format(Game.GetLanguageByKey(itemDic[id].ItemDes), Game.GetLanguageByKey(mName) + " +" + mMountsData.Prop[0].count);
                             }
                         }
-                        UILabel mDes = PublicFunction.GetComponentByLocalPath<UILabel>(obj.gameObject, "Text");
-                        mDes.transform.localPosition = new Vector3(0, -obj.GetComponent<UILabel>().printedSize.y - 20, 0);
+                        UILabel mDes = PublicFunction.GetComponentByLocalPath<UILabel>(child.gameObject, "Text");
+                        mDes.transform.localPosition = new Vector3(0, -child.GetComponent<UILabel>().printedSize.y - 20, 0);
                         mDes.text = Game.GetLanguageByKey(itemDic[id].ItemDes1);
                     }
                     else
                     {
-                        obj.GetComponent<UILabel>().text = string.Format("[b]" + Game.GetLanguageByKey(itemDic[id].ItemDes), itemDic[id].ItemEffectValue);
-                        UILabel mDes = PublicFunction.GetComponentByLocalPath<UILabel>(obj.gameObject, "Text");
-                        mDes.transform.localPosition = new Vector3(0, -obj.GetComponent<UILabel>().printedSize.y - 20, 0);
+                        child.GetComponent<UILabel>().text = string.Format("[b]" + Game.GetLanguageByKey(itemDic[id].ItemDes), itemDic[id].ItemEffectValue);
+                        UILabel mDes = PublicFunction.GetComponentByLocalPath<UILabel>(child.gameObject, "Text");
+                        mDes.transform.localPosition = new Vector3(0, -child.GetComponent<UILabel>().printedSize.y - 20, 0);
                         mDes.text = Game.GetLanguageByKey(itemDic[id].ItemDes1);
                     }
                 }
                 else if (DBStore.instance.CoinDic().ContainsKey(id))
                 {
                     // Coins show only their localized description.
-                    obj.GetComponent<UILabel>().text = string.Format("[b]" + Game.GetLanguageByKey(DBStore.instance.CoinDic()[id].ItemDes));
+                    child.GetComponent<UILabel>().text = string.Format("[b]" + Game.GetLanguageByKey(DBStore.instance.CoinDic()[id].ItemDes));
                 }
             }
-            else if (obj.name == "Icon")
+            else if (child.name == "Icon")
             {
                 // Same reuse-or-create pattern as SetPic, but with a thick icon and the icon type
                 // chosen by whether the id is an item or a coin. The collider is disabled, so the
                 // popup icon does not open a tip.
                 bool isHave = false;
                 GameObject mIconObj = null;
-                Transform mTransform = obj.transform;
+                Transform mTransform = child.transform;
                 int hq = id;
                 for (int j = 0; j < mTransform.childCount; j++)
                 {
-                    GameObject id2 = mTransform.GetChild(j).gameObject;
-                    if (id2.name == "BtnIcon")
+                    GameObject iconChild = mTransform.GetChild(j).gameObject;
+                    if (iconChild.name == "BtnIcon")
                     {
                         if (itemDic.ContainsKey(id))
                         {
-                            mIconObj = Game.GetResourceManager().GetIconByKey(id2, hq, IconType.ItemIcon, 10, IconSize.Thick);
+                            mIconObj = Game.GetResourceManager().GetIconByKey(iconChild, hq, IconType.ItemIcon, 10, IconSize.Thick);
                         }
                         else if (DBStore.instance.CoinDic().ContainsKey(id))
                         {
-                            mIconObj = Game.GetResourceManager().GetIconByKey(id2, hq, IconType.CoinIcon, 10, IconSize.Thick);
+                            mIconObj = Game.GetResourceManager().GetIconByKey(iconChild, hq, IconType.CoinIcon, 10, IconSize.Thick);
                         }
                         else
                         {
@@ -2226,7 +2226,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
                         Debug.LogWarning("该物品id不存在，请校对XML表 id = " + id);
                     }
                 }
-                mIconObj.transform.parent = obj.transform;
+                mIconObj.transform.parent = child.transform;
                 mIconObj.transform.localPosition = Vector3.zero;
                 mIconObj.transform.localScale = Vector3.one;
                 mIconObj.name = "BtnIcon";

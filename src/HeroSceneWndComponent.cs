@@ -448,7 +448,7 @@ public class HeroSceneWndComponent : MonoBehaviour {
         iconBox.GetComponent<UIIconManager> ().uid = info.Uid;
         iconBox.GetComponent<UIIconManager> ().tid = info.HeroDB.HeroID;
         iconBox.GetComponent<UIIconManager> ().ShowIfBattle (false);
-        iconBox.GetComponent<UIIconManager> ().SetStar ((int) info.HeroDB.StartStar, false);
+        iconBox.GetComponent<UIIconManager> ().SetStar (info.HeroDB.StartStar, false);
 
         if (iconBox.GetComponent<UIDragScrollView> () == null) {
             iconBox.AddComponent<UIDragScrollView> ();
@@ -1224,9 +1224,9 @@ public class HeroSceneWndComponent : MonoBehaviour {
     /// </summary>
     private void MSGHeroSkin (int skinID) {
         this.skinID = skinID;
-        Hero h = DBStore.instance.getHero (skinID);
+        Hero skinHero = DBStore.instance.getHero (skinID);
         UILabel heroName = PublicFunction.GetComponentByLocalPath<UILabel> (heroSkinPar, "Name/Label");
-        heroName.text = Game.GetLanguageByKey (h.NameID);
+        heroName.text = Game.GetLanguageByKey (skinHero.NameID);
         HeroProxy heroProxy = Facade.Instance.RetrieveProxy (HeroProxy.NAME) as HeroProxy;
         RecruitHero recruit = heroProxy.GetRecruitHero (currentID);
         NGAckFashionBuyInfo info = heroProxy.FashionBuyInfo;
