@@ -1256,7 +1256,7 @@ public class InvadeProxy : NetProxy
 					var time =buffBattleStopTime - (int)Game.GetTimeManager().serverTime ;
 					if (time <= 0)
 						time = 1;
-					Game.GetTimeManager ().AddCallback (SetBuffCloseBattle, (int)time);
+					Game.GetTimeManager ().AddCallback (SetBuffCloseBattle, time);
 				} else {
 					buffState = BuffState.none;
 				}
@@ -1330,7 +1330,7 @@ public class InvadeProxy : NetProxy
                 var time =nextTime - (int)Game.GetTimeManager().serverTime;
                 if (time <= 0)
                     time = 1;
-                Game.GetTimeManager().AddCallback(SendBasic,(int)time);
+                Game.GetTimeManager().AddCallback(SendBasic,time);
 			}
 		}
 
@@ -1840,9 +1840,9 @@ public class InvadeProxy : NetProxy
         int SortRankInfo(SanGuo.Protocol.InvadeRankInfo a, SanGuo.Protocol.InvadeRankInfo b)
         {
             if (a.killnum != b.killnum)
-                return (int)-a.killnum + b.killnum;
+                return -a.killnum + b.killnum;
             else
-                return (int)-a.killtime + b.killtime;
+                return -a.killtime + b.killtime;
         }
 		#endregion
 	}

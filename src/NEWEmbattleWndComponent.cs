@@ -1884,7 +1884,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         {
             if (SanGuo.DB.DBStore.instance.getHero((int)getStarProxy.mGetStarBaseInfo.vecHeros[i].unHeroID).Job != 0)
             {
-                overdueTid.Add((ulong)getStarProxy.mGetStarBaseInfo.vecHeros[i].unHeroID);
+                overdueTid.Add(getStarProxy.mGetStarBaseInfo.vecHeros[i].unHeroID);
             }
         }
 
@@ -2595,7 +2595,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         btn.GetComponent<UIIconManager>().SetNewHeroLv((int)info.herolv);
         btn.GetComponent<UIIconManager>().SetPlayerIcon((int)info.heroid, CampProxy.mLastSelfRank);
         btn.GetComponent<BoxCollider>().enabled = false;
-        btn.GetComponent<UIIconManager>().SetStar((int)info.star, false);
+        btn.GetComponent<UIIconManager>().SetStar(info.star, false);
         go.GetComponent<UI_EmbattleHeroItem>().pos = i;
         go.GetComponent<UI_EmbattleHeroItem>().bg.spriteName = "SG_UI_BGeneral_ZJBar";
         go.GetComponent<UI_EmbattleHeroItem>().bg.MakePixelPerfect();
@@ -2890,7 +2890,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         btn.GetComponent<UIIconManager>().SetArmsIcon((int)info.heroid, (int)info.armsLv);
         btn.GetComponent<UIIconManager>().SetPlayerIcon((int)info.heroid, CampProxy.mLastSelfRank);
         btn.GetComponent<BoxCollider>().enabled = false;
-        btn.GetComponent<UIIconManager>().SetStar((int)info.star, false);
+        btn.GetComponent<UIIconManager>().SetStar(info.star, false);
         btn.GetComponent<UIIconManager>().ShowFriendIcon(true);
         btn.GetComponent<UIIconManager>().ShowPlot(false);
         go.GetComponent<UI_EmbattleHeroItem>().bg.spriteName = "SG_UI_BGeneral_ZJBar";
@@ -3061,7 +3061,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
             lastbtn.GetComponent<UIIconManager>().ShowIfBattle(false);
         }
 
-        lastbtn.GetComponent<UIIconManager>().SetStar((int)info.star, false);
+        lastbtn.GetComponent<UIIconManager>().SetStar(info.star, false);
         lastbtn.GetComponent<UIIconManager>().SetNewHeroLv((int)info.herolv);
         lastbtn.GetComponent<UIIconManager>().SetHeroAwake((int)info.awakeLv);
         if (CommonDefine.PlayerLevelSatisfy(UpdateSytemType.UI_HERO_ARMS))
@@ -3444,7 +3444,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
             sum++;
             allSum++;
             totalForce += GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID).power;
-            totalSpeed += (int)GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID).speed;
+            totalSpeed += GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID).speed;
 
             int fightValue = (int)totalForce - originalFight;
 
@@ -3651,7 +3651,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         btn.GetComponent<UIIconManager>().ShowFriendIcon(true);
         btn.GetComponent<UIIconManager>().SetPlayerIcon((int)info.heroid, CampProxy.mLastSelfRank);      
         btn.GetComponent<BoxCollider>().enabled = false;
-        btn.GetComponent<UIIconManager>().SetStar((int)info.star, false);
+        btn.GetComponent<UIIconManager>().SetStar(info.star, false);
         go.GetComponent<UI_EmbattleHeroItem>().bg.spriteName = "SG_UI_BGeneral_ZJBar";
         go.GetComponent<UI_EmbattleHeroItem>().bg.MakePixelPerfect();
         btn.transform.localPosition = new Vector3(0, 4, 0);
@@ -3781,7 +3781,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
             sum--;
             allSum--;
             totalForce -= GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID).power;
-            totalSpeed -= (int)GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID).speed;
+            totalSpeed -= GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID).speed;
 
             int fightValue = (int)totalForce - originalFight;
 
@@ -3868,7 +3868,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
             friendEmbattleHeros[go.GetComponent<EmbattleFormationPos>().pos - 1] = 0;
 
             totalForce -= GainFriendHero(go.GetComponent<EmbattleFormationPos>().playerID).power;
-            totalSpeed -= (int)GainFriendHero(go.GetComponent<EmbattleFormationPos>().playerID).speed;
+            totalSpeed -= GainFriendHero(go.GetComponent<EmbattleFormationPos>().playerID).speed;
 
             go.GetComponent<EmbattleFormationPos>().muid = 0;
             go.GetComponent<EmbattleFormationPos>().mtid = 0;
