@@ -58,12 +58,12 @@ public class GuildFlagCreateComponent : MonoBehaviour {
         UIEventListener.Get(icon.gameObject).onClick = OnClickSelect;
     }
 
-    void OnClickSelect(GameObject obj)
+    void OnClickSelect(GameObject flagIcon)
     {
         Game.GetAudioManager().PlayUIAudio(AudioConst.kSelectFormationLocation);
 
         // A name that does not parse sets shapeSelect to 0.
-        int.TryParse(obj.name, out shapeSelect);
+        int.TryParse(flagIcon.name, out shapeSelect);
 
         // The index travels as a string because both receiving windows parse the body from text.
         Facade.Instance.SendNotification(NtfType.kChangeLeagueFlag, shapeSelect.ToString());

@@ -843,9 +843,9 @@ public class GuildWarMainWndComponent : MonoBehaviour
             }
             type.text = embattleTypeLabel(info.byCityStep);
 
-            UILabel num = PublicFunction.GetComponentByLocalPath<UILabel>(
+            UILabel userCountLabel = PublicFunction.GetComponentByLocalPath<UILabel>(
                 guildBattleItem[index], "Num");
-            num.text = String.Format("[b]{0}", info.dwUserNum);
+            userCountLabel.text = String.Format("[b]{0}", info.dwUserNum);
 
             UILabel hp = PublicFunction.GetComponentByLocalPath<UILabel>(
                 guildBattleItem[index], "HP");

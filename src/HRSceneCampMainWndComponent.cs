@@ -325,16 +325,16 @@ public class HRSceneCampMainWndComponent : MonoBehaviour
     /// 设置英雄模型
     /// </summary>
     /// <param name="id"></param>
-    /// <param name="obj"></param>
+    /// <param name="prefab"></param>
     /// <param name="userData"></param>
-    private void SetHeroModel(string id, UnityEngine.Object obj, object userData = null)
+    private void SetHeroModel(string id, UnityEngine.Object prefab, object userData = null)
     {
-        // Clears every child of heroModel1 first, so at most one model sits under it. A null obj
+        // Clears every child of heroModel1 first, so at most one model sits under it. A null prefab
         // just leaves it empty.
         PublicFunction.DestoryTargeAllChildren(heroModel1);
-        if (obj != null)
+        if (prefab != null)
         {
-            GameObject go = UnityEngine.Object.Instantiate(obj) as GameObject;
+            GameObject go = UnityEngine.Object.Instantiate(prefab) as GameObject;
 
             float scale = go.transform.localScale.x;
             int HeroGoods = 150000;

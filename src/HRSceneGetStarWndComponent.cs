@@ -232,18 +232,18 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
             RecyclingProxy mRecyclingProxy = Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
 
             //有战斗结算
-            bool bol=true;
-            // bol stays true only if every monster has status 2; an empty monster list also leaves
+            bool allDefeated=true;
+            // allDefeated stays true only if every monster has status 2; an empty monster list also leaves
             // it true.
             for (int ii = 0; ii < mGetStarProxy.mGetStarBaseInfo.vecMonster.Count; ii++)
             {
                 if (mGetStarProxy.mGetStarBaseInfo.vecMonster[ii].unMosterStatus != (int)SanGuo.Protocol.Protocol.MonterStatus.MONSTERSTATUSDEFEATED)
                 {
-                    bol = false;
+                    allDefeated = false;
                 }
             }
 
-            if (mGetStarProxy.mGetStarNowFloorShow < int.Parse(DBStore.instance.getRoleBase(155).Value)&&bol==false)
+            if (mGetStarProxy.mGetStarNowFloorShow < int.Parse(DBStore.instance.getRoleBase(155).Value)&&allDefeated==false)
             {
                 // Stores Callback in PlayerBagProxy.mCallback; Callback starts the floor-move
                 // sequence.
@@ -295,26 +295,26 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
         else
         {
             //战斗结算
-            bool bol = true;
+            bool allDefeated = true;
             for (int ii = 0; ii < mGetStarProxy.mGetStarBaseInfo.vecMonster.Count; ii++)
             {
                 if (mGetStarProxy.mGetStarBaseInfo.vecMonster[ii].unMosterStatus != (int)SanGuo.Protocol.Protocol.MonterStatus.MONSTERSTATUSDEFEATED)
                 {
-                    bol = false;
+                    allDefeated = false;
                 }
             }
 
             // Same-floor case: a tip appears only after a fight (inFight) that left every monster
             // defeated on a floor at or above the role-base 155 value, using a different title
             // key; otherwise the floor is just redrawn from a fresh clone.
-            if (mGetStarProxy.mGetStarNowFloorShow >= int.Parse(DBStore.instance.getRoleBase(155).Value) && bol == true && mGetStarProxy.inFight == true)
+            if (mGetStarProxy.mGetStarNowFloorShow >= int.Parse(DBStore.instance.getRoleBase(155).Value) && allDefeated == true && mGetStarProxy.inFight == true)
             {
                 List<IDCount> WinAward = DBStore.instance.getTowerNormalAward(mGetStarProxy.mGetStarNowFloorShow).WinAward;
                 List<IDCount> FirstWinAward = DBStore.instance.getTowerNormalAward(mGetStarProxy.mGetStarNowFloorShow).FirstWinAward;
                 List<IDCount> VipAward = DBStore.instance.getTowerNormalAward(mGetStarProxy.mGetStarNowFloorShow).VipAward;
                 RecyclingProxy mRecyclingProxy = Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
 
-                if (mGetStarProxy.mGetStarNowFloorShow < int.Parse(DBStore.instance.getRoleBase(155).Value) && bol == false)
+                if (mGetStarProxy.mGetStarNowFloorShow < int.Parse(DBStore.instance.getRoleBase(155).Value) && allDefeated == false)
                 {
                     PlayerBagProxy.mCallback = Callback;
                 }
@@ -546,15 +546,15 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
         Game.GetAudioManager().PlayUIAudio(700036);
     }
 
-    private void SetHeroModelAdd(string id, UnityEngine.Object obj, object userData = null)
+    private void SetHeroModelAdd(string id, UnityEngine.Object prefab, object userData = null)
     {
 
         // Model1050 is used as the container, so the loaded model replaces nothing and is parented
         // under it with an identity pose.
         heroModel1 = mModel1050;
-        if (obj != null)
+        if (prefab != null)
         {
-            GameObject tempModel = UnityEngine.Object.Instantiate(obj) as GameObject;
+            GameObject tempModel = UnityEngine.Object.Instantiate(prefab) as GameObject;
             float size = tempModel.transform.localScale.x;
             tempModel.transform.parent = heroModel1.transform;
             tempModel.transform.localEulerAngles = new Vector3(0, 0, 0);
@@ -634,7 +634,7 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
         }
     }
 
-    void CreateHeroModel1(string key, UnityEngine.Object obj, object userData = null)
+    void CreateHeroModel1(string key, UnityEngine.Object prefab, object userData = null)
     {
 
         List<GameObject> childRenList1 = new List<GameObject>();
@@ -653,7 +653,7 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
             }
         }
 
-        GameObject tempModel = UnityEngine.Object.Instantiate(obj) as GameObject;
+        GameObject tempModel = UnityEngine.Object.Instantiate(prefab) as GameObject;
         // The prefab's world scale is kept as the local scale under modelPar1.
         float size = tempModel.transform.lossyScale.x;
         float scale = size;
@@ -669,10 +669,10 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
 
 
     }
-    void CreateMountModel1(string key, UnityEngine.Object obj, object userData = null)
+    void CreateMountModel1(string key, UnityEngine.Object prefab, object userData = null)
     {
 
-        GameObject tempModel = UnityEngine.Object.Instantiate(obj) as GameObject;
+        GameObject tempModel = UnityEngine.Object.Instantiate(prefab) as GameObject;
         float size = tempModel.transform.localScale.x;
         float scale = 1;
         tempModel.transform.parent = modelPar1.transform;
@@ -691,9 +691,9 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
         ani1 = heroModel1.transform.Find("Mesh").GetComponent<Animation>(); ;
     }
 
-    private void CreateHeroShadow1(string key, UnityEngine.Object obj, object userData)
+    private void CreateHeroShadow1(string key, UnityEngine.Object prefab, object userData)
     {
-        GameObject tempModel = UnityEngine.Object.Instantiate(obj) as GameObject;
+        GameObject tempModel = UnityEngine.Object.Instantiate(prefab) as GameObject;
         tempModel.transform.parent = modelPar1.transform;
         tempModel.transform.localPosition = Vector3.zero;
         // Non-uniform scale stretches the shadow into an ellipse under the model.
@@ -864,12 +864,12 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
     /// Load callback for NPCs; userData is the scene anchor, whose name is parsed as a 1-based
     /// index, so anchor "3" reads vecMonster[2] of the snapshot.
     /// </summary>
-    private void SetHeroModel(string id, UnityEngine.Object obj, object userData = null)
+    private void SetHeroModel(string id, UnityEngine.Object prefab, object userData = null)
     {
 
-        if (obj != null)
+        if (prefab != null)
         {
-            GameObject tempModel = UnityEngine.Object.Instantiate(obj) as GameObject;
+            GameObject tempModel = UnityEngine.Object.Instantiate(prefab) as GameObject;
             tempModel.transform.parent = (userData as GameObject).transform;
             tempModel.transform.localEulerAngles = new Vector3(0, 180f, 0);
             tempModel.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -901,18 +901,18 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
             else//未死亡
             {
                 Animation tempAni = PublicFunction.GetComponentByLocalPath<Animation>(tempModel.gameObject, "Mesh");
-                bool bol = false;
+                bool hasFallDown = false;
                 // Plays FallDown only if the model has that clip, then queues Idle and makes Idle
                 // the default clip.
                 foreach (AnimationState state in tempAni)
                 {
                     if (state.name == "FallDown")
                     {
-                        bol = true;
+                        hasFallDown = true;
                         break;
                     }
                 }
-                if (bol == true)
+                if (hasFallDown == true)
                 {
                     tempAni.Play("FallDown");
                 }
@@ -931,11 +931,11 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
     /// Every model here ends in Dizzy; only the anchor matching mNowWartoNPC, the slot last chosen
     /// to fight, cross-fades into it, the rest snap.
     /// </summary>
-    private void SetHeroModel1(string id, UnityEngine.Object obj, object userData = null)
+    private void SetHeroModel1(string id, UnityEngine.Object prefab, object userData = null)
     {
-        if (obj != null)
+        if (prefab != null)
         {
-            GameObject tempModel = UnityEngine.Object.Instantiate(obj) as GameObject;
+            GameObject tempModel = UnityEngine.Object.Instantiate(prefab) as GameObject;
             tempModel.transform.parent = (userData as GameObject).transform;
             tempModel.transform.localEulerAngles = new Vector3(0, 180f, 0);
             tempModel.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -1002,25 +1002,25 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
     /// <summary>
     /// A row has six icon slots; all are hidden before the used ones are switched back on.
     /// </summary>
-    private void InitIconState(GameObject obj)
+    private void InitIconState(GameObject giftItem)
     {
-        PublicFunction.GetComponentByLocalPath<Transform>(obj.gameObject, "Icon1").gameObject.SetActive(false);
-        PublicFunction.GetComponentByLocalPath<Transform>(obj.gameObject, "Icon2").gameObject.SetActive(false);
-        PublicFunction.GetComponentByLocalPath<Transform>(obj.gameObject, "Icon3").gameObject.SetActive(false);
-        PublicFunction.GetComponentByLocalPath<Transform>(obj.gameObject, "Icon4").gameObject.SetActive(false);
-        PublicFunction.GetComponentByLocalPath<Transform>(obj.gameObject, "Icon5").gameObject.SetActive(false);
-        PublicFunction.GetComponentByLocalPath<Transform>(obj.gameObject, "Icon6").gameObject.SetActive(false);
+        PublicFunction.GetComponentByLocalPath<Transform>(giftItem.gameObject, "Icon1").gameObject.SetActive(false);
+        PublicFunction.GetComponentByLocalPath<Transform>(giftItem.gameObject, "Icon2").gameObject.SetActive(false);
+        PublicFunction.GetComponentByLocalPath<Transform>(giftItem.gameObject, "Icon3").gameObject.SetActive(false);
+        PublicFunction.GetComponentByLocalPath<Transform>(giftItem.gameObject, "Icon4").gameObject.SetActive(false);
+        PublicFunction.GetComponentByLocalPath<Transform>(giftItem.gameObject, "Icon5").gameObject.SetActive(false);
+        PublicFunction.GetComponentByLocalPath<Transform>(giftItem.gameObject, "Icon6").gameObject.SetActive(false);
     
     }
 
 
-    private void SetDayGiftLess(List<IDCount> list , GameObject obj)
+    private void SetDayGiftLess(List<IDCount> list , GameObject giftItem)
     {
-        InitIconState(obj);
+        InitIconState(giftItem);
 
         for (int i = 0; i < list.Count; i++)
         {
-            UISprite tempIcon = PublicFunction.GetComponentByLocalPath<UISprite>(obj.gameObject, string.Format("Icon{0}",i+1));
+            UISprite tempIcon = PublicFunction.GetComponentByLocalPath<UISprite>(giftItem.gameObject, string.Format("Icon{0}",i+1));
             tempIcon.gameObject.SetActive(true);
             SetPic(tempIcon.gameObject , list[i].id ,20 ,list[i].count);
         }
@@ -1030,20 +1030,20 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
     /// VIP icons follow the regular ones: with 2 regular and 3 VIP items, Icon1 and Icon2 are
     /// regular and Icon3 to Icon5 carry the VIP badge.
     /// </summary>
-    private void SetDayGiftLess(List<IDCount> list, List<IDCount> VIPlist, GameObject obj)
+    private void SetDayGiftLess(List<IDCount> list, List<IDCount> VIPlist, GameObject giftItem)
     {
-        InitIconState(obj);
+        InitIconState(giftItem);
 
         for (int i = 0; i < list.Count; i++)
         {
-            UISprite tempIcon = PublicFunction.GetComponentByLocalPath<UISprite>(obj.gameObject, string.Format("Icon{0}", i + 1));
+            UISprite tempIcon = PublicFunction.GetComponentByLocalPath<UISprite>(giftItem.gameObject, string.Format("Icon{0}", i + 1));
             tempIcon.gameObject.SetActive(true);
             SetPic(tempIcon.gameObject, list[i].id ,20 ,list[i].count);
             SetPic(tempIcon, false);
         }
         for (int i = 0; i < VIPlist.Count; i++)
         {
-            UISprite tempIcon = PublicFunction.GetComponentByLocalPath<UISprite>(obj.gameObject, string.Format("Icon{0}", i + 1 + list.Count));
+            UISprite tempIcon = PublicFunction.GetComponentByLocalPath<UISprite>(giftItem.gameObject, string.Format("Icon{0}", i + 1 + list.Count));
             tempIcon.gameObject.SetActive(true);
             SetPic(tempIcon.gameObject, VIPlist[i].id ,20 ,VIPlist[i].count);
             SetPic(tempIcon, true);
@@ -1080,7 +1080,7 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
     /// </summary>
     private GameObject SetPic(GameObject objs, int id,int ph, int count)
     {
-        bool bol = false;
+        bool hasBtnIcon = false;
 
         GameObject tempBG = null;
         Transform ObjTransform = objs.transform;
@@ -1090,10 +1090,10 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
             if (migettemp.name == "BtnIcon")
             {
                 tempBG = Game.GetResourceManager().GetIconByKey(migettemp, id, IconType.ItemIcon, ph, IconSize.Fine);
-                bol = true;
+                hasBtnIcon = true;
             }
         }
-        if (!bol)
+        if (!hasBtnIcon)
         {
             tempBG = Game.GetResourceManager().GetIconByKey(tempBG, id, IconType.ItemIcon, ph, IconSize.Fine);
         }
@@ -1141,16 +1141,16 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
 
     /// <summary>
     /// Fills the fly-to-bag description from the award's WinAward, starting each item at the
-    /// matching icon's world position; obj needs an entry for every award item.
+    /// matching icon's world position; icons needs an entry for every award item.
     /// </summary>
-    private void RecyclingListRef(TowerAward recycleSoulList, List<GameObject> obj)
+    private void RecyclingListRef(TowerAward recycleSoulList, List<GameObject> icons)
     {
         itemCoinCollect.collects.Clear();
         for (int i = 0; i < recycleSoulList.WinAward.Count; i++)
         {
             ErrorCodeWnd.ItemCoinCollectInfo temp_collect = new ErrorCodeWnd.ItemCoinCollectInfo();
             temp_collect.tid = (UInt32)recycleSoulList.WinAward[i].id;
-            temp_collect.pos = obj[i].transform.position;
+            temp_collect.pos = icons[i].transform.position;
             temp_collect.localScale = new Vector3(0.85f, 0.85f, 0.85f);
             temp_collect.type = 0;
             temp_collect.count = recycleSoulList.WinAward[i].count;
@@ -1257,12 +1257,12 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
             int.TryParse(clickBtn.transform.parent.GetComponent<UILabel>().text, out index);
 
              TowerAward mTowerAward = DBStore.instance.getTowerAward(index + 1);
-             List<GameObject> obj = new List<GameObject>();
-             obj.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon1").gameObject);
-             obj.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon2").gameObject);
-             obj.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon3").gameObject);
+             List<GameObject> icons = new List<GameObject>();
+             icons.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon1").gameObject);
+             icons.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon2").gameObject);
+             icons.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon3").gameObject);
 
-                RecyclingListRef(mTowerAward, obj);
+                RecyclingListRef(mTowerAward, icons);
 
             // The layer comes from the proxy's gift list at the same index, and itemCoinCollect
             // was just filled from that row's icons.

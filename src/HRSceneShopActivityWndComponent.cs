@@ -1107,14 +1107,14 @@ public class HRSceneShopActivityWndComponent : MonoBehaviour
         Transform tran = items.transform.parent;
         for (int j = 0; j < tran.childCount; j++)
         {
-            GameObject obj = tran.GetChild(j).gameObject;
+            GameObject child = tran.GetChild(j).gameObject;
             for (int n = 0; n < this.EachTypeNum; n++)
             {
-                if (obj.name == "Item" + n)
+                if (child.name == "Item" + n)
                 {
-                    obj.SetActive(false);
+                    child.SetActive(false);
                     intlist[n] = true;
-                    objlist.Add(obj);
+                    objlist.Add(child);
                 }
             }
         }
@@ -1199,10 +1199,10 @@ public class HRSceneShopActivityWndComponent : MonoBehaviour
         Transform tran = iconSprite.transform;
         for (int i = 0; i < tran.childCount; i++)
         {
-            GameObject obj = tran.GetChild(i).gameObject;
-            if (obj.name == "BtnIcon")
+            GameObject child = tran.GetChild(i).gameObject;
+            if (child.name == "BtnIcon")
             {
-                temp1 = Game.GetResourceManager().GetIconByKey(obj, tempShopItem.ShopItemID, IconType.GemIcon, 8, IconSize.Fine);//宝石的小按钮
+                temp1 = Game.GetResourceManager().GetIconByKey(child, tempShopItem.ShopItemID, IconType.GemIcon, 8, IconSize.Fine);//宝石的小按钮
                 zm = true;
             }
         }
@@ -1548,10 +1548,10 @@ public class HRSceneShopActivityWndComponent : MonoBehaviour
                 Transform tran = mBuyPic1.transform;
                 for (int i = 0; i < tran.childCount; i++)
                 {
-                    GameObject obj = tran.GetChild(i).gameObject;
-                    if (obj.name == "BtnIcon")
+                    GameObject child = tran.GetChild(i).gameObject;
+                    if (child.name == "BtnIcon")
                     {
-                        temp1 = Game.GetResourceManager().GetIconByKey(obj, itd.ShopItemID, IconType.GemIcon, 20, IconSize.Fine);
+                        temp1 = Game.GetResourceManager().GetIconByKey(child, itd.ShopItemID, IconType.GemIcon, 20, IconSize.Fine);
                         zm = true;
                     }
                 }

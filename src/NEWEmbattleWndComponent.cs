@@ -497,8 +497,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         SanGuo.DB.Scene sceneDB = SanGuo.DB.DBStore.instance.getScene(data.value2);
         if (sceneDB != null)
         {
-            bool ispostive = sceneDB.StoryMonster.Count > 0;
-            isPlot = ispostive;
+            isPlot = sceneDB.StoryMonster.Count > 0;
         }
         mData = data;
         embattleType = data.embattleType;
@@ -705,8 +704,8 @@ public class NEWEmbattleWndComponent : MonoBehaviour
     private void SetCampBattle(EmbattleProxy.EmbattleType type)
     {
         PlayerProxy playerPorxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-        string str = string.Format("{0}{1}", playerPorxy.playerBaseInfo.userID, (int)type);
-        string datas = PlayerPrefs.GetString(str);
+        string prefsKey = string.Format("{0}{1}", playerPorxy.playerBaseInfo.userID, (int)type);
+        string datas = PlayerPrefs.GetString(prefsKey);
         sum = 0;
         allSum = 0;
         HeroProxy heroProxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
@@ -1505,10 +1504,10 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         {
             objs[i] = fom[i];
         }
-        string str = string.Format("{0},{1},{2},{3},{4},{5}", objs);
+        string lineupText = string.Format("{0},{1},{2},{3},{4},{5}", objs);
         PlayerProxy playerPorxy1 = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         string saveID = string.Format("{0}{1}", playerPorxy1.playerBaseInfo.userID, typeID);
-        PlayerPrefs.SetString(saveID, str);
+        PlayerPrefs.SetString(saveID, lineupText);
 
     }
 
@@ -3082,10 +3081,10 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         EmbattleLabelData lebalData;
         lebalData = new EmbattleLabelData();
         MaxSum = 0;
-        string str = string.Empty;
+        string lockText = string.Empty;
         foreach (KeyValuePair<int, SanGuo.DB.Form> pair in SanGuo.DB.DBStore.instance.FormDic())
         {
-            str = Game.GetLanguageByKey("FormLock000006", pair.Value.RoleLevel, pair.Value.FormNum);
+            lockText = Game.GetLanguageByKey("FormLock000006", pair.Value.RoleLevel, pair.Value.FormNum);
             if (lv < pair.Value.RoleLevel)
             {
                 break;
@@ -3094,7 +3093,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         }
         lebalData.fighting = (ulong)totalForce;
 
-        descStr = str;
+        descStr = lockText;
 
         if (MaxSum == 6)
         {
@@ -3102,12 +3101,12 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         }
         else
         {
-            lebalData.limitLab = str;
+            lebalData.limitLab = lockText;
         }
         lebalData.sum = sum;
         lebalData.maxSum = MaxSum;
 
-        limitLab.text = Game.GetLanguageByKey(str);
+        limitLab.text = Game.GetLanguageByKey(lockText);
     }
 
     public void MSGSelectItem(ulong uid)
@@ -3250,11 +3249,11 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         {
             objs[i] = mineEmbattleHeros[i];
         }
-        string str = string.Format("{0},{1},{2},{3},{4},{5}", objs);
+        string lineupText = string.Format("{0},{1},{2},{3},{4},{5}", objs);
 
         PlayerProxy playerPorxy1 = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         string saveID = string.Format("{0}{1}", playerPorxy1.playerBaseInfo.userID, (int)embattleType);
-        PlayerPrefs.SetString(saveID, str);
+        PlayerPrefs.SetString(saveID, lineupText);
 
         EmbattleProxy.SendNewSaveFrom(mineEmbattleHeros.ToArray(), (uint)skill, embattleType);
         Game.GetUIManager().CloseWnd(EmbattleSceneWnd.NAME);

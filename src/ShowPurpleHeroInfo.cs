@@ -360,11 +360,11 @@ public class ShowPurpleHeroInfo : MonoBehaviour
     /// <summary>
     /// Callback for the asynchronous texture load; a null result leaves the portrait cleared.
     /// </summary>
-    void OnFinishHeroTexture2D(string key, Object obj, object userData)
+    void OnFinishHeroTexture2D(string key, Object asset, object userData)
     {
-        if (obj != null)
+        if (asset != null)
         {
-            heroSpr.mainTexture = obj as Texture2D;
+            heroSpr.mainTexture = asset as Texture2D;
         }
     }
 

@@ -267,49 +267,49 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
             attackSp.SetActive(true);
             typePar.SetActive(false);
             enemyEmabttlePar.SetActive(true);
-            string str = string.Empty;                
+            string prefsKey = string.Empty;                
             string name = string.Empty;
             // Five single-hero formations are read for type one, and three teams each for types
             // three and six; the ids are the same ones MSGClose writes back.
             switch (type)
             {
                 case TopArenaProxy.FightType.one:
-                    str = playerProxy.playerBaseInfo.userID + 31.ToString();
-                    name = PlayerPrefs.GetString(str);
+                    prefsKey = playerProxy.playerBaseInfo.userID + 31.ToString();
+                    name = PlayerPrefs.GetString(prefsKey);
                     currentEmbattlePos.Add(31, CEmbattlePos(name));
-                    str = playerProxy.playerBaseInfo.userID + 32.ToString();
-                    name = PlayerPrefs.GetString(str);
+                    prefsKey = playerProxy.playerBaseInfo.userID + 32.ToString();
+                    name = PlayerPrefs.GetString(prefsKey);
                     currentEmbattlePos.Add(32, CEmbattlePos(name));
-                    str = playerProxy.playerBaseInfo.userID + 33.ToString();
-                    name = PlayerPrefs.GetString(str);
+                    prefsKey = playerProxy.playerBaseInfo.userID + 33.ToString();
+                    name = PlayerPrefs.GetString(prefsKey);
                     currentEmbattlePos.Add(33, CEmbattlePos(name));
-                    str = playerProxy.playerBaseInfo.userID + 34.ToString();
-                    name = PlayerPrefs.GetString(str);
+                    prefsKey = playerProxy.playerBaseInfo.userID + 34.ToString();
+                    name = PlayerPrefs.GetString(prefsKey);
                     currentEmbattlePos.Add(34, CEmbattlePos(name));
-                    str = playerProxy.playerBaseInfo.userID + 35.ToString();
-                    name = PlayerPrefs.GetString(str);
+                    prefsKey = playerProxy.playerBaseInfo.userID + 35.ToString();
+                    name = PlayerPrefs.GetString(prefsKey);
                     currentEmbattlePos.Add(35, CEmbattlePos(name));
                     break;
                 case TopArenaProxy.FightType.three:
-                    str = playerProxy.playerBaseInfo.userID + 36.ToString();
-                    name = PlayerPrefs.GetString(str);
+                    prefsKey = playerProxy.playerBaseInfo.userID + 36.ToString();
+                    name = PlayerPrefs.GetString(prefsKey);
                     currentEmbattlePos.Add(36, CEmbattlePos(name));
-                    str = playerProxy.playerBaseInfo.userID + 37.ToString();
-                    name = PlayerPrefs.GetString(str);
+                    prefsKey = playerProxy.playerBaseInfo.userID + 37.ToString();
+                    name = PlayerPrefs.GetString(prefsKey);
                     currentEmbattlePos.Add(37, CEmbattlePos(name));
-                    str = playerProxy.playerBaseInfo.userID + 38.ToString();
-                    name = PlayerPrefs.GetString(str);
+                    prefsKey = playerProxy.playerBaseInfo.userID + 38.ToString();
+                    name = PlayerPrefs.GetString(prefsKey);
                     currentEmbattlePos.Add(38, CEmbattlePos(name));
                     break;
                 case TopArenaProxy.FightType.six:
-                    str = playerProxy.playerBaseInfo.userID + 39.ToString();
-                    name = PlayerPrefs.GetString(str);
+                    prefsKey = playerProxy.playerBaseInfo.userID + 39.ToString();
+                    name = PlayerPrefs.GetString(prefsKey);
                     currentEmbattlePos.Add(39, CEmbattlePos(name));
-                    str = playerProxy.playerBaseInfo.userID + 40.ToString();
-                    name = PlayerPrefs.GetString(str);
+                    prefsKey = playerProxy.playerBaseInfo.userID + 40.ToString();
+                    name = PlayerPrefs.GetString(prefsKey);
                     currentEmbattlePos.Add(40, CEmbattlePos(name));
-                    str = playerProxy.playerBaseInfo.userID + 41.ToString();
-                    name = PlayerPrefs.GetString(str);
+                    prefsKey = playerProxy.playerBaseInfo.userID + 41.ToString();
+                    name = PlayerPrefs.GetString(prefsKey);
                     currentEmbattlePos.Add(41, CEmbattlePos(name));
                     break;
             }
@@ -508,7 +508,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                                         // has a fashion id the same icon object is rekeyed to that
                                         // fashion. With no match, a stays a freshly constructed
                                         // HeroShowInfo.
-                                        GameObject obj = Game.GetResourceManager().GetIconByKey(null, (int)data.targetEmbattleList[i].form[j], IconType.HeroIcon, 10, IconSize.Thick);
+                                        GameObject heroIcon = Game.GetResourceManager().GetIconByKey(null, (int)data.targetEmbattleList[i].form[j], IconType.HeroIcon, 10, IconSize.Thick);
                                         HeroShowInfo a = new HeroShowInfo();
                                         for (int k = 0; k < data.targetEmbattleList[i].heros.Count; k++)
                                         {
@@ -519,22 +519,22 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                                         }
                                         if (a != null && a.dwFashionId != 0)
                                         {
-                                            obj = Game.GetResourceManager().GetIconByKey(obj, (int)a.dwFashionId, IconType.HeroIcon, 10, IconSize.Thick);
+                                            heroIcon = Game.GetResourceManager().GetIconByKey(heroIcon, (int)a.dwFashionId, IconType.HeroIcon, 10, IconSize.Thick);
                                         }
-                                        obj.GetComponent<UIIconManager>().SetStar(a.star, false);
-                                        obj.GetComponent<UIIconManager>().SetNewHeroLv(a.level);
-                                        obj.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)a.evolveid);
-                                        obj.GetComponent<UIIconManager>().SetHeroAwake((int)a.awakeLv);
-                                        obj.GetComponent<UIIconManager>().SetArmsIcon((int)a.dwFashionId, (int)a.armsLv);
-                                        obj.GetComponent<UIIconManager>().SetPlayerIcon((int)a.dwFashionId, data.showInfo.campTitle);
-                                        obj.GetComponent<UIIconManager>().icon.transform.localRotation = new Quaternion(0, 180, 0, 0);
-                                        obj.transform.parent = efpOneEnemy[i].transform;
-                                        obj.transform.localPosition = Vector3.zero;
-                                        obj.transform.localScale = Vector3.one * 1.1f;
+                                        heroIcon.GetComponent<UIIconManager>().SetStar(a.star, false);
+                                        heroIcon.GetComponent<UIIconManager>().SetNewHeroLv(a.level);
+                                        heroIcon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)a.evolveid);
+                                        heroIcon.GetComponent<UIIconManager>().SetHeroAwake((int)a.awakeLv);
+                                        heroIcon.GetComponent<UIIconManager>().SetArmsIcon((int)a.dwFashionId, (int)a.armsLv);
+                                        heroIcon.GetComponent<UIIconManager>().SetPlayerIcon((int)a.dwFashionId, data.showInfo.campTitle);
+                                        heroIcon.GetComponent<UIIconManager>().icon.transform.localRotation = new Quaternion(0, 180, 0, 0);
+                                        heroIcon.transform.parent = efpOneEnemy[i].transform;
+                                        heroIcon.transform.localPosition = Vector3.zero;
+                                        heroIcon.transform.localScale = Vector3.one * 1.1f;
                                         // Each non-zero form entry of team i replaces the slot's
                                         // item reference, so the slot keeps the last icon created
                                         // for that team.
-                                        efpOneEnemy[i].item = obj;
+                                        efpOneEnemy[i].item = heroIcon;
                                     }
                                     wen.SetActive(false);
                                 }
@@ -623,7 +623,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                             {
                                 if (rolePower.form[i] != 0)
                                 {
-                                    GameObject obj = Game.GetResourceManager().GetIconByKey(null, (int)rolePower.form[i], IconType.HeroIcon, 10, IconSize.Thick);
+                                    GameObject heroIcon = Game.GetResourceManager().GetIconByKey(null, (int)rolePower.form[i], IconType.HeroIcon, 10, IconSize.Thick);
                                     HeroShowInfo a = new HeroShowInfo();
                                     for (int j = 0; j < rolePower.heros.Count; j++)
                                     {
@@ -634,19 +634,19 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                                     }
                                     if (a != null && a.dwFashionId != 0)
                                     {
-                                        obj = Game.GetResourceManager().GetIconByKey(obj, (int)a.dwFashionId, IconType.HeroIcon, 10, IconSize.Thick);
+                                        heroIcon = Game.GetResourceManager().GetIconByKey(heroIcon, (int)a.dwFashionId, IconType.HeroIcon, 10, IconSize.Thick);
                                     }
-                                    obj.GetComponent<UIIconManager>().SetStar(a.star, false);
-                                    obj.GetComponent<UIIconManager>().SetNewHeroLv(a.level);
-                                    obj.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)a.evolveid);
-                                    obj.GetComponent<UIIconManager>().SetHeroAwake((int)a.awakeLv);
-                                    obj.GetComponent<UIIconManager>().SetArmsIcon((int)a.tid, (int)a.armsLv);
-                                    obj.GetComponent<UIIconManager>().SetPlayerIcon((int)a.dwFashionId, data.showInfo.campTitle);
-                                    obj.GetComponent<UIIconManager>().icon.transform.localRotation = new Quaternion(0, 180, 0, 0);
-                                    obj.transform.parent = efpMoreEnemy[i].transform;
-                                    obj.transform.localPosition = Vector3.zero;
-                                    obj.transform.localScale = Vector3.one * 1.1f;
-                                    efpMoreEnemy[i].item = obj;
+                                    heroIcon.GetComponent<UIIconManager>().SetStar(a.star, false);
+                                    heroIcon.GetComponent<UIIconManager>().SetNewHeroLv(a.level);
+                                    heroIcon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)a.evolveid);
+                                    heroIcon.GetComponent<UIIconManager>().SetHeroAwake((int)a.awakeLv);
+                                    heroIcon.GetComponent<UIIconManager>().SetArmsIcon((int)a.tid, (int)a.armsLv);
+                                    heroIcon.GetComponent<UIIconManager>().SetPlayerIcon((int)a.dwFashionId, data.showInfo.campTitle);
+                                    heroIcon.GetComponent<UIIconManager>().icon.transform.localRotation = new Quaternion(0, 180, 0, 0);
+                                    heroIcon.transform.parent = efpMoreEnemy[i].transform;
+                                    heroIcon.transform.localPosition = Vector3.zero;
+                                    heroIcon.transform.localScale = Vector3.one * 1.1f;
+                                    efpMoreEnemy[i].item = heroIcon;
                                 }
                                 wen.SetActive(false);
                                 enemyFight.SetActive(true);
@@ -762,7 +762,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                             {
                                 if (rolePower.form[i] != 0)
                                 {
-                                    GameObject obj = Game.GetResourceManager().GetIconByKey(null, (int)rolePower.form[i], IconType.HeroIcon, 10, IconSize.Thick);
+                                    GameObject heroIcon = Game.GetResourceManager().GetIconByKey(null, (int)rolePower.form[i], IconType.HeroIcon, 10, IconSize.Thick);
                                     HeroShowInfo a = new HeroShowInfo();
                                     for (int j = 0; j < rolePower.heros.Count; j++)
                                     {
@@ -773,19 +773,19 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                                     }
                                     if (a != null && a.dwFashionId != 0)
                                     {
-                                        obj = Game.GetResourceManager().GetIconByKey(obj, (int)a.dwFashionId, IconType.HeroIcon, 10, IconSize.Thick);
+                                        heroIcon = Game.GetResourceManager().GetIconByKey(heroIcon, (int)a.dwFashionId, IconType.HeroIcon, 10, IconSize.Thick);
                                     }
-                                    obj.GetComponent<UIIconManager>().SetStar(a.star, false);
-                                    obj.GetComponent<UIIconManager>().SetNewHeroLv(a.level);
-                                    obj.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)a.evolveid);
-                                    obj.GetComponent<UIIconManager>().SetHeroAwake((int)a.awakeLv);
-                                    obj.GetComponent<UIIconManager>().SetArmsIcon((int)a.tid, (int)a.armsLv);
-                                    obj.GetComponent<UIIconManager>().SetPlayerIcon((int)a.dwFashionId, data.showInfo.campTitle);
-                                    obj.GetComponent<UIIconManager>().icon.transform.localRotation = new Quaternion(0, 180, 0, 0);
-                                    obj.transform.parent = efpMoreEnemy[i].transform;
-                                    obj.transform.localPosition = Vector3.zero;
-                                    obj.transform.localScale = Vector3.one * 1.1f;
-                                    efpMoreEnemy[i].item = obj;
+                                    heroIcon.GetComponent<UIIconManager>().SetStar(a.star, false);
+                                    heroIcon.GetComponent<UIIconManager>().SetNewHeroLv(a.level);
+                                    heroIcon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)a.evolveid);
+                                    heroIcon.GetComponent<UIIconManager>().SetHeroAwake((int)a.awakeLv);
+                                    heroIcon.GetComponent<UIIconManager>().SetArmsIcon((int)a.tid, (int)a.armsLv);
+                                    heroIcon.GetComponent<UIIconManager>().SetPlayerIcon((int)a.dwFashionId, data.showInfo.campTitle);
+                                    heroIcon.GetComponent<UIIconManager>().icon.transform.localRotation = new Quaternion(0, 180, 0, 0);
+                                    heroIcon.transform.parent = efpMoreEnemy[i].transform;
+                                    heroIcon.transform.localPosition = Vector3.zero;
+                                    heroIcon.transform.localScale = Vector3.one * 1.1f;
+                                    efpMoreEnemy[i].item = heroIcon;
                                 }
                                 enemyFight.SetActive(true);
                                 wen.SetActive(false);
@@ -905,8 +905,8 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                     // Formation id minus 36 picks the team button, so 37 updates TroopBtnS[1].
                     // With 3 heroes placed and MaxSum 5 the label reads "[b]3/5", where [b] is
                     // NGUI bold markup.
-                    GameObject num = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)item.Key - 36].gameObject, "Num").gameObject;
-                    num.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", placedCount, MaxSum);
+                    GameObject countLabel = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)item.Key - 36].gameObject, "Num").gameObject;
+                    countLabel.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", placedCount, MaxSum);
                 }
                 break;
             case TopArenaProxy.FightType.six:
@@ -932,8 +932,8 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                     }
                     // Same team label update for the six-hero type, with its formation ids 39–41
                     // mapping to buttons 0–2.
-                    GameObject num = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)item.Key - 39].gameObject, "Num").gameObject;
-                    num.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", placedCount, MaxSum);
+                    GameObject countLabel = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)item.Key - 39].gameObject, "Num").gameObject;
+                    countLabel.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", placedCount, MaxSum);
                 }
                 break;
         }
@@ -981,10 +981,10 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
             bool isBtnIcon = false;
             for (int i = 0; i < goChild.childCount; i++)
             {
-                GameObject obj = goChild.GetChild(i).gameObject;
-                if (obj.name.Contains("Btn"))
+                GameObject child = goChild.GetChild(i).gameObject;
+                if (child.name.Contains("Btn"))
                 {
-                    goIcon = Game.GetResourceManager().GetIconByKey(obj, (int)enmeyInfo.dwFashionId, IconType.HeroIcon, 10, IconSize.Thick);
+                    goIcon = Game.GetResourceManager().GetIconByKey(child, (int)enmeyInfo.dwFashionId, IconType.HeroIcon, 10, IconSize.Thick);
                     isBtnIcon = true;
                 }
             }
@@ -1074,10 +1074,10 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         // created and renamed "Btn" so later lookups find it.
         for (int j = 0; j < goChild.childCount; j++)
         {
-            GameObject obj = goChild.GetChild(j).gameObject;
-            if (obj.name.Contains("Btn"))
+            GameObject child = goChild.GetChild(j).gameObject;
+            if (child.name.Contains("Btn"))
             {
-                goIcon = Game.GetResourceManager().GetIconByKey(obj, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
+                goIcon = Game.GetResourceManager().GetIconByKey(child, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
                 isBtnIcon = true;
             }
         }
@@ -1163,10 +1163,10 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         bool isBtnIcon = false;
         for (int j = 0; j < goChild.childCount; j++)
         {
-            GameObject obj = goChild.GetChild(j).gameObject;
-            if (obj.name.Contains("Btn"))
+            GameObject child = goChild.GetChild(j).gameObject;
+            if (child.name.Contains("Btn"))
             {
-                goIcon = Game.GetResourceManager().GetIconByKey(obj, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
+                goIcon = Game.GetResourceManager().GetIconByKey(child, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
                 isBtnIcon = true;
             }
         }
@@ -1284,13 +1284,13 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         Transform bg = Item.transform.parent;
         for (int i = 0; i < bg.childCount; i++)
         {
-            GameObject obj = bg.GetChild(i).gameObject;
+            GameObject child = bg.GetChild(i).gameObject;
             for (int j = 0; j < EachTypeNum; j++)
             {
-                if (obj.name.Contains("Item" + j))
+                if (child.name.Contains("Item" + j))
                 {
                     boolList[j] = true;
-                    objs.Add(obj);
+                    objs.Add(child);
                 }
             }
         }
@@ -1340,10 +1340,10 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         info = topArenaHeroBaseList[index];
          for (int j = 0; j < goChild.childCount; j++)
         {
-            GameObject obj = goChild.GetChild(j).gameObject;
-            if (obj.name.Contains("BtnIcon"))
+            GameObject child = goChild.GetChild(j).gameObject;
+            if (child.name.Contains("BtnIcon"))
             {
-                goIcon = Game.GetResourceManager().GetIconByKey(obj, (int)info.heroBase.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
+                goIcon = Game.GetResourceManager().GetIconByKey(child, (int)info.heroBase.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
                 isBtnIcon = true ;
             }
         }
@@ -1574,8 +1574,8 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                                ));
                             // The team button label is updated even for type one, whose team
                             // button panel is hidden.
-                            GameObject num = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)embattleTroop - 1].gameObject, "Num").gameObject;
-                            num.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum, MaxSum);
+                            GameObject countLabel = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)embattleTroop - 1].gameObject, "Num").gameObject;
+                            countLabel.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum, MaxSum);
                             currentEmbattlePos[item.Key][1] = go.GetComponent<UI_EmbattleHeroItem>().uid;
                             efpOne[(int)item.Key - 31].EffOne(oneTime);
                             go.GetComponent<UI_EmbattleHeroItem>().pos = (int)item.Key - 30;
@@ -1628,8 +1628,8 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                                        "oncomplete", "SpeedMoveOver",
                                        "oncompleteparams", totalSpeed
                                        ));
-                                    GameObject num = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)embattleTroop - 1].gameObject, "Num").gameObject;
-                                    num.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum, MaxSum);
+                                    GameObject countLabel = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)embattleTroop - 1].gameObject, "Num").gameObject;
+                                    countLabel.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum, MaxSum);
                                     // The list cell records its 1-based slot (a + 1), which is
                                     // what HeroPos returns when it is removed.
                                     currentEmbattlePos[(uint)embattleType][a] = go.GetComponent<UI_EmbattleHeroItem>().uid;
@@ -1681,8 +1681,8 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                                        "oncomplete", "SpeedMoveOver",
                                        "oncompleteparams", totalSpeed
                                        ));
-                                    GameObject num = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)embattleTroop - 1].gameObject, "Num").gameObject;
-                                    num.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum, MaxSum);
+                                    GameObject countLabel = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)embattleTroop - 1].gameObject, "Num").gameObject;
+                                    countLabel.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum, MaxSum);
                                     currentEmbattlePos[(uint)embattleType][a] = go.GetComponent<UI_EmbattleHeroItem>().uid;
                                     go.GetComponent<UI_EmbattleHeroItem>().pos = a + 1;
                                     efpMore[a].EffOne(oneTime);
@@ -1727,8 +1727,8 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                                            "oncomplete", "SpeedMoveOver",
                                            "oncompleteparams", totalSpeed
                                            ));
-                                        GameObject num = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)embattleTroop - 1].gameObject, "Num").gameObject;
-                                        num.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum, MaxSum);
+                                        GameObject countLabel = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)embattleTroop - 1].gameObject, "Num").gameObject;
+                                        countLabel.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum, MaxSum);
                                         currentEmbattlePos[(uint)embattleType][a] = go.GetComponent<UI_EmbattleHeroItem>().uid;
                                         efpMore[a].EffOne(oneTime);
                                         go.GetComponent<UI_EmbattleHeroItem>().pos = a + 1;
@@ -1807,8 +1807,8 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                 currentEmbattlePos[(uint)embattleType][go.GetComponent<EmbattleFormationPos>().pos - 1] = 0;
             }
             sum--;
-            GameObject num = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)embattleTroop - 1].gameObject, "Num").gameObject;
-            num.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum, MaxSum);
+            GameObject countLabel = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)embattleTroop - 1].gameObject, "Num").gameObject;
+            countLabel.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum, MaxSum);
             totalForce -= heroSortDic[removedUid].heroBase.MaxFight;
             totalSpeed -= heroSortDic[removedUid].heroBase.AllProperty[CommonDefine.HeroProperty.Speed];
             j = (int)(totalForce - originalFight);
@@ -1895,8 +1895,8 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                "oncomplete", "SpeedMoveOver",
                "oncompleteparams", totalSpeed
                ));
-            GameObject num = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)embattleTroop - 1].gameObject, "Num").gameObject;
-            num.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum, MaxSum);
+            GameObject countLabel = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)embattleTroop - 1].gameObject, "Num").gameObject;
+            countLabel.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum, MaxSum);
             Game.GetAudioManager().PlayUIAudio(1002, 0);
         }
         // The empty-slot placeholders and the list cells are redrawn for the new state.
@@ -1925,10 +1925,10 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                 break;
             case TopArenaProxy.FightType.six:
             case TopArenaProxy.FightType.three:
-                ulong[] tem = currentEmbattlePos[(uint)embattleType];
-                for (int i = 0; i < tem.Length; i++)
+                ulong[] slotUids = currentEmbattlePos[(uint)embattleType];
+                for (int i = 0; i < slotUids.Length; i++)
                 {
-                    if (tem[i] == uid)
+                    if (slotUids[i] == uid)
                     {
                         pos = i + 1;
                     }
@@ -2479,7 +2479,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
             int i = 0;
             foreach (var item in currentEmbattlePos)
             {
-                string str = string.Empty;
+                string prefsKey = string.Empty;
                 object[] appendData = new object[]
                 {
                     item.Value[0],item.Value[1],item.Value[2],item.Value[3],item.Value[4],item.Value[5],
@@ -2487,9 +2487,9 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                 // The key is the user id followed by the formation id, and the value is the six
                 // uids joined by commas, such as "0,5501,0,0,0,0". This is the same key
                 // TopArenaEmbattleData reads and the format CEmbattlePos parses.
-                str = string.Format("{0}{1}", player.playerBaseInfo.userID, item.Key);
+                prefsKey = string.Format("{0}{1}", player.playerBaseInfo.userID, item.Key);
                 string name = string.Format("{0},{1},{2},{3},{4},{5}", appendData);
-                PlayerPrefs.SetString(str, name);
+                PlayerPrefs.SetString(prefsKey, name);
                 if (embattleFightType == TopArenaProxy.FightType.six)
                 {
                 }

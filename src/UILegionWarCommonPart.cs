@@ -692,8 +692,8 @@ public class UILegionWarCommonPart : MonoBehaviour
             }
             type.text = GuildWarMainWndComponent.embattleTypeLabel(info.byCityStep);
 
-            UILabel num = PublicFunction.GetComponentByLocalPath<UILabel>(guildBattleItem[index], "Num");
-            num.text = string.Format("[b]{0}", info.dwUserNum);
+            UILabel userCountLabel = PublicFunction.GetComponentByLocalPath<UILabel>(guildBattleItem[index], "Num");
+            userCountLabel.text = string.Format("[b]{0}", info.dwUserNum);
 
             UILabel hp = PublicFunction.GetComponentByLocalPath<UILabel>(guildBattleItem[index], "HP");
             // Gate HP as a percentage of its maximum, for example 300 of 1200 shows 25%; a maximum

@@ -62,9 +62,9 @@ namespace Battle
         }
 
         //影素材ロード完了結果の処理
-        void onActorShadowAssetLoadFinish(string key, Object obj, object userData)
+        void onActorShadowAssetLoadFinish(string key, Object asset, object userData)
         {
-            mShadowAsset = obj;
+            mShadowAsset = asset;
 
             // userData is the ResLoadFinishDelegate given to LoadActorRes or LoadMountRes. A null
             // delegate is allowed and is simply skipped.
@@ -137,18 +137,18 @@ namespace Battle
             // also returns null, whereas GetMountAsset throws for an unknown id.
             if (string.IsNullOrEmpty(assetId))
                 return null;
-            Object a = null;
-            if (mActorAssetDict.TryGetValue(assetId, out a))
-                return a;
+            Object asset = null;
+            if (mActorAssetDict.TryGetValue(assetId, out asset))
+                return asset;
             Debug.LogError(string.Format("角色资源 {0} 不存在!!!", assetId));
             return null;
         }
 
         public Object GetMountAsset(string assetId)
         {
-            Object a = null;
-            if (mMountAssetDict.TryGetValue(assetId, out a))
-                return a;
+            Object asset = null;
+            if (mMountAssetDict.TryGetValue(assetId, out asset))
+                return asset;
             throw new UnityException(string.Format("{0} is not found", assetId));
         }
 
@@ -165,10 +165,10 @@ namespace Battle
         //ユニットにときどき死体がないですか
         public bool IsActorAssetHasDeadBody(string assetId)
         {
-	        bool r = false;
+	        bool hasDeadBody = false;
 	        // Throws for any id not loaded through LoadActorRes since the last UnloadAsset.
-	        if (mActorAssetHasDeadBodyDict.TryGetValue(assetId, out r))
-                return r;
+	        if (mActorAssetHasDeadBodyDict.TryGetValue(assetId, out hasDeadBody))
+                return hasDeadBody;
 	        else
                 throw new UnityException(string.Format("mActorAssetHasDeadBodyDict 中不存在 {0}", assetId));
         }
