@@ -380,28 +380,28 @@ public class GuildWarMainWndComponent : MonoBehaviour
     /// </summary>
     public static string embattleTypeLabel(int type)
     {
-        string temp = string.Empty;
+        string typeLabel = string.Empty;
         switch (type)
         {
             case 0:
-                temp = Game.GetLanguageByKey("GuildBattleTitle00005");
+                typeLabel = Game.GetLanguageByKey("GuildBattleTitle00005");
                 break;
             case 1:
-                temp = Game.GetLanguageByKey("GuildBattleTitle00003");
+                typeLabel = Game.GetLanguageByKey("GuildBattleTitle00003");
                 break;
             case 3:
-                temp = Game.GetLanguageByKey("GuildBattleTitle00004");
+                typeLabel = Game.GetLanguageByKey("GuildBattleTitle00004");
                 break;
             case 4:
-                temp = Game.GetLanguageByKey("GuildBattleTitle00005");
+                typeLabel = Game.GetLanguageByKey("GuildBattleTitle00005");
                 break;
             case 2:
-                temp = Game.GetLanguageByKey("GuildBattleTitle00004");
+                typeLabel = Game.GetLanguageByKey("GuildBattleTitle00004");
                 break;
             default:
                 break;
         }
-        return temp;
+        return typeLabel;
     }
 
     /// <summary>

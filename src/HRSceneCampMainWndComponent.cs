@@ -791,8 +791,8 @@ public class HRSceneCampMainWndComponent : MonoBehaviour
     /// </summary>
     private GameObject InitIcon(int idd, GameObject mIcon, int tld)
     {
-        bool iFlag = false;
-        GameObject objTemp = null;
+        bool hasBtnIcon = false;
+        GameObject heroIcon = null;
         Transform tFrom = mIcon.transform;
         // The loop does not stop at the first match. If several children are named "BtnIcon", the
         // last one returned is the one used.
@@ -801,28 +801,28 @@ public class HRSceneCampMainWndComponent : MonoBehaviour
             GameObject tempBtn = tFrom.GetChild(i).gameObject;
             if (tempBtn.name == "BtnIcon")
             {
-                objTemp = Game.GetResourceManager().GetIconByKey(tempBtn, idd,
+                heroIcon = Game.GetResourceManager().GetIconByKey(tempBtn, idd,
                     IconType.HeroIcon, 8, IconSize.Fine);
-                iFlag = true;
+                hasBtnIcon = true;
             }
         }
-        if (!iFlag)
+        if (!hasBtnIcon)
         {
-            objTemp = Game.GetResourceManager().GetIconByKey(objTemp, idd,
+            heroIcon = Game.GetResourceManager().GetIconByKey(heroIcon, idd,
                 IconType.HeroIcon, 8, IconSize.Fine);
         }
 
         // The collider is disabled so clicks on the avatar do not reach DealClickUIButton.
-        objTemp.GetComponent<BoxCollider>().enabled = false;
-        objTemp.transform.parent = mIcon.transform;
-        objTemp.transform.localPosition = Vector3.zero; //new avatar
-        objTemp.transform.localScale = Vector3.one;
+        heroIcon.GetComponent<BoxCollider>().enabled = false;
+        heroIcon.transform.parent = mIcon.transform;
+        heroIcon.transform.localPosition = Vector3.zero; //new avatar
+        heroIcon.transform.localScale = Vector3.one;
         // Renaming to "BtnIcon" is what lets the next call find and reuse this object.
-        objTemp.name = "BtnIcon";
-        objTemp.SetActive(true);
+        heroIcon.name = "BtnIcon";
+        heroIcon.SetActive(true);
 
-        objTemp.GetComponent<UIIconManager>().SetPlayerIcon(idd, tld);
-        return objTemp.gameObject;
+        heroIcon.GetComponent<UIIconManager>().SetPlayerIcon(idd, tld);
+        return heroIcon.gameObject;
     }
 
     /// <summary>

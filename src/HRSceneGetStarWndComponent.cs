@@ -1082,30 +1082,30 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
     {
         bool hasBtnIcon = false;
 
-        GameObject tempBG = null;
+        GameObject itemIcon = null;
         Transform ObjTransform = objs.transform;
         for (int j = 0; j < ObjTransform.childCount; j++)
         {
-            GameObject migettemp = ObjTransform.GetChild(j).gameObject;
-            if (migettemp.name == "BtnIcon")
+            GameObject child = ObjTransform.GetChild(j).gameObject;
+            if (child.name == "BtnIcon")
             {
-                tempBG = Game.GetResourceManager().GetIconByKey(migettemp, id, IconType.ItemIcon, ph, IconSize.Fine);
+                itemIcon = Game.GetResourceManager().GetIconByKey(child, id, IconType.ItemIcon, ph, IconSize.Fine);
                 hasBtnIcon = true;
             }
         }
         if (!hasBtnIcon)
         {
-            tempBG = Game.GetResourceManager().GetIconByKey(tempBG, id, IconType.ItemIcon, ph, IconSize.Fine);
+            itemIcon = Game.GetResourceManager().GetIconByKey(itemIcon, id, IconType.ItemIcon, ph, IconSize.Fine);
         }
-        tempBG.transform.parent = objs.transform;
-        tempBG.transform.localPosition = new Vector3(0, 0, 0);
-        tempBG.transform.localScale = Vector3.one;
-        tempBG.name = "BtnIcon";
-        tempBG.GetComponent<BoxCollider>().enabled = true;
-        tempBG.GetComponent<UIIconManager>().SetIconCount(count);
-        UIEventListener onClickEvent = UIEventListener.Get(tempBG.gameObject);
+        itemIcon.transform.parent = objs.transform;
+        itemIcon.transform.localPosition = new Vector3(0, 0, 0);
+        itemIcon.transform.localScale = Vector3.one;
+        itemIcon.name = "BtnIcon";
+        itemIcon.GetComponent<BoxCollider>().enabled = true;
+        itemIcon.GetComponent<UIIconManager>().SetIconCount(count);
+        UIEventListener onClickEvent = UIEventListener.Get(itemIcon.gameObject);
         onClickEvent.onClick = DealClickUIButton;
-        return tempBG;
+        return itemIcon;
     }
     /// <summary>
     /// 处理点击状态
@@ -1178,9 +1178,9 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
         else if (clickBtn.name.Equals("BtnIcon"))
         {
             VIPProxy mVIPProxy = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
-            int tempnum=clickBtn.GetComponent<UIIconManager>().tid;           					// 点击的物品Id
+            int itemId=clickBtn.GetComponent<UIIconManager>().tid;           					// 点击的物品Id
             Game.GetAudioManager().PlayUIAudio(1001);
-            mVIPProxy.OpenTipById(tempnum);
+            mVIPProxy.OpenTipById(itemId);
         }
         else if (clickBtn.name.Equals("BtnNPC"))
         {

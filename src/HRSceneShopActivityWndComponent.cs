@@ -1124,21 +1124,21 @@ public class HRSceneShopActivityWndComponent : MonoBehaviour
         {
             if (intlist[m] == false)
             {
-                GameObject temp = GameObject.Instantiate(items) as GameObject;
-                temp.transform.parent = items.transform.parent;
-                temp.transform.localPosition = new Vector3(items.transform.localPosition.x + (m + 1) * this.EachTypeSpacing, items.transform.localPosition.y, items.transform.localPosition.z);
-                temp.transform.localScale = Vector3.one;
-                temp.name = "Item" + m;
+                GameObject clone = GameObject.Instantiate(items) as GameObject;
+                clone.transform.parent = items.transform.parent;
+                clone.transform.localPosition = new Vector3(items.transform.localPosition.x + (m + 1) * this.EachTypeSpacing, items.transform.localPosition.y, items.transform.localPosition.z);
+                clone.transform.localScale = Vector3.one;
+                clone.name = "Item" + m;
                 intlist[m] = true;
-                objlist.Add(temp);
+                objlist.Add(clone);
 
-                BoxCollider[] boxArray = temp.gameObject.GetComponentsInChildren<BoxCollider>();
+                BoxCollider[] boxArray = clone.gameObject.GetComponentsInChildren<BoxCollider>();
                 foreach (BoxCollider collider in boxArray)
                 {
                     UIEventListener btnListener = UIEventListener.Get(collider.gameObject);
                     btnListener.onClick = DealClickUIButton;
                 }
-                temp.SetActive(false);
+                clone.SetActive(false);
             }
         }
         index = index * this.EachTypeNum;
@@ -1194,30 +1194,30 @@ public class HRSceneShopActivityWndComponent : MonoBehaviour
         UISprite quantitySprite = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, "HasNone");
         UILabel vipLockLabel = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "VIP");
 
-        bool zm = false;
-        GameObject temp1 = null;
+        bool hasBtnIcon = false;
+        GameObject gemIcon = null;
         Transform tran = iconSprite.transform;
         for (int i = 0; i < tran.childCount; i++)
         {
             GameObject child = tran.GetChild(i).gameObject;
             if (child.name == "BtnIcon")
             {
-                temp1 = Game.GetResourceManager().GetIconByKey(child, tempShopItem.ShopItemID, IconType.GemIcon, 8, IconSize.Fine);//宝石的小按钮
-                zm = true;
+                gemIcon = Game.GetResourceManager().GetIconByKey(child, tempShopItem.ShopItemID, IconType.GemIcon, 8, IconSize.Fine);//宝石的小按钮
+                hasBtnIcon = true;
             }
         }
-        if (zm == false)
+        if (hasBtnIcon == false)
         {
-            temp1 = Game.GetResourceManager().GetIconByKey(temp1, tempShopItem.ShopItemID, IconType.GemIcon, 8, IconSize.Fine);
+            gemIcon = Game.GetResourceManager().GetIconByKey(gemIcon, tempShopItem.ShopItemID, IconType.GemIcon, 8, IconSize.Fine);
         }
-        temp1.transform.parent = iconSprite.transform;
-        temp1.transform.localPosition = Vector3.zero;
-        temp1.transform.localScale = Vector3.one;
-        temp1.name = "BtnIcon";
-        temp1.transform.localScale = new Vector3(0.75f, 0.75f, 1f);
-        temp1.GetComponent<BoxCollider>().enabled = false;
+        gemIcon.transform.parent = iconSprite.transform;
+        gemIcon.transform.localPosition = Vector3.zero;
+        gemIcon.transform.localScale = Vector3.one;
+        gemIcon.name = "BtnIcon";
+        gemIcon.transform.localScale = new Vector3(0.75f, 0.75f, 1f);
+        gemIcon.GetComponent<BoxCollider>().enabled = false;
         iconSprite.enabled = false;
-        UIEventListener btnListener = UIEventListener.Get(temp1);
+        UIEventListener btnListener = UIEventListener.Get(gemIcon);
         btnListener.onClick = DealClickUIButton;
 
         if (mShopXml.ContainsKey(tempShopItem.ShopItemID))
@@ -1543,27 +1543,27 @@ public class HRSceneShopActivityWndComponent : MonoBehaviour
                     }
                 }
 
-                bool zm = false;
-                GameObject temp1 = null;
+                bool hasBtnIcon = false;
+                GameObject gemIcon = null;
                 Transform tran = mBuyPic1.transform;
                 for (int i = 0; i < tran.childCount; i++)
                 {
                     GameObject child = tran.GetChild(i).gameObject;
                     if (child.name == "BtnIcon")
                     {
-                        temp1 = Game.GetResourceManager().GetIconByKey(child, itd.ShopItemID, IconType.GemIcon, 20, IconSize.Fine);
-                        zm = true;
+                        gemIcon = Game.GetResourceManager().GetIconByKey(child, itd.ShopItemID, IconType.GemIcon, 20, IconSize.Fine);
+                        hasBtnIcon = true;
                     }
                 }
-                if (zm == false)
+                if (hasBtnIcon == false)
                 {
-                    temp1 = Game.GetResourceManager().GetIconByKey(temp1, itd.ShopItemID, IconType.GemIcon, 20, IconSize.Fine);
+                    gemIcon = Game.GetResourceManager().GetIconByKey(gemIcon, itd.ShopItemID, IconType.GemIcon, 20, IconSize.Fine);
                 }
-                temp1.transform.parent = mBuyPic1.transform;
-                temp1.transform.localPosition = new Vector3(0, 5, 0);
-                temp1.transform.localScale = Vector3.one;
-                temp1.name = "BtnIcon";
-                temp1.transform.localScale = new Vector3(0.999f, 0.999f, 1f);
+                gemIcon.transform.parent = mBuyPic1.transform;
+                gemIcon.transform.localPosition = new Vector3(0, 5, 0);
+                gemIcon.transform.localScale = Vector3.one;
+                gemIcon.name = "BtnIcon";
+                gemIcon.transform.localScale = new Vector3(0.999f, 0.999f, 1f);
                 mBuyPic1.enabled = false;
                 mBuyPic2.spriteName = DBStore.instance.getCoin(itd.CostValue[0]).CoinIcon;
                 mBuyPic2.MakePixelPerfect();

@@ -1654,7 +1654,7 @@ public class InvadeProxy : NetProxy
             {
                 for (int i = 0; i < heroDataList.Count; i++)
                 {
-                    bool key = false;
+                    bool isKilled = false;
                     if (msg.kill.Count > 0)
                     {
                         time = (int)msg.kill[0].Killtime;
@@ -1666,7 +1666,7 @@ public class InvadeProxy : NetProxy
                             }
                             if (heroDataList[i].GetHeroData.Uid == msg.kill[j].hid)
                             {
-                                key = true;
+                                isKilled = true;
                                 // HeroData is a struct, so calling setters on heroDataList[i]
                                 // directly would change only a temporary copy. The element is
                                 // therefore copied, changed and stored back.
@@ -1680,7 +1680,7 @@ public class InvadeProxy : NetProxy
                             }
                         }
                     }
-                    if (!key)
+                    if (!isKilled)
                     {
                         var heroData = heroDataList[i];
                         if (heroData.GetAnger == 0)

@@ -382,14 +382,14 @@ public class PrizeMailItemComponent : MonoBehaviour
 		{
 			if (intlist[i] == false)
 			{
-				GameObject tempgo = Object.Instantiate<GameObject>(items);
-				tempgo.transform.parent = items.transform.parent;
-				tempgo.transform.localPosition = new Vector3(items.transform.localPosition.x + (i + 1) * this.EachTypeSpacing, items.transform.localPosition.y, items.transform.localPosition.z);
-				tempgo.transform.localScale = Vector3.one;
+				GameObject clone = Object.Instantiate<GameObject>(items);
+				clone.transform.parent = items.transform.parent;
+				clone.transform.localPosition = new Vector3(items.transform.localPosition.x + (i + 1) * this.EachTypeSpacing, items.transform.localPosition.y, items.transform.localPosition.z);
+				clone.transform.localScale = Vector3.one;
 
-				tempgo.name = "Item" + i.ToString();
+				clone.name = "Item" + i.ToString();
 				intlist[i] = true;
-				objlist.Add(tempgo);
+				objlist.Add(clone);
 			}
 		}
 		// The row index becomes the first attachment index. For example, with EachTypeNum 3, row 2

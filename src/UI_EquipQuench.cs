@@ -144,7 +144,7 @@ public class UI_EquipQuench : MonoBehaviour {
 		for(int i=0;i<this.quenchItems.Length;i++){
 			if(i<data.info.quenches.Count){
 				// A nonzero state makes the line's locksp true.
-				bool bl=data.info.states[i]!=0?true:false;
+				bool isLocked=data.info.states[i]!=0?true:false;
 				lockPos.Add(data.info.states[i]);
 				// Gains appear only after a request and when a previous percentage exists for the
 				// slot; boxColTime grows by 0.3 per such line (0.3, 0.6, 0.9) and goes to the item
@@ -152,12 +152,12 @@ public class UI_EquipQuench : MonoBehaviour {
 				if(quenchBl==true){
 					if(quench.Count>i){
 						boxColTime+=0.3f;
-						quenchItems[i].SetQuenchItem(this.quenchItemData(data.info.quenches[i],bl,data.info.percent,i,quench[i],true),quenchCrit[i],this,boxColTime,refreshBl);
+						quenchItems[i].SetQuenchItem(this.quenchItemData(data.info.quenches[i],isLocked,data.info.percent,i,quench[i],true),quenchCrit[i],this,boxColTime,refreshBl);
 					}else{
-						quenchItems[i].SetQuenchItem(this.quenchItemData(data.info.quenches[i],bl,data.info.percent,i,0,true),false,this,0,refreshBl);
+						quenchItems[i].SetQuenchItem(this.quenchItemData(data.info.quenches[i],isLocked,data.info.percent,i,0,true),false,this,0,refreshBl);
 					}
 				}else{
-					quenchItems[i].SetQuenchItem(this.quenchItemData(data.info.quenches[i],bl,data.info.percent,i,0,false),false,this,0,refreshBl);
+					quenchItems[i].SetQuenchItem(this.quenchItemData(data.info.quenches[i],isLocked,data.info.percent,i,0,false),false,this,0,refreshBl);
 				}
 				t+=data.info.quenches[i].percent;
 				// Each present line costs dic[1].Value, plus dic[2].Value when its state is
