@@ -82,13 +82,13 @@ public class ExpChangeWndComponent : MonoBehaviour
 		{
 			if (!intlist[i])
 			{
-				GameObject x = Instantiate<GameObject>(items);
-				x.transform.parent = items.transform.parent;
-				x.transform.localPosition = new Vector3(items.transform.localPosition.x+(i + 1) * EachTypeSpacing, items.transform.localPosition.y,items.transform.localPosition.z);
-				x.transform.localScale = Vector3.one;
-				x.name = "Item" + i;
+				GameObject clone = Instantiate<GameObject>(items);
+				clone.transform.parent = items.transform.parent;
+				clone.transform.localPosition = new Vector3(items.transform.localPosition.x+(i + 1) * EachTypeSpacing, items.transform.localPosition.y,items.transform.localPosition.z);
+				clone.transform.localScale = Vector3.one;
+				clone.name = "Item" + i;
 				intlist[i] = true;
-				objlist.Add(x);
+				objlist.Add(clone);
 			}
 		}
 		

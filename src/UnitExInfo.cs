@@ -36,7 +36,7 @@ public class UnitExInfo
 
         for (int k = 0; k < enemyFormList.Count; ++k)
         {
-            Dictionary<uint, UnitEX> dic1 = new Dictionary<uint, UnitEX>(6);
+            Dictionary<uint, UnitEX> formUnits = new Dictionary<uint, UnitEX>(6);
             Form fm = enemyFormList[k];
             for (int i = 0; i < 6; i++)
             {
@@ -65,7 +65,7 @@ public class UnitExInfo
                             un.isDead = true;
                         }
                         // Dictionary.Add throws if the same ID appears twice in one form.
-                        dic1.Add(fm.units[i], un);
+                        formUnits.Add(fm.units[i], un);
                     }
                     else
                     {
@@ -73,7 +73,7 @@ public class UnitExInfo
                     }
                 }
             }
-            enemyUnitDicList.Add(dic1);
+            enemyUnitDicList.Add(formUnits);
         }
 
         Battle.BattleGlobal.reportCount = enemyUnitDicList.Count;
