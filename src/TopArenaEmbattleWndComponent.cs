@@ -506,27 +506,27 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                                         // The icon is first built from the form entry. The
                                         // matching HeroShowInfo is then found by tid, and when it
                                         // has a fashion id the same icon object is rekeyed to that
-                                        // fashion. With no match, a stays a freshly constructed
+                                        // fashion. With no match, heroInfo stays a freshly constructed
                                         // HeroShowInfo.
                                         GameObject heroIcon = Game.GetResourceManager().GetIconByKey(null, (int)data.targetEmbattleList[i].form[j], IconType.HeroIcon, 10, IconSize.Thick);
-                                        HeroShowInfo a = new HeroShowInfo();
+                                        HeroShowInfo heroInfo = new HeroShowInfo();
                                         for (int k = 0; k < data.targetEmbattleList[i].heros.Count; k++)
                                         {
                                             if (data.targetEmbattleList[i].form[j] == data.targetEmbattleList[i].heros[k].tid)
                                             {
-                                                a = data.targetEmbattleList[i].heros[k];
+                                                heroInfo = data.targetEmbattleList[i].heros[k];
                                             }
                                         }
-                                        if (a != null && a.dwFashionId != 0)
+                                        if (heroInfo != null && heroInfo.dwFashionId != 0)
                                         {
-                                            heroIcon = Game.GetResourceManager().GetIconByKey(heroIcon, (int)a.dwFashionId, IconType.HeroIcon, 10, IconSize.Thick);
+                                            heroIcon = Game.GetResourceManager().GetIconByKey(heroIcon, (int)heroInfo.dwFashionId, IconType.HeroIcon, 10, IconSize.Thick);
                                         }
-                                        heroIcon.GetComponent<UIIconManager>().SetStar(a.star, false);
-                                        heroIcon.GetComponent<UIIconManager>().SetNewHeroLv(a.level);
-                                        heroIcon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)a.evolveid);
-                                        heroIcon.GetComponent<UIIconManager>().SetHeroAwake((int)a.awakeLv);
-                                        heroIcon.GetComponent<UIIconManager>().SetArmsIcon((int)a.dwFashionId, (int)a.armsLv);
-                                        heroIcon.GetComponent<UIIconManager>().SetPlayerIcon((int)a.dwFashionId, data.showInfo.campTitle);
+                                        heroIcon.GetComponent<UIIconManager>().SetStar(heroInfo.star, false);
+                                        heroIcon.GetComponent<UIIconManager>().SetNewHeroLv(heroInfo.level);
+                                        heroIcon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroInfo.evolveid);
+                                        heroIcon.GetComponent<UIIconManager>().SetHeroAwake((int)heroInfo.awakeLv);
+                                        heroIcon.GetComponent<UIIconManager>().SetArmsIcon((int)heroInfo.dwFashionId, (int)heroInfo.armsLv);
+                                        heroIcon.GetComponent<UIIconManager>().SetPlayerIcon((int)heroInfo.dwFashionId, data.showInfo.campTitle);
                                         heroIcon.GetComponent<UIIconManager>().icon.transform.localRotation = new Quaternion(0, 180, 0, 0);
                                         heroIcon.transform.parent = efpOneEnemy[i].transform;
                                         heroIcon.transform.localPosition = Vector3.zero;
@@ -624,24 +624,24 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                                 if (rolePower.form[i] != 0)
                                 {
                                     GameObject heroIcon = Game.GetResourceManager().GetIconByKey(null, (int)rolePower.form[i], IconType.HeroIcon, 10, IconSize.Thick);
-                                    HeroShowInfo a = new HeroShowInfo();
+                                    HeroShowInfo heroInfo = new HeroShowInfo();
                                     for (int j = 0; j < rolePower.heros.Count; j++)
                                     {
                                         if (rolePower.form[i] == rolePower.heros[j].tid)
                                         {
-                                            a = rolePower.heros[j];
+                                            heroInfo = rolePower.heros[j];
                                         }
                                     }
-                                    if (a != null && a.dwFashionId != 0)
+                                    if (heroInfo != null && heroInfo.dwFashionId != 0)
                                     {
-                                        heroIcon = Game.GetResourceManager().GetIconByKey(heroIcon, (int)a.dwFashionId, IconType.HeroIcon, 10, IconSize.Thick);
+                                        heroIcon = Game.GetResourceManager().GetIconByKey(heroIcon, (int)heroInfo.dwFashionId, IconType.HeroIcon, 10, IconSize.Thick);
                                     }
-                                    heroIcon.GetComponent<UIIconManager>().SetStar(a.star, false);
-                                    heroIcon.GetComponent<UIIconManager>().SetNewHeroLv(a.level);
-                                    heroIcon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)a.evolveid);
-                                    heroIcon.GetComponent<UIIconManager>().SetHeroAwake((int)a.awakeLv);
-                                    heroIcon.GetComponent<UIIconManager>().SetArmsIcon((int)a.tid, (int)a.armsLv);
-                                    heroIcon.GetComponent<UIIconManager>().SetPlayerIcon((int)a.dwFashionId, data.showInfo.campTitle);
+                                    heroIcon.GetComponent<UIIconManager>().SetStar(heroInfo.star, false);
+                                    heroIcon.GetComponent<UIIconManager>().SetNewHeroLv(heroInfo.level);
+                                    heroIcon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroInfo.evolveid);
+                                    heroIcon.GetComponent<UIIconManager>().SetHeroAwake((int)heroInfo.awakeLv);
+                                    heroIcon.GetComponent<UIIconManager>().SetArmsIcon((int)heroInfo.tid, (int)heroInfo.armsLv);
+                                    heroIcon.GetComponent<UIIconManager>().SetPlayerIcon((int)heroInfo.dwFashionId, data.showInfo.campTitle);
                                     heroIcon.GetComponent<UIIconManager>().icon.transform.localRotation = new Quaternion(0, 180, 0, 0);
                                     heroIcon.transform.parent = efpMoreEnemy[i].transform;
                                     heroIcon.transform.localPosition = Vector3.zero;
@@ -763,24 +763,24 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                                 if (rolePower.form[i] != 0)
                                 {
                                     GameObject heroIcon = Game.GetResourceManager().GetIconByKey(null, (int)rolePower.form[i], IconType.HeroIcon, 10, IconSize.Thick);
-                                    HeroShowInfo a = new HeroShowInfo();
+                                    HeroShowInfo heroInfo = new HeroShowInfo();
                                     for (int j = 0; j < rolePower.heros.Count; j++)
                                     {
                                         if (rolePower.form[i] == rolePower.heros[j].tid)
                                         {
-                                            a = rolePower.heros[j];
+                                            heroInfo = rolePower.heros[j];
                                         }
                                     }
-                                    if (a != null && a.dwFashionId != 0)
+                                    if (heroInfo != null && heroInfo.dwFashionId != 0)
                                     {
-                                        heroIcon = Game.GetResourceManager().GetIconByKey(heroIcon, (int)a.dwFashionId, IconType.HeroIcon, 10, IconSize.Thick);
+                                        heroIcon = Game.GetResourceManager().GetIconByKey(heroIcon, (int)heroInfo.dwFashionId, IconType.HeroIcon, 10, IconSize.Thick);
                                     }
-                                    heroIcon.GetComponent<UIIconManager>().SetStar(a.star, false);
-                                    heroIcon.GetComponent<UIIconManager>().SetNewHeroLv(a.level);
-                                    heroIcon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)a.evolveid);
-                                    heroIcon.GetComponent<UIIconManager>().SetHeroAwake((int)a.awakeLv);
-                                    heroIcon.GetComponent<UIIconManager>().SetArmsIcon((int)a.tid, (int)a.armsLv);
-                                    heroIcon.GetComponent<UIIconManager>().SetPlayerIcon((int)a.dwFashionId, data.showInfo.campTitle);
+                                    heroIcon.GetComponent<UIIconManager>().SetStar(heroInfo.star, false);
+                                    heroIcon.GetComponent<UIIconManager>().SetNewHeroLv(heroInfo.level);
+                                    heroIcon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroInfo.evolveid);
+                                    heroIcon.GetComponent<UIIconManager>().SetHeroAwake((int)heroInfo.awakeLv);
+                                    heroIcon.GetComponent<UIIconManager>().SetArmsIcon((int)heroInfo.tid, (int)heroInfo.armsLv);
+                                    heroIcon.GetComponent<UIIconManager>().SetPlayerIcon((int)heroInfo.dwFashionId, data.showInfo.campTitle);
                                     heroIcon.GetComponent<UIIconManager>().icon.transform.localRotation = new Quaternion(0, 180, 0, 0);
                                     heroIcon.transform.parent = efpMoreEnemy[i].transform;
                                     heroIcon.transform.localPosition = Vector3.zero;
@@ -1211,8 +1211,8 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
         topArenaHeroBaseList = new List<TopArenaProxy.TopArenaHeroBase>();
         for (int i = 0; i < heroList.Count; i++)
         {
-            TopArenaProxy.TopArenaHeroBase a = new TopArenaProxy.TopArenaHeroBase();
-            a.heroBase = heroList[i];
+            TopArenaProxy.TopArenaHeroBase heroEntry = new TopArenaProxy.TopArenaHeroBase();
+            heroEntry.heroBase = heroList[i];
             foreach (var item in currentEmbattlePos)
             {
                 for (int j = 0; j < item.Value.Length; j++)
@@ -1227,13 +1227,13 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour
                             case TopArenaProxy.FightType.three:
                                 break;
                         }
-                        a.pos = j;
-                        a.embattleType = item.Key;
+                        heroEntry.pos = j;
+                        heroEntry.embattleType = item.Key;
                     }
                 }
             }
-            topArenaHeroBaseList.Add(a);
-            heroSortDic.Add(heroList[i].Uid, a);
+            topArenaHeroBaseList.Add(heroEntry);
+            heroSortDic.Add(heroList[i].Uid, heroEntry);
         }
         NewShowHeroItem(topArenaHeroBaseList);
        
