@@ -1256,7 +1256,7 @@ public class InvadeProxy : NetProxy
 					var time =buffBattleStopTime - (int)Game.GetTimeManager().serverTime ;
 					if (time <= 0)
 						time = 1;
-					Game.GetTimeManager ().AddCallback (SetBuffCloseBattle, (int)time);
+					Game.GetTimeManager ().AddCallback (SetBuffCloseBattle, time);
 				} else {
 					buffState = BuffState.none;
 				}
@@ -1330,7 +1330,7 @@ public class InvadeProxy : NetProxy
                 var time =nextTime - (int)Game.GetTimeManager().serverTime;
                 if (time <= 0)
                     time = 1;
-                Game.GetTimeManager().AddCallback(SendBasic,(int)time);
+                Game.GetTimeManager().AddCallback(SendBasic,time);
 			}
 		}
 
@@ -1654,7 +1654,7 @@ public class InvadeProxy : NetProxy
             {
                 for (int i = 0; i < heroDataList.Count; i++)
                 {
-                    bool key = false;
+                    bool isKilled = false;
                     if (msg.kill.Count > 0)
                     {
                         time = (int)msg.kill[0].Killtime;
@@ -1666,7 +1666,7 @@ public class InvadeProxy : NetProxy
                             }
                             if (heroDataList[i].GetHeroData.Uid == msg.kill[j].hid)
                             {
-                                key = true;
+                                isKilled = true;
                                 // HeroData is a struct, so calling setters on heroDataList[i]
                                 // directly would change only a temporary copy. The element is
                                 // therefore copied, changed and stored back.
@@ -1680,7 +1680,7 @@ public class InvadeProxy : NetProxy
                             }
                         }
                     }
-                    if (!key)
+                    if (!isKilled)
                     {
                         var heroData = heroDataList[i];
                         if (heroData.GetAnger == 0)
@@ -1840,9 +1840,9 @@ public class InvadeProxy : NetProxy
         int SortRankInfo(SanGuo.Protocol.InvadeRankInfo a, SanGuo.Protocol.InvadeRankInfo b)
         {
             if (a.killnum != b.killnum)
-                return (int)-a.killnum + b.killnum;
+                return -a.killnum + b.killnum;
             else
-                return (int)-a.killtime + b.killtime;
+                return -a.killtime + b.killtime;
         }
 		#endregion
 	}

@@ -497,8 +497,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         SanGuo.DB.Scene sceneDB = SanGuo.DB.DBStore.instance.getScene(data.value2);
         if (sceneDB != null)
         {
-            bool ispostive = sceneDB.StoryMonster.Count > 0;
-            isPlot = ispostive;
+            isPlot = sceneDB.StoryMonster.Count > 0;
         }
         mData = data;
         embattleType = data.embattleType;
@@ -705,8 +704,8 @@ public class NEWEmbattleWndComponent : MonoBehaviour
     private void SetCampBattle(EmbattleProxy.EmbattleType type)
     {
         PlayerProxy playerPorxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-        string str = string.Format("{0}{1}", playerPorxy.playerBaseInfo.userID, (int)type);
-        string datas = PlayerPrefs.GetString(str);
+        string prefsKey = string.Format("{0}{1}", playerPorxy.playerBaseInfo.userID, (int)type);
+        string datas = PlayerPrefs.GetString(prefsKey);
         sum = 0;
         allSum = 0;
         HeroProxy heroProxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
@@ -1505,10 +1504,10 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         {
             objs[i] = fom[i];
         }
-        string str = string.Format("{0},{1},{2},{3},{4},{5}", objs);
+        string lineupText = string.Format("{0},{1},{2},{3},{4},{5}", objs);
         PlayerProxy playerPorxy1 = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         string saveID = string.Format("{0}{1}", playerPorxy1.playerBaseInfo.userID, typeID);
-        PlayerPrefs.SetString(saveID, str);
+        PlayerPrefs.SetString(saveID, lineupText);
 
     }
 
@@ -1884,7 +1883,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         {
             if (SanGuo.DB.DBStore.instance.getHero((int)getStarProxy.mGetStarBaseInfo.vecHeros[i].unHeroID).Job != 0)
             {
-                overdueTid.Add((ulong)getStarProxy.mGetStarBaseInfo.vecHeros[i].unHeroID);
+                overdueTid.Add(getStarProxy.mGetStarBaseInfo.vecHeros[i].unHeroID);
             }
         }
 
@@ -2595,7 +2594,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         btn.GetComponent<UIIconManager>().SetNewHeroLv((int)info.herolv);
         btn.GetComponent<UIIconManager>().SetPlayerIcon((int)info.heroid, CampProxy.mLastSelfRank);
         btn.GetComponent<BoxCollider>().enabled = false;
-        btn.GetComponent<UIIconManager>().SetStar((int)info.star, false);
+        btn.GetComponent<UIIconManager>().SetStar(info.star, false);
         go.GetComponent<UI_EmbattleHeroItem>().pos = i;
         go.GetComponent<UI_EmbattleHeroItem>().bg.spriteName = "SG_UI_BGeneral_ZJBar";
         go.GetComponent<UI_EmbattleHeroItem>().bg.MakePixelPerfect();
@@ -2890,7 +2889,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         btn.GetComponent<UIIconManager>().SetArmsIcon((int)info.heroid, (int)info.armsLv);
         btn.GetComponent<UIIconManager>().SetPlayerIcon((int)info.heroid, CampProxy.mLastSelfRank);
         btn.GetComponent<BoxCollider>().enabled = false;
-        btn.GetComponent<UIIconManager>().SetStar((int)info.star, false);
+        btn.GetComponent<UIIconManager>().SetStar(info.star, false);
         btn.GetComponent<UIIconManager>().ShowFriendIcon(true);
         btn.GetComponent<UIIconManager>().ShowPlot(false);
         go.GetComponent<UI_EmbattleHeroItem>().bg.spriteName = "SG_UI_BGeneral_ZJBar";
@@ -3061,7 +3060,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
             lastbtn.GetComponent<UIIconManager>().ShowIfBattle(false);
         }
 
-        lastbtn.GetComponent<UIIconManager>().SetStar((int)info.star, false);
+        lastbtn.GetComponent<UIIconManager>().SetStar(info.star, false);
         lastbtn.GetComponent<UIIconManager>().SetNewHeroLv((int)info.herolv);
         lastbtn.GetComponent<UIIconManager>().SetHeroAwake((int)info.awakeLv);
         if (CommonDefine.PlayerLevelSatisfy(UpdateSytemType.UI_HERO_ARMS))
@@ -3082,10 +3081,10 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         EmbattleLabelData lebalData;
         lebalData = new EmbattleLabelData();
         MaxSum = 0;
-        string str = string.Empty;
+        string lockText = string.Empty;
         foreach (KeyValuePair<int, SanGuo.DB.Form> pair in SanGuo.DB.DBStore.instance.FormDic())
         {
-            str = Game.GetLanguageByKey("FormLock000006", pair.Value.RoleLevel, pair.Value.FormNum);
+            lockText = Game.GetLanguageByKey("FormLock000006", pair.Value.RoleLevel, pair.Value.FormNum);
             if (lv < pair.Value.RoleLevel)
             {
                 break;
@@ -3094,7 +3093,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         }
         lebalData.fighting = (ulong)totalForce;
 
-        descStr = str;
+        descStr = lockText;
 
         if (MaxSum == 6)
         {
@@ -3102,12 +3101,12 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         }
         else
         {
-            lebalData.limitLab = str;
+            lebalData.limitLab = lockText;
         }
         lebalData.sum = sum;
         lebalData.maxSum = MaxSum;
 
-        limitLab.text = Game.GetLanguageByKey(str);
+        limitLab.text = Game.GetLanguageByKey(lockText);
     }
 
     public void MSGSelectItem(ulong uid)
@@ -3250,11 +3249,11 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         {
             objs[i] = mineEmbattleHeros[i];
         }
-        string str = string.Format("{0},{1},{2},{3},{4},{5}", objs);
+        string lineupText = string.Format("{0},{1},{2},{3},{4},{5}", objs);
 
         PlayerProxy playerPorxy1 = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         string saveID = string.Format("{0}{1}", playerPorxy1.playerBaseInfo.userID, (int)embattleType);
-        PlayerPrefs.SetString(saveID, str);
+        PlayerPrefs.SetString(saveID, lineupText);
 
         EmbattleProxy.SendNewSaveFrom(mineEmbattleHeros.ToArray(), (uint)skill, embattleType);
         Game.GetUIManager().CloseWnd(EmbattleSceneWnd.NAME);
@@ -3444,7 +3443,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
             sum++;
             allSum++;
             totalForce += GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID).power;
-            totalSpeed += (int)GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID).speed;
+            totalSpeed += GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID).speed;
 
             int fightValue = (int)totalForce - originalFight;
 
@@ -3651,7 +3650,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
         btn.GetComponent<UIIconManager>().ShowFriendIcon(true);
         btn.GetComponent<UIIconManager>().SetPlayerIcon((int)info.heroid, CampProxy.mLastSelfRank);      
         btn.GetComponent<BoxCollider>().enabled = false;
-        btn.GetComponent<UIIconManager>().SetStar((int)info.star, false);
+        btn.GetComponent<UIIconManager>().SetStar(info.star, false);
         go.GetComponent<UI_EmbattleHeroItem>().bg.spriteName = "SG_UI_BGeneral_ZJBar";
         go.GetComponent<UI_EmbattleHeroItem>().bg.MakePixelPerfect();
         btn.transform.localPosition = new Vector3(0, 4, 0);
@@ -3781,7 +3780,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
             sum--;
             allSum--;
             totalForce -= GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID).power;
-            totalSpeed -= (int)GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID).speed;
+            totalSpeed -= GainFriendHero(go.GetComponent<UI_EmbattleHeroItem>().playerID).speed;
 
             int fightValue = (int)totalForce - originalFight;
 
@@ -3868,7 +3867,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour
             friendEmbattleHeros[go.GetComponent<EmbattleFormationPos>().pos - 1] = 0;
 
             totalForce -= GainFriendHero(go.GetComponent<EmbattleFormationPos>().playerID).power;
-            totalSpeed -= (int)GainFriendHero(go.GetComponent<EmbattleFormationPos>().playerID).speed;
+            totalSpeed -= GainFriendHero(go.GetComponent<EmbattleFormationPos>().playerID).speed;
 
             go.GetComponent<EmbattleFormationPos>().muid = 0;
             go.GetComponent<EmbattleFormationPos>().mtid = 0;
