@@ -1293,40 +1293,40 @@ public class AgentLocomotion : MonoBehaviour
                     mPlayerProxy.SendReqGetBun();
 
                     int nowHour = Game.GetTimeManager().serverDataTime().Hour;
-                    string str1 = ((DBStore)DBStore.instance).getRoleBase(139).Value;
-                    string str2 = ((DBStore)DBStore.instance).getRoleBase(140).Value;
+                    string amHours = ((DBStore)DBStore.instance).getRoleBase(139).Value;
+                    string pmHours = ((DBStore)DBStore.instance).getRoleBase(140).Value;
 
-                    String[] str1_bak = str1.Split(',');
-                    String[] str2_bak = str2.Split(',');
+                    String[] amBounds = amHours.Split(',');
+                    String[] pmBounds = pmHours.Split(',');
 
-                    String[] str1_bak1 = str1_bak[0].Split(':');
-                    String[] str1_bak2 = str1_bak[1].Split(':');
+                    String[] amStart = amBounds[0].Split(':');
+                    String[] amEnd = amBounds[1].Split(':');
 
-                    String[] str2_bak1 = str2_bak[0].Split(':');
-                    String[] str2_bak2 = str2_bak[1].Split(':');
+                    String[] pmStart = pmBounds[0].Split(':');
+                    String[] pmEnd = pmBounds[1].Split(':');
 
-                    int num1_1 = int.Parse(str1_bak1[0]);
-                    int num1_2 = int.Parse(str1_bak2[0]);
+                    int amStartHour = int.Parse(amStart[0]);
+                    int amEndHour = int.Parse(amEnd[0]);
 
-                    int num2_1 = int.Parse(str2_bak1[0]);
-                    int num2_2 = int.Parse(str2_bak2[0]);
+                    int pmStartHour = int.Parse(pmStart[0]);
+                    int pmEndHour = int.Parse(pmEnd[0]);
 
-                    if (0 <= nowHour && nowHour < num1_1)
+                    if (0 <= nowHour && nowHour < amStartHour)
                     {
                         Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("RecoverSpiritcode1"));
                     }
-                    else if (num1_1 <= nowHour && nowHour < num1_2)
+                    else if (amStartHour <= nowHour && nowHour < amEndHour)
                     {
                         if (mPlayerProxy.bunState.bunStateAM != 0)
                         {
                             Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("RecoverSpiritcode2"));
                         }
                     }
-                    else if (num1_2 <= nowHour && nowHour < num2_1)
+                    else if (amEndHour <= nowHour && nowHour < pmStartHour)
                     {
                         Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("RecoverSpiritcode2"));
                     }
-                    else if (num2_1 <= nowHour && nowHour < num2_2)
+                    else if (pmStartHour <= nowHour && nowHour < pmEndHour)
                     {
                         if (mPlayerProxy.bunState.bunStatePM != 0)
                         {
@@ -1366,16 +1366,16 @@ public class AgentLocomotion : MonoBehaviour
     public Vector3 GetNavMeshHitPoint(Vector3 vec)
     {
         NavMeshHit outHit;
-        Vector3 go = vec;
+        Vector3 hitPoint = vec;
         if (NavMesh.FindClosestEdge(vec, out outHit, NavMesh.AllAreas))
         {
-            go = outHit.position;
+            hitPoint = outHit.position;
         }
         if (NavMesh.SamplePosition(vec, out outHit, 100.0f, NavMesh.AllAreas))
         {
-            go = outHit.position;
+            hitPoint = outHit.position;
         }
-        return go;
+        return hitPoint;
     }
 
     private void CloseAIFindWay()

@@ -637,16 +637,16 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			SelectBtnColor(btn,true);
 			gold.gameObject.SetActive(true);
 			
-			List<int> array = new List<int>();
-			array = DBStore.instance.getBarbarianBase(6).Value;
-			if (ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_DIAMOND, array[1]*count, true))
+			List<int> reviveCost = new List<int>();
+			reviveCost = DBStore.instance.getBarbarianBase(6).Value;
+			if (ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_DIAMOND, reviveCost[1]*count, true))
 			{
-				gold.text=string.Format("[b]{0}", count*array[1]);
+				gold.text=string.Format("[b]{0}", count*reviveCost[1]);
 				UIEventListener.Get(btn.gameObject).onClick=MSGAllResurgence;
 			}
 			else
 			{
-				gold.text=string.Format("[b][FF0000]{0}", count*array[1]);
+				gold.text=string.Format("[b][FF0000]{0}", count*reviveCost[1]);
 				UIEventListener.Get(btn.gameObject).onClick=null;
 				SelectBtnColor(btn,false);
 				

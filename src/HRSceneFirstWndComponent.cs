@@ -39,9 +39,9 @@ public class HRSceneFirstWndComponent:MonoBehaviour
 	{
 		proxy.SendVIPDatas();
 		BoxCollider[] childs = gameObject.GetComponentsInChildren<BoxCollider>(true);
-		foreach(BoxCollider c in childs)
+		foreach(BoxCollider childCollider in childs)
 		{
-			UIEventListener.Get(c.gameObject).onClick = this.DealClickUIButton;
+			UIEventListener.Get(childCollider.gameObject).onClick = this.DealClickUIButton;
 		}
 		
 		Yes1 = PublicFunction.GetComponentByLocalPath<Transform>(gameObject,"Yes1").gameObject;
@@ -132,16 +132,16 @@ public class HRSceneFirstWndComponent:MonoBehaviour
 			UISprText1.gameObject.SetActive(false);
 			UISprText2.gameObject.SetActive(true);
 			UISprText3.gameObject.SetActive(false);
-			UITexture text2 = UISprText2.GetComponentInChildren<UITexture>();
+			UITexture texture2 = UISprText2.GetComponentInChildren<UITexture>();
 			// A texture is loaded only when the panel has none yet; the callback sets it later and
 			// does nothing if loading failed.
-			if(text2!=null&&text2.mainTexture==null)
+			if(texture2!=null&&texture2.mainTexture==null)
 			{
 				Game.GetResourceManager().LoadTexture2D("HeroAngerIcon1073",delegate(string key, UnityEngine.Object obj, object userData) 
 				{
 					if (obj != null)
 					{
-						text2.mainTexture = obj as UnityEngine.Texture2D;
+						texture2.mainTexture = obj as UnityEngine.Texture2D;
 					}
 					return;
 				});
@@ -161,14 +161,14 @@ public class HRSceneFirstWndComponent:MonoBehaviour
 			UISprText1.gameObject.SetActive(false);
 			UISprText2.gameObject.SetActive(false);
 			UISprText3.gameObject.SetActive(true);
-			UITexture text3 = UISprText3.GetComponentInChildren<UITexture>();
-			if(text3!=null&&text3.mainTexture==null)
+			UITexture texture3 = UISprText3.GetComponentInChildren<UITexture>();
+			if(texture3!=null&&texture3.mainTexture==null)
 			{
 				Game.GetResourceManager().LoadTexture2D("HeroAngerIcon1034",delegate(string key, UnityEngine.Object obj, object userData) 
 				{
 					if (obj != null)
 					{
-						text3.mainTexture = obj as UnityEngine.Texture2D;
+						texture3.mainTexture = obj as UnityEngine.Texture2D;
 					}
 					return;
 				});
@@ -197,14 +197,14 @@ public class HRSceneFirstWndComponent:MonoBehaviour
 			UISprText1.gameObject.SetActive(true);
 			UISprText2.gameObject.SetActive(false);
 			UISprText3.gameObject.SetActive(false);
-			UITexture text1 = UISprText1.GetComponentInChildren<UITexture>();
-			if(text1!=null&&text1.mainTexture==null)
+			UITexture texture1 = UISprText1.GetComponentInChildren<UITexture>();
+			if(texture1!=null&&texture1.mainTexture==null)
 			{
 				Game.GetResourceManager().LoadTexture2D("HeroAngerIcon1073",delegate(string key, UnityEngine.Object obj, object userData) 
 				{
 					if (obj != null)
 					{
-						text1.mainTexture = obj as UnityEngine.Texture2D;
+						texture1.mainTexture = obj as UnityEngine.Texture2D;
 					}
 					return;
 				});

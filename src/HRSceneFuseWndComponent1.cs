@@ -86,10 +86,10 @@ public class HRSceneFuseWndComponent1 : MonoBehaviour
         InitShowList();
     }
     /// <summary>
-    /// Same as the overload above, but it empties the selection first and places the list at num
+    /// Same as the overload above, but it empties the selection first and places the list at scrollPosition
     /// instead of the current scroll position.
     /// </summary>
-    public void InitDataStart(Int32 num)
+    public void InitDataStart(Int32 scrollPosition)
     {
         ChooseArtifactDic.Clear();
         ChooseArtifactList.Clear();
@@ -104,7 +104,7 @@ public class HRSceneFuseWndComponent1 : MonoBehaviour
         mPlayerBagProxy = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
 
 
-        InitPropsList(true, num);
+        InitPropsList(true, scrollPosition);
 
 
         InitShowList();

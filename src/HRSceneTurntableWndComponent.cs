@@ -206,8 +206,8 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
     /// </summary>
     private void toMoveSlowly()
     {
-        GameObject obj = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "List").gameObject;
-        TweenRotation tr = obj.GetComponent<TweenRotation>();
+        GameObject wheel = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "List").gameObject;
+        TweenRotation tr = wheel.GetComponent<TweenRotation>();
         tr.enabled = true;
         tr.ResetToBeginning();
         tr.PlayForward();
@@ -219,8 +219,8 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
     /// </summary>
     private void toStopMove()
     {
-        GameObject obj = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "List").gameObject;
-        TweenRotation tr = obj.GetComponent<TweenRotation>();
+        GameObject wheel = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "List").gameObject;
+        TweenRotation tr = wheel.GetComponent<TweenRotation>();
         tr.enabled = false;
     }
     bool firstOpen = true;
@@ -502,7 +502,7 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
         bool hasChild = false;
         // Reuses an existing child named BtnIcon if there is one, so repeated refreshes don't add
         // a second icon.
-        GameObject obj = null;
+        GameObject iconObj = null;
         Transform tr = objs.transform;
         for (int i = 0; i < tr.childCount; i++)
         {
@@ -510,7 +510,7 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
             if (childObj.name == "BtnIcon")
             {
                 //子节点名字是BtnIcon，判断已存在
-                obj = Game.GetResourceManager().GetIconByKey(childObj, id, icon, depth, IconSize.Fine);
+                iconObj = Game.GetResourceManager().GetIconByKey(childObj, id, icon, depth, IconSize.Fine);
                 hasChild = true;
             }
         }
@@ -518,21 +518,21 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
         {
             // Without a child, null is passed as the object, so the resource manager has no
             // existing icon to reuse.
-            obj = Game.GetResourceManager().GetIconByKey(obj, id, icon, depth, IconSize.Fine);
+            iconObj = Game.GetResourceManager().GetIconByKey(iconObj, id, icon, depth, IconSize.Fine);
         }
         //修改子节点的位置信息
-        obj.transform.parent = objs.transform;
-        obj.transform.localPosition = Vector3.zero;
-        obj.transform.localEulerAngles = Vector3.zero;
-        obj.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
+        iconObj.transform.parent = objs.transform;
+        iconObj.transform.localPosition = Vector3.zero;
+        iconObj.transform.localEulerAngles = Vector3.zero;
+        iconObj.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
         // The name makes later SetPic calls find this icon, and it sends clicks to the BtnIcon
         // branch of DealClickUIButton.
-        obj.name = "BtnIcon";
-        obj.GetComponent<BoxCollider>().enabled = true;
+        iconObj.name = "BtnIcon";
+        iconObj.GetComponent<BoxCollider>().enabled = true;
 
-        UIEventListener lis = UIEventListener.Get(obj.gameObject);
+        UIEventListener lis = UIEventListener.Get(iconObj.gameObject);
         lis.onClick = DealClickUIButton;
-        return obj;
+        return iconObj;
     }
 
     //动画结束后
@@ -876,12 +876,12 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
             listkey[2].inTangent = 0f;
             listkey[2].outTangent = 0f;
 
-            GameObject obj = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "List").gameObject;
-            TweenRotation tr = obj.AddComponent<TweenRotation>();
+            GameObject wheel = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "List").gameObject;
+            TweenRotation tr = wheel.AddComponent<TweenRotation>();
             tr.animationCurve = new AnimationCurve(listkey);
             // Starts four full turns (1440°) ahead and stops at (slot − 1) × 45°, so slot 3 lands
             // at 90°.
-            tr.from = obj.transform.localEulerAngles + new Vector3(0, 0, 1440);
+            tr.from = wheel.transform.localEulerAngles + new Vector3(0, 0, 1440);
             tr.to = new Vector3(0, 0, (now - 1) * 45);
             tr.duration = 5f;
             tr.delay = 0f;
@@ -973,11 +973,11 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
             listkey[2].inTangent = 0f;
             listkey[2].outTangent = 0f;
 
-            GameObject obj = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "List").gameObject;
-            TweenRotation tr = obj.AddComponent<TweenRotation>();
+            GameObject wheel = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "List").gameObject;
+            TweenRotation tr = wheel.AddComponent<TweenRotation>();
             tr.animationCurve = new AnimationCurve(listkey);
             // Five full turns (1800°) for ten draws against four for a single draw.
-            tr.from = obj.transform.localEulerAngles + new Vector3(0, 0, 1440 + 360);
+            tr.from = wheel.transform.localEulerAngles + new Vector3(0, 0, 1440 + 360);
             // The pointer lands on the first entry unless it is the special slot, in which case it
             // lands on the second.
             uint showNum = nows[0].slot;

@@ -142,10 +142,10 @@ public class PeakednessBetWndComponent : MonoBehaviour
         {
             down.gameObject.SetActive(true);
             exchange.gameObject.SetActive(false);
-            var sprite = PublicFunction.GetComponentByLocalPath<UISprite>(down.gameObject, "LittleBtn");
-            var sprite2 = PublicFunction.GetComponentByLocalPath<UISprite>(down.gameObject, "BigBtn");
-            UIEventListener.Get(sprite.gameObject).onClick = SendReqDoOne;
-            UIEventListener.Get(sprite2.gameObject).onClick = SendReqDoBig;
+            var littleBtn = PublicFunction.GetComponentByLocalPath<UISprite>(down.gameObject, "LittleBtn");
+            var bigBtn = PublicFunction.GetComponentByLocalPath<UISprite>(down.gameObject, "BigBtn");
+            UIEventListener.Get(littleBtn.gameObject).onClick = SendReqDoOne;
+            UIEventListener.Get(bigBtn.gameObject).onClick = SendReqDoBig;
             var little = PublicFunction.GetComponentByLocalPath<UILabel>(down.gameObject, "little");
             var big = PublicFunction.GetComponentByLocalPath<UILabel>(down.gameObject, "Big");
             // dotype 0, 1, 2, and 3 or 4 each read element 1 of their own two parameter rows. Any

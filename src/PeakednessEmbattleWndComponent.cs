@@ -1566,31 +1566,31 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 	/// <summary>
 	/// 武将上阵计分标志显示1
 	/// </summary>
-	/// <param name="a">The alpha component.</param>
-	void MoveMaxFightValue(float a){
+	/// <param name="tweenValue">The tweened value.</param>
+	void MoveMaxFightValue(float tweenValue){
 		// Called by the tween on each update. The float is truncated, and only multi-troop mode
 		// shows a running total; one-on-one mode shows per-slot labels instead.
-		int n = (int)a;
+		int progress = (int)tweenValue;
 		if(embattleFightType==PeakednessArenaProxy.PeakednessLobby.PeakednessMode.one){//单挑阵型
 			
 		}else{
 			// Shows baseline plus progress, so the number moves from the old total toward the new
 			// one rather than from zero.
-			moreFightLabel.text=string.Format("[b]{0}[-]",(originalFight+n));//总战力
-			moreFightLabel.transform.parent.gameObject.SetActive((originalFight+n)>0);
+			moreFightLabel.text=string.Format("[b]{0}[-]",(originalFight+progress));//总战力
+			moreFightLabel.transform.parent.gameObject.SetActive((originalFight+progress)>0);
 		}
 	}
 	/// <summary>
 	/// 武将上阵计分标志显示2
 	/// </summary>
-	/// <param name="a">The alpha component.</param>
-	void MoveMaxSpeedValue(float a){
-		int n = (int)a;
+	/// <param name="tweenValue">The tweened value.</param>
+	void MoveMaxSpeedValue(float tweenValue){
+		int progress = (int)tweenValue;
 		if(embattleFightType==PeakednessArenaProxy.PeakednessLobby.PeakednessMode.one){//单挑阵型
 			
 		}else{
-			moreSpeedLabel.text=string.Format("[b]{0}[-]",(originalSpeed+n));//总速度
-			moreSpeedLabel.transform.parent.gameObject.SetActive((originalSpeed+n)>0);
+			moreSpeedLabel.text=string.Format("[b]{0}[-]",(originalSpeed+progress));//总速度
+			moreSpeedLabel.transform.parent.gameObject.SetActive((originalSpeed+progress)>0);
 		}
 	}
 	/// <summary>

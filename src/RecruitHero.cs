@@ -445,9 +445,9 @@ public class RecruitHero : HeroData
     {
         EvolutionID = tid;
         InitEvolution(tid);
-        CalculateProperty  c1 = new CalculateProperty ();
-        HeroProperty = c1.HeroProperty(HeroDB.HeroID, Star, (int)Level);
-        EvolutionProperty = c1.HeroEvolutionProperty((int)EvolutionID);
+        CalculateProperty  calculator = new CalculateProperty ();
+        HeroProperty = calculator.HeroProperty(HeroDB.HeroID, Star, (int)Level);
+        EvolutionProperty = calculator.HeroEvolutionProperty((int)EvolutionID);
         for (int i = 0; i < heroSkillList.Count; i++)
         {
             heroSkillList[i].ISOpenSkill(heroSkillList[i].Level, heroSkillList[i].GiftID, heroEvolution.EvolutionLv, (int)Level, talentData.AwakeLevel);
@@ -1028,23 +1028,23 @@ public class RecruitHero : HeroData
             foreach (var item in DBStore.instance.ArtifactSlotDic())
             {
                 bool judgeUp = false;
-                bool bl1 = false;
-                foreach (var item1 in artifactBaseDic)
+                bool slotEquippable = false;
+                foreach (var wornArtifact in artifactBaseDic)
                 {
-                    if (item1.Value.Artifact != null && item1.Value.Artifact.Type == item.Value.Type)
+                    if (wornArtifact.Value.Artifact != null && wornArtifact.Value.Artifact.Type == item.Value.Type)
                     {
                         judgeUp = true;
                     }
                 }
                 if (!judgeUp)
                 {
-                    foreach (var item1 in proxy.BagArtufactDic)
+                    foreach (var bagArtifact in proxy.BagArtufactDic)
                     {
-                        if (item1.Value.Artifact.Type == item.Value.Type
-                            && item1.Value.Artifact.Career.Contains(HeroDB.Job))
+                        if (bagArtifact.Value.Artifact.Type == item.Value.Type
+                            && bagArtifact.Value.Artifact.Career.Contains(HeroDB.Job))
                         {
                             bl = true;
-                            bl1 = true;
+                            slotEquippable = true;
                         }
                     }
                 }
@@ -1052,11 +1052,11 @@ public class RecruitHero : HeroData
                 // to the same key.
                 if (artifactSlotDic.ContainsKey(item.Value.Type))
                 {
-                    artifactSlotDic[item.Value.Type] = bl1;
+                    artifactSlotDic[item.Value.Type] = slotEquippable;
                 }
                 else
                 {
-                    artifactSlotDic.Add(item.Value.Type, bl1);
+                    artifactSlotDic.Add(item.Value.Type, slotEquippable);
                 }
             }
         }

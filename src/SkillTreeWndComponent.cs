@@ -605,16 +605,16 @@ public class SkillTreeWndComponent : MonoBehaviour
 
     private void OnClickGiftBtn(GameObject obj)
     {
-        int tem = 0;
+        int giftId = 0;
         // The talent id is the button's name, so an object named "2" gives 2.
-        int.TryParse(obj.name, out tem);
+        int.TryParse(obj.name, out giftId);
         // Clicking the current talent only plays a sound. Otherwise pending changes are sent
         // before the level check, even if the switch is then refused.
-        if (SkillTreeProxy.giftType != tem)
+        if (SkillTreeProxy.giftType != giftId)
         {
             CheckSendupSkill();
             
-            SkillGift skillGift = ((DBStore)DBStore.instance).getSkillGift(tem);
+            SkillGift skillGift = ((DBStore)DBStore.instance).getSkillGift(giftId);
             PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
             if (playerProxy.playerBaseInfo.level < skillGift.GiftOpenLv)
             {
@@ -630,7 +630,7 @@ public class SkillTreeWndComponent : MonoBehaviour
             if (tempobj != null)
             {
                 tempobj.SetActive(true);
-                tempobj.GetComponent<SkillTipsWnd>().ShowTips(string.Format(Game.GetLanguageByKey("SkillTree0000025"), Game.GetLanguageByKey(skillGift.Name)),tem);
+                tempobj.GetComponent<SkillTipsWnd>().ShowTips(string.Format(Game.GetLanguageByKey("SkillTree0000025"), Game.GetLanguageByKey(skillGift.Name)),giftId);
             }
         }
         else {
