@@ -550,7 +550,7 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
     private void ShowPropertyItem(TreasureProxy.TreasureData data)
     {
        Transform ObjPar = PublicFunction.GetComponentByLocalPath<Transform>(propertyPar.gameObject, "Scroll View/ObjPar");
-        Transform obj = PublicFunction.GetComponentByLocalPath<Transform>(ObjPar.gameObject, "BasisProperty");
+        Transform propertyTemplate = PublicFunction.GetComponentByLocalPath<Transform>(ObjPar.gameObject, "BasisProperty");
         UILabel valueObj = PublicFunction.GetComponentByLocalPath<UILabel>(ObjPar.gameObject, "Value");
         //开始显示基本属性相加
         float width = 110;
@@ -564,7 +564,7 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
             item=currentTr.gameObject;
         }
         else{
-            item = UnityEngine.Object.Instantiate(obj.gameObject);
+            item = UnityEngine.Object.Instantiate(propertyTemplate.gameObject);
         }
         item.transform.parent = ObjPar;
         item.transform.localScale = Vector3.one;
@@ -589,7 +589,7 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
             }
             else
             {
-                nextitem = UnityEngine.Object.Instantiate(obj.gameObject);
+                nextitem = UnityEngine.Object.Instantiate(propertyTemplate.gameObject);
             }
             nextitem.gameObject.SetActive(true);
             nextitem.transform.parent = ObjPar;
@@ -620,7 +620,7 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
     {
         Transform parObj = PublicFunction.GetComponentByLocalPath<Transform>(par.gameObject, "PropertyPar");
         UISprite bg = PublicFunction.GetComponentByLocalPath<UISprite>(par.gameObject, "BG");
-        UILabel[] obj = parObj.GetComponentsInChildren<UILabel>();
+        UILabel[] labels = parObj.GetComponentsInChildren<UILabel>();
         //背景设置
         float bgWidth = 0;
         if (property.Count > 0)
@@ -628,9 +628,9 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
             for (int i = 0; i < property.Count; i++)
             {
                 UILabel label;
-                if (obj.Length > i)
+                if (labels.Length > i)
                 {
-                    label = obj[i];
+                    label = labels[i];
                 }
                 else
                 {
@@ -654,9 +654,9 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
         if (skill != null)
         {
             UILabel label;
-            if (obj.Length > property.Count)
+            if (labels.Length > property.Count)
             {
-                label = obj[property.Count];
+                label = labels[property.Count];
             }
             else
             {
@@ -679,8 +679,7 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
         label.text = text;
         label.transform.parent = par;
         label.transform.localScale = Vector3.one;
-        Vector3 localPosition = new Vector3(-150, width, 0);
-        label.transform.localPosition = localPosition;
+        label.transform.localPosition = new Vector3(-150, width, 0);
         width = width - (label.printedSize.y + 5);
         bgWidth = bgWidth + (label.printedSize.y + 5);
     }
@@ -693,7 +692,7 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
     /// </summary>
     private void ShowConsumeItemGrid(int max)
     {
-        Transform obj = PublicFunction.GetComponentByLocalPath<Transform>(consumeItemPar.gameObject, "ItemPro");
+        Transform itemTemplate = PublicFunction.GetComponentByLocalPath<Transform>(consumeItemPar.gameObject, "ItemPro");
         UIGrid grid =PublicFunction.GetComponentByLocalPath<UIGrid>(consumeItemPar.gameObject, "ItemPar");
         List<Transform> childList = grid.GetChildList();
         
@@ -707,7 +706,7 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
                 }
                 else
                 {
-                    item = UnityEngine.Object.Instantiate(obj.gameObject).transform;
+                    item = UnityEngine.Object.Instantiate(itemTemplate.gameObject).transform;
                 }
                 item.gameObject.SetActive(true);
                 item.name=i.ToString();
@@ -726,7 +725,7 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
                 }
                 else
                 {
-                    item = UnityEngine.Object.Instantiate(obj.gameObject).transform;
+                    item = UnityEngine.Object.Instantiate(itemTemplate.gameObject).transform;
                 }
                 item.name = i.ToString();
                 item.gameObject.SetActive(true);

@@ -565,13 +565,13 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
         Transform trans = itemOrigin.transform.parent;
         for (int j = 0; j < trans.childCount; j++)
         {
-            GameObject obj = trans.GetChild(j).gameObject;
+            GameObject child = trans.GetChild(j).gameObject;
             for (int k = 0; k < EachTypeNum; ++k)
             {
-                if (obj.name.Contains("Item" + k) == true)
+                if (child.name.Contains("Item" + k) == true)
                 {
                     isInit[k] = true;
-                    InitItem.Add(obj);
+                    InitItem.Add(child);
                 }
             }
         }
@@ -655,10 +655,10 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
         // and the new icon is parented and renamed BtnIcon below, so later refreshes reuse it.
         for (int i = 0; i < tran.childCount; ++i)
         {
-            GameObject obj = tran.GetChild(i).gameObject;
-            if (obj.name.Contains("BtnIcon") == true)
+            GameObject child = tran.GetChild(i).gameObject;
+            if (child.name.Contains("BtnIcon") == true)
             {
-                heroHeadItem = Game.GetResourceManager().GetIconByKey(obj, (int)heroInfo.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
+                heroHeadItem = Game.GetResourceManager().GetIconByKey(child, (int)heroInfo.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
                 isFind = true;
             }
         }
@@ -816,9 +816,9 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
         // Reuses a child whose name contains Btn if the fresh copy has one, otherwise creates the
         // icon; either way it is renamed Btn.
         for (int i1 = 0; i1 < tran.childCount; ++i1) {
-            GameObject obj = tran.GetChild (i1).gameObject;
-            if (obj.name.Contains ("Btn") == true) {
-                heroHeadItem = Game.GetResourceManager ().GetIconByKey (obj, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
+            GameObject child = tran.GetChild (i1).gameObject;
+            if (child.name.Contains ("Btn") == true) {
+                heroHeadItem = Game.GetResourceManager ().GetIconByKey (child, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
                 isFind = true;
             }
         }

@@ -268,11 +268,11 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 		
 		// Needs gemFinishedObj from an earlier ShowGemCurrentItem or ShowMountEquipCurrentItem
 		// call.
-		GameObject obj = GameObject.Instantiate(gemFinishedObj);
-		obj.transform.parent = movePar.transform;
-		obj.transform.position = gemFinishedObj.transform.position;
-		obj.transform.localScale = Vector3.one;
-		Transform[] widgets = obj.GetComponentsInChildren<Transform>();
+		GameObject clone = GameObject.Instantiate(gemFinishedObj);
+		clone.transform.parent = movePar.transform;
+		clone.transform.position = gemFinishedObj.transform.position;
+		clone.transform.localScale = Vector3.one;
+		Transform[] widgets = clone.GetComponentsInChildren<Transform>();
 
 
 		for (int i = 0; i < widgets.Length; i++)
@@ -281,7 +281,7 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 				TweenAlpha.Begin(widgets[i].gameObject, 0.3f, 0.0f, 0.0f);
 		}
 
-		TweenScale.Begin(obj, 0.3f, new Vector3 (0.8F, 0.8F, 0.8F));
+		TweenScale.Begin(clone, 0.3f, new Vector3 (0.8F, 0.8F, 0.8F));
 		Hashtable ht = new Hashtable ();
 		ht.Add("position",transform.InverseTransformPoint(new Vector3(gemFinishedObj.transform.position.x,0,0)));
 		ht.Add("time",0.3f);
@@ -290,8 +290,8 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 		// the clones from being destroyed.
 		ht.Add("oncomplete","MoveOverItemOver");
 		ht.Add("oncompletetarget",gameObject);
-		ht.Add("oncompleteparams",obj);
-		iTween.MoveTo(obj,ht);
+		ht.Add("oncompleteparams",clone);
+		iTween.MoveTo(clone,ht);
 	}
 
 	void MoveOverItemOver(GameObject go)
@@ -496,13 +496,13 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 		Transform tra = gemItem.transform.parent;
 		for(int i = 0; i < tra.childCount; i ++)
 		{
-			GameObject obj = tra.GetChild(i).gameObject;
+			GameObject child = tra.GetChild(i).gameObject;
 			for(int j = 0; j < EachTypeNum; j ++)
 			{
-				if(obj.name.Contains("Item" + j))
+				if(child.name.Contains("Item" + j))
 				{
 					cellExists[j] = true;
-					gemObjList.Add(obj);
+					gemObjList.Add(child);
 				}
 			}
 		}
@@ -512,15 +512,15 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 		{
 			if(!cellExists[i])
 			{
-				GameObject obj = GameObject.Instantiate(gemItem);
-				obj.transform.parent = gemItem.transform.parent;
-				obj.transform.localPosition = new Vector3(gemItem.transform.localPosition.x + ((i + 1) * EachTypeSpacing), gemItem.transform.localPosition.y, gemItem.transform.localPosition.z);
-				obj.transform.localScale = Vector3.one;
-				obj.name = "Item" + i;
+				GameObject cell = GameObject.Instantiate(gemItem);
+				cell.transform.parent = gemItem.transform.parent;
+				cell.transform.localPosition = new Vector3(gemItem.transform.localPosition.x + ((i + 1) * EachTypeSpacing), gemItem.transform.localPosition.y, gemItem.transform.localPosition.z);
+				cell.transform.localScale = Vector3.one;
+				cell.name = "Item" + i;
 				cellExists[i] = true;
-				gemObjList.Add(obj);
+				gemObjList.Add(cell);
 
-				BoxCollider[] objColliders = obj.gameObject.GetComponentsInChildren<BoxCollider>();
+				BoxCollider[] objColliders = cell.gameObject.GetComponentsInChildren<BoxCollider>();
 				foreach(BoxCollider col in objColliders) 
 					UIEventListener.Get(col.gameObject).onClick = MSGGemItem;
 			}
@@ -631,13 +631,13 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 		Transform tra = mountItem.transform.parent;
 		for(int i = 0; i < tra.childCount; i ++)
 		{
-			GameObject obj = tra.GetChild(i).gameObject;
+			GameObject child = tra.GetChild(i).gameObject;
 			for(int j = 0; j < EachTypeNum; j ++)
 			{
-				if(obj.name.Contains("Item" + j))
+				if(child.name.Contains("Item" + j))
 				{
 					cellExists[j] = true;
-					mountObjList.Add(obj);
+					mountObjList.Add(child);
 				}
 			}
 		}
@@ -645,15 +645,15 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 		{
 			if(!cellExists[i])
 			{
-				GameObject obj = GameObject.Instantiate(mountItem);
-				obj.transform.parent = mountItem.transform.parent;
-				obj.transform.localPosition = new Vector3(mountItem.transform.localPosition.x + ((i + 1) * EachTypeSpacing), mountItem.transform.localPosition.y, mountItem.transform.localPosition.z);
-				obj.transform.localScale = Vector3.one;
-				obj.name = "Item" + i;
+				GameObject cell = GameObject.Instantiate(mountItem);
+				cell.transform.parent = mountItem.transform.parent;
+				cell.transform.localPosition = new Vector3(mountItem.transform.localPosition.x + ((i + 1) * EachTypeSpacing), mountItem.transform.localPosition.y, mountItem.transform.localPosition.z);
+				cell.transform.localScale = Vector3.one;
+				cell.name = "Item" + i;
 				cellExists[i] = true;
-				mountObjList.Add(obj);
+				mountObjList.Add(cell);
 				
-				BoxCollider[] objColliders = obj.gameObject.GetComponentsInChildren<BoxCollider>();
+				BoxCollider[] objColliders = cell.gameObject.GetComponentsInChildren<BoxCollider>();
 				foreach(BoxCollider col in objColliders) 
 					UIEventListener.Get(col.gameObject).onClick = MSGMountEquipItem;
 			}
@@ -845,39 +845,39 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Reuses obj when possible and returns the icon to use, so callers must store the return
+	/// Reuses icon when possible and returns the icon to use, so callers must store the return
 	/// value. Setting UIIconManager.tid is what lets MSGItemTips, MSGGemItem and MSGMountEquipItem
 	/// tell which item was clicked. A sum of 0 hides the count label.
 	/// </summary>
-	GameObject ShowGemMainItem(int tid, int sum, GameObject obj, Transform objPar)
+	GameObject ShowGemMainItem(int tid, int sum, GameObject icon, Transform objPar)
 	{
-		obj = Game.GetResourceManager().GetIconByKey(obj, tid, IconType.GemIcon, 10, IconSize.Fine);
-		obj.transform.parent = objPar;
-		obj.transform.localPosition = Vector3.zero;
-		obj.transform.localScale = Vector3.one;
-		obj.GetComponent<UIIconManager>().tid = tid;
+		icon = Game.GetResourceManager().GetIconByKey(icon, tid, IconType.GemIcon, 10, IconSize.Fine);
+		icon.transform.parent = objPar;
+		icon.transform.localPosition = Vector3.zero;
+		icon.transform.localScale = Vector3.one;
+		icon.GetComponent<UIIconManager>().tid = tid;
 		if(sum != 0)
-			obj.GetComponent<UIIconManager>().SetIconCount(sum);
-		else obj.GetComponent<UIIconManager>().quantity.gameObject.SetActive(false);
+			icon.GetComponent<UIIconManager>().SetIconCount(sum);
+		else icon.GetComponent<UIIconManager>().quantity.gameObject.SetActive(false);
 
-		return obj;
+		return icon;
 	}
 
 	/// <summary>
 	/// Same placement as ShowGemMainItem, with an equipment icon. UIIconManager.tid is not assigned
 	/// here, so tips read whatever tid the icon already carries.
 	/// </summary>
-	GameObject ShowMountMainItem(int tid, int sum, GameObject obj, Transform objPar)
+	GameObject ShowMountMainItem(int tid, int sum, GameObject icon, Transform objPar)
 	{
-		obj = Game.GetResourceManager().GetIconByKey(obj, tid, IconType.MountEquipIcon, 10, IconSize.Fine);
-		obj.transform.parent = objPar;
-		obj.transform.localPosition = Vector3.zero;
-		obj.transform.localScale = Vector3.one;
+		icon = Game.GetResourceManager().GetIconByKey(icon, tid, IconType.MountEquipIcon, 10, IconSize.Fine);
+		icon.transform.parent = objPar;
+		icon.transform.localPosition = Vector3.zero;
+		icon.transform.localScale = Vector3.one;
 		if(sum != 0)
-			obj.GetComponent<UIIconManager>().SetIconCount(sum);
-		else obj.GetComponent<UIIconManager>().quantity.gameObject.SetActive(false);
+			icon.GetComponent<UIIconManager>().SetIconCount(sum);
+		else icon.GetComponent<UIIconManager>().quantity.gameObject.SetActive(false);
 		
-		return obj;		
+		return icon;		
 	}
 
 	/// <summary>

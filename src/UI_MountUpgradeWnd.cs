@@ -240,9 +240,9 @@ public class UI_MountUpgradeWnd : MonoBehaviour {
             // The template is deactivated so the clone made by AddChild starts inactive; then only
             // the clone is switched on.
             NGUITools.SetActive(starSpark, false);
-            GameObject obj = NGUITools.AddChild(stars[i].gameObject, starSpark);
+            GameObject spark = NGUITools.AddChild(stars[i].gameObject, starSpark);
             NGUITools.SetActive(starSpark, false);
-            NGUITools.SetActive(obj, true);
+            NGUITools.SetActive(spark, true);
         }
 
         yield return new WaitForSeconds(0.3f);
