@@ -47,7 +47,7 @@ public class ArtifactSwitchWnd : BaseWnd
         // player is choosing, and then sends the localized message.
         switch (notification.ID)
         {
-            case (int)NotificationIDEnum.ID0x0000DD13_56595:
+            case NotificationIDEnum.ID0x0000DD13_56595:
                 {
                     this.mSwitchWndComp.ShowInfo(this.fromEquip, this.toEquip , true);
                     // 神兵置换成功飘字

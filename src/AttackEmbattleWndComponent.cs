@@ -1790,7 +1790,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			SetFriendEmbattlePosData(i,GainFriendHero(go.GetComponent<TrialHeroItem>().playerID));
 			SetMoveFriendEmbattlePos(go.transform.position,i,GainFriendHero(go.GetComponent<TrialHeroItem>().playerID));
 			sum++;
-			totalForce+=(float)GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID).power;
+			totalForce+=(float)GainFriendHero(go.GetComponent<TrialHeroItem>().playerID).power;
 		}
 	}
 	
@@ -2882,7 +2882,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		if (go.GetComponent<TrialHeroItem>() != null)
 		{
 			TrialRebornCost costForm = new TrialRebornCost();
-			costForm = DBStore.instance.getTrialRebornCost((int)trialProxy.trialTollgate.reliveCount+1);
+			costForm = DBStore.instance.getTrialRebornCost(trialProxy.trialTollgate.reliveCount+1);
 			VIPProxy vipProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
 			string confirmText = string.Empty;
 			if(costForm != null)
@@ -3154,7 +3154,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			{
 				if (GainFriendHero(go.GetComponent<TrialHeroItem>().playerID) != null)
 				{
-					if (mineEmbattleHeros.Contains((ulong)GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID).heroid))
+					if (mineEmbattleHeros.Contains((ulong)GainFriendHero(go.GetComponent<TrialHeroItem>().playerID).heroid))
 					{
 						return false;
 					}

@@ -134,7 +134,7 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
             }
             else
             {
-                itemname = Game.GetLanguageByKey(SanGuo.DB.DBStore.instance.ItemDic()[(int)logs.itemid].ItemName);
+                itemname = Game.GetLanguageByKey(SanGuo.DB.DBStore.instance.ItemDic()[logs.itemid].ItemName);
             }
             // The count suffix goes after the localized format string, so it always ends the line.
             strlist.Add(string.Format(Game.GetLanguageByKey("LuckyTurntable006") + strcount, strname, itemname));
@@ -168,7 +168,7 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
                 countLabel.text = string.Format("[b]×{0}k", item.count / 1000);
             }
 
-            SetPic(PublicFunction.GetComponentByLocalPath<Transform>(gameObject, string.Format("List/{0}/Pic", item.slotid)).gameObject, (int)item.itemid, 20, IconType.ItemIcon);
+            SetPic(PublicFunction.GetComponentByLocalPath<Transform>(gameObject, string.Format("List/{0}/Pic", item.slotid)).gameObject, item.itemid, 20, IconType.ItemIcon);
         }
         effects.SetActive(false);
         specialAwardPanel.SetActive(false);
@@ -182,7 +182,7 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
         OnceAdd = proxy.mNGAckRouletteBaseInfo.unEachAdd;
         int baseOddsW = 100000;
         // Worked example: unTopPrizeRate 5000 gives 500000 / 100000 = 5 in the first tip.
-        int topPrizeRate = (int)(proxy.mNGAckRouletteBaseInfo.unTopPrizeRate * 100) / baseOddsW;
+        int topPrizeRate = proxy.mNGAckRouletteBaseInfo.unTopPrizeRate * 100 / baseOddsW;
 
         if (tipsLists.Count != 0)
         {
@@ -758,7 +758,7 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
 
             // Blocks the draw only when there are no tickets and the diamond check fails for the
             // once price.
-            if (havenum <= 0 && !ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_DIAMOND, (int)proxy.mNGAckRouletteBaseInfo.unOncePrice))
+            if (havenum <= 0 && !ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_DIAMOND, proxy.mNGAckRouletteBaseInfo.unOncePrice))
             {
                 Game.GetAudioManager().PlayUIAudio(1002);
                 return;
@@ -774,7 +774,7 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
             // Locks input before sending; only a finish step or an empty response clears it.
             startZ = true;
             PlayerProxy playerproxy = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
-            playerproxy.SetDiamondUse(PlayerProxy.DiamondUse.DAZHUANPAN, 1, (int)proxy.mNGAckRouletteBaseInfo.unOncePrice);
+            playerproxy.SetDiamondUse(PlayerProxy.DiamondUse.DAZHUANPAN, 1, proxy.mNGAckRouletteBaseInfo.unOncePrice);
 
             Game.GetAudioManager().PlayUIAudio(1001);
             proxy.SendReqRoulette(1); //单抽转盘
@@ -786,7 +786,7 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
             if (startZ) return;
             isOnClickOnce = false;
             effects.SetActive(false);
-            if (havenum <= 0 && !ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_DIAMOND, (int)proxy.mNGAckRouletteBaseInfo.unTenPrice))
+            if (havenum <= 0 && !ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_DIAMOND, proxy.mNGAckRouletteBaseInfo.unTenPrice))
             {
                 Game.GetAudioManager().PlayUIAudio(1002);
                 return;
@@ -800,7 +800,7 @@ public class HRSceneTurntableWndComponent : MonoBehaviour
             startZ = true;
             Game.GetAudioManager().PlayUIAudio(1001);
             PlayerProxy playerproxy = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
-            playerproxy.SetDiamondUse(PlayerProxy.DiamondUse.DAZHUANPAN10, 1, (int)proxy.mNGAckRouletteBaseInfo.unTenPrice);
+            playerproxy.SetDiamondUse(PlayerProxy.DiamondUse.DAZHUANPAN10, 1, proxy.mNGAckRouletteBaseInfo.unTenPrice);
 
             // Also asks for the log again, so the winner list updates after the draw.
             proxy.SendReqRoulette(10); //10连抽转盘

@@ -667,7 +667,7 @@ public class LeagueFightProxy : NetProxy
     }
 
     List<int> mListMSGInitersts = new List<int>(new int[] {
-        (int)MESSAGE_ID.NTF_ID_LF_SELF_INFO,          //个人信息
+        MESSAGE_ID.NTF_ID_LF_SELF_INFO,          //个人信息
         MESSAGE_ID.NTF_ID_LF_CITY_INFO,          //军团战场信息
         MESSAGE_ID.NTF_ID_LF_USERLIST,           //战场名单列表
         MESSAGE_ID.NTF_ID_LF_INNER_CITY_INFO,    //城内据点信息
@@ -702,7 +702,7 @@ public class LeagueFightProxy : NetProxy
         {
             switch (notification.ID)
             {
-                case (int)MESSAGE_ID.NTF_ID_LF_SELF_INFO:
+                case MESSAGE_ID.NTF_ID_LF_SELF_INFO:
                     // Most cases act only when uMsgErrno is 0 and drop failed replies without
                     // telling any window.
                     if (data.head.uMsgErrno == 0)
@@ -980,7 +980,7 @@ public class LeagueFightProxy : NetProxy
             gwms.EnterScene(GuildWarMainScene.NAME);
         }
         //通知CAMP_PROXY 更新军团状态跟时间
-        SendNotification((int)MESSAGE_ID.NTF_ID_LF_SELF_INFO);
+        SendNotification(MESSAGE_ID.NTF_ID_LF_SELF_INFO);
     }
 
     /// <summary>
@@ -1102,13 +1102,13 @@ public class LeagueFightProxy : NetProxy
         pointInfoDic.Clear();
         for (int i = 0; i < info.wStrongPoint.Count; i++)
         {
-            if (pointInfoDic.ContainsKey((int)info.wStrongPoint[i].byPointID))
+            if (pointInfoDic.ContainsKey(info.wStrongPoint[i].byPointID))
             {
-                pointInfoDic[(int)info.wStrongPoint[i].byPointID] = info.wStrongPoint[i];
+                pointInfoDic[info.wStrongPoint[i].byPointID] = info.wStrongPoint[i];
             }
             else
             {
-                pointInfoDic.Add((int)info.wStrongPoint[i].byPointID, info.wStrongPoint[i]);
+                pointInfoDic.Add(info.wStrongPoint[i].byPointID, info.wStrongPoint[i]);
             }
         }
 
