@@ -828,13 +828,13 @@ public class AgentLocomotion : MonoBehaviour
             anim = Util.FindTransformByName(heroModel.gameObject.transform, "Mesh").GetComponent<Animation>();
             mTurnHead = Util.FindTransformByName(anim.gameObject.transform.parent,
                 "Bip001 Head");
-            Animation[] jsonDataa = anim.gameObject.GetComponentsInChildren<Animation>(true);
-            foreach (var aaa in jsonDataa)
+            Animation[] childAnimations = anim.gameObject.GetComponentsInChildren<Animation>(true);
+            foreach (var childAnim in childAnimations)
             {
-                if (aaa.transform.parent.name == "S_actorMeshPosPoint")
+                if (childAnim.transform.parent.name == "S_actorMeshPosPoint")
                 {
                     mTurnHead = null;
-                    Upanim = aaa;
+                    Upanim = childAnim;
                 }
             }
         }
@@ -1176,11 +1176,11 @@ public class AgentLocomotion : MonoBehaviour
                     Game.GetUIManager().CloseWnd(MainSceneWnd.NAME);
                     PlayerProxy playerproxt =
                         Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-                    string[] bbb = new[] { "ChapterCardPos", playerproxt.playerBaseInfo.userID.ToString() };
-                    string ccc = string.Join("", bbb);
-                    if (PlayerPrefs.HasKey(ccc))
+                    string[] keyParts = new[] { "ChapterCardPos", playerproxt.playerBaseInfo.userID.ToString() };
+                    string cardPosKey = string.Join("", keyParts);
+                    if (PlayerPrefs.HasKey(cardPosKey))
                     {
-                        PlayerPrefs.DeleteKey(ccc);
+                        PlayerPrefs.DeleteKey(cardPosKey);
                     }
                     pveProxy.lastSelectLevel = 1;
                     Game.GetUIManager().OpenWnd(PVEUIWnd.NAME, false, false, null);
@@ -1359,8 +1359,7 @@ public class AgentLocomotion : MonoBehaviour
 
     public bool SetDestination(Vector3 vec)
     {
-        Vector3 temp_vec = GetNavMeshHitPoint(vec);
-        return agent.SetDestination(temp_vec);
+        return agent.SetDestination(GetNavMeshHitPoint(vec));
     }
 
     public Vector3 GetNavMeshHitPoint(Vector3 vec)

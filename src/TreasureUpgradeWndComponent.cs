@@ -516,8 +516,7 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
     /// <returns></returns>
     private TreasureLevel NextTreasureLevel(int grade)
     {
-        TreasureLevel tl = DBStore.instance.getTreasureLevelbyTemplateIdAndLevel(currentData.GetTreasureDB.UpgradeId,grade);
-        return tl;
+        return DBStore.instance.getTreasureLevelbyTemplateIdAndLevel(currentData.GetTreasureDB.UpgradeId,grade);
     }
 
     /// <summary>

@@ -539,8 +539,8 @@ namespace Battle
                             }
                             // NextDouble is in [0, 1), so a probability of 1.0 always passes and 0
                             // never does.
-                            float test = (float)Util.rand.NextDouble();
-                            if (test < probability)
+                            float roll = (float)Util.rand.NextDouble();
+                            if (roll < probability)
                             {
                                 atkInfo.specialCamera = true;
                             }

@@ -707,8 +707,7 @@ namespace Battle
         /// </summary>
         private int GetActorIdFromOrgRoleId(SanGuo.Plot.RoleID orgRoleId)
         {
-            RoleID newRoleId = GetRoleID(orgRoleId);
-            return GetActorId(newRoleId);
+            return GetActorId(GetRoleID(orgRoleId));
         }
 
         /// <summary>
