@@ -1232,8 +1232,8 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			else if (embattleType == EmbattleProxy.EmbattleType.InvadeForm)
 			{
 				UIEventListener.Get(item).onClick = MSGReqInvadeReliveHero;
-				UI_DieTime ddt = item.GetComponentByLocalPath<UI_DieTime>("GameObject/Time");
-				ddt.SetDieTime(oh.dieTime);
+				UI_DieTime dieTimer = item.GetComponentByLocalPath<UI_DieTime>("GameObject/Time");
+				dieTimer.SetDieTime(oh.dieTime);
 			}
 			else
 			{
@@ -1243,8 +1243,8 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		else
 		{
 			
-			UI_DieTime ddt = item.GetComponentByLocalPath<UI_DieTime>("GameObject/Time");
-			ddt.SetDieTime(0);
+			UI_DieTime dieTimer = item.GetComponentByLocalPath<UI_DieTime>("GameObject/Time");
+			dieTimer.SetDieTime(0);
 			icons.GetComponent<UIIconManager>().AllIconGray(false,oh.heroData.HeroDB.ItemColor);
 			item.GetComponent<TrialHeroItem>().AngerValue((int)oh.tTrialsAttr.nAnger,(int)oh.heroData.Uid);
 			// HP bar is current over original HP; 300 of 1200 shows 0.25.
@@ -1286,27 +1286,27 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		item.name = index.ToString();
 		Transform movet = item.GetComponent<Transform>();
 		GameObject icons = null;
-		RecruitHero ih = heroSortList[index];
+		RecruitHero hero = heroSortList[index];
 		
-		icons = HeroItem(item, (int)ih.SkinID, (int)ih.Level, ih.Grade, ih.Star, (int)ih.Uid, EmbattleProxy.HeroType.Mine, ih.EvolutionID, (uint)ih.HeroTalentData.AwakeLevel, (uint)ih.GetHeroArms.GetLevel);
+		icons = HeroItem(item, (int)hero.SkinID, (int)hero.Level, hero.Grade, hero.Star, (int)hero.Uid, EmbattleProxy.HeroType.Mine, hero.EvolutionID, (uint)hero.HeroTalentData.AwakeLevel, (uint)hero.GetHeroArms.GetLevel);
 		item.transform.localScale = Vector3.one * 0.7f;
 		icons.transform.localPosition = Vector3.zero+new Vector3(8f,0);
 		icons.name = "BtnIcon";
 		icons.transform.localScale = Vector3.one;
 		
-		icons.GetComponent<UIIconManager>().AllIconGray(false,ih.HeroDB.ItemColor);
-		item.GetComponent<TrialHeroItem>().AngerValue(ih.AllProperty[CommonDefine.HeroProperty.Anger],ih.HeroDB.HeroID);
+		icons.GetComponent<UIIconManager>().AllIconGray(false,hero.HeroDB.ItemColor);
+		item.GetComponent<TrialHeroItem>().AngerValue(hero.AllProperty[CommonDefine.HeroProperty.Anger],hero.HeroDB.HeroID);
 		item.GetComponent<TrialHeroItem>().hp.value=1;
 		item.GetComponent<BoxCollider>().enabled=true;
 		item.GetComponent<TrialHeroItem>().ShowDieLabel(false,"HeroUI000075");
 		icons.GetComponent<BoxCollider>().enabled=false;
-		if (mineEmbattleHeros.Contains(ih.Uid))
+		if (mineEmbattleHeros.Contains(hero.Uid))
 		{
 			UIEventListener.Get(item).onClick=MSGUnBattle;
 			icons.GetComponent<UIIconManager>().TrialEmbattleCover(true);
 			for (int i = 0; i < mineEmbattleHeros.Count; i++)
 			{
-				if (mineEmbattleHeros[i] == ih.Uid)
+				if (mineEmbattleHeros[i] == hero.Uid)
 				{
 					item.GetComponent<TrialHeroItem>().pos = i;
 				}
@@ -1574,8 +1574,8 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			if (go.GetComponent<TrialHeroItem>().heroType == EmbattleProxy.HeroType.Mine)
 			{
 				HeroProxy heroProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(HeroProxy.NAME)as HeroProxy;
-				RecruitHero ih=heroProxy.GetRecruitHero(go.GetComponent<TrialHeroItem>().uid);
-				if (ih.Level < unlockLv)
+				RecruitHero hero=heroProxy.GetRecruitHero(go.GetComponent<TrialHeroItem>().uid);
+				if (hero.Level < unlockLv)
 				{
 					return false;
 				}
@@ -1647,17 +1647,17 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			case 3:
 			case 4:
 			case 5:
-				bool bl=false;
+				bool placed=false;
 				for (int i = 3; i < 6; i++)
 				{
 					if (PosEmpty(i))
 					{
-						bl=true;
+						placed=true;
 						UpEmbattle(go,i);
 						break;
 					}
 				}
-				if (!bl)
+				if (!placed)
 				{
 					for (int i = 0; i < 3; i++)
 					{
@@ -2970,7 +2970,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		// The argument is looked up in the hero table. The hero is allowed when its job's limit in
 		// restriction row 2 exceeds the count of other placed heroes with that job. With limit 2
 		// and two others of job 3 placed, 2 > 2 fails. A job absent from the row always passes.
-		bool bl = true;
+		bool allowed = true;
 		Hero he = DBStore.instance.getHero(uid);
 		FormRestrict restrict = DBStore.instance.getFormRestrict(2);
 		for (int i = 0; i < restrict.Restrict.Count; i++)
@@ -2979,15 +2979,15 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			{
 				if (restrict.Restrict[i].count > calculateEmbattleHeroCount(he.Job,he.HeroID))
 				{
-					bl = true;
+					allowed = true;
 				}
 				else
 				{
-					bl = false;
+					allowed = false;
 				}
 			}
 		}
-		return bl;
+		return allowed;
 	}
 	public int calculateEmbattleHeroCount(int type,int tid)
 	{

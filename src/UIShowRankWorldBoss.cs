@@ -47,9 +47,9 @@ public class UIShowRankWorldBoss : MonoBehaviour
     {
         mHRSceneWorldBossWndComponent = wnd;
         BoxCollider[] boxColliderArray = this.gameObject.GetComponentsInChildren<BoxCollider>(true);
-        foreach (BoxCollider temp in boxColliderArray)
+        foreach (BoxCollider boxCollider in boxColliderArray)
         {
-            UIEventListener tmpListener = UIEventListener.Get(temp.gameObject);
+            UIEventListener tmpListener = UIEventListener.Get(boxCollider.gameObject);
             tmpListener.onClick = DealClickUIButton;
         }
         this.gameObject.SetActive(true);

@@ -1392,11 +1392,11 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
         // Counts decimal digits by recursing on value / 10: 12345 gives 5, 0 gives 1, and -123
         // gives 3 because integer division truncates toward zero.
         int length = 0;
-        int temp = value / 10;
+        int quotient = value / 10;
         length++;
-        if (temp != 0)
+        if (quotient != 0)
         {
-            length += NumberLength(temp);
+            length += NumberLength(quotient);
         }
         return length;
     }

@@ -756,10 +756,10 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 		UIEventListener.Get(gemFinishedObj).onClick = MSGItemTips;
 		ShowGemMainData(gemItem.CombineResult, gemFinishedName, gemFinishedPValue, gemFinishedLv, gemFinishedPName);
 
-		int tmp = gem.sum / gemItem.CombineCount;
-		if(tmp > gemItem.MaxUse)
+		int mergeCount = gem.sum / gemItem.CombineCount;
+		if(mergeCount > gemItem.MaxUse)
 			maxQuantity = gemItem.MaxUse;
-		else maxQuantity = tmp;
+		else maxQuantity = mergeCount;
 		
 		// Add and max are enabled only when more than one merge is possible; with exactly one
 		// possible, this method leaves them as they were.
@@ -823,10 +823,10 @@ public class UI_GemCompoundWndComponent : MonoBehaviour {
 		UIEventListener.Get(gemFinishedObj).onClick = MSGItemTips;
 		ShowMountData(mountEquipItem.CombineResult, gemFinishedName, gemFinishedPValue, gemFinishedLv, gemFinishedPName, mountFinishedPName, mountFinishedPValue);
 
-		int tmp = mount.sum / mountEquipItem.CombineCount;
-		if(tmp > mountEquipItem.MaxUse)
+		int mergeCount = mount.sum / mountEquipItem.CombineCount;
+		if(mergeCount > mountEquipItem.MaxUse)
 			maxQuantity = mountEquipItem.MaxUse;
-		else maxQuantity = tmp;
+		else maxQuantity = mergeCount;
 		
 		if(maxQuantity > 1)
 		{
