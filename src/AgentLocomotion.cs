@@ -529,10 +529,10 @@ public class AgentLocomotion : MonoBehaviour
     /// </summary>
     private void OnClickOpenMouseDuang(Vector3 vec)
     {
-        Transform temp_duan = PublicFunction.GetComponentByLocalPath<Transform>(transform.parent.gameObject, "Duang");
-        var clickEffect = Instantiate(temp_duan.gameObject);
-        clickEffect.transform.parent = temp_duan.transform.parent;
-        clickEffect.transform.localScale = temp_duan.transform.localScale;
+        Transform clickEffectTemplate = PublicFunction.GetComponentByLocalPath<Transform>(transform.parent.gameObject, "Duang");
+        var clickEffect = Instantiate(clickEffectTemplate.gameObject);
+        clickEffect.transform.parent = clickEffectTemplate.transform.parent;
+        clickEffect.transform.localScale = clickEffectTemplate.transform.localScale;
         clickEffect.transform.position = vec;
         clickEffect.gameObject.SetActive(true);
         Destroy(clickEffect.gameObject, 1f);
@@ -1249,12 +1249,12 @@ public class AgentLocomotion : MonoBehaviour
                     break;
                 case EnumNPCChoose.NPC9:
                     Game.GetUIManager().OpenWnd(PlayerShopWnd.NAME, true, true);
-                    MallProxy temp_mall = Facade.Instance.RetrieveProxy(MallProxy.NAME) as MallProxy;
-                    if (temp_mall != null)
+                    MallProxy mallProxy = Facade.Instance.RetrieveProxy(MallProxy.NAME) as MallProxy;
+                    if (mallProxy != null)
                     {
-                        temp_mall.isRecvData = false;
+                        mallProxy.isRecvData = false;
                         PlayerShopWnd.mTypeSign = 1;
-                        temp_mall.SendShopDatasItems();
+                        mallProxy.SendShopDatasItems();
                     }
                     break;
                 case EnumNPCChoose.NPC10:
@@ -1272,8 +1272,8 @@ public class AgentLocomotion : MonoBehaviour
                     Game.GetUIManager().OpenWnd(PlayerRankingWnd.NAME, true, false);
                     break;
                 case EnumNPCChoose.NPC14:
-                    TeamPVEProxy temp_TeamProxy = Facade.Instance.RetrieveProxy(TeamPVEProxy.NAME) as TeamPVEProxy;
-                    temp_TeamProxy.TeamChallenge.SendBasicInfo();
+                    TeamPVEProxy teamProxy = Facade.Instance.RetrieveProxy(TeamPVEProxy.NAME) as TeamPVEProxy;
+                    teamProxy.TeamChallenge.SendBasicInfo();
                     Game.GetUIManager().OpenWnd(TeamPVERoomLobbyWnd.NAME, false, false);
                     break;
                 case EnumNPCChoose.TopPVP:

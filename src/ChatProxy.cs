@@ -745,8 +745,8 @@ public class ChatProxy : NetProxy
 
         // Params arrive as one colon-separated string. Four empty strings are appended so that
         // indices 0 to 3 always exist; for example, "120:5" gives 120, 5 and four blanks.
-        string[] tempArray = msg.name.Split(':');
-        List<string> parasList = new List<string>(tempArray);
+        string[] nameParts = msg.name.Split(':');
+        List<string> parasList = new List<string>(nameParts);
         parasList.Add(string.Empty); parasList.Add(string.Empty); parasList.Add(string.Empty); parasList.Add(string.Empty);
 
         // dwType 22 is stored under local code 997; every other notice is stored under channel 4.
@@ -776,19 +776,19 @@ public class ChatProxy : NetProxy
             {
                 if (newData.Type[i].count == 1)
                 {
-                    int tempKeyINT = 0;
-                    int.TryParse(parasList[newData.Type[i].id], out tempKeyINT);
-                    if (tempKeyINT != 0)
+                    int itemId = 0;
+                    int.TryParse(parasList[newData.Type[i].id], out itemId);
+                    if (itemId != 0)
                     {
-                        parasList[newData.Type[i].id] = Game.GetLanguageByKey(DBStore.instance.ItemDic()[tempKeyINT].ItemName);
+                        parasList[newData.Type[i].id] = Game.GetLanguageByKey(DBStore.instance.ItemDic()[itemId].ItemName);
                     }
                 }
             }
 
             // int.TryParse writes 0 on failure, so the -1 never survives. A leading "120" gives
             // 120.
-            int tempINT = -1;
-            int.TryParse(parasList[0], out tempINT);
+            int firstParamValue = -1;
+            int.TryParse(parasList[0], out firstParamValue);
 
             //军团战开启提示
             if (newData.ID == (int)ChatNoticeId.GuildBattle_NotifyRemain)
@@ -796,8 +796,8 @@ public class ChatProxy : NetProxy
                 // GuildBattle_NotifyRemain stores the countdown and its timestamp. When the main
                 // scene window and its component exist, it also passes dwTime to
                 // handleGuildCallBtn.
-                mLeagueFightLessTime = tempINT;
-                Debug.LogWarning("军团战即将开启，倒计时剩余 ：" + tempINT + "//时间戳是：" + msg.dwTime);
+                mLeagueFightLessTime = firstParamValue;
+                Debug.LogWarning("军团战即将开启，倒计时剩余 ：" + firstParamValue + "//时间戳是：" + msg.dwTime);
                 mLeagueFightOpenMainLessTime = msg.dwTime;
 
                 if (Game.GetUIManager().GetWnd(MainSceneWnd.NAME) != null &&
@@ -805,7 +805,7 @@ public class ChatProxy : NetProxy
                     Game.GetUIManager().GetWnd(MainSceneWnd.NAME).WndRootGameobject.GetComponent<MainSceneWndComponent>() != null
                     )
                 {
-                    if (tempINT > 0)
+                    if (firstParamValue > 0)
                     {
                         Game.GetUIManager().GetWnd(MainSceneWnd.NAME).WndRootGameobject.GetComponent<MainSceneWndComponent>().handleGuildCallBtn(msg.dwTime);
                     }
@@ -824,7 +824,7 @@ public class ChatProxy : NetProxy
                     Game.GetUIManager().GetWnd(MainSceneWnd.NAME).WndRootGameobject.GetComponent<MainSceneWndComponent>() != null
                     )
             {
-                if (tempINT > 0)
+                if (firstParamValue > 0)
                 {
                     Game.GetUIManager().GetWnd(MainSceneWnd.NAME).WndRootGameobject.GetComponent<MainSceneWndComponent>().handleGuildCallBtn(msg.dwTime);
                 }
@@ -840,20 +840,20 @@ public class ChatProxy : NetProxy
         {
             // For IDs 18 and 19, param 1 is a city ID and is replaced by the city's localized name
             // when GuildBattleCityDic has it. GuildBattle_NotifyPos does the same for param 0.
-            int tempCITY = 0;
-            int.TryParse(parasList[1], out tempCITY);
-            if (tempCITY != 0 && DBStore.instance.GuildBattleCityDic().ContainsKey(tempCITY))
+            int cityId = 0;
+            int.TryParse(parasList[1], out cityId);
+            if (cityId != 0 && DBStore.instance.GuildBattleCityDic().ContainsKey(cityId))
             {
-                parasList[1] = Game.GetLanguageByKey(DBStore.instance.GuildBattleCityDic()[tempCITY].CityNameLangId);
+                parasList[1] = Game.GetLanguageByKey(DBStore.instance.GuildBattleCityDic()[cityId].CityNameLangId);
             }
         }
         if (newData.ID == (int)ChatNoticeId.GuildBattle_NotifyPos)
         {
-            int tempCITY = 0;
-            int.TryParse(parasList[0], out tempCITY);
-            if (tempCITY != 0 && DBStore.instance.GuildBattleCityDic().ContainsKey(tempCITY))
+            int cityId = 0;
+            int.TryParse(parasList[0], out cityId);
+            if (cityId != 0 && DBStore.instance.GuildBattleCityDic().ContainsKey(cityId))
             {
-                parasList[0] = Game.GetLanguageByKey(DBStore.instance.GuildBattleCityDic()[tempCITY].CityNameLangId);
+                parasList[0] = Game.GetLanguageByKey(DBStore.instance.GuildBattleCityDic()[cityId].CityNameLangId);
             }
         }
 

@@ -551,23 +551,23 @@ public class GuildProxy : NetProxy
 				GuildMemberInfo info = new GuildMemberInfo();
 				for (int i = 0; i < msg.members.Count; i++)
 				{
-					GuildMemberInfo.GuildMemberData temp = new GuildMemberInfo.GuildMemberData();
-					temp.serverInfo = msg.members[i];
+					GuildMemberInfo.GuildMemberData memberData = new GuildMemberInfo.GuildMemberData();
+					memberData.serverInfo = msg.members[i];
 					if(lobbyGuildInfo.serverInfo.leaderID == msg.members[i].uid)
 					{
-						temp.colonel = true;
+						memberData.colonel = true;
 					}
 					else
 					{
-						temp.colonel = false;
+						memberData.colonel = false;
 					}
-					temp.tleader = false;
-					temp.brainman = false;
+					memberData.tleader = false;
+					memberData.brainman = false;
 					for (int j = 0; j < lobbyGuildInfo.serverInfo.tleaders.Count; j++)
 					{
 						if(lobbyGuildInfo.serverInfo.tleaders[j] == msg.members[i].uid)
 						{
-							temp.tleader = true;
+							memberData.tleader = true;
 							break;
 						}
 					}
@@ -575,11 +575,11 @@ public class GuildProxy : NetProxy
 					{
 						if(lobbyGuildInfo.serverInfo.brainmans[j] == msg.members[i].uid)
 						{
-							temp.brainman = true;
+							memberData.brainman = true;
 							break;
 						}
 					}
-					info.data.Add(temp);
+					info.data.Add(memberData);
 				}
 				info.page = msg.page;
 				info.totalPage = msg.totalPage;
@@ -592,23 +592,23 @@ public class GuildProxy : NetProxy
 				GuildMemberInfo info = new GuildMemberInfo();
 				for (int i = 0; i < msg.members.Count; i++)
 				{
-					GuildMemberInfo.GuildMemberData temp = new GuildMemberInfo.GuildMemberData();
-					temp.serverInfo = msg.members[i];
+					GuildMemberInfo.GuildMemberData memberData = new GuildMemberInfo.GuildMemberData();
+					memberData.serverInfo = msg.members[i];
 					if(lobbyGuildInfo.serverInfo.leaderID == msg.members[i].uid)
 					{
-						temp.colonel = true;
+						memberData.colonel = true;
 					}
 					else
 					{
-						temp.colonel = false;
+						memberData.colonel = false;
 					}
-					temp.tleader = false;
-					temp.brainman = false;
+					memberData.tleader = false;
+					memberData.brainman = false;
 					for (int j = 0; j < lobbyGuildInfo.serverInfo.tleaders.Count; j++)
 					{
 						if(lobbyGuildInfo.serverInfo.tleaders[j] == msg.members[i].uid)
 						{
-							temp.tleader = true;
+							memberData.tleader = true;
 							break;
 						}
 					}
@@ -616,11 +616,11 @@ public class GuildProxy : NetProxy
 					{
 						if(lobbyGuildInfo.serverInfo.brainmans[j] == msg.members[i].uid)
 						{
-							temp.brainman = true;
+							memberData.brainman = true;
 							break;
 						}
 					}
-					info.data.Add(temp);
+					info.data.Add(memberData);
 				}
 				info.page = msg.page;
 				info.totalPage = msg.totalPage;

@@ -120,10 +120,10 @@ public class GuildWarRankItem : MonoBehaviour {
 					m_guild.gameObject.SetActive(false);
 					// The guild here comes from GuildProxy's lobbyGuildInfo, not from roleInfo, so
 					// every row on this path shows the same guild.
-					GuildProxy tempguild = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
-					if(tempguild != null && tempguild.lobbyGuildInfo != null)
+					GuildProxy guildProxy = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
+					if(guildProxy != null && guildProxy.lobbyGuildInfo != null)
 					{
-						ShowPlayerGuild(tempguild.lobbyGuildInfo.serverInfo.leagueFlag.shape, tempguild.lobbyGuildInfo.serverInfo.name);
+						ShowPlayerGuild(guildProxy.lobbyGuildInfo.serverInfo.leagueFlag.shape, guildProxy.lobbyGuildInfo.serverInfo.name);
 					}
 					else
 					{
@@ -389,11 +389,11 @@ public class GuildWarRankItem : MonoBehaviour {
 				// their flag ids 0 and 1 have no effect.
 				if(_PlayerProxy.playerBaseInfo.leagueID != 0)
 				{
-					GuildProxy tempguild = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
-					if(tempguild != null && tempguild.lobbyGuildInfo != null)
+					GuildProxy guildProxy = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
+					if(guildProxy != null && guildProxy.lobbyGuildInfo != null)
 					{
 						m_guild.gameObject.SetActive(false);
-						ShowPlayerGuild(tempguild.lobbyGuildInfo.serverInfo.leagueFlag.shape, tempguild.lobbyGuildInfo.serverInfo.name);
+						ShowPlayerGuild(guildProxy.lobbyGuildInfo.serverInfo.leagueFlag.shape, guildProxy.lobbyGuildInfo.serverInfo.name);
 						playerGuild.gameObject.SetActive(true);
 					}
 					else
@@ -485,11 +485,11 @@ public class GuildWarRankItem : MonoBehaviour {
 				ShowIcon(m_icon, (int)_PlayerProxy.playerBaseInfo.playerPicID, IconType.HeroIcon, 0);
 				if(_PlayerProxy.playerBaseInfo.leagueID != 0)
 				{
-					GuildProxy tempproxy = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
-					if(tempproxy != null && tempproxy.lobbyGuildInfo != null)
+					GuildProxy guildProxy = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
+					if(guildProxy != null && guildProxy.lobbyGuildInfo != null)
 					{
 						m_guild.gameObject.SetActive(false);
-						ShowPlayerGuild(tempproxy.lobbyGuildInfo.serverInfo.leagueFlag.shape, tempproxy.lobbyGuildInfo.serverInfo.name);
+						ShowPlayerGuild(guildProxy.lobbyGuildInfo.serverInfo.leagueFlag.shape, guildProxy.lobbyGuildInfo.serverInfo.name);
 						playerGuild.gameObject.SetActive(true);
 					}
 					else
@@ -556,10 +556,10 @@ public class GuildWarRankItem : MonoBehaviour {
 				// The role's guild shows only when its leagueId matches the lobby guild's id; any
 				// other guild gets the placeholder with the GuildBattleTitle00070 text. Without a
 				// GuildProxy or lobbyGuildInfo, playerGuild keeps its earlier content.
-				GuildProxy temppro = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
-				if(temppro != null && temppro.lobbyGuildInfo != null)
+				GuildProxy guildProxy = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
+				if(guildProxy != null && guildProxy.lobbyGuildInfo != null)
 				{
-					if(data.roleform.showInfo.leagueId != temppro.lobbyGuildInfo.serverInfo.id)
+					if(data.roleform.showInfo.leagueId != guildProxy.lobbyGuildInfo.serverInfo.id)
 					{
 						ShowPlayerGuild(0, string.Empty, false);
 					}
@@ -599,11 +599,11 @@ public class GuildWarRankItem : MonoBehaviour {
 				ShowIcon(m_icon, (int)_PlayerProxy.playerBaseInfo.playerPicID, IconType.HeroIcon, 0);
 				if(_PlayerProxy.playerBaseInfo.leagueID != 0)
 				{
-					GuildProxy tempproxy = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
-					if(tempproxy != null && tempproxy.lobbyGuildInfo != null)
+					GuildProxy guildProxy = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
+					if(guildProxy != null && guildProxy.lobbyGuildInfo != null)
 					{
 						m_guild.gameObject.SetActive(false);
-						ShowPlayerGuild(tempproxy.lobbyGuildInfo.serverInfo.leagueFlag.shape, tempproxy.lobbyGuildInfo.serverInfo.name);
+						ShowPlayerGuild(guildProxy.lobbyGuildInfo.serverInfo.leagueFlag.shape, guildProxy.lobbyGuildInfo.serverInfo.name);
 						playerGuild.gameObject.SetActive(true);
 					}
 					else

@@ -708,7 +708,7 @@ public class HeroOfficeProxy : NetProxy
         // office of this type the player can afford. Affordable means three things: prestige level
         // at least the next level's NeedPrestigeLv, at least Cost[0].count of the specialId item
         // in the bag, and at least Cost2[0].count silver. Returns 0 when no office qualifies.
-        int tmpLevel = 0;
+        int topLevel = 0;
         OfficeBase officeBase2 = ((DBStore)DBStore.instance).getOfficeBase(5);
         // The string Value of config entry 5 is parsed as the loop count and the highest grade;
         // int.Parse throws if it is not an integer.
@@ -745,14 +745,14 @@ public class HeroOfficeProxy : NetProxy
                         needSilver = office.Cost2[0].count;
                         if (_playerProxy.silver >= needSilver)
                         {
-                            // Assigns and returns in one step. tmpLevel changes nowhere else, so
+                            // Assigns and returns in one step. topLevel changes nowhere else, so
                             // reaching the final return always yields 0.
-                            return tmpLevel = counts - i;
+                            return topLevel = counts - i;
                         }
                     }
                 }
             }
         }
-        return tmpLevel;
+        return topLevel;
     }
 }

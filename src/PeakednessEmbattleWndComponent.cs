@@ -1021,8 +1021,8 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 						// Stops any running count before starting a new one so two tweens do not
 						// write the same label. A stopped tween never reaches FightMoveOver, so
 						// the next count is measured from the older baseline.
-						Component[] goIt = gameObject.GetComponents(typeof(iTween));
-						if(goIt.Length!=0){
+						Component[] runningTweens = gameObject.GetComponents(typeof(iTween));
+						if(runningTweens.Length!=0){
 							iTween.StopByName(gameObject,"MoveMaxFightValue");//停止计分跑动过程
 							iTween.StopByName(gameObject,"MoveMaxSpeedValue");//停止计分跑动过程
 						}
@@ -1056,8 +1056,8 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 							totalSpeed +=heroSortDic[go.GetComponent<UI_EmbattleHeroItem>().uid].heroBase.AllProperty[CommonDefine.HeroProperty.Speed];
 							totalFightValue = (int)(totalForce-originalFight);
 							totalSpeedValue = (int)(totalSpeed-originalSpeed);
-							Component[] goIt = gameObject.GetComponents(typeof(iTween));
-							if(goIt.Length!=0){
+							Component[] runningTweens = gameObject.GetComponents(typeof(iTween));
+							if(runningTweens.Length!=0){
 								iTween.StopByName(gameObject,"MoveMaxFightValue");//停止计分跑动过程
 								iTween.StopByName(gameObject,"MoveMaxSpeedValue");//停止计分跑动过程
 							}
@@ -1086,8 +1086,8 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 							totalSpeed +=heroSortDic[go.GetComponent<UI_EmbattleHeroItem>().uid].heroBase.AllProperty[CommonDefine.HeroProperty.Speed];
 							totalFightValue = (int)(totalForce-originalFight);
 							totalSpeedValue = (int)(totalSpeed-originalSpeed);
-							Component[] goIt = gameObject.GetComponents(typeof(iTween));
-							if(goIt.Length!=0){
+							Component[] runningTweens = gameObject.GetComponents(typeof(iTween));
+							if(runningTweens.Length!=0){
 								iTween.StopByName(gameObject,"MoveMaxFightValue");//停止计分跑动过程
 								iTween.StopByName(gameObject,"MoveMaxSpeedValue");//停止计分跑动过程
 							}
@@ -1112,8 +1112,8 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 								totalSpeed +=heroSortDic[go.GetComponent<UI_EmbattleHeroItem>().uid].heroBase.AllProperty[CommonDefine.HeroProperty.Speed];
 								totalFightValue = (int)(totalForce-originalFight);
 								totalSpeedValue = (int)(totalSpeed-originalSpeed);
-								Component[] goIt = gameObject.GetComponents(typeof(iTween));
-								if(goIt.Length!=0){
+								Component[] runningTweens = gameObject.GetComponents(typeof(iTween));
+								if(runningTweens.Length!=0){
 									iTween.StopByName(gameObject,"MoveMaxFightValue");//停止计分跑动过程
 									iTween.StopByName(gameObject,"MoveMaxSpeedValue");//停止计分跑动过程
 								}
@@ -1176,7 +1176,7 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 			go.GetComponent<EmbattleFormationPos>().item = null;
 			// The uid is saved before muid is zeroed, because the heroSortDic lookups for the
 			// totals below still need it.
-			ulong tempid = go.GetComponent<EmbattleFormationPos>().muid;
+			ulong removedUid = go.GetComponent<EmbattleFormationPos>().muid;
 			go.GetComponent<EmbattleFormationPos>().muid = 0;
 			go.GetComponent<EmbattleFormationPos>().mtid = 0;
 
@@ -1196,12 +1196,12 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 			troopNum.GetComponent<UILabel>().text = "[b]"+sum+"/"+MaxSum;
 			//更新总属性
 
-			totalForce -= heroSortDic[tempid].heroBase.MaxFight;//减少武将战斗力
-			totalSpeed -=heroSortDic[tempid].heroBase.AllProperty[CommonDefine.HeroProperty.Speed];
+			totalForce -= heroSortDic[removedUid].heroBase.MaxFight;//减少武将战斗力
+			totalSpeed -=heroSortDic[removedUid].heroBase.AllProperty[CommonDefine.HeroProperty.Speed];
 			totalFightValue = (int)(totalForce-originalFight);
 			totalSpeedValue = (int)(totalSpeed-originalSpeed);
-			Component[] goIt = gameObject.GetComponents(typeof(iTween));
-			if(goIt.Length!=0){
+			Component[] runningTweens = gameObject.GetComponents(typeof(iTween));
+			if(runningTweens.Length!=0){
 				iTween.StopByName(gameObject,"MoveMaxFightValue");//停止计分跑动过程
 				iTween.StopByName(gameObject,"MoveMaxSpeedValue");//停止计分跑动过程
 			}
@@ -1243,8 +1243,8 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 			totalSpeed -=heroSortDic[go.GetComponent<UI_EmbattleHeroItem>().uid].heroBase.AllProperty[CommonDefine.HeroProperty.Speed];
 			totalFightValue = (int)(totalForce-originalFight);
 			totalSpeedValue = (int)(totalSpeed-originalSpeed);
-			Component[] goIt = gameObject.GetComponents(typeof(iTween));
-			if(goIt.Length!=0){
+			Component[] runningTweens = gameObject.GetComponents(typeof(iTween));
+			if(runningTweens.Length!=0){
 				iTween.StopByName(gameObject,"MoveMaxFightValue");//停止计分跑动过程
 				iTween.StopByName(gameObject,"MoveMaxSpeedValue");//停止计分跑动过程
 			}

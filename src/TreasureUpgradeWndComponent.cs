@@ -150,7 +150,7 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
                     //提示是否升级神兵
                     NGReqCimeliaUpgrade msg = new NGReqCimeliaUpgrade();
                     msg.cmuuid =currentData.GetTreasureUID;
-                    bool bl =false;
+                    bool upgradedCostChosen =false;
                     for (int i = 0; i < selectuids.Length; i++)
                     {
                         if (selectuids[i] != 0)
@@ -158,14 +158,14 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
                             msg.costuuid.Add((uint)selectuids[i]);
                             if (treasureProxy.GetTreasureDataInUID((uint)selectuids[i]).GetTreasureLevelDB.Level > 1)
                             {
-                                bl = true;
+                                upgradedCostChosen = true;
                             }
                         }
                     }
 
                     if (ErrorCodeWnd.PlayerInfoCoin(2, nextDB.CostResourse[0].count))
                     {
-                        if (bl == true)
+                        if (upgradedCostChosen == true)
                         {
                             for (int i = 0; i < nextDB.CostItem.Count; i++)
                             {
@@ -183,18 +183,18 @@ public class TreasureUpgradeWndComponent : MonoBehaviour {
                         }
                         else
                         {
-                            bool bl1 = true;
+                            bool haveCostItems = true;
                             if (nextDB.CostItem.Count>0)
                             {
                                 for (int i = 0; i < nextDB.CostItem.Count; i++)
                                 {
                                     if (!ErrorCodeWnd.playerBagCheckJudge(nextDB.CostItem[i].id, nextDB.CostItem[i].count))
                                     {
-                                        bl1 = false;
+                                        haveCostItems = false;
                                     }
                                 }
                             }
-                            if (bl1)
+                            if (haveCostItems)
                             {
                                 treasureProxy.SendReqCimeliaUpgrade(msg);
                             }
