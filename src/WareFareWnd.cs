@@ -19,7 +19,7 @@ public class WareFareWnd : BaseWnd
     private WareFareWndComponent wndComponent = null;
     private List<int> mListNotification = new List<int>()
     {
-        55383, 55385
+        (int)NET_ID_DEFINE.ID.AckWareFareStatus, (int)NET_ID_DEFINE.ID.AckWareFareReward
     };
 
     public override IList<int> ListNotificationInterests()
@@ -30,14 +30,14 @@ public class WareFareWnd : BaseWnd
     {
         base.HandleNotification(notification);
 
-        // Both notifications redraw only once OnOpen has found the component; 55385 passes reward
+        // Both notifications redraw only once OnOpen has found the component; AckWareFareReward passes reward
         // true, so Show also posts the diamond message.
-        if (notification.ID == 55383 && wndComponent != null)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckWareFareStatus && wndComponent != null)
         {
             wndComponent.Show();
         }
 
-        if (notification.ID == 55385 && wndComponent != null)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckWareFareReward && wndComponent != null)
         {
             wndComponent.Show(true);
         }
