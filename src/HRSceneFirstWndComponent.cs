@@ -248,12 +248,12 @@ public class HRSceneFirstWndComponent:MonoBehaviour
 		bool foundBtnIcon = false;
 		GameObject returnObj = null;
 		Transform btns = objs.transform;
-		for(var i1 =0;i1<btns.childCount;i1++)
+		for(var i =0;i<btns.childCount;i++)
 		{
-			GameObject source1 = btns.GetChild(i1).gameObject;
-			if(source1.name=="BtnIcon")
+			GameObject child = btns.GetChild(i).gameObject;
+			if(child.name=="BtnIcon")
 			{
-				returnObj = Game.GetResourceManager().GetIconByKey(source1,id, icon, ph, 
+				returnObj = Game.GetResourceManager().GetIconByKey(child,id, icon, ph, 
 				                                                    IconSize.Fine);
 				foundBtnIcon = true;
 			}

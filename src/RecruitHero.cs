@@ -493,10 +493,10 @@ public class RecruitHero : HeroData
         {
             for (int i = 0; i < HeroDB.HeroFetters.Count; i++)
             {
-                SanGuo.DB.HeroFetters fetters1 = DBStore.instance.getHeroFettersbyFettersIDAndFettersStar(HeroDB.HeroFetters[i], 1);
-                if (fetters1 != null)
+                SanGuo.DB.HeroFetters fettersRow = DBStore.instance.getHeroFettersbyFettersIDAndFettersStar(HeroDB.HeroFetters[i], 1);
+                if (fettersRow != null)
                 {
-                    if (fetters1.HeroMain.Contains((int)Uid))
+                    if (fettersRow.HeroMain.Contains((int)Uid))
                     {
                         // With an empty server list, the else branch below stores a default entry
                         // for the bond.
@@ -505,16 +505,16 @@ public class RecruitHero : HeroData
                             bool judgebl = false;
                             for (int j = 0; j < fetters.Count; j++)
                             {
-                                if (fetters1.FettersID == fetters[j].id)
+                                if (fettersRow.FettersID == fetters[j].id)
                                 {
                                     judgebl = true;
-                                    if (heroFettersDic.ContainsKey(fetters1.FettersID))
+                                    if (heroFettersDic.ContainsKey(fettersRow.FettersID))
                                     {
-                                        heroFettersDic[fetters1.FettersID] = new HeroFetters((int)fetters[j].id, (int)fetters[j].count, (int)Uid, (int)Level);
+                                        heroFettersDic[fettersRow.FettersID] = new HeroFetters((int)fetters[j].id, (int)fetters[j].count, (int)Uid, (int)Level);
                                     }
                                     else
                                     {
-                                        heroFettersDic.Add(fetters1.FettersID, new HeroFetters((int)fetters[j].id, (int)fetters[j].count, (int)Uid, (int)Level));
+                                        heroFettersDic.Add(fettersRow.FettersID, new HeroFetters((int)fetters[j].id, (int)fetters[j].count, (int)Uid, (int)Level));
                                     }
                                 }
                             }
@@ -522,26 +522,26 @@ public class RecruitHero : HeroData
                             // default constructor.
                             if (!judgebl)
                             {
-                                if (heroFettersDic.ContainsKey(fetters1.FettersID))
+                                if (heroFettersDic.ContainsKey(fettersRow.FettersID))
                                 {
-                                    heroFettersDic[fetters1.FettersID] = new HeroFetters(fetters1.FettersID, (int)Uid);
+                                    heroFettersDic[fettersRow.FettersID] = new HeroFetters(fettersRow.FettersID, (int)Uid);
                                 }
                                 else
                                 {
-                                    heroFettersDic.Add(fetters1.FettersID, new HeroFetters(fetters1.FettersID, (int)Uid));
+                                    heroFettersDic.Add(fettersRow.FettersID, new HeroFetters(fettersRow.FettersID, (int)Uid));
                                 }
                             }
 
                         }
                         else
                         {
-                            if (heroFettersDic.ContainsKey(fetters1.FettersID))
+                            if (heroFettersDic.ContainsKey(fettersRow.FettersID))
                             {
-                                heroFettersDic[fetters1.FettersID] = new HeroFetters(fetters1.FettersID, (int)Uid);
+                                heroFettersDic[fettersRow.FettersID] = new HeroFetters(fettersRow.FettersID, (int)Uid);
                             }
                             else
                             {
-                                heroFettersDic.Add(fetters1.FettersID, new HeroFetters(fetters1.FettersID, (int)Uid));
+                                heroFettersDic.Add(fettersRow.FettersID, new HeroFetters(fettersRow.FettersID, (int)Uid));
                             }
                         }
                     }
@@ -549,19 +549,19 @@ public class RecruitHero : HeroData
                     {
                         // This branch changes other heroes' bond dictionaries, not this hero's,
                         // and does not recalculate their properties.
-                        if (fetters1.HeroMain.Count > 0)
+                        if (fettersRow.HeroMain.Count > 0)
                         {
-                            for (int j = 0; j < fetters1.HeroMain.Count; j++)
+                            for (int j = 0; j < fettersRow.HeroMain.Count; j++)
                             {
-                                if (fetters1.HeroStar.Contains((int)Uid) && proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]) != null)
+                                if (fettersRow.HeroStar.Contains((int)Uid) && proxy.GetRecruitHero((ulong)fettersRow.HeroMain[j]) != null)
                                 {
-                                    if (proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]).HeroFettersDic.ContainsKey(fetters1.FettersID))
+                                    if (proxy.GetRecruitHero((ulong)fettersRow.HeroMain[j]).HeroFettersDic.ContainsKey(fettersRow.FettersID))
                                     {
-                                        proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]).HeroFettersDic[fetters1.FettersID].HeroStarUpgrade();
+                                        proxy.GetRecruitHero((ulong)fettersRow.HeroMain[j]).HeroFettersDic[fettersRow.FettersID].HeroStarUpgrade();
                                     }
                                     else
                                     {
-                                        proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]).HeroFettersDic.Add(fetters1.FettersID, new HeroFetters(fetters1.FettersID, fetters1.HeroMain[j]));
+                                        proxy.GetRecruitHero((ulong)fettersRow.HeroMain[j]).HeroFettersDic.Add(fettersRow.FettersID, new HeroFetters(fettersRow.FettersID, fettersRow.HeroMain[j]));
                                     }
                                 }
                             }
@@ -584,20 +584,20 @@ public class RecruitHero : HeroData
         {
             for (int i = 0; i < HeroDB.HeroFetters.Count; i++)
             {
-                SanGuo.DB.HeroFetters fetters1 = DBStore.instance.getHeroFettersbyFettersIDAndFettersStar(HeroDB.HeroFetters[i], 1);
-                if (fetters1 != null && fetters1.HeroMain.Count > 0)
+                SanGuo.DB.HeroFetters fettersRow = DBStore.instance.getHeroFettersbyFettersIDAndFettersStar(HeroDB.HeroFetters[i], 1);
+                if (fettersRow != null && fettersRow.HeroMain.Count > 0)
                 {
-                    for (int j = 0; j < fetters1.HeroMain.Count; j++)
+                    for (int j = 0; j < fettersRow.HeroMain.Count; j++)
                     {
-                        if (fetters1.HeroStar.Contains((int)Uid) && proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]) != null)
+                        if (fettersRow.HeroStar.Contains((int)Uid) && proxy.GetRecruitHero((ulong)fettersRow.HeroMain[j]) != null)
                         {
-                            if (proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]).HeroFettersDic.ContainsKey(fetters1.FettersID))
+                            if (proxy.GetRecruitHero((ulong)fettersRow.HeroMain[j]).HeroFettersDic.ContainsKey(fettersRow.FettersID))
                             {
-                                proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]).HeroFettersDic[fetters1.FettersID].HeroStarUpgrade();
+                                proxy.GetRecruitHero((ulong)fettersRow.HeroMain[j]).HeroFettersDic[fettersRow.FettersID].HeroStarUpgrade();
                             }
                             else
                             {
-                                proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]).HeroFettersDic.Add(fetters1.FettersID, new HeroFetters(fetters1.FettersID, fetters1.HeroMain[j]));
+                                proxy.GetRecruitHero((ulong)fettersRow.HeroMain[j]).HeroFettersDic.Add(fettersRow.FettersID, new HeroFetters(fettersRow.FettersID, fettersRow.HeroMain[j]));
                             }
                         }
                     }
@@ -617,33 +617,33 @@ public class RecruitHero : HeroData
         {
             for (int i = 0; i < HeroDB.HeroFetters.Count; i++)
             {
-                SanGuo.DB.HeroFetters fetters1 = DBStore.instance.getHeroFettersbyFettersIDAndFettersStar(HeroDB.HeroFetters[i], 1);
-                if (fetters1 != null && fetters1.HeroMain.Count > 0)
+                SanGuo.DB.HeroFetters fettersRow = DBStore.instance.getHeroFettersbyFettersIDAndFettersStar(HeroDB.HeroFetters[i], 1);
+                if (fettersRow != null && fettersRow.HeroMain.Count > 0)
                 {
-                    if (fetters1.HeroMain.Contains((int)Uid))
+                    if (fettersRow.HeroMain.Contains((int)Uid))
                     {
-                        if (heroFettersDic.ContainsKey(fetters1.FettersID))
+                        if (heroFettersDic.ContainsKey(fettersRow.FettersID))
                         {
-                            heroFettersDic[fetters1.FettersID] = new HeroFetters(fetters1.FettersID, (int)Uid);
+                            heroFettersDic[fettersRow.FettersID] = new HeroFetters(fettersRow.FettersID, (int)Uid);
                         }
                         else
                         {
-                            heroFettersDic.Add(fetters1.FettersID, new HeroFetters(fetters1.FettersID, (int)Uid));
+                            heroFettersDic.Add(fettersRow.FettersID, new HeroFetters(fettersRow.FettersID, (int)Uid));
                         }
                     }
                     else
                     {
-                        for (int j = 0; j < fetters1.HeroMain.Count; j++)
+                        for (int j = 0; j < fettersRow.HeroMain.Count; j++)
                         {
-                            if (fetters1.HeroStar.Contains((int)Uid) && proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]) != null)
+                            if (fettersRow.HeroStar.Contains((int)Uid) && proxy.GetRecruitHero((ulong)fettersRow.HeroMain[j]) != null)
                             {
-                                if (proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]).HeroFettersDic.ContainsKey(fetters1.FettersID))
+                                if (proxy.GetRecruitHero((ulong)fettersRow.HeroMain[j]).HeroFettersDic.ContainsKey(fettersRow.FettersID))
                                 {
-                                    proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]).HeroFettersDic[fetters1.FettersID].HeroStarUpgrade();
+                                    proxy.GetRecruitHero((ulong)fettersRow.HeroMain[j]).HeroFettersDic[fettersRow.FettersID].HeroStarUpgrade();
                                 }
                                 else
                                 {
-                                    proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]).HeroFettersDic.Add(fetters1.FettersID, new HeroFetters(fetters1.FettersID, fetters1.HeroMain[j]));
+                                    proxy.GetRecruitHero((ulong)fettersRow.HeroMain[j]).HeroFettersDic.Add(fettersRow.FettersID, new HeroFetters(fettersRow.FettersID, fettersRow.HeroMain[j]));
                                 }
                             }
                         }

@@ -212,16 +212,16 @@ public class UI_MountUpgradeWnd : MonoBehaviour {
                 table.Add("loopType", "none");
                 iTween.FadeTo(stars[i].gameObject, table);
 
-                Hashtable table1 = new Hashtable();
-                table1.Add("scale", Vector3.one);
+                Hashtable scaleTable = new Hashtable();
+                scaleTable.Add("scale", Vector3.one);
                 // Scaling from 0.6 up to 1 begins just after that 0.05 s fade and uses the
                 // configurable ease.
-                table1.Add("delay", (0.05f + starDelay * i));
-                table1.Add("time", starScaleTime);
-                table1.Add("easetype", starScaleEaseType);
-                table1.Add("islocal", true);
-                table1.Add("loopType", "none");
-                iTween.ScaleTo(stars[i].gameObject, table1);
+                scaleTable.Add("delay", (0.05f + starDelay * i));
+                scaleTable.Add("time", starScaleTime);
+                scaleTable.Add("easetype", starScaleEaseType);
+                scaleTable.Add("islocal", true);
+                scaleTable.Add("loopType", "none");
+                iTween.ScaleTo(stars[i].gameObject, scaleTable);
 
                 StartCoroutine(ShowStarSpriteEnd(i));
             }
