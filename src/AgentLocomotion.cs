@@ -529,10 +529,10 @@ public class AgentLocomotion : MonoBehaviour
     /// </summary>
     private void OnClickOpenMouseDuang(Vector3 vec)
     {
-        Transform temp_duan = PublicFunction.GetComponentByLocalPath<Transform>(transform.parent.gameObject, "Duang");
-        var clickEffect = Instantiate(temp_duan.gameObject);
-        clickEffect.transform.parent = temp_duan.transform.parent;
-        clickEffect.transform.localScale = temp_duan.transform.localScale;
+        Transform clickEffectTemplate = PublicFunction.GetComponentByLocalPath<Transform>(transform.parent.gameObject, "Duang");
+        var clickEffect = Instantiate(clickEffectTemplate.gameObject);
+        clickEffect.transform.parent = clickEffectTemplate.transform.parent;
+        clickEffect.transform.localScale = clickEffectTemplate.transform.localScale;
         clickEffect.transform.position = vec;
         clickEffect.gameObject.SetActive(true);
         Destroy(clickEffect.gameObject, 1f);
@@ -828,13 +828,13 @@ public class AgentLocomotion : MonoBehaviour
             anim = Util.FindTransformByName(heroModel.gameObject.transform, "Mesh").GetComponent<Animation>();
             mTurnHead = Util.FindTransformByName(anim.gameObject.transform.parent,
                 "Bip001 Head");
-            Animation[] jsonDataa = anim.gameObject.GetComponentsInChildren<Animation>(true);
-            foreach (var aaa in jsonDataa)
+            Animation[] childAnimations = anim.gameObject.GetComponentsInChildren<Animation>(true);
+            foreach (var childAnim in childAnimations)
             {
-                if (aaa.transform.parent.name == "S_actorMeshPosPoint")
+                if (childAnim.transform.parent.name == "S_actorMeshPosPoint")
                 {
                     mTurnHead = null;
-                    Upanim = aaa;
+                    Upanim = childAnim;
                 }
             }
         }
@@ -1176,11 +1176,11 @@ public class AgentLocomotion : MonoBehaviour
                     Game.GetUIManager().CloseWnd(MainSceneWnd.NAME);
                     PlayerProxy playerproxt =
                         Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-                    string[] bbb = new[] { "ChapterCardPos", playerproxt.playerBaseInfo.userID.ToString() };
-                    string ccc = string.Join("", bbb);
-                    if (PlayerPrefs.HasKey(ccc))
+                    string[] keyParts = new[] { "ChapterCardPos", playerproxt.playerBaseInfo.userID.ToString() };
+                    string cardPosKey = string.Join("", keyParts);
+                    if (PlayerPrefs.HasKey(cardPosKey))
                     {
-                        PlayerPrefs.DeleteKey(ccc);
+                        PlayerPrefs.DeleteKey(cardPosKey);
                     }
                     pveProxy.lastSelectLevel = 1;
                     Game.GetUIManager().OpenWnd(PVEUIWnd.NAME, false, false, null);
@@ -1249,12 +1249,12 @@ public class AgentLocomotion : MonoBehaviour
                     break;
                 case EnumNPCChoose.NPC9:
                     Game.GetUIManager().OpenWnd(PlayerShopWnd.NAME, true, true);
-                    MallProxy temp_mall = Facade.Instance.RetrieveProxy(MallProxy.NAME) as MallProxy;
-                    if (temp_mall != null)
+                    MallProxy mallProxy = Facade.Instance.RetrieveProxy(MallProxy.NAME) as MallProxy;
+                    if (mallProxy != null)
                     {
-                        temp_mall.isRecvData = false;
+                        mallProxy.isRecvData = false;
                         PlayerShopWnd.mTypeSign = 1;
-                        temp_mall.SendShopDatasItems();
+                        mallProxy.SendShopDatasItems();
                     }
                     break;
                 case EnumNPCChoose.NPC10:
@@ -1272,8 +1272,8 @@ public class AgentLocomotion : MonoBehaviour
                     Game.GetUIManager().OpenWnd(PlayerRankingWnd.NAME, true, false);
                     break;
                 case EnumNPCChoose.NPC14:
-                    TeamPVEProxy temp_TeamProxy = Facade.Instance.RetrieveProxy(TeamPVEProxy.NAME) as TeamPVEProxy;
-                    temp_TeamProxy.TeamChallenge.SendBasicInfo();
+                    TeamPVEProxy teamProxy = Facade.Instance.RetrieveProxy(TeamPVEProxy.NAME) as TeamPVEProxy;
+                    teamProxy.TeamChallenge.SendBasicInfo();
                     Game.GetUIManager().OpenWnd(TeamPVERoomLobbyWnd.NAME, false, false);
                     break;
                 case EnumNPCChoose.TopPVP:
@@ -1293,40 +1293,40 @@ public class AgentLocomotion : MonoBehaviour
                     mPlayerProxy.SendReqGetBun();
 
                     int nowHour = Game.GetTimeManager().serverDataTime().Hour;
-                    string str1 = ((DBStore)DBStore.instance).getRoleBase(139).Value;
-                    string str2 = ((DBStore)DBStore.instance).getRoleBase(140).Value;
+                    string amHours = ((DBStore)DBStore.instance).getRoleBase(139).Value;
+                    string pmHours = ((DBStore)DBStore.instance).getRoleBase(140).Value;
 
-                    String[] str1_bak = str1.Split(',');
-                    String[] str2_bak = str2.Split(',');
+                    String[] amBounds = amHours.Split(',');
+                    String[] pmBounds = pmHours.Split(',');
 
-                    String[] str1_bak1 = str1_bak[0].Split(':');
-                    String[] str1_bak2 = str1_bak[1].Split(':');
+                    String[] amStart = amBounds[0].Split(':');
+                    String[] amEnd = amBounds[1].Split(':');
 
-                    String[] str2_bak1 = str2_bak[0].Split(':');
-                    String[] str2_bak2 = str2_bak[1].Split(':');
+                    String[] pmStart = pmBounds[0].Split(':');
+                    String[] pmEnd = pmBounds[1].Split(':');
 
-                    int num1_1 = int.Parse(str1_bak1[0]);
-                    int num1_2 = int.Parse(str1_bak2[0]);
+                    int amStartHour = int.Parse(amStart[0]);
+                    int amEndHour = int.Parse(amEnd[0]);
 
-                    int num2_1 = int.Parse(str2_bak1[0]);
-                    int num2_2 = int.Parse(str2_bak2[0]);
+                    int pmStartHour = int.Parse(pmStart[0]);
+                    int pmEndHour = int.Parse(pmEnd[0]);
 
-                    if (0 <= nowHour && nowHour < num1_1)
+                    if (0 <= nowHour && nowHour < amStartHour)
                     {
                         Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("RecoverSpiritcode1"));
                     }
-                    else if (num1_1 <= nowHour && nowHour < num1_2)
+                    else if (amStartHour <= nowHour && nowHour < amEndHour)
                     {
                         if (mPlayerProxy.bunState.bunStateAM != 0)
                         {
                             Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("RecoverSpiritcode2"));
                         }
                     }
-                    else if (num1_2 <= nowHour && nowHour < num2_1)
+                    else if (amEndHour <= nowHour && nowHour < pmStartHour)
                     {
                         Facade.Instance.SendNotification(ErrorCodeWnd.ErrorCodeWndCmd, Game.GetLanguageByKey("RecoverSpiritcode2"));
                     }
-                    else if (num2_1 <= nowHour && nowHour < num2_2)
+                    else if (pmStartHour <= nowHour && nowHour < pmEndHour)
                     {
                         if (mPlayerProxy.bunState.bunStatePM != 0)
                         {
@@ -1359,23 +1359,22 @@ public class AgentLocomotion : MonoBehaviour
 
     public bool SetDestination(Vector3 vec)
     {
-        Vector3 temp_vec = GetNavMeshHitPoint(vec);
-        return agent.SetDestination(temp_vec);
+        return agent.SetDestination(GetNavMeshHitPoint(vec));
     }
 
     public Vector3 GetNavMeshHitPoint(Vector3 vec)
     {
         NavMeshHit outHit;
-        Vector3 go = vec;
+        Vector3 hitPoint = vec;
         if (NavMesh.FindClosestEdge(vec, out outHit, NavMesh.AllAreas))
         {
-            go = outHit.position;
+            hitPoint = outHit.position;
         }
         if (NavMesh.SamplePosition(vec, out outHit, 100.0f, NavMesh.AllAreas))
         {
-            go = outHit.position;
+            hitPoint = outHit.position;
         }
-        return go;
+        return hitPoint;
     }
 
     private void CloseAIFindWay()

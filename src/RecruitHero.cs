@@ -445,9 +445,9 @@ public class RecruitHero : HeroData
     {
         EvolutionID = tid;
         InitEvolution(tid);
-        CalculateProperty  c1 = new CalculateProperty ();
-        HeroProperty = c1.HeroProperty(HeroDB.HeroID, Star, (int)Level);
-        EvolutionProperty = c1.HeroEvolutionProperty((int)EvolutionID);
+        CalculateProperty  calculator = new CalculateProperty ();
+        HeroProperty = calculator.HeroProperty(HeroDB.HeroID, Star, (int)Level);
+        EvolutionProperty = calculator.HeroEvolutionProperty((int)EvolutionID);
         for (int i = 0; i < heroSkillList.Count; i++)
         {
             heroSkillList[i].ISOpenSkill(heroSkillList[i].Level, heroSkillList[i].GiftID, heroEvolution.EvolutionLv, (int)Level, talentData.AwakeLevel);
@@ -493,10 +493,10 @@ public class RecruitHero : HeroData
         {
             for (int i = 0; i < HeroDB.HeroFetters.Count; i++)
             {
-                SanGuo.DB.HeroFetters fetters1 = DBStore.instance.getHeroFettersbyFettersIDAndFettersStar(HeroDB.HeroFetters[i], 1);
-                if (fetters1 != null)
+                SanGuo.DB.HeroFetters fettersRow = DBStore.instance.getHeroFettersbyFettersIDAndFettersStar(HeroDB.HeroFetters[i], 1);
+                if (fettersRow != null)
                 {
-                    if (fetters1.HeroMain.Contains((int)Uid))
+                    if (fettersRow.HeroMain.Contains((int)Uid))
                     {
                         // With an empty server list, the else branch below stores a default entry
                         // for the bond.
@@ -505,16 +505,16 @@ public class RecruitHero : HeroData
                             bool judgebl = false;
                             for (int j = 0; j < fetters.Count; j++)
                             {
-                                if (fetters1.FettersID == fetters[j].id)
+                                if (fettersRow.FettersID == fetters[j].id)
                                 {
                                     judgebl = true;
-                                    if (heroFettersDic.ContainsKey(fetters1.FettersID))
+                                    if (heroFettersDic.ContainsKey(fettersRow.FettersID))
                                     {
-                                        heroFettersDic[fetters1.FettersID] = new HeroFetters((int)fetters[j].id, (int)fetters[j].count, (int)Uid, (int)Level);
+                                        heroFettersDic[fettersRow.FettersID] = new HeroFetters((int)fetters[j].id, (int)fetters[j].count, (int)Uid, (int)Level);
                                     }
                                     else
                                     {
-                                        heroFettersDic.Add(fetters1.FettersID, new HeroFetters((int)fetters[j].id, (int)fetters[j].count, (int)Uid, (int)Level));
+                                        heroFettersDic.Add(fettersRow.FettersID, new HeroFetters((int)fetters[j].id, (int)fetters[j].count, (int)Uid, (int)Level));
                                     }
                                 }
                             }
@@ -522,26 +522,26 @@ public class RecruitHero : HeroData
                             // default constructor.
                             if (!judgebl)
                             {
-                                if (heroFettersDic.ContainsKey(fetters1.FettersID))
+                                if (heroFettersDic.ContainsKey(fettersRow.FettersID))
                                 {
-                                    heroFettersDic[fetters1.FettersID] = new HeroFetters(fetters1.FettersID, (int)Uid);
+                                    heroFettersDic[fettersRow.FettersID] = new HeroFetters(fettersRow.FettersID, (int)Uid);
                                 }
                                 else
                                 {
-                                    heroFettersDic.Add(fetters1.FettersID, new HeroFetters(fetters1.FettersID, (int)Uid));
+                                    heroFettersDic.Add(fettersRow.FettersID, new HeroFetters(fettersRow.FettersID, (int)Uid));
                                 }
                             }
 
                         }
                         else
                         {
-                            if (heroFettersDic.ContainsKey(fetters1.FettersID))
+                            if (heroFettersDic.ContainsKey(fettersRow.FettersID))
                             {
-                                heroFettersDic[fetters1.FettersID] = new HeroFetters(fetters1.FettersID, (int)Uid);
+                                heroFettersDic[fettersRow.FettersID] = new HeroFetters(fettersRow.FettersID, (int)Uid);
                             }
                             else
                             {
-                                heroFettersDic.Add(fetters1.FettersID, new HeroFetters(fetters1.FettersID, (int)Uid));
+                                heroFettersDic.Add(fettersRow.FettersID, new HeroFetters(fettersRow.FettersID, (int)Uid));
                             }
                         }
                     }
@@ -549,19 +549,19 @@ public class RecruitHero : HeroData
                     {
                         // This branch changes other heroes' bond dictionaries, not this hero's,
                         // and does not recalculate their properties.
-                        if (fetters1.HeroMain.Count > 0)
+                        if (fettersRow.HeroMain.Count > 0)
                         {
-                            for (int j = 0; j < fetters1.HeroMain.Count; j++)
+                            for (int j = 0; j < fettersRow.HeroMain.Count; j++)
                             {
-                                if (fetters1.HeroStar.Contains((int)Uid) && proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]) != null)
+                                if (fettersRow.HeroStar.Contains((int)Uid) && proxy.GetRecruitHero((ulong)fettersRow.HeroMain[j]) != null)
                                 {
-                                    if (proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]).HeroFettersDic.ContainsKey(fetters1.FettersID))
+                                    if (proxy.GetRecruitHero((ulong)fettersRow.HeroMain[j]).HeroFettersDic.ContainsKey(fettersRow.FettersID))
                                     {
-                                        proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]).HeroFettersDic[fetters1.FettersID].HeroStarUpgrade();
+                                        proxy.GetRecruitHero((ulong)fettersRow.HeroMain[j]).HeroFettersDic[fettersRow.FettersID].HeroStarUpgrade();
                                     }
                                     else
                                     {
-                                        proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]).HeroFettersDic.Add(fetters1.FettersID, new HeroFetters(fetters1.FettersID, fetters1.HeroMain[j]));
+                                        proxy.GetRecruitHero((ulong)fettersRow.HeroMain[j]).HeroFettersDic.Add(fettersRow.FettersID, new HeroFetters(fettersRow.FettersID, fettersRow.HeroMain[j]));
                                     }
                                 }
                             }
@@ -584,20 +584,20 @@ public class RecruitHero : HeroData
         {
             for (int i = 0; i < HeroDB.HeroFetters.Count; i++)
             {
-                SanGuo.DB.HeroFetters fetters1 = DBStore.instance.getHeroFettersbyFettersIDAndFettersStar(HeroDB.HeroFetters[i], 1);
-                if (fetters1 != null && fetters1.HeroMain.Count > 0)
+                SanGuo.DB.HeroFetters fettersRow = DBStore.instance.getHeroFettersbyFettersIDAndFettersStar(HeroDB.HeroFetters[i], 1);
+                if (fettersRow != null && fettersRow.HeroMain.Count > 0)
                 {
-                    for (int j = 0; j < fetters1.HeroMain.Count; j++)
+                    for (int j = 0; j < fettersRow.HeroMain.Count; j++)
                     {
-                        if (fetters1.HeroStar.Contains((int)Uid) && proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]) != null)
+                        if (fettersRow.HeroStar.Contains((int)Uid) && proxy.GetRecruitHero((ulong)fettersRow.HeroMain[j]) != null)
                         {
-                            if (proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]).HeroFettersDic.ContainsKey(fetters1.FettersID))
+                            if (proxy.GetRecruitHero((ulong)fettersRow.HeroMain[j]).HeroFettersDic.ContainsKey(fettersRow.FettersID))
                             {
-                                proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]).HeroFettersDic[fetters1.FettersID].HeroStarUpgrade();
+                                proxy.GetRecruitHero((ulong)fettersRow.HeroMain[j]).HeroFettersDic[fettersRow.FettersID].HeroStarUpgrade();
                             }
                             else
                             {
-                                proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]).HeroFettersDic.Add(fetters1.FettersID, new HeroFetters(fetters1.FettersID, fetters1.HeroMain[j]));
+                                proxy.GetRecruitHero((ulong)fettersRow.HeroMain[j]).HeroFettersDic.Add(fettersRow.FettersID, new HeroFetters(fettersRow.FettersID, fettersRow.HeroMain[j]));
                             }
                         }
                     }
@@ -617,33 +617,33 @@ public class RecruitHero : HeroData
         {
             for (int i = 0; i < HeroDB.HeroFetters.Count; i++)
             {
-                SanGuo.DB.HeroFetters fetters1 = DBStore.instance.getHeroFettersbyFettersIDAndFettersStar(HeroDB.HeroFetters[i], 1);
-                if (fetters1 != null && fetters1.HeroMain.Count > 0)
+                SanGuo.DB.HeroFetters fettersRow = DBStore.instance.getHeroFettersbyFettersIDAndFettersStar(HeroDB.HeroFetters[i], 1);
+                if (fettersRow != null && fettersRow.HeroMain.Count > 0)
                 {
-                    if (fetters1.HeroMain.Contains((int)Uid))
+                    if (fettersRow.HeroMain.Contains((int)Uid))
                     {
-                        if (heroFettersDic.ContainsKey(fetters1.FettersID))
+                        if (heroFettersDic.ContainsKey(fettersRow.FettersID))
                         {
-                            heroFettersDic[fetters1.FettersID] = new HeroFetters(fetters1.FettersID, (int)Uid);
+                            heroFettersDic[fettersRow.FettersID] = new HeroFetters(fettersRow.FettersID, (int)Uid);
                         }
                         else
                         {
-                            heroFettersDic.Add(fetters1.FettersID, new HeroFetters(fetters1.FettersID, (int)Uid));
+                            heroFettersDic.Add(fettersRow.FettersID, new HeroFetters(fettersRow.FettersID, (int)Uid));
                         }
                     }
                     else
                     {
-                        for (int j = 0; j < fetters1.HeroMain.Count; j++)
+                        for (int j = 0; j < fettersRow.HeroMain.Count; j++)
                         {
-                            if (fetters1.HeroStar.Contains((int)Uid) && proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]) != null)
+                            if (fettersRow.HeroStar.Contains((int)Uid) && proxy.GetRecruitHero((ulong)fettersRow.HeroMain[j]) != null)
                             {
-                                if (proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]).HeroFettersDic.ContainsKey(fetters1.FettersID))
+                                if (proxy.GetRecruitHero((ulong)fettersRow.HeroMain[j]).HeroFettersDic.ContainsKey(fettersRow.FettersID))
                                 {
-                                    proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]).HeroFettersDic[fetters1.FettersID].HeroStarUpgrade();
+                                    proxy.GetRecruitHero((ulong)fettersRow.HeroMain[j]).HeroFettersDic[fettersRow.FettersID].HeroStarUpgrade();
                                 }
                                 else
                                 {
-                                    proxy.GetRecruitHero((ulong)fetters1.HeroMain[j]).HeroFettersDic.Add(fetters1.FettersID, new HeroFetters(fetters1.FettersID, fetters1.HeroMain[j]));
+                                    proxy.GetRecruitHero((ulong)fettersRow.HeroMain[j]).HeroFettersDic.Add(fettersRow.FettersID, new HeroFetters(fettersRow.FettersID, fettersRow.HeroMain[j]));
                                 }
                             }
                         }
@@ -1028,23 +1028,23 @@ public class RecruitHero : HeroData
             foreach (var item in DBStore.instance.ArtifactSlotDic())
             {
                 bool judgeUp = false;
-                bool bl1 = false;
-                foreach (var item1 in artifactBaseDic)
+                bool slotEquippable = false;
+                foreach (var wornArtifact in artifactBaseDic)
                 {
-                    if (item1.Value.Artifact != null && item1.Value.Artifact.Type == item.Value.Type)
+                    if (wornArtifact.Value.Artifact != null && wornArtifact.Value.Artifact.Type == item.Value.Type)
                     {
                         judgeUp = true;
                     }
                 }
                 if (!judgeUp)
                 {
-                    foreach (var item1 in proxy.BagArtufactDic)
+                    foreach (var bagArtifact in proxy.BagArtufactDic)
                     {
-                        if (item1.Value.Artifact.Type == item.Value.Type
-                            && item1.Value.Artifact.Career.Contains(HeroDB.Job))
+                        if (bagArtifact.Value.Artifact.Type == item.Value.Type
+                            && bagArtifact.Value.Artifact.Career.Contains(HeroDB.Job))
                         {
                             bl = true;
-                            bl1 = true;
+                            slotEquippable = true;
                         }
                     }
                 }
@@ -1052,11 +1052,11 @@ public class RecruitHero : HeroData
                 // to the same key.
                 if (artifactSlotDic.ContainsKey(item.Value.Type))
                 {
-                    artifactSlotDic[item.Value.Type] = bl1;
+                    artifactSlotDic[item.Value.Type] = slotEquippable;
                 }
                 else
                 {
-                    artifactSlotDic.Add(item.Value.Type, bl1);
+                    artifactSlotDic.Add(item.Value.Type, slotEquippable);
                 }
             }
         }
