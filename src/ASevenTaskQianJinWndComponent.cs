@@ -110,7 +110,7 @@ public class ASevenTaskQianJinWndComponent : MonoBehaviour {
 
     public void ShowReward()
     {
-        taskProxy = (TaskProxy)Facade.Instance.RetrieveProxy("TaskProxy") as TaskProxy;
+        taskProxy = (TaskProxy)Facade.Instance.RetrieveProxy("TaskProxy");
         // Children are detached before Destroy, which Unity defers to the end of the frame, so the
         // Reposition call below no longer counts them.
         List<Transform> theChilds = gridItemSet.GetChildList();

@@ -41,7 +41,7 @@ public class FriendWnd : BaseWnd
 		(int)CommandID.CMD_MSG_FRIEND_NTY_DATA,
 		(int)CommandID.CMD_MSG_FRIEND_NTY_REFS,
 		
-		(int)NotifyID.HeroLibraryFriendData,
+		NotifyID.HeroLibraryFriendData,
 		
 		(int)PlayerAssetEnum.PlayerVipEnum,
 	};
@@ -168,7 +168,7 @@ public class FriendWnd : BaseWnd
                 }
 			}
 			
-			if (notification.ID == (int)NotifyID.HeroLibraryFriendData)
+			if (notification.ID == NotifyID.HeroLibraryFriendData)
 			{
 				friendWndComp.ShowHeroChoice();
 			}

@@ -325,7 +325,7 @@ public class GetStarSweepWndComponent : MonoBehaviour
 			if(!dataList[j])
 			{
 				//把原图复制一份生成另外第二个物体
-				GameObject godInit = (GameObject)GameObject.Instantiate(godOriginal);
+				GameObject godInit = GameObject.Instantiate(godOriginal);
 				
 				//赋予父节点
 				godInit.transform.parent = godOriginal.transform.parent;
@@ -528,15 +528,15 @@ public class GetStarSweepWndComponent : MonoBehaviour
             index -= Long1;
             if (index % EachTypeNumT == 0)
             {
-                int temp = 0;
+                int storedShift = 0;
                 // Item's UILabel text stores the opposite of the shift last applied to it. Adding
                 // that value back first returns Item and background to their unshifted place
                 // before the new shift; without this, reusing a row would stack shifts.
-                int.TryParse(item.transform.parent.GetComponent<UILabel>().text, out temp);
+                int.TryParse(item.transform.parent.GetComponent<UILabel>().text, out storedShift);
 
                 //向上计算需要移走的距离
-                item.transform.parent.localPosition = item.transform.parent.localPosition + new Vector3(0, temp, 0);
-                godBackground.transform.localPosition = godBackground.transform.localPosition + new Vector3(0, temp, 0);
+                item.transform.parent.localPosition = item.transform.parent.localPosition + new Vector3(0, storedShift, 0);
+                godBackground.transform.localPosition = godBackground.transform.localPosition + new Vector3(0, storedShift, 0);
                 item.transform.parent.GetComponent<UILabel>().text = 0.ToString();
 
                 int undoShift = 0;
@@ -578,12 +578,12 @@ public class GetStarSweepWndComponent : MonoBehaviour
             // row.
             if (index % EachTypeNumT == 0)
             {
-                int temp1 = 0;
-                int.TryParse(item.transform.parent.GetComponent<UILabel>().text, out temp1);
+                int storedShift = 0;
+                int.TryParse(item.transform.parent.GetComponent<UILabel>().text, out storedShift);
 
                 //向上计算需要移走的距离
-                item.transform.parent.localPosition = item.transform.parent.localPosition + new Vector3(0, temp1, 0);
-				godBackground.transform.localPosition = godBackground.transform.localPosition + new Vector3(0, temp1, 0);
+                item.transform.parent.localPosition = item.transform.parent.localPosition + new Vector3(0, storedShift, 0);
+				godBackground.transform.localPosition = godBackground.transform.localPosition + new Vector3(0, storedShift, 0);
                 item.transform.parent.GetComponent<UILabel>().text = 0.ToString();
             }
 

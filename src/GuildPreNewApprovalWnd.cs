@@ -47,7 +47,7 @@ public class GuildPreNewApprovalWnd : MonoBehaviour {
         CloseGridItem();
         for (int i = 0; i < info.Count; i++)
         {
-            GameObject obj = UnityEngine.Object.Instantiate(item.gameObject) as GameObject;
+            GameObject obj = UnityEngine.Object.Instantiate(item.gameObject);
             obj.transform.parent = newApprovalGrid.transform;
             obj.transform.localScale = Vector3.one;
             obj.GetComponent<GuildPreNewApprovalItem>().SetNewApprovalItem(info[i], colonel);

@@ -136,31 +136,31 @@ public class HRSceneFindFriendWndComponent : MonoBehaviour
     /// </summary>
     private GameObject SetPic(GameObject objs, uint id,int ph)
     {
-        bool sign = false;
-        GameObject g=null;
-        Transform im = objs.transform;
-        for (int i = 0; i < im.childCount; i++)
+        bool foundBtnIcon = false;
+        GameObject icon=null;
+        Transform parent = objs.transform;
+        for (int i = 0; i < parent.childCount; i++)
         {
-            GameObject s = im.GetChild(i).gameObject;
-            if (s.name == "BtnIcon")
+            GameObject child = parent.GetChild(i).gameObject;
+            if (child.name == "BtnIcon")
             {
-                g = Game.GetResourceManager().GetIconByKey(s, (int)id, IconType.HeroIcon, ph, IconSize.Thick);
-                sign = true;
+                icon = Game.GetResourceManager().GetIconByKey(child, (int)id, IconType.HeroIcon, ph, IconSize.Thick);
+                foundBtnIcon = true;
             }
         }
-        if (!sign)
+        if (!foundBtnIcon)
         {
-            g = Game.GetResourceManager().GetIconByKey(g, (int)id, IconType.HeroIcon, ph, IconSize.Thick);
+            icon = Game.GetResourceManager().GetIconByKey(icon, (int)id, IconType.HeroIcon, ph, IconSize.Thick);
         }
 
-        g.transform.parent = objs.transform;
-        g.transform.localPosition = Vector3.zero;
-        g.transform.localScale = new Vector3(0.9f, 0.9f, 0.9f);
-        g.name = "BtnIcon";
+        icon.transform.parent = objs.transform;
+        icon.transform.localPosition = Vector3.zero;
+        icon.transform.localScale = new Vector3(0.9f, 0.9f, 0.9f);
+        icon.name = "BtnIcon";
         // The icon's own collider is turned off so that clicks are not taken by the icon.
-        g.GetComponent<BoxCollider>().enabled = false;
+        icon.GetComponent<BoxCollider>().enabled = false;
 
-        return g;
+        return icon;
     }
     void DealClickUIButton(GameObject clickBtn)
     {

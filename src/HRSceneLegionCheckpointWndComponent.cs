@@ -184,7 +184,7 @@ public class HRSceneLegionCheckpointWndComponent : MonoBehaviour
 
             if (gfer.name == "BtnIcon")
             {
-                btnIcon = Game.GetResourceManager().GetIconByKey(gfer, id, icon, (int)ph, IconSize.Fine);
+                btnIcon = Game.GetResourceManager().GetIconByKey(gfer, id, icon, ph, IconSize.Fine);
                 sign = true;
             }
         }
@@ -193,7 +193,7 @@ public class HRSceneLegionCheckpointWndComponent : MonoBehaviour
         // returns is used.
         if (sign == false)
         {
-            btnIcon = Game.GetResourceManager().GetIconByKey(btnIcon, id, icon, (int)ph, IconSize.Fine);
+            btnIcon = Game.GetResourceManager().GetIconByKey(btnIcon, id, icon, ph, IconSize.Fine);
         }
 
 
@@ -222,10 +222,10 @@ public class HRSceneLegionCheckpointWndComponent : MonoBehaviour
         // object named Close hides the save-gift popup.
         if (clickBtn.name.Equals("BtnIcon"))
         {
-            VIPProxy temp = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
+            VIPProxy vipProxy = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
             int tid = clickBtn.GetComponent<UIIconManager>().tid;
             Game.GetAudioManager().PlayUIAudio(1001, 0f);
-            temp.OpenTipById(tid);
+            vipProxy.OpenTipById(tid);
         }
 
         if(clickBtn.name.Equals("Close"))

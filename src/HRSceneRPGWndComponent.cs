@@ -182,7 +182,7 @@ public class HRSceneRPGWndComponent : MonoBehaviour
 
             // Hero slots use the fashion id as the icon key with ph 16, while the avatar and hired
             // hero use 20.
-            SetPic(mIconSprs[i].gameObject, mChatProxy.mNewRPGData.heros[i].dwFashionId, 16, mChatProxy.mNewRPGData.heros[i].star, CommonDefine.HeroEvolutionID(mChatProxy.mNewRPGData.heros[i].evolveid), (int)mChatProxy.mNewRPGData.heros[i].level, evolveId, (int)mChatProxy.mNewRPGData.heros[i].awakeLv, (int)mChatProxy.mNewRPGData.heros[i].armsLv, IconType.HeroIcon);
+            SetPic(mIconSprs[i].gameObject, mChatProxy.mNewRPGData.heros[i].dwFashionId, 16, mChatProxy.mNewRPGData.heros[i].star, CommonDefine.HeroEvolutionID(mChatProxy.mNewRPGData.heros[i].evolveid), mChatProxy.mNewRPGData.heros[i].level, evolveId, (int)mChatProxy.mNewRPGData.heros[i].awakeLv, (int)mChatProxy.mNewRPGData.heros[i].armsLv, IconType.HeroIcon);
         }
 
         if (mChatProxy.mNewRPGData.showInfo.arenaZoneId > 0)
@@ -236,7 +236,7 @@ public class HRSceneRPGWndComponent : MonoBehaviour
         {
             mOutHero.gameObject.SetActive(true);
 
-            SetPic(mOutHero.gameObject, mChatProxy.mNewRPGData.employ.tid, 20, mChatProxy.mNewRPGData.employ.star, CommonDefine.HeroEvolutionID(mChatProxy.mNewRPGData.employ.evolveid), (int)mChatProxy.mNewRPGData.employ.level, (int)mChatProxy.mNewRPGData.employ.evolveid, (int)mChatProxy.mNewRPGData.employ.awakeLv, (int)mChatProxy.mNewRPGData.employ.armsLv,
+            SetPic(mOutHero.gameObject, mChatProxy.mNewRPGData.employ.tid, 20, mChatProxy.mNewRPGData.employ.star, CommonDefine.HeroEvolutionID(mChatProxy.mNewRPGData.employ.evolveid), mChatProxy.mNewRPGData.employ.level, (int)mChatProxy.mNewRPGData.employ.evolveid, (int)mChatProxy.mNewRPGData.employ.awakeLv, (int)mChatProxy.mNewRPGData.employ.armsLv,
                 IconType.HeroIcon);
             mOutLabel.text = string.Format("[b]{0}", mChatProxy.mNewRPGData.employ_power);
         }
@@ -260,13 +260,13 @@ public class HRSceneRPGWndComponent : MonoBehaviour
     {
         bool foundBtnIcon = false;
         GameObject obj = null;
-        Transform p = objs.transform;
-        for (int i = 0; i < p.childCount; i++)
+        Transform parent = objs.transform;
+        for (int i = 0; i < parent.childCount; i++)
         {
-            GameObject g = p.GetChild(i).gameObject;
-            if (g.name == "BtnIcon")
+            GameObject child = parent.GetChild(i).gameObject;
+            if (child.name == "BtnIcon")
             {
-                obj = Game.GetResourceManager().GetIconByKey(g, (int)id, mIconType, ph);
+                obj = Game.GetResourceManager().GetIconByKey(child, (int)id, mIconType, ph);
                 foundBtnIcon = true;
             }
         }

@@ -755,7 +755,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         {
             if (!ItemSign[i])
             {
-                GameObject mZhuCopyPanel = (GameObject)UnityEngine.Object.Instantiate(mCopyLanLie);
+                GameObject mZhuCopyPanel = UnityEngine.Object.Instantiate(mCopyLanLie);
                 mZhuCopyPanel.transform.parent = mCopyLanLie.transform.parent;
                 // Each clone sits (i + 1) spacings right of Item, so Item0 is the second cell of
                 // the row.
@@ -1739,11 +1739,11 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
 
         for (int i = 0; i < proxy.equipRecycle.vecItemRecycle.Count; i++)
         {
-            IdCount d = new IdCount();
+            IdCount idCount = new IdCount();
 
-            d.id = proxy.equipRecycle.vecItemRecycle[i].dwId;
-            d.count = proxy.equipRecycle.vecItemRecycle[i].dwCount;
-            mIdCountLists.Add(d);
+            idCount.id = proxy.equipRecycle.vecItemRecycle[i].dwId;
+            idCount.count = proxy.equipRecycle.vecItemRecycle[i].dwCount;
+            mIdCountLists.Add(idCount);
         }
         if (mIdCountLists.Count > 0)
         {
@@ -2187,11 +2187,11 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         List<NGAckShopItems> mListRecycling = new List<NGAckShopItems>();
         for (int i = 0; i < mListChooseRecycling99.Count; i++)
         {
-            NGAckShopItems d = new NGAckShopItems();
+            NGAckShopItems shopItem = new NGAckShopItems();
             // IDs and counts are cast to uint for the message.
-            d.unItemID = (uint)mListChooseRecycling99[i].ID;
-            d.nBuyCount = (uint)mListChooseRecycling99[i].Count;
-            mListRecycling.Add(d);
+            shopItem.unItemID = (uint)mListChooseRecycling99[i].ID;
+            shopItem.nBuyCount = (uint)mListChooseRecycling99[i].Count;
+            mListRecycling.Add(shopItem);
         }
         RecyclingProxy mRecyclingProxy = Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
         if (mRecyclingProxy != null)
@@ -2210,10 +2210,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         List<NGAckShopItems> mListRecycling = new List<NGAckShopItems>();
         for (int i = 0; i < mListChooseRecycling.Count; i++)
         {
-            NGAckShopItems d = new NGAckShopItems();
-            d.unItemID = (uint)mListChooseRecycling[i].ID;
-            d.nBuyCount = (uint)mListChooseRecycling[i].Count;
-            mListRecycling.Add(d);
+            NGAckShopItems shopItem = new NGAckShopItems();
+            shopItem.unItemID = (uint)mListChooseRecycling[i].ID;
+            shopItem.nBuyCount = (uint)mListChooseRecycling[i].Count;
+            mListRecycling.Add(shopItem);
         }
         RecyclingProxy mRecyclingProxy = Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
         if (mRecyclingProxy != null)
@@ -2231,10 +2231,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         List<NGAckShopItems> mListRecycling = new List<NGAckShopItems>();
         for (int i = 0; i < mListChooseRecycling1.Count; i++)
         {
-            NGAckShopItems d = new NGAckShopItems();
-            d.unItemID = (uint)mListChooseRecycling1[i].ID;
-            d.nBuyCount = (uint)mListChooseRecycling1[i].Count;
-            mListRecycling.Add(d);
+            NGAckShopItems shopItem = new NGAckShopItems();
+            shopItem.unItemID = (uint)mListChooseRecycling1[i].ID;
+            shopItem.nBuyCount = (uint)mListChooseRecycling1[i].Count;
+            mListRecycling.Add(shopItem);
         }
         RecyclingProxy mRecyclingProxy = Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
         if (mRecyclingProxy != null)
@@ -2302,15 +2302,15 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
     /// </summary>
     SanGuo.DB.Shopitem GeyInRecyclingList(List<SanGuo.DB.Shopitem> list, int id)
     {
-        SanGuo.DB.Shopitem c = new SanGuo.DB.Shopitem();
+        SanGuo.DB.Shopitem match = new SanGuo.DB.Shopitem();
         for (int i = 0; i < list.Count; i++)
         {
             if (list[i].Show == id)
             {
-                c = list[i];
+                match = list[i];
             }
         }
-        return c;
+        return match;
     }
     /// <summary>
     /// Removes the first selection whose Show equals id and stops; nothing changes when none
@@ -3070,10 +3070,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                     List<NGAckShopItems> mListRecycling = new List<NGAckShopItems>();
                     for (int i = 0; i < mListChooseRecycling.Count; i++)
                     {
-                        NGAckShopItems d = new NGAckShopItems();
-                        d.unItemID = (uint)mListChooseRecycling[i].ID;
-                        d.nBuyCount = (uint)mListChooseRecycling[i].Count;
-                        mListRecycling.Add(d);
+                        NGAckShopItems shopItem = new NGAckShopItems();
+                        shopItem.unItemID = (uint)mListChooseRecycling[i].ID;
+                        shopItem.nBuyCount = (uint)mListChooseRecycling[i].Count;
+                        mListRecycling.Add(shopItem);
                     }
                     RecyclingProxy mRecyclingProxy = Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
                     if (mRecyclingProxy != null)
@@ -3104,10 +3104,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                     List<NGAckShopItems> mListRecycling = new List<NGAckShopItems>();
                     for (int i = 0; i < mListChooseRecycling1.Count; i++)
                     {
-                        NGAckShopItems d = new NGAckShopItems();
-                        d.unItemID = (uint)mListChooseRecycling1[i].ID;
-                        d.nBuyCount = (uint)mListChooseRecycling1[i].Count;
-                        mListRecycling.Add(d);
+                        NGAckShopItems shopItem = new NGAckShopItems();
+                        shopItem.unItemID = (uint)mListChooseRecycling1[i].ID;
+                        shopItem.nBuyCount = (uint)mListChooseRecycling1[i].Count;
+                        mListRecycling.Add(shopItem);
                     }
                     RecyclingProxy mRecyclingProxy = Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
                     if (mRecyclingProxy != null)

@@ -70,8 +70,8 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
         BoxCollider[] needCollideroEntityr = gameObject.GetComponentsInChildren<BoxCollider>(true);
         foreach (BoxCollider tmpCollide in needCollideroEntityr)
         {
-            UIEventListener l = UIEventListener.Get(tmpCollide.gameObject);
-            l.onClick = DealClickUIButton;
+            UIEventListener listener = UIEventListener.Get(tmpCollide.gameObject);
+            listener.onClick = DealClickUIButton;
         }
 
         InvokeRepeating("fiveSecondRun", 0.0f, 1.0f);
@@ -88,7 +88,7 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
     /// </summary>
     private void fiveSecondRun()
     {
-        if (mLogictime >= 0 && (int)info.vipLevel < DBStore.instance.getSpeBase(3).Value)
+        if (mLogictime >= 0 && info.vipLevel < DBStore.instance.getSpeBase(3).Value)
         {
 
             uint timeClient = (uint)Game.GetTimeManager().serverTime;
@@ -140,7 +140,7 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
 
         PublicFunction.GetComponentByLocalPath<Transform>(mRefresh.transform.parent.gameObject, "RefreshAn1").gameObject.SetActive(false);
 
-        if ((int)info.vipLevel < DBStore.instance.getSpeBase(3).Value)
+        if (info.vipLevel < DBStore.instance.getSpeBase(3).Value)
         {
             mLogictime = (float)(Mallproxys.mSpecialShopList[2015].unRemianTimestamp + DBStore.instance.getSpeBase(5).Value - clientTime);
             if (mLogictime < 0)
@@ -199,8 +199,8 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
     //刷新金币显示
     public void RefreshGolds()
     {
-        mShowGold = (int)info.diamond;
-        mShowSilver = (int)info.silver;
+        mShowGold = info.diamond;
+        mShowSilver = info.silver;
 
         mLabelShowGold.text = string.Format("[b]{0}", mShowGold.ToString());
         mLabelShowSilver.text = string.Format("[b]{0}", mShowSilver.ToString());
@@ -292,7 +292,7 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
         {
             if (!intlist[i])
             {
-                GameObject objj = UnityEngine.Object.Instantiate(items) as GameObject;
+                GameObject objj = UnityEngine.Object.Instantiate(items);
                 objj.transform.parent = items.transform.parent;
                 objj.transform.localPosition = new Vector3(items.transform.localPosition.x + (i + 1) * EachTypeSpacing,
                                            items.transform.localPosition.y,
@@ -305,8 +305,8 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
                 BoxCollider[] needCollideroEntityr = objj.gameObject.GetComponentsInChildren<BoxCollider>();
                 foreach (BoxCollider tmpCollide in needCollideroEntityr)
                 {
-                    UIEventListener l = UIEventListener.Get(tmpCollide.gameObject);
-                    l.onClick = DealClickUIButton;
+                    UIEventListener listener = UIEventListener.Get(tmpCollide.gameObject);
+                    listener.onClick = DealClickUIButton;
                 }
 
                 objj.SetActive(false);
@@ -389,8 +389,8 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
         btnicon.GetComponent<BoxCollider>().enabled = false;
         IconSprite.enabled = false;
 
-        UIEventListener l = UIEventListener.Get(btnicon);
-        l.onClick = DealClickUIButton;
+        UIEventListener listener = UIEventListener.Get(btnicon);
+        listener.onClick = DealClickUIButton;
 
         switch ((uint)shopItem.nCostType)
         {
@@ -402,7 +402,7 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
                 mPingSprite.spriteName = "SG_UI_AIngame_silver";
                 break;
         }
-        mPingSprite.spriteName = DBStore.instance.getCoin((int)shopItem.nCostType).CoinIcon;
+        mPingSprite.spriteName = DBStore.instance.getCoin(shopItem.nCostType).CoinIcon;
         mPingSprite.MakePixelPerfect();
         if (mPingSprite.spriteName == "Icon_8" || mPingSprite.spriteName == "Icon_10")
         {
@@ -608,7 +608,7 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
                 btnicon.transform.localScale = new Vector3(0.999f, 0.999f, 1);
                 mBuyPic1.enabled = false;
 
-                mBuyPic2.spriteName = DBStore.instance.getCoin((int)itd.nCostType).CoinIcon;
+                mBuyPic2.spriteName = DBStore.instance.getCoin(itd.nCostType).CoinIcon;
                 mBuyPic2.MakePixelPerfect();
                 if (mBuyPic2.spriteName == "Icon_8" || mBuyPic2.spriteName == "Icon_10")
                 {

@@ -836,8 +836,7 @@ public class HeroBaseInfo
         // Every HeroProperty except Fight gets a key that starts at 0, so the result has a fixed
         // set of keys and never a Fight entry; fight totals live in maxfighting instead.
         Dictionary<HeroProperty, int> allDictionary = new Dictionary<HeroProperty, int>();
-        Type t = typeof(HeroProperty);
-        Array properties = Enum.GetValues(t);
+        Array properties = Enum.GetValues(typeof(HeroProperty));
         for (int i = 0; i < properties.Length; i++)
         {
             if ((HeroProperty)properties.GetValue(i) != HeroProperty.Fight)
@@ -943,13 +942,13 @@ public class HeroBaseInfo
         // template's NameID.
         if (is_leader)
         {
-            PlayerProxy p = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-            name = p.name;
+            PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+            name = playerProxy.name;
         }
         else
         {
-            Hero h = DBStore.instance.getHero(tid);
-            name = Game.GetLanguageByKey(h.NameID);
+            Hero hero = DBStore.instance.getHero(tid);
+            name = Game.GetLanguageByKey(hero.NameID);
         }
         return name;
     }
@@ -1128,8 +1127,8 @@ public class HeroBaseInfo
                 // merge with the fragment entry above.
                 if (info.serverInfo.umapSkillLevel[i].count != 0)
                 {
-                    SoulCost s = DBStore.instance.getSoulCostbyCostTypeAndSkillLv(DBStore.instance.getHeroSoul((int)info.serverInfo.umapSkillLevel[i].id).Cost, (int)info.serverInfo.umapSkillLevel[i].count);
-                    CalculateItemData(info, (int)info.heroData.Frag, s.RecycleResource, RecycleItemType.HeroItem);
+                    SoulCost soulCost = DBStore.instance.getSoulCostbyCostTypeAndSkillLv(DBStore.instance.getHeroSoul((int)info.serverInfo.umapSkillLevel[i].id).Cost, (int)info.serverInfo.umapSkillLevel[i].count);
+                    CalculateItemData(info, info.heroData.Frag, soulCost.RecycleResource, RecycleItemType.HeroItem);
                 }
             }
         }

@@ -232,11 +232,11 @@ public class TeamInviteFriendWndComponent : MonoBehaviour
         // one each time.
         GameObject icon = null;
 
-        Transform t = iconPar.transform;
+        Transform parent = iconPar.transform;
         bool hasCreateOne = false;
-        for (int i = t.childCount - 1; i >= 0; i--)
+        for (int i = parent.childCount - 1; i >= 0; i--)
         {
-            GameObject go = t.GetChild(i).gameObject;
+            GameObject go = parent.GetChild(i).gameObject;
             // Only a child named IconPrefab(Clone) is reused, the name this method gives at its
             // end; any other child is destroyed.
             if (go.name == "IconPrefab(Clone)")
@@ -268,11 +268,11 @@ public class TeamInviteFriendWndComponent : MonoBehaviour
             }
 
             ///更改显示路径的坐标
-            Transform transform = icon.transform;
-            transform.parent = iconPar.transform;//添加父级
-            transform.localPosition = Vector3.zero;
-            transform.localRotation = Quaternion.identity;
-            transform.localScale = new Vector3(scale, scale, scale);
+            Transform iconTransform = icon.transform;
+            iconTransform.parent = iconPar.transform;//添加父级
+            iconTransform.localPosition = Vector3.zero;
+            iconTransform.localRotation = Quaternion.identity;
+            iconTransform.localScale = new Vector3(scale, scale, scale);
             // This name lets the next call find and reuse this icon.
             icon.name = "IconPrefab(Clone)";
         }
