@@ -725,8 +725,8 @@ public class EquipmentSceneWndComponent : MonoBehaviour
         // The row is named with the item id, which MSGGemPut parses back.
         item.name = info.clientInfo.ItemID.ToString();
         DB.Gem gem = DB.DBStore.instance.getGem(info.clientInfo.ItemID);
-        GameObject gg = null;
-        bool has = false;
+        GameObject gemIconObject = null;
+        bool foundBtnIcon = false;
         // An existing "BtnIcon" child is handed to GetIconByKey for reuse when the row is
         // recycled; a null object is passed only when the row has no icon yet.
         for (int i = 0; i < gemIcon.childCount; i++)
@@ -734,21 +734,21 @@ public class EquipmentSceneWndComponent : MonoBehaviour
             GameObject go = gemIcon.GetChild(i).gameObject;
             if (go.name == "BtnIcon")
             {
-                gg = Game.GetResourceManager().GetIconByKey(go, info.clientInfo.ItemID, IconType.GemIcon, 10, IconSize.Thick);
-                has = true;
+                gemIconObject = Game.GetResourceManager().GetIconByKey(go, info.clientInfo.ItemID, IconType.GemIcon, 10, IconSize.Thick);
+                foundBtnIcon = true;
             }
         }
-        if (!has)
+        if (!foundBtnIcon)
         {
-            gg = Game.GetResourceManager().GetIconByKey(gg, info.clientInfo.ItemID, IconType.GemIcon, 10, IconSize.Thick);
+            gemIconObject = Game.GetResourceManager().GetIconByKey(gemIconObject, info.clientInfo.ItemID, IconType.GemIcon, 10, IconSize.Thick);
         }
-        gg.name = "BtnIcon";
-        gg.transform.parent = gemIcon;
-        gg.transform.localPosition = Vector3.zero;
-        gg.transform.localScale = Vector3.one * 0.6f;
+        gemIconObject.name = "BtnIcon";
+        gemIconObject.transform.parent = gemIcon;
+        gemIconObject.transform.localPosition = Vector3.zero;
+        gemIconObject.transform.localScale = Vector3.one * 0.6f;
         // The icon's collider is disabled, so clicks reach the row and its MSGGemPut handler.
-        gg.GetComponent<BoxCollider>().enabled = false;
-        gg.GetComponent<UIIconManager>().SetItemNum(string.Format("[b]{0}", info.serverInfo.count.ToString()));
+        gemIconObject.GetComponent<BoxCollider>().enabled = false;
+        gemIconObject.GetComponent<UIIconManager>().SetItemNum(string.Format("[b]{0}", info.serverInfo.count.ToString()));
         if (gem != null)
         {
             propertyName.text = string.Empty;

@@ -350,9 +350,9 @@ public class GetStarSweepWndComponent : MonoBehaviour
 				//使其可点击
 				BoxCollider[] box = godInit.gameObject.GetComponentsInChildren<BoxCollider>();
 				
-				foreach(BoxCollider b in box)
+				foreach(BoxCollider boxCollider in box)
 				{
-					UIEventListener listener = UIEventListener.Get(b.gameObject);
+					UIEventListener listener = UIEventListener.Get(boxCollider.gameObject);
 				}
 			}
 		}
@@ -622,7 +622,7 @@ public class GetStarSweepWndComponent : MonoBehaviour
         
 		Transform iconParTransform = iconPar.transform;
 		
-        bool tag = false;
+        bool foundIcon = false;
 
         for (int i = iconParTransform.childCount - 1; i >= 0; i--)
         {
@@ -632,7 +632,7 @@ public class GetStarSweepWndComponent : MonoBehaviour
             {
                 icon = Game.GetResourceManager().GetIconByKey(tempObj, heroId, iconType, (int)BaseProperty.Level, IconSize.Fine);
 				
-                tag = true;
+                foundIcon = true;
             }
             else
             {
@@ -640,7 +640,7 @@ public class GetStarSweepWndComponent : MonoBehaviour
             }
         }
 
-        if (!tag)
+        if (!foundIcon)
         {
             icon = Game.GetResourceManager().GetIconByKey(null, heroId, iconType, (int)BaseProperty.Level, IconSize.Fine);
         }

@@ -145,8 +145,7 @@ public class GuildSimpleCreateComponent : MonoBehaviour
         // The checks run in order and stop at the first failure, each with its own notice. The
         // normalized name is written back to the input, and it must be non-empty, pass
         // IsValidNameString, contain no shield word as a substring and fit within guildNameLen.
-        string aaa = CommonFunc.DealNameString(guildName.value);
-        guildName.value = aaa;
+        guildName.value = CommonFunc.DealNameString(guildName.value);
         if (string.IsNullOrEmpty(guildName.value))
         {
             Facade.Instance.SendNotification(WindowMessage.MSG_ADD_FLY_SUCCESS_NOTICE, Game.GetLanguageByKey("GuildCreateUI0029"));

@@ -175,18 +175,18 @@ public class HRSceneFuseWndComponent : MonoBehaviour
             ta.gameObject.SetActive(true);
         }
 
-        int hp = 0;
+        int lockIndex = 0;
         for (int i = allnum - 1; i >= 0; i--)
         {
             Transform ta = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg1/BtnGift{0}", i));
             if (ta != null && ta.gameObject.activeSelf)
             {
-                Transform tb = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg1/Lock{0}", hp));
+                Transform tb = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg1/Lock{0}", lockIndex));
 
                 if (tb != null)
                 {
                     tb.localPosition = ta.localPosition;
-                    hp++;
+                    lockIndex++;
                 }
             }
         }
@@ -315,21 +315,21 @@ public class HRSceneFuseWndComponent : MonoBehaviour
             List<SanGuo.Protocol.IdCount> lists = new List<SanGuo.Protocol.IdCount>();
             if (mArtifactProxy.EquipCompound.dwCompoundResult == 1)
             {
-                foreach (var v in mArtifactProxy.BagArtufactDic.Values)
+                foreach (var artifact in mArtifactProxy.BagArtufactDic.Values)
                 {
                     for (int i = 0; i < mArtifactProxy.EquipCompound.vecEquipId.Count; i++)
                     {
-                        if (mArtifactProxy.EquipCompound.vecEquipId[i] == v.ServerEquipInfo.qwEquipId)
+                        if (mArtifactProxy.EquipCompound.vecEquipId[i] == artifact.ServerEquipInfo.qwEquipId)
                         {
-                            if (mArtifactProxy.EquipCompound.vecEquipId[0] == v.ServerEquipInfo.qwEquipId)
+                            if (mArtifactProxy.EquipCompound.vecEquipId[0] == artifact.ServerEquipInfo.qwEquipId)
                             {//主神兵
 
                                 RecyclingProxy mRecyclingProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
                                 mRecyclingProxy.mRecyclingGoodsList.Clear();
-                                HeroBaseInfo.RecycleItem newi = new HeroBaseInfo.RecycleItem();
-                                newi.tid = v.ItemID;
-                                newi.count = 1;
-                                mRecyclingProxy.mRecyclingGoodsList.Add(newi);
+                                HeroBaseInfo.RecycleItem recycleItem = new HeroBaseInfo.RecycleItem();
+                                recycleItem.tid = artifact.ItemID;
+                                recycleItem.count = 1;
+                                mRecyclingProxy.mRecyclingGoodsList.Add(recycleItem);
 
                                 PlayerBagProxy.mCallback = OnClickYes;
 
@@ -351,18 +351,18 @@ public class HRSceneFuseWndComponent : MonoBehaviour
                     lists.Add(idc);
                 }
 
-                foreach (var v in mArtifactProxy.BagArtufactDic.Values)
+                foreach (var artifact in mArtifactProxy.BagArtufactDic.Values)
                 {
-                    if (v.Artifact != null)
+                    if (artifact.Artifact != null)
                     {
                         if (mArtifactProxy.EquipCompound.vecEquipId.Count > 0)
                         {
                             for (int i = 0; i < mArtifactProxy.EquipCompound.vecEquipId.Count; i++)
                             {
-                                if (mArtifactProxy.EquipCompound.vecEquipId[i] == v.ServerEquipInfo.qwEquipId)
+                                if (mArtifactProxy.EquipCompound.vecEquipId[i] == artifact.ServerEquipInfo.qwEquipId)
                                 {
                                     SanGuo.Protocol.IdCount idc = new SanGuo.Protocol.IdCount();
-                                    idc.id = (uint)v.ItemID;
+                                    idc.id = (uint)artifact.ItemID;
                                     idc.count = 1;
                                     lists.Add(idc);
                                 }
@@ -395,10 +395,10 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         RecyclingProxy mRecyclingProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
         mRecyclingProxy.mRecyclingGoodsList.Clear();
         mRecyclingProxy.mRecyclingGoodsTips = Game.GetLanguageByKey("CampWar00000010");
-        HeroBaseInfo.RecycleItem newi = new HeroBaseInfo.RecycleItem();
-        newi.tid = (int)mPlayerBagProxy.mNGAckDrawingCombine.drawid;
-        newi.count = 1;
-        mRecyclingProxy.mRecyclingGoodsList.Add(newi);
+        HeroBaseInfo.RecycleItem recycleItem = new HeroBaseInfo.RecycleItem();
+        recycleItem.tid = (int)mPlayerBagProxy.mNGAckDrawingCombine.drawid;
+        recycleItem.count = 1;
+        mRecyclingProxy.mRecyclingGoodsList.Add(recycleItem);
 
         PlayerBagProxy.CampResSign = true;
         Game.GetUIManager().OpenWnd(PlayerBagTipWnd.NAME, true, false, null, EUILayer.MaxLayer);
@@ -419,14 +419,14 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         mRecyclingProxy.mRecyclingGoodsTips = Game.GetLanguageByKey("CampWar00000010");
         for (int i = 0; i < mPlayerBagProxy.mNGAckForge.vecEquipId.Count; i++)
         {
-            foreach (var v in mArtifactProxy.BagArtufactDic.Values)
+            foreach (var artifact in mArtifactProxy.BagArtufactDic.Values)
             {
-                if (v.ServerEquipInfo.qwEquipId == mPlayerBagProxy.mNGAckForge.vecEquipId[i])
+                if (artifact.ServerEquipInfo.qwEquipId == mPlayerBagProxy.mNGAckForge.vecEquipId[i])
                 {
-                    HeroBaseInfo.RecycleItem newi = new HeroBaseInfo.RecycleItem();
-                    newi.tid = v.ItemID;
-                    newi.count = 1;
-                    mRecyclingProxy.mRecyclingGoodsList.Add(newi);
+                    HeroBaseInfo.RecycleItem recycleItem = new HeroBaseInfo.RecycleItem();
+                    recycleItem.tid = artifact.ItemID;
+                    recycleItem.count = 1;
+                    mRecyclingProxy.mRecyclingGoodsList.Add(recycleItem);
                 }
             }
         }
@@ -453,26 +453,26 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         ArtifactList1.Clear();
         ArtifactList2.Clear();
         ArtifactList3.Clear();
-        foreach (var v in mArtifactProxy.BagArtufactDic.Values)
+        foreach (var artifact in mArtifactProxy.BagArtufactDic.Values)
         {
-            if (v.Artifact != null)
+            if (artifact.Artifact != null)
             {
-                if (ItemDic()[v.ItemID].ItemColor == 1)
+                if (ItemDic()[artifact.ItemID].ItemColor == 1)
                 {//所有数据
-                    AllArtifactList.Add(v);
-                    ArtifactList1.Add(v);
+                    AllArtifactList.Add(artifact);
+                    ArtifactList1.Add(artifact);
                 }
 
-                if (ItemDic()[v.ItemID].ItemColor == 2)
+                if (ItemDic()[artifact.ItemID].ItemColor == 2)
                 {
-                    AllArtifactList.Add(v);
-                    ArtifactList2.Add(v);
+                    AllArtifactList.Add(artifact);
+                    ArtifactList2.Add(artifact);
                 }
 
-                if (ItemDic()[v.ItemID].ItemColor == 3)
+                if (ItemDic()[artifact.ItemID].ItemColor == 3)
                 {
-                    AllArtifactList.Add(v);
-                    ArtifactList3.Add(v);
+                    AllArtifactList.Add(artifact);
+                    ArtifactList3.Add(artifact);
                 }
 
             }
@@ -964,21 +964,21 @@ public class HRSceneFuseWndComponent : MonoBehaviour
     {
         List<ArtifactProxy.EquipBase> datalist = new List<ArtifactProxy.EquipBase>();
 
-        foreach (var v in mArtifactProxy.BagArtufactDic.Values)
+        foreach (var artifact in mArtifactProxy.BagArtufactDic.Values)
         {
-            if (ItemDic()[v.ItemID].ItemColor == type)
+            if (ItemDic()[artifact.ItemID].ItemColor == type)
             {
                 bool alreadyPlaced = false;
-                foreach (var p in mMapDataDic.Values)
+                foreach (var placed in mMapDataDic.Values)
                 {
-                    if (p.equipid == v.ServerEquipInfo.qwEquipId)
+                    if (placed.equipid == artifact.ServerEquipInfo.qwEquipId)
                     {
                         alreadyPlaced = true;
                     }
                 }
                 if (!alreadyPlaced)
                 {
-                    datalist.Add(v);
+                    datalist.Add(artifact);
                 }
             }
         }
@@ -996,23 +996,23 @@ public class HRSceneFuseWndComponent : MonoBehaviour
             return datalist;
         }
 
-        foreach (var v in mArtifactProxy.BagArtufactDic.Values)
+        foreach (var artifact in mArtifactProxy.BagArtufactDic.Values)
         {
             for (int i = 0; i < uid.Count; i++)
             {
-                if (v.ServerEquipInfo.dwItemId == uid[i])
+                if (artifact.ServerEquipInfo.dwItemId == uid[i])
                 {
                     bool alreadyPlaced = false;
-                    foreach (var p in mMapDataDic.Values)
+                    foreach (var placed in mMapDataDic.Values)
                     {
-                        if (p.equipid == v.ServerEquipInfo.qwEquipId)
+                        if (placed.equipid == artifact.ServerEquipInfo.qwEquipId)
                         {
                             alreadyPlaced = true;
                         }
                     }
                     if (!alreadyPlaced)
                     {
-                        datalist.Add(v);
+                        datalist.Add(artifact);
                     }
                 }
             }
@@ -1178,7 +1178,7 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 
         SanGuo.DB.Drawing data = DrawingDic()[NowChooseMap];
 
-        bool hpzk = false;
+        bool forgeType3Missing = false;
         for (int i = 0; i < data.Cost.Count; i++)
         {
             if (ForgeDic().ContainsKey(data.Cost[i]))
@@ -1188,7 +1188,7 @@ public class HRSceneFuseWndComponent : MonoBehaviour
                 {
                     if (!mMapDataDic.ContainsKey(i))
                     {
-                        hpzk = true;
+                        forgeType3Missing = true;
                     }
                 }
             }
@@ -1200,7 +1200,7 @@ public class HRSceneFuseWndComponent : MonoBehaviour
             {
                 SanGuo.DB.Forge tb = ForgeDic()[data.Cost[i]];
 
-                if (hpzk)
+                if (forgeType3Missing)
                 {
                     if (tb.Forgetype == 2)
                     {
@@ -1240,13 +1240,13 @@ public class HRSceneFuseWndComponent : MonoBehaviour
     private void InitPropsList3(bool bol, float flo = 0)
     {
         mDrawingList.Clear();
-        foreach (var v in DrawingDic().Values)
+        foreach (var drawing in DrawingDic().Values)
         {
-            if (v.ShowOrNot == 1)
+            if (drawing.ShowOrNot == 1)
             {
                 mDrawing md = new mDrawing();
-                md.num = GetItemHaveNum(v.Forgetype[0].id);
-                md.Drawing = v;
+                md.num = GetItemHaveNum(drawing.Forgetype[0].id);
+                md.Drawing = drawing;
                 mDrawingList.Add(md);
             }
         }
@@ -1337,11 +1337,11 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         {
             if (NowChoosetype == 5)
             {
-                int has = int.Parse(clickBtn.transform.parent.parent.parent.parent.name);
+                int rowIndex = int.Parse(clickBtn.transform.parent.parent.parent.parent.name);
                 VIPProxy mVIPProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
 
                 Game.GetAudioManager().PlayUIAudio(1001);
-                mVIPProxy.OpenTreasureTipById((int)TreasureDataList[has].GetTreasureUID);
+                mVIPProxy.OpenTreasureTipById((int)TreasureDataList[rowIndex].GetTreasureUID);
                 return;
             }
 
@@ -1539,27 +1539,27 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         {
             Game.GetAudioManager().PlayUIAudio(700013);
 
-            int has = int.Parse(clickBtn.transform.parent.parent.name);
+            int rowIndex = int.Parse(clickBtn.transform.parent.parent.name);
 
             if (NowChoosetype == 5)
             {
                 if (ChooseTreasureList.Count < GetNowChooseSign())
                 {
-                    ChooseTreasureList.Add(TreasureDataList[has]);
-                    AddChooseTreasureDic(TreasureDataList[has]);
+                    ChooseTreasureList.Add(TreasureDataList[rowIndex]);
+                    AddChooseTreasureDic(TreasureDataList[rowIndex]);
                     InitPropsList5(false, wrap1.GetNowSize());
                     InitShowList5();
                 }
                 return;
             }
 
-            float flo = 0;
+            float listHeight = 0;
             if (ChooseArtifactList.Count == 0)
             {
-                flo = 0;
-                NowChooseColor = ItemDic()[AllArtifactList[has].ItemID].ItemColor;
-                ChooseArtifactList.Add(AllArtifactList[has]);
-                AddChooseArtifactDic(AllArtifactList[has]);
+                listHeight = 0;
+                NowChooseColor = ItemDic()[AllArtifactList[rowIndex].ItemID].ItemColor;
+                ChooseArtifactList.Add(AllArtifactList[rowIndex]);
+                AddChooseArtifactDic(AllArtifactList[rowIndex]);
             }
             else
             {
@@ -1569,29 +1569,29 @@ public class HRSceneFuseWndComponent : MonoBehaviour
                     return;
                 }
 
-                flo = wrap1.GetNowSize();//当前略额高度
+                listHeight = wrap1.GetNowSize();//当前略额高度
                 if (NowChooseColor == 1)
                 {
-                    ChooseArtifactList.Add(ArtifactList1[has]);
-                    AddChooseArtifactDic(ArtifactList1[has]);
+                    ChooseArtifactList.Add(ArtifactList1[rowIndex]);
+                    AddChooseArtifactDic(ArtifactList1[rowIndex]);
                 }
                 else if (NowChooseColor == 2)
                 {
-                    ChooseArtifactList.Add(ArtifactList2[has]);
-                    AddChooseArtifactDic(ArtifactList2[has]);
+                    ChooseArtifactList.Add(ArtifactList2[rowIndex]);
+                    AddChooseArtifactDic(ArtifactList2[rowIndex]);
                 }
                 else if (NowChooseColor == 3)
                 {
-                    ChooseArtifactList.Add(ArtifactList3[has]);
-                    AddChooseArtifactDic(ArtifactList3[has]);
+                    ChooseArtifactList.Add(ArtifactList3[rowIndex]);
+                    AddChooseArtifactDic(ArtifactList3[rowIndex]);
                 }
                 else
                 {
-                    ChooseArtifactList.Add(AllArtifactList[has]);
-                    AddChooseArtifactDic(AllArtifactList[has]);
+                    ChooseArtifactList.Add(AllArtifactList[rowIndex]);
+                    AddChooseArtifactDic(AllArtifactList[rowIndex]);
                 }
             }
-            InitPropsList1(false, flo);
+            InitPropsList1(false, listHeight);
 
             //显示东西
             InitShowList1();
@@ -1677,11 +1677,11 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         {
             Game.GetAudioManager().PlayUIAudio(700022);
 
-            int has = int.Parse(clickBtn.transform.parent.parent.name);
+            int rowIndex = int.Parse(clickBtn.transform.parent.parent.name);
 
             if (mChoosetype == 0)
             {
-                var data = mGetMapNumInBag[has];
+                var data = mGetMapNumInBag[rowIndex];
 
                 NowChooseMap = data.ItemID;
 
@@ -1696,16 +1696,16 @@ public class HRSceneFuseWndComponent : MonoBehaviour
                 SanGuo.DB.Drawing data = DrawingDic()[NowChooseMap];
 
                 cosumeforge newha = new cosumeforge();
-                newha.equipid = mEquipInBag[has].ServerEquipInfo.qwEquipId;
+                newha.equipid = mEquipInBag[rowIndex].ServerEquipInfo.qwEquipId;
                 newha.count = 1;
                 newha.cost = (uint)data.Cost[mNowchooseMapData];
 
                 mMapDataDic[mNowchooseMapData] = newha;
 
                 PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg2/BtnMap{0}/Icon1/Ap", mNowchooseMapData)).gameObject.SetActive(true);
-                UIIconManager mUIIconManager = PublicFunction.SetPic(PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg2/BtnMap{0}/Icon1/Icon1", mNowchooseMapData)).gameObject, mEquipInBag[has].ItemID).GetComponent<UIIconManager>();
+                UIIconManager mUIIconManager = PublicFunction.SetPic(PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg2/BtnMap{0}/Icon1/Icon1", mNowchooseMapData)).gameObject, mEquipInBag[rowIndex].ItemID).GetComponent<UIIconManager>();
                 mUIIconManager.GetComponent<BoxCollider>().enabled = false;
-                mUIIconManager.SetStar((int)mEquipInBag[has].ServerEquipInfo.dwStar);
+                mUIIconManager.SetStar((int)mEquipInBag[rowIndex].ServerEquipInfo.dwStar);
 
                 DoAporBoxSet();
             }
@@ -1717,8 +1717,8 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         else if (clickBtn.name.Equals("Buy3"))
         {
             Game.GetAudioManager().PlayUIAudio(1001);
-            int has = int.Parse(clickBtn.transform.parent.GetComponent<UILabel>().text);
-            var data = mDrawingList[has].Drawing;
+            int rowIndex = int.Parse(clickBtn.transform.parent.GetComponent<UILabel>().text);
+            var data = mDrawingList[rowIndex].Drawing;
             ShowmPlayerTipWnd(data.ID);
         }
         else if (clickBtn.name.Equals("BtnCloseUp"))
@@ -1745,11 +1745,11 @@ public class HRSceneFuseWndComponent : MonoBehaviour
                     return;
                 }
 
-                foreach (var v in mMapDataDic.Values)
+                foreach (var placed in mMapDataDic.Values)
                 {
-                    if (mArtifactProxy.BagArtufactDic.ContainsKey(v.equipid))
+                    if (mArtifactProxy.BagArtufactDic.ContainsKey(placed.equipid))
                     {
-                        if (mArtifactProxy.BagArtufactDic[v.equipid].ServerEquipInfo.dwStrength > 1 || mArtifactProxy.BagArtufactDic[v.equipid].ServerEquipInfo.dwStar > 0)
+                        if (mArtifactProxy.BagArtufactDic[placed.equipid].ServerEquipInfo.dwStrength > 1 || mArtifactProxy.BagArtufactDic[placed.equipid].ServerEquipInfo.dwStar > 0)
                         {
                             ErrorCodeWnd.OpenSecondaryConfirmation(Game.GetLanguageByKey("Artifact00139"),DoBtnDoMap);
                             return;
@@ -1852,17 +1852,17 @@ public class HRSceneFuseWndComponent : MonoBehaviour
                     ChooseArtifactList.Remove(ChooseArtifactDic[i]);
                     ChooseArtifactDic.Remove(i);
 
-                    float hop = 0;
+                    float listHeight = 0;
                     if (ChooseArtifactList.Count == 0)
                     {
-                        hop = 0;
+                        listHeight = 0;
                         NowChooseColor = 0;
                     }
                     else
                     {
-                        hop = wrap1.GetNowSize();//当前略额高度
+                        listHeight = wrap1.GetNowSize();//当前略额高度
                     }
-                    InitPropsList1(false, hop);
+                    InitPropsList1(false, listHeight);
 
                     InitShowList1();
                 }
@@ -1879,9 +1879,9 @@ public class HRSceneFuseWndComponent : MonoBehaviour
                     ChooseTreasureDic.Remove(i);
 
 
-                    float hop = wrap1.GetNowSize();//当前略额高度
+                    float listHeight = wrap1.GetNowSize();//当前略额高度
 
-                    InitPropsList5(false, hop);
+                    InitPropsList5(false, listHeight);
 
                     InitShowList5();
                 }

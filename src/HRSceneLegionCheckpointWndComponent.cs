@@ -175,23 +175,23 @@ public class HRSceneLegionCheckpointWndComponent : MonoBehaviour
 
         // sign records whether a child named BtnIcon was found. If several children match, the
         // last one is reused.
-        bool sign = false;
+        bool foundBtnIcon = false;
         GameObject btnIcon = null;
-        Transform sr = objs.transform;
-        for (int i = 0; i < sr.childCount; i++)
+        Transform slotTransform = objs.transform;
+        for (int i = 0; i < slotTransform.childCount; i++)
         {
-            var gfer = sr.GetChild(i).gameObject;
+            var child = slotTransform.GetChild(i).gameObject;
 
-            if (gfer.name == "BtnIcon")
+            if (child.name == "BtnIcon")
             {
-                btnIcon = Game.GetResourceManager().GetIconByKey(gfer, id, icon, ph, IconSize.Fine);
-                sign = true;
+                btnIcon = Game.GetResourceManager().GetIconByKey(child, id, icon, ph, IconSize.Fine);
+                foundBtnIcon = true;
             }
         }
 
         // When no existing icon is found, GetIconByKey is called with null and the object it
         // returns is used.
-        if (sign == false)
+        if (foundBtnIcon == false)
         {
             btnIcon = Game.GetResourceManager().GetIconByKey(btnIcon, id, icon, ph, IconSize.Fine);
         }

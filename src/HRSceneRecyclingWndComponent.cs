@@ -236,21 +236,21 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         // inactive ones (the true argument), to DealClickUIButton, which dispatches on the clicked
         // object's name.
         BoxCollider[] boxCon = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, "PanelBg").gameObject.GetComponentsInChildren<BoxCollider>(true);
-        foreach (var v in boxCon)
+        foreach (var box in boxCon)
         {
-            var clickBtn = UIEventListener.Get(v.gameObject);
+            var clickBtn = UIEventListener.Get(box.gameObject);
             clickBtn.onClick = DealClickUIButton;
         }
         boxCon = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, "PanelBuy").gameObject.GetComponentsInChildren<BoxCollider>(true);
-        foreach (var v in boxCon)
+        foreach (var box in boxCon)
         {
-            var clickBtn = UIEventListener.Get(v.gameObject);
+            var clickBtn = UIEventListener.Get(box.gameObject);
             clickBtn.onClick = DealClickUIButton;
         }
         boxCon = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, "PanelShow").gameObject.GetComponentsInChildren<BoxCollider>(true);
-        foreach (var v in boxCon)
+        foreach (var box in boxCon)
         {
-            var clickBtn = UIEventListener.Get(v.gameObject);
+            var clickBtn = UIEventListener.Get(box.gameObject);
             clickBtn.onClick = DealClickUIButton;
         }
         // Tables must be loaded before InitPropsList or the BtnType4 click below, since drawing
@@ -278,11 +278,11 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
 
         // Finds the first bag entry with tid 40000023 and keeps its count as the tab 3 baseline;
         // if the bag has no such entry, oldGolds1 stays 0.
-        foreach (var v in mPlayerBagProxy.packItems.Values)
+        foreach (var packItem in mPlayerBagProxy.packItems.Values)
         {
-            if (v.serverInfo.tid == 40000023)
+            if (packItem.serverInfo.tid == 40000023)
             {
-                oldGolds1 = (int)v.serverInfo.count;
+                oldGolds1 = (int)packItem.serverInfo.count;
                 break;
             }
         }
@@ -385,21 +385,21 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         // InitItemDataMain and icons built below. Assigning onClick with = rather than += keeps
         // one handler per object however often this runs.
         BoxCollider[] boxCon = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, "PanelBg").gameObject.GetComponentsInChildren<BoxCollider>(true);
-        foreach (var v in boxCon)
+        foreach (var box in boxCon)
         {
-            var clickBtn = UIEventListener.Get(v.gameObject);
+            var clickBtn = UIEventListener.Get(box.gameObject);
             clickBtn.onClick = DealClickUIButton;
         }
         boxCon = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, "PanelBuy").gameObject.GetComponentsInChildren<BoxCollider>(true);
-        foreach (var v in boxCon)
+        foreach (var box in boxCon)
         {
-            var clickBtn = UIEventListener.Get(v.gameObject);
+            var clickBtn = UIEventListener.Get(box.gameObject);
             clickBtn.onClick = DealClickUIButton;
         }
         boxCon = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, "PanelShow").gameObject.GetComponentsInChildren<BoxCollider>(true);
-        foreach (var v in boxCon)
+        foreach (var box in boxCon)
         {
-            var clickBtn = UIEventListener.Get(v.gameObject);
+            var clickBtn = UIEventListener.Get(box.gameObject);
             clickBtn.onClick = DealClickUIButton;
         }
         UISprite Pichl = PublicFunction.GetComponentByLocalPath<UISprite>(this.gameObject, "PanelBg/WindegetBg1/Pic");
@@ -478,11 +478,11 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                 // that tid.
                 mLabelGold.text = string.Format("[b]{0}", 0.ToString());
                 PlayerBagProxy mPlayerBagProxy = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
-                foreach (var v in mPlayerBagProxy.packItems.Values)
+                foreach (var packItem in mPlayerBagProxy.packItems.Values)
                 {
-                    if (v.serverInfo.tid == 40000023)
+                    if (packItem.serverInfo.tid == 40000023)
                     {
-                        mLabelGold.text = string.Format("[b]{0}", v.serverInfo.count.ToString());
+                        mLabelGold.text = string.Format("[b]{0}", packItem.serverInfo.count.ToString());
                         break;
                     }
                 }
@@ -765,9 +765,9 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                 ItemSign[i] = true;
                 mDaoCopyPanel.Add(mZhuCopyPanel);
                 BoxCollider[] boxCon = mZhuCopyPanel.gameObject.GetComponentsInChildren<BoxCollider>();
-                foreach (var v in boxCon)
+                foreach (var box in boxCon)
                 {
-                    var clickBtn = UIEventListener.Get(v.gameObject);
+                    var clickBtn = UIEventListener.Get(box.gameObject);
                     clickBtn.onClick = DealClickUIButton;
                 }
 
@@ -1948,11 +1948,11 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
             int jadeSign = 0;
             PlayerBagProxy mPlayerBagProxy = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
 
-            foreach (var v in mPlayerBagProxy.packItems.Values)
+            foreach (var packItem in mPlayerBagProxy.packItems.Values)
             {
-                if (v.serverInfo.tid == 40000023)
+                if (packItem.serverInfo.tid == 40000023)
                 {
-                    jadeSign = (int)v.serverInfo.count;
+                    jadeSign = (int)packItem.serverInfo.count;
                     break;
                 }
             }
@@ -2334,65 +2334,65 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
     /// </summary>
     int AddInRecyclingList(List<SanGuo.DB.Shopitem> list)
     {
-        int it = 0;
-        bool sign0 = false;
-        bool sign1 = false;
-        bool sign2 = false;
-        bool sign3 = false;
-        bool sign4 = false;
-        bool sign5 = false;
+        int freeSlot = 0;
+        bool slot0Used = false;
+        bool slot1Used = false;
+        bool slot2Used = false;
+        bool slot3Used = false;
+        bool slot4Used = false;
+        bool slot5Used = false;
         for (int i = 0; i < list.Count; i++)
         {
             if (list[i].Show == 0)
             {
-                sign0 = true;
+                slot0Used = true;
             }
             if (list[i].Show == 1)
             {
-                sign1 = true;
+                slot1Used = true;
             }
             if (list[i].Show == 2)
             {
-                sign2 = true;
+                slot2Used = true;
             }
             if (list[i].Show == 3)
             {
-                sign3 = true;
+                slot3Used = true;
             }
             if (list[i].Show == 4)
             {
-                sign4 = true;
+                slot4Used = true;
             }
             if (list[i].Show == 5)
             {
-                sign5 = true;
+                slot5Used = true;
             }
         }
-        if (!sign0)
+        if (!slot0Used)
         {
-            it = 0;
+            freeSlot = 0;
         }
-        else if (!sign1)
+        else if (!slot1Used)
         {
-            it = 1;
+            freeSlot = 1;
         }
-        else if (!sign2)
+        else if (!slot2Used)
         {
-            it = 2;
+            freeSlot = 2;
         }
-        else if (!sign3)
+        else if (!slot3Used)
         {
-            it = 3;
+            freeSlot = 3;
         }
-        else if (!sign4)
+        else if (!slot4Used)
         {
-            it = 4;
+            freeSlot = 4;
         }
-        else if (!sign5)
+        else if (!slot5Used)
         {
-            it = 5;
+            freeSlot = 5;
         }
-        return it;
+        return freeSlot;
     }
 
     /// <summary>

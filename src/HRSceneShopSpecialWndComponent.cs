@@ -360,7 +360,7 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
         UILabel MoneyLabel = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "VIP");
 
         //显示物品图标
-        Boolean hohlbool = false;
+        Boolean foundBtnIcon = false;
         GameObject btnicon = null;
         Transform iconTransform = IconSprite.transform;
         for (int j = 0; j < iconTransform.childCount; j++)
@@ -371,10 +371,10 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
                 btnicon = Game.GetResourceManager().GetIconByKey(obj,
                                            (int)shopItem.unItemID,
                                            IconType.GemIcon, 8, IconSize.Fine);
-                hohlbool = true;
+                foundBtnIcon = true;
             }
         }
-        if (!hohlbool)
+        if (!foundBtnIcon)
         {
             btnicon = Game.GetResourceManager().GetIconByKey(btnicon,
                                            (int)shopItem.unItemID,
@@ -573,17 +573,17 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
                     }
                 }
 
-                foreach (PlayerBagProxy.HeroPackItem temp in playerBagPro.heroFragmentItems.Values)
+                foreach (PlayerBagProxy.HeroPackItem fragmentItem in playerBagPro.heroFragmentItems.Values)
                 {
-                    if (temp.serverInfo.tid == itd.unItemID)
+                    if (fragmentItem.serverInfo.tid == itd.unItemID)
                     {
-                        count = temp.serverInfo.count;
+                        count = fragmentItem.serverInfo.count;
                         break;
                     }
                 }
 
 
-                Boolean hohlbool = false;
+                Boolean foundBtnIcon = false;
 
 
                 GameObject btnicon = null;
@@ -594,10 +594,10 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
                     if (obj.name == "BtnIcon")
                     {
                         btnicon = Game.GetResourceManager().GetIconByKey(obj, (int)itd.unItemID, IconType.GemIcon, 20, IconSize.Fine);
-                        hohlbool = true;
+                        foundBtnIcon = true;
                     }
                 }
-                if (!hohlbool)
+                if (!foundBtnIcon)
                 {
                     btnicon = Game.GetResourceManager().GetIconByKey(btnicon, (int)itd.unItemID, IconType.GemIcon, 20, IconSize.Fine);
                 }

@@ -1099,14 +1099,14 @@ public class HeroBaseInfo
     {
         //英雄等级对应的回收公式
         Dictionary<int,HeroRecycle> rHeroDic = DBStore.instance.HeroRecycleDic();
-        foreach (KeyValuePair<int, HeroRecycle> hr in rHeroDic)
+        foreach (KeyValuePair<int, HeroRecycle> recycleRow in rHeroDic)
         {
             // Every recycle row whose Grade and Quality both match the hero adds all of its items.
-            if (hr.Value.Grade == info.grade && hr.Value.Quality == info.heroData.Quality)
+            if (recycleRow.Value.Grade == info.grade && recycleRow.Value.Quality == info.heroData.Quality)
             {
-                for (int i = 0; i < hr.Value.Items.Count; i++)
+                for (int i = 0; i < recycleRow.Value.Items.Count; i++)
                 {
-                    CalculateItemData(info, hr.Value.Items[i].id, hr.Value.Items[i].count,RecycleItemType.HeroItem);
+                    CalculateItemData(info, recycleRow.Value.Items[i].id, recycleRow.Value.Items[i].count,RecycleItemType.HeroItem);
                 }
             }
         }
@@ -1140,17 +1140,17 @@ public class HeroBaseInfo
         Dictionary<int, EquipRecycle> dict = DBStore.instance.EquipRecycleDic();
         for (int j = 0; j < info.equipBaseInfo.Count; j++)
         {
-            foreach (KeyValuePair<int, EquipRecycle> r in dict)
+            foreach (KeyValuePair<int, EquipRecycle> recycleRow in dict)
             {
                 // A row applies when its star and part match the equipment and its job matches the
                 // hero. Every material group listed on it is expanded into EquipItem entries.
                 // Missing or empty groups are skipped.
-                if (r.Value.Star == info.equipBaseInfo[j].equipData.Star && r.Value.Job == info.heroData.Job && r.Value.Part == info.equipBaseInfo[j].equipData.Part)
+                if (recycleRow.Value.Star == info.equipBaseInfo[j].equipData.Star && recycleRow.Value.Job == info.heroData.Job && recycleRow.Value.Part == info.equipBaseInfo[j].equipData.Part)
                 {
                     //计算回收列表
-                    for (int k = 0; k < r.Value.MaterialGroup.Count; k++)
+                    for (int k = 0; k < recycleRow.Value.MaterialGroup.Count; k++)
                     {
-                        EquipMaterialGroup emg = DBStore.instance.getEquipMaterialGroup(r.Value.MaterialGroup[k]);
+                        EquipMaterialGroup emg = DBStore.instance.getEquipMaterialGroup(recycleRow.Value.MaterialGroup[k]);
                         if (emg != null && emg.Items.Count != 0)
                         {
                             for (int l = 0; l < emg.Items.Count; l++)

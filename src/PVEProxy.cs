@@ -290,30 +290,30 @@ public class PVEProxy : NetProxy
         {
             if (trialsCurCampInfo != null)
             {
-                foreach (var v in trialsCurCampInfo.curCampInfoList)
+                foreach (var campInfo in trialsCurCampInfo.curCampInfoList)
                 {
-                    if (v.isMainHero == 1 && leader != null)
+                    if (campInfo.isMainHero == 1 && leader != null)
                     {
                         // 主角只有一份数据
-                        leader.curHP = v.curHP;
+                        leader.curHP = campInfo.curHP;
                         // The maximum HP comes from the recruited hero's HP property, not from the
                         // message.
-                        leader.isRelive = v.isRelive == 1 ? true : false;
-                        leader.totalHP = (uint)heroProxy.GetRecruitHero(v.tid).AllProperty[CommonDefine.HeroProperty.HP];
+                        leader.isRelive = campInfo.isRelive == 1 ? true : false;
+                        leader.totalHP = (uint)heroProxy.GetRecruitHero(campInfo.tid).AllProperty[CommonDefine.HeroProperty.HP];
                         continue;
                     }
 
                     if (generls != null)
                     {
-                        foreach (var vv in generls)
+                        foreach (var general in generls)
                         {
-                            if (vv.tid == v.tid)
+                            if (general.tid == campInfo.tid)
                             {
-                                vv.curHP = v.curHP;
+                                general.curHP = campInfo.curHP;
                                 // Generals are always marked not revived, whatever the message's
                                 // flag says.
-                                vv.isRelive = false;
-                                vv.totalHP = (uint)heroProxy.GetRecruitHero(v.tid).AllProperty[CommonDefine.HeroProperty.HP];
+                                general.isRelive = false;
+                                general.totalHP = (uint)heroProxy.GetRecruitHero(campInfo.tid).AllProperty[CommonDefine.HeroProperty.HP];
                                 break;
                             }
                         }
@@ -2024,12 +2024,12 @@ public class PVEProxy : NetProxy
                 {
                     if (null != embattleHeroes)
                     {
-                        foreach (RecruitHero rH in embattleHeroes)
+                        foreach (RecruitHero hero in embattleHeroes)
                         {
-                            if (rH.Level != rH.HeroDB.MaxLV && rH.Level < hProtry.roleMaxLevel &&
-                                rH.HeroCurExp + exp.ExpSpiritHero * curScene.SpiritNeed >= rH.HeroExpMax)
+                            if (hero.Level != hero.HeroDB.MaxLV && hero.Level < hProtry.roleMaxLevel &&
+                                hero.HeroCurExp + exp.ExpSpiritHero * curScene.SpiritNeed >= hero.HeroExpMax)
                             {
-                                herouId.Add((uint)rH.Uid);
+                                herouId.Add((uint)hero.Uid);
                             }
                         }
                     }

@@ -346,9 +346,9 @@ public class PlayerCampNewBattleProxy : NetProxy {
             dat.path.Add(dat.path[0]);
         }
 
-        bool sbol = false;
-        int sstart=0;
-        int send = 0;
+        bool linkedToLast = false;
+        int lastSpot=0;
+        int firstSpot = 0;
         // Looks up the first node's links in the spot-line table. If the last node is directly
         // linked to it, the route is cut down to [first, last]. Example: [5,7,9] with 5 linked to
         // 9 becomes [5,9].
@@ -356,17 +356,17 @@ public class PlayerCampNewBattleProxy : NetProxy {
         {
             if (x.id == (int)dat.path[dat.path.Count - 1])
             {
-                sstart = (int)dat.path[dat.path.Count - 1];
-                send = (int)dat.path[0];
-                sbol = true;
+                lastSpot = (int)dat.path[dat.path.Count - 1];
+                firstSpot = (int)dat.path[0];
+                linkedToLast = true;
 
             }
         });
-        if (sbol)
+        if (linkedToLast)
         {
             dat.path.Clear();
-            dat.path.Add((uint)send);
-            dat.path.Add((uint)sstart);
+            dat.path.Add((uint)firstSpot);
+            dat.path.Add((uint)lastSpot);
         }
 
         NGReqCampNewBattleStartFind sendReq = new NGReqCampNewBattleStartFind();

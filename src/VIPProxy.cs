@@ -946,9 +946,9 @@ public class VIPProxy : NetProxy
     {
         get
         {
-            int cc = mIsFirst1;
-            if (mIsFirst1 == -1) cc = mIsFirst2;
-            return cc;
+            int giftState = mIsFirst1;
+            if (mIsFirst1 == -1) giftState = mIsFirst2;
+            return giftState;
         }
     }
     public NGAckActLevelGiftRecord mNGAckActLevelGiftRecord = null;
@@ -1716,9 +1716,9 @@ public class VIPProxy : NetProxy
         PlayerBaseInfo mPlayer = mPlayerProxy.playerBaseInfo;
         return GetFunctionNumByVIPLv(mPlayer.vipLevel, id);
     }
-    public int GetFunctionNumByVIPLv(int vip, DB.VipBase.EnumKeys id1)
+    public int GetFunctionNumByVIPLv(int vip, DB.VipBase.EnumKeys privilegeKey)
     {
-        int id = (int)id1;
+        int id = (int)privilegeKey;
         DB.VipCount vipCount = DB.DBStore.instance.VipCountDic()[vip];
         if (vipCount.Privilege.Find(x => x.id == id) == null)
         {
