@@ -81,7 +81,7 @@ public class HRSceneFindFriendWndComponent : MonoBehaviour
             PublicFunction.GetComponentByLocalPath<UILabel>(gameObject, "PanelFind/UILabel").text = Game.GetLanguageByKey("Friend00104");
         }
     }
-    void InitPropsList(bool bol)
+    void InitPropsList(bool resetPosition)
     {
         // The list is copied in the dictionary's enumeration order, which decides both row order
         // and the index each row maps to.
@@ -98,7 +98,7 @@ public class HRSceneFindFriendWndComponent : MonoBehaviour
             TextError.gameObject.SetActive(false);
         }
         PublicFunction.GetComponentByLocalPath<UILabel>(gameObject, "PanelFind/UILabel").text = Game.GetLanguageByKey("Friend00105");
-        PublicFunction.SetPUIWrapContent(wrap, bol, mNGTFriendList.Count, 5, DealClickUIButton, InitItemDataMain);
+        PublicFunction.SetPUIWrapContent(wrap, resetPosition, mNGTFriendList.Count, 5, DealClickUIButton, InitItemDataMain);
 
     }
     void InitItemDataMain(GameObject item, int index)

@@ -503,32 +503,32 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         TreasureDataList.Sort(CompareList);
     }
 
-    private void InitPropsList1(bool bol, float flo = 0)
+    private void InitPropsList1(bool resetPosition, float firstRow = 0)
     {
         SetData();
         if (NowChooseColor == 1)
         {
-            PublicFunction.SetPUIWrapContent(wrap1, bol, ArtifactList1.Count, 4, DealClickUIButton, InitItemData1, flo);
+            PublicFunction.SetPUIWrapContent(wrap1, resetPosition, ArtifactList1.Count, 4, DealClickUIButton, InitItemData1, firstRow);
         }
         else if (NowChooseColor == 2)
         {
-            PublicFunction.SetPUIWrapContent(wrap1, bol, ArtifactList2.Count, 4, DealClickUIButton, InitItemData1, flo);
+            PublicFunction.SetPUIWrapContent(wrap1, resetPosition, ArtifactList2.Count, 4, DealClickUIButton, InitItemData1, firstRow);
         }
         else if (NowChooseColor == 3)
         {
-            PublicFunction.SetPUIWrapContent(wrap1, bol, ArtifactList3.Count, 4, DealClickUIButton, InitItemData1, flo);
+            PublicFunction.SetPUIWrapContent(wrap1, resetPosition, ArtifactList3.Count, 4, DealClickUIButton, InitItemData1, firstRow);
         }
         else
         {
-            PublicFunction.SetPUIWrapContent(wrap1, bol, AllArtifactList.Count, 4, DealClickUIButton, InitItemData1, flo);
+            PublicFunction.SetPUIWrapContent(wrap1, resetPosition, AllArtifactList.Count, 4, DealClickUIButton, InitItemData1, firstRow);
         }
     }
-    private void InitPropsList5(bool bol, float flo = 0)
+    private void InitPropsList5(bool resetPosition, float firstRow = 0)
     {
         SetData5();
-        if (bol)
+        if (resetPosition)
         {
-            PublicFunction.SetPUIWrapContent(wrap1, bol, TreasureDataList.Count, 4, DealClickUIButton, InitItemData5, flo);
+            PublicFunction.SetPUIWrapContent(wrap1, resetPosition, TreasureDataList.Count, 4, DealClickUIButton, InitItemData5, firstRow);
         }
         else
         {
@@ -876,7 +876,7 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         return 0;
     }
 
-    private void InitPropsList2(int type, bool bol, float flo = 0, int color = 0, List<int> uid = null)
+    private void InitPropsList2(int type, bool resetPosition, float firstRow = 0, int color = 0, List<int> uid = null)
     {
         PanelShow2.gameObject.SetActive(true);
         PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, "PanelBg/WindegetBg2/Up").gameObject.SetActive(true);
@@ -890,15 +890,15 @@ public class HRSceneFuseWndComponent : MonoBehaviour
             case 0:
                 PublicFunction.GetComponentByLocalPath<UILabel>(this.gameObject, "PanelBg/WindegetBg2/Up/ChooseLabel").text = Game.GetLanguageByKey("DrawForgeShow004");
                 mGetMapNumInBag = GetMapNumInBag();
-                PublicFunction.SetPUIWrapContent(wrap2, bol, mGetMapNumInBag.Count, 4, DealClickUIButton, InitItemData2, flo);
+                PublicFunction.SetPUIWrapContent(wrap2, resetPosition, mGetMapNumInBag.Count, 4, DealClickUIButton, InitItemData2, firstRow);
                 break;
             case 1:
                 mEquipInBag = GetEquipInBag(color);
-                PublicFunction.SetPUIWrapContent(wrap2, bol, mEquipInBag.Count, 4, DealClickUIButton, InitItemData2, flo);
+                PublicFunction.SetPUIWrapContent(wrap2, resetPosition, mEquipInBag.Count, 4, DealClickUIButton, InitItemData2, firstRow);
                 break;
             case 2:
                 mEquipInBag = GetEquipInBag(uid);
-                PublicFunction.SetPUIWrapContent(wrap2, bol, mEquipInBag.Count, 4, DealClickUIButton, InitItemData2, flo);
+                PublicFunction.SetPUIWrapContent(wrap2, resetPosition, mEquipInBag.Count, 4, DealClickUIButton, InitItemData2, firstRow);
                 break;
         }
     }
@@ -1237,7 +1237,7 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         return b.Drawing.ShowOrder.CompareTo(a.Drawing.ShowOrder);
     }
 
-    private void InitPropsList3(bool bol, float flo = 0)
+    private void InitPropsList3(bool resetPosition, float firstRow = 0)
     {
         mDrawingList.Clear();
         foreach (var drawing in DrawingDic().Values)
@@ -1253,7 +1253,7 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 
         mDrawingList.Sort(CompareDrawingList);
 
-        PublicFunction.SetPUIWrapContent(wrap3, bol, mDrawingList.Count, 2, DealClickUIButton, InitItemData3, flo);
+        PublicFunction.SetPUIWrapContent(wrap3, resetPosition, mDrawingList.Count, 2, DealClickUIButton, InitItemData3, firstRow);
     }
     private void InitItemData3(GameObject item, int index)
     {
@@ -1553,10 +1553,10 @@ public class HRSceneFuseWndComponent : MonoBehaviour
                 return;
             }
 
-            float listHeight = 0;
+            float firstRow = 0;
             if (ChooseArtifactList.Count == 0)
             {
-                listHeight = 0;
+                firstRow = 0;
                 NowChooseColor = ItemDic()[AllArtifactList[rowIndex].ItemID].ItemColor;
                 ChooseArtifactList.Add(AllArtifactList[rowIndex]);
                 AddChooseArtifactDic(AllArtifactList[rowIndex]);
@@ -1569,7 +1569,7 @@ public class HRSceneFuseWndComponent : MonoBehaviour
                     return;
                 }
 
-                listHeight = wrap1.GetNowSize();//当前略额高度
+                firstRow = wrap1.GetNowSize();//当前略额高度
                 if (NowChooseColor == 1)
                 {
                     ChooseArtifactList.Add(ArtifactList1[rowIndex]);
@@ -1591,7 +1591,7 @@ public class HRSceneFuseWndComponent : MonoBehaviour
                     AddChooseArtifactDic(AllArtifactList[rowIndex]);
                 }
             }
-            InitPropsList1(false, listHeight);
+            InitPropsList1(false, firstRow);
 
             //显示东西
             InitShowList1();
@@ -1852,17 +1852,17 @@ public class HRSceneFuseWndComponent : MonoBehaviour
                     ChooseArtifactList.Remove(ChooseArtifactDic[i]);
                     ChooseArtifactDic.Remove(i);
 
-                    float listHeight = 0;
+                    float firstRow = 0;
                     if (ChooseArtifactList.Count == 0)
                     {
-                        listHeight = 0;
+                        firstRow = 0;
                         NowChooseColor = 0;
                     }
                     else
                     {
-                        listHeight = wrap1.GetNowSize();//当前略额高度
+                        firstRow = wrap1.GetNowSize();//当前略额高度
                     }
-                    InitPropsList1(false, listHeight);
+                    InitPropsList1(false, firstRow);
 
                     InitShowList1();
                 }
@@ -1879,9 +1879,9 @@ public class HRSceneFuseWndComponent : MonoBehaviour
                     ChooseTreasureDic.Remove(i);
 
 
-                    float listHeight = wrap1.GetNowSize();//当前略额高度
+                    float firstRow = wrap1.GetNowSize();//当前略额高度
 
-                    InitPropsList5(false, listHeight);
+                    InitPropsList5(false, firstRow);
 
                     InitShowList5();
                 }

@@ -374,10 +374,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
     /// <summary>
     /// Lays out the current tab. It re-binds click listeners, builds the large central icon and
     /// currency labels for the tab, sizes the wrap list to the row count and resets it, then
-    /// redraws the six slots. bol goes to wrap.Reset: Start passes true, tab switches and refreshes
+    /// redraws the six slots. resetPosition goes to wrap.Reset: Start passes true, tab switches and refreshes
     /// pass false.
     /// </summary>
-    private void InitPropsList(bool bol)
+    private void InitPropsList(bool resetPosition)
     {
         //PanelBg
         mScrollBar.alpha = 0f;
@@ -717,7 +717,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         }
         // Resetting before ChooseInitDatas means the slots are drawn against the freshly laid out
         // list; ChooseInitDatas then calls wrap.RefreshList.
-        wrap.Reset(bol);
+        wrap.Reset(resetPosition);
         ChooseInitDatas();
     }
 

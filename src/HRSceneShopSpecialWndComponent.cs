@@ -206,7 +206,7 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
         mLabelShowSilver.text = string.Format("[b]{0}", mShowSilver.ToString());
     }
 
-    private void InitPropsList(Boolean bol)
+    private void InitPropsList(Boolean resetPosition)
     {
         mPanelBuy.SetActive(false);
         mPanelBuy.transform.localPosition = Vector3.zero;
@@ -232,7 +232,7 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
         wrap.first = 0;
         wrap.updateItemCallback = InitItemDataMain;
         wrap.clickCallback = DealClickUIButton;
-        wrap.Reset(bol);
+        wrap.Reset(resetPosition);
 
         if (wrap.maxNum <= 2)
         {

@@ -214,16 +214,16 @@ public class LotteryEffectWnd : MonoBehaviour
             Destroy(model.GetComponent<TweenScale>());
         var tweenS = model.AddComponent<TweenScale>();
 
-        var arr = new Keyframe[2];
+        var keyframes = new Keyframe[2];
         // The curve runs from 0 to 1 with a flat start and a slope of 2 at the end, so the scale
         // change speeds up toward its finish.
-        arr[0] = new Keyframe(0, 0);
-        arr[0].inTangent = 0.0f;
-        arr[0].outTangent = 0.0f;
-        arr[1] = new Keyframe(1, 1.0f);
-        arr[1].inTangent = 2.0f;
-        arr[1].outTangent = 2.0f;
-        tweenS.animationCurve = new AnimationCurve(arr);
+        keyframes[0] = new Keyframe(0, 0);
+        keyframes[0].inTangent = 0.0f;
+        keyframes[0].outTangent = 0.0f;
+        keyframes[1] = new Keyframe(1, 1.0f);
+        keyframes[1].inTangent = 2.0f;
+        keyframes[1].outTangent = 2.0f;
+        tweenS.animationCurve = new AnimationCurve(keyframes);
         tweenS.from = fromScale;
         tweenS.to = toScale;
         tweenS.duration = time;
@@ -236,14 +236,14 @@ public class LotteryEffectWnd : MonoBehaviour
             Destroy(model.GetComponent<TweenRotation>());
         var tweenR = model.AddComponent<TweenRotation>();
 
-        var arr = new Keyframe[2];
-        arr[0] = new Keyframe(0, 0);
-        arr[0].inTangent = 0.0f;
-        arr[0].outTangent = 0.0f;
-        arr[1] = new Keyframe(1, 1.0f);
-        arr[1].inTangent = 2.0f;
-        arr[1].outTangent = 2.0f;
-        tweenR.animationCurve = new AnimationCurve(arr);
+        var keyframes = new Keyframe[2];
+        keyframes[0] = new Keyframe(0, 0);
+        keyframes[0].inTangent = 0.0f;
+        keyframes[0].outTangent = 0.0f;
+        keyframes[1] = new Keyframe(1, 1.0f);
+        keyframes[1].inTangent = 2.0f;
+        keyframes[1].outTangent = 2.0f;
+        tweenR.animationCurve = new AnimationCurve(keyframes);
         tweenR.from = new Vector3(0.0f, 0.0f, 5.0f);
         tweenR.to = new Vector3(0.0f, 0.0f, -5.0f);
         // A 0.05 s ping-pong between +5 and -5 degrees on z gives a rapid shake that lasts until

@@ -1051,9 +1051,9 @@ public class PlayerCampNewBattleProxy : NetProxy {
     /// <summary>
     /// Adds a fixed 10000 to a coordinate; it is only used inside differences in `SetPos`.
     /// </summary>
-    float addpos(float flo)
+    float addpos(float coordinate)
     {
-        return flo + 10000;
+        return coordinate + 10000;
     }
     /// <summary>
     /// Remaining travel along a multi-node path: the counts of each consecutive linked pair are

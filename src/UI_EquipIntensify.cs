@@ -239,14 +239,14 @@ public class UI_EquipIntensify : MonoBehaviour {
 	/// <summary>
 	/// 战斗力动画
 	/// </summary>
-	/// <param name="a">A.</param>
-	private void MoveFightValue(float a){
+	/// <param name="tweenValue">A.</param>
+	private void MoveFightValue(float tweenValue){
 		// Shows the baseline plus the truncated tween value on the fighting label.
-		int dif=(int)a;
+		int dif=(int)tweenValue;
 		fighting.text=(originalFight+dif).ToString();
 	}
-	private void MoveMaxFightValue(float a){
-		int dif=(int)a;
+	private void MoveMaxFightValue(float tweenValue){
+		int dif=(int)tweenValue;
 		closeFight.text=(originalFight+dif).ToString();
 	}
 	private void ResetOriginalFight(){

@@ -287,15 +287,15 @@ namespace Battle
         }
 
         /// <summary>
-        /// Places the portrait left (bol true) or right, puts the speech label on the opposite
+        /// Places the portrait left (portraitOnLeft true) or right, puts the speech label on the opposite
         /// side, and slides the portrait in from 200 units further out. Left case: the tween runs
         /// from x = -512 to -312 at y = 256, with the label at (-60, 160). Right case: from 512 to
         /// 312, with the label at (-445, 160).
         /// </summary>
-        private void SetTran(bool bol)
+        private void SetTran(bool portraitOnLeft)
         {
             TweenPosition textureTween = PublicFunction.GetComponentByLocalPath<TweenPosition>(base.gameObject, "NewBoot/Main/Texture");
-            if (bol)
+            if (portraitOnLeft)
             {
                 PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "NewBoot/Main/Texture").localPosition = new Vector3(-312f, 256f, 0f);
                 PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "NewBoot/Main/TalkUILabel").localPosition = new Vector3(-60f, 160f, 0f);
