@@ -147,14 +147,14 @@ public class CampRankWndComp : MonoBehaviour
         // between only play the sound.
         if (!isclick)
         {
-            int tmpcampId = 0;
+            int clickedCampId = 0;
             // A button name that is not a number gives 0; clicking the tab that is already shown
             // sends nothing.
-            int.TryParse(obj.name, out tmpcampId);
-            if (CampRankWnd.campID != tmpcampId)
+            int.TryParse(obj.name, out clickedCampId);
+            if (CampRankWnd.campID != clickedCampId)
             {
                 isclick = true;
-                CampRankWnd.campID = tmpcampId;
+                CampRankWnd.campID = clickedCampId;
                 CampRankWnd campWnd = Facade.Instance.RetrieveMediator(CampRankWnd.NAME) as CampRankWnd;
                 campWnd.mCampRankBack = false;
                 campWnd.mRoleRankBack = false;
@@ -162,15 +162,15 @@ public class CampRankWndComp : MonoBehaviour
                 CampProxy campProxy = Facade.Instance.RetrieveProxy(CampProxy.NAME) as CampProxy;
                 // The self rank is needed only for the player's own faction, because ShowRank
                 // shows m_mine only then.
-                if (tmpcampId == campID)                    
+                if (clickedCampId == campID)                    
                 {
                     //请求我的排名
                     campProxy.SendReqCampActSelfRank((ushort)actid);
                 }
                 //请求玩家排名
-                campProxy.SendActRoleRank(actid, (uint)tmpcampId);
+                campProxy.SendActRoleRank(actid, (uint)clickedCampId);
                 //请求阵营排名
-                campProxy.SendActCampRank(actid, (uint)tmpcampId);
+                campProxy.SendActCampRank(actid, (uint)clickedCampId);
             }
         }
     }

@@ -152,9 +152,9 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 
         for (int i = 0; i < allnum; i++)
         {
-            Transform ta = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg1/BtnGift{0}", i));
+            Transform giftButton = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg1/BtnGift{0}", i));
 
-            if (ta == null)
+            if (giftButton == null)
             {
                 return;
             }
@@ -171,21 +171,21 @@ public class HRSceneFuseWndComponent : MonoBehaviour
                 y = hight * (float)Math.Sin((i * (360f / AllNum)) + MathTan(2));
             }
 
-            ta.transform.localPosition = new Vector3(x, y, 0);
-            ta.gameObject.SetActive(true);
+            giftButton.transform.localPosition = new Vector3(x, y, 0);
+            giftButton.gameObject.SetActive(true);
         }
 
         int lockIndex = 0;
         for (int i = allnum - 1; i >= 0; i--)
         {
-            Transform ta = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg1/BtnGift{0}", i));
-            if (ta != null && ta.gameObject.activeSelf)
+            Transform giftButton = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg1/BtnGift{0}", i));
+            if (giftButton != null && giftButton.gameObject.activeSelf)
             {
-                Transform tb = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg1/Lock{0}", lockIndex));
+                Transform lockTransform = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg1/Lock{0}", lockIndex));
 
-                if (tb != null)
+                if (lockTransform != null)
                 {
-                    tb.localPosition = ta.localPosition;
+                    lockTransform.localPosition = giftButton.localPosition;
                     lockIndex++;
                 }
             }
@@ -211,10 +211,10 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         List<SanGuo.Protocol.IdCount> lists = new List<SanGuo.Protocol.IdCount>();
         for (int i = 0; i < mArtifactProxy.EquipCompound.vecItemId.Count; i++)
         {
-            SanGuo.Protocol.IdCount idc = new SanGuo.Protocol.IdCount();
-            idc.id = mArtifactProxy.EquipCompound.vecItemId[i].dwId;
-            idc.count = mArtifactProxy.EquipCompound.vecItemId[i].dwCount;
-            lists.Add(idc);
+            SanGuo.Protocol.IdCount idCount = new SanGuo.Protocol.IdCount();
+            idCount.id = mArtifactProxy.EquipCompound.vecItemId[i].dwId;
+            idCount.count = mArtifactProxy.EquipCompound.vecItemId[i].dwCount;
+            lists.Add(idCount);
         }
         if (lists.Count > 0)
         {
@@ -230,10 +230,10 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         List<SanGuo.Protocol.IdCount> lists = new List<SanGuo.Protocol.IdCount>();
         for (int i = 0; i < mPlayerBagProxy.mNGAckForge.vecItemId.Count; i++)
         {
-            SanGuo.Protocol.IdCount idc = new SanGuo.Protocol.IdCount();
-            idc.id = mPlayerBagProxy.mNGAckForge.vecItemId[i].id;
-            idc.count = mPlayerBagProxy.mNGAckForge.vecItemId[i].count;
-            lists.Add(idc);
+            SanGuo.Protocol.IdCount idCount = new SanGuo.Protocol.IdCount();
+            idCount.id = mPlayerBagProxy.mNGAckForge.vecItemId[i].id;
+            idCount.count = mPlayerBagProxy.mNGAckForge.vecItemId[i].count;
+            lists.Add(idCount);
         }
         if (lists.Count > 0)
         {
@@ -345,10 +345,10 @@ public class HRSceneFuseWndComponent : MonoBehaviour
             {
                 for (int i = 0; i < mArtifactProxy.EquipCompound.vecItemId.Count; i++)
                 {
-                    SanGuo.Protocol.IdCount idc = new SanGuo.Protocol.IdCount();
-                    idc.id = mArtifactProxy.EquipCompound.vecItemId[i].dwId;
-                    idc.count = mArtifactProxy.EquipCompound.vecItemId[i].dwCount;
-                    lists.Add(idc);
+                    SanGuo.Protocol.IdCount idCount = new SanGuo.Protocol.IdCount();
+                    idCount.id = mArtifactProxy.EquipCompound.vecItemId[i].dwId;
+                    idCount.count = mArtifactProxy.EquipCompound.vecItemId[i].dwCount;
+                    lists.Add(idCount);
                 }
 
                 foreach (var artifact in mArtifactProxy.BagArtufactDic.Values)
@@ -361,10 +361,10 @@ public class HRSceneFuseWndComponent : MonoBehaviour
                             {
                                 if (mArtifactProxy.EquipCompound.vecEquipId[i] == artifact.ServerEquipInfo.qwEquipId)
                                 {
-                                    SanGuo.Protocol.IdCount idc = new SanGuo.Protocol.IdCount();
-                                    idc.id = (uint)artifact.ItemID;
-                                    idc.count = 1;
-                                    lists.Add(idc);
+                                    SanGuo.Protocol.IdCount idCount = new SanGuo.Protocol.IdCount();
+                                    idCount.id = (uint)artifact.ItemID;
+                                    idCount.count = 1;
+                                    lists.Add(idCount);
                                 }
                             }
                         }
@@ -1086,13 +1086,13 @@ public class HRSceneFuseWndComponent : MonoBehaviour
             PublicFunction.GetComponentByLocalPath<UILabel>(this.gameObject, "PanelBg/WindegetBg2/Cost").gameObject.SetActive(true);
             PublicFunction.GetComponentByLocalPath<UISprite>(this.gameObject, "PanelBg/WindegetBg2/Cost/GoldSprite").spriteName = string.Format("Icon_{0}", DrawingDic()[NowChooseMap].CostCoin[0].id);
 
-            string bianse = null;
+            string colorPrefix = null;
             PlayerProxy playerProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
             if (DrawingDic()[NowChooseMap].CostCoin[0].count > playerProxy.playerBaseInfo.silver)
             {
-                bianse = "[ff0000]";
+                colorPrefix = "[ff0000]";
             }
-            PublicFunction.GetComponentByLocalPath<UILabel>(this.gameObject, "PanelBg/WindegetBg2/Cost").text = string.Format("[b]{0}{1}", bianse, DrawingDic()[NowChooseMap].CostCoin[0].count);
+            PublicFunction.GetComponentByLocalPath<UILabel>(this.gameObject, "PanelBg/WindegetBg2/Cost").text = string.Format("[b]{0}{1}", colorPrefix, DrawingDic()[NowChooseMap].CostCoin[0].count);
             PublicFunction.SetPic(PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, "PanelBg/WindegetBg2/Down/Icon").gameObject, NowChooseMap).GetComponent<BoxCollider>().enabled = false;
 
             UIEventListener.Get(PublicFunction.SetPic(PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, "PanelBg/WindegetBg2/Down/Icon1").gameObject, DrawingDic()[NowChooseMap].Goods)).onClick = DealClickUIButton;
@@ -1109,12 +1109,12 @@ public class HRSceneFuseWndComponent : MonoBehaviour
             AllNum = 2 + 57 * data.Cost.Count;
             for (int i = 0; i < data.Cost.Count; i++)
             {
-                Transform ta = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg2/BtnMap{0}", i));
-                if (ta == null)
+                Transform mapButton = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg2/BtnMap{0}", i));
+                if (mapButton == null)
                 {
                     return;
                 }
-                PublicFunction.GetComponentByLocalPath<Transform>(ta.gameObject, "Icon1/Ap").gameObject.SetActive(false);
+                PublicFunction.GetComponentByLocalPath<Transform>(mapButton.gameObject, "Icon1/Ap").gameObject.SetActive(false);
 
                 float x = -hight * (float)Math.Cos((i * (360f / AllNum)) + MathTan(0));
                 float y = hight * (float)Math.Sin((i * (360f / AllNum)) + MathTan(0));
@@ -1128,25 +1128,25 @@ public class HRSceneFuseWndComponent : MonoBehaviour
                     y = hight * (float)Math.Sin((i * (360f / AllNum)) + MathTan(2));
                 }
 
-                ta.transform.localPosition = new Vector3(x, y, 0);
+                mapButton.transform.localPosition = new Vector3(x, y, 0);
 
-                ta.gameObject.SetActive(true);
+                mapButton.gameObject.SetActive(true);
 
                 if (ForgeDic().ContainsKey(data.Cost[i]))
                 {
-                    SanGuo.DB.Forge tb = ForgeDic()[data.Cost[i]];
-                    if (tb.Forgetype == 1)
+                    SanGuo.DB.Forge forge = ForgeDic()[data.Cost[i]];
+                    if (forge.Forgetype == 1)
                     {
                         PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg2/BtnMap{0}/Icon1/Ap", i)).gameObject.SetActive(false);
                         cosumeforge newii = new cosumeforge();
                         newii.equipid = 0;
                         newii.count = 0;
-                        newii.cost = (uint)tb.Forgetype;
+                        newii.cost = (uint)forge.Forgetype;
                         mMapDataDic[i] = newii;
-                        UIIconManager mUIIconManager = PublicFunction.SetPic(PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg2/BtnMap{0}/Icon1/Icon1", i)).gameObject, tb.Material1[0].id).GetComponent<UIIconManager>();
+                        UIIconManager mUIIconManager = PublicFunction.SetPic(PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg2/BtnMap{0}/Icon1/Icon1", i)).gameObject, forge.Material1[0].id).GetComponent<UIIconManager>();
                         SetBoxIcon(mUIIconManager.gameObject);
                         mUIIconManager.SetStar(0);
-                        mUIIconManager.SetIconCount(string.Format("{0}/{1}", GetItemHaveNum(tb.Material1[0].id), tb.Material1[0].count));
+                        mUIIconManager.SetIconCount(string.Format("{0}/{1}", GetItemHaveNum(forge.Material1[0].id), forge.Material1[0].count));
                         mUIIconManager.GetComponent<BoxCollider>().enabled = false;
                     }
                     else
@@ -1183,8 +1183,8 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         {
             if (ForgeDic().ContainsKey(data.Cost[i]))
             {
-                SanGuo.DB.Forge tb = ForgeDic()[data.Cost[i]];
-                if (tb.Forgetype == 3)
+                SanGuo.DB.Forge forge = ForgeDic()[data.Cost[i]];
+                if (forge.Forgetype == 3)
                 {
                     if (!mMapDataDic.ContainsKey(i))
                     {
@@ -1198,11 +1198,11 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         {
             if (ForgeDic().ContainsKey(data.Cost[i]))
             {
-                SanGuo.DB.Forge tb = ForgeDic()[data.Cost[i]];
+                SanGuo.DB.Forge forge = ForgeDic()[data.Cost[i]];
 
                 if (forgeType3Missing)
                 {
-                    if (tb.Forgetype == 2)
+                    if (forge.Forgetype == 2)
                     {
                         PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg2/BtnMap{0}/Ad", i)).gameObject.SetActive(false);
 
@@ -1244,10 +1244,10 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         {
             if (drawing.ShowOrNot == 1)
             {
-                mDrawing md = new mDrawing();
-                md.num = GetItemHaveNum(drawing.Forgetype[0].id);
-                md.Drawing = drawing;
-                mDrawingList.Add(md);
+                mDrawing drawingEntry = new mDrawing();
+                drawingEntry.num = GetItemHaveNum(drawing.Forgetype[0].id);
+                drawingEntry.Drawing = drawing;
+                mDrawingList.Add(drawingEntry);
             }
         }
 
@@ -1268,18 +1268,18 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 
         GameObject theIcon = PublicFunction.GetComponentByLocalPath<Transform>(item.gameObject, "Buy3/Icon").gameObject;
 
-        float nownum = mDrawingList[index].num;
-        float needmunm = data.Forgetype[0].count;
+        float haveCount = mDrawingList[index].num;
+        float needCount = data.Forgetype[0].count;
 
         UISprite spriteHp = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, "Buy3/Hp");
         UISprite spriteMax = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, "Buy3/Max");
-        if (nownum >= needmunm)
+        if (haveCount >= needCount)
         {
             spriteMax.enabled = true;
             spriteHp.enabled = true;
             spriteHp.SetDimensions(74, 18);
         }
-        else if (nownum == 0 || needmunm == 0)
+        else if (haveCount == 0 || needCount == 0)
         {
             spriteMax.enabled = false;
             spriteHp.enabled = false;
@@ -1288,10 +1288,10 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         {
             spriteMax.enabled = false;
             spriteHp.enabled = true;
-            spriteHp.SetDimensions((int)(74 * (nownum / needmunm)), 18);
+            spriteHp.SetDimensions((int)(74 * (haveCount / needCount)), 18);
         }
 
-        PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Buy3/Gold").text = string.Format("{0}/{1}", nownum, needmunm);
+        PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Buy3/Gold").text = string.Format("{0}/{1}", haveCount, needCount);
         PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Buy3/Name").text = CommonDefine.NameColor(ItemDic()[data.ID].ItemColor, Game.GetLanguageByKey(ItemDic()[data.ID].ItemName));
         UIIconManager theIconManager = theIcon.SetPic(data.ID).GetComponent<UIIconManager>();
         SetBoxIcon(theIconManager.gameObject);
@@ -1347,9 +1347,9 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 
             VIPProxy mVIPProxy1 = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
 
-            int mtid = clickBtn.GetComponent<UIIconManager>().tid;
+            int iconTid = clickBtn.GetComponent<UIIconManager>().tid;
             Game.GetAudioManager().PlayUIAudio(1001);
-            mVIPProxy1.OpenTipById(mtid);
+            mVIPProxy1.OpenTipById(iconTid);
         }
         else if (clickBtn.name.Equals("BtnRefineryAdd"))
         {
@@ -1695,12 +1695,12 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 
                 SanGuo.DB.Drawing data = DrawingDic()[NowChooseMap];
 
-                cosumeforge newha = new cosumeforge();
-                newha.equipid = mEquipInBag[rowIndex].ServerEquipInfo.qwEquipId;
-                newha.count = 1;
-                newha.cost = (uint)data.Cost[mNowchooseMapData];
+                cosumeforge forgeEntry = new cosumeforge();
+                forgeEntry.equipid = mEquipInBag[rowIndex].ServerEquipInfo.qwEquipId;
+                forgeEntry.count = 1;
+                forgeEntry.cost = (uint)data.Cost[mNowchooseMapData];
 
-                mMapDataDic[mNowchooseMapData] = newha;
+                mMapDataDic[mNowchooseMapData] = forgeEntry;
 
                 PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg2/BtnMap{0}/Icon1/Ap", mNowchooseMapData)).gameObject.SetActive(true);
                 UIIconManager mUIIconManager = PublicFunction.SetPic(PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg2/BtnMap{0}/Icon1/Icon1", mNowchooseMapData)).gameObject, mEquipInBag[rowIndex].ItemID).GetComponent<UIIconManager>();

@@ -564,10 +564,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                                     Pic1.gameObject.SetActive(true);
                                     bool Pic1Sign = false;
                                     GameObject Pic1Tex = null;
-                                    Transform tran1 = Pic1.transform;
-                                    for (int e = 0; e < tran1.childCount; e++)
+                                    Transform picTransform = Pic1.transform;
+                                    for (int e = 0; e < picTransform.childCount; e++)
                                     {
-                                        GameObject Pic1gameObject = tran1.GetChild(e).gameObject;
+                                        GameObject Pic1gameObject = picTransform.GetChild(e).gameObject;
                                         if (Pic1gameObject.name == "BtnIcon")
                                         {
                                             Pic1Tex = Game.GetResourceManager().GetIconByKey(Pic1gameObject, mHeroDB.ShopItemID, IconType.ItemIcon, 8, IconSize.Thick);
@@ -624,10 +624,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                                     Pic1.gameObject.SetActive(true);
                                     bool Pic1Sign = false;
                                     GameObject Pic1Tex = null;
-                                    Transform tran1 = Pic1.transform;
-                                    for (int e = 0; e < tran1.childCount; e++)
+                                    Transform picTransform = Pic1.transform;
+                                    for (int e = 0; e < picTransform.childCount; e++)
                                     {
-                                        GameObject Pic1gameObject = tran1.GetChild(e).gameObject;
+                                        GameObject Pic1gameObject = picTransform.GetChild(e).gameObject;
                                         if (Pic1gameObject.name == "BtnIcon")
                                         {
                                             Pic1Tex = Game.GetResourceManager().GetIconByKey(Pic1gameObject, mHeroDB.ShopItemID, IconType.ItemIcon, 8, IconSize.Thick);
@@ -1042,10 +1042,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                 for (int a = 0; a < mListChooseRecycling99.Count; a++)
                 {
                     SanGuo.DB.Shopitem mHeroDB = mListChooseRecycling99[a];
-                    Transform tran1 = ChooseObj.transform;
-                    for (int i = 0; i < tran1.childCount; i++)
+                    Transform chooseTransform = ChooseObj.transform;
+                    for (int i = 0; i < chooseTransform.childCount; i++)
                     {
-                        GameObject mgameObject = tran1.GetChild(i).gameObject;
+                        GameObject mgameObject = chooseTransform.GetChild(i).gameObject;
                         for (int k = 0; k < EachTypeNum; k++)
                         {
                             // Show is the slot AddInRecyclingList gave the entry, so removing one
@@ -1058,10 +1058,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                                 Pic1.gameObject.SetActive(true);
                                 bool Pic1Sign = false;
                                 GameObject Pic1Tex = null;
-                                Transform tran2 = Pic1.transform;
-                                for (int e = 0; e < tran2.childCount; e++)
+                                Transform picTransform = Pic1.transform;
+                                for (int e = 0; e < picTransform.childCount; e++)
                                 {
-                                    GameObject Pic1gameObject = tran2.GetChild(e).gameObject;
+                                    GameObject Pic1gameObject = picTransform.GetChild(e).gameObject;
                                     if (Pic1gameObject.name == "BtnIcon")
                                     {
                                         // Hero slots draw the icon from the hero's SkinID rather
@@ -1126,10 +1126,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                     // Each entry adds ShopID × Count, where Count is the amount chosen in the
                     // quantity popup, not the amount held.
                     numdet += mHeroDB.ShopID * mHeroDB.Count;
-                    Transform tran1 = ChooseObj.transform;
-                    for (int i = 0; i < tran1.childCount; i++)
+                    Transform chooseTransform = ChooseObj.transform;
+                    for (int i = 0; i < chooseTransform.childCount; i++)
                     {
-                        GameObject mgameObject = tran1.GetChild(i).gameObject;
+                        GameObject mgameObject = chooseTransform.GetChild(i).gameObject;
                         for (int k = 0; k < EachTypeNum; k++)
                         {
                             if (mgameObject.name == "BtnGift" + mHeroDB.Show)
@@ -1138,10 +1138,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                                 Pic1.gameObject.SetActive(true);
                                 bool Pic1Sign = false;
                                 GameObject Pic1Tex = null;
-                                Transform tran2 = Pic1.transform;
-                                for (int e = 0; e < tran2.childCount; e++)
+                                Transform picTransform = Pic1.transform;
+                                for (int e = 0; e < picTransform.childCount; e++)
                                 {
-                                    GameObject Pic1gameObject = tran2.GetChild(e).gameObject;
+                                    GameObject Pic1gameObject = picTransform.GetChild(e).gameObject;
                                     if (Pic1gameObject.name == "BtnIcon")
                                     {
                                         Pic1Tex = Game.GetResourceManager().GetIconByKey(Pic1gameObject, mHeroDB.ShopItemID, IconType.HeroDebrisIcon, 8, IconSize.Thick);
@@ -1199,10 +1199,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                 {
                     SanGuo.DB.Shopitem mHeroDB = mListChooseRecycling1[a];
                     numdet += mHeroDB.ShopID * mHeroDB.Count;
-                    Transform tran1 = ChooseObj.transform;
-                    for (int i = 0; i < tran1.childCount; i++)
+                    Transform chooseTransform = ChooseObj.transform;
+                    for (int i = 0; i < chooseTransform.childCount; i++)
                     {
-                        GameObject mgameObject = tran1.GetChild(i).gameObject;
+                        GameObject mgameObject = chooseTransform.GetChild(i).gameObject;
                         for (int k = 0; k < EachTypeNum; k++)
                         {
                             if (mgameObject.name == "BtnGift" + mHeroDB.Show)
@@ -1211,10 +1211,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                                 Pic1.gameObject.SetActive(true);
                                 bool Pic1Sign = false;
                                 GameObject Pic1Tex = null;
-                                Transform tran2 = Pic1.transform;
-                                for (int e = 0; e < tran2.childCount; e++)
+                                Transform picTransform = Pic1.transform;
+                                for (int e = 0; e < picTransform.childCount; e++)
                                 {
-                                    GameObject Pic1gameObject = tran2.GetChild(e).gameObject;
+                                    GameObject Pic1gameObject = picTransform.GetChild(e).gameObject;
                                     if (Pic1gameObject.name == "BtnIcon")
                                     {
                                         Pic1Tex = Game.GetResourceManager().GetIconByKey(Pic1gameObject, mHeroDB.ShopItemID, IconType.ItemIcon, 8, IconSize.Thick);
@@ -1297,10 +1297,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                     {
                         SanGuo.DB.Shopitem mHeroDB = mListChooseRecycling[a];
                         numdet += mHeroDB.ShopID * mHeroDB.Count;
-                        Transform tran1 = ChooseObj.transform;
-                        for (int i = 0; i < tran1.childCount; i++)
+                        Transform chooseTransform = ChooseObj.transform;
+                        for (int i = 0; i < chooseTransform.childCount; i++)
                         {
-                            GameObject mgameObject = tran1.GetChild(i).gameObject;
+                            GameObject mgameObject = chooseTransform.GetChild(i).gameObject;
                             for (int k = 0; k < EachTypeNum; k++)
                             {
                                 if (mgameObject.name == "BtnGift" + mHeroDB.Show)
@@ -1309,10 +1309,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                                     Pic1.gameObject.SetActive(true);
                                     bool Pic1Sign = false;
                                     GameObject Pic1Tex = null;
-                                    Transform tran2 = Pic1.transform;
-                                    for (int e = 0; e < tran2.childCount; e++)
+                                    Transform picTransform = Pic1.transform;
+                                    for (int e = 0; e < picTransform.childCount; e++)
                                     {
-                                        GameObject Pic1gameObject = tran2.GetChild(e).gameObject;
+                                        GameObject Pic1gameObject = picTransform.GetChild(e).gameObject;
                                         if (Pic1gameObject.name == "BtnIcon")
                                         {
                                             Pic1Tex = Game.GetResourceManager().GetIconByKey(Pic1gameObject, mHeroDB.ShopItemID, IconType.ItemIcon, 8, IconSize.Thick);
@@ -1350,10 +1350,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                     {
                         SanGuo.DB.Shopitem mHeroDB = mListChooseRecycling1[a];
                         numdet += mHeroDB.ShopID * mHeroDB.Count;
-                        Transform tran1 = ChooseObj.transform;
-                        for (int i = 0; i < tran1.childCount; i++)
+                        Transform chooseTransform = ChooseObj.transform;
+                        for (int i = 0; i < chooseTransform.childCount; i++)
                         {
-                            GameObject mgameObject = tran1.GetChild(i).gameObject;
+                            GameObject mgameObject = chooseTransform.GetChild(i).gameObject;
                             for (int k = 0; k < EachTypeNum; k++)
                             {
                                 if (mgameObject.name == "BtnGift" + mHeroDB.Show)
@@ -1362,10 +1362,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                                     Pic1.gameObject.SetActive(true);
                                     bool Pic1Sign = false;
                                     GameObject Pic1Tex = null;
-                                    Transform tran2 = Pic1.transform;
-                                    for (int e = 0; e < tran2.childCount; e++)
+                                    Transform picTransform = Pic1.transform;
+                                    for (int e = 0; e < picTransform.childCount; e++)
                                     {
-                                        GameObject Pic1gameObject = tran2.GetChild(e).gameObject;
+                                        GameObject Pic1gameObject = picTransform.GetChild(e).gameObject;
                                         if (Pic1gameObject.name == "BtnIcon")
                                         {
                                             Pic1Tex = Game.GetResourceManager().GetIconByKey(Pic1gameObject, mHeroDB.ShopItemID, IconType.ItemIcon, 8, IconSize.Thick);
@@ -1546,10 +1546,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         Pic1.gameObject.SetActive(true);
         bool Pic1Sign = false;
         GameObject Pic1Tex = null;
-        Transform tran2 = Pic1.transform;
-        for (int e = 0; e < tran2.childCount; e++)
+        Transform picTransform = Pic1.transform;
+        for (int e = 0; e < picTransform.childCount; e++)
         {
-            GameObject Pic1gameObject = tran2.GetChild(e).gameObject;
+            GameObject Pic1gameObject = picTransform.GetChild(e).gameObject;
             if (Pic1gameObject.name == "BtnIcon")
             {
                 if (RecyclingType == 1)
@@ -1886,15 +1886,15 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         RecyclingProxy mRecyclingProxy = Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
         for (int i = 0; i < recycleList.Count; i++)
         {
-            HeroBaseInfo.RecycleItem mi = new HeroBaseInfo.RecycleItem();
-            mi.tid = recycleList[i].tid;
-            mi.count = recycleList[i].count;
-            mi.type = recycleList[i].type;
-            if ((int)mi.type == 0)
+            HeroBaseInfo.RecycleItem recycleItem = new HeroBaseInfo.RecycleItem();
+            recycleItem.tid = recycleList[i].tid;
+            recycleItem.count = recycleList[i].count;
+            recycleItem.type = recycleList[i].type;
+            if ((int)recycleItem.type == 0)
             {
-                mi.tid = 40000085;
+                recycleItem.tid = 40000085;
             }
-            mRecyclingProxy.mRecyclingGoodsList.Add(mi);
+            mRecyclingProxy.mRecyclingGoodsList.Add(recycleItem);
         }
     }
 
@@ -1993,7 +1993,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                                 // Recomputes the rows as InitPropsList does. If the row count
                                 // fell, wrap.spriteEnd moves by one itemSize.y per lost row, for
                                 // example by one itemSize.y when 3 rows become 2.
-                                int maxNumberTmp = wrap.maxNum;
+                                int oldMaxNum = wrap.maxNum;
                                 if (num % EachTypeNum == 0)
                                 {
                                     wrap.maxNum = num / EachTypeNum;
@@ -2006,9 +2006,9 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                                 {
                                     wrap.maxNum = 1;
                                 }
-                                if (maxNumberTmp > wrap.maxNum)
+                                if (oldMaxNum > wrap.maxNum)
                                 {
-                                    wrap.spriteEnd.transform.localPosition += new Vector3(0f, wrap.itemSize.y * (maxNumberTmp - wrap.maxNum), 0);
+                                    wrap.spriteEnd.transform.localPosition += new Vector3(0f, wrap.itemSize.y * (oldMaxNum - wrap.maxNum), 0);
                                 }
                                 // With five entries or fewer left, the wrap is sprung to position
                                 // 0.
@@ -2053,7 +2053,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                             {
                                 mListRecycling.Remove(mListRecycling[a]);
                                 num--;
-                                int maxNumberTmp = wrap.maxNum;
+                                int oldMaxNum = wrap.maxNum;
                                 if (num % EachTypeNum == 0)
                                 {
                                     wrap.maxNum = num / EachTypeNum;
@@ -2066,9 +2066,9 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                                 {
                                     wrap.maxNum = 1;
                                 }
-                                if (maxNumberTmp > wrap.maxNum)
+                                if (oldMaxNum > wrap.maxNum)
                                 {
-                                    wrap.spriteEnd.transform.localPosition += new Vector3(0f, wrap.itemSize.y * (maxNumberTmp - wrap.maxNum), 0);
+                                    wrap.spriteEnd.transform.localPosition += new Vector3(0f, wrap.itemSize.y * (oldMaxNum - wrap.maxNum), 0);
                                 }
                                 if (num <= 5)
                                 {
@@ -2114,7 +2114,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                             {
                                 mListRecycling.Remove(mListRecycling[a]);
                                 num--;
-                                int maxNumberTmp = wrap.maxNum;
+                                int oldMaxNum = wrap.maxNum;
                                 if (num % EachTypeNum == 0)
                                 {
                                     wrap.maxNum = num / EachTypeNum;
@@ -2127,9 +2127,9 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                                 {
                                     wrap.maxNum = 1;
                                 }
-                                if (maxNumberTmp > wrap.maxNum)
+                                if (oldMaxNum > wrap.maxNum)
                                 {
-                                    wrap.spriteEnd.transform.localPosition += new Vector3(0f, wrap.itemSize.y * (maxNumberTmp - wrap.maxNum), 0);
+                                    wrap.spriteEnd.transform.localPosition += new Vector3(0f, wrap.itemSize.y * (oldMaxNum - wrap.maxNum), 0);
                                 }
                                 if (num <= 5)
                                 {
@@ -2439,14 +2439,14 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         }
         else if (clickBtn.name.Equals("BtnIcon"))//详细信息
         {
-            int clickinde = 0;
+            int clickIndex = 0;
             // The entry index comes from the cell's UILabel two levels above the icon, as written
             // by InitItemData.
-            int.TryParse(((clickBtn.transform.parent.parent.GetComponent<UILabel>()).text), out clickinde);
-            VIPProxy mShopXML = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
+            int.TryParse(((clickBtn.transform.parent.parent.GetComponent<UILabel>()).text), out clickIndex);
+            VIPProxy mVIPProxy = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
             if (RecyclingType == 1)
             {
-                int mId = 0;
+                int tipItemId = 0;
                 for (int i = 0; i < itemlist.Count + 1; i++)
                 {
                     if (i > 0)
@@ -2454,19 +2454,19 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                         switch (itemlist[i])
                         {
                             case 1:
-                                mId = 10001;
+                                tipItemId = 10001;
                                 break;
                             case 2:
-                                mId = 10002;
+                                tipItemId = 10002;
                                 break;
                             case 3:
-                                mId = 10003;
+                                tipItemId = 10003;
                                 break;
                             case 4:
-                                mId = 10004;
+                                tipItemId = 10004;
                                 break;
                             case 5:
-                                mId = 10005;
+                                tipItemId = 10005;
 
                                 break;
                             default:
@@ -2475,31 +2475,31 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                     }
                     else
                     {
-                        mId = mHeroXml[mListRecycling[NowHeroId].ShopItemID].Frag;
+                        tipItemId = mHeroXml[mListRecycling[NowHeroId].ShopItemID].Frag;
                     }
                 }
-                if (mShopXML != null)
+                if (mVIPProxy != null)
                 {
                     Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
-                    mShopXML.OpenTipById(mId);
+                    mVIPProxy.OpenTipById(tipItemId);
                 }
             }
         }
         else if (clickBtn.name.Equals("Buy"))//选择
         {
-            int clickinde = 0;
+            int clickIndex = 0;
             // The cell label one level up holds the entry index written by InitItemData; if
             // parsing fails the index stays 0.
-            int.TryParse(((clickBtn.transform.parent.GetComponent<UILabel>()).text), out clickinde);
+            int.TryParse(((clickBtn.transform.parent.GetComponent<UILabel>()).text), out clickIndex);
             if (RecyclingType == 1)
             {
                 HeroProxy mHeroProxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
-                RecruitHero hero = mHeroProxy.GetRecruitHero((ulong)mListRecycling[clickinde].ID);
+                RecruitHero hero = mHeroProxy.GetRecruitHero((ulong)mListRecycling[clickIndex].ID);
                 // At most six selections per tab. Tab 1 also rejects entries with a non-empty
                 // PayValue, the ones InitItemData marks with the battle frame.
                 if (mListChooseRecycling99.Count < 6)
                 {
-                    if (mListRecycling[clickinde].PayValue.Count > 0)
+                    if (mListRecycling[clickIndex].PayValue.Count > 0)
                     {
                         Game.GetAudioManager().PlayUIAudio(AudioConst.UI_PACKAGE_SORT);
                         Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("ItemRecycle0000010"));//"主将不可炼化"
@@ -2512,10 +2512,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                         // leaves the held amount alone. Count starts at the full held amount and
                         // Show takes the next free slot.
                         SanGuo.DB.Shopitem mSanGuoBagMessage = new SanGuo.DB.Shopitem();
-                        mSanGuoBagMessage.ID = mListRecycling[clickinde].ID;
-                        mSanGuoBagMessage.ShopID = mListRecycling[clickinde].ShopID;
-                        mSanGuoBagMessage.ShopItemID = mListRecycling[clickinde].ShopItemID;
-                        mSanGuoBagMessage.Count = mListRecycling[clickinde].Count;
+                        mSanGuoBagMessage.ID = mListRecycling[clickIndex].ID;
+                        mSanGuoBagMessage.ShopID = mListRecycling[clickIndex].ShopID;
+                        mSanGuoBagMessage.ShopItemID = mListRecycling[clickIndex].ShopItemID;
+                        mSanGuoBagMessage.Count = mListRecycling[clickIndex].Count;
                         mSanGuoBagMessage.Show = AddInRecyclingList(mListChooseRecycling99);
                         mListChooseRecycling99.Add(mSanGuoBagMessage);
                         ChooseInitDatas();
@@ -2533,10 +2533,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                 {
                     Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
                     SanGuo.DB.Shopitem mSanGuoBagMessage = new SanGuo.DB.Shopitem();
-                    mSanGuoBagMessage.ID = mListRecycling[clickinde].ID;
-                    mSanGuoBagMessage.ShopID = mListRecycling[clickinde].ShopID;
-                    mSanGuoBagMessage.ShopItemID = mListRecycling[clickinde].ShopItemID;
-                    mSanGuoBagMessage.Count = mListRecycling[clickinde].Count;
+                    mSanGuoBagMessage.ID = mListRecycling[clickIndex].ID;
+                    mSanGuoBagMessage.ShopID = mListRecycling[clickIndex].ShopID;
+                    mSanGuoBagMessage.ShopItemID = mListRecycling[clickIndex].ShopItemID;
+                    mSanGuoBagMessage.Count = mListRecycling[clickIndex].Count;
                     mSanGuoBagMessage.Show = AddInRecyclingList(mListChooseRecycling);
                     mListChooseRecycling.Add(mSanGuoBagMessage);
                     ChooseInitDatas();
@@ -2553,10 +2553,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                 {
                     Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
                     SanGuo.DB.Shopitem mSanGuoBagMessage = new SanGuo.DB.Shopitem();
-                    mSanGuoBagMessage.ID = mListRecycling[clickinde].ID;
-                    mSanGuoBagMessage.ShopID = mListRecycling[clickinde].ShopID;
-                    mSanGuoBagMessage.ShopItemID = mListRecycling[clickinde].ShopItemID;
-                    mSanGuoBagMessage.Count = mListRecycling[clickinde].Count;
+                    mSanGuoBagMessage.ID = mListRecycling[clickIndex].ID;
+                    mSanGuoBagMessage.ShopID = mListRecycling[clickIndex].ShopID;
+                    mSanGuoBagMessage.ShopItemID = mListRecycling[clickIndex].ShopItemID;
+                    mSanGuoBagMessage.Count = mListRecycling[clickIndex].Count;
                     mSanGuoBagMessage.Show = AddInRecyclingList(mListChooseRecycling1);
                     mListChooseRecycling1.Add(mSanGuoBagMessage);
                     ChooseInitDatas();
@@ -2718,14 +2718,14 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         {
             Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
             Game.GetUIManager().OpenWnd(PlayerShopWnd.NAME, true, true);
-            MallProxy mShopXML = Facade.Instance.RetrieveProxy(MallProxy.NAME) as MallProxy;
-            if (mShopXML != null)
+            MallProxy mMallProxy = Facade.Instance.RetrieveProxy(MallProxy.NAME) as MallProxy;
+            if (mMallProxy != null)
             {
                 // isRecvData is cleared and PlayerShopWnd.mTypeSign set to 2 before
                 // SendShopDatasItems requests the shop data again.
-                mShopXML.isRecvData = false; //重新请求商店返回奇遇商店信息
+                mMallProxy.isRecvData = false; //重新请求商店返回奇遇商店信息
                 PlayerShopWnd.mTypeSign = 2;
-                mShopXML.SendShopDatasItems();
+                mMallProxy.SendShopDatasItems();
             }
         }
         else if (clickBtn.name.Equals("BtnIconNoD"))//精华炼化
@@ -2921,18 +2921,18 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                                 mSanGuoBagMessage.ShopID = mListRecycling[i].ShopID;
                                 mSanGuoBagMessage.ShopItemID = mListRecycling[i].ShopItemID;
                                 mSanGuoBagMessage.Count = mListRecycling[i].Count;
-                                bool mSame0 = false;
+                                bool alreadyChosen = false;
                                 for (int j = 0; j < mListChooseRecycling99.Count; j++)
                                 {
                                     if (mListChooseRecycling99[j].ID == mListRecycling[i].ID)
                                     {
-                                        mSame0 = true;
+                                        alreadyChosen = true;
                                     }
                                 }
                                 // Show is computed before the duplicate check, but the copy is
                                 // added only when its ID is new, so slots stay unique.
                                 mSanGuoBagMessage.Show = AddInRecyclingList(mListChooseRecycling99);
-                                if (!mSame0)
+                                if (!alreadyChosen)
                                 {
                                     mListChooseRecycling99.Add(mSanGuoBagMessage);
                                 }
@@ -2961,16 +2961,16 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                             mSanGuoBagMessage.ShopID = mListRecycling[i].ShopID;
                             mSanGuoBagMessage.ShopItemID = mListRecycling[i].ShopItemID;
                             mSanGuoBagMessage.Count = mListRecycling[i].Count;
-                            bool mSame = false;
+                            bool alreadyChosen = false;
                             for (int j = 0; j < mListChooseRecycling.Count; j++)
                             {
                                 if (mListChooseRecycling[j].ID == mListRecycling[i].ID)
                                 {
-                                    mSame = true;
+                                    alreadyChosen = true;
                                 }
                             }
                             mSanGuoBagMessage.Show = AddInRecyclingList(mListChooseRecycling);
-                            if (!mSame)
+                            if (!alreadyChosen)
                             {
                                 mListChooseRecycling.Add(mSanGuoBagMessage);
                             }
@@ -2996,16 +2996,16 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                             mSanGuoBagMessage.ShopID = mListRecycling[i].ShopID;
                             mSanGuoBagMessage.ShopItemID = mListRecycling[i].ShopItemID;
                             mSanGuoBagMessage.Count = mListRecycling[i].Count;
-                            bool mSame1 = false;
+                            bool alreadyChosen = false;
                             for (int j = 0; j < mListChooseRecycling1.Count; j++)
                             {
                                 if (mListChooseRecycling1[j].ID == mListRecycling[i].ID)
                                 {
-                                    mSame1 = true;
+                                    alreadyChosen = true;
                                 }
                             }
                             mSanGuoBagMessage.Show = AddInRecyclingList(mListChooseRecycling1);
-                            if (!mSame1)
+                            if (!alreadyChosen)
                             {
                                 mListChooseRecycling1.Add(mSanGuoBagMessage);
                             }

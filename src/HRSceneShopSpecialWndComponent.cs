@@ -292,24 +292,24 @@ public class HRSceneShopSpecialWndComponent : MonoBehaviour
         {
             if (!intlist[i])
             {
-                GameObject objj = UnityEngine.Object.Instantiate(items);
-                objj.transform.parent = items.transform.parent;
-                objj.transform.localPosition = new Vector3(items.transform.localPosition.x + (i + 1) * EachTypeSpacing,
+                GameObject itemCopy = UnityEngine.Object.Instantiate(items);
+                itemCopy.transform.parent = items.transform.parent;
+                itemCopy.transform.localPosition = new Vector3(items.transform.localPosition.x + (i + 1) * EachTypeSpacing,
                                            items.transform.localPosition.y,
                                            items.transform.localPosition.z);
-                objj.transform.localScale = Vector3.one;
-                objj.name = "Item" + i;
+                itemCopy.transform.localScale = Vector3.one;
+                itemCopy.name = "Item" + i;
                 intlist[i] = true;
-                objlist.Add(objj);
+                objlist.Add(itemCopy);
 
-                BoxCollider[] needCollideroEntityr = objj.gameObject.GetComponentsInChildren<BoxCollider>();
+                BoxCollider[] needCollideroEntityr = itemCopy.gameObject.GetComponentsInChildren<BoxCollider>();
                 foreach (BoxCollider tmpCollide in needCollideroEntityr)
                 {
                     UIEventListener listener = UIEventListener.Get(tmpCollide.gameObject);
                     listener.onClick = DealClickUIButton;
                 }
 
-                objj.SetActive(false);
+                itemCopy.SetActive(false);
             }
         }
         index *= EachTypeNum;

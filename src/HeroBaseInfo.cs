@@ -223,8 +223,8 @@ public class HeroBaseInfo
         {
             MountProxy mountProxy = Facade.Instance.RetrieveProxy(MountProxy.NAME) as MountProxy;
             mountProperty = mountProxy.mountBaseInfo.AllMountProperty;
-            PlayerProxy pp = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-            GuildFlagLv guildFlagLv = DBStore.instance.getGuildFlagLv(pp.playerBaseInfo.guildFlagLevel);
+            PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+            GuildFlagLv guildFlagLv = DBStore.instance.getGuildFlagLv(playerProxy.playerBaseInfo.guildFlagLevel);
             guildFlagProperty = CalculateGuildFlag(guildFlagLv);
         }
         else
@@ -484,60 +484,60 @@ public class HeroBaseInfo
     {
         //是否可升级
         bool canUp = true;
-        // up is the result; it is overwritten from canUp and silverBool below, then forced false
+        // up is the result; it is overwritten from canUp and hasEnoughSilver below, then forced false
         // by the max-star and level checks.
         bool up = true;
         List<bool> upList = new List<bool>();
         // Stays false when there is no star row or the row has no cost, so the method then returns
         // false.
-        bool silverBool = false;
-        PlayerBagProxy pbp = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
-        PlayerProxy pp = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-        HeroStar hs = DBStore.instance.getHeroStarbyHeroIDAndStar(tid, star);
-        // Only the first cost entry is compared, against pp.silver; for example a cost of 5000
+        bool hasEnoughSilver = false;
+        PlayerBagProxy playerBagProxy = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
+        PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+        HeroStar heroStar = DBStore.instance.getHeroStarbyHeroIDAndStar(tid, star);
+        // Only the first cost entry is compared, against playerProxy.silver; for example a cost of 5000
         // with 4999 silver fails.
-        if (hs != null && hs.Cost.Count > 0)
+        if (heroStar != null && heroStar.Cost.Count > 0)
         {
             //判断银币值
-            if (pp.silver < hs.Cost[0].count)
+            if (playerProxy.silver < heroStar.Cost[0].count)
             {
-                silverBool = false;
+                hasEnoughSilver = false;
             }
             else
             {
-                silverBool = true;
+                hasEnoughSilver = true;
             }
         }
-        if (hs != null)
+        if (heroStar != null)
         {
             
             // Each requirement gets an upList slot that starts false; a zero count marks it met,
             // while an unknown item id or an item type outside the handled cases leaves it false.
-            for (int i = 0; i < hs.GiftItemClient.Count; i++)
+            for (int i = 0; i < heroStar.GiftItemClient.Count; i++)
             {
                 upList.Add(false);
                 //如果物品条件不为0  另外两种情况为物品ID为0  完成数量为0
-                if (hs.GiftItemClient[i].count != 0)
+                if (heroStar.GiftItemClient[i].count != 0)
                 {
-                    if (DBStore.instance.getItem(hs.GiftItemClient[i].id) != null)
+                    if (DBStore.instance.getItem(heroStar.GiftItemClient[i].id) != null)
                     {
                         // The item type decides which bag is searched: hero fragments in
                         // heroFragmentItems matched by key, the other listed types in packItems
                         // matched by clientInfo.ItemID.
-                        switch (DBStore.instance.getItem(hs.GiftItemClient[i].id).ItemType)
+                        switch (DBStore.instance.getItem(heroStar.GiftItemClient[i].id).ItemType)
                         {
                             //武将碎片
                             case (int)PlayerBagProxy.BagItemType.HERO_FRAG:
-                                if (pbp.heroFragmentItems.ContainsKey((uint)hs.GiftItemClient[i].id))
+                                if (playerBagProxy.heroFragmentItems.ContainsKey((uint)heroStar.GiftItemClient[i].id))
                                 {
-                                    foreach (KeyValuePair<uint, PlayerBagProxy.HeroPackItem> kv in pbp.heroFragmentItems)
+                                    foreach (KeyValuePair<uint, PlayerBagProxy.HeroPackItem> kv in playerBagProxy.heroFragmentItems)
                                     {
-                                        if (hs.GiftItemClient[i].id == kv.Key)
+                                        if (heroStar.GiftItemClient[i].id == kv.Key)
                                         {
                                             // Holding fewer than required, for example 30 needed
                                             // and 25 held, marks the slot false and stops the
                                             // scan.
-                                            if (hs.GiftItemClient[i].count > kv.Value.serverInfo.count)
+                                            if (heroStar.GiftItemClient[i].count > kv.Value.serverInfo.count)
                                             {
                                                 upList[i] = false;
                                                 break;
@@ -579,13 +579,13 @@ public class HeroBaseInfo
                                 // The presence check uses the required id as a packItems key,
                                 // while the scan below compares each stack's clientInfo.ItemID
                                 // against it.
-                                if (pbp.packItems.ContainsKey((uint)hs.GiftItemClient[i].id))
+                                if (playerBagProxy.packItems.ContainsKey((uint)heroStar.GiftItemClient[i].id))
                                 {
-                                    foreach (KeyValuePair<uint, PlayerBagProxy.PackItem> kv in pbp.packItems)
+                                    foreach (KeyValuePair<uint, PlayerBagProxy.PackItem> kv in playerBagProxy.packItems)
                                     {
-                                        if (hs.GiftItemClient[i].id == kv.Value.clientInfo.ItemID)
+                                        if (heroStar.GiftItemClient[i].id == kv.Value.clientInfo.ItemID)
                                         {
-                                            if (hs.GiftItemClient[i].count > kv.Value.serverInfo.count)
+                                            if (heroStar.GiftItemClient[i].count > kv.Value.serverInfo.count)
                                             {
                                                 upList[i] = false;
                                                 break;
@@ -633,7 +633,7 @@ public class HeroBaseInfo
         {
             canUp = false;
         }
-        if (!canUp || !silverBool)
+        if (!canUp || !hasEnoughSilver)
         {
             up = false;
         }
@@ -678,8 +678,8 @@ public class HeroBaseInfo
             // Souls needed are the experience gap divided by the getRoleBase(62) value, rounded
             // up; for example a gap of 250 and a value of 100 give 2.5, so 3 souls are needed.
             int sgCount = (int)Math.Ceiling((double)(curExp / float.Parse(DBStore.instance.getRoleBase(62).Value)));
-            PlayerProxy pp = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-            if (sgCount > pp.soul)
+            PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+            if (sgCount > playerProxy.soul)
             {
                 hopeHero = false;
             }
@@ -689,7 +689,7 @@ public class HeroBaseInfo
             }
             // The hero can level only while below both the player's level and its own template
             // MaxLV.
-            if (lv < pp.level && lv < hero.MaxLV)
+            if (lv < playerProxy.level && lv < hero.MaxLV)
             {
                 upHope = true;
             }
@@ -707,7 +707,7 @@ public class HeroBaseInfo
             }          
 
             // The main role never shows this prompt, whatever the checks above found.
-            if(hero.HeroID == (long)pp.mainRoleID)
+            if(hero.HeroID == (long)playerProxy.mainRoleID)
             {
                 otherHope = false;
             }
@@ -1150,12 +1150,12 @@ public class HeroBaseInfo
                     //计算回收列表
                     for (int k = 0; k < recycleRow.Value.MaterialGroup.Count; k++)
                     {
-                        EquipMaterialGroup emg = DBStore.instance.getEquipMaterialGroup(recycleRow.Value.MaterialGroup[k]);
-                        if (emg != null && emg.Items.Count != 0)
+                        EquipMaterialGroup materialGroup = DBStore.instance.getEquipMaterialGroup(recycleRow.Value.MaterialGroup[k]);
+                        if (materialGroup != null && materialGroup.Items.Count != 0)
                         {
-                            for (int l = 0; l < emg.Items.Count; l++)
+                            for (int l = 0; l < materialGroup.Items.Count; l++)
                             {
-                                CalculateItemData(info, emg.Items[l].id, emg.Items[l].count,RecycleItemType.EquipItem);
+                                CalculateItemData(info, materialGroup.Items[l].id, materialGroup.Items[l].count,RecycleItemType.EquipItem);
                             }
                         }
 

@@ -197,7 +197,7 @@ public class SetToggleComponent : MonoBehaviour {
     /// place or appended, and the yyChatList entry for this row takes the same count.
     /// </summary>
     private void OnclickOtherTog (GameObject obj) {
-        bool hasHasChange = false;
+        bool alreadyInChangeList = false;
         SanGuo.Protocol.NGTCodeBackItem newItem = new SanGuo.Protocol.NGTCodeBackItem ();
         newItem.tid = (uint)SysSwitchID;
         newItem.count = (uint)(nowState ? 1 : 0);
@@ -226,11 +226,11 @@ public class SetToggleComponent : MonoBehaviour {
             //处理是否变化 与互斥list列表
             foreach (var item in audioComp.changeList) {
                 if (item.tid == newItem.tid) {
-                    hasHasChange = true;
+                    alreadyInChangeList = true;
                     item.count = newItem.count;
                 }
             }
-            if (hasHasChange == false) {
+            if (alreadyInChangeList == false) {
                 audioComp.changeList.Add (newItem);
             }
             foreach (var item in audioComp.yyChatList) {

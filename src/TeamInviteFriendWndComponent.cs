@@ -261,10 +261,10 @@ public class TeamInviteFriendWndComponent : MonoBehaviour
         if (icon != null)
         {
             // The collider is turned off so the icon itself takes no NGUI clicks.
-            var bc = icon.GetComponent<BoxCollider>();
-            if (bc != null)
+            var boxCollider = icon.GetComponent<BoxCollider>();
+            if (boxCollider != null)
             {
-                bc.enabled = false;
+                boxCollider.enabled = false;
             }
 
             ///更改显示路径的坐标
