@@ -121,8 +121,8 @@ public class GuildSimpleCreateComponent : MonoBehaviour
 
 
 
-        GuildBase da = DBStore.instance.getGuildBase((int)GuildBaseId.GuildFlagShape);
-        int maxShapeValue = int.Parse(da.Value);
+        GuildBase flagShapeRow = DBStore.instance.getGuildBase((int)GuildBaseId.GuildFlagShape);
+        int maxShapeValue = int.Parse(flagShapeRow.Value);
 
         // The int overload of Random.Range excludes the maximum, so the random shape is 0 to
         // maxShapeValue - 1.
