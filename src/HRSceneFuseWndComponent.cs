@@ -152,9 +152,9 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 
         for (int i = 0; i < allnum; i++)
         {
-            Transform ta = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg1/BtnGift{0}", i));
+            Transform giftButton = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg1/BtnGift{0}", i));
 
-            if (ta == null)
+            if (giftButton == null)
             {
                 return;
             }
@@ -171,22 +171,22 @@ public class HRSceneFuseWndComponent : MonoBehaviour
                 y = hight * (float)Math.Sin((i * (360f / AllNum)) + MathTan(2));
             }
 
-            ta.transform.localPosition = new Vector3(x, y, 0);
-            ta.gameObject.SetActive(true);
+            giftButton.transform.localPosition = new Vector3(x, y, 0);
+            giftButton.gameObject.SetActive(true);
         }
 
-        int hp = 0;
+        int lockIndex = 0;
         for (int i = allnum - 1; i >= 0; i--)
         {
-            Transform ta = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg1/BtnGift{0}", i));
-            if (ta != null && ta.gameObject.activeSelf)
+            Transform giftButton = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg1/BtnGift{0}", i));
+            if (giftButton != null && giftButton.gameObject.activeSelf)
             {
-                Transform tb = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg1/Lock{0}", hp));
+                Transform lockTransform = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg1/Lock{0}", lockIndex));
 
-                if (tb != null)
+                if (lockTransform != null)
                 {
-                    tb.localPosition = ta.localPosition;
-                    hp++;
+                    lockTransform.localPosition = giftButton.localPosition;
+                    lockIndex++;
                 }
             }
         }
@@ -211,10 +211,10 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         List<SanGuo.Protocol.IdCount> lists = new List<SanGuo.Protocol.IdCount>();
         for (int i = 0; i < mArtifactProxy.EquipCompound.vecItemId.Count; i++)
         {
-            SanGuo.Protocol.IdCount idc = new SanGuo.Protocol.IdCount();
-            idc.id = mArtifactProxy.EquipCompound.vecItemId[i].dwId;
-            idc.count = mArtifactProxy.EquipCompound.vecItemId[i].dwCount;
-            lists.Add(idc);
+            SanGuo.Protocol.IdCount idCount = new SanGuo.Protocol.IdCount();
+            idCount.id = mArtifactProxy.EquipCompound.vecItemId[i].dwId;
+            idCount.count = mArtifactProxy.EquipCompound.vecItemId[i].dwCount;
+            lists.Add(idCount);
         }
         if (lists.Count > 0)
         {
@@ -230,10 +230,10 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         List<SanGuo.Protocol.IdCount> lists = new List<SanGuo.Protocol.IdCount>();
         for (int i = 0; i < mPlayerBagProxy.mNGAckForge.vecItemId.Count; i++)
         {
-            SanGuo.Protocol.IdCount idc = new SanGuo.Protocol.IdCount();
-            idc.id = mPlayerBagProxy.mNGAckForge.vecItemId[i].id;
-            idc.count = mPlayerBagProxy.mNGAckForge.vecItemId[i].count;
-            lists.Add(idc);
+            SanGuo.Protocol.IdCount idCount = new SanGuo.Protocol.IdCount();
+            idCount.id = mPlayerBagProxy.mNGAckForge.vecItemId[i].id;
+            idCount.count = mPlayerBagProxy.mNGAckForge.vecItemId[i].count;
+            lists.Add(idCount);
         }
         if (lists.Count > 0)
         {
@@ -315,21 +315,21 @@ public class HRSceneFuseWndComponent : MonoBehaviour
             List<SanGuo.Protocol.IdCount> lists = new List<SanGuo.Protocol.IdCount>();
             if (mArtifactProxy.EquipCompound.dwCompoundResult == 1)
             {
-                foreach (var v in mArtifactProxy.BagArtufactDic.Values)
+                foreach (var artifact in mArtifactProxy.BagArtufactDic.Values)
                 {
                     for (int i = 0; i < mArtifactProxy.EquipCompound.vecEquipId.Count; i++)
                     {
-                        if (mArtifactProxy.EquipCompound.vecEquipId[i] == v.ServerEquipInfo.qwEquipId)
+                        if (mArtifactProxy.EquipCompound.vecEquipId[i] == artifact.ServerEquipInfo.qwEquipId)
                         {
-                            if (mArtifactProxy.EquipCompound.vecEquipId[0] == v.ServerEquipInfo.qwEquipId)
+                            if (mArtifactProxy.EquipCompound.vecEquipId[0] == artifact.ServerEquipInfo.qwEquipId)
                             {//主神兵
 
                                 RecyclingProxy mRecyclingProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
                                 mRecyclingProxy.mRecyclingGoodsList.Clear();
-                                HeroBaseInfo.RecycleItem newi = new HeroBaseInfo.RecycleItem();
-                                newi.tid = v.ItemID;
-                                newi.count = 1;
-                                mRecyclingProxy.mRecyclingGoodsList.Add(newi);
+                                HeroBaseInfo.RecycleItem recycleItem = new HeroBaseInfo.RecycleItem();
+                                recycleItem.tid = artifact.ItemID;
+                                recycleItem.count = 1;
+                                mRecyclingProxy.mRecyclingGoodsList.Add(recycleItem);
 
                                 PlayerBagProxy.mCallback = OnClickYes;
 
@@ -345,26 +345,26 @@ public class HRSceneFuseWndComponent : MonoBehaviour
             {
                 for (int i = 0; i < mArtifactProxy.EquipCompound.vecItemId.Count; i++)
                 {
-                    SanGuo.Protocol.IdCount idc = new SanGuo.Protocol.IdCount();
-                    idc.id = mArtifactProxy.EquipCompound.vecItemId[i].dwId;
-                    idc.count = mArtifactProxy.EquipCompound.vecItemId[i].dwCount;
-                    lists.Add(idc);
+                    SanGuo.Protocol.IdCount idCount = new SanGuo.Protocol.IdCount();
+                    idCount.id = mArtifactProxy.EquipCompound.vecItemId[i].dwId;
+                    idCount.count = mArtifactProxy.EquipCompound.vecItemId[i].dwCount;
+                    lists.Add(idCount);
                 }
 
-                foreach (var v in mArtifactProxy.BagArtufactDic.Values)
+                foreach (var artifact in mArtifactProxy.BagArtufactDic.Values)
                 {
-                    if (v.Artifact != null)
+                    if (artifact.Artifact != null)
                     {
                         if (mArtifactProxy.EquipCompound.vecEquipId.Count > 0)
                         {
                             for (int i = 0; i < mArtifactProxy.EquipCompound.vecEquipId.Count; i++)
                             {
-                                if (mArtifactProxy.EquipCompound.vecEquipId[i] == v.ServerEquipInfo.qwEquipId)
+                                if (mArtifactProxy.EquipCompound.vecEquipId[i] == artifact.ServerEquipInfo.qwEquipId)
                                 {
-                                    SanGuo.Protocol.IdCount idc = new SanGuo.Protocol.IdCount();
-                                    idc.id = (uint)v.ItemID;
-                                    idc.count = 1;
-                                    lists.Add(idc);
+                                    SanGuo.Protocol.IdCount idCount = new SanGuo.Protocol.IdCount();
+                                    idCount.id = (uint)artifact.ItemID;
+                                    idCount.count = 1;
+                                    lists.Add(idCount);
                                 }
                             }
                         }
@@ -395,10 +395,10 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         RecyclingProxy mRecyclingProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
         mRecyclingProxy.mRecyclingGoodsList.Clear();
         mRecyclingProxy.mRecyclingGoodsTips = Game.GetLanguageByKey("CampWar00000010");
-        HeroBaseInfo.RecycleItem newi = new HeroBaseInfo.RecycleItem();
-        newi.tid = (int)mPlayerBagProxy.mNGAckDrawingCombine.drawid;
-        newi.count = 1;
-        mRecyclingProxy.mRecyclingGoodsList.Add(newi);
+        HeroBaseInfo.RecycleItem recycleItem = new HeroBaseInfo.RecycleItem();
+        recycleItem.tid = (int)mPlayerBagProxy.mNGAckDrawingCombine.drawid;
+        recycleItem.count = 1;
+        mRecyclingProxy.mRecyclingGoodsList.Add(recycleItem);
 
         PlayerBagProxy.CampResSign = true;
         Game.GetUIManager().OpenWnd(PlayerBagTipWnd.NAME, true, false, null, EUILayer.MaxLayer);
@@ -419,14 +419,14 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         mRecyclingProxy.mRecyclingGoodsTips = Game.GetLanguageByKey("CampWar00000010");
         for (int i = 0; i < mPlayerBagProxy.mNGAckForge.vecEquipId.Count; i++)
         {
-            foreach (var v in mArtifactProxy.BagArtufactDic.Values)
+            foreach (var artifact in mArtifactProxy.BagArtufactDic.Values)
             {
-                if (v.ServerEquipInfo.qwEquipId == mPlayerBagProxy.mNGAckForge.vecEquipId[i])
+                if (artifact.ServerEquipInfo.qwEquipId == mPlayerBagProxy.mNGAckForge.vecEquipId[i])
                 {
-                    HeroBaseInfo.RecycleItem newi = new HeroBaseInfo.RecycleItem();
-                    newi.tid = v.ItemID;
-                    newi.count = 1;
-                    mRecyclingProxy.mRecyclingGoodsList.Add(newi);
+                    HeroBaseInfo.RecycleItem recycleItem = new HeroBaseInfo.RecycleItem();
+                    recycleItem.tid = artifact.ItemID;
+                    recycleItem.count = 1;
+                    mRecyclingProxy.mRecyclingGoodsList.Add(recycleItem);
                 }
             }
         }
@@ -453,26 +453,26 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         ArtifactList1.Clear();
         ArtifactList2.Clear();
         ArtifactList3.Clear();
-        foreach (var v in mArtifactProxy.BagArtufactDic.Values)
+        foreach (var artifact in mArtifactProxy.BagArtufactDic.Values)
         {
-            if (v.Artifact != null)
+            if (artifact.Artifact != null)
             {
-                if (ItemDic()[v.ItemID].ItemColor == 1)
+                if (ItemDic()[artifact.ItemID].ItemColor == 1)
                 {//所有数据
-                    AllArtifactList.Add(v);
-                    ArtifactList1.Add(v);
+                    AllArtifactList.Add(artifact);
+                    ArtifactList1.Add(artifact);
                 }
 
-                if (ItemDic()[v.ItemID].ItemColor == 2)
+                if (ItemDic()[artifact.ItemID].ItemColor == 2)
                 {
-                    AllArtifactList.Add(v);
-                    ArtifactList2.Add(v);
+                    AllArtifactList.Add(artifact);
+                    ArtifactList2.Add(artifact);
                 }
 
-                if (ItemDic()[v.ItemID].ItemColor == 3)
+                if (ItemDic()[artifact.ItemID].ItemColor == 3)
                 {
-                    AllArtifactList.Add(v);
-                    ArtifactList3.Add(v);
+                    AllArtifactList.Add(artifact);
+                    ArtifactList3.Add(artifact);
                 }
 
             }
@@ -503,32 +503,32 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         TreasureDataList.Sort(CompareList);
     }
 
-    private void InitPropsList1(bool bol, float flo = 0)
+    private void InitPropsList1(bool resetPosition, float firstRow = 0)
     {
         SetData();
         if (NowChooseColor == 1)
         {
-            PublicFunction.SetPUIWrapContent(wrap1, bol, ArtifactList1.Count, 4, DealClickUIButton, InitItemData1, flo);
+            PublicFunction.SetPUIWrapContent(wrap1, resetPosition, ArtifactList1.Count, 4, DealClickUIButton, InitItemData1, firstRow);
         }
         else if (NowChooseColor == 2)
         {
-            PublicFunction.SetPUIWrapContent(wrap1, bol, ArtifactList2.Count, 4, DealClickUIButton, InitItemData1, flo);
+            PublicFunction.SetPUIWrapContent(wrap1, resetPosition, ArtifactList2.Count, 4, DealClickUIButton, InitItemData1, firstRow);
         }
         else if (NowChooseColor == 3)
         {
-            PublicFunction.SetPUIWrapContent(wrap1, bol, ArtifactList3.Count, 4, DealClickUIButton, InitItemData1, flo);
+            PublicFunction.SetPUIWrapContent(wrap1, resetPosition, ArtifactList3.Count, 4, DealClickUIButton, InitItemData1, firstRow);
         }
         else
         {
-            PublicFunction.SetPUIWrapContent(wrap1, bol, AllArtifactList.Count, 4, DealClickUIButton, InitItemData1, flo);
+            PublicFunction.SetPUIWrapContent(wrap1, resetPosition, AllArtifactList.Count, 4, DealClickUIButton, InitItemData1, firstRow);
         }
     }
-    private void InitPropsList5(bool bol, float flo = 0)
+    private void InitPropsList5(bool resetPosition, float firstRow = 0)
     {
         SetData5();
-        if (bol)
+        if (resetPosition)
         {
-            PublicFunction.SetPUIWrapContent(wrap1, bol, TreasureDataList.Count, 4, DealClickUIButton, InitItemData5, flo);
+            PublicFunction.SetPUIWrapContent(wrap1, resetPosition, TreasureDataList.Count, 4, DealClickUIButton, InitItemData5, firstRow);
         }
         else
         {
@@ -876,7 +876,7 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         return 0;
     }
 
-    private void InitPropsList2(int type, bool bol, float flo = 0, int color = 0, List<int> uid = null)
+    private void InitPropsList2(int type, bool resetPosition, float firstRow = 0, int color = 0, List<int> uid = null)
     {
         PanelShow2.gameObject.SetActive(true);
         PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, "PanelBg/WindegetBg2/Up").gameObject.SetActive(true);
@@ -890,15 +890,15 @@ public class HRSceneFuseWndComponent : MonoBehaviour
             case 0:
                 PublicFunction.GetComponentByLocalPath<UILabel>(this.gameObject, "PanelBg/WindegetBg2/Up/ChooseLabel").text = Game.GetLanguageByKey("DrawForgeShow004");
                 mGetMapNumInBag = GetMapNumInBag();
-                PublicFunction.SetPUIWrapContent(wrap2, bol, mGetMapNumInBag.Count, 4, DealClickUIButton, InitItemData2, flo);
+                PublicFunction.SetPUIWrapContent(wrap2, resetPosition, mGetMapNumInBag.Count, 4, DealClickUIButton, InitItemData2, firstRow);
                 break;
             case 1:
                 mEquipInBag = GetEquipInBag(color);
-                PublicFunction.SetPUIWrapContent(wrap2, bol, mEquipInBag.Count, 4, DealClickUIButton, InitItemData2, flo);
+                PublicFunction.SetPUIWrapContent(wrap2, resetPosition, mEquipInBag.Count, 4, DealClickUIButton, InitItemData2, firstRow);
                 break;
             case 2:
                 mEquipInBag = GetEquipInBag(uid);
-                PublicFunction.SetPUIWrapContent(wrap2, bol, mEquipInBag.Count, 4, DealClickUIButton, InitItemData2, flo);
+                PublicFunction.SetPUIWrapContent(wrap2, resetPosition, mEquipInBag.Count, 4, DealClickUIButton, InitItemData2, firstRow);
                 break;
         }
     }
@@ -964,21 +964,21 @@ public class HRSceneFuseWndComponent : MonoBehaviour
     {
         List<ArtifactProxy.EquipBase> datalist = new List<ArtifactProxy.EquipBase>();
 
-        foreach (var v in mArtifactProxy.BagArtufactDic.Values)
+        foreach (var artifact in mArtifactProxy.BagArtufactDic.Values)
         {
-            if (ItemDic()[v.ItemID].ItemColor == type)
+            if (ItemDic()[artifact.ItemID].ItemColor == type)
             {
                 bool alreadyPlaced = false;
-                foreach (var p in mMapDataDic.Values)
+                foreach (var placed in mMapDataDic.Values)
                 {
-                    if (p.equipid == v.ServerEquipInfo.qwEquipId)
+                    if (placed.equipid == artifact.ServerEquipInfo.qwEquipId)
                     {
                         alreadyPlaced = true;
                     }
                 }
                 if (!alreadyPlaced)
                 {
-                    datalist.Add(v);
+                    datalist.Add(artifact);
                 }
             }
         }
@@ -996,23 +996,23 @@ public class HRSceneFuseWndComponent : MonoBehaviour
             return datalist;
         }
 
-        foreach (var v in mArtifactProxy.BagArtufactDic.Values)
+        foreach (var artifact in mArtifactProxy.BagArtufactDic.Values)
         {
             for (int i = 0; i < uid.Count; i++)
             {
-                if (v.ServerEquipInfo.dwItemId == uid[i])
+                if (artifact.ServerEquipInfo.dwItemId == uid[i])
                 {
                     bool alreadyPlaced = false;
-                    foreach (var p in mMapDataDic.Values)
+                    foreach (var placed in mMapDataDic.Values)
                     {
-                        if (p.equipid == v.ServerEquipInfo.qwEquipId)
+                        if (placed.equipid == artifact.ServerEquipInfo.qwEquipId)
                         {
                             alreadyPlaced = true;
                         }
                     }
                     if (!alreadyPlaced)
                     {
-                        datalist.Add(v);
+                        datalist.Add(artifact);
                     }
                 }
             }
@@ -1086,13 +1086,13 @@ public class HRSceneFuseWndComponent : MonoBehaviour
             PublicFunction.GetComponentByLocalPath<UILabel>(this.gameObject, "PanelBg/WindegetBg2/Cost").gameObject.SetActive(true);
             PublicFunction.GetComponentByLocalPath<UISprite>(this.gameObject, "PanelBg/WindegetBg2/Cost/GoldSprite").spriteName = string.Format("Icon_{0}", DrawingDic()[NowChooseMap].CostCoin[0].id);
 
-            string bianse = null;
+            string colorPrefix = null;
             PlayerProxy playerProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
             if (DrawingDic()[NowChooseMap].CostCoin[0].count > playerProxy.playerBaseInfo.silver)
             {
-                bianse = "[ff0000]";
+                colorPrefix = "[ff0000]";
             }
-            PublicFunction.GetComponentByLocalPath<UILabel>(this.gameObject, "PanelBg/WindegetBg2/Cost").text = string.Format("[b]{0}{1}", bianse, DrawingDic()[NowChooseMap].CostCoin[0].count);
+            PublicFunction.GetComponentByLocalPath<UILabel>(this.gameObject, "PanelBg/WindegetBg2/Cost").text = string.Format("[b]{0}{1}", colorPrefix, DrawingDic()[NowChooseMap].CostCoin[0].count);
             PublicFunction.SetPic(PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, "PanelBg/WindegetBg2/Down/Icon").gameObject, NowChooseMap).GetComponent<BoxCollider>().enabled = false;
 
             UIEventListener.Get(PublicFunction.SetPic(PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, "PanelBg/WindegetBg2/Down/Icon1").gameObject, DrawingDic()[NowChooseMap].Goods)).onClick = DealClickUIButton;
@@ -1109,12 +1109,12 @@ public class HRSceneFuseWndComponent : MonoBehaviour
             AllNum = 2 + 57 * data.Cost.Count;
             for (int i = 0; i < data.Cost.Count; i++)
             {
-                Transform ta = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg2/BtnMap{0}", i));
-                if (ta == null)
+                Transform mapButton = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg2/BtnMap{0}", i));
+                if (mapButton == null)
                 {
                     return;
                 }
-                PublicFunction.GetComponentByLocalPath<Transform>(ta.gameObject, "Icon1/Ap").gameObject.SetActive(false);
+                PublicFunction.GetComponentByLocalPath<Transform>(mapButton.gameObject, "Icon1/Ap").gameObject.SetActive(false);
 
                 float x = -hight * (float)Math.Cos((i * (360f / AllNum)) + MathTan(0));
                 float y = hight * (float)Math.Sin((i * (360f / AllNum)) + MathTan(0));
@@ -1128,25 +1128,25 @@ public class HRSceneFuseWndComponent : MonoBehaviour
                     y = hight * (float)Math.Sin((i * (360f / AllNum)) + MathTan(2));
                 }
 
-                ta.transform.localPosition = new Vector3(x, y, 0);
+                mapButton.transform.localPosition = new Vector3(x, y, 0);
 
-                ta.gameObject.SetActive(true);
+                mapButton.gameObject.SetActive(true);
 
                 if (ForgeDic().ContainsKey(data.Cost[i]))
                 {
-                    SanGuo.DB.Forge tb = ForgeDic()[data.Cost[i]];
-                    if (tb.Forgetype == 1)
+                    SanGuo.DB.Forge forge = ForgeDic()[data.Cost[i]];
+                    if (forge.Forgetype == 1)
                     {
                         PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg2/BtnMap{0}/Icon1/Ap", i)).gameObject.SetActive(false);
                         cosumeforge newii = new cosumeforge();
                         newii.equipid = 0;
                         newii.count = 0;
-                        newii.cost = (uint)tb.Forgetype;
+                        newii.cost = (uint)forge.Forgetype;
                         mMapDataDic[i] = newii;
-                        UIIconManager mUIIconManager = PublicFunction.SetPic(PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg2/BtnMap{0}/Icon1/Icon1", i)).gameObject, tb.Material1[0].id).GetComponent<UIIconManager>();
+                        UIIconManager mUIIconManager = PublicFunction.SetPic(PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg2/BtnMap{0}/Icon1/Icon1", i)).gameObject, forge.Material1[0].id).GetComponent<UIIconManager>();
                         SetBoxIcon(mUIIconManager.gameObject);
                         mUIIconManager.SetStar(0);
-                        mUIIconManager.SetIconCount(string.Format("{0}/{1}", GetItemHaveNum(tb.Material1[0].id), tb.Material1[0].count));
+                        mUIIconManager.SetIconCount(string.Format("{0}/{1}", GetItemHaveNum(forge.Material1[0].id), forge.Material1[0].count));
                         mUIIconManager.GetComponent<BoxCollider>().enabled = false;
                     }
                     else
@@ -1178,17 +1178,17 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 
         SanGuo.DB.Drawing data = DrawingDic()[NowChooseMap];
 
-        bool hpzk = false;
+        bool forgeType3Missing = false;
         for (int i = 0; i < data.Cost.Count; i++)
         {
             if (ForgeDic().ContainsKey(data.Cost[i]))
             {
-                SanGuo.DB.Forge tb = ForgeDic()[data.Cost[i]];
-                if (tb.Forgetype == 3)
+                SanGuo.DB.Forge forge = ForgeDic()[data.Cost[i]];
+                if (forge.Forgetype == 3)
                 {
                     if (!mMapDataDic.ContainsKey(i))
                     {
-                        hpzk = true;
+                        forgeType3Missing = true;
                     }
                 }
             }
@@ -1198,11 +1198,11 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         {
             if (ForgeDic().ContainsKey(data.Cost[i]))
             {
-                SanGuo.DB.Forge tb = ForgeDic()[data.Cost[i]];
+                SanGuo.DB.Forge forge = ForgeDic()[data.Cost[i]];
 
-                if (hpzk)
+                if (forgeType3Missing)
                 {
-                    if (tb.Forgetype == 2)
+                    if (forge.Forgetype == 2)
                     {
                         PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg2/BtnMap{0}/Ad", i)).gameObject.SetActive(false);
 
@@ -1237,23 +1237,23 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         return b.Drawing.ShowOrder.CompareTo(a.Drawing.ShowOrder);
     }
 
-    private void InitPropsList3(bool bol, float flo = 0)
+    private void InitPropsList3(bool resetPosition, float firstRow = 0)
     {
         mDrawingList.Clear();
-        foreach (var v in DrawingDic().Values)
+        foreach (var drawing in DrawingDic().Values)
         {
-            if (v.ShowOrNot == 1)
+            if (drawing.ShowOrNot == 1)
             {
-                mDrawing md = new mDrawing();
-                md.num = GetItemHaveNum(v.Forgetype[0].id);
-                md.Drawing = v;
-                mDrawingList.Add(md);
+                mDrawing drawingEntry = new mDrawing();
+                drawingEntry.num = GetItemHaveNum(drawing.Forgetype[0].id);
+                drawingEntry.Drawing = drawing;
+                mDrawingList.Add(drawingEntry);
             }
         }
 
         mDrawingList.Sort(CompareDrawingList);
 
-        PublicFunction.SetPUIWrapContent(wrap3, bol, mDrawingList.Count, 2, DealClickUIButton, InitItemData3, flo);
+        PublicFunction.SetPUIWrapContent(wrap3, resetPosition, mDrawingList.Count, 2, DealClickUIButton, InitItemData3, firstRow);
     }
     private void InitItemData3(GameObject item, int index)
     {
@@ -1268,18 +1268,18 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 
         GameObject theIcon = PublicFunction.GetComponentByLocalPath<Transform>(item.gameObject, "Buy3/Icon").gameObject;
 
-        float nownum = mDrawingList[index].num;
-        float needmunm = data.Forgetype[0].count;
+        float haveCount = mDrawingList[index].num;
+        float needCount = data.Forgetype[0].count;
 
         UISprite spriteHp = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, "Buy3/Hp");
         UISprite spriteMax = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, "Buy3/Max");
-        if (nownum >= needmunm)
+        if (haveCount >= needCount)
         {
             spriteMax.enabled = true;
             spriteHp.enabled = true;
             spriteHp.SetDimensions(74, 18);
         }
-        else if (nownum == 0 || needmunm == 0)
+        else if (haveCount == 0 || needCount == 0)
         {
             spriteMax.enabled = false;
             spriteHp.enabled = false;
@@ -1288,10 +1288,10 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         {
             spriteMax.enabled = false;
             spriteHp.enabled = true;
-            spriteHp.SetDimensions((int)(74 * (nownum / needmunm)), 18);
+            spriteHp.SetDimensions((int)(74 * (haveCount / needCount)), 18);
         }
 
-        PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Buy3/Gold").text = string.Format("{0}/{1}", nownum, needmunm);
+        PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Buy3/Gold").text = string.Format("{0}/{1}", haveCount, needCount);
         PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Buy3/Name").text = CommonDefine.NameColor(ItemDic()[data.ID].ItemColor, Game.GetLanguageByKey(ItemDic()[data.ID].ItemName));
         UIIconManager theIconManager = theIcon.SetPic(data.ID).GetComponent<UIIconManager>();
         SetBoxIcon(theIconManager.gameObject);
@@ -1337,19 +1337,19 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         {
             if (NowChoosetype == 5)
             {
-                int has = int.Parse(clickBtn.transform.parent.parent.parent.parent.name);
+                int rowIndex = int.Parse(clickBtn.transform.parent.parent.parent.parent.name);
                 VIPProxy mVIPProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
 
                 Game.GetAudioManager().PlayUIAudio(1001);
-                mVIPProxy.OpenTreasureTipById((int)TreasureDataList[has].GetTreasureUID);
+                mVIPProxy.OpenTreasureTipById((int)TreasureDataList[rowIndex].GetTreasureUID);
                 return;
             }
 
             VIPProxy mVIPProxy1 = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
 
-            int mtid = clickBtn.GetComponent<UIIconManager>().tid;
+            int iconTid = clickBtn.GetComponent<UIIconManager>().tid;
             Game.GetAudioManager().PlayUIAudio(1001);
-            mVIPProxy1.OpenTipById(mtid);
+            mVIPProxy1.OpenTipById(iconTid);
         }
         else if (clickBtn.name.Equals("BtnRefineryAdd"))
         {
@@ -1539,27 +1539,27 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         {
             Game.GetAudioManager().PlayUIAudio(700013);
 
-            int has = int.Parse(clickBtn.transform.parent.parent.name);
+            int rowIndex = int.Parse(clickBtn.transform.parent.parent.name);
 
             if (NowChoosetype == 5)
             {
                 if (ChooseTreasureList.Count < GetNowChooseSign())
                 {
-                    ChooseTreasureList.Add(TreasureDataList[has]);
-                    AddChooseTreasureDic(TreasureDataList[has]);
+                    ChooseTreasureList.Add(TreasureDataList[rowIndex]);
+                    AddChooseTreasureDic(TreasureDataList[rowIndex]);
                     InitPropsList5(false, wrap1.GetNowSize());
                     InitShowList5();
                 }
                 return;
             }
 
-            float flo = 0;
+            float firstRow = 0;
             if (ChooseArtifactList.Count == 0)
             {
-                flo = 0;
-                NowChooseColor = ItemDic()[AllArtifactList[has].ItemID].ItemColor;
-                ChooseArtifactList.Add(AllArtifactList[has]);
-                AddChooseArtifactDic(AllArtifactList[has]);
+                firstRow = 0;
+                NowChooseColor = ItemDic()[AllArtifactList[rowIndex].ItemID].ItemColor;
+                ChooseArtifactList.Add(AllArtifactList[rowIndex]);
+                AddChooseArtifactDic(AllArtifactList[rowIndex]);
             }
             else
             {
@@ -1569,29 +1569,29 @@ public class HRSceneFuseWndComponent : MonoBehaviour
                     return;
                 }
 
-                flo = wrap1.GetNowSize();//当前略额高度
+                firstRow = wrap1.GetNowSize();//当前略额高度
                 if (NowChooseColor == 1)
                 {
-                    ChooseArtifactList.Add(ArtifactList1[has]);
-                    AddChooseArtifactDic(ArtifactList1[has]);
+                    ChooseArtifactList.Add(ArtifactList1[rowIndex]);
+                    AddChooseArtifactDic(ArtifactList1[rowIndex]);
                 }
                 else if (NowChooseColor == 2)
                 {
-                    ChooseArtifactList.Add(ArtifactList2[has]);
-                    AddChooseArtifactDic(ArtifactList2[has]);
+                    ChooseArtifactList.Add(ArtifactList2[rowIndex]);
+                    AddChooseArtifactDic(ArtifactList2[rowIndex]);
                 }
                 else if (NowChooseColor == 3)
                 {
-                    ChooseArtifactList.Add(ArtifactList3[has]);
-                    AddChooseArtifactDic(ArtifactList3[has]);
+                    ChooseArtifactList.Add(ArtifactList3[rowIndex]);
+                    AddChooseArtifactDic(ArtifactList3[rowIndex]);
                 }
                 else
                 {
-                    ChooseArtifactList.Add(AllArtifactList[has]);
-                    AddChooseArtifactDic(AllArtifactList[has]);
+                    ChooseArtifactList.Add(AllArtifactList[rowIndex]);
+                    AddChooseArtifactDic(AllArtifactList[rowIndex]);
                 }
             }
-            InitPropsList1(false, flo);
+            InitPropsList1(false, firstRow);
 
             //显示东西
             InitShowList1();
@@ -1677,11 +1677,11 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         {
             Game.GetAudioManager().PlayUIAudio(700022);
 
-            int has = int.Parse(clickBtn.transform.parent.parent.name);
+            int rowIndex = int.Parse(clickBtn.transform.parent.parent.name);
 
             if (mChoosetype == 0)
             {
-                var data = mGetMapNumInBag[has];
+                var data = mGetMapNumInBag[rowIndex];
 
                 NowChooseMap = data.ItemID;
 
@@ -1695,17 +1695,17 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 
                 SanGuo.DB.Drawing data = DrawingDic()[NowChooseMap];
 
-                cosumeforge newha = new cosumeforge();
-                newha.equipid = mEquipInBag[has].ServerEquipInfo.qwEquipId;
-                newha.count = 1;
-                newha.cost = (uint)data.Cost[mNowchooseMapData];
+                cosumeforge forgeEntry = new cosumeforge();
+                forgeEntry.equipid = mEquipInBag[rowIndex].ServerEquipInfo.qwEquipId;
+                forgeEntry.count = 1;
+                forgeEntry.cost = (uint)data.Cost[mNowchooseMapData];
 
-                mMapDataDic[mNowchooseMapData] = newha;
+                mMapDataDic[mNowchooseMapData] = forgeEntry;
 
                 PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg2/BtnMap{0}/Icon1/Ap", mNowchooseMapData)).gameObject.SetActive(true);
-                UIIconManager mUIIconManager = PublicFunction.SetPic(PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg2/BtnMap{0}/Icon1/Icon1", mNowchooseMapData)).gameObject, mEquipInBag[has].ItemID).GetComponent<UIIconManager>();
+                UIIconManager mUIIconManager = PublicFunction.SetPic(PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, string.Format("PanelBg/WindegetBg2/BtnMap{0}/Icon1/Icon1", mNowchooseMapData)).gameObject, mEquipInBag[rowIndex].ItemID).GetComponent<UIIconManager>();
                 mUIIconManager.GetComponent<BoxCollider>().enabled = false;
-                mUIIconManager.SetStar((int)mEquipInBag[has].ServerEquipInfo.dwStar);
+                mUIIconManager.SetStar((int)mEquipInBag[rowIndex].ServerEquipInfo.dwStar);
 
                 DoAporBoxSet();
             }
@@ -1717,8 +1717,8 @@ public class HRSceneFuseWndComponent : MonoBehaviour
         else if (clickBtn.name.Equals("Buy3"))
         {
             Game.GetAudioManager().PlayUIAudio(1001);
-            int has = int.Parse(clickBtn.transform.parent.GetComponent<UILabel>().text);
-            var data = mDrawingList[has].Drawing;
+            int rowIndex = int.Parse(clickBtn.transform.parent.GetComponent<UILabel>().text);
+            var data = mDrawingList[rowIndex].Drawing;
             ShowmPlayerTipWnd(data.ID);
         }
         else if (clickBtn.name.Equals("BtnCloseUp"))
@@ -1745,11 +1745,11 @@ public class HRSceneFuseWndComponent : MonoBehaviour
                     return;
                 }
 
-                foreach (var v in mMapDataDic.Values)
+                foreach (var placed in mMapDataDic.Values)
                 {
-                    if (mArtifactProxy.BagArtufactDic.ContainsKey(v.equipid))
+                    if (mArtifactProxy.BagArtufactDic.ContainsKey(placed.equipid))
                     {
-                        if (mArtifactProxy.BagArtufactDic[v.equipid].ServerEquipInfo.dwStrength > 1 || mArtifactProxy.BagArtufactDic[v.equipid].ServerEquipInfo.dwStar > 0)
+                        if (mArtifactProxy.BagArtufactDic[placed.equipid].ServerEquipInfo.dwStrength > 1 || mArtifactProxy.BagArtufactDic[placed.equipid].ServerEquipInfo.dwStar > 0)
                         {
                             ErrorCodeWnd.OpenSecondaryConfirmation(Game.GetLanguageByKey("Artifact00139"),DoBtnDoMap);
                             return;
@@ -1852,17 +1852,17 @@ public class HRSceneFuseWndComponent : MonoBehaviour
                     ChooseArtifactList.Remove(ChooseArtifactDic[i]);
                     ChooseArtifactDic.Remove(i);
 
-                    float hop = 0;
+                    float firstRow = 0;
                     if (ChooseArtifactList.Count == 0)
                     {
-                        hop = 0;
+                        firstRow = 0;
                         NowChooseColor = 0;
                     }
                     else
                     {
-                        hop = wrap1.GetNowSize();//当前略额高度
+                        firstRow = wrap1.GetNowSize();//当前略额高度
                     }
-                    InitPropsList1(false, hop);
+                    InitPropsList1(false, firstRow);
 
                     InitShowList1();
                 }
@@ -1879,9 +1879,9 @@ public class HRSceneFuseWndComponent : MonoBehaviour
                     ChooseTreasureDic.Remove(i);
 
 
-                    float hop = wrap1.GetNowSize();//当前略额高度
+                    float firstRow = wrap1.GetNowSize();//当前略额高度
 
-                    InitPropsList5(false, hop);
+                    InitPropsList5(false, firstRow);
 
                     InitShowList5();
                 }

@@ -175,25 +175,25 @@ public class HRSceneLegionCheckpointWndComponent : MonoBehaviour
 
         // sign records whether a child named BtnIcon was found. If several children match, the
         // last one is reused.
-        bool sign = false;
+        bool foundBtnIcon = false;
         GameObject btnIcon = null;
-        Transform sr = objs.transform;
-        for (int i = 0; i < sr.childCount; i++)
+        Transform slotTransform = objs.transform;
+        for (int i = 0; i < slotTransform.childCount; i++)
         {
-            var gfer = sr.GetChild(i).gameObject;
+            var child = slotTransform.GetChild(i).gameObject;
 
-            if (gfer.name == "BtnIcon")
+            if (child.name == "BtnIcon")
             {
-                btnIcon = Game.GetResourceManager().GetIconByKey(gfer, id, icon, (int)ph, IconSize.Fine);
-                sign = true;
+                btnIcon = Game.GetResourceManager().GetIconByKey(child, id, icon, ph, IconSize.Fine);
+                foundBtnIcon = true;
             }
         }
 
         // When no existing icon is found, GetIconByKey is called with null and the object it
         // returns is used.
-        if (sign == false)
+        if (foundBtnIcon == false)
         {
-            btnIcon = Game.GetResourceManager().GetIconByKey(btnIcon, id, icon, (int)ph, IconSize.Fine);
+            btnIcon = Game.GetResourceManager().GetIconByKey(btnIcon, id, icon, ph, IconSize.Fine);
         }
 
 
@@ -222,10 +222,10 @@ public class HRSceneLegionCheckpointWndComponent : MonoBehaviour
         // object named Close hides the save-gift popup.
         if (clickBtn.name.Equals("BtnIcon"))
         {
-            VIPProxy temp = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
+            VIPProxy vipProxy = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
             int tid = clickBtn.GetComponent<UIIconManager>().tid;
             Game.GetAudioManager().PlayUIAudio(1001, 0f);
-            temp.OpenTipById(tid);
+            vipProxy.OpenTipById(tid);
         }
 
         if(clickBtn.name.Equals("Close"))

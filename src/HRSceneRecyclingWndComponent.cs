@@ -236,21 +236,21 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         // inactive ones (the true argument), to DealClickUIButton, which dispatches on the clicked
         // object's name.
         BoxCollider[] boxCon = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, "PanelBg").gameObject.GetComponentsInChildren<BoxCollider>(true);
-        foreach (var v in boxCon)
+        foreach (var box in boxCon)
         {
-            var clickBtn = UIEventListener.Get(v.gameObject);
+            var clickBtn = UIEventListener.Get(box.gameObject);
             clickBtn.onClick = DealClickUIButton;
         }
         boxCon = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, "PanelBuy").gameObject.GetComponentsInChildren<BoxCollider>(true);
-        foreach (var v in boxCon)
+        foreach (var box in boxCon)
         {
-            var clickBtn = UIEventListener.Get(v.gameObject);
+            var clickBtn = UIEventListener.Get(box.gameObject);
             clickBtn.onClick = DealClickUIButton;
         }
         boxCon = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, "PanelShow").gameObject.GetComponentsInChildren<BoxCollider>(true);
-        foreach (var v in boxCon)
+        foreach (var box in boxCon)
         {
-            var clickBtn = UIEventListener.Get(v.gameObject);
+            var clickBtn = UIEventListener.Get(box.gameObject);
             clickBtn.onClick = DealClickUIButton;
         }
         // Tables must be loaded before InitPropsList or the BtnType4 click below, since drawing
@@ -278,11 +278,11 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
 
         // Finds the first bag entry with tid 40000023 and keeps its count as the tab 3 baseline;
         // if the bag has no such entry, oldGolds1 stays 0.
-        foreach (var v in mPlayerBagProxy.packItems.Values)
+        foreach (var packItem in mPlayerBagProxy.packItems.Values)
         {
-            if (v.serverInfo.tid == 40000023)
+            if (packItem.serverInfo.tid == 40000023)
             {
-                oldGolds1 = (int)v.serverInfo.count;
+                oldGolds1 = (int)packItem.serverInfo.count;
                 break;
             }
         }
@@ -374,10 +374,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
     /// <summary>
     /// Lays out the current tab. It re-binds click listeners, builds the large central icon and
     /// currency labels for the tab, sizes the wrap list to the row count and resets it, then
-    /// redraws the six slots. bol goes to wrap.Reset: Start passes true, tab switches and refreshes
+    /// redraws the six slots. resetPosition goes to wrap.Reset: Start passes true, tab switches and refreshes
     /// pass false.
     /// </summary>
-    private void InitPropsList(bool bol)
+    private void InitPropsList(bool resetPosition)
     {
         //PanelBg
         mScrollBar.alpha = 0f;
@@ -385,21 +385,21 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         // InitItemDataMain and icons built below. Assigning onClick with = rather than += keeps
         // one handler per object however often this runs.
         BoxCollider[] boxCon = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, "PanelBg").gameObject.GetComponentsInChildren<BoxCollider>(true);
-        foreach (var v in boxCon)
+        foreach (var box in boxCon)
         {
-            var clickBtn = UIEventListener.Get(v.gameObject);
+            var clickBtn = UIEventListener.Get(box.gameObject);
             clickBtn.onClick = DealClickUIButton;
         }
         boxCon = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, "PanelBuy").gameObject.GetComponentsInChildren<BoxCollider>(true);
-        foreach (var v in boxCon)
+        foreach (var box in boxCon)
         {
-            var clickBtn = UIEventListener.Get(v.gameObject);
+            var clickBtn = UIEventListener.Get(box.gameObject);
             clickBtn.onClick = DealClickUIButton;
         }
         boxCon = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, "PanelShow").gameObject.GetComponentsInChildren<BoxCollider>(true);
-        foreach (var v in boxCon)
+        foreach (var box in boxCon)
         {
-            var clickBtn = UIEventListener.Get(v.gameObject);
+            var clickBtn = UIEventListener.Get(box.gameObject);
             clickBtn.onClick = DealClickUIButton;
         }
         UISprite Pichl = PublicFunction.GetComponentByLocalPath<UISprite>(this.gameObject, "PanelBg/WindegetBg1/Pic");
@@ -478,11 +478,11 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                 // that tid.
                 mLabelGold.text = string.Format("[b]{0}", 0.ToString());
                 PlayerBagProxy mPlayerBagProxy = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
-                foreach (var v in mPlayerBagProxy.packItems.Values)
+                foreach (var packItem in mPlayerBagProxy.packItems.Values)
                 {
-                    if (v.serverInfo.tid == 40000023)
+                    if (packItem.serverInfo.tid == 40000023)
                     {
-                        mLabelGold.text = string.Format("[b]{0}", v.serverInfo.count.ToString());
+                        mLabelGold.text = string.Format("[b]{0}", packItem.serverInfo.count.ToString());
                         break;
                     }
                 }
@@ -564,10 +564,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                                     Pic1.gameObject.SetActive(true);
                                     bool Pic1Sign = false;
                                     GameObject Pic1Tex = null;
-                                    Transform tran1 = Pic1.transform;
-                                    for (int e = 0; e < tran1.childCount; e++)
+                                    Transform picTransform = Pic1.transform;
+                                    for (int e = 0; e < picTransform.childCount; e++)
                                     {
-                                        GameObject Pic1gameObject = tran1.GetChild(e).gameObject;
+                                        GameObject Pic1gameObject = picTransform.GetChild(e).gameObject;
                                         if (Pic1gameObject.name == "BtnIcon")
                                         {
                                             Pic1Tex = Game.GetResourceManager().GetIconByKey(Pic1gameObject, mHeroDB.ShopItemID, IconType.ItemIcon, 8, IconSize.Thick);
@@ -624,10 +624,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                                     Pic1.gameObject.SetActive(true);
                                     bool Pic1Sign = false;
                                     GameObject Pic1Tex = null;
-                                    Transform tran1 = Pic1.transform;
-                                    for (int e = 0; e < tran1.childCount; e++)
+                                    Transform picTransform = Pic1.transform;
+                                    for (int e = 0; e < picTransform.childCount; e++)
                                     {
-                                        GameObject Pic1gameObject = tran1.GetChild(e).gameObject;
+                                        GameObject Pic1gameObject = picTransform.GetChild(e).gameObject;
                                         if (Pic1gameObject.name == "BtnIcon")
                                         {
                                             Pic1Tex = Game.GetResourceManager().GetIconByKey(Pic1gameObject, mHeroDB.ShopItemID, IconType.ItemIcon, 8, IconSize.Thick);
@@ -717,7 +717,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         }
         // Resetting before ChooseInitDatas means the slots are drawn against the freshly laid out
         // list; ChooseInitDatas then calls wrap.RefreshList.
-        wrap.Reset(bol);
+        wrap.Reset(resetPosition);
         ChooseInitDatas();
     }
 
@@ -755,7 +755,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         {
             if (!ItemSign[i])
             {
-                GameObject mZhuCopyPanel = (GameObject)UnityEngine.Object.Instantiate(mCopyLanLie);
+                GameObject mZhuCopyPanel = UnityEngine.Object.Instantiate(mCopyLanLie);
                 mZhuCopyPanel.transform.parent = mCopyLanLie.transform.parent;
                 // Each clone sits (i + 1) spacings right of Item, so Item0 is the second cell of
                 // the row.
@@ -765,9 +765,9 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                 ItemSign[i] = true;
                 mDaoCopyPanel.Add(mZhuCopyPanel);
                 BoxCollider[] boxCon = mZhuCopyPanel.gameObject.GetComponentsInChildren<BoxCollider>();
-                foreach (var v in boxCon)
+                foreach (var box in boxCon)
                 {
-                    var clickBtn = UIEventListener.Get(v.gameObject);
+                    var clickBtn = UIEventListener.Get(box.gameObject);
                     clickBtn.onClick = DealClickUIButton;
                 }
 
@@ -1042,10 +1042,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                 for (int a = 0; a < mListChooseRecycling99.Count; a++)
                 {
                     SanGuo.DB.Shopitem mHeroDB = mListChooseRecycling99[a];
-                    Transform tran1 = ChooseObj.transform;
-                    for (int i = 0; i < tran1.childCount; i++)
+                    Transform chooseTransform = ChooseObj.transform;
+                    for (int i = 0; i < chooseTransform.childCount; i++)
                     {
-                        GameObject mgameObject = tran1.GetChild(i).gameObject;
+                        GameObject mgameObject = chooseTransform.GetChild(i).gameObject;
                         for (int k = 0; k < EachTypeNum; k++)
                         {
                             // Show is the slot AddInRecyclingList gave the entry, so removing one
@@ -1058,10 +1058,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                                 Pic1.gameObject.SetActive(true);
                                 bool Pic1Sign = false;
                                 GameObject Pic1Tex = null;
-                                Transform tran2 = Pic1.transform;
-                                for (int e = 0; e < tran2.childCount; e++)
+                                Transform picTransform = Pic1.transform;
+                                for (int e = 0; e < picTransform.childCount; e++)
                                 {
-                                    GameObject Pic1gameObject = tran2.GetChild(e).gameObject;
+                                    GameObject Pic1gameObject = picTransform.GetChild(e).gameObject;
                                     if (Pic1gameObject.name == "BtnIcon")
                                     {
                                         // Hero slots draw the icon from the hero's SkinID rather
@@ -1126,10 +1126,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                     // Each entry adds ShopID × Count, where Count is the amount chosen in the
                     // quantity popup, not the amount held.
                     numdet += mHeroDB.ShopID * mHeroDB.Count;
-                    Transform tran1 = ChooseObj.transform;
-                    for (int i = 0; i < tran1.childCount; i++)
+                    Transform chooseTransform = ChooseObj.transform;
+                    for (int i = 0; i < chooseTransform.childCount; i++)
                     {
-                        GameObject mgameObject = tran1.GetChild(i).gameObject;
+                        GameObject mgameObject = chooseTransform.GetChild(i).gameObject;
                         for (int k = 0; k < EachTypeNum; k++)
                         {
                             if (mgameObject.name == "BtnGift" + mHeroDB.Show)
@@ -1138,10 +1138,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                                 Pic1.gameObject.SetActive(true);
                                 bool Pic1Sign = false;
                                 GameObject Pic1Tex = null;
-                                Transform tran2 = Pic1.transform;
-                                for (int e = 0; e < tran2.childCount; e++)
+                                Transform picTransform = Pic1.transform;
+                                for (int e = 0; e < picTransform.childCount; e++)
                                 {
-                                    GameObject Pic1gameObject = tran2.GetChild(e).gameObject;
+                                    GameObject Pic1gameObject = picTransform.GetChild(e).gameObject;
                                     if (Pic1gameObject.name == "BtnIcon")
                                     {
                                         Pic1Tex = Game.GetResourceManager().GetIconByKey(Pic1gameObject, mHeroDB.ShopItemID, IconType.HeroDebrisIcon, 8, IconSize.Thick);
@@ -1199,10 +1199,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                 {
                     SanGuo.DB.Shopitem mHeroDB = mListChooseRecycling1[a];
                     numdet += mHeroDB.ShopID * mHeroDB.Count;
-                    Transform tran1 = ChooseObj.transform;
-                    for (int i = 0; i < tran1.childCount; i++)
+                    Transform chooseTransform = ChooseObj.transform;
+                    for (int i = 0; i < chooseTransform.childCount; i++)
                     {
-                        GameObject mgameObject = tran1.GetChild(i).gameObject;
+                        GameObject mgameObject = chooseTransform.GetChild(i).gameObject;
                         for (int k = 0; k < EachTypeNum; k++)
                         {
                             if (mgameObject.name == "BtnGift" + mHeroDB.Show)
@@ -1211,10 +1211,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                                 Pic1.gameObject.SetActive(true);
                                 bool Pic1Sign = false;
                                 GameObject Pic1Tex = null;
-                                Transform tran2 = Pic1.transform;
-                                for (int e = 0; e < tran2.childCount; e++)
+                                Transform picTransform = Pic1.transform;
+                                for (int e = 0; e < picTransform.childCount; e++)
                                 {
-                                    GameObject Pic1gameObject = tran2.GetChild(e).gameObject;
+                                    GameObject Pic1gameObject = picTransform.GetChild(e).gameObject;
                                     if (Pic1gameObject.name == "BtnIcon")
                                     {
                                         Pic1Tex = Game.GetResourceManager().GetIconByKey(Pic1gameObject, mHeroDB.ShopItemID, IconType.ItemIcon, 8, IconSize.Thick);
@@ -1297,10 +1297,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                     {
                         SanGuo.DB.Shopitem mHeroDB = mListChooseRecycling[a];
                         numdet += mHeroDB.ShopID * mHeroDB.Count;
-                        Transform tran1 = ChooseObj.transform;
-                        for (int i = 0; i < tran1.childCount; i++)
+                        Transform chooseTransform = ChooseObj.transform;
+                        for (int i = 0; i < chooseTransform.childCount; i++)
                         {
-                            GameObject mgameObject = tran1.GetChild(i).gameObject;
+                            GameObject mgameObject = chooseTransform.GetChild(i).gameObject;
                             for (int k = 0; k < EachTypeNum; k++)
                             {
                                 if (mgameObject.name == "BtnGift" + mHeroDB.Show)
@@ -1309,10 +1309,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                                     Pic1.gameObject.SetActive(true);
                                     bool Pic1Sign = false;
                                     GameObject Pic1Tex = null;
-                                    Transform tran2 = Pic1.transform;
-                                    for (int e = 0; e < tran2.childCount; e++)
+                                    Transform picTransform = Pic1.transform;
+                                    for (int e = 0; e < picTransform.childCount; e++)
                                     {
-                                        GameObject Pic1gameObject = tran2.GetChild(e).gameObject;
+                                        GameObject Pic1gameObject = picTransform.GetChild(e).gameObject;
                                         if (Pic1gameObject.name == "BtnIcon")
                                         {
                                             Pic1Tex = Game.GetResourceManager().GetIconByKey(Pic1gameObject, mHeroDB.ShopItemID, IconType.ItemIcon, 8, IconSize.Thick);
@@ -1350,10 +1350,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                     {
                         SanGuo.DB.Shopitem mHeroDB = mListChooseRecycling1[a];
                         numdet += mHeroDB.ShopID * mHeroDB.Count;
-                        Transform tran1 = ChooseObj.transform;
-                        for (int i = 0; i < tran1.childCount; i++)
+                        Transform chooseTransform = ChooseObj.transform;
+                        for (int i = 0; i < chooseTransform.childCount; i++)
                         {
-                            GameObject mgameObject = tran1.GetChild(i).gameObject;
+                            GameObject mgameObject = chooseTransform.GetChild(i).gameObject;
                             for (int k = 0; k < EachTypeNum; k++)
                             {
                                 if (mgameObject.name == "BtnGift" + mHeroDB.Show)
@@ -1362,10 +1362,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                                     Pic1.gameObject.SetActive(true);
                                     bool Pic1Sign = false;
                                     GameObject Pic1Tex = null;
-                                    Transform tran2 = Pic1.transform;
-                                    for (int e = 0; e < tran2.childCount; e++)
+                                    Transform picTransform = Pic1.transform;
+                                    for (int e = 0; e < picTransform.childCount; e++)
                                     {
-                                        GameObject Pic1gameObject = tran2.GetChild(e).gameObject;
+                                        GameObject Pic1gameObject = picTransform.GetChild(e).gameObject;
                                         if (Pic1gameObject.name == "BtnIcon")
                                         {
                                             Pic1Tex = Game.GetResourceManager().GetIconByKey(Pic1gameObject, mHeroDB.ShopItemID, IconType.ItemIcon, 8, IconSize.Thick);
@@ -1546,10 +1546,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         Pic1.gameObject.SetActive(true);
         bool Pic1Sign = false;
         GameObject Pic1Tex = null;
-        Transform tran2 = Pic1.transform;
-        for (int e = 0; e < tran2.childCount; e++)
+        Transform picTransform = Pic1.transform;
+        for (int e = 0; e < picTransform.childCount; e++)
         {
-            GameObject Pic1gameObject = tran2.GetChild(e).gameObject;
+            GameObject Pic1gameObject = picTransform.GetChild(e).gameObject;
             if (Pic1gameObject.name == "BtnIcon")
             {
                 if (RecyclingType == 1)
@@ -1739,11 +1739,11 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
 
         for (int i = 0; i < proxy.equipRecycle.vecItemRecycle.Count; i++)
         {
-            IdCount d = new IdCount();
+            IdCount idCount = new IdCount();
 
-            d.id = proxy.equipRecycle.vecItemRecycle[i].dwId;
-            d.count = proxy.equipRecycle.vecItemRecycle[i].dwCount;
-            mIdCountLists.Add(d);
+            idCount.id = proxy.equipRecycle.vecItemRecycle[i].dwId;
+            idCount.count = proxy.equipRecycle.vecItemRecycle[i].dwCount;
+            mIdCountLists.Add(idCount);
         }
         if (mIdCountLists.Count > 0)
         {
@@ -1886,15 +1886,15 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         RecyclingProxy mRecyclingProxy = Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
         for (int i = 0; i < recycleList.Count; i++)
         {
-            HeroBaseInfo.RecycleItem mi = new HeroBaseInfo.RecycleItem();
-            mi.tid = recycleList[i].tid;
-            mi.count = recycleList[i].count;
-            mi.type = recycleList[i].type;
-            if ((int)mi.type == 0)
+            HeroBaseInfo.RecycleItem recycleItem = new HeroBaseInfo.RecycleItem();
+            recycleItem.tid = recycleList[i].tid;
+            recycleItem.count = recycleList[i].count;
+            recycleItem.type = recycleList[i].type;
+            if ((int)recycleItem.type == 0)
             {
-                mi.tid = 40000085;
+                recycleItem.tid = 40000085;
             }
-            mRecyclingProxy.mRecyclingGoodsList.Add(mi);
+            mRecyclingProxy.mRecyclingGoodsList.Add(recycleItem);
         }
     }
 
@@ -1948,11 +1948,11 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
             int jadeSign = 0;
             PlayerBagProxy mPlayerBagProxy = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
 
-            foreach (var v in mPlayerBagProxy.packItems.Values)
+            foreach (var packItem in mPlayerBagProxy.packItems.Values)
             {
-                if (v.serverInfo.tid == 40000023)
+                if (packItem.serverInfo.tid == 40000023)
                 {
-                    jadeSign = (int)v.serverInfo.count;
+                    jadeSign = (int)packItem.serverInfo.count;
                     break;
                 }
             }
@@ -1993,7 +1993,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                                 // Recomputes the rows as InitPropsList does. If the row count
                                 // fell, wrap.spriteEnd moves by one itemSize.y per lost row, for
                                 // example by one itemSize.y when 3 rows become 2.
-                                int maxNumberTmp = wrap.maxNum;
+                                int oldMaxNum = wrap.maxNum;
                                 if (num % EachTypeNum == 0)
                                 {
                                     wrap.maxNum = num / EachTypeNum;
@@ -2006,9 +2006,9 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                                 {
                                     wrap.maxNum = 1;
                                 }
-                                if (maxNumberTmp > wrap.maxNum)
+                                if (oldMaxNum > wrap.maxNum)
                                 {
-                                    wrap.spriteEnd.transform.localPosition += new Vector3(0f, wrap.itemSize.y * (maxNumberTmp - wrap.maxNum), 0);
+                                    wrap.spriteEnd.transform.localPosition += new Vector3(0f, wrap.itemSize.y * (oldMaxNum - wrap.maxNum), 0);
                                 }
                                 // With five entries or fewer left, the wrap is sprung to position
                                 // 0.
@@ -2053,7 +2053,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                             {
                                 mListRecycling.Remove(mListRecycling[a]);
                                 num--;
-                                int maxNumberTmp = wrap.maxNum;
+                                int oldMaxNum = wrap.maxNum;
                                 if (num % EachTypeNum == 0)
                                 {
                                     wrap.maxNum = num / EachTypeNum;
@@ -2066,9 +2066,9 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                                 {
                                     wrap.maxNum = 1;
                                 }
-                                if (maxNumberTmp > wrap.maxNum)
+                                if (oldMaxNum > wrap.maxNum)
                                 {
-                                    wrap.spriteEnd.transform.localPosition += new Vector3(0f, wrap.itemSize.y * (maxNumberTmp - wrap.maxNum), 0);
+                                    wrap.spriteEnd.transform.localPosition += new Vector3(0f, wrap.itemSize.y * (oldMaxNum - wrap.maxNum), 0);
                                 }
                                 if (num <= 5)
                                 {
@@ -2114,7 +2114,7 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                             {
                                 mListRecycling.Remove(mListRecycling[a]);
                                 num--;
-                                int maxNumberTmp = wrap.maxNum;
+                                int oldMaxNum = wrap.maxNum;
                                 if (num % EachTypeNum == 0)
                                 {
                                     wrap.maxNum = num / EachTypeNum;
@@ -2127,9 +2127,9 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                                 {
                                     wrap.maxNum = 1;
                                 }
-                                if (maxNumberTmp > wrap.maxNum)
+                                if (oldMaxNum > wrap.maxNum)
                                 {
-                                    wrap.spriteEnd.transform.localPosition += new Vector3(0f, wrap.itemSize.y * (maxNumberTmp - wrap.maxNum), 0);
+                                    wrap.spriteEnd.transform.localPosition += new Vector3(0f, wrap.itemSize.y * (oldMaxNum - wrap.maxNum), 0);
                                 }
                                 if (num <= 5)
                                 {
@@ -2187,11 +2187,11 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         List<NGAckShopItems> mListRecycling = new List<NGAckShopItems>();
         for (int i = 0; i < mListChooseRecycling99.Count; i++)
         {
-            NGAckShopItems d = new NGAckShopItems();
+            NGAckShopItems shopItem = new NGAckShopItems();
             // IDs and counts are cast to uint for the message.
-            d.unItemID = (uint)mListChooseRecycling99[i].ID;
-            d.nBuyCount = (uint)mListChooseRecycling99[i].Count;
-            mListRecycling.Add(d);
+            shopItem.unItemID = (uint)mListChooseRecycling99[i].ID;
+            shopItem.nBuyCount = (uint)mListChooseRecycling99[i].Count;
+            mListRecycling.Add(shopItem);
         }
         RecyclingProxy mRecyclingProxy = Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
         if (mRecyclingProxy != null)
@@ -2210,10 +2210,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         List<NGAckShopItems> mListRecycling = new List<NGAckShopItems>();
         for (int i = 0; i < mListChooseRecycling.Count; i++)
         {
-            NGAckShopItems d = new NGAckShopItems();
-            d.unItemID = (uint)mListChooseRecycling[i].ID;
-            d.nBuyCount = (uint)mListChooseRecycling[i].Count;
-            mListRecycling.Add(d);
+            NGAckShopItems shopItem = new NGAckShopItems();
+            shopItem.unItemID = (uint)mListChooseRecycling[i].ID;
+            shopItem.nBuyCount = (uint)mListChooseRecycling[i].Count;
+            mListRecycling.Add(shopItem);
         }
         RecyclingProxy mRecyclingProxy = Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
         if (mRecyclingProxy != null)
@@ -2231,10 +2231,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         List<NGAckShopItems> mListRecycling = new List<NGAckShopItems>();
         for (int i = 0; i < mListChooseRecycling1.Count; i++)
         {
-            NGAckShopItems d = new NGAckShopItems();
-            d.unItemID = (uint)mListChooseRecycling1[i].ID;
-            d.nBuyCount = (uint)mListChooseRecycling1[i].Count;
-            mListRecycling.Add(d);
+            NGAckShopItems shopItem = new NGAckShopItems();
+            shopItem.unItemID = (uint)mListChooseRecycling1[i].ID;
+            shopItem.nBuyCount = (uint)mListChooseRecycling1[i].Count;
+            mListRecycling.Add(shopItem);
         }
         RecyclingProxy mRecyclingProxy = Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
         if (mRecyclingProxy != null)
@@ -2302,15 +2302,15 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
     /// </summary>
     SanGuo.DB.Shopitem GeyInRecyclingList(List<SanGuo.DB.Shopitem> list, int id)
     {
-        SanGuo.DB.Shopitem c = new SanGuo.DB.Shopitem();
+        SanGuo.DB.Shopitem match = new SanGuo.DB.Shopitem();
         for (int i = 0; i < list.Count; i++)
         {
             if (list[i].Show == id)
             {
-                c = list[i];
+                match = list[i];
             }
         }
-        return c;
+        return match;
     }
     /// <summary>
     /// Removes the first selection whose Show equals id and stops; nothing changes when none
@@ -2334,65 +2334,65 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
     /// </summary>
     int AddInRecyclingList(List<SanGuo.DB.Shopitem> list)
     {
-        int it = 0;
-        bool sign0 = false;
-        bool sign1 = false;
-        bool sign2 = false;
-        bool sign3 = false;
-        bool sign4 = false;
-        bool sign5 = false;
+        int freeSlot = 0;
+        bool slot0Used = false;
+        bool slot1Used = false;
+        bool slot2Used = false;
+        bool slot3Used = false;
+        bool slot4Used = false;
+        bool slot5Used = false;
         for (int i = 0; i < list.Count; i++)
         {
             if (list[i].Show == 0)
             {
-                sign0 = true;
+                slot0Used = true;
             }
             if (list[i].Show == 1)
             {
-                sign1 = true;
+                slot1Used = true;
             }
             if (list[i].Show == 2)
             {
-                sign2 = true;
+                slot2Used = true;
             }
             if (list[i].Show == 3)
             {
-                sign3 = true;
+                slot3Used = true;
             }
             if (list[i].Show == 4)
             {
-                sign4 = true;
+                slot4Used = true;
             }
             if (list[i].Show == 5)
             {
-                sign5 = true;
+                slot5Used = true;
             }
         }
-        if (!sign0)
+        if (!slot0Used)
         {
-            it = 0;
+            freeSlot = 0;
         }
-        else if (!sign1)
+        else if (!slot1Used)
         {
-            it = 1;
+            freeSlot = 1;
         }
-        else if (!sign2)
+        else if (!slot2Used)
         {
-            it = 2;
+            freeSlot = 2;
         }
-        else if (!sign3)
+        else if (!slot3Used)
         {
-            it = 3;
+            freeSlot = 3;
         }
-        else if (!sign4)
+        else if (!slot4Used)
         {
-            it = 4;
+            freeSlot = 4;
         }
-        else if (!sign5)
+        else if (!slot5Used)
         {
-            it = 5;
+            freeSlot = 5;
         }
-        return it;
+        return freeSlot;
     }
 
     /// <summary>
@@ -2439,14 +2439,14 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         }
         else if (clickBtn.name.Equals("BtnIcon"))//详细信息
         {
-            int clickinde = 0;
+            int clickIndex = 0;
             // The entry index comes from the cell's UILabel two levels above the icon, as written
             // by InitItemData.
-            int.TryParse(((clickBtn.transform.parent.parent.GetComponent<UILabel>()).text), out clickinde);
-            VIPProxy mShopXML = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
+            int.TryParse(((clickBtn.transform.parent.parent.GetComponent<UILabel>()).text), out clickIndex);
+            VIPProxy mVIPProxy = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
             if (RecyclingType == 1)
             {
-                int mId = 0;
+                int tipItemId = 0;
                 for (int i = 0; i < itemlist.Count + 1; i++)
                 {
                     if (i > 0)
@@ -2454,19 +2454,19 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                         switch (itemlist[i])
                         {
                             case 1:
-                                mId = 10001;
+                                tipItemId = 10001;
                                 break;
                             case 2:
-                                mId = 10002;
+                                tipItemId = 10002;
                                 break;
                             case 3:
-                                mId = 10003;
+                                tipItemId = 10003;
                                 break;
                             case 4:
-                                mId = 10004;
+                                tipItemId = 10004;
                                 break;
                             case 5:
-                                mId = 10005;
+                                tipItemId = 10005;
 
                                 break;
                             default:
@@ -2475,31 +2475,31 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                     }
                     else
                     {
-                        mId = mHeroXml[mListRecycling[NowHeroId].ShopItemID].Frag;
+                        tipItemId = mHeroXml[mListRecycling[NowHeroId].ShopItemID].Frag;
                     }
                 }
-                if (mShopXML != null)
+                if (mVIPProxy != null)
                 {
                     Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
-                    mShopXML.OpenTipById(mId);
+                    mVIPProxy.OpenTipById(tipItemId);
                 }
             }
         }
         else if (clickBtn.name.Equals("Buy"))//选择
         {
-            int clickinde = 0;
+            int clickIndex = 0;
             // The cell label one level up holds the entry index written by InitItemData; if
             // parsing fails the index stays 0.
-            int.TryParse(((clickBtn.transform.parent.GetComponent<UILabel>()).text), out clickinde);
+            int.TryParse(((clickBtn.transform.parent.GetComponent<UILabel>()).text), out clickIndex);
             if (RecyclingType == 1)
             {
                 HeroProxy mHeroProxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
-                RecruitHero hero = mHeroProxy.GetRecruitHero((ulong)mListRecycling[clickinde].ID);
+                RecruitHero hero = mHeroProxy.GetRecruitHero((ulong)mListRecycling[clickIndex].ID);
                 // At most six selections per tab. Tab 1 also rejects entries with a non-empty
                 // PayValue, the ones InitItemData marks with the battle frame.
                 if (mListChooseRecycling99.Count < 6)
                 {
-                    if (mListRecycling[clickinde].PayValue.Count > 0)
+                    if (mListRecycling[clickIndex].PayValue.Count > 0)
                     {
                         Game.GetAudioManager().PlayUIAudio(AudioConst.UI_PACKAGE_SORT);
                         Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("ItemRecycle0000010"));//"主将不可炼化"
@@ -2512,10 +2512,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                         // leaves the held amount alone. Count starts at the full held amount and
                         // Show takes the next free slot.
                         SanGuo.DB.Shopitem mSanGuoBagMessage = new SanGuo.DB.Shopitem();
-                        mSanGuoBagMessage.ID = mListRecycling[clickinde].ID;
-                        mSanGuoBagMessage.ShopID = mListRecycling[clickinde].ShopID;
-                        mSanGuoBagMessage.ShopItemID = mListRecycling[clickinde].ShopItemID;
-                        mSanGuoBagMessage.Count = mListRecycling[clickinde].Count;
+                        mSanGuoBagMessage.ID = mListRecycling[clickIndex].ID;
+                        mSanGuoBagMessage.ShopID = mListRecycling[clickIndex].ShopID;
+                        mSanGuoBagMessage.ShopItemID = mListRecycling[clickIndex].ShopItemID;
+                        mSanGuoBagMessage.Count = mListRecycling[clickIndex].Count;
                         mSanGuoBagMessage.Show = AddInRecyclingList(mListChooseRecycling99);
                         mListChooseRecycling99.Add(mSanGuoBagMessage);
                         ChooseInitDatas();
@@ -2533,10 +2533,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                 {
                     Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
                     SanGuo.DB.Shopitem mSanGuoBagMessage = new SanGuo.DB.Shopitem();
-                    mSanGuoBagMessage.ID = mListRecycling[clickinde].ID;
-                    mSanGuoBagMessage.ShopID = mListRecycling[clickinde].ShopID;
-                    mSanGuoBagMessage.ShopItemID = mListRecycling[clickinde].ShopItemID;
-                    mSanGuoBagMessage.Count = mListRecycling[clickinde].Count;
+                    mSanGuoBagMessage.ID = mListRecycling[clickIndex].ID;
+                    mSanGuoBagMessage.ShopID = mListRecycling[clickIndex].ShopID;
+                    mSanGuoBagMessage.ShopItemID = mListRecycling[clickIndex].ShopItemID;
+                    mSanGuoBagMessage.Count = mListRecycling[clickIndex].Count;
                     mSanGuoBagMessage.Show = AddInRecyclingList(mListChooseRecycling);
                     mListChooseRecycling.Add(mSanGuoBagMessage);
                     ChooseInitDatas();
@@ -2553,10 +2553,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                 {
                     Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
                     SanGuo.DB.Shopitem mSanGuoBagMessage = new SanGuo.DB.Shopitem();
-                    mSanGuoBagMessage.ID = mListRecycling[clickinde].ID;
-                    mSanGuoBagMessage.ShopID = mListRecycling[clickinde].ShopID;
-                    mSanGuoBagMessage.ShopItemID = mListRecycling[clickinde].ShopItemID;
-                    mSanGuoBagMessage.Count = mListRecycling[clickinde].Count;
+                    mSanGuoBagMessage.ID = mListRecycling[clickIndex].ID;
+                    mSanGuoBagMessage.ShopID = mListRecycling[clickIndex].ShopID;
+                    mSanGuoBagMessage.ShopItemID = mListRecycling[clickIndex].ShopItemID;
+                    mSanGuoBagMessage.Count = mListRecycling[clickIndex].Count;
                     mSanGuoBagMessage.Show = AddInRecyclingList(mListChooseRecycling1);
                     mListChooseRecycling1.Add(mSanGuoBagMessage);
                     ChooseInitDatas();
@@ -2718,14 +2718,14 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
         {
             Game.GetAudioManager().PlayUIAudio(AudioConst.UI_CHOOSE);
             Game.GetUIManager().OpenWnd(PlayerShopWnd.NAME, true, true);
-            MallProxy mShopXML = Facade.Instance.RetrieveProxy(MallProxy.NAME) as MallProxy;
-            if (mShopXML != null)
+            MallProxy mMallProxy = Facade.Instance.RetrieveProxy(MallProxy.NAME) as MallProxy;
+            if (mMallProxy != null)
             {
                 // isRecvData is cleared and PlayerShopWnd.mTypeSign set to 2 before
                 // SendShopDatasItems requests the shop data again.
-                mShopXML.isRecvData = false; //重新请求商店返回奇遇商店信息
+                mMallProxy.isRecvData = false; //重新请求商店返回奇遇商店信息
                 PlayerShopWnd.mTypeSign = 2;
-                mShopXML.SendShopDatasItems();
+                mMallProxy.SendShopDatasItems();
             }
         }
         else if (clickBtn.name.Equals("BtnIconNoD"))//精华炼化
@@ -2921,18 +2921,18 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                                 mSanGuoBagMessage.ShopID = mListRecycling[i].ShopID;
                                 mSanGuoBagMessage.ShopItemID = mListRecycling[i].ShopItemID;
                                 mSanGuoBagMessage.Count = mListRecycling[i].Count;
-                                bool mSame0 = false;
+                                bool alreadyChosen = false;
                                 for (int j = 0; j < mListChooseRecycling99.Count; j++)
                                 {
                                     if (mListChooseRecycling99[j].ID == mListRecycling[i].ID)
                                     {
-                                        mSame0 = true;
+                                        alreadyChosen = true;
                                     }
                                 }
                                 // Show is computed before the duplicate check, but the copy is
                                 // added only when its ID is new, so slots stay unique.
                                 mSanGuoBagMessage.Show = AddInRecyclingList(mListChooseRecycling99);
-                                if (!mSame0)
+                                if (!alreadyChosen)
                                 {
                                     mListChooseRecycling99.Add(mSanGuoBagMessage);
                                 }
@@ -2961,16 +2961,16 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                             mSanGuoBagMessage.ShopID = mListRecycling[i].ShopID;
                             mSanGuoBagMessage.ShopItemID = mListRecycling[i].ShopItemID;
                             mSanGuoBagMessage.Count = mListRecycling[i].Count;
-                            bool mSame = false;
+                            bool alreadyChosen = false;
                             for (int j = 0; j < mListChooseRecycling.Count; j++)
                             {
                                 if (mListChooseRecycling[j].ID == mListRecycling[i].ID)
                                 {
-                                    mSame = true;
+                                    alreadyChosen = true;
                                 }
                             }
                             mSanGuoBagMessage.Show = AddInRecyclingList(mListChooseRecycling);
-                            if (!mSame)
+                            if (!alreadyChosen)
                             {
                                 mListChooseRecycling.Add(mSanGuoBagMessage);
                             }
@@ -2996,16 +2996,16 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                             mSanGuoBagMessage.ShopID = mListRecycling[i].ShopID;
                             mSanGuoBagMessage.ShopItemID = mListRecycling[i].ShopItemID;
                             mSanGuoBagMessage.Count = mListRecycling[i].Count;
-                            bool mSame1 = false;
+                            bool alreadyChosen = false;
                             for (int j = 0; j < mListChooseRecycling1.Count; j++)
                             {
                                 if (mListChooseRecycling1[j].ID == mListRecycling[i].ID)
                                 {
-                                    mSame1 = true;
+                                    alreadyChosen = true;
                                 }
                             }
                             mSanGuoBagMessage.Show = AddInRecyclingList(mListChooseRecycling1);
-                            if (!mSame1)
+                            if (!alreadyChosen)
                             {
                                 mListChooseRecycling1.Add(mSanGuoBagMessage);
                             }
@@ -3070,10 +3070,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                     List<NGAckShopItems> mListRecycling = new List<NGAckShopItems>();
                     for (int i = 0; i < mListChooseRecycling.Count; i++)
                     {
-                        NGAckShopItems d = new NGAckShopItems();
-                        d.unItemID = (uint)mListChooseRecycling[i].ID;
-                        d.nBuyCount = (uint)mListChooseRecycling[i].Count;
-                        mListRecycling.Add(d);
+                        NGAckShopItems shopItem = new NGAckShopItems();
+                        shopItem.unItemID = (uint)mListChooseRecycling[i].ID;
+                        shopItem.nBuyCount = (uint)mListChooseRecycling[i].Count;
+                        mListRecycling.Add(shopItem);
                     }
                     RecyclingProxy mRecyclingProxy = Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
                     if (mRecyclingProxy != null)
@@ -3104,10 +3104,10 @@ public class HRSceneRecyclingWndComponent : MonoBehaviour
                     List<NGAckShopItems> mListRecycling = new List<NGAckShopItems>();
                     for (int i = 0; i < mListChooseRecycling1.Count; i++)
                     {
-                        NGAckShopItems d = new NGAckShopItems();
-                        d.unItemID = (uint)mListChooseRecycling1[i].ID;
-                        d.nBuyCount = (uint)mListChooseRecycling1[i].Count;
-                        mListRecycling.Add(d);
+                        NGAckShopItems shopItem = new NGAckShopItems();
+                        shopItem.unItemID = (uint)mListChooseRecycling1[i].ID;
+                        shopItem.nBuyCount = (uint)mListChooseRecycling1[i].Count;
+                        mListRecycling.Add(shopItem);
                     }
                     RecyclingProxy mRecyclingProxy = Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
                     if (mRecyclingProxy != null)

@@ -232,11 +232,11 @@ public class TeamInviteFriendWndComponent : MonoBehaviour
         // one each time.
         GameObject icon = null;
 
-        Transform t = iconPar.transform;
+        Transform parent = iconPar.transform;
         bool hasCreateOne = false;
-        for (int i = t.childCount - 1; i >= 0; i--)
+        for (int i = parent.childCount - 1; i >= 0; i--)
         {
-            GameObject go = t.GetChild(i).gameObject;
+            GameObject go = parent.GetChild(i).gameObject;
             // Only a child named IconPrefab(Clone) is reused, the name this method gives at its
             // end; any other child is destroyed.
             if (go.name == "IconPrefab(Clone)")
@@ -261,18 +261,18 @@ public class TeamInviteFriendWndComponent : MonoBehaviour
         if (icon != null)
         {
             // The collider is turned off so the icon itself takes no NGUI clicks.
-            var bc = icon.GetComponent<BoxCollider>();
-            if (bc != null)
+            var boxCollider = icon.GetComponent<BoxCollider>();
+            if (boxCollider != null)
             {
-                bc.enabled = false;
+                boxCollider.enabled = false;
             }
 
             ///更改显示路径的坐标
-            Transform transform = icon.transform;
-            transform.parent = iconPar.transform;//添加父级
-            transform.localPosition = Vector3.zero;
-            transform.localRotation = Quaternion.identity;
-            transform.localScale = new Vector3(scale, scale, scale);
+            Transform iconTransform = icon.transform;
+            iconTransform.parent = iconPar.transform;//添加父级
+            iconTransform.localPosition = Vector3.zero;
+            iconTransform.localRotation = Quaternion.identity;
+            iconTransform.localScale = new Vector3(scale, scale, scale);
             // This name lets the next call find and reuse this icon.
             icon.name = "IconPrefab(Clone)";
         }
