@@ -628,11 +628,11 @@ public class ArenaWndComponent : MonoBehaviour
 	private void SetEmbattlePosData(int slotIndex, RecruitHero info)
 	{
 		GameObject icon = null;
-		Transform temp = embattleList[slotIndex];
+		Transform slot = embattleList[slotIndex];
 		bool have = false;
-		for(int i = 0; i < temp.childCount; i++)
+		for(int i = 0; i < slot.childCount; i++)
 		{
-			GameObject go = temp.GetChild(i).gameObject;
+			GameObject go = slot.GetChild(i).gameObject;
 			if(go.name == "IconPrefab(Clone)")
 			{
 				if(info == null)

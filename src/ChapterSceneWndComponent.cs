@@ -98,10 +98,10 @@ public class ChapterSceneWndComponent : MonoBehaviour {
 	{
 		if(ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_AP, ONE_FIGHT_POWER_COST, false))
 		{
-			Chapter c = DBStore.instance.getChapter(chapterID);
-			if(c != null)
+			Chapter chapter = DBStore.instance.getChapter(chapterID);
+			if(chapter != null)
 			{
-				if(ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_LEVEL, c.OpenLv, false))
+				if(ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_LEVEL, chapter.OpenLv, false))
 				{
 					// Only stages with reset prices are capped; for example FightMaxTimes 3 with
 					// curFightCount 3 posts the cap message instead of opening the window.
@@ -130,10 +130,10 @@ public class ChapterSceneWndComponent : MonoBehaviour {
 	{
 		if(ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_AP, ONE_FIGHT_POWER_COST, false))
 		{
-			Chapter c = DBStore.instance.getChapter(chapterID);
-			if(c != null)
+			Chapter chapter = DBStore.instance.getChapter(chapterID);
+			if(chapter != null)
 			{
-				if(ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_LEVEL, c.OpenLv, false))
+				if(ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_LEVEL, chapter.OpenLv, false))
 				{
 					if(mSceneInfo.scene.FightResetDiamond.Count > 0)
 					{

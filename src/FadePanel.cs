@@ -175,9 +175,9 @@ public class FadePanel : MonoBehaviour
     {
 		foreach (UIWidget w in mWidgets)
         {
-			Color c = w.color;
-			c.a = alpha;
-			w.color = c;
+			Color color = w.color;
+			color.a = alpha;
+			w.color = color;
 		}
 	}
 }

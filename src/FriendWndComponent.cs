@@ -91,20 +91,20 @@ public class FriendWndComponent : MonoBehaviour{
     {
         // Cleared first so that tabs other than friends show no count.
         m_AllNum.text = null;
-        // The selected tab gets label colour c and the tap2 sprite; the others get c2 and tap1.
-        Color c = new Color(255 / 255.0f, 227 / 255.0f, 104 / 255.0f);
-        Color c2 = new Color(80 / 255.0f, 53 / 255.0f, 42 / 255.0f);
+        // The selected tab gets selectedColor and the tap2 sprite; the others get normalColor and tap1.
+        Color selectedColor = new Color(255 / 255.0f, 227 / 255.0f, 104 / 255.0f);
+        Color normalColor = new Color(80 / 255.0f, 53 / 255.0f, 42 / 255.0f);
         m_friendBtn.GetComponentInChildren<UISprite>().spriteName = m_lastClickName.Equals("friendBtn") ? 
             "SG2_UI_Bfriend_tap2" : "SG2_UI_Bfriend_tap1";
-        m_friendBtn.GetComponentInChildren<UILabel>().color = m_lastClickName.Equals("friendBtn") ? c : c2;
+        m_friendBtn.GetComponentInChildren<UILabel>().color = m_lastClickName.Equals("friendBtn") ? selectedColor : normalColor;
 
         m_refsBtn.GetComponentInChildren<UISprite>().spriteName = m_lastClickName.Equals("refsBtn") ?
             "SG2_UI_Bfriend_tap2" : "SG2_UI_Bfriend_tap1";
-        m_refsBtn.GetComponentInChildren<UILabel>().color = m_lastClickName.Equals("refsBtn") ? c : c2;
+        m_refsBtn.GetComponentInChildren<UILabel>().color = m_lastClickName.Equals("refsBtn") ? selectedColor : normalColor;
 
         m_applyBtn.GetComponentInChildren<UISprite>().spriteName = m_lastClickName.Equals("applyBtn") ?
             "SG2_UI_Bfriend_tap2" : "SG2_UI_Bfriend_tap1";
-        m_applyBtn.GetComponentInChildren<UILabel>().color = m_lastClickName.Equals("applyBtn") ? c : c2;
+        m_applyBtn.GetComponentInChildren<UILabel>().color = m_lastClickName.Equals("applyBtn") ? selectedColor : normalColor;
 
         // After the blacklist button is clicked none of these names match, so all three panels are
         // hidden and no count is shown.

@@ -703,10 +703,10 @@ public class HRSceneRankingWndComponent : MonoBehaviour
         {
             GameObject loadObj = Instantiate(obj) as GameObject;
             float scale = loadObj.transform.localScale.x;
-            float s = 320;
+            float modelScale = 320;
             loadObj.transform.parent = heroModel1.transform;
             loadObj.transform.localEulerAngles = new Vector3(0, 150, 0);
-            loadObj.transform.localScale = new Vector3(s,s,s);
+            loadObj.transform.localScale = new Vector3(modelScale,modelScale,modelScale);
             loadObj.transform.localPosition = new Vector3(GetVector3(avatarId)[0],GetVector3(avatarId)[1],GetVector3(avatarId)[2]);  
             loadObj.transform.localPosition -= new Vector3(0,50,0);
             heroModel = loadObj;

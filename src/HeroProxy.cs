@@ -282,7 +282,7 @@ public class HeroProxy : NetProxy
         EquipKV kv = new EquipKV();
         kv.equipment = new Equipment();
         kv.equipment.tid = (uint)equip.Tid;
-        kv.equipment.level = (uint)equip.ServerEquip.equipment.level;
+        kv.equipment.level = equip.ServerEquip.equipment.level;
         if (equip.ServerEquip.equipment.quenches.Count > 0)
         {
             for (int i = 0; i < equip.ServerEquip.equipment.quenches.Count; i++)
@@ -1007,15 +1007,15 @@ public class HeroProxy : NetProxy
     /// </summary>
     void HeroSoulUpdata(NGAckFightSoulLevelUp data)
     {
-        // The hero id is cast to uint and widened back to ulong for the lookup; unknown ids are
+        // The hero id is widened to ulong for the lookup; unknown ids are
         // logged and ignored.
         RecruitHero recruit = new RecruitHero();
-        if (!mHeroDataDic.ContainsKey((uint)data.dwHeroId))
+        if (!mHeroDataDic.ContainsKey(data.dwHeroId))
         {
             Debug.LogError("武将ID错误>>>>" + data.dwHeroId);
             return;
         }
-        recruit = mHeroDataDic[(uint)data.dwHeroId];
+        recruit = mHeroDataDic[data.dwHeroId];
         recruit.HeroSoulLevelUp(data.dwSkillId, data.dwCurrentLevel);
 
         EmbattlePower();
@@ -1131,12 +1131,12 @@ public class HeroProxy : NetProxy
         // mHeroSkillList, then recomputes the hero's full stats and squad power.
         IDCount idc = new IDCount();
         RecruitHero recruit = new RecruitHero();
-        if (!mHeroDataDic.ContainsKey((uint)uid))
+        if (!mHeroDataDic.ContainsKey(uid))
         {
             Debug.LogError("武将ID错误");
             return;
         }
-        recruit = mHeroDataDic[(uint)uid];
+        recruit = mHeroDataDic[uid];
         if (recruit.HeroSkillList.Count > 0)
         {
             for (int i = 0; i < recruit.HeroSkillList.Count; i++)
@@ -1205,14 +1205,14 @@ public class HeroProxy : NetProxy
     /// </summary>
     public DRecruitHero GetDRectuitHeroID(int tid)
     {
-        List<DRecruitHero> temp = new List<DRecruitHero>(mDRecruitHeroDic.Values);
-        if (temp.Count > 0)
+        List<DRecruitHero> unownedHeroes = new List<DRecruitHero>(mDRecruitHeroDic.Values);
+        if (unownedHeroes.Count > 0)
         {
-            for (int i = 0; i < temp.Count; i++)
+            for (int i = 0; i < unownedHeroes.Count; i++)
             {
-                if (temp[i].HeroDB.HeroID == tid)
+                if (unownedHeroes[i].HeroDB.HeroID == tid)
                 {
-                    return temp[i];
+                    return unownedHeroes[i];
                 }
             }
         }
@@ -1264,22 +1264,22 @@ public class HeroProxy : NetProxy
         }
 
 
-        List<RecruitHero> temp = new List<RecruitHero>(mHeroDataDic.Values);
+        List<RecruitHero> ownedHeroes = new List<RecruitHero>(mHeroDataDic.Values);
 
-        for (int i = 0; i < temp.Count; i++)
+        for (int i = 0; i < ownedHeroes.Count; i++)
         {
             // Consumption is refreshed for every owned hero, even when the bag has no fragment
             // map.
-            temp[i].RefreshHeroConsume();         // 刷新消耗材料
+            ownedHeroes[i].RefreshHeroConsume();         // 刷新消耗材料
             if (bag.heroFragmentItems != null)
             {
-                if (bag.heroFragmentItems.ContainsKey((uint)temp[i].HeroDB.Frag))
+                if (bag.heroFragmentItems.ContainsKey((uint)ownedHeroes[i].HeroDB.Frag))
                 {
-                    temp[i].HeroDebris.count = (int)bag.heroFragmentItems[(uint)temp[i].HeroDB.Frag].serverInfo.count;
+                    ownedHeroes[i].HeroDebris.count = (int)bag.heroFragmentItems[(uint)ownedHeroes[i].HeroDB.Frag].serverInfo.count;
                 }
                 else
                 {
-                    temp[i].HeroDebris.count = 0;
+                    ownedHeroes[i].HeroDebris.count = 0;
                 }
             }
         }
@@ -1367,16 +1367,16 @@ public class HeroProxy : NetProxy
         // map, even if the table changes.
         if (equipRecycle.Count == 0)
         {
-            List<EquipRecycle> temp = new List<EquipRecycle>(DBStore.instance.EquipRecycleDic().Values);
-            for (int i = 0; i < temp.Count; i++)
+            List<EquipRecycle> recycleRows = new List<EquipRecycle>(DBStore.instance.EquipRecycleDic().Values);
+            for (int i = 0; i < recycleRows.Count; i++)
             {
                 // Packs part, job and star into one key. Example: part 3, job 2, star 5 give
                 // 30205. Keys stay distinct only while job and star are below 100, and for a
                 // duplicate key the first row is kept.
-                int id = temp[i].Part * 10000 + temp[i].Job * 100 + temp[i].Star;
+                int id = recycleRows[i].Part * 10000 + recycleRows[i].Job * 100 + recycleRows[i].Star;
                 if (!equipRecycle.ContainsKey(id))
                 {
-                    equipRecycle.Add(id, temp[i]);
+                    equipRecycle.Add(id, recycleRows[i]);
                 }
             }
         }
@@ -1409,7 +1409,7 @@ public class HeroProxy : NetProxy
         UIEvent.NGAckFashionBuyInfo,
         UIEvent.NGAckBuyHeroFashion,
         UIEvent.NGAckWearHeroFashion,
-        (int)UIEvent.NGAckHeroList,
+        UIEvent.NGAckHeroList,
         UIEvent.NGAckAddHero,
         UIEvent.NGAckDelHero,
         UIEvent.NGAckHeroLevelUp,
@@ -1541,7 +1541,7 @@ public class HeroProxy : NetProxy
         // block above and through HandleDeleHero.
         switch (notification.ID)
         {
-            case (int)UIEvent.NGAckHeroList://武将列表
+            case UIEvent.NGAckHeroList://武将列表
                 HandleAckHeroList(data);
                 break;
             case UIEvent.NGAckAddHero://添加武将
@@ -1639,7 +1639,7 @@ public class HeroProxy : NetProxy
         }
         // Runs after the owned map is filled, because SetDRecruitHero skips heroes found in it.
         SetDRecruitHero();
-        SendNotification((int)UIEvent.NGAckHeroList);
+        SendNotification(UIEvent.NGAckHeroList);
         SetHeroPromot();
     }
 
@@ -1668,18 +1668,18 @@ public class HeroProxy : NetProxy
                 {
                     if (HeroDataDic.ContainsKey((ulong)item.Value.ServerEquipInfo.dwHeroId))
                     {
-                        RecruitHero temp = HeroDataDic[(ulong)item.Value.ServerEquipInfo.dwHeroId];
-                        if (temp.ArtifactBaseDic.ContainsKey(item.Value.ServerEquipInfo.qwEquipId))
+                        RecruitHero wearer = HeroDataDic[(ulong)item.Value.ServerEquipInfo.dwHeroId];
+                        if (wearer.ArtifactBaseDic.ContainsKey(item.Value.ServerEquipInfo.qwEquipId))
                         {
-                            temp.ArtifactBaseDic[item.Value.ServerEquipInfo.qwEquipId] = item.Value;
+                            wearer.ArtifactBaseDic[item.Value.ServerEquipInfo.qwEquipId] = item.Value;
                         }
                         else
                         {
-                            temp.ArtifactBaseDic.Add(item.Value.ServerEquipInfo.qwEquipId, item.Value);
+                            wearer.ArtifactBaseDic.Add(item.Value.ServerEquipInfo.qwEquipId, item.Value);
                         }
                         // Power is recomputed after each artifact, so a hero with several
                         // artifacts runs EmbattlePower several times.
-                        temp.CalculateAllHeroProperty();
+                        wearer.CalculateAllHeroProperty();
                         EmbattlePower();
                     }
                 }
@@ -1946,45 +1946,45 @@ public class HeroProxy : NetProxy
         CommonFunc.ReadMSGByStream<NGAckHeroRebirth>(info, data.buf);
         // The reply carries the hero's reset data. For an owned hero the recycle items are read
         // from the old object before it is replaced, because the new object no longer holds them.
-        RecruitHero temp = new RecruitHero(info.heroData);
-        if (mHeroDataDic.ContainsKey(temp.Uid))
+        RecruitHero rebornHero = new RecruitHero(info.heroData);
+        if (mHeroDataDic.ContainsKey(rebornHero.Uid))
         {
-            List<IdCount> tempList = new List<IdCount>();
-            if (mHeroDataDic[temp.Uid].GetAllRecycleItem.Count > 0)
+            List<IdCount> returnedItems = new List<IdCount>();
+            if (mHeroDataDic[rebornHero.Uid].GetAllRecycleItem.Count > 0)
             {
-                for (int i = 0; i < mHeroDataDic[temp.Uid].GetAllRecycleItem.Count; i++)
+                for (int i = 0; i < mHeroDataDic[rebornHero.Uid].GetAllRecycleItem.Count; i++)
                 {
-                    IdCount tempIdCount = new IdCount();
-                    tempIdCount.id = (uint)mHeroDataDic[temp.Uid].GetAllRecycleItem[i].id;
-                    tempIdCount.count = (uint)mHeroDataDic[temp.Uid].GetAllRecycleItem[i].count;
-                    tempList.Add(tempIdCount);
+                    IdCount returnedItem = new IdCount();
+                    returnedItem.id = (uint)mHeroDataDic[rebornHero.Uid].GetAllRecycleItem[i].id;
+                    returnedItem.count = (uint)mHeroDataDic[rebornHero.Uid].GetAllRecycleItem[i].count;
+                    returnedItems.Add(returnedItem);
                 }
             }
 
             PlayerBagProxy bag = Facade.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
             // Shows the returned items in the gift window, with the title text from language key
             // Retire0002.
-            bag.OpenShowGiftWnd(tempList, false, false, null, null, Game.GetLanguageByKey("Retire0002"));
+            bag.OpenShowGiftWnd(returnedItems, false, false, null, null, Game.GetLanguageByKey("Retire0002"));
 
-            mHeroDataDic[temp.Uid] = temp;
+            mHeroDataDic[rebornHero.Uid] = rebornHero;
         }
         else
         {
-            mHeroDataDic.Add(temp.Uid, temp);
+            mHeroDataDic.Add(rebornHero.Uid, rebornHero);
         }
 
         // The reset hero is owned, so any recruit entry for its fragment is removed, then its
         // fetters, squad power and prompt are refreshed.
-        if (mDRecruitHeroDic.ContainsKey((uint)DBStore.instance.getHero((int)temp.Uid).Frag))
+        if (mDRecruitHeroDic.ContainsKey((uint)DBStore.instance.getHero((int)rebornHero.Uid).Frag))
         {
-            mDRecruitHeroDic.Remove((uint)DBStore.instance.getHero((int)temp.Uid).Frag);
+            mDRecruitHeroDic.Remove((uint)DBStore.instance.getHero((int)rebornHero.Uid).Frag);
         }
-        temp.RefreshHeroFetters();
+        rebornHero.RefreshHeroFetters();
         EmbattlePower();
         SetHeroPromot();
 
         // The hero uid goes out as an int in the notification body.
-        SendNotification(UIEvent.NGAckHeroRebirth, (int)temp.Uid);
+        SendNotification(UIEvent.NGAckHeroRebirth, (int)rebornHero.Uid);
     }
     #endregion
 
@@ -2254,11 +2254,11 @@ public class HeroProxy : NetProxy
     {
         // Sorts a copy of the owned heroes with CommonDefine.SortHeroList and returns the hero's
         // position in that order; the stored map is not reordered.
-        List<RecruitHero> temp = new List<RecruitHero>(mHeroDataDic.Values);
-        temp.Sort(CommonDefine.SortHeroList);
-        for (int i = 0; i < temp.Count; i++)
+        List<RecruitHero> sortedHeroes = new List<RecruitHero>(mHeroDataDic.Values);
+        sortedHeroes.Sort(CommonDefine.SortHeroList);
+        for (int i = 0; i < sortedHeroes.Count; i++)
         {
-            if (temp[i].Uid == heroID)
+            if (sortedHeroes[i].Uid == heroID)
             {
                 return i;
             }

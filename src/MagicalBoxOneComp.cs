@@ -92,7 +92,7 @@ public class MagicalBoxOneComp : MonoBehaviour{
         m_itemClone = NGUITools.AddChild(cItem, m_itemPrefab);
         m_itemClone.SetActive(true);
         // Only the first entry of itemList is shown, so the list must have at least one element.
-        m_itemClone.GetComponent<MagicalBoxItem>().Init(magicalBoxComp, (int)itemList[0].id, (int)itemList[0].count);
+        m_itemClone.GetComponent<MagicalBoxItem>().Init(magicalBoxComp, itemList[0].id, itemList[0].count);
         if (isNomal)
         { 
             m_remainTimes.text = string.Format( Game.GetLanguageByKey("Artifact00116"), restTime.ToString()); 

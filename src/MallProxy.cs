@@ -999,7 +999,7 @@ public class MallProxy : NetProxy
 			
 			recyclingProxy.mRecyclingGoodsList.Clear();
 			HeroBaseInfo.RecycleItem mRecycItem = new HeroBaseInfo.RecycleItem();
-			mRecycItem.tid = (int)mGSNPVEAwardGetItem.uid;
+			mRecycItem.tid = mGSNPVEAwardGetItem.uid;
 			mRecycItem.count = 1;
 			
 			recyclingProxy.mRecyclingGoodsList.Add(mRecycItem);

@@ -770,21 +770,21 @@ public static class PublicFunction
             {
                 return string.Empty;
             }
-            StringBuilder s = new StringBuilder();
+            StringBuilder decoded = new StringBuilder();
             int length = str.Length;
             int i = 0;
             while (i != length)
             {
                 if (Uri.IsHexEncoding(str, i) == true)
                 {
-                    s.Append(Uri.HexUnescape(str, ref i));
+                    decoded.Append(Uri.HexUnescape(str, ref i));
                 }
                 else
                 {
-                    s.Append(str[i++]);
+                    decoded.Append(str[i++]);
                 }
             }
-            return s.ToString().Replace("+", " ");
+            return decoded.ToString().Replace("+", " ");
         }
         catch
         {
@@ -1159,10 +1159,10 @@ public static class PublicFunction
         {
             for (int k = 0; k < tran.childCount; k++)
             {
-                GameObject g = tran.GetChild(k).gameObject;
-                if (!g.Equals(go))
+                GameObject child = tran.GetChild(k).gameObject;
+                if (!child.Equals(go))
                 {
-                    UnityEngine.Object.Destroy(g);
+                    UnityEngine.Object.Destroy(child);
                 }
             }
         }
@@ -1181,10 +1181,10 @@ public static class PublicFunction
         {
             for (int k = 0; k < tran.childCount; k++)
             {
-                GameObject g = tran.GetChild(k).gameObject;
-                if (g!=go&&g!=go2)
+                GameObject child = tran.GetChild(k).gameObject;
+                if (child!=go&&child!=go2)
                 {
-                    UnityEngine.Object.Destroy(g);
+                    UnityEngine.Object.Destroy(child);
                 }
             }
         }
@@ -1354,8 +1354,8 @@ public static class PublicFunction
         Transform wraptran = wrap.transform;
         for (int k = 0; k < wraptran.childCount; k++)
         {
-            GameObject g = wraptran.GetChild(k).gameObject;
-            g.gameObject.SetActive(false);
+            GameObject child = wraptran.GetChild(k).gameObject;
+            child.gameObject.SetActive(false);
         }
 
         wrap.transform.localPosition = Vector3.zero;
@@ -1421,13 +1421,13 @@ public static class PublicFunction
         Transform tran = itemgo.transform.parent;
         for (int k = 0; k < tran.childCount; k++)
         {
-            GameObject g = tran.GetChild(k).gameObject;
+            GameObject child = tran.GetChild(k).gameObject;
             for (int j = 0; j < wrap.EachPageNum; j++)
             {
-                if (g.name == "Item" + j)
+                if (child.name == "Item" + j)
                 {
                     itembool[j] = true;
-                    ItemList.Add(g);
+                    ItemList.Add(child);
                 }
             }
         }
@@ -1435,17 +1435,17 @@ public static class PublicFunction
         {
             if (!itembool[m])
             {
-                GameObject g = GameObject.Instantiate(itemgo);
-                g.transform.parent = itemgo.transform.parent;
-                g.transform.localPosition = new Vector3(itemgo.transform.localPosition.x + (m + 1) * wrap.EachPageSpacing,
+                GameObject newItem = GameObject.Instantiate(itemgo);
+                newItem.transform.parent = itemgo.transform.parent;
+                newItem.transform.localPosition = new Vector3(itemgo.transform.localPosition.x + (m + 1) * wrap.EachPageSpacing,
                     itemgo.transform.localPosition.y,
                     itemgo.transform.localPosition.z);
-                g.transform.localScale = Vector3.one;
-                g.name = "Item" + m;
+                newItem.transform.localScale = Vector3.one;
+                newItem.name = "Item" + m;
                 itembool[m] = true;
-                ItemList.Add(g);
+                ItemList.Add(newItem);
                 //为新创的增加点击事件
-                BoxCollider[] bcs = g.gameObject.GetComponentsInChildren<BoxCollider>();
+                BoxCollider[] bcs = newItem.gameObject.GetComponentsInChildren<BoxCollider>();
                 foreach (var bc in bcs)
                 {
                     UIEventListener lis = UIEventListener.Get(bc.gameObject);
@@ -1496,10 +1496,10 @@ public static class PublicFunction
         Transform tran = objs.transform;
         for (int i = 0; i < tran.childCount; i++)
         {
-            GameObject g = tran.GetChild(i).gameObject;
-            if (g.name == "BtnIcon")
+            GameObject child = tran.GetChild(i).gameObject;
+            if (child.name == "BtnIcon")
             {
-                go = Game.GetResourceManager().GetIconByKey(g, id, type, ph, IconSize.Fine);
+                go = Game.GetResourceManager().GetIconByKey(child, id, type, ph, IconSize.Fine);
                 isExist = true;
             }
         }

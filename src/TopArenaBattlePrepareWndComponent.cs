@@ -1023,9 +1023,9 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
             // Writes every line-up, not only the two that were swapped, as six comma-separated ids
             // such as "101,0,0,0,0,0". This is the format CEmbattlePos parses, and the key matches
             // the one SetEnemyHero reads.
-            var str = string.Format("{0},{1},{2},{3},{4},{5}", item.Value[0], item.Value[1], item.Value[2], item.Value[3], item.Value[4], item.Value[5]);
+            var lineupText = string.Format("{0},{1},{2},{3},{4},{5}", item.Value[0], item.Value[1], item.Value[2], item.Value[3], item.Value[4], item.Value[5]);
             var idKey = string.Format("{0}{1}", player.playerBaseInfo.userID, ((int)item.Key).ToString());
-            PlayerPrefs.SetString(idKey, str);
+            PlayerPrefs.SetString(idKey, lineupText);
         }
     }
 

@@ -122,22 +122,22 @@ public class UI_EquipGodCast : MonoBehaviour {
         }
         
         item.SetEquipItem(tid,lv);
-        GameObject num = PublicFunction.GetComponentByLocalPath<Transform>(copper,"Num").gameObject;
+        GameObject costNum = PublicFunction.GetComponentByLocalPath<Transform>(copper,"Num").gameObject;
         // Only the first cost entry is shown. The number turns red when the player's silver is
         // below it and green otherwise.
         if (equip.Cost.Count > 0)
         {
             
-            num.GetComponent<UILabel>().text = string.Format("[b]{0}", equip.Cost[0].count);
+            costNum.GetComponent<UILabel>().text = string.Format("[b]{0}", equip.Cost[0].count);
             copper.SetActive(true);
             costSum = equip.Cost[0].count;
             if (playerP.silver < equip.Cost[0].count)
             {
-                num.GetComponent<UILabel>().color = Color.red;
+                costNum.GetComponent<UILabel>().color = Color.red;
             }
             else
             {
-                num.GetComponent<UILabel>().color = new Color32(59, 218, 60, 255);
+                costNum.GetComponent<UILabel>().color = new Color32(59, 218, 60, 255);
             }
         }
         else
@@ -185,19 +185,19 @@ public class UI_EquipGodCast : MonoBehaviour {
         HeroProxy heroP = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
 
         
-       GameObject num = PublicFunction.GetComponentByLocalPath<Transform>(copper,"Num").gameObject;
+       GameObject costNum = PublicFunction.GetComponentByLocalPath<Transform>(copper,"Num").gameObject;
         if (equip.Cost.Count > 0)
         {
-            num.GetComponent<UILabel>().text = string.Format("[b]{0}",equip.Cost[0].count);
+            costNum.GetComponent<UILabel>().text = string.Format("[b]{0}",equip.Cost[0].count);
             copper.SetActive(true);
             costSum = equip.Cost[0].count;
             if (playerP.silver < equip.Cost[0].count)
             {
-                num.GetComponent<UILabel>().color = Color.red;
+                costNum.GetComponent<UILabel>().color = Color.red;
             }
             else
             {
-                num.GetComponent<UILabel>().color = new Color32(59, 218, 60, 255);
+                costNum.GetComponent<UILabel>().color = new Color32(59, 218, 60, 255);
             }
         }
         else
@@ -312,9 +312,9 @@ public class UI_EquipGodCast : MonoBehaviour {
     /// Centres 1 to 3 slots 110 apart at y -110. For example, two slots sit at x 170 and 280. Any
     /// other count leaves positions as they were.
     /// </summary>
-    private void SetItemPos(int num)
+    private void SetItemPos(int slotCount)
     {
-        switch(num)
+        switch(slotCount)
         {
             case 1:
                 materialItem[0].transform.localPosition = new Vector3(231, -110, 0);

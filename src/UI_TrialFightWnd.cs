@@ -1642,11 +1642,11 @@ public class UI_TrialFightWnd : MonoBehaviour
 			TrialRebornCost cost = new TrialRebornCost();
 			if (this.trialProxy.trialTollgate.reliveCount == 0)
 			{
-				cost = DBStore.instance.getTrialRebornCost((int)(this.trialProxy.trialTollgate.reliveCount + 1));
+				cost = DBStore.instance.getTrialRebornCost(this.trialProxy.trialTollgate.reliveCount + 1);
 			}
 			else
 			{
-				cost = DBStore.instance.getTrialRebornCost((int)this.trialProxy.trialTollgate.reliveCount);
+				cost = DBStore.instance.getTrialRebornCost(this.trialProxy.trialTollgate.reliveCount);
 			}
 			VIPProxy vipProxy = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
 			string info = string.Empty;
