@@ -148,8 +148,7 @@ public class ChangeNameWndComponent : MonoBehaviour {
 	/// shown depending on whether the player still has the original name.
 	/// </summary>
 	void BtnShow(bool show){
-		bool isShow = show;
-		comeCity.SetActive (isShow);
+		comeCity.SetActive (show);
 		sureBtn_guide.gameObject.SetActive (false);
 		cancleBtn.gameObject.SetActive (true);
 		sureBtn.gameObject.SetActive (true);
@@ -279,18 +278,18 @@ public class ChangeNameWndComponent : MonoBehaviour {
 		int xingNumber = xr.Next(1,DBStore.instance.LastNameDic().Count);
 		
 		int ranNumber = 0;
-		int ransex = DBStore.instance.MaleFirstNameDic().Count;             //随机男名长度
-		int ransex1 = DBStore.instance.FemaleFirstNameDic().Count;//随机女名长度
+		int maleNameCount = DBStore.instance.MaleFirstNameDic().Count;             //随机男名长度
+		int femaleNameCount = DBStore.instance.FemaleFirstNameDic().Count;//随机女名长度
 		
-		ranNumber = xr.Next(1,ransex + ransex1);                     //获取1 到 随机男名长度和随机女名长度和
+		ranNumber = xr.Next(1,maleNameCount + femaleNameCount);                     //获取1 到 随机男名长度和随机女名长度和
 		
 		
-		if(ranNumber <= ransex){
+		if(ranNumber <= maleNameCount){
 			if(DBStore.instance.MaleFirstNameDic().ContainsKey(ranNumber)){
 				ming = DBStore.instance.MaleFirstNameDic()[ranNumber].Name ;
 			}
-		}else if(ranNumber < ransex + ransex1){
-			ranNumber -= ransex;
+		}else if(ranNumber < maleNameCount + femaleNameCount){
+			ranNumber -= maleNameCount;
 			if(DBStore.instance.FemaleFirstNameDic().ContainsKey(ranNumber)){
 				ming = DBStore.instance.FemaleFirstNameDic()[ranNumber].Name ;
 			}

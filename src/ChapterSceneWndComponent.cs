@@ -370,27 +370,27 @@ public class ChapterSceneWndComponent : MonoBehaviour {
 		rewardGrid.Reposition();
 
 		Vector3 localScale = new Vector3(0.9f, 0.9f, 0.9f);
-		Dropbox d = DBStore.instance.getDropbox(scene.scene.DropBoxID);
-		if(d != null)
+		Dropbox dropbox = DBStore.instance.getDropbox(scene.scene.DropBoxID);
+		if(dropbox != null)
 		{
-			for(int i = 0; i < d.Items.Count; ++i)
+			for(int i = 0; i < dropbox.Items.Count; ++i)
 			{
 				// At most four reward icons are shown.
 				if(i >= 4)
 				{
 					break;
 				}
-				GameObject icon = IconManager.GetInstance().GetIconByKey(null, d.Items[i].id, IconType.ItemIcon, 10, IconSize.Fine);
+				GameObject icon = IconManager.GetInstance().GetIconByKey(null, dropbox.Items[i].id, IconType.ItemIcon, 10, IconSize.Fine);
 				icon.transform.parent = rewardGrid.transform;
 				icon.transform.localScale = localScale;
 				icon.transform.localPosition = Vector3.one;
 				// The item ID is stored in the object name, and OnClickRewardIcon parses it back.
-				icon.name = d.Items[i].id.ToString();
+				icon.name = dropbox.Items[i].id.ToString();
 				UIEventListener.Get(icon).onClick = this.OnClickRewardIcon;
 			}
 
 			// The "will get" label is hidden when the drop box is missing or has no items.
-			if(d.Items.Count == 0)
+			if(dropbox.Items.Count == 0)
 			{
 				if(willGetRewardLabel != null)
 				{
@@ -472,10 +472,10 @@ public class ChapterSceneWndComponent : MonoBehaviour {
 					// bag doesn't hold it.
 					if(proxy.cacheSweepItemInfo != null)
 					{
-						PlayerBagProxy p = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME)as PlayerBagProxy;
-						if(p.packItems.ContainsKey((uint)proxy.cacheSweepItemInfo.itemID))
+						PlayerBagProxy bagProxy = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME)as PlayerBagProxy;
+						if(bagProxy.packItems.ContainsKey((uint)proxy.cacheSweepItemInfo.itemID))
 						{
-							proxy.cacheSweepItemInfo.curCount = (int)p.packItems[(uint)proxy.cacheSweepItemInfo.itemID].serverInfo.count;
+							proxy.cacheSweepItemInfo.curCount = (int)bagProxy.packItems[(uint)proxy.cacheSweepItemInfo.itemID].serverInfo.count;
 						}
 						else
 						{

@@ -230,8 +230,8 @@ public class FriendWndComponent : MonoBehaviour{
         {
             firend = false;
             UIPanel panel = PublicFunction.GetComponentByLocalPath<UIPanel>(this.gameObject, "ChangeHeroWnd");
-            UIPanel panel2 = PublicFunction.GetComponentByLocalPath<UIPanel>(this.gameObject, "ChangeHeroWnd/changeIconWnd/prizeList");
-            panel.depth -= 200; panel2.depth -= 200;
+            UIPanel prizeListPanel = PublicFunction.GetComponentByLocalPath<UIPanel>(this.gameObject, "ChangeHeroWnd/changeIconWnd/prizeList");
+            panel.depth -= 200; prizeListPanel.depth -= 200;
             Game.GetUIManager().CloseWnd(PlayerBlackListWnd.NAME, false);
         }
         
@@ -256,8 +256,8 @@ public class FriendWndComponent : MonoBehaviour{
                 {
                     firend = false;
                     UIPanel panel = PublicFunction.GetComponentByLocalPath<UIPanel>(this.gameObject, "ChangeHeroWnd");
-                    UIPanel panel2 = PublicFunction.GetComponentByLocalPath<UIPanel>(this.gameObject, "ChangeHeroWnd/changeIconWnd/prizeList");
-                    panel.depth -= 200; panel2.depth -= 200;
+                    UIPanel prizeListPanel = PublicFunction.GetComponentByLocalPath<UIPanel>(this.gameObject, "ChangeHeroWnd/changeIconWnd/prizeList");
+                    panel.depth -= 200; prizeListPanel.depth -= 200;
                     Game.GetUIManager().CloseWnd(PlayerBlackListWnd.NAME, false);
                 }
 
@@ -276,11 +276,11 @@ public class FriendWndComponent : MonoBehaviour{
             {
                 firend = true;
                 UIPanel panel = PublicFunction.GetComponentByLocalPath<UIPanel>(this.gameObject, "ChangeHeroWnd");
-                UIPanel panel2 = PublicFunction.GetComponentByLocalPath<UIPanel>(this.gameObject, "ChangeHeroWnd/changeIconWnd/prizeList");
+                UIPanel prizeListPanel = PublicFunction.GetComponentByLocalPath<UIPanel>(this.gameObject, "ChangeHeroWnd/changeIconWnd/prizeList");
                 // Raises both panels by 200 to keep them ordered against the blacklist window
                 // opened on MaxLayer; every other tab and the close button undo this only when
                 // firend is set.
-                panel.depth += 200; panel2.depth += 200;
+                panel.depth += 200; prizeListPanel.depth += 200;
                 Game.GetUIManager().OpenWnd(PlayerBlackListWnd.NAME, false, false, null, EUILayer.MaxLayer);
                 ChangeData();
             }
@@ -290,8 +290,8 @@ public class FriendWndComponent : MonoBehaviour{
                 {
                     firend = false;
                     UIPanel panel = PublicFunction.GetComponentByLocalPath<UIPanel>(this.gameObject, "ChangeHeroWnd");
-                    UIPanel panel2 = PublicFunction.GetComponentByLocalPath<UIPanel>(this.gameObject, "ChangeHeroWnd/changeIconWnd/prizeList");
-                    panel.depth -= 200; panel2.depth -= 200;
+                    UIPanel prizeListPanel = PublicFunction.GetComponentByLocalPath<UIPanel>(this.gameObject, "ChangeHeroWnd/changeIconWnd/prizeList");
+                    panel.depth -= 200; prizeListPanel.depth -= 200;
                     Game.GetUIManager().CloseWnd(PlayerBlackListWnd.NAME, false);
                 }
                 if (!m_friendProxy.IsRecvRefsData)
@@ -309,8 +309,8 @@ public class FriendWndComponent : MonoBehaviour{
                 {
                     firend = false;
                     UIPanel panel = PublicFunction.GetComponentByLocalPath<UIPanel>(this.gameObject, "ChangeHeroWnd");
-                    UIPanel panel2 = PublicFunction.GetComponentByLocalPath<UIPanel>(this.gameObject, "ChangeHeroWnd/changeIconWnd/prizeList");
-                    panel.depth -= 200; panel2.depth -= 200;
+                    UIPanel prizeListPanel = PublicFunction.GetComponentByLocalPath<UIPanel>(this.gameObject, "ChangeHeroWnd/changeIconWnd/prizeList");
+                    panel.depth -= 200; prizeListPanel.depth -= 200;
                     Game.GetUIManager().CloseWnd(PlayerBlackListWnd.NAME, false);
                 }
                 if (!m_friendProxy.IsRecvApplyData)

@@ -71,8 +71,7 @@ public class GuildPreWnd : BaseWnd
                 {
                     // Here the shape only updates the create form's icon; the lobby window is what
                     // sends it to the server.
-                    int Shape = int.Parse(strShape);
-                    mGuildPreWndComp.UpdateCreateFlagIcon(Shape);
+                    mGuildPreWndComp.UpdateCreateFlagIcon(int.Parse(strShape));
                 }
             }
             if (notification.ID == NtfType.kLeagueMemberOP)

@@ -822,11 +822,11 @@ public class HRSceneRankingWndComponent : MonoBehaviour
             }
             Game.GetAudioManager().PlayUIAudio(1001, 0);
             Game.GetUIManager().OpenWnd(PlayerRPGWnd.NAME, true, false, null, EUILayer.MaxLayer);
-            PlayerProxy proxy1 = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-            PlayerBaseInfo self = proxy1.playerBaseInfo;
-            ChatProxy proxy2 = Facade.Instance.RetrieveProxy(ChatProxy.NAME) as ChatProxy;
+            PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+            PlayerBaseInfo self = playerProxy.playerBaseInfo;
+            ChatProxy chatProxy = Facade.Instance.RetrieveProxy(ChatProxy.NAME) as ChatProxy;
             // Opens the role window and asks for details of the player at the clicked rank.
-            proxy2.SendReqChatInfo(proxy.GetRankDatas(mNowChoose, (uint)(index + 1)).data.roleId);
+            chatProxy.SendReqChatInfo(proxy.GetRankDatas(mNowChoose, (uint)(index + 1)).data.roleId);
         }
         else if (clickBtn.name.Equals("a"))
         {

@@ -228,8 +228,8 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
         BoxCollider[] btnlist = this.gameObject.GetComponentsInChildren<BoxCollider>(true);
         foreach (BoxCollider btn in btnlist)
         {
-            UIEventListener listener1 = UIEventListener.Get(btn.gameObject);
-            listener1.onClick = DealClickUIButton;
+            UIEventListener listener = UIEventListener.Get(btn.gameObject);
+            listener.onClick = DealClickUIButton;
         }
 
         // Signs 8 to 12 map to tabs 1 to 5. A tab sprite turns black when the league holds no city
@@ -1295,8 +1295,8 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
         BoxCollider[] btnlist = gameObject.GetComponentsInChildren<BoxCollider>();
         foreach (var btn in btnlist)
         {
-            UIEventListener listener1 = UIEventListener.Get(btn.gameObject);
-            listener1.onClick = DealClickUIButton;
+            UIEventListener listener = UIEventListener.Get(btn.gameObject);
+            listener.onClick = DealClickUIButton;
         }
         // Each rebuild closes the buy panel and moves it back to the origin.
         mPanelBuy.SetActive(false);
@@ -1416,8 +1416,8 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
                 BoxCollider[] btnlist = go.gameObject.GetComponentsInChildren<BoxCollider>();
                 foreach (var btn in btnlist)
                 {
-                    UIEventListener listener1 = UIEventListener.Get(btn.gameObject);
-                    listener1.onClick = DealClickUIButton;
+                    UIEventListener listener = UIEventListener.Get(btn.gameObject);
+                    listener.onClick = DealClickUIButton;
                 }
                 go.SetActive(false);
             }
@@ -1511,8 +1511,8 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
         // it.
         icon.GetComponent<BoxCollider>().enabled = false;
         mIcons.enabled = false;
-        UIEventListener listener1 = UIEventListener.Get(icon);
-        listener1.onClick = DealClickUIButton;
+        UIEventListener listener = UIEventListener.Get(icon);
+        listener.onClick = DealClickUIButton;
         // The atlas is only switched when the item is in the table and the resource manager
         // returns an atlas for its icon name. Otherwise the slot keeps its current atlas.
         if (mShopXml.ContainsKey(data.ShopItemID))
@@ -1826,17 +1826,17 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
             // stands at confirm time.
             mMainBuyId = itd.ID;
             uint HaveNum = 0;
-            PlayerBagProxy BagProxy1 = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
+            PlayerBagProxy bagProxy = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
             // Owned count comes from the bag, where a later match overwrites an earlier one. A
             // hero fragment match then replaces it.
-            foreach (var item in BagProxy1.packItems.Values)
+            foreach (var item in bagProxy.packItems.Values)
             {
                 if (item.serverInfo.tid == itd.ShopItemID)
                 {
                     HaveNum = item.serverInfo.count;
                 }
             }
-            foreach (var item in BagProxy1.heroFragmentItems.Values)
+            foreach (var item in bagProxy.heroFragmentItems.Values)
             {
                 if (item.serverInfo.tid == itd.ShopItemID)
                 {

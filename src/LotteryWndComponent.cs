@@ -81,13 +81,13 @@ public class LotteryWndComponent : MonoBehaviour
     {
         if (isLogin)
         {
-            var ll = DBStore.instance.getLoginLotteryBase(2);
-            viewGap = ll.Value;
+            var loginLotteryBase = DBStore.instance.getLoginLotteryBase(2);
+            viewGap = loginLotteryBase.Value;
         }
         else 
         {
-            var l = DBStore.instance.getLotteryBase(2);
-            viewGap = l.Value;
+            var lotteryBase = DBStore.instance.getLotteryBase(2);
+            viewGap = lotteryBase.Value;
         }
         // Five row slots 30 units apart, from the top (y 60) to the bottom (y -60); each TextData
         // step moves a row one slot up.

@@ -257,9 +257,9 @@ public class PVEWorldMapMoveComponent:MonoBehaviour
     private bool isEnlarge(Vector2 oP1,Vector2 oP2,Vector2 nP1,Vector2 nP2)//判断是否为缩放
     {
         // Squared lengths compare the same as real lengths and avoid a square root.
-        float leng1 = (oP1 - oP2).sqrMagnitude;
-        float leng2 = (nP1 - nP2).sqrMagnitude;
-        if (leng1 < leng2)
+        float oldSqrLength = (oP1 - oP2).sqrMagnitude;
+        float newSqrLength = (nP1 - nP2).sqrMagnitude;
+        if (oldSqrLength < newSqrLength)
         {
             return true;
         }

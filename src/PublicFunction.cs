@@ -1560,8 +1560,7 @@ public static class PublicFunction
         List<T> retnList = new List<T>();
         for (int i = 0; i < count; i++)
         {
-            T t = list[absWeights[i].Key];
-            retnList.Add(t);
+            retnList.Add(list[absWeights[i].Key]);
         }
         return retnList;
     }

@@ -720,8 +720,8 @@ public class RelicsProxy : NetProxy
         /// </summary>
         private List<int> TaskHeroNumAndStarAndJobNum(int needCount, int star, int job)
         {
-            HeroProxy pro = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
-            List<HeroBaseInfo> heroList = new List<HeroBaseInfo>(pro.heroBaseInfo.Values);
+            HeroProxy heroProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
+            List<HeroBaseInfo> heroList = new List<HeroBaseInfo>(heroProxy.heroBaseInfo.Values);
             int heroNum = 0;
             if (heroList.Count > 0)
             {

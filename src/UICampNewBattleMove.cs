@@ -352,9 +352,9 @@ public class UICampNewBattleMove : MonoBehaviour
     /// </summary>
     bool isEnlarge(Vector2 oP1, Vector2 oP2, Vector2 nP1, Vector2 nP2)
     {
-        float tempE = (oP1 - oP2).sqrMagnitude;
-        float newE = (nP1 - nP2).sqrMagnitude;
-        return tempE < newE;
+        float oldSqrLength = (oP1 - oP2).sqrMagnitude;
+        float newSqrLength = (nP1 - nP2).sqrMagnitude;
+        return oldSqrLength < newSqrLength;
     }
 
 

@@ -39,10 +39,10 @@ public class UILegionCheckpointSavePanel : MonoBehaviour
 	public void InitData()
 	{
 		mHRSceneLegionCheckpointWndComponent = transform.parent.GetComponent<HRSceneLegionCheckpointWndComponent>();
-		BoxCollider[] bc = gameObject.GetComponentsInChildren<BoxCollider>(true);
-		foreach (BoxCollider boxc in bc)
+		BoxCollider[] colliders = gameObject.GetComponentsInChildren<BoxCollider>(true);
+		foreach (BoxCollider boxCollider in colliders)
 		{
-			UIEventListener.Get(boxc.gameObject).onClick = DealClickUIButton;
+			UIEventListener.Get(boxCollider.gameObject).onClick = DealClickUIButton;
 		}
 
 		// Kept for the comparison inside the delegate below.

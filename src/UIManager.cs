@@ -395,11 +395,11 @@ public class UIManager : MonoBehaviour, IMediator {
 			return;
 		}
 		UIWidget[] uiWidgets = gameObject.GetComponentsInChildren<UIWidget>();
-		foreach(UIWidget temp in uiWidgets)
+		foreach(UIWidget widget in uiWidgets)
 		{
-			Color col = temp.color;
+			Color col = widget.color;
 			col.a = alpha;
-			temp.color = col;
+			widget.color = col;
 		}
 	}
 

@@ -72,12 +72,12 @@ public class UIMoveCars : MonoBehaviour
         // are synced too. Duration is the wave's whole lifetime and the factor is the elapsed
         // fraction; for example, born 100, dies 200 and server time 150 give duration 100 and
         // factor 0.5.
-        TweenPosition[] twPo = gameObject.GetComponentsInChildren<TweenPosition>(true);
-        foreach (TweenPosition ii in twPo)
+        TweenPosition[] tweens = gameObject.GetComponentsInChildren<TweenPosition>(true);
+        foreach (TweenPosition tween in tweens)
         {
-            ii.duration = GetAllRunWay(mMapEnemyData);
-            ii.tweenFactor = GetHaveRunWay(mMapEnemyData);
-            ii.PlayForward();
+            tween.duration = GetAllRunWay(mMapEnemyData);
+            tween.tweenFactor = GetHaveRunWay(mMapEnemyData);
+            tween.PlayForward();
         }
 
         // A wave with no Barbarian entry keeps only the uniform timing above, with no stagger and

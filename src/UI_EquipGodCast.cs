@@ -430,10 +430,9 @@ public class UI_EquipGodCast : MonoBehaviour {
     /// <summary>
     /// The tween passes a float offset, which is truncated and added to originalFight.
     /// </summary>
-    void MoveFightValue(float a)
+    void MoveFightValue(float offset)
     {
-        int val = (int)a;
-        fighting.text = (originalFight + val).ToString();
+        fighting.text = (originalFight + (int)offset).ToString();
 
     }
 
