@@ -29,20 +29,20 @@ public class ArmyFlagWnd : BaseWnd {
     public override void HandleNotification(INotification notification) {
 
         base.HandleNotification(notification);
-        ArmyFlagProxy afp = Facade.RetrieveProxy(ArmyFlagProxy.NAME) as ArmyFlagProxy;
+        ArmyFlagProxy armyFlagProxy = Facade.RetrieveProxy(ArmyFlagProxy.NAME) as ArmyFlagProxy;
         if (notification.ID == (int)NET_ID_DEFINE.ID.AckLeagueFlagInfo) {
             if (mArmyFlagWndComp != null) {
-                GuildProxy gp = Facade.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
-                if (gp != null) {
+                GuildProxy guildProxy = Facade.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
+                if (guildProxy != null) {
                     // The flag view needs both the lobby guild info and the proxy's flag info, so
                     // nothing is shown if the GuildProxy lookup fails.
-                    mArmyFlagWndComp.ShowFlagWndInfo(gp.lobbyGuildInfo, afp.FlagInfo);
+                    mArmyFlagWndComp.ShowFlagWndInfo(guildProxy.lobbyGuildInfo, armyFlagProxy.FlagInfo);
                 }
             }
         } else if (notification.ID == (int)NET_ID_DEFINE.ID.AckUpLeagueFlag) {
             //大家一起升级提示
             if (mArmyFlagWndComp != null) {
-                mArmyFlagWndComp.ShowFlagUP(afp.FlagUpInfo);
+                mArmyFlagWndComp.ShowFlagUP(armyFlagProxy.FlagUpInfo);
             }
         }
     }

@@ -32,7 +32,7 @@ public class GuildPreWnd : BaseWnd
         // has set it.
         if (IsActive())
         {
-            GuildProxy gp = Facade.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
+            GuildProxy guildProxy = Facade.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
             if (notification.ID == NtfType.kLeagueRankNty)
             {
                 mGuildPreWndComp.ReturnAckRankList();
@@ -51,7 +51,7 @@ public class GuildPreWnd : BaseWnd
             }
             if (notification.ID == NtfType.kProGuildList)  //下一页兵团列表
             {
-                mGuildPreWndComp.ShowProGuildList(gp.proGuildList);
+                mGuildPreWndComp.ShowProGuildList(guildProxy.proGuildList);
             }
             if (notification.ID == NtfType.kFindGuildList)   //查找兵团
             {
@@ -122,7 +122,7 @@ public class GuildPreWnd : BaseWnd
     private void ErrorBattleFadeInSceneLoadingEnd()
     {
         Game.GetUIManager().CloseAllWndExceptTop();
-        GuildProxy gp = Facade.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
+        GuildProxy guildProxy = Facade.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
         PlayerProxy player = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         // 3.1需求，有兵团/没兵团界面分开
         if (player.playerBaseInfo.leagueID !=0)
@@ -132,7 +132,7 @@ public class GuildPreWnd : BaseWnd
         else
         {
             Game.GetUIManager().OpenWnd(GuildPreWnd.NAME, true, false, null, EUILayer.MaxLayer);
-            gp.SendReqProGuildList();
+            guildProxy.SendReqProGuildList();
         }
 
     }

@@ -647,17 +647,17 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
         UILabel mLabelRef = PublicFunction.GetComponentByLocalPath<UILabel>(mRefresh.gameObject, "Label");
         UISprite mSppUis = PublicFunction.GetComponentByLocalPath<UISprite>(mRefresh.gameObject, "gold");
         // Supplies mHaveReftimeNum, the number of resets already used, for the cost lookups below.
-        MallProxy pr = Facade.Instance.RetrieveProxy(MallProxy.NAME) as MallProxy;
+        MallProxy mallProxy = Facade.Instance.RetrieveProxy(MallProxy.NAME) as MallProxy;
 
         // For sign 2, the next refresh price comes from the mystic shop cost table, keyed by the
         // next refresh number.
         if (PlayerShopWnd.mTypeSign == 2)
         {
             mRefresh.SetActive(true);
-            if (pr != null)
+            if (mallProxy != null)
             {
                 int needUse = 0;
-                int hadUseNum = pr.mHaveReftimeNum;
+                int hadUseNum = mallProxy.mHaveReftimeNum;
                 // The used count is capped at 14, so the lookup key never exceeds 15; 20 used
                 // refreshes still read key 15. A missing key leaves the cost at zero, which shows
                 // the alternative text and hides the gold icon.
@@ -694,7 +694,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
                 // For example, after 2 resets the row with ShopID equal to the sign and ResetTime
                 // 3 is the one matched. Sign 4 matches no SetDiamondUse branch, so nothing is
                 // recorded for it.
-                if (item.ShopID == PlayerShopWnd.mTypeSign && item.ResetTime == pr.mHaveReftimeNum + 1)
+                if (item.ShopID == PlayerShopWnd.mTypeSign && item.ResetTime == mallProxy.mHaveReftimeNum + 1)
                 {
                     PlayerProxy pmain = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
                     if (PlayerShopWnd.mTypeSign == 3)
@@ -719,7 +719,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
 
 
             GameObject jianli = PublicFunction.GetComponentByLocalPath<Transform>(mRefresh.transform.parent.gameObject, "RefreshAn").gameObject;
-            if (pr.mHaveReftimeNum >= mMaxValue)
+            if (mallProxy.mHaveReftimeNum >= mMaxValue)
             {
                 jianli.SetActive(false);
             }
@@ -728,7 +728,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
                 jianli.SetActive(false);
             }
 
-            Debug.LogWarning("1 = " + pr.mHaveReftimeNum + "//2 = " + mMaxValue);
+            Debug.LogWarning("1 = " + mallProxy.mHaveReftimeNum + "//2 = " + mMaxValue);
             // For these signs the refresh button shows a fixed text and its gold icon is hidden.
             mLabelRef.text = string.Format(Game.GetLanguageByKey("LingKai1015042"));
             mSppUis.enabled = false;
@@ -1211,7 +1211,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
         // handed to wrap.Reset.
         UILabel mLabelRef = PublicFunction.GetComponentByLocalPath<UILabel>(mRefresh.gameObject, "Label");
         UISprite mSppUis = PublicFunction.GetComponentByLocalPath<UISprite>(mRefresh.gameObject, "gold");
-        MallProxy pr = Facade.Instance.RetrieveProxy(MallProxy.NAME) as MallProxy;
+        MallProxy mallProxy = Facade.Instance.RetrieveProxy(MallProxy.NAME) as MallProxy;
        
 
         // Sign 2 uses the same mystic shop cost lookup as the refresh reply, with the used count
@@ -1220,7 +1220,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
         {
             mRefresh.SetActive(true);
             int needUse = 0;
-            int hadUseNum = pr.mHaveReftimeNum;
+            int hadUseNum = mallProxy.mHaveReftimeNum;
             if (hadUseNum >= 14)
             {
                 hadUseNum = 14;
@@ -1249,7 +1249,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
             int XiaoHaoNum = 0;
             foreach (var item in DBStore.instance.ShopResetDic().Values)
             {
-                if (item.ShopID == PlayerShopWnd.mTypeSign && item.ResetTime == pr.mHaveReftimeNum + 1)
+                if (item.ShopID == PlayerShopWnd.mTypeSign && item.ResetTime == mallProxy.mHaveReftimeNum + 1)
                 {
                     PlayerProxy pmain = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
                     if (PlayerShopWnd.mTypeSign == 3)
@@ -1274,7 +1274,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
             }
 
             GameObject jianli = PublicFunction.GetComponentByLocalPath<Transform>(mRefresh.transform.parent.gameObject, "RefreshAn").gameObject;
-            if (pr.mHaveReftimeNum >= mMaxValue)
+            if (mallProxy.mHaveReftimeNum >= mMaxValue)
             {
                 jianli.SetActive(false);
             }
@@ -1993,8 +1993,8 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
         }
         else if (clickBtn.name.Equals("Refresh"))
         {//刷新按钮
-            MallProxy pr = Facade.Instance.RetrieveProxy(MallProxy.NAME) as MallProxy;
-            if (pr != null)
+            MallProxy mallProxy = Facade.Instance.RetrieveProxy(MallProxy.NAME) as MallProxy;
+            if (mallProxy != null)
             {
                 // Only these signs can be refreshed from this button. Other signs do nothing here.
                 if (PlayerShopWnd.mTypeSign == 3 || PlayerShopWnd.mTypeSign == 4 || PlayerShopWnd.mTypeSign == 5 || PlayerShopWnd.mTypeSign == 6
@@ -2014,7 +2014,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
                     int XiaoHaoNum = 0;
                     foreach (var item in DBStore.instance.ShopResetDic().Values)
                     {
-                        if (item.ShopID == PlayerShopWnd.mTypeSign && item.ResetTime == pr.mHaveReftimeNum + 1)
+                        if (item.ShopID == PlayerShopWnd.mTypeSign && item.ResetTime == mallProxy.mHaveReftimeNum + 1)
                         {
                             PlayerProxy pmain = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
                             if (PlayerShopWnd.mTypeSign == 3)
@@ -2039,9 +2039,9 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
                     // Remaining resets are the cap minus the used count. With a cap of 5 and 2
                     // used, the prompt shows the cost, 3 left and 5 in total, and confirming calls
                     // OpenSendResetShopBuyCount. With none left, only a text is shown.
-                    if (mMaxValue - pr.mHaveReftimeNum > 0)
+                    if (mMaxValue - mallProxy.mHaveReftimeNum > 0)
                     {
-                        ErrorCodeWnd.OpenSecondaryConfirmation(string.Format(Game.GetLanguageByKey("LingKai1015043"), XiaoHaoNum, mMaxValue - pr.mHaveReftimeNum, mMaxValue), OpenSendResetShopBuyCount);
+                        ErrorCodeWnd.OpenSecondaryConfirmation(string.Format(Game.GetLanguageByKey("LingKai1015043"), XiaoHaoNum, mMaxValue - mallProxy.mHaveReftimeNum, mMaxValue), OpenSendResetShopBuyCount);
                     }
                     else
                     {
@@ -2241,11 +2241,11 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
     {
 		
         Game.GetAudioManager().PlayUIAudio(1001);
-        MallProxy pr = Facade.Instance.RetrieveProxy(MallProxy.NAME) as MallProxy;
-        if (pr != null)
+        MallProxy mallProxy = Facade.Instance.RetrieveProxy(MallProxy.NAME) as MallProxy;
+        if (mallProxy != null)
         {
             PublicFunction.GetComponentByLocalPath<Transform>(mRefresh.transform.parent.gameObject, "RefreshAn1").gameObject.SetActive(true);
-            pr.SendResetShopBuyCount();
+            mallProxy.SendResetShopBuyCount();
         }
     }
 

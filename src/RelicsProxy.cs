@@ -621,12 +621,12 @@ public class RelicsProxy : NetProxy
         /// </summary>
         private bool TaskRelicsIDAndLevel(int relics, int level)
         {
-            RelicsProxy pro = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(RelicsProxy.NAME) as RelicsProxy;
-            if (pro.ServerBase.Count >0)
+            RelicsProxy relicsProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(RelicsProxy.NAME) as RelicsProxy;
+            if (relicsProxy.ServerBase.Count >0)
             {
-                for (int i = 0; i < pro.ServerBase.Count; i++)
+                for (int i = 0; i < relicsProxy.ServerBase.Count; i++)
                 {
-                    if (pro.ServerBase[i].state == 1 && (long)pro.ServerBase[i].relicsid == relics && pro.ServerBase[i].grade >= level)
+                    if (relicsProxy.ServerBase[i].state == 1 && (long)relicsProxy.ServerBase[i].relicsid == relics && relicsProxy.ServerBase[i].grade >= level)
                     {
                         return true;
                     }
@@ -640,15 +640,15 @@ public class RelicsProxy : NetProxy
         /// </summary>
         private List<int> TaskRelicsIDAndLevelNum(int relics, int level)
         {
-            RelicsProxy pro = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(RelicsProxy.NAME) as RelicsProxy;
-            if (pro.ServerBase.Count > 0)
+            RelicsProxy relicsProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(RelicsProxy.NAME) as RelicsProxy;
+            if (relicsProxy.ServerBase.Count > 0)
             {
-                for (int i = 0; i < pro.ServerBase.Count; i++)
+                for (int i = 0; i < relicsProxy.ServerBase.Count; i++)
                 {
-                    if (pro.ServerBase[i].state == 1 && (long)pro.ServerBase[i].relicsid == relics)
+                    if (relicsProxy.ServerBase[i].state == 1 && (long)relicsProxy.ServerBase[i].relicsid == relics)
                     {
                         List<int> task= new List<int>();
-                        task.Add((int)pro.ServerBase[i].grade);
+                        task.Add((int)relicsProxy.ServerBase[i].grade);
                         task.Add(level);
                         return task;
                     }
@@ -661,8 +661,8 @@ public class RelicsProxy : NetProxy
         }
         private bool TaskHeroLevel(int taskLevel)
         {
-            PlayerProxy pro = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-            if (pro.level>=taskLevel)
+            PlayerProxy playerProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+            if (playerProxy.level>=taskLevel)
             {
                 return true;
             }
@@ -670,8 +670,8 @@ public class RelicsProxy : NetProxy
         }
         private bool TaskVIPLevel(int viplevel)
         {
-            PlayerProxy pro = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-            if (pro.vipLevel>=viplevel)
+            PlayerProxy playerProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+            if (playerProxy.vipLevel>=viplevel)
             {
                 return true;
             }
@@ -684,8 +684,8 @@ public class RelicsProxy : NetProxy
         /// </summary>
         private bool TaskHeroNumAndStarAndJob(int needCount, int star, int job)
         {
-            HeroProxy pro = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
-            List<HeroBaseInfo> heroList = new List<HeroBaseInfo>(pro.heroBaseInfo.Values);
+            HeroProxy heroProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
+            List<HeroBaseInfo> heroList = new List<HeroBaseInfo>(heroProxy.heroBaseInfo.Values);
             int heroNum = 0;
             if (heroList.Count>0)
             {

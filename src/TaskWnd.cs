@@ -59,8 +59,8 @@ public class TaskWnd : BaseWnd {
                 Game.GetAudioManager().PlayUIAudio(700007);
                 Game.GetUIManager().CloseWnd(TaskWnd.NAME);
                 Resources.UnloadUnusedAssets();
-                GuideProxy gp = (GuideProxy)Facade.RetrieveProxy("GuideProxy");
-                gp.ReadyForGuide();
+                GuideProxy guideProxy = (GuideProxy)Facade.RetrieveProxy("GuideProxy");
+                guideProxy.ReadyForGuide();
                 SendNotification(EGuideProxyNotify.OnlyForBreakOutOfNewerGuide);
             };
 
@@ -73,8 +73,8 @@ public class TaskWnd : BaseWnd {
                 Game.GetAudioManager().PlayUIAudio(700007);
                 Game.GetUIManager().CloseWnd(TaskWnd.NAME);
                 Resources.UnloadUnusedAssets();
-                GuideProxy gp = (GuideProxy)Facade.RetrieveProxy("GuideProxy");
-                gp.ReadyForGuide();
+                GuideProxy guideProxy = (GuideProxy)Facade.RetrieveProxy("GuideProxy");
+                guideProxy.ReadyForGuide();
                 SendNotification(EGuideProxyNotify.OnlyForBreakOutOfNewerGuide);
             };
         }

@@ -183,16 +183,16 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
         MSGCut();
 
         PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-        GuildProxy gp = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
+        GuildProxy guildProxy = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
         myName.text = string.Format("[b]{0}", player.name);
         // TargetInfoDic is indexed without a check. An enemyID that is not a key throws
         // KeyNotFoundException here and in every later lookup that uses it.
         enemyName.text = string.Format("[b]{0}", topArenaProxy.TargetInfoDic[(uint)this.enemyID].showInfo.roleName);
         enemySociety.text = string.Format("[b]{0}", topArenaProxy.TargetInfoDic[(uint)this.enemyID].showInfo.leagueName);
         // Without guild data the player's society label keeps whatever text it already had.
-        if (gp.lobbyGuildInfo != null)
+        if (guildProxy.lobbyGuildInfo != null)
         {
-            mySociety.text = string.Format("[b]{0}", gp.lobbyGuildInfo.serverInfo.name);
+            mySociety.text = string.Format("[b]{0}", guildProxy.lobbyGuildInfo.serverInfo.name);
         }
     }
 

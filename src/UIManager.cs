@@ -420,8 +420,8 @@ public class UIManager : MonoBehaviour, IMediator {
             {
                 int groupLv = 8;
                 int.TryParse(rb.Value, out groupLv);
-                PlayerProxy pp = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-                if (pp != null && pp.level < groupLv)
+                PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+                if (playerProxy != null && playerProxy.level < groupLv)
                 {
                     Facade.Instance.SendNotification(1114117, Game.GetLanguageByKeyValue("AdditionalWord36", groupLv));
                     return;
@@ -613,8 +613,8 @@ public class UIManager : MonoBehaviour, IMediator {
 
 	private void GetMainRefreshInfo()
 	{
-		PlayerProxy pp = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-		pp.Send();
+		PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+		playerProxy.Send();
 	}
 
 	public void ShowAllwnd()
