@@ -327,30 +327,30 @@ public class ArenaWndComponent : MonoBehaviour
 		// [-] ends the previous NGUI colour and the hex tag colours the count that follows.
 		m_promotedValue.text = string.Format(Game.GetLanguageByKey("NewArena00001"), "[-][5e2e09]" + arenaProxy.PropArenaBaseInfo.remainderCount);
 
-		UISprite sp = m_zoneNameLab.GetComponentInChildren<UISprite>();
-		if(sp == null) return;
+		UISprite zoneBadge = m_zoneNameLab.GetComponentInChildren<UISprite>();
+		if(zoneBadge == null) return;
 		// Zone 13 gets its own badge with no number. Zones 9 to 12 use the gold badge numbered
 		// from 1, so zone 9 shows 1 and zone 12 shows 4. Any other zone uses the silver badge with
 		// the zone number itself.
 		if(arenaProxy.PropArenaBaseInfo.zone == 13)
 		{
-			sp.spriteName = "Sanguo_UI_Bleitai_zuanshisaiqu";
-			sp.width  = 114;
-			sp.height = 102;	
+			zoneBadge.spriteName = "Sanguo_UI_Bleitai_zuanshisaiqu";
+			zoneBadge.width  = 114;
+			zoneBadge.height = 102;	
 			m_zoneNameLab.text = string.Empty;
 		}
 		else if(arenaProxy.PropArenaBaseInfo.zone > 8 && arenaProxy.PropArenaBaseInfo.zone < 13)
 		{
-			sp.spriteName = "Sanguo_UI_Bleitai_GOLD";
-			sp.width  = 114;
-			sp.height = 127;
+			zoneBadge.spriteName = "Sanguo_UI_Bleitai_GOLD";
+			zoneBadge.width  = 114;
+			zoneBadge.height = 127;
 			m_zoneNameLab.text = "[b]" + (arenaProxy.PropArenaBaseInfo.zone - 8);
 		}
 		else
 		{
-			sp.width  = 102;
-			sp.height = 165;	
-			sp.spriteName = "Sanguo_UI_Bleitai_silver";
+			zoneBadge.width  = 102;
+			zoneBadge.height = 165;	
+			zoneBadge.spriteName = "Sanguo_UI_Bleitai_silver";
 			m_zoneNameLab.text = "[b]" + arenaProxy.PropArenaBaseInfo.zone;
 		}
         

@@ -1943,17 +1943,17 @@ public class ArtifactProxy : NetProxy
             // strengthen level for this piece's StrengthenId, and the highest star row found for
             // this piece's StarId.
             List<int> strengthenLevels = new List<int>(DBStore.instance.getArtifactStrengthenDicByType(artifact.StrengthenId).Keys);
-            ArtifactStrengthen tempStren = DBStore.instance.getArtifactStrengthenbyTypeAndLevel(artifact.StrengthenId, strengthenLevels[strengthenLevels.Count - 1]);
+            ArtifactStrengthen topStrengthen = DBStore.instance.getArtifactStrengthenbyTypeAndLevel(artifact.StrengthenId, strengthenLevels[strengthenLevels.Count - 1]);
             List<int> starList = new List<int>(DBStore.instance.ArtifactStarDic().Keys);
-            ArtifactStar tempStar = DBStore.instance.getArtifactStar(starList[starList.Count - 1]);
+            ArtifactStar topStar = DBStore.instance.getArtifactStar(starList[starList.Count - 1]);
             ArtifactStar starRow;
-            for (int s = 0; (starRow = DBStore.instance.getArtifactStarbyTypeAndStar(artifact.StarId, s)) != null; s++)
+            for (int starLevel = 0; (starRow = DBStore.instance.getArtifactStarbyTypeAndStar(artifact.StarId, starLevel)) != null; starLevel++)
             {
-                tempStar = starRow;
+                topStar = starRow;
             }
 
             newInitialPro = CalculateProperty.GetInstance().ArtifactDasisPrpperty(artifact, strengthen, star);
-            maxPro = CalculateProperty.GetInstance().ArtifactDasisPrpperty(artifact, tempStren, tempStar);
+            maxPro = CalculateProperty.GetInstance().ArtifactDasisPrpperty(artifact, topStrengthen, topStar);
 
             HeroProxy heroProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
             // The all-stats set uses the wearer's level, and unworn pieces use level 0. A piece

@@ -425,22 +425,22 @@ public class ChangeIconWndComponent : MonoBehaviour
                 int.TryParse(item.transform.parent.GetComponent<UILabel>().text, out lastItemPosition);
                 item.transform.parent.localPosition += new Vector3(0, lastItemPosition);
                 item.transform.parent.GetComponent<UILabel>().text = "0";
-                int lastItemPosition1 = 0;
+                int newShift = 0;
                 // With no heroes, the strip moves up by one item height and that amount is
                 // subtracted from the recorded shift.
                 if (Long2 == 0)
                 {
                     item.transform.parent.localPosition += new Vector3(0, (int)TestsWrap.itemSize.y);
-                    lastItemPosition1 -= (int)TestsWrap.itemSize.y;
+                    newShift -= (int)TestsWrap.itemSize.y;
                 }
                 item.transform.parent.localPosition += new Vector3(0, -(int)TipsT);
-                lastItemPosition1 += (int)TipsT;
+                newShift += (int)TipsT;
                 // Each rank row is pushed further down by EachTipsT per preceding rank cell.
                 // Example with TipsT 40, EachTipsT 2, rank index 5 and heroes present: the shift
                 // is 40+10 = 50, the label becomes "50" and the header sits at y 80-50 = 30.
                 item.transform.parent.localPosition += new Vector3(0, -index * EachTipsT);
-                lastItemPosition1 += index * EachTipsT;
-                item.transform.parent.GetComponent<UILabel>().text = lastItemPosition1.ToString();
+                newShift += index * EachTipsT;
+                item.transform.parent.GetComponent<UILabel>().text = newShift.ToString();
                 int.TryParse(item.transform.parent.GetComponent<UILabel>().text, out lastItemPosition);
                 background.transform.localPosition = new Vector3(0, 80 - lastItemPosition);
             }

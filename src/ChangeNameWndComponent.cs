@@ -60,10 +60,10 @@ public class ChangeNameWndComponent : MonoBehaviour {
 		// Any inspector-assigned onChange delegates are replaced, and onchange is bound by method
 		// name, so that method must keep this exact name.
 		name.onChange = new System.Collections.Generic.List<EventDelegate>();
-		EventDelegate ed = new EventDelegate ();
-		ed.target = this;
-		ed.methodName = "onchange";
-		name.onChange.Add (ed);
+		EventDelegate onChangeDelegate = new EventDelegate ();
+		onChangeDelegate.target = this;
+		onChangeDelegate.methodName = "onchange";
+		name.onChange.Add (onChangeDelegate);
 
 
 		// The guard stops a second schedule from stacking; the spin starts at once and repeats
@@ -92,10 +92,10 @@ public class ChangeNameWndComponent : MonoBehaviour {
 
 	void InvockRepeadOnePlay(){
 		// Restarts the Background child's rotation tween from its first frame on each call.
-		TweenRotation tr = randomNameBtn.transform.Find("Background").GetComponent<TweenRotation>();
-		tr.enabled = true;
-		tr.ResetToBeginning();
-		tr.PlayForward();
+		TweenRotation rotationTween = randomNameBtn.transform.Find("Background").GetComponent<TweenRotation>();
+		rotationTween.enabled = true;
+		rotationTween.ResetToBeginning();
+		rotationTween.PlayForward();
 	}
 
 	public void ShowWnd(bool isGuide){
@@ -274,14 +274,14 @@ public class ChangeNameWndComponent : MonoBehaviour {
 		string xing = string.Empty;
 		string ming = string.Empty;
 		
-		System.Random xr = new System.Random();
-		int xingNumber = xr.Next(1,DBStore.instance.LastNameDic().Count);
+		System.Random random = new System.Random();
+		int xingNumber = random.Next(1,DBStore.instance.LastNameDic().Count);
 		
 		int ranNumber = 0;
 		int maleNameCount = DBStore.instance.MaleFirstNameDic().Count;             //随机男名长度
 		int femaleNameCount = DBStore.instance.FemaleFirstNameDic().Count;//随机女名长度
 		
-		ranNumber = xr.Next(1,maleNameCount + femaleNameCount);                     //获取1 到 随机男名长度和随机女名长度和
+		ranNumber = random.Next(1,maleNameCount + femaleNameCount);                     //获取1 到 随机男名长度和随机女名长度和
 		
 		
 		if(ranNumber <= maleNameCount){

@@ -86,14 +86,14 @@ public class HRSceneBlackListWndComponent : MonoBehaviour {
 	/// </summary>
 	private GameObject SetPic(GameObject objs , uint id, int ph){
 		bool hasChild = false;
-		GameObject Child = null;
+		GameObject icon = null;
 		Transform trans = objs.transform;
 		for(int i = 0;i < trans.childCount;i++)
 		{
-			GameObject objC = trans.GetChild(i).gameObject;
-			if(objC.name == "BtnIcon")
+			GameObject child = trans.GetChild(i).gameObject;
+			if(child.name == "BtnIcon")
 			{
-				Child = Game.GetResourceManager().GetIconByKey(objC,(int)id, 
+				icon = Game.GetResourceManager().GetIconByKey(child,(int)id, 
 				                                              IconType.HeroIcon,ph,IconSize.Thick);
 				hasChild = true;
 			}
@@ -101,18 +101,18 @@ public class HRSceneBlackListWndComponent : MonoBehaviour {
 
 		if(!hasChild)
 		{
-			Child = Game.GetResourceManager().GetIconByKey(Child,(int)id, 
+			icon = Game.GetResourceManager().GetIconByKey(icon,(int)id, 
 			                                               IconType.HeroIcon,ph,IconSize.Thick);
 		}
 		
-		Child.transform.parent = objs.transform;
-		Child.transform.localPosition = new Vector3(0,0,0);
-		Child.transform.localScale = new Vector3(0.8f,0.8f,0.8f);
-		Child.name="BtnIcon";
+		icon.transform.parent = objs.transform;
+		icon.transform.localPosition = new Vector3(0,0,0);
+		icon.transform.localScale = new Vector3(0.8f,0.8f,0.8f);
+		icon.name="BtnIcon";
 		
-		Child.GetComponent<BoxCollider>().enabled = false;
+		icon.GetComponent<BoxCollider>().enabled = false;
 		
-		return Child;
+		return icon;
 	}
 
 

@@ -1190,8 +1190,8 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour
         }
         // The returned row is dereferenced without a check, so the key must exist in the
         // function-open table.
-        FunctionOpen fo = DBStore.instance.getFunctionOpen((int)tmpKey);
-        if (info.level >= (fo.OpenLevel))
+        FunctionOpen functionOpen = DBStore.instance.getFunctionOpen((int)tmpKey);
+        if (info.level >= (functionOpen.OpenLevel))
         {
             InitDataShopItems(id);
             return true;

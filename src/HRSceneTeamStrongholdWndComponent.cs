@@ -665,10 +665,10 @@ public class HRSceneTeamStrongholdWndComponent : MonoBehaviour
             // Until the scene object exists it is searched for by name every frame. When found, it
             // is linked back to this window, told DoRemoveObj, has its camera and HeroList
             // enabled, and then SceneBack lets AllReady build the screen.
-            GameObject Temp = GameObject.Find("SceneMainTeamStronghold");
-            if (Temp != null)
+            GameObject sceneObject = GameObject.Find("SceneMainTeamStronghold");
+            if (sceneObject != null)
             {
-                mSceneMainTeamStronghold = Temp.GetComponent<SceneMainTeamStronghold>();
+                mSceneMainTeamStronghold = sceneObject.GetComponent<SceneMainTeamStronghold>();
                 mSceneMainTeamStronghold.mHRSceneTeamStrongholdWndComponent = this;
                 mSceneMainTeamStronghold.DoRemoveObj();
                 PublicFunction.GetComponentByLocalPath<Transform>(mSceneMainTeamStronghold.gameObject, "MajorMoveCamera1").gameObject.SetActive(true);
@@ -696,21 +696,21 @@ public class HRSceneTeamStrongholdWndComponent : MonoBehaviour
         GameObject toGameObject = mSceneMainTeamStronghold.m_BossmodelTransforms[index].gameObject;
         GameObject Play = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, "MovePanel/Hero/" + index).gameObject;
 
-        GameObject Temp = PublicFunction.GetComponentByLocalPath<Transform>(mSceneMainTeamStronghold.gameObject, "HeroList/" + index).gameObject;
+        GameObject heroObject = PublicFunction.GetComponentByLocalPath<Transform>(mSceneMainTeamStronghold.gameObject, "HeroList/" + index).gameObject;
         Play.gameObject.SetActive(true);
-        Temp.SetActive(true);
-        UIOneTeamStrongholdHero UIOneTeamStrongholdHero = Temp.GetComponent<UIOneTeamStrongholdHero>();
+        heroObject.SetActive(true);
+        UIOneTeamStrongholdHero UIOneTeamStrongholdHero = heroObject.GetComponent<UIOneTeamStrongholdHero>();
         if (bol == true)
         {
             // The holder starts at the member's world position. It tweens to 2 units in front of
             // the boss on z, over distance times RunSpeed seconds: a distance of 10 with RunSpeed
             // 0.3 takes 3 seconds.
-            if (Temp.GetComponent<TweenPosition>() != null)
+            if (heroObject.GetComponent<TweenPosition>() != null)
             {
-                DestroyImmediate(Temp.GetComponent<TweenPosition>());
+                DestroyImmediate(heroObject.GetComponent<TweenPosition>());
             }
-            TweenPosition mTween = Temp.AddComponent<TweenPosition>();
-            Temp.transform.position = fromGameObject.transform.position;
+            TweenPosition mTween = heroObject.AddComponent<TweenPosition>();
+            heroObject.transform.position = fromGameObject.transform.position;
             mTween.from = fromGameObject.transform.localPosition;
             mTween.to = toGameObject.transform.localPosition - new Vector3(0, 0, 2);
             mTween.duration = (float)PublicFunction.GetDistance(fromGameObject.transform.position, toGameObject.transform.position) * RunSpeed;
@@ -718,25 +718,25 @@ public class HRSceneTeamStrongholdWndComponent : MonoBehaviour
             mTween.ignoreTimeScale = false;
             // OverMove is called by name on the hero's UIOneTeamStrongholdHero when the tween
             // finishes.
-            EventDelegate di = new EventDelegate();
-            di.target = UIOneTeamStrongholdHero;
-            di.methodName = "OverMove";
+            EventDelegate overMoveDelegate = new EventDelegate();
+            overMoveDelegate.target = UIOneTeamStrongholdHero;
+            overMoveDelegate.methodName = "OverMove";
             SetState(toGameObject.GetComponent<UIOneTeamStrongholdHero>(), UIOneTeamStrongholdHero.HeroState.Normal);
             SetState(UIOneTeamStrongholdHero, UIOneTeamStrongholdHero.HeroState.Run);
-            mTween.onFinished.Add(di);
+            mTween.onFinished.Add(overMoveDelegate);
         }
         else
         {
             // Without a run, the hero appears 2 units in front of the boss on z and both sides
             // switch to Attack at once.
-            Temp.transform.localPosition = toGameObject.transform.localPosition - new Vector3(0, 0, 2);
+            heroObject.transform.localPosition = toGameObject.transform.localPosition - new Vector3(0, 0, 2);
 
             SetState(toGameObject.GetComponent<UIOneTeamStrongholdHero>(), UIOneTeamStrongholdHero.HeroState.Attack);
             SetState(UIOneTeamStrongholdHero, UIOneTeamStrongholdHero.HeroState.Attack);
         }
         // The hero turns to face the boss in both cases. The stored UI scale is then applied again
         // to the labels just activated.
-        Temp.transform.LookAt(toGameObject.transform);
+        heroObject.transform.LookAt(toGameObject.transform);
         SetUISize(pSize);
         HeroUIsDic[index] = index;
     }
@@ -750,10 +750,10 @@ public class HRSceneTeamStrongholdWndComponent : MonoBehaviour
     {
         if (mSceneMainTeamStronghold == null)
         {
-            GameObject Temp = GameObject.Find("SceneMainTeamStronghold");
-            if (Temp != null)
+            GameObject sceneObject = GameObject.Find("SceneMainTeamStronghold");
+            if (sceneObject != null)
             {
-                mSceneMainTeamStronghold = Temp.GetComponent<SceneMainTeamStronghold>();
+                mSceneMainTeamStronghold = sceneObject.GetComponent<SceneMainTeamStronghold>();
             }
             if (mSceneMainTeamStronghold == null)
             {
@@ -811,12 +811,12 @@ public class HRSceneTeamStrongholdWndComponent : MonoBehaviour
     {
         // Fills right-hand panel slot index. With bol false it shows the invite panel and returns
         // without touching member data.
-        Transform Temp = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, string.Format("UIPanel/BottomRight/{0}", index));
+        Transform memberSlot = PublicFunction.GetComponentByLocalPath<Transform>(base.gameObject, string.Format("UIPanel/BottomRight/{0}", index));
         if (bol == false)
         {
 
-            PublicFunction.GetComponentByLocalPath<Transform>(Temp.gameObject, "Data").gameObject.SetActive(false);
-            PublicFunction.GetComponentByLocalPath<Transform>(Temp.gameObject, "Invite").gameObject.SetActive(true);
+            PublicFunction.GetComponentByLocalPath<Transform>(memberSlot.gameObject, "Data").gameObject.SetActive(false);
+            PublicFunction.GetComponentByLocalPath<Transform>(memberSlot.gameObject, "Invite").gameObject.SetActive(true);
             return;
         }
         TeamPlayerOneself tTeamPlayerOneself = mTeamPlayerOneself[index];
@@ -836,12 +836,12 @@ public class HRSceneTeamStrongholdWndComponent : MonoBehaviour
             }
         }
         NPCUIs[index].GetComponent<UILabel>().text = string.Format("[b]{0}", tTeamPlayerOneself.MemberInfo.name);
-        PublicFunction.GetComponentByLocalPath<Transform>(Temp.gameObject, "Data").gameObject.SetActive(true);
-        PublicFunction.GetComponentByLocalPath<Transform>(Temp.gameObject, "Invite").gameObject.SetActive(false);
-        UILabel mLabelLevel = PublicFunction.GetComponentByLocalPath<UILabel>(Temp.gameObject, "Data/Lv");
-        UILabel mLabelName = PublicFunction.GetComponentByLocalPath<UILabel>(Temp.gameObject, "Data/Name");
-        UILabel mLabelNameBG = PublicFunction.GetComponentByLocalPath<UILabel>(Temp.gameObject, "Data/Name/lab");
-        UILabel mLabelName2 = PublicFunction.GetComponentByLocalPath<UILabel>(Temp.gameObject, "Data/Name1");
+        PublicFunction.GetComponentByLocalPath<Transform>(memberSlot.gameObject, "Data").gameObject.SetActive(true);
+        PublicFunction.GetComponentByLocalPath<Transform>(memberSlot.gameObject, "Invite").gameObject.SetActive(false);
+        UILabel mLabelLevel = PublicFunction.GetComponentByLocalPath<UILabel>(memberSlot.gameObject, "Data/Lv");
+        UILabel mLabelName = PublicFunction.GetComponentByLocalPath<UILabel>(memberSlot.gameObject, "Data/Name");
+        UILabel mLabelNameBG = PublicFunction.GetComponentByLocalPath<UILabel>(memberSlot.gameObject, "Data/Name/lab");
+        UILabel mLabelName2 = PublicFunction.GetComponentByLocalPath<UILabel>(memberSlot.gameObject, "Data/Name1");
         mLabelLevel.text = string.Format("[b]{0}", tTeamPlayerOneself.MemberInfo.level);
         mLabelName.text = string.Format("[b]{0}", tTeamPlayerOneself.MemberInfo.name);
         mLabelName2.text = string.Format("[b]{0}", tTeamPlayerOneself.MemberInfo.name);
@@ -859,10 +859,10 @@ public class HRSceneTeamStrongholdWndComponent : MonoBehaviour
             mLabelNameBG.color = other;
             NPCUIs[index].GetComponent<UILabel>().color = other;
         }
-        PublicFunction.GetComponentByLocalPath<UILabel>(Temp.gameObject, "Data/Kill").text = string.Format("[b]{0}", tTeamPlayerOneself.GetAttackNum);
+        PublicFunction.GetComponentByLocalPath<UILabel>(memberSlot.gameObject, "Data/Kill").text = string.Format("[b]{0}", tTeamPlayerOneself.GetAttackNum);
 
         // The portrait icon gets a leader mark when the member's uid equals the room's Leaberid.
-        GameObject Icon = PublicFunction.SetPic(PublicFunction.GetComponentByLocalPath<Transform>(Temp.gameObject, "Data/Icon").gameObject, (int)tTeamPlayerOneself.MemberInfo.pic, 20, 0, 0, IconType.PlayerIcon);
+        GameObject Icon = PublicFunction.SetPic(PublicFunction.GetComponentByLocalPath<Transform>(memberSlot.gameObject, "Data/Icon").gameObject, (int)tTeamPlayerOneself.MemberInfo.pic, 20, 0, 0, IconType.PlayerIcon);
         //领导
         Icon.GetComponent<UIIconManager>().ShowIfLeader(tTeamPlayerOneself.MemberInfo.uid == mTeamPVEProxy.TeamChallenge.Room.Leaberid);
         // The name background is shown only when the Name1 label renders wider than Name, even

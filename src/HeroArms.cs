@@ -124,18 +124,18 @@ public class HeroArms
 		{
 			// Looks up the next level's row; e.g. a level-3 row checks level 4. No such row means
 			// no further level, so the result is false.
-			Arms tempDB = DBStore.instance.getArmsbyTypeAndLevel(armsDB.Type, armsDB.Level+1);
-			if (tempDB == null)
+			Arms nextArmsDB = DBStore.instance.getArmsbyTypeAndLevel(armsDB.Type, armsDB.Level+1);
+			if (nextArmsDB == null)
 			{
 				return false;
 			}
-			if (tempDB.CostMaterial.Count > 0)
+			if (nextArmsDB.CostMaterial.Count > 0)
 			{
-				for (var i=0; i<tempDB.CostMaterial.Count; i++)
+				for (var i=0; i<nextArmsDB.CostMaterial.Count; i++)
 				{
 					// Every material must pass the bag check, and the first shortfall ends with
 					// false.
-					if (!ErrorCodeWnd.playerBagCheckJudge(tempDB.CostMaterial[i].id,tempDB.CostMaterial[i].count))
+					if (!ErrorCodeWnd.playerBagCheckJudge(nextArmsDB.CostMaterial[i].id,nextArmsDB.CostMaterial[i].count))
 					{
 						return false;
 					}
@@ -143,7 +143,7 @@ public class HeroArms
 			}
 			
 			// The hero level requirement is checked only after all materials pass.
-			if (tempDB.RequiredHeroLv > heroLevel)
+			if (nextArmsDB.RequiredHeroLv > heroLevel)
 			{
 				return false;
 			}

@@ -724,12 +724,12 @@ public class MallProxy : NetProxy
                 Debug.LogWarning(string.Format("LK - RetrunNGAckPullModulePersons  listcount = {0},msg.module = {1}, msg.count = {2}", info.PersonInfolist.Count, info.module, info.count));
             }
 
-            string st = null;
-            info.PersonInfolist.ForEach(x => { st += "id = " + x.uid + "||name = " + x.name + "    "; });
+            string personLog = null;
+            info.PersonInfolist.ForEach(x => { personLog += "id = " + x.uid + "||name = " + x.name + "    "; });
 
             if (PublicFunction.ShowLogSign)
             {
-                Debug.Log(st);
+                Debug.Log(personLog);
             }
 
             SetInfoDic(info);
@@ -879,13 +879,13 @@ public class MallProxy : NetProxy
             mPersonInfoList.Clear();
             mChangePersonInfoList.Clear();
 
-            string st = null;
-            info.PersonInfolist.ForEach(x => { st += "id = " + x.uid + "||name = " + x.name + "    "; });
+            string personLog = null;
+            info.PersonInfolist.ForEach(x => { personLog += "id = " + x.uid + "||name = " + x.name + "    "; });
             info.PersonInfolist.ForEach(x => { mOfflinePlayerList.Add(x); });
 
             if (PublicFunction.ShowLogSign)
             {
-                Debug.Log(st);
+                Debug.Log(personLog);
             }
 
             Dictionary<int, NPC> NPCDic = DBStore.instance.NPCDic();

@@ -180,42 +180,42 @@ public class RelicsWndCpmponent : MonoBehaviour {
 	/// </summary>
 	void CurrentRelics(int index,bool select = false){
 		SetRelicsPosSpr (index);
-		RelicsProxy.RelicsData currentVaule = sortRelicsList [index];
-		currentRelics = currentVaule;
+		RelicsProxy.RelicsData currentData = sortRelicsList [index];
+		currentRelics = currentData;
 
-		if(currentVaule.RelicsUpgradeDB != null){
-			if(currentVaule.RelicsUpgradeDB.RelicsLevel > 0){
-				name.text = string.Format("[b]{0} +{1}",Game.GetLanguageByKey(currentVaule.RelicsDB.RelicsShowName),currentVaule.RelicsUpgradeDB.RelicsLevel);
+		if(currentData.RelicsUpgradeDB != null){
+			if(currentData.RelicsUpgradeDB.RelicsLevel > 0){
+				name.text = string.Format("[b]{0} +{1}",Game.GetLanguageByKey(currentData.RelicsDB.RelicsShowName),currentData.RelicsUpgradeDB.RelicsLevel);
 			}else{
-				name.text = Game.GetLanguageByKey(currentVaule.RelicsDB.RelicsShowName);
+				name.text = Game.GetLanguageByKey(currentData.RelicsDB.RelicsShowName);
 			}
 		}else{
-			name.text = Game.GetLanguageByKey(currentVaule.RelicsDB.RelicsShowName);
+			name.text = Game.GetLanguageByKey(currentData.RelicsDB.RelicsShowName);
 		}
 		
 		if(oldIndex == -1){
-			SetRelicsIcon(currentVaule.RelicsDB.RelicsAvatar);
+			SetRelicsIcon(currentData.RelicsDB.RelicsAvatar);
 			relicsIcon.GetComponent<TweenPosition>().ResetToBeginning();
 			relicsIcon.GetComponent<TweenPosition>().PlayForward();
 		}else if(select){
 			MoveRelicsIcon();
 		}
 		
-		if(currentVaule.IsOpen){
+		if(currentData.IsOpen){
 			lockRelicsWnd.gameObject.SetActive(false);
 			lockRelicsConditionWnd.gameObject.SetActive(false);
 			unlockRelicsWnd.gameObject.SetActive(true);
 			unlockRelicsPropertyWnd.gameObject.SetActive(true);
-			InitUnlockRelics(currentVaule);
+			InitUnlockRelics(currentData);
 		}else{
 			lockRelicsWnd.gameObject.SetActive(true);
 			lockRelicsConditionWnd.gameObject.SetActive(true);
 			unlockRelicsWnd.gameObject.SetActive(false);
 			unlockRelicsPropertyWnd.gameObject.SetActive(false);
-			InitLockRelics(currentVaule);
+			InitLockRelics(currentData);
 		}
 		oldIndex = index;
-		eff2.gameObject.SetActive(currentVaule.IsOpen);
+		eff2.gameObject.SetActive(currentData.IsOpen);
 		ShowUpgradeBtnA(true);
 	}
 	
@@ -223,11 +223,11 @@ public class RelicsWndCpmponent : MonoBehaviour {
 		if (IsInvoking("MoveOverRelicsIcon")) {
 			CancelInvoke("MoveOverRelicsIcon");
 		}
-		RelicsProxy.RelicsData currentVaule = sortRelicsList [currentIndex];
-		RelicsProxy.RelicsData oldVaule = sortRelicsList [oldIndex];
-		SetRelicsIcon(oldVaule.RelicsDB.RelicsAvatar);
+		RelicsProxy.RelicsData currentData = sortRelicsList [currentIndex];
+		RelicsProxy.RelicsData oldData = sortRelicsList [oldIndex];
+		SetRelicsIcon(oldData.RelicsDB.RelicsAvatar);
 		relicsIcon.GetComponent<TweenPosition>().enabled = false;
-		SetNextIcon (currentVaule.RelicsDB.RelicsAvatar);
+		SetNextIcon (currentData.RelicsDB.RelicsAvatar);
 		nextRelicsIcon.gameObject.SetActive (true);
 		relicsIcon.GetComponent<TweenAlpha> ().ResetToBeginning ();
 		relicsIcon.GetComponent<TweenScale> ().ResetToBeginning ();

@@ -179,9 +179,9 @@ public class UIMoveCars : MonoBehaviour
         // Sets mdata, as InitData does; OneDoInitTime and the countdown start at the end of
         // InitData read it.
         mdata = data;
-        double time1 = (Game.GetTimeManager().serverTime - data.GetBronTime - flo + hasgoTime);
-        double time2 = (data.GetDieTime - data.GetBronTime);
-        return (float)(time1 / time2);
+        double elapsedTime = (Game.GetTimeManager().serverTime - data.GetBronTime - flo + hasgoTime);
+        double lifeTime = (data.GetDieTime - data.GetBronTime);
+        return (float)(elapsedTime / lifeTime);
     }
 
     //获取动画总时间（秒）
