@@ -703,10 +703,10 @@ public class HRSceneRankingWndComponent : MonoBehaviour
         {
             GameObject loadObj = Instantiate(obj) as GameObject;
             float scale = loadObj.transform.localScale.x;
-            float s = 320;
+            float modelScale = 320;
             loadObj.transform.parent = heroModel1.transform;
             loadObj.transform.localEulerAngles = new Vector3(0, 150, 0);
-            loadObj.transform.localScale = new Vector3(s,s,s);
+            loadObj.transform.localScale = new Vector3(modelScale,modelScale,modelScale);
             loadObj.transform.localPosition = new Vector3(GetVector3(avatarId)[0],GetVector3(avatarId)[1],GetVector3(avatarId)[2]);  
             loadObj.transform.localPosition -= new Vector3(0,50,0);
             heroModel = loadObj;
@@ -822,11 +822,11 @@ public class HRSceneRankingWndComponent : MonoBehaviour
             }
             Game.GetAudioManager().PlayUIAudio(1001, 0);
             Game.GetUIManager().OpenWnd(PlayerRPGWnd.NAME, true, false, null, EUILayer.MaxLayer);
-            PlayerProxy proxy1 = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-            PlayerBaseInfo self = proxy1.playerBaseInfo;
-            ChatProxy proxy2 = Facade.Instance.RetrieveProxy(ChatProxy.NAME) as ChatProxy;
+            PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+            PlayerBaseInfo self = playerProxy.playerBaseInfo;
+            ChatProxy chatProxy = Facade.Instance.RetrieveProxy(ChatProxy.NAME) as ChatProxy;
             // Opens the role window and asks for details of the player at the clicked rank.
-            proxy2.SendReqChatInfo(proxy.GetRankDatas(mNowChoose, (uint)(index + 1)).data.roleId);
+            chatProxy.SendReqChatInfo(proxy.GetRankDatas(mNowChoose, (uint)(index + 1)).data.roleId);
         }
         else if (clickBtn.name.Equals("a"))
         {

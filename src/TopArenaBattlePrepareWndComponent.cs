@@ -183,16 +183,16 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
         MSGCut();
 
         PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-        GuildProxy gp = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
+        GuildProxy guildProxy = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
         myName.text = string.Format("[b]{0}", player.name);
         // TargetInfoDic is indexed without a check. An enemyID that is not a key throws
         // KeyNotFoundException here and in every later lookup that uses it.
         enemyName.text = string.Format("[b]{0}", topArenaProxy.TargetInfoDic[(uint)this.enemyID].showInfo.roleName);
         enemySociety.text = string.Format("[b]{0}", topArenaProxy.TargetInfoDic[(uint)this.enemyID].showInfo.leagueName);
         // Without guild data the player's society label keeps whatever text it already had.
-        if (gp.lobbyGuildInfo != null)
+        if (guildProxy.lobbyGuildInfo != null)
         {
-            mySociety.text = string.Format("[b]{0}", gp.lobbyGuildInfo.serverInfo.name);
+            mySociety.text = string.Format("[b]{0}", guildProxy.lobbyGuildInfo.serverInfo.name);
         }
     }
 
@@ -1023,9 +1023,9 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
             // Writes every line-up, not only the two that were swapped, as six comma-separated ids
             // such as "101,0,0,0,0,0". This is the format CEmbattlePos parses, and the key matches
             // the one SetEnemyHero reads.
-            var str = string.Format("{0},{1},{2},{3},{4},{5}", item.Value[0], item.Value[1], item.Value[2], item.Value[3], item.Value[4], item.Value[5]);
+            var lineupText = string.Format("{0},{1},{2},{3},{4},{5}", item.Value[0], item.Value[1], item.Value[2], item.Value[3], item.Value[4], item.Value[5]);
             var idKey = string.Format("{0}{1}", player.playerBaseInfo.userID, ((int)item.Key).ToString());
-            PlayerPrefs.SetString(idKey, str);
+            PlayerPrefs.SetString(idKey, lineupText);
         }
     }
 
