@@ -64,13 +64,8 @@ namespace SanGuo.Tests
         [Fact]
         public void ShippedTablesLoadFromTheirXml()
         {
-            string dir = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "SanGuo.sln")))
-            {
-                dir = Path.GetDirectoryName(dir);
-            }
             string saved = EngineLoop.ResourcesPath;
-            EngineLoop.ResourcesPath = Path.Combine(dir, "data", "Resources");
+            EngineLoop.ResourcesPath = Path.Combine(GameFixture.Root(), "data", "Resources");
             try
             {
                 DBStoreEx store = new DBStoreEx();
