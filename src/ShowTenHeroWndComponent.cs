@@ -474,7 +474,7 @@ public class ShowTenHeroWndComponent : MonoBehaviour
         //销毁十次选择的卡牌信息
         for (int i = 0; i < infoPosList.Count; i++)
         {
-            GameObject obj = PublicFunction.FindChildByNameInTager(infoPosList[i].gameObject, "InfoItem");
+            GameObject obj = PublicFunction.FindChildByNameInTager(infoPosList[i].gameObject, "InfoItem(Clone)");
             if (obj != null)
             {
                 GameObject.DestroyImmediate(obj);
