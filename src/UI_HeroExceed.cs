@@ -80,8 +80,8 @@ public class UI_HeroExceed : MonoBehaviour {
     /// </summary>
     private int starCopperNum;
     /// <summary>
-    /// Amount handed to the gold check in MSGHeroExceed before it chooses between the level and
-    /// item messages.
+    /// Silver that ExceedHero requires, also handed to the gold check in MSGHeroExceed before it
+    /// chooses between the level and item messages.
     /// </summary>
     private int grideCopperNum;
     public UIButton transBtn;
@@ -301,6 +301,9 @@ public class UI_HeroExceed : MonoBehaviour {
 
         if (star >= needStar) {//星级
             starBl = true;
+        }
+        if (pp.silver >= grideCopperNum) {//铜钱
+            copperBl = true;
         }
         // Compares every bag entry with every required item by item id. The inner break leaves
         // only the inner loop, so the check after it ends the outer scan at the first shortage.
