@@ -3,8 +3,9 @@
  * star-milestone prize box, and its icon, tint, looping shake and glow backdrop are chosen from
  * whether it is locked, claimable or claimed. A caller sets it up through ShowSceneBox or
  * ShowPrizeBox. Each caches the box data in fields and binds a click on the whole GameObject to
- * OnClickOpenBoxBtn. That click shows the shared reward popup and passes it the stored prize-box
- * index and info. The looping iTween shake calls back into OnFinishShake after each pass.
+ * OnClickOpenBoxBtn. That click shows the shared reward popup and passes it the stored scene and
+ * its rewards, or the stored prize-box index and info. The looping iTween shake calls back into
+ * OnFinishShake after each pass.
  */
 using UnityEngine;
 using System.Collections;
@@ -52,14 +53,21 @@ public class ChapterPointBoxComponent : MonoBehaviour
     }
 
     /// <summary>
-    /// Reads mPrizeBoxIndex and mBoxInfo as ShowPrizeBox left them, so the popup shows whatever box
-    /// was last configured here.
+    /// Shows the box last configured here: a scene box with the scene and rewards ShowSceneBox
+    /// stored, a prize box with the index and info ShowPrizeBox stored.
     /// </summary>
     public void OnClickOpenBoxBtn(GameObject obj)
     {
         Game.GetAudioManager().PlayUIAudio(1001);
         mBoxRewardWnd.SetActive(true);
-        mBoxRewardWnd.GetComponent<ChapterPointBoxWndComponent>().ShowReward(mPrizeBoxIndex, mBoxInfo);
+        if (isSceneBox)
+        {
+            mBoxRewardWnd.GetComponent<ChapterPointBoxWndComponent>().ShowSceneReward(mScene, mReward, this);
+        }
+        else
+        {
+            mBoxRewardWnd.GetComponent<ChapterPointBoxWndComponent>().ShowReward(mPrizeBoxIndex, mBoxInfo);
+        }
     }
 
     public void ShowSceneBox(
