@@ -17,9 +17,8 @@ using SanGuo.Protocol;
 using UnityEngine;
 
 /// <summary>
-/// None of the per-event data fields read by the Hint methods gets a value at its declaration.
-/// SetPromotionHint walks through them in a fixed order, so each field it reaches must already hold
-/// its reply before ShowPromotionHint runs.
+/// The per-event data fields read by the Hint methods start as empty records at their declaration,
+/// so SetPromotionHint can walk through them in its fixed order before any event's reply is in.
 /// </summary>
 public class PromotionsProxy : NetProxy
 {
