@@ -71,16 +71,18 @@ public class ArenaZoneMore : MonoBehaviour
 		int goldCount = 0;		
 		int diamondCount =0;
 		Arena arena = DBStore.instance.getArena((int)m_currClickZoneId);
-		// A row is initialised only when the zone has a reward id other than -1 and a reward is
-		// found; otherwise the recycled row keeps its previous content.
+		// Every row is initialised; it shows the rank's reward only when the zone has a reward id
+		// other than -1 and a reward is found, else none.
+		List<IDCount> reward = new List<IDCount>();
 		if(arena != null && arena.RankRewardID != -1)
 		{
 			ArenaReward arenaReward = getArenaReward(arena.RankRewardID, index + 1); //index从0开始，排名从1开始
 			if(arenaReward != null)
 			{
-                row.Init(rankInfo, this, isMyself,(uint)(index+1),arenaReward.RewardItem);
+                reward = arenaReward.RewardItem;
 			}				
 		}
+        row.Init(rankInfo, this, isMyself,(uint)(index+1),reward);
 	}
 
 	/// <summary>

@@ -78,6 +78,38 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void ZoneRankingOfAZoneWithoutRewardsStillShowsItsRoles()
+        {
+            GameFixture.LogIn();
+            ArenaProxy arena = Facade.Instance.RetrieveProxy(ArenaProxy.NAME) as ArenaProxy;
+            ArenaWndComponent cmp = OpenArena(arena);
+            UICamera.Tap(cmp.m_tabZoneBg);
+            ArenaZoneMore more = cmp.m_arenaZone.m_arenaZoneMore;
+            GameObject zone1 = cmp.m_arenaZone.m_zones[0];
+            Assert.True(EngineLoop.RunUntil(() => UIEventListener.Get(zone1).onClick != null, 10f));
+            SanGuo.DB.Arena zone = SanGuo.DB.DBStore.instance.getArena(1);
+            int rewardId = zone.RankRewardID;
+            Listener ranks = new Listener("ArenaTests", (int)NotificationType.ArenaRanks);
+            try
+            {
+                // A zone whose reward id is -1 gives no rewards: its rows show the ranked roles, no reward.
+                zone.RankRewardID = -1;
+                UICamera.Tap(zone1);
+                Assert.True(EngineLoop.RunUntil(() => ranks.Heard.Count > 0, 10f));
+                Assert.Equal("1", RowText(more, 0, "Rank"));
+                Assert.Equal(arena.GetRankInfosByZoneId(1)[0].showInfo.roleName, RowText(more, 0, "Name"));
+                Assert.Equal("", RowText(more, 0, "Reward"));
+            }
+            finally
+            {
+                zone.RankRewardID = rewardId;
+                ranks.Remove();
+                more.OnClickClose();
+                Game.GetUIManager().CloseWnd(ArenaWnd.NAME);
+            }
+        }
+
+        [Fact]
         public void ChallengeWithNoneLeftIsRefusedWithItsTipAndNoFight()
         {
             GameFixture.LogIn();
