@@ -104,11 +104,12 @@ public class GuildBeastComponent : MonoBehaviour {
 		GuildBeastProxy guildBeastProxy = Facade.Instance.RetrieveProxy(GuildBeastProxy.NAME) as GuildBeastProxy;
 		BattleScene battleScene = Game.GetScenesManager().GetBattleScene();
 		// Only a non-empty battle report counts here. The PVE proxy is then told the fight belongs
-		// to the league beast module, and the beast proxy is reset; with no report nothing
-		// happens.
+		// to the league beast module, the battle scene plays the report and the beast proxy is
+		// reset; with no report nothing happens.
 		if (guildBeastProxy.PropFightReport.battleReportBuf != null && guildBeastProxy.PropFightReport.battleReportBuf.Length > 0) {
 			PVEProxy pveProxy = Facade.Instance.RetrieveProxy(PVEProxy.NAME) as PVEProxy;
 			pveProxy.openFightModule = SERVER_MODULE_ID.ID_MODULE_LEAGUE_BEAST;
+			battleScene.EnterPVP(guildBeastProxy.PropFightReport.battleReportBuf, true, false);
 			guildBeastProxy.Reset();
 		}
 	}
