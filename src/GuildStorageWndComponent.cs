@@ -92,8 +92,8 @@ public class GuildStorageWndComponent : MonoBehaviour
 			m_guildStoDetail.gameObject.SetActive(true);
 			int selectedPosition = 0;
 			int position = 0;
-			// selectedPosition becomes the position of the previously selected id among entries with
-			// a positive count; if that id is not found it stays 0, so the first entry is shown.
+			// selectedPosition becomes the position of the previously selected id in the list, if
+			// that entry has a positive count; otherwise it stays 0, so the first entry is shown.
 			foreach (STLFIdCount itemDatum in itemData)
 			{
 				if (itemDatum.dwCount > 0)
@@ -102,8 +102,8 @@ public class GuildStorageWndComponent : MonoBehaviour
 					{
 						selectedPosition = position;
 					}
-					position++;
 				}
+				position++;
 			}
 			BuildItemByWrap();
 			if (itemData.Count > 0)
