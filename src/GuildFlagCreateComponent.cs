@@ -1,5 +1,5 @@
 /*
- * Fills a wrap list of flag shapes for GuildFlagEditWnd. The number of items comes from guild base
+ * Fills a wrap list of flag shapes for GuildFlagEditWnd. The items are the shapes listed in guild base
  * config row 24. Clicking a shape sends its index as a kChangeLeagueFlag notification and closes
  * the edit window. GuildPreWnd and GuildPreLobbyWnd decide what the index then does.
  */
@@ -22,8 +22,8 @@ public class GuildFlagCreateComponent : MonoBehaviour {
     List<string> mFlagShapes = new List<string>();
 
     /// <summary>
-    /// Listeners and the wrap content are set only on the first call. The config value must parse
-    /// as a whole-number item count.
+    /// Listeners and the wrap content are set only on the first call. The config value is the
+    /// comma-separated shape list, one item a shape.
     /// </summary>
     public void Show()
     {
@@ -41,8 +41,8 @@ public class GuildFlagCreateComponent : MonoBehaviour {
 
             GuildBase cfg = DBStore.instance.getGuildBase(24);
 
-            int maxCount = int.Parse(cfg.Value);
-            PublicFunction.SetPUIWrapContent(m_puiWrap, false, maxCount, 5, null, new PUIWrapContent.Callback(InitItem));
+            CommonFunc.StringSplitListValue(cfg.Value, mFlagShapes, ',');
+            PublicFunction.SetPUIWrapContent(m_puiWrap, false, mFlagShapes.Count, 5, null, new PUIWrapContent.Callback(InitItem));
 
             isInit = true;
         }
