@@ -99,11 +99,11 @@ public class NewGuildSettingWnd : MonoBehaviour
         InitData();
         gameObject.SetActive(true);
         mLobbyData = data;
-        badgeSelect = (int) data.serverInfo.leagueFlag.shape;
+        shapeSelect = (int) data.serverInfo.leagueFlag.shape;
         ShowNoticeText(data.serverInfo.broad);
         SetGuildLevel((int)data.serverInfo.condition.lmax);
         SetGuildAstrict((int)data.serverInfo.autoAgree);
-        ShowIconSprite(badgeSelect);
+        ShowIconSprite(shapeSelect);
         SetGuildName(data.serverInfo.name);
     }
 
