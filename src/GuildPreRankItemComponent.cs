@@ -137,13 +137,11 @@ public class GuildPreRankItemComponent : MonoBehaviour
 
 
         GuildProxy GProxy = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
-        // An already-applied guild returns here, so the rank display and flag icon below are set
-        // only for guilds not yet applied to.
+        // An already-applied guild shows the applied label instead of the join button.
         if (GProxy.applyGuildList != null && GProxy.applyGuildList.Contains(info.id))
         {
             NGUITools.SetActive(addBtn.gameObject, false);
             applyLabel.gameObject.SetActive(true);
-            return;
         }
         else
         {
