@@ -36,8 +36,8 @@ public class GuildWarRankItem : MonoBehaviour {
 	private List<string> mFlagBadgeColors = new List<string>();
 
 	/// <summary>
-	/// Set from the row data by each show method except the leader-without-data branches, which
-	/// leave the previous value in place; OnClickIcon sends it.
+	/// Set from the row data by each show method, or to the player's own id by the
+	/// leader-without-data branches; OnClickIcon sends it.
 	/// </summary>
 	private uint roleID;
 	
@@ -384,6 +384,7 @@ public class GuildWarRankItem : MonoBehaviour {
 			if(_PlayerProxy != null)
 			{
 				m_name.text = "[b]" + _PlayerProxy.playerBaseInfo.name;
+				roleID = _PlayerProxy.playerBaseInfo.userID;
 				ShowIcon(m_icon, (int)_PlayerProxy.playerBaseInfo.playerPicID, IconType.HeroIcon, 0);
 				// A leagueID of 0 means no guild. Both placeholder calls pass an empty name, so
 				// their flag ids 0 and 1 have no effect.
@@ -482,6 +483,7 @@ public class GuildWarRankItem : MonoBehaviour {
 			if(_PlayerProxy != null)
 			{
 				m_name.text = "[b]" + _PlayerProxy.playerBaseInfo.name;
+				roleID = _PlayerProxy.playerBaseInfo.userID;
 				ShowIcon(m_icon, (int)_PlayerProxy.playerBaseInfo.playerPicID, IconType.HeroIcon, 0);
 				if(_PlayerProxy.playerBaseInfo.leagueID != 0)
 				{
@@ -596,6 +598,7 @@ public class GuildWarRankItem : MonoBehaviour {
 			if(_PlayerProxy != null)
 			{
 				m_name.text = "[b]" + _PlayerProxy.playerBaseInfo.name;
+				roleID = _PlayerProxy.playerBaseInfo.userID;
 				ShowIcon(m_icon, (int)_PlayerProxy.playerBaseInfo.playerPicID, IconType.HeroIcon, 0);
 				if(_PlayerProxy.playerBaseInfo.leagueID != 0)
 				{
