@@ -282,6 +282,64 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void TheFinderShowsTheFlagOfAGuildAppliedTo()
+        {
+            GameFixture.LogIn();
+            GuildProxy gp = (GuildProxy)Facade.Instance.RetrieveProxy(GuildProxy.NAME);
+            PlayerProxy player = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
+            GameServerStandIn.Role role = GameFixture.Role();
+            GameServerStandIn.Account rival = Rival();
+            uint league = role.LeagueID;
+            GameServerStandIn.LeagueState own = role.League;
+            Listener l = new Listener("LeagueTests.Applied", NtfType.kProGuildList, NtfType.kLeagueMemberOP, NtfType.kFindGuildList);
+            try
+            {
+                // A user in no guild; another player leads a guild with flag shape 2 that keeps
+                // applications for its leader.
+                GameFixture.Store.Change(() =>
+                {
+                    role.LeagueID = 0;
+                    role.League = null;
+                    rival.Role.League = new GameServerStandIn.LeagueState { Id = rival.UserID, Name = "Rivals", LeaderID = rival.UserID, Shape = 2, Members = { rival.UserID } };
+                    rival.Role.LeagueID = rival.UserID;
+                });
+                player.playerBaseInfo.leagueID = 0;
+                City.Enter(false, "NPC8", GuildPreWnd.NAME);
+                Assert.True(EngineLoop.RunUntil(() => l.Has(NtfType.kProGuildList), 10f));
+                GuildPreWndComponent pre = ((GuildPreWnd)Game.GetUIManager().GetWnd(GuildPreWnd.NAME)).mGuildPreWndComp;
+                // Found by its name and applied to, then found again: its row shows the applied
+                // label and the guild's flag.
+                pre.findGuildWnd.nameInput.value = "Rivals";
+                City.Press(pre.findGuildWnd.findBtn);
+                Assert.True(EngineLoop.RunUntil(() => l.Has(NtfType.kFindGuildList), 10f));
+                EngineLoop.RunFrames(1);
+                City.Press(pre.findGuildWnd.listRoot.Find(rival.UserID.ToString()).GetComponent<GuildPreRankItemComponent>().addBtn.gameObject);
+                Assert.True(EngineLoop.RunUntil(() => l.Has(NtfType.kLeagueMemberOP), 10f));
+                int finds = l.Bodies(NtfType.kFindGuildList).Count;
+                City.Press(pre.findGuildWnd.findBtn);
+                Assert.True(EngineLoop.RunUntil(() => l.Bodies(NtfType.kFindGuildList).Count > finds, 10f));
+                EngineLoop.RunFrames(1);
+                GuildPreRankItemComponent row = pre.findGuildWnd.listRoot.Find(rival.UserID.ToString()).GetComponent<GuildPreRankItemComponent>();
+                Assert.True(row.applyLabel.gameObject.activeSelf);
+                Assert.Equal("Flag003", row.flagIcon.spriteName);
+            }
+            finally
+            {
+                l.Remove();
+                Game.GetUIManager().CloseWnd(GuildPreWnd.NAME, false);
+                gp.applyGuildList?.Remove(rival.UserID);
+                GameFixture.Store.Change(() =>
+                {
+                    role.LeagueID = league;
+                    role.League = own;
+                    rival.Role.League = null;
+                    rival.Role.LeagueID = 0;
+                });
+                player.playerBaseInfo.leagueID = (int)league;
+            }
+        }
+
+        [Fact]
         public void TheLeaderSetsTheGuildsNoticeFlagAndNameInTheSettings()
         {
             GuildProxy gp = InGuild();
@@ -378,6 +436,43 @@ namespace SanGuo.Tests
                 l.Remove();
                 Game.GetUIManager().CloseWnd(GuildStorageWnd.NAME, false);
                 Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
+            }
+        }
+
+        [Fact]
+        public void TheStoreKeepsTheGoodPickedWhenAGoodWithNoneLeftListsBeforeIt()
+        {
+            InGuild();
+            GameServerStandIn.Role founder = GameFixture.Store.FindByUserID(GameFixture.Role().LeagueID).Role;
+            uint item = GameServerStandIn.LeagueHandlers.DefendAwardItem;
+            Listener l = new Listener("LeagueTests.StorePick", NotifyName.NotifyStorageOpenSucceed, NtfType.kLobbyGuildData);
+            try
+            {
+                GameFixture.Store.Change(() =>
+                {
+                    founder.LeagueStore.Add(new GameServerStandIn.LeagueGoods { Id = 71101, Count = 0 });
+                    founder.LeagueStore.Add(new GameServerStandIn.LeagueGoods { Id = item, Count = 3 });
+                });
+                NewGuildPreLobbyComponent lobby = OpenLobby();
+                City.Press(lobby.storageBtn);
+                Assert.True(EngineLoop.RunUntil(() => l.Has(NotifyName.NotifyStorageOpenSucceed) && Game.GetUIManager().IsWndOpen(GuildStorageWnd.NAME), 10f));
+                GuildStorageWndComponent store = City.Wnd(GuildStorageWnd.NAME).GetComponent<GuildStorageWndComponent>();
+                // The good picked stays in the detail panel when the store is answered again.
+                City.Press(System.Array.Find(store.wrap.GetComponentsInChildren<GuildStoItem>(), c => c.ItemID == item).gameObject);
+                Assert.EndsWith("3", store.m_guildStoDetail.m_num.text);
+                int stores = l.Bodies(NotifyName.NotifyStorageOpenSucceed).Count;
+                LeagueFightProxy.SendReqLeagueStore();
+                Assert.True(EngineLoop.RunUntil(() => l.Bodies(NotifyName.NotifyStorageOpenSucceed).Count > stores, 10f));
+                Assert.EndsWith("3", store.m_guildStoDetail.m_num.text);
+                PressForLobby(l, City.Wnd(GuildStorageWnd.NAME).transform.Find("CloseBtn").gameObject);
+                CloseLobby();
+            }
+            finally
+            {
+                l.Remove();
+                Game.GetUIManager().CloseWnd(GuildStorageWnd.NAME, false);
+                Game.GetUIManager().CloseWnd(GuildPreLobbyWnd.NAME, false);
+                GameFixture.Store.Change(() => founder.LeagueStore.Clear());
             }
         }
 
@@ -1207,6 +1302,32 @@ namespace SanGuo.Tests
             }
             Assert.Equal(new[] { "r9", "r7", "r5" }, proxy.PropFeedRanking.ConvertAll(r => r.roleName));
             Assert.Equal(new[] { "r30", "r20", "r10" }, proxy.PropChallengeRanking.ConvertAll(r => r.roleName));
+        }
+
+        [Fact]
+        public void TheBeastsFightAnswerPlaysItsReport()
+        {
+            InGuild();
+            GuildBeastProxy proxy = (GuildBeastProxy)Facade.Instance.RetrieveProxy(GuildBeastProxy.NAME);
+            // The beast window's component, as the fight answer with a report reaches it.
+            GuildBeastComponent beast = new GameObject("GuildBeast").AddComponent<GuildBeastComponent>();
+            try
+            {
+                byte[] report = System.IO.File.ReadAllBytes(System.IO.Path.Combine(GameFixture.Root(), "data/FightReportData.bytes"));
+                NGAckFightLeagueBossMonster ack = new NGAckFightLeagueBossMonster { battleReportBuf = report };
+                NetEventData data = new NetEventData { head = new MSGHead(), buf = CommonFunc.GetMSGStream(ack).ToArray() };
+                proxy.HandleMSG(new Notification((int)NET_ID_DEFINE.ID.AckFightLeagueBossMonster, data));
+                beast.StartFight();
+                BattleScene battle = Game.GetScenesManager().GetBattleScene();
+                Assert.True(EngineLoop.RunUntil(() => Game.GetScenesManager().IsSceneLoaded(BattleScene.NAME) && battle.Reports.Count > 0, 10f));
+                Assert.Equal(report, battle.Reports[0]);
+                Assert.True(EngineLoop.RunUntil(() => battle.AllReportsPlayed, 30f));
+            }
+            finally
+            {
+                Object.Destroy(beast.gameObject);
+                City.BackToMainScene();
+            }
         }
 
         [Fact]
