@@ -324,7 +324,9 @@ public class CameraWay : MonoBehaviour
                 }
             }
 
-            LightMapSign = true;
+            // State 1 takes the day set, as the main window's blurred backdrop takes its first
+            // texture for it; any other draw, 0 included, takes the night set.
+            LightMapSign = Rans == 1;
 
             // Builds day and night lightmap sets from the two texture arrays, entry by entry.
             LightMapNum = LightMap1.Length;

@@ -57,6 +57,16 @@ namespace SanGuo.Tests
             City.WalkEnds();
         }
 
+        [Fact]
+        public void TheCityTakesTheNightLightingWhenTheDrawnStateIsNotTheDays()
+        {
+            City.Reach();
+            // The shipped rising table draws no state, not the day's (1): the main window's blurred
+            // backdrop takes its second texture for it, and the city its night set.
+            Assert.NotEqual(1, CameraWay.Rans);
+            Assert.True(CameraWay.pCameraWay.NPC.GetComponent<AgentLocomotion>().MainSceneModel.transform.Find("MainSceneModel1/Night").gameObject.activeSelf);
+        }
+
         /// <summary>The guild board's shown row of the named guild.</summary>
         static Transform GuildRow(GameObject wnd, string name)
         {
