@@ -134,7 +134,6 @@ public class CameraShake : MonoBehaviour
 		if(!mInited)
 			return;
 		
-		selfvec = transform.localPosition;
 		float maxMplitude = 0.0f;
 		float halfCycleTime = 0.0f;
 		int totalHalfCycleCount = 0;
@@ -169,7 +168,9 @@ public class CameraShake : MonoBehaviour
 		mHalfCycleTime = halfCycleTime;
 		mTotalHalfCycleCount = totalHalfCycleCount;
 		mStartTime = Time.time;
-		// Read after the Y restore, so a merged shake stays centred on the original height.
+		// Both read after the Y restore, so a merged shake stays centred on the original height
+		// and ends at the original position.
+		selfvec = transform.localPosition;
 		mStartPosY = mCachedTrans.position.y;
 		mCamShakeFinishDel = camShakeFinishDel;
 		mCamShakeFinishUserData = userData;

@@ -29,5 +29,22 @@ namespace SanGuo.Tests
             Assert.False(Game.GetUIManager().IsWndOpen(PVEResultWnd.NAME));
             Game.GetUIManager().CloseWnd(PVEUIWnd.NAME);
         }
+
+        [Fact]
+        public void ACameraShakeStartedDuringAnotherEndsWhereTheCameraStood()
+        {
+            GameObject camera = new GameObject("ShakenCamera");
+            camera.transform.localPosition = new Vector3(1f, 2f, 3f);
+            CameraShake shake = camera.AddComponent<CameraShake>();
+            EngineLoop.Step();
+            // As two shake actions of a battle close together: the second comes while the first is off centre.
+            shake.DoShake(1f, 0.4f, 2, null, null);
+            EngineLoop.RunSeconds(0.1f);
+            shake.DoUpdate();
+            shake.DoShake(1f, 0.4f, 2, null, null);
+            Assert.True(EngineLoop.RunUntil(() => { shake.DoUpdate(); return !shake.isShaking; }, 5f));
+            Assert.Equal(new Vector3(1f, 2f, 3f), camera.transform.localPosition);
+            Object.Destroy(camera);
+        }
     }
 }
