@@ -127,12 +127,13 @@ public class TimeManager : MonoBehaviour
 			
 			deleteKeys.Sort( CallBackTimeCompare );
 			
-			// Taking entries from the end runs callbacks from earliest to latest due time.
+			// Taking entries from the end runs callbacks from earliest to latest due time. Each is
+			// dropped before it runs, so one that registers itself again keeps the new time.
 			while( deleteKeys.Count > 0 )
 			{
-				deleteKeys[ deleteKeys.Count-1 ].callback();
-				
 				mDicinterval.Remove(deleteKeys[ deleteKeys.Count-1 ].callback);
+				
+				deleteKeys[ deleteKeys.Count-1 ].callback();
 				
 				deleteKeys.RemoveAt( deleteKeys.Count-1 );
 			}

@@ -252,6 +252,18 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void ATimedCallbackThatSetsItselfAgainFiresAgain()
+        {
+            GameFixture.LogIn();
+            // As the peak arena's progress request puts itself off while it runs.
+            int fired = 0;
+            TimeManager.Callback again = null;
+            again = () => { if (++fired == 1) Game.GetTimeManager().AddCallback(again, 0.5f); };
+            Game.GetTimeManager().AddCallback(again, 0.5f);
+            Assert.True(EngineLoop.RunUntil(() => fired == 2, 5f));
+        }
+
+        [Fact]
         public void EmptyPasswordIsRefusedOnTheAccountPanel()
         {
             GameFixture.LogIn();
