@@ -700,9 +700,9 @@ public class PromotionsProxy : NetProxy
     }
 
     /// <summary>
-    /// Returns true as soon as one cost item of one entry is covered by the bag, whatever the
-    /// entry's other cost items are. With the example above, 5 A against 3 needed gives true. It
-    /// reads ExchangeRecord, which is empty until the exchange-record reply is in.
+    /// Returns true as soon as the bag covers every cost item of one entry, as CalculateExchange
+    /// counts them. With the example above, 5 A and 1 B give false. It reads ExchangeRecord, which
+    /// is empty until the exchange-record reply is in.
     /// </summary>
     public bool ExchangeHint()
     {
@@ -712,13 +712,19 @@ public class PromotionsProxy : NetProxy
         {
             for (int i = 0; i < ExchangeRecord.items.Count; i++)
             {
+                bool hasItem = true;
                 // 消耗物品
                 for (int j = 0; j < ExchangeRecord.items[i].CostItem.Count; j++)
                 {
-                    if (playerBagProxy.GetItemCountByID((int)ExchangeRecord.items[i].CostItem[j].id) >= ExchangeRecord.items[i].CostItem[j].count)
+                    if (playerBagProxy.GetItemCountByID((int)ExchangeRecord.items[i].CostItem[j].id) < ExchangeRecord.items[i].CostItem[j].count)
                     {
-                        return true;
+                        hasItem = false;
                     }
+                }
+
+                if (hasItem)
+                {
+                    return true;
                 }
             }
         }

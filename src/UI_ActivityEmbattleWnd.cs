@@ -385,14 +385,6 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
         }
 
         ShowNoIcon();
-
-        // Runs one pass: removes the first entry of heroSortList and stops. The role lists and
-        // heroSortDic were filled above, so they still include that hero.
-        for (int i = 0; i < heroSortList.Count; ++i)
-        {
-            heroSortList.Remove(heroSortList[i]);
-            break;
-        }
     }
 
     /// <summary>

@@ -152,6 +152,10 @@ namespace SanGuo.Tests
                     UI_ActivityEmbattleWnd lineUp = view.activityEmbattleWnd;
                     Assert.True(lineUp.gameObject.activeSelf);
                     GameObject card = lineUp.wrap.transform.GetChild(0).Find("Item").gameObject;
+                    // The list of all heroes (activity 1 limits none) starts with the strongest.
+                    List<RecruitHero> heroes = new List<RecruitHero>(Proxy<HeroProxy>(HeroProxy.NAME).HeroDataDic.Values);
+                    heroes.Sort(CommonDefine.SortHeroList);
+                    Assert.Equal(heroes[0].Uid, card.GetComponent<UI_EmbattleHeroItem>().uid);
                     Tap(card);
                     Assert.Equal("1/3", lineUp.sumLab.text);
                     Assert.NotNull(System.Array.Find(lineUp.efp, p => p.item != null));

@@ -435,6 +435,35 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void TheExchangePromptHoldsOnlyWhileTheBagCoversEveryCostOfAnEntry()
+        {
+            GameFixture.LogIn();
+            PromotionsProxy promotions = (PromotionsProxy)Facade.Instance.RetrieveProxy(PromotionsProxy.NAME);
+            NGAckGetExChangeRecord kept = promotions.ExchangeRecord;
+            System.Func<uint, bool> hint = flasks =>
+            {
+                // One entry costing the pouches the bag holds and the given flasks.
+                NGAckGetExChangeRecord ack = new NGAckGetExChangeRecord();
+                STExchange exchange = new STExchange { ID = 1 };
+                exchange.CostItem.Add(new IdCount { id = SilverPouch, count = (uint)Bag.GetItemCountByID(SilverPouch) });
+                exchange.CostItem.Add(new IdCount { id = StaminaFlask, count = flasks });
+                ack.items.Add(exchange);
+                promotions.HandleMSG(new Notification(GlobalSendNotification.MsgReqExChangeRecord, new NetEventData { head = new MSGHead(), buf = CommonFunc.GetMSGStream(ack).ToArray() }));
+                return promotions.ExchangeHint();
+            };
+            try
+            {
+                uint held = (uint)Bag.GetItemCountByID(StaminaFlask);
+                Assert.False(hint(held + 1));
+                Assert.True(hint(held));
+            }
+            finally
+            {
+                promotions.HandleMSG(new Notification(GlobalSendNotification.MsgReqExChangeRecord, new NetEventData { head = new MSGHead(), buf = CommonFunc.GetMSGStream(kept).ToArray() }));
+            }
+        }
+
+        [Fact]
         public void APromotionKindsTabShowsTheRolesFigureAndItsTiersAndItsAwardIsTakenOnceReachedAndRefusedBefore()
         {
             GameFixture.LogIn();
