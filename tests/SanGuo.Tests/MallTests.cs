@@ -440,6 +440,8 @@ namespace SanGuo.Tests
             GameFixture.LogIn();
             PromotionsProxy promotions = (PromotionsProxy)Facade.Instance.RetrieveProxy(PromotionsProxy.NAME);
             NGAckGetExChangeRecord kept = promotions.ExchangeRecord;
+            System.Action<NGAckGetExChangeRecord> receive = ack => promotions.HandleMSG(new Notification(GlobalSendNotification.MsgReqExChangeRecord,
+                new NetEventData { head = new MSGHead(), buf = CommonFunc.GetMSGStream(ack).ToArray() }));
             System.Func<uint, bool> hint = flasks =>
             {
                 // One entry costing the pouches the bag holds and the given flasks.
@@ -448,7 +450,7 @@ namespace SanGuo.Tests
                 exchange.CostItem.Add(new IdCount { id = SilverPouch, count = (uint)Bag.GetItemCountByID(SilverPouch) });
                 exchange.CostItem.Add(new IdCount { id = StaminaFlask, count = flasks });
                 ack.items.Add(exchange);
-                promotions.HandleMSG(new Notification(GlobalSendNotification.MsgReqExChangeRecord, new NetEventData { head = new MSGHead(), buf = CommonFunc.GetMSGStream(ack).ToArray() }));
+                receive(ack);
                 return promotions.ExchangeHint();
             };
             try
@@ -459,7 +461,7 @@ namespace SanGuo.Tests
             }
             finally
             {
-                promotions.HandleMSG(new Notification(GlobalSendNotification.MsgReqExChangeRecord, new NetEventData { head = new MSGHead(), buf = CommonFunc.GetMSGStream(kept).ToArray() }));
+                receive(kept);
             }
         }
 
